@@ -1,0 +1,11 @@
+namespace AVAKalkulation.DataTypes
+{
+    public enum BmType
+    {
+        None,
+        Lohn,
+        Material,
+        Geraet,
+        Nachunternehmer
+    }
+}

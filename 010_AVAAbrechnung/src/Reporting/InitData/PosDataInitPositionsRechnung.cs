@@ -1,0 +1,71 @@
+using AVAAbrechnung.Reporting.DataTypes;
+using LanbeVio;
+using LanbeVio.AvaText.DevX;
+using LanbeVio.Config.Output;
+using LanbeVio.Config.Settings;
+using LanbeVio.DataTypes;
+using LanbeVio.DataTypes.Abre;
+using LanbeVio.DataTypes.Error;
+using LanbeVio.DataTypes.Localization;
+using LanbeVio.DataTypes.Pos;
+using LanbeVio.DataTypes.Pos.Structure;
+using LanbeVio.DataTypes.Pos.Text.Luecke;
+using LanbeVio.Logics;
+using LanbeVio.Logics.Calculations.CalcEnums;
+using LanbeVio.Reporting.DataTypes;
+using DevExpress.XtraRichEdit;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace AVAAbrechnung.Reporting.InitData;
+
+/// <summary>
+/// Builds invoice rows, restricting quantities to the calc groups active for the given evaluation
+/// period.
+/// </summary>
+public class PosDataInitPositionsRechnung : PosDataInitPositions
+{
+    public Positionstext Pt;
+
+    public List<ICalcGroup> ActiveAzList;
+
+    public PositionCollection Positions;
+
+    public PosDataInitPositionsRechnung(DataControl dc, AuswertungsZeitraum az, RichEditDocumentServer reds, ParseParamsDevX pp, DruckParamsPosition dp, AvaResource resource, AvaError ae)
+        : base(dc, null, LogicItemLoad.GetA2063VorbemerkungskennzeichenIndexes(dc.AbreData.Positions), null, reds, pp, dp, resource, ae)
+    {
+        AbreProjectData abreData = dc.AbreData;
+        Positions = abreData.Positions;
+        ActiveAzList = abreData.AzCol.GetActiveCalcGroups(az);
+        // Quantities use the default calc rounding, not the project rounding.
+        Msp = new MengenSelectParams
+        {
+            CalcGroups = ActiveAzList,
+            #pragma warning disable CS0618
+            Mro = SettingsMengenRounding.DefaultCalcRoundingMb
+            #pragma warning restore CS0618
+        };
+    }
+    
+    public override void SetPos(object position)
+    {
+        // Pos and Pt are set before base.SetPos so the base sees the current position.
+        Pos = position as Position;
+        Pt = Dc.Ptm.GetPositionstext(Dc.AbreData, Pos, Ae);
+        base.SetPos(position);
+    }
+
+    public override PositionData CreateReportPosition(System.Collections.IList posCol, int index)
+    {
+        if (posCol is not List<Position> positionen)
+        {
+            return null;
+        }
+        PositionCollection positions = new PositionCollection(positionen);
+        return new PositionDataRechnung(this)
+        {
+            IsParentNotExisting = Pos.GetLevel() != 1 && !positions.Contains(Pos.GetBasePosition(Pos.GetLevel() - 1).Index),
+            Id = index
+        };
+    }
+}

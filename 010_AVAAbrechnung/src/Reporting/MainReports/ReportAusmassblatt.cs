@@ -1,0 +1,202 @@
+using LanbeVio.Config.Datatypes.PrintEnums;
+using LanbeVio.Config.Output;
+using LanbeVio.Logics;
+using LanbeVio.Reporting.DataTypes;
+using LanbeVio.Reporting.Layout;
+using LanbeVio.Reporting.MainReports;
+using LanbeVio.Reporting.ReportData;
+using AVAAbrechnung.Business.Enums;
+using AVAAbrechnung.Reporting.DataTypes;
+using AVAAbrechnung.Reporting.Layout;
+using AVAAbrechnung.Reporting.ReportData;
+using DevExpress.XtraPrinting;
+using DevExpress.XtraReports.UI;
+using System.ComponentModel;
+using System.Drawing;
+
+namespace AVAAbrechnung.Reporting.MainReports
+{
+  /// <summary>
+  /// The measurement sheet. Generate renders each data collection as its own report and merges
+  /// their pages into one result report.
+  /// </summary>
+  public class ReportAusmassblatt : ReportMengenberechnung
+  {
+    public ReportAusmassblatt(List<MblDataCollection> amBlData, ReportDataMb mpd)
+      : base(mpd)
+    {
+      _amBlData = amBlData;
+      _data = mpd;
+      ((HeaderData)_data).InitLayout();
+      _layout = (LayoutParamsMbProtokoll)_data.Layout;
+    }
+
+    /// <summary>
+    /// This constructor skips InitLayout and leaves _amBlData null, so an instance built with it
+    /// must not call Generate.
+    /// </summary>
+    public ReportAusmassblatt(ReportDataMb mpd) : base(mpd)
+    {
+      _data = mpd;
+      _layout = (LayoutParamsMbProtokoll)_data.Layout;
+    }
+
+    protected override void InitReportFields()
+    {
+      base.InitReportFieldsCore();
+      this.Name = Resource.GetString("Title_Ausmassblatt", PrintResourceLanguage.German);
+    }
+
+    public override ReportSingle Generate()
+    {
+      ReportAusmassblatt reportAusmassblatt = new ReportAusmassblatt(_amBlData, _data);
+      reportAusmassblatt.InitializeReport();
+      var mbDatColl = _amBlData;
+      // Without a page break before each title, several collections are merged into one, so they
+      // flow together on shared pages.
+      if (!this._layout.PageBreakBeforeTitle && _amBlData.Count > 1)
+      {
+        mbDatColl = MblDataCollection.CopyAllInOne(mbDatColl);
+      }
+      foreach (MblDataCollection mbData in mbDatColl)
+      {
+        ReportDataMb reportDataMb = new ReportDataMb(_data, mbData, _data.DpProto);
+        ((HeaderData)reportDataMb).InitLayout();
+        ReportAusmassblatt reportAusmassblatt2 = new ReportAusmassblatt(reportDataMb);
+        // The margin switch is applied before InitializeReport, so the sub-report is laid out with
+        // the swapped margins.
+        if (_data.SwitchMargins)
+        {
+          reportAusmassblatt2.Layout.SwitchHorizontalMargins();
+        }
+        reportAusmassblatt2.InitializeReport();
+        reportAusmassblatt2.CreateDocument();
+        // Only Page objects are moved into the result report. Any other entries in Pages are
+        // skipped.
+        foreach (object page in reportAusmassblatt2.Pages)
+        {
+          if (page is Page page2)
+          {
+            reportAusmassblatt.Pages.Add(page2);
+          }
+        }
+      }
+      // With mirrored margins, this sets SwitchMargins on the shared data object, so the next
+      // Generate call on the same data swaps the margins.
+      if (base.Layout.MirrorHorizontalMargins && !_data.SwitchMargins)
+      {
+        _data.SwitchMargins = true;
+      }
+      return reportAusmassblatt;
+    }
+
+    protected override void InitHeader(GroupHeaderBand headerBand)
+    {
+      CurrentYPosition = 0;
+      // The title sits below two standard lines and three vertical spacings. For example, a line
+      // of 50 and a spacing of 10 give 2*50 + 3*10 = 130.
+      int num = ( 2 * this.Layout.HeightStandardLine ) + ( 3 * this.Layout.SpacingY );
+      // Both headlines use the same position, so if both flags are set the titles overlap.
+      if (_layout.PrintHeadlineKollaudierung)
+      {
+        XRLabel xRLabel = InitHeaderFooterLabelStatic(Resource.GetString("AmBl_TitleKollaudierungsliste", PrintResourceLanguage.German), new Point(0, num), this.Layout.WorkspaceWidth, TextAlignment.MiddleLeft);
+        this.PageHeader.Controls.Add(xRLabel);
+      }
+      if (_layout.PrintHeadlineSummenliste)
+      {
+        XRLabel xRLabel2 = InitHeaderFooterLabelStatic(Resource.GetString("AmBl_TitleSummenliste", PrintResourceLanguage.German), new Point(0, num), this.Layout.WorkspaceWidth, TextAlignment.MiddleLeft);
+        this.PageHeader.Controls.Add(xRLabel2);
+      }
+    }
+
+    protected override void AddContentToReportHeader(GroupHeaderBand ghb)
+    {
+      XRLabel xRLabel = InitDynamicLabel("MbTitle", new Size(( (LayoutParams)this._layout ).WorkspaceWidth, ( (LayoutParams)this._layout ).HeightStandardLine), this._layout.FontInfoTitelsatz, TextAlignment.MiddleLeft);
+      ghb.Controls.Add(xRLabel);
+    }
+
+    protected override void AddContentToReportFooter(GroupFooterBand gfb)
+    {
+      // Resetting the position ensures the signature table lands directly below the price row, or
+      // at the top when no price row is printed.
+      CurrentYPosition = 0;
+
+      //InitGesamtwert
+      if (_layout.LengthPreis > 0)
+      {
+        XRTable xRTable = InitTable(1, _layout.WorkspaceWidth);
+        XRTableRow xRTableRow = InitTableRow();
+        xRTable.Rows.Add(xRTableRow);
+        xRTableRow.Height = this._layout.HeightStandardLine * 2;
+        XRTableCell tableCellLabel = InitTableContentCellStatic(xRTableRow, this._layout.LengthSignatureCell, Resource.GetString("AmBl_Gesamtpreis", PrintResourceLanguage.German), TextAlignment.BottomLeft);
+        // In PaddingInfo(9, 254), 254 is the DPI and 9 is the padding on every side at that DPI.
+        tableCellLabel.Padding = new PaddingInfo(9, 254);
+        // The table weights set the column share: 50/50 here, and four cells at 25 in the
+        // signature row.
+        tableCellLabel.Weight = 50;
+        tableCellLabel.Borders = BorderSide.Bottom;
+        XRTableCell tableCellValueGesamtpreis = InitTableContentCell(xRTableRow, this._layout.LengthSignatureCell, "Gesamtpreis", TextAlignment.BottomRight);
+        tableCellValueGesamtpreis.Padding = new PaddingInfo(9, 254);
+        tableCellValueGesamtpreis.Weight = 50;
+        tableCellValueGesamtpreis.Borders = BorderSide.Bottom;
+        // The value cell is bound to the "Gesamtpreis" field. Its BeforePrint handler has no body,
+        // so the bound value prints unchanged.
+        tableCellValueGesamtpreis.BeforePrint += CellGpValueOnBeforePrint;
+
+        gfb.Controls.Add(xRTable);
+
+        CurrentYPosition += xRTableRow.Height;
+      }
+
+      //InitUnterschriftsfeld
+      if (_layout.PrintSignatureLine)
+      {
+        XRTable xRTable = InitTable(1, _layout.WorkspaceWidth);
+        // The signature table is placed at CurrentYPosition, so it sits below the price row when
+        // one was added.
+        xRTable.Top = CurrentYPosition;
+        xRTable.Borders = BorderSide.Left | BorderSide.Top | BorderSide.Right | BorderSide.Bottom;
+        XRTableRow xRTableRow = InitTableRow();
+        xRTable.Rows.Add(xRTableRow);
+        xRTableRow.Height = this._layout.HeightStandardLine * 4;
+
+        XRTableCell tableCellErfasst = InitTableContentCellStatic(xRTableRow, this._layout.LengthSignatureCell, Resource.GetString("AmBl_erstellt", PrintResourceLanguage.German), TextAlignment.BottomLeft);
+        tableCellErfasst.Padding = new PaddingInfo(9, 254);
+        tableCellErfasst.Weight = 25;
+        tableCellErfasst.Borders = BorderSide.Left | BorderSide.Bottom;
+
+        XRTableCell tableCellErfasstName = InitTableContentCellStatic(xRTableRow, this._layout.LengthSignatureCell, Resource.GetString("AmBl_Autragnehmer", PrintResourceLanguage.German), TextAlignment.BottomRight);
+        tableCellErfasstName.Padding = new PaddingInfo(9, 254);
+        tableCellErfasstName.Weight = 25;
+        tableCellErfasstName.Borders = BorderSide.Right | BorderSide.Bottom;
+
+        XRTableCell tableCellGeprueft = InitTableContentCellStatic(xRTableRow, this._layout.LengthSignatureCell, Resource.GetString("AmBl_geprueft", PrintResourceLanguage.German), TextAlignment.BottomLeft);
+        tableCellGeprueft.Padding = new PaddingInfo(9, 254);
+        tableCellGeprueft.Weight = 25;
+        tableCellGeprueft.Borders = BorderSide.Left | BorderSide.Bottom;
+
+        XRTableCell tableCellGeprueftName = InitTableContentCellStatic(xRTableRow, this._layout.LengthSignatureCell, Resource.GetString("AmBl_Autraggeber", PrintResourceLanguage.German), TextAlignment.BottomRight);
+        tableCellGeprueftName.Padding = new PaddingInfo(9, 254);
+        tableCellGeprueftName.Weight = 25;
+        tableCellGeprueftName.Borders = BorderSide.Right | BorderSide.Bottom;
+
+        gfb.Controls.Add(xRTable);
+      }
+    }
+
+    private void CellGpValueOnBeforePrint(object sender, CancelEventArgs e)
+    {
+    }
+
+    public override void GenerateReport()
+    {
+      FinalizeReport();
+    }
+
+    private readonly List<MblDataCollection> _amBlData;
+
+    private readonly ReportDataMb _data;
+
+    private readonly LayoutParamsMbProtokoll _layout;
+  }
+}

@@ -1,0 +1,16 @@
+namespace AVALibrary.PrintUi.TabFormat.Components;
+
+/// <summary>
+/// Chooses which neighbouring number columns a separator divides. See the member summaries.
+/// </summary>
+public enum NumberSeparatorMode
+{
+    /// <summary>
+    /// Trennung von Menge, Mengeneinheit und Einzelpreis
+    /// </summary>
+    Mengen,
+    /// <summary>
+    /// Trennung von Einzelpreis und Positions-Preis
+    /// </summary>
+    Preise,
+}

@@ -1,0 +1,22 @@
+using LanbeVio.FileOperations;
+using System.Windows.Forms;
+
+namespace AVALibrary
+{
+    public class SaveFilePath : ISaveOperation
+    {
+        public string FileName { get; set; }
+
+        public string DirectoryPath { get; set; }
+
+        public string RootDirectory { get; private set; }
+
+        /// <summary>
+        /// The path is set beforehand, so there is nothing to ask and the result is always OK.
+        /// </summary>
+        public DialogResult ShowDialog()
+        {
+            return DialogResult.OK;
+        }
+    }
+}

@@ -1,0 +1,21 @@
+using System.Collections.Generic;
+using LanbeVio.UiControls;
+using static LanbeVio.DataTypes.Project.Kenndaten.Gaeb.ProjektInfoGaeb;
+
+namespace AVALibrary.Selectors.Gaeb;
+
+public class ComboBoxArtDerLeistung : AvaComboBox<ArtDerLeistung>
+{
+  public ComboBoxArtDerLeistung()
+    : base()
+  {
+    // Undefined maps to an empty string, so an unset value shows as a blank entry.
+    VocMap = new Dictionary<ArtDerLeistung, string>
+    {
+      { ArtDerLeistung.Undefined, ""},
+      { ArtDerLeistung.Eigenleistung, "Leistung im eigenen Betrieb" },
+      { ArtDerLeistung.NachunternehmerEingerichtet, "Leistung an Nachunternehmer obwohl dafür eingerichtet" },
+      { ArtDerLeistung.NachunternehmerNichtEingerichtet, "Leistung an Nachunternehmer, da nicht dafür eingerichtet" }
+    };
+  }
+}

@@ -1,0 +1,19 @@
+using System.Collections.Generic;
+using LanbeVio.Config.Settings;
+using LanbeVio.UiControls;
+
+namespace AVALibrary.Selectors.Gaeb;
+
+public class ComboBoxTextExportKurzLangtext : AvaComboBox<TextExportMode>
+{
+  public ComboBoxTextExportKurzLangtext()
+  {
+    // There is no Undefined entry, so every key here is a real export mode with visible text.
+    VocMap = new Dictionary<TextExportMode, string>
+    {
+      { TextExportMode.All, "Kurz- und Langtext"},
+      { TextExportMode.ShortOnly, "nur Kurztext" },
+      { TextExportMode.LongOnly, "nur Langtext" }
+    };
+  }
+}

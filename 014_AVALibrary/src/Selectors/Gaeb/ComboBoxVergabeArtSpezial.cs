@@ -1,0 +1,22 @@
+using System.Collections.Generic;
+using LanbeVio.UiControls;
+using static LanbeVio.DataTypes.Project.Kenndaten.Gaeb.ProjektInfoGaeb;
+
+namespace AVALibrary.Selectors.Gaeb;
+
+public class ComboBoxVergabeArtSpezial : AvaComboBox<VergabeArtSpezial>
+{
+  public ComboBoxVergabeArtSpezial()
+  {
+    // These labels also come from resources, Undefined included. A duplicate key here would throw
+    // ArgumentException when the control is constructed.
+    VocMap = new Dictionary<VergabeArtSpezial, string>
+    {
+      { VergabeArtSpezial.Undefined, Properties.Resources.ComboBoxVergabeArtSpezial_None},
+      { VergabeArtSpezial.Instandhaltung, Properties.Resources.ComboBoxVergabeArtSpezial_Instandhaltung},
+      { VergabeArtSpezial.RahmenvertragfürInstandhaltung, Properties.Resources.ComboBoxVergabeArtSpezial_Rahmenvertrag },
+      { VergabeArtSpezial.Rahmenvertrag, Properties.Resources.ComboBoxVergabeArtSpezial_RahmenvertragfuerInstandhaltung }
+
+    };
+  }
+}

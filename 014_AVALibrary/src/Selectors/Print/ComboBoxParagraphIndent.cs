@@ -1,0 +1,27 @@
+using LanbeVio.Config.Datatypes.PrintEnums;
+using LanbeVio.UiControls;
+
+namespace AVALibrary.Selectors.Print;
+
+/// <summary>
+///     Combobox für die Paragraphen-Einrückung
+/// </summary>
+public class ComboBoxParagraphIndent : AvaComboBox<PrintParagraphIndent>
+{
+    /// <summary>
+    ///     Dieser Controll enthält alle Einträge zur Initialiserung einer Combobox
+    /// </summary>
+    public ComboBoxParagraphIndent()
+    {
+        // Labels state the indent in lines, from none up to two. The entries are listed in
+        // ascending order of indent.
+        VocMap = new Dictionary<PrintParagraphIndent, string>
+        {
+            { PrintParagraphIndent.Keine, "Keiner" },
+            { PrintParagraphIndent.Halbe, "Halbe Zeile" },
+            { PrintParagraphIndent.Ganze, "Eine Zeile" },
+            { PrintParagraphIndent.DreiHalbe, "Eineinhalb Zeilen" },
+            { PrintParagraphIndent.Doppelte, "Zwei Zeilen" }
+        };
+    }
+}

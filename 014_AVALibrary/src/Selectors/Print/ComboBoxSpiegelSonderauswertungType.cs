@@ -1,0 +1,27 @@
+using LanbeVio.Config.Datatypes.PrintEnums;
+using LanbeVio.UiControls;
+
+namespace AVALibrary.Selectors.Print;
+
+/// <summary>
+///     Combobox für die Spiegel Sonderauswertungstypen
+/// </summary>
+public class ComboBoxSpiegelSonderauswertungType : AvaComboBox<SpiegelSonderauswertungType>
+{
+    /// <summary>
+    ///     Dieser Controll enthält alle Einträge zur Initialiserung einer Combobox
+    /// </summary>
+    public ComboBoxSpiegelSonderauswertungType()
+    {
+        // Maps each special evaluation type to its German label. Values not listed here have no
+        // label in this combo box.
+        VocMap = new Dictionary<SpiegelSonderauswertungType, string>
+        {
+            { SpiegelSonderauswertungType.Abweichung, "Abweichungsanalyse" },
+            { SpiegelSonderauswertungType.SummenAnteile, "Summenanteile" },
+            { SpiegelSonderauswertungType.PreisbereichsAnalyse, "Preisbereichsanalyse" },
+            { SpiegelSonderauswertungType.Pauschalpositionen, "Pauschalpositionen" },
+            { SpiegelSonderauswertungType.ABC_Analyse, "ABC-Analyse" }
+        };
+    }
+}

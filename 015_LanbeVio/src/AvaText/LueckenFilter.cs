@@ -1,0 +1,16 @@
+namespace LanbeVio.AvaText;
+
+/// <summary>
+/// Art der Aktionen
+/// </summary>
+public enum LueckenFilter
+{
+	/// <summary>
+	/// Es darf nur Alle-Lücken verwendet werden
+	/// </summary>
+	AllLuecken,
+	/// <summary>
+	/// Es darf nur Ausschreiber-Lücken verwendet werden
+	/// </summary>
+	AusschreiberlueckenAsText
+}

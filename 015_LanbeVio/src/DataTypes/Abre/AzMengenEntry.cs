@@ -1,0 +1,301 @@
+using LanbeVio.DataTypes.Abre.Mb;
+using LanbeVio.DataTypes.Error;
+using LanbeVio.DataTypes.Mb;
+using LanbeVio.DataTypes.Pos.Attributes;
+using LanbeVio.Logics;
+using LanbeVio.Logics.Calculations.CalcEnums;
+using System;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace LanbeVio.DataTypes.Abre
+{
+    /// <summary>
+    /// One billed quantity of a position, optionally tied to a service period and an evaluation
+    /// code.
+    /// </summary>
+    public class AzMengenEntry : IAvaCollectionItem
+    {
+        public AbrePosition PosRef;
+        public decimal IstMenge{ get; set; }
+        public IPriceGroup Lz;
+        public ICalcFilter Akz;
+        public string Text;
+        public string AzIndex;
+
+        /// <summary>
+        /// Raw keys from import; resolved into Lz and Akz by AbrechnungsMengen.UpdateReferences.
+        /// </summary>
+        public string LzImport;
+        public string AkzImport;
+
+        public virtual string Index
+        {
+            get
+            {
+                return GetIndex(PosRef?.Index ?? "", Lz, Akz, AzIndex);
+            }
+        }
+
+        public AzMengenEntry() { }
+
+        public AzMengenEntry(AzMengenEntry item)
+        {
+            Update(item);
+        }
+
+        public virtual AzMengenEntry Copy(AzMengenEntry entry)
+        {
+            return new AzMengenEntry(entry);
+        }
+
+
+        /// <summary>
+        /// Text, LzImport and AkzImport are not copied, so copies lose them.
+        /// </summary>
+        protected void Update(AzMengenEntry item)
+        {
+            PosRef = item.PosRef;
+            IstMenge = item.IstMenge;
+            Lz = item.Lz;
+            Akz = item.Akz;
+            AzIndex = item.AzIndex;
+        }
+
+        public bool IsEqual(IAvaCollectionItem item)
+        {
+            AzMengenEntry e = item as AzMengenEntry;
+            if (e != null)
+            {
+                // Index already covers Lz and Akz through their own indexes; the reference checks
+                // additionally require the same objects.
+                return e.Index == Index && e.IstMenge == IstMenge && e.Lz == Lz && e.Akz == Akz;
+            }
+            return false;
+        }
+
+        /// <summary>
+        /// Text and AzIndex are ignored, so an entry with only those set counts as empty.
+        /// </summary>
+        public bool IsEmpty()
+        {
+            return IstMenge == 0 && Lz == null && Akz == null;
+        }
+
+        public static string GetIndex(string posIndex, IPriceGroup lz, ICalcFilter akz, string azIndex)
+        {
+            // Example: azIndex "1", position "01.02", no period, code "A" gives "101.02||A"; the
+            // pipes keep the empty parts in place.
+            return azIndex + posIndex + '|' + (lz!=null?lz.GetIndex():"") + '|' + (akz!=null?akz.GetIndex():"");
+        }
+    }
+
+    public class AzMengenEntryCol : AvaCollection<AzMengenEntry>, IAvaCollectionItem
+    {
+        public AuswertungsZeitraum Az;
+        public string AmBlName;
+        public string AmBlNumber;
+
+        public AzMengenEntryCol() : base(true)
+        {
+
+        }
+
+        public AzMengenEntryCol(AzMengenEntryCol item) : base(true)
+        {
+            Az = item.Az;
+            // Shares the source dictionary instead of copying entries.
+            Dictionary = item.Dictionary;
+            AmBlNumber = item.AmBlNumber;
+            AmBlName = item.AmBlName;
+        }
+
+        protected override AvaCollection<AzMengenEntry> GetCollectionConstructor()
+        {
+            return new AzMengenEntryCol();
+        }
+
+        protected override AzMengenEntry Copy(AzMengenEntry item)
+        {
+            return item.Copy(item);
+        }
+
+        public string Index
+        {
+            get
+            {
+                return Az.Index;
+            }
+        }
+
+        public AbreAmBl UpdateAmBl(AbreProjectData abreData, string amBlNumber, string amBlBezeichnung, AvaError ae)
+        {
+            return UpdateAmBl(abreData, abreData.AmBlCol, amBlNumber, amBlBezeichnung, ae);
+        }
+
+        private AbreAmBl UpdateAmBl(AbreProjectData abreData, AbreAmBlCollection amBlCollection, string amBlNumber, string amBlBezeichnung, AvaError ae)
+        {
+            // The number is checked first so the sheet never takes a number owned by another
+            // period or by a manually created sheet.
+            AmBlNumber = abreData.AbrechnungsMengen.GetAvailableAmBlNumber(amBlCollection, Az, amBlNumber);
+            AmBlName = amBlBezeichnung;
+
+            var amBl = AzMengenEntryColToAmBl(amBlCollection);
+            amBl.ReAssembleCalculate(MbType.Abrechnung, ae, true);
+
+            return amBl;
+        }
+
+        public void UpdateAmBlCollection(AbreProjectData abreData, AbreAmBlCollection amBlCollection, AvaError ae)
+        {
+            var amBl = UpdateAmBl(abreData, amBlCollection, AmBlNumber, AmBlName, ae);
+            var allExistingWithAz = amBlCollection.Where(a => a.AutoGenerated && a.Az == this.Az).ToList();
+            foreach (var existingAmBl in allExistingWithAz)
+            {
+                if (existingAmBl.Index != amBl.Index || amBl.AmBr.Count == 0)
+                    amBlCollection.Remove(existingAmBl);
+            }
+            // Sheets without lines are never stored.
+            if (amBl.AmBr.Count > 0)
+                amBlCollection[amBl.Index] = amBl;
+        }
+
+        public bool IsEqual(IAvaCollectionItem item)
+        {
+            if (item is not AzMengenEntryCol azMengenEntries)
+                return false;
+
+            return Az == azMengenEntries.Az && AmBlNumber == azMengenEntries.AmBlNumber && AmBlName == azMengenEntries.AmBlName && base.IsEqual(azMengenEntries);
+        }
+
+        private AbreAmBl AzMengenEntryColToAmBl(AbreAmBlCollection amBlCollection)
+        {
+            AbreAmBl amBl;
+            // An existing sheet is reused and its lines rebuilt, keeping its identity in the
+            // collection.
+            if(!amBlCollection.Contains(this.AmBlNumber))
+            { 
+                amBl = new AbreAmBl(AmBlNumber, Az);
+                amBl.AmBlName = AmBlName;
+            }
+            else
+            {
+                amBl = amBlCollection[AmBlNumber];
+                amBl.AmBlName = AmBlName;
+                amBl.AmBr.Clear();
+            }
+            amBl.AutoGenerated = true;
+
+            MakeAmBlLines(amBl.AmBr);
+
+            return amBl;
+        }
+
+        private void MakeAmBlLines(AusmassBerechnung amBl)
+        {
+            foreach (var entry in this)
+            {
+                // Entries without a unit or with zero quantity produce no lines.
+                if(!EinheitClass.IsSet(entry.PosRef.Einheit) || entry.IstMenge == 0)
+                    continue;
+
+                MblAbrePosition pos = new MblAbrePosition(entry.PosRef, null);
+                pos.SetAkz((entry.Akz as AuswertungsKennZeichen)?.Index ?? "");
+                pos.SetLz((entry.Lz as LeistungsZeitraum)?.Index ?? "");
+                pos.LineNumber = amBl.GetLastMbLine() + 1;
+
+                amBl.Add(pos);
+                // Each entry yields two lines: the position reference, then a formula holding the
+                // quantity with three decimals.
+                amBl.Add(new MblAbreFormel(true) { FormulaContent = ConvertUtils.DecimalToString(entry.IstMenge, Globals.NfpMb, 3), FormulaResult = entry.IstMenge, LineNumber = amBl.GetLastMbLine() + 1 });
+            }
+        }
+    }
+
+    public class AbrechnungsMengen : AvaCollection<AzMengenEntryCol>
+    {
+        public AbrechnungsMengen() : base(true)
+        {
+
+        }
+
+        protected override AvaCollection<AzMengenEntryCol> GetCollectionConstructor()
+        {
+            return new AbrechnungsMengen();
+        }
+
+        protected override AzMengenEntryCol Copy(AzMengenEntryCol item)
+        {
+            // Copies only the entries; period and sheet number and name are not carried over.
+            AzMengenEntryCol r = new AzMengenEntryCol();
+            foreach (AzMengenEntry amE in item)
+            {
+                r.Add(amE);
+            }
+            return r;
+        }
+
+        public string GetAvailableAmBlNumber(AbreAmBlCollection amBlCollection, AuswertungsZeitraum az, string preferredNumber)
+        {
+            // A number already used by another period's quantities is never reused for this one.
+            var existsForOtherAz = this.Any(item => item.Az != az && string.Equals(item.AmBlNumber, preferredNumber, StringComparison.InvariantCultureIgnoreCase));
+            if (!string.IsNullOrEmpty(preferredNumber) && !existsForOtherAz)
+            {
+                if(!amBlCollection.Contains(preferredNumber) 
+                    || (amBlCollection[preferredNumber].AutoGenerated && amBlCollection[preferredNumber].Az == az))
+                    return preferredNumber;
+            }
+            
+            // Otherwise the next free number is formatted with three digits, e.g. 7 becomes "007".
+            return amBlCollection.GetNextFreeNumber(this.Select(item => item.AmBlNumber), 1).ToString("000");
+        }
+
+        public void AddToAmBlCol(AbreProjectData abreData, AbreAmBlCollection amBlCollection, AvaError ae)
+        {
+            foreach (var item in this)
+            {
+                item.UpdateAmBlCollection(abreData, amBlCollection, ae);
+            }
+        }
+
+        public void UpdateReferences(AuswertungsKennZeichenCollection akzCol, LeistungsZeitraumCollection lzCol, string filePath, AvaError ae)
+        {
+            foreach (var item in this)
+            {
+                //Update lookup reference and remove references that cant be found
+                foreach (var entry in item.ToList())
+                {
+                    if (!string.IsNullOrEmpty(entry.AkzImport))
+                    {
+                        if (akzCol.Contains(entry.AkzImport))
+                            entry.Akz = akzCol[entry.AkzImport];
+                        else
+                        {
+                            ae.OnErrorFile(filePath, ErrorType.Warning, "AKZ-Referenz '{0}' wurde nicht gefunden! Entsprechende Abrechnungsmenge aus Position {1} wurde entfernt!", entry.AkzImport, entry.PosRef.PrintPosNumber(false, "Z"));
+                            item.Remove(entry);
+                        }
+                    }
+
+                    // An entry already removed for a missing code is still checked here and may
+                    // warn a second time.
+                    if (!string.IsNullOrEmpty(entry.LzImport))
+                    {
+                        if (lzCol.Contains(entry.LzImport))
+                            entry.Lz = lzCol[entry.LzImport];
+                        else
+                        {
+                            ae.OnErrorFile(filePath, ErrorType.Warning, "LZ-Referenz '{0}' wurde nicht gefunden! Entsprechende Abrechnungsmenge aus Position {1} wurde entfernt!", entry.LzImport, entry.PosRef.PrintPosNumber(false, "Z"));
+                            item.Remove(entry);
+                        }
+                    }
+                }
+
+                //Update index after every reference has been updated
+                item.UpdateIndex();
+            }
+            
+            //When indexes of all referenced entities have been updated, update own index
+            UpdateIndex();
+        }
+    }
+}

@@ -1,0 +1,18 @@
+using System;
+
+namespace LanbeVio.DataTypes.Error
+{
+    /// <summary>
+    /// Numbering differs from ErrorType: Fatal is 0 and severities are negative, so the two enums
+    /// cannot be cast into each other.
+    /// </summary>
+    public enum MsgTypeId
+    {
+        Progress = 1,
+        Fatal = 0,
+        Error = -1,
+        Warning = -2,
+        Information = -3,
+        DebugWarning = -4
+    }
+}

@@ -1,0 +1,121 @@
+using LanbeVio.DataTypes.Elements;
+using LanbeVio.DataTypes.Ifc.Roof;
+using LanbeVio.Logics.Ifc.Import;
+using Xbim.Ifc4.Interfaces;
+
+namespace LanbeVio.DataTypes.Ifc.Railing
+{
+    /// <summary>
+    /// Railing property definitions, shared by the per-element and grouped views; names are the
+    /// lookup keys in Properties.
+    /// </summary>
+    public static class AvaElementPropertyRailingConst
+    {
+        //Attributes
+        public static PropertyDefinition PredefinedType = new(name: "PredefinedType", label: "Typ", entityType: typeof(IfcRailingType));
+        public static readonly List<PropertyDefinition> RailingAttributes = [PredefinedType];
+
+        //PSet_Railing
+        public static PropertyDefinition Reference = new(name: "Reference", label: "Bauteilbezeichnung", propertyType: AvaElementProperty.PropertyType.String);
+        public static PropertyDefinition Status = new(name: "Status", label: "Status", entityType: typeof(IfcElementStatus));
+        /// <summary>
+        /// Height and Diameter use list stacking rather than the default mode, so grouped elements
+        /// keep their values side by side.
+        /// </summary>
+        public static PropertyDefinition Height = new(name: "Height", label: "Höhe", propertyType: AvaElementProperty.PropertyType.DecimalNumber, code: Elements.Massencode.Hoehe, mode: PropertyStackMode.List);
+        public static PropertyDefinition Diameter = new(name: "Diameter", label: "Handlaufdurchmesser", propertyType: AvaElementProperty.PropertyType.DecimalNumber, code: Elements.Massencode.Durchmesser, mode: PropertyStackMode.List);
+        public static PropertyDefinition IsExternal = new(name: "IsExternal", label: "Außenbauteil", propertyType: AvaElementProperty.PropertyType.Bool);
+
+        /// <summary>
+        /// Display order: these take the sort indexes after the attribute.
+        /// </summary>
+        public static readonly List<PropertyDefinition> RailingCommon = [Reference, Status, Height, Diameter, IsExternal];
+
+        //BaseQuantities
+        public static PropertyDefinition Length = new(name: "Length", label: "Länge", propertyType: AvaElementProperty.PropertyType.DecimalNumber, code: Massencode.Laenge);
+        
+        /// <summary>
+        /// Length is the only base quantity read for railings.
+        /// </summary>
+        public static readonly List<PropertyDefinition> RailingBaseQuantities = [Length];
+
+        public static PropertyDefinition Count = new(name: "Count", label: "Anzahl", propertyType: AvaElementProperty.PropertyType.Number, code: Massencode.Anzahl);
+    }
+    /// <summary>
+    /// Per-element railing view; indexes start at 3 and run to 9 for one attribute, five common
+    /// properties and one quantity.
+    /// </summary>
+    public class RailingIfcContent : IfcContent
+    {
+        public RailingIfcContent() : base() 
+        {
+            Category = ElementCategory.Railing;
+            IfcEntity = "IFCRAILING";
+            DocumentationTypeName = "Geländer";
+
+            var idx = 3;
+            foreach (var pd in AvaElementPropertyRailingConst.RailingAttributes)
+            {
+                Properties.Add(new(sortorder: idx, propertyDefinition: pd));
+                idx++;
+            }
+            foreach (var pd in AvaElementPropertyRailingConst.RailingCommon)
+            {
+                Properties.Add(new(sortorder: idx, propertyDefinition: pd));
+                idx++;
+            }
+            foreach (var pd in AvaElementPropertyRailingConst.RailingBaseQuantities)
+            {
+                Properties.Add(new(sortorder: idx, propertyDefinition: pd));
+                idx++;
+            }
+        }
+    }
+
+
+    /// <summary>
+    /// Grouped railing view: Count fills slot 1, the rest run from 2 to 8.
+    /// </summary>
+    public class RailingUnitedIfcContent : UnitedIfcContent
+    {
+        public RailingUnitedIfcContent() : base()
+        {
+            Category = Elements.ElementCategory.Railing;
+
+            var idx = 1;
+            Properties.Add(new(sortorder: idx, propertyDefinition: AvaElementPropertyRailingConst.Count));
+            idx++;
+
+            foreach (var pd in AvaElementPropertyRailingConst.RailingAttributes)
+            {
+                Properties.Add(new(sortorder: idx, propertyDefinition: pd));
+                idx++;
+            }
+            foreach (var pd in AvaElementPropertyRailingConst.RailingCommon)
+            {
+                Properties.Add(new(sortorder: idx, propertyDefinition: pd));
+                idx++;
+            }
+            foreach (var pd in AvaElementPropertyRailingConst.RailingBaseQuantities)
+            {
+                Properties.Add(new(sortorder: idx, propertyDefinition: pd));
+                idx++;
+            }
+        }
+
+        /// <summary>
+        /// Adds a count of 1 per merged element. Count is added again at slot 1 only if it is
+        /// absent, so the indexer below cannot miss the key.
+        /// </summary>
+        protected override void PopulateProperties(IfcContent ic)
+        {
+            if (!Properties.Contains(AvaElementPropertyRailingConst.Count.Name))
+            {
+                Properties.Add(new (sortorder: 1, propertyDefinition: AvaElementPropertyRailingConst.Count));
+            }
+            Properties[AvaElementPropertyRailingConst.Count.Name].AddValue("1", ic.Name, ic.ElementId, 1);
+        }
+
+    }
+
+}

@@ -1,0 +1,14 @@
+#nullable disable
+namespace LanbeVio.DataTypes.Kalkulation;
+
+/// <summary>
+/// Cost category of a resource.
+/// </summary>
+public enum BmType
+{
+	None,
+	Lohn,
+	Material,
+	Geraet,
+	Nachunternehmer
+}

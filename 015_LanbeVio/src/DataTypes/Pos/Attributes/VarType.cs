@@ -1,0 +1,11 @@
+namespace LanbeVio.DataTypes.Pos.Attributes;
+
+/// <summary>
+/// All is 10, leaving a gap after Spiegel.
+/// </summary>
+public enum VarType
+{
+    VarZusammenstellung,
+    Spiegel,
+    All = 10,
+}

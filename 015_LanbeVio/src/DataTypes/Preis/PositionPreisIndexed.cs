@@ -1,0 +1,255 @@
+using LanbeVio.DataTypes.Abre;
+using LanbeVio.DataTypes.Pos;
+using LanbeVio.Logics.Calculations.CalcEnums;
+using System;
+using System.Linq;
+
+
+namespace LanbeVio.DataTypes.Preis;
+
+public class CalcPreis : PositionPreis
+{
+    public bool IgnoreCalcPreis;
+
+    public CalcPreis(Position parent) : base(parent)
+    {
+    }
+
+    public CalcPreis(CalcPreis cp) : base(cp)
+    {
+        IgnoreCalcPreis = cp.IgnoreCalcPreis;
+    }
+
+    public override bool IsEqual(IAvaCollectionItem item)
+    {
+        if (item is not CalcPreis cp)
+        {
+            return false;
+        }
+
+        return base.IsEqual(cp) && IgnoreCalcPreis == cp.IgnoreCalcPreis;
+    }
+
+    public override PositionPreis Copy()
+    {
+        return new CalcPreis(this);
+    }
+}
+
+[Serializable]
+public class PositionPreisIndexed : PositionPreis
+{
+    public PositionPreisTimeDependedCollection TimeDependedPriceData;
+
+    public PositionPreisIndexed()
+    {
+        TimeDependedPriceData = [];
+    }
+
+    protected PositionPreisIndexed(PositionPreisIndexed ppi) : base(ppi)
+    {
+        // The period prices are copied, not shared with the source.
+        TimeDependedPriceData = (PositionPreisTimeDependedCollection)ppi.TimeDependedPriceData.ItemCopy();
+    }
+
+    public PositionPreisIndexed(PositionPreis pp) : base(pp)
+    {
+        TimeDependedPriceData = [];
+    }
+
+    /// <summary>
+    /// The period prices must point to the same position as their owner.
+    /// </summary>
+    public void SetParent(Position position)
+    {
+        Parent = position;
+        foreach (PositionPreisGroupDependent pgd in TimeDependedPriceData)
+        {
+            pgd.Parent = position;
+        }
+    }
+
+    public override bool IsEqual(IAvaCollectionItem item)
+    {
+        if (item is not PositionPreisIndexed ppi)
+        {
+            return false;
+        }
+
+        return base.IsEqual(ppi) && TimeDependedPriceData.IsEqual(ppi.TimeDependedPriceData);
+    }
+
+    /// <summary>
+    /// Expects TimeDependedPriceData in ascending group order. Returns the last entry whose group
+    /// is not after the requested one, or the base price if there is none. A null group returns the
+    /// base price unrounded. Rounding changes the returned object itself.
+    /// </summary>
+    public PositionPreis GetPreis(IPriceGroup leistungsZeitraum, bool noRounding)
+    {
+        if (leistungsZeitraum == null)
+        {
+            return this;
+        }
+
+        PositionPreis retVal = this;
+        foreach (PositionPreisGroupDependent pgd in TimeDependedPriceData)
+        {
+            // Every entry needs a PriceGroup here.
+            if (pgd.PriceGroup.CompareTo(leistungsZeitraum) >= 1)
+            {
+                break;
+            }
+
+            retVal = pgd;
+        }
+
+        if (!noRounding)
+        {
+            retVal.Round();
+        }
+
+        return retVal;
+    }
+
+    public PositionPreis GetLatestPreis()
+    {
+        return TimeDependedPriceData.Count > 0
+                   ? TimeDependedPriceData.Last()
+                   : this;
+    }
+
+    /// <summary>
+    /// Each period price is changed by the same amount, so the periods keep their differences.
+    /// </summary>
+    public override void AddPreis(PreisClass p, bool notRounded = false)
+    {
+        base.AddPreis(p, notRounded);
+        foreach (PositionPreisGroupDependent pgd in TimeDependedPriceData)
+        {
+            pgd.AddPreis(p, notRounded);
+        }
+    }
+
+    public override void SubtractPreis(PreisClass p, bool notRounded = false)
+    {
+        base.SubtractPreis(p, notRounded);
+        foreach (PositionPreisGroupDependent pgd in TimeDependedPriceData)
+        {
+            pgd.SubtractPreis(p, notRounded);
+        }
+    }
+
+    public override PositionPreis Copy()
+    {
+        return new PositionPreisIndexed(this);
+    }
+
+    /// <summary>
+    /// Without posCol, all prices are taken. With it, only listed positions are taken, and their
+    /// Parent is rebound to the instance held in posCol.
+    /// </summary>
+    public static PositionPreisCollection InitIndexPositionPreise(PositionPreisCollection projectPreise, PositionCollection posCol = null)
+    {
+        PositionPreisCollection indexed = [];
+        foreach (PositionPreis ppProject in projectPreise)
+        {
+            if (posCol == null || posCol.Contains(ppProject.Index))
+            {
+                PositionPreisIndexed ppIndexed = new(ppProject);
+
+                if (posCol != null && posCol.Contains(ppIndexed.Parent.Index))
+                {
+                    ppIndexed.Parent = posCol[ppIndexed.Parent.Index];
+                }
+
+                indexed.Add(ppIndexed);
+            }
+        }
+
+        return indexed;
+    }
+}
+
+
+[Serializable]
+public class PositionPreisGroupDependent : PositionPreis
+{
+    public IPriceGroup PriceGroup;
+    public bool IsAutoGenerated;
+    public string PriceGroupImport;
+
+    /// <summary>
+    /// The key is the position key plus the group text, or "000000" without a group, so one entry
+    /// per group and position.
+    /// </summary>
+    public override string Index => GetIndex(PriceGroup, base.Index);
+
+    public PositionPreisGroupDependent(PositionPreis pp, IPriceGroup pg) : base(pp)
+    {
+        PriceGroup = pg;
+        IsAutoGenerated = false;
+    }
+
+    public PositionPreisGroupDependent(PositionPreisGroupDependent pp) : base(pp)
+    {
+        PriceGroup = pp.PriceGroup;
+        IsAutoGenerated = pp.IsAutoGenerated;
+    }
+
+    public PositionPreisGroupDependent(Position p) : base(p)
+    {
+        PriceGroup = null;
+    }
+
+    public override bool IsEqual(IAvaCollectionItem item)
+    {
+        if (item is not PositionPreisGroupDependent pgd)
+        {
+            return false;
+        }
+
+        return base.IsEqual(pgd) && PriceGroup == pgd.PriceGroup;
+    }
+
+    public override bool IsEmpty()
+    {
+        // An entry without a group counts as empty.
+        return base.IsEmpty() || PriceGroup == null;
+    }
+
+    public static string GetIndex(IPriceGroup pg, string posIndex)
+    {
+        return posIndex + (pg?.ToString() ?? "000000");
+    }
+
+    /// <summary>
+    /// Element i changes price share i + 1 and uses the unrounded value. Example: 3 multiplies by
+    /// 1.03.
+    /// </summary>
+    public void ApplyPercentChange(decimal[] pgePercentChange)
+    {
+        for (int i = 0; i < pgePercentChange.Length; i++)
+        {
+            SetPreisanteil(1 + i, GetPreisanteilNotRounded(i + 1) * (pgePercentChange[i] / 100 + 1));
+        }
+    }
+}
+
+
+[Serializable]
+public class PositionPreisTimeDependedCollection : AvaCollection<PositionPreisGroupDependent>
+{
+    public PositionPreisTimeDependedCollection() : base(true)
+    {
+    }
+
+    protected override AvaCollection<PositionPreisGroupDependent> GetCollectionConstructor()
+    {
+        return new PositionPreisTimeDependedCollection();
+    }
+
+    protected override PositionPreisGroupDependent Copy(PositionPreisGroupDependent item)
+    {
+        return new PositionPreisGroupDependent(item);
+    }
+}

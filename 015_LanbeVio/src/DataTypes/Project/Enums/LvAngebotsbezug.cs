@@ -1,0 +1,32 @@
+#nullable disable
+using System;
+using System.Runtime.Serialization;
+using System.Xml.Serialization;
+
+namespace LanbeVio.DataTypes.Project.Enums;
+
+/// <summary>
+/// Angebotsbezug
+/// </summary>
+[Serializable]
+public enum LvAngebotsbezug
+{
+    /// <summary>
+    /// Angebotsbezug ist die "Angebotsfrist"
+    /// </summary>
+    [XmlEnum(Name = "Angebotsfrist")]
+    [EnumMember(Value = "Angebotsfrist")]
+    Angebotsfrist = 0,
+    /// <summary>
+    /// Angebotsbezug ist die "Preisbasis"
+    /// </summary>
+    [XmlEnum(Name = "Preisbasis")]
+    [EnumMember(Value = "Preisbasis")]
+    Preisbasis = 1,
+    /// <summary>
+    /// Kein Angebotsbezug
+    /// </summary>
+    [XmlEnum(Name = "keiner")]
+    [EnumMember(Value = "keiner")]
+    Keiner = 2
+}

@@ -1,0 +1,14 @@
+namespace LanbeVio.FileOperations.Dtr.B2062.Def
+{
+	#region LvType
+	public enum LvType
+	{
+		/// <summary>
+		/// This enum has its own numbering, separate from the GAEB LvType of the same name.
+		/// </summary>
+		Ausschreibung,
+		Angebot,
+		Vertrag,
+	}
+	#endregion
+}

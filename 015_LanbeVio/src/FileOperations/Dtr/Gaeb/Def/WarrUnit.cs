@@ -1,0 +1,11 @@
+namespace LanbeVio.FileOperations.Dtr.Gaeb.Def
+{
+    /// <summary>
+    /// Unit in which a warranty duration is counted.
+    /// </summary>
+    public enum WarrUnit
+    {
+        Years,
+        Months
+    }
+}

@@ -1,0 +1,12 @@
+namespace LanbeVio.FileOperations;
+
+/// <summary>
+/// Kind of project being opened.
+/// </summary>
+public enum ProjectType
+{
+    ProjectMain,
+    ProjectTemplate,
+    ProjectImport,
+    BackupRestore
+}

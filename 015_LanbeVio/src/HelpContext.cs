@@ -1,0 +1,12 @@
+#nullable disable
+namespace LanbeVio;
+
+/// <summary>
+/// Selects which help page is opened.
+/// </summary>
+public enum HelpContext
+{
+    Main,
+	Baukoordination,
+	Formel
+}

@@ -1,0 +1,50 @@
+using System;
+
+namespace LanbeVio.Logics.Calculations;
+
+public class CalcEnums
+{
+	public interface ICalcFilter
+	{
+		string GetIndex();
+		string GetNumber();
+		string GetBezeichnung();
+	}
+	
+	public interface ICalcGroup
+	{
+		string GetBezeichnung();
+		string Index { get; }
+		bool IsActive();
+	}
+	
+	public interface IPriceGroup
+	{
+		string GetIndex();
+		string GetDate6();
+		string GetBezeichnung();
+		int CompareTo(IPriceGroup leistungsZeitraum);
+	}
+
+	public enum NachlassCalcMode
+	{
+		Normal,
+		Summarized,
+		SummarizedConvertAbsolute
+	}
+
+	public enum RuecklassCalculation
+	{
+		None,
+		VonNetto,
+		VonBrutto,
+		VonHauptauftragBrutto
+	}
+	
+	public enum UmrechnungsprozentCalcMode
+	{
+		LowestGroup,
+		Pos,
+		None
+	}
+}

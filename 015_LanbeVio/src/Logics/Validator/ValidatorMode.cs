@@ -1,0 +1,11 @@
+namespace LanbeVio.Logics.Validator
+{
+    /// <summary>
+    /// Validation only reports problems, while Correction is the mode meant to change the data.
+    /// </summary>
+    public enum ValidatorMode
+    {
+        Validation,
+        Correction
+    }
+}

@@ -1,0 +1,14 @@
+#nullable disable
+namespace LanbeVio;
+
+/// <summary>
+/// Mode a multi-purpose form is opened in.
+/// </summary>
+public enum MultiFormMode
+{
+    New,
+    Edit,
+    EditSpecial,
+    Copy,	
+    View
+}

@@ -1,0 +1,13 @@
+namespace LanbeVio.UiControls
+{
+    /// <summary>
+    /// Whether a change is reported after a pause in typing or when focus leaves.
+    /// </summary>
+    public enum UserInputChangedTrigger
+    {
+        Timeout,
+        Leave
+    }
+
+
+}

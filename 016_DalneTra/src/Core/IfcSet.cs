@@ -1,0 +1,54 @@
+using System;
+using System.Collections.Generic;
+
+namespace DalneTra.Core
+{
+    /// <summary>
+    /// Base for list attributes; this base reports every list as empty.
+    /// </summary>
+    public class ListOfIfcBase
+    {
+        public virtual Boolean IsEmpty()
+        {
+            return true;
+        }
+    }
+
+    public class SetOfIfcBase : ListOfIfcBase
+    {
+    }
+
+    /// <summary>
+    /// List of entity references, kept in file order.
+    /// </summary>
+    public class ListOfIfcIds : ListOfIfcBase, IEnumerable<IfcId>
+    {
+        private List<IfcId> liste;
+
+        /// <summary>
+        /// The inner list is created on the first Add, so a list that was never filled holds no
+        /// storage.
+        /// </summary>
+        public void Add(IfcId ifcid) {
+            if (liste == null)
+            {
+                liste = new List<IfcId>();
+            }
+            liste.Add(ifcid);
+        }
+
+        /// <summary>
+        /// Enumeration reads the inner list directly and relies on at least one Add having
+        /// happened.
+        /// </summary>
+        IEnumerator<IfcId> IEnumerable<IfcId>.GetEnumerator()
+        {
+            return liste.GetEnumerator();
+        }
+
+        System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator()
+        {
+            return liste.GetEnumerator();
+        }
+    }
+}

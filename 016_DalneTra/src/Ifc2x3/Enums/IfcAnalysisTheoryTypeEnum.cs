@@ -1,0 +1,16 @@
+namespace DalneTra.Ifc2x3.Enums
+{
+    /// <summary>
+    /// not_set is 0 and marks a value absent from the file.
+    /// </summary>
+    public enum IfcAnalysisTheoryTypeEnum
+    {
+        not_set,
+        FIRST_ORDER_THEORY,
+        SECOND_ORDER_THEORY,
+        THIRD_ORDER_THEORY,
+        FULL_NONLINEAR_THEORY,
+        USERDEFINED,
+        NOTDEFINED,
+    }
+}

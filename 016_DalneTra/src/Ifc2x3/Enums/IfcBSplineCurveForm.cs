@@ -1,0 +1,16 @@
+namespace DalneTra.Ifc2x3.Enums
+{
+    /// <summary>
+    /// not_set is 0; UNSPECIFIED is a schema value, not an unset marker.
+    /// </summary>
+    public enum IfcBSplineCurveForm
+    {
+        not_set,
+        POLYLINE_FORM,
+        CIRCULAR_ARC,
+        ELLIPTIC_ARC,
+        PARABOLIC_ARC,
+        HYPERBOLIC_ARC,
+        UNSPECIFIED,
+    }   
+}

@@ -1,0 +1,16 @@
+namespace DalneTra.Ifc2x3.Enums
+{
+    /// <summary>
+    /// not_set is 0; member names match the schema literals.
+    /// </summary>
+    public enum IfcCableCarrierFittingTypeEnum
+    {
+        not_set,
+        BEND,
+        CROSS,
+        REDUCER,
+        TEE,
+        USERDEFINED,
+        NOTDEFINED,
+    }   
+}

@@ -1,0 +1,16 @@
+namespace DalneTra.Ifc2x3.Enums
+{
+    /// <summary>
+    /// not_set is 0 and marks an unset segment type.
+    /// </summary>
+    public enum IfcCableCarrierSegmentTypeEnum
+    {
+        not_set,
+        CABLELADDERSEGMENT,
+        CABLETRAYSEGMENT,
+        CABLETRUNKINGSEGMENT,
+        CONDUITSEGMENT,
+        USERDEFINED,
+        NOTDEFINED,
+    }   
+}

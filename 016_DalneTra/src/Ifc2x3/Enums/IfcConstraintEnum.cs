@@ -1,0 +1,15 @@
+namespace DalneTra.Ifc2x3.Enums
+{
+    /// <summary>
+    /// not_set is 0 and marks a missing constraint grade.
+    /// </summary>
+    public enum IfcConstraintEnum
+    {
+        not_set,
+        HARD,
+        SOFT,
+        ADVISORY,
+        USERDEFINED,
+        NOTDEFINED,
+    }   
+}

@@ -1,0 +1,18 @@
+namespace DalneTra.Ifc2x3.Enums
+{
+    /// <summary>
+    /// not_set is 0, the default. Member names match the schema literals exactly.
+    /// </summary>
+    public enum IfcControllerTypeEnum
+    {
+        not_set,
+        FLOATING,
+        PROPORTIONAL,
+        PROPORTIONALINTEGRAL,
+        PROPORTIONALINTEGRALDERIVATIVE,
+        TIMEDTWOPOSITION,
+        TWOPOSITION,
+        USERDEFINED,
+        NOTDEFINED,
+    }   
+}

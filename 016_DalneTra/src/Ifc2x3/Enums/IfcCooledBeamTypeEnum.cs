@@ -1,0 +1,14 @@
+namespace DalneTra.Ifc2x3.Enums
+{
+    /// <summary>
+    /// not_set is 0 and marks an unset beam type.
+    /// </summary>
+    public enum IfcCooledBeamTypeEnum
+    {
+        not_set,
+        ACTIVE,
+        PASSIVE,
+        USERDEFINED,
+        NOTDEFINED,
+    }   
+}

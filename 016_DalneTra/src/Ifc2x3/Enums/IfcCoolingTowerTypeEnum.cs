@@ -1,0 +1,15 @@
+namespace DalneTra.Ifc2x3.Enums
+{
+    /// <summary>
+    /// not_set is 0, the default for an unread value.
+    /// </summary>
+    public enum IfcCoolingTowerTypeEnum
+    {
+        not_set,
+        NATURALDRAFT,
+        MECHANICALINDUCEDDRAFT,
+        MECHANICALFORCEDDRAFT,
+        USERDEFINED,
+        NOTDEFINED,
+    }   
+}

@@ -1,0 +1,14 @@
+namespace DalneTra.Ifc2x3.Enums
+{
+    /// <summary>
+    /// not_set is 0 and marks an unset segment type.
+    /// </summary>
+    public enum IfcDuctSegmentTypeEnum
+    {
+        not_set,
+        RIGIDSEGMENT,
+        FLEXIBLESEGMENT,
+        USERDEFINED,
+        NOTDEFINED,
+    }   
+}

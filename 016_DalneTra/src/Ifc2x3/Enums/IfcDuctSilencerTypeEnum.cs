@@ -1,0 +1,15 @@
+namespace DalneTra.Ifc2x3.Enums
+{
+    /// <summary>
+    /// not_set is 0, the default for an unread value.
+    /// </summary>
+    public enum IfcDuctSilencerTypeEnum
+    {
+        not_set,
+        FLATOVAL,
+        RECTANGULAR,
+        ROUND,
+        USERDEFINED,
+        NOTDEFINED,
+    }   
+}

@@ -1,0 +1,15 @@
+namespace DalneTra.Ifc2x3.Enums
+{
+    /// <summary>
+    /// not_set is 0, the default for an unread heater type.
+    /// </summary>
+    public enum IfcElectricHeaterTypeEnum
+    {
+        not_set,
+        ELECTRICPOINTHEATER,
+        ELECTRICCABLEHEATER,
+        ELECTRICMATHEATER,
+        USERDEFINED,
+        NOTDEFINED,
+    }   
+}

@@ -1,0 +1,9 @@
+namespace DalneTra.Ifc2x3.Enums {
+
+  /// <summary>
+  /// not_set is 0, the default for unset fields.
+  /// </summary>
+  public enum IfcEnvironmentalImpactCategoryEnum {
+    not_set, COMBINEDVALUE, DISPOSAL, EXTRACTION, INSTALLATION, MANUFACTURE, TRANSPORTATION, USERDEFINED, NOTDEFINED
+  }
+}

@@ -1,0 +1,64 @@
+namespace DalneTra.Ifc2x3
+{
+    using System;
+    using DalneTra.Core;
+    using DalneTra.Step;
+    using DalneTra.Ifc2x3.Enums;
+
+    /// <summary>
+    /// Adds a required predefined type after the flow controller type attributes.
+    /// </summary>
+    public class IfcAirTerminalBoxType : IfcFlowControllerType
+    {
+        private IfcAirTerminalBoxTypeEnum predefinedType;
+
+        public IfcAirTerminalBoxTypeEnum PredefinedType => predefinedType;
+
+        public override void DoDebug(ref IfcEntity.DebugStruct ds)
+        {
+            // Nesting stays above zero during the base call, so only this level prints the closing
+            // parenthesis.
+            ds.nesting++;
+            base.DoDebug(ref ds);
+            ds.nesting--;
+            DebugEnum(predefinedType.ToString("G"), ref ds.firstAttrib);
+            if (ds.nesting == 0)
+                System.Console.WriteLine(")");
+        }
+
+        public override string TypeString() => "IFCAIRTERMINALBOXTYPE";
+
+        public override void ReadStep(IfcReadStruct rs)
+        {
+            rs.reader.nesting++;
+            base.ReadStep(rs);
+            rs.reader.nesting--;
+            // The predefined type is the last attribute, so it takes the closing parenthesis only
+            // at the outermost level.
+            var d = RStepDelimiter.Komma;
+            if (rs.reader.nesting == 0)
+                d = RStepDelimiter.KommaParen;
+            if (rs.reader.ReadNextEnum(RStepOccurrence.Required, d, out string x))
+                Enum.TryParse(x, out predefinedType);
+        }
+
+        public override void TransferData(IfcTransfer ts)
+        {
+            if (ts.nesting == 0)
+                if (!ts.EntityBegin(TypeString()))
+                    return;
+            ts.nesting++;
+            base.TransferData(ts);
+            ts.nesting--;
+            // Zero counts as unset and is skipped only when the transfer ignores enums that are
+            // not set.
+            if (!ts.IgnoreEnumsNotSet() || predefinedType != 0)
+                ts.AddEnum("PredefinedType", predefinedType.ToString("G"));
+            if (ts.nesting == 0)
+            {
+                TransferAttached(ts);
+                ts.EntityEnd();
+            }
+        }
+    }
+}

@@ -1,0 +1,12 @@
+using DalneTra.Core;
+
+namespace DalneTra.Ifc2x3
+{
+    /// <summary>
+    /// Select wrapper; it adds no checks to the base select.
+    /// </summary>
+    public class IfcDefinedSymbolSelect : IfcSelect
+    {
+        public IfcDefinedSymbolSelect(IfcBase ifcb) : base(ifcb) { }
+    }
+}

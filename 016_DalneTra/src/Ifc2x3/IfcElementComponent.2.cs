@@ -1,0 +1,41 @@
+using System;
+using DalneTra.Core;
+using DalneTra.Step;
+using DalneTra.Ifc2x3;
+using DalneTra.Ifc2x3.Enums;
+
+namespace DalneTra.Ifc2x3
+{
+	/// <summary>
+	/// Component element with no own attributes; it is only exported through subclasses.
+	/// </summary>
+	public class IfcElementComponent : IfcElement
+	{
+		public override void DoDebug(ref IfcEntity.DebugStruct ds)
+		{
+			ds.nesting++;
+			base.DoDebug(ref ds);
+			ds.nesting--;
+			
+			if (ds.nesting == 0) Console.WriteLine(" ... ");
+		}
+
+		public override string TypeString() 
+		{
+			return "IFCELEMENTCOMPONENT";
+		} 
+
+		public override void ReadStep(IfcReadStruct rs)
+		{
+			base.ReadStep(rs);
+		}
+		public override void TransferData(IfcTransfer ts)
+		{
+
+			// do not use EntityBegin() / EntityEnd() for subclasses
+			if (ts.nesting == 0) return;
+			// Runs only when a subclass called in with raised nesting.
+			base.TransferData(ts);
+		}
+	}
+}

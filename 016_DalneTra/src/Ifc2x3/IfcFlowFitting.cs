@@ -1,0 +1,38 @@
+using System;
+using DalneTra.Core;
+using DalneTra.Ifc2x3.Enums;
+using DalneTra.Step;
+
+namespace DalneTra.Ifc2x3 
+{
+	public class IfcFlowFitting : IfcDistributionFlowElement								// entity definition
+	{
+		public override void DoDebug(ref IfcEntity.DebugStruct ds)
+		{
+			ds.nesting++;
+			base.DoDebug (ref ds);
+			ds.nesting--;
+			if(ds.nesting == 0) Console.WriteLine(")");
+		}
+
+		public override string TypeString()
+		{
+			return ("IFCFLOWFITTING");
+		}
+
+		public override void ReadStep(IfcReadStruct rs)
+		{
+			base.ReadStep (rs);
+		}
+
+		/// <summary>
+		/// Wraps the inherited transfer; attached data is added once, just before EntityEnd.
+		/// </summary>
+		public override void TransferData(IfcTransfer ts)
+		{
+			if(ts.nesting == 0) { if(!ts.EntityBegin(TypeString())) return; }
+			ts.nesting++; base.TransferData(ts); ts.nesting--;
+			if(ts.nesting == 0) { TransferAttached(ts); ts.EntityEnd(); }
+		}
+	}
+}

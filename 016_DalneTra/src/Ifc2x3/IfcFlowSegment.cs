@@ -1,0 +1,41 @@
+using System;
+using DalneTra.Core;
+using DalneTra.Ifc2x3.Enums;
+using DalneTra.Step;
+
+namespace DalneTra.Ifc2x3 {
+    /** ENTITY IfcFlowSegment; Ifc2x3. **/
+    public class IfcFlowSegment : IfcDistributionFlowElement {
+        public override void DoDebug(ref IfcEntity.DebugStruct ds) {
+            ds.nesting++;
+            base.DoDebug(ref ds);
+            ds.nesting--;
+            if (ds.nesting==0) Console.WriteLine(")");
+        }
+
+        public override string TypeString() {
+            return "IFCFLOWSEGMENT";
+        }
+
+        /// <summary>
+        /// Adds no attributes, so the base keeps the caller's nesting and closes the attribute list
+        /// itself at top level.
+        /// </summary>
+        public override void ReadStep(IfcReadStruct rs) {
+            base.ReadStep(rs);
+        }
+
+        public override void TransferData(IfcTransfer ts) {
+            // If the target refuses the entity at top level, nothing is written and no attached
+            // data is sent.
+            if ((ts.nesting==0)&&(!ts.EntityBegin(TypeString()))) return;
+            ts.nesting++;
+            base.TransferData(ts);
+            ts.nesting--;
+            if (ts.nesting==0) {
+                TransferAttached(ts);
+                ts.EntityEnd();
+            }
+        }
+    } // IfcFlowSegment
+}

@@ -1,0 +1,89 @@
+using System;
+using DalneTra.Core;
+using DalneTra.Step;
+using DalneTra.Ifc2x3.Enums;
+
+namespace DalneTra.Ifc2x3
+{
+	/// <summary>
+	/// Flow moving device type whose only own attribute is the pump predefined type.
+	/// </summary>
+	public class IfcPumpType : IfcFlowMovingDeviceType
+	{
+		private IfcPumpTypeEnum predefinedType;
+
+			public override void DoDebug(ref IfcEntity.DebugStruct ds)
+			{
+				ds.nesting += 1;
+				base.DoDebug(ref ds);
+				ds.nesting -= 1;
+
+				IfcEntity.DebugEnum(PredefinedType.ToString("G"), ref ds.firstAttrib);
+
+
+
+				if (ds.nesting == 0) { Console.WriteLine(")"); }
+			}
+
+			public override string TypeString()
+			{
+				return "IFCPUMPTYPE";
+			}
+
+			public IfcPumpTypeEnum PredefinedType
+			{
+				get { return predefinedType; }
+			}
+
+			/*
+			PredefinedType : IfcPumpTypeEnum;
+			*/
+
+			public override void ReadStep(IfcReadStruct rs)
+			{
+				rs.reader.nesting += 1;
+				base.ReadStep(rs);
+				rs.reader.nesting -= 1;
+
+				RStepDelimiter delimiter = RStepDelimiter.Komma;
+				// The enum is the last attribute, so at the outermost level it ends with a closing
+				// parenthesis.
+				if (rs.reader.nesting == 0) { delimiter = RStepDelimiter.KommaParen;}
+
+				if (rs.reader.ReadNextEnum(RStepOccurrence.Required, delimiter, out string s))
+				{
+					// An unknown enum name leaves predefinedType at zero.
+					Enum.TryParse(s, out predefinedType);
+				}
+			}
+
+			public override void TransferData(IfcTransfer ts)
+			{
+				if (ts.nesting == 0)
+				{
+					if (ts.EntityBegin(TypeString()) == false) { return; }
+				}
+
+				ts.nesting += 1;
+				base.TransferData(ts);
+				ts.nesting -= 1;
+
+				// Zero is treated as unset and skipped when the transfer layer ignores unset
+				// enums.
+				if (ts.IgnoreEnumsNotSet() == false || predefinedType != 0)
+				{
+					ts.AddEnum("PredefinedType", predefinedType.ToString("G"));
+				}
+
+				if (ts.nesting == 0)
+				{
+					// Attached data is sent before closing the entity, only from the outermost
+					// level.
+					TransferAttached(ts); 
+					ts.EntityEnd();
+				}
+			}
+		
+	}
+
+}

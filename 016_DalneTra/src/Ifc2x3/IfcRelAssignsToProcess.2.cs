@@ -1,0 +1,31 @@
+namespace DalneTra.Ifc2x3
+{
+	using System;
+	using DalneTra.Core;
+	using DalneTra.Ifc2x3.Enums;
+
+	public partial class IfcRelAssignsToProcess : IfcRelAssigns
+	{
+		/// <summary>
+		/// Prints the inherited assignment attributes, then the process and the optional quantity
+		/// reference.
+		/// </summary>
+		override public void DoDebug(ref DebugStruct ds)
+		{
+			ds.nesting++;
+			base.DoDebug(ref ds);
+			ds.nesting--;
+
+			DebugIfcId(RelatingProcess, ref ds.firstAttrib);
+			DebugIfcId(QuantityInProcess, ref ds.firstAttrib);
+
+			if(ds.nesting == 0) Console.WriteLine(")");
+		}
+
+		override public string TypeString()
+		{
+			return "IFCRELASSIGNSTOPROCESS";
+		}
+
+	}
+}

@@ -1,0 +1,29 @@
+namespace DalneTra.Ifc2x3
+{
+	using System;
+	using DalneTra.Core;
+	using DalneTra.Ifc2x3.Enums;
+
+	public partial class IfcRelAssignsToResource : IfcRelAssigns
+	{
+		/// <summary>
+		/// Prints the inherited assignment attributes, then the resource reference.
+		/// </summary>
+		override public void DoDebug(ref DebugStruct ds)
+		{
+			ds.nesting++;
+			base.DoDebug(ref ds);
+			ds.nesting--;
+
+			DebugIfcId(RelatingResource, ref ds.firstAttrib);
+
+			if(ds.nesting == 0) Console.WriteLine(")");
+		}
+
+		override public string TypeString()
+		{
+			return "IFCRELASSIGNSTORESOURCE";
+		}
+
+	}
+}

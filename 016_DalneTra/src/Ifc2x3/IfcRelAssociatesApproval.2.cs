@@ -1,0 +1,28 @@
+namespace DalneTra.Ifc2x3
+{
+	using System;
+	using DalneTra.Core;
+	using DalneTra.Ifc2x3.Enums;
+
+	public partial class IfcRelAssociatesApproval : IfcRelAssociates
+	{
+		/// <summary>
+		/// Prints the inherited association attributes, then the approval reference.
+		/// </summary>
+		override public void DoDebug(ref DebugStruct ds)
+		{
+			ds.nesting++;
+			base.DoDebug(ref ds);
+			ds.nesting--;
+
+			DebugIfcId(RelatingApproval, ref ds.firstAttrib);
+
+			if(ds.nesting == 0) Console.WriteLine(")");
+		}
+
+		override public string TypeString()
+		{
+			return "IFCRELASSOCIATESAPPROVAL";
+		}
+	}
+}

@@ -1,0 +1,29 @@
+namespace DalneTra.Ifc2x3
+{
+	using System;
+	using DalneTra.Core;
+	using DalneTra.Ifc2x3.Enums;
+
+	public partial class IfcRelAssociatesClassification : IfcRelAssociates
+	{
+		/// <summary>
+		/// The classification is a select value, so it is printed with DebugSelect rather than as a
+		/// plain reference.
+		/// </summary>
+		override public void DoDebug(ref DebugStruct ds)
+		{
+			ds.nesting++;
+			base.DoDebug(ref ds);
+			ds.nesting--;
+
+			DebugSelect(RelatingClassification, ref ds.firstAttrib);
+
+			if(ds.nesting == 0) Console.WriteLine(")");
+		}
+
+		override public string TypeString()
+		{
+			return "IFCRELASSOCIATESCLASSIFICATION";
+		}
+	}
+}

@@ -1,0 +1,28 @@
+namespace DalneTra.Ifc2x3
+{
+	using System;
+	using DalneTra.Core;
+	using DalneTra.Ifc2x3.Enums;
+
+	public partial class IfcRelAssociatesLibrary : IfcRelAssociates
+	{
+		/// <summary>
+		/// The library is a select value, so it is printed with DebugSelect.
+		/// </summary>
+		override public void DoDebug(ref DebugStruct ds)
+		{
+			ds.nesting++;
+			base.DoDebug(ref ds);
+			ds.nesting--;
+
+			DebugSelect(RelatingLibrary, ref ds.firstAttrib);
+
+			if(ds.nesting == 0) Console.WriteLine(")");
+		}
+
+		override public string TypeString()
+		{
+			return "IFCRELASSOCIATESLIBRARY";
+		}
+	}
+}

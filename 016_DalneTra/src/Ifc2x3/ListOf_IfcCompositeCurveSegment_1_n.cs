@@ -1,0 +1,11 @@
+using DalneTra.Core;
+
+namespace DalneTra.Ifc2x3
+{
+    /// <summary>
+    /// Segment references keep file order; the minimum of one is not checked.
+    /// </summary>
+    public class ListOf_IfcCompositeCurveSegment_1_n : ListOf_IfcIds
+    {
+    }
+}

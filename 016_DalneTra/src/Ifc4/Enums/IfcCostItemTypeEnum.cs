@@ -1,0 +1,12 @@
+namespace DalneTra.Ifc4.Enums
+{
+    /// <summary>
+    /// Cost item types; only USERDEFINED and NOTDEFINED follow not_set, so no fixed kind exists.
+    /// </summary>
+    public enum IfcCostItemTypeEnum
+    {
+        not_set = 0,
+        USERDEFINED = 1,
+        NOTDEFINED = 2,
+    }
+}

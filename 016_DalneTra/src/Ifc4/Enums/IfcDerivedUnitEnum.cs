@@ -1,0 +1,67 @@
+namespace DalneTra.Ifc4.Enums
+{
+    /// <summary>
+    /// Derived unit kinds; zero is not_set, and the list has USERDEFINED but no NOTDEFINED. The
+    /// members are alphabetical, so the numbers are labels, not unit codes. USERDEFINED is the
+    /// highest value at 53, so adding a unit before it shifts every later number, including
+    /// USERDEFINED, and changes how stored integers are read. A stored 0 means no unit was set, not
+    /// a dimensionless unit.
+    /// </summary>
+    public enum IfcDerivedUnitEnum
+    {
+        not_set = 0,
+        ACCELERATIONUNIT = 1,
+        ANGULARVELOCITYUNIT = 2,
+        AREADENSITYUNIT = 3,
+        COMPOUNDPLANEANGLEUNIT = 4,
+        CURVATUREUNIT = 5,
+        DYNAMICVISCOSITYUNIT = 6,
+        HEATFLUXDENSITYUNIT = 7,
+        HEATINGVALUEUNIT = 8,
+        INTEGERCOUNTRATEUNIT = 9,
+        IONCONCENTRATIONUNIT = 10,
+        ISOTHERMALMOISTURECAPACITYUNIT = 11,
+        KINEMATICVISCOSITYUNIT = 12,
+        LINEARFORCEUNIT = 13,
+        LINEARMOMENTUNIT = 14,
+        LINEARSTIFFNESSUNIT = 15,
+        LINEARVELOCITYUNIT = 16,
+        LUMINOUSINTENSITYDISTRIBUTIONUNIT = 17,
+        MASSDENSITYUNIT = 18,
+        MASSFLOWRATEUNIT = 19,
+        MASSPERLENGTHUNIT = 20,
+        MODULUSOFELASTICITYUNIT = 21,
+        MODULUSOFLINEARSUBGRADEREACTIONUNIT = 22,
+        MODULUSOFROTATIONALSUBGRADEREACTIONUNIT = 23,
+        MODULUSOFSUBGRADEREACTIONUNIT = 24,
+        MOISTUREDIFFUSIVITYUNIT = 25,
+        MOLECULARWEIGHTUNIT = 26,
+        MOMENTOFINERTIAUNIT = 27,
+        PHUNIT = 28,
+        PLANARFORCEUNIT = 29,
+        ROTATIONALFREQUENCYUNIT = 30,
+        ROTATIONALMASSUNIT = 31,
+        ROTATIONALSTIFFNESSUNIT = 32,
+        SECTIONAREAINTEGRALUNIT = 33,
+        SECTIONMODULUSUNIT = 34,
+        SHEARMODULUSUNIT = 35,
+        SOUNDPOWERLEVELUNIT = 36,
+        SOUNDPOWERUNIT = 37,
+        SOUNDPRESSURELEVELUNIT = 38,
+        SOUNDPRESSUREUNIT = 39,
+        SPECIFICHEATCAPACITYUNIT = 40,
+        TEMPERATUREGRADIENTUNIT = 41,
+        TEMPERATURERATEOFCHANGEUNIT = 42,
+        THERMALADMITTANCEUNIT = 43,
+        THERMALCONDUCTANCEUNIT = 44,
+        THERMALEXPANSIONCOEFFICIENTUNIT = 45,
+        THERMALRESISTANCEUNIT = 46,
+        THERMALTRANSMITTANCEUNIT = 47,
+        TORQUEUNIT = 48,
+        VAPORPERMEABILITYUNIT = 49,
+        VOLUMETRICFLOWRATEUNIT = 50,
+        WARPINGCONSTANTUNIT = 51,
+        WARPINGMOMENTUNIT = 52,
+        USERDEFINED = 53,
+    }
+}

@@ -1,0 +1,1 @@
+namespace DalneTra.Ifc4.Enums; public enum IfcPavementTypeEnum { not_set = 0, FLEXIBLE, RIGID, USERDEFINED, NOTDEFINED }

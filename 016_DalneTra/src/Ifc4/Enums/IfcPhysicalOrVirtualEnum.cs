@@ -1,0 +1,1 @@
+namespace DalneTra.Ifc4.Enums; public enum IfcPhysicalOrVirtualEnum { not_set = 0, PHYSICAL, VIRTUAL, NOTDEFINED }

@@ -1,0 +1,1 @@
+namespace DalneTra.Ifc4.Enums; public enum IfcProjectOrderTypeEnum { not_set = 0, CHANGEORDER, MAINTENANCEWORKORDER, MOVEORDER, PURCHASEORDER, WORKORDER, USERDEFINED, NOTDEFINED }

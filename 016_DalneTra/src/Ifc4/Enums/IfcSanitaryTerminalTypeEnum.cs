@@ -1,0 +1,1 @@
+namespace DalneTra.Ifc4.Enums; public enum IfcSanitaryTerminalTypeEnum { not_set = 0, BATH, BIDET, CISTERN, SANITARYFOUNTAIN, SHOWER, SINK, TOILETPAN, URINAL, WASHHANDBASIN, WCSEAT, USERDEFINED, NOTDEFINED }

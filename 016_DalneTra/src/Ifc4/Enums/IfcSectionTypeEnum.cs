@@ -1,0 +1,1 @@
+namespace DalneTra.Ifc4.Enums; public enum IfcSectionTypeEnum { not_set = 0, TAPERED, UNIFORM }

@@ -1,0 +1,1 @@
+namespace DalneTra.Ifc4.Enums; public enum IfcShadingDeviceTypeEnum { not_set = 0, AWNING, JALOUSIE, SHUTTER, USERDEFINED, NOTDEFINED }

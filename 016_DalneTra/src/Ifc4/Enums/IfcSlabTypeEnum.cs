@@ -1,0 +1,1 @@
+namespace DalneTra.Ifc4.Enums; public enum IfcSlabTypeEnum { not_set = 0, APPROACH_SLAB, BASESLAB, FLOOR, LANDING, PAVING, ROOF, SIDEWALK, TRACKSLAB, WEARING, USERDEFINED, NOTDEFINED }

@@ -1,0 +1,1 @@
+namespace DalneTra.Ifc4.Enums; public enum IfcTransitionCode { not_set = 0, CONTINUOUS, CONTSAMEGRADIENT, CONTSAMEGRADIENTSAMECURVATURE, DISCONTINUOUS }

@@ -1,0 +1,1 @@
+namespace DalneTra.Ifc4.Enums; public enum IfcUnitaryEquipmentTypeEnum { not_set = 0, AIRCONDITIONINGUNIT, AIRHANDLER, DEHUMIDIFIER, ROOFTOPUNIT, SPLITSYSTEM, USERDEFINED, NOTDEFINED }

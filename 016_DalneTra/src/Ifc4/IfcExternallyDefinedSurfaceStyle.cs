@@ -1,0 +1,42 @@
+using DalneTra.Core;
+using DalneTra.Step;
+using System;
+using Enums = DalneTra.Ifc4.Enums;
+
+namespace DalneTra.Ifc4
+{
+/// <summary>
+/// Holds only the inherited external reference attributes; a surface style adds nothing to them.
+/// </summary>
+public class IfcExternallyDefinedSurfaceStyle : IfcExternalReference
+{
+// --- DEBUG ---
+
+	public override void DoDebug(
+		ref DebugStruct ds)
+	{
+	// this
+
+		ds.nesting++;
+		base.DoDebug(ref ds);
+		ds.nesting--;
+
+		if (ds.nesting == 0)
+			Console.WriteLine(")");
+	}
+
+// --- TYPE ---
+
+	public override string TypeString()
+		{ return "IFCEXTERNALLYDEFINEDSURFACESTYLE"; }
+
+// --- STEP FORMAT ---
+
+	public override void ReadStep(IfcReadStruct rs)
+	{
+	// ENTITY IfcExternallyDefinedSurfaceStyle
+
+		base.ReadStep(rs);
+	}
+}
+}

@@ -1,0 +1,61 @@
+using DalneTra.Core;
+using DalneTra.Step;
+using System;
+
+namespace DalneTra.Ifc4
+{
+    /// <summary>
+    /// Type entity with no attributes of its own; it defers everything to the base.
+    /// </summary>
+    public class IfcFlowControllerType : IfcDistributionFlowElementType
+    {
+        /// <summary>
+        /// Display content of entity as text 
+        /// debug sample formatting of the entity with relevant contents
+        /// used in Examples and Tests only...
+        /// </summary>
+        /// <param name="ds">debug display structure</param>
+        public override void DoDebug( ref IfcEntity.DebugStruct ds )
+        {
+            ds.nesting++;
+            base.DoDebug( ref ds );
+            ds.nesting--;
+            // At top level the debug line ends with " ... " rather than a closing paren.
+            if( ds.nesting == 0 ) Console.WriteLine( " ... " );
+        }
+		
+		#region read methods
+
+        public override string TypeString()
+        {
+            return "IFCFLOWCONTROLLERTYPE";
+        }
+
+        /// <summary>
+        /// read line from step/ifc string
+        /// </summary>
+        /// <param name="rs">step reader structure</param>
+        public override void ReadStep( IfcReadStruct rs )
+        {
+            base.ReadStep( rs );
+        }
+
+		#endregion
+
+		#region write methods
+		
+        /// <summary>
+        /// write IfcFlowControllerType as step string
+        /// </summary>
+        public override void TransferData( IfcTransfer ts )
+        {
+            // At top level this writes nothing, so output happens only when a subtype calls it
+            // with nesting above zero.
+            if( ts.nesting == 0 ) return;
+            // Nested call: only the inherited attributes are appended.
+            base.TransferData( ts );
+        }
+		
+		#endregion
+    }
+}

@@ -1,0 +1,72 @@
+using DalneTra.Core;
+using DalneTra.Step;
+using System;
+
+namespace DalneTra.Ifc4
+{
+    /// <summary>
+    /// Type entity with no attributes of its own; unlike the flow type classes, it writes a full
+    /// record at top level.
+    /// </summary>
+    public class IfcFurnishingElementType : IfcElementType
+    {
+        /// <summary>
+        /// Display content of entity as text 
+        /// debug sample formatting of the entity with relevant contents
+        /// used in Examples and Tests only...
+        /// </summary>
+        /// <param name="ds">debug display structure</param>
+        public override void DoDebug( ref IfcEntity.DebugStruct ds )
+        {
+            // Raising nesting stops the base from closing the debug line; only the outermost call
+            // prints ")".
+            ds.nesting++;
+            base.DoDebug( ref ds );
+            ds.nesting--;
+            if( ds.nesting == 0 ) Console.WriteLine( ")" );
+        }
+		
+		#region read methods
+		
+        public override string TypeString()
+        {
+            return "IFCFURNISHINGELEMENTTYPE";
+        }
+
+        /// <summary>
+        /// read line from step/ifc string
+        /// </summary>
+        /// <param name="rs">step reader structure</param>
+        public override void ReadStep( IfcReadStruct rs )
+        {
+            // Delegates fully to IfcElementType; no attributes of its own are read here.
+            base.ReadStep( rs );
+        }
+
+		#endregion
+
+		#region write methods
+		
+        /// <summary>
+        /// write IfcFurnishingElementType as step string
+        /// </summary>
+        public override void TransferData( IfcTransfer ts )
+        {
+            // Opens the record at top level, so this type can be written on its own.
+            if( ts.nesting == 0 )
+                if( !ts.EntityBegin( TypeString() ) ) return;
+            // Raised so the base appends attributes without writing its own begin or end.
+            ts.nesting++;
+            base.TransferData( ts );
+            ts.nesting--;
+            // Attached data and the end marker are written once, after all attributes.
+            if( ts.nesting == 0 )
+            {
+                TransferAttached( ts );
+                ts.EntityEnd();
+            }
+        }
+		
+		#endregion
+    }
+}

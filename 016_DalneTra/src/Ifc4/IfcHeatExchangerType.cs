@@ -1,0 +1,58 @@
+using DalneTra.Core;
+using DalneTra.Step;
+using DalneTra.Ifc4.Enums;
+
+namespace DalneTra.Ifc4;
+
+public class IfcHeatExchangerType : IfcEnergyConversionDeviceType
+{
+	private IfcHeatExchangerTypeEnum predefinedType;
+
+	public override void DoDebug(ref IfcEntity.DebugStruct ds)
+	{
+		ds.nesting += 1;
+		base.DoDebug(ref ds);
+		ds.nesting -= 1;
+		IfcEntity.DebugEnum(predefinedType.ToString("G"), ref ds.firstAttrib);
+		if (ds.nesting == 0)
+			Console.WriteLine(")");
+	}
+
+	public override string TypeString()
+	{
+		return "IFCHEATEXCHANGERTYPE";
+	}
+
+	public IfcHeatExchangerTypeEnum PredefinedType { get { return predefinedType; } }
+
+	public override void ReadStep(IfcReadStruct rs)
+	{
+		rs.reader.nesting += 1;
+		base.ReadStep(rs);
+		rs.reader.nesting -= 1;
+		RStepDelimiter delim = RStepDelimiter.Komma;
+		if (rs.reader.nesting == 0)
+			delim = RStepDelimiter.KommaParen;
+		// Here the enum is required, but a name Enum.TryParse does not know still leaves the field
+		// at 0.
+		if (rs.reader.ReadNextEnum(RStepOccurrence.Required, delim, out string s))
+			Enum.TryParse(s, out predefinedType);
+	}
+
+	public override void TransferData(IfcTransfer ts)
+	{
+		if ((ts.nesting == 0) && (!ts.EntityBegin(TypeString())))
+			return;
+		ts.nesting += 1;
+		base.TransferData(ts);
+		ts.nesting -= 1;
+		// The value 0 counts as unset and is left out when the transfer ignores unset enums.
+		if ((!ts.IgnoreEnumsNotSet()) || (predefinedType != 0))
+			ts.AddEnum("PredefinedType", predefinedType.ToString("G"));
+		if (ts.nesting == 0)
+		{
+			TransferAttached(ts);
+			ts.EntityEnd();
+		}
+	}
+}

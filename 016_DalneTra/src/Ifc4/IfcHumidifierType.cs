@@ -1,0 +1,57 @@
+using DalneTra.Core;
+using DalneTra.Step;
+using DalneTra.Ifc4.Enums;
+
+namespace DalneTra.Ifc4;
+
+public class IfcHumidifierType : IfcEnergyConversionDeviceType
+{
+	private IfcHumidifierTypeEnum predefinedType;
+
+	public override void DoDebug(ref IfcEntity.DebugStruct ds)
+	{
+		ds.nesting += 1;
+		base.DoDebug(ref ds);
+		ds.nesting -= 1;
+		IfcEntity.DebugEnum(predefinedType.ToString("G"), ref ds.firstAttrib);
+		if (ds.nesting == 0)
+			Console.WriteLine(")");
+	}
+
+	public override string TypeString()
+	{
+		return "IFCHUMIDIFIERTYPE";
+	}
+
+	public IfcHumidifierTypeEnum PredefinedType { get { return predefinedType; } }
+
+	public override void ReadStep(IfcReadStruct rs)
+	{
+		rs.reader.nesting += 1;
+		base.ReadStep(rs);
+		rs.reader.nesting -= 1;
+		RStepDelimiter delim = RStepDelimiter.Komma;
+		if (rs.reader.nesting == 0)
+			delim = RStepDelimiter.KommaParen;
+		// Required enum; an unknown name still leaves the field at its default 0 without an error.
+		if (rs.reader.ReadNextEnum(RStepOccurrence.Required, delim, out string s))
+			Enum.TryParse(s, out predefinedType);
+	}
+
+	public override void TransferData(IfcTransfer ts)
+	{
+		if ((ts.nesting == 0) && (!ts.EntityBegin(TypeString())))
+			return;
+		ts.nesting += 1;
+		base.TransferData(ts);
+		ts.nesting -= 1;
+		// Zero is treated as not set and skipped when the transfer ignores unset enums.
+		if ((!ts.IgnoreEnumsNotSet()) || (predefinedType != 0))
+			ts.AddEnum("PredefinedType", predefinedType.ToString("G"));
+		if (ts.nesting == 0)
+		{
+			TransferAttached(ts);
+			ts.EntityEnd();
+		}
+	}
+}

@@ -1,0 +1,101 @@
+using System;
+using DalneTra.Core;
+using DalneTra.Step;
+using DalneTra.Ifc4.Enums;
+
+namespace DalneTra.Ifc4 {
+	/// <summary>
+	/// The three offsets are required; the axis components and the scale are optional and stay null
+	/// when absent.
+	/// </summary>
+	public class IfcMapConversion : IfcCoordinateOperation {
+		private IfcLengthMeasure eastings;
+		private IfcLengthMeasure northings;
+		private IfcLengthMeasure orthogonalHeight;
+		private IfcReal xAxisAbscissa;
+		private IfcReal xAxisOrdinate;
+		private IfcReal scale;
+		
+		public override void DoDebug(ref IfcEntity.DebugStruct ds) {
+			ds.nesting++;
+			base.DoDebug(ref ds);
+			ds.nesting--;
+			IfcType.DebugType(eastings, ref ds.firstAttrib);
+			IfcType.DebugType(northings, ref ds.firstAttrib);
+			IfcType.DebugType(orthogonalHeight, ref ds.firstAttrib);
+			IfcType.DebugType(xAxisAbscissa, ref ds.firstAttrib);
+			IfcType.DebugType(xAxisOrdinate, ref ds.firstAttrib);
+			IfcType.DebugType(scale, ref ds.firstAttrib);
+			if (ds.nesting == 0) 
+				Console.WriteLine(")");
+		}
+		
+		public override string TypeString() { 
+			return "IFCMAPCONVERSION"; 
+		}
+
+		public IfcLengthMeasure Eastings { 
+			get { return eastings; }
+		}
+
+		public IfcLengthMeasure Northings { 
+			get { return northings; }
+		}
+
+		public IfcLengthMeasure OrthogonalHeight { 
+			get { return orthogonalHeight; }
+		}
+
+		public IfcReal XAxisAbscissa { 
+			get { return xAxisAbscissa; }
+		}
+
+		public IfcReal XAxisOrdinate { 
+			get { return xAxisOrdinate; }
+		}
+
+		public IfcReal Scale { 
+			get { return scale; }
+		}
+
+		public override void ReadStep(IfcReadStruct rs) {
+			rs.reader.nesting++;
+			base.ReadStep(rs);
+			rs.reader.nesting--;
+			RStepDelimiter del = RStepDelimiter.Komma;
+			if (rs.reader.ReadNextAttrib(RStepOccurrence.Required, 
+				del, out string sa)) { 
+				eastings = new IfcLengthMeasure(sa);
+			}
+			if (rs.reader.ReadNextAttrib(RStepOccurrence.Required, 
+				del, out string sb)) { 
+				northings = new IfcLengthMeasure(sb);
+			}
+			if (rs.reader.ReadNextAttrib(RStepOccurrence.Required, 
+				del, out string sc)) { 
+				orthogonalHeight = 
+					new IfcLengthMeasure(sc);
+			}
+			// xAxisAbscissa and xAxisOrdinate are read separately, so a file may supply one
+			// without the other.
+			if (rs.reader.ReadNextAttrib(RStepOccurrence.Optional, 
+				del, out string sd)) { 
+				xAxisAbscissa = new IfcReal(sd);
+			}
+			if (rs.reader.ReadNextAttrib(RStepOccurrence.Optional, 
+				del, out string se)) { 
+				xAxisOrdinate = new IfcReal(se);
+			}
+			// scale is the last attribute here, but IfcMapConversionScaled reads more after it
+			// with nesting above zero, so it then stays a comma.
+			if (rs.reader.nesting == 0)
+				del = RStepDelimiter.KommaParen;
+			if (rs.reader.ReadNextAttrib(RStepOccurrence.Optional, 
+				del, out string sf)) { 
+				scale = new IfcReal(sf);
+			}
+		}
+
+
+	}
+}

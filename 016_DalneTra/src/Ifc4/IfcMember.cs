@@ -1,0 +1,65 @@
+using System;
+
+using DalneTra.Core;
+using DalneTra.Ifc4.Enums;
+using DalneTra.Step;
+
+namespace DalneTra.Ifc4
+{
+    /// <summary>
+    /// Building element member with an optional predefined type.
+    /// </summary>
+    public class IfcMember : IfcBuildingElement
+    {
+        private IfcMemberTypeEnum predefinedType;
+
+        public override void DoDebug(ref IfcEntity.DebugStruct ds)
+        {
+            ds.nesting++;
+            base.DoDebug(ref ds);
+            ds.nesting--;
+            // PredefinedType Enum
+            DebugEnum(predefinedType.ToString(), ref ds.firstAttrib);
+            if(ds.nesting == 0)
+                Console.WriteLine(")");
+        }
+        public override string TypeString() { return "IFCMEMBER"; }
+        public IfcMemberTypeEnum PredefinedType { get { return predefinedType; } }
+        public override void ReadStep(IfcReadStruct rs)
+        {
+            rs.reader.nesting++;
+            base.ReadStep(rs);
+            rs.reader.nesting--;
+
+            RStepDelimiter delimiter = RStepDelimiter.Komma;
+            // The enum is this class's last attribute, so it takes the closing parenthesis at
+            // nesting zero.
+            if(rs.reader.nesting == 0)
+                delimiter = RStepDelimiter.KommaParen;
+            // An absent or unparsable value leaves the default of zero.
+            if(rs.reader.ReadNextEnum(RStepOccurrence.Optional, delimiter, out string attrib))
+                Enum.TryParse(attrib, out predefinedType);
+        }
+        /// <summary>
+        /// Only the outermost call opens the entity, sends attached data and closes it.
+        /// </summary>
+        public override void TransferData(IfcTransfer ts)
+        {
+            if(ts.nesting == 0)
+                if(ts.EntityBegin(TypeString()) == false)
+                    return;
+            ts.nesting++;
+            base.TransferData(ts);
+            ts.nesting--;
+
+            // PredefinedType Enum
+            if(ts.IgnoreEnumsNotSet() == false || predefinedType != 0)
+                ts.AddEnum("PredefinedType", predefinedType.ToString());
+            if(ts.nesting == 0)
+            {
+                TransferAttached(ts);
+                ts.EntityEnd();
+            }
+        }
+    }
+}

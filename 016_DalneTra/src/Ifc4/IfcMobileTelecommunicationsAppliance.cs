@@ -1,0 +1,67 @@
+using DalneTra.Core;
+using DalneTra.Step;
+using static DalneTra.Ifc4.Enums;
+namespace DalneTra.Ifc4 {
+    /// <summary>
+    /// Terminal occurrence whose only own attribute is an optional predefined type enum.
+    /// </summary>
+    public class IfcMobileTelecommunicationsAppliance : IfcFlowTerminal {
+        // Attributes are set when the entity is read from a STEP file.
+        IfcMobileTelecommunicationsApplianceTypeEnum predefinedType;
+        /// <summary>
+        /// Nesting is raised around the base call so only the outermost class closes the debug
+        /// line.
+        /// </summary>
+        public override void DoDebug(ref DebugStruct ds) {
+            ds.nesting++;
+            base.DoDebug(ref ds);
+            ds.nesting--;
+            DebugEnum(predefinedType.ToString("G"), ref ds.firstAttrib);
+            if (ds.nesting == 0) {
+                System.Console.WriteLine(")");
+            }
+        }
+        public override string TypeString() { return ("IFCMOBILETELECOMMUNICATIONSAPPLIANCE"); }
+        // Attribute accessors.
+        public IfcMobileTelecommunicationsApplianceTypeEnum PredefinedType { get { return predefinedType; } }    // Getter
+        /// <summary>
+        /// The base reads first at a higher nesting level, so only this last field can take the
+        /// closing delimiter.
+        /// </summary>
+        public override void ReadStep(IfcReadStruct rs) {
+            rs.reader.nesting++;
+            base.ReadStep(rs);
+            rs.reader.nesting--;
+            RStepDelimiter sep = RStepDelimiter.Komma;
+            if (rs.reader.nesting == 0) {
+                sep = RStepDelimiter.KommaParen;
+            }
+            // Optional here; when absent or unparsable, predefinedType keeps its zero default.
+            if( rs.reader.ReadNextEnum( RStepOccurrence.Optional, sep, out string temp ) )
+            {
+                Enum.TryParse<IfcMobileTelecommunicationsApplianceTypeEnum>( temp, out predefinedType );
+            }
+        }
+        public override void TransferData(IfcTransfer ts) {
+            // Only the outermost call opens the entity; a refused EntityBegin skips the whole
+            // write.
+            if (ts.nesting == 0 && !ts.EntityBegin(TypeString())) {
+                // An illegal transfer file request.
+                return;
+            }
+            ts.nesting++;
+            base.TransferData(ts);
+            ts.nesting--;
+            // A zero enum is skipped only when the writer is set to ignore unset enums.
+            if( !ts.IgnoreEnumsNotSet() || predefinedType != 0 )
+            {
+                ts.AddEnum( "PredefinedType", predefinedType.ToString("G") );
+            }
+            // Attached data and the entity end are written once, by the outermost call.
+            if (ts.nesting == 0) {
+                TransferAttached(ts);
+                ts.EntityEnd();
+            }
+        }
+    }
+}

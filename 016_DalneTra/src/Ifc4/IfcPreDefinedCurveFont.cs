@@ -1,0 +1,25 @@
+namespace DalneTra.Ifc4;
+
+/// <summary>
+/// Adds no attributes; its debug output ends with " ... ".
+/// </summary>
+public class IfcPreDefinedCurveFont : IfcPreDefinedItem
+{
+    public override void DoDebug(ref Core.IfcEntity.DebugStruct ds)
+    {
+        ds.nesting++;
+        base.DoDebug(ref ds);
+        ds.nesting--;
+        if (ds.nesting == 0) Console.WriteLine(" ... ");
+    }
+
+    public override string TypeString()
+    {
+        return "IFCPREDEFINEDCURVEFONT";
+    }
+
+    public override void ReadStep(Core.IfcReadStruct rs)
+    {
+        base.ReadStep(rs);
+    }
+};

@@ -1,0 +1,78 @@
+using System;
+using DalneTra.Core;
+using DalneTra.Step;
+using DalneTra.Ifc4.Enums;
+
+namespace DalneTra.Ifc4
+{
+  /// <summary>
+  /// Here PredefinedType is read as required, unlike on the occurrence class.
+  /// </summary>
+  public class IfcProtectiveDeviceTrippingUnitType : IfcDistributionControlElementType
+  {
+    private IfcProtectiveDeviceTrippingUnitTypeEnum predefinedType;
+
+
+    public override void DoDebug(ref IfcEntity.DebugStruct ds)
+    {
+      ds.nesting++;
+      base.DoDebug(ref ds);
+      ds.nesting--;
+      DebugEnum(predefinedType.ToString("G"), ref ds.firstAttrib);
+      if (ds.nesting == 0) {
+        Console.WriteLine(")");
+      }
+    }
+
+
+    public override string TypeString()
+    {
+      return "IFCPROTECTIVEDEVICETRIPPINGUNITTYPE";
+    }
+
+
+    public IfcProtectiveDeviceTrippingUnitTypeEnum PredefinedType { get { return predefinedType; } }
+
+
+    public override void ReadStep(IfcReadStruct rs)
+    {
+      // Nesting is raised so the base keeps the comma delimiter, since PredefinedType still
+      // follows.
+      rs.reader.nesting++;
+      base.ReadStep(rs);
+      rs.reader.nesting--;
+      RStepDelimiter delimiter = RStepDelimiter.Komma;
+      // The final attribute ends with the closing parenthesis only when this is the outermost
+      // entity.
+      if (rs.reader.nesting == 0) {
+        delimiter = RStepDelimiter.KommaParen;
+      }
+      if (rs.reader.ReadNextEnum(RStepOccurrence.Required, delimiter, out string hstr)) {
+        Enum.TryParse(hstr, out predefinedType);
+      }
+    }
+
+
+    /// <summary>
+    /// Subtypes raise nesting before calling here, so only the outermost call begins and ends the
+    /// entity.
+    /// </summary>
+    public override void TransferData(IfcTransfer ts)
+    {
+      if ((ts.nesting == 0) && (!ts.EntityBegin(TypeString())))
+        return;
+      ts.nesting++;
+      base.TransferData(ts);
+      ts.nesting--;
+      // A zero enum value is treated as unset and omitted when the target asks to ignore unset
+      // enums.
+      if (!ts.IgnoreEnumsNotSet() || (this.PredefinedType != 0)) {
+        ts.AddEnum("PredefinedType", this.PredefinedType.ToString("G"));
+      }
+      if (ts.nesting == 0) {
+        TransferAttached(ts);
+        ts.EntityEnd();
+      }
+    }
+  }
+}

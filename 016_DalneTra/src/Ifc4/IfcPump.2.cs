@@ -1,0 +1,74 @@
+using System;
+using DalneTra.Core;
+using DalneTra.Step;
+using DalneTra.Ifc4.Enums;
+
+namespace DalneTra.Ifc4
+{
+  /// <summary>
+  /// Adds only an optional PredefinedType after the inherited attributes.
+  /// </summary>
+  public class IfcPump : IfcFlowMovingDevice
+  {
+    private IfcPumpTypeEnum predefinedType;
+
+
+    public override void DoDebug(ref IfcEntity.DebugStruct ds)
+    {
+      ds.nesting++;
+      base.DoDebug(ref ds);
+      ds.nesting--;
+      DebugEnum(predefinedType.ToString("G"), ref ds.firstAttrib);
+      if (ds.nesting == 0) {
+        Console.WriteLine(")");
+      }
+    }
+
+
+    public override string TypeString()
+    {
+      return "IFCPUMP";
+    }
+
+
+    public IfcPumpTypeEnum PredefinedType { get { return predefinedType; } }
+
+
+    public override void ReadStep(IfcReadStruct rs)
+    {
+      // Nesting is raised so the base reads its attributes with the comma delimiter, since
+      // PredefinedType still follows.
+      rs.reader.nesting++;
+      base.ReadStep(rs);
+      rs.reader.nesting--;
+      RStepDelimiter delimiter = RStepDelimiter.Komma;
+      // The last attribute takes the closing parenthesis only at top level.
+      if (rs.reader.nesting == 0) {
+        delimiter = RStepDelimiter.KommaParen;
+      }
+      if (rs.reader.ReadNextEnum(RStepOccurrence.Optional, delimiter, out string hstr)) {
+        Enum.TryParse(hstr, out predefinedType);
+      }
+    }
+
+
+    public override void TransferData(IfcTransfer ts)
+    {
+      // Only the top-level call begins the entity. Nested calls add attributes to the caller's
+      // entity.
+      if ((ts.nesting == 0) && (!ts.EntityBegin(TypeString())))
+        return;
+      ts.nesting++;
+      base.TransferData(ts);
+      ts.nesting--;
+      if (!ts.IgnoreEnumsNotSet() || (this.PredefinedType != 0)) {
+        ts.AddEnum("PredefinedType", this.PredefinedType.ToString("G"));
+      }
+      // Attached data and EntityEnd are emitted once, by the outermost call.
+      if (ts.nesting == 0) {
+        TransferAttached(ts);
+        ts.EntityEnd();
+      }
+    }
+  }
+}

@@ -1,0 +1,78 @@
+using DalneTra.Core;
+using DalneTra.Geometry;
+using DalneTra.Step;
+using DalneTra.Topology;
+using System;
+
+namespace DalneTra.Ifc4
+{
+   public class IfcRelConnectsWithRealizingElements : IfcRelConnectsElements
+   {
+      private SetOf_IfcElement_1_n realizingElements;
+      private IfcLabel connectionType;
+      
+      /// <summary>
+      /// The realizing element ids print as one parenthesised group, then the label.
+      /// </summary>
+      public override void DoDebug(ref IfcEntity.DebugStruct ds)
+      {
+         ds.nesting++;
+         base.DoDebug(ref ds);
+         ds.nesting--;
+         bool first = true;
+         if(IfcEntity.DebugListOpen(RealizingElements, ref ds.firstAttrib))
+         {
+            foreach(IfcId a in RealizingElements) DebugIfcId(a, ref first);
+            Console.Write(")");
+         }
+         IfcType.DebugType(connectionType, ref ds.firstAttrib);
+
+         if (ds.nesting == 0) Console.WriteLine(")");
+      }
+      public override string TypeString()
+      {
+         return "IFCRELCONNECTSWITHREALIZINGELEMENTS";
+      }
+
+      public SetOf_IfcElement_1_n RealizingElements
+      {
+         get { return realizingElements; }
+      }
+                                                                        
+      public IfcLabel ConnectionType
+      {
+         get { return connectionType; }
+      }
+                                                       
+      /// <summary>
+      /// The list comes after the element connection attributes; the optional label ends the
+      /// record.
+      /// </summary>
+      public override void ReadStep(IfcReadStruct rs)
+      {
+         rs.reader.nesting++;
+         base.ReadStep(rs);
+         rs.reader.nesting--;
+         RStepDelimiter dlm1 = RStepDelimiter.Komma;
+         // Ids are added until the closing paren sets last1; ids that cannot be read are skipped.
+         if(rs.reader.ReadListBegin(RStepOccurrence.Required, dlm1))
+         {
+            realizingElements = new SetOf_IfcElement_1_n();
+            bool last1 = false;
+            while (!last1)
+            {
+               IfcId tmpId;
+               if(IfcEntity.ReadIfcId(rs, RStepOccurrence.Optional, RStepDelimiter.KommaParen, out tmpId, ref last1))
+                  realizingElements.Add(tmpId);
+            }
+            rs.reader.ReadListEnd(dlm1);
+         }
+         // The label is the final attribute, so it takes the closing paren at nesting 0.
+         if(rs.reader.nesting == 0) dlm1 = RStepDelimiter.KommaParen;
+         string tmp;
+         // An omitted label leaves connectionType null.
+         if(rs.reader.ReadNextAttrib(RStepOccurrence.Optional, dlm1, out tmp))
+            connectionType = new IfcLabel(tmp);
+      }
+   }
+}

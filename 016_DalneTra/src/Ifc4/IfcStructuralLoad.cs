@@ -1,0 +1,63 @@
+using DalneTra.Core;
+using DalneTra.Ifc4.Datatypes;
+using DalneTra.Ifc4.Entities;
+using DalneTra.Ifc4.Enums;
+using DalneTra.Ifc4.GuidCompressor;
+using DalneTra.Ifc4.Schema;
+using DalneTra.Ifc4.Types;
+using DalneTra.Step;
+using System;
+using System.ComponentModel.DataAnnotations.Schema;
+using static DalneTra.Core.IfcReadStruct;
+using static DalneTra.Core.IfcTransfer;
+using static DalneTra.Core.IfcType;
+
+namespace DalneTra.Ifc4
+{
+/// <summary>
+/// Base load entity with an optional name.
+/// </summary>
+public class IfcStructuralLoad : IfcEntity {
+
+	IfcLabel name;
+
+	public override void DoDebug(ref DebugStruct ds)
+	{
+		ds.nesting++;
+		base.DoDebug(ref ds);
+		ds.nesting--;
+		
+		DebugType(name, ref ds.firstAttrib);
+	
+		if (ds.nesting == 0)
+			Console.WriteLine(" ... ");
+	}
+
+	public override string TypeString()
+	{
+		return "IFCSTRUCTURALLOAD";
+	}
+
+	public IfcLabel Name
+	{
+		get {
+			return this.name;
+		}
+	}
+
+	public override void ReadStep(IfcReadStruct rs)
+	{
+		// No base attributes are read, so the name is the first attribute, and at nesting 0 also
+		// the last.
+		RStepDelimiter dl = RStepDelimiter.Komma;
+		if (rs.reader.nesting == 0)
+			dl = RStepDelimiter.KommaParen;
+
+		// An omitted name leaves name null.
+		if (rs.reader.ReadNextAttrib(RStepOccurrence.Optional, dl, out var s0))
+			name = new IfcLabel(s0);
+		
+	}
+	
+}
+}
