@@ -1,0 +1,10 @@
+using Xunit;
+
+namespace AVA.Tests.AzfExtractor
+{
+    public class ProgramTests
+    {
+        [Fact]
+        public void Placeholder() { }
+    }
+}
