@@ -15,6 +15,7 @@ namespace AzfExtractor
 
             try
             {
+                Directory.CreateDirectory(Path.GetDirectoryName(folder));
                 wr = new StreamWriter(folder);
                 String arg = String.Concat(args);
                 string[] sArgs = arg.Split(';');

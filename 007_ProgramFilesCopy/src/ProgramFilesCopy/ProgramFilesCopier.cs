@@ -60,8 +60,8 @@ namespace ProgramFilesCopy.ProgramFilesCopy
 
         private void ProcessFile(string fn, Action<string> log)
         {
-            string relativeFile = Path.GetFileName(fn.Substring(_targetDir.Length));
-            string target = Path.Combine(_targetDir, relativeFile);
+            // fn is the file's full path in the target, subfolder included.
+            string target = fn;
 
             try
             {
