@@ -114,8 +114,9 @@ namespace LanbeVio
         /// <summary>
         /// Initialize with the close mode and the flag whether the user should be asked to save any unsaved changes
         /// </summary>
-        public LeaveApplicationEventArgs(ProgramCloseMode closeMode, bool askSaveChanges)
+        public LeaveApplicationEventArgs(ProgramCloseMode closeMode = ProgramCloseMode.Close, bool leaveRequestNeedsConfirmation = true)
         {
+            var askSaveChanges = leaveRequestNeedsConfirmation;
             // Cancel is not set here and starts false, so leaving goes ahead unless a handler sets
             // it to true.
             CloseMode = closeMode;

@@ -8,5 +8,16 @@ public enum ProgramCloseMode
 {
     Close,
     Restart,
-    StartLizenzInstall
+    StartLizenzInstall,
+
+    // Other names the callers use for the same modes.
+    ApplicationExit = Close,
+    ExitProgram = Close,
+    RestartProgram = Restart,
+    ProgramNew = Restart,
+    Save = Restart,
+    WithoutExitScrewUp = Restart,
+    Cancel = Restart,
+    EnvLoad = StartLizenzInstall,
+    Discard = StartLizenzInstall
 }

@@ -1,6 +1,5 @@
 using System.Runtime.Versioning;
 using LanbeVio.Config.Datatypes;
-using LanbeVio.Config.Init;
 using LanbeVio.DataTypes.Error;
 using LanbeVio.FileOperations;
 using LanbeVio.Properties;

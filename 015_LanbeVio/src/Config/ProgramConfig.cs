@@ -1,7 +1,7 @@
 using LanbeVio.Config.Datatypes;
 using LanbeVio.Config.Output;
 using LanbeVio.Config.Settings;
-using LanbeVio.DataTypes.Mb.WinkelMb;
+using static LanbeVio.DataTypes.Mb.WinkelMb;
 using LanbeVio.DataTypes.Pos.Enums;
 using LanbeVio.External.Eurobau;
 using LanbeVio.FileOperations.Dtr.Excel;

@@ -2,7 +2,6 @@ using System.Drawing;
 using LanbeVio.Config.Output;
 using LanbeVio.DataTypes.Error;
 using LanbeVio.Logics.Parser;
-using LanbeVio.XML;
 using System;
 using System.IO;
 using System.Xml.Serialization;

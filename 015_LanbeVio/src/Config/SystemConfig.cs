@@ -443,7 +443,7 @@ public class SystemConfig : ConfigClass
         CreateNotExistingDirectory(PathArchive, ae, firstLaunch);
 
         // These folders are created only for the tendering program.
-        if (ProductConfig.Instance.Program == ProductConfig.AbisProgram.Ausschreibung)
+        if (ProductConfig.Instance.Program == DataControl.ProgramCore.Ava)
         {
             CreateNotExistingDirectory(PathBKindex, ae, firstLaunch);
             CreateNotExistingDirectory(PathElements, ae, firstLaunch);
@@ -451,7 +451,7 @@ public class SystemConfig : ConfigClass
 
         CreateNotExistingDirectory(PathCompanies, ae, firstLaunch);
 
-        if (ProductConfig.Instance.Program == ProductConfig.AbisProgram.Ausschreibung)
+        if (ProductConfig.Instance.Program == DataControl.ProgramCore.Ava)
         {
             CreateNotExistingDirectory(Path3dMassen, ae, firstLaunch);
             CreateNotExistingDirectory(PathPrices, ae, firstLaunch);
@@ -462,7 +462,7 @@ public class SystemConfig : ConfigClass
         CreateNotExistingDirectory(PathSiGe, ae, firstLaunch);
         CreateNotExistingDirectory(PathTexts, ae, firstLaunch);
 
-        if (ProductConfig.Instance.Program == ProductConfig.AbisProgram.Ausschreibung)
+        if (ProductConfig.Instance.Program == DataControl.ProgramCore.Ava)
         {
             CreateNotExistingDirectory(PathTemplates, ae, firstLaunch);
             CreateNotExistingDirectory(PathCalculation, ae, firstLaunch);

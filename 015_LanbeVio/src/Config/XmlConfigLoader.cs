@@ -3,7 +3,7 @@ using System.Xml.Linq;
 
 using LanbeVio.Config.Datatypes;
 using LanbeVio.Config.Datatypes.Font;
-using LanbeVio.Config.Datatypes.PrintEnums;
+using static LanbeVio.Config.Datatypes.PrintEnums;
 using LanbeVio.Config.Output;
 using LanbeVio.DataTypes.Error;
 using LanbeVio.DataTypes.Pos.Text.Luecke;

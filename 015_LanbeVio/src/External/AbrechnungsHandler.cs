@@ -14,13 +14,7 @@ using LanbeVio.DataTypes.Project.Spiegel;
 using LanbeVio.FileOperations.Dtr;
 using LanbeVio.Logics;
 using LanbeVio.Logics.Validator;
-using LanbeVio.Logics.Validator.ADPrintFormat;
 using LanbeVio.FileOperations.Access;
-using LanbeVio.FileOperations.Adp1;
-using LanbeVio.FileOperations.Adpx;
-using LanbeVio.FileOperations.CatalogSearch;
-using LanbeVio.FileOperations.GaebFile;
-using LanbeVio.FileOperations.Excel;
 using LanbeVio.UiControls;
 
 using LanbeVio.DataTypes;

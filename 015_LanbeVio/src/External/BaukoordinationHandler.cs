@@ -9,12 +9,7 @@ using LanbeVio.DataTypes.Project;
 using LanbeVio.DataTypes.Project.Enums;
 using LanbeVio.FileOperations.Dtr;
 using LanbeVio.Logics.Validator;
-using LanbeVio.Logics.Validator.ADPrintFormat;
 using LanbeVio.FileOperations.Access;
-using LanbeVio.FileOperations.Adp1;
-using LanbeVio.FileOperations.CatalogSearch;
-using LanbeVio.FileOperations.GaebFile;
-using LanbeVio.FileOperations.Excel;
 
 using LanbeVio.UiControls;
 

@@ -1,5 +1,4 @@
 using LanbeVio.Config;
-using LanbeVio.Controls;
 using LanbeVio.DataTypes;
 using LanbeVio.DataTypes.Abre;
 using LanbeVio.DataTypes.Error;
@@ -17,14 +16,11 @@ using LanbeVio.FileOperations.Internal;
 using LanbeVio.FileOperations.OldInternal;
 using LanbeVio.FileOperations.Internal.Project;
 using LanbeVio.Logics;
-using LanbeVio.Logics.Calculations.CalcEnums;
+using static LanbeVio.Logics.Calculations.CalcEnums;
 using LanbeVio.Logics.Validator;
-using LanbeVio.Logics.Validator.Lb;
-using LanbeVio.Logics.Validator.Validators;
 using LanbeVio.Properties;
 using LanbeVio.UiControls;
 using DevExpress.XtraSpellChecker;
-using LanbeVio.FileOperations.Internal.ProjectData;
 using System.Security.Cryptography;
 using AccessControlClass = LanbeVio.Licensing.AccessControlClass;
 

@@ -8,5 +8,12 @@ public enum ProjectType
     ProjectMain,
     ProjectTemplate,
     ProjectImport,
-    BackupRestore
+    BackupRestore,
+    SiGe,
+
+    // Other names the callers use for the same kinds.
+    Projekt = ProjectMain,
+    Template = ProjectTemplate,
+    Lv = ProjectImport,
+    SiGe_Risikoanalyse = SiGe
 }

@@ -7,7 +7,6 @@ using LanbeVio.DataTypes.Project.Kenndaten;
 using LanbeVio.FileOperations.Access;
 using LanbeVio.FileOperations.Dtr;
 using LanbeVio.FileOperations.Dtr.A2063;
-using LanbeVio.Logics.DataSync;
 using LanbeVio.Properties;
 using LanbeVio.UiControls;
 using AvaMessageBox = LanbeVio.UiControls.AvaMessageBox;

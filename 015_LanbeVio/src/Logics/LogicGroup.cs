@@ -9,7 +9,7 @@ using LanbeVio.DataTypes.Project;
 using LanbeVio.DataTypes.Project.Spiegel;
 using LanbeVio.DataTypes.Preis;
 using LanbeVio.DataTypes.Preis.Kostenschaetzung;
-using LanbeVio.Logics.Calculations.CalcEnums;
+using static LanbeVio.Logics.Calculations.CalcEnums;
 using LanbeVio.Logics;
 using LanbeVio.Properties;
 

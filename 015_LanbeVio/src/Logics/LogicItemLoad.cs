@@ -9,7 +9,7 @@ using LanbeVio.DataTypes.Pos.Attributes;
 using LanbeVio.DataTypes.Project;
 using LanbeVio.DataTypes.Project.Enums;
 using LanbeVio.FileOperations;
-using LanbeVio.Logics.LogicPos;
+using static LanbeVio.Logics.LogicPos;
 using LanbeVio.Properties;
 using System;
 using System.Collections.Generic;

@@ -7,10 +7,8 @@ using LanbeVio.DataTypes.Pos;
 using LanbeVio.DataTypes.Pos.Enums;
 using LanbeVio.DataTypes.Pos.Structure;
 using LanbeVio.DataTypes.Project;
-using LanbeVio.Logics.Calculations.CalcEnums;
+using static LanbeVio.Logics.Calculations.CalcEnums;
 using LanbeVio.Logics.ExpressionHandler;
-using LanbeVio.Logics.Template.Tables;
-using LanbeVio.Utils;
 
 namespace LanbeVio.Logics
 {

@@ -21,7 +21,6 @@ using LanbeVio.DataTypes.Project.Export;
 using LanbeVio.DataTypes.Project.Spiegel;
 using LanbeVio.Logics.Parser;
 using LanbeVio.UiControls;
-using HtmlDiff;
 
 namespace LanbeVio.Logics;
 public static class LogicPos

@@ -8,7 +8,6 @@ using LanbeVio.DataTypes.Pos.Text;
 using LanbeVio.DataTypes.Preis;
 using LanbeVio.DataTypes.Preis.Angebot;
 using LanbeVio.DataTypes.Preis.Kostenschaetzung;
-using LanbeVio.DataTypes.XML;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Filtering;
 using LanbeVio.Config;

@@ -4,36 +4,22 @@ using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
 using LanbeVio.DataTypes.Abre.Mb;
-using LanbeVio.DataTypes.AI;
 using LanbeVio.DataTypes.Error;
 using LanbeVio.DataTypes.Lb;
 using LanbeVio.DataTypes.Mb;
-using LanbeVio.DataTypes.Php;
 using LanbeVio.DataTypes.Pos;
 using LanbeVio.DataTypes.Pos.Enums;
 using LanbeVio.DataTypes.Project;
-using LanbeVio.DataTypes.Project.PositionSearch;
 using LanbeVio.DataTypes.Project.Spiegel;
-using LanbeVio.DataTypes.Project.Tag;
 using LanbeVio.DataTypes.Pos.Attributes;
 using LanbeVio.DataTypes.Pos.Menge;
-using LanbeVio.DataTypes.Pos.Searching;
 using LanbeVio.DataTypes.Pos.Structure;
 using LanbeVio.DataTypes.Pos.Text;
-using LanbeVio.DataTypes.Pos.Text.Connect;
 using LanbeVio.DataTypes.Pos.Text.Image;
 using LanbeVio.DataTypes.Pos.Text.Luecke;
 using LanbeVio.FileOperations;
 using LanbeVio.FileOperations.Access;
-using LanbeVio.FileOperations.Directory;
-using LanbeVio.FileOperations.IFC;
-using LanbeVio.FileOperations.Projekt;
-using LanbeVio.Formatting;
-using LanbeVio.Hashing;
 using LanbeVio.Properties;
-using LanbeVio.UndoRedo.ForkModel;
-using AVAEvents.Export;
-using AVAEvents.Export.Settings;
 
 namespace LanbeVio.Logics
 {

@@ -1,9 +1,7 @@
 using System;
 using System.Linq;
 using LanbeVio.Config.Settings;
-using LanbeVio.DataTypes.FileInfo;
 using LanbeVio.DataTypes.Lb;
-using LanbeVio.DataTypes.Lv;
 using LanbeVio.DataTypes.Pos;
 using LanbeVio.DataTypes.Pos.Attributes;
 using LanbeVio.DataTypes.Pos.Enums;
@@ -12,23 +10,14 @@ using LanbeVio.DataTypes.Pos.Structure;
 using LanbeVio.DataTypes.Pos.Text;
 using LanbeVio.DataTypes.Pos.Text.Luecke;
 using LanbeVio.DataTypes.Project;
-using LanbeVio.DataTypes.Project.Options;
 using LanbeVio.DataTypes.Project.Spiegel;
 using LanbeVio.DataTypes.Preis;
 using LanbeVio.DataTypes.Preis.Discount;
 using LanbeVio.DataTypes.Preis.Spiegel;
 using LanbeVio.DataTypes.Preis.Kostenschaetzung;
-using LanbeVio.DataTypes.Sonderpos.Attributes;
 using LanbeVio.DataTypes.Error;
 using LanbeVio.FileOperations.Dtr;
-using LanbeVio.FileOperations.Xml;
-using LanbeVio.Logics.Calculations.Calculation;
-using LanbeVio.Logics.Calculations.CalcEnums;
-using LanbeVio.Logics.Preise;
-using LanbeVio.Logics.Prices;
-using LanbeVio.XmlStructure.AvaDataExchange;
-using LanbeVio.XmlStructure.Interface;
-using LanbeVio.XmlStructure.Project;
+using static LanbeVio.Logics.Calculations.CalcEnums;
 
 namespace LanbeVio.Logics
 {

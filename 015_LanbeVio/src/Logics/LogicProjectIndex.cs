@@ -1,9 +1,6 @@
 using LanbeVio.DataTypes;
 using LanbeVio.DataTypes.Error;
 using LanbeVio.FileOperations.Access;
-using LanbeVio.FileOperations.Reading;
-using LanbeVio.ImportExport.XmlExport;
-using LanbeVio.ImportExport.XmlImport;
 
 using ClosedXML.Excel;
 

@@ -1,17 +1,12 @@
-using LanbeVio.LanbeVioException;
-using LanbeVio.DataTypes.Check;
 using LanbeVio.DataTypes.Elements;
 using LanbeVio.DataTypes.Error;
 using LanbeVio.DataTypes.Lb;
 using LanbeVio.DataTypes.Localization;
-using LanbeVio.DataTypes.OptionList.Enums;
 using LanbeVio.DataTypes.Pos;
 using LanbeVio.DataTypes.Pos.Enums;
 using LanbeVio.DataTypes.Pos.Text;
 using LanbeVio.DataTypes.Project;
 using LanbeVio.DataTypes.Project.Enums;
-using LanbeVio.DataTypes.Project.Secondary;
-using LanbeVio.DataTypes.Vorbestimmungen.Enums;
 using LanbeVio.FileOperations;
 using LanbeVio.FileOperations.Access;
 using LanbeVio.FileOperations.Backup;

@@ -1,6 +1,6 @@
 using LanbeVio.DataTypes.Preis;
 using LanbeVio.DataTypes.Project.Export;
-using LanbeVio.FileOperations.Dtr.A2063.Def.Schema;
+using static LanbeVio.FileOperations.Dtr.A2063.Def.Schema;
 using LanbeVio.FileOperations.Dtr.Gaeb.Def;
 using LanbeVio.Logics.Validator;
 

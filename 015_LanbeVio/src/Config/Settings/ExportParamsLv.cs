@@ -13,16 +13,11 @@ using LanbeVio.DataTypes.Project;
 using LanbeVio.DataTypes.Project.Enums;
 using LanbeVio.DataTypes.Project.Export;
 using LanbeVio.DataTypes.Project.Kenndaten;
-using LanbeVio.DataTypes.Project.Log;
-using LanbeVio.DataTypes.Project.Log.Prf;
 using LanbeVio.DataTypes.Project.Spiegel;
-using LanbeVio.FileOperations.Csv;
 using LanbeVio.FileOperations.Dtr;
 using LanbeVio.FileOperations.Dtr.Gaeb.Def;
-using LanbeVio.FileOperations.Dtr.Gaeb.Def.GAEB.Schema;
 using LanbeVio.Logics;
-using LanbeVio.Logics.Calculations.CalcEnums;
-using LanbeVio.Logics.ExcelUnion;
+using static LanbeVio.Logics.Calculations.CalcEnums;
 using LanbeVio.Logics.Validator;
 
 namespace LanbeVio.Config.Settings;

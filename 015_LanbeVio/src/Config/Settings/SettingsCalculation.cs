@@ -7,7 +7,7 @@ using LanbeVio.DataTypes.Pos;
 using LanbeVio.DataTypes.Pos.Enums;
 using LanbeVio.DataTypes.Preis.Tax;
 using LanbeVio.Logics.Calculations;
-using LanbeVio.Logics.Calculations.CalcEnums;
+using static LanbeVio.Logics.Calculations.CalcEnums;
 
 namespace LanbeVio.Config.Settings;
 

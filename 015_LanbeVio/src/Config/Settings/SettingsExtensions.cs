@@ -12,8 +12,8 @@ using static LanbeVio.Logics.Calculations.CalcEnums;
 using LanbeVio.Config.Datatypes;
 using LanbeVio.Config.Output;
 using LanbeVio.DataTypes.Pos.Attributes;
-using LanbeVio.Logics.Calculations.CalculatedSpiegelPosition;
-using LanbeVio.Config.Datatypes.PrintEnums;
+using static LanbeVio.Logics.Calculations.CalculatedSpiegelPosition;
+using static LanbeVio.Config.Datatypes.PrintEnums;
 using LanbeVio.DataTypes.Project.Spiegel;
 
 namespace LanbeVio.Config.Settings

@@ -3,9 +3,6 @@ using LanbeVio.DataTypes.Error;
 using LanbeVio.DataTypes.Lb;
 using LanbeVio.DataTypes.Mb;
 using LanbeVio.DataTypes.Pos.Structure;
-using LanbeVio.Enums;
-using LanbeVio.Helpers;
-using LanbeVio.SettingTree;
 
 namespace LanbeVio.DataTypes.Abre;
 public class AbreAmBlCollection : AvaCollection<AbreAmBl>

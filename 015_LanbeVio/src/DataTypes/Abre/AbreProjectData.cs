@@ -1,4 +1,3 @@
-using LanbeVio.Controls.Utilities;
 using LanbeVio.Config;
 using LanbeVio.DataTypes;
 using LanbeVio.DataTypes.Error;
@@ -9,7 +8,7 @@ using LanbeVio.DataTypes.Pos.Attributes;
 using LanbeVio.DataTypes.Pos.Enums;
 using LanbeVio.DataTypes.Pos.Structure;
 using LanbeVio.DataTypes.Pos.Text.KennwertParameter;
-using LanbeVio.DataTypes.Pos.ZusatzauftragsInfo;
+using static LanbeVio.DataTypes.Pos.ZusatzauftragsInfo;
 using LanbeVio.DataTypes.Preis;
 using LanbeVio.DataTypes.Preis.Discount;
 using LanbeVio.DataTypes.Project;

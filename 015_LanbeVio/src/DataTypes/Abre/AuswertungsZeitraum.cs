@@ -1,7 +1,7 @@
 using LanbeVio.DataTypes.Abre.Mb;
 using LanbeVio.DataTypes.Mb;
 using LanbeVio.DataTypes.Pos.Text;
-using LanbeVio.Logics.Calculations.CalcEnums;
+using static LanbeVio.Logics.Calculations.CalcEnums;
 
 namespace LanbeVio.DataTypes.Abre
 {

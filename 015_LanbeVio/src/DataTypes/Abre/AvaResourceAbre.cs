@@ -1,9 +1,8 @@
-using LanbeVio.Config.Datatypes.PrintEnums;
+using static LanbeVio.Config.Datatypes.PrintEnums;
 using LanbeVio.Config.Output;
 using LanbeVio.DataTypes.Error;
 using LanbeVio.DataTypes.Localization;
 using LanbeVio.DataTypes.Project.Enums;
-using LanbeVio.Developer;
 using LanbeVio.Logics;
 using LanbeVio.Reporting.Layout;
 using System;

@@ -3,7 +3,7 @@ using LanbeVio.DataTypes.Error;
 using LanbeVio.DataTypes.Mb;
 using LanbeVio.DataTypes.Pos.Attributes;
 using LanbeVio.Logics;
-using LanbeVio.Logics.Calculations.CalcEnums;
+using static LanbeVio.Logics.Calculations.CalcEnums;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,6 +1,5 @@
 using LanbeVio.Config.Settings;
 using LanbeVio.DataTypes.Project.Enums;
-using LanbeVio.Developer;
 
 namespace LanbeVio.DataTypes.Abre
 {

@@ -1,4 +1,3 @@
-using LanbeVio.Developer;
 
 namespace LanbeVio.DataTypes.Abre
 {

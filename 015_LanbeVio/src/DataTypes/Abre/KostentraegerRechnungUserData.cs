@@ -1,4 +1,3 @@
-using LanbeVio.Basics;
 
 namespace LanbeVio.DataTypes.Abre
 {

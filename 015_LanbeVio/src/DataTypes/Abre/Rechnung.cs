@@ -1,11 +1,9 @@
 using System;
-using LanbeVio.Basics;
 using LanbeVio.Config;
 using LanbeVio.Config.Settings;
 using LanbeVio.DataTypes.Pos.Text;
-using LanbeVio.DataTypes.Project.Collections;
 using LanbeVio.DataTypes.Project.Enums;
-using LanbeVio.Logics.Calculations.CalcEnums;
+using static LanbeVio.Logics.Calculations.CalcEnums;
 
 namespace LanbeVio.DataTypes.Abre
 {

@@ -6,7 +6,7 @@ using LanbeVio.DataTypes.Pos.Attributes;
 using LanbeVio.DataTypes.Preis.Angebot;
 using LanbeVio.DataTypes.Preis.Tax;
 using LanbeVio.Logics.Calculations;
-using LanbeVio.Logics.Calculations.CalcEnums;
+using static LanbeVio.Logics.Calculations.CalcEnums;
 using System;
 using System.Collections.Generic;
 

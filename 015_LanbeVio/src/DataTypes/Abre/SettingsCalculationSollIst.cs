@@ -1,6 +1,6 @@
 using LanbeVio.Config.Output;
 using LanbeVio.Logics.Calculations;
-using LanbeVio.Logics.Calculations.CalcEnums;
+using static LanbeVio.Logics.Calculations.CalcEnums;
 using System;
 using System.Collections.Generic;
 

@@ -1,4 +1,4 @@
-using LanbeVio.Logics.Calculations.CalcEnums;
+using static LanbeVio.Logics.Calculations.CalcEnums;
 
 namespace LanbeVio.DataTypes.Abre;
 public class ZusatzAuftragCol : AvaCollection<Zusatzauftrag>

@@ -1,8 +1,8 @@
 using LanbeVio.DataTypes.Pos.Enums;
 using LanbeVio.DataTypes.Pos.Text;
-using LanbeVio.DataTypes.Pos.ZusatzauftragsInfo;
+using static LanbeVio.DataTypes.Pos.ZusatzauftragsInfo;
 using LanbeVio.DataTypes.Preis;
-using LanbeVio.Logics.Calculations.CalcEnums;
+using static LanbeVio.Logics.Calculations.CalcEnums;
 using LanbeVio.Properties;
 
 namespace LanbeVio.DataTypes.Abre;

@@ -5,7 +5,6 @@ using System.Threading;
 using System.Windows.Forms;
 using System.Xml.Linq;
 using LanbeVio.Properties;
-using LanbeVio.DataTypes.File;
 using System.Text;
 using System.IO;
 

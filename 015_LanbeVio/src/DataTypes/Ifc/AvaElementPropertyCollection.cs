@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Xml;
-using LanbeVio.DataTypes.Contents.Gaeb;
 using LanbeVio.DataTypes.Elements;
 
 namespace LanbeVio.DataTypes.Ifc

@@ -2,7 +2,7 @@ using LanbeVio.DataTypes.Error;
 using LanbeVio.DataTypes.Pos.Enums;
 using LanbeVio.DataTypes.Pos.Structure;
 using LanbeVio.DataTypes.Project;
-using LanbeVio.Logics.Calculations.CalcEnums;
+using static LanbeVio.Logics.Calculations.CalcEnums;
 using System.Text;
 
 namespace LanbeVio.DataTypes.Kalkulation;

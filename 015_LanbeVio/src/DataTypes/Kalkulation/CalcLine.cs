@@ -1,8 +1,7 @@
 using LanbeVio.Logics.ExpressionHandler;
-using LanbeVio.Logics.Expressions;
 using LanbeVio.DataTypes.Error;
 using LanbeVio.DataTypes.Mb;
-using LanbeVio.Logics.Calculations.CalcEnums;
+using static LanbeVio.Logics.Calculations.CalcEnums;
 
 namespace LanbeVio.DataTypes.Kalkulation;
 

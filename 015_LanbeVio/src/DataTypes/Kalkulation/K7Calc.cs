@@ -1,12 +1,10 @@
 using LanbeVio.Config.Settings;
 using LanbeVio.DataTypes.Error;
-using LanbeVio.DataTypes.Kalkulation.K7;
 using LanbeVio.DataTypes.Kalkulation.K7Calc;
 using LanbeVio.DataTypes.Pos.Attributes;
-using LanbeVio.DataTypes.Printing5;
 using LanbeVio.External.Eurobau;
 using LanbeVio.FileOperations.Internal.Kalkulation;
-using LanbeVio.Logics.Calculations.CalcEnums;
+using static LanbeVio.Logics.Calculations.CalcEnums;
 using DevExpress.XtraReports.UI;
 
 namespace LanbeVio.DataTypes.Kalkulation

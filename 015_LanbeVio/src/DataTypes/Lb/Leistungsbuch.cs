@@ -8,8 +8,6 @@ using LanbeVio.DataTypes.Project;
 using LanbeVio.DataTypes.Project.Enums;
 using LanbeVio.DataTypes.Project.Export;
 using LanbeVio.Logics;
-using LanbeVio.Logics.Math.Rechenwert;
-using LanbeVio.Logics.Project.Export;
 using LanbeVio.Logics.Validator;
 using System;
 using System.Collections.Generic;

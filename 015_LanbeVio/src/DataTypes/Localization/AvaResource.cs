@@ -1,6 +1,6 @@
 using System;
 using System.Text;
-using LanbeVio.Config.Datatypes.PrintEnums;
+using static LanbeVio.Config.Datatypes.PrintEnums;
 using LanbeVio.Config.Output;
 using LanbeVio.DataTypes.Error;
 using LanbeVio.DataTypes.Pos.Enums;
@@ -8,7 +8,7 @@ using LanbeVio.DataTypes.Preis.Tax;
 using LanbeVio.DataTypes.Project;
 using LanbeVio.DataTypes.Project.Spiegel;
 using LanbeVio.Logics;
-using LanbeVio.Logics.Calculations.CalcEnums;
+using static LanbeVio.Logics.Calculations.CalcEnums;
 using Currency = LanbeVio.DataTypes.Localization.Currency;
 
 namespace LanbeVio.DataTypes.Localization {

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
-using LanbeVio.Config.Datatypes.PrintEnums;
+using static LanbeVio.Config.Datatypes.PrintEnums;
 
 namespace LanbeVio.DataTypes.Localization;
 

@@ -1,4 +1,3 @@
-using LanbeVio.DataTypes.Common;
 using LanbeVio.DataTypes.Error;
 using LanbeVio.Logics;
 

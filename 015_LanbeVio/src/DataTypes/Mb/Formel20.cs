@@ -1,4 +1,3 @@
-using LanbeVio.Common;
 
 namespace LanbeVio.DataTypes.Mb
 {

@@ -1,4 +1,3 @@
-using LanbeVio.Common;
 using LanbeVio.DataTypes.Error;
 
 namespace LanbeVio.DataTypes.Mb

@@ -7,7 +7,7 @@ using LanbeVio.DataTypes.Error;
 using LanbeVio.DataTypes.Pos;
 using LanbeVio.DataTypes.Project;
 using LanbeVio.Logics;
-using LanbeVio.Logics.Calculations.CalcEnums;
+using static LanbeVio.Logics.Calculations.CalcEnums;
 using LanbeVio.Properties;
 
 namespace LanbeVio.DataTypes.Mb;

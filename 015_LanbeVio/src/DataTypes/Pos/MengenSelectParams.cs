@@ -1,5 +1,5 @@
 using LanbeVio.Config.Settings;
-using LanbeVio.Logics.Calculations.CalcEnums;
+using static LanbeVio.Logics.Calculations.CalcEnums;
 using static LanbeVio.DataTypes.Pos.Menge;
 using static LanbeVio.DataTypes.Project.Spiegel.Variantengruppe;
 

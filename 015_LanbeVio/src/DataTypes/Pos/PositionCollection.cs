@@ -1,13 +1,12 @@
 using LanbeVio.Config.Output;
 using LanbeVio.Config.Settings;
-using LanbeVio.DataTypes.Chapter;
 using LanbeVio.DataTypes.Lb;
 using LanbeVio.DataTypes.Pos.Attributes;
 using LanbeVio.DataTypes.Pos.Enums;
 using LanbeVio.DataTypes.Pos.Menge;
 using LanbeVio.DataTypes.Pos.Structure;
 using LanbeVio.Logics;
-using LanbeVio.Logics.Calculations.CalcEnums;
+using static LanbeVio.Logics.Calculations.CalcEnums;
 using DevExpress.XtraEditors;
 using System.Drawing;
 

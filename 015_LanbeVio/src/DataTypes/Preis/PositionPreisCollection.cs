@@ -1,7 +1,7 @@
 using System;
 using LanbeVio.DataTypes.Error;
 using LanbeVio.DataTypes.Pos;
-using LanbeVio.Logics.Calculations.CalcEnums;
+using static LanbeVio.Logics.Calculations.CalcEnums;
 using System.Collections.Generic;
 
 namespace LanbeVio.DataTypes.Preis;

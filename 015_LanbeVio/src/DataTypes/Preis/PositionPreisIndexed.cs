@@ -1,6 +1,6 @@
 using LanbeVio.DataTypes.Abre;
 using LanbeVio.DataTypes.Pos;
-using LanbeVio.Logics.Calculations.CalcEnums;
+using static LanbeVio.Logics.Calculations.CalcEnums;
 using System;
 using System.Linq;
 

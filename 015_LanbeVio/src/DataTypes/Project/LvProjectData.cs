@@ -12,10 +12,8 @@ using LanbeVio.DataTypes.Lb;
 using LanbeVio.DataTypes.Mb;
 using LanbeVio.DataTypes.Pos;
 using LanbeVio.DataTypes.Pos.Attributes;
-using LanbeVio.DataTypes.Pos.DpNorm6;
 using LanbeVio.DataTypes.Pos.Enums;
 using LanbeVio.DataTypes.Pos.Menge;
-using LanbeVio.DataTypes.Pos.PosArtDetails;
 using LanbeVio.DataTypes.Pos.Structure;
 using LanbeVio.DataTypes.Pos.Text.KennwertParameter;
 using LanbeVio.DataTypes.Pos.Text.Luecke;
@@ -28,10 +26,9 @@ using LanbeVio.DataTypes.Project.Spiegel;
 using LanbeVio.FileOperations.Internal.Kalkulation;
 using LanbeVio.FileOperations.Internal.Project;
 using LanbeVio.Logics;
-using LanbeVio.Logics.Calculations.CalcEnums;
+using static LanbeVio.Logics.Calculations.CalcEnums;
 using LanbeVio.Logics.Parser;
 using LanbeVio.Properties;
-using LanbeVio.Trace;
 using DevExpress.Utils.Extensions;
 
 namespace LanbeVio.DataTypes.Project

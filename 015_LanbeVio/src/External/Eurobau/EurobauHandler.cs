@@ -7,12 +7,10 @@ using System.Xml;
 using System.Threading.Tasks;
 using LanbeVio.DataTypes.Error;
 using LanbeVio.DataTypes;
-using LanbeVio.DataTypes.Error.Explorer;
 using LanbeVio.DataTypes.Lb;
 using LanbeVio.DataTypes.Preis.Angebot;
 using LanbeVio.DataTypes.Pos;
 using LanbeVio.DataTypes.Pos.Text;
-using LanbeVio.DataTypes.PosWin;
 using LanbeVio.FileOperations.Internal.Project;
 using LanbeVio.FileOperations.Access;
 

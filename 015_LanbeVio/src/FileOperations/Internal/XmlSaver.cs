@@ -1,10 +1,8 @@
 using LanbeVio.FileOperations.Access;
 using LanbeVio.Config.Output;
 using LanbeVio.DataTypes;
-using LanbeVio.DataTypes.JSON;
 using LanbeVio.DataTypes.Pos.Attributes;
 using LanbeVio.DataTypes.Pos.Text;
-using LanbeVio.DataTypes.Pos.Text.Formatting;
 using LanbeVio.DataTypes.Pos.Text.Image;
 using LanbeVio.Logics;
 using System;

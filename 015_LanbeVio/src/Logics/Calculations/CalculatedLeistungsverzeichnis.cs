@@ -14,7 +14,6 @@ using LanbeVio.DataTypes.Preis.Discount;
 using LanbeVio.DataTypes.Preis.Kostengruppe;
 using LanbeVio.DataTypes.Project;
 using LanbeVio.DataTypes.Project.Spiegel;
-using CalcEnums;
 
 namespace LanbeVio.Logics.Calculations;
 

@@ -1,5 +1,4 @@
 using System.Collections.Concurrent;
-using LanbeVio.CalcEnums;
 using LanbeVio.Config.Settings;
 using LanbeVio.DataTypes.Pos;
 using LanbeVio.DataTypes.Preis;

@@ -1,4 +1,3 @@
-using LanbeVio.CalcEnums;
 using LanbeVio.DataTypes.Pos;
 using LanbeVio.DataTypes.Preis;
 using LanbeVio.DataTypes.Project.Spiegel;

@@ -6,7 +6,6 @@ using System.Reflection;
 using System.Runtime.InteropServices;
 using System.Threading.Tasks;
 using LanbeVio.DataTypes.Error;
-using LanbeVio.Languages;
 using LanbeVio.Logics.Parser;
 using Microsoft.Office.Interop.Excel;
 using TestSchutzNet;

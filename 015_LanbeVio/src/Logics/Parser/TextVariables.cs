@@ -3,13 +3,12 @@ using LanbeVio.Config.Output;
 using LanbeVio.DataTypes;
 using LanbeVio.DataTypes.Contact;
 using LanbeVio.DataTypes.Error;
-using LanbeVio.DataTypes.Letter;
 using LanbeVio.DataTypes.Pos.Enums;
 using LanbeVio.DataTypes.Pos.Structure;
 using LanbeVio.DataTypes.Pos.Text;
 using LanbeVio.DataTypes.Pos.Text.KennwertParameter;
 using LanbeVio.DataTypes.Project.Kenndaten;
-using LanbeVio.Logics.Calculations.CalcEnums;
+using static LanbeVio.Logics.Calculations.CalcEnums;
 using LanbeVio.Reporting.DataTypes;
 using LanbeVio.UiControls;
 using LanbeVio.UiControls.DataGrid;
@@ -20,8 +19,6 @@ using System.Text.RegularExpressions;
 
 namespace LanbeVio.Logics.Parser;
 
-using Calculations;
-using Config;
 
 /// <summary>
 /// Class for handling pre- and suffixes for Langtexte/Kurztexte/? in the resulting TLB-files (materialized via the process of segmentation)

@@ -12,7 +12,7 @@ using LanbeVio.DataTypes.Project;
 using LanbeVio.DataTypes.Project.Enums;
 using LanbeVio.DataTypes.Lb;
 
-using LanbeVio.Logics.Calculations.CalcEnums;
+using static LanbeVio.Logics.Calculations.CalcEnums;
 using LanbeVio.Logics.Parser;
 
 using LanbeVio.Config.Settings;
@@ -27,8 +27,7 @@ using LanbeVio.DataTypes.Pos.Structure;
 using LanbeVio.DataTypes.Pos.Text;
 using LanbeVio.DataTypes.Project.Kenndaten;
 using LanbeVio.DataTypes.Project.Spiegel;
-using LanbeVio.FileOperations.Dtr.A2063.Def.Schema;
-using LanbeVio.Language;
+using static LanbeVio.FileOperations.Dtr.A2063.Def.Schema;
 using Version = LanbeVio.FileOperations.Dtr.A2063.Def.Schema.Version;
 
 namespace LanbeVio.Logics.Validator

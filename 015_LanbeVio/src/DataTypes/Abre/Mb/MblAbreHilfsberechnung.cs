@@ -1,6 +1,5 @@
 using LanbeVio.DataTypes.Error;
 using LanbeVio.DataTypes.Mb;
-using LanbeVio.DataTypes.Mb.Mg;
 using LanbeVio.Logics;
 
 namespace LanbeVio.DataTypes.Abre.Mb

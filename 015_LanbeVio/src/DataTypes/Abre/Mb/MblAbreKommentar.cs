@@ -1,6 +1,5 @@
 using LanbeVio.DataTypes.Error;
 using LanbeVio.DataTypes.Mb;
-using LanbeVio.DataTypes.Mb.Mg;
 using LanbeVio.FileOperations.Dtr.A2063.Def;
 using LanbeVio.Logics;
 using System;

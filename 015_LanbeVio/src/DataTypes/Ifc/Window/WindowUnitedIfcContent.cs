@@ -1,4 +1,3 @@
-using LanbeVio.DataTypes.Elements.Values;
 using LanbeVio.DataTypes.Elements;
 
 namespace LanbeVio.DataTypes.Ifc.Window;

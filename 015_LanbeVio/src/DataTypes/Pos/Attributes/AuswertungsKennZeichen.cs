@@ -1,5 +1,5 @@
 using System;
-using LanbeVio.Logics.Calculations.CalcEnums;
+using static LanbeVio.Logics.Calculations.CalcEnums;
 using LanbeVio.Properties;
 
 namespace LanbeVio.DataTypes.Pos.Attributes {

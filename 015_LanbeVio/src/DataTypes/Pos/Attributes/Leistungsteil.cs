@@ -1,6 +1,5 @@
 using System.Linq;
 using LanbeVio.DataTypes.Error;
-using LanbeVio.DataTypes.Pos.Attributes.Interfaces;
 
 
 namespace LanbeVio.DataTypes.Pos.Attributes;

@@ -1,4 +1,3 @@
-using LanbeVio.DataTypes.Pos.Attributes.Interfaces;
 
 
 namespace LanbeVio.DataTypes.Pos.Attributes;

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using LanbeVio.Config.Settings;
 using LanbeVio.DataTypes.Pos.Attributes;
-using LanbeVio.Logics.Calculations.CalcEnums;
+using static LanbeVio.Logics.Calculations.CalcEnums;
 using LanbeVio.DataTypes.Error;
 using LanbeVio.DataTypes.Project.Spiegel;
 using System.Linq;

@@ -1,6 +1,6 @@
 using System;
 using System.Linq;
-using LanbeVio.Logics.Calculations.CalcEnums;
+using static LanbeVio.Logics.Calculations.CalcEnums;
 
 namespace LanbeVio.DataTypes.Pos.Menge {
     [Serializable]

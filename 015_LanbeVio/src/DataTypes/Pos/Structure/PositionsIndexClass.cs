@@ -1,18 +1,12 @@
 using System;
 using System.Text;
 using static LanbeVio.Logics.LogicItemLoad;
-using LanbeVio.DataTypes.Ava;
 using LanbeVio.DataTypes.Error;
 using LanbeVio.DataTypes.Lb;
-using LanbeVio.DataTypes.Lv;
-using LanbeVio.DataTypes.Pos.Compare;
 using LanbeVio.DataTypes.Pos.Enums;
 using LanbeVio.DataTypes.Pos.Text;
-using LanbeVio.DataTypes.Pos.Versions;
 using LanbeVio.DataTypes.Project;
-using LanbeVio.DataTypes.VergabegruppenKg;
 using LanbeVio.Logics;
-using LanbeVio.Logics.Vergabepaket;
 
 namespace LanbeVio.DataTypes.Pos.Structure;
 

@@ -1,13 +1,6 @@
 using LanbeVio.DataTypes.Pos;
-using LanbeVio.DataTypes.Preis.Arbeitsgruppen;
-using LanbeVio.DataTypes.Preis.Ek;
-using LanbeVio.DataTypes.Preis.Hp;
-using LanbeVio.DataTypes.Preis.Material;
 using LanbeVio.DataTypes.Project;
-using LanbeVio.DataTypes.Project.Discount;
-using LanbeVio.DataTypes.Special;
-using LanbeVio.Logics.Calculations.CalcEnums;
-using LanbeVio.Logics.PreisCalc.PreispiegelCalc;
+using static LanbeVio.Logics.Calculations.CalcEnums;
 using System.Linq;
 using static LanbeVio.DataTypes.Project.Spiegel.Variantengruppe;
 using Size = LanbeVio.DataTypes.Special.Size;

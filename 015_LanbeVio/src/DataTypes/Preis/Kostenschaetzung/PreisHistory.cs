@@ -1,4 +1,3 @@
-using LanbeVio.DataTypes.UiManage;
 using System;
 
 namespace LanbeVio.DataTypes.Preis.Kostenschaetzung

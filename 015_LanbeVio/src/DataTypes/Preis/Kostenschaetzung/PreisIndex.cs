@@ -1,4 +1,3 @@
-using LanbeVio.DataTypes.UiManage;
 using LanbeVio.UiControls.DataGrid;
 using System;
 using System.Linq;

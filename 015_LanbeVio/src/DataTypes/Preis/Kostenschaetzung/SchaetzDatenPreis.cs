@@ -5,7 +5,6 @@ using System.Linq;
 using LanbeVio.DataTypes.Pos;
 using LanbeVio.Config;
 using LanbeVio.DataTypes.Pos.Text;
-using LanbeVio.Db;
 using LanbeVio.DataTypes.Error;
 
 namespace LanbeVio.DataTypes.Preis.Kostenschaetzung

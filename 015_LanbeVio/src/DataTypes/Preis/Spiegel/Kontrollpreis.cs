@@ -1,6 +1,5 @@
 using LanbeVio.DataTypes.Pos;
 using LanbeVio.DataTypes.Project.Spiegel;
-using LanbeVio.DataTypes.Text;
 using LanbeVio.Logics;
 using System;
 using System.Collections.Generic;

@@ -12,7 +12,6 @@ namespace LanbeVio.DataTypes.Project.Spiegel
 	using System.Drawing;
 	using System.Linq;
 	using System.Windows.Forms;
-	using LanbeVio.Extensions;
 
 	/// <summary>
 	/// One bidder column in the comparison sheet, with its prices, errors, criteria and change

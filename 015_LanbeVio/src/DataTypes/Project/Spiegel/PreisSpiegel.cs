@@ -5,13 +5,10 @@ using System.Linq;
 using System.Windows.Forms;
 using LanbeVio.DataTypes.Preis;
 using LanbeVio.DataTypes.Preis.Discount;
-using LanbeVio.ExceptionHandling;
 
 namespace LanbeVio.DataTypes.Project.Spiegel
 {
 	using System.Xml.Serialization;
-	using LanbeVio.Common.PlatformAbstractions;
-	using LanbeVio.DataTypes.AvaConnect;
 	using LanbeVio.DataTypes.Contact;
 	using LanbeVio.DataTypes.Error;
 	using LanbeVio.DataTypes.Pos;
@@ -21,10 +18,9 @@ namespace LanbeVio.DataTypes.Project.Spiegel
 	using LanbeVio.DataTypes.Project.Spiegel.Punktebewertung;
 	using LanbeVio.FileOperations.Internal.Spiegel;
 	using LanbeVio.Logics;
-	using LanbeVio.Logics.Calculations.CalcEnums;
+	using static LanbeVio.Logics.Calculations.CalcEnums;
 	using LanbeVio.Logics.Parser;
 	using LanbeVio.Properties;
-	using LanbeVio.SimpleTypes;
 	using System.IO;
 
 	/// <summary>

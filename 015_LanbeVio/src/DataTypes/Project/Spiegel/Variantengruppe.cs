@@ -2,11 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
-using LanbeVio.Logics.Calculations.CalcEnums;
+using static LanbeVio.Logics.Calculations.CalcEnums;
 
 namespace LanbeVio.DataTypes.Project.Spiegel
 {
-	using Pos.Attributes;
 
 	using LanbeVio.DataTypes.Pos.Text;
 	using LanbeVio.Properties;

@@ -5,13 +5,11 @@ using LanbeVio.DataTypes.Elements;
 using LanbeVio.DataTypes.Error;
 using LanbeVio.DataTypes.Project;
 using LanbeVio.DataTypes.Project.Kenndaten;
-using LanbeVio.DataTypes.Sys;
 using LanbeVio.FileOperations.Internal;
 using LanbeVio.FileOperations.Internal.Contact;
 using LanbeVio.FileOperations.Internal.Elements;
 using LanbeVio.FileOperations.Internal.Prices;
 using LanbeVio.FileOperations.Internal.Texts;
-using LanbeVio.Localization;
 using LanbeVio.Logics;
 using LanbeVio.Properties;
 

@@ -5,7 +5,6 @@ using System.Linq;
 using LanbeVio.DataTypes.Error;
 using LanbeVio.DataTypes.Localization;
 using LanbeVio.FileOperations.Internal.Texts;
-using LanbeVio.Localization;
 
 namespace LanbeVio.FileOperations.Backup.BackupRestoreLogic
 {

@@ -4,8 +4,6 @@ using LanbeVio.DataTypes.Preis;
 using LanbeVio.DataTypes.Preis.Angebot;
 using LanbeVio.DataTypes.Preis.Kostenschaetzung;
 using LanbeVio.DataTypes.Project;
-using LanbeVio.DataTypes.Project.Angebot;
-using LanbeVio.DataTypes.Project.Kostenschaetzung;
 using LanbeVio.FileOperations.Internal.Prices;
 
 namespace LanbeVio.FileOperations.Backup.BackupRestoreLogic

@@ -4,7 +4,6 @@ using LanbeVio.DataTypes.Error;
 using LanbeVio.DataTypes.Localization;
 using LanbeVio.DataTypes.Project;
 using LanbeVio.FileOperations.Internal.Texts;
-using LanbeVio.Localization;
 using LanbeVio.Properties;
 
 namespace LanbeVio.FileOperations.Backup.BackupRestoreLogic

@@ -8,7 +8,6 @@ using LanbeVio.DataTypes.Preis.Kostenschaetzung;
 using LanbeVio.FileOperations.Access;
 using LanbeVio.FileOperations.Internal;
 using LanbeVio.FileOperations.Internal.Prices;
-using LanbeVio.FileOperations.Internal.Structure;
 using LanbeVio.Logics;
 using System;
 using System.IO;

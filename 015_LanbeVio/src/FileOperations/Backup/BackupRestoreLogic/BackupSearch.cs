@@ -1,5 +1,4 @@
 using LanbeVio.DataTypes;
-using LanbeVio.DataTypes.Description.Texte;
 using LanbeVio.DataTypes.Error;
 using System;
 using System.Collections.Concurrent;

@@ -30,7 +30,7 @@ namespace LanbeVio.FileOperations.Internal.Abre
     using LanbeVio.FileOperations.Internal.Spiegel;
     using LanbeVio.FileOperations.Internal.Texts;
     using LanbeVio.Logics;
-    using LanbeVio.Logics.Calculations.CalcEnums;
+    using static LanbeVio.Logics.Calculations.CalcEnums;
 
     public class AbreLoader : XmlLoader
     {

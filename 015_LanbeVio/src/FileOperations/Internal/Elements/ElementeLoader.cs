@@ -12,7 +12,7 @@ using LanbeVio.FileOperations.Internal.Texts;
 using LanbeVio.Logics;
 using LanbeVio.Logics.ExpressionHandler;
 using LanbeVio.Logics.Ifc.Import;
-using DalneTra.Core.IfcTransfer;
+using static DalneTra.Core.IfcTransfer;
 
 namespace LanbeVio.FileOperations.Internal.Elements;
 

@@ -4,7 +4,6 @@ using System.Xml.Linq;
 using LanbeVio.DataTypes.Error;
 using LanbeVio.DataTypes.Kalkulation;
 using LanbeVio.DataTypes.Pos.Text.KennwertParameter;
-using LanbeVio.Extensions;
 
 namespace LanbeVio.FileOperations.Internal.Kalkulation
 {

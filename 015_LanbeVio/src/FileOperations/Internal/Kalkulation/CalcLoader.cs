@@ -2,7 +2,6 @@ using System.Xml;
 using System.Xml.Linq;
 using LanbeVio.Config.Settings;
 using LanbeVio.DataTypes.Error;
-using LanbeVio.DataTypes.Hierarchies;
 using LanbeVio.DataTypes.Kalkulation;
 using LanbeVio.DataTypes.Pos.Structure;
 

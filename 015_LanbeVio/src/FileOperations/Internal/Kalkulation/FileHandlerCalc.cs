@@ -1,6 +1,5 @@
 using LanbeVio.Config.Settings;
 using LanbeVio.DataTypes.Error;
-using LanbeVio.DataTypes.Hierarchies;
 using LanbeVio.DataTypes.Kalkulation;
 using LanbeVio.DataTypes.Pos;
 using LanbeVio.DataTypes.Pos.Structure;

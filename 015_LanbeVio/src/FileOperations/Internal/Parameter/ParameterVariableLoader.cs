@@ -9,7 +9,6 @@ using LanbeVio.DataTypes.Pos;
 using LanbeVio.DataTypes.Pos.Text;
 using LanbeVio.DataTypes.Pos.Text.KennwertParameter;
 using LanbeVio.DataTypes.Project;
-using LanbeVio.DataTypes.Project.Collections;
 using LanbeVio.DataTypes.Project.Spiegel;
 using LanbeVio.FileOperations.Internal.Contact;
 using LanbeVio.Logics.Parser;

@@ -2,7 +2,6 @@ using LanbeVio.Config.Datatypes.ImportedFile;
 using LanbeVio.DataTypes.Preis;
 using LanbeVio.DataTypes.Preis.Angebot;
 using LanbeVio.DataTypes.Preis.Kostenschaetzung;
-using LanbeVio.Utilities;
 using System.IO;
 
 using LanbeVio.DataTypes.Lb;

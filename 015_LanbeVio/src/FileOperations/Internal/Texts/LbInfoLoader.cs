@@ -4,7 +4,6 @@ using LanbeVio.FileOperations.Internal.Parameter;
 using LanbeVio.DataTypes.Lb;
 using LanbeVio.DataTypes.Pos.Enums;
 using LanbeVio.DataTypes.Pos.Text;
-using LanbeVio.DataTypes.Pos.Text.Formatting;
 using LanbeVio.DataTypes.Project.Enums;
 using System;
 using System.Xml.Linq;

@@ -3,7 +3,6 @@ using System.Linq;
 using System.Xml.Linq;
 using LanbeVio.DataTypes;
 using LanbeVio.DataTypes.Error;
-using LanbeVio.DataTypes.Externals;
 using LanbeVio.DataTypes.Lb;
 using LanbeVio.DataTypes.Pos.Enums;
 using LanbeVio.DataTypes.Pos.Text;

@@ -2,7 +2,6 @@ using LanbeVio.DataTypes;
 using LanbeVio.DataTypes.Error;
 using LanbeVio.DataTypes.Project;
 using LanbeVio.DataTypes.Project.Kenndaten;
-using Utils;
 
 namespace LanbeVio.Logics.Ifc.Import;
 

@@ -7,7 +7,6 @@ using LanbeVio.FileOperations;
 using LanbeVio.FileOperations.Access;
 using LanbeVio.Logics;
 using LanbeVio.Properties;
-using LanbeVio.XML;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.Xml.Linq;

@@ -1,7 +1,6 @@
 using LanbeVio.Config.Output;
 using LanbeVio.DataTypes.Lb;
 using LanbeVio.DataTypes.Project;
-using LanbeVio.DataTypes.Variants;
 using LanbeVio.Logics;
 using System;
 using System.Collections.Generic;

@@ -1,6 +1,5 @@
 using LanbeVio.DataTypes.Contact;
 using LanbeVio.DataTypes.Pos.Text.Image;
-using LanbeVio.DataTypes.Variants;
 using System;
 using System.Collections.Generic;
 using System.Linq;

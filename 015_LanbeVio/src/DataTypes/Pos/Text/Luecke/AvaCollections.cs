@@ -1,4 +1,3 @@
-using LanbeVio.DataTypes.Main;
 using LanbeVio.DataTypes.Pos.Structure;
 using LanbeVio.DataTypes.Project;
 using System;

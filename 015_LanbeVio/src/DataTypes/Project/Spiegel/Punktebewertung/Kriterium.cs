@@ -1,6 +1,5 @@
 using LanbeVio.DataTypes.Pos;
 using LanbeVio.DataTypes.Pos.Text;
-using LanbeVio.Extensions;
 using LanbeVio.Properties;
 using System;
 

@@ -1,7 +1,7 @@
 using LanbeVio.Config.Output;
 using LanbeVio.Logics;
 using LanbeVio.Logics.Calculations;
-using LanbeVio.Logics.Calculations.CalcEnums;
+using static LanbeVio.Logics.Calculations.CalcEnums;
 
 namespace LanbeVio.DataTypes.Project.Spiegel.Punktebewertung;
 

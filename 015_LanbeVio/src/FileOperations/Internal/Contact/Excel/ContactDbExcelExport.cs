@@ -1,7 +1,6 @@
 using LanbeVio.DataTypes.Contact;
 using LanbeVio.DataTypes.Error;
 using LanbeVio.FileOperations.Dtr.Excel;
-using LanbeVio.FileOperations.Internal.Contact.Excel.ColInfoTables;
 
 namespace LanbeVio.FileOperations.Internal.Contact.Excel;
 
