@@ -436,8 +436,8 @@ namespace LanbeVio.Logics
             return "";
         }
 
-        [GeneratedRegex(@"[{}]")]
-        private static partial Regex NoVarBrackets();
+        private static readonly Regex NoVarBracketsRegex = new(@"[{}]");
+        private static Regex NoVarBrackets() => NoVarBracketsRegex;
         #endregion
 
         #region PR025-F Änderung Leistungsbuch im Element

@@ -4,6 +4,7 @@ using LanbeVio.DataTypes.Pos.Structure;
 using LanbeVio.DataTypes.Project;
 using static LanbeVio.Logics.Calculations.CalcEnums;
 using System.Text;
+using LanbeVio.DataTypes.Kalkulation.Auswertung;
 
 namespace LanbeVio.DataTypes.Kalkulation;
 

@@ -129,11 +129,11 @@ namespace LanbeVio.FileOperations.AvaXml
             return r;
         }
 
-        [GeneratedRegex("\\s")]
-        private static partial Regex WsReplace();
+        private static readonly Regex WsReplaceRegex = new("\\s");
+        private static Regex WsReplace() => WsReplaceRegex;
 
-        [GeneratedRegex("\\s+")]
-        private static partial Regex WsCollapse();
+        private static readonly Regex WsCollapseRegex = new("\\s+");
+        private static Regex WsCollapse() => WsCollapseRegex;
 
         /// <summary>
         /// While an attribute is selected, this returns the attribute's value instead of the

@@ -26,6 +26,7 @@ using LargeString = LanbeVio.DataTypes.Pos.Text.LargeString;
 using LanbeVio.Config.Datatypes.ImportedFile;
 using LanbeVio.DataTypes.Elements;
 using LanbeVio.DataTypes.Preis.Kostengruppe;
+using LanbeVio.AvaText.Tree;
 namespace LanbeVio.FileOperations.OldInternal
 {
     public class ReadOldSaves : OldFileHandling

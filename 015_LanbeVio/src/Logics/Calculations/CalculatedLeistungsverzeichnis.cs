@@ -14,6 +14,7 @@ using LanbeVio.DataTypes.Preis.Discount;
 using LanbeVio.DataTypes.Preis.Kostengruppe;
 using LanbeVio.DataTypes.Project;
 using LanbeVio.DataTypes.Project.Spiegel;
+using static LanbeVio.Logics.Calculations.CalcEnums;
 
 namespace LanbeVio.Logics.Calculations;
 

@@ -9,6 +9,7 @@ using LanbeVio.DataTypes.Pos.Text;
 using LanbeVio.DataTypes.Pos.Text.KennwertParameter;
 using LanbeVio.DataTypes.Project.Kenndaten;
 using static LanbeVio.Logics.Calculations.CalcEnums;
+using LanbeVio.Logics.Calculations;
 using LanbeVio.Reporting.DataTypes;
 using LanbeVio.UiControls;
 using LanbeVio.UiControls.DataGrid;
@@ -487,8 +488,8 @@ public partial class TextVariables
         if (withBrace) key = "{" + key + "}";
         return key;
     }
-    [GeneratedRegex("[{}\\s+]")]
-    private static partial Regex CleanVariableKey();
+    private static readonly Regex CleanVariableKeyRegex = new("[{}\\s+]");
+    private static Regex CleanVariableKey() => CleanVariableKeyRegex;
 }
 
 /// <summary>

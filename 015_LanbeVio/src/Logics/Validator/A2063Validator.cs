@@ -2222,13 +2222,13 @@ namespace LanbeVio.Logics.Validator
         /// <summary>
         /// Must begin with a letter or '_' and continue with letters, digits or '_'.
         /// </summary>
-        [GeneratedRegex("^[A-Za-z_][0-9A-Za-z_]*$")]
-        private static partial Regex VariablenBezeichnung();
+        private static readonly Regex VariablenBezeichnungRegex = new("^[A-Za-z_][0-9A-Za-z_]*$");
+        private static Regex VariablenBezeichnung() => VariablenBezeichnungRegex;
 
         /// <summary>
         /// Uppercase letters, digits, space, dot and hyphen, with at least one character.
         /// </summary>
-        [GeneratedRegex("^[A-Z0-9 .-]+$")]
-        private static partial Regex GrossbuchstabeZahlBindePunkt();
+        private static readonly Regex GrossbuchstabeZahlBindePunktRegex = new("^[A-Z0-9 .-]+$");
+        private static Regex GrossbuchstabeZahlBindePunkt() => GrossbuchstabeZahlBindePunktRegex;
     }
 }

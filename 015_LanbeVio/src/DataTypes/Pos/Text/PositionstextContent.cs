@@ -178,8 +178,8 @@ namespace LanbeVio.DataTypes.Pos.Text
         /// Matches only empty Ausschreiber gaps, either self-closing or with whitespace-only
         /// content, case-insensitive.
         /// </summary>
-        [GeneratedRegex("<al\\b[^>]*\\/\\s*>|<al\\b[^>]*>\\s*</al>", RegexOptions.IgnoreCase)]
-        private static partial Regex AusschreiberlueckeTag();
+        private static readonly Regex AusschreiberlueckeTagRegex = new("<al\\b[^>]*\\/\\s*>|<al\\b[^>]*>\\s*</al>", RegexOptions.IgnoreCase);
+        private static Regex AusschreiberlueckeTag() => AusschreiberlueckeTagRegex;
         private static string[] GetTextSections(string langtext)
         {
             return AusschreiberlueckeTag().Split(langtext);
@@ -308,8 +308,8 @@ namespace LanbeVio.DataTypes.Pos.Text
             return TextWithoutTagsAndLineBreaks().Replace(lt, "");
         }
 
-        [GeneratedRegex(@"\s|\r?\n|\r|(<[^>]*>)")]
-        private static partial Regex TextWithoutTagsAndLineBreaks();
+        private static readonly Regex TextWithoutTagsAndLineBreaksRegex = new(@"\s|\r?\n|\r|(<[^>]*>)");
+        private static Regex TextWithoutTagsAndLineBreaks() => TextWithoutTagsAndLineBreaksRegex;
 
         #endregion Prvate Helpermethods
 

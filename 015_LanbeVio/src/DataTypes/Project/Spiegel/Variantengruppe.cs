@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using static LanbeVio.Logics.Calculations.CalcEnums;
+using LanbeVio.DataTypes.Pos.Attributes;
 
 namespace LanbeVio.DataTypes.Project.Spiegel
 {

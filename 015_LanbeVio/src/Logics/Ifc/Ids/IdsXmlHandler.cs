@@ -28,8 +28,8 @@ public static partial class IdsXmlHandler
 	/// "1.0", and "/1.0.0/" gives "1.0.0". A version at the end with no trailing slash is not
 	/// captured.
 	/// </summary>
-	[GeneratedRegex(@"\/(\d+\.\d+(?:\.\d+)?)(?=\/)")]
-	private static partial Regex ExtractSchemaVersionRegex();
+	private static readonly Regex ExtractSchemaVersionRegexRegex = new(@"\/(\d+\.\d+(?:\.\d+)?)(?=\/)");
+	private static Regex ExtractSchemaVersionRegex() => ExtractSchemaVersionRegexRegex;
 
 	/// <summary>
 	/// Create a default set of IDS specifications from a .ava mapping file (<see cref="AvaRuleFile"/>).
