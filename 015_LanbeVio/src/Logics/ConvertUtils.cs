@@ -1,0 +1,296 @@
+using System.Globalization;
+using System.Net;
+using System.Text;
+using System.Text.RegularExpressions;
+using LanbeVio.Config.Output;
+using LanbeVio.DataTypes.Lb;
+
+namespace LanbeVio.Logics;
+
+/// <summary>
+/// Conversions between the program's numbers, texts, paths and pictures and their string forms.
+/// Numbers are shown with the German separators of a <see cref="NumberFormatParams"/>; the
+/// internal form (files) uses a dot and no groups.
+/// </summary>
+public static class ConvertUtils
+{
+    private static readonly Regex XmlInvalidChars = new(@"[^\x09\x0A\x0D\x20-\uD7FF\uE000-\uFFFD]");
+    private static readonly Regex ConsecutiveBr = new(@"(<br\s*/?>\s*){2,}", RegexOptions.IgnoreCase);
+    private static readonly Regex Digits = new(@"\d+");
+
+    #region numbers
+
+    public static string DecimalToString(decimal value, NumberFormatParams nfp, int digits)
+    {
+        nfp ??= NumberFormatParams.DefaultMengenParams();
+        var nfi = new NumberFormatInfo
+        {
+            NumberDecimalSeparator = string.IsNullOrEmpty(nfp.DecimalSeparator) ? "." : nfp.DecimalSeparator,
+            NumberGroupSeparator = nfp.GroupSeparator ?? "",
+            NumberGroupSizes = string.IsNullOrEmpty(nfp.GroupSeparator) ? [0] : [3],
+            NumberDecimalDigits = Math.Max(0, digits)
+        };
+        var s = Math.Round(value, Math.Max(0, digits), MidpointRounding.AwayFromZero).ToString("N", nfi);
+        // An empty decimal separator gives the digits without a point (the reader knows their count).
+        return string.IsNullOrEmpty(nfp.DecimalSeparator) && digits > 0 ? s.Replace(".", "") : s;
+    }
+
+    public static string DecimalToString(decimal value, NumberFormatParams nfp) => DecimalToString(value, nfp, nfp?.DecimalDigits ?? 2);
+
+    public static string DecimalToString(decimal value, int digits) => DecimalToString(value, NumberFormatParams.DefaultMengenParams(), digits);
+
+    public static string DecimalToString(decimal value) => DecimalToString(value, NumberFormatParams.DefaultMengenParams(), 2);
+
+    /// <summary>
+    /// Reads a number as the user types it: comma or dot as decimal separator, dots, spaces and
+    /// apostrophes as groups. An empty or unreadable text gives 0 and <paramref name="success"/> false.
+    /// </summary>
+    public static decimal StringToDecimal(string s, out bool success, NumberFormatParams nfp = null)
+    {
+        success = false;
+        if (string.IsNullOrWhiteSpace(s)) return 0;
+        var t = s.Trim().Replace("\u00A0", "").Replace(" ", "").Replace("'", "");
+        if (nfp != null && !string.IsNullOrEmpty(nfp.GroupSeparator) && nfp.GroupSeparator != nfp.DecimalSeparator)
+            t = t.Replace(nfp.GroupSeparator.Trim(), "");
+        var lastComma = t.LastIndexOf(',');
+        var lastDot = t.LastIndexOf('.');
+        if (lastComma >= 0 && lastDot >= 0)
+        {
+            // the later one of the two is the decimal separator
+            t = lastComma > lastDot ? t.Replace(".", "").Replace(',', '.') : t.Replace(",", "");
+        }
+        else if (lastComma >= 0)
+        {
+            t = t.Replace(',', '.');
+        }
+        success = decimal.TryParse(t, NumberStyles.Float, CultureInfo.InvariantCulture, out var d);
+        return success ? d : 0;
+    }
+
+    public static decimal StringToDecimal(string s) => StringToDecimal(s, out _);
+
+    /// <summary>
+    /// Reads a number written in the internal form (dot as decimal separator).
+    /// </summary>
+    public static decimal StringToDecimalInternal(string s, NumberFormatParams nfp = null)
+    {
+        if (string.IsNullOrWhiteSpace(s)) return 0;
+        return decimal.TryParse(s.Trim(), NumberStyles.Float, CultureInfo.InvariantCulture, out var d) ? d : StringToDecimal(s, out _, nfp);
+    }
+
+    public static double StringToDouble(string s) => (double)StringToDecimal(s, out _);
+
+    public static int StringToInt(string s, out bool success)
+    {
+        success = int.TryParse(s?.Trim(), NumberStyles.Integer, CultureInfo.InvariantCulture, out var i);
+        return success ? i : 0;
+    }
+
+    public static int StringToInt(string s) => StringToInt(s, out _);
+
+    public static decimal DoubleToDecimal(double d)
+    {
+        if (double.IsNaN(d) || double.IsInfinity(d)) return 0;
+        if (d >= (double)decimal.MaxValue) return decimal.MaxValue;
+        if (d <= (double)decimal.MinValue) return decimal.MinValue;
+        return (decimal)d;
+    }
+
+    /// <summary>
+    /// The first run of digits in a text such as "Column12" (12); 0 when there is none.
+    /// </summary>
+    public static int GetNumberFromMixedString(string s)
+    {
+        var m = Digits.Match(s ?? "");
+        return m.Success && int.TryParse(m.Value, out var i) ? i : 0;
+    }
+
+    /// <summary>
+    /// The number written with subscript digits (₁, ₂, …), as used in formula labels.
+    /// </summary>
+    public static string SubScriptStringFromNumber(int number)
+    {
+        var sb = new StringBuilder();
+        foreach (var c in number.ToString(CultureInfo.InvariantCulture))
+            sb.Append(c == '-' ? '\u208B' : (char)('\u2080' + (c - '0')));
+        return sb.ToString();
+    }
+
+    /// <summary>
+    /// 1 → "A", 26 → "Z", 27 → "AA", as spreadsheets name their columns.
+    /// </summary>
+    public static string CapitalLetterFromNumber(int number)
+    {
+        var s = "";
+        while (number > 0)
+        {
+            number--;
+            s = (char)('A' + number % 26) + s;
+            number /= 26;
+        }
+        return s;
+    }
+
+    /// <summary>
+    /// "A" → 1, "AA" → 27; the reverse of <see cref="CapitalLetterFromNumber"/>. 0 for text that is no letter sequence.
+    /// </summary>
+    public static int NumberFromCapitalLetter(string s)
+    {
+        var n = 0;
+        foreach (var c in (s ?? "").Trim().ToUpperInvariant())
+        {
+            if (c < 'A' || c > 'Z') return 0;
+            n = n * 26 + (c - 'A' + 1);
+        }
+        return n;
+    }
+
+    #endregion
+
+    #region texts
+
+    /// <summary>
+    /// Removes the characters XML can't hold. With <paramref name="escape"/> the markup characters
+    /// are escaped; with <paramref name="keepLineBreaks"/> false, line breaks become spaces.
+    /// </summary>
+    public static string CleanInvalidXmlChars(string s, bool escape = false, bool keepLineBreaks = true)
+    {
+        if (string.IsNullOrEmpty(s)) return s ?? "";
+        var r = XmlInvalidChars.Replace(s, "");
+        if (!keepLineBreaks) r = r.Replace("\r\n", " ").Replace('\r', ' ').Replace('\n', ' ');
+        return escape ? System.Security.SecurityElement.Escape(r) : r;
+    }
+
+    public static string XmlDecode(string s) => s == null ? null : WebUtility.HtmlDecode(s);
+
+    /// <summary>
+    /// A text in one Unicode form (composed), trimmed, for comparisons.
+    /// </summary>
+    public static string NormalizeString(string s) => s?.Normalize(NormalizationForm.FormC).Trim();
+
+    /// <summary>
+    /// A text of a spreadsheet cell as the XML body of a text: markup escaped, lines as &lt;br/&gt;.
+    /// </summary>
+    public static string ExcelCellTextToXml(string s)
+    {
+        if (string.IsNullOrEmpty(s)) return "";
+        var escaped = CleanInvalidXmlChars(s, true);
+        return escaped.Replace("\r\n", "\n").Replace('\r', '\n').Replace("\n", "<br/>");
+    }
+
+    public static string CleanConsecutiveBrTags(string s) => s == null ? null : ConsecutiveBr.Replace(s, "<br/>");
+
+    /// <summary>
+    /// Cuts a text into lines of at most <paramref name="length"/> characters, at spaces where
+    /// possible. Line breaks of the text start a new line; with <paramref name="keepEmptyLines"/>
+    /// empty lines are kept.
+    /// </summary>
+    public static List<string> SplitTextToLinePortions(string text, int length, bool keepEmptyLines = false)
+    {
+        var result = new List<string>();
+        if (text == null) return result;
+        foreach (var rawLine in text.Replace("\r\n", "\n").Split('\n'))
+        {
+            var line = rawLine.TrimEnd();
+            if (line.Length == 0)
+            {
+                if (keepEmptyLines) result.Add("");
+                continue;
+            }
+            while (line.Length > length)
+            {
+                var cut = line.LastIndexOf(' ', length);
+                if (cut <= 0) cut = length;
+                result.Add(line.Substring(0, cut).TrimEnd());
+                line = line.Substring(cut).TrimStart();
+            }
+            if (line.Length > 0) result.Add(line);
+        }
+        return result;
+    }
+
+    /// <summary>
+    /// Cuts or fills a text to exactly <paramref name="length"/> characters.
+    /// </summary>
+    public static string StringToExactLength(string s, int length, char filler = ' ', bool fillFront = false)
+    {
+        s ??= "";
+        if (s.Length > length) return s.Substring(0, length);
+        return fillFront ? s.PadLeft(length, filler) : s.PadRight(length, filler);
+    }
+
+    /// <summary>
+    /// The numbers of the Leistungsbücher, comma separated.
+    /// </summary>
+    public static string LbListToString(List<Leistungsbuch> lbs)
+    {
+        return lbs == null ? "" : string.Join(", ", lbs.Select(lb => lb.ToString()));
+    }
+
+    #endregion
+
+    #region paths
+
+    /// <summary>
+    /// The full form of a path without a closing separator, so that two spellings of one folder compare equal.
+    /// </summary>
+    public static string NormalizeFilepath(string path)
+    {
+        if (string.IsNullOrWhiteSpace(path)) return "";
+        try
+        {
+            path = Path.GetFullPath(path.Trim());
+        }
+        catch (Exception)
+        {
+            path = path.Trim();
+        }
+        var root = Path.GetPathRoot(path);
+        return path.Length > (root?.Length ?? 0) ? path.TrimEnd(Path.DirectorySeparatorChar, Path.AltDirectorySeparatorChar) : path;
+    }
+
+    public static bool FilePathEqual(string a, string b)
+    {
+        return string.Equals(NormalizeFilepath(a), NormalizeFilepath(b), StringComparison.OrdinalIgnoreCase);
+    }
+
+    /// <summary>
+    /// True when <paramref name="path"/> is the folder <paramref name="parent"/> or lies below it.
+    /// </summary>
+    public static bool IsSubDir(string parent, string path)
+    {
+        var p = NormalizeFilepath(parent);
+        var c = NormalizeFilepath(path);
+        if (p.Length == 0 || c.Length == 0) return false;
+        return c.Equals(p, StringComparison.OrdinalIgnoreCase)
+               || c.StartsWith(p.TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar, StringComparison.OrdinalIgnoreCase);
+    }
+
+    /// <summary>
+    /// The path relative to <paramref name="basePath"/>; the full path when it lies elsewhere.
+    /// </summary>
+    public static string GetRelativePath(string basePath, string path)
+    {
+        if (!IsSubDir(basePath, path)) return path;
+        var b = NormalizeFilepath(basePath);
+        return NormalizeFilepath(path).Substring(b.Length).TrimStart(Path.DirectorySeparatorChar, Path.AltDirectorySeparatorChar);
+    }
+
+    #endregion
+
+    #region pictures and controls
+
+    public static Image ByteArrayToImage(byte[] bytes)
+    {
+        if (bytes == null || bytes.Length == 0) return null;
+        using var ms = new MemoryStream(bytes);
+        // a copy, so the stream may be closed
+        return new Bitmap(Image.FromStream(ms));
+    }
+
+    public static CheckState BoolToCheckState(bool b) => b ? CheckState.Checked : CheckState.Unchecked;
+
+    public static bool CheckStateToBool(CheckState cs) => cs == CheckState.Checked;
+
+    #endregion
+}
