@@ -9,7 +9,6 @@ using LanbeVio.DataTypes.Error;
 using LanbeVio.DataTypes.Pos.Text.Luecke;
 using LanbeVio.FileOperations.Internal;
 
-using Ae = LanbeVio.DataTypes.Error.GlobalErrorManager;
 
 namespace LanbeVio.Config
 {

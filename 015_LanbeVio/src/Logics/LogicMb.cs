@@ -90,22 +90,22 @@ namespace LanbeVio.Logics
                 // title line. Only formula, comment, subtotal and element lines inside it are
                 // recorded, keyed by LineNumber.
                 foreach (var mbl in mbOrg) {
-                    switch (mbl.LType) {
-                        case MbLineType.Position:
+                    switch (mbl.LType.Name) {
+                        case nameof(MbLineType.Position):
                             foundExistingPosition = ((MblPosition)mbl).GetPosRef() == pos && mbl.GetAkz() == akz;
                             break;
-                        case MbLineType.Titel: //Titel bedeutet vom Pos- zum Gruppentitel wechseln:
+                        case nameof(MbLineType.Titel): //Titel bedeutet vom Pos- zum Gruppentitel wechseln:
                             foundExistingPosition = false;
                             break;
                     }
 
                     if (!foundExistingPosition) continue;
 
-                    switch (mbl.LType) {
-                        case MbLineType.Formel:
-                        case MbLineType.Kommentar:
-                        case MbLineType.Zwischensumme:
-                        case MbLineType.Element:
+                    switch (mbl.LType.Name) {
+                        case nameof(MbLineType.Formel):
+                        case nameof(MbLineType.Kommentar):
+                        case nameof(MbLineType.Zwischensumme):
+                        case nameof(MbLineType.Element):
                             mbLineReferences[mbl.LineNumber] = mbl;
                             break;
                     }
@@ -470,8 +470,8 @@ namespace LanbeVio.Logics
             foreach (var mbl in mb.ToList()) {
                 if (!mbl.IsEmpty()) continue;
 
-                switch (mbl.LType) {
-                    case MbLineType.Hilfsberechnung or MbLineType.Formel or MbLineType.Zwischensumme:
+                switch (mbl.LType.Name) {
+                    case nameof(MbLineType.Hilfsberechnung) or nameof(MbLineType.Formel) or nameof(MbLineType.Zwischensumme):
                         mb.Remove(mbl);
                         break;
                 }
@@ -829,7 +829,7 @@ namespace LanbeVio.Logics
             if (listParameter != null) {
                 var mblVar = mbLine.GetVar();
 
-                if (mbLine.LType is MbLineType.Formel or MbLineType.Hilfsberechnung or MbLineType.Zwischensumme or MbLineType.Position) {
+                if (mbLine.LType is MbLineType.Formel or nameof(MbLineType.Hilfsberechnung) or nameof(MbLineType.Zwischensumme) or nameof(MbLineType.Position)) {
                     if (listParameter.Contains(mblVar)) {
                         // For duplicate variable names, a later line wins only if it lies before
                         // lineNr. A match on a name ends the check, so the same line is not also
@@ -844,7 +844,7 @@ namespace LanbeVio.Logics
             }
 
             if (listLineRef != null) {
-                if (mbLine.LType is MbLineType.Formel or MbLineType.Hilfsberechnung or MbLineType.Zwischensumme or MbLineType.Position) {
+                if (mbLine.LType is MbLineType.Formel or nameof(MbLineType.Hilfsberechnung) or nameof(MbLineType.Zwischensumme) or nameof(MbLineType.Position)) {
                     // Z references are matched against the output line number for the takeoff
                     // type, and the first match is kept.
                     if (listLineRef.Contains(mbLine.GetLineNumberOutput(type).StringToInt())) {

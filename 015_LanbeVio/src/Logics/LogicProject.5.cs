@@ -27,19 +27,7 @@ namespace LanbeVio.Logics
 	{
 		#region Imported Project (Leistungsbuch) Change
 
-		public record LbChangeConflict(
-			Position ConflictingPosition,
-			LbChangeConflict.ConflictType Type)
-		{
-			public enum ConflictType
-			{
-				StandardPosNotExisting,
-				KurztextDifferent,
-				EinheitDifferent,
-				LangtextDifferent,
-				ZusatzPosAlreadyExisting
-			}
-		}
+		// LbChangeConflict: the built copy is the class in LogicProject.9.cs
 
 		/// <summary>
 		/// Switches all groups, project additions and positions from oldLb to newLb and returns the

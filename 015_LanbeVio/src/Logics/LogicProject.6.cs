@@ -53,7 +53,7 @@ namespace LanbeVio.Logics
         /// <param name="bieter">Chosen bieter (with or without user BietDaten)</param>
         /// <param name="mro">The calculation rounding mode.</param>
         /// <param name="removeUnused">True to create a filtered normal LV without all references to PriceGroups.</param>
-        public static LvProjectData CopyProjectForExport(LizenzMode lizMode, LvProjectData project, List<LanbeVio.Logics.Calculations.CalcEnums.ICalcGroup> cgList, BieterClass bieter, SettingsMengenRounding mro, bool removeUnused, bool ignoreVariantengruppen, bool writeNullMengen, AvaError ae)
+        public static LvProjectData CopyProjectForExport(LanbeVio.Licensing.AccessControlClass.LizenzMode lizMode, LvProjectData project, List<LanbeVio.Logics.Calculations.CalcEnums.ICalcGroup> cgList, BieterClass bieter, SettingsMengenRounding mro, bool removeUnused, bool ignoreVariantengruppen, bool writeNullMengen, AvaError ae)
         {
             // A cancellation is checked before the copy and on each position pass, and it ends the
             // export with an exception.

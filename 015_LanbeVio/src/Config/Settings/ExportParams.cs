@@ -5,6 +5,7 @@ using LanbeVio.FileOperations.Dtr.Gaeb.Def;
 using LanbeVio.Logics.Validator;
 
 using Def = LanbeVio.FileOperations.Dtr.Gaeb.Def.GAEB.Schema;
+using Version = LanbeVio.FileOperations.Dtr.A2063.Def.Schema.Version;
 
 namespace LanbeVio.Config.Settings
 {

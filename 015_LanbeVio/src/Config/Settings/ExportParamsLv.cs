@@ -19,6 +19,7 @@ using LanbeVio.FileOperations.Dtr.Gaeb.Def;
 using LanbeVio.Logics;
 using static LanbeVio.Logics.Calculations.CalcEnums;
 using LanbeVio.Logics.Validator;
+using LvType = LanbeVio.DataTypes.Project.Enums.LvType;
 
 namespace LanbeVio.Config.Settings;
 

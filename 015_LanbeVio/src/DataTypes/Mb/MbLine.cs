@@ -7,16 +7,6 @@ using LanbeVio.Properties;
 
 namespace LanbeVio.DataTypes.Mb;
 
-public enum MbLineType {
-	Formel,
-	Titel,
-	Kommentar,
-	Position,
-	Element,
-	Hilfsberechnung,
-	Zwischensumme
-}
-
 /// <summary>
 /// Correction marks for a line; the flags render as letter codes and OriginalLine always renders as
 /// "Strikeout".

@@ -10,9 +10,7 @@ using LanbeVio.DataTypes.Pos.Text;
 using LanbeVio.DataTypes.Project;
 using LanbeVio.DataTypes.Project.Spiegel;
 using static LanbeVio.Logics.Calculations.CalcEnums;
-using static LanbeVio.DataTypes.Pos.EPositionsAttribute;
 using static LanbeVio.DataTypes.Project.Spiegel.Variantengruppe;
-using Size = LanbeVio.DataTypes.Special.Size;
 
 namespace LanbeVio.DataTypes.Pos;
 

@@ -1,6 +1,5 @@
 using LanbeVio.Config.Settings;
 using static LanbeVio.Logics.Calculations.CalcEnums;
-using static LanbeVio.DataTypes.Pos.Menge;
 using static LanbeVio.DataTypes.Project.Spiegel.Variantengruppe;
 using LanbeVio.DataTypes.Pos.Menge;
 

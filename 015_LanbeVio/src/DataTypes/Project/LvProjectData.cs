@@ -55,8 +55,8 @@ namespace LanbeVio.DataTypes.Project
         public LvKenndaten Kenndaten;
         public Vergabebestimmungen Vergabe;
         public Variantengruppe CurrentVariantengruppe;
-        public LanbeVio.DataTypes.LvManagement.Bieter.BieterClass LocalBieter;
-        public LanbeVio.DataTypes.LvManagement.Bieter.BieterClass KostenschaetzungBieter;
+        public LanbeVio.DataTypes.Project.BieterClass LocalBieter;
+        public LanbeVio.DataTypes.Project.BieterClass KostenschaetzungBieter;
         public LvType LvType;
         public SchaetzDatenPreisCollection ProjektSchaetzpreise;
         public PreisSpiegel Spiegel;
@@ -214,8 +214,8 @@ namespace LanbeVio.DataTypes.Project
             ZusatzpositionenTrashBin = new PositionstextCollection();
             UnknownStandardPositions = new PositionstextCollection();
             ProjektSchaetzpreise = new SchaetzDatenPreisCollection();
-            LocalBieter = new LanbeVio.DataTypes.LvManagement.Bieter.BieterClass();
-            KostenschaetzungBieter = new LanbeVio.DataTypes.LvManagement.Bieter.BieterClass
+            LocalBieter = new LanbeVio.DataTypes.Project.BieterClass();
+            KostenschaetzungBieter = new LanbeVio.DataTypes.Project.BieterClass
             {
                 DisplayName = Resources.Modul_Kostenschaetzung,
                 FromKostenschaetzung = true
@@ -272,8 +272,8 @@ namespace LanbeVio.DataTypes.Project
             Kenndaten = new LvKenndaten(p.Kenndaten);
             Vergabe = new Vergabebestimmungen(p.Vergabe);
             CurrentVariantengruppe = null;
-            LocalBieter = new LanbeVio.DataTypes.LvManagement.Bieter.BieterClass(p.LocalBieter);
-            KostenschaetzungBieter = new LanbeVio.DataTypes.LvManagement.Bieter.BieterClass(p.KostenschaetzungBieter);
+            LocalBieter = new LanbeVio.DataTypes.Project.BieterClass(p.LocalBieter);
+            KostenschaetzungBieter = new LanbeVio.DataTypes.Project.BieterClass(p.KostenschaetzungBieter);
             LocalLBs = (LeistungsbuchCollection)p.LocalLBs.ShallowCopy();
             LvType = p.LvType;
             Hauptgruppen = (HauptgruppeCollection)p.Hauptgruppen.ItemCopy();
@@ -908,10 +908,10 @@ namespace LanbeVio.DataTypes.Project
             return LogicProject.UniteObergruppen(dc, this, modulBieter, schaetzpreise, hg, set, ae);
         }
 
-        private List<LanbeVio.DataTypes.LvManagement.Bieter.BieterClass> GetModulBasedBieter(DataControl dc)
+        private List<LanbeVio.DataTypes.Project.BieterClass> GetModulBasedBieter(DataControl dc)
         {
             // Je nach Module auf deren Preisquelle zugreifen
-            List<LanbeVio.DataTypes.LvManagement.Bieter.BieterClass> modulBieter = new();
+            List<LanbeVio.DataTypes.Project.BieterClass> modulBieter = new();
             // Angebotsprüfung uses the active bidders of the price comparison. Without a
             // comparison, or in other modules, the list stays empty.
             switch (dc.CurrentModule)

@@ -6,7 +6,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
-using static LanbeVio.FileOperations.Backup.BackupRestoreLogic;
 using LanbeVio.FileOperations.Backup.BackupRestoreLogic;
 
 namespace LanbeVio.FileOperations.Backup

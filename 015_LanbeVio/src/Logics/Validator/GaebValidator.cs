@@ -12,6 +12,7 @@ using System;
 using LanbeVio.FileOperations.Dtr.A2063;
 using LanbeVio.FileOperations.Dtr.Gaeb.Def;
 using System.Linq;
+using Address = LanbeVio.DataTypes.Contact.Address;
 
 namespace LanbeVio.Logics.Validator
 {

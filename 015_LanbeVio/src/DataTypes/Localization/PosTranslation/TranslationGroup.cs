@@ -37,7 +37,7 @@ public class TranslationGroup : TranslationWithPosIndex
 	/// <param name="languageId"></param>
 	/// <param name="posIndex"></param>
 	/// <param name="content"></param>
-	public TranslationGroup(string languageId, Structure.PositionsIndexClass posIndex, string content) : base(languageId, posIndex)
+	public TranslationGroup(string languageId, LanbeVio.DataTypes.Pos.Structure.PositionsIndexClass posIndex, string content) : base(languageId, posIndex)
 	{
 		Bezeichnung = content;
 	}

@@ -35,7 +35,7 @@ public class TranslationKurztextLuecke : TranslationWithPosIndex
 	/// <param name="languageId"></param>
 	/// <param name="posIndex"></param>
 	/// <param name="kurztextLuecke"></param>
-	public TranslationKurztextLuecke(string languageId, Structure.PositionsIndexClass posIndex, string kurztextLuecke) : base(languageId, posIndex)
+	public TranslationKurztextLuecke(string languageId, LanbeVio.DataTypes.Pos.Structure.PositionsIndexClass posIndex, string kurztextLuecke) : base(languageId, posIndex)
 	{
 		KurztextLuecke = kurztextLuecke;
 	}

@@ -38,7 +38,7 @@ public class TranslationLuecke : TranslationWithPosIndex
 	/// <param name="languageId"></param>
 	/// <param name="posIndex"></param>
 	/// <param name="posLuecke"></param>
-	public TranslationLuecke(string languageId, Structure.PositionsIndexClass posIndex, Positionsluecke posLuecke) : base(languageId, posIndex)
+	public TranslationLuecke(string languageId, LanbeVio.DataTypes.Pos.Structure.PositionsIndexClass posIndex, Positionsluecke posLuecke) : base(languageId, posIndex)
 	{
 		// The passed gap is copied, so later changes to the caller's object do not reach this
 		// entry.

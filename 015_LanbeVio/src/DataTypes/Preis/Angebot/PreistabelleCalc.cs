@@ -3,7 +3,6 @@ using LanbeVio.DataTypes.Project;
 using static LanbeVio.Logics.Calculations.CalcEnums;
 using System.Linq;
 using static LanbeVio.DataTypes.Project.Spiegel.Variantengruppe;
-using Size = LanbeVio.DataTypes.Special.Size;
 
 namespace LanbeVio.DataTypes.Preis.Angebot;
 
