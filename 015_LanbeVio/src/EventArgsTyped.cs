@@ -123,4 +123,22 @@ namespace LanbeVio
             AskSaveChanges = askSaveChanges;
         }
     }
+
+    /// <summary>
+    /// Carries the position texts that were chosen, inserted or changed.
+    /// </summary>
+    public class PositionstextEventArgs : EventArgs
+    {
+        public readonly List<LanbeVio.DataTypes.Pos.Positionstext> PtList;
+
+        public PositionstextEventArgs(LanbeVio.DataTypes.Pos.Positionstext pt)
+        {
+            PtList = pt == null ? new() : new() { pt };
+        }
+
+        public PositionstextEventArgs(IEnumerable<LanbeVio.DataTypes.Pos.Positionstext> pts)
+        {
+            PtList = pts?.ToList() ?? new();
+        }
+    }
 }

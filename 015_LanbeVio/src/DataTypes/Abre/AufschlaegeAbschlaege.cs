@@ -7,7 +7,7 @@ namespace LanbeVio.DataTypes.Abre
     /// One surcharge or discount; IsRelative means Value is a percentage, and Type selects whether
     /// it applies to the net or the gross amount.
     /// </summary>
-    public class AufschlaegeAbschlaege : IAvaSortOrderManagement
+    public class AufschlaegeAbschlaege : IAvaSortOrderManagement, IManageableAvaCollectionItem
     {
         public decimal Value;
         public string Title;

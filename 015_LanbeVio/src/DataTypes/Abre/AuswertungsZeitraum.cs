@@ -9,7 +9,7 @@ namespace LanbeVio.DataTypes.Abre
     /// Billing period; holds at most one progress invoice plus additional invoices, and only the
     /// latest period stays open.
     /// </summary>
-    public class AuswertungsZeitraum : IAvaSortOrderManagement, ICalcGroup
+    public class AuswertungsZeitraum : IAvaSortOrderManagement, ICalcGroup, IManageableAvaCollectionItem
     {
         public AvaDateTime StartDate;
         public AvaDateTime EndDate;

@@ -188,7 +188,7 @@ namespace LanbeVio.DataTypes.Ifc
         /// <param name="complement">Whether Elements should be complemented in case they exist</param>
         /// <returns>The number of created elements</returns>
         public int CreateAllSelectedElements(Logics.ElementManager em, Project.LvProjectData project, string primaryFolder, UiControls.AvaTreeViewMassenberechnung tv, 
-            Lb.Leistungsbuch lb, bool complement, AvaError ae, IReadOnlySet<Guid> inspectionPartIds = null)
+            Lb.Leistungsbuch lb, bool complement, AvaError ae, ISet<Guid> inspectionPartIds = null)
         {
             if (lb == null)
             {
@@ -261,7 +261,7 @@ namespace LanbeVio.DataTypes.Ifc
         }
 
         //Returns a copy with only those contents, that still need to be created
-        internal static MassenberechnungElement GetSelectableElement(MassenberechnungElement element, IReadOnlySet<Guid> inspectionPartIds)
+        internal static MassenberechnungElement GetSelectableElement(MassenberechnungElement element, ISet<Guid> inspectionPartIds)
         {
             // Returns the same instance when there is nothing to exclude. The copy shares the
             // IfcContent items and leaves UnitedContent unset.

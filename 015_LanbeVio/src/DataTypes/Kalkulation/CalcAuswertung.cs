@@ -18,7 +18,7 @@ public class CalcAuswertung
 {
     public KostenZusammenstellungCol KostenByLg = new();
     public ZuschlagZusammenstellungCol ZuschlagZusammenstellung = new();
-    public LohnkostenCol LohnkostenZusammenstellung = new();
+    public LohnKostenCol LohnkostenZusammenstellung = new();
 
     private PositionsIndexClass _resPos;
     private bool _includeEventual;
@@ -159,7 +159,7 @@ public class CalcAuswertung
         }
 
         //Lohnkostenzusammenstellung
-        LohnkostenZusammenstellung = new LohnkostenCol();
+        LohnkostenZusammenstellung = new LohnKostenCol();
         // Wage quantities are totalled over every K7 entry, with no filter and no project check.
         foreach (var k7 in kData.K7Col)
         {
