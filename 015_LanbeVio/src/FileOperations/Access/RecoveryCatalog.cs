@@ -16,6 +16,14 @@ public sealed class SharedPersistenceException : IOException
     public Exception Failure { get; }
     public bool RecoveryIncomplete => failures.Count > 1;
     public string? RecoveryPath { get; }
+
+    public SharedPersistenceException(Exception failure, string? recoveryPath, List<Exception> failures)
+        : base(failure.Message, failure)
+    {
+        Failure = failure;
+        RecoveryPath = recoveryPath;
+        this.failures = failures;
+    }
 }
 
 public sealed record RecoveryDraftInfo(

@@ -26,7 +26,6 @@ using LargeString = LanbeVio.DataTypes.Pos.Text.LargeString;
 using LanbeVio.Config.Datatypes.ImportedFile;
 using LanbeVio.DataTypes.Elements;
 using LanbeVio.DataTypes.Preis.Kostengruppe;
-using LanbeVio.AvaText.Tree;
 namespace LanbeVio.FileOperations.OldInternal
 {
     public class ReadOldSaves : OldFileHandling
@@ -220,13 +219,13 @@ namespace LanbeVio.FileOperations.OldInternal
                             }
                             break;
                         case "AL":
-                            AddPositionsluecke(line.Substring(2), lp, Luecke.LueckenType.Al, filePath, lineCounter);
+                            AddPositionsluecke(line.Substring(2), lp, LueckenType.Al, filePath, lineCounter);
                             break;
                         case "AB":
-                            AddPositionsluecke(line.Substring(2), lp, Luecke.LueckenType.Ab, filePath, lineCounter);
+                            AddPositionsluecke(line.Substring(2), lp, LueckenType.Ab, filePath, lineCounter);
                             break;
                         case "BL":
-                            AddPositionsluecke(line.Substring(2), lp, Luecke.LueckenType.Bl, filePath, lineCounter);
+                            AddPositionsluecke(line.Substring(2), lp, LueckenType.Bl, filePath, lineCounter);
                             break;
                         case "MA":
                             // The quantity is taken to end four characters after the decimal
@@ -599,7 +598,7 @@ namespace LanbeVio.FileOperations.OldInternal
         /// <param name="type">Positionslückentyp</param>
         /// <param name="filePath">.AT0-Dateiname</param>
         /// <param name="lineCounter">Zeilennummer</param>
-        private void AddPositionsluecke(string line, LeistungsPosition lp, Luecke.LueckenType type, string filePath, int lineCounter)
+        private void AddPositionsluecke(string line, LeistungsPosition lp, LueckenType type, string filePath, int lineCounter)
         {
 
             int count;

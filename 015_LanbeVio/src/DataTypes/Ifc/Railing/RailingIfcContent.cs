@@ -1,7 +1,6 @@
 using LanbeVio.DataTypes.Elements;
 using LanbeVio.DataTypes.Ifc.Roof;
 using LanbeVio.Logics.Ifc.Import;
-using Xbim.Ifc4.Interfaces;
 
 namespace LanbeVio.DataTypes.Ifc.Railing
 {

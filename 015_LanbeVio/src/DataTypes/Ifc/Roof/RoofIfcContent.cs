@@ -2,7 +2,6 @@ using LanbeVio.DataTypes.Elements;
 using LanbeVio.DataTypes.Ifc;
 using LanbeVio.DataTypes.Ifc.Covering;
 using LanbeVio.Logics.Ifc.Import;
-using Xbim.Ifc4.Interfaces;
 
 namespace LanbeVio.DataTypes.Ifc.Roof
 {
