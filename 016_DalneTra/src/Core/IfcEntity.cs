@@ -238,6 +238,14 @@ namespace DalneTra.Core
 			DebugSelectString( ifcs, ref firstattrib, null );
 		}
 
+		/// <summary>
+		/// Debug output for a type attribute of the entity.
+		/// </summary>
+		protected static void DebugType( IfcType type, ref bool firstattrib )
+		{
+			IfcType.DebugType( type, ref firstattrib );
+		}
+
 
 		/// <summary>
 		/// id attribute for output

@@ -1,7 +1,6 @@
 using DalneTra.Core;
 using DalneTra.Ifc2x3.Enums;
 using DalneTra.Step;
-using DalneTra.Utils;
 
 namespace DalneTra.Ifc2x3
 {

@@ -2,7 +2,6 @@ using System;
 using DalneTra.Core;
 using DalneTra.Step;
 using DalneTra.Ifc2x3.Enums;
-using DalneTra.Express;
 
 namespace DalneTra.Ifc2x3
 {

@@ -1,5 +1,4 @@
 using System;
-using DalneTra.Core.LangExt;
 
 using DalneTra.Core;
 using DalneTra.Step;

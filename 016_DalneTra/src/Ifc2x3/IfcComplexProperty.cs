@@ -1,6 +1,5 @@
 using System;
 using DalneTra.Core;
-using DalneTra.Db;
 using DalneTra.Step;
 
 namespace DalneTra.Ifc2x3
@@ -79,7 +78,7 @@ namespace DalneTra.Ifc2x3
                 // Resetting to zero lets each child open and close its own property.
                 ts.nestingProperty = 0;
                 foreach(IfcId p in HasProperties) {
-                    IfcEntity ent = ifcDB.GetEntity(p.DbId);
+                    Core.IfcEntity ent = ifcDB.GetEntity(p.DbId);
                     if(ent != null) { ent.TransferData(ts);}
                 }
                 // Set to -1 so the PropertyEnd check below never fires after children were sent;

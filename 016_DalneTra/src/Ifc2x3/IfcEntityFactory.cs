@@ -18,7 +18,7 @@ public class IfcEntityFactory : Core.IfcEntityFactory
     /// the same name and identifier passed twice give two distinct instances; this method does not
     /// detect duplicates.
     /// </summary>
-    public override IfcEntity? CreateEntity(string name, long fileId)
+    public override Core.IfcEntity? CreateEntity(string name, long fileId)
     {
         // Each case assigns this before its break and the default branch sets null, so it is
         // definitely assigned on every path out of the switch.

@@ -53,7 +53,7 @@ namespace DalneTra.Ifc2x3 {
             ts.nesting--;
             // NOTSET is left out only when the target ignores unset enums; otherwise the value is
             // always sent.
-            if ((!ts.IgnoreEnumsNotSet())||(predefinedType!=IfcFlowInstrumentTypeEnum.NOTSET)) ts.AddEnum("PredefinedType",predefinedType.ToString("G"));
+            if ((!ts.IgnoreEnumsNotSet())||(predefinedType!=IfcFlowInstrumentTypeEnum.not_set)) ts.AddEnum("PredefinedType",predefinedType.ToString("G"));
             if (ts.nesting==0) {
                 TransferAttached(ts);
                 ts.EntityEnd();

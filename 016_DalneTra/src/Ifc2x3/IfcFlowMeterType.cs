@@ -51,7 +51,7 @@ namespace DalneTra.Ifc2x3 {
             base.TransferData(ts);
             ts.nesting--;
             // NOTSET is skipped only if the target ignores unset enums.
-            if ((!ts.IgnoreEnumsNotSet())||(predefinedType!=IfcFlowMeterTypeEnum.NOTSET)) ts.AddEnum("PredefinedType",predefinedType.ToString("G"));
+            if ((!ts.IgnoreEnumsNotSet())||(predefinedType!=IfcFlowMeterTypeEnum.not_set)) ts.AddEnum("PredefinedType",predefinedType.ToString("G"));
             if (ts.nesting==0) {
                 TransferAttached(ts);
                 ts.EntityEnd();

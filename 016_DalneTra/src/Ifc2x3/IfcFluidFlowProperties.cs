@@ -217,7 +217,7 @@ namespace DalneTra.Ifc2x3 {
             base.TransferData(ts);
             ts.nesting--;
             // NOTSET is omitted only when the target ignores unset enums.
-            if ((!ts.IgnoreEnumsNotSet())||(propertySource!=IfcPropertySourceEnum.NOTSET)) ts.AddEnum("PropertySource",propertySource.ToString("G"));
+            if ((!ts.IgnoreEnumsNotSet())||(propertySource!=IfcPropertySourceEnum.not_set)) ts.AddEnum("PropertySource",propertySource.ToString("G"));
             TypeTransferData(ts,userDefinedPropertySource, "UserDefinedPropertySource");
             TypeTransferData(ts,temperatureSingleValue, "TemperatureSingleValue");
             TypeTransferData(ts,wetBulbTemperatureSingleValue, "WetBulbTemperatureSingleValue");

@@ -52,7 +52,7 @@ namespace DalneTra.Ifc2x3 {
             base.TransferData(ts);
             ts.nesting--;
             // NOTSET is left out only when the target ignores unset enums.
-            if ((!ts.IgnoreEnumsNotSet())||(predefinedType!=IfcFootingTypeEnum.NOTSET)) ts.AddEnum("PredefinedType",predefinedType.ToString("G"));
+            if ((!ts.IgnoreEnumsNotSet())||(predefinedType!=IfcFootingTypeEnum.not_set)) ts.AddEnum("PredefinedType",predefinedType.ToString("G"));
             if (ts.nesting==0) {
                 TransferAttached(ts);
                 ts.EntityEnd();

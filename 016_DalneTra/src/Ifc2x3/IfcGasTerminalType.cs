@@ -4,7 +4,6 @@ using DalneTra.Core;
 using DalneTra.Step;
 using System;
 using System.Resources;
-using Enums = DalneTra.Ifc2x3.Enums;
 
 /*
  ENTITY IfcGasTerminalType

@@ -65,7 +65,7 @@ namespace DalneTra.Ifc2x3
 
 			// An unset enum is skipped only when the sink asks to ignore such values; otherwise it
 			// is always written.
-			if ( !ts.IgnoreEnumsNotSet() || (predefinedType != DalneTra.Ifc2x3.Enums.IfcLightFixtureTypeEnum.notdefined))
+			if ( !ts.IgnoreEnumsNotSet() || (predefinedType != DalneTra.Ifc2x3.Enums.IfcLightFixtureTypeEnum.not_set))
 			{
 				ts.AddEnum( "PredefinedType", predefinedType.ToString("G"));
 			}

@@ -2,13 +2,7 @@ namespace DalneTra.Ifc2x3 {
     using System;
     using DalneTra.Core;
     using DalneTra.Step;
-    using DalneTra.Ifc2x3.TypeObjects;
     using DalneTra.Ifc2x3.Enums;
-    using DalneTra.Ifc2x3.App;
-    using DalneTra.Ifc2x3.Analysismodelresource;
-    using DalneTra.Ifc2x3.Buildingcommissioning;
-    using DalneTra.Ifc2x3.Buildingcontrolsdomain;
-    using DalneTra.Ifc2x3.Processcontrolsdomain;
 
     /// <summary>
     /// One layer of a layer set: optional material, required thickness and optional ventilation

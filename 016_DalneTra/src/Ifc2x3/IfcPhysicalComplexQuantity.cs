@@ -114,7 +114,7 @@ namespace DalneTra.Ifc2x3
 				ts.nestingProperty = 0;
                 foreach (IfcId oneId in HasQuantities)
                 {
-                    IfcEntity pe = ifcDB.GetEntity(oneId.DbId);
+                    Core.IfcEntity pe = ifcDB.GetEntity(oneId.DbId);
                     if (pe != null)
                     {
                         pe.TransferData(ts);

@@ -72,7 +72,7 @@ namespace DalneTra.Ifc2x3
             // is skipped.
             if (unit != null)
             {
-                IfcEntity ue = ifcDB.GetEntity(unit.DbId);
+                Core.IfcEntity ue = ifcDB.GetEntity(unit.DbId);
                 if (ue != null)
                 {
                     ue.TransferData(ts);

@@ -2,8 +2,6 @@ using System;
 using DalneTra.Ifc2x3.Enums;
 using DalneTra.Step;
 using DalneTra.Core;
-using DalneTra.Io;
-using DalneTra.DbInt;
 
 namespace DalneTra.Ifc2x3
 {
@@ -71,7 +69,7 @@ namespace DalneTra.Ifc2x3
 
             TypeTransferData(ts, iD, "ID");
             // NotDefined is skipped when the transfer ignores unset enums.
-            if ((ts.IgnoreEnumsNotSet() == false) || (predefinedType != IfcProjectOrderTypeEnum.NotDefined))
+            if ((ts.IgnoreEnumsNotSet() == false) || (predefinedType != IfcProjectOrderTypeEnum.not_set))
                 ts.AddEnum("PredefinedType", predefinedType.ToString("G"));
             TypeTransferData(ts, status, "Status");
 

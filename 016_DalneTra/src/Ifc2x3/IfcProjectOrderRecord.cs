@@ -2,8 +2,6 @@ using System;
 using DalneTra.Ifc2x3.Enums;
 using DalneTra.Step;
 using DalneTra.Core;
-using DalneTra.Io;
-using DalneTra.DbInt;
 
 namespace DalneTra.Ifc2x3
 {
@@ -87,7 +85,7 @@ namespace DalneTra.Ifc2x3
             ts.nesting--;
 
             // NotDefined is left out when the transfer ignores unset enums.
-            if ((ts.IgnoreEnumsNotSet() == false) || (predefinedType != IfcProjectOrderRecordTypeEnum.NotDefined))
+            if ((ts.IgnoreEnumsNotSet() == false) || (predefinedType != IfcProjectOrderRecordTypeEnum.not_set))
                 ts.AddEnum("PredefinedType", predefinedType.ToString("G"));
 
             if (ts.nesting == 0)

@@ -2,8 +2,6 @@ using System;
 using DalneTra.Ifc2x3.Enums;
 using DalneTra.Step;
 using DalneTra.Core;
-using DalneTra.Io;
-using DalneTra.DbInt;
 
 namespace DalneTra.Ifc2x3
 {

@@ -1,8 +1,6 @@
 using System;
 using DalneTra.Step;
 using DalneTra.Core;
-using DalneTra.Io;
-using DalneTra.DbInt;
 
 namespace DalneTra.Ifc2x3
 {

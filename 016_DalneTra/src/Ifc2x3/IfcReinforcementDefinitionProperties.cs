@@ -85,7 +85,7 @@ namespace DalneTra.Ifc2x3
                 ts.nestingProperty = 0;
                 foreach (var id in ReinforcementSectionDefinitions)
                 {
-                    IfcEntity e = ifcDB.GetEntity(id.DbId);
+                    Core.IfcEntity e = ifcDB.GetEntity(id.DbId);
                     // Ids that do not resolve to an entity are skipped without error.
                     if (e != null)
                     {

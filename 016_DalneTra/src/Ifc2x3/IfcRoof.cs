@@ -1,5 +1,4 @@
 using DalneTra.Core;
-using DalneTra.Parse;
 using DalneTra.Ifc2x3.Enums;
 using DalneTra.Step;
 

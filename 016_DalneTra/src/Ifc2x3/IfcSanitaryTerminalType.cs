@@ -1,6 +1,5 @@
 using DalneTra.Core;
 using DalneTra.Ifc2x3.Enums;
-using DalneTra.Parse;
 using DalneTra.Step;
 
 namespace DalneTra.Ifc2x3

@@ -1,5 +1,4 @@
 using DalneTra.Core;
-using DalneTra.Parse;
 using DalneTra.Step;
 
 namespace DalneTra.Ifc2x3

@@ -48,7 +48,7 @@ namespace DalneTra.Ifc2x3
 			ts.nesting++;
 			base.TransferData(ts);
 			ts.nesting--;
-			if(!ts.IgnoreEnumsNotSet() || serviceLifeType != IfcServiceLifeTypeEnum.NOTDEFINED )
+			if(!ts.IgnoreEnumsNotSet() || serviceLifeType != IfcServiceLifeTypeEnum.not_set )
 				ts.AddEnum("ServiceLifeType", serviceLifeType.ToString("G"));
 			// The duration is passed on as is; whatever happens with an unset value is left to the
 			// shared helper.

@@ -1,6 +1,5 @@
 using System;
 using DalneTra.Core;
-using DalneTra.Utilities;
 using DalneTra.Step;
 namespace DalneTra.Ifc2x3
 {

@@ -67,7 +67,7 @@ namespace DalneTra.Ifc2x3 {
 			base.TransferData(ts);
 			ts.nesting--;
 			// Attributes
-			if (!ts.IgnoreEnumsNotSet() || theoryType != IfcAnalysisTheoryTypeEnum.Notdefined)
+			if (!ts.IgnoreEnumsNotSet() || theoryType != IfcAnalysisTheoryTypeEnum.not_set)
 				ts.AddEnum("TheoryType", theoryType.ToString("G"));
 			// The load group reference is not exported here, only the theory type and the linear
 			// flag.

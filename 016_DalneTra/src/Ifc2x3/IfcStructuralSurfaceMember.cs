@@ -51,7 +51,7 @@ namespace DalneTra.Ifc2x3 {
 			base.TransferData(ts);
 			ts.nesting--;
 			// Attributes
-			if (!ts.IgnoreEnumsNotSet() || predefinedType != IfcStructuralSurfaceTypeEnum.Notdefined)
+			if (!ts.IgnoreEnumsNotSet() || predefinedType != IfcStructuralSurfaceTypeEnum.not_set)
 				ts.AddEnum("PredefinedType", predefinedType.ToString("G"));
 			IfcBase.TypeTransferData(ts, thickness, "Thickness");
 			if (ts.nesting == 0) {

@@ -1,6 +1,5 @@
 using DalneTra.Core;
 using System;
-using DalneTra.Core.Util;
 
 namespace DalneTra.Ifc2x3
 {

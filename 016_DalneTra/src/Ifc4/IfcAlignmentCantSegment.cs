@@ -52,7 +52,7 @@ public class IfcAlignmentCantSegment: IfcAlignmentParameterSegment
     
     public override string TypeString()
     {
-        return _IFCALIGNMENTCANTSEGMENT;
+        return "IFCALIGNMENTCANTSEGMENT";
     }
     
 	public IfcLengthMeasure StartDistAlong

@@ -23,7 +23,7 @@ public class IfcAlignmentHorizontal: IfcLinearElement
     
     public override string TypeString()
     {
-        return _IFCALIGNMENTHORIZONTAL;
+        return "IFCALIGNMENTHORIZONTAL";
     }
     
     //**************************************************************************

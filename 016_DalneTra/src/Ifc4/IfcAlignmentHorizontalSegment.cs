@@ -87,7 +87,7 @@ public class IfcAlignmentHorizontalSegment: IfcAlignmentParameterSegment
     
     public override string TypeString()
     {
-        return _IFCALIGNMENTHORIZONTALSEGMENT;
+        return "IFCALIGNMENTHORIZONTALSEGMENT";
     }
     
     //**************************************************************************

@@ -42,7 +42,7 @@ public class IfcAlignmentParameterSegment: IfcEntity
     
     public override string TypeString()
     {
-        return _IFCALIGNMENTPARAMETERSEGMENT;
+        return "IFCALIGNMENTPARAMETERSEGMENT";
     }
     
     //**************************************************************************

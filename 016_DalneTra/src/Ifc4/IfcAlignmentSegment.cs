@@ -43,7 +43,7 @@ public class IfcAlignmentSegment: IfcLinearElement
     
     public override string TypeString()
     {
-        return _IFCALIGNMENTSEGMENT;
+        return "IFCALIGNMENTSEGMENT";
     }
     
     //**************************************************************************

@@ -22,7 +22,7 @@ public class IfcAlignmentVertical: IfcLinearElement
     
     public override string TypeString()
     {
-        return _IFCALIGNMENTVERTICAL;
+        return "IFCALIGNMENTVERTICAL";
     }
     
     //**************************************************************************

@@ -47,7 +47,7 @@ public class IfcAlignmentVerticalSegment: IfcAlignmentParameterSegment
     
     public override string TypeString()
     {
-        return _IFCALIGNMENTVERTICALSEGMENT;
+        return "IFCALIGNMENTVERTICALSEGMENT";
     }
     
 	public IfcLengthMeasure StartDistAlong

@@ -67,7 +67,7 @@ public class IfcAnnotationFillArea: IfcGeometricRepresentationItem
     
     public override string TypeString()
     {
-        return _IFCANNOTATIONFILLAREA;
+        return "IFCANNOTATIONFILLAREA";
     }
     
     //**************************************************************************

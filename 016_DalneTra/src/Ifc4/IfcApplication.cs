@@ -70,7 +70,7 @@ public class IfcApplication: IfcEntity
     
     public override string TypeString()
     {
-        return _IFCAPPLICATION;
+        return "IFCAPPLICATION";
     }
 
     //**************************************************************************

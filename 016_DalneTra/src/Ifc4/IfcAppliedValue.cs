@@ -136,7 +136,7 @@ public class IfcAppliedValue: IfcEntity
     
     public override string TypeString()
     {
-        return _IFCAPPLIEDVALUE;
+        return "IFCAPPLIEDVALUE";
     }
 
     //**************************************************************************

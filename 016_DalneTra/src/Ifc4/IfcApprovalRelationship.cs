@@ -2,7 +2,6 @@ using DalneTra.Core;
 using DalneTra.Step;
 using System;
 using System.ComponentModel.Design.Serialization;
-using System.Text.Json;
 
 namespace DalneTra.Ifc4
 {
@@ -41,7 +40,7 @@ namespace DalneTra.Ifc4
     {
       if (relatingApproval is not null)
       {
-        IfcEntity e = ifcDB.GetEntity(relatingApproval.DbId);
+        Core.IfcEntity e = ifcDB.GetEntity(relatingApproval.DbId);
         return e as IfcApproval;
       }
       return null;

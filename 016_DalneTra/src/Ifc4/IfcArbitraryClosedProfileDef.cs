@@ -1,7 +1,6 @@
 using DalneTra.Core;
 using DalneTra.Step;
 using System;
-using System.Text.Json;
 
 namespace DalneTra.Ifc4
 {
@@ -29,7 +28,7 @@ namespace DalneTra.Ifc4
     {
       if (outerCurve is not null)
       {
-        IfcEntity e = ifcDB.GetEntity(outerCurve.DbId);
+        Core.IfcEntity e = ifcDB.GetEntity(outerCurve.DbId);
         return e as IfcCurve;
       }
       return null;

@@ -1,7 +1,6 @@
 using DalneTra.Core;
 using DalneTra.Step;
 using System;
-using System.Text.Json;
 
 namespace DalneTra.Ifc4
 {

@@ -1,5 +1,4 @@
 using System;
-using DalneTra.Tools;
 using DalneTra.Core;
 using DalneTra.Step;
 using DalneTra.Ifc4.Enums;

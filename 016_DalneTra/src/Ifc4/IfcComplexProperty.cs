@@ -202,7 +202,7 @@ namespace DalneTra.Ifc4
 				foreach(IfcId l1 in HasProperties)
 				{
 					// Ids that do not resolve to an entity are skipped without error.
-					IfcEntity p = ifcDB.GetEntity(l1.DbId);
+					Core.IfcEntity p = ifcDB.GetEntity(l1.DbId);
 					if(p != null)
 						p.TransferData(ts);
 				}

@@ -203,7 +203,7 @@ namespace DalneTra.Ifc4
 			TypeTransferData(ts, usageName, "UsageName");
 
 			// TemplateType of Enum
-			if(ts.IgnoreEnumsNotSet() == false || templateType != IfcComplexPropertyTemplateTypeEnum.NOTDEFINED)
+			if(ts.IgnoreEnumsNotSet() == false || templateType != IfcComplexPropertyTemplateTypeEnum.not_set)
 				ts.AddEnum("TemplateType", templateType.ToString("G"));
 
 			// write the close tag for nesting == 0

@@ -1,5 +1,4 @@
 using DalneTra.Core;
-using DalneTra.Core.Select;
 using DalneTra.Step;
 
 namespace DalneTra.Ifc4

@@ -1,7 +1,6 @@
 using System;
 using DalneTra.Core;
 using DalneTra.Step;
-using DalneTra.Utils;
 using DalneTra.Ifc4.Enums;
 
 namespace DalneTra.Ifc4
@@ -59,7 +58,7 @@ namespace DalneTra.Ifc4
 
 			ts.nesting--;
 			// NotDefined is left out only when the transfer asks to ignore unset enums.
-			if (!ts.IgnoreEnumsNotSet() || predefinedType != IfcEngineTypeEnum.NotDefined)
+			if (!ts.IgnoreEnumsNotSet() || predefinedType != IfcEngineTypeEnum.not_set)
 				ts.AddEnum("PredefinedType", predefinedType.ToString("G"));
 
 			// Attached data and the entity end come only from the outermost class, after all

@@ -1,7 +1,6 @@
 using System;
 using DalneTra.Core;
 using DalneTra.Step;
-using DalneTra.Utils;
 using DalneTra.Ifc4.Enums;
 
 namespace DalneTra.Ifc4
@@ -62,7 +61,7 @@ namespace DalneTra.Ifc4
 
 			ts.nesting--;
 			// Sent always unless unset enums are ignored and the value is NotDefined.
-			if (!ts.IgnoreEnumsNotSet() || predefinedType != IfcEngineTypeEnum.NotDefined)
+			if (!ts.IgnoreEnumsNotSet() || predefinedType != IfcEngineTypeEnum.not_set)
 				ts.AddEnum("PredefinedType", predefinedType.ToString("G"));
 
 			if (ts.nesting == 0)

@@ -13,7 +13,7 @@ public class IfcEntityFactory : Core.IfcEntityFactory
     /// Instantiates the correct IfcEntity subclass for the given IFC entity name.
     /// Returns null for unknown entity types.
     /// </summary>
-    public override IfcEntity? CreateEntity(string name, long fileId)
+    public override Core.IfcEntity? CreateEntity(string name, long fileId)
     {
         // String constant patterns compare ordinally and case-sensitively, with no trimming.
         // "IFCWALL" matches, but "IfcWall" or "IFCWALL " fall through to the discard and give

@@ -1,7 +1,6 @@
 using System;
 using DalneTra.Core;
 using DalneTra.Step;
-using DalneTra.Utils;
 using DalneTra.Ifc4.Enums;
 
 namespace DalneTra.Ifc4
@@ -63,7 +62,7 @@ namespace DalneTra.Ifc4
 
 			ts.nesting--;
 			// NotDefined is left out only when the transfer is set to ignore unset enums.
-			if (!ts.IgnoreEnumsNotSet() || predefinedType != IfcEvaporativeCoolerTypeEnum.NotDefined)
+			if (!ts.IgnoreEnumsNotSet() || predefinedType != IfcEvaporativeCoolerTypeEnum.not_set)
 				ts.AddEnum("PredefinedType", predefinedType.ToString("G"));
 
 			if (ts.nesting == 0)

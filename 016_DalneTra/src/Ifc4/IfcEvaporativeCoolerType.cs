@@ -1,7 +1,6 @@
 using System;
 using DalneTra.Core;
 using DalneTra.Step;
-using DalneTra.Utils;
 using DalneTra.Ifc4.Enums;
 
 namespace DalneTra.Ifc4
@@ -61,7 +60,7 @@ namespace DalneTra.Ifc4
 
 			ts.nesting--;
 			// The value is sent unless unset enums are ignored and it equals NotDefined.
-			if (!ts.IgnoreEnumsNotSet() || predefinedType != IfcEvaporativeCoolerTypeEnum.NotDefined)
+			if (!ts.IgnoreEnumsNotSet() || predefinedType != IfcEvaporativeCoolerTypeEnum.not_set)
 				ts.AddEnum("PredefinedType", predefinedType.ToString("G"));
 
 			if (ts.nesting == 0)

@@ -1,7 +1,6 @@
 using System;
 using DalneTra.Core;
 using DalneTra.Step;
-using DalneTra.Utils;
 using DalneTra.Ifc4.Enums;
 
 namespace DalneTra.Ifc4
@@ -61,7 +60,7 @@ namespace DalneTra.Ifc4
 
 			ts.nesting--;
 			// NotDefined is sent unless the transfer asks to ignore unset enums.
-			if (!ts.IgnoreEnumsNotSet() || predefinedType != IfcEvaporatorTypeEnum.NotDefined)
+			if (!ts.IgnoreEnumsNotSet() || predefinedType != IfcEvaporatorTypeEnum.not_set)
 				ts.AddEnum("PredefinedType", predefinedType.ToString("G"));
 
 			if (ts.nesting == 0)

@@ -1,7 +1,6 @@
 using System;
 using DalneTra.Core;
 using DalneTra.Step;
-using DalneTra.Utils;
 using DalneTra.Ifc4.Enums;
 
 namespace DalneTra.Ifc4
@@ -61,7 +60,7 @@ namespace DalneTra.Ifc4
 
 			ts.nesting--;
 			// The value is skipped only when it is NotDefined and unset enums are ignored.
-			if (!ts.IgnoreEnumsNotSet() || predefinedType != IfcEvaporatorTypeEnum.NotDefined)
+			if (!ts.IgnoreEnumsNotSet() || predefinedType != IfcEvaporatorTypeEnum.not_set)
 				ts.AddEnum("PredefinedType", predefinedType.ToString("G"));
 
 			if (ts.nesting == 0)

@@ -1,7 +1,6 @@
 using System;
 using DalneTra.Core;
 using DalneTra.Step;
-using DalneTra.Utils;
 using DalneTra.Ifc4.Enums;
 
 namespace DalneTra.Ifc4
@@ -100,9 +99,9 @@ namespace DalneTra.Ifc4
 			ts.nesting--;
 
 			// Each NotDefined enum is left out only when unset enums are ignored.
-			if (!ts.IgnoreEnumsNotSet() || predefinedType != IfcEventTypeEnum.NotDefined)
+			if (!ts.IgnoreEnumsNotSet() || predefinedType != IfcEventTypeEnum.not_set)
 				ts.AddEnum("PredefinedType", predefinedType.ToString("G"));
-			if (!ts.IgnoreEnumsNotSet() || eventTriggerType != IfcEventTriggerTypeEnum.NotDefined)
+			if (!ts.IgnoreEnumsNotSet() || eventTriggerType != IfcEventTriggerTypeEnum.not_set)
 				ts.AddEnum("EventTriggerType", eventTriggerType.ToString("G"));
 			TypeTransferData(ts, userDefinedEventTriggerType, "UserDefinedEventTriggerType");
 

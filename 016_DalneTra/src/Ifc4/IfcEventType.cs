@@ -1,7 +1,6 @@
 using System;
 using DalneTra.Core;
 using DalneTra.Step;
-using DalneTra.Utils;
 using DalneTra.Ifc4.Enums;
 
 namespace DalneTra.Ifc4
@@ -86,9 +85,9 @@ namespace DalneTra.Ifc4
 			ts.nesting--;
 
 			// NotDefined values are sent unless the transfer asks to ignore unset enums.
-			if (!ts.IgnoreEnumsNotSet() || predefinedType != IfcEventTypeEnum.NotDefined)
+			if (!ts.IgnoreEnumsNotSet() || predefinedType != IfcEventTypeEnum.not_set)
 				ts.AddEnum("PredefinedType", predefinedType.ToString("G"));
-			if (!ts.IgnoreEnumsNotSet() || eventTriggerType != IfcEventTriggerTypeEnum.NotDefined)
+			if (!ts.IgnoreEnumsNotSet() || eventTriggerType != IfcEventTriggerTypeEnum.not_set)
 				ts.AddEnum("EventTriggerType", eventTriggerType.ToString("G"));
 			TypeTransferData(ts, userDefinedEventTriggerType, "UserDefinedEventTriggerType");
 

@@ -75,7 +75,7 @@ namespace DalneTra.Ifc4
 			ts.nesting--;
 			// With IgnoreEnumsNotSet on, values at or below NotSet are skipped; otherwise the enum
 			// is always written.
-			if (!ts.IgnoreEnumsNotSet() || predefinedType > IfcInterceptorTypeEnum.NotSet) ts.AddEnum("PredefinedType", predefinedType.ToString());
+			if (!ts.IgnoreEnumsNotSet() || predefinedType > IfcInterceptorTypeEnum.not_set) ts.AddEnum("PredefinedType", predefinedType.ToString());
 			if (ts.nesting == 0)
 			{
 				// Attached data and the entity end are written once, by the outermost class only.

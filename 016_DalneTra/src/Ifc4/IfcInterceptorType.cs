@@ -73,7 +73,7 @@ namespace DalneTra.Ifc4
 			ts.nesting--;
 			// The enum is written unless unset values are being ignored and the value does not
 			// exceed NotSet.
-			if (!ts.IgnoreEnumsNotSet() || predefinedType > IfcInterceptorTypeEnum.NotSet) ts.AddEnum("PredefinedType", predefinedType.ToString());
+			if (!ts.IgnoreEnumsNotSet() || predefinedType > IfcInterceptorTypeEnum.not_set) ts.AddEnum("PredefinedType", predefinedType.ToString());
 			if (ts.nesting == 0)
 			{
 				// Nested calls skip this step, so attached data is written once per entity.

@@ -142,7 +142,7 @@ namespace DalneTra.Ifc4
 
 			// The enum is skipped only when unset values are ignored and the value is NotSet or
 			// below.
-			if (!ts.IgnoreEnumsNotSet() || predefinedType > IfcInventoryTypeEnum.NotSet) ts.AddEnum("PredefinedType", predefinedType.ToString());
+			if (!ts.IgnoreEnumsNotSet() || predefinedType > IfcInventoryTypeEnum.not_set) ts.AddEnum("PredefinedType", predefinedType.ToString());
 
 			SelectTransferData(ts, jurisdiction, "Jurisdiction");
 

@@ -1,5 +1,4 @@
 using DalneTra.Core;
-using DalneTra.Ifc4.Lists;
 using DalneTra.Step;
 using System.Diagnostics.CodeAnalysis;
 

@@ -72,7 +72,7 @@ namespace DalneTra.Ifc4
 			ts.nesting--;
 			// The enum is written unless unset values are ignored and the value does not exceed
 			// NotSet.
-			if (!ts.IgnoreEnumsNotSet() || predefinedType > IfcJunctionBoxTypeEnum.NotSet) ts.AddEnum("PredefinedType", predefinedType.ToString());
+			if (!ts.IgnoreEnumsNotSet() || predefinedType > IfcJunctionBoxTypeEnum.not_set) ts.AddEnum("PredefinedType", predefinedType.ToString());
 			if (ts.nesting == 0)
 			{
 				// Attached data and the entity end are written only by the outermost call.

@@ -69,7 +69,7 @@ namespace DalneTra.Ifc4
 			base.TransferData(ts);
 			ts.nesting--;
 			// Values at or below NotSet are dropped only when IgnoreEnumsNotSet is set.
-			if (!ts.IgnoreEnumsNotSet() || predefinedType > IfcJunctionBoxTypeEnum.NotSet) ts.AddEnum("PredefinedType", predefinedType.ToString());
+			if (!ts.IgnoreEnumsNotSet() || predefinedType > IfcJunctionBoxTypeEnum.not_set) ts.AddEnum("PredefinedType", predefinedType.ToString());
 			if (ts.nesting == 0)
 			{
 				// Nested calls skip this step, so the entity is ended exactly once.

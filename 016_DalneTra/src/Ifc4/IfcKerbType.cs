@@ -71,7 +71,7 @@ namespace DalneTra.Ifc4
 			ts.nesting--;
 			// The enum is skipped only when unset values are ignored and the value is NotSet or
 			// below.
-			if (!ts.IgnoreEnumsNotSet() || predefinedType > IfcKerbTypeEnum.NotSet) ts.AddEnum("PredefinedType", predefinedType.ToString());
+			if (!ts.IgnoreEnumsNotSet() || predefinedType > IfcKerbTypeEnum.not_set) ts.AddEnum("PredefinedType", predefinedType.ToString());
 			if (ts.nesting == 0)
 			{
 				// Done once at the top level, so nested calls never end the entity.

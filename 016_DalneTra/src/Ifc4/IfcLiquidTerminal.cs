@@ -47,7 +47,7 @@ namespace DalneTra.Ifc4 {
 			// NotDefined is skipped only when the transfer is set to ignore unset enums; otherwise
 			// it is always written.
 			if (!ts.IgnoreEnumsNotSet() || (predefinedType != 
-				IfcLiquidTerminalTypeEnum.NotDefined)) {
+				IfcLiquidTerminalTypeEnum.not_set)) {
 				ts.AddEnum("PredefinedType", 
 					predefinedType.ToString("G"));
 			}

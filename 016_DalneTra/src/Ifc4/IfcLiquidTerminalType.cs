@@ -47,7 +47,7 @@ namespace DalneTra.Ifc4 {
 			// The export rule is the same as for IfcLiquidTerminal: NotDefined is dropped only
 			// when IgnoreEnumsNotSet is true.
 			if (!ts.IgnoreEnumsNotSet() || (predefinedType != 
-				IfcLiquidTerminalTypeEnum.NotDefined)) {
+				IfcLiquidTerminalTypeEnum.not_set)) {
 				ts.AddEnum("PredefinedType", 
 					predefinedType.ToString("G"));
 			}

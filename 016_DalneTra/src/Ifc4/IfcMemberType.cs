@@ -1,6 +1,6 @@
 using DalneTra.Core;
 using DalneTra.Step;
-using static DalneTra.Ifc4.Enums;
+using DalneTra.Ifc4.Enums;
 namespace DalneTra.Ifc4 {
     /// <summary>
     /// Element type whose only own attribute is the predefined type enum, written after all

@@ -1,6 +1,6 @@
 using DalneTra.Core;
 using DalneTra.Step;
-using static DalneTra.Ifc4.Enums;
+using DalneTra.Ifc4.Enums;
 namespace DalneTra.Ifc4 {
     /// <summary>
     /// Constraint with a benchmark, optional source label, a value select and an optional reference

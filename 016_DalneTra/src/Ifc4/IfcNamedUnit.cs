@@ -1,6 +1,6 @@
 using DalneTra.Core;
 using DalneTra.Step;
-using static DalneTra.Ifc4.Enums;
+using DalneTra.Ifc4.Enums;
 namespace DalneTra.Ifc4 {
     /// <summary>
     /// Unit base holding an optional dimensions reference and a required unit type.

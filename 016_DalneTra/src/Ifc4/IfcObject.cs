@@ -1,6 +1,6 @@
 using DalneTra.Core;
 using DalneTra.Step;
-using static DalneTra.Ifc4.Enums;
+using DalneTra.Ifc4.Enums;
 namespace DalneTra.Ifc4 {
     /// <summary>
     /// Adds an optional object type label after the inherited definition fields.

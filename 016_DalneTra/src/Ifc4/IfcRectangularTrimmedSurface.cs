@@ -1,11 +1,7 @@
 namespace DalneTra.Ifc4
 {
     using DalneTra.Core;
-    using DalneTra.Ifc4.Entity;
-    using DalneTra.Ifc4.Interface;
-    using DalneTra.Ifc4.Select;
     
-    using AP21Parser = DalneTra.Step.AP21Parser;
     using RStepDelimiter = DalneTra.Step.RStepDelimiter;
     using RStepOccurrence = DalneTra.Step.RStepOccurrence;
     using NotImplementedException = System.NotImplementedException;

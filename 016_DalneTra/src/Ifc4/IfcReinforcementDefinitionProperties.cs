@@ -135,7 +135,7 @@ namespace DalneTra.Ifc4
                 {
                     // References are resolved through the database; ids with no entity are skipped
                     // silently.
-                    IfcEntity ent = ifcDB.GetEntity(v.DbId);
+                    Core.IfcEntity ent = ifcDB.GetEntity(v.DbId);
                     if (ent != null) ent.TransferData(ts);
                 }
                 ts.nestingProperty = -1;

@@ -1,7 +1,5 @@
 using DalneTra.Core;
-using DalneTra.Geometry;
 using DalneTra.Step;
-using DalneTra.Topology;
 using System;
 
 namespace DalneTra.Ifc4

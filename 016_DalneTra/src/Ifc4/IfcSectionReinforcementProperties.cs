@@ -4,7 +4,6 @@ namespace DalneTra.Ifc4
     using DalneTra.Core;
     using DalneTra.Step;
     using DalneTra.Ifc4.Enums;
-    using DalneTra.Ifc4.Helpers;
 
 
     /// <summary>

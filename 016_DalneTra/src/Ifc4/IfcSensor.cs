@@ -1,7 +1,6 @@
 using System;
 using DalneTra.Core;
 using DalneTra.Ifc4.Enums;
-using DalneTra.Ifc4.Select;
 using DalneTra.Step;
 
 namespace DalneTra.Ifc4

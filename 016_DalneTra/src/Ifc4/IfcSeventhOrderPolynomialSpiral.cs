@@ -2,8 +2,6 @@ using System;
 using DalneTra.Core;
 using DalneTra.Step;
 using DalneTra.Ifc4.Enums;
-using DalneTra.Ifc4.Resources;
-using DalneTra.Ifc4.Select;
 
 namespace DalneTra.Ifc4
 {

@@ -142,7 +142,7 @@ namespace DalneTra.Ifc4
             ts.nesting--;
             // A NotSet value is still written unless the transfer is set to skip unset enums.
             if (!ts.IgnoreEnumsNotSet() ||
-                templateType != IfcSimplePropertyTemplateTypeEnum.NotSet)
+                templateType != IfcSimplePropertyTemplateTypeEnum.not_set)
                 ts.AddEnum("TemplateType", templateType.ToString("G"));
             // Only the label and unit attributes are exported here; the enumerators reference is
             // not passed on.
@@ -151,7 +151,7 @@ namespace DalneTra.Ifc4
             SelectTransferData(ts, primaryUnit, "PrimaryUnit");
             SelectTransferData(ts, secondaryUnit, "SecondaryUnit");
             TypeTransferData(ts, expression, "Expression");
-            if (!ts.IgnoreEnumsNotSet() || accessState != IfcStateEnum.NotSet)
+            if (!ts.IgnoreEnumsNotSet() || accessState != IfcStateEnum.not_set)
                 ts.AddEnum("AccessState", accessState.ToString("G"));
             if (ts.nesting == 0)
                 ts.PropertyDefinitionEnd();

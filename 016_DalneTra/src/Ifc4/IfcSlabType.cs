@@ -65,7 +65,7 @@ namespace DalneTra.Ifc4
             ts.nesting--;
             // An unset type is skipped only when the transfer asks for unset enums to be ignored.
             if (!ts.IgnoreEnumsNotSet() || 
-                predefinedType != IfcSlabTypeEnum.NotSet)
+                predefinedType != IfcSlabTypeEnum.not_set)
                 ts.AddEnum("PredefinedType", predefinedType.ToString("G"));
             if (ts.nesting == 0)
             {

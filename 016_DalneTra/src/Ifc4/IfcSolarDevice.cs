@@ -64,7 +64,7 @@ namespace DalneTra.Ifc4
             ts.nesting--;
             // An unset type is skipped only when the transfer asks for unset enums to be ignored.
             if (!ts.IgnoreEnumsNotSet() ||
-                predefinedType != IfcSolarDeviceTypeEnum.NotSet)
+                predefinedType != IfcSolarDeviceTypeEnum.not_set)
                 ts.AddEnum("PredefinedType", predefinedType.ToString("G"));
             if (ts.nesting == 0)
             {

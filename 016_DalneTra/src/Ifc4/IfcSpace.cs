@@ -73,7 +73,7 @@ namespace DalneTra.Ifc4
             ts.nesting--;
             // An unset type is skipped only when the transfer asks for unset enums to be ignored.
             if (!ts.IgnoreEnumsNotSet() || 
-                predefinedType != IfcSpaceTypeEnum.NotSet)
+                predefinedType != IfcSpaceTypeEnum.not_set)
                 ts.AddEnum("PredefinedType", predefinedType.ToString("G"));
             TypeTransferData(ts, elevationWithFlooring, "ElevationWithFlooring");
             if (ts.nesting == 0)

@@ -1,13 +1,7 @@
 using DalneTra.Core;
-using DalneTra.Ifc4.Datatypes;
-using DalneTra.Ifc4.Entities;
 using DalneTra.Ifc4.Enums;
-using DalneTra.Ifc4.GuidCompressor;
-using DalneTra.Ifc4.Schema;
-using DalneTra.Ifc4.Types;
 using DalneTra.Step;
 using System;
-using System.ComponentModel.DataAnnotations.Schema;
 using static DalneTra.Core.IfcReadStruct;
 using static DalneTra.Core.IfcTransfer;
 using static DalneTra.Core.IfcType;

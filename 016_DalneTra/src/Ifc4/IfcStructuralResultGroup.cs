@@ -96,7 +96,7 @@ namespace DalneTra.Ifc4
             ts.nesting--;
             // When the writer ignores unset enums, NOTSET is left out of the output. Otherwise it
             // is written as is.
-            if (!ts.IgnoreEnumsNotSet() || theoryType != IfcAnalysisTheoryTypeEnum.NOTSET)
+            if (!ts.IgnoreEnumsNotSet() || theoryType != IfcAnalysisTheoryTypeEnum.not_set)
                 ts.AddEnum("TheoryType", theoryType.ToString("G"));
             // ResultForLoadGroup is read here but is not passed to the writer.
             IfcBase.TypeTransferData(ts, isLinear, "IsLinear");

@@ -87,7 +87,7 @@ namespace DalneTra.Ifc4
             ts.nesting--;
             // ProjectedOrTrue is compared with NOTSET, while PredefinedType is compared with
             // NOTDEFINED, matching each enum's own default member.
-            if (!ts.IgnoreEnumsNotSet() || projectedOrTrue != IfcProjectedOrTrueLengthEnum.NOTSET)
+            if (!ts.IgnoreEnumsNotSet() || projectedOrTrue != IfcProjectedOrTrueLengthEnum.not_set)
                 ts.AddEnum("ProjectedOrTrue", projectedOrTrue.ToString("G"));
             if (!ts.IgnoreEnumsNotSet() || predefinedType != IfcStructuralSurfaceActivityTypeEnum.NOTDEFINED)
                 ts.AddEnum("PredefinedType", predefinedType.ToString("G"));

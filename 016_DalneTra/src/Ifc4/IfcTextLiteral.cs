@@ -1,7 +1,6 @@
 using System;
 using DalneTra.Core;
 using DalneTra.Ifc4;
-using DalneTra.Utils;
 using DalneTra.Step;
 using DalneTra.Ifc2x3;
 using DalneTra.Ifc4.Enums;

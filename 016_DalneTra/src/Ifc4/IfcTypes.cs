@@ -312,7 +312,7 @@ namespace DalneTra.Ifc4
       /// Reads a single reference and maps the file number to a database id, creating one if the
       /// number is new, so forward references resolve.
       /// </summary>
-      public bool ReadNextIfcId(IfcReadStruct rs, RStepOccurrence occur, RStepDelimiter delim, ref IfcId ifcid)
+      public static bool ReadNextIfcId(IfcReadStruct rs, RStepOccurrence occur, RStepDelimiter delim, ref IfcId ifcid)
       {
          Int64 myint;
          if (rs.reader.ReadNextFileId(occur, delim, out myint))
@@ -328,7 +328,7 @@ namespace DalneTra.Ifc4
       /// Reads one reference inside a list; bfoundend is set by the reader when the list closes,
       /// and a false return leaves ifcid null.
       /// </summary>
-      public bool ReadIfcId(IfcReadStruct rs, RStepOccurrence occur, RStepDelimiter delim, out IfcId ifcid, ref bool bfoundend)
+      public static bool ReadIfcId(IfcReadStruct rs, RStepOccurrence occur, RStepDelimiter delim, out IfcId ifcid, ref bool bfoundend)
       {
          Int64 myint;
          if (rs.reader.ReadFileId(occur, delim, out myint, ref bfoundend))

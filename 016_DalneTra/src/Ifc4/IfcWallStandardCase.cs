@@ -1,6 +1,5 @@
 using DalneTra.Core;
 using DalneTra.Ifc4.Enums;
-using static DalneTra.Ifc4.Enums.Helper;
 
 namespace DalneTra.Ifc4
 {

@@ -1,7 +1,6 @@
 using DalneTra.Core;
 using DalneTra.Ifc4.Enums;
 using DalneTra.Step;
-using static DalneTra.Ifc4.Enums.Helper;
 
 namespace DalneTra.Ifc4
 {

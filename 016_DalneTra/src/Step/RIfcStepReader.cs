@@ -1162,18 +1162,18 @@ public class IfcStepReader
     }
 
     /// <summary>
-    /// Returns 1 for a #id (sbuf holds the digits after '#'), 2 for a type name, and 0 for $, * or
+    /// Returns IsId for a #id (sbuf holds the digits after '#'), IsTypeName for a type name, and None for $, * or
     /// nothing. A type name is returned without reading its delimiter or any following
     /// parenthesised value.
     /// </summary>
-    public int ReadIdOrTypeName(RStepOccurrence occur, RStepDelimiter delim, out string sbuf, ref bool bfoundend)
+    public RStepResult ReadIdOrTypeName(RStepOccurrence occur, RStepDelimiter delim, out string sbuf, ref bool bfoundend)
     {
-        int retval = 0;
+        RStepResult retval = RStepResult.None;
         sbuf = string.Empty;
         if (foundEndOfEntity)
         {
             bfoundend = true;
-            return 0;
+            return RStepResult.None;
         }
 
         ReadTokenSeparator();
@@ -1184,14 +1184,14 @@ public class IfcStepReader
             // #instance
             if (ReadAttrib(occur, delim, out sbuf, ref bfoundend))
             {
-                retval = 1; // id
+                retval = RStepResult.IsId;
             }
         }
         else if (char.IsLetter(c))
         {
             // instance ??
             sbuf = GetStandardKeyword();
-            retval = 2; // typename
+            retval = RStepResult.IsTypeName;
         }
         else
         {
@@ -1211,7 +1211,7 @@ public class IfcStepReader
         return retval;
     }
 
-    public int ReadNextIdOrTypeName(RStepOccurrence occur, RStepDelimiter delim, out string sbuf)
+    public RStepResult ReadNextIdOrTypeName(RStepOccurrence occur, RStepDelimiter delim, out string sbuf)
     {
         IncrementAktAttrib();
         return ReadIdOrTypeName(occur, delim, out sbuf, ref foundEndOfEntity);

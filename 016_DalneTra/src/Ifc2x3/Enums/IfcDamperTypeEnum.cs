@@ -1,0 +1,23 @@
+namespace DalneTra.Ifc2x3.Enums
+{
+    /// <summary>
+    /// Values of the IFC2X3 schema enumeration; not_set is 0, the default, for a value missing in the file.
+    /// </summary>
+    public enum IfcDamperTypeEnum
+    {
+        not_set,
+        CONTROLDAMPER,
+        FIREDAMPER,
+        SMOKEDAMPER,
+        FIRESMOKEDAMPER,
+        BACKDRAFTDAMPER,
+        RELIEFDAMPER,
+        BLASTDAMPER,
+        GRAVITYDAMPER,
+        GRAVITYRELIEFDAMPER,
+        BALANCINGDAMPER,
+        FUMEHOODEXHAUST,
+        USERDEFINED,
+        NOTDEFINED,
+    }
+}

@@ -1,0 +1,16 @@
+namespace DalneTra.Ifc2x3.Enums
+{
+    /// <summary>
+    /// Values of the IFC2X3 schema enumeration; not_set is 0, the default, for a value missing in the file.
+    /// </summary>
+    public enum IfcFootingTypeEnum
+    {
+        not_set,
+        FOOTING_BEAM,
+        PAD_FOOTING,
+        PILE_CAP,
+        STRIP_FOOTING,
+        USERDEFINED,
+        NOTDEFINED,
+    }
+}

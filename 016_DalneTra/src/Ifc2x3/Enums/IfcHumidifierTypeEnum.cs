@@ -1,0 +1,25 @@
+namespace DalneTra.Ifc2x3.Enums
+{
+    /// <summary>
+    /// Values of the IFC2X3 schema enumeration; not_set is 0, the default, for a value missing in the file.
+    /// </summary>
+    public enum IfcHumidifierTypeEnum
+    {
+        not_set,
+        STEAMINJECTION,
+        ADIABATICAIRWASHER,
+        ADIABATICPAN,
+        ADIABATICWETTEDELEMENT,
+        ADIABATICATOMIZING,
+        ADIABATICULTRASONIC,
+        ADIABATICRIGIDMEDIA,
+        ADIABATICCOMPRESSEDAIRNOZZLE,
+        ASSISTEDELECTRIC,
+        ASSISTEDNATURALGAS,
+        ASSISTEDPROPANE,
+        ASSISTEDBUTANE,
+        ASSISTEDSTEAM,
+        USERDEFINED,
+        NOTDEFINED,
+    }
+}

@@ -1,0 +1,16 @@
+namespace DalneTra.Ifc2x3.Enums
+{
+    /// <summary>
+    /// Values of the IFC2X3 schema enumeration; not_set is 0, the default, for a value missing in the file.
+    /// </summary>
+    public enum IfcLoadGroupTypeEnum
+    {
+        not_set,
+        LOAD_GROUP,
+        LOAD_CASE,
+        LOAD_COMBINATION_GROUP,
+        LOAD_COMBINATION,
+        USERDEFINED,
+        NOTDEFINED,
+    }
+}

@@ -1,0 +1,24 @@
+namespace DalneTra.Ifc2x3.Enums
+{
+    /// <summary>
+    /// Values of the IFC2X3 schema enumeration; not_set is 0, the default, for a value missing in the file.
+    /// </summary>
+    public enum IfcMemberTypeEnum
+    {
+        not_set,
+        BRACE,
+        CHORD,
+        COLLAR,
+        MEMBER,
+        MULLION,
+        PLATE,
+        POST,
+        PURLIN,
+        RAFTER,
+        STRINGER,
+        STRUT,
+        STUD,
+        USERDEFINED,
+        NOTDEFINED,
+    }
+}

@@ -1,0 +1,26 @@
+namespace DalneTra.Ifc2x3.Enums
+{
+    /// <summary>
+    /// Values of the IFC2X3 schema enumeration; not_set is 0, the default, for a value missing in the file.
+    /// </summary>
+    public enum IfcSIPrefix
+    {
+        not_set,
+        EXA,
+        PETA,
+        TERA,
+        GIGA,
+        MEGA,
+        KILO,
+        HECTO,
+        DECA,
+        DECI,
+        CENTI,
+        MILLI,
+        MICRO,
+        NANO,
+        PICO,
+        FEMTO,
+        ATTO,
+    }
+}

@@ -1,0 +1,22 @@
+namespace DalneTra.Ifc2x3.Enums
+{
+    /// <summary>
+    /// Values of the IFC2X3 schema enumeration; not_set is 0, the default, for a value missing in the file.
+    /// </summary>
+    public enum IfcSanitaryTerminalTypeEnum
+    {
+        not_set,
+        BATH,
+        BIDET,
+        CISTERN,
+        SHOWER,
+        SINK,
+        SANITARYFOUNTAIN,
+        TOILETPAN,
+        URINAL,
+        WASHHANDBASIN,
+        WCSEAT,
+        USERDEFINED,
+        NOTDEFINED,
+    }
+}

@@ -1,0 +1,25 @@
+namespace DalneTra.Ifc2x3.Enums
+{
+    /// <summary>
+    /// Values of the IFC2X3 schema enumeration; not_set is 0, the default, for a value missing in the file.
+    /// </summary>
+    public enum IfcSensorTypeEnum
+    {
+        not_set,
+        CO2SENSOR,
+        FIRESENSOR,
+        FLOWSENSOR,
+        GASSENSOR,
+        HEATSENSOR,
+        HUMIDITYSENSOR,
+        LIGHTSENSOR,
+        MOISTURESENSOR,
+        MOVEMENTSENSOR,
+        PRESSURESENSOR,
+        SMOKESENSOR,
+        SOUNDSENSOR,
+        TEMPERATURESENSOR,
+        USERDEFINED,
+        NOTDEFINED,
+    }
+}

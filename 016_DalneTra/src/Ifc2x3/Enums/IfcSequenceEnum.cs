@@ -1,0 +1,15 @@
+namespace DalneTra.Ifc2x3.Enums
+{
+    /// <summary>
+    /// Values of the IFC2X3 schema enumeration; not_set is 0, the default, for a value missing in the file.
+    /// </summary>
+    public enum IfcSequenceEnum
+    {
+        not_set,
+        START_START,
+        START_FINISH,
+        FINISH_START,
+        FINISH_FINISH,
+        NOTDEFINED,
+    }
+}

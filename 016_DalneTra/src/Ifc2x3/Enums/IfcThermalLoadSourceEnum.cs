@@ -1,0 +1,23 @@
+namespace DalneTra.Ifc2x3.Enums
+{
+    /// <summary>
+    /// Values of the IFC2X3 schema enumeration; not_set is 0, the default, for a value missing in the file.
+    /// </summary>
+    public enum IfcThermalLoadSourceEnum
+    {
+        not_set,
+        PEOPLE,
+        LIGHTING,
+        EQUIPMENT,
+        VENTILATIONINDOORAIR,
+        VENTILATIONOUTSIDEAIR,
+        RECIRCULATEDAIR,
+        EXHAUSTAIR,
+        AIREXCHANGERATE,
+        DRYBULBTEMPERATURE,
+        RELATIVEHUMIDITY,
+        INFILTRATION,
+        USERDEFINED,
+        NOTDEFINED,
+    }
+}

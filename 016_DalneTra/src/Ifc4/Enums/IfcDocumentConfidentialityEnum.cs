@@ -1,0 +1,16 @@
+namespace DalneTra.Ifc4.Enums
+{
+    /// <summary>
+    /// Values of the IFC4X3 schema enumeration; not_set is 0, the default, for a value missing in the file.
+    /// </summary>
+    public enum IfcDocumentConfidentialityEnum
+    {
+        not_set,
+        CONFIDENTIAL,
+        PERSONAL,
+        PUBLIC,
+        RESTRICTED,
+        USERDEFINED,
+        NOTDEFINED,
+    }
+}

@@ -1,0 +1,19 @@
+namespace DalneTra.Ifc4.Enums
+{
+    /// <summary>
+    /// Values of the IFC4X3 schema enumeration; not_set is 0, the default, for a value missing in the file.
+    /// </summary>
+    public enum IfcDoorPanelOperationEnum
+    {
+        not_set,
+        DOUBLE_ACTING,
+        FIXEDPANEL,
+        FOLDING,
+        REVOLVING,
+        ROLLINGUP,
+        SLIDING,
+        SWINGING,
+        USERDEFINED,
+        NOTDEFINED,
+    }
+}

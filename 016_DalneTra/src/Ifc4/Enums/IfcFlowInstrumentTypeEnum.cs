@@ -1,0 +1,22 @@
+namespace DalneTra.Ifc4.Enums
+{
+    /// <summary>
+    /// Values of the IFC4X3 schema enumeration; not_set is 0, the default, for a value missing in the file.
+    /// </summary>
+    public enum IfcFlowInstrumentTypeEnum
+    {
+        not_set,
+        AMMETER,
+        COMBINED,
+        FREQUENCYMETER,
+        PHASEANGLEMETER,
+        POWERFACTORMETER,
+        PRESSUREGAUGE,
+        THERMOMETER,
+        VOLTMETER,
+        VOLTMETER_PEAK,
+        VOLTMETER_RMS,
+        USERDEFINED,
+        NOTDEFINED,
+    }
+}
