@@ -28,5 +28,10 @@ namespace DalneTra.Core
         {
             get { return dbId; }
         }
+
+        public long FileId
+        {
+            get { return fileId; }
+        }
     }
 }

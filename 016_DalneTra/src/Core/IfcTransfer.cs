@@ -125,6 +125,7 @@ namespace DalneTra.Core
             FALSE = 0,
             TRUE = 1,
             UNKNOWN = 2,
+            Undefined = UNKNOWN,
         }
 
         public virtual void AddTypeLogical(string name, LogicalEnum wer, string ifcTypeString)

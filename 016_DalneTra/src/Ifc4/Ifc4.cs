@@ -261,7 +261,9 @@ namespace DalneTra.Ifc4 {
                 ts.EntityEnd();
             }
         }
-        public class IfcVirtualElement : IfcElement {
+    }
+
+    public partial class IfcVirtualElement : IfcElement {
             protected void TransferData4(IfcTransfer ts) {
                 if (ts.nesting == 0) {
                     if (!ts.EntityBegin(TypeString())) {
@@ -276,8 +278,6 @@ namespace DalneTra.Ifc4 {
                     ts.EntityEnd();
                 }
             }
-        }
-
     }
 
     public class IfcSurfaceCurveSweptAreaSolid : IfcDirectrixCurveSweptAreaSolid {

@@ -13,7 +13,9 @@ namespace DalneTra.Step
             Null = 0,
             Warning = 1,
             Normal = 2,
-            Fatal = 3
+            Fatal = 3,
+            Info = Null,
+            Error = Normal
             }
         public virtual void AddError(Severity sev, string s)
             {

@@ -179,7 +179,7 @@ public class IfcStepReader
     /// Returns false when ENDSEC; is reached. Otherwise it parses "#id = NAME" and returns true
     /// even after errors, with the rest of the instance skipped, so the caller keeps going.
     /// </summary>
-    public bool ReadInstanceInfo(out long fileId, out string entityName)
+    public bool ReadInstanceInfo(ref long fileId, ref string entityName)
     {
         fileId = -1;
         entityName = string.Empty;

@@ -7,5 +7,10 @@ namespace DalneTra.Step
     {
         Komma = 0,
         KommaParen = 1,
+
+        // Names used by the header reader: a list item that is not the last ends with a comma,
+        // the last one with the closing parenthesis.
+        NoLast = Komma,
+        Last = KommaParen,
     }
 }

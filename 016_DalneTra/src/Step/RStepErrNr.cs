@@ -38,5 +38,12 @@ namespace DalneTra.Step
         PrintControlDirective = 26,
         AttribOpenParen = 27,
         AttribUnknown = 28,
+
+        // Names under which the readers of the header and the model report the same errors.
+        UnknownIfcSchema = FileSchema,
+        NotSupportedEntityType = InstanceUnknownEntity,
+        Exception = ReadException,
+        WrongKeyword = HeaderSection,
+        SkippedEntity = HeaderSectionEntry,
     }
 }

@@ -7,5 +7,6 @@ namespace DalneTra.Step
     {
         Optional = 0,
         Required = 1,
+        Mandatory = Required,
     }
 }
