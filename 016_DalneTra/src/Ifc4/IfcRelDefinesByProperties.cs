@@ -38,13 +38,13 @@ namespace DalneTra.Ifc4
     /// that entity.
     /// </summary>
     public override void Prepare(IfcPrepareStruct ps) {
-      IfcId psdid = null;
+      Core.IfcId psdid = null;
       IfcPropertySetDefinitionSet psdset = null;
       if(relatingPropertyDefinition != null) {
         var rpd = relatingPropertyDefinition.Ifcb;
         // The select holds either a single reference or a set; exactly one of psdid or psdset is
         // used, and both stay null when the value has neither form.
-        if(rpd is IfcId rid) psdid = rid; else psdset = rpd as IfcPropertySetDefinitionSet;
+        if(rpd is Core.IfcId rid) psdid = rid; else psdset = rpd as IfcPropertySetDefinitionSet;
       }
       if(relatedObjects != null) {
         // Every related object receives the same definitions, and a set adds each of its members
