@@ -582,4 +582,20 @@ namespace DalneTra.Ifc4 {
     /// </summary>
     public class SetOf_IfcPresentationStyle_1_n: SetOf_IfcIds {
         }
+
+    public class SetOf_IfcStyleAssignmentSelect_1_n : SetOfIfcBase, System.Collections.Generic.IEnumerable<IfcStyleAssignmentSelect> {
+        private readonly System.Collections.Generic.List<IfcStyleAssignmentSelect> liste = new System.Collections.Generic.List<IfcStyleAssignmentSelect>();
+
+        public void Add(IfcStyleAssignmentSelect ifctype) {
+            liste.Add(ifctype);
+        }
+
+        System.Collections.Generic.IEnumerator<IfcStyleAssignmentSelect> System.Collections.Generic.IEnumerable<IfcStyleAssignmentSelect>.GetEnumerator() {
+            return liste.GetEnumerator();
+        }
+
+        System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator() {
+            return liste.GetEnumerator();
+        }
+    }
 }

@@ -145,22 +145,6 @@ namespace DalneTra.Ifc4 {
     public class ListOf_IfcStructuralLoadOrResult_1_n : ListOf_IfcIds {
     }
 
-    public class SetOf_IfcStyleAssignmentSelect_1_n : SetOfIfcBase, System.Collections.Generic.IEnumerable<IfcStyleAssignmentSelect> {
-        private readonly System.Collections.Generic.List<IfcStyleAssignmentSelect> liste = new System.Collections.Generic.List<IfcStyleAssignmentSelect>();
-
-        public void Add(IfcStyleAssignmentSelect ifctype) {
-            liste.Add(ifctype);
-        }
-
-        System.Collections.Generic.IEnumerator<IfcStyleAssignmentSelect> System.Collections.Generic.IEnumerable<IfcStyleAssignmentSelect>.GetEnumerator() {
-            return liste.GetEnumerator();
-        }
-
-        System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator() {
-            return liste.GetEnumerator();
-        }
-    }
-
     /// <summary>
     /// Upper bound 2 is not checked on this type.
     /// </summary>
