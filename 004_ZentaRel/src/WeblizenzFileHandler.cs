@@ -127,7 +127,7 @@ public static class WeblizenzFileHandler
                     {
                         int modulNr = int.TryParse(licNode["ModulNr"]?.InnerText, out var modul) ? modul : 0;
                         short licCount = short.TryParse(licNode["LicenseCount"]?.InnerText, out var count) ? count : (short)0;
-                        var expText = root["ExpirationInfo"]?.InnerText;
+                        var expText = licNode["ExpirationDate"]?.InnerText;
                         var expDate = expText == null ? (DateTime?)null : DateTime.Parse(expText);
         
                         wl.Entries.Add(new WebLizenz.LicenseEntry

@@ -44,11 +44,7 @@ public static partial class Helper
 
     public static string GetPublicIpAddress(ref string error)
     {
-        var urls = new[]
-        {
-            "https://api.ipify.org",
-            "https://checkip.amazonaws.com"
-        };
+        var urls = IpCheckUrls;
 
         using var client = new HttpClient();
 
@@ -336,7 +332,7 @@ public class ZentaRel : IZentaRel
         }
         else
         {
-            apiUrl = "https://daten.licensing.example/Weblizenz/api/license/" + command;
+            apiUrl = Helper.ServerBaseUrl + command;
         }
         var client = new HttpClient();
         var jsonContent = new StringContent(JsonConvert.SerializeObject(lrd), Encoding.UTF8, "application/json");
