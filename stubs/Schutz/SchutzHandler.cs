@@ -26,6 +26,9 @@ public class SchutzHandler
 
     public bool ProgramUsesHardlock => false;
 
+    /// <summary>Licences of a module (by its number); the stand-in owns none.</summary>
+    public int GetLizenzAnzahl(int modul) => 0;
+
     /// <summary>No serial number is valid to the stand-in.</summary>
     public static bool IsSerienNumberValid(string serialNumber) => false;
 }
