@@ -316,8 +316,8 @@ namespace LizenzInstall
 
                 // Paths are prefilled only for files that exist, so stale paths never reach the
                 // text boxes.
-                if (File.Exists(_licInst.FinalAbisInfPath))
-                    textBoxAbisInf.Text = _licInst.FinalAbisInfPath;
+                if (File.Exists(_licInst.FinalSydanixInfPath))
+                    textBoxAbisInf.Text = _licInst.FinalSydanixInfPath;
                 if (File.Exists(_licInst.FinalCodeInstPath))
                     textBoxCodeInstExe.Text = _licInst.FinalCodeInstPath;
 
