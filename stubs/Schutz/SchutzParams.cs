@@ -11,7 +11,7 @@ public class SchutzParams
     public DateTime MostRecentLaunch { get; set; }
     public string SerialNumber { get; set; } = "";
     /// <summary>The suite's logger; the stand-in writes nothing to it.</summary>
-    public object Logger { get; set; }
+    public TextWriter Logger { get; set; }
     public string SpecialVersion { get; set; }
     public int Kundenummer { get; set; }
     public int WeblizenzNummer { get; set; }
