@@ -61,6 +61,14 @@ namespace AutoUpdate
         /// which DownloadManifestVersion reports as a timeout.
         /// </summary>
         private static readonly HttpClient ManifestHttpClient = new HttpClient { Timeout = TimeSpan.FromSeconds(5) };
+        /// <summary>
+        /// The update folder on the update server (setting "UpdateServerAddress" of the program's
+        /// .config file); by default the stand-in server on this machine (stubs/Servers).
+        /// </summary>
+        public static string UpdateServerAddress =>
+            System.Configuration.ConfigurationManager.AppSettings["UpdateServerAddress"] ??
+            "http://localhost:8765/AutoUpdate/";
+
         public static string MCsAutoUpdApplication;
         public static string MCsUpdateDir;
         protected string MCsBetaSuffix = "_beta";

@@ -22,9 +22,9 @@ namespace AutoUpdate
 
         public BaukoordinationAutoUpdate(string sydanixIniPath, string programDir, string homeDir)
         {
-            MCsApplicationKey = SydanixModuleName;
+            MCsApplicationKeyBase = SydanixModuleName;
 
-            MCsUrlVersionFile = "https://updates.example/support/AutoUpdate/";
+            MCsUrlVersionFile = UpdateServerAddress;
             // The version file URL ends in "AVA_370.txt" on the update folder.
             MCsUrlVersionFile += VersionFileName;
             MCsUrlVersionFile += VersionFileExt;
@@ -32,7 +32,7 @@ namespace AutoUpdate
             MCsIniFile = sydanixIniPath;
             // The ini section is the module key plus the current version suffix, e.g. "SIGE" +
             // "_37" gives "SIGE_37".
-            MCsSection = MCsApplicationKey + VersionFileSuffix;
+            MCsSection = MCsApplicationKeyBase + VersionFileSuffix;
             MCsProgDir = programDir;
             MCsWorkDir = homeDir;
             MCsExecProg = Util.GetModuleFileName();

@@ -2,6 +2,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Runtime.InteropServices;
 using System.Text;
+using Stubs.Kernel32;
 
 #nullable enable
 
@@ -11,8 +12,8 @@ public static class Util
 {
     /* Diese API liest einen bestimmten Wert eines Wertepaares in der Sektion
     des ini-Files ein. */
-    [DllImport("kernel32.dll")]
-    public static extern uint GetPrivateProfileString(
+    [DllImport("kernel32.dll", EntryPoint = "GetPrivateProfileString")]
+    private static extern uint NativeGetPrivateProfileString(
     string lpAppName,  //  points to section name
     string lpKeyName,  //  points to key name
     string lpDefault,  //  points to default string
@@ -22,8 +23,8 @@ public static class Util
     );
 
     /* Diese API liest einen Integer-Wert in ein ini-File. */
-    [DllImport("kernel32.dll")]
-    public static extern uint GetPrivateProfileInt(
+    [DllImport("kernel32.dll", EntryPoint = "GetPrivateProfileInt")]
+    private static extern uint NativeGetPrivateProfileInt(
     string lpAppName, // points to section name
     string lpKeyName, // points to key name
     int nDefault,     // default value
@@ -31,13 +32,32 @@ public static class Util
     );
 
     /* Diese API schreibt einen Wert in ein ini-File. */
-    [DllImport("kernel32")]
-    public static extern uint WritePrivateProfileString(
+    [DllImport("kernel32", EntryPoint = "WritePrivateProfileString")]
+    private static extern uint NativeWritePrivateProfileString(
     string section,
     string key,
     string value,
     string filePath
     );
+
+    // Mono has no kernel32: off Windows the calls go to the INI stand-in (stubs/PrivateProfile).
+    private static bool IsWindows => Environment.OSVersion.Platform == PlatformID.Win32NT;
+
+    public static uint GetPrivateProfileString(string lpAppName, string lpKeyName, string lpDefault,
+        StringBuilder lpReturnedString, uint nSize, string lpFileName) =>
+        IsWindows
+            ? NativeGetPrivateProfileString(lpAppName, lpKeyName, lpDefault, lpReturnedString, nSize, lpFileName)
+            : PrivateProfile.GetPrivateProfileString(lpAppName, lpKeyName, lpDefault, lpReturnedString, nSize, lpFileName);
+
+    public static uint GetPrivateProfileInt(string lpAppName, string lpKeyName, int nDefault, string lpFileName) =>
+        IsWindows
+            ? NativeGetPrivateProfileInt(lpAppName, lpKeyName, nDefault, lpFileName)
+            : PrivateProfile.GetPrivateProfileInt(lpAppName, lpKeyName, nDefault, lpFileName);
+
+    public static uint WritePrivateProfileString(string section, string key, string value, string filePath) =>
+        IsWindows
+            ? NativeWritePrivateProfileString(section, key, value, filePath)
+            : PrivateProfile.WritePrivateProfileString(section, key, value, filePath);
 
     public static string GetModuleFileName()
     {
