@@ -18,7 +18,7 @@ namespace AVALibrary.Misc
     {
         private IContainer components;
 
-        public FormExtrasInstall(DataControl dc, FormMode mode)
+        public FormExtrasInstall(DataControl dc, FormMode mode = FormMode.Main)
             : base(dc, null, false)
         {
             // Set before InitializeComponent because ApplyModeRows reads it during layout.
@@ -510,7 +510,9 @@ namespace AVALibrary.Misc
         public enum FormMode
         {
             Main,
-            SiGe
+            SiGe,
+            /// <summary>The single program (Baukoordination): the same rows as SiGe.</summary>
+            Einzelprogramm = SiGe
         }
 
         private AvaError _ae;
