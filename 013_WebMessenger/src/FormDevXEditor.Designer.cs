@@ -68,7 +68,7 @@ partial class FormDevXEditor
             this.textRibbonPageGroup2 = new DevExpress.XtraRichEdit.UI.TextRibbonPageGroup();
             this.symbolsRibbonPageGroup2 = new DevExpress.XtraRichEdit.UI.SymbolsRibbonPageGroup();
             this.richEditBarController2 = new DevExpress.XtraRichEdit.UI.RichEditBarController();
-            this.richEditControl1 = new LanbeVio.UiControls.RichEdit.PelvivioRichEditControl();
+            this.richEditControl1 = new LanbeVio.UiControls.RichEdit.AvaRichEditControl();
             this.ribbonControl2 = new DevExpress.XtraBars.Ribbon.RibbonControl();
             this.pasteItem2 = new DevExpress.XtraRichEdit.UI.PasteItem();
             this.cutItem2 = new DevExpress.XtraRichEdit.UI.CutItem();
@@ -1436,7 +1436,7 @@ partial class FormDevXEditor
     #endregion
 
     private RichEditBarController richEditBarController2;
-    private LanbeVio.UiControls.RichEdit.PelvivioRichEditControl richEditControl1;
+    private LanbeVio.UiControls.RichEdit.AvaRichEditControl richEditControl1;
     private RibbonControl ribbonControl2;
     private TableToolsRibbonPageCategory tableToolsRibbonPageCategory2;
     private TableDesignRibbonPage tableDesignRibbonPage2;

@@ -40,7 +40,7 @@ namespace WebMessenger
             catch (Exception exception)
             {
                 // e.Cancel stays unset, so the form still closes after a failed save.
-                PelvivioMessageBox.Show(exception.Message);
+                AvaMessageBox.Show(exception.Message);
             }
         }
     }

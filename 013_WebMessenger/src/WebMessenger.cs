@@ -228,7 +228,12 @@ namespace WebMessenger
     #region WebHandler
     public class WebHandler
     {
-        private const string LocationServerDomain = "https://www.messenger-host.example/";
+        /// <summary>
+        /// The news server (setting "NewsServerAddress" of the program's .config file); by default
+        /// the stand-in server on this machine (stubs/Servers).
+        /// </summary>
+        private static string LocationServerDomain =>
+            System.Configuration.ConfigurationManager.AppSettings["NewsServerAddress"] ?? "http://localhost:8765/";
         private const string LocationHttpPathRelative = "support/wartung_ava/news/";
 
         public WebHandler(string localTempDirectory, Version version, string specialVersion, BackgroundWorker bgWorker)
@@ -239,7 +244,11 @@ namespace WebMessenger
             _bgWorker = bgWorker;
         }
 
-        public async void DownloadFileAsync(string fileName)
+        /// <summary>
+        /// Returns once the file is stored (or the download failed), so that a caller can read it
+        /// next; the messengers call it from their background worker.
+        /// </summary>
+        public void DownloadFileAsync(string fileName)
         {
             try
             {
@@ -249,7 +258,7 @@ namespace WebMessenger
                 Uri sourceFile = new Uri(new Uri(new Uri(LocationServerDomain), LocationHttpPathRelative), fileName);
                 var destinationPath = Path.Combine(_localTempDirectory, fileName);
 
-                await DownloadFileAsync(sourceFile, destinationPath);
+                DownloadFileAsync(sourceFile, destinationPath).GetAwaiter().GetResult();
             }
             catch (Exception)
             {
@@ -262,18 +271,18 @@ namespace WebMessenger
             using (var client = new HttpClient())
             {
                 client.DefaultRequestHeaders.UserAgent.ParseAdd(GetUserInfo());
-                HttpResponseMessage response = await client.GetAsync(sourceFile);
+                HttpResponseMessage response = await client.GetAsync(sourceFile).ConfigureAwait(false);
                 response.EnsureSuccessStatusCode();
 
                 // FileMode.Create overwrites any cached copy with the fresh download.
-                await using (FileStream fs = new FileStream(destinationPath, FileMode.Create, FileAccess.Write, FileShare.None))
+                using (FileStream fs = new FileStream(destinationPath, FileMode.Create, FileAccess.Write, FileShare.None))
                 {
                     // Copy the content stream to the file stream
-                    await response.Content.CopyToAsync(fs);
+                    await response.Content.CopyToAsync(fs).ConfigureAwait(false);
 
                     // The worker passed in must have progress reporting enabled, or ReportProgress
                     // throws.
-                    _bgWorker.ReportProgress(50, $"Download File {sourceFile} complete");
+                    _bgWorker?.ReportProgress(50, $"Download File {sourceFile} complete");
                 }
             }
         }
