@@ -67,7 +67,7 @@ namespace AutoUpdate
         /// </summary>
         public static string UpdateServerAddress =>
             System.Configuration.ConfigurationManager.AppSettings["UpdateServerAddress"] ??
-            "http://localhost:8765/AutoUpdate/";
+            "http://localhost:8765/support/AutoUpdate/";
 
         public static string MCsAutoUpdApplication;
         public static string MCsUpdateDir;

@@ -113,8 +113,11 @@ namespace AVALibrary.Localization.CurUi
 
         public static async Task<string> GetExchangeRateAsync(string to, AvaError ae)
         {
-            // Rates in the response are quoted against EUR, the base in the URL.
-            var client = new RestClient("https://open.er-api.com/v6/latest/EUR");
+            // Rates in the response are quoted against EUR, the base in the URL. The service is the
+            // setting "ExchangeRateServerAddress" of the program's .config file; by default the
+            // stand-in server on this machine (stubs/Servers).
+            var client = new RestClient((System.Configuration.ConfigurationManager.AppSettings["ExchangeRateServerAddress"] ??
+                                         "http://localhost:8765/") + "v6/latest/EUR");
             var request = new RestRequest();
             var res = await client.ExecuteAsync(request);
             if (res.IsSuccessful && res.Content != null)
