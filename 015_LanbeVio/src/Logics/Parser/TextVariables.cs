@@ -3,13 +3,13 @@ using LanbeVio.Config.Output;
 using LanbeVio.DataTypes;
 using LanbeVio.DataTypes.Contact;
 using LanbeVio.DataTypes.Error;
-using LanbeVio.DataTypes.Letter;
 using LanbeVio.DataTypes.Pos.Enums;
 using LanbeVio.DataTypes.Pos.Structure;
 using LanbeVio.DataTypes.Pos.Text;
 using LanbeVio.DataTypes.Pos.Text.KennwertParameter;
 using LanbeVio.DataTypes.Project.Kenndaten;
-using LanbeVio.Logics.Calculations.CalcEnums;
+using static LanbeVio.Logics.Calculations.CalcEnums;
+using LanbeVio.Logics.Calculations;
 using LanbeVio.Reporting.DataTypes;
 using LanbeVio.UiControls;
 using LanbeVio.UiControls.DataGrid;
@@ -20,8 +20,6 @@ using System.Text.RegularExpressions;
 
 namespace LanbeVio.Logics.Parser;
 
-using Calculations;
-using Config;
 
 /// <summary>
 /// Class for handling pre- and suffixes for Langtexte/Kurztexte/? in the resulting TLB-files (materialized via the process of segmentation)
@@ -490,8 +488,8 @@ public partial class TextVariables
         if (withBrace) key = "{" + key + "}";
         return key;
     }
-    [GeneratedRegex("[{}\\s+]")]
-    private static partial Regex CleanVariableKey();
+    private static readonly Regex CleanVariableKeyRegex = new("[{}\\s+]");
+    private static Regex CleanVariableKey() => CleanVariableKeyRegex;
 }
 
 /// <summary>
