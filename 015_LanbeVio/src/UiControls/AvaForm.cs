@@ -1,6 +1,5 @@
 using LanbeVio.Config;
 using LanbeVio.DataTypes.Error;
-using LanbeVio.UiControls.EditControlEventArgs;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

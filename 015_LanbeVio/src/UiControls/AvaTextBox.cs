@@ -4,6 +4,7 @@ using System.Drawing;
 using System.Globalization;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
+using Timer = System.Windows.Forms.Timer;
 using LanbeVio.Logics;
 using DevExpress.Utils.Drawing.Helpers;
 using TextBox = System.Windows.Forms.TextBox;

@@ -11,6 +11,23 @@ namespace LanbeVio.UiControls
         CommandExtraWide,
         Selector,
         Icon,
-        ImageAction
+        ImageAction,
+
+        // Names the screens use for the roles above.
+        Primary = Command, Secondary = Command, Tertiary = Command, Standard = Command, Normal = Command,
+        Default = Command, General = Command, Plain = Command, Neutral = Command, NeutralAction = Command,
+        Action = Command, Accent = Command, Aqua = Command, Red = Command, Danger = Command,
+        SecondaryDestructive = Command, SecondaryAlternative = Command, SecondLine = Command, Form = Command,
+        FormSecondary = Command, BenignInfo = Command, Positive = Command, Ok = Command, Accept = Command,
+        PrimaryAccept = Command, Confirm = Command, CloseOkayNext = Command, Cancel = Command, Save = Command,
+        Load = Command, Add = Command, Edit = Command, Select = Command, Choose = Command, Help = Command,
+        Settings = Command, Configuration = Command, Conversion = Command, Utility = Command,
+        Utilities = Command, Support = Command, Objekt = Command, Recognizer = Command, Toggle = Command,
+        CheckBox = Command, NavigationSecondary = Command, Small = Command,
+        Wide = CommandWide,
+        IconOnly = Icon, ButtonIcon = Icon, NoText = Icon, Image = Icon, Pen = Icon, Search = Icon,
+        FilterButton = Icon, Browse = Icon, Folder = Icon, OpenFile = Icon, Refresh = Icon, HeaderSmall = Icon,
+        Compact = Icon, CompactLeadingAction = Icon, Remove = Icon, Navigation = Icon,
+        Ribbon = ImageAction, SmallImage = ImageAction
     }
 }

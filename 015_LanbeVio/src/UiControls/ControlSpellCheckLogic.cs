@@ -159,8 +159,8 @@ public partial class ControlSpellCheckLogic:IDisposable
         SendMessage(_control.Handle,EM_SETCHARFORMAT,(IntPtr)SCF_SELECTION,ref format);
     }
 
-    [GeneratedRegex(@"\b\w+\b",RegexOptions.Compiled)]
-    private static partial Regex WordRegex();
+    private static readonly Regex WordPattern=new(@"\b\w+\b",RegexOptions.Compiled);
+    private static Regex WordRegex()=>WordPattern;
 
     [StructLayout(LayoutKind.Sequential,CharSet=CharSet.Unicode)]
     private struct CharacterFormat

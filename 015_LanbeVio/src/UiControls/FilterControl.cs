@@ -1,4 +1,3 @@
-using LanbeVio.Contracts;
 using System;
 using System.ComponentModel;
 using System.Drawing;

@@ -12,9 +12,7 @@ using System.Linq;
 using System.Windows.Forms;
 using System.Drawing;
 using LanbeVio.Config;
-using LanbeVio.Config.Ui;
 using LanbeVio.Properties;
-using LanbeVio.Utils;
 
 namespace LanbeVio.UiControls
 {

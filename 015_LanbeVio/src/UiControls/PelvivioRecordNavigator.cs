@@ -9,7 +9,7 @@ namespace LanbeVio.UiControls;
 /// Navigates a zero-based Position over Count records. Count never drops below 1, so one record is
 /// always shown.
 /// </summary>
-public class PelvivioRecordNavigator : PelvivioUserControl
+public class PelvivioRecordNavigator : AvaUserControl
 {
     #region Properties
     [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
@@ -173,9 +173,9 @@ public class PelvivioRecordNavigator : PelvivioUserControl
     #region Designer
     private IContainer? components;
     private TableLayoutPanel tableLayoutPanelMain = null!;
-    private PelvivioButton buttonPrevious = null!;
-    private PelvivioButton buttonNext = null!;
-    private PelvivioButton buttonRemove = null!;
+    private AvaButton buttonPrevious = null!;
+    private AvaButton buttonNext = null!;
+    private AvaButton buttonRemove = null!;
     private Label labelPosition = null!;
     private ToolTip toolTip = null!;
 
@@ -184,9 +184,9 @@ public class PelvivioRecordNavigator : PelvivioUserControl
         components = new Container();
         var resources = new ComponentResourceManager(typeof(PelvivioRecordNavigator));
         tableLayoutPanelMain = new TableLayoutPanel();
-        buttonPrevious = new PelvivioButton();
-        buttonNext = new PelvivioButton();
-        buttonRemove = new PelvivioButton();
+        buttonPrevious = new AvaButton();
+        buttonNext = new AvaButton();
+        buttonRemove = new AvaButton();
         labelPosition = new Label();
         toolTip = new ToolTip(components);
         SuspendLayout();

@@ -109,7 +109,7 @@ public class PelvivioSplitContainer : SplitContainer
     }
 
     /// <summary>
-    /// Once a baseline exists inside a PelvivioForm, the form's scaling is the only one applied.
+    /// Once a baseline exists inside an AvaForm, the form's scaling is the only one applied.
     /// The framework's own child scaling is suppressed so children are not scaled twice.
     /// </summary>
     protected override bool ScaleChildren
@@ -130,7 +130,7 @@ public class PelvivioSplitContainer : SplitContainer
         base.ScaleControl(factor, specified);
     }
 
-    private bool FormOwnsDpiScaling => FindForm() is PelvivioForm;
+    private bool FormOwnsDpiScaling => FindForm() is AvaForm;
 
     private void ApplyAuthoritativeDescendantScale(SizeF scale)
     {
@@ -203,9 +203,9 @@ public class PelvivioSplitContainer : SplitContainer
 
     private SizeF GetAuthoritativeScale()
     {
-        if (FindForm() is PelvivioForm pelvivioForm)
-            return pelvivioForm.CurrentScaleFactor;
-        // Without a PelvivioForm, the scale comes from the device DPI: 144 DPI gives 1.5.
+        if (FindForm() is AvaForm avaForm)
+            return avaForm.CurrentScaleFactor;
+        // Without an AvaForm, the scale comes from the device DPI: 144 DPI gives 1.5.
         float dpi = DeviceDpi / 96f;
         return new SizeF(dpi, dpi);
     }

@@ -5,7 +5,7 @@ namespace LanbeVio.UiControls;
 /// <summary>
 /// Behaves exactly like TabControl; it only gives these controls their own type.
 /// </summary>
-public sealed class PelvivioTabControl : TabControl
+public class PelvivioTabControl : TabControl
 {
     
     public PelvivioTabControl()

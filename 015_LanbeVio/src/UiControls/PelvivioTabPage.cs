@@ -2,7 +2,7 @@ using System.Windows.Forms;
 
 namespace LanbeVio.UiControls;
 
-public sealed class PelvivioTabPage : TabPage
+public class PelvivioTabPage : TabPage
 {
     public PelvivioTabPage()
     {

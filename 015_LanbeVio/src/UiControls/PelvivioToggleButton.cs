@@ -6,10 +6,10 @@ namespace LanbeVio.UiControls;
 
 /// <summary>
 /// A two-state button that toggles between checked and unchecked states on each click.
-/// Inherits from <see cref="PelvivioButton"/>. Use this instead of <c>PelvivioButton</c> with
+/// Inherits from <see cref="AvaButton"/>. Use this instead of <c>AvaButton</c> with
 /// manual toggle logic for simple enable/disable switches or preference toggles.
 /// </summary>
-public class PelvivioToggleButton : PelvivioButton
+public class PelvivioToggleButton : AvaButton
 {
     private bool _checked;
 

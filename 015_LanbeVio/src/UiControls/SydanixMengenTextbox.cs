@@ -9,7 +9,7 @@ namespace LanbeVio.UiControls;
 /// Speichert und zeigt Zahlenwerte mit TextBoxFormatParams.MengenColor
 /// </summary>
 
-public sealed class SydanixMengenTextBox : SydanixNumberTextBox
+public class SydanixMengenTextBox : SydanixNumberTextBox
 {
     /// <summary>
     /// Quantities use three decimal places, for example 2.5 shows as 2.500 in the Mengen format.

@@ -11,7 +11,7 @@ namespace LanbeVio.UiControls;
 /// Limitiert die Eingabe auf Zahlenwerte, die zwischen [0.00…100.00] liegen.
 /// </summary>
 
-public sealed class SydanixPercentTextBox : SydanixNumberTextBox
+public class SydanixPercentTextBox : SydanixNumberTextBox
 {
     #region Construction and Destruction
     /// <summary>

@@ -10,7 +10,7 @@ namespace LanbeVio.UiControls;
 /// Speichert und zeigt Zahlenwerte mit TextBoxFormatParams.PreisColor.
 /// Zeigt Währungszeichen im Nicht-Edit-Modus, wenn gesetzt.
 /// </summary>
-public sealed class SydanixPriceTextBox : SydanixNumberTextBox
+public class SydanixPriceTextBox : SydanixNumberTextBox
 {
     #region Construction and Destruction
     /// <summary>

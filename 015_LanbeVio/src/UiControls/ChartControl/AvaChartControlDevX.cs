@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
 using System.Linq;
-using LanbeVio.DataTypes.Checking;
 using LanbeVio.DataTypes.Project.Spiegel;
 using LanbeVio.Reporting.Layout;
 using LanbeVio.Config.Output;
@@ -12,7 +11,6 @@ using DevExpress.XtraCharts;
 using DevExpress.XtraReports.UI;
 using LayoutParams = LanbeVio.Reporting.Layout.LayoutParams;
 using LanbeVio.Logics;
-using LanbeVio.Reporting.Logics.Layout;
 
 namespace LanbeVio.UiControls.ChartControl;
 

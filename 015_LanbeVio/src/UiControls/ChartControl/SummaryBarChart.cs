@@ -1,5 +1,4 @@
 using System.Drawing;
-using LanbeVio.DataTypes.Checking;
 using LanbeVio.DataTypes.Project.Spiegel;
 using LanbeVio.Reporting.Layout;
 using LanbeVio.Config.Output;
@@ -7,7 +6,6 @@ using DevExpress.Spreadsheet;
 using DevExpress.XtraCharts;
 using DevExpress.XtraReports.UI;
 using LanbeVio.Logics;
-using LanbeVio.Reporting.Logics.Layout;
 
 namespace LanbeVio.UiControls.ChartControl;
 

@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using System.Data;
-using LanbeVio.Languages;
 using LanbeVio.Properties;
 
 namespace LanbeVio.UiControls.DataGrid

@@ -8,16 +8,8 @@ using System.Globalization;
 using System.Reflection;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
-using LanbeVio.BackgroundWorker;
 using LanbeVio.Config.Output;
-using LanbeVio.Datagrid;
-using LanbeVio.FormTypes;
-using LanbeVio.Languages;
 using LanbeVio.Logics;
-using LanbeVio.Logs;
-using LanbeVio.SystemTools;
-using LanbeVio.UiControls.TableLayout;
-using DalneTra.AvaDataModel;
 using DevExpress.Data;
 using System.Linq;
 

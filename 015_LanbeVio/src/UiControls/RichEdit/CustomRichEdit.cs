@@ -20,7 +20,6 @@ using DevExpress.XtraRichEdit.Commands.Internal;
 using DevExpress.XtraRichEdit.Export;
 using DevExpress.XtraRichEdit.Localization;
 using DevExpress.XtraRichEdit.Services;
-using DataType = LanbeVio.Logics.Parser.DataType;
 
 namespace LanbeVio.UiControls.RichEdit
 {

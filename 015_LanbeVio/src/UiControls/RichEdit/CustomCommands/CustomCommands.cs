@@ -3,8 +3,6 @@ using System.Linq;
 using System.Reflection;
 using LanbeVio.AvaText.DevX;
 using LanbeVio.Config;
-using LanbeVio.Controls;
-using LanbeVio.DataTypes.Enums;
 using LanbeVio.DataTypes.Error;
 using LanbeVio.Logics.Parser;
 using DevExpress.Office.Commands.Internal;
