@@ -2832,15 +2832,15 @@ namespace LanbeVio.Properties {
         
         internal static System.Drawing.Bitmap PenColor_16x16 {
             get {
-                object obj = ResourceManager.GetObject("PenColor_16x16", resourceCulture);
-                return ((System.Drawing.Bitmap)(obj));
+                // Blank placeholder of the pen image's size; the resx holds no bitmaps.
+                return new System.Drawing.Bitmap(16, 16);
             }
         }
         
         internal static System.Drawing.Bitmap PenColor_32x32 {
             get {
-                object obj = ResourceManager.GetObject("PenColor_32x32", resourceCulture);
-                return ((System.Drawing.Bitmap)(obj));
+                // Blank placeholder of the pen image's size; the resx holds no bitmaps.
+                return new System.Drawing.Bitmap(32, 32);
             }
         }
         
@@ -3477,6 +3477,168 @@ namespace LanbeVio.Properties {
         internal static string Zusatzauftrag_Hauptauftrag {
             get {
                 return ResourceManager.GetString("Zusatzauftrag_Hauptauftrag", resourceCulture);
+            }
+        }
+        
+        internal static string BkiExactlyOneDatabase {
+            get {
+                return ResourceManager.GetString("BkiExactlyOneDatabase", resourceCulture);
+            }
+        }
+        
+        internal static string BkiInvalidDate {
+            get {
+                return ResourceManager.GetString("BkiInvalidDate", resourceCulture);
+            }
+        }
+        
+        internal static string BkiInvalidValue {
+            get {
+                return ResourceManager.GetString("BkiInvalidValue", resourceCulture);
+            }
+        }
+        
+        internal static string BkiMissingColumns {
+            get {
+                return ResourceManager.GetString("BkiMissingColumns", resourceCulture);
+            }
+        }
+        
+        internal static string BmNameDuplicate {
+            get {
+                return ResourceManager.GetString("BmNameDuplicate", resourceCulture);
+            }
+        }
+        
+        internal static string BmNameRequired {
+            get {
+                return ResourceManager.GetString("BmNameRequired", resourceCulture);
+            }
+        }
+        
+        internal static string ExcelClosedXmlBinaryFile {
+            get {
+                return ResourceManager.GetString("ExcelClosedXmlBinaryFile", resourceCulture);
+            }
+        }
+        
+        internal static string Gaeb2000_RtfExportFailed {
+            get {
+                return ResourceManager.GetString("Gaeb2000_RtfExportFailed", resourceCulture);
+            }
+        }
+        
+        internal static string LvAbisExcelImport_ColumnMapping {
+            get {
+                return ResourceManager.GetString("LvSydanixExcelImport_ColumnMapping", resourceCulture);
+            }
+        }
+        
+        internal static string LvAbisExcelImport_ContactData {
+            get {
+                return ResourceManager.GetString("LvSydanixExcelImport_ContactData", resourceCulture);
+            }
+        }
+        
+        internal static string LvAbisExcelImport_ContactDataEmpty {
+            get {
+                return ResourceManager.GetString("LvSydanixExcelImport_ContactDataEmpty", resourceCulture);
+            }
+        }
+        
+        internal static string LvAbisExcelImport_EmptyPriceEntry {
+            get {
+                return ResourceManager.GetString("LvSydanixExcelImport_EmptyPriceEntry", resourceCulture);
+            }
+        }
+        
+        internal static string LvAbisExcelImport_GroupDiscountInvalidData {
+            get {
+                return ResourceManager.GetString("LvSydanixExcelImport_GroupDiscountInvalidData", resourceCulture);
+            }
+        }
+        
+        internal static string LvAbisExcelImport_InvalidColumnNameX {
+            get {
+                return ResourceManager.GetString("LvSydanixExcelImport_InvalidColumnNameX", resourceCulture);
+            }
+        }
+        
+        internal static string LvAbisExcelImport_InvalidDataValue {
+            get {
+                return ResourceManager.GetString("LvSydanixExcelImport_InvalidDataValue", resourceCulture);
+            }
+        }
+        
+        internal static string LvAbisExcelImport_InvalidNachlassDueToNotFoundPosition {
+            get {
+                return ResourceManager.GetString("LvSydanixExcelImport_InvalidNachlassDueToNotFoundPosition", resourceCulture);
+            }
+        }
+        
+        internal static string LvAbisExcelImport_InvalidPosPriceDueToNotFoundPosition {
+            get {
+                return ResourceManager.GetString("LvSydanixExcelImport_InvalidPosPriceDueToNotFoundPosition", resourceCulture);
+            }
+        }
+        
+        internal static string LvAbisExcelImport_InvalidPoslueckenDueToNotExistingPosition {
+            get {
+                return ResourceManager.GetString("LvSydanixExcelImport_InvalidPoslueckenDueToNotExistingPosition", resourceCulture);
+            }
+        }
+        
+        internal static string LvAbisExcelImport_InvalidPriceEntry {
+            get {
+                return ResourceManager.GetString("LvSydanixExcelImport_InvalidPriceEntry", resourceCulture);
+            }
+        }
+        
+        internal static string LvAbisExcelImport_LvEndDiscount {
+            get {
+                return ResourceManager.GetString("LvSydanixExcelImport_LvEndDiscount", resourceCulture);
+            }
+        }
+        
+        internal static string LvAbisExcelImport_MissingPoslueckenInFile {
+            get {
+                return ResourceManager.GetString("LvSydanixExcelImport_MissingPoslueckenInFile", resourceCulture);
+            }
+        }
+        
+        internal static string LvAbisExcelImport_PosLueckenCheck {
+            get {
+                return ResourceManager.GetString("LvSydanixExcelImport_PosLueckenCheck", resourceCulture);
+            }
+        }
+        
+        internal static string LvAbisExcelImport_PoslueckenNumberXInvalid {
+            get {
+                return ResourceManager.GetString("LvSydanixExcelImport_PoslueckenNumberXInvalid", resourceCulture);
+            }
+        }
+        
+        internal static string LvAbisExcelImport_PoslueckenTypeXInvalid {
+            get {
+                return ResourceManager.GetString("LvSydanixExcelImport_PoslueckenTypeXInvalid", resourceCulture);
+            }
+        }
+        
+        internal static string LvAbisExcelImport_Skonto {
+            get {
+                return ResourceManager.GetString("LvSydanixExcelImport_Skonto", resourceCulture);
+            }
+        }
+        
+        internal static string LvAbisExcelImport_WarningProductOfAmountAndPriceIsNotSumTakingSum {
+            get {
+                return ResourceManager.GetString("LvSydanixExcelImport_WarningProductOfAmountAndPriceIsNotSumTakingSum", resourceCulture);
+            }
+        }
+        
+        internal static string PreisHistory_DifferentPriceIgnored {
+            get {
+                return ResourceManager.GetString("PreisHistory_DifferentPriceIgnored", resourceCulture);
             }
         }
     }
