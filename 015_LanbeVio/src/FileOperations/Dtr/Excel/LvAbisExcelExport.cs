@@ -21,6 +21,7 @@ using Logics.Calculations;
 using Logics.Excel;
 using Logics.Parser;
 using static AbisExcelBase;
+using LvType = DataTypes.Project.Enums.LvType;
 
 public class LvAbisExcelExport : LvExporter
 {

@@ -125,7 +125,7 @@ namespace LanbeVio.FileOperations.Dtr.Excel
   /// <summary>
   /// Static base class for functions that are needed for the SYDANIX-Excel.
   /// </summary>
-  public static class SydanixExcelBase
+  public static class AbisExcelBase
   {
     /// <summary>
     /// Erzeugt einen Formatstring für das Runden eines Wertes auf 2 Nach-kommastellen.
