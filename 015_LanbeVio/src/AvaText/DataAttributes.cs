@@ -1,5 +1,4 @@
 using LanbeVio.AvaText.DevX;
-using LanbeVio.Base;
 using LanbeVio.DataTypes;
 using LanbeVio.DataTypes.Pos.Text;
 using LanbeVio.DataTypes.Pos.Text.Image;

@@ -1,6 +1,5 @@
 using LanbeVio.AvaText.DevX;
 using LanbeVio.AvaText.Tree;
-using LanbeVio.Base;
 using LanbeVio.DataTypes.Pos.Text;
 using LanbeVio.DataTypes.Pos.Text.Image;
 using LanbeVio.DataTypes.Pos.Text.Luecke;

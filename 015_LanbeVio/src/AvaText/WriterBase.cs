@@ -1,6 +1,5 @@
 using LanbeVio.AvaText.DevX;
 using LanbeVio.DataTypes.Error;
-using LanbeVio.DataTypes.Pos.Text.Common;
 using LanbeVio.DataTypes.Pos.Text.Image;
 using LanbeVio.DataTypes.Pos.Text.Luecke;
 using LanbeVio.FileOperations.AvaXml;

@@ -1,7 +1,6 @@
 using LanbeVio.AvaText.Tree;
 using LanbeVio.DataTypes;
 using LanbeVio.DataTypes.Error;
-using LanbeVio.DataTypes.Pos.Graph;
 using LanbeVio.DataTypes.Pos.Text.Image;
 using LanbeVio.DataTypes.Pos.Text.Luecke;
 using LanbeVio.Logics;

@@ -1,6 +1,6 @@
 using System;
 using System.IO;
-using LanbeVio.Config.Datatypes.PrintEnums;
+using static LanbeVio.Config.Datatypes.PrintEnums;
 
 namespace LanbeVio.AvaText.Documents;
 

@@ -1,4 +1,6 @@
 using LanbeVio.AvaText.Tree;
+using Image = LanbeVio.AvaText.Tree.Image;
+using Region = LanbeVio.AvaText.Tree.Region;
 using LanbeVio.DataTypes.Error;
 using LanbeVio.DataTypes.Pos.Text;
 using LanbeVio.DataTypes.Pos.Text.Image;

@@ -5,10 +5,21 @@ using LanbeVio.AvaText.Tree;
 using LanbeVio.FileOperations.Dtr.A2063.Def;
 using LanbeVio.FileOperations.Dtr.Gaeb.Def;
 using static LanbeVio.FileOperations.Dtr.Gaeb.Def.TextContent;
+using Table = LanbeVio.FileOperations.Dtr.Gaeb.Def.TextContent.Table;
+using TableRow = LanbeVio.FileOperations.Dtr.Gaeb.Def.TextContent.TableRow;
+using TableCell = LanbeVio.FileOperations.Dtr.Gaeb.Def.TextContent.TableCell;
+using Softbreak = LanbeVio.FileOperations.Dtr.Gaeb.Def.TextContent.Softbreak;
+using Pagebreak = LanbeVio.FileOperations.Dtr.Gaeb.Def.TextContent.Pagebreak;
+using Div = LanbeVio.FileOperations.Dtr.Gaeb.Def.TextContent.Div;
+using Paragraph = LanbeVio.FileOperations.Dtr.Gaeb.Def.TextContent.Paragraph;
+using ListEntry = LanbeVio.FileOperations.Dtr.Gaeb.Def.TextContent.ListEntry;
+using OrderedList = LanbeVio.FileOperations.Dtr.Gaeb.Def.TextContent.OrderedList;
+using UnorderedList = LanbeVio.FileOperations.Dtr.Gaeb.Def.TextContent.UnorderedList;
+using Image = LanbeVio.FileOperations.Dtr.Gaeb.Def.TextContent.Image;
+using Attachment = LanbeVio.FileOperations.Dtr.Gaeb.Def.Attachment;
 using LanbeVio.DataTypes.Pos.Text;
 using LanbeVio.DataTypes.Pos.Text.Image;
 using LanbeVio.DataTypes.Pos.Text.Luecke;
-using LanbeVio.DataTypes.Tab;
 
 namespace LanbeVio.AvaText.Gaeb
 {

@@ -21,7 +21,7 @@ using LanbeVio.FileOperations.Dtr.Gaeb.Xml;
 using LanbeVio.FileOperations.Dtr.Internal;
 using LanbeVio.Logics;
 using LanbeVio.Logics.Calculations;
-using LanbeVio.Logics.Calculations.CalcEnums;
+using static LanbeVio.Logics.Calculations.CalcEnums;
 using LanbeVio.Logics.Parser;
 using LanbeVio.Config;
 using LanbeVio.Logics.Validator;

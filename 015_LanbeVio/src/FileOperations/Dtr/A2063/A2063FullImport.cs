@@ -1,7 +1,5 @@
 using LanbeVio.Config;
 using LanbeVio.Config.Output;
-using LanbeVio.DataTypes.AvaType;
-using LanbeVio.DataTypes.AvaType.Encoding;
 using LanbeVio.DataTypes.Contact;
 using LanbeVio.DataTypes.Error;
 using LanbeVio.DataTypes.Mb;
@@ -17,11 +15,10 @@ using LanbeVio.DataTypes.Project.Enums;
 using LanbeVio.DataTypes.Project.Kenndaten;
 using LanbeVio.DataTypes.Project.Spiegel;
 using LanbeVio.FileOperations.Dtr.A2063.Def;
-using LanbeVio.FileOperations.Dtr.A2063.Def.Import.OnLv;
+using static LanbeVio.FileOperations.Dtr.A2063.Def.Import.OnLv;
 using LanbeVio.Logics;
 using LanbeVio.Logics.Calculations;
 using LanbeVio.Logics.Parser;
-using LanbeVio.Utils;
 using Application = System.Windows.Forms.Application;
 using MessageBox = DevExpress.XtraEditors.XtraMessageBox;
 

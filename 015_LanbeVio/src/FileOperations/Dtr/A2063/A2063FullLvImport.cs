@@ -18,10 +18,10 @@ using LanbeVio.DataTypes.Project;
 using LanbeVio.DataTypes.Project.Enums;
 using LanbeVio.DataTypes.Project.Export;
 using LanbeVio.FileOperations.Dtr.A2063.Def;
-using LanbeVio.FileOperations.Dtr.A2063.Def.Import.OnLv;
-using LanbeVio.FileOperations.Dtr.A2063.Def.RechnungsInhaltA2063;
+using static LanbeVio.FileOperations.Dtr.A2063.Def.Import.OnLv;
+using static LanbeVio.FileOperations.Dtr.A2063.Def.RechnungsInhaltA2063;
 using LanbeVio.Logics;
-using LanbeVio.Logics.Calculations.CalcEnums;
+using static LanbeVio.Logics.Calculations.CalcEnums;
 using LanbeVio.Logics.Parser;
 
 namespace LanbeVio.FileOperations.Dtr.A2063

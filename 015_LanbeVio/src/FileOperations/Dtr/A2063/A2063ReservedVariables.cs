@@ -1,6 +1,5 @@
 using LanbeVio.DataTypes.Error;
 using LanbeVio.DataTypes.Mb;
-using LanbeVio.FileOperations.A2063;
 using LanbeVio.FileOperations.Dtr.A2063.Def;
 using System;
 using System.Collections.Generic;

@@ -1,10 +1,9 @@
 using LanbeVio.DataTypes.Mb;
 using LanbeVio.DataTypes.Pos.Text;
 using LanbeVio.DataTypes.Pos.Text.Luecke;
-using LanbeVio.FileOperations.A2063;
 using LanbeVio.FileOperations.Dtr.A2063;
 using LanbeVio.FileOperations.Dtr.A2063.Def;
-using LanbeVio.FileOperations.Dtr.A2063.Def.Import.OnLv;
+using static LanbeVio.FileOperations.Dtr.A2063.Def.Import.OnLv;
 using System;
 using System.Collections.Generic;
 using System.Text;

@@ -9,13 +9,8 @@ using LanbeVio.DataTypes.Pos.Enums;
 using LanbeVio.DataTypes.Pos.Structure;
 using LanbeVio.DataTypes.Pos.Text.Image;
 using LanbeVio.DataTypes.Pos.Text.Luecke;
-using LanbeVio.DataTypes.Pos.Text.Parameter;
-using LanbeVio.DataTypes.Pos.Text.Table;
-using LanbeVio.DataTypes.Pos.Text.Text;
-using LanbeVio.DataTypes.Pos.Zusatzangebote;
 using LanbeVio.DataTypes.Preis;
 using LanbeVio.DataTypes.Preis.Angebot;
-using LanbeVio.DataTypes.Preis.Bieter;
 using LanbeVio.DataTypes.Preis.Discount;
 using LanbeVio.DataTypes.Project;
 using LanbeVio.DataTypes.Project.Enums;
@@ -23,7 +18,7 @@ using LanbeVio.DataTypes.Project.Spiegel;
 using LanbeVio.FileOperations.Dtr.A2063.Def;
 using LanbeVio.Logics;
 using LanbeVio.Logics.Calculations;
-using LanbeVio.Logics.Calculations.CalcEnums;
+using static LanbeVio.Logics.Calculations.CalcEnums;
 using LanbeVio.Logics.Parser;
 using DalneTra;
 using System;
@@ -236,22 +231,22 @@ namespace LanbeVio.FileOperations.Dtr.A2063
             return GetPos(PosTyp.Hg);
         }
 
-        public LvPositionA2063? GetOg(LvPosNummerA2063? hgPrefix)
+        public LvPositionA2063? GetOg(LvPosNummerA2063 hgPrefix)
         {
             return GetPos(PosTyp.Og);
         }
 
-        public LvPositionA2063? GetLg(LvPosNummerA2063? ogPrefix)
+        public LvPositionA2063? GetLg(LvPosNummerA2063 ogPrefix)
         {
             return GetPos(PosTyp.Lg);
         }
 
-        public LvPositionA2063? GetULg(LvPosNummerA2063? lgPrefix)
+        public LvPositionA2063? GetULg(LvPosNummerA2063 lgPrefix)
         {
             return GetPos(PosTyp.Ulg);
         }
 
-        public LvPositionA2063? GetPosition(LvPosNummerA2063? ulgPrefix)
+        public LvPositionA2063? GetPosition(LvPosNummerA2063 ulgPrefix)
         {
             return GetPos(PosTyp.Grundposition);
         }
@@ -434,7 +429,7 @@ namespace LanbeVio.FileOperations.Dtr.A2063
             return PreisErstellungsVerfahrenA2063.Preisangebotsverfahren;
         }
 
-        public void GetLbKenndaten(LvPosNummerA2063? ogNum, out LbKenndaten? lbKd, out LbKenndaten? ergLbKd)
+        public void GetLbKenndaten(LvPosNummerA2063 ogNum, out LbKenndaten? lbKd, out LbKenndaten? ergLbKd)
         {
             lbKd = null;
             ergLbKd = null;
@@ -468,7 +463,7 @@ namespace LanbeVio.FileOperations.Dtr.A2063
             }
         }
 
-        public LvPositionA2063? GetLbSvb(LvPosNummerA2063? ogNum)
+        public LvPositionA2063? GetLbSvb(LvPosNummerA2063 ogNum)
         {
             return Helper.FromLbSvb(_currentLb);
         }

@@ -1,5 +1,4 @@
 using LanbeVio.Config.Settings;
-using LanbeVio.DataAccess;
 using LanbeVio.DataTypes.Error;
 using LanbeVio.DataTypes.Project;
 using LanbeVio.DataTypes.Project.Enums;

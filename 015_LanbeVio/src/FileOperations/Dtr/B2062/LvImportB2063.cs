@@ -1,4 +1,3 @@
-using LanbeVio.AvaLib;
 using LanbeVio.DataTypes.Error;
 using LanbeVio.DataTypes.Project;
 using LanbeVio.DataTypes.Project.Enums;

@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using LanbeVio.AvaLib;
 using LanbeVio.DataTypes;
 using LanbeVio.DataTypes.Error;
 using LanbeVio.DataTypes.Lb;

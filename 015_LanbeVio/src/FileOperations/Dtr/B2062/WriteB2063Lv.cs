@@ -14,7 +14,7 @@ using LanbeVio.DataTypes.Preis.Angebot;
 using LanbeVio.DataTypes.Preis.Discount;
 using LanbeVio.Logics;
 using LanbeVio.Logics.Calculations;
-using LanbeVio.Logics.Calculations.CalcEnums;
+using static LanbeVio.Logics.Calculations.CalcEnums;
 using LanbeVio.Logics.Parser;
 using System;
 using System.Collections.Generic;

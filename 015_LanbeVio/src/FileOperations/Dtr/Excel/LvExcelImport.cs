@@ -9,7 +9,7 @@ using LanbeVio.DataTypes.Pos.Text;
 using LanbeVio.DataTypes.Preis;
 using LanbeVio.DataTypes.Project;
 using LanbeVio.Logics;
-using LanbeVio.Logics.LogicPos;
+using static LanbeVio.Logics.LogicPos;
 using LanbeVio.Properties;
 
 namespace LanbeVio.FileOperations.Dtr.Excel;

@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.Reflection;
 using System.Text;
-using System.Text.Json;
 using System.Xml.Serialization;
 using LanbeVio.AvaText.DevX;
 using LanbeVio.Config.Settings;
@@ -14,7 +13,7 @@ using LanbeVio.DataTypes.Project;
 using LanbeVio.DataTypes.Project.Enums;
 using LanbeVio.DataTypes.Project.Spiegel;
 using LanbeVio.Logics.Calculations;
-using LanbeVio.Logics.Calculations.CalcEnums;
+using static LanbeVio.Logics.Calculations.CalcEnums;
 using LanbeVio.Logics.Parser;
 
 namespace LanbeVio.FileOperations.Dtr.Internal

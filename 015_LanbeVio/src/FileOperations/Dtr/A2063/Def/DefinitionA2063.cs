@@ -1,16 +1,12 @@
 using LanbeVio.DataTypes.Error;
 using LanbeVio.DataTypes.Pos;
-using LanbeVio.DataTypes.GAEB;
-using LanbeVio.DataTypes.Dtr;
 using LanbeVio.DataTypes.Pos.Text.Luecke;
 using LanbeVio.AvaText;
 using LanbeVio.DataTypes.Mb;
-using LanbeVio.DataTypes.Notiz;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.Text;
 using LanbeVio.Logics.Parser;
-using LanbeVio.DataTypes.Kaz;
 
 
 namespace LanbeVio.FileOperations.Dtr.A2063.Def;

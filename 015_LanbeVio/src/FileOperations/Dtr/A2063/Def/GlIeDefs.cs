@@ -1,7 +1,5 @@
-using LanbeVio.DataTypes.Gs;
 using LanbeVio.FileOperations.Dtr.A2063;
 using LanbeVio.FileOperations.Dtr.A2063.Def.Export;
-using LanbeVio.SharedTools;
 using System;
 using System.Collections.Generic;
 

@@ -1,6 +1,4 @@
-using LanbeVio.DataTypes.Gs;
 using LanbeVio.FileOperations.Dtr.A2063;
-using LanbeVio.SharedTools;
 
 namespace LanbeVio.FileOperations.Dtr.A2063.Def
 {

@@ -1,9 +1,7 @@
-using LanbeVio.DataTypes.Gs;
 using LanbeVio.DataTypes.Mb;
 using LanbeVio.FileOperations.Dtr;
 using LanbeVio.FileOperations.Dtr.A2063;
 using LanbeVio.FileOperations.Dtr.A2063.Def.Export;
-using LanbeVio.SharedTools;
 using System;
 using System.Collections.Generic;
 using System.Runtime.ConstrainedExecution;

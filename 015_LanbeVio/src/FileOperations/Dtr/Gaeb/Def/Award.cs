@@ -1,7 +1,6 @@
 using LanbeVio.FileOperations.Dtr.Gaeb.Def;
 using System.Collections.Generic;
 using System.Xml.Serialization;
-using LanbeVio.FileOperations.Dtr.Gaeb.Utils.Support;
 using LanbeVio.FileOperations.Dtr.Gaeb.Utils;
 
 namespace LanbeVio.FileOperations.Dtr.Gaeb.Def

@@ -1,5 +1,4 @@
 using LanbeVio.FileOperations.Dtr.Gaeb.Def;
-using LanbeVio.FileOperations.Dtr.Gaeb.Utils.Support;
 using System;
 using System.Collections.Generic;
 using System.Xml.Serialization;

@@ -1,5 +1,4 @@
 using LanbeVio.FileOperations.Dtr.Gaeb.Def;
-using LanbeVio.FileOperations.Dtr.Gaeb.Utils.Support;
 using System.Xml.Serialization;
 
 namespace LanbeVio.FileOperations.Dtr.Gaeb.Def

@@ -1,5 +1,4 @@
 using LanbeVio.FileOperations.Dtr.Gaeb.Def;
-using LanbeVio.FileOperations.Dtr.Gaeb.Utils.Support;
 using LanbeVio.FileOperations.Dtr.Gaeb.Utils;
 using System;
 using System.Xml.Serialization;

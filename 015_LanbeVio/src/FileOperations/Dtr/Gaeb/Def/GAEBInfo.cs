@@ -1,6 +1,5 @@
 using LanbeVio.FileOperations.Dtr.Gaeb.Def;
 using LanbeVio.FileOperations.Dtr.Gaeb.Utils;
-using LanbeVio.FileOperations.Dtr.Gaeb.Utils.Support;
 using System;
 using System.Xml.Serialization;
 

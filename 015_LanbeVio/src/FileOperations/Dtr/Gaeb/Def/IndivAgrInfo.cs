@@ -1,6 +1,5 @@
 using LanbeVio.DataTypes;
 using LanbeVio.FileOperations.Dtr.Gaeb.Def;
-using LanbeVio.FileOperations.Dtr.Gaeb.Utils.Support;
 using LanbeVio.FileOperations.Dtr.Gaeb.Utils;
 using System.Xml.Serialization;
 

@@ -1,6 +1,5 @@
 using LanbeVio.FileOperations.Dtr.Gaeb.Def;
 using System.Xml.Serialization;
-using LanbeVio.FileOperations.Dtr.Gaeb.Utils.Support;
 
 namespace LanbeVio.FileOperations.Dtr.Gaeb.Def
 {

@@ -2,7 +2,6 @@ using LanbeVio.FileOperations.Dtr.Gaeb.Def;
 using System;
 using System.Collections.Generic;
 using System.Xml.Serialization;
-using LanbeVio.FileOperations.Dtr.Gaeb.Utils.Support;
 
 namespace LanbeVio.FileOperations.Dtr.Gaeb.Def
 {

@@ -1,8 +1,5 @@
 using LanbeVio.DataTypes.Error;
 using LanbeVio.FileOperations.Dtr.Gaeb.Def;
-using LanbeVio.FileOperations.Dtr.Gaeb.Def.RevGAEB20XX;
-using LanbeVio.FileOperations.Dtr.Gaeb.Dp;
-using LanbeVio.Libs.Eindeutigkeit;
 using System;
 using LanbeVio.FileOperations.Dtr.Gaeb.Utils;
 using HandlerKC;

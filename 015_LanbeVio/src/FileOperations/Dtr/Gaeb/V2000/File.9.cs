@@ -1,24 +1,17 @@
 using LanbeVio.AvaText;
 using LanbeVio.AvaText.DevX;
 using LanbeVio.AvaText.Gaeb;
-using LanbeVio.AvaText.Gaeb.Tags;
-using LanbeVio.AvaText.ImageHandler;
+using static LanbeVio.AvaText.ImageHandler;
 using LanbeVio.AvaText.Tree;
 using LanbeVio.Config;
 using LanbeVio.Config.Datatypes;
 using LanbeVio.Config.Output;
 using LanbeVio.DataTypes;
 using LanbeVio.DataTypes.Error;
-using LanbeVio.DataTypes.Pos.Datatypes;
-using LanbeVio.DataTypes.Pos.List;
 using LanbeVio.DataTypes.Pos.Text;
 using LanbeVio.DataTypes.Pos.Text.Luecke;
-using LanbeVio.DataTypes.Project.Bid;
-using LanbeVio.FileOperations.Dtr.Common;
 using LanbeVio.FileOperations.Dtr.Gaeb.Def;
 using LanbeVio.FileOperations.Dtr.Gaeb.Utils;
-using LanbeVio.FileOperations.Dtr.Gaeb2000;
-using LanbeVio.FileOperations.Dtr.Gaeb90;
 using LanbeVio.Logics.Parser;
 using LanbeVio.Properties;
 using DevExpress.XtraRichEdit;
@@ -28,7 +21,6 @@ using System;
 using System.Collections.Generic;
 using System.Data.Common;
 using System.IO;
-using static LanbeVio.FileOperations.Dtr.Common.DtrFile;
 
 namespace LanbeVio.FileOperations.Dtr.Gaeb.V2000
 {

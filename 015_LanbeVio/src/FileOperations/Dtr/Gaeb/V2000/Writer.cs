@@ -62,7 +62,7 @@ namespace LanbeVio.FileOperations.Dtr.Gaeb.V2000
         }
 
         //Encoding
-        public override void Enum<TYPE>(Ref<TYPE?> value, params EnumOptionInfo[] options)
+        public override void Enum<TYPE>(Ref<TYPE> value, params EnumOptionInfo[] options)
         {
             // The tag of the first option whose en equals the value is written. If no option
             // matches, only an error is reported and nothing reaches the file.
@@ -101,7 +101,7 @@ namespace LanbeVio.FileOperations.Dtr.Gaeb.V2000
             fw.SetInDaten(false);
         }
 
-        public override void DoStrukturFeld<TYPE>(Ref<TYPE?> value, refFunc<TYPE> func, bool required)
+        public override void DoStrukturFeld<TYPE>(Ref<TYPE> value, refFunc<TYPE> func, bool required)
         {
             if (value.Value != null)
             {
@@ -116,13 +116,13 @@ namespace LanbeVio.FileOperations.Dtr.Gaeb.V2000
             }
         }
 
-        public override bool TestElement<TYPE>(string tag, Ref<TYPE?> value)
+        public override bool TestElement<TYPE>(string tag, Ref<TYPE> value)
         {
             return (value.Value != null);
         }
 
         //Elements
-        public override bool TestObjekt<TYPE>(String tag, Ref<TYPE?> value)
+        public override bool TestObjekt<TYPE>(String tag, Ref<TYPE> value)
         {
             return (value.Value != null);
         }
@@ -357,7 +357,7 @@ namespace LanbeVio.FileOperations.Dtr.Gaeb.V2000
         }
 
         //Actions
-        public override TYPE? Create<TYPE>(Ref<TYPE?> v)
+        public override TYPE Create<TYPE>(Ref<TYPE> v)
         {
             if (v.Value == null)
             {
@@ -366,7 +366,7 @@ namespace LanbeVio.FileOperations.Dtr.Gaeb.V2000
             return v.Value;
         }
 
-        public override TYPE? CreateSimple<TYPE>(Ref<TYPE?> v)
+        public override TYPE CreateSimple<TYPE>(Ref<TYPE> v)
         {
             if (v.Value == null)
             {
@@ -375,7 +375,7 @@ namespace LanbeVio.FileOperations.Dtr.Gaeb.V2000
             return v.Value;
         }
 
-        public override void TestedType<TYPE>(Ref<TYPE?> value, refFunc<TYPE> act, testFunc<TYPE> test)
+        public override void TestedType<TYPE>(Ref<TYPE> value, refFunc<TYPE> act, testFunc<TYPE> test)
         {
             // The test runs before the value is written.
             test(value);

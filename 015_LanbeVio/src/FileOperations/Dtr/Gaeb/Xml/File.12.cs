@@ -3,9 +3,7 @@ namespace LanbeVio.FileOperations.Dtr.Gaeb.Xml;
 using Def;
 
 using DataTypes;
-using DataTypes.Enumeration;
 using DataTypes.Error;
-using DataTypes.File;
 
 using System;
 using System.Collections.Generic;

@@ -9,7 +9,6 @@ using System.Linq;
 
 using DalneTra;
 using DalneTra.ExtIoProperties;
-using LanbeVio.T;
 using LanbeVio.AvaText;
 
 using LanbeVio.FileOperations.Dtr.Gaeb.Def;

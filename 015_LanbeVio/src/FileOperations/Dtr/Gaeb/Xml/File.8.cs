@@ -3,7 +3,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using TestSchutzNet;
-using static LanbeVio.FileOperations.Dtr.Gaeb.Def.TenderStatusInfo;
 
 namespace LanbeVio.FileOperations.Dtr.Gaeb.Xml;
 

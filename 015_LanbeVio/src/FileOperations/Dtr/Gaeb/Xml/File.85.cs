@@ -3,7 +3,6 @@ using System.Collections.Generic;
 
 using System.Xml;
 using LanbeVio.FileOperations.Dtr.Gaeb.Def;
-using LanbeVio.FileOperations.Dtr.Gaeb.XmlBase;
 
 namespace LanbeVio.FileOperations.Dtr.Gaeb.Xml {
 	partial class File {

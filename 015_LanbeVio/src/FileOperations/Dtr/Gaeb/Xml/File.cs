@@ -1,6 +1,5 @@
-using LanbeVio.FC;
 using LanbeVio.FileOperations.Dtr.Gaeb.Def;
-using LanbeVio.FileOperations.Dtr.Gaeb.Def.GAEB.Schema;
+using static LanbeVio.FileOperations.Dtr.Gaeb.Def.GAEB.Schema;
 using System;
 using System.Collections.Generic;
 

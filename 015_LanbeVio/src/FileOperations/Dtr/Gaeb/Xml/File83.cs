@@ -2,7 +2,6 @@ using LanbeVio.FileOperations.Dtr.Gaeb.Def;
 using System;
 using System.IO;
 using TestSchutzNet;
-using static LanbeVio.FileOperations.Dtr.Gaeb.Def.TenderStatusInfo;
 
 namespace LanbeVio.FileOperations.Dtr.Gaeb.Xml;
 

@@ -1,6 +1,5 @@
 namespace LanbeVio.FileOperations.Dtr.Gaeb.Xml;
 
-using LanbeVio.DataTypes.Enumeration;
 using LanbeVio.DataTypes.Error;
 
 using System;

@@ -4,7 +4,6 @@ namespace LanbeVio.FileOperations.Dtr.Gaeb.Xml;
 
 partial class File
 {
-	public ReaderWriter Xsd;
 
 
 

@@ -1,12 +1,9 @@
 using LanbeVio.FileOperations.Dtr.A2063;
-using LanbeVio.FileOperations.Dtr.A2063_XML;
 using LanbeVio.FileOperations.Dtr.A2063.Def.Export;
-using LanbeVio.SharedTools;
 using System;
 using System.Collections.Generic;
 using LanbeVio.FileOperations.Dtr.A2063.Def;
 using static LanbeVio.FileOperations.Dtr.A2063.Def.EK_Element;
-using LanbeVio.DataTypes.Gs;
 
 namespace LanbeVio.FileOperations.Dtr.A2063.Def.Export
 {

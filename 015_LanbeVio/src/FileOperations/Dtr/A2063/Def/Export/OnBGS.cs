@@ -1,7 +1,5 @@
 using LanbeVio.FileOperations.Dtr.A2063;
 using LanbeVio.FileOperations.Dtr.A2063.Def.Export;
-using LanbeVio.FileOperations.Dtr.A2063_XML;
-using LanbeVio.SharedTools;
 using System.Collections.Generic;
 
 namespace LanbeVio.FileOperations.Dtr.A2063.Def.Export

@@ -1,7 +1,4 @@
-using LanbeVio.FileOperations.Dtr.A2063_XML;
-using LanbeVio.SharedTools;
 using System.Collections.Generic;
-using LanbeVio.Controller.Resources;
 using LanbeVio.FileOperations.Dtr.A2063.Def;
 
 namespace LanbeVio.FileOperations.Dtr.A2063.Def.Export

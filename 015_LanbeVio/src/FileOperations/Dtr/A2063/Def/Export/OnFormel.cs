@@ -1,7 +1,6 @@
 using System;
 using LanbeVio.Config.Output;
 using LanbeVio.DataTypes.Mb;
-using LanbeVio.FileOperations.Dtr.A2063.PostTransFormations;
 using LanbeVio.Logics;
 
 namespace LanbeVio.FileOperations.Dtr.A2063.Def.Export

@@ -1,14 +1,11 @@
-using static LanbeVio.FileOperations.Dtr.A2063.Def.Export.AMBLA2063;
+using static LanbeVio.FileOperations.Dtr.A2063.Def.AMBLA2063;
 using LanbeVio.AvaText.Tree;
 using LanbeVio.DataTypes;
 using LanbeVio.DataTypes.Error;
 using LanbeVio.DataTypes.Mb;
-using LanbeVio.Global;
 using System;
 using System.Collections.Generic;
-using static LanbeVio.DataTypes.Pos.Abrechnungslv;
 using static LanbeVio.FileOperations.Dtr.A2063.Def.Export.OnRe;
-using static LanbeVio.Pv.A2063StatusUtil;
 using static TestSchutzNet.LicenseType;
 
 namespace LanbeVio.FileOperations.Dtr.A2063.Def.Export

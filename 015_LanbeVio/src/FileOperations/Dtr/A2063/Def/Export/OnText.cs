@@ -3,7 +3,6 @@ using LanbeVio.AvaText.Tree;
 using LanbeVio.DataTypes;
 using LanbeVio.DataTypes.Pos.Text;
 using LanbeVio.FileOperations.AvaXml;
-using LanbeVio.Global;
 using System;
 using System.Collections.Generic;
 

@@ -1,34 +1,21 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using LanbeVio.Assistenten;
-using LanbeVio.DataObjects;
 using LanbeVio.DataTypes;
-using LanbeVio.DataTypes.Ao.Etd;
-using LanbeVio.DataTypes.Ek;
 using LanbeVio.DataTypes.Error;
 using LanbeVio.DataTypes.Lb;
-using LanbeVio.DataTypes.Pc;
-using LanbeVio.DataTypes.Pl;
 using LanbeVio.DataTypes.Pos;
 using LanbeVio.DataTypes.Pos.Text;
-using LanbeVio.DataTypes.Vb;
-using LanbeVio.Databases;
 using LanbeVio.FileOperations.AvaXml;
-using LanbeVio.FileOperations.Ofml;
 using LanbeVio.Logics;
 using LanbeVio.Logics.Parser;
-using LanbeVio.Onormen.OnText;
-using LanbeVio.Singletons;
 using System.Text.RegularExpressions;
 using LanbeVio.DataTypes.Mb;
 using static LanbeVio.FileOperations.Dtr.A2063.Def.Export.OnFormel;
-using GrafikIdA2063 = LanbeVio.DataTypes.Lb.GrafikIdA2063;
-using GrafikElementA2063 = LanbeVio.DataTypes.Lb.GrafikElementA2063;
-using GrafikFormat = LanbeVio.DataTypes.Lb.GrafikElementA2063.GrafikFormat;
-using IfcDatei = LanbeVio.DataTypes.Lb.IfcDatei;
+using GrafikFormat = LanbeVio.FileOperations.Dtr.A2063.Def.GrafikElementA2063.GrafikFormat;
+using IfcDatei = LanbeVio.FileOperations.Dtr.A2063.Def.IfcDatei;
 using Leistungsbuch = LanbeVio.DataTypes.Lb.Leistungsbuch;
-using LbKenndaten = LanbeVio.DataTypes.Lb.LbKenndaten;
+using LbKenndaten = LanbeVio.FileOperations.Dtr.A2063.Def.LbKenndaten;
 
 namespace LanbeVio.FileOperations.Dtr.A2063.Def.Export
 {

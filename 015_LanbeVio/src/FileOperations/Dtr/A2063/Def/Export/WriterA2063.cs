@@ -1,10 +1,9 @@
 using LanbeVio.AvaText;
+using FontStyle = LanbeVio.AvaText.FontStyle;
 using LanbeVio.DataTypes;
 using LanbeVio.DataTypes.Pos.Text;
 using LanbeVio.DataTypes.Pos.Text.Image;
 using LanbeVio.DataTypes.Pos.Text.Luecke;
-using LanbeVio.StringTools;
-using LanbeVio.XmlTools;
 using System;
 using System.Collections.Generic;
 

@@ -1,8 +1,5 @@
 using LanbeVio.FileOperations;
 using LanbeVio.DataTypes.Mb;
-using LanbeVio.DataTypes.Pdx;
-using LanbeVio.FileOperations.Pdx;
-using LanbeVio.RichTextDocument;
 using System;
 using System.Collections.Generic;
 using System.Xml.Schema;

@@ -1,4 +1,3 @@
-using LanbeVio.FileOperations.Xsd;
 using LanbeVio.DataTypes.Mb;
 
 namespace LanbeVio.FileOperations.Dtr.A2063.Def.Import {

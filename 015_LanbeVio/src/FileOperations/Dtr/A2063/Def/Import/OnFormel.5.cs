@@ -1,8 +1,6 @@
-using LanbeVio.DataFormatter;
 using LanbeVio.DataTypes.Mb;
 using LanbeVio.FileOperations.Dtr;
 using LanbeVio.FileOperations.Dtr.A2063;
-using LanbeVio.FileOperations.Dtr.IO;
 using LanbeVio.FileOperations.Dtr.A2063.Def;
 
 namespace LanbeVio.FileOperations.Dtr.A2063.Def.Import

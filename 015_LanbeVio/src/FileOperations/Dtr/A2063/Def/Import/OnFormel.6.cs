@@ -1,5 +1,5 @@
 using LanbeVio.DataTypes.Mb;
-using static LanbeVio.FileOperations.Dtr.A2063.Def.Import.A2063Reader;
+using static LanbeVio.FileOperations.Dtr.A2063.Def.A2063Reader;
 namespace LanbeVio.FileOperations.Dtr.A2063.Def.Import
 {
     public partial class OnFormel

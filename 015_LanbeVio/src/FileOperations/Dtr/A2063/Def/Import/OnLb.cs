@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using LanbeVio.DataTypes;
-using Schema = LanbeVio.FileOperations.Dtr.A2063.Konstanten.Schema;
+using Schema = LanbeVio.FileOperations.Dtr.A2063.Def.Schema;
 
 namespace LanbeVio.FileOperations.Dtr.A2063.Def.Import;
 

@@ -7,7 +7,6 @@ using LanbeVio.DataTypes.Error;
 using LanbeVio.DataTypes.Pos.Text.Luecke;
 using LanbeVio.DataTypes.Mb;
 
-using A2063 = LanbeVio.FileOperations.Dtr.A2063.Def.Def2063;
 
 namespace LanbeVio.FileOperations.Dtr.A2063.Def.Import
 {

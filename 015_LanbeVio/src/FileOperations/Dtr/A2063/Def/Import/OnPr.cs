@@ -1,7 +1,5 @@
 using System.Collections.Generic;
 using LanbeVio.DataTypes;
-using LanbeVio.DataTypes.A2063;
-using LanbeVio.DataTypes.Dtr.Preis;
 
 namespace LanbeVio.FileOperations.Dtr.A2063.Def.Import
 {

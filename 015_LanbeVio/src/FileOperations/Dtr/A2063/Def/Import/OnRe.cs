@@ -2,9 +2,7 @@ using System;
 using System.Collections.Generic;
 using LanbeVio.DataTypes;
 using LanbeVio.DataTypes.Mb;
-using LanbeVio.DataTypes.StrVer;
 using LanbeVio.DataTypes.Error;
-using A2063 = LanbeVio.FileOperations.Dtr.A2063.Def.Schema.ElementName;
 using System.IO;
 
 namespace LanbeVio.FileOperations.Dtr.A2063.Def.Import

@@ -3,7 +3,6 @@ using LanbeVio.DataTypes.Error;
 using LanbeVio.DataTypes.Pos.Text;
 using LanbeVio.DataTypes.Pos.Text.Luecke;
 using LanbeVio.FileOperations.AvaXml;
-using LanbeVio.FileOperations.XsdParser;
 using LanbeVio.Logics.Parser;
 using System.Text.RegularExpressions;
 

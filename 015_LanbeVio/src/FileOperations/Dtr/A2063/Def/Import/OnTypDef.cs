@@ -5,20 +5,12 @@ using System.IO;
 using System.Text.RegularExpressions;
 
 using LanbeVio.DataTypes;
-using LanbeVio.DataTypes.A2063;
-using LanbeVio.DataTypes.Context;
 using LanbeVio.DataTypes.Error;
 using LanbeVio.DataTypes.Lb;
-using LanbeVio.DataTypes.Lb.PosList.ParamDef;
-using LanbeVio.DataTypes.Lb.PosList.ParamValue;
-using LanbeVio.DataTypes.Lb.PosList.Pictogram;
-using LanbeVio.DataTypes.Lb.PosList.RefIfcProp;
 using LanbeVio.DataTypes.Mb;
-using LanbeVio.DataTypes.Pei;
 using LanbeVio.DataTypes.Pos.Text;
 using LanbeVio.DataTypes.Pos.Text.Luecke;
 using LanbeVio.FileOperations.AvaXml;
-using static LanbeVio.FileOperations.Dtr.PreisanteilModel;
 
 namespace LanbeVio.FileOperations.Dtr.A2063.Def.Import
 {
