@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using RichEdit;
-using AVALib.Helper;
 
 namespace LanbeVio.AvaText.Tree
 {

@@ -11,6 +11,7 @@ using LanbeVio.DataTypes.Pos;
 using LanbeVio.DataTypes.Pos.Enums;
 using LanbeVio.DataTypes.Pos.Text;
 using LanbeVio.Logics;
+using Luecke = LanbeVio.DataTypes.Pos.Text.Luecke;
 
 namespace LanbeVio.FileOperations.Dtr.B2062
 {

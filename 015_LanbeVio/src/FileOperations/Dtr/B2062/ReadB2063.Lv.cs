@@ -21,6 +21,9 @@ using DataTypes.Project;
 using DataTypes.Project.Enums;
 using Def;
 using Properties;
+using DataTypes.Error;
+using Config;
+using static Logics.LogicPos;
 
 public class ReadB2063Lv : B20622063Reader
 {

@@ -415,7 +415,7 @@ public partial class ExcelImportBase
       : ConvertUtils.StringToDecimalInternal(numberString);
   }
 
-  private static readonly SearchValues<char> SearchValues = System.Buffers.SearchValues.Create("0123456789".AsSpan());
+  private static readonly char[] SearchValues = "0123456789".ToCharArray();
   /// <summary>
   /// The unit is whatever follows the last digit, so "12,5 m" gives " m"; text without digits is
   /// the unit as a whole, and text ending in a digit gives an empty unit.

@@ -13,7 +13,7 @@ namespace LanbeVio.FileOperations.Dtr.Gaeb.Def
         /// Each listed type maps to its own element name; the element order of the file is kept in
         /// this one list.
         /// </summary>
-        [XmlElement(typeof(BoQCtgy)), XmlElement(typeof(Item)), XmlElement(typeof(Text)), XmlElement(typeof(RefBoQCtgy))]
+        [XmlElement(typeof(BoQCtgy)), XmlElement(typeof(Item)), XmlElement(typeof(Remark)), XmlElement(typeof(RefBoQCtgy))]
         public List<Object>? listObj;
     }
 }

@@ -2,7 +2,6 @@ using LanbeVio.DataTypes.Error;
 using LanbeVio.FileOperations.Dtr.Gaeb.Def;
 using System;
 using LanbeVio.FileOperations.Dtr.Gaeb.Utils;
-using HandlerKC;
 
 
 

@@ -11,11 +11,9 @@ using System.Xml;
 using System.Xml.Schema;
 using System.Xml.Serialization;
 
-using Fmt = Fmt.Fmt;
 using GAEB = Def.GAEB;
 using Path = System.IO.Path;
 using FileInfo = System.IO.FileInfo;
-using FileOpr = FilePrsr.FileOpr;
 
 internal partial class File : IDisposable
 {

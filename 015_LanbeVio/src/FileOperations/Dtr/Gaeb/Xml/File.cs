@@ -1,5 +1,6 @@
 using LanbeVio.FileOperations.Dtr.Gaeb.Def;
 using static LanbeVio.FileOperations.Dtr.Gaeb.Def.GAEB.Schema;
+using Schema = LanbeVio.FileOperations.Dtr.Gaeb.Def.GAEB.Schema;
 using System;
 using System.Collections.Generic;
 

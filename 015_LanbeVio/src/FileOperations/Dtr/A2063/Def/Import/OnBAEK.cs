@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using AVAClasses;
 using LanbeVio.DataTypes;
 
 namespace LanbeVio.FileOperations.Dtr.A2063.Def.Import

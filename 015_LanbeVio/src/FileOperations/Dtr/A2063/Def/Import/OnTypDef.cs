@@ -8,6 +8,7 @@ using LanbeVio.DataTypes;
 using LanbeVio.DataTypes.Error;
 using LanbeVio.DataTypes.Lb;
 using LanbeVio.DataTypes.Mb;
+using Mb = LanbeVio.DataTypes.Mb;
 using LanbeVio.DataTypes.Pos.Text;
 using LanbeVio.DataTypes.Pos.Text.Luecke;
 using LanbeVio.FileOperations.AvaXml;
