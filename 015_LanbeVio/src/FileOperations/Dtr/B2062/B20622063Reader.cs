@@ -492,8 +492,8 @@ namespace LanbeVio.FileOperations.Dtr.B2062
             return ReadDate8($"{source}01", errorDescription);
         }
 
-        [GeneratedRegex(@"\s|\r?\n|\r|(<[^>]*>)")]
-        private static partial Regex PlaintextContent();
+        private static readonly Regex _plaintextContent = new(@"\s|\r?\n|\r|(<[^>]*>)");
+        private static Regex PlaintextContent() => _plaintextContent;
 
         #endregion
 

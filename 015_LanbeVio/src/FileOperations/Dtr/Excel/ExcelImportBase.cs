@@ -382,8 +382,8 @@ public partial class ExcelImportBase
     return FormattedExcelStringToEinheit(GetColumnString(dr, col));
   }
 
-  [GeneratedRegex(@"[^0-9\.,]+")]
-  private static partial Regex NumberString();
+  private static readonly Regex _numberString = new(@"[^0-9\.,]+");
+  private static Regex NumberString() => _numberString;
 
   /// <summary>
   /// Takes the first run of digits and separators, so "ca. 12,5 m2" gives 12,5. Empty or digitless

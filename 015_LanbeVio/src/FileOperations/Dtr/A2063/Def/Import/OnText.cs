@@ -633,8 +633,10 @@ namespace LanbeVio.FileOperations.Dtr.A2063.Def.Import
          return ret;
       }
 
-      [GeneratedRegex(@"^(\d+)%$")] private static partial Regex A2063PercentRegex();
-      [GeneratedRegex(@"^[A-Za-z_][0-9A-Za-z_]*$")] private static partial Regex ParameterNameRegex();
+      private static readonly Regex _a2063PercentRegex = new(@"^(\d+)%$");
+      private static Regex A2063PercentRegex() => _a2063PercentRegex;
+      private static readonly Regex _parameterNameRegex = new(@"^[A-Za-z_][0-9A-Za-z_]*$");
+      private static Regex ParameterNameRegex() => _parameterNameRegex;
 
       #endregion
    }
