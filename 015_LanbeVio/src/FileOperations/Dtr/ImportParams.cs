@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using AccessControlClass;
+using static LanbeVio.Licensing.AccessControlClass;
 using LanbeVio.DataTypes;
 using LanbeVio.DataTypes.Lb;
 using LanbeVio.DataTypes.Pos;

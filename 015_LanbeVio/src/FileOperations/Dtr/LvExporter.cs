@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using AccessControlClass;
+using static LanbeVio.Licensing.AccessControlClass;
 using LanbeVio.AvaText;
 using LanbeVio.Config.Settings;
 using LanbeVio.DataTypes.Error;

@@ -1,3 +1,4 @@
+using LanbeVio.Licensing;
 using LanbeVio.Config.Settings;
 using LanbeVio.DataTypes;
 using LanbeVio.DataTypes.Error;

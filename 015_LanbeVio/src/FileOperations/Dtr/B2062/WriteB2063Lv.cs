@@ -1,3 +1,4 @@
+using LanbeVio.Licensing;
 using LanbeVio.AvaText;
 using LanbeVio.Config.Output;
 using LanbeVio.Config.Settings;

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using AccessControlClass;
+using static LanbeVio.Licensing.AccessControlClass;
 using LanbeVio.DataTypes.Error;
 using LanbeVio.DataTypes.Project.Kenndaten;
 using LanbeVio.FileOperations.Access;
