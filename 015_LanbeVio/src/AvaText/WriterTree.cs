@@ -1,6 +1,5 @@
 using LanbeVio.AvaText.DevX;
 using LanbeVio.AvaText.Tree;
-using RichEdit;
 
 namespace LanbeVio.AvaText
 {

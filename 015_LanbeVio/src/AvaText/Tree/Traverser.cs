@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using RichEdit;
 
 namespace LanbeVio.AvaText.Tree
 {
