@@ -9,6 +9,7 @@ using LanbeVio.FileOperations.AvaXml;
 using System;
 using System.Drawing;
 using Luecke = LanbeVio.DataTypes.Pos.Text.Luecke;
+using Error = LanbeVio.DataTypes.Error;
 
 namespace LanbeVio.AvaText;
 

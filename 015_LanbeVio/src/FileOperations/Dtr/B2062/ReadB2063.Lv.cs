@@ -24,6 +24,7 @@ using Properties;
 using DataTypes.Error;
 using Config;
 using static Logics.LogicPos;
+using Error = LanbeVio.DataTypes.Error;
 
 public class ReadB2063Lv : B20622063Reader
 {

@@ -4,6 +4,7 @@ using LanbeVio.Logics.Parser;
 using LanbeVio.FileOperations.Dtr.Gaeb.Def;
 using LanbeVio.FileOperations.Dtr.Gaeb.V2000;
 using LanbeVio.FileOperations.Dtr.Gaeb.V2000.ObjectPointer;
+using static LanbeVio.FileOperations.Dtr.Gaeb.V2000.ObjectPointer.Ref;
 
 namespace LanbeVio.FileOperations.Dtr.Gaeb.V2000
 {

@@ -1,4 +1,5 @@
 using LanbeVio.DataTypes;
+using Error = LanbeVio.DataTypes.Error;
 
 namespace LanbeVio.FileOperations.Dtr.Gaeb.V2000;
 

@@ -7,6 +7,7 @@ using System;
 using System.Collections.Generic;
 using static LanbeVio.FileOperations.Dtr.A2063.Def.Export.OnRe;
 using static TestSchutzNet.LicenseType;
+using Error = LanbeVio.DataTypes.Error;
 
 namespace LanbeVio.FileOperations.Dtr.A2063.Def.Export
 {

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using LanbeVio.DataTypes;
+using Error = LanbeVio.DataTypes.Error;
 
 namespace LanbeVio.FileOperations.Dtr.A2063.Def.Import
 {

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using LanbeVio.DataTypes;
 using Schema = LanbeVio.FileOperations.Dtr.A2063.Def.Schema;
+using Error = LanbeVio.DataTypes.Error;
 
 namespace LanbeVio.FileOperations.Dtr.A2063.Def.Import;
 

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using LanbeVio.DataTypes;
+using Error = LanbeVio.DataTypes.Error;
 
 namespace LanbeVio.FileOperations.Dtr.A2063.Def.Import
 {

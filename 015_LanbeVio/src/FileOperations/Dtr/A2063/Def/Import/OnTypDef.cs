@@ -12,6 +12,7 @@ using Mb = LanbeVio.DataTypes.Mb;
 using LanbeVio.DataTypes.Pos.Text;
 using LanbeVio.DataTypes.Pos.Text.Luecke;
 using LanbeVio.FileOperations.AvaXml;
+using Error = LanbeVio.DataTypes.Error;
 
 namespace LanbeVio.FileOperations.Dtr.A2063.Def.Import
 {

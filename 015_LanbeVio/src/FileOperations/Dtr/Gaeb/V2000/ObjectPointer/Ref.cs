@@ -20,4 +20,19 @@ namespace LanbeVio.FileOperations.Dtr.Gaeb.V2000.ObjectPointer
             set => _set(value);
         }
     }
+
+    /// <summary>
+    /// Makes a Ref from a member access such as () => item.qty: reading gets the member, writing
+    /// assigns it.
+    /// </summary>
+    public static class Ref
+    {
+        public static Ref<T> Of<T>(System.Linq.Expressions.Expression<Func<T>> member)
+        {
+            var value = System.Linq.Expressions.Expression.Parameter(typeof(T), "value");
+            var set = System.Linq.Expressions.Expression.Lambda<Action<T>>(
+                System.Linq.Expressions.Expression.Assign(member.Body, value), value).Compile();
+            return new Ref<T>(member.Compile(), set);
+        }
+    }
 }

@@ -1,0 +1,96 @@
+namespace LanbeVio.FileOperations.Dtr.A2063.Def.Import;
+
+using System;
+using System.Reflection;
+using LanbeVio.DataTypes.Error;
+using LanbeVio.DataTypes.Mb;
+
+/// <summary>
+/// Reading side of Export.OnFormel: the reader, the schema version, and the value types that the
+/// quantity formulas and the reading classes derived from OnFormel share.
+/// </summary>
+public partial class OnFormel
+{
+    /// <summary>Passed as required: the element may be missing.</summary>
+    protected const bool OPTIONAL = false;
+
+    public A2063Reader Xsd;
+    public Schema.Version Schemaversion;
+
+    /// <summary>
+    /// An array of n new values, so that every slot can be read into or left empty.
+    /// </summary>
+    protected static T[] InitArray<T>(IntMb n) where T : new()
+    {
+        var array = new T[Math.Max(n.CValue, 0)];
+        for (int i = 0; i < array.Length; i++)
+            array[i] = new T();
+        return array;
+    }
+
+    /// <summary>
+    /// Names may have up to 30 characters from schema E20150715 on, and up to 10 before it; a
+    /// longer name is reported and kept.
+    /// </summary>
+    protected string variablenbezeichner_type()
+    {
+        string varBez = Xsd.String();
+        if (varBez != null && varBez.Length > (Schemaversion >= Schema.Version.E20150715 ? 30 : 10))
+            Xsd.SendError("Variablenname", MsgTypeId.Error, "Variablenbezeichner {0} zu lang!", varBez);
+        return varBez;
+    }
+
+    protected DecimalMb formelwert_type()
+    {
+        var wert = new DecimalMb();
+        Xsd.Attrib(A2063.varref, variablenbezeichner_type, out string varref, false);
+        wert.VariableId = varref ?? "";
+        wert.Value = Xsd.Decimal(18, 3);
+        wert.IsSet = true;
+        return wert;
+    }
+
+    protected IntMb formelwert_type_int()
+    {
+        var wert = new IntMb();
+        Xsd.Attrib(A2063.varref, variablenbezeichner_type, out string varref, false);
+        wert.VariableId = varref ?? "";
+        wert.Value = Xsd.Integer();
+        return wert;
+    }
+
+    /// <summary>
+    /// The unit comes from the attribute winkeleh: NG is Neugrad, anything else Altgrad.
+    /// </summary>
+    protected WinkelMb winkelwert_type()
+    {
+        var wert = new WinkelMb();
+        Xsd.Attrib(A2063.varref, variablenbezeichner_type, out string varref, false);
+        wert.VariableId = varref ?? "";
+        string einheit = Xsd.Attrib_Find(A2063.winkeleh, false);
+        wert.Einheit = einheit == "NG" ? WinkelMb.WinkelEinheit.Neugrad : WinkelMb.WinkelEinheit.Altgrad;
+        wert.Value = Xsd.Decimal(18, 3);
+        wert.IsSet = true;
+        return wert;
+    }
+
+    /// <summary>
+    /// Reads the content of a formel element: its one child names the formula (Formel1 …), and
+    /// the reading method of the same name reads it. An unknown formula is reported and gives null.
+    /// </summary>
+    protected Formel formel_type()
+    {
+        Formel formel = null;
+        Xsd.ComplexType_Begin(false);
+        string name = Xsd.ElementName();
+        MethodInfo read = name == null ? null
+            : GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null);
+        if (read == null || !typeof(Formel).IsAssignableFrom(read.ReturnType))
+            Xsd.SendError("Formel", MsgTypeId.Error, "Formel {0} unbekannt!", name ?? "(null)");
+        else
+            formel = (Formel)read.Invoke(this, null);
+        Xsd.Element_End(A2063.unknown);
+        Xsd.ComplexType_End();
+        return formel;
+    }
+}
