@@ -377,7 +377,7 @@ namespace LanbeVio.AvaText
         /// Matching is case-sensitive, unlike the other parsers here. "justify" becomes AlignBlock
         /// for paragraphs and AlignJustify otherwise.
         /// </summary>
-        public static CellAlign? AlignFromString(string str, bool isparagraph)
+        public static CellAlign? AlignFromString(string str, bool isparagraph = false)
         {
             if (!String.IsNullOrEmpty(str))
                 switch (str)

@@ -137,7 +137,7 @@ public struct FontFormat
     /// </summary>
     /// <param name="form"></param>
     /// <param name="set"></param>
-    public void Set(Format form, bool set)
+    public void Set(Format form, bool set = true)
     {
         // Pair 11 is never written here; Get reads it as true.
         uint pair = set ? 2U : 1U; // sets the 10-pair (true) or the 01-pair (false) of the i-th format

@@ -216,7 +216,7 @@ namespace LanbeVio.AvaText
             if (e != null) Params.Ae.OnError("WriterInternal", DataTypes.Error.ErrorType.Error, e.Message);
         }
 
-        public override void BeginParagraph(ParagraphStyle style)
+        public override void BeginParagraph(ParagraphStyle style = null)
         {
             OpenTag("p", GetParagraphAttribute(style));
         }
@@ -239,7 +239,7 @@ namespace LanbeVio.AvaText
                 _ => "p",
             };
         }
-        public override void BeginHeading(int heading, ParagraphStyle style)
+        public override void BeginHeading(int heading, ParagraphStyle style = null)
         {
             OpenTag(HeadingTag(heading), GetParagraphAttribute(style));
         }
@@ -261,7 +261,7 @@ namespace LanbeVio.AvaText
             CloseTag("div");
         }
 
-        public override void BeginList(bool ordered, ParagraphStyle style)
+        public override void BeginList(bool ordered, ParagraphStyle style = null)
         {
             var attr = GetParagraphAttribute(style);
             // A start number is written only for ordered lists that carry one.
@@ -275,7 +275,7 @@ namespace LanbeVio.AvaText
         {
             CloseTag(ordered ? "ol" : "ul");
         }
-        public override void BeginListEntry(ParagraphStyle style)
+        public override void BeginListEntry(ParagraphStyle style = null)
         {
             OpenTag("li", GetParagraphAttribute(style));
         }
@@ -292,7 +292,7 @@ namespace LanbeVio.AvaText
         {
             CloseTag("table");
         }
-        public override void BeginTableRow(TableRowStyle style)
+        public override void BeginTableRow(TableRowStyle style = null)
         {
             OpenTag("tr", GetTableRowAttribute(style));
         }
@@ -317,7 +317,7 @@ namespace LanbeVio.AvaText
             CloseTag("td");
         }
 
-        public override void BeginBold(FontStyle style)
+        public override void BeginBold(FontStyle style = null)
         {
             OpenTag("b", GetFontAttribute(style));
         }
@@ -325,7 +325,7 @@ namespace LanbeVio.AvaText
         {
             CloseTag("b");
         }
-        public override void BeginItalic(FontStyle style)
+        public override void BeginItalic(FontStyle style = null)
         {
             OpenTag("i", GetFontAttribute(style));
         }
@@ -333,7 +333,7 @@ namespace LanbeVio.AvaText
         {
             CloseTag("i");
         }
-        public override void BeginUnderline(FontStyle style)
+        public override void BeginUnderline(FontStyle style = null)
         {
             OpenTag("u", GetFontAttribute(style));
         }
@@ -341,7 +341,7 @@ namespace LanbeVio.AvaText
         {
             CloseTag("u");
         }
-        public override void BeginSuperscript(FontStyle style)
+        public override void BeginSuperscript(FontStyle style = null)
         {
             OpenTag("sup", GetFontAttribute(style));
         }
@@ -349,7 +349,7 @@ namespace LanbeVio.AvaText
         {
             CloseTag("sup");
         }
-        public override void BeginSubscript(FontStyle style)
+        public override void BeginSubscript(FontStyle style = null)
         {
             OpenTag("sub", GetFontAttribute(style));
         }
@@ -357,7 +357,7 @@ namespace LanbeVio.AvaText
         {
             CloseTag("sub");
         }
-        public override void BeginMonospaced(FontStyle style)
+        public override void BeginMonospaced(FontStyle style = null)
         {
             OpenTag("tt", GetFontAttribute(style));
         }

@@ -233,7 +233,7 @@ namespace LanbeVio.AvaText.Tree
     /// Wraps each unbroken run of text runs, soft breaks and gaps directly under the root into a
     /// new Paragraph(0). With regions = true the same is done for regions, recursively.
     /// </summary>
-    public static void FreeNodesToParagraph(Node node, bool regions)
+    public static void FreeNodesToParagraph(Node node, bool regions = false)
     {
       if (node != null && node.Children.Count > 0)
       {

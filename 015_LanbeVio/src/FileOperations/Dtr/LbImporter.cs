@@ -52,7 +52,7 @@ namespace LanbeVio.FileOperations.Dtr
             {
                 // Graphic paths are rewritten to the book's GrafikPath and image copies are queued
                 // before each text is stashed.
-                ImageAttributeHandler.UpdateGrafikPath(text, Lb.GrafikPath, text.PrintPrefix(false, "Z"), false, Ae, point: (source, target) => Dc.Ptm.QueueImageCopy(Lb, source, target));
+                ImageAttributeHandler.UpdateGrafikPath(text, Lb.GrafikPath, text.PrintPrefix(false, "Z"), false, Ae, false, null, (source, target) => Dc.Ptm.QueueImageCopy(Lb, source, target));
 
                 Dc.Ptm.AddPosToStash(text);
             }

@@ -263,7 +263,7 @@ namespace LanbeVio.FileOperations.Dtr
                         // example, 90, 120 and 150 give 30 + 40 + 50 = 120.
                         decimal factor = 1.0m / prices.Count;
                         aggregatedPreis = PreisClass.AddPreis(
-                            PreisClass.MultiplyPreis(pp, factor, rounding: true), aggregatedPreis);
+                            PreisClass.MultiplyPreis(pp, factor), aggregatedPreis);
                     }
 
                     aggregatedPreis.Round();

@@ -207,7 +207,7 @@ public class LbImportA2063 : LbImporter, Def.Import.OnLb.IImportLb
         if (_intPosCount % 20 == 0)
         {
             Ae.Report(progress,
-                "Position " + ptNew.PrintPosNumber(showVariante: false, "Z", showRechenansatznummer: false) +
+                "Position " + ptNew.PrintPosNumber(false, "Z", false) +
                 " wird gelesen ...");
         }
     }
@@ -343,7 +343,7 @@ public class LbImportA2063 : LbImporter, Def.Import.OnLb.IImportLb
                 return ptNew;
             }
 
-            OnWarning(ptNew.PrintPrefix(showVariante: false, "Z"),
+            OnWarning(ptNew.PrintPrefix(false, "Z"),
                 "Bereits in einer sich unterscheidenden Version im Leistungsbuch vorhanden!");
             Ae.OnErrorXml(ptNew.PrintPrefix(false, "Z"), ErrorType.Warning,
                 LogicPos.PosTextEqualError(ptExisting, ptNew, Ae, true));

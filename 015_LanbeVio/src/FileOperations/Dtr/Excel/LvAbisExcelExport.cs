@@ -1273,7 +1273,7 @@ public class LvAbisExcelExport : LvExporter
             if (item.ShowInZusammenstellung)
             {
                 SetZusammenstellungItem5(item);
-                Array.Clear(firstCurls);
+                Array.Clear(firstCurls, 0, firstCurls.Length);
             }
         }
 

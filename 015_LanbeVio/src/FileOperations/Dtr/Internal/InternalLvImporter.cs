@@ -96,7 +96,7 @@ namespace LanbeVio.FileOperations.Dtr.Internal
                 // The config is read from the staged copy, so it always comes from the staging
                 // folder and never from the source folder.
                 PrjConfig = FileLoader.LoadProjectConfig(
-                    Path.Combine(_staging.FullName, sourceBaseName + ".cpt"), Ae, minimalLoad: true);
+                    Path.Combine(_staging.FullName, sourceBaseName + ".cpt"), Ae);
                 // AvaProjectPath is emptied because the project now lives in the staging folder,
                 // not at its source location.
                 Project.Id = new ProjectName(_projectId) { AvaProjectPath = "" };

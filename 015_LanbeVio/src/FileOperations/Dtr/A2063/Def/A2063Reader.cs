@@ -27,7 +27,7 @@ namespace LanbeVio.FileOperations.Dtr.A2063.Def
         /// Element, Group and Attrib pass required on; with required false a missing node is not
         /// reported as an error.
         /// </summary>
-        public bool Element<TVarType>(A2063 tokenName, Func<TVarType> proc, out TVarType val, bool required = true) => Element((Enum)tokenName, proc, out val, required);
+        public bool Element<TVarType>(A2063 tokenName, Func<TVarType> proc, out TVarType val, bool exc = true) => Element((Enum)tokenName, proc, out val, exc);
         public bool Group<TVarType>(A2063 tokenName, Action<TVarType> proc, TVarType val, bool required = true) => Group((Enum)tokenName, proc, val, required);
         public bool Attrib<TVarType>(A2063 attribName, Func<TVarType> proc, out TVarType val, bool required = true) => Attrib((Enum)attribName, proc, out val, required);
         public bool Element_Void(A2063 tokenName, Action proc, bool required = true) => Element_Void((Enum)tokenName, proc, required);

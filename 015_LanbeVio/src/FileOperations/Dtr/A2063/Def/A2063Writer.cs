@@ -29,6 +29,10 @@ namespace LanbeVio.FileOperations.Dtr.A2063.Def
         /// </summary>
         public void EndElement(A2063 tag = A2063.unknown) { if (tag == A2063.unknown) { EndElement(null); return; } EndElement((Enum)tag); }
         public void Attribs( A2063 tag, string value) => Attribs((Enum)tag, value);
+        /// <summary>
+        /// EndElement true closes the element right after its attributes, as an empty element.
+        /// </summary>
+        public new void EndAttribs(bool EndElement = false) => base.EndAttribs(EndElement);
         public void AttribsNumber(A2063 tag, int value) => AttribsNumber((Enum)tag, value);
         public void EmptyElement(A2063 tag) => EmptyElement((Enum)tag);
         /// <summary>

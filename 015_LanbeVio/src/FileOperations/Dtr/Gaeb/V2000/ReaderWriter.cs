@@ -196,7 +196,7 @@ namespace LanbeVio.FileOperations.Dtr.Gaeb.V2000
 
 		public delegate void testFunc<TYPE>(Ref<TYPE> t);
 
-		public abstract void StringType(Ref<string> s, int maxlen);
+		public abstract void StringType(Ref<string> s, int maxlen = 0);
 		public abstract void TextType(Ref<string> s);
 		public abstract void IntegerType(Ref<int?> i);
 		public abstract void PositiveIntegerType(Ref<uint?> i);
@@ -629,6 +629,11 @@ namespace LanbeVio.FileOperations.Dtr.Gaeb.V2000
 		{
 			public Ref<List<TYPE>> liste;
 
+			public GChoiceList(bool rq, Ref<List<TYPE>> lst, params ListOptionInfo [] choices1) : base(rq, lst, choices1)
+			{
+				liste = lst;
+			}
+
 			public override bool Do(ReaderWriter rw, bool rq)
 			{
 				return rw.DoChoiceList<TYPE>(this, required && rq);
@@ -637,8 +642,6 @@ namespace LanbeVio.FileOperations.Dtr.Gaeb.V2000
 
 		public static GChoiceList<TYPE> ChoiceList<TYPE>(bool rq, Ref<List<TYPE>> lst, params ListOptionInfo [] choices1)
 		{
-			// The list reference goes into the unused daten argument, so liste on the result stays
-			// null unless set elsewhere.
 			return new GChoiceList<TYPE>(rq, lst, choices1);
 		}
 

@@ -34,7 +34,7 @@ namespace LanbeVio.FileOperations.Dtr.Gaeb.Xml
             // Exactly one of the two references must appear, because the choice is created with
             // optional set to false. Adding a third option changes which elements the reader
             // accepts here.
-            Xsd.DoChoice(Xsd.InitChoice(optional: false)
+            Xsd.DoChoice(Xsd.InitChoice(true)
                 .Option(GAEBTag.RefRNo, tgRefItem, ref m.refrno)
                 .Option(GAEBTag.RefPerfNo, tgRefItem, ref m.refperfno));
             // The markup type is required, while the sub-quantity list that follows may be empty.
@@ -156,7 +156,7 @@ namespace LanbeVio.FileOperations.Dtr.Gaeb.Xml
                 Xsd.Element(GAEBTag.COStatus, tgCOStatus, ref item.costatus, true);
             }
             Xsd.Element(GAEBTag.RefDescr, tgRefDescr, ref item.refdescr);
-            Xsd.DoChoice(Xsd.InitChoice(optional: false)
+            Xsd.DoChoice(Xsd.InitChoice(true)
                 .Option(GAEBTag.RefRNo, tgRefItem, ref item.refrno)
                 .Option(GAEBTag.RefPerfNo, tgRefItem, ref item.refperfno));
             // Use duration, its time label and the base item references apply only to a hold-out

@@ -24,11 +24,11 @@ namespace LanbeVio.FileOperations.Dtr.Gaeb.Xml
         public abstract void Create<TYPE>(ref TYPE v) where TYPE : new();
         public abstract void CreateSimple<TYPE>(ref TYPE v);
         public abstract void TestedType<TYPE>(ref TYPE value, refFunc<TYPE> act, testFunc<TYPE> test);
-        public abstract void StringType(ref string s, int maxlen);
+        public abstract void StringType(ref string s, int maxlen = 0);
         public abstract void IntegerType(ref int? i);
         public abstract void PositiveIntegerType(ref uint? i);
         public abstract void NonNegativeIntegerType(ref uint? i);
-        public abstract void DecimalType(ref decimal? d, int stellen, int nachkomma);
+        public abstract void DecimalType(ref decimal? d, int stellen = 0, int nachkomma = 0);
         public abstract void YearMonthType(ref YearMonth dt);
         public abstract void DateType(ref Date d);
         public abstract void TimeType(ref Time t);
@@ -231,7 +231,7 @@ namespace LanbeVio.FileOperations.Dtr.Gaeb.Xml
         public delegate void refFunc<TYPE>(ref TYPE t);
         public delegate void testFunc<TYPE>(TYPE t);
 
-        public ChoiceOptionInfo InitChoice(bool req) => new ChoiceOptionInfo(this, req);
+        public ChoiceOptionInfo InitChoice(bool req = false) => new ChoiceOptionInfo(this, req);
 
         /// <summary>
         /// Returns the 1-based index of the matched option; a required choice with no match is a

@@ -30,7 +30,7 @@ namespace LanbeVio.FileOperations.Dtr.A2063.Def.Export
 					case '\r':
 						break;
 					default:
-						Writer.WriteDataBuffer(c.ToString(), normalize:true);
+						Writer.WriteDataBuffer(c.ToString(), true);
 						break;
 				}
 			}
@@ -41,7 +41,7 @@ namespace LanbeVio.FileOperations.Dtr.A2063.Def.Export
 			Writer.BeginElement(tag);
 			// Indentation and newlines are suppressed so the writer adds no whitespace to the memo
 			// content.
-			using (new XmlWriterNs.PushIndent(Writer,pushNewlines:false))
+			using (new XmlWriterNs.PushIndent(Writer, false))
 			{
 				WriteMemo((string)text);
 				Writer.EndElement(tag);
@@ -50,7 +50,7 @@ namespace LanbeVio.FileOperations.Dtr.A2063.Def.Export
 		
 		protected void ontext_text_type(A2063 tag, LangtextMitLuecken ltext)
 		{
-			using (new XmlWriterNs.PushIndent(Writer, pushNewlines: false))
+			using (new XmlWriterNs.PushIndent(Writer, false))
 			{
 				Writer.BeginElement(tag);
 

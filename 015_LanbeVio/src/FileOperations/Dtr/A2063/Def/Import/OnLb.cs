@@ -236,7 +236,7 @@ public class OnLb : OnTypDef
         // The schema version comes from the file name of the document namespace, not from the file
         // being read. If that name is not recognised, a warning is sent and reading continues with
         // the schema named in the message.
-        Schemaversion = (Schema.Version)Schema.Version.E20090601.InitFromShortDisplay(fileName, out bool bOk);
+        Schemaversion = (Schema.Version)AvaEnumType.InitFromShortDisplay(Schema.Version.E20090601, fileName, out bool bOk);
         if (!bOk)
         {
             Xsd.SendError("Unbekannte Schemaversion", Error.MsgTypeId.Warning,
