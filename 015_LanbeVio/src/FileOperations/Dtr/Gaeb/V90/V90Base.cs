@@ -14,13 +14,47 @@ namespace LanbeVio.FileOperations.Dtr.Gaeb.V90
         public const int T0 = 1000;
         public const int T1 = 1001;
         public const int T9 = 1002;
+        /// <summary>The numeric line types, as tab53 lists them.</summary>
+        public const int ZA00 = 0;
+        public const int ZA01 = 1;
+        public const int ZA02 = 2;
+        public const int ZA03 = 3;
+        public const int ZA04 = 4;
+        public const int ZA06 = 6;
+        public const int ZA07 = 7;
+        public const int ZA08 = 8;
+        public const int ZA10 = 10;
+        public const int ZA11 = 11;
+        public const int ZA12 = 12;
+        public const int ZA20 = 20;
+        public const int ZA21 = 21;
+        public const int ZA22 = 22;
+        public const int ZA23 = 23;
+        public const int ZA24 = 24;
+        public const int ZA25 = 25;
+        public const int ZA26 = 26;
+        public const int ZA27 = 27;
+        public const int ZA28 = 28;
+        public const int ZA30 = 30;
+        public const int ZA31 = 31;
+        public const int ZA32 = 32;
+        public const int ZA33 = 33;
+        public const int ZA34 = 34;
+        public const int ZA35 = 35;
+        public const int ZA41 = 41;
+        public const int ZA42 = 42;
+        public const int ZA45 = 45;
+        public const int ZA46 = 46;
+        public const int ZA47 = 47;
+        public const int ZA79 = 79;
+        public const int ZA99 = 99;
 
         /// <summary>
         /// Table of line types with one flag per data exchange phase (D81 to D86)
         /// Line types: 0; 1; 2; 3; 4; 6; 7; 8; 10; 11; 12; 20; 21; 22; 23; 24; 25; 26; 27; 28; 30; 31; 32; 33; 34; 35; 41; 42; 45; 46; 47; 79; 99; T0; T1; T9
         /// Flags: 0 = Invalid; 1 = Muss; 2 = Kann; 3 = Entfaellt; 4 = Kann Preise
         /// </summary>
-        protected enum ZA_Flag { invalid, muss, kann, entfaellt, kann_preise }
+        protected enum ZA_Flag { invalid, muss, kann, entfaellt, kann_preise, darf = kann }
         /// <summary>
         /// Each array must hold exactly six entries, one per phase in the order D81, D82, D83, D84,
         /// D85, D86, because ZeileErlaubt indexes them 0 to 5. Keys 1000 to 1002 are the values of

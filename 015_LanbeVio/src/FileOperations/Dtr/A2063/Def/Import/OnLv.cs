@@ -66,22 +66,22 @@ namespace LanbeVio.FileOperations.Dtr.A2063.Def.Import
         {
             _ = Xsd.Element(A2063.preiserstellungsverfahren, preiserstellungsverfahren_type, out _, true);
             _ = Xsd.Element_Begin(A2063.positionen, true);
-            _ = Xsd.ComplexType_Begin();
+            Xsd.ComplexType_Begin();
             do
             {
                 LvPositionA2063 lpos = new(PositionsTypA2063.TypPos);
                 _ = Xsd.Element_Begin(A2063.position, true);
                 _ = Xsd.Attrib(A2063.nr, posnrfrei_type, out string nrfrei, true);	        // frei
-                _ = Xsd.ComplexType_Begin();
+                Xsd.ComplexType_Begin();
                 lpos.Nummer.SetFrei(nrfrei);
                 onlv_pos_group(lpos);
-                _ = Xsd.ComplexType_End();
-                _ = Xsd.Element_End(A2063.unknown);
+                Xsd.ComplexType_End();
+                Xsd.Element_End(A2063.unknown);
                 _onlvCb!.OnPosition(Xsd.Progress, lpos, ListLuecken);
 
             } while (Xsd.TestElement(A2063.position));
-            _ = Xsd.ComplexType_End();
-            _ = Xsd.Element_End(A2063.unknown);
+            Xsd.ComplexType_End();
+            Xsd.Element_End(A2063.unknown);
         }
 
         /// <summary>
@@ -91,12 +91,12 @@ namespace LanbeVio.FileOperations.Dtr.A2063.Def.Import
         protected void onlv_list_pos_group(LvPosNummerA2063 ulgPraefix)
         {
             _ = Xsd.Element_Begin(A2063.positionen, true);
-            _ = Xsd.ComplexType_Begin();
+            Xsd.ComplexType_Begin();
             do
             {
                 _ = Xsd.Element_Begin(A2063.grundtextnr, true);
                 _ = Xsd.Attrib(A2063.nr, gtnr_type, out string gtnr, true);
-                _ = Xsd.ComplexType_Begin();
+                Xsd.ComplexType_Begin();
                 switch (Xsd.Choice(true, A2063.ungeteilteposition, A2063.grundtext))
                 {
                     // Undivided positions repeat under the same basic text number. At least one
@@ -111,10 +111,10 @@ namespace LanbeVio.FileOperations.Dtr.A2063.Def.Import
                             lpos.Nummer.Gtnr = gtnr;
                             _ = Xsd.Element_Begin(A2063.ungeteilteposition, true);
                             _ = Xsd.Attrib(A2063.mfv, mfv_optional_type, out lpos.Nummer.Mfv, true);
-                            _ = Xsd.ComplexType_Begin();
+                            Xsd.ComplexType_Begin();
                             onlv_pos_group(lpos);
-                            _ = Xsd.ComplexType_End();
-                            _ = Xsd.Element_End(A2063.unknown);
+                            Xsd.ComplexType_End();
+                            Xsd.Element_End(A2063.unknown);
                             _onlvCb!.OnPosition(Xsd.Progress, lpos, lpos.ListLuecken);
                         } while (Xsd.Element_Begin(A2063.ungeteilteposition, false));
                         break;
@@ -139,20 +139,20 @@ namespace LanbeVio.FileOperations.Dtr.A2063.Def.Import
                             fpos.Nummer = gpos.Nummer;
                             fpos.Nummer.Ftnr = ftnr;
                             _ = Xsd.Attrib(A2063.mfv, mfv_optional_type, out fpos.Nummer.Mfv, true);
-                            _ = Xsd.ComplexType_Begin();
+                            Xsd.ComplexType_Begin();
                             onlv_pos_group(fpos);
-                            _ = Xsd.ComplexType_End();
-                            _ = Xsd.Element_End(A2063.unknown);
+                            Xsd.ComplexType_End();
+                            Xsd.Element_End(A2063.unknown);
                             _onlvCb!.OnPosition(Xsd.Progress, fpos, fpos.ListLuecken);
                         }
                         break;
                 }
-                _ = Xsd.ComplexType_End();
-                _ = Xsd.Element_End(A2063.unknown);
+                Xsd.ComplexType_End();
+                Xsd.Element_End(A2063.unknown);
 
             } while (Xsd.TestElement(A2063.grundtextnr));
-            _ = Xsd.ComplexType_End();
-            _ = Xsd.Element_End(A2063.unknown);
+            Xsd.ComplexType_End();
+            Xsd.Element_End(A2063.unknown);
         }
 
         /// <summary>
@@ -162,7 +162,7 @@ namespace LanbeVio.FileOperations.Dtr.A2063.Def.Import
         protected void onlv_list_ulg_group(LvPosNummerA2063 lgPraefix)
         {
             _ = Xsd.Element_Begin(A2063.ulg_liste, true);
-            _ = Xsd.ComplexType_Begin();
+            Xsd.ComplexType_Begin();
             do
             {
                 ListLuecken = null;
@@ -170,7 +170,7 @@ namespace LanbeVio.FileOperations.Dtr.A2063.Def.Import
                 _ = Xsd.Element_Begin(A2063.ulg, true);
                 ulg.Nummer = lgPraefix;
                 _ = Xsd.Attrib(A2063.nr, ulgnr_type, out ulg.Nummer.Ulg, true);
-                _ = Xsd.ComplexType_Begin();
+                Xsd.ComplexType_Begin();
                 _ = Xsd.Group(A2063.ulg_eigenschaften, lv_ulg_type, ulg, true);
                 _onlvCb!.OnPosition(Xsd.Progress, ulg, ListLuecken);
                 onlv_list_pos_group(ulg.Nummer);
@@ -178,11 +178,11 @@ namespace LanbeVio.FileOperations.Dtr.A2063.Def.Import
                 // possibly null.
                 _ = Xsd.Element(A2063.ulg_summe, gruppensumme_type, out GruppenSummeTypeA2063? summe, false);
                 _onlvCb!.OnUlgSumme(ulg, summe);
-                _ = Xsd.ComplexType_End();
-                _ = Xsd.Element_End(A2063.unknown);
+                Xsd.ComplexType_End();
+                Xsd.Element_End(A2063.unknown);
             } while (Xsd.TestElement(A2063.ulg));
-            _ = Xsd.ComplexType_End();
-            _ = Xsd.Element_End(A2063.unknown);
+            Xsd.ComplexType_End();
+            Xsd.Element_End(A2063.unknown);
         }
 
         /// <summary>
@@ -196,7 +196,7 @@ namespace LanbeVio.FileOperations.Dtr.A2063.Def.Import
             _onlvCb!.OnLbKenndaten(ogPraefix, lb, elb, pos, pv);
 
             _ = Xsd.Element_Begin(A2063.lg_liste, true);
-            _ = Xsd.ComplexType_Begin();
+            Xsd.ComplexType_Begin();
             do
             {
                 ListLuecken = null;
@@ -206,17 +206,17 @@ namespace LanbeVio.FileOperations.Dtr.A2063.Def.Import
                 // own part, so deeper levels carry the full path.
                 lg.Nummer = ogPraefix;
                 _ = Xsd.Attrib(A2063.nr, lgnr_type, out lg.Nummer.Lg, true);
-                _ = Xsd.ComplexType_Begin();
+                Xsd.ComplexType_Begin();
                 _ = Xsd.Group(A2063.lg_eigenschaften, lv_lg_type, lg, true);
                 _onlvCb!.OnPosition(Xsd.Progress, lg, ListLuecken);
                 onlv_list_ulg_group(lg.Nummer);
                 _ = Xsd.Element(A2063.lg_summe, gruppensumme_type, out GruppenSummeTypeA2063? summe, false);
                 _onlvCb!.OnLgSumme(lg, summe);
-                _ = Xsd.ComplexType_End();
-                _ = Xsd.Element_End(A2063.unknown);
+                Xsd.ComplexType_End();
+                Xsd.Element_End(A2063.unknown);
             } while (Xsd.TestElement(A2063.lg));
-            _ = Xsd.ComplexType_End();
-            _ = Xsd.Element_End(A2063.unknown);
+            Xsd.ComplexType_End();
+            Xsd.Element_End(A2063.unknown);
         }
 
         /// <summary>
@@ -226,7 +226,7 @@ namespace LanbeVio.FileOperations.Dtr.A2063.Def.Import
         protected void onlv_list_og_group(LvPosNummerA2063 hgPraefix)
         {
             _ = Xsd.Element_Begin(A2063.og_liste, true);
-            _ = Xsd.ComplexType_Begin();
+            Xsd.ComplexType_Begin();
             do
             {
                 ListLuecken = null;
@@ -234,17 +234,17 @@ namespace LanbeVio.FileOperations.Dtr.A2063.Def.Import
                 _ = Xsd.Element_Begin(A2063.og, true);
                 og.Nummer = hgPraefix;
                 _ = Xsd.Attrib(A2063.nr, ognr_type, out og.Nummer.Og, true);
-                _ = Xsd.ComplexType_Begin();
+                Xsd.ComplexType_Begin();
                 _ = Xsd.Group(A2063.og_eigenschaften, lv_og_type, og, true);
                 _onlvCb!.OnPosition(Xsd.Progress, og, ListLuecken);
                 onlv_list_lg_group(og.Nummer);
                 _ = Xsd.Element(A2063.og_summe, gruppensumme_type, out GruppenSummeTypeA2063? summe, false);
                 _onlvCb!.OnOgSumme(og, summe);
-                _ = Xsd.ComplexType_End();
-                _ = Xsd.Element_End(A2063.unknown);
+                Xsd.ComplexType_End();
+                Xsd.Element_End(A2063.unknown);
             } while (Xsd.TestElement(A2063.og));
-            _ = Xsd.ComplexType_End();
-            _ = Xsd.Element_End(A2063.unknown);
+            Xsd.ComplexType_End();
+            Xsd.Element_End(A2063.unknown);
         }
 
         /// <summary>
@@ -254,24 +254,24 @@ namespace LanbeVio.FileOperations.Dtr.A2063.Def.Import
         protected void onlv_list_hg_group()
         {
             _ = Xsd.Element_Begin(A2063.hg_liste, true);
-            _ = Xsd.ComplexType_Begin();
+            Xsd.ComplexType_Begin();
             do
             {
                 ListLuecken = null;
                 LvPositionA2063 hg = new(PositionsTypA2063.TypHg);            // typ
                 _ = Xsd.Element_Begin(A2063.hg, true);
                 _ = Xsd.Attrib(A2063.nr, hgnr_type, out hg.Nummer.Hg, true);
-                _ = Xsd.ComplexType_Begin();
+                Xsd.ComplexType_Begin();
                 _ = Xsd.Group(A2063.hg_eigenschaften, lv_hg_type, hg, true);
                 _onlvCb!.OnPosition(Xsd.Progress, hg, ListLuecken);
                 onlv_list_og_group(hg.Nummer);
                 _ = Xsd.Element(A2063.hg_summe, gruppensumme_type, out GruppenSummeTypeA2063? summe, false);
                 _onlvCb!.OnHgSumme(hg, summe);
-                _ = Xsd.ComplexType_End();
-                _ = Xsd.Element_End(A2063.unknown);
+                Xsd.ComplexType_End();
+                Xsd.Element_End(A2063.unknown);
             } while (Xsd.TestElement(A2063.hg));
-            _ = Xsd.ComplexType_End();
-            _ = Xsd.Element_End(A2063.unknown);
+            Xsd.ComplexType_End();
+            Xsd.Element_End(A2063.unknown);
         }
 
         /// <summary>
@@ -287,31 +287,31 @@ namespace LanbeVio.FileOperations.Dtr.A2063.Def.Import
                 // The receiver learns the structure type before any position arrives.
                 case 1:     // hierarchisch HG
                     _onlvCb!.OnGliederung(LvGliederungA2063.GldHg);
-                    _ = Xsd.ComplexType_Begin();
+                    Xsd.ComplexType_Begin();
                     onlv_list_hg_group();
-                    _ = Xsd.ComplexType_End();
-                    _ = Xsd.Element_End(A2063.unknown);
+                    Xsd.ComplexType_End();
+                    Xsd.Element_End(A2063.unknown);
                     break;
                 case 2:     // hierarchisch OG
                     _onlvCb!.OnGliederung(LvGliederungA2063.GldOg);
-                    _ = Xsd.ComplexType_Begin();
+                    Xsd.ComplexType_Begin();
                     onlv_list_og_group(posNr);
-                    _ = Xsd.ComplexType_End();
-                    _ = Xsd.Element_End(A2063.unknown);
+                    Xsd.ComplexType_End();
+                    Xsd.Element_End(A2063.unknown);
                     break;
                 case 3:     // hierarchisch LG
                     _onlvCb!.OnGliederung(LvGliederungA2063.GldLg);
-                    _ = Xsd.ComplexType_Begin();
+                    Xsd.ComplexType_Begin();
                     onlv_list_lg_group(posNr);
-                    _ = Xsd.ComplexType_End();
-                    _ = Xsd.Element_End(A2063.unknown);
+                    Xsd.ComplexType_End();
+                    Xsd.Element_End(A2063.unknown);
                     break;
                 case 4:     // posfrei
                     _onlvCb!.OnGliederung(LvGliederungA2063.GldFrei);
-                    _ = Xsd.ComplexType_Begin();
+                    Xsd.ComplexType_Begin();
                     onlv_list_posfrei_group();
-                    _ = Xsd.ComplexType_End();
-                    _ = Xsd.Element_End(A2063.unknown);
+                    Xsd.ComplexType_End();
+                    Xsd.Element_End(A2063.unknown);
                     break;
             }
             if (Xsd.Element(A2063.lv_summe, gruppensumme_type, out GruppenSummeTypeA2063? summe, false))
@@ -376,13 +376,13 @@ namespace LanbeVio.FileOperations.Dtr.A2063.Def.Import
         /// </summary>
         private void DoRest(LvKenndatenA2063 kd, Action<LvKenndatenA2063> procKenndaten)
         {
-            _ = Xsd.ComplexType_Begin();
+            Xsd.ComplexType_Begin();
             _ = Xsd.Group(A2063.kenndaten, procKenndaten, kd, true);
             kd.ZaList = abrechnungs_lv_zusatzangebote();
             _onlvCb!.OnKenndaten(kd);
             onlv_body_group();
-            _ = Xsd.ComplexType_End();
-            _ = Xsd.Element_End(A2063.unknown);
+            Xsd.ComplexType_End();
+            Xsd.Element_End(A2063.unknown);
         }
 
         /// <summary>
@@ -396,24 +396,24 @@ namespace LanbeVio.FileOperations.Dtr.A2063.Def.Import
             if (Xsd.Element_Begin(A2063.zusatzangebote, false))
             {
                 zazs = [];
-                _ = Xsd.ComplexType_Begin();
+                Xsd.ComplexType_Begin();
                 while (Xsd.Element_Begin(A2063.zusatzangebot, false))
                 {
                     ZusatzAngebotA2063 za = new();
                     _ = Xsd.Attrib(A2063.zusatzangebotslvnummer, zusatzangebotslvnummer_type, out za.zusatzangebotslvnummer, true);
-                    _ = Xsd.ComplexType_Begin();
+                    Xsd.ComplexType_Begin();
                     _ = Xsd.Element_Begin(A2063.kenndaten, true);
-                    _ = Xsd.ComplexType_Begin();
+                    Xsd.ComplexType_Begin();
                     _ = Xsd.Element(A2063.lvbezeichnung, text60_type, out za.lvbezeichnung, true);
                     _ = Xsd.Element(A2063.bearbeitungsstand, datum_type, out za.bearbeitungsstand, false);
-                    _ = Xsd.ComplexType_End();
-                    _ = Xsd.Element_End(A2063.unknown);
-                    _ = Xsd.ComplexType_End();
-                    _ = Xsd.Element_End(A2063.unknown);
+                    Xsd.ComplexType_End();
+                    Xsd.Element_End(A2063.unknown);
+                    Xsd.ComplexType_End();
+                    Xsd.Element_End(A2063.unknown);
                     zazs.Add(za);
                 }
-                _ = Xsd.ComplexType_End();
-                _ = Xsd.Element_End(A2063.unknown);
+                Xsd.ComplexType_End();
+                Xsd.Element_End(A2063.unknown);
             }
             return zazs;
         }
@@ -432,7 +432,7 @@ namespace LanbeVio.FileOperations.Dtr.A2063.Def.Import
                 {
                     Xsd.SendError("Unbekannte Schemaversion", MsgTypeId.Warning, "Datenträger wird mit Schema {0} interpretiert! (Angegeben {1})", Schema.Version.E20090601.ShortDisplay, ns);
                 }
-                _ = Xsd.ComplexType_Begin();
+                Xsd.ComplexType_Begin();
                 MetadatenA2063 md = new();
                 metadaten_group(md);
                 _onlvCb!.OnMetadaten(md);
@@ -493,8 +493,8 @@ namespace LanbeVio.FileOperations.Dtr.A2063.Def.Import
                         DoRest(kd, lv_kenndaten_vertragsanpassungslv_type);
                         break;
                 }
-                _ = Xsd.ComplexType_End();
-                _ = Xsd.Element_End(A2063.unknown);
+                Xsd.ComplexType_End();
+                Xsd.Element_End(A2063.unknown);
                 return true;
             }
             else
@@ -513,40 +513,40 @@ namespace LanbeVio.FileOperations.Dtr.A2063.Def.Import
             if (Xsd.Element_Begin(A2063.variantenzusammenstellungstabelle, false))
             {
                 List<VarianteA2063> listVar = [];
-                _ = Xsd.ComplexType_Begin();
+                Xsd.ComplexType_Begin();
                 do
                 {
                     VarianteA2063 var = new();
                     _ = Xsd.Element_Begin(A2063.variantenzusammenstellung, true);
                     _ = Xsd.Attrib(A2063.nr, variantenzusammenstellungsnummer_type, out var.Nr, true);
-                    _ = Xsd.ComplexType_Begin();
+                    Xsd.ComplexType_Begin();
                     _ = Xsd.Element(A2063.bezeichnung, text60_type, out var.Bezeichnung, true);
                     _ = Xsd.Element_Begin(A2063.zuordnungen, true);
-                    _ = Xsd.ComplexType_Begin();
+                    Xsd.ComplexType_Begin();
                     var.ListVarZz = [];
                     do
                     {
                         VarianteA2063.VarZz varzz = new();
                         _ = Xsd.Element_Begin(A2063.zuordnung, true);
                         _ = Xsd.Attrib(A2063.zz, zuordnungskennzeichen_type, out varzz.Zz, true);
-                        _ = Xsd.ComplexType_Begin();
+                        Xsd.ComplexType_Begin();
                         _ = Xsd.Element(A2063.variantennummer, variantennummer_type, out varzz.Variante, true);
-                        _ = Xsd.ComplexType_End();
-                        _ = Xsd.Element_End(A2063.unknown);
+                        Xsd.ComplexType_End();
+                        Xsd.Element_End(A2063.unknown);
                         var.ListVarZz.Add(varzz);
                     } while (Xsd.TestElement(A2063.zuordnung));
-                    _ = Xsd.ComplexType_End();
-                    _ = Xsd.Element_End(A2063.unknown);
+                    Xsd.ComplexType_End();
+                    Xsd.Element_End(A2063.unknown);
                     // Summe is cleared first so that an absent optional total leaves null rather
                     // than a value from an earlier state.
                     var.Summe = null;
                     _ = Xsd.Element(A2063.gesamtsumme, gesamtsumme_type, out var.Summe, false);
-                    _ = Xsd.ComplexType_End();
-                    _ = Xsd.Element_End(A2063.unknown);
+                    Xsd.ComplexType_End();
+                    Xsd.Element_End(A2063.unknown);
                     listVar.Add(var);
                 } while (Xsd.TestElement(A2063.variantenzusammenstellung));
-                _ = Xsd.ComplexType_End();
-                _ = Xsd.Element_End(A2063.unknown);
+                Xsd.ComplexType_End();
+                Xsd.Element_End(A2063.unknown);
                 _onlvCb!.OnVariante(listVar);
             }
         }
@@ -560,13 +560,13 @@ namespace LanbeVio.FileOperations.Dtr.A2063.Def.Import
             if (Xsd.Element_Begin(A2063.teilangebotssummen, false))
             {
                 List<TeilAngebotA2063> listTa = [];
-                _ = Xsd.ComplexType_Begin();
+                Xsd.ComplexType_Begin();
                 do
                 {
                     TeilAngebotA2063 te = new();
                     _ = Xsd.Element_Begin(A2063.teilangebot, true);
                     _ = Xsd.Attrib(A2063.teilangebotskennzeichen, teilangebotskennzeichen_type, out te.Kennzeichen, true);
-                    _ = Xsd.ComplexType_Begin();
+                    Xsd.ComplexType_Begin();
                     // The partial offer name is required from this schema onward and absent before
                     // it.
                     if (Schemaversion >= Schema.Version.E20150715)
@@ -583,7 +583,7 @@ namespace LanbeVio.FileOperations.Dtr.A2063.Def.Import
                             // after Choice opened it.
                             case 1:
                                 te.Angeboten = false;
-                                _ = Xsd.Element_End(A2063.unknown);
+                                Xsd.Element_End(A2063.unknown);
                                 break;
                             case 2:
                                 te.Angeboten = true;
@@ -594,30 +594,30 @@ namespace LanbeVio.FileOperations.Dtr.A2063.Def.Import
                                 if (Xsd.Element_Begin(A2063.variantenzusammenstellungen, false))
                                 {
                                     te.ListVarSum = [];
-                                    _ = Xsd.ComplexType_Begin();
+                                    Xsd.ComplexType_Begin();
                                     do
                                     {
                                         TeilAngebotA2063.VarSumme vs = new();
                                         _ = Xsd.Element_Begin(A2063.summevariantenzusammenstellung, true);
                                         _ = Xsd.Attrib(A2063.nr, variantenzusammenstellungsnummer_type, out vs.Variante, true);
-                                        _ = Xsd.ComplexType_Begin();
+                                        Xsd.ComplexType_Begin();
                                         _ = Xsd.Element(A2063.summenormalausfuehrung, gesamtsumme_type, out vs.Summe, true);
-                                        _ = Xsd.ComplexType_End();
-                                        _ = Xsd.Element_End(A2063.unknown);
+                                        Xsd.ComplexType_End();
+                                        Xsd.Element_End(A2063.unknown);
                                         te.ListVarSum.Add(vs);
                                     } while (Xsd.TestElement(A2063.summevariantenzusammenstellung));
-                                    _ = Xsd.ComplexType_End();
-                                    _ = Xsd.Element_End(A2063.unknown);
+                                    Xsd.ComplexType_End();
+                                    Xsd.Element_End(A2063.unknown);
                                 }
                                 break;
                         }
                     }
-                    _ = Xsd.ComplexType_End();
-                    _ = Xsd.Element_End(A2063.unknown);
+                    Xsd.ComplexType_End();
+                    Xsd.Element_End(A2063.unknown);
                     listTa.Add(te);
                 } while (Xsd.TestElement(A2063.teilangebot));
-                _ = Xsd.ComplexType_End();
-                _ = Xsd.Element_End(A2063.unknown);
+                Xsd.ComplexType_End();
+                Xsd.Element_End(A2063.unknown);
                 _onlvCb!.OnTeilangebot(listTa);
             }
         }
@@ -632,38 +632,38 @@ namespace LanbeVio.FileOperations.Dtr.A2063.Def.Import
             if (Xsd.Element_Begin(A2063.zztabelle, false))
             {
                 listZz = [];
-                _ = Xsd.ComplexType_Begin();
+                Xsd.ComplexType_Begin();
                 while (Xsd.Element_Begin(A2063.zzgruppe, false))
                 {
                     ZzGruppeA2063 g = new();
                     _ = Xsd.Attrib(A2063.nr, zuordnungskennzeichen_type, out g.Zz, true);
-                    _ = Xsd.ComplexType_Begin();
+                    Xsd.ComplexType_Begin();
                     _ = Xsd.Element(A2063.bezeichnung, zuordnungskennzeichenbezeichnung_type, out g.Bezeichnung, false);
                     // A null variant list means the group had no variants element at all.
                     g.ListVar = null;
                     if (Xsd.Element_Begin(A2063.varianten, false))
                     {
                         g.ListVar = [];
-                        _ = Xsd.ComplexType_Begin();
+                        Xsd.ComplexType_Begin();
                         while (Xsd.Element_Begin(A2063.variante, false))
                         {
                             ZzGruppeA2063.VarBez v = new();
                             _ = Xsd.Attrib(A2063.nr, variantennummer_type, out v.Nummer, true);
-                            _ = Xsd.ComplexType_Begin();
+                            Xsd.ComplexType_Begin();
                             _ = Xsd.Element(A2063.bezeichnung, variantenbezeichnung_type, out v.Bezeichnung, false);
-                            _ = Xsd.ComplexType_End();
-                            _ = Xsd.Element_End(A2063.unknown);
+                            Xsd.ComplexType_End();
+                            Xsd.Element_End(A2063.unknown);
                             g.ListVar.Add(v);
                         }
-                        _ = Xsd.ComplexType_End();
-                        _ = Xsd.Element_End(A2063.unknown);
+                        Xsd.ComplexType_End();
+                        Xsd.Element_End(A2063.unknown);
                     }
-                    _ = Xsd.ComplexType_End();
-                    _ = Xsd.Element_End(A2063.unknown);
+                    Xsd.ComplexType_End();
+                    Xsd.Element_End(A2063.unknown);
                     listZz.Add(g);
                 }
-                _ = Xsd.ComplexType_End();
-                _ = Xsd.Element_End(A2063.unknown);
+                Xsd.ComplexType_End();
+                Xsd.Element_End(A2063.unknown);
             }
             return listZz;
         }
