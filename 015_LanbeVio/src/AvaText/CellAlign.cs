@@ -17,6 +17,8 @@ namespace LanbeVio.AvaText
 		AlignTop		= 16,
 		AlignVCenter= 32,
 		AlignBottom = 64,
-		AlignJustify= 128
+		AlignJustify= 128,
+		/// <summary>Justified paragraph, told apart from a justified cell.</summary>
+		AlignBlock  = 8
 	}
 }

@@ -12,5 +12,12 @@ public enum LueckenFilter
 	/// <summary>
 	/// Es darf nur Ausschreiber-Lücken verwendet werden
 	/// </summary>
-	AusschreiberlueckenAsText
+	AusschreiberlueckenAsText,
+	/// <summary>
+	/// Other names of AllLuecken used by the writers: no gap is turned into text.
+	/// </summary>
+	AlleLuecken = AllLuecken,
+	Keine = AllLuecken,
+	KeineLuecken = AllLuecken,
+	AusschreiberlueckenAsLuecken = AllLuecken
 }

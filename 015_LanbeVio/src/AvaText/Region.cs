@@ -793,6 +793,11 @@ public struct Border
     public const int iRight = 1;
     public const int iTop = 2;
     public const int iBottom = 3;
+    /// <summary>The directions under the names the writers use.</summary>
+    public static class Side
+    {
+        public const int Left = iLeft, Right = iRight, Top = iTop, Bottom = iBottom;
+    }
     public int? left;
     public int? right;
     public int? top;

@@ -1,6 +1,9 @@
 using LanbeVio.AvaText.Tree;
 using Image = LanbeVio.AvaText.Tree.Image;
 using Region = LanbeVio.AvaText.Tree.Region;
+using LueckenType = LanbeVio.DataTypes.Pos.Text.Luecke.LueckenType;
+using Def = LanbeVio.FileOperations.Dtr.Gaeb.Def;
+using A2063 = LanbeVio.FileOperations.Dtr.A2063;
 using LanbeVio.DataTypes.Error;
 using LanbeVio.DataTypes.Pos.Text;
 using LanbeVio.DataTypes.Pos.Text.Image;
@@ -533,12 +536,12 @@ namespace LanbeVio.AvaText.Gaeb
 						{
 							marklbl = _lueckenindex++
 						};
-						if (l.LType == Luecke.LueckenType.Al || l.LType == Luecke.LueckenType.Rw)
+						if (l.LType == LueckenType.Al || l.LType == LueckenType.Rw)
 						{
 							_hatAl = true;
 							cm.kind = Def.AttKind.Owner;
 						}
-						else if (l.LType == Luecke.LueckenType.Ab)
+						else if (l.LType == LueckenType.Ab)
 						{
 							// An Ab gap counts as the owner's if it already has content and as the
 							// bidder's if it is empty.
@@ -553,7 +556,7 @@ namespace LanbeVio.AvaText.Gaeb
 								cm.kind = Def.AttKind.Bidder;
 							}
 						}
-						else if (l.LType == Luecke.LueckenType.Bl || l.LType == Luecke.LueckenType.Bo)
+						else if (l.LType == LueckenType.Bl || l.LType == LueckenType.Bo)
 						{
 							_hatBl = true;
 							cm.kind = Def.AttKind.Bidder;

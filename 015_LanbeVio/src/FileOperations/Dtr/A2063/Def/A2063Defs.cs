@@ -785,6 +785,8 @@ namespace LanbeVio.FileOperations.Dtr.A2063.Def
 		Abrechnung,
 		Zusatzangebot,
 		Vertragsanpassung,
+		Preisspiegel,
+		AngebotDritter,
 	}
 
 	#endregion
@@ -798,6 +800,9 @@ namespace LanbeVio.FileOperations.Dtr.A2063.Def
 		GldOg,
 		GldLg,
 		GldFrei,
+		/// <summary>Other names: the free structure, and the unset one that reads as GldHg.</summary>
+		GldFg = GldFrei,
+		GldUnbekannt = GldHg,
 	}
 	#endregion
 	#region KorrekturartA2063
@@ -809,6 +814,7 @@ namespace LanbeVio.FileOperations.Dtr.A2063.Def
 		NichtGesetzt,
 		Ergaenzt,
 		Gestrichen,
+		None = NichtGesetzt,
 	}
 	#endregion
 	#region EK_GliederungsSystemArt

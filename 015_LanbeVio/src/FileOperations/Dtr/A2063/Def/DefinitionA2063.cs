@@ -377,7 +377,10 @@ namespace LanbeVio.FileOperations.Dtr.A2063.Def;
 		public enum ZnArt
         {
             AufSummen,
-			AufPreisAnteile
+			AufPreisAnteile,
+			/// <summary>Relative (percent) discounts go on the price shares, absolute ones on the sums.</summary>
+			relativ = AufPreisAnteile,
+			absolut = AufSummen
 		}
 
 		/// <summary>

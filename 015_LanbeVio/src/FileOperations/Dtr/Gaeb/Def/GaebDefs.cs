@@ -71,6 +71,11 @@ namespace LanbeVio.FileOperations.Dtr.Gaeb.Def
 		D98, // zugferd
 		D89B, // zur Gutschrift, CII
 		D99, // hybride Rechnungen
+		// phases of the older 3.1 layouts, read and written by the 3.1 branches of the XML File
+		E82,
+		E84,
+		n83Dp84,
+		n83Dp84P,
 	}
 
 	#endregion

@@ -32,7 +32,8 @@ namespace LanbeVio.FileOperations.Dtr.Gaeb.Def
 	public enum AttKind
 	{
 		Bidder,
-		Owner
+		Owner,
+		Default = Bidder
 	}
 	#endregion
 	////////////////////////////////////////////////////////////////////////////////

@@ -296,6 +296,7 @@ namespace LanbeVio.FileOperations.Dtr.Gaeb.Xml
         /// </summary>
         image,
         Image,
+        image31 = Image,
         image_gif,
         image_jpeg,
         image_png,

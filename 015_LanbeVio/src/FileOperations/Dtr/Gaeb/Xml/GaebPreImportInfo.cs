@@ -95,7 +95,7 @@ namespace LanbeVio.FileOperations.Dtr.Gaeb.Xml
                 // The cheap length and timestamp checks run first; the full hash is only computed
                 // when they match.
                 if (stream.Length != Length ||
-                    File.GetLastWriteTimeUtc(FilePath) != LastWriteTimeUtc ||
+                    System.IO.File.GetLastWriteTimeUtc(FilePath) != LastWriteTimeUtc ||
                     ComputeFingerprint(stream, cancellationToken) != Fingerprint)
                 {
                     stream.Dispose();

@@ -18,7 +18,7 @@ namespace LanbeVio.FileOperations.Dtr.Gaeb.Xml
             {
                 using var input = new FileStream(path, FileMode.Open, FileAccess.Read, FileShare.Read);
                 info.Length = input.Length;
-                info.LastWriteTimeUtc = File.GetLastWriteTimeUtc(path);
+                info.LastWriteTimeUtc = System.IO.File.GetLastWriteTimeUtc(path);
                 // The fingerprint reads the stream, so the position must go back to zero before
                 // the XML reader starts.
                 info.Fingerprint = GaebPreImportInfo.ComputeFingerprint(input, errors.Ct);

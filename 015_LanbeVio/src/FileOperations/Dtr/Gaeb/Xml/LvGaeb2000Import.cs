@@ -23,13 +23,13 @@ public class LvGaeb2000Import : LvGaebXmlImport
     // The file is first read as ANSI; a declared charset aborts reading with GaebEncodingChanged.
     try
     {
-      using StreamReader sr = new(path, ReaderWriter.CharsetToEncoding(Charset.ANSI));
-      Gaeb = Reader.ReadGAEB2000(sr, Ae);
+      using StreamReader sr = new(path, V2000.ReaderWriter.CharsetToEncoding(Charset.ANSI));
+      Gaeb = V2000.Reader.ReadGAEB2000(sr, Ae);
     }
-    catch (ReaderWriter.GaebEncodingChanged ex)
+    catch (V2000.ReaderWriter.GaebEncodingChanged ex)
     {
       using StreamReader sr = new(path, ex.encoding);
-      Gaeb = Reader.ReadGAEB2000(sr, Ae);
+      Gaeb = V2000.Reader.ReadGAEB2000(sr, Ae);
     }
 
     // Renumbering runs after whichever read succeeded.
