@@ -6,6 +6,16 @@ using LanbeVio.DataTypes.Mb;
 namespace LanbeVio.FileOperations.AvaXml
 {
     /// <summary>
+    /// Results of the readers' Init and Load: 0 success, 1 malformed XML, 2 the file could not be read.
+    /// </summary>
+    public enum ResultId
+    {
+        Success = 0,
+        Error = 1,
+        Fatal = 2
+    }
+
+    /// <summary>
     /// XSD reader that names elements and attributes by enum tokens: the token table Tt turns each
     /// token into its tag name, which the string members of XsdReader then match. Base of
     /// A2063Reader; the GAEB XML reader uses it directly.

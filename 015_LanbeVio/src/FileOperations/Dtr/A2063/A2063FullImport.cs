@@ -21,6 +21,7 @@ using LanbeVio.Logics.Calculations;
 using LanbeVio.Logics.Parser;
 using Application = System.Windows.Forms.Application;
 using MessageBox = DevExpress.XtraEditors.XtraMessageBox;
+using Menge = LanbeVio.DataTypes.Pos.Menge;
 
 namespace LanbeVio.FileOperations.Dtr.A2063
 {

@@ -23,6 +23,7 @@ using static LanbeVio.FileOperations.Dtr.A2063.Def.RechnungsInhaltA2063;
 using LanbeVio.Logics;
 using static LanbeVio.Logics.Calculations.CalcEnums;
 using LanbeVio.Logics.Parser;
+using SydanixLicense = LanbeVio.Licensing.AccessControlClass.LizenzMode;
 
 namespace LanbeVio.FileOperations.Dtr.A2063
 {

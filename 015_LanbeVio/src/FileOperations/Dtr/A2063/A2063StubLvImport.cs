@@ -61,7 +61,7 @@ public class A2063StubLvImport : IImportLv
 
 		// Reading a file created by a non-commercial licence is refused outright when the
 		// commercial licence is in use, and the whole import stops.
-		if (_project.MetaDaten.ProgramSystem.IsByNonCommercialLicense() && _ip.License == NutzerLicense.Kommerziell)
+		if (Helper.IsByNonCommercialLicense(_project.MetaDaten.ProgramSystem) && _ip.License == LanbeVio.Licensing.AccessControlClass.LizenzMode.Kommerziell)
 			throw new InvalidOperationException("Datenträger wurde mit einer nicht-kommerziellen Version von Sydanix-AVA erstellt und kann nicht in die Vollversion eingelesen werden, kontaktieren Sie den Kundendienst!");
 
 		_ip.ShortInfo.FromMetadata(md);

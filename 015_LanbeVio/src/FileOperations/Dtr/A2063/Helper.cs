@@ -37,6 +37,7 @@ using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Text;
+using Angebot = LanbeVio.DataTypes.Preis.Angebot;
 
 namespace LanbeVio.FileOperations.Dtr.A2063;
 

@@ -7,6 +7,7 @@ using LanbeVio.DataTypes.Project;
 using LanbeVio.FileOperations.Dtr.A2063.Def;
 using LanbeVio.FileOperations.Dtr.A2063.Def.Import;
 using LanbeVio.Logics;
+using LanbeVio.FileOperations.AvaXml;
 
 
 namespace LanbeVio.FileOperations.Dtr.A2063

@@ -4,6 +4,7 @@ using LanbeVio.DataTypes;
 using LanbeVio.DataTypes.Error;
 using LanbeVio.FileOperations.Dtr.A2063.Def;
 using LanbeVio.FileOperations.Dtr.A2063.Def.Import;
+using LanbeVio.FileOperations.AvaXml;
 
 namespace LanbeVio.FileOperations.Dtr.A2063
 {

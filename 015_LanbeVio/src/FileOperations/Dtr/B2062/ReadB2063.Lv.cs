@@ -25,6 +25,7 @@ using DataTypes.Error;
 using Config;
 using static Logics.LogicPos;
 using Error = LanbeVio.DataTypes.Error;
+using Logics;
 
 public class ReadB2063Lv : B20622063Reader
 {

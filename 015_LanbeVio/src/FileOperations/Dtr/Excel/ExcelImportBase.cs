@@ -15,6 +15,7 @@ using LanbeVio.DataTypes.Pos.Enums;
 using LanbeVio.DataTypes.Pos.Text;
 using LanbeVio.Logics;
 using LanbeVio.Logics.Excel;
+using Preis = LanbeVio.DataTypes.Preis;
 
 namespace LanbeVio.FileOperations.Dtr.Excel;
 

@@ -15,6 +15,7 @@ using LanbeVio.DataTypes.Project.Spiegel;
 using LanbeVio.Logics.Calculations;
 using static LanbeVio.Logics.Calculations.CalcEnums;
 using LanbeVio.Logics.Parser;
+using System.Text.Json;
 
 namespace LanbeVio.FileOperations.Dtr.Internal
 {

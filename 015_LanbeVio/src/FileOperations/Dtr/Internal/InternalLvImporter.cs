@@ -182,7 +182,7 @@ namespace LanbeVio.FileOperations.Dtr.Internal
         {
             // Read-only mode applies only to a file-based import in working mode with a licence
             // result other than Ok; an ABX-only import keeps _licenseMode at its default.
-            if (Dc.AccessControl.ProgramMode == ProgramMode.Working &&
+            if (Dc.AccessControl.ProgramMode == LizenzMode.Vollversion &&
                 _licenseMode != LizenzMode.Ok &&
                 !string.IsNullOrEmpty(ImportParams.FilePath))
                 Dc.ReadOnlyMode = true;

@@ -6,6 +6,7 @@ using LanbeVio.DataTypes.Pos.Text.Image;
 using LanbeVio.DataTypes.Pos.Text.Luecke;
 using System;
 using System.Collections.Generic;
+using KennwertParameter = LanbeVio.DataTypes.Pos.Text.KennwertParameter;
 
 namespace LanbeVio.FileOperations.Dtr.A2063.Def.Export {
     /// <summary>
