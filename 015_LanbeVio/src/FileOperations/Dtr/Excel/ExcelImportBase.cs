@@ -15,6 +15,7 @@ using LanbeVio.DataTypes.Pos.Enums;
 using LanbeVio.DataTypes.Pos.Text;
 using LanbeVio.Logics;
 using LanbeVio.Logics.Excel;
+using Preis = LanbeVio.DataTypes.Preis;
 
 namespace LanbeVio.FileOperations.Dtr.Excel;
 
@@ -382,8 +383,8 @@ public partial class ExcelImportBase
     return FormattedExcelStringToEinheit(GetColumnString(dr, col));
   }
 
-  [GeneratedRegex(@"[^0-9\.,]+")]
-  private static partial Regex NumberString();
+  private static readonly Regex _numberString = new(@"[^0-9\.,]+");
+  private static Regex NumberString() => _numberString;
 
   /// <summary>
   /// Takes the first run of digits and separators, so "ca. 12,5 m2" gives 12,5. Empty or digitless
@@ -415,7 +416,7 @@ public partial class ExcelImportBase
       : ConvertUtils.StringToDecimalInternal(numberString);
   }
 
-  private static readonly SearchValues<char> SearchValues = System.Buffers.SearchValues.Create("0123456789".AsSpan());
+  private static readonly char[] SearchValues = "0123456789".ToCharArray();
   /// <summary>
   /// The unit is whatever follows the last digit, so "12,5 m" gives " m"; text without digits is
   /// the unit as a whole, and text ending in a digit gives an empty unit.

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using AccessControlClass;
+using static LanbeVio.Licensing.AccessControlClass;
 using LanbeVio.DataTypes.Error;
 using LanbeVio.DataTypes.Project.Kenndaten;
 using LanbeVio.FileOperations.Access;
@@ -96,7 +96,7 @@ namespace LanbeVio.FileOperations.Dtr.Internal
                 // The config is read from the staged copy, so it always comes from the staging
                 // folder and never from the source folder.
                 PrjConfig = FileLoader.LoadProjectConfig(
-                    Path.Combine(_staging.FullName, sourceBaseName + ".cpt"), Ae, minimalLoad: true);
+                    Path.Combine(_staging.FullName, sourceBaseName + ".cpt"), Ae);
                 // AvaProjectPath is emptied because the project now lives in the staging folder,
                 // not at its source location.
                 Project.Id = new ProjectName(_projectId) { AvaProjectPath = "" };
@@ -182,7 +182,7 @@ namespace LanbeVio.FileOperations.Dtr.Internal
         {
             // Read-only mode applies only to a file-based import in working mode with a licence
             // result other than Ok; an ABX-only import keeps _licenseMode at its default.
-            if (Dc.AccessControl.ProgramMode == ProgramMode.Working &&
+            if (Dc.AccessControl.ProgramMode == LizenzMode.Vollversion &&
                 _licenseMode != LizenzMode.Ok &&
                 !string.IsNullOrEmpty(ImportParams.FilePath))
                 Dc.ReadOnlyMode = true;
