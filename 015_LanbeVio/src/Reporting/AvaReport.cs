@@ -4,7 +4,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Reflection;
 using LanbeVio.Config.Datatypes;
-using LanbeVio.Config.Datatypes.PrintEnums;
+using static LanbeVio.Config.Datatypes.PrintEnums;
 using LanbeVio.DataTypes.Error;
 using LanbeVio.DataTypes.Localization;
 using LanbeVio.Logics.Parser;

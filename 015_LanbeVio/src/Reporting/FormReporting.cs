@@ -9,17 +9,13 @@ using System.Drawing.Printing;
 using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
-using LanbeVio.Projekt;
 using LanbeVio.DataTypes.Error;
-using Global.Datatypes;
 using DevExpress.Spreadsheet;
 using DevExpress.Drawing;
 using DevExpress.XtraReports.UI;
-using LanbeVio.Forms.Languages;
 using LanbeVio.Logics;
 using LanbeVio.Config.Output;
-using LanbeVio.Config.Datatypes.PrintEnums;
-using LanbeVio.Config.Datatypes.Enums;
+using static LanbeVio.Config.Datatypes.PrintEnums;
 using LanbeVio.Config;
 
 namespace LanbeVio.Reporting

@@ -1,6 +1,6 @@
 using System.Collections;
 using LanbeVio.AvaText.DevX;
-using LanbeVio.Config.Datatypes.PrintEnums;
+using static LanbeVio.Config.Datatypes.PrintEnums;
 using LanbeVio.Config.Output;
 using LanbeVio.Config.Settings;
 using LanbeVio.DataTypes;
@@ -18,7 +18,7 @@ using LanbeVio.DataTypes.Project.Spiegel;
 using LanbeVio.DataTypes.Project.Spiegel.Punktebewertung;
 using LanbeVio.Logics;
 using LanbeVio.Logics.Calculations;
-using LanbeVio.Logics.Calculations.CalcEnums;
+using static LanbeVio.Logics.Calculations.CalcEnums;
 using LanbeVio.Logics.Parser;
 using LanbeVio.Reporting.DataTypes;
 using LanbeVio.Reporting.Logics;

@@ -1,6 +1,6 @@
 using LanbeVio.AvaText.DevX;
 using LanbeVio.Config;
-using LanbeVio.Config.Datatypes.PrintEnums;
+using static LanbeVio.Config.Datatypes.PrintEnums;
 using LanbeVio.Config.Output;
 using LanbeVio.DataTypes;
 using LanbeVio.DataTypes.Error;

@@ -1,11 +1,11 @@
-using LanbeVio.Config.Datatypes.PrintEnums;
+using static LanbeVio.Config.Datatypes.PrintEnums;
 using LanbeVio.Config.Output;
 using LanbeVio.DataTypes.Localization;
 using LanbeVio.DataTypes.Project.Spiegel;
 using LanbeVio.DataTypes.Project.Spiegel.Punktebewertung;
 using LanbeVio.Logics;
 using LanbeVio.Logics.Calculations;
-using LanbeVio.Logics.Calculations.CalcEnums;
+using static LanbeVio.Logics.Calculations.CalcEnums;
 using System.Collections.Generic;
 using System.Linq;
 

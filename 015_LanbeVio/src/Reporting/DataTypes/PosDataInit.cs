@@ -1,4 +1,4 @@
-using LanbeVio.Logics.Calculations.CalcEnums;
+using static LanbeVio.Logics.Calculations.CalcEnums;
 using LanbeVio.AvaText.DevX;
 using LanbeVio.Config.Output;
 using LanbeVio.DataTypes.Error;

@@ -7,7 +7,7 @@ using LanbeVio.DataTypes.Project.Spiegel;
 using LanbeVio.AvaText.DevX;
 using LanbeVio.DataTypes.Error;
 using LanbeVio.DataTypes.Localization;
-using LanbeVio.Logics.Calculations.CalcEnums;
+using static LanbeVio.Logics.Calculations.CalcEnums;
 
 namespace LanbeVio.Reporting.DataTypes
 {

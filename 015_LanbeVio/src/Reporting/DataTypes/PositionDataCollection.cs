@@ -1,14 +1,11 @@
 using System.Collections;
 using System.IO.Compression;
 using LanbeVio.Config.Output;
-using LanbeVio.DataAccess;
-using LanbeVio.DataTypes.Exc;
 using LanbeVio.DataTypes.Lb;
-using LanbeVio.DataTypes.List;
 using LanbeVio.DataTypes.Localization;
 using LanbeVio.DataTypes.Pos;
 using LanbeVio.DataTypes.Pos.Structure;
-using LanbeVio.Logics.Calculations.CalcEnums;
+using static LanbeVio.Logics.Calculations.CalcEnums;
 
 namespace LanbeVio.Reporting.DataTypes
 {

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
-using LanbeVio.Config.Datatypes.PrintEnums;
+using static LanbeVio.Config.Datatypes.PrintEnums;
 using LanbeVio.Config.Output;
 using LanbeVio.DataTypes.Localization;
 using LanbeVio.DataTypes.Preis;
@@ -8,7 +8,7 @@ using LanbeVio.DataTypes.Preis.Tax;
 using LanbeVio.DataTypes.Project.Spiegel;
 using LanbeVio.Logics;
 using LanbeVio.Logics.Calculations;
-using LanbeVio.Logics.Calculations.CalcEnums;
+using static LanbeVio.Logics.Calculations.CalcEnums;
 using LanbeVio.Reporting.Logics;
 using LanbeVio.Reporting.ReportData;
 

@@ -1,19 +1,17 @@
 using System.Drawing;
 using LanbeVio.Config.Datatypes;
-using LanbeVio.Config.Datatypes.PrintEnums;
+using static LanbeVio.Config.Datatypes.PrintEnums;
 using LanbeVio.Config.Output;
 using LanbeVio.DataTypes;
 using LanbeVio.DataTypes.Localization;
 using LanbeVio.DataTypes.Pos;
 using LanbeVio.DataTypes.Pos.Enums;
-using LanbeVio.DataTypes.Pos.Lists;
 using LanbeVio.DataTypes.Preis;
 using LanbeVio.DataTypes.Preis.Discount;
 using LanbeVio.Reporting.Logics;
 using LanbeVio.Reporting.ReportData;
 using LanbeVio.Logics;
-using LanbeVio.Logics.Calculations.CalcEnums;
-using LanbeVio.Reporting.ReportData.Zusammenstellung;
+using static LanbeVio.Logics.Calculations.CalcEnums;
 
 namespace LanbeVio.Reporting.DataTypes;
 

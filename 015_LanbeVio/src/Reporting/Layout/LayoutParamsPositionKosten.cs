@@ -1,7 +1,7 @@
 using System.Drawing;
 using System.Linq;
 using LanbeVio.Config.Datatypes;
-using LanbeVio.Config.Datatypes.PrintEnums;
+using static LanbeVio.Config.Datatypes.PrintEnums;
 using LanbeVio.Config.Output;
 using LanbeVio.DataTypes.Localization;
 using LanbeVio.Logics;

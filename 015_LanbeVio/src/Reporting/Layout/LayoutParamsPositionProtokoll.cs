@@ -2,7 +2,6 @@ using System.Drawing;
 using LanbeVio.Config.Datatypes;
 using LanbeVio.Config.Output;
 using LanbeVio.DataTypes.Localization;
-using LanbeVio.DataTypes.Reporting;
 using LanbeVio.Logics;
 using LanbeVio.Reporting.Logics;
 

@@ -2,6 +2,7 @@ using LanbeVio.Config.Datatypes;
 using LanbeVio.Config.Output;
 using LanbeVio.DataTypes.Localization;
 using LanbeVio.Logics;
+using LanbeVio.Reporting.Logics;
 
 namespace LanbeVio.Reporting.Layout
 {

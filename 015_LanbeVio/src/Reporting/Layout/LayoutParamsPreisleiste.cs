@@ -1,6 +1,6 @@
 using System.Drawing;
 using LanbeVio.Config.Datatypes;
-using LanbeVio.Config.Datatypes.PrintEnums;
+using static LanbeVio.Config.Datatypes.PrintEnums;
 using LanbeVio.Config.Output;
 using LanbeVio.Logics;
 using LanbeVio.Reporting.Logics;

@@ -7,7 +7,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using System.Text;
-using static LanbeVio.Reporting.Layout.LayoutConstants;
 using PrintResourceLanguage = LanbeVio.Config.Datatypes.PrintEnums.PrintResourceLanguage;
 
 namespace LanbeVio.Reporting.Layout

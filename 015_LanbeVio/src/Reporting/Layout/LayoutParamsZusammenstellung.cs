@@ -6,7 +6,6 @@ using LanbeVio.Reporting.Logics;
 using System;
 using System.Drawing;
 using System.Collections.Generic;
-using static LanbeVio.Reporting.Layout.LayoutConstants;
 using PrintResourceLanguage = LanbeVio.Config.Datatypes.PrintEnums.PrintResourceLanguage;
 
 namespace LanbeVio.Reporting.Layout

@@ -15,7 +15,7 @@ using LanbeVio.DataTypes.Project;
 using LanbeVio.DataTypes.Project.Spiegel;
 using LanbeVio.Logics;
 using LanbeVio.Logics.Calculations;
-using LanbeVio.Logics.Calculations.CalcEnums;
+using static LanbeVio.Logics.Calculations.CalcEnums;
 using LanbeVio.Reporting.DataTypes;
 using LanbeVio.Reporting.ReportData;
 namespace LanbeVio.Reporting.Layout;

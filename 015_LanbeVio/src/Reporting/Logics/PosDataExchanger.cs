@@ -2,7 +2,7 @@ using System;
 using System.IO;
 using System.Xml.Serialization;
 
-using LanbeVio.Config.Datatypes.PrintEnums;
+using static LanbeVio.Config.Datatypes.PrintEnums;
 using LanbeVio.DataTypes.Error;
 using LanbeVio.DataTypes.Localization;
 using LanbeVio.Reporting.DataTypes;

@@ -12,7 +12,7 @@ using LanbeVio.Reporting.SubReports;
 using LanbeVio.DataTypes.Pos.Enums;
 using LanbeVio.AvaText.Documents;
 using System.Linq;
-using LanbeVio.Config.Datatypes.PrintEnums;
+using static LanbeVio.Config.Datatypes.PrintEnums;
 
 namespace LanbeVio.Reporting.MainReports;
 

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
-using LanbeVio.Config.Datatypes.PrintEnums;
+using static LanbeVio.Config.Datatypes.PrintEnums;
 using LanbeVio.DataTypes;
 using LanbeVio.Reporting.DataTypes;
 using LanbeVio.Reporting.Layout;

@@ -1,6 +1,6 @@
 using System.ComponentModel;
 using LanbeVio.Reporting.DataTypes;
-using LanbeVio.Reporting.Logics.ReportUtils;
+using static LanbeVio.Reporting.Logics.ReportUtils;
 using DevExpress.XtraPrinting;
 using DevExpress.XtraReports.UI;
 

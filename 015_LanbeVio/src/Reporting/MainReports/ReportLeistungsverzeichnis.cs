@@ -1,5 +1,5 @@
 using LanbeVio.AvaText.Documents;
-using LanbeVio.Config.Datatypes.PrintEnums;
+using static LanbeVio.Config.Datatypes.PrintEnums;
 using LanbeVio.DataTypes.Pos.Enums;
 using LanbeVio.Reporting.DataTypes;
 using LanbeVio.Reporting.Layout;

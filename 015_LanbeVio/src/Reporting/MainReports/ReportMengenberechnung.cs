@@ -1,6 +1,4 @@
-using LanbeVio.Config.Util;
 using LanbeVio.DataTypes.Mb;
-using LanbeVio.PortingLayer.System.Drawing;
 using LanbeVio.Reporting.DataTypes;
 using LanbeVio.Reporting.ReportData;
 using DevExpress.Drawing;
@@ -9,7 +7,6 @@ using DevExpress.XtraPrinting.Drawing;
 using DevExpress.XtraReports.UI;
 using System.ComponentModel;
 using System.Drawing;
-using TestSchutzNet.CodeModel;
 
 namespace LanbeVio.Reporting.MainReports
 {

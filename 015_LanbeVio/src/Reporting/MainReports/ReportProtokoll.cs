@@ -1,10 +1,8 @@
-using LanbeVio.Ava;
-using LanbeVio.Config.Datatypes.PrintEnums;
+using static LanbeVio.Config.Datatypes.PrintEnums;
 using LanbeVio.Reporting.DataTypes;
 using LanbeVio.Reporting.Layout;
 using LanbeVio.Reporting.ReportData;
 using LanbeVio.Reporting.SubReports;
-using LanbeVio.Ava.Interface;
 using DevExpress.XtraReports.UI;
 using System.ComponentModel;
 using System.Linq;

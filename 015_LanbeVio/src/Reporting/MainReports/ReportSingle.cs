@@ -1,9 +1,7 @@
 using System.ComponentModel;
-using AutoUpdateNet;
 using LanbeVio.AvaText.Documents;
 using LanbeVio.DataTypes;
 using LanbeVio.DataTypes.Error;
-using LanbeVio.Reporting.Print;
 using LanbeVio.Reporting.SubReports;
 using DevExpress.Drawing;
 using DevExpress.Utils;
@@ -11,14 +9,8 @@ using DevExpress.XtraPrinting;
 using DevExpress.XtraReports.Parameters;
 using DevExpress.XtraReports.UI;
 using DevExpress.XtraRichEdit;
-using TestSchutzNet;
 using LanbeVio.Config.Datatypes;
 using LanbeVio.Logics;
-using LanbeVio.Services.FontRegistry;
-using LanbeVio.Reporting.CustomLable;
-using LanbeVio.Reporting.RichTextReports;
-using DALNETRA;
-using AvaLabel = LanbeVio.Reporting.CustomLable.AvaXRLable;
 using LanbeVio.Reporting.DataTypes;
 
 // ReSharper disable IdentifierTypo

@@ -1,7 +1,7 @@
 using System.ComponentModel;
 using System.Drawing;
 using System.Text;
-using LanbeVio.Config.Datatypes.PrintEnums;
+using static LanbeVio.Config.Datatypes.PrintEnums;
 using LanbeVio.DataTypes.Pos.Enums;
 using LanbeVio.Reporting.DataTypes;
 using LanbeVio.Reporting.Layout;

@@ -1,5 +1,5 @@
 using System.ComponentModel;
-using LanbeVio.Config.Datatypes.PrintEnums;
+using static LanbeVio.Config.Datatypes.PrintEnums;
 using LanbeVio.Reporting.Layout;
 using LanbeVio.Reporting.ReportData;
 using LanbeVio.Reporting.SubReports;

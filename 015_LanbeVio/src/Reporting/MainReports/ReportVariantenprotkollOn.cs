@@ -1,6 +1,5 @@
-using LanbeVio.Config.Datatypes.PrintEnums;
+using static LanbeVio.Config.Datatypes.PrintEnums;
 using LanbeVio.DataTypes.Localization;
-using LanbeVio.Reporting.Collections;
 using LanbeVio.Reporting.Logics;
 using DevExpress.XtraPrinting;
 

@@ -1,7 +1,6 @@
 using System.Linq;
-using LanbeVio.Config.Datatypes.PrintEnums;
+using static LanbeVio.Config.Datatypes.PrintEnums;
 using LanbeVio.DataTypes.Localization;
-using LanbeVio.Reporting.Collections;
 using LanbeVio.Reporting.Logics;
 using DevExpress.XtraPrinting;
 

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
 using DevExpress.XtraRichEdit;
-using LanbeVio.Config.Datatypes.PrintEnums;
+using static LanbeVio.Config.Datatypes.PrintEnums;
 using LanbeVio.Config.Output;
 using LanbeVio.DataTypes.Localization;
 using LanbeVio.DataTypes.Project;
@@ -11,7 +11,6 @@ using LanbeVio.DataTypes.Pos.Text.Luecke;
 using LanbeVio.DataTypes.Preis;
 using LanbeVio.Logics.Calculations;
 using LanbeVio.Properties;
-using LanbeVio.Reporting.Constraints;
 using LanbeVio.Reporting.DataTypes;
 using LanbeVio.DataTypes.Pos.Attributes;
 using LanbeVio.Reporting.Layout;

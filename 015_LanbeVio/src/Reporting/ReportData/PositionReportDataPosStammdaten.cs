@@ -1,6 +1,6 @@
 using LanbeVio.AvaText;
 using LanbeVio.AvaText.DevX;
-using LanbeVio.Config.Datatypes.PrintEnums;
+using static LanbeVio.Config.Datatypes.PrintEnums;
 using LanbeVio.Config.Output;
 using System.Collections.Generic;
 using LanbeVio.DataTypes.Pos;

@@ -1,19 +1,15 @@
 using System;
 using System.Collections.Generic;
-using LanbeVio.Config.Datatypes.PrintEnums;
+using static LanbeVio.Config.Datatypes.PrintEnums;
 using LanbeVio.Config.Output;
 using LanbeVio.DataTypes.Pos;
 using LanbeVio.DataTypes.Project.Spiegel;
 using LanbeVio.DataTypes.Project.Spiegel.Punktebewertung;
-using LanbeVio.IFCReader;
 using LanbeVio.Logics.Calculations;
-using LanbeVio.Logics.Calculations.CalcEnums;
+using static LanbeVio.Logics.Calculations.CalcEnums;
 using LanbeVio.Reporting.DataTypes;
 using LanbeVio.Reporting.Layout;
 using LanbeVio.Reporting.Logics;
-using LanbeVio.Reporting.ReportDataSources;
-using LanbeVio.Reporting.Style;
-using LanbeVio.DataTypes.Project.Cte;
 using DevExpress.XtraPrinting;
 
 namespace LanbeVio.Reporting.ReportData

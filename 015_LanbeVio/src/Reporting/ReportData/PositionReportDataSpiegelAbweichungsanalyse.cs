@@ -3,7 +3,7 @@ using LanbeVio.DataTypes.Pos;
 using LanbeVio.DataTypes.Preis;
 using LanbeVio.DataTypes.Project.Spiegel;
 using LanbeVio.Logics.Calculations;
-using LanbeVio.Logics.Calculations.CalcEnums;
+using static LanbeVio.Logics.Calculations.CalcEnums;
 using LanbeVio.Reporting.DataTypes;
 using LanbeVio.Reporting.Layout;
 using LanbeVio.Reporting.Logics;

@@ -1,7 +1,7 @@
 using LanbeVio.Config.Output;
 using LanbeVio.DataTypes.Pos;
 using LanbeVio.Logics.Calculations;
-using LanbeVio.Logics.Calculations.CalcEnums;
+using static LanbeVio.Logics.Calculations.CalcEnums;
 using LanbeVio.Reporting.Layout;
 using LanbeVio.Reporting.Logics;
 using System.Collections.Generic;

@@ -1,4 +1,4 @@
-using LanbeVio.Config.Datatypes.PrintEnums;
+using static LanbeVio.Config.Datatypes.PrintEnums;
 using LanbeVio.Config.Output;
 using LanbeVio.DataTypes;
 using LanbeVio.DataTypes.Error;
@@ -11,8 +11,7 @@ using LanbeVio.DataTypes.Preis.Tax;
 using LanbeVio.DataTypes.Project;
 using LanbeVio.DataTypes.Project.Spiegel;
 using LanbeVio.Logics.Calculations;
-using LanbeVio.Logics.Calculations.CalcEnums;
-using DalneTra.Utils;
+using static LanbeVio.Logics.Calculations.CalcEnums;
 
 namespace LanbeVio.Reporting.ReportData;
 

@@ -3,7 +3,7 @@ using System.Linq;
 using LanbeVio.DataTypes.Localization;
 using LanbeVio.AvaText;
 using LanbeVio.AvaText.DevX;
-using LanbeVio.Config.Datatypes.PrintEnums;
+using static LanbeVio.Config.Datatypes.PrintEnums;
 using LanbeVio.Config.Output;
 using LanbeVio.Logics;
 using LanbeVio.Logics.Calculations;

@@ -1,10 +1,8 @@
 using System.ComponentModel;
 using System.Drawing;
 using System.Drawing.Printing;
-using LanbeVio.Config.Datatypes.PrintEnums;
-using LanbeVio.Extentions;
+using static LanbeVio.Config.Datatypes.PrintEnums;
 using LanbeVio.Reporting.Layout;
-using LanbeVio.Reporting.Units;
 using DevExpress.Drawing;
 using DevExpress.Drawing.Printing;
 using DevExpress.XtraPrinting;

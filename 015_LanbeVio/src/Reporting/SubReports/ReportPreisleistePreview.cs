@@ -2,15 +2,13 @@ using System.Linq;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Drawing.Printing;
-using LanbeVio.Config.Datatypes.PrintEnums;
+using static LanbeVio.Config.Datatypes.PrintEnums;
 using LanbeVio.Reporting.Layout;
 using LanbeVio.Reporting.ReportData;
-using LanbeVio.Reporting.Units;
 using DevExpress.Drawing;
 using DevExpress.Drawing.Printing;
 using DevExpress.XtraReports.Parameters;
 using DevExpress.XtraReports.UI;
-using LanbeVio.DataTypes.Interfaces.Logic;
 
 namespace LanbeVio.Reporting.SubReports;
 

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
-using LanbeVio.Config.Datatypes.PrintEnums;
+using static LanbeVio.Config.Datatypes.PrintEnums;
 using LanbeVio.DataTypes.Error;
-using LanbeVio.DataTypes.LvStructure.Enum;
 using LanbeVio.DataTypes.Localization;
 using LanbeVio.Reporting.DataTypes;
 using LanbeVio.Reporting.Layout;

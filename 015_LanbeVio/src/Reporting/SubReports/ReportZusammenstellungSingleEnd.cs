@@ -1,5 +1,5 @@
 using System.ComponentModel;
-using LanbeVio.Config.Datatypes.PrintEnums;
+using static LanbeVio.Config.Datatypes.PrintEnums;
 using LanbeVio.DataTypes.Error;
 using LanbeVio.DataTypes.Localization;
 using LanbeVio.DataTypes.Preis;

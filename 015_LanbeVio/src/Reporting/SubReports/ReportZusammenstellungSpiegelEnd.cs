@@ -2,16 +2,13 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Printing;
 using System.Linq;
-using LanbeVio.Config.Datatypes.PrintEnums;
+using static LanbeVio.Config.Datatypes.PrintEnums;
 using LanbeVio.DataTypes.Preis.Discount;
 using LanbeVio.DataTypes.Project;
-using LanbeVio.Logics.Output;
 using LanbeVio.Reporting.DataTypes;
 using LanbeVio.Reporting.Logics;
-using LanbeVio.Reporting.Subreports;
 using DevExpress.XtraPrinting;
 using DevExpress.XtraReports.UI;
-using Resource = LanbeVio.Resource;
 
 namespace LanbeVio.Reporting.SubReports
 {
