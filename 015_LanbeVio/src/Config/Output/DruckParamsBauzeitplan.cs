@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using LanbeVio.Config.Datatypes;
+using System.Xml.Serialization;
 using LanbeVio.DataTypes;
 using PE = LanbeVio.Config.Datatypes.PrintEnums;
 
@@ -33,9 +34,13 @@ namespace LanbeVio.Config.Output
 		public bool ShowUserDefinedDuration;
 		public AvaDateTime UserDefinedStartDate;
 		public AvaDateTime UserDefinedEndDate;
+		[XmlIgnore]
 		public Color ColorL1;
+		[XmlIgnore]
 		public Color ColorL2;
+		[XmlIgnore]
 		public Color ColorL3;
+		[XmlIgnore]
 		public Color ColorL4;
 		public PE.PrintContentNummerierung PrintModeNummer;
 		public bool PrintOnlySelectedBauteile;
@@ -149,6 +154,35 @@ namespace LanbeVio.Config.Output
 				&& SelectedBauteile.SequenceEqual(dp.SelectedBauteile)
 				&& OnlyScheduledMassnahmen == dp.OnlyScheduledMassnahmen
 				&& OnlyUnitedMassnahmen == dp.OnlyUnitedMassnahmen;
+		}
+
+		/// <summary>
+		/// The bar colours are written to the project config as HTML colours under the names
+		/// ColorL1 … ColorL4, the form the config loader reads back.
+		/// </summary>
+		[XmlElement("ColorL1")]
+		public string ColorL1Html
+		{
+			get => ColorTranslator.ToHtml(ColorL1);
+			set => ColorL1 = InitializeHexColor(value);
+		}
+		[XmlElement("ColorL2")]
+		public string ColorL2Html
+		{
+			get => ColorTranslator.ToHtml(ColorL2);
+			set => ColorL2 = InitializeHexColor(value);
+		}
+		[XmlElement("ColorL3")]
+		public string ColorL3Html
+		{
+			get => ColorTranslator.ToHtml(ColorL3);
+			set => ColorL3 = InitializeHexColor(value);
+		}
+		[XmlElement("ColorL4")]
+		public string ColorL4Html
+		{
+			get => ColorTranslator.ToHtml(ColorL4);
+			set => ColorL4 = InitializeHexColor(value);
 		}
 	}
 }
