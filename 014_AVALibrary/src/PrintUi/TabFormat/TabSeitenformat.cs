@@ -191,7 +191,7 @@ public class TabSeitenformat : AvaUserControl
         tableLayoutPanel.Controls.Add(flow, 1, row);
     }
 
-    private static Label Text(string text) => new() { Text = text, AutoSize = true, Margin = new Padding(3, 6, 3, 0) };
+    private static Label MakeLabel(string text) => new() { Text = text, AutoSize = true, Margin = new Padding(3, 6, 3, 0) };
 
     private void InitializeComponent()
     {
@@ -222,7 +222,7 @@ public class TabSeitenformat : AvaUserControl
         numericTransparency = new NumericUpDown { Name = "numericTransparency", Minimum = 0, Maximum = 100, DecimalPlaces = 0, Size = new Size(60, 23) };
 
         AddRow("Papier:", comboBoxPaper);
-        AddRow("Größe (mm):", numericWidth, Text("x"), numericHeight);
+        AddRow("Größe (mm):", numericWidth, MakeLabel("x"), numericHeight);
         AddRow("Ausrichtung:", radioPortrait, radioLandscape);
         AddRow("Rand oben/unten (mm):", numericTop, numericBottom);
         AddRow("Rand links/rechts (mm):", numericLeft, numericRight);

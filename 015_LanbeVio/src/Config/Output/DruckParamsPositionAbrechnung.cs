@@ -34,7 +34,7 @@ namespace LanbeVio.Config.Output
 		public bool PrintExternalRechnungsnummer;
 		public bool PrintKommentarRechnung;
 		public PE.DeckungsRuecklassReference RuecklassReference;
-		public UmrechnungsprozentCalcMode UrCalcMode;
+		public CalcEnums.UmrechnungsprozentCalcMode UrCalcMode;
 		public PE.RechnungPrintMode PrintModeRechnung;
 		public bool AdeptSumsToOeNorm;
 		public bool PosUmrechnungNoRounding;
@@ -139,7 +139,7 @@ namespace LanbeVio.Config.Output
 			PrintExternalRechnungsnummer = false;
 			PrintKommentarRechnung = true;
 			RuecklassReference = PE.DeckungsRuecklassReference.Netto;
-			UrCalcMode = UmrechnungsprozentCalcMode.LowestGroup;
+			UrCalcMode = CalcEnums.UmrechnungsprozentCalcMode.LowestGroup;
 			PrintModeRechnung = PE.RechnungPrintMode.FullPrint;
 			AdeptSumsToOeNorm = false;
 			PosUmrechnungNoRounding = false;

@@ -5,7 +5,6 @@ using System.Linq;
 using LanbeVio.Config.Datatypes;
 using System.Globalization;
 using LanbeVio.DataTypes.Pos.Text;
-using LanbeVio.FileOperations.OldInternal;
 using PE = LanbeVio.Config.Datatypes.PrintEnums;
 
 namespace LanbeVio.Config.Output

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using LanbeVio.Config.Datatypes;
-using LanbeVio.FileOperations.OldInternal;
 using PE = LanbeVio.Config.Datatypes.PrintEnums;
 
 namespace LanbeVio.Config.Output

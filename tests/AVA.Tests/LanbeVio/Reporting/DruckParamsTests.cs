@@ -5,7 +5,7 @@ using LanbeVio.DataTypes.Error;
 using LanbeVio.DataTypes.Preis;
 using LanbeVio.DataTypes.Preis.Kostenschaetzung;
 using LanbeVio.FileOperations.Internal;
-using LanbeVio.FileOperations.OldInternal;
+using LanbeVio;
 using Xunit;
 
 namespace AVA.Tests.LanbeVio.Reporting
