@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using LanbeVio.DataTypes;
-using LanbeVio.DataTypes.A2063;
-using LanbeVio.DataTypes.Dtr.Preis;
+using Error = LanbeVio.DataTypes.Error;
 
 namespace LanbeVio.FileOperations.Dtr.A2063.Def.Import
 {
