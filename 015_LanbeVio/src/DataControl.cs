@@ -75,6 +75,9 @@ public class DataControl : IDisposable
 
     public AccessControlClass AccessControl;
 
+    /// <summary>Update search of the program; made by the start screen.</summary>
+    public AutoUpdate.AutoUpdate AutoUpdate;
+
     public ProgramModule CurrentModule { get; set; }
 
     /// <summary>File named on the command line (or handed on by a second copy of the program).</summary>
