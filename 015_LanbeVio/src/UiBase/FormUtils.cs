@@ -290,7 +290,7 @@ public static class FormUtils
     /// </summary>
     public static Panel CreateInlineBanner(string linkText, EventHandler onClick)
     {
-        var panel = new Panel { Dock = DockStyle.Top, Height = DpiLayout.ScaleHeight(InlineBannerLogicalHeight), BackColor = Color.LightYellow, Visible = false };
+        var panel = new Panel { Dock = DockStyle.Top, Height = ScaleLogical(InlineBannerLogicalHeight), BackColor = Color.LightYellow, Visible = false };
         var link = new LinkLabel { Text = linkText, AutoSize = true, Dock = DockStyle.Right, Padding = new Padding(4) };
         link.LinkClicked += (s, e) => onClick?.Invoke(s, e);
         var label = new Label { AutoSize = false, Dock = DockStyle.Fill, TextAlign = ContentAlignment.MiddleLeft, Padding = new Padding(4, 0, 0, 0) };
@@ -309,7 +309,14 @@ public static class FormUtils
     public static void SetInlineBannerHeightAfterDpiScale(Panel banner, int height) => banner.Height = height;
 
     /// <summary>Height the form grows by when the banner is shown.</summary>
-    public static int GetInlineBannerFormExpansionHeight(Form form) => DpiLayout.ScaleHeight(InlineBannerLogicalHeight);
+    public static int GetInlineBannerFormExpansionHeight(Form form) => ScaleLogical(InlineBannerLogicalHeight);
 
     #endregion
+
+    /// <summary>Logical (96 dpi) pixels in pixels of the screen.</summary>
+    private static int ScaleLogical(int logicalPixels)
+    {
+        using var g = Graphics.FromHwnd(IntPtr.Zero);
+        return (int)Math.Round(logicalPixels * g.DpiY / 96f);
+    }
 }
