@@ -68,7 +68,7 @@ public class ProjectSaver : XmlSaver
     /// </summary>
     private void WriteProject()
     {
-        const string main = "ABIS-AVA-Projekt";
+        const string main = "SYDANIX-AVA-Projekt";
         const string sub = "Version";
         // The format version depends on the content. Cost control data forces "2.7". Without it,
         // "2.6" is used when any element or inserted base element needs the stair version, and
