@@ -17,7 +17,7 @@ namespace LanbeVio.Logics.Validator;
 /// the program data and the error log, the mode (report or correct), and one check per part of
 /// a project that a file format restricts. A check that a format does not restrict finds nothing.
 /// </summary>
-public abstract class Validator
+public abstract partial class Validator
 {
     /// <summary>How a variant number is checked: the Zuordnungszeichen may be one character or empty.</summary>
     public enum VariantenNummerValidationMode

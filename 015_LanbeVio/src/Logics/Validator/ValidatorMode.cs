@@ -6,6 +6,9 @@ namespace LanbeVio.Logics.Validator
     public enum ValidatorMode
     {
         Validation,
-        Correction
+        Correction,
+
+        // name the screens use for checking an input being edited
+        editMode = Validation
     }
 }
