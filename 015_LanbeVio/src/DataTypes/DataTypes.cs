@@ -872,6 +872,12 @@ namespace LanbeVio.DataTypes
             return defaultObj;
         }
 
+        /// <summary>The entry of this type named <paramref name="name"/>, else this one.</summary>
+        public AvaEnumType InitFromName(string name, out bool found, bool ignoreCasing = false) => InitFromName(this, name, out found, ignoreCasing);
+
+        /// <summary>The entry of this type with the short display, else this one.</summary>
+        public AvaEnumType InitFromShortDisplay(string shortDisplay, out bool found) => InitFromShortDisplay(this, shortDisplay, out found);
+
         public static AvaEnumType InitFromShortDisplay(AvaEnumType defaultObj, string shortDisplay, out bool found)
         {
             found = false;

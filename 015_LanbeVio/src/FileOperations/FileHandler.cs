@@ -1238,7 +1238,7 @@ namespace LanbeVio.FileOperations
             return true;
         }
 
-        public static bool TestFolderWriteAccess(string folderPath, AvaError ae)
+        public static bool TestFolderWriteAccess(string folderPath, AvaError ae = null)
         {
             // Probe results are reported to ae; CanAttempt decides the result, not the absence of
             // a failure.

@@ -189,7 +189,7 @@ namespace LanbeVio.Logics
         /// rebuilds the element list from the .el files on disk and replaces Elements. Otherwise it
         /// writes the current Elements as they are.
         /// </summary>
-        public void CreateNewElementDefinition(AvaError ae, bool reloadElementFiles)
+        public void CreateNewElementDefinition(AvaError ae, bool reloadElementFiles = false)
         {
             try
             {

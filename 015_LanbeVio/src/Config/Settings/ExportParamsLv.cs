@@ -78,7 +78,7 @@ public class ExportParamsLv : ExportParams
         LvProjectData project,
         ProjectConfig config,
         DataExchangeFileFormat fileFormat,
-        BieterClass? currentBieter) : base(dc.ConfigPrg, dc.Config)
+        BieterClass? currentBieter = null) : base(dc.ConfigPrg, dc.Config)
     {
         _dc = dc;
         _project = project;

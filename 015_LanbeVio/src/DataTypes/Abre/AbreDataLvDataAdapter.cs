@@ -386,7 +386,7 @@ public static class AbreDataLvDataAdapter
     }
 
     public static PositionCollection InitAbrePositionenFromLvPositionen(LvProjectData project, ProjectConfig config, 
-        out HauptgruppeCollection hgs, out ObergruppeCollection ogs, Variantengruppe vg, Zusatzauftrag za, bool uniteOgs)
+        out HauptgruppeCollection hgs, out ObergruppeCollection ogs, Variantengruppe vg, Zusatzauftrag za, bool uniteOgs = false)
     {
         // Merging upper groups changes the project passed in by ref before its groups are copied;
         // errors from that step go to a silent error sink.

@@ -308,14 +308,14 @@ namespace LanbeVio.DataTypes.Error
         /// Fatal entries always fail; Error entries fail only when onlyFatal is false. Example: one
         /// Error, onlyFatal true gives true.
         /// </summary>
-        public bool IsSuccessful(bool onlyFatal)
+        public bool IsSuccessful(bool onlyFatal = false)
         {
             return ErrorList.All(ed => ed.Type != ErrorType.Fatal) && (onlyFatal || ErrorList.All(ed => ed.Type != ErrorType.Error));
         }
 
         #region Error - Print
 
-        public string PrintToString(bool shortVersion, bool disableType)
+        public string PrintToString(bool shortVersion = false, bool disableType = false)
         {
             var builder = new StringBuilder();
             int warningsCount = 0;

@@ -360,7 +360,7 @@ namespace LanbeVio.DataTypes.Ifc
         /// Empty or whitespace input clears the value only when allowUpdateEmptyValue is set, and
         /// it leaves Components untouched. Any other input resets Components to this single part.
         /// </summary>
-        public void SetValue(string value, string name, Guid ifcGuid, bool allowUpdateEmptyValue, bool notSetIfZeroOrEmpty, decimal factor)
+        public void SetValue(string value, string name, Guid ifcGuid, bool allowUpdateEmptyValue = false, bool notSetIfZeroOrEmpty = false, decimal factor = 1)
         {
             if (string.IsNullOrEmpty(value) || value.Trim().Length == 0)
             {

@@ -116,7 +116,7 @@ namespace LanbeVio.DataTypes.Lb
     /// Name and identifier are compared trimmed and case-sensitive; date6String makes the date
     /// comparison use Day granularity instead of None.
     /// </summary>
-    public bool CompareTo(LeistungsbuchKenndaten lbk, bool date6String)
+    public bool CompareTo(LeistungsbuchKenndaten lbk, bool date6String = false)
     {
       return 
         string.CompareOrdinal(Bezeichnung.Trim(), lbk.Bezeichnung.Trim()) == 0 &&

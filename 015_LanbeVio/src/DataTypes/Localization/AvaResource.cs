@@ -153,7 +153,7 @@ namespace LanbeVio.DataTypes.Localization {
             return "";
         }
 
-        public string GetVarTitleLv(ICalcGroup cg, bool longPrefix, PrintResourceLanguage language = PrintResourceLanguage.First) {
+        public string GetVarTitleLv(ICalcGroup cg, bool longPrefix = false, PrintResourceLanguage language = PrintResourceLanguage.First) {
             if (cg == null) return GetString("Heading_Normalausfuehrung", language);
             var propText = GetString(longPrefix ? "Heading_VariantePrefix" : "Heading_Variantengruppe", language);
             // The description is added in parentheses only when it is not empty and differs from

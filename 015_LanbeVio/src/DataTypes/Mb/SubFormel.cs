@@ -140,7 +140,7 @@ namespace LanbeVio.DataTypes.Mb {
             MandatoryParams[valueName] = new NamedMbParameter(valueName, value);
         }
 
-        protected void AddRedundantParam(string valueName, ValueMb value, int id) {
+        protected void AddRedundantParam(string valueName, ValueMb value, int id = 0) {
             RedundantParams[valueName] = new NamedMbParameter(valueName, value, id);
         }
 

@@ -507,7 +507,7 @@ public sealed class PositionCollection : AvaCollection<Position>
     /// </summary>
     /// <param name="mro"></param>
     /// <param name="vg"></param>
-    public void ApplyRounding(SettingsMengenRounding mro, ICalcGroup vg)
+    public void ApplyRounding(SettingsMengenRounding mro, ICalcGroup vg = null)
     {
         foreach (Position pos in this)
         {

@@ -24,7 +24,7 @@ public class Positionstext : Text.TextIndexClass
         string? uuuUnterleistungsgruppe,
         string? grundpositionsnummer,
         string? folgepositionsnummer,
-        bool ungeteiltePosition) : this()
+        bool ungeteiltePosition = false) : this()
     {
         Leistungsbuch = leistungsbuch;
         Leistungsgruppe = leistungsgruppe;
@@ -107,7 +107,7 @@ public class Positionstext : Text.TextIndexClass
         return _altContent;
     }
 
-    public string GetKurztext(int alt, string sprachId = "")
+    public string GetKurztext(int alt = 0, string sprachId = "")
     {
         var content = GetContentObject(alt);
         if (string.IsNullOrEmpty(sprachId))
@@ -164,7 +164,7 @@ public class Positionstext : Text.TextIndexClass
 
     public void SetKurztext(string s, int alt = 0) => GetContentObject(alt, true).Kurztext = s;
 
-    public Attributes.EinheitClass GetEinheit(int alt, string sprachId = "")
+    public Attributes.EinheitClass GetEinheit(int alt = 0, string sprachId = "")
     {
         var content = GetContentObject(alt);
         if (!string.IsNullOrEmpty(sprachId) && content.Translations.Contains(sprachId))
@@ -176,7 +176,7 @@ public class Positionstext : Text.TextIndexClass
 
     public void SetEinheit(Attributes.EinheitClass eh, int alt = 0) => GetContentObject(alt, true).Einheit = eh;
 
-    public string GetLangtext(int alt, string sprachId = "")
+    public string GetLangtext(int alt = 0, string sprachId = "")
     {
         var content = GetContentObject(alt);
         if (string.IsNullOrEmpty(sprachId))
@@ -227,7 +227,7 @@ public class Positionstext : Text.TextIndexClass
 
     public bool IsTranslationExisting(int altpos, string sprachId) => GetContentObject(altpos).Translations.Contains(sprachId);
 
-    public Text.PositionstextContent GetContentObject(int alt)
+    public Text.PositionstextContent GetContentObject(int alt = 0)
         => GetContentObject(alt, false);
 
     /// <summary>
@@ -248,7 +248,7 @@ public class Positionstext : Text.TextIndexClass
         return _altContent.GetItem(alt);
     }
 
-    public void SetContent(Text.PositionstextContent ptc, int alt)
+    public void SetContent(Text.PositionstextContent ptc, int alt = 0)
     {
         SetKurztext(ptc.Kurztext, alt);
         SetEinheit(ptc.Einheit, alt);
@@ -366,7 +366,7 @@ public class Positionstext : Text.TextIndexClass
     /// Returns 0 when the other main content matches the main content, the id of the first matching
     /// alternative, or -1 when nothing matches.
     /// </summary>
-    public int IsPositionstextEqual(Positionstext ptNew, bool ignoreLt, bool ignoreComment)
+    public int IsPositionstextEqual(Positionstext ptNew, bool ignoreLt = false, bool ignoreComment = false)
     {
         if (_content.IsEqual(ptNew._content, this, ignoreLt, ignoreComment))
         {
@@ -386,9 +386,9 @@ public class Positionstext : Text.TextIndexClass
     /// The other text is always compared through its main content (id 0), whatever alternative is
     /// current here.
     /// </summary>
-    public bool IsKurztextEqual(Positionstext ptNew, int currentAlt) => GetContentObject(currentAlt).IsKurztextEqual(ptNew.GetContentObject(0));
+    public bool IsKurztextEqual(Positionstext ptNew, int currentAlt = 0) => GetContentObject(currentAlt).IsKurztextEqual(ptNew.GetContentObject(0));
 
-    public bool IsLangtextEqual(Positionstext ptNew, int currentAlt, bool ignoreImages, bool ignoreLueckenContent) => GetContentObject(currentAlt).IsLangtextEqual(ptNew.GetContentObject(0), this, ignoreImages, ignoreLueckenContent);
+    public bool IsLangtextEqual(Positionstext ptNew, int currentAlt = 0, bool ignoreImages = false, bool ignoreLueckenContent = false) => GetContentObject(currentAlt).IsLangtextEqual(ptNew.GetContentObject(0), this, ignoreImages, ignoreLueckenContent);
 
     public bool IsEinheitEqual(Positionstext ptNew, int currentAlt) => GetContentObject(currentAlt).IsEinheitEqual(ptNew.GetContentObject(0));
 

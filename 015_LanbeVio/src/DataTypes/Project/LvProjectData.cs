@@ -334,7 +334,7 @@ namespace LanbeVio.DataTypes.Project
         }
         #region Mb
 
-        public Mengenberechnung InitMengenberechnung(Variantengruppe vg)
+        public Mengenberechnung InitMengenberechnung(Variantengruppe vg = null)
         {
             if (MbCol == null)
             {

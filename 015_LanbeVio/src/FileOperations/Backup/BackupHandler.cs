@@ -56,7 +56,7 @@ namespace LanbeVio.FileOperations.Backup
             CreateMissingFolders();
         }
 
-        public async Task BackupManualSave(string sourceDir, string backupDir)
+        public async Task BackupManualSave(string sourceDir, string backupDir = null)
         {
             var canonicalProject = Path.GetFullPath(sourceDir);
             // The source is stored as a full path so HasVerifiedManualSave can match it regardless
@@ -155,13 +155,13 @@ namespace LanbeVio.FileOperations.Backup
                 LimitBackupAutosave, sourceDir, [], LvProjectData.Folders, _projectBackupSpecificFiles, backupDir);
         }
 
-        public async void BackupOldFiles(string sourceDir, string backupDir)
+        public async void BackupOldFiles(string sourceDir, string backupDir = null)
         {
             await DoBackupFolder(Path.Combine(_backupRoot, BackupType.AvaAltImport.DirNames[0]),
                 LimitBackupOldProject, sourceDir, ["*"], [], [], backupDir);
         }
 
-        public async Task BackUpLb(string sourceDir, string backupDir)
+        public async Task BackUpLb(string sourceDir, string backupDir = null)
         {
             if (!Directory.Exists(sourceDir))
             {

@@ -38,7 +38,7 @@ namespace LanbeVio.FileOperations.Internal
         /// so Dispose never disposes the caller's writer. An empty path with no writer opens
         /// nothing.
         /// </summary>
-        protected XmlSaver(string path, XmlWriter? writer)
+        protected XmlSaver(string path = null, XmlWriter? writer = null)
         {
             XmlSettings = CreateXmlSettings();
 

@@ -17,7 +17,7 @@ namespace LanbeVio.FileOperations.OldInternal
         /// Pads to exactly length characters with spaces or NULs, or truncates. Null is treated as
         /// empty. ("AB", 4, false) gives "AB  ", and ("ABCDE", 3, _) gives "ABC".
         /// </summary>
-        protected static string ForceStringLength(string s, int length, bool zeroMode)
+        protected static string ForceStringLength(string s, int length, bool zeroMode = false)
         {
             if (s == null) { s = ""; }
             StringBuilder sb = new("");

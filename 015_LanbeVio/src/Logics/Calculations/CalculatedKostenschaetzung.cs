@@ -137,7 +137,7 @@ public class CalculatedKostenschaetzung
     /// A null pos returns the total net price. A result that is not found gives an empty price for
     /// pos rather than null.
     /// </summary>
-    public SchaetzErgebnisPreis GetPreis(Position pos, Variantengruppe vg, bool einheitspreis)
+    public SchaetzErgebnisPreis GetPreis(Position pos, Variantengruppe vg, bool einheitspreis = false)
     {
         var czZus = GetCalculatedZusammenstellung(vg);
         if (czZus == null) return new SchaetzErgebnisPreis(pos);

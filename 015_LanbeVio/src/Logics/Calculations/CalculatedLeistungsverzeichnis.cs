@@ -51,7 +51,7 @@ public abstract class CalculatedLeistungsverzeichnis : CalculationCore
         return maxReportValue;
     }
 
-    public override PositionPreis GetPreis(Position pos, bool discountedPos, bool currencyConversion)
+    public override PositionPreis GetPreis(Position pos, bool discountedPos = false, bool currencyConversion = false)
     {
         // A discounted price is only available after the derived class has run its discounted
         // pass; otherwise the undiscounted price is used.

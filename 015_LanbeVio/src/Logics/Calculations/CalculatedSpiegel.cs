@@ -141,7 +141,7 @@ namespace LanbeVio.Logics.Calculations
         /// (in the given order), and any remaining bieters keep their price-based order.
         /// Pass null (or empty list) to use the natural price-based sorting.
         /// </param>
-        public List<BieterSpiegel> GetListOfActiveBieter(CalcEnums.ICalcGroup vg, int bieterCount, int offset, bool posDiscounted, List<int>? customSortOrder)
+        public List<BieterSpiegel> GetListOfActiveBieter(CalcEnums.ICalcGroup vg, int bieterCount, int offset = 0, bool posDiscounted = false, List<int>? customSortOrder = null)
         {
             IEnumerable<BieterSpiegel> sortedEnum;
 
@@ -600,7 +600,7 @@ namespace LanbeVio.Logics.Calculations
         /// <param name="cg"></param>
         /// <param name="posDiscounted"></param>
         /// <returns></returns>
-        public CalculatedSpiegelVariante GetCalculatedSpiegelVariante(CalcEnums.ICalcGroup cg, bool posDiscounted)
+        public CalculatedSpiegelVariante GetCalculatedSpiegelVariante(CalcEnums.ICalcGroup cg, bool posDiscounted = false)
         {
             if (posDiscounted)
             {

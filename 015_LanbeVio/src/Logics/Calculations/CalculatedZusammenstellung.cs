@@ -617,7 +617,7 @@ namespace LanbeVio.Logics.Calculations
             return g;
         }
 
-        public ErgebnisPreis GetSum(PositionsIndexClass posIndex, PosTyp type, bool eh)
+        public ErgebnisPreis GetSum(PositionsIndexClass posIndex, PosTyp type, bool eh = false)
         {
             var basePosIndex = posIndex.GetBasePosition(type);
 

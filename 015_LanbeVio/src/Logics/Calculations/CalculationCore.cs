@@ -25,7 +25,7 @@ namespace LanbeVio.Logics.Calculations
         /// <summary>
         /// Positions without a project price get an empty price bound to the position.
         /// </summary>
-        public virtual PositionPreis GetPreis(Position pos, bool discountedPos, bool currencyConversion)
+        public virtual PositionPreis GetPreis(Position pos, bool discountedPos = false, bool currencyConversion = false)
         {
             if (Cd.ProjectPreise.Contains(pos.Index))
             {
@@ -35,7 +35,7 @@ namespace LanbeVio.Logics.Calculations
             return new PositionPreis(pos);
         }
 
-        public Nachlass GetDiscount(PositionsIndexClass posIndex)
+        public Nachlass GetDiscount(PositionsIndexClass posIndex = null)
         {
             // Builds a lookup entry only to derive the discount key; a null index gives the key of
             // the discount without a position.

@@ -35,7 +35,7 @@ namespace LanbeVio.Logics.Forms
 		/// <param name="mode">Art der Operation für die der Dialog angezeigt wird (Löschen oder Kopieren).</param>
 		/// <param name="multiPosCount">Anzahl der gewählten Elemente, auf die sich der Löschvorgang beziehen wird.</param>
 		/// <param name="posNumberSecond">Zweite Position, die angezeigt werden soll (falls nur 1 Unterposition betroffen ist)</param>
-		public FormAffectSubPosition(int posCount, string posNumber, Mode mode, int multiPosCount, string posNumberSecond)
+		public FormAffectSubPosition(int posCount, string posNumber, Mode mode, int multiPosCount = 0, string posNumberSecond = null)
 		{
 			InitializeComponent();
 			StartPosition = FormStartPosition.CenterScreen;

@@ -99,7 +99,7 @@ public abstract partial class Validator
     public virtual ValidationError CheckLbDatum(ref AvaDateTime lbDatum, string prefix) => new();
     public virtual ErrorDataCollection CheckLbGliederung(LbStructure gliederung, string prefix) => new();
     public virtual ErrorDataCollection CheckLbKenndaten(LeistungsbuchKenndaten lbKd, string prefix) => new();
-    public virtual ErrorDataCollection CheckLbPosition(Positionstext pt, int altPos) => new();
+    public virtual ErrorDataCollection CheckLbPosition(Positionstext pt, int altPos = 0) => new();
     public virtual ValidationError CheckLbVorbemerkungen(string vorbemerkungen, string prefix) => new();
     public virtual ValidationError CheckLeistungsbuchBezeichnung(ref string s, string prefix) => new();
     public virtual ValidationError CheckLeistungsbuchKenndatenVersionsnummer(ref int lbVersion, string prefix) => new();

@@ -231,7 +231,7 @@ public class EinheitClass
     /// Convert EinheitClass to EinheitTyp
     /// </summary>
     /// <returns>EinheitTyp</returns>
-    private EinheitTyp ToEinheitTyp()
+    public EinheitTyp ToEinheitTyp()
     {
         return _ee;
     }
@@ -514,6 +514,8 @@ public class EinheitClass
 
         return false;
     }
+
+    public bool IsSet() => IsSet(this);
 
     public static bool IsSet(EinheitClass? eh)
     {

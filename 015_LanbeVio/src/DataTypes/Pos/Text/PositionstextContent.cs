@@ -65,7 +65,7 @@ namespace LanbeVio.DataTypes.Pos.Text
         /// The comment is compared only when the long text is compared too, so ignoreLt also skips
         /// the comment.
         /// </summary>
-        public bool IsEqual(PositionstextContent ptc, IRefItem refItem, bool ignoreLt, bool ignoreComment)
+        public bool IsEqual(PositionstextContent ptc, IRefItem refItem, bool ignoreLt = false, bool ignoreComment = false)
         {
             return IsKurztextEqual(ptc) &&
                    IsEinheitEqual(ptc) &&

@@ -125,7 +125,7 @@ public class Nachlass : IAvaCollectionItem
     /// <param name="ep"></param>
     /// <returns> Preisanteile als Nachlassdefinition</returns>
     /// <remarks>Preise wirde gegeben nachdem Einheitspreiseinrechnung abgeschlossen wurde.</remarks>
-    public Preisanteile SummarizeNachlassToOneRelativeNachlass(ErgebnisPreis ep, decimal currencyMultiplier)
+    public Preisanteile SummarizeNachlassToOneRelativeNachlass(ErgebnisPreis ep, decimal currencyMultiplier = 1)
     {
         ErgebnisPreis absPrice = new ErgebnisPreis(ep);
         ApplyToPrice(absPrice, currencyMultiplier);
@@ -154,7 +154,7 @@ public class Nachlass : IAvaCollectionItem
     /// <src>
     /// Preise werden gegeben nachdem Einheitspreiseinrechnung abgeschlossen wurde.
     /// </src>
-    public ErgebnisPreis GetErgebnisNachlass(ErgebnisPreis ep, NachlassCalcMode mode, decimal currencyMultiplier)
+    public ErgebnisPreis GetErgebnisNachlass(ErgebnisPreis ep, NachlassCalcMode mode = NachlassCalcMode.Normal, decimal currencyMultiplier = 1)
     {
         Nachlass n = this;
         // Several entries, or a single absolute entry when absolutes are to be converted, are

@@ -9,7 +9,7 @@ namespace LanbeVio.DataTypes.Preis.Discount
 	public class NachlassLine
 	{
 		//constructor
-		public NachlassLine(string text, PreisClass price, bool isAbsolut)
+		public NachlassLine(string text, PreisClass price, bool isAbsolut = false)
 		{
 			Text = text;
 			Price = price;

@@ -30,7 +30,7 @@ namespace LanbeVio.DataTypes.Preis.Spiegel
             SumOfAllEinheitspreis
         }
 
-        public Kontrollpreis(Position pos, SumType type, decimal value, Variantengruppe vg)
+        public Kontrollpreis(Position pos, SumType type, decimal value, Variantengruppe vg = null)
         {
             ParentPos = pos;
             Type = type;

@@ -25,7 +25,7 @@ public class ElementeLoader : XmlLoader
         dataControl = dc;
     }
 
-    public void ReadElementDefinition(string filePath, ElementManager em, ILvManagement lvm)
+    public void ReadElementDefinition(string filePath, ElementManager em, ILvManagement lvm = null)
     {
         try
         {

@@ -11,7 +11,7 @@ public class IfcAvaRulSaver : XmlSaver
 {
     private AvaRuleFile _arf;
 
-    public IfcAvaRulSaver(string path, XmlWriter writer) : base(path, writer) { }
+    public IfcAvaRulSaver(string path, XmlWriter writer = null) : base(path, writer) { }
 
     public static void SaveAvaRulFile(AvaRuleFile avaRul, AvaError ae)
     {

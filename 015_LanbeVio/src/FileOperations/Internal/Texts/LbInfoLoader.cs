@@ -97,7 +97,7 @@ namespace LanbeVio.FileOperations.Internal.Texts
         /// A writer passed here is shared and is not disposed with the saver. Run needs a path and
         /// no writer, because it builds its own writer over the file.
         /// </summary>
-        public LbInfoSaver(Leistungsbuch lb, string filePath, System.Xml.XmlWriter writer)
+        public LbInfoSaver(Leistungsbuch lb, string filePath, System.Xml.XmlWriter writer = null)
             : base(filePath, writer)
         {
             _leistungsbuch = lb;
