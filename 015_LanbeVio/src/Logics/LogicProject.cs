@@ -178,7 +178,7 @@ namespace LanbeVio.Logics
         /// project settings are followed. Bidder prices and discounts are not used, so empty
         /// collections stand in for them.
         /// </summary>
-        private static void UniteObergruppenSchaetzpreise(HauptgruppeCollection hauptgruppen, PositionCollection positions, SchaetzDatenPreisCollection schaetzpreise, VariantengruppeCollection varianten, SettingsMengenRounding mro, out PositionCollection unitedPositions, out SchaetzDatenPreisCollection unitedSchaetzpreise, bool uniteAccordingToProjectSettings)
+        private static void UniteObergruppenSchaetzpreise(HauptgruppeCollection hauptgruppen, PositionCollection positions, SchaetzDatenPreisCollection schaetzpreise, VariantengruppeCollection varianten, SettingsMengenRounding mro, out PositionCollection unitedPositions, out SchaetzDatenPreisCollection unitedSchaetzpreise, bool uniteAccordingToProjectSettings = true)
         {
             unitedPositions = new PositionCollection();
             PositionPreisCollection dummyCollection1 = new PositionPreisCollection();
