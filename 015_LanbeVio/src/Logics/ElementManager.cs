@@ -202,7 +202,7 @@ namespace LanbeVio.Logics
                     // recovery do not show up as duplicate elements.
                     foreach (string path in Directory.GetFiles(_elementePath, "*.el", SearchOption.AllDirectories)
                         .Where(path => !path.Contains(Path.DirectorySeparatorChar + ".ava-recovery-", StringComparison.OrdinalIgnoreCase)))
-                        elLoader.ReadElementFile(path, elementsToWrite, isGlobal: true);
+                        elLoader.ReadElementFile(path, elementsToWrite);
 
                     // Wenn es alte ELEMENTE Datei gibt => auch hier laden
                     string oldElementPath = Path.Combine(_elementePath, "ELEMENTE");
@@ -237,7 +237,7 @@ namespace LanbeVio.Logics
                                 ElementsSaver.WriteElementDefinition(staged, this, operation, elementsToWrite);
                                 // Throwing here aborts the shared-file transaction, so a partly
                                 // written definition never replaces the existing one.
-                                if (!operation.IsSuccessful(printOutInCaseOfError: false))
+                                if (!operation.IsSuccessful())
                                     throw new IOException("Die Elementdefinition konnte nicht vollständig geschrieben werden.");
                             },
                             RecoveryRetention.SharedData,

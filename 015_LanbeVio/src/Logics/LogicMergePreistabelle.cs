@@ -166,7 +166,7 @@ public class LogicMergePreistabelle
                         {
                             // Proceed with normal merge when no duplicates detected
                             int previousCount = spr.History.Count;
-                            bool success = spr.History.TryAddSafe(new PreisHistory(ph), _ae, sprv.Index, overwriteExisting: true);
+                            bool success = spr.History.TryAddSafe(new PreisHistory(ph), _ae, sprv.Index);
                             if (success)
                             {
                                 // Counts only entries the history actually grew by, so a

@@ -1165,7 +1165,7 @@ public static class LogicPos
             // Spiegel aktualisieren
             if (_lvm is LvProjectData prj)
             {
-                LogicSpiegel.UpdateSpiegelFromPosUpdate(prj.Positions, prj: prj);
+                LogicSpiegel.UpdateSpiegelFromPosUpdate(prj.Positions, null, prj);
             }
 
             return new Tuple<PositionCollection, PositionCollection>(newPositions, preview);

@@ -390,7 +390,7 @@ public static partial class LogicSpiegel
 				ae.OnError(GetPosFromKey(scaleItem.Key), ErrorType.Information, Resources.LogicSpiegel_ScalingMinPriceWithFactorX, ConvertUtils.DecimalToString(scaleItem.Value, Globals.NfpMengen));
 			}
 		}
-		AvaDateTime dateTime = new AvaDateTime(DateTime.Now, addMillis: false);
+		AvaDateTime dateTime = new AvaDateTime(DateTime.Now, true);
 		SortedDictionary<string, PreisHistoryCollection> newPreisHist = [];
 		int numPreise = 0;
 		// Only active, non-virtual bidders contribute prices.
@@ -470,7 +470,7 @@ public static partial class LogicSpiegel
 			}
 			if (stkCo.Prt.PreisDictionary[item2.Key] is SchaetzDatenPreisVorlage abp)
 			{
-				abp.AddHistory(item2.Value, stkCo.ConsiderExistingPrice, historyReplace: false, ae);
+				abp.AddHistory(item2.Value, stkCo.ConsiderExistingPrice, true, ae);
 			}
 		}
 		dc.Prt.UpdatePreistabelle(Preistabelle.Type.Schaetzpreise, stkCo.Prt);
@@ -520,7 +520,7 @@ public static partial class LogicSpiegel
 
 	public static Image SetChart(int width, int height, bool border, decimal preis, CalculatedSpiegelVariante csv, DruckParamsPositionSpiegel dp)
 	{
-		return SetChart(width, height, border, preis, csv.GetMaxValue(onlyActive: true), csv.GetMinValue(onlyActive: true), csv.GetAverage(onlyActive: true), GetColorForBarChart(preis, GetRefValue(csv, dp), dp));
+		return SetChart(width, height, border, preis, csv.GetMaxValue(true), csv.GetMinValue(true), csv.GetAverage(true), GetColorForBarChart(preis, GetRefValue(csv, dp), dp));
 	}
 
 	private static Color GetColorForBarChart(decimal value, decimal refValue, DruckParamsPositionSpiegel dp)

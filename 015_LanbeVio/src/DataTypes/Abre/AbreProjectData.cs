@@ -170,7 +170,7 @@ public class AbreProjectData : ILvManagement, IGroupSelector, IMbPosManagement, 
         List<Nachlass> discDel = Discounts.Where((Nachlass n) => string.IsNullOrEmpty(n.Index)).ToList();
         if (discDel.Count > 1)
         {
-            Nachlass newDisc = new Nachlass(null, 0m, isHaDiscount: false);
+            Nachlass newDisc = new Nachlass(null, 0m, false);
             foreach (Nachlass item in discDel)
             {
                 Discounts.Remove(item);
@@ -236,7 +236,7 @@ public class AbreProjectData : ILvManagement, IGroupSelector, IMbPosManagement, 
         Discounts = [];
         AbrechnungsMengen = new AbrechnungsMengen();
         ZusatzauftragCol = [];
-        Leistungsteile = new LeistungsteilCollection(isProjectLeistungsteilList: true);
+        Leistungsteile = new LeistungsteilCollection(true);
         Zusatzpositionen = [];
         ZusatzpositionenTrashBin = [];
         UnknownStandardPositions = [];
@@ -837,8 +837,8 @@ public class AbreProjectData : ILvManagement, IGroupSelector, IMbPosManagement, 
             {
                 if (mbLine.LType == MbLineType.Position)
                 {
-                    usedLz.Add(mbLine.GetLz(fromLz: true));
-                    usedLz.Add(mbLine.GetLz(fromLz: false));
+                    usedLz.Add(mbLine.GetLz(true));
+                    usedLz.Add(mbLine.GetLz(false));
                 }
             }
         }
@@ -856,8 +856,8 @@ public class AbreProjectData : ILvManagement, IGroupSelector, IMbPosManagement, 
                     {
                         if (mbLine2.LType == MbLineType.Position)
                         {
-                            usedLz.Add(mbLine2.GetLz(fromLz: true));
-                            usedLz.Add(mbLine2.GetLz(fromLz: false));
+                            usedLz.Add(mbLine2.GetLz(true));
+                            usedLz.Add(mbLine2.GetLz(false));
                         }
                     }
                 }

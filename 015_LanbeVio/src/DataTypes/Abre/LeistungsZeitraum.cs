@@ -188,7 +188,7 @@ namespace LanbeVio.DataTypes.Abre
 
         public AvaDateTime GetStartDate()
         {
-            return new AvaDateTime(new DateTime(Year, Month, 1), isUtc: false);
+            return new AvaDateTime(new DateTime(Year, Month, 1), false);
         }
     }
 

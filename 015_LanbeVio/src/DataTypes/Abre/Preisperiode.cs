@@ -84,7 +84,7 @@ namespace LanbeVio.DataTypes.Abre
                     prozente[i] /= 100;
                 }
             }
-            p.MultiplyPreis(prozente, multiplyTaxAndDiscount: false);
+            p.MultiplyPreis(prozente);
             p.MultiplyPreis(currencyMultiplier, multiplyTaxAndDiscount: false);
             if (round)
             {

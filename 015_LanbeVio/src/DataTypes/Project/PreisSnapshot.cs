@@ -145,7 +145,7 @@ namespace LanbeVio.DataTypes.Project
 
 	public class PreisSnapshotCollection : AvaCollection<PreisSnapshot>
 	{
-		public PreisSnapshotCollection() : base(sortData: true)
+		public PreisSnapshotCollection() : base(true)
 		{
 
 		}

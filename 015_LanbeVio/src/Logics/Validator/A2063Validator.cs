@@ -171,9 +171,7 @@ namespace LanbeVio.Logics.Validator
                     project.Positions,
                     epLv.RemoveUnusedPositions,
                     null,
-                    Ae,
-                    removeOnlyUeberschriebenePositions: false,
-                    removeAuslassungspunkte: FreeForm);
+                    Ae);
 
                 foreach (var p in nichtMehrBenoetigtePositionen)
                 {

@@ -11,21 +11,21 @@ namespace LanbeVio.DataTypes.Ifc.Plate
     public static class AvaElementPropertyPlateConst
     {
         //Attributes
-        public static PropertyDefinition PredefinedType = new(name: "PredefinedType", label: "Typ", entityType: typeof(IfcPlateType));
+        public static PropertyDefinition PredefinedType = new(name: "PredefinedType", designation: "Typ", enumType: typeof(IfcPlateType));
         public static readonly List<PropertyDefinition> PlateAttributes = [PredefinedType];
 
         //PSet_Plate
-        public static PropertyDefinition Reference = new(name: "Reference", label: "Bauteiltyp", propertyType: AvaElementProperty.PropertyType.String);
+        public static PropertyDefinition Reference = new(name: "Reference", designation: "Bauteiltyp", type: AvaElementProperty.PropertyType.String);
         /// <summary>
         /// Unlike roof and railing, Status here is bound to IfcStatusType rather than
         /// IfcElementStatus.
         /// </summary>
-        public static PropertyDefinition Status = new(name: "Status", label: "Status", entityType: typeof(IfcStatusType));
-        public static PropertyDefinition AcousticRating = new(name: "AcousticRating", label: "Schallschutzklasse", propertyType: AvaElementProperty.PropertyType.String);
-        public static PropertyDefinition IsExternal = new(name: "IsExternal", label: "Außenbauteil", propertyType: AvaElementProperty.PropertyType.Bool);
-        public static PropertyDefinition ThermalTransmittance = new(name: "ThermalTransmittance", label: "U-Wert", propertyType: AvaElementProperty.PropertyType.String);
-        public static PropertyDefinition LoadBearing = new(name: "LoadBearing", label: "Tragendes Bauteil", propertyType: AvaElementProperty.PropertyType.Bool);
-        public static PropertyDefinition FireRating = new(name: "FireRating", label: "Feuerwiderstandsklasse", propertyType: AvaElementProperty.PropertyType.String);
+        public static PropertyDefinition Status = new(name: "Status", designation: "Status", enumType: typeof(IfcStatusType));
+        public static PropertyDefinition AcousticRating = new(name: "AcousticRating", designation: "Schallschutzklasse", type: AvaElementProperty.PropertyType.String);
+        public static PropertyDefinition IsExternal = new(name: "IsExternal", designation: "Außenbauteil", type: AvaElementProperty.PropertyType.Bool);
+        public static PropertyDefinition ThermalTransmittance = new(name: "ThermalTransmittance", designation: "U-Wert", type: AvaElementProperty.PropertyType.String);
+        public static PropertyDefinition LoadBearing = new(name: "LoadBearing", designation: "Tragendes Bauteil", type: AvaElementProperty.PropertyType.Bool);
+        public static PropertyDefinition FireRating = new(name: "FireRating", designation: "Feuerwiderstandsklasse", type: AvaElementProperty.PropertyType.String);
 
         /// <summary>
         /// Display order after the attribute; seven entries take indexes 4 to 10 in the per-element
@@ -34,21 +34,21 @@ namespace LanbeVio.DataTypes.Ifc.Plate
         public static readonly List<PropertyDefinition> PlateCommon = [Reference, Status, AcousticRating, IsExternal, ThermalTransmittance, LoadBearing, FireRating];
 
         //BaseQuantities
-        public static PropertyDefinition Width = new(name: "Width", label: "Dicke", propertyType: AvaElementProperty.PropertyType.DecimalNumber, code: Massencode.Staerke, mode: PropertyStackMode.List);
-        public static PropertyDefinition Perimeter = new(name: "Perimeter", label: "Umfang", propertyType: AvaElementProperty.PropertyType.DecimalNumber, code: Massencode.Umfang);
-        public static PropertyDefinition GrossArea = new(name: "GrossArea", label: "Bruttofläche", propertyType: AvaElementProperty.PropertyType.DecimalNumber, code: Massencode.BruttoFlaeche);
-        public static PropertyDefinition NetArea = new(name: "NetArea", label: "Nettofläche", propertyType: AvaElementProperty.PropertyType.DecimalNumber, code: Massencode.Flaeche);
-        public static PropertyDefinition GrossVolume = new(name: "GrossVolume", label: "Bruttovolumen", propertyType: AvaElementProperty.PropertyType.DecimalNumber, code: Massencode.BruttoVolumen);
-        public static PropertyDefinition NetVolume = new(name: "NetVolume", label: "Nettovolumen", propertyType: AvaElementProperty.PropertyType.DecimalNumber, code: Massencode.Volumen);
-        public static PropertyDefinition GrossWeight = new(name: "GrossWeight", label: "Bruttogewicht", propertyType: AvaElementProperty.PropertyType.DecimalNumber, code: Massencode.BruttoGewicht);
-        public static PropertyDefinition NetWeight = new(name: "NetWeight", label: "Nettogewicht", propertyType: AvaElementProperty.PropertyType.DecimalNumber, code: Massencode.Gewicht);
+        public static PropertyDefinition Width = new(name: "Width", designation: "Dicke", type: AvaElementProperty.PropertyType.DecimalNumber, massencode: Massencode.Staerke, stackMode: PropertyStackMode.List);
+        public static PropertyDefinition Perimeter = new(name: "Perimeter", designation: "Umfang", type: AvaElementProperty.PropertyType.DecimalNumber, massencode: Massencode.Umfang);
+        public static PropertyDefinition GrossArea = new(name: "GrossArea", designation: "Bruttofläche", type: AvaElementProperty.PropertyType.DecimalNumber, massencode: Massencode.BruttoFlaeche);
+        public static PropertyDefinition NetArea = new(name: "NetArea", designation: "Nettofläche", type: AvaElementProperty.PropertyType.DecimalNumber, massencode: Massencode.Flaeche);
+        public static PropertyDefinition GrossVolume = new(name: "GrossVolume", designation: "Bruttovolumen", type: AvaElementProperty.PropertyType.DecimalNumber, massencode: Massencode.BruttoVolumen);
+        public static PropertyDefinition NetVolume = new(name: "NetVolume", designation: "Nettovolumen", type: AvaElementProperty.PropertyType.DecimalNumber, massencode: Massencode.Volumen);
+        public static PropertyDefinition GrossWeight = new(name: "GrossWeight", designation: "Bruttogewicht", type: AvaElementProperty.PropertyType.DecimalNumber, massencode: Massencode.BruttoGewicht);
+        public static PropertyDefinition NetWeight = new(name: "NetWeight", designation: "Nettogewicht", type: AvaElementProperty.PropertyType.DecimalNumber, massencode: Massencode.Gewicht);
         
         /// <summary>
         /// Eight quantities; list order sets their sort indexes after the common properties.
         /// </summary>
         public static readonly List<PropertyDefinition> PlateBaseQuantities = [Width, Perimeter, GrossArea, NetArea, GrossVolume, NetVolume, GrossWeight, NetWeight];
 
-        public static PropertyDefinition Count = new(name: "Count", label: "Anzahl", propertyType: AvaElementProperty.PropertyType.Number, code: Massencode.Anzahl);
+        public static PropertyDefinition Count = new(name: "Count", designation: "Anzahl", type: AvaElementProperty.PropertyType.Number, massencode: Massencode.Anzahl);
     }
     /// <summary>
     /// Per-element plate view; indexes start at 3 and end at 18 for one attribute, seven common
@@ -65,17 +65,17 @@ namespace LanbeVio.DataTypes.Ifc.Plate
             var idx = 3;
             foreach (var pd in AvaElementPropertyPlateConst.PlateAttributes)
             {
-                Properties.Add(new(sortorder: idx, propertyDefinition: pd));
+                Properties.Add(new(idx, pd));
                 idx++;
             }
             foreach (var pd in AvaElementPropertyPlateConst.PlateCommon)
             {
-                Properties.Add(new(sortorder: idx, propertyDefinition: pd));
+                Properties.Add(new(idx, pd));
                 idx++;
             }
             foreach (var pd in AvaElementPropertyPlateConst.PlateBaseQuantities)
             {
-                Properties.Add(new(sortorder: idx, propertyDefinition: pd));
+                Properties.Add(new(idx, pd));
                 idx++;
             }
         }
@@ -91,22 +91,22 @@ namespace LanbeVio.DataTypes.Ifc.Plate
             Category = ElementCategory.Plate;
 
             var idx = 1;
-            Properties.Add(new(sortorder: idx, propertyDefinition: AvaElementPropertyPlateConst.Count));
+            Properties.Add(new(idx, AvaElementPropertyPlateConst.Count));
             idx++;
 
             foreach (var pd in AvaElementPropertyPlateConst.PlateAttributes)
             {
-                Properties.Add(new(sortorder: idx, propertyDefinition: pd));
+                Properties.Add(new(idx, pd));
                 idx++;
             }
             foreach (var pd in AvaElementPropertyPlateConst.PlateCommon)
             {
-                Properties.Add(new(sortorder: idx, propertyDefinition: pd));
+                Properties.Add(new(idx, pd));
                 idx++;
             }
             foreach (var pd in AvaElementPropertyPlateConst.PlateBaseQuantities)
             {
-                Properties.Add(new(sortorder: idx, propertyDefinition: pd));
+                Properties.Add(new(idx, pd));
                 idx++;
             }
         }
@@ -119,7 +119,7 @@ namespace LanbeVio.DataTypes.Ifc.Plate
             // Count is restored at slot 1 if absent, so the indexer below always finds the key.
             if (!Properties.Contains(AvaElementPropertyPlateConst.Count.Name))
             {
-                Properties.Add(new(sortorder: 1, propertyDefinition: AvaElementPropertyPlateConst.Count));
+                Properties.Add(new(1, AvaElementPropertyPlateConst.Count));
             }
             Properties[AvaElementPropertyPlateConst.Count.Name].AddValue("1", ic.Name, ic.ElementId, 1);
         }

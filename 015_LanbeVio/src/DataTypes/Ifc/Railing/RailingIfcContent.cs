@@ -11,19 +11,19 @@ namespace LanbeVio.DataTypes.Ifc.Railing
     public static class AvaElementPropertyRailingConst
     {
         //Attributes
-        public static PropertyDefinition PredefinedType = new(name: "PredefinedType", label: "Typ", entityType: typeof(IfcRailingType));
+        public static PropertyDefinition PredefinedType = new(name: "PredefinedType", designation: "Typ", enumType: typeof(IfcRailingType));
         public static readonly List<PropertyDefinition> RailingAttributes = [PredefinedType];
 
         //PSet_Railing
-        public static PropertyDefinition Reference = new(name: "Reference", label: "Bauteilbezeichnung", propertyType: AvaElementProperty.PropertyType.String);
-        public static PropertyDefinition Status = new(name: "Status", label: "Status", entityType: typeof(IfcElementStatus));
+        public static PropertyDefinition Reference = new(name: "Reference", designation: "Bauteilbezeichnung", type: AvaElementProperty.PropertyType.String);
+        public static PropertyDefinition Status = new(name: "Status", designation: "Status", enumType: typeof(IfcElementStatus));
         /// <summary>
         /// Height and Diameter use list stacking rather than the default mode, so grouped elements
         /// keep their values side by side.
         /// </summary>
-        public static PropertyDefinition Height = new(name: "Height", label: "Höhe", propertyType: AvaElementProperty.PropertyType.DecimalNumber, code: Elements.Massencode.Hoehe, mode: PropertyStackMode.List);
-        public static PropertyDefinition Diameter = new(name: "Diameter", label: "Handlaufdurchmesser", propertyType: AvaElementProperty.PropertyType.DecimalNumber, code: Elements.Massencode.Durchmesser, mode: PropertyStackMode.List);
-        public static PropertyDefinition IsExternal = new(name: "IsExternal", label: "Außenbauteil", propertyType: AvaElementProperty.PropertyType.Bool);
+        public static PropertyDefinition Height = new(name: "Height", designation: "Höhe", type: AvaElementProperty.PropertyType.DecimalNumber, massencode: Elements.Massencode.Hoehe, stackMode: PropertyStackMode.List);
+        public static PropertyDefinition Diameter = new(name: "Diameter", designation: "Handlaufdurchmesser", type: AvaElementProperty.PropertyType.DecimalNumber, massencode: Elements.Massencode.Durchmesser, stackMode: PropertyStackMode.List);
+        public static PropertyDefinition IsExternal = new(name: "IsExternal", designation: "Außenbauteil", type: AvaElementProperty.PropertyType.Bool);
 
         /// <summary>
         /// Display order: these take the sort indexes after the attribute.
@@ -31,14 +31,14 @@ namespace LanbeVio.DataTypes.Ifc.Railing
         public static readonly List<PropertyDefinition> RailingCommon = [Reference, Status, Height, Diameter, IsExternal];
 
         //BaseQuantities
-        public static PropertyDefinition Length = new(name: "Length", label: "Länge", propertyType: AvaElementProperty.PropertyType.DecimalNumber, code: Massencode.Laenge);
+        public static PropertyDefinition Length = new(name: "Length", designation: "Länge", type: AvaElementProperty.PropertyType.DecimalNumber, massencode: Massencode.Laenge);
         
         /// <summary>
         /// Length is the only base quantity read for railings.
         /// </summary>
         public static readonly List<PropertyDefinition> RailingBaseQuantities = [Length];
 
-        public static PropertyDefinition Count = new(name: "Count", label: "Anzahl", propertyType: AvaElementProperty.PropertyType.Number, code: Massencode.Anzahl);
+        public static PropertyDefinition Count = new(name: "Count", designation: "Anzahl", type: AvaElementProperty.PropertyType.Number, massencode: Massencode.Anzahl);
     }
     /// <summary>
     /// Per-element railing view; indexes start at 3 and run to 9 for one attribute, five common
@@ -55,17 +55,17 @@ namespace LanbeVio.DataTypes.Ifc.Railing
             var idx = 3;
             foreach (var pd in AvaElementPropertyRailingConst.RailingAttributes)
             {
-                Properties.Add(new(sortorder: idx, propertyDefinition: pd));
+                Properties.Add(new(idx, pd));
                 idx++;
             }
             foreach (var pd in AvaElementPropertyRailingConst.RailingCommon)
             {
-                Properties.Add(new(sortorder: idx, propertyDefinition: pd));
+                Properties.Add(new(idx, pd));
                 idx++;
             }
             foreach (var pd in AvaElementPropertyRailingConst.RailingBaseQuantities)
             {
-                Properties.Add(new(sortorder: idx, propertyDefinition: pd));
+                Properties.Add(new(idx, pd));
                 idx++;
             }
         }
@@ -82,22 +82,22 @@ namespace LanbeVio.DataTypes.Ifc.Railing
             Category = Elements.ElementCategory.Railing;
 
             var idx = 1;
-            Properties.Add(new(sortorder: idx, propertyDefinition: AvaElementPropertyRailingConst.Count));
+            Properties.Add(new(idx, AvaElementPropertyRailingConst.Count));
             idx++;
 
             foreach (var pd in AvaElementPropertyRailingConst.RailingAttributes)
             {
-                Properties.Add(new(sortorder: idx, propertyDefinition: pd));
+                Properties.Add(new(idx, pd));
                 idx++;
             }
             foreach (var pd in AvaElementPropertyRailingConst.RailingCommon)
             {
-                Properties.Add(new(sortorder: idx, propertyDefinition: pd));
+                Properties.Add(new(idx, pd));
                 idx++;
             }
             foreach (var pd in AvaElementPropertyRailingConst.RailingBaseQuantities)
             {
-                Properties.Add(new(sortorder: idx, propertyDefinition: pd));
+                Properties.Add(new(idx, pd));
                 idx++;
             }
         }

@@ -13,7 +13,7 @@ namespace LanbeVio.DataTypes.Ifc.Roof
     public static class AvaElementPropertyRoofConst
     {
         //Attributes
-        public static PropertyDefinition PredefinedType = new(name: "PredefinedType", label: "Typ", entityType: typeof(IfcRoofType));
+        public static PropertyDefinition PredefinedType = new(name: "PredefinedType", designation: "Typ", enumType: typeof(IfcRoofType));
         /// <summary>
         /// Attribute read from the roof type entity; its list position decides the sort order after
         /// the fixed slots.
@@ -21,13 +21,13 @@ namespace LanbeVio.DataTypes.Ifc.Roof
         public static readonly List<PropertyDefinition> RoofAttributes = [ PredefinedType];
          
         //PSet_Roof
-        public static PropertyDefinition Reference = new(name: "Reference", label: "Bauteiltyp", propertyType: AvaElementProperty.PropertyType.String);
-        public static PropertyDefinition Status = new(name: "Status", label: "Status", entityType: typeof(IfcElementStatus));
-        public static PropertyDefinition AcousticRating = new(name: "AcousticRating", label: "Schallschutzklasse", propertyType: AvaElementProperty.PropertyType.String);
-        public static PropertyDefinition IsExternal = new(name: "IsExternal", label: "Außendach", propertyType: AvaElementProperty.PropertyType.Bool);
-        public static PropertyDefinition ThermalTransmittance = new(name: "ThermalTransmittance", label: "U-Wert", propertyType: AvaElementProperty.PropertyType.String);
-        public static PropertyDefinition LoadBearing = new(name: "LoadBearing", label: "Tragendes Bauteil", propertyType: AvaElementProperty.PropertyType.Bool);
-        public static PropertyDefinition FireRating = new(name: "FireRating", label: "Feuerwiderstandsklasse", propertyType: AvaElementProperty.PropertyType.String);
+        public static PropertyDefinition Reference = new(name: "Reference", designation: "Bauteiltyp", type: AvaElementProperty.PropertyType.String);
+        public static PropertyDefinition Status = new(name: "Status", designation: "Status", enumType: typeof(IfcElementStatus));
+        public static PropertyDefinition AcousticRating = new(name: "AcousticRating", designation: "Schallschutzklasse", type: AvaElementProperty.PropertyType.String);
+        public static PropertyDefinition IsExternal = new(name: "IsExternal", designation: "Außendach", type: AvaElementProperty.PropertyType.Bool);
+        public static PropertyDefinition ThermalTransmittance = new(name: "ThermalTransmittance", designation: "U-Wert", type: AvaElementProperty.PropertyType.String);
+        public static PropertyDefinition LoadBearing = new(name: "LoadBearing", designation: "Tragendes Bauteil", type: AvaElementProperty.PropertyType.Bool);
+        public static PropertyDefinition FireRating = new(name: "FireRating", designation: "Feuerwiderstandsklasse", type: AvaElementProperty.PropertyType.String);
 
         /// <summary>
         /// Order here is the display order: each entry takes the next sort index after the
@@ -36,16 +36,16 @@ namespace LanbeVio.DataTypes.Ifc.Roof
         public static readonly List<PropertyDefinition> RoofCommon = [Reference, Status, AcousticRating, IsExternal, ThermalTransmittance, LoadBearing, FireRating];
 
         //BaseQuantities
-        public static PropertyDefinition GrossArea = new(name: "GrossArea", label: "Bruttofläche", propertyType: AvaElementProperty.PropertyType.DecimalNumber, code: Massencode.BruttoFlaeche);
-        public static PropertyDefinition NetArea = new(name: "NetArea", label: "Nettofläche", propertyType: AvaElementProperty.PropertyType.DecimalNumber, code: Massencode.Flaeche);
-        public static PropertyDefinition ProjectedArea = new(name: "ProjectedArea", label: "ProjectedArea", propertyType: AvaElementProperty.PropertyType.DecimalNumber, code: Massencode.ProjizierteFlaeche);
+        public static PropertyDefinition GrossArea = new(name: "GrossArea", designation: "Bruttofläche", type: AvaElementProperty.PropertyType.DecimalNumber, massencode: Massencode.BruttoFlaeche);
+        public static PropertyDefinition NetArea = new(name: "NetArea", designation: "Nettofläche", type: AvaElementProperty.PropertyType.DecimalNumber, massencode: Massencode.Flaeche);
+        public static PropertyDefinition ProjectedArea = new(name: "ProjectedArea", designation: "ProjectedArea", type: AvaElementProperty.PropertyType.DecimalNumber, massencode: Massencode.ProjizierteFlaeche);
 
         public static readonly List<PropertyDefinition> RoofBaseQuantities = [GrossArea, NetArea, ProjectedArea];
 
         /// <summary>
         /// Only used by the grouped view, where it sums one per element.
         /// </summary>
-        public static PropertyDefinition Count = new(name: "Count", label: "Anzahl", propertyType: AvaElementProperty.PropertyType.Number, code: Massencode.Anzahl);
+        public static PropertyDefinition Count = new(name: "Count", designation: "Anzahl", type: AvaElementProperty.PropertyType.Number, massencode: Massencode.Anzahl);
     }
     /// <summary>
     /// Per-element roof view: sort indexes start at 3, so slots 1 and 2 stay free for properties
@@ -64,17 +64,17 @@ namespace LanbeVio.DataTypes.Ifc.Roof
             var idx = 3;
             foreach (var pd in AvaElementPropertyRoofConst.RoofAttributes)
             {
-                Properties.Add(new(sortorder: idx, propertyDefinition: pd));
+                Properties.Add(new(idx, pd));
                 idx++;
             }
             foreach (var pd in AvaElementPropertyRoofConst.RoofCommon)
             {
-                Properties.Add(new(sortorder: idx, propertyDefinition: pd));
+                Properties.Add(new(idx, pd));
                 idx++;
             }
             foreach (var pd in AvaElementPropertyRoofConst.RoofBaseQuantities)
             {
-                Properties.Add(new(sortorder: idx, propertyDefinition: pd));
+                Properties.Add(new(idx, pd));
                 idx++;
             }
         }
@@ -91,22 +91,22 @@ namespace LanbeVio.DataTypes.Ifc.Roof
             Category = ElementCategory.Roof;
 
             var idx = 1;
-            Properties.Add(new(sortorder: idx, propertyDefinition: AvaElementPropertyRoofConst.Count));
+            Properties.Add(new(idx, AvaElementPropertyRoofConst.Count));
             idx++;
 
             foreach (var pd in AvaElementPropertyRoofConst.RoofAttributes)
             {
-                Properties.Add(new(sortorder: idx, propertyDefinition: pd));
+                Properties.Add(new(idx, pd));
                 idx++;
             }
             foreach (var pd in AvaElementPropertyRoofConst.RoofCommon)
             {
-                Properties.Add(new(sortorder: idx, propertyDefinition: pd));
+                Properties.Add(new(idx, pd));
                 idx++;
             }
             foreach (var pd in AvaElementPropertyRoofConst.RoofBaseQuantities)
             {
-                Properties.Add(new(sortorder: idx, propertyDefinition: pd));
+                Properties.Add(new(idx, pd));
                 idx++;
             }
         }

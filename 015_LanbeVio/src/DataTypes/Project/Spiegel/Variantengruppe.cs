@@ -217,10 +217,10 @@ namespace LanbeVio.DataTypes.Project.Spiegel
 	[Serializable]
 	public class VariantengruppeCollection : AvaCollection<Variantengruppe>
 	{
-		public VariantengruppeCollection() : base(sortData: true) { }
+		public VariantengruppeCollection() : base(true) { }
 		public VariantengruppeCollection(AvaCollection<Variantengruppe> vgList) : base(vgList) { }
 		public VariantengruppeCollection(List<Variantengruppe> vgList)
-			: base(sortData: true)
+			: base(true)
 		{
 			foreach (var item in vgList)
 			{

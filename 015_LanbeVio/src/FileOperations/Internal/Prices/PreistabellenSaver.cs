@@ -33,7 +33,7 @@ namespace LanbeVio.FileOperations.Internal.Prices
 			// The loader reads estimated prices in the old layout when the version is below 2, so
 			// this must stay at 2 or above.
 			WriteStartElement("SYDANIX-AVA-Preistabelle", "Version", "3.0");
-			WriteString("Name", pt.Name, pasteProtect: false);
+			WriteString("Name", pt.Name);
 			if (_type == Preistabelle.Type.Schaetzpreise)
 			{
 				// Reset pairs are written only for estimate tables, matching where the loader
@@ -41,8 +41,8 @@ namespace LanbeVio.FileOperations.Internal.Prices
 				foreach (KeyValuePair<string, AvaDateTime> item in ((PreistabelleEst)pt).LastIndexReset)
 				{
 					WriteStartElement("LastIndexResetPair");
-					WriteString("Lb", item.Key, pasteProtect: false);
-					WriteAvaDateTime("Date", item.Value, pasteProtect: false);
+					WriteString("Lb", item.Key);
+					WriteAvaDateTime("Date", item.Value);
 					WriteEndElement();
 				}
 			}
@@ -112,12 +112,12 @@ namespace LanbeVio.FileOperations.Internal.Prices
 		private void WritePreisSnapshot(PreisSnapshot snap, PreisSaver ps)
 		{
 			WriteStartElement("Snapshot");
-			WriteAvaDateTime("Date", snap.Date, pasteProtect: false);
+			WriteAvaDateTime("Date", snap.Date);
 			// Changes are rounded to two decimal places, so a value of 1.2345 is reloaded as 1.23.
-			WriteDecimal("Pa1Change", snap.Pa1Change, 2, pasteProtect: false);
-			WriteDecimal("Pa2Change", snap.Pa2Change, 2, pasteProtect: false);
-			WriteInt("PosCount", snap.PosCount, pasteProtect: false);
-			WriteAvaDateTime("OriginalDate", snap.OriginalDate, pasteProtect: false);
+			WriteDecimal("Pa1Change", snap.Pa1Change, 2);
+			WriteDecimal("Pa2Change", snap.Pa2Change, 2);
+			WriteInt("PosCount", snap.PosCount);
+			WriteAvaDateTime("OriginalDate", snap.OriginalDate);
 			WriteStartElement("Data");
 			foreach (KalkulierterPreis item in snap.DataPrt)
 			{

@@ -41,10 +41,10 @@ public class PropertyDefinition
     /// Enum-typed property; the flags for unknown property and unknown set keep their default
     /// false.
     /// </summary>
-    public PropertyDefinition(string name, string displayText, Type enumType)
+    public PropertyDefinition(string name, string designation, Type enumType)
     {
         Name = name;
-        DisplayText = displayText;
+        DisplayText = designation;
         DisplayTextOriginal = name;
         Type = AvaElementProperty.PropertyType.Enum;
         EnumType = enumType;
@@ -57,14 +57,14 @@ public class PropertyDefinition
     /// With no stack mode given, decimal and integer properties are added up and all other types
     /// are listed.
     /// </summary>
-    public PropertyDefinition(string name, string displayText, AvaElementProperty.PropertyType type, Massencode mc = null, PropertyStackMode stm = PropertyStackMode.None)
+    public PropertyDefinition(string name, string designation, AvaElementProperty.PropertyType type = AvaElementProperty.PropertyType.String, Massencode massencode = null, PropertyStackMode stackMode = PropertyStackMode.None)
     {
         Name = name;
-        DisplayText = displayText;
+        DisplayText = designation;
         DisplayTextOriginal = name;
         Type = type;
-        MCode = mc;
-        StackMode = stm;
+        MCode = massencode;
+        StackMode = stackMode;
         if (StackMode == PropertyStackMode.None)
         {
             StackMode = PropertyStackMode.List;

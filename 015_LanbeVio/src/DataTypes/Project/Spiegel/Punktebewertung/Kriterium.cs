@@ -51,7 +51,7 @@ namespace LanbeVio.DataTypes.Project.Spiegel.Punktebewertung
 	public class KriteriumCollection : AvaCollection<Kriterium>
 	{
 		public KriteriumCollection()
-			: base(sortData: true) { }
+			: base(true) { }
 
 		#region AvaCollection<Kriterium>
 
