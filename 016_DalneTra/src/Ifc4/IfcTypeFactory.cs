@@ -446,10 +446,10 @@ namespace DalneTra.Ifc4
     } // end class;
 
     /// <summary>
-    /// A count held as an integer by IfcIntType, unlike IfcNumericMeasure, which uses
-    /// IfcNumberType.
+    /// A count is a NUMBER in the schema and is written as "1." as well, so it is held by
+    /// IfcNumberType like IfcNumericMeasure.
     /// </summary>
-    public class IfcCountMeasure : IfcIntType
+    public class IfcCountMeasure : IfcNumberType
     {
         public IfcCountMeasure(string s) : base(s) { }
         public override string TypeString()

@@ -33,7 +33,7 @@ namespace AVA.Tests.DalneTra
             Assert.Equal(new[] { "ViewDefinition [CoordinationView]", "2;1" }, model.Header["FILE_DESCRIPTION"]);
             Assert.Equal(new[] { file, "2024-01-01T10:00:00", "Tester", "AVA", "DalneTra test", "hand-made", "" }, model.Header["FILE_NAME"]);
             Assert.Equal(new[] { schema }, model.Header["FILE_SCHEMA"]);
-            Assert.Equal(19, model.Db.Count());
+            Assert.Equal(20, model.Db.Count());
 
             var transfer = model.Transfer();
             Assert.Equal(new[] { "IFCPROJECT", wallType }, transfer.Entities.Select(e => e.Type));
@@ -54,6 +54,7 @@ namespace AVA.Tests.DalneTra
             Assert.Equal(5000.0, quantities.Child("Length").Values["LengthValue"]);
             Assert.Equal(12.5, quantities.Child("NetSideArea").Values["AreaValue"]);
             Assert.Equal(3.75, quantities.Child("NetVolume").Values["VolumeValue"]);
+            Assert.Equal(1.0, quantities.Child("Count").Values["CountValue"]);
             return wall;
         }
 
