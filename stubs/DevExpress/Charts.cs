@@ -1,0 +1,208 @@
+// Stands in for DevExpress (DevExpress.XtraCharts and its native namespaces): a plain chart that
+// holds the series the code fills and draws them as bars, with the constant lines of the value axis.
+using System.Drawing.Drawing2D;
+using DevExpress.Utils;
+
+namespace DevExpress.XtraCharts
+{
+	public enum ViewType { Bar, SideBySideBar, StackedBar, Line, Pie, Point, Area }
+	public enum LegendDirection { TopToBottom, BottomToTop, LeftToRight, RightToLeft }
+	public enum ScaleType { Auto, Qualitative, Numerical, DateTime }
+
+	public abstract class ChartElement { public object Tag { get; set; } }
+	public abstract class ChartElementNamed : ChartElement { public string Name { get; set; } = ""; }
+
+	public class SeriesPoint : ChartElement
+	{
+		public SeriesPoint() { }
+		public SeriesPoint(object argument, params double[] values) { Argument = argument; Values = values; }
+		public object Argument { get; set; }
+		public double[] Values { get; set; } = new double[0];
+		public string ToolTipHint { get; set; }
+		public Color Color { get; set; } = Color.Empty;
+	}
+
+	public class SeriesPointCollection : List<SeriesPoint> { }
+
+	public class SeriesViewBase { public Color Color { get; set; } = Color.Empty; public double BarWidth { get; set; } = 0.6; }
+	public class SideBySideBarSeriesView : SeriesViewBase { }
+	public class BarSeriesView : SeriesViewBase { }
+
+	public class Series : ChartElementNamed
+	{
+		public Series() { }
+		public Series(string name, ViewType viewType) { Name = name; ViewType = viewType; }
+		public SeriesPointCollection Points { get; } = new SeriesPointCollection();
+		public ViewType ViewType { get; set; }
+		public SeriesViewBase View { get; set; } = new SideBySideBarSeriesView();
+		public bool ShowInLegend { get; set; } = true;
+		public DefaultBoolean LabelsVisibility { get; set; }
+		public ScaleType ArgumentScaleType { get; set; }
+	}
+
+	public class SeriesCollection : List<Series> { }
+
+	public class ChartTitle : ChartElement
+	{
+		public string Text { get; set; } = "";
+		public bool Visible { get; set; } = true;
+		public DefaultBoolean Visibility { get; set; }
+		public StringAlignment Alignment { get; set; }
+		public Font Font { get; set; } = new Font("Tahoma", 10f);
+		public Color TextColor { get; set; } = Color.Black;
+	}
+
+	public class ChartTitleCollection : List<ChartTitle> { }
+
+	public class LineStyle { public DashStyle DashStyle { get; set; } public int Thickness { get; set; } = 1; }
+
+	public class ConstantLine : ChartElementNamed
+	{
+		public ConstantLine() { }
+		public ConstantLine(string name) { Name = name; }
+		public ConstantLine(string name, object axisValue) { Name = name; AxisValue = axisValue; }
+		public object AxisValue { get; set; }
+		public bool ShowBehind { get; set; }
+		public Color Color { get; set; } = Color.Black;
+		public bool ShowInLegend { get; set; } = true;
+		public LineStyle LineStyle { get; } = new LineStyle();
+		public ChartTitle Title { get; } = new ChartTitle();
+	}
+
+	public class ConstantLineCollection : List<ConstantLine> { }
+	public class Tickmarks { public bool Visible { get; set; } = true; public bool MinorVisible { get; set; } = true; }
+	public class WholeAxisRange { public double SideMarginsValue { get; set; } public object MinValue { get; set; } public object MaxValue { get; set; } public bool Auto { get; set; } = true; }
+
+	public class Axis : ChartElement
+	{
+		public ConstantLineCollection ConstantLines { get; } = new ConstantLineCollection();
+		public Tickmarks Tickmarks { get; } = new Tickmarks();
+		public WholeAxisRange WholeRange { get; } = new WholeAxisRange();
+		public WholeAxisRange VisualRange { get; } = new WholeAxisRange();
+		public ChartTitle Title { get; } = new ChartTitle();
+		public DefaultBoolean Visibility { get; set; }
+		public bool Visible { get => Visibility != DefaultBoolean.False; set => Visibility = value ? DefaultBoolean.True : DefaultBoolean.False; }
+	}
+
+	public class AxisX : Axis { }
+	public class AxisY : Axis { }
+
+	public abstract class Diagram : ChartElement { }
+
+	public class XYDiagram : Diagram
+	{
+		public AxisX AxisX { get; } = new AxisX();
+		public AxisY AxisY { get; } = new AxisY();
+		public bool Rotated { get; set; }
+	}
+
+	public class Legend : ChartElementNamed
+	{
+		public double MaxHorizontalPercentage { get; set; } = 100;
+		public double MaxVerticalPercentage { get; set; } = 100;
+		public LegendDirection Direction { get; set; }
+		public bool Visible { get; set; } = true;
+		public DefaultBoolean Visibility { get; set; }
+	}
+
+	public class AxisLabelItem { public Axis Axis { get; internal set; } public string Text { get; set; } public object AxisValue { get; internal set; } }
+
+	public class CustomDrawSeriesPointEventArgs : EventArgs
+	{
+		public Series Series { get; internal set; }
+		public SeriesPoint SeriesPoint { get; internal set; }
+		public string LabelText { get; set; }
+	}
+
+	public class CustomDrawAxisLabelEventArgs : EventArgs { public AxisLabelItem Item { get; internal set; } }
+	public delegate void CustomDrawSeriesPointEventHandler(object sender, CustomDrawSeriesPointEventArgs e);
+	public delegate void CustomDrawAxisLabelEventHandler(object sender, CustomDrawAxisLabelEventArgs e);
+
+	/// <summary>Draws series as bars into a rectangle: labels from the draw events, constant lines across.</summary>
+	static class ChartPainter
+	{
+		internal static void Paint(Graphics g, Rectangle area, object sender, SeriesCollection series, XYDiagram diagram, CustomDrawSeriesPointEventHandler pointHandler, CustomDrawAxisLabelEventHandler labelHandler, Font font)
+		{
+			var points = series.SelectMany(s => s.Points.Select(p => (s, p))).Where(x => x.p.Values.Length > 0).ToList();
+			if (points.Count == 0) return;
+			var lines = diagram.AxisY.ConstantLines.Where(c => c.AxisValue != null).Select(c => (c, v: Convert.ToDouble(c.AxisValue))).ToList();
+			double max = Math.Max(0, points.Max(x => x.p.Values[0])), min = Math.Min(0, points.Min(x => x.p.Values[0]));
+			foreach (var l in lines) { max = Math.Max(max, l.v); min = Math.Min(min, l.v); }
+			if (max - min <= 0) max = min + 1;
+			int labelWidth = area.Width / 4, barArea = area.Width - labelWidth;
+			float rowH = (float)area.Height / points.Count;
+			float X(double v) => area.Left + labelWidth + (float)((v - min) / (max - min) * (barArea - 10));
+			for (int i = 0; i < points.Count; i++)
+			{
+				var (s, p) = points[i];
+				var pe = new CustomDrawSeriesPointEventArgs { Series = s, SeriesPoint = p, LabelText = p.Values[0].ToString("N2") };
+				pointHandler?.Invoke(sender, pe);
+				var le = new CustomDrawAxisLabelEventArgs { Item = new AxisLabelItem { Axis = diagram.AxisX, Text = Convert.ToString(p.Argument), AxisValue = p.Argument } };
+				labelHandler?.Invoke(sender, le);
+				float y = area.Top + i * rowH;
+				Color c = !p.Color.IsEmpty ? p.Color : !s.View.Color.IsEmpty ? s.View.Color : Color.SteelBlue;
+				using (var b = new SolidBrush(c)) g.FillRectangle(b, Math.Min(X(0), X(p.Values[0])), y + rowH * 0.2f, Math.Abs(X(p.Values[0]) - X(0)), rowH * 0.6f);
+				g.DrawString(s.Name + " " + le.Item.Text, font, Brushes.Black, new RectangleF(area.Left, y, labelWidth, rowH));
+				g.DrawString(pe.LabelText, font, Brushes.Black, X(Math.Max(0, p.Values[0])) + 2, y + rowH * 0.25f);
+			}
+			foreach (var (cl, v) in lines)
+			{
+				using var pen = new Pen(cl.Color, Math.Max(1, cl.LineStyle.Thickness)) { DashStyle = cl.LineStyle.DashStyle };
+				g.DrawLine(pen, X(v), area.Top, X(v), area.Bottom);
+				if (cl.Title.Visible) g.DrawString(cl.Title.Text, font, Brushes.Black, X(v) + 2, area.Top);
+			}
+		}
+	}
+
+	/// <summary>A chart control that draws its bar series.</summary>
+	public class ChartControl : Control
+	{
+		public ChartControl() { DoubleBuffered = true; BackColor = Color.White; }
+		public SeriesCollection Series { get; } = new SeriesCollection();
+		public Diagram Diagram { get; set; } = new XYDiagram();
+		public Legend Legend { get; } = new Legend();
+		public ChartTitleCollection Titles { get; } = new ChartTitleCollection();
+		public object DataSource { get; set; }
+		public DevExpress.LookAndFeel.UserLookAndFeel LookAndFeel { get; } = new DevExpress.LookAndFeel.UserLookAndFeel();
+		public event CustomDrawSeriesPointEventHandler CustomDrawSeriesPoint;
+		public event CustomDrawAxisLabelEventHandler CustomDrawAxisLabel;
+		public void RefreshData() => Invalidate();
+		public void BeginInit() { }
+		public void EndInit() { Invalidate(); }
+		public void ExportToImage(string path, System.Drawing.Imaging.ImageFormat format)
+		{
+			using var bmp = new Bitmap(Math.Max(1, Width), Math.Max(1, Height));
+			DrawToBitmap(bmp, new Rectangle(0, 0, bmp.Width, bmp.Height));
+			bmp.Save(path, format);
+		}
+
+		protected override void OnPaint(PaintEventArgs e)
+		{
+			base.OnPaint(e);
+			if (Diagram is XYDiagram d) ChartPainter.Paint(e.Graphics, Rectangle.Inflate(ClientRectangle, -8, -8), this, Series, d, CustomDrawSeriesPoint, CustomDrawAxisLabel, Font);
+		}
+	}
+}
+
+namespace DevExpress.XtraReports.UI
+{
+	public partial class XRChart
+	{
+		public event DevExpress.XtraCharts.CustomDrawSeriesPointEventHandler CustomDrawSeriesPoint;
+		public event DevExpress.XtraCharts.CustomDrawAxisLabelEventHandler CustomDrawAxisLabel;
+
+		/// <summary>A chart prints as a picture of its bars.</summary>
+		internal override DevExpress.XtraPrinting.Brick CreateBrick()
+		{
+			int w = Math.Max(1, (int)(WidthF * 96f / Dpi)), h = Math.Max(1, (int)(HeightF * 96f / Dpi));
+			var bmp = new Bitmap(w, h);
+			using (Graphics g = Graphics.FromImage(bmp))
+			{
+				g.Clear(Color.White);
+				if (Diagram is DevExpress.XtraCharts.XYDiagram d)
+					DevExpress.XtraCharts.ChartPainter.Paint(g, new Rectangle(4, 4, w - 8, h - 8), this, Series, d, CustomDrawSeriesPoint, CustomDrawAxisLabel, SystemFonts.DefaultFont);
+			}
+			return new DevExpress.XtraPrinting.ImageBrick { Image = bmp };
+		}
+	}
+}
