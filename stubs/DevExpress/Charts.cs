@@ -163,6 +163,8 @@ namespace DevExpress.XtraCharts
 		public Legend Legend { get; } = new Legend();
 		public ChartTitleCollection Titles { get; } = new ChartTitleCollection();
 		public object DataSource { get; set; }
+		public DevExpress.Utils.ToolTipController ToolTipController { get; set; }
+		public bool ToolTipEnabled { get; set; }
 		public DevExpress.LookAndFeel.UserLookAndFeel LookAndFeel { get; } = new DevExpress.LookAndFeel.UserLookAndFeel();
 		public event CustomDrawSeriesPointEventHandler CustomDrawSeriesPoint;
 		public event CustomDrawAxisLabelEventHandler CustomDrawAxisLabel;

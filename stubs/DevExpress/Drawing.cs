@@ -49,6 +49,18 @@ namespace DevExpress.Drawing
 		};
 	}
 
+	/// <summary>Page margins in the report's units.</summary>
+	public class DXMargins
+	{
+		public DXMargins() : this(100, 100, 100, 100) { }
+		public DXMargins(float left, float right, float top, float bottom) { Left = left; Right = right; Top = top; Bottom = bottom; }
+		public float Left { get; set; }
+		public float Right { get; set; }
+		public float Top { get; set; }
+		public float Bottom { get; set; }
+		public static implicit operator DXMargins(System.Drawing.Printing.Margins m) => m == null ? null : new DXMargins(m.Left, m.Right, m.Top, m.Bottom);
+	}
+
 	public class DXImage
 	{
 		public DXImage(Image image) { Image = image; }
@@ -63,15 +75,4 @@ namespace DevExpress.Drawing.Printing
 {
 	public enum DXPaperKind { Custom = 0, Letter = 1, A3 = 8, A4 = 9, A5 = 11 }
 
-	/// <summary>Page margins in the report's units.</summary>
-	public class DXMargins
-	{
-		public DXMargins() : this(100, 100, 100, 100) { }
-		public DXMargins(float left, float right, float top, float bottom) { Left = left; Right = right; Top = top; Bottom = bottom; }
-		public float Left { get; set; }
-		public float Right { get; set; }
-		public float Top { get; set; }
-		public float Bottom { get; set; }
-		public static implicit operator DXMargins(System.Drawing.Printing.Margins m) => m == null ? null : new DXMargins(m.Left, m.Right, m.Top, m.Bottom);
-	}
 }

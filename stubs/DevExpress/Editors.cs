@@ -95,7 +95,10 @@ namespace DevExpress.Utils
 		public bool AllowHtmlText { get; set; }
 		public bool ShowBeak { get; set; }
 		public int AutoHideDelay { get; set; }
+		public ToolTipIconType IconType { get; set; }
 	}
+
+	public enum ToolTipIconType { None, Application, Asterisk, Error, Exclamation, Hand, Information, Question, Warning, WindLogo }
 
 	public class ToolTipControllerGetActiveObjectInfoEventArgs : EventArgs { public Control SelectedControl { get; set; } public object Info { get; set; } public Point ControlMousePosition { get; set; } }
 	public delegate void ToolTipControllerBeforeShowEventHandler(object sender, ToolTipControllerShowEventArgs e);
@@ -142,7 +145,7 @@ namespace DevExpress.Skins
 		public static SkinManagerDefault Default { get; } = new SkinManagerDefault();
 	}
 
-	public class SkinManagerDefault { public void RegisterAssembly(System.Reflection.Assembly a) { } }
+	public class SkinManagerDefault { public void RegisterAssembly(System.Reflection.Assembly a) { } public List<string> Skins { get; } = new List<string> { "Default" }; }
 }
 
 namespace DevExpress.XtraEditors
@@ -159,6 +162,7 @@ namespace DevExpress.XtraEditors
 		public static void SetPerMonitorDpiAware() { }
 		public static void LoadApplicationSettings() { }
 		public static Font DefaultFont { get; set; } = Control.DefaultFont;
+		public static Font DefaultMenuFont { get; set; } = Control.DefaultFont;
 		public static DefaultBoolean AllowDpiScale { get; set; }
 		public static DefaultBoolean AllowAutoScale { get; set; }
 		public static bool AllowDefaultSvgImages { get; set; }

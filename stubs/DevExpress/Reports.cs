@@ -70,7 +70,8 @@ namespace DevExpress.XtraReports.UI
 		RectangleF _bounds;
 		float _dpi = 100f;
 
-		public XRControl() { Controls = new XRControlCollection(this); }
+		public XRControl() { Controls = CreateControls(); }
+		protected virtual XRControlCollection CreateControls() => new XRControlCollection(this);
 
 		public string Name { get; set; } = "";
 		public virtual string Text { get; set; } = "";
@@ -230,8 +231,13 @@ namespace DevExpress.XtraReports.UI
 		internal virtual Brick CreateBrick() => new TextBrick();
 	}
 
+	public enum TextFitMode { None, GrowOnly, ShrinkOnly, ShrinkAndGrow }
+	public class EditOptions { public bool Enabled { get; set; } public bool ReadOnly { get; set; } }
+
 	public class XRLabel : XRControl
 	{
+		public EditOptions EditOptions { get; } = new EditOptions();
+		public TextFitMode TextFitMode { get; set; }
 		public XRSummary Summary { get; set; } = new XRSummary();
 		public float Angle { get; set; }
 		public XRControlStyle Style { get; set; }
@@ -319,7 +325,8 @@ namespace DevExpress.XtraReports.UI
 
 	public class XRTable : XRControl
 	{
-		public XRTableRowCollection Rows => new XRTableRowCollection(this);
+		protected override XRControlCollection CreateControls() => new XRTableRowCollection(this);
+		public XRTableRowCollection Rows => (XRTableRowCollection)Controls;
 		public void BeginInit() { }
 		public void EndInit() { }
 		public void AdjustSize() { }
@@ -329,55 +336,41 @@ namespace DevExpress.XtraReports.UI
 		public XRTableRow InsertRowBelow(XRTableRow row) { var r = new XRTableRow(); Controls.Insert(Controls.IndexOf(row) + 1, r); return r; }
 	}
 
-	public class XRTableRowCollection : IEnumerable<XRTableRow>
+	public class XRTableRowCollection : XRControlCollection
 	{
-		readonly XRTable _table;
-		internal XRTableRowCollection(XRTable table) { _table = table; }
-		List<XRTableRow> Items => _table.Controls.OfType<XRTableRow>().ToList();
-		public int Count => Items.Count;
-		public XRTableRow this[int i] => Items[i];
-		public XRTableRow FirstRow => Items.FirstOrDefault();
-		public XRTableRow LastRow => Items.LastOrDefault();
-		public void Add(XRTableRow row) => _table.Controls.Add(row);
+		public XRTableRowCollection(XRTable table) : base(table) { }
+		public new XRTableRow this[int i] => (XRTableRow)base[i];
+		public XRTableRow FirstRow => Count > 0 ? this[0] : null;
+		public XRTableRow LastRow => Count > 0 ? this[Count - 1] : null;
 		public void AddRange(XRTableRow[] rows) { foreach (var r in rows) Add(r); }
-		public void Insert(int index, XRTableRow row) => _table.Controls.Insert(index, row);
-		public void Remove(XRTableRow row) => _table.Controls.Remove(row);
-		public void Clear() { foreach (var r in Items) _table.Controls.Remove(r); }
-		public int IndexOf(XRTableRow row) => Items.IndexOf(row);
-		public IEnumerator<XRTableRow> GetEnumerator() => Items.GetEnumerator();
-		IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
 	}
 
 	public class XRTableRow : XRControl
 	{
-		public XRTableCellCollection Cells => new XRTableCellCollection(this);
+		protected override XRControlCollection CreateControls() => new XRTableCellCollection(this);
+		public XRTableCellCollection Cells => (XRTableCellCollection)Controls;
 		public XRTable Table => Parent as XRTable;
+		/// <summary>Share of the table height; the stand-in keeps each row's own height.</summary>
+		public double Weight { get; set; }
+		public int Index => Table?.Rows.IndexOf(this) ?? -1;
 		internal override string PrintText => "";
 		internal override Brick CreateBrick() => new RowBrick();
 	}
 
-	public class XRTableCellCollection : IEnumerable<XRTableCell>
+	public class XRTableCellCollection : XRControlCollection
 	{
-		readonly XRTableRow _row;
-		internal XRTableCellCollection(XRTableRow row) { _row = row; }
-		List<XRTableCell> Items => _row.Controls.OfType<XRTableCell>().ToList();
-		public int Count => Items.Count;
-		public XRTableCell this[int i] => Items[i];
-		public XRTableCell this[string name] => Items.FirstOrDefault(c => c.Name == name);
-		public void Add(XRTableCell cell) => _row.Controls.Add(cell);
+		public XRTableCellCollection(XRTableRow row) : base(row) { }
+		public new XRTableCell this[int i] => (XRTableCell)base[i];
 		public void AddRange(XRTableCell[] cells) { foreach (var c in cells) Add(c); }
-		public void Insert(int index, XRTableCell cell) => _row.Controls.Insert(index, cell);
-		public void Remove(XRTableCell cell) => _row.Controls.Remove(cell);
-		public void Clear() { foreach (var c in Items) _row.Controls.Remove(c); }
-		public int IndexOf(XRTableCell cell) => Items.IndexOf(cell);
-		public IEnumerator<XRTableCell> GetEnumerator() => Items.GetEnumerator();
-		IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
 	}
 
 	public class XRTableCell : XRLabel
 	{
 		public XRTableRow Row => Parent as XRTableRow;
 		public int RowSpan { get; set; } = 1;
+		/// <summary>Share of the row width; where every cell of a row has one, widths follow the shares.</summary>
+		public double Weight { get; set; }
+		public int Index => Row?.Cells.IndexOf(this) ?? -1;
 	}
 
 	/// <summary>Places another report into the band; it is laid out in the flow where the subreport stands.</summary>
@@ -425,7 +418,19 @@ namespace DevExpress.XtraReports.UI
 	}
 
 	public class SubBand : Band { }
-	public class DetailBand : Band { public XRGroupSortingSummary SortFields { get; } = new XRGroupSortingSummary(); public bool KeepTogetherWithDetailReports2 { get; set; } }
+	public class DetailBand : Band { public XRGroupSortingSummary SortFields { get; } = new XRGroupSortingSummary(); public MultiColumn MultiColumn { get; } = new MultiColumn(); }
+	public enum MultiColumnMode { None, UseColumnCount, UseColumnWidth }
+	public enum ColumnLayout { DownThenAcross, AcrossThenDown }
+
+	/// <summary>Detail rows side by side in columns.</summary>
+	public class MultiColumn
+	{
+		public MultiColumnMode Mode { get; set; }
+		public ColumnLayout Layout { get; set; }
+		public float ColumnSpacing { get; set; }
+		public float ColumnWidth { get; set; }
+		public int ColumnCount { get; set; } = 1;
+	}
 	public class XRGroupSortingSummary : List<GroupField> { }
 	public class ReportHeaderBand : Band { }
 	public class ReportFooterBand : Band { }
@@ -463,6 +468,7 @@ namespace DevExpress.XtraReports.UI
 		public new void Add(Band b) { if (b == null) return; b.Parent = _owner; base.Add(b); }
 		public new void AddRange(IEnumerable<Band> bands) { foreach (var b in bands.ToList()) Add(b); }
 		public void AddRange(Band[] bands) => AddRange((IEnumerable<Band>)bands);
+		public void AddRange(XRControl[] bands) => AddRange(bands.Cast<Band>());
 		public new void Insert(int index, Band b) { b.Parent = _owner; base.Insert(index, b); }
 		public Band this[string name] => this.FirstOrDefault(b => b.Name == name);
 		public Band this[BandKind kind] => GetBandByType(BandKindType(kind));
@@ -653,6 +659,7 @@ namespace DevExpress.XtraReports.UI
 		public int PageWidth { get => _pageWidth > 0 ? _pageWidth : (int)(827 * Dpi / 100f); set => _pageWidth = value; }
 		public int PageHeight { get => _pageHeight > 0 ? _pageHeight : (int)(1169 * Dpi / 100f); set => _pageHeight = value; }
 		public SizeF PageSizeF { get => new SizeF(PageWidth, PageHeight); set { PageWidth = (int)value.Width; PageHeight = (int)value.Height; } }
+		public Size PageSize { get => new Size(PageWidth, PageHeight); set { PageWidth = value.Width; PageHeight = value.Height; } }
 		public XRWatermark Watermark { get; } = new XRWatermark();
 		public ParameterCollection Parameters { get; } = new ParameterCollection();
 		public CalculatedFieldCollection CalculatedFields { get; } = new CalculatedFieldCollection();
@@ -740,7 +747,7 @@ namespace DevExpress.XtraReports.UI
 		readonly XtraReport _root;
 		readonly PageList _pages;
 		readonly SizeF _pageSize;
-		readonly float _left, _top, _bottom;
+		readonly float _left, _right, _top, _bottom;
 		readonly List<(Brick brick, XRPageInfo info, Page page)> _pageInfos = new List<(Brick, XRPageInfo, Page)>();
 		readonly List<(Band band, XtraReportBase owner)> _repeat = new List<(Band, XtraReportBase)>();
 		Page _page;
@@ -756,6 +763,7 @@ namespace DevExpress.XtraReports.UI
 			float w = root.PageWidth * s, h = root.PageHeight * s;
 			_pageSize = root.Landscape && w < h ? new SizeF(h, w) : new SizeF(w, h);
 			_left = root.Margins.Left * s;
+			_right = root.Margins.Right * s;
 			_top = root.Margins.Top * s;
 			_bottom = _pageSize.Height - root.Margins.Bottom * s;
 		}
@@ -823,6 +831,17 @@ namespace DevExpress.XtraReports.UI
 			if (rows != null && headers.Count > 0)
 				list = SortByGroups(list, headers);
 			report.Count = list.Count;
+			int cols = 1;
+			float colStep = 0, rowTop = 0, rowBottom = 0;
+			Page rowPage = null;
+			if (detail != null && detail.MultiColumn.Mode != MultiColumnMode.None)
+			{
+				float width = Scale(detail, detail.MultiColumn.ColumnWidth), spacing = Scale(detail, detail.MultiColumn.ColumnSpacing);
+				float avail = _pageSize.Width - _left - _right - x;
+				cols = detail.MultiColumn.Mode == MultiColumnMode.UseColumnCount ? Math.Max(1, detail.MultiColumn.ColumnCount)
+					: width > 0 ? Math.Max(1, (int)((avail + spacing) / (width + spacing))) : 1;
+				colStep = detail.MultiColumn.Mode == MultiColumnMode.UseColumnCount ? (avail + spacing) / cols : width + spacing;
+			}
 			for (int i = 0; i < list.Count; i++)
 			{
 				report.CurrentRow = list[i];
@@ -836,7 +855,18 @@ namespace DevExpress.XtraReports.UI
 						if (gh.RepeatEveryPage && isRoot) _repeat.Add((gh, report));
 					}
 				}
-				if (detail != null) RenderBand(detail, report, x, true);
+				if (detail != null && cols > 1)
+				{
+					// detail rows side by side: each column starts at the top of its row
+					int col = i % cols;
+					if (col == 0 || rowPage != _page) { rowTop = _y; rowBottom = _y; rowPage = _page; }
+					else _y = rowTop;
+					RenderBand(detail, report, x + col * colStep, true);
+					rowBottom = Math.Max(rowBottom, _y);
+					_y = col == cols - 1 || i == list.Count - 1 || rowPage != _page ? Math.Max(_y, rowPage == _page ? rowBottom : _y) : rowTop;
+					if (rowPage != _page) { rowTop = _top; rowBottom = _y; rowPage = _page; }
+				}
+				else if (detail != null) RenderBand(detail, report, x, true);
 				foreach (var dr in detailReports) RenderReport(dr, x, false);
 				foreach (var gf in footers)
 				{
@@ -965,7 +995,10 @@ namespace DevExpress.XtraReports.UI
 			c.ApplyBindings(owner);
 			if (!c.Visible || !c.RaiseBeforePrint() || !c.Visible) return null;
 			Brick b = c.CreateBrick();
+			if (b.GetType() == typeof(TextBrick) && c is XRLabel) b = new LabelBrick();
 			b.Value = c.Tag;
+			b.Tag = c.Tag;
+			b.BrickOwner = c;
 			b.Text = c.PrintText;
 			b.Font = c.Font;
 			b.ForeColor = c.ForeColor;
@@ -994,10 +1027,14 @@ namespace DevExpress.XtraReports.UI
 				float cellX = dx;
 				float h = rect.Height;
 				var cells = new List<Brick>();
-				foreach (XRTableCell cell in row.Cells)
+				var all = row.Cells.Cast<XRTableCell>().ToList();
+				bool weighted = all.Count > 0 && all.All(x => x.Weight > 0);
+				double weightSum = all.Sum(x => x.Weight);
+				float rowWidth = row.Table != null ? Scale(row.Table, row.Table.WidthF) : rect.Width;
+				foreach (XRTableCell cell in all)
 				{
 					Brick cb = Build(cell, owner, cellX, dy);
-					float w = Scale(cell, cell.WidthF);
+					float w = weighted ? (float)(rowWidth * cell.Weight / weightSum) : Scale(cell, cell.WidthF);
 					cellX += w;
 					if (cb == null) continue;
 					cb.Rect = new RectangleF(cellX - w, dy, w, cb.Rect.Height);

@@ -15,6 +15,8 @@ namespace DevExpress.Office
 
 namespace DevExpress.Office.Utils
 {
+	public enum OfficeImageFormat { None, Png, Jpeg, Bmp, Gif, Tiff, Emf, Wmf, Icon, Exif, MemoryBmp, Svg }
+
 	/// <summary>Conversions between the units of the documents (1/300 inch), twips, points, inches and millimetres.</summary>
 	public static class Units
 	{
@@ -33,6 +35,9 @@ namespace DevExpress.Office.Utils
 		public static float DocumentsToPixelsF(float v, float dpi) => v * dpi / 300f;
 		public static float PixelsToDocumentsF(float v, float dpi) => v * 300f / dpi;
 		public static float CentimetersToDocumentsF(float v) => v * 3000f / 25.4f;
+		public static float DocumentsToCentimetersF(float v) => v * 2.54f / 300f;
+		public static float InchesToTwipsF(float v) => v * 1440f;
+		public static float TwipsToInchesF(float v) => v / 1440f;
 
 		internal static float ToDocuments(float v, DocumentUnit unit) => unit switch
 		{
@@ -116,16 +121,18 @@ namespace DevExpress.XtraRichEdit
 	/// <summary>A document without a window.</summary>
 	public class RichEditDocumentServer : IRichEditDocumentServer, IDisposable
 	{
-		internal readonly RichModel Model = new RichModel();
+		internal readonly RichModel Rich = new RichModel();
 		readonly Document _document;
 
-		public RichEditDocumentServer() { _document = new Document(Model, null); }
+		public RichEditDocumentServer() { _document = new Document(Rich, null); }
 
 		public Document Document => _document;
-		public string Text { get => _document.Text; set => Model.SetPlainText(value); }
-		public string RtfText { get => Internal.Rtf.Write(Model); set => Internal.Rtf.Read(Model, value); }
-		public string HtmlText { get => Markup.Html(Model); set => Markup.ReadHtml(Model, value ?? ""); }
-		public byte[] OpenXmlBytes { get => Markup.Docx(Model); set => Markup.ReadDocx(Model, value); }
+		/// <summary>The document model, for printers of the document.</summary>
+		public DevExpress.XtraRichEdit.Model.DocumentModel Model => new DevExpress.XtraRichEdit.Model.DocumentModel(Rich);
+		public string Text { get => _document.Text; set => Rich.SetPlainText(value); }
+		public string RtfText { get => Internal.Rtf.Write(Rich); set => Internal.Rtf.Read(Rich, value); }
+		public string HtmlText { get => Markup.Html(Rich); set => Markup.ReadHtml(Rich, value ?? ""); }
+		public byte[] OpenXmlBytes { get => Markup.Docx(Rich); set => Markup.ReadDocx(Rich, value); }
 		public bool Modified { get; set; }
 		public DocumentUnit Unit { get => _document.Unit; set => _document.Unit = value; }
 		public RichEditDocumentServerOptions Options { get; } = new RichEditDocumentServerOptions();
@@ -133,13 +140,13 @@ namespace DevExpress.XtraRichEdit
 		public event EventHandler EmptyDocumentCreated;
 		public event EventHandler DocumentLoaded;
 
-		public void CreateNewDocument() { Model.Clear(); _document.Unit = DocumentUnit.Document; EmptyDocumentCreated?.Invoke(this, EventArgs.Empty); }
+		public void CreateNewDocument() { Rich.Clear(); _document.Unit = DocumentUnit.Document; EmptyDocumentCreated?.Invoke(this, EventArgs.Empty); }
 		public bool LoadDocument(string fileName) => LoadDocument(fileName, DocumentIO.FromExtension(fileName));
-		public bool LoadDocument(string fileName, DocumentFormat format) { DocumentIO.Load(Model, File.ReadAllBytes(fileName), format); DocumentLoaded?.Invoke(this, EventArgs.Empty); return true; }
-		public bool LoadDocument(Stream stream, DocumentFormat format) { using var ms = new MemoryStream(); stream.CopyTo(ms); DocumentIO.Load(Model, ms.ToArray(), format); DocumentLoaded?.Invoke(this, EventArgs.Empty); return true; }
-		public bool LoadDocument(byte[] data, DocumentFormat format) { DocumentIO.Load(Model, data, format); return true; }
-		public void SaveDocument(string fileName, DocumentFormat format) => File.WriteAllBytes(fileName, DocumentIO.Save(Model, format));
-		public void SaveDocument(Stream stream, DocumentFormat format) { byte[] b = DocumentIO.Save(Model, format); stream.Write(b, 0, b.Length); }
+		public bool LoadDocument(string fileName, DocumentFormat format) { DocumentIO.Load(Rich, File.ReadAllBytes(fileName), format); DocumentLoaded?.Invoke(this, EventArgs.Empty); return true; }
+		public bool LoadDocument(Stream stream, DocumentFormat format) { using var ms = new MemoryStream(); stream.CopyTo(ms); DocumentIO.Load(Rich, ms.ToArray(), format); DocumentLoaded?.Invoke(this, EventArgs.Empty); return true; }
+		public bool LoadDocument(byte[] data, DocumentFormat format) { DocumentIO.Load(Rich, data, format); return true; }
+		public void SaveDocument(string fileName, DocumentFormat format) => File.WriteAllBytes(fileName, DocumentIO.Save(Rich, format));
+		public void SaveDocument(Stream stream, DocumentFormat format) { byte[] b = DocumentIO.Save(Rich, format); stream.Write(b, 0, b.Length); }
 		public void ExportToPdf(string fileName) => ExportToPdf(File.Create(fileName), true);
 		public void ExportToPdf(Stream stream) => ExportToPdf(stream, false);
 
@@ -209,7 +216,31 @@ namespace DevExpress.XtraRichEdit
 	public class PrintLayoutView : RichEditView { }
 	public class DraftView : RichEditView { }
 
-	public class SymbolFormShowingEventArgs : EventArgs { public bool Handled { get; set; } public object ControllerParameters { get; set; } }
+	public class SymbolFormShowingEventArgs : EventArgs
+	{
+		internal SymbolFormShowingEventArgs(SymbolViewModel viewModel) { ViewModel = viewModel; }
+		public bool Handled { get; set; }
+		public DialogResult DialogResult { get; set; }
+		public SymbolViewModel ViewModel { get; }
+	}
+
+	/// <summary>The symbol to insert: ApplyChanges puts it at the caret in its font.</summary>
+	public class SymbolViewModel
+	{
+		readonly RichEditControl _control;
+		internal SymbolViewModel(RichEditControl control) { _control = control; }
+		public string FontName { get; set; } = "Symbol";
+		public char UnicodeChar { get; set; }
+		public void ApplyChanges()
+		{
+			Document d = _control.Document;
+			DocumentRange sel = d.Selection;
+			if (sel.Length > 0) d.Delete(sel);
+			DocumentRange r = d.InsertText(d.CreatePosition(sel.Start.ToInt()), UnicodeChar.ToString());
+			d.BeginUpdateCharacters(r).FontName = FontName;
+			d.CaretPosition = r.End;
+		}
+	}
 	public delegate void SymbolFormShowingEventHandler(object sender, SymbolFormShowingEventArgs e);
 
 	/// <summary>
@@ -315,6 +346,10 @@ namespace DevExpress.XtraRichEdit
 			return base.ProcessCmdKey(ref msg, keyData);
 		}
 
+		void RunCommand(Commands.RichEditCommandId id) { if (GetService<Services.IRichEditCommandFactoryService>()?.CreateCommand(id) is Commands.RichEditCommand cmd) cmd.Execute(); }
+		internal void CutSelection() => RunCommand(Commands.RichEditCommandId.CutSelection);
+		internal void CopySelection() => RunCommand(Commands.RichEditCommandId.CopySelection);
+		internal void PasteSelection() => RunCommand(Commands.RichEditCommandId.PasteSelection);
 		internal void BaseCopy() => base.Copy();
 		internal void BasePaste() { base.Paste(); _viewDirty = true; }
 		internal void BaseCut() { base.Cut(); _viewDirty = true; }
@@ -335,7 +370,7 @@ namespace DevExpress.XtraRichEdit
 		public void Print() { }
 		public void ShowSymbolForm()
 		{
-			var e = new SymbolFormShowingEventArgs();
+			var e = new SymbolFormShowingEventArgs(new SymbolViewModel(this));
 			SymbolFormShowing?.Invoke(this, e);
 		}
 
@@ -599,6 +634,18 @@ namespace DevExpress.XtraRichEdit.API.Native
 	{
 		internal DocumentImageSource(Image image) { NativeImage = image; }
 		public Image NativeImage { get; }
+		public OfficeImageFormat RawFormat => NativeImage == null ? OfficeImageFormat.None
+			: NativeImage.RawFormat.Equals(System.Drawing.Imaging.ImageFormat.Jpeg) ? OfficeImageFormat.Jpeg
+			: NativeImage.RawFormat.Equals(System.Drawing.Imaging.ImageFormat.Bmp) ? OfficeImageFormat.Bmp
+			: NativeImage.RawFormat.Equals(System.Drawing.Imaging.ImageFormat.Gif) ? OfficeImageFormat.Gif : OfficeImageFormat.Png;
+		public byte[] GetImageBytes(OfficeImageFormat format)
+		{
+			if (NativeImage == null) return null;
+			using var ms = new MemoryStream();
+			using (var bmp = new Bitmap(NativeImage))
+				bmp.Save(ms, format == OfficeImageFormat.Jpeg ? System.Drawing.Imaging.ImageFormat.Jpeg : format == OfficeImageFormat.Bmp ? System.Drawing.Imaging.ImageFormat.Bmp : format == OfficeImageFormat.Gif ? System.Drawing.Imaging.ImageFormat.Gif : System.Drawing.Imaging.ImageFormat.Png);
+			return ms.ToArray();
+		}
 		public static DocumentImageSource FromImage(Image image) => new DocumentImageSource(image);
 		public static DocumentImageSource FromFile(string path) => new DocumentImageSource(System.Drawing.Image.FromFile(path));
 		public static DocumentImageSource FromStream(Stream stream) => new DocumentImageSource(System.Drawing.Image.FromStream(stream));
@@ -629,7 +676,8 @@ namespace DevExpress.XtraRichEdit.API.Native
 
 	/// <summary>Floating shapes: the stand-in keeps none.</summary>
 	public class ShapeCollection : List<Shape> { public IList<Shape> Get(DocumentRange range) => new List<Shape>(); }
-	public class Shape { public DocumentRange Range { get; internal set; } }
+	public class Shape { public DocumentRange Range { get; internal set; } public ShapeFormat ShapeFormat { get; } = new ShapeFormat(); }
+	public class ShapeFormat { public DocumentImageSource Picture { get; internal set; } public bool HasPicture => Picture != null; }
 
 	public class Field
 	{
@@ -700,20 +748,22 @@ namespace DevExpress.XtraRichEdit.API.Native
 
 	#region Tables
 
-	public class TableBorder { public BorderLineStyle LineStyle { get; set; } public Color LineColor { get; set; } public float LineThickness { get; set; } }
+	public class TableBorder { internal TableModel T; public BorderLineStyle LineStyle { get => T == null || T.Borders ? BorderLineStyle.Single : BorderLineStyle.None; set { if (T != null) T.Borders = value != BorderLineStyle.None; } } public Color LineColor { get; set; } public float LineThickness { get; set; } }
 
 	public class TableBorders
 	{
-		readonly TableModel _t;
-		internal TableBorders(TableModel t) { _t = t; Left = new Border(t); Right = new Border(t); Top = new Border(t); Bottom = new Border(t); InsideHorizontalBorder = new Border(t); InsideVerticalBorder = new Border(t); }
+		internal TableBorders(TableModel t) { Left = new TableBorder { T = t }; Right = new TableBorder { T = t }; Top = new TableBorder { T = t }; Bottom = new TableBorder { T = t }; InsideHorizontalBorder = new TableBorder { T = t }; InsideVerticalBorder = new TableBorder { T = t }; }
 		public TableBorder Left { get; } public TableBorder Right { get; } public TableBorder Top { get; } public TableBorder Bottom { get; }
 		public TableBorder InsideHorizontalBorder { get; } public TableBorder InsideVerticalBorder { get; }
-		sealed class Border : TableBorder
-		{
-			readonly TableModel _t;
-			public Border(TableModel t) { _t = t; }
-			public new BorderLineStyle LineStyle { get => _t.Borders ? BorderLineStyle.Single : BorderLineStyle.None; set => _t.Borders = value != BorderLineStyle.None; }
-		}
+	}
+
+	public class TableCellBorder { internal TableModel T; public BorderLineStyle LineStyle { get => T.Borders ? BorderLineStyle.Single : BorderLineStyle.None; set => T.Borders = value != BorderLineStyle.None; } public Color LineColor { get; set; } public float LineThickness { get; set; } }
+
+	/// <summary>The borders of a cell follow the borders of its table.</summary>
+	public class TableCellBorders
+	{
+		internal TableCellBorders(TableModel t) { Left = new TableCellBorder { T = t }; Right = new TableCellBorder { T = t }; Top = new TableCellBorder { T = t }; Bottom = new TableCellBorder { T = t }; }
+		public TableCellBorder Left { get; } public TableCellBorder Right { get; } public TableCellBorder Top { get; } public TableCellBorder Bottom { get; }
 	}
 
 	public class Table
@@ -804,7 +854,7 @@ namespace DevExpress.XtraRichEdit.API.Native
 		public int Index => _row.IndexOf(M);
 		public TableRow Row => new TableRow(new Table(_doc, _t), _row);
 		public Table Table => new Table(_doc, _t);
-		public TableBorders Borders => new TableBorders(_t);
+		public TableCellBorders Borders => new TableCellBorders(_t);
 		public float LeftPadding { get; set; }
 		public float RightPadding { get; set; }
 		public float TopPadding { get; set; }
@@ -843,9 +893,10 @@ namespace DevExpress.XtraRichEdit.API.Native
 		public ParagraphPropertiesValues ParagraphProperties { get; } = new ParagraphPropertiesValues();
 		public CharacterPropertiesValues CharacterProperties { get; } = new CharacterPropertiesValues();
 		public string BulletCharacter { get; set; }
+		public int RelativeRestartLevel { get; set; }
 	}
 
-	public class ParagraphPropertiesValues { public float? LeftIndent { get; set; } public float? FirstLineIndent { get; set; } public ParagraphFirstLineIndent? FirstLineIndentType { get; set; } public ParagraphAlignment? Alignment { get; set; } }
+	public class ParagraphPropertiesValues { public float? SpacingBefore { get; set; } public float? SpacingAfter { get; set; } public float? LeftIndent { get; set; } public float? FirstLineIndent { get; set; } public ParagraphFirstLineIndent? FirstLineIndentType { get; set; } public ParagraphAlignment? Alignment { get; set; } }
 	public class CharacterPropertiesValues { public string FontName { get; set; } public float? FontSize { get; set; } public bool? Bold { get; set; } public Color? ForeColor { get; set; } }
 
 	public class ListLevelCollection : List<ListLevel> { public ListLevelCollection() { for (int i = 0; i < 9; i++) Add(new ListLevel { DisplayFormatString = "{" + i + "}." }); } }
@@ -1223,6 +1274,7 @@ namespace DevExpress.XtraRichEdit.API.Native
 	}
 
 	public enum CharacterFormattingScript { Normal, Subscript, Superscript }
+	public class ParagraphStyleInfo { public string Name { get; internal set; } public int? OutlineLevel { get; internal set; } }
 
 	public class ReadOnlyParagraphProperties
 	{
@@ -1238,6 +1290,9 @@ namespace DevExpress.XtraRichEdit.API.Native
 		public ParagraphLineSpacing LineSpacingType => (ParagraphLineSpacing)_p.LineSpacingType;
 		public int NumberingListIndex => _p.ListIndex;
 		public int ListLevelIndex => _p.ListLevel;
+		public int ListLevel => _p.ListLevel;
+		/// <summary>The stand-in keeps no paragraph styles with own outline levels.</summary>
+		public ParagraphStyleInfo ParagraphStyle => null;
 		public int OutlineLevel => _p.OutlineLevel;
 		public string Style => _p.StyleName;
 	}
@@ -1251,6 +1306,9 @@ namespace DevExpress.XtraRichEdit.API.Native
 		public int NestingLevel { get; internal set; }
 		public int ColumnIndex { get; internal set; }
 		public int RowIndex { get; internal set; }
+		public float PreferredWidth { get; internal set; }
+		public WidthType PreferredWidthType { get; internal set; }
+		public TableCellVerticalAlignment? VerticalAlignment { get; internal set; }
 	}
 
 	public class DocumentText : DocumentElementBase
@@ -1338,7 +1396,8 @@ namespace DevExpress.XtraRichEdit.API.Native
 						cellStarts[t.Rows[r][c].Start] = new ReadOnlyTableCellBorderProperties
 						{
 							IsFirstInTable = r == 0 && c == 0, IsLastInTable = r == t.Rows.Count - 1 && c == t.Rows[r].Count - 1,
-							IsFirstInRow = c == 0, IsLastInRow = c == t.Rows[r].Count - 1, NestingLevel = nesting, ColumnIndex = c, RowIndex = r
+							IsFirstInRow = c == 0, IsLastInRow = c == t.Rows[r].Count - 1, NestingLevel = nesting, ColumnIndex = c, RowIndex = r,
+							PreferredWidth = t.Rows[r][c].PreferredWidth, PreferredWidthType = (WidthType)t.Rows[r][c].PreferredWidthType, VerticalAlignment = (TableCellVerticalAlignment)t.Rows[r][c].VerticalAlignment
 						};
 			}
 			int para = 0, i = 0;
@@ -1413,4 +1472,18 @@ namespace DevExpress.XtraRichEdit.Import
 {
 	public class HtmlDocumentImporterOptions { public bool IgnoreMetaCharset { get; set; } public System.Text.Encoding Encoding { get; set; } }
 	public class RtfDocumentImporterOptions { }
+}
+
+namespace DevExpress.XtraRichEdit.Model
+{
+	/// <summary>The document of a server as handed to a document printer.</summary>
+	public class DocumentModel
+	{
+		internal DocumentModel(RichModel m) { Rich = m; }
+		internal RichModel Rich { get; }
+		public string Text => Rich.PlainText(0, Rich.Length - 1);
+	}
+
+	public enum BorderLineStyle { None, Single, Double, Dotted, Dashed, Thick }
+	public class BorderInfo { public int Offset { get; set; } public bool Shadow { get; set; } public BorderLineStyle Style { get; set; } public int Width { get; set; } public Color Color { get; set; } }
 }
