@@ -164,7 +164,7 @@ namespace DevExpress.XtraCharts
 		public ChartTitleCollection Titles { get; } = new ChartTitleCollection();
 		public object DataSource { get; set; }
 		public DevExpress.Utils.ToolTipController ToolTipController { get; set; }
-		public bool ToolTipEnabled { get; set; }
+		public DevExpress.Utils.DefaultBoolean ToolTipEnabled { get; set; }
 		public DevExpress.LookAndFeel.UserLookAndFeel LookAndFeel { get; } = new DevExpress.LookAndFeel.UserLookAndFeel();
 		public event CustomDrawSeriesPointEventHandler CustomDrawSeriesPoint;
 		public event CustomDrawAxisLabelEventHandler CustomDrawAxisLabel;
