@@ -29,6 +29,19 @@ public class AvaForm : Form
 	[DllImport("user32.dll")]
 	private static extern uint GetDpiForWindow(nint hwnd);
 
+	/// <summary>The window's DPI, or 0 where user32 lacks GetDpiForWindow (older Windows, Mono).</summary>
+	private uint ReadDpiForWindow()
+	{
+		try
+		{
+			return GetDpiForWindow(Handle);
+		}
+		catch (Exception exception) when (exception is DllNotFoundException or EntryPointNotFoundException)
+		{
+			return 0;
+		}
+	}
+
 	protected DpiScaleLayoutHandler DpiLayout => _dsl;
 
 	private void CaptureMinimumSizeBaseline()
@@ -137,6 +150,7 @@ public class AvaForm : Form
 		// CurrentScaleFactor and never a copy.
 		_dsl = new DpiScaleLayoutHandler(() => CurrentScaleFactor);
 		_deferredTabDpiLayout = new DeferredTabDpiLayout(this, RefreshDeferredTabDpiLayout);
+		DpiCompat.AddFormDpiChanged(this, nameof(OnFormDpiChanged));
 	}
 
 	protected AvaForm(DataControl dc, string helpIndex = null, bool mainForm = false) : this()
@@ -175,13 +189,13 @@ public class AvaForm : Form
 	{
 		if (IsHandleCreated)
 		{
-			var dpi = GetDpiForWindow(Handle);
+			var dpi = ReadDpiForWindow();
 			if (dpi > 0)
 				return (int)dpi;
 		}
 
 		// Before a handle exists, DeviceDpi is used, and 96 (a scale of 1.0) is the last fallback.
-		return DeviceDpi > 0 ? DeviceDpi : 96;
+		return this.GetDeviceDpi() > 0 ? this.GetDeviceDpi() : 96;
 	}
 
 	protected override void OnCreateControl()
@@ -214,23 +228,26 @@ public class AvaForm : Form
 	}
 
 
-	protected override void OnDpiChanged(DpiChangedEventArgs e)
+	/// <summary>
+	/// Form.DpiChanged, hooked in the constructor through <see cref="DpiCompat"/>: Mono's Windows
+	/// Forms has no DpiChangedEventArgs, and a form type that overrides OnDpiChanged does not load
+	/// there. The event comes before the base scaling, so the layout is applied once that has run.
+	/// </summary>
+	private void OnFormDpiChanged(object sender, DpiChangedEventArgs e)
 	{
 		CurrentScaleFactor = new SizeF(e.DeviceDpiNew / 96f, e.DeviceDpiNew / 96f);
-		// Setting MinimumSize within OnDpiChanged triggers OnMinimumSizeChanged, which would
-		// redundantly re-capture the baseline. Suppress the handler for the duration of this block.
+		// Setting MinimumSize while the DPI changes triggers OnMinimumSizeChanged, which would
+		// redundantly re-capture the baseline. The handler stays suppressed until the scaling is done.
 		_suppressMinimumSizeCapture = true;
-		try
-		{
-			// MinimumSize is cleared before the base scaling so it cannot clamp the new bounds.
-			// ApplyDpiLayout then sets the minimum again from the captured baseline.
-			MinimumSize = Size.Empty;
-			base.OnDpiChanged(e);
-		}
-		finally
-		{
-			_suppressMinimumSizeCapture = false;
-		}
+		// MinimumSize is cleared before the base scaling so it cannot clamp the new bounds.
+		// ApplyDpiLayout then sets the minimum again from the captured baseline.
+		MinimumSize = Size.Empty;
+		BeginInvoke((MethodInvoker)AfterDpiScaling);
+	}
+
+	private void AfterDpiScaling()
+	{
+		_suppressMinimumSizeCapture = false;
 		ApplyDpiLayout();
 
 		// The event-time DPI may be stale during cross-monitor moves.
@@ -252,7 +269,7 @@ public class AvaForm : Form
 		if (!IsHandleCreated || IsDisposed)
 			return;
 
-		var actualDpi = GetDpiForWindow(Handle);
+		var actualDpi = ReadDpiForWindow();
 		// GetDpiForWindow returns 0 for a handle it cannot resolve; the scale from the event time
 		// is kept then.
 		if (actualDpi == 0)

@@ -98,7 +98,7 @@ namespace LanbeVio.UiControls
         /// Pass the same control down into helper methods used during InitializeComponent.
         /// </summary>
         public static float GetStandardTextFontSize(Control control) =>
-            MathF.Round(StandardTextFontSize * GetDpi(control) / SystemDpi, 2);
+            (float)Math.Round(StandardTextFontSize * GetDpi(control) / SystemDpi, 2);
 
         internal static void ApplyStandardTextFonts(Control? root)
         {
@@ -185,7 +185,7 @@ namespace LanbeVio.UiControls
         }
 
         private static Font GetStandardTextFont(FontStyle style, float sizeInPoints) =>
-            StandardTextFonts.GetOrAdd((style, (int)MathF.Round(sizeInPoints * 100)),
+            StandardTextFonts.GetOrAdd((style, (int)Math.Round(sizeInPoints * 100)),
                 key => new Font(StandardTextFontFamily, key.SizeInHundredths / 100.0f, key.Style, GraphicsUnit.Point));
 
         public static Size GetButtonSize(ButtonRole role) => role switch
@@ -292,7 +292,7 @@ namespace LanbeVio.UiControls
                 return avaForm.CurrentScaleFactor.Width > 0 ? avaForm.CurrentScaleFactor.Width : 1.0f;
             }
 
-            if (control?.DeviceDpi is int dpi and > 0)
+            if (control?.GetDeviceDpi() is int dpi and > 0)
             {
                 return dpi / 96.0f;
             }

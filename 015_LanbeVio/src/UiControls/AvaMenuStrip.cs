@@ -34,7 +34,7 @@ namespace LanbeVio.UiControls
         protected override void OnRenderArrow(ToolStripArrowRenderEventArgs e)
         {
             // Arrow size follows the form's DPI: 7×4 px at 96 DPI, 10×6 at 144.
-            float scale = ((_owner.FindForm()?.DeviceDpi ?? _owner.DeviceDpi) / 96.0f);
+            float scale = ((_owner.FindForm()?.GetDeviceDpi() ?? _owner.GetDeviceDpi()) / 96.0f);
             int height = (int)(7.0f * scale);
             int width = (int)(4.0f * scale);
             Rectangle rectangle = e.ArrowRectangle;
@@ -135,7 +135,7 @@ namespace LanbeVio.UiControls
                 this.Font = form.Font;
             }
 
-            float scale = ((form?.DeviceDpi ?? DeviceDpi) / 96.0f);
+            float scale = ((form?.GetDeviceDpi() ?? this.GetDeviceDpi()) / 96.0f);
             ImageScalingSize = new Size((int)(16 * scale), (int)(16 * scale));
 
             ResetFontsAndHeights(this.Items);

@@ -29,7 +29,7 @@ public class AvaPenButton : AvaButton
         // The image is rebuilt once a handle exists, because the DPI is read from the window. It
         // is rebuilt again after every DPI change.
         HandleCreated += (_, _) => ApplyPenImage();
-        DpiChangedAfterParent += (_, _) => ApplyPenImage();
+        this.AddDpiChangedAfterParent((_, _) => ApplyPenImage());
     }
 
     protected override void Dispose(bool disposing)

@@ -52,7 +52,7 @@ public class AvaTreeViewMassenberechnung : TreeView
         SendMessage(this.Handle, TVM_SETEXTENDEDSTYLE,
             TVS_EX_DOUBLEBUFFER, TVS_EX_DOUBLEBUFFER);
         base.OnHandleCreated(e);
-        ApplyNodeImageDpi(DeviceDpi);
+        ApplyNodeImageDpi(this.GetDeviceDpi());
         // Bold font is set only once the handle exists; every node without its own NodeFont
         // inherits it.
         Font = new System.Drawing.Font(Font, System.Drawing.FontStyle.Bold);
@@ -175,7 +175,7 @@ public class AvaTreeViewMassenberechnung : TreeView
         _nodeImageSources.Clear();
         _nodeImageSources.AddRange(logical);
         _logicalNodeImageSize = source.ImageSize;
-        ApplyNodeImageDpi(DeviceDpi, force: true);
+        ApplyNodeImageDpi(this.GetDeviceDpi(), force: true);
     }
 
     /// <summary>
@@ -231,7 +231,7 @@ public class AvaTreeViewMassenberechnung : TreeView
     protected override void OnDpiChangedAfterParent(EventArgs e)
     {
         base.OnDpiChangedAfterParent(e);
-        ApplyNodeImageDpi(DeviceDpi);
+        ApplyNodeImageDpi(this.GetDeviceDpi());
     }
 
     protected override void Dispose(bool disposing)

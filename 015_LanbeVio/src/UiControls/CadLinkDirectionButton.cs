@@ -28,6 +28,7 @@ namespace LanbeVio.UiControls
         sealed partial class ToggleAccessibleObject : ControlAccessibleObject
         {
             CadLinkDirectionButton _owner;
+            public ToggleAccessibleObject(CadLinkDirectionButton owner) : base(owner) { _owner = owner; }
             public override AccessibleStates State => base.State | (_owner.Checked ? AccessibleStates.Checked : 0);
             public override string DefaultAction => CadLinkUiText.Get("Toggle");
             /// <summary>
@@ -51,7 +52,7 @@ namespace LanbeVio.UiControls
             // outline is not clipped at the right and bottom edges.
             var bounds = new Rectangle(1, 1, Width - 3, Height - 3);
             // Corner radius is 6 pixels at 96 DPI, scaled with the DPI, with 4 as the floor.
-            int radius = Math.Max(4, (int)(6f * DeviceDpi / 96));
+            int radius = Math.Max(4, (int)(6f * this.GetDeviceDpi() / 96));
             using var path = new GraphicsPath();
             path.AddArc(bounds.Left, bounds.Top, radius * 2, radius * 2, 180, 90);
             path.AddArc(bounds.Right - radius * 2, bounds.Top, radius * 2, radius * 2, 270, 90);
@@ -62,7 +63,7 @@ namespace LanbeVio.UiControls
             using var outline = new Pen(SystemColors.ControlDark);
             e.Graphics.FillPath(brush, path);
             e.Graphics.DrawPath(outline, path);
-            int knobWidth = (int)(30f * DeviceDpi / 96), knobHeight = (int)(16f * DeviceDpi / 96);
+            int knobWidth = (int)(30f * this.GetDeviceDpi() / 96), knobHeight = (int)(16f * this.GetDeviceDpi() / 96);
             // The switch track sits 9 pixels from the right edge, centered vertically; at 96 DPI
             // it is 30x16 pixels.
             var knob = new Rectangle(bounds.Right - knobWidth - 9, bounds.Top + (bounds.Height - knobHeight) / 2, knobWidth, knobHeight);

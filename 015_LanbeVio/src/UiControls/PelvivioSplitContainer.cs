@@ -206,7 +206,7 @@ public class PelvivioSplitContainer : SplitContainer
         if (FindForm() is AvaForm avaForm)
             return avaForm.CurrentScaleFactor;
         // Without an AvaForm, the scale comes from the device DPI: 144 DPI gives 1.5.
-        float dpi = DeviceDpi / 96f;
+        float dpi = this.GetDeviceDpi() / 96f;
         return new SizeF(dpi, dpi);
     }
 

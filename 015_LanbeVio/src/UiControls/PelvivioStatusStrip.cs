@@ -16,7 +16,7 @@ public class PelvivioStatusStrip : StatusStrip
     {
         base.OnHandleCreated(e);
         // DPI changes arrive only after a handle exists.
-        DpiChangedAfterParent += OnDpiChanged;
+        this.AddDpiChangedAfterParent(OnDpiChanged);
     }
 
     private void OnDpiChanged(object? sender, EventArgs e)

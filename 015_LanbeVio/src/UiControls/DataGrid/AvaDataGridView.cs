@@ -201,10 +201,10 @@ namespace LanbeVio.UiControls.DataGrid
         {
             if (FindForm() is AvaForm avaForm && avaForm.CurrentScaleFactor.Width > 0)
                 return avaForm.CurrentScaleFactor.Width;
-            if (IsHandleCreated && DeviceDpi > 0)
-                return DeviceDpi / 96.0F;
-            if ((FindForm() as Control)?.IsHandleCreated == true && ((Control)FindForm()!).DeviceDpi > 0)
-                return ((Control)FindForm()!).DeviceDpi / 96.0F;
+            if (IsHandleCreated && this.GetDeviceDpi() > 0)
+                return this.GetDeviceDpi() / 96.0F;
+            if ((FindForm() as Control)?.IsHandleCreated == true && ((Control)FindForm()!).GetDeviceDpi() > 0)
+                return ((Control)FindForm()!).GetDeviceDpi() / 96.0F;
             return AvaLayout.SystemDpiScale;
         }
 
@@ -454,7 +454,7 @@ namespace LanbeVio.UiControls.DataGrid
             if (_applyingDpiLayout || !IsHandleCreated || !_customFormatAlreadyInitialized)
                 return;
 
-            var actualScale = DeviceDpi / 96F;
+            var actualScale = this.GetDeviceDpi() / 96F;
             if (Math.Abs(actualScale - _lastDpiScale) > 0.01F)
             {
                 // Deferred so the layout is applied once the handle creation has completed.

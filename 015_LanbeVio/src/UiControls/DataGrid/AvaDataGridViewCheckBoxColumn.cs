@@ -109,7 +109,7 @@ public class AvaDataGridViewCheckBoxColumn : IDisposable
 
 		// The check box is 15 pixels at 96 DPI and scales with the grid; at 144 DPI it becomes 22
 		// pixels.
-		var dpi = _parent.IsHandleCreated && _parent.DeviceDpi > 0 ? _parent.DeviceDpi : 96;
+		var dpi = _parent.IsHandleCreated && _parent.GetDeviceDpi() > 0 ? _parent.GetDeviceDpi() : 96;
 		var scale = dpi / 96f;
 		var checkSize = (int)(15 * scale);
 		var checkboxSize = new Size(checkSize, checkSize);
