@@ -136,6 +136,20 @@ public static partial class AvaDpiDiagnostics
             $"bounds={control.Bounds} standard={AvaLayout.IsStandardTextFont(control)}{DescribeGlyph(control)}");
     }
 
+    /// <summary>
+    /// Check boxes and radio buttons also report the size of their glyph; controls without a
+    /// window report nothing, so no handle is created for the log.
+    /// </summary>
+    private static string DescribeGlyph(Control control)
+    {
+        if (control is not (CheckBox or RadioButton) || !control.IsHandleCreated) return "";
+        using var graphics = control.CreateGraphics();
+        var size = control is CheckBox
+            ? CheckBoxRenderer.GetGlyphSize(graphics, System.Windows.Forms.VisualStyles.CheckBoxState.UncheckedNormal)
+            : RadioButtonRenderer.GetGlyphSize(graphics, System.Windows.Forms.VisualStyles.RadioButtonState.UncheckedNormal);
+        return FormattableString.Invariant($" glyph={size.Width}x{size.Height}");
+    }
+
     private static uint NativeDpi(Control control)
     {
         try

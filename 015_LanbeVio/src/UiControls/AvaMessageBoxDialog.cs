@@ -277,7 +277,8 @@ namespace LanbeVio.UiControls
                 MessageBoxDefaultButton.Button1 => 0,
                 MessageBoxDefaultButton.Button2 => 1,
                 MessageBoxDefaultButton.Button3 => 2,
-                MessageBoxDefaultButton.Button4 => 3,
+                // Button4 (0x300) exists only in newer Windows Forms.
+                (MessageBoxDefaultButton)0x300 => 3,
                 _ => throw new ArgumentOutOfRangeException(nameof(defaultButton), defaultButton, null)
             };
 

@@ -156,7 +156,7 @@ public class AvaTreeViewMassenberechnung : TreeView
     /// </summary>
     public void SetDpiAwareNodeImages(ImageList source)
     {
-        ArgumentNullException.ThrowIfNull(source);
+        if (source == null) throw new ArgumentNullException(nameof(source));
 
         var logical = new List<(string Key, Bitmap Image)>();
         for (var index = 0; index < source.Images.Count; index++)

@@ -9,7 +9,8 @@ namespace LanbeVio.UiControls
         Isolate,
         Xray,
         Colors,
-        Reset
+        Reset,
+        Refresh
     }
 
 

@@ -41,7 +41,10 @@ internal sealed class DeferredTabDpiLayout
         // ends once none remain.
         while (_pending.Count != 0)
         {
-            await _form.InvokeAsync(static () => { }, cancellationToken);
+            cancellationToken.ThrowIfCancellationRequested();
+            var roundTrip = new TaskCompletionSource<bool>();
+            _form.BeginInvoke((MethodInvoker)(() => roundTrip.TrySetResult(true)));
+            await roundTrip.Task;
         }
     }
 

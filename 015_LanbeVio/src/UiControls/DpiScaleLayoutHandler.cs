@@ -721,6 +721,12 @@ namespace LanbeVio.UiControls
                 _capturedScale = capturedScale;
             }
 
+            public Padding GetPadding( SizeF scale ) => new Padding(
+                Scale( _capturedPadding.Left, _capturedScale.Width, scale.Width ),
+                Scale( _capturedPadding.Top, _capturedScale.Height, scale.Height ),
+                Scale( _capturedPadding.Right, _capturedScale.Width, scale.Width ),
+                Scale( _capturedPadding.Bottom, _capturedScale.Height, scale.Height ) );
+
             private static int Scale( int value, float captured, float target ) =>
                 (int)( value / captured * target + 0.5f );
         }

@@ -184,6 +184,24 @@ public partial class AvaChartControlDevX
         }
     }
 
+    /// <summary>
+    /// One series per bar, so every bar has its own legend entry and colour. The argument is the
+    /// bar's position, which the axis label swaps for the percentage kept in the point's Tag; the
+    /// value is divided by the scale factor.
+    /// </summary>
+    private void DrawSeries(List<SummaryBarChart> sbcList, SeriesCollection seriesCollection)
+    {
+        seriesCollection.Clear();
+        for (int i = 0; i < sbcList.Count; i++)
+        {
+            SummaryBarChart sbc = sbcList[i];
+            var series = new Series(sbc.Name, ViewType.Bar);
+            series.Points.Add(new SeriesPoint(i.ToString(), (double)(sbc.DecimalVal / _scaleFactor)) { Tag = sbc.PercentVal, Color = sbc.Color });
+            series.View.Color = sbc.Color;
+            seriesCollection.Add(series);
+        }
+    }
+
     private void DrawDiagram(XYDiagram diagram, Legend legend)
     {
         diagram.Rotated = true;

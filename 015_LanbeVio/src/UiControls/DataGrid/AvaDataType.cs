@@ -52,7 +52,30 @@ namespace LanbeVio.UiControls.DataGrid
         /// <summary>
         /// byte
         /// </summary>
-        Byte
+        Byte,
+
+        // Names the screens use for the types above.
+        None = Text, String = Text, STRING = Text, _String = Text, StringType = Text, TypeString = Text,
+        StringDataType = Text, AvaString = Text, AlString = Text, ShortText = Text, OText = Text, AvaText = Text,
+        ALPHA = Text, Alphanumeric = Text, Character = Text, IntAsString = Text, DateTimeAsString = Text,
+        Formula = Text, LnRStrWocz = Text, AvaValue = Text,
+        Int = Number0Digits, Integer = Number0Digits, Long = Number0Digits, TypeInt = Number0Digits,
+        IntegerResult = Number0Digits, Stk = Number0Digits, TypeUpDown = Number0Digits,
+        Decimal = Number2Digits, _Decimal = Number2Digits, DecimalType = Number2Digits, Double = Number2Digits,
+        Float = Number2Digits, Number = Number2Digits, Numeric = Number2Digits, NumberDecimal = Number2Digits,
+        NumDec = Number2Digits, DecimalRounded = Number2Digits, DecimalRoundedMin0 = Number2Digits,
+        AdjustableNumber = Number2Digits, TypeNumberConsum = Number2Digits, TypeFactor = Number2Digits,
+        AmountDecimalNull = Number2Digits,
+        Number3 = Number3Digits, Menge = Number3Digits, Mass = Number3Digits, Amount = Number3Digits,
+        Decimal6 = Number4Digits, PositiveMenge4D = Number4Digits, NegativeOrPositiveMenge4D = Number4Digits,
+        Currency = Euro2Digits, Monetary = Euro2Digits, TypeMoney = Euro2Digits, Price = Euro2Digits,
+        Preis = Euro2Digits, Euro = Euro2Digits, EstPrice = Euro2Digits, Discount = Euro2Digits,
+        PriceEp = Euro3Digits,
+        Percent = Percent2Digits, Percentage = Percent2Digits, TypePercent = Percent2Digits, AvaPercent = Percent2Digits,
+        Boolean = Bool, TypeBool = Bool,
+        Image = Img, Bitmap = Img,
+        Date = Datum,
+        ByteArray = Byte
     }
 
 

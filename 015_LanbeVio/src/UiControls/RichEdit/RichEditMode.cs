@@ -9,6 +9,25 @@ namespace LanbeVio.UiControls.RichEdit {
         PicturesAndText,
         FormattedText,
         TextMemoEdit,
-        ReadOnly
+        ReadOnly,
+        // Modes that AvaRichEditControl.InitDocument tells apart: Print only sets A4 paper, the F
+        // modes allow formatting and images, the I modes images only, FNoImage formatting only.
+        Print,
+        PrintF,
+        PrintI,
+        PrintFNoImage,
+        ManagementF,
+        ManagementI,
+        ManagementFNoImage,
+
+        // Names the screens use for the modes above.
+        Default = Unrestricted, StandardEdit = Unrestricted, Editor = Unrestricted, RichEdit = Unrestricted,
+        Edit = FullFunctionality, EditOnly = FullFunctionality, FullEdit = FullFunctionality, Full = FullFunctionality,
+        FullContent = FullFunctionality, Design = FullFunctionality, Document = FullFunctionality, BOQ = FullFunctionality,
+        HplWpf = FullFunctionality, NoGaeb = FullFunctionality, EditNoAttachmentLine = FullFunctionality,
+        EditText = TextMemoEdit, EditTextExt = TextMemoEdit, SimpleEditor = TextMemoEdit, Memo = TextMemoEdit,
+        LangtextOnly = TextMemoEdit, HideLuecken = TranslationLangtext, ShowLueckenTextOnly = TranslationLangtext,
+        View = ReadOnly, ViewOnly = ReadOnly, ViewText = ReadOnly, ReadOnlyNumbers = ReadOnly,
+        ReadonlyWhenControlTagSet = ReadOnly
     }
 }
