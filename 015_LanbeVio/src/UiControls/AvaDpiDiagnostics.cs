@@ -131,9 +131,7 @@ public static partial class AvaDpiDiagnostics
     {
         var font = control.Font;
         return FormattableString.Invariant(
-            $"{control.GetType().Name} '{control.Name}' font={font?.FontFamily.Name} size={font?.SizeInPoints:0.###} style={font?.Style} " +
-            $"height={font?.Height} expected={AvaLayout.GetStandardTextFontSize(control):0.###} deviceDpi={control.GetDeviceDpi()} nativeDpi={NativeDpi(control)} " +
-            $"bounds={control.Bounds} standard={AvaLayout.IsStandardTextFont(control)}{DescribeGlyph(control)}");
+            $"{control.GetType().Name} '{control.Name}' font={font?.FontFamily.Name} size={font?.SizeInPoints:0.###} style={font?.Style} height={font?.Height} expected={AvaLayout.GetStandardTextFontSize(control):0.###} deviceDpi={control.GetDeviceDpi()} nativeDpi={NativeDpi(control)} bounds={control.Bounds} standard={AvaLayout.IsStandardTextFont(control)}{DescribeGlyph(control)}");
     }
 
     /// <summary>

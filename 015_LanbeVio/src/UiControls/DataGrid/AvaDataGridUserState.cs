@@ -30,7 +30,15 @@ public class AvaDataGridUserState
 	{
 		None,
 		Index,
-		Cell
+		Cell,
+
+		// Names the screens use for the modes above.
+		Clear = None, Ignore = None, OnlyColsAndSortDir = None, SortAndFilter = None, ColumnsAndFilters = None,
+		IfState = None, UseHoldState = None, Set = None, SetAll = None,
+		Id = Index, PosIndex = Index, IndexAndColumn = Index, Selection = Index, SelectedRows = Index, All = Index,
+		AllButRowPosition = Index, RowIndexOrder = Index,
+		CellUpdate = Cell, CurrentCell = Cell, CurrentAndSelectedCells = Cell, Row = Cell, RowOnly = Cell,
+		RowColumn = Cell, Position = Cell, DisplayIndex = Cell, CIndexDelta = Cell
 	}
 
 	public AvaDataGridUserState()

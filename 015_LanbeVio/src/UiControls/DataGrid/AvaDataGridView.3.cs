@@ -401,12 +401,12 @@ public partial class AvaDataGridView : DataGridView
 
             var verticalScrollbarWidth =
                 GetScrollMetricForDpi(
-                    NativeMethods.SM_CXVSCROLL,
+                    SM_CXVSCROLL,
                     SystemInformation.VerticalScrollBarWidth);
 
             var horizontalScrollbarHeight =
                 GetScrollMetricForDpi(
-                    NativeMethods.SM_CYHSCROLL,
+                    SM_CYHSCROLL,
                     SystemInformation.HorizontalScrollBarHeight);
 
             // Each bar can make the other necessary. The vertical need is first checked with no

@@ -11,10 +11,10 @@ public class EditCellJumpInfo
 	/// Describes where editing moves after the cell in Column is committed: to NextColumn, and down
 	/// a row when MoveDown is set.
 	/// </summary>
-	public EditCellJumpInfo(string column, string nextColumn, bool moveDown, string rowKeyColumn)
+	public EditCellJumpInfo(string column, string nextColumn, bool fromTopOrientation, string rowKeyColumn)
 	{
 		Column = column;
-		MoveDown = moveDown;
+		MoveDown = fromTopOrientation;
 		NextColumn = nextColumn;
 		RowKeyColumn = rowKeyColumn;
 	}
