@@ -114,12 +114,31 @@ namespace LanbeVio
         /// <summary>
         /// Initialize with the close mode and the flag whether the user should be asked to save any unsaved changes
         /// </summary>
-        public LeaveApplicationEventArgs(ProgramCloseMode closeMode, bool askSaveChanges)
+        public LeaveApplicationEventArgs(ProgramCloseMode closeMode = ProgramCloseMode.Close, bool leaveRequestNeedsConfirmation = true)
         {
+            var askSaveChanges = leaveRequestNeedsConfirmation;
             // Cancel is not set here and starts false, so leaving goes ahead unless a handler sets
             // it to true.
             CloseMode = closeMode;
             AskSaveChanges = askSaveChanges;
+        }
+    }
+
+    /// <summary>
+    /// Carries the position texts that were chosen, inserted or changed.
+    /// </summary>
+    public class PositionstextEventArgs : EventArgs
+    {
+        public readonly List<LanbeVio.DataTypes.Pos.Positionstext> PtList;
+
+        public PositionstextEventArgs(LanbeVio.DataTypes.Pos.Positionstext pt)
+        {
+            PtList = pt == null ? new() : new() { pt };
+        }
+
+        public PositionstextEventArgs(IEnumerable<LanbeVio.DataTypes.Pos.Positionstext> pts)
+        {
+            PtList = pts?.ToList() ?? new();
         }
     }
 }

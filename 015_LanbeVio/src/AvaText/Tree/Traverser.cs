@@ -1,7 +1,5 @@
 using System;
 using System.Collections.Generic;
-using RichEdit;
-using AVALib.Helper;
 
 namespace LanbeVio.AvaText.Tree
 {

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using AccessControlClass;
+using static LanbeVio.Licensing.AccessControlClass;
 using LanbeVio.AvaText;
 using LanbeVio.Config.Settings;
 using LanbeVio.DataTypes.Error;
@@ -21,7 +21,7 @@ using LanbeVio.FileOperations.Dtr.Gaeb.Xml;
 using LanbeVio.FileOperations.Dtr.Internal;
 using LanbeVio.Logics;
 using LanbeVio.Logics.Calculations;
-using LanbeVio.Logics.Calculations.CalcEnums;
+using static LanbeVio.Logics.Calculations.CalcEnums;
 using LanbeVio.Logics.Parser;
 using LanbeVio.Config;
 using LanbeVio.Logics.Validator;
@@ -263,7 +263,7 @@ namespace LanbeVio.FileOperations.Dtr
                         // example, 90, 120 and 150 give 30 + 40 + 50 = 120.
                         decimal factor = 1.0m / prices.Count;
                         aggregatedPreis = PreisClass.AddPreis(
-                            PreisClass.MultiplyPreis(pp, factor, rounding: true), aggregatedPreis);
+                            PreisClass.MultiplyPreis(pp, factor), aggregatedPreis);
                     }
 
                     aggregatedPreis.Round();

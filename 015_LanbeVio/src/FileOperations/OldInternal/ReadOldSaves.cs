@@ -8,8 +8,6 @@ using LanbeVio.DataTypes;
 using LanbeVio.DataTypes.Contact;
 using LanbeVio.DataTypes.Error;
 using LanbeVio.DataTypes.Lb;
-using LanbeVio.DataTypes.Lb.Content;
-using LanbeVio.DataTypes.Lb.Enums;
 using LanbeVio.DataTypes.Pos;
 using LanbeVio.DataTypes.Pos.Attributes;
 using LanbeVio.DataTypes.Pos.Enums;
@@ -19,17 +17,16 @@ using LanbeVio.DataTypes.Pos.Text.Luecke;
 using LanbeVio.DataTypes.Preis;
 using LanbeVio.DataTypes.Preis.Angebot;
 using LanbeVio.DataTypes.Preis.Kostenschaetzung;
-using LanbeVio.DataTypes.Preis.Kostenschaetzung.Enums;
 using LanbeVio.DataTypes.Project;
 using LanbeVio.DataTypes.Project.Enums;
 using LanbeVio.DataTypes.Project.Kenndaten;
 using LanbeVio.DataTypes.Project.Spiegel;
-using LanbeVio.DataTypes.Project.Text;
 using LanbeVio.Logics;
 using LargeString = LanbeVio.DataTypes.Pos.Text.LargeString;
 using LanbeVio.Config.Datatypes.ImportedFile;
 using LanbeVio.DataTypes.Elements;
 using LanbeVio.DataTypes.Preis.Kostengruppe;
+using LanbeVio.AvaText.Tree;
 namespace LanbeVio.FileOperations.OldInternal
 {
     public class ReadOldSaves : OldFileHandling

@@ -1,3 +1,4 @@
+using LanbeVio.Licensing;
 using LanbeVio.AvaText;
 using LanbeVio.Config;
 using LanbeVio.Config.Output;
@@ -27,16 +28,16 @@ using LanbeVio.DataTypes.Project.Spiegel;
 using LanbeVio.FileOperations.Dtr.A2063.Def;
 using LanbeVio.Logics;
 using LanbeVio.Logics.Calculations;
-using LanbeVio.Logics.Calculations.CalcEnums;
+using static LanbeVio.Logics.Calculations.CalcEnums;
 using LanbeVio.Logics.Parser;
 using LanbeVio.Logics.Validator;
-using LanbeVio.Logics.ZkManager;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Text;
+using Angebot = LanbeVio.DataTypes.Preis.Angebot;
 
 namespace LanbeVio.FileOperations.Dtr.A2063;
 

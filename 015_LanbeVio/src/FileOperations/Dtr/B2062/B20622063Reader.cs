@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Text;
 using System.Text.RegularExpressions;
-using LanbeVio.AvaLib;
 using LanbeVio.Config.Output;
 using LanbeVio.DataTypes;
 using LanbeVio.DataTypes.Error;
@@ -12,6 +11,7 @@ using LanbeVio.DataTypes.Pos;
 using LanbeVio.DataTypes.Pos.Enums;
 using LanbeVio.DataTypes.Pos.Text;
 using LanbeVio.Logics;
+using Luecke = LanbeVio.DataTypes.Pos.Text.Luecke;
 
 namespace LanbeVio.FileOperations.Dtr.B2062
 {
@@ -492,8 +492,8 @@ namespace LanbeVio.FileOperations.Dtr.B2062
             return ReadDate8($"{source}01", errorDescription);
         }
 
-        [GeneratedRegex(@"\s|\r?\n|\r|(<[^>]*>)")]
-        private static partial Regex PlaintextContent();
+        private static readonly Regex _plaintextContent = new(@"\s|\r?\n|\r|(<[^>]*>)");
+        private static Regex PlaintextContent() => _plaintextContent;
 
         #endregion
 
