@@ -43,7 +43,7 @@ namespace LanbeVio.FileOperations.Dtr.A2063;
 
 public static class Helper
 {
-    public static string LvTypeToString(LvTypeA2063 lvType)
+    public static string LvTypeToString(this LvTypeA2063 lvType)
     {
         return lvType switch
         {
@@ -291,6 +291,11 @@ public static class Helper
         };
     }
 
+    /// <summary>
+    /// The printed number of an LV position, as the reference of messages about its text.
+    /// </summary>
+    public static string ToPositionNumber(LvPositionA2063 lvPos) => ToPositionNumber(lvPos, null).PrintPosNumber(false, "Z", false);
+
     public static string ToPositionNumber(LbPositionA2063 lbPos)
     {
         // The position number is printed with "Z" as the prefix argument.
@@ -477,7 +482,7 @@ public static class Helper
 
     #region Kenndaten
 
-    public static AvaDateTime ToAvaDateTime(DatumA2063 d)
+    public static AvaDateTime ToAvaDateTime(this DatumA2063 d)
     {
         var dt = (DateTime)d;
         var res = new AvaDateTime(dt.Year, dt.Month, dt.Day, 0, 0, 0);
@@ -490,7 +495,7 @@ public static class Helper
         return res;
     }
 
-    public static AvaDateTime ToAvaDateTime(DatumZeitA2063 d)
+    public static AvaDateTime ToAvaDateTime(this DatumZeitA2063 d)
     {
         var dt = (DateTime)d;
         var res = new AvaDateTime(dt.Year, dt.Month, dt.Day, dt.Hour, dt.Minute, dt.Second);
@@ -502,7 +507,7 @@ public static class Helper
         return res;
     }
 
-    public static FileMetadaten ToFileMetadaten(MetadatenA2063 md)
+    public static FileMetadaten ToFileMetadaten(this MetadatenA2063 md)
     {
         return new FileMetadaten
         {
@@ -1684,7 +1689,7 @@ public static class Helper
         return pc;
     }
 
-    public static ParameterListCol PlParameterlisteCollectionToParListCol(List<Pl_Parameterliste> plImportList)
+    public static ParameterListCol PlParameterlisteCollectionToParListCol(this List<Pl_Parameterliste> plImportList)
     {
         if (plImportList is null)
         {

@@ -15,7 +15,7 @@ namespace LanbeVio.FileOperations.Dtr.A2063.Def;
 	{
 		private readonly DateTime _value = v;
 
-		public static explicit operator DateTime(DatumA2063 o) => o._value;
+		public static implicit operator DateTime(DatumA2063 o) => o._value;
 
 		/// <summary>
 		/// Year 1 or lower covers default(DateTime), so an unset field reports as empty.
@@ -27,7 +27,7 @@ namespace LanbeVio.FileOperations.Dtr.A2063.Def;
 	{
 		private readonly DateTime _value = v;
 
-		public static explicit operator DateTime(DatumZeitA2063 o) => o._value;
+		public static implicit operator DateTime(DatumZeitA2063 o) => o._value;
 
 		/// <summary>
 		/// Same rule as DatumA2063: default(DateTime) counts as empty.
@@ -39,21 +39,21 @@ namespace LanbeVio.FileOperations.Dtr.A2063.Def;
 	{
 		private readonly decimal _value = v;
 
-		static public explicit operator decimal(MengeA2063 o) => o._value;
+		static public implicit operator decimal(MengeA2063 o) => o._value;
 	}
 
 	public readonly struct GeldBetragA2063(decimal v)
 	{
 		private readonly decimal _value = v;
 
-		static public explicit operator decimal(GeldBetragA2063 o) => o._value;
+		static public implicit operator decimal(GeldBetragA2063 o) => o._value;
 	}
 
 	public readonly struct ProzentA2063(decimal v)
 	{
 		private readonly decimal _value = v;
 
-		static public explicit operator decimal(ProzentA2063 o) => o._value;
+		static public implicit operator decimal(ProzentA2063 o) => o._value;
 	}
 
 	// Langtext, Positionslisten usw.
@@ -133,7 +133,7 @@ namespace LanbeVio.FileOperations.Dtr.A2063.Def;
         /// A default-constructed struct has a null value. The cast maps that to an empty string, so
         /// callers never receive null.
         /// </summary>
-        public static explicit operator string(EinheitA2063 o) => o._value ?? string.Empty;
+        public static implicit operator string(EinheitA2063 o) => o._value ?? string.Empty;
 
 		public static bool IsEmpty(EinheitA2063 eh) => string.IsNullOrEmpty(eh._value);
 	}
@@ -173,7 +173,7 @@ namespace LanbeVio.FileOperations.Dtr.A2063.Def;
 	{
 		private readonly string _value = v;        // nicht weiter typisiert
 
-        public static explicit operator string(AkzNummer o) => o._value;
+        public static implicit operator string(AkzNummer o) => o._value;
     }
 
 
@@ -263,7 +263,7 @@ namespace LanbeVio.FileOperations.Dtr.A2063.Def;
 	{
 		private readonly string _value = v;
 
-		public static explicit operator string(ZuordnungKzA2063 o) => o._value;
+		public static implicit operator string(ZuordnungKzA2063 o) => o._value;
 
 		public static bool IsEmpty(ZuordnungKzA2063 zz) => string.IsNullOrEmpty(zz._value);
 	}
@@ -543,7 +543,7 @@ namespace LanbeVio.FileOperations.Dtr.A2063.Def;
 	{
 		private Guid _value = v;
 
-		public static explicit operator Guid(GrafikIdA2063 o) => o._value;
+		public static implicit operator Guid(GrafikIdA2063 o) => o._value;
 
 		/// <summary>
 		/// True only for Guid.Empty, which is also the default value.

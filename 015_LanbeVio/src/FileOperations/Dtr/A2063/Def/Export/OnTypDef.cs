@@ -2757,7 +2757,7 @@ namespace LanbeVio.FileOperations.Dtr.A2063.Def.Export
             foreach (Pl_Parameterliste.Parameterset ps in pl.parametersets)
             {
                 // Parameter sets without entries are skipped entirely.
-                if (ps.eintraege != null && ps.eintraege.Any())
+                if (ps.eintraege != null && ps.eintraege.Count > 0)
                 {
                     Writer.BeginElement(A2063.parameterset);
                     pl_bezeichnung_type(A2063.bezeichnung, ps.bezeichnung);

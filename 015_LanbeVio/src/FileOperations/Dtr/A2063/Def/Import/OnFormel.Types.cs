@@ -93,4 +93,41 @@ public partial class OnFormel
         Xsd.ComplexType_End();
         return formel;
     }
+
+    /// <summary>The sub-formulas shared by several formula types, read as Export.OnFormel writes them.</summary>
+    protected SubFormelx6 SubFormelx6()
+    {
+        var s = new SubFormelx6();
+        Xsd.Element(A2063.H1, formelwert_type, out s.H1, true);
+        Xsd.Element(A2063.H2, formelwert_type, out s.H2, true);
+        Xsd.Element(A2063.H3, formelwert_type, out s.H3, true);
+        return s;
+    }
+
+    protected SubFormelx7 SubFormelx7()
+    {
+        var s = new SubFormelx7();
+        Xsd.Element(A2063.Hs, formelwert_type, out s.Hs, true);
+        return s;
+    }
+
+    protected SubFormelx8 SubFormelx8()
+    {
+        var s = new SubFormelx8();
+        Xsd.Element(A2063.z1, formelwert_type, out s.z1, true);
+        Xsd.Element(A2063.z2, formelwert_type, out s.z2, true);
+        Xsd.Element(A2063.z3, formelwert_type, out s.z3, true);
+        Xsd.Element(A2063.z_1, formelwert_type, out s.z_1, true);
+        Xsd.Element(A2063.z_2, formelwert_type, out s.z_2, true);
+        Xsd.Element(A2063.z_3, formelwert_type, out s.z_3, true);
+        return s;
+    }
+
+    protected SubFormelx9 SubFormelx9()
+    {
+        var s = new SubFormelx9();
+        Xsd.Element(A2063.zs, formelwert_type, out s.zs, true);
+        Xsd.Element(A2063.z_s, formelwert_type, out s.z_s, true);
+        return s;
+    }
 }

@@ -191,7 +191,7 @@ namespace LanbeVio.FileOperations.Dtr.A2063.Def.Import
         /// </summary>
         protected void onlv_list_lg_group(LvPosNummerA2063 ogPraefix)
         {
-            lv_ogheader_group(out LbKenndaten? lb, out LbKenndaten? elb, out LvPositionA2063? pos, out PreisErstellungsVerfahrenA2063? pv);
+            lv_ogheader_group(out LbKenndaten? lb, out LbKenndaten? elb, out LvPositionA2063? pos, out PreisErstellungsVerfahrenA2063 pv);
 
             _onlvCb!.OnLbKenndaten(ogPraefix, lb, elb, pos, pv);
 

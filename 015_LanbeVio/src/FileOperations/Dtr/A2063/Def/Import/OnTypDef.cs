@@ -3823,7 +3823,7 @@ namespace LanbeVio.FileOperations.Dtr.A2063.Def.Import
 			switch (Xsd.Choice(true, A2063.rechenansatz, A2063.formel))
 			{
 				case 1:
-					Xsd.Element<LargeStringA2063>(A2063.rechenansatz, mebe_rechenansatz_type, out lokv.rechenansatz, true);
+					Xsd.Element<LargeString>(A2063.rechenansatz, mebe_rechenansatz_type, out lokv.rechenansatz, true);
 					break;
 				case 2:
 					Xsd.Element<Formel>(A2063.formel, formel_type, out lokv.formel, true);
@@ -4045,7 +4045,7 @@ namespace LanbeVio.FileOperations.Dtr.A2063.Def.Import
 					// A komponente is only closed and stored when a choice was read.
 					if (komp != null)
 					{
-						Xsd.Element<LargeStringA2063>(A2063.bedingung, mebe_bedingung_type, out komp.bedingung, false);
+						Xsd.Element<LargeString>(A2063.bedingung, mebe_bedingung_type, out komp.bedingung, false);
 						Xsd.Element<bool>(A2063.aktiv, Xsd.Boolean, out komp.aktiv, true);
 						Xsd.ComplexType_End();
 						Xsd.Element_End(A2063.komponente);
