@@ -35,7 +35,7 @@ namespace LanbeVio.AvaText
         public int Number;
         public string ParameterIndex;
 
-        public LueckeData(LueckenType tp, int number, string parameterIndex)
+        public LueckeData(LueckenType tp, int number, string parameterIndex = null)
         {
             this.LType = tp;
             this.Number = number;

@@ -871,7 +871,7 @@ namespace LanbeVio.AvaText.Gaeb
 			return null;
 		}
 
-		public static LargeString ToInternal(FText text, ParseParams pp, ImageHandler.GraphicsContainer graphics)
+		public static LargeString ToInternal(FText text, ParseParams pp, ImageHandler.GraphicsContainer graphics = null)
 		{
 			var root = ToTree(text, pp, graphics);
 			if (root != null)

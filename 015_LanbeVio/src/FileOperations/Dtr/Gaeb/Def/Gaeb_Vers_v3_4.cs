@@ -33,7 +33,8 @@ namespace LanbeVio.FileOperations.Dtr.Gaeb.Def
 	{
 		Bidder,
 		Owner,
-		Default = Bidder
+		Default = Bidder,
+		post = Bidder
 	}
 	#endregion
 	////////////////////////////////////////////////////////////////////////////////

@@ -1,5 +1,6 @@
 using LanbeVio.DataTypes.Error;
 using LanbeVio.FileOperations.Dtr.Gaeb.Def;
+using LanbeVio.FileOperations.Dtr.Gaeb.Utils;
 using System.Diagnostics.CodeAnalysis;
 using System.Text;
 
