@@ -13,6 +13,7 @@ using LanbeVio.DataTypes.Project.Enums;
 using LanbeVio.DataTypes.Project.Export;
 using LanbeVio.FileOperations.Dtr.A2063.Def;
 using LanbeVio.FileOperations.Dtr.Gaeb.Xml;
+using Menge = LanbeVio.DataTypes.Pos.Menge;
 
 namespace LanbeVio.FileOperations.Dtr
 {

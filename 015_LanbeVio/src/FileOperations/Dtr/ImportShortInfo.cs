@@ -58,7 +58,7 @@ namespace LanbeVio.FileOperations.Dtr
         public void FromMetadata(MetadatenA2063 md)
         {
             ProgramSystem = md.Programmsystem + " " + md.Programmversion;
-            Datum = Helper.ToAvaDateTime(md.ErstelltAm);
+            Datum = A2063.Helper.ToAvaDateTime(md.ErstelltAm);
         }
 
 

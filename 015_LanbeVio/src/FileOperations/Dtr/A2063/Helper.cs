@@ -990,7 +990,7 @@ public static class Helper
         if (!string.IsNullOrEmpty(aenderKz.TextIndexPrecedingPosition))
         {
             var ti = new TextIndexClass();
-            _ = ti.SetTextIndexFromString(aenderKz.TextIndexPrecedingPosition, true, pt.Leistungsbuch, ae);
+            ti.SetTextIndexFromString(aenderKz.TextIndexPrecedingPosition, true, pt.Leistungsbuch, ae);
             res.Vorher = ToPosNummer(ti);
         }
 

@@ -144,7 +144,7 @@ public class LvAbisExcelImport : LvImporter
         _unitedImport = ImportParams.UnitedImportExcel;
 
         ImportParams.ShortInfo.ProgramSystem = "Abis-Excel-Datei";
-        ImportParams.ShortInfo.Datum = new(new FileInfo(ImportParams.FilePath).LastWriteTime);
+        ImportParams.ShortInfo.Datum = new(new FileInfo(ImportParams.FilePath).LastWriteTime, true);
         ImportParams.ShortInfo.PosCount = 0;
         ImportParams.ShortInfo.PreisCount = 0;
         // Rewind to the header row. HasNextRow advances before it reads, so the first row checked

@@ -11,6 +11,7 @@ using LanbeVio.DataTypes.Project;
 using LanbeVio.Logics;
 using static LanbeVio.Logics.LogicPos;
 using LanbeVio.Properties;
+using Menge = LanbeVio.DataTypes.Pos.Menge;
 
 namespace LanbeVio.FileOperations.Dtr.Excel;
 

@@ -91,7 +91,7 @@ internal partial class File : System.IDisposable
         {
             Xsd.Element<decimal?>(GAEBTag.UseDur, tgDecimal_13_2, ref item.usedur, true);
             Xsd.Element<UseDurLblTime?>(GAEBTag.UseDurLblTime, tgUseDurLblTime, ref item.usedurlbltime, true);
-            Xsd.ElementListe<RefItem>(Def.GAEBTag.RefBaseItem, tgRefItem, ref item.listRefBaseItem);
+            Xsd.ElementListe<RefItem>(GAEBTag.RefBaseItem, tgRefItem, ref item.listRefBaseItem);
         }
 
         // The choice result picks the follow-up: after QtyTBD (1) a quantity may still follow,
@@ -110,9 +110,9 @@ internal partial class File : System.IDisposable
 
         // Predicted and billed quantity exclude each other.
         Xsd.DoChoice(Xsd.InitChoice().Option<decimal?>(GAEBTag.PredQty, tgDecimal_11_3, ref item.predqty)
-            .Option<decimal?>(Def.GAEBTag.BillQty, tgDecimal_11_3, ref item.billqty));
+            .Option<decimal?>(GAEBTag.BillQty, tgDecimal_11_3, ref item.billqty));
 
-        Xsd.Element<string?>(Def.GAEBTag.QU, tgNormalizedString4, ref item.qu);
+        Xsd.Element<string?>(GAEBTag.QU, tgNormalizedString4, ref item.qu);
         Xsd.ElementListe<CtlgAssign>(GAEBTag.CtlgAssign, tgCtlgAssign, ref item.listCtlgassign);
 
         // The price components, UP110 and the discount percentage only accompany a unit price;

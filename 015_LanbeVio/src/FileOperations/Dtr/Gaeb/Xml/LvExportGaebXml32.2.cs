@@ -406,7 +406,7 @@ internal class LvExportGaebXml32 : LvExporter
             return bkdns;
         }
         else if (listLt.Count > 1)
-            _ = Ae.OnError("Erstelle LV-Gliederung", ErrorType.Warning, "Veränderliche Struktur kann zu Fehlern bei Fremdsoftware und dem Wiedereinlesen führen!");
+            Ae.OnError("Erstelle LV-Gliederung", ErrorType.Warning, "Veränderliche Struktur kann zu Fehlern bei Fremdsoftware und dem Wiedereinlesen führen!");
         var lg = listLt.Max(lb => lb.Structure.GetStructureLength(PosTyp.Lg));
         var ulg = listLt.Max(lb => lb.Structure.GetStructureLength(PosTyp.Ulg));
         var uulg = listLt.Max(lb => lb.Structure.GetStructureLength(PosTyp.UUlg));
