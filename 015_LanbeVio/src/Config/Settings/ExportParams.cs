@@ -1,10 +1,11 @@
 using LanbeVio.DataTypes.Preis;
 using LanbeVio.DataTypes.Project.Export;
-using LanbeVio.FileOperations.Dtr.A2063.Def.Schema;
+using static LanbeVio.FileOperations.Dtr.A2063.Def.Schema;
 using LanbeVio.FileOperations.Dtr.Gaeb.Def;
 using LanbeVio.Logics.Validator;
 
 using Def = LanbeVio.FileOperations.Dtr.Gaeb.Def.GAEB.Schema;
+using Version = LanbeVio.FileOperations.Dtr.A2063.Def.Schema.Version;
 
 namespace LanbeVio.Config.Settings
 {

@@ -1,7 +1,7 @@
 using LanbeVio.Config.Settings;
-using LanbeVio.Logics.Calculations.CalcEnums;
-using static LanbeVio.DataTypes.Pos.Menge;
+using static LanbeVio.Logics.Calculations.CalcEnums;
 using static LanbeVio.DataTypes.Project.Spiegel.Variantengruppe;
+using LanbeVio.DataTypes.Pos.Menge;
 
 namespace LanbeVio.DataTypes.Pos;
 

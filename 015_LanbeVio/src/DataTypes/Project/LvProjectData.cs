@@ -12,10 +12,8 @@ using LanbeVio.DataTypes.Lb;
 using LanbeVio.DataTypes.Mb;
 using LanbeVio.DataTypes.Pos;
 using LanbeVio.DataTypes.Pos.Attributes;
-using LanbeVio.DataTypes.Pos.DpNorm6;
 using LanbeVio.DataTypes.Pos.Enums;
 using LanbeVio.DataTypes.Pos.Menge;
-using LanbeVio.DataTypes.Pos.PosArtDetails;
 using LanbeVio.DataTypes.Pos.Structure;
 using LanbeVio.DataTypes.Pos.Text.KennwertParameter;
 using LanbeVio.DataTypes.Pos.Text.Luecke;
@@ -28,10 +26,9 @@ using LanbeVio.DataTypes.Project.Spiegel;
 using LanbeVio.FileOperations.Internal.Kalkulation;
 using LanbeVio.FileOperations.Internal.Project;
 using LanbeVio.Logics;
-using LanbeVio.Logics.Calculations.CalcEnums;
+using static LanbeVio.Logics.Calculations.CalcEnums;
 using LanbeVio.Logics.Parser;
 using LanbeVio.Properties;
-using LanbeVio.Trace;
 using DevExpress.Utils.Extensions;
 
 namespace LanbeVio.DataTypes.Project
@@ -58,8 +55,8 @@ namespace LanbeVio.DataTypes.Project
         public LvKenndaten Kenndaten;
         public Vergabebestimmungen Vergabe;
         public Variantengruppe CurrentVariantengruppe;
-        public LanbeVio.DataTypes.LvManagement.Bieter.BieterClass LocalBieter;
-        public LanbeVio.DataTypes.LvManagement.Bieter.BieterClass KostenschaetzungBieter;
+        public LanbeVio.DataTypes.Project.BieterClass LocalBieter;
+        public LanbeVio.DataTypes.Project.BieterClass KostenschaetzungBieter;
         public LvType LvType;
         public SchaetzDatenPreisCollection ProjektSchaetzpreise;
         public PreisSpiegel Spiegel;
@@ -217,8 +214,8 @@ namespace LanbeVio.DataTypes.Project
             ZusatzpositionenTrashBin = new PositionstextCollection();
             UnknownStandardPositions = new PositionstextCollection();
             ProjektSchaetzpreise = new SchaetzDatenPreisCollection();
-            LocalBieter = new LanbeVio.DataTypes.LvManagement.Bieter.BieterClass();
-            KostenschaetzungBieter = new LanbeVio.DataTypes.LvManagement.Bieter.BieterClass
+            LocalBieter = new LanbeVio.DataTypes.Project.BieterClass();
+            KostenschaetzungBieter = new LanbeVio.DataTypes.Project.BieterClass
             {
                 DisplayName = Resources.Modul_Kostenschaetzung,
                 FromKostenschaetzung = true
@@ -275,8 +272,8 @@ namespace LanbeVio.DataTypes.Project
             Kenndaten = new LvKenndaten(p.Kenndaten);
             Vergabe = new Vergabebestimmungen(p.Vergabe);
             CurrentVariantengruppe = null;
-            LocalBieter = new LanbeVio.DataTypes.LvManagement.Bieter.BieterClass(p.LocalBieter);
-            KostenschaetzungBieter = new LanbeVio.DataTypes.LvManagement.Bieter.BieterClass(p.KostenschaetzungBieter);
+            LocalBieter = new LanbeVio.DataTypes.Project.BieterClass(p.LocalBieter);
+            KostenschaetzungBieter = new LanbeVio.DataTypes.Project.BieterClass(p.KostenschaetzungBieter);
             LocalLBs = (LeistungsbuchCollection)p.LocalLBs.ShallowCopy();
             LvType = p.LvType;
             Hauptgruppen = (HauptgruppeCollection)p.Hauptgruppen.ItemCopy();
@@ -911,10 +908,10 @@ namespace LanbeVio.DataTypes.Project
             return LogicProject.UniteObergruppen(dc, this, modulBieter, schaetzpreise, hg, set, ae);
         }
 
-        private List<LanbeVio.DataTypes.LvManagement.Bieter.BieterClass> GetModulBasedBieter(DataControl dc)
+        private List<LanbeVio.DataTypes.Project.BieterClass> GetModulBasedBieter(DataControl dc)
         {
             // Je nach Module auf deren Preisquelle zugreifen
-            List<LanbeVio.DataTypes.LvManagement.Bieter.BieterClass> modulBieter = new();
+            List<LanbeVio.DataTypes.Project.BieterClass> modulBieter = new();
             // Angebotsprüfung uses the active bidders of the price comparison. Without a
             // comparison, or in other modules, the list stays empty.
             switch (dc.CurrentModule)

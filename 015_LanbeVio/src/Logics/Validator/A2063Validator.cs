@@ -12,7 +12,7 @@ using LanbeVio.DataTypes.Project;
 using LanbeVio.DataTypes.Project.Enums;
 using LanbeVio.DataTypes.Lb;
 
-using LanbeVio.Logics.Calculations.CalcEnums;
+using static LanbeVio.Logics.Calculations.CalcEnums;
 using LanbeVio.Logics.Parser;
 
 using LanbeVio.Config.Settings;
@@ -27,8 +27,7 @@ using LanbeVio.DataTypes.Pos.Structure;
 using LanbeVio.DataTypes.Pos.Text;
 using LanbeVio.DataTypes.Project.Kenndaten;
 using LanbeVio.DataTypes.Project.Spiegel;
-using LanbeVio.FileOperations.Dtr.A2063.Def.Schema;
-using LanbeVio.Language;
+using static LanbeVio.FileOperations.Dtr.A2063.Def.Schema;
 using Version = LanbeVio.FileOperations.Dtr.A2063.Def.Schema.Version;
 
 namespace LanbeVio.Logics.Validator
@@ -2223,13 +2222,13 @@ namespace LanbeVio.Logics.Validator
         /// <summary>
         /// Must begin with a letter or '_' and continue with letters, digits or '_'.
         /// </summary>
-        [GeneratedRegex("^[A-Za-z_][0-9A-Za-z_]*$")]
-        private static partial Regex VariablenBezeichnung();
+        private static readonly Regex VariablenBezeichnungRegex = new("^[A-Za-z_][0-9A-Za-z_]*$");
+        private static Regex VariablenBezeichnung() => VariablenBezeichnungRegex;
 
         /// <summary>
         /// Uppercase letters, digits, space, dot and hyphen, with at least one character.
         /// </summary>
-        [GeneratedRegex("^[A-Z0-9 .-]+$")]
-        private static partial Regex GrossbuchstabeZahlBindePunkt();
+        private static readonly Regex GrossbuchstabeZahlBindePunktRegex = new("^[A-Z0-9 .-]+$");
+        private static Regex GrossbuchstabeZahlBindePunkt() => GrossbuchstabeZahlBindePunktRegex;
     }
 }
