@@ -9,7 +9,6 @@ using LanbeVio.FileOperations.Dtr.A2063.Def;
 using LanbeVio.FileOperations.Dtr.A2063.Def.Import;
 using LanbeVio.Logics;
 using LanbeVio.Logics.Parser;
-using DalneTra.Ipc.Message;
 using JetBrains.Annotations;
 
 namespace LanbeVio.FileOperations.Dtr.A2063;

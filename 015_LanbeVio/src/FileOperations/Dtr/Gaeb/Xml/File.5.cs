@@ -8,7 +8,6 @@ using System.IO;
 using System.Linq;
 
 using DalneTra;
-using DalneTra.ExtIoProperties;
 using LanbeVio.AvaText;
 
 using LanbeVio.FileOperations.Dtr.Gaeb.Def;
