@@ -19,6 +19,7 @@ using Table = LanbeVio.AvaText.Tree.Table;
 using TableRow = LanbeVio.AvaText.Tree.TableRow;
 using TableCell = LanbeVio.AvaText.Tree.TableCell;
 using Paragraph = LanbeVio.AvaText.Tree.Paragraph;
+using Image = LanbeVio.AvaText.Tree.Image;
 using DxTable = DevExpress.XtraRichEdit.API.Native.Table;
 using DxTableRow = DevExpress.XtraRichEdit.API.Native.TableRow;
 using DxTableCell = DevExpress.XtraRichEdit.API.Native.TableCell;

@@ -884,7 +884,7 @@ namespace LanbeVio.AvaText.DevX
             _currentTableState.NCol++;
             var style = kn.Style;
             // A non-zero percentage width is applied to the cell, 50 units per percent.
-            if (style is { width: not null, width.Value.Value: not 0M, width.Value.Unit: FormatLength.Units.percent })
+            if (style is { width: not null, width.Value: not 0M, width.Unit: FormatLength.Units.percent })
             {
                 _currentTableState.Cell.PreferredWidthType = WidthType.FiftiethsOfPercent;
                 _currentTableState.Cell.PreferredWidth = (float)style.width.Value.Value * 50f;

@@ -472,7 +472,7 @@ namespace LanbeVio.AvaText.Tree
     public int Number;
     public string Kennung;
 
-    public Luecke(LueckenType tp, int number, string kn, FontStyle st) : base(NodeType.Luecke, st)
+    public Luecke(LueckenType tp, int number = 0, string kn = null, FontStyle st = null) : base(NodeType.Luecke, st)
     {
       this.LType = tp;
       this.Number = number;
