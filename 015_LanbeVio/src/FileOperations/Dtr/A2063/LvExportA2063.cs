@@ -105,9 +105,9 @@ namespace LanbeVio.FileOperations.Dtr.A2063
         /// </summary>
         public static Boolean UsesA20632015Features(ExportParamsLv ep, LvProjectData project, AvaError ae)
         {
-            if (ep.WriteMengenberechnung && project.GetMb(null) != null)
+            if (ep.WriteMengenberechnung && project.GetMb() != null)
             {
-                FormulaVariableCollection vars = project.GetMb(null).GetCurrentVariables(-1, false, null);
+                FormulaVariableCollection vars = project.GetMb().GetCurrentVariables(-1, false, null);
                 if (vars.Count > 0)
                 {
                     if (vars.Any(var => var.Name.Length > 10))
@@ -171,7 +171,7 @@ namespace LanbeVio.FileOperations.Dtr.A2063
             // auxiliary calculation, leaving the project's calculation untouched.
             if (ep.WriteMengenberechnung && project.MbCol != null)
             {
-                Mengenberechnung? mb = project.GetMb(null);
+                Mengenberechnung? mb = project.GetMb();
                 if (mb != null)
                 {
                     Mengenberechnung newMb = (Mengenberechnung)mb.ItemCopy();
@@ -265,7 +265,7 @@ namespace LanbeVio.FileOperations.Dtr.A2063
             // only the Hauptgruppe is set, so the sum covers the whole main group.
             LeistungsPosition lp = new LeistungsPosition(_currentHauptgruppe, null, null);
             ErgebnisPreis erg = Clv.GetSum(lp, new List<ICalcGroup?> { null });
-            PreisClass? preis = Clv.GetDiscountPreis(Clv.GetCalculatedZusammenstellung(null), lp);
+            PreisClass? preis = Clv.GetDiscountPreis(Clv.GetCalculatedZusammenstellung((ICalcGroup)null), lp);
             Nachlass? nachlass = Clv.GetDiscount(lp);
             return Helper.FromPreisGruppenSumme(erg, preis, nachlass, false);
         }
@@ -279,7 +279,7 @@ namespace LanbeVio.FileOperations.Dtr.A2063
 
             LeistungsPosition lp = new LeistungsPosition(_currentHauptgruppe, _currentObergruppe, _currentLb);
             ErgebnisPreis erg = Clv.GetSum(lp, new List<ICalcGroup?> { null });
-            PreisClass? preis = Clv.GetDiscountPreis(Clv.GetCalculatedZusammenstellung(null), lp);
+            PreisClass? preis = Clv.GetDiscountPreis(Clv.GetCalculatedZusammenstellung((ICalcGroup)null), lp);
             Nachlass? nachlass = Clv.GetDiscount(lp);
             return Helper.FromPreisGruppenSumme(erg, preis, nachlass, false);
         }
@@ -296,7 +296,7 @@ namespace LanbeVio.FileOperations.Dtr.A2063
             // Ulg variant below narrows it further.
             lp.Leistungsgruppe = lg.Nummer.Lg;
             ErgebnisPreis erg = Clv.GetSum(lp, new List<ICalcGroup?> { null });
-            PreisClass? preis = Clv.GetDiscountPreis(Clv.GetCalculatedZusammenstellung(null), lp);
+            PreisClass? preis = Clv.GetDiscountPreis(Clv.GetCalculatedZusammenstellung((ICalcGroup)null), lp);
             Nachlass? nachlass = Clv.GetDiscount(lp);
             return Helper.FromPreisGruppenSumme(erg, preis, nachlass, false);
         }
@@ -312,7 +312,7 @@ namespace LanbeVio.FileOperations.Dtr.A2063
             lp.Leistungsgruppe = ulg.Nummer.Lg;
             lp.Unterleistungsgruppe = ulg.Nummer.Ulg;
             ErgebnisPreis erg = Clv.GetSum(lp, new List<ICalcGroup?> { null });
-            PreisClass? preis = Clv.GetDiscountPreis(Clv.GetCalculatedZusammenstellung(null), lp);
+            PreisClass? preis = Clv.GetDiscountPreis(Clv.GetCalculatedZusammenstellung((ICalcGroup)null), lp);
             Nachlass? nachlass = Clv.GetDiscount(lp);
             return Helper.FromPreisGruppenSumme(erg, preis, nachlass, false);
         }
@@ -382,7 +382,7 @@ namespace LanbeVio.FileOperations.Dtr.A2063
             List<ImageAttributes> imgMb = new List<ImageAttributes>();
             if (Ep.WriteMengenberechnung)
             {
-                imgMb = ImageAttributeHandler.GetAllGrafikPathsFromMb(Project.GetMb(null));
+                imgMb = ImageAttributeHandler.GetAllGrafikPathsFromMb(Project.GetMb());
             }
             return Helper.GetGrafikPathsFromList(imgProject, imgMb, Ae);
         }

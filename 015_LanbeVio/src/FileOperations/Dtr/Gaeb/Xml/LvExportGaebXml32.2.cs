@@ -652,7 +652,7 @@ internal class LvExportGaebXml32 : LvExporter
 
     private Totals GetLvPreis()
     {
-        return GetPreis(((CalculatedLeistungsverzeichnis)Clv).GetCalculatedZusammenstellung(null).AngebotspreisNetto, Clv.GetDiscount(null));
+        return GetPreis(((CalculatedLeistungsverzeichnis)Clv).GetCalculatedZusammenstellung((ICalcGroup)null).AngebotspreisNetto, Clv.GetDiscount(null));
     }
 
     private void NeuerHinweistext(ref BoQBody body, Description desc)
