@@ -1,0 +1,50 @@
+using LanbeVio.AvaText;
+using LanbeVio.AvaText.Gaeb;
+using LanbeVio.DataTypes.Error;
+using LanbeVio.DataTypes.Pos.Text;
+using LanbeVio.FileOperations.Dtr.Gaeb.Def;
+using LanbeVio.Logics.Parser;
+using Xunit;
+
+namespace AVA.Tests.LanbeVio.Exchange
+{
+    /// <summary>
+    /// A long text goes from the internal form through the tree into the GAEB text model and back,
+    /// as the GAEB writer and reader convert it: formatting and owner gaps survive the way.
+    /// </summary>
+    public class LongTextTests
+    {
+        private static string RoundTrip(string internalText, AvaError ae)
+        {
+            var pp = new ParseParams(new IRefItem("Test"), ae);
+            Export.FromInternal(internalText, pp, out FText text);
+            LargeString back = Import.ToInternal(text, pp);
+            return Global.InternalToInternal(back, pp);
+        }
+
+        private static string Normalized(string internalText) =>
+            Global.InternalToInternal(internalText, new ParseParams(new IRefItem("Test"), new AvaError("Text")));
+
+        [Fact]
+        public void FormattedParagraphsComeBackUnchanged()
+        {
+            var ae = new AvaError("Text");
+            const string text = "<p>Beton <b>C25/30</b> liefern und <i>einbauen</i>.</p><p>Zweiter Absatz</p>";
+
+            Assert.Equal(Normalized(text), RoundTrip(text, ae));
+            Assert.True(ae.IsSuccessful(true));
+        }
+
+        [Fact]
+        public void OwnerGapComesBackAsGap()
+        {
+            var ae = new AvaError("Text");
+            const string text = "<p>Fabrikat <al>Muster</al> liefern</p>";
+
+            var back = RoundTrip(text, ae);
+
+            Assert.Equal(Normalized(text), back);
+            Assert.Contains("<al", back);
+        }
+    }
+}
