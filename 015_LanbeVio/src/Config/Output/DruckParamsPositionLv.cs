@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Linq;
 using LanbeVio.Config.Datatypes;
 using System.Globalization;
-using LanbeVio.DataTypes.Pos.Text;
 using PE = LanbeVio.Config.Datatypes.PrintEnums;
 
 namespace LanbeVio.Config.Output
@@ -87,10 +86,10 @@ namespace LanbeVio.Config.Output
 
 		private void InitializeDefaultParam()
 		{
-			LueckenAB = new LueckenFormatObject(Luecke.LueckenType.Ab, "&", Color.Empty, false, false, false);
-			LueckenAL = new LueckenFormatObject(Luecke.LueckenType.Al, "*", Color.Empty, false, false, false);
-			LueckenBL = new LueckenFormatObject(Luecke.LueckenType.Bl, "....................", Color.Empty, false, false, false);
-			LueckenBO = new LueckenFormatObject(Luecke.LueckenType.Bo, "....................", Color.Empty, false, false, false);
+			LueckenAB = new LueckenFormatObject(DataTypes.Pos.Text.Luecke.LueckenType.Ab, "&", Color.Empty, false, false, false);
+			LueckenAL = new LueckenFormatObject(DataTypes.Pos.Text.Luecke.LueckenType.Al, "*", Color.Empty, false, false, false);
+			LueckenBL = new LueckenFormatObject(DataTypes.Pos.Text.Luecke.LueckenType.Bl, "....................", Color.Empty, false, false, false);
+			LueckenBO = new LueckenFormatObject(DataTypes.Pos.Text.Luecke.LueckenType.Bo, "....................", Color.Empty, false, false, false);
 			HeaderFooter = new HeaderFooterInfo();
 			PrintDeckblatt = false;
 			LimitDeckblattPages = 0;
@@ -259,7 +258,8 @@ namespace LanbeVio.Config.Output
 			if (parts[5].Trim() == "1") style |= FontStyle.Strikeout;
 			var name = target.Name;
 			var color = target.Color;
-			if (ini.KeyExists(key + "RGB", "atext") && int.TryParse(ini.Read(key + "RGB", "atext"), out int argb))
+			string rgb = ReadIniString(ini, key + "RGB", null);
+			if (rgb != null && int.TryParse(rgb, out int argb))
 			{
 				color = Color.FromArgb(argb);
 			}

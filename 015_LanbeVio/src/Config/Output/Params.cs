@@ -84,6 +84,11 @@ namespace LanbeVio.Config.Output
 		}
 
 		/// <summary>
+		/// Today's date as printed in report headers, e.g. "24.03.2025".
+		/// </summary>
+		public static string DateString => DateTime.Now.ToString("dd.MM.yyyy");
+
+		/// <summary>
 		/// Turns an HTML colour such as "#c6d9f8" into a Color; an empty text gives Color.Empty.
 		/// </summary>
 		public static Color InitializeHexColor(string html)

@@ -3,6 +3,7 @@ using LanbeVio.Config.Output;
 using LanbeVio.DataTypes;
 using LanbeVio.DataTypes.Error;
 using LanbeVio.DataTypes.Localization;
+using LanbeVio.Logics;
 using System;
 using System.Drawing;
 using System.Linq;

@@ -29,7 +29,7 @@ namespace LanbeVio.Reporting.ReportData
 
             // These print settings are forced on the shared parameter object itself: no long text,
             // blank texts always printed.
-            _dp.PrintModeLangtext = Config.Datatypes.PrintEnums.PrintContentLangtext.NoLangtext;
+            _dp.PrintModeLangtext = LanbeVio.Config.Datatypes.PrintEnums.PrintContentLangtext.NoLangtext;
             _dp.PrintLueckentexte = true;
 
             BieterCaption = "";

@@ -64,7 +64,7 @@ namespace LanbeVio.Reporting.ReportData
             {
                 // Items with a type below Grundposition (structure levels) are always kept; items
                 // at or above it stay only if their unit is in the unit class.
-                if (pos.Typ < PosTyp.Grundposition || Attributes.EinheitClass.IsSet(pos.Einheit))
+                if (pos.Typ < PosTyp.Grundposition || LanbeVio.DataTypes.Pos.Attributes.EinheitClass.IsSet(pos.Einheit))
                 {
                     Positions.Add(pos);
                 }
@@ -117,7 +117,7 @@ namespace LanbeVio.Reporting.ReportData
             
             foreach (var pos in Positions)
             {
-                if (PositionsPrint.Contains(pos.PosIndex) && Attributes.EinheitClass.IsSet(pos.Einheit))
+                if (PositionsPrint.Contains(pos.PosIndex) && LanbeVio.DataTypes.Pos.Attributes.EinheitClass.IsSet(pos.Einheit))
                 {
                     // Items without a stored price still get a column row, built from an empty
                     // PositionPreis for the item.

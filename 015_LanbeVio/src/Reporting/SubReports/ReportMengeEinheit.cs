@@ -21,6 +21,11 @@ public sealed class ReportMengeEinheit : AvaReport
     public Parameter PosId { get; set; }
     private LayoutParamsMengeEinheit _layout;
 
+    public ReportMengeEinheit(AvaReportParams avaRp, LanbeVio.DataTypes.Localization.AvaResource resource, LanbeVio.DataTypes.Error.AvaError ae, LayoutParamsMengeEinheit layout) : base(avaRp, layout, resource, ae)
+    {
+        _layout = layout;
+    }
+
     protected override void InitReportFields()
     {
         PosId = new Parameter { Visible = false, Name = "PosId", Value = 0 };

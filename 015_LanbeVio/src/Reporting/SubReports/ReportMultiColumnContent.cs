@@ -38,6 +38,18 @@ namespace LanbeVio.Reporting.SubReports
         public event EventHandler<CancelEventArgs> ContentLabelBeforePrint;
 
         /// <summary>
+        /// mcData may be null when the columns are assigned later through AssignDataSource; a
+        /// header report tags its labels as header cells.
+        /// </summary>
+        public ReportMultiColumnContent(AvaReportParams avaRp, List<MultiColumnData> mcData, LayoutParamsMultiColumn layout, bool isHeader,
+            LanbeVio.DataTypes.Localization.AvaResource resource, LanbeVio.DataTypes.Error.AvaError ae) : base(avaRp, layout, resource, ae)
+        {
+            McData = mcData;
+            _layout = layout;
+            _isHeader = isHeader;
+        }
+
+        /// <summary>
         /// Sets the data source and rebuilds the row controls. The row count comes from the first
         /// item only, so every item should have at least that many entries.
         /// </summary>
