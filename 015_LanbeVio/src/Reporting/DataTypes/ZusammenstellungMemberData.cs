@@ -199,7 +199,7 @@ public class ZusammenstellungMemberData
         Preis = preis.GetGesamtpreisString(dp, 1);
         for (var i = 0; i < preisPartCount; i++)
         {
-            PreisMulti.Add(new([preis.GetPreisanteilString(i + 1, dp, 1)], false, backgroundColor: BackColor));
+            PreisMulti.Add(new([preis.GetPreisanteilString(i + 1, dp, 1)], false, bgColor: BackColor));
         }
 
         // Zusatzspalte mit den Gesamtangebotspreisen bei Preisanteilen
@@ -212,7 +212,7 @@ public class ZusammenstellungMemberData
             PreisMulti.Add(new(""));
         }
         // The total column always comes last, after any price portion columns.
-        PreisMulti.Add(new([Preis], false, backgroundColor: BackColor));
+        PreisMulti.Add(new([Preis], false, bgColor: BackColor));
 
     }
 

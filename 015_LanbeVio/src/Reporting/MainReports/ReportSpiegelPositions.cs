@@ -19,6 +19,12 @@ namespace LanbeVio.Reporting.MainReports
         private PositionReportDataSpiegel bdn;
         private readonly LayoutParamsPositionSpiegel _layout;
 
+        public ReportSpiegelPositions(PositionReportDataSpiegel prd) : base(prd)
+        {
+            bdn = prd;
+            _layout = (LayoutParamsPositionSpiegel)Layout;
+        }
+
         protected override void InitAdditionalTableHeaderCells(XRTableRow headerRow, XRTableRow headerRowL2)
         {
             CreateSpiegelHeader(headerRow, bdn.HeaderBieterMultiData, _layout);

@@ -13,6 +13,12 @@ namespace LanbeVio.Reporting.MainReports;
         private PositionReportDataSpiegelRelativeSummen bdo;
         private readonly LayoutParamsPositionSpiegel _layout;
 
+        public ReportSpiegelSummenanteile(PositionReportDataSpiegelRelativeSummen prd) : base(prd)
+        {
+            bdo = prd;
+            _layout = (LayoutParamsPositionSpiegel)Layout;
+        }
+
         public DetailReportBand DetailReport;
 
         protected override void InitReportFields()

@@ -30,6 +30,21 @@ public class ReportVariantenprotokoll : ReportSingle
 
     private LayoutParamsPositionProtokoll _layoutProtokoll;
 
+    /// <summary>
+    /// The report pages take the protocol layout, which is measured over the positions of all
+    /// three sections; v2K is the title naming the two compared variant groups.
+    /// </summary>
+    public ReportVariantenprotokoll(PositionReportDataVarProtokollOnOff posOutputVarOn, PositionReportDataVarProtokollOnOff posOutputVarOff,
+        PositionReportDataVarProtokollChangedMenge posOutputVarMenge, string v2K, LayoutParamsPositionProtokoll layoutProtokoll) : base(posOutputVarMenge)
+    {
+        _posOutputVarOn = posOutputVarOn;
+        _posOutputVarOff = posOutputVarOff;
+        _posOutputVarMenge = posOutputVarMenge;
+        _v2K = v2K;
+        _layoutProtokoll = layoutProtokoll;
+        Layout = layoutProtokoll;
+    }
+
 
 
     #region Init-Functions

@@ -1,5 +1,6 @@
 using static LanbeVio.Config.Datatypes.PrintEnums;
 using LanbeVio.Reporting.Layout;
+using LanbeVio.Reporting.Logics;
 
 using DevExpress.Drawing;
 using DevExpress.Drawing.Printing;

@@ -1,6 +1,7 @@
 using LanbeVio.Config.Datatypes;
 using LanbeVio.Reporting.DataTypes;
 using LanbeVio.Reporting.Layout;
+using LanbeVio.Reporting.Logics;
 using DevExpress.Drawing.Printing;
 using DevExpress.XtraPrinting;
 using DevExpress.XtraReports.Parameters;
