@@ -260,8 +260,8 @@ namespace LanbeVio.Reporting
 				Height = 0
 			};
 
-		protected static DetailReportBand InitDetailReportBand(string filterString, object dataSource,
-			bool keepTogether)
+		protected static DetailReportBand InitDetailReportBand(string filterString = "", object dataSource = null,
+			bool keepTogether = false)
 		{
 			DetailReportBand d = new()
 			{
@@ -382,7 +382,7 @@ namespace LanbeVio.Reporting
 				Height = 0
 			};
 
-		protected static XRSubreport InitSubReport(AvaReport source, XRControlCollection? controls)
+		protected static XRSubreport InitSubReport(AvaReport source, XRControlCollection? controls = null)
 		{
 			XRSubreport sr = new()
 			{

@@ -32,6 +32,19 @@ namespace LanbeVio.Reporting
 
             InitializeComponent();
         }
+        /// <summary>
+        /// Shows the report in the viewer; extension is appended to the project's export file name
+        /// (e.g. "LV" gives "Projekt-LV.pdf").
+        /// </summary>
+        public FormReporting(DataControl dc, AvaReport report, string extension) : this(dc)
+        {
+            _report = report;
+            _extensionLv = extension;
+            _printTool = new ReportPrintTool(report);
+            _exportOptions = _printTool.PrintingSystem.ExportOptions;
+            documentViewer.DocumentSource = report;
+        }
+
         private readonly string _extensionLv;
 
         private readonly ReportPrintTool _printTool;

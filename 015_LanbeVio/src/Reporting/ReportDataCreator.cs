@@ -523,7 +523,7 @@ public static class ReportDataCreator
         return preisleistePreis;
     }
 
-    public static SortedDictionary<int, PreisleistePreisData> ReportPreis(PositionDataCollection posData, CalculatedLeistungsverzeichnis clv, DruckParams dp, bool posDiscounted)
+    public static SortedDictionary<int, PreisleistePreisData> ReportPreis(PositionDataCollection posData, CalculatedLeistungsverzeichnis clv, DruckParams dp, bool posDiscounted = false)
     {
         var preisleisteDataPreis = new SortedDictionary<int, PreisleistePreisData>();
 

@@ -18,6 +18,7 @@ using LanbeVio.DataTypes.Preis.Kostengruppe;
 using LanbeVio.Logics;
 using LanbeVio.Logics.Parser;
 using LanbeVio.Reporting.Logics;
+using Helper = LanbeVio.Reporting.Logics.Helper;
 using DevExpress.XtraRichEdit;
 
 namespace LanbeVio.Reporting.DataTypes;
@@ -539,7 +540,7 @@ public class PositionData
     public void SetStichwort(Position pos, Positionstext pt, ProjectPositionTranslation trans)
     {
         // Group rows take their keyword from the group heading, not from a position text.
-        if (pos is { Typ: PosTyp.Hg or PosTyp.Og })
+        if (pos != null && (pos.Typ == PosTyp.Hg || pos.Typ == PosTyp.Og))
         {
             Stichwort = Helper.GetGroupStichwort(pos, _dp, Resource, trans, _dp.FirstPrintLanguage);
             if (_dp.PrintSecondLanguage)

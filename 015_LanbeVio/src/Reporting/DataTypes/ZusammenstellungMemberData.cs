@@ -209,7 +209,7 @@ public class ZusammenstellungMemberData
         if (daDp != null && daDp.PrintPreisanteile || dp is DruckParamsPositionAbrechnung { PrintPreisanteile: true })
         {
             // Leerspalte für die Einzelpreise im Schlussblock
-            PreisMulti.Add(new(""));
+            PreisMulti.Add(new([""]));
         }
         // The total column always comes last, after any price portion columns.
         PreisMulti.Add(new([Preis], false, bgColor: BackColor));
@@ -662,7 +662,7 @@ public class ZusammenstellungMemberData
         return ret;
     }
 
-    public static string ToTypeNumStringPreisForm(PositionData pd, bool endZusammenstellung)
+    public static string ToTypeNumStringPreisForm(PositionData pd, bool endZusammenstellung = true)
     {
         // Rows without a position index show their cost group, which may be null.
         if (String.IsNullOrEmpty(pd.PosIndex))

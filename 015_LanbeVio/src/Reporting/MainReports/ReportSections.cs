@@ -23,7 +23,7 @@ namespace LanbeVio.Reporting.MainReports
     private SectionReportData _data;
     private readonly bool _subreport;
 
-    public ReportSections(SectionReportData srd, bool subReport, bool errorProtocol = false)
+    public ReportSections(SectionReportData srd, bool subReport = false, bool errorProtocol = false)
       : base((ReportDataRender) srd)
     {
       if (errorProtocol)

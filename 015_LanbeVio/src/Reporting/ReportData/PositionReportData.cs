@@ -174,7 +174,7 @@ namespace LanbeVio.Reporting.ReportData
             }
         }
 
-        protected PositionDataCollection GetZusammenstellungPositionenFromPrintPositionen(PositionCollection positions, SumLayoutStructure sp, bool endZus)
+        protected PositionDataCollection GetZusammenstellungPositionenFromPrintPositionen(PositionCollection positions, SumLayoutStructure sp, bool endZus = false)
         {
             var tempPp = new PositionDataCollection();
             var sumLevel = endZus ? sp.PrintSumLevelEndZus : sp.PrintSumLevel;
@@ -293,7 +293,7 @@ namespace LanbeVio.Reporting.ReportData
             return prices ?? new PreisClass();
         }
 
-        public virtual Nachlass GetNachlass(Position pos)
+        public virtual Nachlass GetNachlass(Position pos = null)
         {
             return Clv.GetDiscount(pos);
         }

@@ -120,6 +120,11 @@ public class TextContent
     }
 
     /// <summary>
+    /// A plain string stands for a cell with the default format.
+    /// </summary>
+    public static implicit operator TextContent(string text) => new(text);
+
+    /// <summary>
     /// With xml set, the stored text is the value adapted for the given print format, not the raw
     /// text passed in.
     /// </summary>

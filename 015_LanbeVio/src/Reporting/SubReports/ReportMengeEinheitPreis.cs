@@ -24,6 +24,13 @@ public class ReportMengeEinheitPreis : AvaReport
     private PositionReportDataLv _posData;
     private LayoutParamsPositionLv _layout;
 
+    public ReportMengeEinheitPreis(PositionReportDataLv posData, LayoutParamsPositionLv layout, LanbeVio.DataTypes.Localization.AvaResource resource, LanbeVio.DataTypes.Error.AvaError ae)
+        : base(posData.AvaRp, layout, resource, ae)
+    {
+        _posData = posData;
+        _layout = layout;
+    }
+
     protected override void InitReportFields()
     {
         PosId = new Parameter { Visible = false, Name = "PosId", Value = 0 };

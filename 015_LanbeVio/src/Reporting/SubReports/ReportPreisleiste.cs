@@ -3,6 +3,7 @@ using System.Drawing;
 using System.Drawing.Printing;
 using static LanbeVio.Config.Datatypes.PrintEnums;
 using LanbeVio.Reporting.Layout;
+using LanbeVio.Reporting.Logics;
 using DevExpress.Drawing;
 using DevExpress.Drawing.Printing;
 using DevExpress.XtraPrinting;
@@ -15,6 +16,12 @@ namespace LanbeVio.Reporting.SubReports
     public sealed class ReportPreisleiste : AvaReport
     {
         private LayoutParamsPreisleiste _lpp;
+
+        public ReportPreisleiste(AvaReportParams avaRp, LanbeVio.DataTypes.Localization.AvaResource resource, LanbeVio.DataTypes.Error.AvaError ae, LayoutParamsPreisleiste layout)
+            : base(avaRp, layout, resource, ae)
+        {
+            _lpp = layout;
+        }
         private int _currentPositionX;
         private int _currentPositionY;
         public Parameter PosId;

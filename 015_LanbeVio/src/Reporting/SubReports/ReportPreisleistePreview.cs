@@ -18,6 +18,15 @@ public class ReportPreisleistePreview : AvaReport
     private readonly PositionReportDataLv _lvData;
     public Parameter PosId;
 
+    /// <summary>
+    /// Takes the layout from the position data (its InitLayout must have run).
+    /// </summary>
+    public ReportPreisleistePreview(PositionReportDataLv lvData) : base(lvData.AvaRp, lvData.Layout, lvData.Resource, lvData.Ae)
+    {
+        _lvData = lvData;
+        _layout = (LayoutParamsPositionLv)lvData.Layout;
+    }
+
     #region --- Methoden ---
 
     protected override void InitReportFields()
