@@ -294,7 +294,7 @@ public static class ReportDataCreator
     /// </summary>
     public static MblDataCollection CreateMbProtokoll(Mengenberechnung? mb, DruckParamsMbProtocol dp, AvaError ae, Position? pos = null, SettingsMengenRounding? mro = null)
     {
-        MblDataCollection mblData = [];
+        MblDataCollection mblData = new();
 
         if (mb == null)
             return mblData;
