@@ -1,22 +1,11 @@
 using LanbeVio.DataTypes;
-using LanbeVio.DataTypes.AKs;
-using LanbeVio.DataTypes.AKs.Material;
-using LanbeVio.DataTypes.Base.Helper;
-using LanbeVio.DataTypes.Bedingungen.Flex;
-using LanbeVio.DataTypes.Constants;
 using LanbeVio.DataTypes.Elements;
 using LanbeVio.DataTypes.Error;
-using LanbeVio.DataTypes.Files;
-using LanbeVio.DataTypes.Files.BKsn.Enums;
 using LanbeVio.DataTypes.Lb;
 using LanbeVio.DataTypes.Mb;
 using LanbeVio.DataTypes.Project;
-using LanbeVio.DataTypes.Project.Bieter;
-using LanbeVio.DataTypes.Project.Data;
-using LanbeVio.DataTypes.Project.KG2018;
 using LanbeVio.DataTypes.Pos;
 using LanbeVio.DataTypes.Pos.Enums;
-using LanbeVio.DataTypes.Pos.GAEB;
 using LanbeVio.DataTypes.Preis;
 using LanbeVio.DataTypes.Preis.Discount;
 using LanbeVio.DataTypes.Preis.Tax;
@@ -25,12 +14,8 @@ using LanbeVio.DataTypes.Pos.Text;
 using LanbeVio.DataTypes.Pos.Text.Image;
 using LanbeVio.DataTypes.Pos.Text.Luecke;
 using LanbeVio.DataTypes.Project.Spiegel;
-using LanbeVio.Logics.AKs;
-using LanbeVio.Logics.Availability;
-using LanbeVio.Logics.Extensions;
 using LanbeVio.Logics.Parser;
 using LanbeVio.Properties;
-using LanbeVio.Module.AvaViewStyler;
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
@@ -451,8 +436,8 @@ namespace LanbeVio.Logics
             return "";
         }
 
-        [GeneratedRegex(@"[{}]")]
-        private static partial Regex NoVarBrackets();
+        private static readonly Regex NoVarBracketsRegex = new(@"[{}]");
+        private static Regex NoVarBrackets() => NoVarBracketsRegex;
         #endregion
 
         #region PR025-F Änderung Leistungsbuch im Element

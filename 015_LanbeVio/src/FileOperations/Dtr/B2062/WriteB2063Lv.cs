@@ -1,3 +1,4 @@
+using LanbeVio.Licensing;
 using LanbeVio.AvaText;
 using LanbeVio.Config.Output;
 using LanbeVio.Config.Settings;
@@ -14,7 +15,7 @@ using LanbeVio.DataTypes.Preis.Angebot;
 using LanbeVio.DataTypes.Preis.Discount;
 using LanbeVio.Logics;
 using LanbeVio.Logics.Calculations;
-using LanbeVio.Logics.Calculations.CalcEnums;
+using static LanbeVio.Logics.Calculations.CalcEnums;
 using LanbeVio.Logics.Parser;
 using System;
 using System.Collections.Generic;

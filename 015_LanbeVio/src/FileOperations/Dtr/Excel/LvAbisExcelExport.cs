@@ -21,6 +21,7 @@ using Logics.Calculations;
 using Logics.Excel;
 using Logics.Parser;
 using static AbisExcelBase;
+using LvType = DataTypes.Project.Enums.LvType;
 
 public class LvAbisExcelExport : LvExporter
 {
@@ -1272,7 +1273,7 @@ public class LvAbisExcelExport : LvExporter
             if (item.ShowInZusammenstellung)
             {
                 SetZusammenstellungItem5(item);
-                Array.Clear(firstCurls);
+                Array.Clear(firstCurls, 0, firstCurls.Length);
             }
         }
 
