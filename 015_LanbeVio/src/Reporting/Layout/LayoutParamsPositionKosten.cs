@@ -50,7 +50,7 @@ public class LayoutParamsPositionKosten : LayoutParamsPosition {
 
         // When structuring by cost groups, the running-number column must also fit the cost-group
         // running number, so it only ever grows here.
-        if (dp.PrintByKgs && dp.PrintModeNummer != PrintMode.No) {
+        if (dp.PrintByKgs && dp.PrintModeNummer != PrintContentNummerierung.NoNumber) {
             LengthLfdNr = Math.Max(LengthLfdNr, PrintUtils.GetStringLength(pnpStructure.StructureLfdNrKg, FontInfoPosNumber.Font));
         }
 

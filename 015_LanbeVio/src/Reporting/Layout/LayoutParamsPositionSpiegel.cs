@@ -170,7 +170,7 @@ namespace LanbeVio.Reporting.Layout
             };
             // A throwaway layout with zero bidders is built just to get the fixed widths; its
             // bidder price columns do not matter here.
-            var list = new LayoutParamsPositionSpiegel(new PosNumberPrintStructure(hg, og, lb, positions.Select(p => (DataTypes.Pos.Text.TextIndexClass)p).ToList(), sdp.PrintModeOg != PrintModeOg.None, null), pld, sdp, 0, resource);
+            var list = new LayoutParamsPositionSpiegel(new PosNumberPrintStructure(hg, og, lb, positions.Select(p => (DataTypes.Pos.Text.TextIndexClass)p).ToList(), sdp.PrintOgUnited, null), pld, sdp, 0, resource);
             // GlobalWidth besser hier als beim Zeichnen an das WorkspaceWidth der Liste anpassen, sonst werden die Stammdaten verschmiert.
             list.MengeEinheitLayout.SetLengthPrefix(og, kz, resource, sdp);
             // Bidders that fit equal the space left after the wider of statistics and master data

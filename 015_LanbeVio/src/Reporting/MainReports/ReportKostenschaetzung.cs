@@ -85,7 +85,7 @@ public class ReportKostenschaetzung : ReportPositionsBase
     {
         sbPosLine.BeforePrint += SubDetailContent_BeforePrint;
         // A position line stays on one page unless the layout allows breaks everywhere.
-        sbPosLine.KeepTogether = _layout.PrintFormatUmbruch != PrintFormatUmbruch.NoUmbruch;
+        sbPosLine.KeepTogether = _layout.PrintFormatUmbruch != PrintFormatGeschuetzterUmbruch.None;
 
         var rtbStichwort = GetStichwortLabelFromPosLineSubband(sbPosLine);
         // The keyword shrinks by the widths of both the cost columns and the quantity column.

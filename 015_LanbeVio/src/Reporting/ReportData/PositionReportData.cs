@@ -97,7 +97,7 @@ namespace LanbeVio.Reporting.ReportData
             {
                 // The quantity calculation is printed only when there is at most one Obergruppe or
                 // the Ukomplett mode is chosen.
-                if (Obergruppen.Count < 2 || _dp.PrintModeOg == PrintModeOg.Ukomplett)
+                if (Obergruppen.Count < 2 || _dp.PrintModeOg == PrintContentOGs.OgZusammengefasst)
                 {
                     Mengenberechnung = InitMengenberechnungData();
                 }

@@ -76,7 +76,7 @@ namespace LanbeVio.Reporting.ReportData
             // layout is still assigned.
             if (layout.ColCount <= 1)
             {
-                Ae.OnError("Ausdruck Kostenschätzung", Error.ErrorType.Error, "Es wurden weder Mittelpreis, Min-Preis oder Preisstreuung für den Druck ausgewählt!");
+                Ae.OnError("Ausdruck Kostenschätzung", LanbeVio.DataTypes.Error.ErrorType.Error, "Es wurden weder Mittelpreis, Min-Preis oder Preisstreuung für den Druck ausgewählt!");
             }
 
             layout.MengeEinheit.SetLengthPrefix(MengeEinheit.Values);

@@ -195,7 +195,7 @@ namespace LanbeVio.Reporting.ReportData
                     .ProjectPreise.Where(pp => Positions.Contains(pp.Parent.PosIndex))
                     .OrderByDescending(pp =>
                         pp.Gesamtpreis *
-                        Project.GetLvMenge(pp.Parent as LeistungsPosition, Msp.CalcGroup as Variantengruppe, _dp.PrintModeOg != PrintModeOg.Discounted, Msp.Mro))
+                        Project.GetLvMenge(pp.Parent as LeistungsPosition, Msp.CalcGroup as Variantengruppe, _dp.PrintOgUnited, Msp.Mro))
                     .Select(pp => pp.Parent)
                     .ToList();
             }

@@ -1,5 +1,6 @@
 using LanbeVio.Config.Output;
 using LanbeVio.DataTypes.Pos;
+using LanbeVio.DataTypes.Pos.Attributes;
 using LanbeVio.DataTypes.Preis;
 using LanbeVio.DataTypes.Project.Spiegel;
 using LanbeVio.Logics.Calculations;

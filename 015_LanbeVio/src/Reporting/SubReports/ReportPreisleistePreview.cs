@@ -58,7 +58,7 @@ public class ReportPreisleistePreview : AvaReport
         DetailBand db = InitDetailBand();
         Bands.AddRange([db]);
         // The band is kept together on a page except when page breaks follow categories.
-        db.KeepTogether = _layout.PrintFormatUmbruch != PrintFormatUmbruch.JeKategorie;
+        db.KeepTogether = _layout.PrintFormatUmbruch != PrintFormatGeschuetzterUmbruch.None;
 
         SubBand tsb = InitTextSubBand();
     
