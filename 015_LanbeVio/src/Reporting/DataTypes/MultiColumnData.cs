@@ -40,6 +40,13 @@ public class MultiColumnData
         BgColor = Color.Empty;
     }
 
+    /// <summary>
+    /// A column with a single cell.
+    /// </summary>
+    public MultiColumnData(string data, bool reverse = false, Color? bgColor = null) : this([data], reverse, bgColor)
+    {
+    }
+
     public MultiColumnData(List<string> data, bool reverse = false, Color? bgColor = null)
     {
         if (reverse)

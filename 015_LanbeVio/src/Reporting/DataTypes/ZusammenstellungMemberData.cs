@@ -209,7 +209,7 @@ public class ZusammenstellungMemberData
         if (daDp != null && daDp.PrintPreisanteile || dp is DruckParamsPositionAbrechnung { PrintPreisanteile: true })
         {
             // Leerspalte für die Einzelpreise im Schlussblock
-            PreisMulti.Add(new([""]));
+            PreisMulti.Add(new(""));
         }
         // The total column always comes last, after any price portion columns.
         PreisMulti.Add(new([Preis], false, bgColor: BackColor));

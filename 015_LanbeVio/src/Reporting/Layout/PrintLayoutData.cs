@@ -163,7 +163,7 @@ public class PrintLayoutData
 		InitPositions(positions);
 	}
 
-	public PrintLayoutData(PositionstextCollection positions, decimal maxPreis)
+	public PrintLayoutData(PositionstextCollection positions, decimal maxPreis = 0m)
 		: this()
 	{
 		MaxPreis = maxPreis;

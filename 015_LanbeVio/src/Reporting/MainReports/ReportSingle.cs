@@ -83,7 +83,7 @@ public class ReportSingle : AvaReport, IReportGenerate
                 using var server = new RichEditDocumentServer();
                 if (File.Exists(filePath))
                 {
-                    server.LoadDocument(filePath, DocumentFormat.OpenXml);
+                    server.LoadDocument(filePath, DevExpress.XtraRichEdit.DocumentFormat.OpenXml);
                     AvaReport.ReplaceVariableFields(server);
                 }
 
@@ -123,7 +123,7 @@ public class ReportSingle : AvaReport, IReportGenerate
 
             using (var server = new RichEditDocumentServer())
             {
-                server.LoadDocument(filePath, DocumentFormat.OpenXml);
+                server.LoadDocument(filePath, DevExpress.XtraRichEdit.DocumentFormat.OpenXml);
                 AvaReport.ReplaceVariableFields(server);
 
                 // A fresh GUID name per call keeps concurrent or repeated inserts from overwriting
