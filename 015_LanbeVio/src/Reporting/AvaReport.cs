@@ -637,7 +637,7 @@ namespace LanbeVio.Reporting
 		#endregion Control-Init-Subs
 
 		protected void CreateSpiegelHeader(XRTableRow headerRow, List<string?> headerBieterMultiData,
-					  LayoutParamsPositionSpiegel layout, bool posNumberExisting)
+					  LayoutParamsPositionSpiegel layout, bool posNumberExisting = true)
 		{
 			LayoutParamsSpiegelStats l = layout.StatsLayout;
 

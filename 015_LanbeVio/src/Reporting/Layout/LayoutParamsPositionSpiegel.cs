@@ -158,19 +158,19 @@ namespace LanbeVio.Reporting.Layout
             // from positions that have a unit and at least one quantity entry, since only those
             // are printed.
             var hg = new List<Hauptgruppe>(); var og = new List<Obergruppe>();
-            var lb = new List<DataTypes.Lb.Leistungsbuch>();
-            var kz = new List<DataTypes.Pos.Attributes.AuswertungsKennZeichen>();
+            var lb = new List<LanbeVio.DataTypes.Lb.Leistungsbuch>();
+            var kz = new List<LanbeVio.DataTypes.Pos.Attributes.AuswertungsKennZeichen>();
             foreach (var pos in positions.Where(pos => pos.Einheit.IsSet() && pos.Menge.Entries.Count > 0))
             {
                 if (pos.Hauptgruppe != null && !hg.Contains(pos.Hauptgruppe)) hg.Add(pos.Hauptgruppe);
                 if (pos.Obergruppe != null && !og.Contains(pos.Obergruppe)) og.Add(pos.Obergruppe);
                 if (pos.Leistungsbuch != null && !lb.Contains(pos.Leistungsbuch)) lb.Add(pos.Leistungsbuch);
-                foreach (var kzX in pos.Menge.Entries.Select(e => e.CalcFilter as DataTypes.Pos.Attributes.AuswertungsKennZeichen).ToList())
+                foreach (var kzX in pos.Menge.Entries.Select(e => e.CalcFilter as LanbeVio.DataTypes.Pos.Attributes.AuswertungsKennZeichen).ToList())
                     if (kzX != null && !kz.Contains(kzX)) kz.Add(kzX);
             };
             // A throwaway layout with zero bidders is built just to get the fixed widths; its
             // bidder price columns do not matter here.
-            var list = new LayoutParamsPositionSpiegel(new PosNumberPrintStructure(hg, og, lb, positions.Select(p => (DataTypes.Pos.Text.TextIndexClass)p).ToList(), sdp.PrintOgUnited, null), pld, sdp, 0, resource);
+            var list = new LayoutParamsPositionSpiegel(new PosNumberPrintStructure(hg, og, lb, positions.Select(p => (LanbeVio.DataTypes.Pos.Text.TextIndexClass)p).ToList(), sdp.PrintOgUnited, null), pld, sdp, 0, resource);
             // GlobalWidth besser hier als beim Zeichnen an das WorkspaceWidth der Liste anpassen, sonst werden die Stammdaten verschmiert.
             list.MengeEinheitLayout.SetLengthPrefix(og, kz, resource, sdp);
             // Bidders that fit equal the space left after the wider of statistics and master data

@@ -616,7 +616,7 @@ namespace LanbeVio.Reporting.MainReports
 
         private void SbStichwortScndLangOnBeforePrint(object? sender, CancelEventArgs e)
         {
-            if (string.IsNullOrEmpty(Data.PositionsPrint[(int)Id!.Value].StichwortScdLang))
+            if (string.IsNullOrEmpty(_data.PositionsPrint[(int)Id!.Value].StichwortScdLang))
             {
                 e.Cancel = true;
             }

@@ -331,7 +331,7 @@ namespace LanbeVio.Reporting.MainReports
         /// Finds the keyword label by the name InitStichwortLabel gives it, "label" plus the bound
         /// field name, so renaming the PositionData properties changes these names too.
         /// </summary>
-        protected static XRLabel GetStichwortLabelFromPosLineSubband(SubBand sbPosLine, bool scndLang)
+        protected static XRLabel GetStichwortLabelFromPosLineSubband(SubBand sbPosLine, bool scndLang = false)
         {
             // suche nach dem entsprechenden Lable im sbPosLine
             for (int l = 0; l < sbPosLine.Controls.Count; l++)

@@ -24,12 +24,12 @@ namespace LanbeVio.Reporting.MainReports
     private readonly bool _subreport;
 
     public ReportSections(SectionReportData srd, bool subReport = false, bool errorProtocol = false)
-      : base((ReportDataRender) srd)
+      : base(srd)
     {
       if (errorProtocol)
       {
         // The watermark marks the output as an error log. Header2 then shows the version.
-        AvaReport.SetTextWatermark((XtraReport) this, "", Color.Gray, 200, (ReportTarget) null, PrintEnums.WatermarkDirection.Diagonal);
+        AvaReport.SetTextWatermark((XtraReport) this, "", Color.Gray, 200, null, PrintEnums.WatermarkDirection.Diagonal);
         srd.Header2 = srd.AvaRp.Version;
       }
       this.Name = srd.Name;
@@ -38,7 +38,7 @@ namespace LanbeVio.Reporting.MainReports
       // If the data has no section layout, default print parameters are used. Layout is only
       // reassigned in that case.
       if (this._layout == null)
-        this.Layout = (LayoutParamsBase) (this._layout = new LayoutParamsSections(new DruckParamsSections(), this.Resource));
+        this.Layout = (LayoutParams) (this._layout = new LayoutParamsSections(new DruckParamsSections(), this.Resource));
       this._data = srd;
     }
 
@@ -118,7 +118,7 @@ namespace LanbeVio.Reporting.MainReports
           XRLabel xrLabel = this.InitStichwortLabel(index);
           // The title text is filled in at print time from the section index stored in the label's
           // name.
-          xrLabel.BeforePrint += new BeforePrintEventHandler(this.LabelStichwortOnBeforePrint);
+          xrLabel.BeforePrint += this.LabelStichwortOnBeforePrint;
           textSubBand.Controls.AddRange(new XRControl[1]
           {
             (XRControl) xrLabel
@@ -317,10 +317,10 @@ namespace LanbeVio.Reporting.MainReports
           : Color.Empty
       };
       if (header)
-        xrTableCell.BeforePrint += new BeforePrintEventHandler(this.TableCellHeaderOnBeforePrint);
+        xrTableCell.BeforePrint += this.TableCellHeaderOnBeforePrint;
       else
       {
-        xrTableCell.BeforePrint += new BeforePrintEventHandler(this.TableCellContentOnBeforePrint);
+        xrTableCell.BeforePrint += this.TableCellContentOnBeforePrint;
         xrTableCell.Tag = (object) "Content";
       }
       return xrTableCell;
