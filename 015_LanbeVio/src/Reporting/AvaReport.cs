@@ -394,7 +394,7 @@ namespace LanbeVio.Reporting
 		}
 
 		protected SubReports.ReportStringList InitStringListReport(int length,
-					  TextAlignment ta, PrintFormatObject pfo, int height, int spacingY, bool header = false)
+					  TextAlignment ta, PrintFormatObject pfo, int height, int spacingY = 0, bool header = false)
 		{
 			return new(AvaRp, pfo, length, height, spacingY, Resource, Ae, ta, header);
 		}

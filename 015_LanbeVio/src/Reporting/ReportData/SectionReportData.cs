@@ -42,7 +42,7 @@ public class SectionReportData : HeaderData
     /// errorProtocol only chooses the output type; sections must still be filled, for instance by
     /// InitErrorDataSections.
     /// </summary>
-    public SectionReportData(DataControl dc, string reportTitle, DruckParamsSections dp, HeaderFooterInfo hfi, AvaError ae, bool errorProtocol)
+    public SectionReportData(DataControl dc, string reportTitle, DruckParamsSections dp, HeaderFooterInfo hfi, AvaError ae, bool errorProtocol = false)
         : this(dc, errorProtocol ? PrintOutputType.ErrorProtocol : PrintOutputType.Sections, dp, hfi, ae)
     {
         Name = reportTitle;
@@ -65,7 +65,7 @@ public class SectionReportData : HeaderData
     /// Sections appear in order of severity from fatal to information; a type with no entries adds
     /// no section, so an empty list gives no sections.
     /// </summary>
-    public void InitErrorDataSections(List<IErrorContent> edCol, string workPath, AvaError ae)
+    public void InitErrorDataSections(IEnumerable<IErrorContent> edCol, string workPath, AvaError ae)
     {
         AddErrorSection(edCol, ErrorType.Fatal, "Schwerwiegende Fehler", "Ort", "Fehler");
         AddErrorSection(edCol, ErrorType.Error, "Fehler", "Ort", "Fehler");
@@ -73,7 +73,7 @@ public class SectionReportData : HeaderData
         AddErrorSection(edCol, ErrorType.Information, "Informationen", "Ort", "Nachricht");
     }
 
-    private void AddErrorSection(List<IErrorContent> edCol, ErrorType errorType, string title, string header2, string header2Text)
+    private void AddErrorSection(IEnumerable<IErrorContent> edCol, ErrorType errorType, string title, string header2, string header2Text)
     {
         // Anzahl Elemente im Layout pro Kopfzeile
         var has2columns = edCol.Any(x => x.Type == errorType && !string.IsNullOrEmpty(x.Place2));

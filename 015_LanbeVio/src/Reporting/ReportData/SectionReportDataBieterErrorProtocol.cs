@@ -25,7 +25,7 @@ namespace LanbeVio.Reporting.ReportData
         /// </summary>
         public SectionReportDataBieterErrorProtocol(DataControl dc, ProjectConfig pConfig, BieterProtocol protocol, DruckParamsPositionLvProtokoll dp, AvaError ae) : base(dc, "", new DruckParamsSections() { Page = dp.Page }, pConfig.HeaderFooter, ae, false)
         {
-            var bieter = protocol.Bieter as DataTypes.Project.Spiegel.BieterSpiegel;
+            var bieter = protocol.Bieter as LanbeVio.DataTypes.Project.Spiegel.BieterSpiegel;
             // Name has the report title first, then the bidder heading. Number and name are added
             // only when the protocol's bidder is a BieterSpiegel; any other bidder falls back to
             // the project's local bidder name with no number or separating space.
@@ -147,7 +147,7 @@ namespace LanbeVio.Reporting.ReportData
                     emptyPricesSection.ColumnContent.Add([
                         new TextContent(lp.LpRef.PrintPrefix(false, "Z")),
                         new TextContent(lp.LpRef.Stichwort),
-                        new TextContent(DataTypes.Pos.Attributes.EinheitClass.ToString(lp.LpRef.Einheit, false))
+                        new TextContent(LanbeVio.DataTypes.Pos.Attributes.EinheitClass.ToString(lp.LpRef.Einheit, false))
                     ]);
                 }
 
@@ -176,7 +176,7 @@ namespace LanbeVio.Reporting.ReportData
                     emptyAmountsSection.ColumnContent.Add([
                         new TextContent(lp.LpRef.PrintPrefix(false, "Z")),
                         new TextContent(lp.LpRef.Stichwort),
-                        new TextContent(DataTypes.Pos.Attributes.EinheitClass.ToString(lp.LpRef.Einheit, false))
+                        new TextContent(LanbeVio.DataTypes.Pos.Attributes.EinheitClass.ToString(lp.LpRef.Einheit, false))
                     ]);
                 }
 
