@@ -63,9 +63,9 @@ namespace LanbeVio.Reporting.MainReports
             var tableHeaderData = InitTable(new Size(_layout.WorkspaceWidth, _layout.HeightStandardLine + 12));
 
             var rowHeader = InitTableRow(_layout.HeightStandardLine);
-            if (_layout.Mode != Layout.LayoutParamsMbProtokoll.Modus.Mengenberechnung)
+            if (_layout.Mode != LanbeVio.Config.Datatypes.PrintEnums.MbProtocolMode.Default)
                 InitTableHeaderCell(rowHeader, _layout.LengthNumber,
-                    _layout.Mode == Layout.LayoutParamsMbProtokoll.Modus.Mengenberechnung
+                    _layout.Mode == LanbeVio.Config.Datatypes.PrintEnums.MbProtocolMode.Default
                         ? Resource.GetString("ColHeader_PosNr")
                         : Resource.GetString("ColHeader_LfdNr"));
             InitTableHeaderCell(rowHeader, _layout.LengthTyp, Resource.GetString("ColHeader_TypMb"), TextAlignment.MiddleCenter);
@@ -100,7 +100,7 @@ namespace LanbeVio.Reporting.MainReports
             tableContentData.BeforePrint += TableContentOnBeforePrint;
 
             var rowContent = InitTableRow(_layout.HeightStandardLine);
-            if (_layout.Mode != Layout.LayoutParamsMbProtokoll.Modus.Mengenberechnung)
+            if (_layout.Mode != LanbeVio.Config.Datatypes.PrintEnums.MbProtocolMode.Default)
             {
                 var cellNr = InitTableContentCell(rowContent, _layout.LengthNumber, "Number", TextAlignment.MiddleLeft, _layout.FontInfoContent);
                 cellNr.BeforePrint += CellContentOnBeforePrint;
