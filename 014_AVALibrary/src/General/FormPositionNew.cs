@@ -1434,7 +1434,7 @@ public partial class FormPositionNew : AvaForm
         // The targets are built again on each refresh, so they follow the current Leistungsgruppe.
         // A local Leistungsbuch yields no targets.
         _access = new ResourceEditBinding(this, () => _lb == null || _lb.IsLocalLb() ? Array.Empty<ResourceTarget>() : [
-            new ResourceTarget(_lb.Path, ResourceOperation.Bau, true),
+            new ResourceTarget(_lb.Path, ResourceOperation.EditWrite, true),
             new ResourceTarget(Dc.Ptm.GetTextFilePath(_lb.Nummer, _ptNew.Leistungsgruppe), ResourceOperation.WriteBackup),
             new ResourceTarget(Path.Combine(_lb.Path, "_" + _lb.Nummer + ".LBInfo"), ResourceOperation.WriteBackup)
         ], allowed => { _canSaveShared = allowed; ApplySharedAccess(); });

@@ -77,7 +77,7 @@ public class FormPreistabelle : FormAvaItemListManager<Preistabelle>
         new ResourceTarget(Path.Combine(dc.ConfigSys.PathPrices, PreistabellenManager.DefFileName),
           ResourceOperation.Write),
         // create target is allowed to be dir, since prtables are added to it
-        new ResourceTarget(dc.ConfigSys.PathPrices, ResourceOperation.Create, canBeDir: true)
+        new ResourceTarget(dc.ConfigSys.PathPrices, ResourceOperation.Create, isFolder: true)
       ],
       allowed =>
       {
