@@ -25,7 +25,7 @@ namespace AVALibrary.PreisspiegelUi
         private decimal _positionspreisCurrent = 0;
         private decimal _einheitspreisCurrent = 0;
 
-        public FormSpiegelEingabeFehler(AvaDataController dc, InputPreis inputPreis, PreisanteileMode paMode, ErrorDataCollection priceInputErrors) : base(dc)
+        public FormSpiegelEingabeFehler(DataControl dc, InputPreis inputPreis, PreisanteileMode paMode, ErrorDataCollection priceInputErrors) : base(dc)
         {
             InitializeComponent();
 

@@ -8,7 +8,7 @@ using System.Linq;
 using LanbeVio.AvaText.Documents;
 using LanbeVio.Config.Output;
 using LanbeVio.UiControls;
-using LanbeVio.UiControls.FormUtils;
+using static LanbeVio.UiControls.FormUtils;
 using AVALibrary.Properties;
 
 namespace AVALibrary.PrintUi.TabPrint.TabPrintComponents;
