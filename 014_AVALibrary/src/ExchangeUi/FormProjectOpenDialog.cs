@@ -7,7 +7,7 @@ namespace AVALibrary.ExchangeUi
     using System.Windows.Forms;
     using LanbeVio.DataTypes.Error;
     using LanbeVio.FileOperations;
-    using LanbeVio.Logics.LogicProjectIndex;
+    using static LanbeVio.Logics.LogicProjectIndex;
     using LanbeVio.UiControls;
     using AVALibrary.Properties;
 
@@ -38,6 +38,9 @@ namespace AVALibrary.ExchangeUi
             TemplateOpen,
             ProjectMerge,
             KkOpen,
+            /// <summary>The names the main window uses.</summary>
+            OpenProject = ProjectOpen,
+            MergeProject = ProjectMerge,
         }
 
         public FormProjectOpenDialog(LanbeVio.DataControl dc, FileType pft, Mode mode) :

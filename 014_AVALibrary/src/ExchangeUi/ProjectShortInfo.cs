@@ -5,7 +5,7 @@ using System.Text;
 using System.Windows.Forms;
 using AVALibrary.Properties;
 using LanbeVio.UiControls;
-using LanbeVio.Logics.LogicProjectIndex;
+using static LanbeVio.Logics.LogicProjectIndex;
 
 namespace AVALibrary.ExchangeUi
 {
