@@ -1,6 +1,6 @@
 using LanbeVio;
 using LanbeVio.Config.Datatypes;
-using LanbeVio.Config.Settings;
+using LanbeVio.Config.Output;
 using LanbeVio.UiControls;
 
 namespace AVALibrary.PrintUi.TabFormat.Components;
