@@ -65,7 +65,7 @@ namespace AutoUpdate
         /// The update folder on the update server (setting "UpdateServerAddress" of the program's
         /// .config file); by default the stand-in server on this machine (stubs/Servers).
         /// </summary>
-        public static string UpdateServerAddress =>
+        public static string UpdateServerAddress { get; set; } =
             System.Configuration.ConfigurationManager.AppSettings["UpdateServerAddress"] ??
             "http://localhost:8765/support/AutoUpdate/";
 

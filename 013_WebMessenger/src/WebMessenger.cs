@@ -232,7 +232,7 @@ namespace WebMessenger
         /// The news server (setting "NewsServerAddress" of the program's .config file); by default
         /// the stand-in server on this machine (stubs/Servers).
         /// </summary>
-        private static string LocationServerDomain =>
+        public static string LocationServerDomain { get; set; } =
             System.Configuration.ConfigurationManager.AppSettings["NewsServerAddress"] ?? "http://localhost:8765/";
         private const string LocationHttpPathRelative = "support/wartung_ava/news/";
 

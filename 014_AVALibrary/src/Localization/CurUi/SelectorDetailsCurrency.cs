@@ -111,13 +111,17 @@ namespace AVALibrary.Localization.CurUi
             }
         }
 
+        /// <summary>
+        /// The exchange-rate service (setting "ExchangeRateServerAddress" of the program's .config
+        /// file); by default the stand-in server on this machine (stubs/Servers).
+        /// </summary>
+        public static string ExchangeRateServerAddress { get; set; } =
+            System.Configuration.ConfigurationManager.AppSettings["ExchangeRateServerAddress"] ?? "http://localhost:8765/";
+
         public static async Task<string> GetExchangeRateAsync(string to, AvaError ae)
         {
-            // Rates in the response are quoted against EUR, the base in the URL. The service is the
-            // setting "ExchangeRateServerAddress" of the program's .config file; by default the
-            // stand-in server on this machine (stubs/Servers).
-            var client = new RestClient((System.Configuration.ConfigurationManager.AppSettings["ExchangeRateServerAddress"] ??
-                                         "http://localhost:8765/") + "v6/latest/EUR");
+            // Rates in the response are quoted against EUR, the base in the URL.
+            var client = new RestClient(ExchangeRateServerAddress + "v6/latest/EUR");
             var request = new RestRequest();
             var res = await client.ExecuteAsync(request);
             if (res.IsSuccessful && res.Content != null)
