@@ -12,6 +12,7 @@ using LanbeVio.DataTypes.Pos.Attributes;
 using LanbeVio.DataTypes.Pos.Enums;
 using LanbeVio.DataTypes.Pos.Text;
 using LanbeVio.DataTypes.Pos.Text.Luecke;
+using LanbeVio.DataTypes.Preis;
 using LanbeVio.DataTypes.Preis.Kostengruppe;
 using LanbeVio.DataTypes.Project;
 using LanbeVio.DataTypes.Project.Spiegel;
@@ -294,7 +295,7 @@ public static class ReportDataCreator
     /// </summary>
     public static MblDataCollection CreateMbProtokoll(Mengenberechnung? mb, DruckParamsMbProtocol dp, AvaError ae, Position? pos = null, SettingsMengenRounding? mro = null)
     {
-        MblDataCollection mblData = [];
+        MblDataCollection mblData = new();
 
         if (mb == null)
             return mblData;
@@ -523,7 +524,7 @@ public static class ReportDataCreator
         return preisleistePreis;
     }
 
-    public static SortedDictionary<int, PreisleistePreisData> ReportPreis(PositionDataCollection posData, CalculatedLeistungsverzeichnis clv, DruckParams dp, bool posDiscounted)
+    public static SortedDictionary<int, PreisleistePreisData> ReportPreis(PositionDataCollection posData, CalculatedLeistungsverzeichnis clv, DruckParams dp, bool posDiscounted = false)
     {
         var preisleisteDataPreis = new SortedDictionary<int, PreisleistePreisData>();
 

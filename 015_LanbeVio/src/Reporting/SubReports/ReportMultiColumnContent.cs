@@ -1,6 +1,7 @@
 using LanbeVio.Config.Datatypes;
 using LanbeVio.Reporting.DataTypes;
 using LanbeVio.Reporting.Layout;
+using LanbeVio.Reporting.Logics;
 using DevExpress.Drawing.Printing;
 using DevExpress.XtraPrinting;
 using DevExpress.XtraReports.Parameters;
@@ -36,6 +37,18 @@ namespace LanbeVio.Reporting.SubReports
         private int _colValueLabel;
 
         public event EventHandler<CancelEventArgs> ContentLabelBeforePrint;
+
+        /// <summary>
+        /// mcData may be null when the columns are assigned later through AssignDataSource; a
+        /// header report tags its labels as header cells.
+        /// </summary>
+        public ReportMultiColumnContent(AvaReportParams avaRp, List<MultiColumnData> mcData, LayoutParamsMultiColumn layout, bool isHeader,
+            LanbeVio.DataTypes.Localization.AvaResource resource, LanbeVio.DataTypes.Error.AvaError ae) : base(avaRp, layout, resource, ae)
+        {
+            McData = mcData;
+            _layout = layout;
+            _isHeader = isHeader;
+        }
 
         /// <summary>
         /// Sets the data source and rebuilds the row controls. The row count comes from the first
