@@ -20,7 +20,7 @@ public static class ConvertUtils
 
     #region numbers
 
-    public static string DecimalToString(decimal value, NumberFormatParams nfp, int digits)
+    public static string DecimalToString(this decimal value, NumberFormatParams nfp, int digits)
     {
         nfp ??= NumberFormatParams.DefaultMengenParams();
         var nfi = new NumberFormatInfo
@@ -35,17 +35,17 @@ public static class ConvertUtils
         return string.IsNullOrEmpty(nfp.DecimalSeparator) && digits > 0 ? s.Replace(".", "") : s;
     }
 
-    public static string DecimalToString(decimal value, NumberFormatParams nfp) => DecimalToString(value, nfp, nfp?.DecimalDigits ?? 2);
+    public static string DecimalToString(this decimal value, NumberFormatParams nfp) => DecimalToString(value, nfp, nfp?.DecimalDigits ?? 2);
 
-    public static string DecimalToString(decimal value, int digits) => DecimalToString(value, NumberFormatParams.DefaultMengenParams(), digits);
+    public static string DecimalToString(this decimal value, int digits) => DecimalToString(value, NumberFormatParams.DefaultMengenParams(), digits);
 
-    public static string DecimalToString(decimal value) => DecimalToString(value, NumberFormatParams.DefaultMengenParams(), 2);
+    public static string DecimalToString(this decimal value) => DecimalToString(value, NumberFormatParams.DefaultMengenParams(), 2);
 
     /// <summary>
     /// Reads a number as the user types it: comma or dot as decimal separator, dots, spaces and
     /// apostrophes as groups. An empty or unreadable text gives 0 and <paramref name="success"/> false.
     /// </summary>
-    public static decimal StringToDecimal(string s, out bool success, NumberFormatParams nfp = null)
+    public static decimal StringToDecimal(this string s, out bool success, NumberFormatParams nfp = null)
     {
         success = false;
         if (string.IsNullOrWhiteSpace(s)) return 0;
@@ -67,28 +67,28 @@ public static class ConvertUtils
         return success ? d : 0;
     }
 
-    public static decimal StringToDecimal(string s) => StringToDecimal(s, out _);
+    public static decimal StringToDecimal(this string s) => StringToDecimal(s, out _);
 
     /// <summary>
     /// Reads a number written in the internal form (dot as decimal separator).
     /// </summary>
-    public static decimal StringToDecimalInternal(string s, NumberFormatParams nfp = null)
+    public static decimal StringToDecimalInternal(this string s, NumberFormatParams nfp = null)
     {
         if (string.IsNullOrWhiteSpace(s)) return 0;
         return decimal.TryParse(s.Trim(), NumberStyles.Float, CultureInfo.InvariantCulture, out var d) ? d : StringToDecimal(s, out _, nfp);
     }
 
-    public static double StringToDouble(string s) => (double)StringToDecimal(s, out _);
+    public static double StringToDouble(this string s) => (double)StringToDecimal(s, out _);
 
-    public static int StringToInt(string s, out bool success)
+    public static int StringToInt(this string s, out bool success)
     {
         success = int.TryParse(s?.Trim(), NumberStyles.Integer, CultureInfo.InvariantCulture, out var i);
         return success ? i : 0;
     }
 
-    public static int StringToInt(string s) => StringToInt(s, out _);
+    public static int StringToInt(this string s) => StringToInt(s, out _);
 
-    public static decimal DoubleToDecimal(double d)
+    public static decimal DoubleToDecimal(this double d)
     {
         if (double.IsNaN(d) || double.IsInfinity(d)) return 0;
         if (d >= (double)decimal.MaxValue) return decimal.MaxValue;
@@ -99,7 +99,7 @@ public static class ConvertUtils
     /// <summary>
     /// The first run of digits in a text such as "Column12" (12); 0 when there is none.
     /// </summary>
-    public static int GetNumberFromMixedString(string s)
+    public static int GetNumberFromMixedString(this string s)
     {
         var m = Digits.Match(s ?? "");
         return m.Success && int.TryParse(m.Value, out var i) ? i : 0;
@@ -153,7 +153,7 @@ public static class ConvertUtils
     /// Removes the characters XML can't hold. With <paramref name="escape"/> the markup characters
     /// are escaped; with <paramref name="keepLineBreaks"/> false, line breaks become spaces.
     /// </summary>
-    public static string CleanInvalidXmlChars(string s, bool escape = false, bool keepLineBreaks = true)
+    public static string CleanInvalidXmlChars(this string s, bool escape = false, bool keepLineBreaks = true)
     {
         if (string.IsNullOrEmpty(s)) return s ?? "";
         var r = XmlInvalidChars.Replace(s, "");
@@ -161,12 +161,12 @@ public static class ConvertUtils
         return escape ? System.Security.SecurityElement.Escape(r) : r;
     }
 
-    public static string XmlDecode(string s) => s == null ? null : WebUtility.HtmlDecode(s);
+    public static string XmlDecode(this string s) => s == null ? null : WebUtility.HtmlDecode(s);
 
     /// <summary>
     /// A text in one Unicode form (composed), trimmed, for comparisons.
     /// </summary>
-    public static string NormalizeString(string s) => s?.Normalize(NormalizationForm.FormC).Trim();
+    public static string NormalizeString(this string s) => s?.Normalize(NormalizationForm.FormC).Trim();
 
     /// <summary>
     /// A text of a spreadsheet cell as the XML body of a text: markup escaped, lines as &lt;br/&gt;.
@@ -212,7 +212,7 @@ public static class ConvertUtils
     /// <summary>
     /// Cuts or fills a text to exactly <paramref name="length"/> characters.
     /// </summary>
-    public static string StringToExactLength(string s, int length, char filler = ' ', bool fillFront = false)
+    public static string StringToExactLength(this string s, int length, char filler = ' ', bool fillFront = false)
     {
         s ??= "";
         if (s.Length > length) return s.Substring(0, length);
@@ -234,7 +234,7 @@ public static class ConvertUtils
     /// <summary>
     /// The full form of a path without a closing separator, so that two spellings of one folder compare equal.
     /// </summary>
-    public static string NormalizeFilepath(string path)
+    public static string NormalizeFilepath(this string path)
     {
         if (string.IsNullOrWhiteSpace(path)) return "";
         try
@@ -247,6 +247,14 @@ public static class ConvertUtils
         }
         var root = Path.GetPathRoot(path);
         return path.Length > (root?.Length ?? 0) ? path.TrimEnd(Path.DirectorySeparatorChar, Path.AltDirectorySeparatorChar) : path;
+    }
+
+    /// <summary>The text with every character a file name can't hold replaced by '_'.</summary>
+    public static string CleanPathString(this string s)
+    {
+        if (string.IsNullOrEmpty(s)) return s ?? "";
+        var invalid = Path.GetInvalidFileNameChars();
+        return new string(s.Select(c => invalid.Contains(c) ? '_' : c).ToArray());
     }
 
     public static bool FilePathEqual(string a, string b)

@@ -173,7 +173,7 @@ public static partial class LogicProject
                     // Texts that differ only after normalising and ignoring case count as an
                     // inconsistency; other differences are fatal.
                     ae.OnError(GetOgUnitedErrorHeader(selectedHg),
-                                                String.Equals(ConvertUtils.NormalizeString(lp.Stichwortluecke), ConvertUtils.NormalizeString(stichwortluecke), StringComparison.OrdinalIgnoreCase) ? ErrorType.Inconsistency : ErrorType.Fatal,
+                                                String.Equals(ConvertUtils.NormalizeString(lp.Stichwortluecke), ConvertUtils.NormalizeString(stichwortluecke), StringComparison.OrdinalIgnoreCase) ? ErrorType.Warning : ErrorType.Fatal,
                                                 Properties.Resources.LogicProject_ValidatePositionsLueckenStichwortlueckenDifferent,
                             col.First().PrintPosNumber(false, "Z"),
                             lp.PrintPosNumber(false, "Z"),
@@ -211,7 +211,7 @@ public static partial class LogicProject
                         {
                             // A text that matches only when ignoring case is an inconsistency; any
                             // other text difference is fatal.
-                            ae.OnError(GetOgUnitedErrorHeader(selectedHg), lp.Positionsluecken[i].Text.IsEqual(baseLuecke[i].Text, StringComparison.OrdinalIgnoreCase) ? ErrorType.Inconsistency : ErrorType.Fatal,
+                            ae.OnError(GetOgUnitedErrorHeader(selectedHg), lp.Positionsluecken[i].Text.IsEqual(baseLuecke[i].Text, StringComparison.OrdinalIgnoreCase) ? ErrorType.Warning : ErrorType.Fatal,
                                 Properties.Resources.LogicProject_ValidatePositionsLueckenTextDifferent,
                                 col.First().PrintPosNumber(false, "Z"),
                                 lp.PrintPosNumber(false, "Z"),

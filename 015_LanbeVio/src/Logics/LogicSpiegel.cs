@@ -382,7 +382,7 @@ public static partial class LogicSpiegel
 		Dictionary<string, decimal>? minPreisScale = null;
 		// Scale factors are keyed by the Lg or Ulg index string, depending on the mode. Each
 		// factor is reported as information before the export.
-		if (stkCo.ScaleMinpreisWithBestbieter != SettingsExportToKostenschaetzung.MinPresScaleMode.Disabled)
+		if (stkCo.ScaleMinpreisWithBestbieter != SettingsExportToKostenschaetzung.MinPresScaleMode.None)
 		{
 			minPreisScale = cs.GetMinPreisBestBieterScaleFactor(stkCo.Project.Positions, stkCo.Project.CurrentVariantengruppe, stkCo.ScaleMinpreisWithBestbieter);
 			foreach (KeyValuePair<string, decimal> scaleItem in minPreisScale)

@@ -439,7 +439,7 @@ public class PosTextManager
       // Failures recorded explicitly take precedence. If there are none, Fatal and SaveFailure
       // errors are turned into failures, with the error prefix used as the resource.
       var failures = _operationFailures.Count > 0 ? _operationFailures.ToArray() :
-        _ae.ErrorList.Where(error => error.Type is ErrorType.Fatal or ErrorType.SaveFailure)
+        _ae.ErrorList.Where(error => error.Type is ErrorType.Fatal)
           .Select(error => ResourceFailure.FromException(
             error.Prefix, ResourceOperation.Modify, new IOException(error.Message)))
           .ToArray();
@@ -640,7 +640,7 @@ public class PosTextManager
 
         // Aktualisieren von lgUlgList falls neue LVs angelegt wurden
         if (_ae.ErrorList.Skip(errorCountBefore).Any(error =>
-          error.Type is ErrorType.Fatal or ErrorType.SaveFailure))
+          error.Type is ErrorType.Fatal))
           continue;
 
         // The group tree is rebuilt from the collections about to be written before the LB info is
@@ -648,7 +648,7 @@ public class PosTextManager
         RebuildStagedGroups(currentLb);
         StageLbInfo(currentLb, _ae, false, _transaction);
         if (_ae.ErrorList.Skip(errorCountBefore).Any(error =>
-          error.Type is ErrorType.Fatal or ErrorType.SaveFailure))
+          error.Type is ErrorType.Fatal))
           continue;
         _transaction.Commit(_ae.Ct);
         ReportRecoveryCleanup(_transaction, _ae);

@@ -192,7 +192,7 @@ public class SettingsCalculation
         }
         // Summarised discounts map to Sum. Any other setting charges discounts against the parent
         // group.
-        DiscountCalcMode = dp.SummarizeNachlass ? NachlassCalcMode.Sum : NachlassCalcMode.Parent;
+        DiscountCalcMode = dp.SummarizeNachlass ? NachlassCalcMode.Summarized : NachlassCalcMode.Normal;
         UseEstimatedMenge = dp.UseSollmengeEstimatedForCalculation;
     }
 
@@ -210,7 +210,7 @@ public class SettingsCalculation
         {
             TargetCurrency2 = dp.SecondCurrency;
         }
-        DiscountCalcMode = dp.SummarizeNachlass ? NachlassCalcMode.Sum : NachlassCalcMode.Parent;
+        DiscountCalcMode = dp.SummarizeNachlass ? NachlassCalcMode.Summarized : NachlassCalcMode.Normal;
         // Only order and offer parameters carry estimated target quantities. For every other
         // subtype UseEstimatedMenge stays false.
         switch (dp)
@@ -239,7 +239,7 @@ public class SettingsCalculation
         {
             TargetCurrency2 = dp.SecondCurrency;
         }
-        DiscountCalcMode = dp.SummarizeNachlass ? NachlassCalcMode.Sum : NachlassCalcMode.Parent;
+        DiscountCalcMode = dp.SummarizeNachlass ? NachlassCalcMode.Summarized : NachlassCalcMode.Normal;
     }
 
     public SettingsCalculation(DruckParamsPositionSpiegel dp, ProjectConfig cfg) : this(cfg.Taxes, cfg.Mro, cfg.Currency)
@@ -255,7 +255,7 @@ public class SettingsCalculation
         {
             TargetCurrency2 = dp.SecondCurrency;
         }
-        DiscountCalcMode = dp.SummarizeNachlass ? NachlassCalcMode.Sum : NachlassCalcMode.Parent;
+        DiscountCalcMode = dp.SummarizeNachlass ? NachlassCalcMode.Summarized : NachlassCalcMode.Normal;
     }
 
     public SettingsCalculation(DruckParamsPositionPunkteBewertung dp, ProjectConfig cfg) : this(cfg.Taxes, cfg.Mro, cfg.Currency)
@@ -273,7 +273,7 @@ public class SettingsCalculation
         {
             TargetCurrency2 = dp.SecondCurrency;
         }
-        DiscountCalcMode = dp.SummarizeNachlass ? NachlassCalcMode.Sum : NachlassCalcMode.Parent;
+        DiscountCalcMode = dp.SummarizeNachlass ? NachlassCalcMode.Summarized : NachlassCalcMode.Normal;
     }
 
     /// <summary>
@@ -326,7 +326,7 @@ public class SettingsCalculation
         {
             TargetCurrency2 = dp.SecondCurrency;
         }
-        DiscountCalcMode = dp.SummarizeNachlass ? NachlassCalcMode.Sum : NachlassCalcMode.Parent;
+        DiscountCalcMode = dp.SummarizeNachlass ? NachlassCalcMode.Summarized : NachlassCalcMode.Normal;
     }
 
     /// <summary>

@@ -112,7 +112,7 @@ namespace LanbeVio.DataTypes.Ifc
                     reader.ReadEndElement();
                 }
 
-                eprop.StackMode = Enum.TryParse(reader.ReadElementContentAsString("StackMode", ""), out PropertyStackMode psm) ? psm : PropertyStackMode.Distinct;
+                eprop.StackMode = Enum.TryParse(reader.ReadElementContentAsString("StackMode", ""), out PropertyStackMode psm) ? psm : PropertyStackMode.List;
                 // The value is always restored as a string, whatever Type says, and an empty
                 // element gives "", so IsSet is true. Value shows the text, while DecimalValue
                 // yields 0.

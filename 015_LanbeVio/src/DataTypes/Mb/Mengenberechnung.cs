@@ -1413,15 +1413,6 @@ public class Mengenberechnung : AvaCollection<MbLine> {
 
         private void SetInsertPossibilities() {
             switch (Mb.Type) {
-                // Extra positions and title pool allow helper calculations anywhere and no other
-                // line types.
-                case MbType.Zusatzpositionen or MbType.TitelInsPosPool when LineType == MbLineType.Hilfsberechnung:
-                    CanInsertBeforeCurrentLine = Mb.Count > 0;
-                    CanInsertAfterCurrentLine = true;
-                    return;
-                case MbType.Zusatzpositionen:
-                case MbType.TitelInsPosPool:
-                    return;
             }
 
             //In Hauptberechnung keine Hbs einfuegen bei BA!!!!!

@@ -38,6 +38,14 @@ namespace LanbeVio.DataTypes.Preis
 		/// <summary>
 		/// Accessor to the sum of all Preisanteile
 		/// </summary>
+		/// <summary>Slots of the price parts the old file formats name.</summary>
+		public static class Index
+		{
+			public const int Lohn = 0;
+			public const int Material = 1;
+			public const int Geraet = 2;
+		}
+
 		public decimal Sum => _values.Sum();
 
         /// <summary>

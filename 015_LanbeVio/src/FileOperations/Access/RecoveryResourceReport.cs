@@ -205,7 +205,7 @@ public static class RecoverySupportScan
     private static IEnumerable<string> LockPaths(string root, string directory, RecoveryResourceKind kind,
         IReadOnlyList<RecoverySetReport> sets)
     {
-        if (kind == RecoveryResourceKind.Database)
+        if (kind == RecoveryResourceKind.Texts)
         {
             yield return Path.Combine(directory, ".lock");
             yield return Path.Combine(root, ".lb-catalog.lock");

@@ -29,6 +29,16 @@ namespace LanbeVio.FileOperations.Access
 		Cancelled = 3,
 		/// <summary>A committed-but-unproven/recovered state; requires explicit recovery proof.</summary>
 		Partial = 4,
+
+		// other names the callers use
+		Committed = Success,
+		PersistedWithRecoveryIssues = Success,
+		Unchanged = NoChanges,
+		NoWork = NoChanges,
+		RolledBack = Failed,
+		RolledBackRecoveryIncomplete = Failed,
+		Unknown = Failed,
+		PartiallyCommitted = Partial,
 	}
 
 	/// <summary>A resource operation that can be checked before/while it happens.</summary>

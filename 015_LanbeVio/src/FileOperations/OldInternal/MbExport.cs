@@ -199,7 +199,7 @@ namespace LanbeVio.FileOperations.OldInternal
         {
             if (!value.IsSet) { return; }
             // The angle unit letter takes the slot's first column and the value the remaining 29.
-            if (value.Einheit == WinkelMb.WinkelEinheit.Deg) { SetColumn(10 + ((valueId - 1) * 30), 1, "A", false); }
+            if (value.Einheit == WinkelMb.WinkelEinheit.Altgrad) { SetColumn(10 + ((valueId - 1) * 30), 1, "A", false); }
             else if (value.Einheit == WinkelMb.WinkelEinheit.Neugrad) { SetColumn(10 + ((valueId - 1) * 30), 1, "N", false); }
 
             SetColumn(11 + ((valueId - 1) * 30), 29, ConvertUtils.DecimalToString(value.CValue, NumberFormatParams.DefaultInternalFormatParams(), 2), true);

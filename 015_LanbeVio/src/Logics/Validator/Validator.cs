@@ -23,7 +23,8 @@ public abstract partial class Validator
     public enum VariantenNummerValidationMode
     {
         ZzOne,
-        ZzEmpty
+        ZzEmpty,
+        WahlPosVar
     }
 
     protected DataControl Dc;

@@ -9,6 +9,8 @@ namespace LanbeVio.Logics.Validator
         Correction,
 
         // name the screens use for checking an input being edited
-        editMode = Validation
+        editMode = Validation,
+        Check = Validation,
+        Export = Correction
     }
 }

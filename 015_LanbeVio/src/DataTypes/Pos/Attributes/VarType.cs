@@ -8,4 +8,8 @@ public enum VarType
     VarZusammenstellung,
     Spiegel,
     All = 10,
+
+    // other names the callers use
+    Variante = VarZusammenstellung,
+    ZeilenZustand = VarZusammenstellung,
 }

@@ -75,7 +75,7 @@ namespace LanbeVio.DataTypes.Preis.Spiegel
 
             // Price shares are printed only when the mode is at least TeilpreiseMitPreisanteilen,
             // and then only the first two share names.
-            if (EditPreisanteile && Mode >= PreisanteileMode.TeilpreiseMitPreisanteilen)
+            if (EditPreisanteile && Mode >= PreisanteileMode.ZweiPreisanteile)
             {
                 sb.Append(string.Format("{0}: {1}, {2}: {3}", paNames[0], GetPreisanteilString(1, nfp, 1, 2), paNames[1], GetPreisanteilString(2, nfp, 1, 2)));
             }

@@ -231,7 +231,7 @@ public class IfcFileSaver() : XmlSaver(GetWritablePath(), null)
 			WriteAttributeString("su", "1");
 		}
 		// First is not written, so a property without "sm" is expected to load as First.
-		if (prop.StackMode != PropertyStackMode.First)
+		if (prop.StackMode != PropertyStackMode.None)
 		{
 			WriteAttributeString("sm", prop.StackMode.ToString());
 		}

@@ -60,7 +60,7 @@ namespace LanbeVio.FileOperations.Internal.Prices
 			using PreisSaver preisSaver = new PreisSaver(FilePath, GetWriter());
 			// An empty or missing dictionary writes no PreisTable element at all, which the loader
 			// treats as no prices.
-			if (_type == Preistabelle.Type.Kalkulationspreise)
+			if (_type == Preistabelle.Type.KalkuliertePreise)
 			{
 				PreistabelleCalc preistabelleCalc = (PreistabelleCalc)pt;
 				if (preistabelleCalc.PreisDictionary == null || preistabelleCalc.PreisCount == 0)
