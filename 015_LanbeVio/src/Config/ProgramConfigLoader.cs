@@ -15,6 +15,7 @@ using LanbeVio.FileOperations.Dtr.Excel;
 using LanbeVio.Logics.Ifc.Import;
 using LanbeVio.Logics.Parser;
 using LanbeVio.UiControls.DataGrid;
+using Luecke = LanbeVio.DataTypes.Pos.Text.Luecke;
 
 namespace LanbeVio.Config
 {

@@ -23,6 +23,7 @@ using LanbeVio.UiControls;
 using DevExpress.XtraSpellChecker;
 using System.Security.Cryptography;
 using AccessControlClass = LanbeVio.Licensing.AccessControlClass;
+using Attributes = LanbeVio.DataTypes.Pos.Attributes;
 
 namespace LanbeVio.FileOperations
 {

@@ -22,6 +22,9 @@ using LanbeVio.FileOperations.Dtr;
 using PositionPairing = (LanbeVio.DataTypes.Pos.Position FromPosition, LanbeVio.DataTypes.Pos.Position BeforePosition);
 using LanbeVio.DataTypes.Preis.Discount;
 using PosTyp = LanbeVio.DataTypes.Pos.Enums.PosTyp;
+using Menge = LanbeVio.DataTypes.Pos.Menge;
+using LanbeVio.Licensing;
+using LanbeVio.DataTypes.Pos.Enums;
 
 namespace LanbeVio.Logics
 {

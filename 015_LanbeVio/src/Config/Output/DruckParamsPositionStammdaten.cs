@@ -4,6 +4,7 @@ using System.Drawing;
 using System.Linq;
 using LanbeVio.Config.Datatypes;
 using LanbeVio.DataTypes.Pos.Text;
+using Luecke = LanbeVio.DataTypes.Pos.Text.Luecke;
 
 namespace LanbeVio.Config.Output;
 

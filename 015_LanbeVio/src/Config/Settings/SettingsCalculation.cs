@@ -8,6 +8,7 @@ using LanbeVio.DataTypes.Pos.Enums;
 using LanbeVio.DataTypes.Preis.Tax;
 using LanbeVio.Logics.Calculations;
 using static LanbeVio.Logics.Calculations.CalcEnums;
+using static LanbeVio.Config.Datatypes.PrintEnums;
 
 namespace LanbeVio.Config.Settings;
 
@@ -177,7 +178,7 @@ public class SettingsCalculation
         // InitDefaultValues.
         RestrictionPos = dp.PosRestrictionEnabled ? dp.PosRestrictionGroupIndex : "";
         // Upper groups are merged into main groups whenever they are not printed as visible.
-        OgUnited = dp.PrintModeOg != PrintModeOG.Visible;
+        OgUnited = dp.PrintModeOg != PrintContentOGs.OgGetrennt;
         ByKostengruppen = dp.PrintByKgs;
         CalculateUnusedPositions = dp.PrintUnusedPositions;
         OnlyWesentlichePositions = false;
@@ -199,7 +200,7 @@ public class SettingsCalculation
     public SettingsCalculation(DruckParamsPositionLv dp, ProjectConfig cfg) : this(cfg.Taxes, cfg.Mro, cfg.Currency)
     {
         RestrictionPos = dp.PosRestrictionEnabled ? dp.PosRestrictionGroupIndex : "";
-        OgUnited = dp.PrintModeOg != PrintModeOG.Visible;
+        OgUnited = dp.PrintModeOg != PrintContentOGs.OgGetrennt;
         CalculateUnusedPositions = dp.PrintUnusedPositions;
         OnlyWesentlichePositions = false;
         DiscountsInPosition = false;
@@ -227,7 +228,7 @@ public class SettingsCalculation
     public SettingsCalculation(DruckParamsPositionLvKosten dp, ProjectConfig cfg) : this(cfg.Taxes, cfg.Mro, cfg.Currency)
     {
         RestrictionPos = dp.PosRestrictionEnabled ? dp.PosRestrictionGroupIndex : "";
-        OgUnited = dp.PrintModeOg != PrintModeOG.Visible;
+        OgUnited = dp.PrintModeOg != PrintContentOGs.OgGetrennt;
         CalculateUnusedPositions = dp.PrintUnusedPositions;
         OnlyWesentlichePositions = false;
         DiscountsInPosition = false;
@@ -245,7 +246,7 @@ public class SettingsCalculation
     public SettingsCalculation(DruckParamsPositionSpiegel dp, ProjectConfig cfg) : this(cfg.Taxes, cfg.Mro, cfg.Currency)
     {
         RestrictionPos = dp.PosRestrictionEnabled ? dp.PosRestrictionGroupIndex : "";
-        OgUnited = dp.PrintModeOg != PrintModeOG.Visible;
+        OgUnited = dp.PrintModeOg != PrintContentOGs.OgGetrennt;
         CalculateUnusedPositions = dp.PrintUnusedPositions;
         OnlyWesentlichePositions = dp.PrintOnlyWesentliche;
         DiscountsInPosition = false;
@@ -263,7 +264,7 @@ public class SettingsCalculation
         // Unlike the other constructors, the restriction index is used without checking
         // PosRestrictionEnabled.
         RestrictionPos = dp.PosRestrictionGroupIndex;
-        OgUnited = dp.PrintModeOg != PrintModeOG.Visible;
+        OgUnited = dp.PrintModeOg != PrintContentOGs.OgGetrennt;
         CalculateUnusedPositions = dp.PrintUnusedPositions;
         OnlyWesentlichePositions = dp.PrintOnlyWesentliche;
         DiscountsInPosition = false;
@@ -314,7 +315,7 @@ public class SettingsCalculation
     public SettingsCalculation(DruckParamsPositionLvBieterLueckenVergleich dp, ProjectConfig cfg) : this(cfg.Taxes, cfg.Mro, cfg.Currency)
     {
         RestrictionPos = dp.PosRestrictionEnabled ? dp.PosRestrictionGroupIndex : "";
-        OgUnited = dp.PrintModeOg != PrintModeOG.Visible;
+        OgUnited = dp.PrintModeOg != PrintContentOGs.OgGetrennt;
         CalculateUnusedPositions = dp.PrintUnusedPositions;
         OnlyWesentlichePositions = false;
         DiscountsInPosition = false;

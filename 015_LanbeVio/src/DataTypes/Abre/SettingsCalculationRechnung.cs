@@ -9,6 +9,7 @@ using LanbeVio.Logics.Calculations;
 using static LanbeVio.Logics.Calculations.CalcEnums;
 using System;
 using System.Collections.Generic;
+using static LanbeVio.Config.Datatypes.PrintEnums;
 
 namespace LanbeVio.DataTypes.Abre
 {
@@ -50,7 +51,7 @@ namespace LanbeVio.DataTypes.Abre
             // An empty string means no position restriction.
             RestrictionPos = dp.PosRestrictionEnabled ? dp.PosRestrictionGroupIndex : "";
             Rr = null;
-            OgUnited = dp.PrintModeOg != OgPrintModeRe.Normal;
+            OgUnited = dp.PrintModeOg != PrintContentOGs.OgGetrennt;
             CalculateUnusedPositions = dp.PrintUnusedPositions;
             OnlyWesentlichePositions = false;
             DiscountsInPosition = false;

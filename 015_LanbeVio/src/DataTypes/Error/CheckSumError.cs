@@ -2,6 +2,7 @@ using LanbeVio.DataTypes.Pos;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using Enums = LanbeVio.DataTypes.Pos.Enums;
 
 namespace LanbeVio.DataTypes.Error
 {

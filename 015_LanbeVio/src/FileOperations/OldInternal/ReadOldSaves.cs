@@ -26,6 +26,7 @@ using LargeString = LanbeVio.DataTypes.Pos.Text.LargeString;
 using LanbeVio.Config.Datatypes.ImportedFile;
 using LanbeVio.DataTypes.Elements;
 using LanbeVio.DataTypes.Preis.Kostengruppe;
+using Menge = LanbeVio.DataTypes.Pos.Menge;
 namespace LanbeVio.FileOperations.OldInternal
 {
     public class ReadOldSaves : OldFileHandling
@@ -91,7 +92,7 @@ namespace LanbeVio.FileOperations.OldInternal
                     }
                     else
                     {
-						this.Ae.OnErrorFile(at0Path, ErrorType.Warning, "Mehrfach vorhandene Position {0}", pos.PrintPrefix(false, Lang.Z));
+						this.Ae.OnErrorFile(at0Path, ErrorType.Warning, "Mehrfach vorhandene Position {0}", pos.PrintPrefix(false, "Z"));
                     }
                 }
                 sr.Close();
@@ -175,7 +176,7 @@ namespace LanbeVio.FileOperations.OldInternal
                                 {
                                     Ae.OnErrorFile(filePath, ErrorType.Fatal,
                                         "{0}: Konnte Leistungsbuch nicht zuordnen ({1})",
-                                        lp.PrintPrefix(false, Lang.Z), lineCounter);
+                                        lp.PrintPrefix(false, "Z"), lineCounter);
                                     // Clearing the parked line here keeps the same header from
                                     // being processed again on the next call.
                                     _unprocessedLine = "";
@@ -606,7 +607,7 @@ namespace LanbeVio.FileOperations.OldInternal
             // shorter lines are rejected.
             if (!Int32.TryParse(line.Substring(0, 2), out count) || line.Length < 5)
             {
-				this.Ae.OnErrorFile(filePath, ErrorType.Warning, "{0}: Ungültige Lücke ({1})", lp.PrintPrefix(false, Lang.Z), lineCounter);
+				this.Ae.OnErrorFile(filePath, ErrorType.Warning, "{0}: Ungültige Lücke ({1})", lp.PrintPrefix(false, "Z"), lineCounter);
                 return;
             }
 
@@ -1294,8 +1295,8 @@ namespace LanbeVio.FileOperations.OldInternal
                     {
                         Ae.OnErrorFile(filePath, ErrorType.Warning, 
                             "Preis von Position {0} wurde auf {1} übertragen",
-                            ti.PrintPosNumber(false, Lang.Z)+"#"+ctrId, 
-                            ti.PrintPosNumber(false, Lang.Z));
+                            ti.PrintPosNumber(false, "Z")+"#"+ctrId, 
+                            ti.PrintPosNumber(false, "Z"));
                     }
 
                     if (ti.Leistungsbuch == null)

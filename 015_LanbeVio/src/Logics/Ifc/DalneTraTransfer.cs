@@ -5,6 +5,7 @@ using LanbeVio.DataTypes.Ifc.Unknown;
 using LanbeVio.Logics.Ifc.Import;
 using DalneTra.Core;
 using System.Globalization;
+using LanbeVio.Logics.Ifc;
 
 namespace LanbeVio.Logics.Ifc;
 

@@ -1,4 +1,5 @@
-namespace LanbeVio.Logics.Ifc;
+
+using LanbeVio.Logics.Ifc;namespace LanbeVio.Logics.Ifc;
 
 /// <summary>
 /// Builds, per element GlobalId, the list of parent links and material names found in one parsed

@@ -1,3 +1,4 @@
+using LanbeVio.DataTypes.Pos.Attributes;
 namespace LanbeVio.DataTypes.Kalkulation.K7Calc;
 
 using LanbeVio.DataTypes.Error;
