@@ -24,6 +24,7 @@ using LanbeVio.Logics.Ifc.Ids;
 using LanbeVio.UiControls;
 using LanbeVio.Properties;
 using Menge = LanbeVio.DataTypes.Pos.Menge;
+using Enums = LanbeVio.DataTypes.Pos.Enums;
 
 namespace LanbeVio.Logics
 {
@@ -639,7 +640,6 @@ namespace LanbeVio.Logics
                     using (ResourceLockLease.Acquire(Path.Combine(_elementePath, ".elements.lock")))
                     {
                         var draft = (ElementCollection)Elements.ItemCopy();
-using Enums = LanbeVio.DataTypes.Pos.Enums;
                         // Every element stored in the same file as el, el itself included. The
                         // count shown to the user excludes el.
                         var removedElements = draft.Where(item => Element.GetElementPath(_elementePath, item) == Element.GetElementPath(_elementePath, el)).ToList();

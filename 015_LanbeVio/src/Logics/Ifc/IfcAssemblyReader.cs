@@ -1,5 +1,5 @@
 
-using LanbeVio.Logics.Ifc;namespace LanbeVio.Logics.Ifc;
+namespace LanbeVio.Logics.Ifc;
 
 /// <summary>
 /// Builds, per element GlobalId, the list of parent links and material names found in one parsed
