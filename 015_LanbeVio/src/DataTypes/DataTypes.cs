@@ -555,7 +555,7 @@ namespace LanbeVio.DataTypes
             }
         }
 
-        public AvaDateTime(DateTime dt, bool time) : this(dt.Year, dt.Month, dt.Day, time? dt.Hour : 0, time ? dt.Minute : 0, time ? dt.Second : 0)
+        public AvaDateTime(DateTime dt, bool time = false) : this(dt.Year, dt.Month, dt.Day, time? dt.Hour : 0, time ? dt.Minute : 0, time ? dt.Second : 0)
         {
         }
 

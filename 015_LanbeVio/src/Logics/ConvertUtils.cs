@@ -88,6 +88,9 @@ public static class ConvertUtils
 
     public static int StringToInt(this string s) => StringToInt(s, out _);
 
+    /// <summary>An integer as the user types it (groups allowed); 0 when unreadable.</summary>
+    public static int StringToInt(this string s, NumberFormatParams nfp) => (int)Math.Truncate(StringToDecimal(s, out _, nfp));
+
     public static decimal DoubleToDecimal(this double d)
     {
         if (double.IsNaN(d) || double.IsInfinity(d)) return 0;

@@ -115,7 +115,7 @@ public class LueckenFormatObject
     {
         // The stored name is turned back into a LueckenType before it goes through the main
         // Update, so both overloads store the type in the same way.
-        Update(LueckenType.None.InitFromName(lfo.LType, out _), lfo.LReplacer, lfo.DisplayLueckenBold,
+        Update((LueckenType)LueckenType.None.InitFromName(lfo.LType, out _), lfo.LReplacer, lfo.DisplayLueckenBold,
             lfo.DisplayLueckenItalic, lfo.DisplayLueckenUnderline, lfo.BackColor);
     }
 

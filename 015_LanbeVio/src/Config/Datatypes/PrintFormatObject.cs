@@ -88,7 +88,7 @@ public class PrintFormatObject
     /// <param name="spacingParagraph">Abstand zwischen Absätzen</param>
     /// <param name="spacingListEntries">Abstand zwischen Listeneinträgen</param>
     /// <param name="spacingTableRows">Abstand zwischen Zeilen</param>
-    public PrintFormatObject(string name, System.Drawing.Font f, Color c, float spacingFront = 10,
+    public PrintFormatObject(string name, System.Drawing.Font f, Color c = default, float spacingFront = 10,
         float spacingBack = 10, float spacingParagraph = 6,
         float spacingListEntries = 3, float spacingTableRows = 2)
     {

@@ -61,8 +61,8 @@ public class Formel404 : Formel
         }
         AddMandatoryParam("n", n);
         AddMandatoryParam("xₐ", xa);
-        AddRedundantParam("xₐ", xa, 0.0M);
-        AddRedundantParam("yₐ", ya, 0.0M);
+        AddRedundantParam("xₐ", xa, 0);
+        AddRedundantParam("yₐ", ya, 0);
     }
 
     /// <summary>

@@ -41,8 +41,8 @@ public class Formel412 : Formel
         mb.SetValue(3, "r₁", r1);
         AddMandatoryParam("r", r);
         AddMandatoryParam("H", H);
-        AddRedundantParam("H", H, 0.0M);
-        AddRedundantParam("r₁", r1, 0.0M);
+        AddRedundantParam("H", H, 0);
+        AddRedundantParam("r₁", r1, 0);
     }
 
     private bool IsLocalValidr1()

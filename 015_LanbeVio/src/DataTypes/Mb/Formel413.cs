@@ -44,9 +44,9 @@ public class Formel413 : Formel
         mb.SetValue(3, "r₁", r1);
         mb.SetValue(4, "r₂", r2);
         AddMandatoryParam("H", H);
-        AddRedundantParam("H", H, 0.0M);
+        AddRedundantParam("H", H, 0);
         // r is only needed when H is not given.
-        AddRedundantParam("r", r, 0.0M);
+        AddRedundantParam("r", r, 0);
         AddMandatoryParam("r₁", r1);
         AddMandatoryParam("r₂", r2);
     }

@@ -590,7 +590,7 @@ namespace LanbeVio.DataTypes.Mb
         /// <summary>
         /// ignoreUpdateValues is passed on to both the result and the variable lookup.
         /// </summary>
-        public MbA2063TeilErgebnis(MblZwischensumme mblZ, bool ignoreUpdateValues) : this()
+        public MbA2063TeilErgebnis(MblZwischensumme mblZ, bool ignoreUpdateValues = false) : this()
         {
             Result = new BMengeA2063() { Value = mblZ.GetResult(ignoreUpdateValues) };
             Comment = mblZ.Title;
@@ -645,7 +645,7 @@ namespace LanbeVio.DataTypes.Mb
             Item = forE.Item;
         }
 
-        public MbA2063FormelErgebnis(MblFormel mbf, bool forceHilfsergebnis) : this()
+        public MbA2063FormelErgebnis(MblFormel mbf, bool forceHilfsergebnis = false) : this()
         {
             Formula = mbf.Formula.Copy();
             Result = new BMengeA2063() { Value = mbf.GetResult(false) };
@@ -657,7 +657,7 @@ namespace LanbeVio.DataTypes.Mb
         /// <summary>
         /// FromElement marks the line for BmElement.
         /// </summary>
-        public MbA2063FormelErgebnis(MblElementFormel mbf, bool forceHilfsergebnis) : this()
+        public MbA2063FormelErgebnis(MblElementFormel mbf, bool forceHilfsergebnis = false) : this()
         {
             Formula = mbf.Formula.Copy();
             Result = new BMengeA2063() { Value = mbf.GetResult(false) };

@@ -163,7 +163,7 @@ namespace LanbeVio.FileOperations.Internal
             WriteString(writer, name, value.ToString(), forceWrite);
         }
 
-        public static void WriteDecimal(XmlWriter writer, string name, decimal value, int digits, bool forceWrite = false)
+        public static void WriteDecimal(XmlWriter writer, string name, decimal value, int digits = 6, bool forceWrite = false)
         {
             if (!forceWrite && value == 0) { return; }
             WriteString(writer, name, ConvertUtils.DecimalToString(value, NumberFormatParams.DefaultInternalFormatParams(), digits), forceWrite);

@@ -240,15 +240,15 @@ public class WriteOldSaves : OldFileHandling
                     // text follows the zero-padding flag.
                     if (EinheitClass.IsSet(lp.Einheit))
                     {
-                        inFile.WriteLine(ParseNumberTheOldWay("MA", lp.GetSumNotRounded(MType.Input),
+                        inFile.WriteLine(ParseNumberTheOldWay("MA", lp.GetSumNotRounded(mType: MType.Input),
                                                               EinheitClass.ToString(lp.Einheit,
                                                                                     _writeUngeteiltePositionsWithZero
                                                                                         ? Norm.B2063
                                                                                         : Norm.A2063)));
 
-                        var mengeBerechnung = lp.GetSumNotRounded(MType.Mengenberechnung);
-                        var mengeElement = lp.GetSumNotRounded(MType.Element);
-                        var mengeRaumbuch = lp.GetSumNotRounded(MType.Raumbuch);
+                        var mengeBerechnung = lp.GetSumNotRounded(mType: MType.Mengenberechnung);
+                        var mengeElement = lp.GetSumNotRounded(mType: MType.Element);
+                        var mengeRaumbuch = lp.GetSumNotRounded(mType: MType.Raumbuch);
                         // Element, calculation and room-book quantities are written only when they
                         // are non-zero. MA is always written.
                         if(mengeElement != 0)

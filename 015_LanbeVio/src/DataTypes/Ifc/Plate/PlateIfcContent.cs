@@ -11,7 +11,7 @@ namespace LanbeVio.DataTypes.Ifc.Plate
     public static class AvaElementPropertyPlateConst
     {
         //Attributes
-        public static PropertyDefinition PredefinedType = new(name: "PredefinedType", designation: "Typ", enumType: typeof(IfcPlateType));
+        public static PropertyDefinition PredefinedType = new(name: "PredefinedType", designation: "Typ", type: typeof(IfcPlateType));
         public static readonly List<PropertyDefinition> PlateAttributes = [PredefinedType];
 
         //PSet_Plate
@@ -20,7 +20,7 @@ namespace LanbeVio.DataTypes.Ifc.Plate
         /// Unlike roof and railing, Status here is bound to IfcStatusType rather than
         /// IfcElementStatus.
         /// </summary>
-        public static PropertyDefinition Status = new(name: "Status", designation: "Status", enumType: typeof(IfcStatusType));
+        public static PropertyDefinition Status = new(name: "Status", designation: "Status", type: typeof(IfcStatusType));
         public static PropertyDefinition AcousticRating = new(name: "AcousticRating", designation: "Schallschutzklasse", type: AvaElementProperty.PropertyType.String);
         public static PropertyDefinition IsExternal = new(name: "IsExternal", designation: "Außenbauteil", type: AvaElementProperty.PropertyType.Bool);
         public static PropertyDefinition ThermalTransmittance = new(name: "ThermalTransmittance", designation: "U-Wert", type: AvaElementProperty.PropertyType.String);

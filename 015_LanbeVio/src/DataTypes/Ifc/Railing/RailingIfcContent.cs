@@ -11,12 +11,12 @@ namespace LanbeVio.DataTypes.Ifc.Railing
     public static class AvaElementPropertyRailingConst
     {
         //Attributes
-        public static PropertyDefinition PredefinedType = new(name: "PredefinedType", designation: "Typ", enumType: typeof(IfcRailingType));
+        public static PropertyDefinition PredefinedType = new(name: "PredefinedType", designation: "Typ", type: typeof(IfcRailingType));
         public static readonly List<PropertyDefinition> RailingAttributes = [PredefinedType];
 
         //PSet_Railing
         public static PropertyDefinition Reference = new(name: "Reference", designation: "Bauteilbezeichnung", type: AvaElementProperty.PropertyType.String);
-        public static PropertyDefinition Status = new(name: "Status", designation: "Status", enumType: typeof(IfcElementStatus));
+        public static PropertyDefinition Status = new(name: "Status", designation: "Status", type: typeof(IfcElementStatus));
         /// <summary>
         /// Height and Diameter use list stacking rather than the default mode, so grouped elements
         /// keep their values side by side.

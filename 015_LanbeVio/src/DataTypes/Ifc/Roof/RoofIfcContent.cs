@@ -13,7 +13,7 @@ namespace LanbeVio.DataTypes.Ifc.Roof
     public static class AvaElementPropertyRoofConst
     {
         //Attributes
-        public static PropertyDefinition PredefinedType = new(name: "PredefinedType", designation: "Typ", enumType: typeof(IfcRoofType));
+        public static PropertyDefinition PredefinedType = new(name: "PredefinedType", designation: "Typ", type: typeof(IfcRoofType));
         /// <summary>
         /// Attribute read from the roof type entity; its list position decides the sort order after
         /// the fixed slots.
@@ -22,7 +22,7 @@ namespace LanbeVio.DataTypes.Ifc.Roof
          
         //PSet_Roof
         public static PropertyDefinition Reference = new(name: "Reference", designation: "Bauteiltyp", type: AvaElementProperty.PropertyType.String);
-        public static PropertyDefinition Status = new(name: "Status", designation: "Status", enumType: typeof(IfcElementStatus));
+        public static PropertyDefinition Status = new(name: "Status", designation: "Status", type: typeof(IfcElementStatus));
         public static PropertyDefinition AcousticRating = new(name: "AcousticRating", designation: "Schallschutzklasse", type: AvaElementProperty.PropertyType.String);
         public static PropertyDefinition IsExternal = new(name: "IsExternal", designation: "Außendach", type: AvaElementProperty.PropertyType.Bool);
         public static PropertyDefinition ThermalTransmittance = new(name: "ThermalTransmittance", designation: "U-Wert", type: AvaElementProperty.PropertyType.String);

@@ -50,7 +50,7 @@ namespace LanbeVio.DataTypes.Pos.Text
         /// <summary>
         /// Compares two langString objects and ignores all decodings
         /// </summary>
-        private bool IsEqual(LargeString s, StringComparison sc = StringComparison.CurrentCulture)
+        public bool IsEqual(LargeString s, StringComparison sc = StringComparison.CurrentCulture)
         {
             if (sc == StringComparison.OrdinalIgnoreCase)
             {

@@ -45,7 +45,7 @@ public class Nachlass : IAvaCollectionItem
     /// <summary>
     /// Initialisiert mit einem Wert und einem Modus.
     /// </summary>
-    public Nachlass(Position p, decimal valueTotal, bool absolut)
+    public Nachlass(Position p, decimal valueTotal, bool absolut = false)
     {
         Entries = new NachlassEntryCollection();
         Parent = p;

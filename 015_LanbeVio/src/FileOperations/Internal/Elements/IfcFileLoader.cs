@@ -169,7 +169,7 @@ public class IfcFileLoader(AvaError ae)
 					case nameof(IfcContent.Category):
 						// A second Category element replaces the content object and discards
 						// values already read into it.
-						content = IfcContent.GetIfcContentConstructor(ReadAvaEnumType(el2, ElementCategory.Unknown));
+						content = IfcContent.GetIfcContentConstructor((ElementCategory)ReadAvaEnumType(el2, ElementCategory.Unknown));
 						break;
 					case nameof(IfcContent.IfcEntity):
 						if (content is null) break;

@@ -147,16 +147,6 @@ public class ProjectLoader : XmlLoader
         if (!string.IsNullOrEmpty(_selectedVariantengruppe))
             _p.CurrentVariantengruppe = _p.Varianten.FirstOrDefault(vg => vg.Nummer == _selectedVariantengruppe);
 
-        foreach (var (position, elements) in _pendingElementReferences)
-        {
-            foreach (var index in elements)
-            {
-                var element = _p.ElementCol.FirstOrDefault(e => e.Index == index);
-                if (element == null) SendWarning("Element {0} der Position {1} nicht gefunden", index, position.PosIndex);
-                else position.ReferencedElements.Add(element);
-            }
-        }
-
         foreach (var (el, key) in _pendingInsertedElements)
         {
             var baseElement = _p.ElementCol.FirstOrDefault(e => e.Index == key);
@@ -180,6 +170,16 @@ public class ProjectLoader : XmlLoader
             }
             _p.InsertedElementCol.Add(new InsertedElement(baseElement, og, menge));
         }
+        foreach (var (position, elements) in _pendingElementReferences)
+        {
+            foreach (var index in elements)
+            {
+                var element = _p.InsertedElementCol.FirstOrDefault(e => e.Index == index);
+                if (element == null) SendWarning("Element {0} der Position {1} nicht gefunden", index, position.PosIndex);
+                else position.ReferencedElements.Add(element);
+            }
+        }
+
         _deferredActions?.Add(() => _p.IsDirty = false);
     }
 

@@ -24,7 +24,7 @@ public class PropertyDefinition
     /// Definition for a property not known in advance; it is always a string and is listed rather
     /// than summed.
     /// </summary>
-    public PropertyDefinition(string name, bool isSetUnknown, string propertySet)
+    public PropertyDefinition(string name, bool isSetUnknown, string propertySet = "")
     {
         Name = name;
         DisplayText = name;
@@ -41,13 +41,13 @@ public class PropertyDefinition
     /// Enum-typed property; the flags for unknown property and unknown set keep their default
     /// false.
     /// </summary>
-    public PropertyDefinition(string name, string designation, Type enumType)
+    public PropertyDefinition(string name, string designation, Type type)
     {
         Name = name;
         DisplayText = designation;
         DisplayTextOriginal = name;
         Type = AvaElementProperty.PropertyType.Enum;
-        EnumType = enumType;
+        EnumType = type;
         MCode = null;
         StackMode = PropertyStackMode.List;
     }
