@@ -3,7 +3,13 @@ using System.Net;
 using System.Text;
 using System.Text.RegularExpressions;
 using LanbeVio.Config.Output;
+using LanbeVio.AvaText;
+using LanbeVio.DataTypes.Error;
 using LanbeVio.DataTypes.Lb;
+using LanbeVio.DataTypes.Pos;
+using LanbeVio.DataTypes.Pos.Text;
+using LanbeVio.DataTypes.Project;
+using LanbeVio.Logics.Parser;
 
 namespace LanbeVio.Logics;
 
@@ -304,4 +310,82 @@ public static class ConvertUtils
     public static bool CheckStateToBool(CheckState cs) => cs == CheckState.Checked;
 
     #endregion
+
+    #region undivided positions in the old file formats
+
+    /// <summary>Folgeposition under which the old formats write an undivided position.</summary>
+    private const string UngeteiltFolgeposition = "0";
+
+    /// <summary>
+    /// Writes an undivided position the old way: as its basic position with the following position 0.
+    /// </summary>
+    public static void UngeteiltePositionAddZero(TextIndexClass ti)
+    {
+        if (ti is { UngeteiltePosition: true } && string.IsNullOrEmpty(ti.Folgepositionsnummer))
+            ti.Folgepositionsnummer = UngeteiltFolgeposition;
+    }
+
+    /// <summary>True when the project holds undivided positions, which the old formats write with a 0.</summary>
+    public static bool ShouldSetUngeteiltePositionToZero(DataControl dc, LvProjectData project, AvaError ae)
+    {
+        if (project == null) return false;
+        return project.Positions.Any(p => p.UngeteiltePosition) || project.Zusatzpositionen.Any(pt => pt.UngeteiltePosition);
+    }
+
+    /// <summary>
+    /// Texts read from an old format: a following position 0 marks an undivided position, which is
+    /// kept as its basic position with the undivided flag.
+    /// </summary>
+    public static void SetUngeteiltePositionenFromTextInput(DataControl dc, LvProjectData project, PositionstextCollection texts, AvaError ae)
+    {
+        if (texts == null) return;
+        var changed = false;
+        foreach (var pt in texts.ToList())
+        {
+            if (pt.Folgepositionsnummer != UngeteiltFolgeposition) continue;
+            pt.Folgepositionsnummer = "";
+            pt.UngeteiltePosition = true;
+            changed = true;
+        }
+        if (changed) texts.UpdateIndex();
+    }
+
+    /// <summary>The same for the positions of a project read from an old format.</summary>
+    public static void SetUngeteiltePositionFromProjectInput(LvProjectData project, DataControl dc, AvaError ae)
+    {
+        if (project == null) return;
+        var changed = false;
+        foreach (var pos in project.Positions.ToList())
+        {
+            if (pos.Folgepositionsnummer != UngeteiltFolgeposition) continue;
+            pos.Folgepositionsnummer = "";
+            pos.UngeteiltePosition = true;
+            changed = true;
+        }
+        if (changed) project.Positions.UpdateIndex();
+    }
+
+    #endregion
+
+    /// <summary>
+    /// A text of an old text book read into the internal text format; <paramref name="asLangtext"/>
+    /// false reads it as a comment (memo). Text that is not well formed is taken as plain text.
+    /// </summary>
+    public static string ParseTextAsHtml(LargeString text, bool asLangtext = true, AvaError ae = null, IRefItem refItem = null)
+    {
+        if (LargeString.IsEmpty(text)) return "";
+        var pp = new ParseParams(refItem, ae ?? new AvaError("silent"));
+        try
+        {
+            return asLangtext ? Global.InternalToInternal(text, pp) : Global.InternalToInternalMemo(text, pp);
+        }
+        catch (Exception)
+        {
+            return Global.PlaintextToInternal(text) ?? "";
+        }
+    }
+
+    /// <summary>The position number as the grids show it.</summary>
+    public static string PositionstextToDgvPosition(TextIndexClass ti, bool withoutDots = false) =>
+        ti?.PrintPosNumber(false, "Z", withoutDots) ?? "";
 }
