@@ -37,6 +37,7 @@ namespace LanbeVio.FileOperations.Access
 		NoWork = NoChanges,
 		RolledBack = Failed,
 		RolledBackRecoveryIncomplete = Failed,
+		FailedUntouched = Failed,
 		Unknown = Failed,
 		PartiallyCommitted = Partial,
 	}

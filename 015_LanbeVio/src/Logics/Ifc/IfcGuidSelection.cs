@@ -11,7 +11,7 @@ public static class IfcGuidSelection
         ids = [];
         var parts = (text ?? "")
             .Trim().Trim('"')
-            .Split([',', ';', '\r', '\n'], StringSplitOptions.RemoveEmptyEntries | StringSplitOptions.TrimEntries);
+            .Split([',', ';', '\r', '\n'], StringSplitOptions.RemoveEmptyEntries).Select(part => part.Trim()).Where(part => part.Length > 0).ToArray();
         // Empty or blank input is a failure, not an empty selection.
         if (parts.Length == 0)
             return false;

@@ -153,7 +153,7 @@ namespace LanbeVio.Logics.Validator
 
                 if (epLv.LvType != LvType.Entwurf)
                 {
-                    CheckLueckeFilled(project, epLv.LvType != LvType.KeinStandardAngebot &&
+                    CheckLueckeFilled(project, epLv.LvType != LvType.Ausschreibung &&
                          epLv.LvType !=  LvType.Kostenschaetzung &&
                          !project.LocalBieter.IsVirtualBieter, true, p, veCol);
                 }
@@ -1822,8 +1822,7 @@ namespace LanbeVio.Logics.Validator
             }
 
             ve = CheckAuftragscode(lvKd.AuftragCode,
-                lvType == LvType.Vertragsanpassung || lvType == LvType.Zusatzangebot || lvType == LvType.Revisionsangebot ||
-                lvType == LvType.Kostenpruefung, "");
+                lvType == LvType.Vertragsanpassung || lvType == LvType.Zusatzangebot, "");
             ve.IsAutoCorrectable = true;
             if (!ve.IsEmpty() && Mode == ValidatorMode.Correction)
             {

@@ -92,7 +92,7 @@ public class IfcFileSaver() : XmlSaver(GetWritablePath(), null)
 		var tempPath = FilePath + ".tmp";
 		using (FileStream fsIn = File.OpenRead(FilePath))
 		using (FileStream fsOut = File.Create(tempPath))
-		using (GZipStream gz = new(fsOut, CompressionLevel.SmallestSize))
+		using (GZipStream gz = new(fsOut, CompressionLevel.Optimal))
 		{
 			fsIn.CopyTo(gz);
 		}
