@@ -103,7 +103,7 @@ public class DataControl : IDisposable
 
     public DataControl()
     {
-        Project = new LvProjectData(null, false);
+        Project = new LvProjectData((DataTypes.Lb.LeistungsbuchCollection)null, false);
         AbreData = new AbreProjectData();
         Config = new ProjectConfig();
         ConfigPrg = new ProgramConfig();
@@ -123,7 +123,7 @@ public class DataControl : IDisposable
     /// </summary>
     public static LvProjectData InitializeProjectImport(ProjectName id)
     {
-        return new LvProjectData(null, false) { Id = new ProjectName(id) };
+        return new LvProjectData((DataTypes.Lb.LeistungsbuchCollection)null, false) { Id = new ProjectName(id) };
     }
 
     /// <summary>
@@ -299,7 +299,7 @@ public class DataControl : IDisposable
     {
         SetProjectLock("", ProjectType.ProjectMain, false, ae);
         SetProjectLock("", ProjectType.ProjectMain, true, ae);
-        Project = new LvProjectData(null, false);
+        Project = new LvProjectData((DataTypes.Lb.LeistungsbuchCollection)null, false);
         AbreData = new AbreProjectData();
         ProjectMerge = null;
         SiGe = null;

@@ -314,7 +314,7 @@ namespace LanbeVio.Logics
                     // taken before the read becomes the version that CommitElements checks against
                     // later.
                     var beforeLoad = SharedFileTransaction.Hash(path);
-                    elLoader.ReadElementFile(path, Elements, isGlobal: true);
+                    elLoader.ReadElementFile(path, Elements);
                     if (SharedFileTransaction.Hash(path) != beforeLoad)
                         throw new IOException("Das Element wurde während des Ladens geändert: " + path);
                     _elementVersions[path] = beforeLoad;
@@ -348,7 +348,7 @@ namespace LanbeVio.Logics
                 else
                 {
                     ElementeLoader elLoader = new ElementeLoader(_dc, ae);
-                    await Task.Run(() => elLoader.ReadElementFile(filePath, importedElements, isGlobal: true)).ConfigureAwait(false);
+                    await Task.Run(() => elLoader.ReadElementFile(filePath, importedElements)).ConfigureAwait(false);
                 }
 
                 // Only elements whose index is not in the library yet are added. Existing ones are
@@ -510,7 +510,7 @@ namespace LanbeVio.Logics
             foreach (var existingTarget in targetPaths.Where(File.Exists))
             {
                 var onDisk = new ElementCollection();
-                new ElementeLoader(_dc, ae).ReadElementFile(existingTarget, onDisk, isGlobal: true);
+                new ElementeLoader(_dc, ae).ReadElementFile(existingTarget, onDisk);
                 foreach (var element in onDisk)
                     if (draft.Contains(element.Index) && !draft[element.Index].IsLoaded)
                         draft[element.Index] = element;

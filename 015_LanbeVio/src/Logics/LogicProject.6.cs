@@ -327,7 +327,7 @@ namespace LanbeVio.Logics
                         var changedLps = new List<LeistungsPosition>();
 
                         // look for Wahlpos, that should become normalPos
-                        foreach (var lp in project.Positions.Where(pos => pos is LeistungsPosition { Art: PosArt.Wahlposition } lpos && lpos.Zuordnungszeichen == zz.Zeichen && lpos.Variante == currentVariante).Cast<LeistungsPosition>())
+                        foreach (var lp in project.Positions.Where(pos => pos is LeistungsPosition lpos && lpos.Art == PosArt.Wahlposition && lpos.Zuordnungszeichen == zz.Zeichen && lpos.Variante == currentVariante).Cast<LeistungsPosition>())
                         {
                             lp.Art = PosArt.Normalposition;
                             lp.Variante = "0";
@@ -338,7 +338,7 @@ namespace LanbeVio.Logics
                         }
 
                         // look for NormalPos, that should become wahlPos
-                        foreach (var lp in project.Positions.Where(pos => pos is LeistungsPosition { Art: PosArt.Normalposition } lpos && lpos.Zuordnungszeichen == zz.Zeichen && lpos.Variante == "0" && !changedLps.Contains(pos)).Cast<LeistungsPosition>())
+                        foreach (var lp in project.Positions.Where(pos => pos is LeistungsPosition lpos && lpos.Art == PosArt.Normalposition && lpos.Zuordnungszeichen == zz.Zeichen && lpos.Variante == "0" && !changedLps.Contains(pos)).Cast<LeistungsPosition>())
                         {
                             lp.Art = PosArt.Wahlposition;
                             lp.Variante = currentVariante;

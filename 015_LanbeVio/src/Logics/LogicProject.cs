@@ -341,7 +341,7 @@ namespace LanbeVio.Logics
                                     // Base entries of a position that is not in the base
                                     // calculation group are kept but Disabled, so they do not
                                     // count in totals.
-                                    if (!pos.IsPosInCalcGroup(null))
+                                    if (!pos.IsPosInCalcGroup((ICalcGroup)null))
                                         mengeUnion.Type = MType.Disabled;
                                     mengeUnited.Entries.Add(mengeUnion);
                                 }
@@ -418,7 +418,7 @@ namespace LanbeVio.Logics
                 if (me.CalcGroup == null)
                 {
                     MengenEntry mengeUnion = new MengenEntry(me);
-                    if (!pos.IsPosInCalcGroup(null))
+                    if (!pos.IsPosInCalcGroup((ICalcGroup)null))
                         mengeUnion.Type = MType.Disabled;
                     mengeUnited.Entries.Add(mengeUnion);
                 }
@@ -432,7 +432,7 @@ namespace LanbeVio.Logics
 
             // Once any source position takes part in the base calculation group, the merged
             // position is made a normal position, even if earlier sources were not.
-            if (pos.IsPosInCalcGroup(null))
+            if (pos.IsPosInCalcGroup((ICalcGroup)null))
                 unitedPositionen[posOgUnited.PosIndex].Art = PosArt.Normalposition;
 
             msp.CalcGroups = [null];

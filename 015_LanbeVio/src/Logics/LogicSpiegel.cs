@@ -27,6 +27,7 @@ using LanbeVio.Logics.Parser;
 using LanbeVio.Properties;
 using ClosedXML.Excel;
 using DevExpress.XtraRichEdit;
+using Discount = LanbeVio.DataTypes.Preis.Discount;
 
 namespace LanbeVio.Logics;
 

@@ -19,6 +19,7 @@ using System.Xml;
 using System.Linq;
 using System.Security.Cryptography;
 using System.Xml.Linq;
+using LanbeVio.DataTypes.Pos.Menge;
 
 namespace LanbeVio.DataTypes.Abre;
 

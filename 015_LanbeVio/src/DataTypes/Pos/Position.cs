@@ -582,7 +582,7 @@ namespace LanbeVio.DataTypes.Pos
       // returns all own gaps.
       var source = lfm switch
       {
-        Positionsluecke.Access.Ausschreiberluecken => (plListExternal ?? Positionsluecken).Where(l => l.Typ is LueckenType.Al or LueckenType.Rw or LueckenType.Ab).ToList(),
+        Positionsluecke.Access.Ausschreiberluecken => (plListExternal ?? Positionsluecken).Where(l => (l.Typ == LueckenType.Al || l.Typ == LueckenType.Rw || l.Typ == LueckenType.Ab)).ToList(),
         Positionsluecke.Access.Bieterluecken =>       (plListExternal ?? Positionsluecken).Where(l => l.Typ == LueckenType.Bl || (getOptionalLuecken && l.Typ == LueckenType.Bo) || l.Typ == LueckenType.Ab).ToList(),
         _ =>                                          Positionsluecken.ToList()
       };

@@ -1,3 +1,4 @@
+using LanbeVio.DataTypes.Localization.PosTranslation;
 namespace LanbeVio.DataTypes.Pos;
 
 /// <summary>
@@ -117,7 +118,7 @@ public class Positionstext : Text.TextIndexClass
 
         if (content.Translations.Contains(sprachId))
         {
-            return content.Translations[sprachId].Kurztext;
+            return ((TranslationPostext)content.Translations[sprachId]).Kurztext;
         }
         return "";
     }
@@ -169,7 +170,7 @@ public class Positionstext : Text.TextIndexClass
         var content = GetContentObject(alt);
         if (!string.IsNullOrEmpty(sprachId) && content.Translations.Contains(sprachId))
         {
-            return content.Translations[sprachId].Einheit;
+            return ((TranslationPostext)content.Translations[sprachId]).Einheit;
         }
         return content.Einheit;
     }
@@ -186,7 +187,7 @@ public class Positionstext : Text.TextIndexClass
 
         if (content.Translations.Contains(sprachId))
         {
-            return content.Translations[sprachId].Langtext;
+            return ((TranslationPostext)content.Translations[sprachId]).Langtext;
         }
 
         return "";
@@ -214,7 +215,7 @@ public class Positionstext : Text.TextIndexClass
 
         if (content.Translations.Contains(sprachId))
         {
-            return content.Translations[sprachId].Kommentar.GetKommentar(km);
+            return ((TranslationPostext)content.Translations[sprachId]).Kommentar.GetKommentar(km);
         }
         return "";
     }
@@ -400,8 +401,8 @@ public class Positionstext : Text.TextIndexClass
     public void IncreasePosTyp()
     {
         //If posTyp is lower then folgeposition, the level of the pt should be increased
-        if (DataTypes.Pos.Enums.PosTypeClass.IsEqual(Typ, Enums.PosTyp.Folgeposition) ||
-            DataTypes.Pos.Enums.PosTypeClass.IsEqual(Typ, Enums.PosTyp.UngeteiltePosition))
+        if (Typ == Enums.PosTyp.Folgeposition ||
+            Typ == Enums.PosTyp.UngeteiltePosition)
         {
             return;
         }

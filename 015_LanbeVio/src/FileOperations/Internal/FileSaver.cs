@@ -96,11 +96,11 @@ namespace LanbeVio.FileOperations.Internal
             string filepath = Path.ChangeExtension(p.ProjektFilePathWork, ".MBX");
             // GetMb is called twice; the hash only lands on the saved object if both calls return
             // the same instance.
-            using (MbSaver saver = new(p.GetMb(null), filepath))
+            using (MbSaver saver = new(p.GetMb((ICalcGroup)null), filepath))
             {
                 saver.Run();
                 if (updateMd5)
-                    p.GetMb(null).CleanHash = saver.Md5Hash;
+                    p.GetMb((ICalcGroup)null).CleanHash = saver.Md5Hash;
             }
         }
 

@@ -319,7 +319,7 @@ namespace LanbeVio.FileOperations.Internal
             WriteInt(_writer, name, value, forceWrite);
         }
 
-        protected void WriteDecimal(string name, decimal value, int digits, bool forceWrite = false)
+        protected void WriteDecimal(string name, decimal value, int digits = 6, bool forceWrite = false)
         {
             WriteDecimal(_writer, name, value, digits, forceWrite);
         }

@@ -65,9 +65,9 @@ public class CalculatedKostenschaetzung
             var preis = new SchaetzErgebnisPreis(pos, datenPreis, targetIndex);
 
             if (_co.ByKostengruppen)
-                AddPreisToKosZusammenstellung(preis, project.GetLvMenge(pos, null, _co.OgUnited, _co.Mro), kg, _zusammenstellung, pos.IsPosInCalcGroup(null));
+                AddPreisToKosZusammenstellung(preis, project.GetLvMenge(pos, null, _co.OgUnited, _co.Mro), kg, _zusammenstellung, pos.IsPosInCalcGroup((ICalcGroup)null));
             else
-                AddPreisToZusammenstellung(preis, project.GetLvMenge(pos, null, _co.OgUnited, _co.Mro), _zusammenstellung, pos.IsPosInCalcGroup(null));
+                AddPreisToZusammenstellung(preis, project.GetLvMenge(pos, null, _co.OgUnited, _co.Mro), _zusammenstellung, pos.IsPosInCalcGroup((ICalcGroup)null));
 
             // The same price object is reused for each variant, but quantity and calc-group
             // membership are read again per variant group.

@@ -190,7 +190,7 @@ public class DalneTraTransfer : IfcTransfer
 
         // Attributes outside any property set that have no mapping are still stored when any of
         // the unknown-reading options is on.
-        if (pm == null && _currentPropertySetName.IsNullOrEmpty())
+        if (pm == null && string.IsNullOrEmpty(_currentPropertySetName))
         {
             //ReadUnknownEntities → Entity nicht da
             //ReadUnknownPropertySets → Propertyset unbekannt
@@ -245,7 +245,7 @@ public class DalneTraTransfer : IfcTransfer
     private PropertyMapping? GetPropertyMapping(string name, string valueName)
     {
         PropertyMapping pm;
-        if (_currentPropertySetName.IsNullOrEmpty())
+        if (string.IsNullOrEmpty(_currentPropertySetName))
         {
             //ohne Pset
             if (_avaRule.Map.TryGetValue(_currentEntityName, out var em) && em.AttributeMap.Contains(valueName))
@@ -259,7 +259,7 @@ public class DalneTraTransfer : IfcTransfer
         else //mit Pset
         {
             // Inside a property set a value without a property name cannot be mapped.
-            if (name.IsNullOrEmpty())
+            if (string.IsNullOrEmpty(name))
             {
                 Protocol.AddNotSupportedAttribute(_currentEntityName, valueName);
                 return null;
@@ -289,10 +289,10 @@ public class DalneTraTransfer : IfcTransfer
     private void HandleComponentEntity(PropertyMapping pm, string entity, string pSet, string valueName, string wert, string typeString)
     {
         //PredefinedType darf nur von Stair kommen
-        if (_currentContent is StairIfcContent && !pSet.IsNullOrEmpty() && _currentContent.Properties.Contains(pm.PropertyTargetName))
+        if (_currentContent is StairIfcContent && !string.IsNullOrEmpty(pSet) && _currentContent.Properties.Contains(pm.PropertyTargetName))
         {
             var ap = _currentContent.Properties[pm.PropertyTargetName];
-            if (ap.IsSet && ap.IfcPropertySet.IsNullOrEmpty() && !ap.IfcName.IsNullOrEmpty())
+            if (ap.IsSet && string.IsNullOrEmpty(ap.IfcPropertySet) && !string.IsNullOrEmpty(ap.IfcName))
             {
                 var newAp = new AvaElementProperty(ap)
                 {
@@ -325,7 +325,7 @@ public class DalneTraTransfer : IfcTransfer
         }
 
         //keine PropertySet → Baisc-Property
-        if (pSet.IsNullOrEmpty())
+        if (string.IsNullOrEmpty(pSet))
         {
             if (valueName == "GlobalId")
             {
@@ -364,7 +364,7 @@ public class DalneTraTransfer : IfcTransfer
             _currentContent.Properties[pm.PropertyTargetName].IfcName = pm.PropertyName;
         }
 
-        if (!pSet.IsNullOrEmpty() && _currentContent.Properties.Contains(pm.PropertyTargetName))
+        if (!string.IsNullOrEmpty(pSet) && _currentContent.Properties.Contains(pm.PropertyTargetName))
         {
             _currentContent.Properties[pm.PropertyTargetName].IfcPropertySet = pSet;
         }

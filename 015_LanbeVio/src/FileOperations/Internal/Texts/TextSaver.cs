@@ -2,6 +2,7 @@ using System.Xml;
 using LanbeVio.DataTypes.Error;
 using LanbeVio.DataTypes.Pos;
 using LanbeVio.DataTypes.Pos.Text;
+using LanbeVio.DataTypes.Localization.PosTranslation;
 
 namespace LanbeVio.FileOperations.Internal.Texts;
 
@@ -83,7 +84,7 @@ public static class PositionstextSaver
     {
       XmlSaver.WriteBool(writer, "isRegieposition", pt.IsRegieposition, false);
     }
-    foreach (var trans in pt.Translations)
+    foreach (var trans in pt.Translations.OfType<TranslationPostext>())
     {
       // Null entries in Translations are skipped, so they do not survive a save and reload.
       if (trans != null)
