@@ -829,7 +829,7 @@ namespace LanbeVio.Logics
             if (listParameter != null) {
                 var mblVar = mbLine.GetVar();
 
-                if ((mbLine.LType == MbLineType.Formel || (mbLine.LType == MbLineType.Hilfsberechnung || (mbLine.LType == MbLineType.Zwischensumme || (mbLine.LType == MbLineType.Position)) {
+                if (mbLine.LType == MbLineType.Formel || mbLine.LType == MbLineType.Hilfsberechnung || mbLine.LType == MbLineType.Zwischensumme || mbLine.LType == MbLineType.Position) {
                     if (listParameter.Contains(mblVar)) {
                         // For duplicate variable names, a later line wins only if it lies before
                         // lineNr. A match on a name ends the check, so the same line is not also
@@ -844,7 +844,7 @@ namespace LanbeVio.Logics
             }
 
             if (listLineRef != null) {
-                if ((mbLine.LType == MbLineType.Formel || (mbLine.LType == MbLineType.Hilfsberechnung || (mbLine.LType == MbLineType.Zwischensumme || (mbLine.LType == MbLineType.Position)) {
+                if (mbLine.LType == MbLineType.Formel || mbLine.LType == MbLineType.Hilfsberechnung || mbLine.LType == MbLineType.Zwischensumme || mbLine.LType == MbLineType.Position) {
                     // Z references are matched against the output line number for the takeoff
                     // type, and the first match is kept.
                     if (listLineRef.Contains(mbLine.GetLineNumberOutput(type).StringToInt())) {

@@ -316,7 +316,7 @@ namespace LanbeVio.Logics
 			{
 				// Only the Bl and Bo gap types are blanked; the list is changed in place and
 				// returned.
-				if ((pl.Typ == LueckenType.Bl || (pl.Typ == LueckenType.Bo))
+				if (pl.Typ == LueckenType.Bl || pl.Typ == LueckenType.Bo)
 				{
 					pl.Text = "";
 				}

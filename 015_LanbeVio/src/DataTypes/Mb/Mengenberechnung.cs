@@ -1431,7 +1431,7 @@ public class Mengenberechnung : AvaCollection<MbLine> {
                 return;
             }
 
-            if ((LineType == MbLineType.Position || (LineType == MbLineType.Titel || (LineType == MbLineType.Kommentar || (LineType == MbLineType.Formel)) {
+            if (LineType == MbLineType.Position || LineType == MbLineType.Titel || LineType == MbLineType.Kommentar || LineType == MbLineType.Formel) {
                 CanInsertBeforeCurrentLine = Mb.Count > 0;
                 CanInsertAfterCurrentLine = true;
                 return;
