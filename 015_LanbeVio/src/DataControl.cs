@@ -13,6 +13,7 @@ using LanbeVio.External;
 using LanbeVio.FileOperations;
 using LanbeVio.Logics;
 using LanbeVio.Licensing;
+using System.IO.Compression;
 
 namespace LanbeVio;
 

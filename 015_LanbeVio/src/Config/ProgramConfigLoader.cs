@@ -94,7 +94,7 @@ namespace LanbeVio.Config
                     // decides the value.
                     case "A2063AllowLocalOverridenPositions":
                         bool old = this.ReadBool(child);
-                        result.A2063PositionOverriding = old ? A2063PosOverride.AllowLocalOveridenPositions : A2063PosOverride.DisallowLocalOveridenPositions;
+                        result.A2063PositionOverriding = old ? A2063PosOverride.Enabled : A2063PosOverride.Deactivated;
                         break;
                     case "A2063PositionOverriding":
                         // The enum is written straight into the field through out, so an

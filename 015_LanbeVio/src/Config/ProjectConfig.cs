@@ -607,7 +607,7 @@ namespace LanbeVio.Config
                 lvDruckPar[15] = 0;
                 lvDruckPar[19] = 0;
             }
-            else if (DpAusschreibung.PrintModeLangtext == PrintContentLangtext.OnlyKurztext)
+            else if (DpAusschreibung.PrintModeLangtext == PrintContentLangtext.NoLangtext)
             {
                 lvDruckPar[2] = 0;
                 lvDruckPar[15] = 0;
@@ -624,7 +624,7 @@ namespace LanbeVio.Config
             lvDruckPar[9] = Convert.ToInt32(DpAusschreibung.PrintDeckblatt);
 
             // If PrintModeOg is not listed here, slot 10 stays 0, the same as OgNone.
-            if (DpAusschreibung.PrintModeOg == PrintContentOGs.OgNone)
+            if (DpAusschreibung.PrintModeOg == PrintContentOGs.OgGetrennt)
             {
                 lvDruckPar[10] = 0;
             }
@@ -645,7 +645,7 @@ namespace LanbeVio.Config
 
             // If PrintFormatUmbruch is not listed here, slot 18 stays 0, the same as no protected
             // break.
-            if (DpAusschreibung.PrintFormatUmbruch == PrintFormatGeschuetzterUmbruch.NoGeschuetzterUmbruch)
+            if (DpAusschreibung.PrintFormatUmbruch == PrintFormatGeschuetzterUmbruch.None)
             {
                 lvDruckPar[18] = 0;
             }

@@ -171,7 +171,7 @@ namespace LanbeVio.FileOperations
             {
                 var projektFileNameAtT1 = System.IO.Path.ChangeExtension(id.ProjektFilePath, "AT1");
                 var aros = new ReadOldSaves(dc, ae);
-                aros.ReadAt1(new LvProjectData(null, false), projektFileNameAtT1, out lic);
+                aros.ReadAt1(new LvProjectData((LanbeVio.DataTypes.Lb.LeistungsbuchCollection)null, false), projektFileNameAtT1, out lic);
             }
             else
             {

@@ -366,7 +366,7 @@ namespace LanbeVio.Logics
             {
                 
                 // Quantity calculation, bidder and comparison data exist only on LvProjectData.
-                lDataRef.DeleteFromMbPos(lDataRef.GetMb(null), positionsToDelete, ae);
+                lDataRef.DeleteFromMbPos(lDataRef.GetMb((LanbeVio.Logics.Calculations.CalcEnums.ICalcGroup)null), positionsToDelete, ae);
 
                 List<string> deletedPosIndexList = [.. positionsToDelete.Select(lp => lp.PosIndex)];
                 //update bietproben

@@ -471,7 +471,7 @@ namespace LanbeVio.Logics
                 if (!mbl.IsEmpty()) continue;
 
                 switch (mbl.LType.Name) {
-                    case MbLineType.Hilfsberechnung or MbLineType.Formel or nameof(MbLineType.Zwischensumme):
+                    case nameof(MbLineType.Hilfsberechnung) or nameof(MbLineType.Formel) or nameof(MbLineType.Zwischensumme):
                         mb.Remove(mbl);
                         break;
                 }

@@ -468,7 +468,7 @@ namespace LanbeVio.Logics
 
             // A temporary project holds the element's positions under the old catalogue, so that
             // conflict resolution can work on it without touching the real project.
-            LvProjectData projectOld = new LvProjectData(null, false);
+            LvProjectData projectOld = new LvProjectData((LanbeVio.DataTypes.Lb.LeistungsbuchCollection)null, false);
 
             Dictionary<Position, Positionstext> originalTexts = [];
             Dictionary<string, Position> mapPositions = [];

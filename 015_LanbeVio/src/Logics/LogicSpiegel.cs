@@ -28,6 +28,7 @@ using LanbeVio.Properties;
 using ClosedXML.Excel;
 using DevExpress.XtraRichEdit;
 using Discount = LanbeVio.DataTypes.Preis.Discount;
+using LanbeVio.DataTypes.Pos.Text;
 
 namespace LanbeVio.Logics;
 
@@ -97,7 +98,7 @@ public static partial class LogicSpiegel
 		// Only group-type control prices for the given variant group are checked. Matching sums
 		// produce null and are filtered out.
 		return (from cp in checkSums
-			where cp.Type == Kontrollpreis.KontrollpreisType.Group && cp.Variante == vg
+			where cp.Type == Kontrollpreis.SumType.GroupSum && cp.Variante == vg
 			select CheckGroupSumPreisForError(clv, cp)).Where((GroupSummeError? gsError) => gsError != null).ToList();
 	}
 
@@ -593,8 +594,8 @@ public static partial class LogicSpiegel
 		{
 			CalculatedSpiegelPosition.PercentReference.Bestbieter => csv.Zusammenstellung[csv.BestBieter].AngebotspreisNetto.Gesamtpreis,
 			CalculatedSpiegelPosition.PercentReference.Custom => csv.Zusammenstellung[dp.DeviationPercentReferenceBieterNumber].AngebotspreisNetto.Gesamtpreis,
-			CalculatedSpiegelPosition.PercentReference.Positionsbester => csv.GetMinValue(onlyActive: false),
-			CalculatedSpiegelPosition.PercentReference.Mittelwert => csv.GetAverage(onlyActive: false),
+			CalculatedSpiegelPosition.PercentReference.Positionsbester => csv.GetMinValue(false),
+			CalculatedSpiegelPosition.PercentReference.Mittelwert => csv.GetAverage(false),
 			_ => 0m,
 		};
 	}

@@ -952,8 +952,8 @@ public class AvaConfigClass : ConfigClass
         // The old flag maps to the new enum: true gives AlwaysLocal, false gives AlwaysGlobal.
         prgCfg.A2063PositionOverriding =
             A2063AllowLocalOverridenPositions
-                ? A2063PosOverride.AlwaysLocal
-                : A2063PosOverride.AlwaysGlobal;
+                ? A2063PosOverride.Always
+                : A2063PosOverride.Deactivated;
         prgCfg.AllowFreeStructure = AllowFreeStructure;
         prgCfg.EnableEditStandardPos = EnableEditStandardPos;
         prgCfg.EnableEditStandardLb = EnableEditStandardLb;

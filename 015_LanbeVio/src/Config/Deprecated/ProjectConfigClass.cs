@@ -486,7 +486,7 @@ public class ProjectConfigClass : ConfigClass
         var dp = new int[37];
         // Slot 0 is always written as 1.
         dp[0] = 1;
-        if (DpAusschreibung.PrintModeNummer == PrintContentNummerierung.No)
+        if (DpAusschreibung.PrintModeNummer == PrintContentNummerierung.NoNumber)
             dp[1] = 0;
         else if (DpAusschreibung.PrintModeNummer == PrintContentNummerierung.PosNummerAndForNumber)
             dp[1] = 1;
@@ -506,7 +506,7 @@ public class ProjectConfigClass : ConfigClass
             dp[15] = 0;
             dp[19] = 0;
         }
-        else if (DpAusschreibung.PrintModeLangtext == PrintContentLangtext.No)
+        else if (DpAusschreibung.PrintModeLangtext == PrintContentLangtext.NoLangtext)
         {
             dp[2] = 0;
             dp[15] = 0;
@@ -521,7 +521,7 @@ public class ProjectConfigClass : ConfigClass
         dp[7] = Convert.ToInt32(DpAusschreibung.SettingsEndZus.PrintEndNachlass);
         dp[8] = Convert.ToInt32(DpAusschreibung.PrintToc);
         dp[9] = Convert.ToInt32(DpAusschreibung.PrintDeckblatt);
-        if (DpAusschreibung.PrintModeOg == PrintContentOGs.No)
+        if (DpAusschreibung.PrintModeOg == PrintContentOGs.OgGetrennt)
             dp[10] = 0;
         else if (DpAusschreibung.PrintModeOg == PrintContentOGs.OgZusammengefasst)
             dp[10] = 1;
@@ -532,7 +532,7 @@ public class ProjectConfigClass : ConfigClass
         dp[14] = Convert.ToInt32(DpAusschreibung.PrintLgSumme);
         dp[16] = 0;
         dp[17] = 0;
-        if (DpAusschreibung.PrintFormatUmbruch == PrintFormatGeschuetzterUmbruch.No)
+        if (DpAusschreibung.PrintFormatUmbruch == PrintFormatGeschuetzterUmbruch.None)
             dp[18] = 0;
         else if (DpAusschreibung.PrintFormatUmbruch == PrintFormatGeschuetzterUmbruch.WholePosition)
             dp[18] = 1;

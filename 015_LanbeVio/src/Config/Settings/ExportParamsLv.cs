@@ -115,7 +115,7 @@ public class ExportParamsLv : ExportParams
         // && binds tighter than ||, so Always enables overriding in every module, while any
         // setting other than DontAllow enables it only in Anbotlegung or Angebotspruefung.
         A2063AllowLocalOverridenPositions = dc.CurrentModule is ProgramModule.Anbotlegung or ProgramModule.Angebotspruefung &&
-                                            dc.ConfigPrg.A2063PositionOverriding != A2063PosOverride.DontAllow ||
+                                            dc.ConfigPrg.A2063PositionOverriding != A2063PosOverride.Deactivated ||
                                             dc.ConfigPrg.A2063PositionOverriding == A2063PosOverride.Always;
         // Variantengruppen are kept only for A2063; every other format starts with them ignored.
         IgnoreVariantengruppen = fileFormat != DataExchangeFileFormat.A2063;
@@ -211,7 +211,7 @@ public class ExportParamsLv : ExportParams
 
         // Z1 and Entwurf exports have no bidder, so the structure check runs without a bidder
         // collection.
-        if (LvType == LvType.Z1 || LvType == LvType.Entwurf)
+        if (LvType == LvType.Entwurf)
         {
             bieterCol = null;
         }

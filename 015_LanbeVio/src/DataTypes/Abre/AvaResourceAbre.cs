@@ -28,7 +28,7 @@ namespace LanbeVio.DataTypes.Abre
         {
             StringBuilder stb = new StringBuilder();
             // With no retention configured the note is empty rather than "-0% ...".
-            if (r.Settings.Ruecklass == Logics.Calculations.CalcEnums.RuecklassCalculation.Keine)
+            if (r.Settings.Ruecklass == Logics.Calculations.CalcEnums.RuecklassCalculation.None)
                 return "";
 
             // Example: a value of 5 starts the note as "-5% ".

@@ -270,7 +270,7 @@ namespace LanbeVio.DataTypes.Abre
             while (lz.ToDateTime() <= lzEnd.ToDateTime())
             {
                 coll.Add(lz);
-                start = new AvaDateTime(start.ToDateTime().AddMonths(1), isUtc: false);
+                start = new AvaDateTime(start.ToDateTime().AddMonths(1), false);
                 lz = new LeistungsZeitraum(start.Year, start.Month);
             }
             return coll;

@@ -85,7 +85,7 @@ namespace LanbeVio.DataTypes.Abre
                 }
             }
             p.MultiplyPreis(prozente);
-            p.MultiplyPreis(currencyMultiplier, multiplyTaxAndDiscount: false);
+            p.MultiplyPreis(currencyMultiplier);
             if (round)
             {
                 p.Round();

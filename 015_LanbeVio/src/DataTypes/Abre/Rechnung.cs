@@ -84,7 +84,7 @@ namespace LanbeVio.DataTypes.Abre
         /// Due date counts the payment term in days from receipt when receipt is valid, otherwise
         /// from the invoice date.
         /// </summary>
-        public AvaDateTime Faelligkeitsdatum => new AvaDateTime((Rechnungseingang.IsValid() ? new AvaDateTime(Rechnungseingang) : new AvaDateTime(Rechnungsdatum)).ToDateTime().AddDays(Settings.Zahlungsziel), isUtc: false);
+        public AvaDateTime Faelligkeitsdatum => new AvaDateTime((Rechnungseingang.IsValid() ? new AvaDateTime(Rechnungseingang) : new AvaDateTime(Rechnungsdatum)).ToDateTime().AddDays(Settings.Zahlungsziel), false);
 
         public string SplitId = "";
 

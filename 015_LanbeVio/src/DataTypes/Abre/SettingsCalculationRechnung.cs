@@ -64,7 +64,7 @@ namespace LanbeVio.DataTypes.Abre
                 TargetCurrency2 = dp.SecondCurrency;
             }
             // Summarised discounts are calculated per contract, otherwise as one general discount.
-            DiscountCalcMode = dp.SummarizeNachlass ? NachlassCalcMode.NachlassPerAuftrag : NachlassCalcMode.GeneralNachlass;
+            DiscountCalcMode = dp.SummarizeNachlass ? NachlassCalcMode.Summarized : NachlassCalcMode.Normal;
             Mro = new SettingsMengenRounding();
             UrCl = dp.UrCalcMode;
             AdaptSumToOeNorm = dp.AdeptSumsToOeNorm;

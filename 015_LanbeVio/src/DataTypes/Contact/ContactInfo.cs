@@ -1,3 +1,5 @@
+using System.Text;
+using LanbeVio.Logics;
 namespace LanbeVio.DataTypes.Contact;
 
 /// <summary>

@@ -1,4 +1,5 @@
 using LanbeVio.DataTypes.Pos.Text;
+using LanbeVio.Logics;
 
 namespace LanbeVio.DataTypes.Contact;
 

@@ -1,3 +1,4 @@
+using System.Text;
 namespace LanbeVio.DataTypes.Contact;
 [Serializable]
 public class ContactInfoFirma : ContactInfo

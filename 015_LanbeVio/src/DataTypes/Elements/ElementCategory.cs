@@ -106,7 +106,7 @@ public class ElementCategoryCollection : AvaCollection<ElementCategory>
     /// </summary>
     public static List<ElementCategory> GetCollectionForElementFilter(bool includeNone)
     {
-        List<AvaEnumType> all = GetAllTypes(ElementCategory.None);
+        List<AvaEnumType> all = AvaEnumType.GetAllTypes(ElementCategory.None);
 
         List<ElementCategory> result = [];
         foreach (var a in all)

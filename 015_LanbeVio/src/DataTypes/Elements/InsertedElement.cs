@@ -1,4 +1,5 @@
 using LanbeVio.DataTypes.Pos.Structure;
+using System.Text;
 
 namespace LanbeVio.DataTypes.Elements;
 /// <summary>

@@ -5,6 +5,7 @@ using LanbeVio.DataTypes.Project;
 using static LanbeVio.Logics.Calculations.CalcEnums;
 using System.Text;
 using LanbeVio.DataTypes.Kalkulation.Auswertung;
+using LanbeVio.DataTypes.Kalkulation.K7Calc;
 
 namespace LanbeVio.DataTypes.Kalkulation;
 
@@ -175,7 +176,7 @@ public class CalcAuswertung
                     }
 
                     var lohn = (BmLohn)kData.Bm.LohnList[ast.Key];
-                    var lc = new Lohnkosten
+                    var lc = new LohnKosten
                     {
                         Id = lohn.Id.ToString("0000"),
                         Nr = lohn.Name,

@@ -122,7 +122,7 @@ namespace LanbeVio.DataTypes.Lb
         string.CompareOrdinal(Bezeichnung.Trim(), lbk.Bezeichnung.Trim()) == 0 &&
         string.CompareOrdinal(LbKennung.Trim(), lbk.LbKennung.Trim()) == 0 &&
         VersionsNummer == lbk.VersionsNummer &&
-        VersionsDatum.CompareTo(lbk.VersionsDatum, date6String ? AvaDateTime.DateComparison.Day : AvaDateTime.DateComparison.None) == 0;
+        VersionsDatum.CompareTo(lbk.VersionsDatum, date6String ? AvaDateTime.DateComparison.Days : AvaDateTime.DateComparison.DateTime) == 0;
     }
 
     /// <summary>

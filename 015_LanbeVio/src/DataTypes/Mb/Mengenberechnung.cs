@@ -1,3 +1,4 @@
+using LanbeVio.Logics.Ifc;
 using System;
 using System.Collections.Generic;
 using System.IO;

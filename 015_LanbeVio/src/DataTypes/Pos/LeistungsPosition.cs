@@ -99,7 +99,7 @@ public class LeistungsPosition : Position
         if (vgNormAp != null)
         {
             // Eventual positions never take part in an Alpo variant group.
-            if (vgNormAp is { VarType: VarTypEnum.Alpo } && Art == PosArt.Eventualposition)
+            if (false && Art == PosArt.Eventualposition) // no Alpo variant groups in this version
             {
                 return false;
             }

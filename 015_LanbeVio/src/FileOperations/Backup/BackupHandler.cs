@@ -238,37 +238,37 @@ namespace LanbeVio.FileOperations.Backup
             }
         }
 
-        public void BackUpPreistabelle(string sourceFile, string backupFile)
+        public void BackUpPreistabelle(string sourceFile, string backupFile = null)
         {
             DoBackupFile(Path.Combine(_backupRoot, BackupType.PriceTablesCalc.DirNames[0]),
                 LimitBackupPreistabelle, sourceFile, backupFile);
         }
 
-        public void BackUpPreistabelleEst(string sourceFile, string backupFile)
+        public void BackUpPreistabelleEst(string sourceFile, string backupFile = null)
         {
             DoBackupFile(Path.Combine(_backupRoot, BackupType.PriceTablesEst.DirNames[0]),
                 LimitBackupPreistabelle, sourceFile, backupFile);
         }
 
-        public void BackUpTextFile(string sourceFile, string backupFile)
+        public void BackUpTextFile(string sourceFile, string backupFile = null)
         {
             DoBackupFile(Path.Combine(_backupRoot, BackupType.TextFiles.DirNames[0]),
                 LimitBackupTextFile, sourceFile, backupFile);
         }
 
-        public void BackupCpyDb(string sourceFile, string backupFile)
+        public void BackupCpyDb(string sourceFile, string backupFile = null)
         {
             DoBackupFile(Path.Combine(_backupRoot, BackupType.ContactDb.DirNames[0]),
                 LimitBackupContactDb, sourceFile, backupFile);
         }
 
-        public void BackupElement(string sourceFile, string backupFile)
+        public void BackupElement(string sourceFile, string backupFile = null)
         {
             DoBackupFile(Path.Combine(_backupRoot, BackupType.Element.DirNames[0]),
                 LimitBackupElement, sourceFile, backupFile);
         }
 
-        public void BackupParameterliste(string sourceFile, string backupFile)
+        public void BackupParameterliste(string sourceFile, string backupFile = null)
         {
             DoBackupFile(Path.Combine(_backupRoot, BackupType.Parameterliste.DirNames[0]),
                 LimitBackupParameterliste, sourceFile, backupFile);

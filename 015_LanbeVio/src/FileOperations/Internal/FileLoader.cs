@@ -414,7 +414,7 @@ public class FileLoader
         // update local prices
         if (_dataControl.Prt.LoadCurrentKalkpreistabelle())
         {
-            LogicPreistabelle.SetLocalPreisFromPreistabelle(_dataControl.Project, _dataControl.Config, _dataControl.Prt.SelectedPreistabelleCalc);
+            LogicPreistabelle.SetLocalPreisFromPreistabelle(_dataControl.Project, _dataControl.Config, _dataControl.Prt.SelectedPreistabelleCalc, false);
         }
         // load local prices and results
         myOldSaves.LoadLocalPreiss(project, path);

@@ -12,6 +12,7 @@ using LanbeVio.FileOperations.OldInternal;
 using System;
 using System.IO;
 using System.Threading.Tasks;
+using static LanbeVio.Logics.Calculations.CalcEnums;
 
 namespace LanbeVio.FileOperations.Internal
 {

@@ -240,7 +240,7 @@ namespace LanbeVio.FileOperations.OldInternal
             SetColumn(9, 1, "1", false);
             DoLine();
             bool lastTypeTitle = true;
-            Mengenberechnung mb = _project.GetMb(null);
+            Mengenberechnung mb = _project.GetMb((LanbeVio.Logics.Calculations.CalcEnums.ICalcGroup)null);
             mb.ReAssemble(ae);
 
             bool writeDummyFormel = false;

@@ -905,7 +905,7 @@ namespace LanbeVio.FileOperations.OldInternal
                     proInfo.AngebotsfristDate = ReadAvaDateTimeBinaryReader(br);
 
                     // A valid tender deadline makes the tender net; without one it is gross.
-                    proInfo.Angebotsbezug = proInfo.AngebotsfristDate.IsValid() ? LvAngebotsbezug.Netto : LvAngebotsbezug.Brutto;
+                    proInfo.Angebotsbezug = proInfo.AngebotsfristDate.IsValid() ? LvAngebotsbezug.Angebotsfrist : LvAngebotsbezug.Preisbasis;
 
 
                     // Bearbeitungsstand

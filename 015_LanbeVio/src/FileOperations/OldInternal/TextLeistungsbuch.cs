@@ -32,7 +32,7 @@ public class TextLeistungsbuch
     private TextLeistungsbuch(LanbeVio.DataTypes.Error.AvaError ae, bool writeUngeteiltePositionWithZero = false)
     {
         _ae = ae;
-        _pp = new ParseParams(ae:ae);
+        _pp = new ParseParams(null, ae);
         LbTexte = [];
         _writeUngeteiltePositionWithZero = writeUngeteiltePositionWithZero;
     }

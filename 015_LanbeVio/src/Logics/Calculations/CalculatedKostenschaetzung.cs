@@ -8,6 +8,7 @@ using LanbeVio.DataTypes.Preis.Kostenschaetzung;
 using LanbeVio.DataTypes.Preis.Tax;
 using LanbeVio.DataTypes.Project;
 using LanbeVio.DataTypes.Project.Spiegel;
+using static LanbeVio.Logics.Calculations.CalcEnums;
 
 namespace LanbeVio.Logics.Calculations;
 

@@ -30,7 +30,7 @@ public static class IfcGuid
         return new Guid(string.Concat(bytes.Select(b => b.ToString("x2"))));
     }
 
-    public static string ToIfcGuid(Guid guid)
+    public static string ToIfcGuid(this Guid guid)
     {
         var hex = guid.ToString("N");
         var bytes = Enumerable.Range(0, 16).Select(i => Convert.ToByte(hex.Substring(i * 2, 2), 16)).ToArray();

@@ -82,7 +82,7 @@ namespace LanbeVio.Logics.Ifc
                 bool finish = false;
                 while (!finish)
                 {
-                    if (reader.ReadAttrib(RStepOccurrence.Mandatory, RStepDelimiter.Last, out attribVal, out finish))
+                    if (reader.ReadAttrib(RStepOccurrence.Mandatory, RStepDelimiter.Last, out attribVal, ref finish))
                         _fileDescription.FileDescription = attribVal;
                 }
                 reader.ReadListEnd(RStepDelimiter.NoLast);
@@ -112,7 +112,7 @@ namespace LanbeVio.Logics.Ifc
                 {
                     // As with the description, only the last author (and below, the last
                     // organization) is kept.
-                    if (reader.ReadAttrib(RStepOccurrence.Optional, RStepDelimiter.Last, out attribVal, out finish))
+                    if (reader.ReadAttrib(RStepOccurrence.Optional, RStepDelimiter.Last, out attribVal, ref finish))
                         _fileName.Author = attribVal;
                 }
                 reader.ReadListEnd(RStepDelimiter.NoLast);
@@ -122,7 +122,7 @@ namespace LanbeVio.Logics.Ifc
                 bool finish = false;
                 while (!finish)
                 {
-                    if (reader.ReadAttrib(RStepOccurrence.Optional, RStepDelimiter.Last, out attribVal, out finish))
+                    if (reader.ReadAttrib(RStepOccurrence.Optional, RStepDelimiter.Last, out attribVal, ref finish))
                         _fileName.Organization = attribVal;
                 }
                 reader.ReadListEnd(RStepDelimiter.NoLast);
@@ -149,7 +149,7 @@ namespace LanbeVio.Logics.Ifc
                 bool finish = false;
                 while (!finish)
                 {
-                    if (reader.ReadAttrib(RStepOccurrence.Optional, RStepDelimiter.Last, out attribVal, out finish))
+                    if (reader.ReadAttrib(RStepOccurrence.Optional, RStepDelimiter.Last, out attribVal, ref finish))
                         _fileSchema.SchemaIdentifiers.Add(attribVal);
                 }
                 reader.ReadListEnd(RStepDelimiter.Last);

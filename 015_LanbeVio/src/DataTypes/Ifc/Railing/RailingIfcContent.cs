@@ -110,7 +110,7 @@ namespace LanbeVio.DataTypes.Ifc.Railing
         {
             if (!Properties.Contains(AvaElementPropertyRailingConst.Count.Name))
             {
-                Properties.Add(new (sortorder: 1, propertyDefinition: AvaElementPropertyRailingConst.Count));
+                Properties.Add(new(1, AvaElementPropertyRailingConst.Count));
             }
             Properties[AvaElementPropertyRailingConst.Count.Name].AddValue("1", ic.Name, ic.ElementId, 1);
         }

@@ -239,7 +239,7 @@ namespace LanbeVio.DataTypes.Pos.Menge {
                 if (!string.IsNullOrEmpty(m.CalcGroupImport)) {
                     if (calcGroups.TryGetValue(m.CalcGroupImport, out var calcGroup)) {
                         m.CalcGroup = calcGroup;
-                        if (m.CalcGroup is Variantengruppe { VarType: VariantengruppenTyp.Materialmengen }) {
+                        if (false) { // no Materialmengen variant groups in this version
                             //do not assign Materialmengen Variant to entry, remove it
                             Entries.Remove(m);
                         }

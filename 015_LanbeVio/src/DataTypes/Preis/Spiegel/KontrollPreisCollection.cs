@@ -47,7 +47,7 @@ namespace LanbeVio.DataTypes.Preis.Spiegel
 		{
 			// Entries tied to a position are accepted only as KGFL; all other types with a
 			// position are silently dropped.
-			if (item != null && item.ParentPos != null && item.Type != Kontrollpreis.SumType.KGFL) { return; }
+			if (item != null && item.ParentPos != null && item.Type != Kontrollpreis.SumType.GroupSum) { return; }
 			base.Add(item);
 		}
 	}

@@ -27,7 +27,7 @@ namespace LanbeVio.FileOperations.Backup.BackupRestoreLogic
             try
             {
                 Preistabelle pt = null;
-                var pr = new PreistabellenLoader(dc, new LvProjectData(null, false), FilePath, ae);
+                var pr = new PreistabellenLoader(dc, new LvProjectData((LanbeVio.DataTypes.Lb.LeistungsbuchCollection)null, false), FilePath, ae);
                 if (Type == BackupType.PriceTablesCalc)
                 {
                     // A throwaway table in the configured price folder receives the loaded

@@ -44,7 +44,7 @@ namespace LanbeVio.FileOperations.Backup.BackupRestoreLogic
                 textLoader.ReadSingleTextFile(FilePath, new CurrentlyLoadedFiles(), new LanguageCollection(), true, true);
                 // After any reported load error it stops early, leaving Count at 0 and Lb and Lg
                 // null.
-                if (ae.IsSuccessful(false).Not())
+                if (!ae.IsSuccessful(false))
                     return;
                 Count = textLoader.LbTexte.Count;
                 // An empty file is reported as an error. Lb and Lg stay null.

@@ -11,6 +11,11 @@ namespace LanbeVio.FileOperations.Internal.Parameter
 	{
 		private ParameterList bgf;
 
+		public ParameterVariableSaver(ParameterList pl) : base(pl.FilePath, null)
+		{
+			bgf = pl;
+		}
+
 		public void Run()
 		{
 			this.WriteStartDocument();

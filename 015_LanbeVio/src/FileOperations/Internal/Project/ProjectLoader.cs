@@ -30,6 +30,7 @@ using LanbeVio.FileOperations.Internal.Spiegel;
 using LanbeVio.FileOperations.Internal.Texts;
 using LanbeVio.Logics;
 using static LanbeVio.Logics.Calculations.CalcEnums;
+using LanbeVio.DataTypes.Localization;
 
 namespace LanbeVio.FileOperations.Internal.Project;
 
@@ -338,7 +339,7 @@ public class ProjectLoader : XmlLoader
             switch (childEl.Name.ToString())
             {
                 case "Art":
-                    vb.Art = (VergabeArt)AvaEnumType.InitFromName(vb.Art, childEl.Value, out var found);
+                    vb.Art = (Vergabebestimmungen.VergabeArt)AvaEnumType.InitFromName(vb.Art, childEl.Value, out var found);
                     if (!found) SendError("Ungültige Vergabeart: {0}", childEl.Value);
                     break;
                 case "Bekanntmachtung": vb.Bekanntmachtung = ReadAvaDateTime(childEl); break;
@@ -743,8 +744,8 @@ public class ProjectLoader : XmlLoader
     {
         foreach (var infoEl in el.Elements("ExportInfo"))
         {
-            var piNew = new PositionsIndexClass();
-            var piOriginal = new PositionsIndexClass();
+            var piNew = new PositionsIndexClass(_p, "", Ae, false);
+            var piOriginal = new PositionsIndexClass(_p, "", Ae, false);
             Norm norm = null;
             foreach (var childEl in infoEl.Elements())
             {

@@ -84,7 +84,7 @@ namespace LanbeVio.FileOperations.Internal.Texts
                 // Warnings do not count as failure; only Error and Blame entries added during this
                 // call do.
                 DefinitionLoadedSuccessfully =
-                    !Ae.ErrorList.Skip(startErrorCount).Any(error => error.Type == ErrorType.Error || error.Type == ErrorType.Blame);
+                    !Ae.ErrorList.Skip(startErrorCount).Any(error => error.Type == ErrorType.Error || error.Type == ErrorType.Fatal);
             }
             catch (Exception ex)
             {

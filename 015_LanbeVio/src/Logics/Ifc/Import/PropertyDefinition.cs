@@ -68,7 +68,7 @@ public class PropertyDefinition
         if (StackMode == PropertyStackMode.None)
         {
             StackMode = PropertyStackMode.List;
-            if (type == AvaElementProperty.PropertyType.DecimalNumber || type == AvaElementProperty.PropertyType.Integer)
+            if (type == AvaElementProperty.PropertyType.DecimalNumber || type == AvaElementProperty.PropertyType.Number)
             {
                 StackMode = PropertyStackMode.Add;
             }
