@@ -51,3 +51,25 @@ namespace System.IO
         }
     }
 }
+
+namespace System.Collections.Generic
+{
+    /// <summary>Compares objects by reference (net48 has this class only inside its own assembly).</summary>
+    internal sealed class ReferenceEqualityComparer : IEqualityComparer<object>
+    {
+        public static ReferenceEqualityComparer Instance { get; } = new();
+
+        private ReferenceEqualityComparer()
+        {
+        }
+
+        public new bool Equals(object x, object y) => ReferenceEquals(x, y);
+
+        // the framework's identity hash (RuntimeHelpers.GetHashCode of mscorlib, which a compat
+        // class of the same name would hide)
+        private static readonly Func<object, int> IdentityHash = (Func<object, int>)Delegate.CreateDelegate(typeof(Func<object, int>),
+            typeof(object).Assembly.GetType("System.Runtime.CompilerServices.RuntimeHelpers").GetMethod("GetHashCode", [typeof(object)]));
+
+        public int GetHashCode(object obj) => obj is null ? 0 : IdentityHash(obj);
+    }
+}

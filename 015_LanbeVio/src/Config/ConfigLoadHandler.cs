@@ -150,7 +150,7 @@ namespace LanbeVio.Config {
 
                     // if an old SYDANIX.ini file exists and is newer than the system config -> use paths from that file
                     if (File.Exists(iniFilePath) && !_dataControl.ConfigSys.IgnoreOldIni && new FileInfo(iniFilePath).LastWriteTimeUtc.CompareTo(new FileInfo(systemCfgFilePath).LastWriteTimeUtc) > 0 && string.IsNullOrEmpty(_dataControl.ConfigSys.SelectedUserPathProfile)) 
-                        _dataControl.ConfigSys.InitializePathsFromSydanixIni(iniFilePath, _avaError);
+                        _dataControl.ConfigSys.InitializePathsFromAbisIni(iniFilePath, _avaError);
 
                     // Success leaves early; every failure path falls through to initialising a
                     // fresh config from the nearest old ini file.

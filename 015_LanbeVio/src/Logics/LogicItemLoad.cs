@@ -787,7 +787,7 @@ namespace LanbeVio.Logics
 
             foreach (LgUlgGroupData lgGroup in lgGroupsForProject)
             {
-                TextIndexClass ti = new(lb, lgGroup.Leistungsgruppe, lgGroup.Unterleistungsgruppe);
+                TextIndexClass ti = new(lb, lgGroup.Leistungsgruppe, lgGroup.Unterleistungsgruppe, PosHerkunft.Standard);
                 // Project extra texts override the keyword of their group.
                 if (lvm is AbreProjectData && lvm.Zusatzpositionen.Contains(ti.TextIndex))
                 {

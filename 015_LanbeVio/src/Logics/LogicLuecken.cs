@@ -187,7 +187,7 @@ namespace LanbeVio.Logics
             }
 
             //POSL
-            List<Positionsluecke> positionslueckenList = LogicPos.CreatePositionslueckenThroughLangtext((string)ptc.Langtext);
+            List<Positionsluecke> positionslueckenList = LogicPos.CreatePositionslueckenThroughLangtext((string)ptc.Langtext).ToList();
             foreach (Positionsluecke item in positionslueckenList)
             {
                 lp.Data.Add(new(item.TypeNum, item.ParIndex, (LargeString)"", null, false));

@@ -376,7 +376,7 @@ public static partial class LogicProject
 			// nonzero.
 			if (p.ContentId != 0)
 			{
-				if (allPos.Any(p1 => p.Text.Text != p1.Text.Text))
+				if (allPos.Any(p1 => p.Stichwort != p1.Stichwort))
 				{
 					ae.OnError(GetOgUnitedErrorHeader(selectedHg), ErrorType.Fatal, Resources.LogicProject_ValidatePosTextDifferent, p.PrintPrefix(true, "Z"));
 				}

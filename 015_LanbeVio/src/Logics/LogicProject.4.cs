@@ -238,7 +238,7 @@ namespace LanbeVio.Logics
 
         public static void UpdatePositionstextInProject(DataControl dc, ILvManagement lvm, Positionstext pt, AvaError ae)
         {
-            foreach (Position? pos in new PositionCollection(lvm.Positions.Where(dct => dct.Langtext.TextIndex.BelongsTo(pt.TextIndex)).ToList()))
+            foreach (Position? pos in new PositionCollection(lvm.Positions.Where(dct => dct.TextIndex == pt.TextIndex).ToList()))
             {
                 pos.UpdatePositionPerPositionstext(dc.Ptm.GetPositionstext(lvm, pos, ae, true), pos.ContentId);
             }

@@ -47,7 +47,7 @@ namespace LanbeVio.Logics
 			lvm.LocalLBs.Remove(oldLb);
 
 			//### 2. Projektzusatz: To make things nice and speedy, they are first put into a separate list
-			foreach (var zusatzPt in lvm.Zusatzpositionen.ToList().Where(pt => pt.Leistungsbuch == oldLb && pt.Position != null))
+			foreach (var zusatzPt in lvm.Zusatzpositionen.ToList().Where(pt => pt.Leistungsbuch == oldLb && pt.TextIndex != null))
 			{
 				var checkPos = new TextIndexClass(zusatzPt) { Leistungsbuch = newLb };
 				// Handle positions which should be in new LB and are already existing there
@@ -63,7 +63,7 @@ namespace LanbeVio.Logics
 				// stays on the old catalogue.
 				if (lvm.Zusatzpositionen.Contains(checkPos) && !zusatzPt.IsEqual(lvm.Zusatzpositionen[checkPos.TextIndex]))
 				{
-					foreach (var positionConflicting in lvm.Positions.Where(pos => pos.Position != null && pos.Position.Equals(zusatzPt.Position)))
+					foreach (var positionConflicting in lvm.Positions.Where(pos => pos.TextIndex != null && pos.TextIndex == zusatzPt.TextIndex))
 					{
 						result.Add(new LbChangeConflict(positionConflicting, LbChangeConflict.ConflictType.ZusatzPosAlreadyExisting));
 					}

@@ -227,7 +227,7 @@ namespace LanbeVio.Logics
             var allowdPositions = 20;
             // Demo licences keep at most 20 positions. Example: with 35 positions only the first
             // 20 are looked at, and the result can be shorter.
-            if (p.Positions.Count > allowdPositions && lizMode == LizenzMode.Demo)
+            if (p.Positions.Count > allowdPositions && lizMode == LanbeVio.Licensing.AccessControlClass.LizenzMode.Demo)
             {
                 // only take first 20 positions
                 var tmp = p.Positions.Take(allowdPositions).ToList();

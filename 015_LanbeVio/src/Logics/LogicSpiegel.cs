@@ -525,6 +525,30 @@ public static partial class LogicSpiegel
 		return SetChart(width, height, border, preis, csv.GetMaxValue(true), csv.GetMinValue(true), csv.GetAverage(true), GetColorForBarChart(preis, GetRefValue(csv, dp), dp));
 	}
 
+	/// <summary>
+	/// The bar of one price between the lowest and the highest price: a grey line from minimum to
+	/// maximum, a mark at the average and the price as a bar in <paramref name="color"/>.
+	/// </summary>
+	public static Image SetChart(int width, int height, bool border, decimal preis, decimal max, decimal min, decimal avg, Color color)
+	{
+		var bmp = new Bitmap(Math.Max(1, width), Math.Max(1, height));
+		using var g = Graphics.FromImage(bmp);
+		g.Clear(Color.White);
+		var top = max <= 0 ? 1m : max;
+		float X(decimal v) => (float)(Math.Max(0m, Math.Min(v, top)) / top) * (width - 3) + 1;
+		var mid = height / 2f;
+		using (var range = new Pen(Color.Gray, 1))
+			g.DrawLine(range, X(min), mid, X(max), mid);
+		using (var bar = new SolidBrush(color))
+			g.FillRectangle(bar, 1, height / 4f, Math.Max(1f, X(preis) - 1), height / 2f);
+		using (var mark = new Pen(Color.Black, 1))
+			g.DrawLine(mark, X(avg), 1, X(avg), height - 2);
+		if (border)
+			using (var frame = new Pen(Color.DarkGray, 1))
+				g.DrawRectangle(frame, 0, 0, width - 1, height - 1);
+		return bmp;
+	}
+
 	private static Color GetColorForBarChart(decimal value, decimal refValue, DruckParamsPositionSpiegel dp)
 	{
 		decimal num = 0m;

@@ -326,7 +326,7 @@ namespace LanbeVio.Logics
                 // The catalog's info file is checked for write access up front, so a catalog save
                 // fails before any change is made rather than partway through.
                 string path = System.IO.Path.Combine(ptNew.Leistungsbuch.Path, "_" + ptNew.Leistungsbuch.Nummer + ".LBInfo");
-                ResourceAccessResult rar = ResourceAccess.Shared.Check(path,
+                var rar = ResourceAccess.Shared.Check(path,
                     ResourceOperation.Modify, false, true);
                 rar.Failure?.Report(ae);
             }

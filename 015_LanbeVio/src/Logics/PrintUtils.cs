@@ -213,7 +213,7 @@ namespace LanbeVio.Logics
         {
             // Points go through whole document units to hundredths of a millimeter, then integer
             // division by 10 gives tenths of a millimeter, truncated at each step.
-            return DevExpress.Office.Utils.Units.DocumentsToHundredthsOfMillimeter((int)DevExpress.Office.Utils.Units.PointsToDocumentsF((float)pts)) / 10;
+            return (int)(DevExpress.Office.Utils.Units.DocumentsToHundredthsOfMillimeter((int)DevExpress.Office.Utils.Units.PointsToDocumentsF((float)pts)) / 10);
         }
     }
 }

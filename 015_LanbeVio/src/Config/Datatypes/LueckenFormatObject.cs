@@ -153,7 +153,7 @@ public class LueckenFormatObject
         {
             // Returns a new object rather than changing lfo; the gap type always comes from lfo,
             // because the dialog only edits the display values.
-            return new LueckenFormatObject(LueckenType.None.InitFromName(lfo.LType, out _), formLuecken.LReplacer,
+            return new LueckenFormatObject((LueckenType)LueckenType.None.InitFromName(lfo.LType, out _), formLuecken.LReplacer,
                 formLuecken.DisplayBackColor, formLuecken.DisplayBold, formLuecken.DisplayItalic,
                 formLuecken.DisplayUnderline);
         }

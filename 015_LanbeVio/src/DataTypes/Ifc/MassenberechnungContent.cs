@@ -391,7 +391,7 @@ namespace LanbeVio.DataTypes.Ifc
         public MassenberechnungElement(MassenberechnungElement mbElement)
         {
             IfcEntity = mbElement.IfcEntity;
-            Content = mbElement.Content.ItemCopy();
+            Content = (IfcContentCollection)mbElement.Content.ItemCopy();
             UnitedContent = UnitedIfcContent.GetIfcContentConstructor(mbElement.Category);
             UnitedContent.Update(mbElement.UnitedContent);
             Reference = mbElement.Reference;
@@ -601,8 +601,8 @@ namespace LanbeVio.DataTypes.Ifc
             // Lists are copied so that later changes to the source do not affect this instance.
             ElementIds = [.. ic.ElementIds];
             SelectionElementIds = [.. ic.SelectionElementIds];
-            ProcessedFiles = ic.ProcessedFiles.ItemCopy();
-            Properties = ic.Properties.ItemCopy();
+            ProcessedFiles = (IfcProcessedFileCollection)ic.ProcessedFiles.ItemCopy();
+            Properties = (AvaElementPropertyCollection)ic.Properties.ItemCopy();
         }
 
         protected virtual void PopulateProperties(IfcContent ic)

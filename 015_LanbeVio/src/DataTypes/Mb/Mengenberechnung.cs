@@ -1,4 +1,3 @@
-using LanbeVio.Logics.Ifc;
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -1397,7 +1396,7 @@ public class Mengenberechnung : AvaCollection<MbLine> {
         public List<object> NewPositions; //[MblPos, MblPos, ...]
         public readonly Mengenberechnung Mb;
 
-        public InsertParams(Mengenberechnung mb, MbLineType lineType, int currentLine) {
+        public InsertParams(Mengenberechnung mb = null, MbLineType lineType = null, int currentLine = 0) {
             // With no calculation, every insert option stays false.
             if (mb == null) {
                 return;

@@ -544,7 +544,7 @@ public sealed class PositionCollection : AvaCollection<Position>
             {
                 // Measured without spacing, unlike the start value, so the two widths come from
                 // different measurements.
-                int l = PrintUtils.GetStringLengthDisplayNoSpacing(pos.Einheit.ToString(ehAntiSuperscript), f);
+                int l = PrintUtils.GetStringLengthDisplayNoSpacing(EinheitClass.ToString(pos.Einheit, ehAntiSuperscript), f);
                 if (l > maxLength)
                 {
                     maxLength = l;

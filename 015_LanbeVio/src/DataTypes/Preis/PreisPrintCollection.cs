@@ -62,6 +62,18 @@ namespace LanbeVio.DataTypes.Preis
 		{
 		}
 
+		public PreisPrintLine(int id, string prefix, string text, decimal menge, PreisClass price, PreisClass gesamtPrice, bool printEinheitspreis, bool isSumLine)
+		{
+			Id = id;
+			Prefix = prefix;
+			Text = text;
+			Menge = menge;
+			Price = price;
+			GesamtPrice = gesamtPrice;
+			PrintEinheitspreis = printEinheitspreis;
+			IsSumLine = isSumLine;
+		}
+
 		/// <summary>
 		/// PrintEinheitspreis is not copied; the copy always starts with false. Prices are copied
 		/// into new objects.

@@ -63,5 +63,5 @@ public interface ILvManagement : IGroupSelector
     /// <summary>
     /// Called after a bulk change with the added positions and the deleted indexes.
     /// </summary>
-    void AfterChangePositionCollection(PositionCollection positionsToAdd, List<string> positionsToDelete);
+    void AfterChangePositionCollection(PositionCollection positionsToAdd, List<string> positionsToDelete = null);
 }

@@ -340,7 +340,7 @@ namespace LanbeVio.FileOperations.OldInternal
 
         public void ReadAt2(DataControl dc, LvProjectData project, string at2Path)
         {
-            TextPositionen txtPositionen = TextLeistungsbuch.ReadAt2(at2Path, Ae);
+            var txtPositionen = TextLeistungsbuch.ReadAt2(at2Path, Ae);
             foreach (Positionstext newTextpos in txtPositionen)
             {
                 project.Zusatzpositionen[newTextpos.TextIndex] = newTextpos;

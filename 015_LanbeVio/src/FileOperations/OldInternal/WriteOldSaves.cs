@@ -770,7 +770,7 @@ public class WriteOldSaves : OldFileHandling
                 }
             }
 
-            var lgPt = Dc.Ptm.GetPositionstext(_p, new TextIndexClass(lb, lg, ""), Ae);
+            var lgPt = Dc.Ptm.GetPositionstext(_p, new TextIndexClass(lb, lg, "", PosHerkunft.Standard), Ae);
             var lgBezeichnung = lgPt == null ? "" : lgPt.GetKurztext();
 
             if (transaction != null)

@@ -761,7 +761,7 @@ namespace LanbeVio.Logics.ExpressionHandler
                     if ((GetExprType(parameter) != ExprType.String))
                         ParameterTypeError (Parameter.Position, Parameter.Name, "String");
                     else
-                        Value = ParamEvaluator.Exists (parameter);
+                        Value = ParamEvaluator.Exists ((string)parameter);
                 }
                 return Value;
             }
@@ -797,7 +797,7 @@ namespace LanbeVio.Logics.ExpressionHandler
                     if ((GetExprType(parameter) != ExprType.String))
                         ParameterTypeError (Parameter.Position, Parameter.Name, "String");
                     else
-                        Value = ParamEvaluator.Exists (parameter);
+                        Value = ParamEvaluator.Exists ((string)parameter);
                 }
                 return Value;
             }

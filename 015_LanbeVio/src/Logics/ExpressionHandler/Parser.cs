@@ -403,7 +403,7 @@ namespace LanbeVio.Logics.ExpressionHandler
 
             Match(TokenType.RightParen);
 
-            node = new AST.Function(lookahead.position, lookahead.value, node);
+            node = new AST.Function(lookahead.position, (AST.ImplementedFunction)lookahead.value, node);
 
             return node;
         }

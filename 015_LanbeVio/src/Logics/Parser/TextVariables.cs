@@ -514,6 +514,8 @@ public class VariableCollection : AvaCollection<VariableItem>
 
 public class IRefItem
 {
+    public static implicit operator IRefItem(LanbeVio.DataTypes.Pos.Positionstext pt) => new(pt);
+
     public VariableItem Variable = null;
     public PositionData PosPrintIndex = null;
     public PositionsIndexClass PosIndex = null;

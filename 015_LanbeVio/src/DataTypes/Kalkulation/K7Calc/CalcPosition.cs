@@ -93,7 +93,7 @@ public class CalcPosition : IAvaCollectionItem
             }
 
             // A missing quantity yields 0.
-            return _posRef.Menge?.GetSum(_posRef.Einheit, new SettingsMengenRounding(), null, null, null, Pos.Menge.MType.None) ?? 0;
+            return _posRef.Menge?.GetSum(_posRef.Einheit, new SettingsMengenRounding(), (LanbeVio.Logics.Calculations.CalcEnums.ICalcGroup)null, null, null, Pos.Menge.MType.None) ?? 0;
         }
     }
 

@@ -28,7 +28,7 @@ public class NachlassCollection : AvaCollection<Nachlass>
 	/// </summary>
 	public void ClearEmptyEntries()
 	{
-		foreach (Nachlass n in ToList())
+		foreach (Nachlass n in this.ToList())
 		{
 			foreach (NachlassEntry ne in n.Entries.ToList())
 			{

@@ -30,7 +30,7 @@ namespace LanbeVio.DataTypes.Preis.Kostenschaetzung
 
         public override string Index => ParentPos == null ? string.Empty : ParentPos.Index;
 
-        public SchaetzErgebnisPreis() : this(null)
+        public SchaetzErgebnisPreis() : this((Position?)null)
         { }
         public SchaetzErgebnisPreis(Position? parentPos)
         {

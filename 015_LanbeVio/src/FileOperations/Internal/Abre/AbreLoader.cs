@@ -756,7 +756,8 @@ namespace LanbeVio.FileOperations.Internal.Abre
                 switch (childEl.Name.ToString())
                 {
                     case "Id":
-                        pos.Id = this.ReadInt(childEl);
+                        // older files number their positions; a position is identified by its index
+                        this.ReadInt(childEl);
                         break;
                     case "PositionsIndex":
                         foreach (var posIndexEl in childEl.Elements())

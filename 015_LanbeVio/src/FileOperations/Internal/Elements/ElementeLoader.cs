@@ -491,7 +491,7 @@ public class ElementeLoader : XmlLoader
                 // set; None leaves FreeProperties as it was.
                 if (e.Category != ElementCategory.None)
                 {
-                    e.FreeProperties = UnitedIfcContent.GetIfcContentConstructor(e.Category).Properties.ItemCopy();
+                    e.FreeProperties = (AvaElementPropertyCollection)UnitedIfcContent.GetIfcContentConstructor(e.Category).Properties.ItemCopy();
                 }
                 break;
 

@@ -668,7 +668,7 @@ public class BieterLoader : XmlLoader
             {
                 // The criterion is resolved from the Number element. A point entry whose number is
                 // unknown in the tender is reported and then dropped below.
-                var kp = new KriteriumPunkteEignung(null);
+                var kp = new KriteriumPunkteEignung((Eignungskriterium)null);
                 foreach (var xEl2 in xEl.Elements())
                 {
                     switch (xEl2.Name.ToString())

@@ -938,13 +938,13 @@ namespace LanbeVio.DataTypes.Pos.Text.Image
 		{
 			List<ImageAttributes> projectImagePaths = new();
 
-			List<MbLine> abrHil = amBl.GetMb(MbType.AbrechnungHilfsberechnung);
+			List<MbLine> abrHil = amBl.GetMb(MbType.AbrechnungHilfsberechnung).ToList();
 			foreach (MbLine mbl in abrHil)
 			{
 				GetKommentarGrafiken(mbl, projectImagePaths);
 			}
 
-			List<MbLine> abr = amBl.GetMb(MbType.Abrechnung);
+			List<MbLine> abr = amBl.GetMb(MbType.Abrechnung).ToList();
 			foreach (MbLine mbl in abr)
 			{
 				GetKommentarGrafiken(mbl, projectImagePaths);

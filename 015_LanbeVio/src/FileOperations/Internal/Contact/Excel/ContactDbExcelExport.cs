@@ -12,6 +12,13 @@ public class ContactDbExcelExport : ContactDbExcelBase
 {
     protected DataControl Dc;
     protected string FilePath;
+
+    /// <summary>Exports the contact database of <paramref name="dc"/> to the spreadsheet <paramref name="filePath"/> (written with ClosedXML).</summary>
+    public ContactDbExcelExport(DataControl dc, string filePath, AvaError ae) : base(true, ae)
+    {
+        Dc = dc;
+        FilePath = filePath;
+    }
     private int _currentExcelRowFirma;
     private int _currentExcelRowPerson;
 

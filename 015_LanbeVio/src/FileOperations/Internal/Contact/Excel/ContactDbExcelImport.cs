@@ -12,6 +12,15 @@ public class ContactDbExcelImport : ContactDbExcelBase
     private readonly ContactManager _importManager;
     private CancellationToken _tokenCancel;
 
+    /// <summary>Reads contacts from the spreadsheet <paramref name="filePath"/> into a separate contact store.</summary>
+    public ContactDbExcelImport(DataControl dc, string filePath, AvaError ae) : base(true, ae)
+    {
+        Dc = dc;
+        FilePath = filePath;
+        _col = new ContactInfoDbCollection();
+        _importManager = new ContactManager();
+    }
+
     public GewerkeCollection ImportedGewerke => _importManager.Gewerke;
 
     public ContactInfoDbCollection GetImported => _col;
