@@ -169,7 +169,7 @@ public static class LbStructureMigration
 	public static Plan Prepare(Leistungsbuch lb, LbStructure structure, IEnumerable<TextIndexClass> items, AvaError ae)
 	{
 		// Duplicates by reference are removed so the same object is not planned twice.
-		List<TextIndexClass> leistungsPositions = [.. items.Cast<TextIndexClass>().Distinct(ReferenceEqualityComparer.Instance)];
+		List<TextIndexClass> leistungsPositions = [.. items.Cast<TextIndexClass>().Distinct<TextIndexClass>(ReferenceEqualityComparer.Instance)];
 
 		bool existingBoq = leistungsPositions.Any(item => item.Typ >= PosTyp.Lg && item.Typ != PosTyp.LbBestimmungen);
 		// With existing positions, the total digit count and the group width must not change.

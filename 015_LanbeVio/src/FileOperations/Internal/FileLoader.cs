@@ -110,7 +110,7 @@ public class FileLoader
         {
             // A student installation may only edit projects whose license mode is commercial; any
             // other project is opened read-only with a warning.
-            if (_dataControl.AccessControl.ProgramMode == AccessControlClass.ProgramModes.StudentVersion && lizenzMode != AccessControlClass.LizenzMode.Kommerziell)
+            if (_dataControl.AccessControl.ProgramMode == AccessControlClass.LizenzMode.Student && lizenzMode != AccessControlClass.LizenzMode.Kommerziell)
             {
                 _ae.OnErrorFile(mainFilePath, ErrorType.Warning, Resources.FileLoader_OpenProject_ProjectIsNonCommercialVersionAndCantBeEdited, new object[] { lizenzMode });
                 _dataControl.ReadOnlyMode = true;

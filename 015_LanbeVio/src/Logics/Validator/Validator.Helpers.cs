@@ -1,5 +1,6 @@
 using System.Text.RegularExpressions;
 using LanbeVio.DataTypes.Error;
+using LanbeVio.DataTypes.Lb;
 using LanbeVio.DataTypes.Pos;
 using LanbeVio.DataTypes.Pos.Text;
 using LanbeVio.DataTypes.Pos.Text.KennwertParameter;
@@ -207,4 +208,26 @@ public abstract partial class Validator
     }
 
     #endregion
+
+    /// <summary>
+    /// The rules of this format applied to a whole Leistungsbuch: its data and each of its texts.
+    /// An empty result means the book fits the format.
+    /// </summary>
+    public ErrorDataCollection CheckLeistungsbuch(Leistungsbuch lb, PositionstextCollection texts, ValidatorMode mode)
+    {
+        var previous = Mode;
+        Mode = mode;
+        try
+        {
+            var col = new ErrorDataCollection();
+            if (lb?.Kenndaten != null) AppendErrors(col, CheckLbKenndaten(lb.Kenndaten, "LB " + lb.Nummer));
+            foreach (var pt in texts ?? new PositionstextCollection())
+                AppendErrors(col, CheckLbPosition(pt, 0));
+            return col;
+        }
+        finally
+        {
+            Mode = previous;
+        }
+    }
 }
