@@ -515,6 +515,9 @@ public class VariableCollection : AvaCollection<VariableItem>
 public class IRefItem
 {
     public static implicit operator IRefItem(LanbeVio.DataTypes.Pos.Positionstext pt) => new(pt);
+    public static implicit operator IRefItem(PositionsIndexClass pi) => new(pi);
+    public static implicit operator IRefItem(VariableItem vi) => new(vi);
+    public static implicit operator IRefItem(string itemRef) => new(itemRef);
 
     public VariableItem Variable = null;
     public PositionData PosPrintIndex = null;
