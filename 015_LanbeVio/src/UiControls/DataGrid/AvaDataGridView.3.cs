@@ -571,7 +571,16 @@ public partial class AvaDataGridView : DataGridView
 
             // The window under the pointer decides whether this grid or one of its child controls
             // is really hovered, not just overlapped.
-            var hovered = FromChildHandle(WindowFromPoint(screenPoint));
+            Control? hovered;
+            try
+            {
+                hovered = FromChildHandle(WindowFromPoint(screenPoint));
+            }
+            catch (Exception exception) when (exception is DllNotFoundException or EntryPointNotFoundException)
+            {
+                // Without user32 (Mono) the grid itself counts as hovered.
+                hovered = grid;
+            }
             return grid.ProcessHoverMouseWheel(ref m, hovered);
         }
     }
