@@ -260,8 +260,8 @@ namespace LanbeVio.Reporting
 				Height = 0
 			};
 
-		protected static DetailReportBand InitDetailReportBand(string filterString, object dataSource,
-			bool keepTogether)
+		protected static DetailReportBand InitDetailReportBand(string filterString = "", object dataSource = null,
+			bool keepTogether = false)
 		{
 			DetailReportBand d = new()
 			{
@@ -382,7 +382,7 @@ namespace LanbeVio.Reporting
 				Height = 0
 			};
 
-		protected static XRSubreport InitSubReport(AvaReport source, XRControlCollection? controls)
+		protected static XRSubreport InitSubReport(AvaReport source, XRControlCollection? controls = null)
 		{
 			XRSubreport sr = new()
 			{
@@ -394,7 +394,7 @@ namespace LanbeVio.Reporting
 		}
 
 		protected SubReports.ReportStringList InitStringListReport(int length,
-					  TextAlignment ta, PrintFormatObject pfo, int height, int spacingY, bool header = false)
+					  TextAlignment ta, PrintFormatObject pfo, int height, int spacingY = 0, bool header = false)
 		{
 			return new(AvaRp, pfo, length, height, spacingY, Resource, Ae, ta, header);
 		}
@@ -637,7 +637,7 @@ namespace LanbeVio.Reporting
 		#endregion Control-Init-Subs
 
 		protected void CreateSpiegelHeader(XRTableRow headerRow, List<string?> headerBieterMultiData,
-					  LayoutParamsPositionSpiegel layout, bool posNumberExisting)
+					  LayoutParamsPositionSpiegel layout, bool posNumberExisting = true)
 		{
 			LayoutParamsSpiegelStats l = layout.StatsLayout;
 

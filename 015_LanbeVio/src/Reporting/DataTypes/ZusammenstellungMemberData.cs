@@ -199,7 +199,7 @@ public class ZusammenstellungMemberData
         Preis = preis.GetGesamtpreisString(dp, 1);
         for (var i = 0; i < preisPartCount; i++)
         {
-            PreisMulti.Add(new([preis.GetPreisanteilString(i + 1, dp, 1)], false, backgroundColor: BackColor));
+            PreisMulti.Add(new([preis.GetPreisanteilString(i + 1, dp, 1)], false, bgColor: BackColor));
         }
 
         // Zusatzspalte mit den Gesamtangebotspreisen bei Preisanteilen
@@ -212,7 +212,7 @@ public class ZusammenstellungMemberData
             PreisMulti.Add(new(""));
         }
         // The total column always comes last, after any price portion columns.
-        PreisMulti.Add(new([Preis], false, backgroundColor: BackColor));
+        PreisMulti.Add(new([Preis], false, bgColor: BackColor));
 
     }
 
@@ -662,7 +662,7 @@ public class ZusammenstellungMemberData
         return ret;
     }
 
-    public static string ToTypeNumStringPreisForm(PositionData pd, bool endZusammenstellung)
+    public static string ToTypeNumStringPreisForm(PositionData pd, bool endZusammenstellung = true)
     {
         // Rows without a position index show their cost group, which may be null.
         if (String.IsNullOrEmpty(pd.PosIndex))
