@@ -223,6 +223,8 @@ public partial class AvaDataGridView
             column.Visible = false;
     }
 
+    public bool GetColumnVisibility(string name) => GetColumn(name)?.Visible ?? false;
+
     public void SetColumnVisibility(string name, bool visible = true)
     {
         var column = GetColumn(name);
@@ -487,18 +489,30 @@ public partial class AvaDataGridView
         _ => null
     };
 
-    /// <summary>Makes the row of <paramref name="id"/> the current data item of the binding source.</summary>
-    private void SetCurrentDataItem(string id)
+    /// <summary>
+    /// Makes the row of <paramref name="id"/> the current data item of the binding source; false
+    /// when no row has that index.
+    /// </summary>
+    protected virtual bool SetCurrentDataItem(string id)
     {
         var row = string.IsNullOrEmpty(SelectedIndexColumn) ? null : GetRowPerColumnValue(SelectedIndexColumn, id);
         if (row == null || BindingSource == null || row.Index >= BindingSource.Count)
-            return;
+            return false;
         _bindingItemChangedIndex = row.Index;
         BindingSource.Position = row.Index;
+        return true;
     }
 
+    /// <summary>The key of the united row that <paramref name="key"/> belongs to (UnitedMap), or the key itself.</summary>
+    protected string KeyToUnitedKey(string key) =>
+        key != null && UnitedMap != null && UnitedMap.TryGetValue(key, out var united) ? united : key;
+
+    /// <summary>The first original key that belongs to the united row <paramref name="unitedKey"/>, or the key itself.</summary>
+    protected string UnitedKeyToKey(string unitedKey) =>
+        UnitedMap?.FirstOrDefault(entry => entry.Value == unitedKey).Key ?? unitedKey;
+
     /// <summary>Writes the active state of <paramref name="id"/> from the active map into its row.</summary>
-    private void UpdateCurrentRow(string id)
+    protected virtual void UpdateCurrentRow(string id)
     {
         if (string.IsNullOrEmpty(ColActive) || !ActiveMap.TryGetValue(id, out var activeRow))
             return;
@@ -512,7 +526,7 @@ public partial class AvaDataGridView
     }
 
     /// <summary>After the active state changed, the header check boxes show the new state.</summary>
-    private void OnAfterActiveChanged()
+    protected virtual void OnAfterActiveChanged()
     {
         foreach (var checkBoxColumn in _checkBoxColumns.Values)
             checkBoxColumn.UpdateHeader();
@@ -853,6 +867,44 @@ public partial class AvaDataGridView
             return;
         var top = ColumnHeadersVisible ? ColumnHeadersHeight : 0;
         _noDataLabel.Bounds = new Rectangle(0, top, ClientSize.Width, Math.Max(0, ClientSize.Height - top));
+    }
+
+    #endregion
+
+    #region Column visibility menu
+
+    /// <summary>
+    /// A right click on the column headers offers the entries of <see cref="ContextMenuItems"/>:
+    /// each shows or hides its columns.
+    /// </summary>
+    protected override void OnColumnHeaderMouseClick(DataGridViewCellMouseEventArgs e)
+    {
+        base.OnColumnHeaderMouseClick(e);
+        if (e.Button != MouseButtons.Right || ContextMenuItems == null || ContextMenuItems.Count == 0)
+            return;
+        var menu = new ContextMenuStrip();
+        foreach (var entry in ContextMenuItems.Entries)
+        {
+            var columns = entry.RelatedColumns.Where(c => GetColumn(c) != null).ToList();
+            if (columns.Count == 0)
+                continue;
+            var item = new ToolStripMenuItem(entry.Text) { Name = entry.Name, CheckOnClick = true, Checked = columns.Any(GetColumnVisibility) };
+            item.CheckedChanged += (_, _) =>
+            {
+                foreach (var column in columns)
+                    SetColumnVisibility(column, item.Checked);
+                ColumnVisibilityChanged?.Invoke(this, new EventArgsTyped<ToolStripMenuItem>(item));
+                OnContextMenuVisibilityChanged();
+            };
+            menu.Items.Add(item);
+        }
+        var rect = GetCellDisplayRectangle(e.ColumnIndex, -1, false);
+        menu.Show(this, new Point(rect.Left + e.X, rect.Top + e.Y));
+    }
+
+    /// <summary>Called after the column menu showed or hid columns.</summary>
+    protected virtual void OnContextMenuVisibilityChanged()
+    {
     }
 
     #endregion

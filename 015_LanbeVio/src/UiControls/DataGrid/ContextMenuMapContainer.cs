@@ -11,6 +11,7 @@ public class ContextMenuMapContainer
 {
     private readonly List<ContextMenuMap> _cmmList = new();
     internal int Count => _cmmList.Count;
+    internal IEnumerable<ContextMenuMap> Entries => _cmmList;
     public void Clear()
     {
         _cmmList.Clear();
