@@ -114,7 +114,25 @@ public partial class AvaDataGridView
                 continue;
             DataTable.Columns.Add(name, type);
         }
+        // The grid generates its columns from the table's new schema. Before it has a window (on
+        // Mono) it generates none yet, so the missing ones are added bound by name.
+        BindingSource?.ResetBindings(true);
+        foreach (DataColumn dataColumn in DataTable.Columns)
+            if (!Columns.Contains(dataColumn.ColumnName))
+                Columns.Add(CreateBoundColumn(dataColumn));
         return DataTable;
+    }
+
+    private static DataGridViewColumn CreateBoundColumn(DataColumn dataColumn)
+    {
+        DataGridViewColumn column = dataColumn.DataType == typeof(bool)
+            ? new DataGridViewCheckBoxColumn()
+            : dataColumn.DataType == typeof(byte[]) || typeof(Image).IsAssignableFrom(dataColumn.DataType)
+                ? new DataGridViewImageColumn()
+                : new DataGridViewTextBoxColumn();
+        column.Name = column.DataPropertyName = column.HeaderText = dataColumn.ColumnName;
+        column.ValueType = dataColumn.DataType;
+        return column;
     }
 
     public DataGridViewColumn GetColumn(string name) =>
