@@ -41,7 +41,7 @@ public partial class AvaDataGridView
             if (string.IsNullOrEmpty(SelectedIndexColumn) || !Columns.Contains(SelectedIndexColumn))
                 return;
             var row = GetRowPerColumnValue(SelectedIndexColumn, value);
-            if (row == null || row.Selected && CurrentCell?.RowIndex == row.Index)
+            if (row == null)
                 return;
             if (SelectionMode == AvaSelectionMode.SingleSelection)
             {
@@ -53,7 +53,9 @@ public partial class AvaDataGridView
                     _selectedRows.Add(row);
                 }
             }
-            SetCurrentCellToVisibleColumn(row.Index);
+            if (CurrentCell?.RowIndex != row.Index)
+                SetCurrentCellToVisibleColumn(row.Index);
+            // SetActiveRow raises SelectedRowChanged only when the row changed.
             SetActiveRow(row.Index);
         }
     }
@@ -115,11 +117,16 @@ public partial class AvaDataGridView
             DataTable.Columns.Add(name, type);
         }
         // The grid generates its columns from the table's new schema. Before it has a window (on
-        // Mono) it generates none yet, so the missing ones are added bound by name.
+        // Mono) it generates none yet, so the missing ones are added bound by name, and the grid
+        // stops generating, which would later replace them and their settings.
         BindingSource?.ResetBindings(true);
         foreach (DataColumn dataColumn in DataTable.Columns)
-            if (!Columns.Contains(dataColumn.ColumnName))
-                Columns.Add(CreateBoundColumn(dataColumn));
+        {
+            if (Columns.Contains(dataColumn.ColumnName))
+                continue;
+            AutoGenerateColumns = false;
+            Columns.Add(CreateBoundColumn(dataColumn));
+        }
         return DataTable;
     }
 
@@ -633,8 +640,7 @@ public partial class AvaDataGridView
             ClearSelection();
         SetCurrentCellToVisibleColumn(rowIndex);
         SelectRowInternal(rowIndex);
-        if (SelectionMode != AvaSelectionMode.SingleSelection)
-            SetActiveRow(rowIndex);
+        SetActiveRow(rowIndex);
         PerformFormat(Rows[rowIndex]);
         return true;
     }
