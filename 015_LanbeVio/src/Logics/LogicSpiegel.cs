@@ -27,6 +27,8 @@ using LanbeVio.Logics.Parser;
 using LanbeVio.Properties;
 using ClosedXML.Excel;
 using DevExpress.XtraRichEdit;
+using Discount = LanbeVio.DataTypes.Preis.Discount;
+using LanbeVio.DataTypes.Pos.Text;
 
 namespace LanbeVio.Logics;
 
@@ -96,7 +98,7 @@ public static partial class LogicSpiegel
 		// Only group-type control prices for the given variant group are checked. Matching sums
 		// produce null and are filtered out.
 		return (from cp in checkSums
-			where cp.Type == Kontrollpreis.KontrollpreisType.Group && cp.Variante == vg
+			where cp.Type == Kontrollpreis.SumType.GroupSum && cp.Variante == vg
 			select CheckGroupSumPreisForError(clv, cp)).Where((GroupSummeError? gsError) => gsError != null).ToList();
 	}
 
@@ -382,7 +384,7 @@ public static partial class LogicSpiegel
 		Dictionary<string, decimal>? minPreisScale = null;
 		// Scale factors are keyed by the Lg or Ulg index string, depending on the mode. Each
 		// factor is reported as information before the export.
-		if (stkCo.ScaleMinpreisWithBestbieter != SettingsExportToKostenschaetzung.MinPresScaleMode.Disabled)
+		if (stkCo.ScaleMinpreisWithBestbieter != SettingsExportToKostenschaetzung.MinPresScaleMode.None)
 		{
 			minPreisScale = cs.GetMinPreisBestBieterScaleFactor(stkCo.Project.Positions, stkCo.Project.CurrentVariantengruppe, stkCo.ScaleMinpreisWithBestbieter);
 			foreach (KeyValuePair<string, decimal> scaleItem in minPreisScale)
@@ -390,7 +392,7 @@ public static partial class LogicSpiegel
 				ae.OnError(GetPosFromKey(scaleItem.Key), ErrorType.Information, Resources.LogicSpiegel_ScalingMinPriceWithFactorX, ConvertUtils.DecimalToString(scaleItem.Value, Globals.NfpMengen));
 			}
 		}
-		AvaDateTime dateTime = new AvaDateTime(DateTime.Now, addMillis: false);
+		AvaDateTime dateTime = new AvaDateTime(DateTime.Now, true);
 		SortedDictionary<string, PreisHistoryCollection> newPreisHist = [];
 		int numPreise = 0;
 		// Only active, non-virtual bidders contribute prices.
@@ -470,7 +472,7 @@ public static partial class LogicSpiegel
 			}
 			if (stkCo.Prt.PreisDictionary[item2.Key] is SchaetzDatenPreisVorlage abp)
 			{
-				abp.AddHistory(item2.Value, stkCo.ConsiderExistingPrice, historyReplace: false, ae);
+				abp.AddHistory(item2.Value, stkCo.ConsiderExistingPrice, true, ae);
 			}
 		}
 		dc.Prt.UpdatePreistabelle(Preistabelle.Type.Schaetzpreise, stkCo.Prt);
@@ -520,7 +522,7 @@ public static partial class LogicSpiegel
 
 	public static Image SetChart(int width, int height, bool border, decimal preis, CalculatedSpiegelVariante csv, DruckParamsPositionSpiegel dp)
 	{
-		return SetChart(width, height, border, preis, csv.GetMaxValue(onlyActive: true), csv.GetMinValue(onlyActive: true), csv.GetAverage(onlyActive: true), GetColorForBarChart(preis, GetRefValue(csv, dp), dp));
+		return SetChart(width, height, border, preis, csv.GetMaxValue(true), csv.GetMinValue(true), csv.GetAverage(true), GetColorForBarChart(preis, GetRefValue(csv, dp), dp));
 	}
 
 	private static Color GetColorForBarChart(decimal value, decimal refValue, DruckParamsPositionSpiegel dp)
@@ -592,8 +594,8 @@ public static partial class LogicSpiegel
 		{
 			CalculatedSpiegelPosition.PercentReference.Bestbieter => csv.Zusammenstellung[csv.BestBieter].AngebotspreisNetto.Gesamtpreis,
 			CalculatedSpiegelPosition.PercentReference.Custom => csv.Zusammenstellung[dp.DeviationPercentReferenceBieterNumber].AngebotspreisNetto.Gesamtpreis,
-			CalculatedSpiegelPosition.PercentReference.Positionsbester => csv.GetMinValue(onlyActive: false),
-			CalculatedSpiegelPosition.PercentReference.Mittelwert => csv.GetAverage(onlyActive: false),
+			CalculatedSpiegelPosition.PercentReference.Positionsbester => csv.GetMinValue(false),
+			CalculatedSpiegelPosition.PercentReference.Mittelwert => csv.GetAverage(false),
 			_ => 0m,
 		};
 	}

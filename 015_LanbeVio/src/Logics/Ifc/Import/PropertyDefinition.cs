@@ -24,7 +24,7 @@ public class PropertyDefinition
     /// Definition for a property not known in advance; it is always a string and is listed rather
     /// than summed.
     /// </summary>
-    public PropertyDefinition(string name, bool isSetUnknown, string propertySet)
+    public PropertyDefinition(string name, bool isSetUnknown, string propertySet = "")
     {
         Name = name;
         DisplayText = name;
@@ -41,13 +41,13 @@ public class PropertyDefinition
     /// Enum-typed property; the flags for unknown property and unknown set keep their default
     /// false.
     /// </summary>
-    public PropertyDefinition(string name, string displayText, Type enumType)
+    public PropertyDefinition(string name, string designation, Type type)
     {
         Name = name;
-        DisplayText = displayText;
+        DisplayText = designation;
         DisplayTextOriginal = name;
         Type = AvaElementProperty.PropertyType.Enum;
-        EnumType = enumType;
+        EnumType = type;
         MCode = null;
         StackMode = PropertyStackMode.List;
     }
@@ -57,18 +57,18 @@ public class PropertyDefinition
     /// With no stack mode given, decimal and integer properties are added up and all other types
     /// are listed.
     /// </summary>
-    public PropertyDefinition(string name, string displayText, AvaElementProperty.PropertyType type, Massencode mc = null, PropertyStackMode stm = PropertyStackMode.None)
+    public PropertyDefinition(string name, string designation, AvaElementProperty.PropertyType type = AvaElementProperty.PropertyType.String, Massencode massencode = null, PropertyStackMode stackMode = PropertyStackMode.None)
     {
         Name = name;
-        DisplayText = displayText;
+        DisplayText = designation;
         DisplayTextOriginal = name;
         Type = type;
-        MCode = mc;
-        StackMode = stm;
+        MCode = massencode;
+        StackMode = stackMode;
         if (StackMode == PropertyStackMode.None)
         {
             StackMode = PropertyStackMode.List;
-            if (type == AvaElementProperty.PropertyType.DecimalNumber || type == AvaElementProperty.PropertyType.Integer)
+            if (type == AvaElementProperty.PropertyType.DecimalNumber || type == AvaElementProperty.PropertyType.Number)
             {
                 StackMode = PropertyStackMode.Add;
             }
