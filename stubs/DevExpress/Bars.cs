@@ -74,6 +74,7 @@ namespace DevExpress.XtraBars
 		public BarItems Items { get; } = new BarItems();
 		public Control Form { get; set; }
 		public int MaxItemId { get; set; }
+		public void ForceInitialize() { }
 	}
 }
 

@@ -81,6 +81,13 @@ namespace DevExpress.Spreadsheet
 		internal Cell(Worksheet sheet, int row, int col) : base(sheet, row, col, row, col) { }
 		public int RowIndex => TopRowIndex;
 		public int ColumnIndex => LeftColumnIndex;
+		/// <summary>The cell's name, such as "B3".</summary>
+		public string GetReferenceA1()
+		{
+			string col = "";
+			for (int c = ColumnIndex + 1; c > 0; c = (c - 1) / 26) col = (char)('A' + (c - 1) % 26) + col;
+			return col + (RowIndex + 1);
+		}
 		public new CellValue Value { get => _value; set => _value = value ?? CellValue.Empty; }
 		public string Formula { get; set; } = "";
 		public new string NumberFormat { get; set; } = "";

@@ -102,8 +102,10 @@ namespace DevExpress.XtraReports.UI
 		public int Bottom => (int)Math.Round(BottomF);
 		public RectangleF RightBottom => BoundsF;
 
-		DXFont _font;
-		public virtual DXFont Font { get => _font ?? Parent?.Font ?? new DXFont("Arial", 9.75f); set => _font = value; }
+		Font _font;
+		static readonly Font DefaultFont = new Font("Arial", 9.75f);
+		/// <summary>A font of the control; DXFont converts to it.</summary>
+		public virtual Font Font { get => _font ?? Parent?.Font ?? DefaultFont; set => _font = value; }
 		Color _fore = Color.Empty;
 		public virtual Color ForeColor { get => _fore.IsEmpty ? Parent?.ForeColor ?? Color.Black : _fore; set => _fore = value; }
 		public virtual Color BackColor { get; set; } = Color.Transparent;

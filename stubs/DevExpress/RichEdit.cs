@@ -677,7 +677,7 @@ namespace DevExpress.XtraRichEdit.API.Native
 	/// <summary>Floating shapes: the stand-in keeps none.</summary>
 	public class ShapeCollection : List<Shape> { public IList<Shape> Get(DocumentRange range) => new List<Shape>(); }
 	public class Shape { public DocumentRange Range { get; internal set; } public ShapeFormat ShapeFormat { get; } = new ShapeFormat(); }
-	public class ShapeFormat { public DocumentImageSource Picture { get; internal set; } public bool HasPicture => Picture != null; }
+	public class ShapeFormat { public DocumentImageSource Picture { get; internal set; } public bool HasPicture => Picture != null; public SubDocument TextBox { get; internal set; } }
 
 	public class Field
 	{
@@ -1485,5 +1485,5 @@ namespace DevExpress.XtraRichEdit.Model
 	}
 
 	public enum BorderLineStyle { None, Single, Double, Dotted, Dashed, Thick }
-	public class BorderInfo { public int Offset { get; set; } public bool Shadow { get; set; } public BorderLineStyle Style { get; set; } public int Width { get; set; } public Color Color { get; set; } }
+	public class BorderInfo { public bool Frame { get; set; } public int Offset { get; set; } public bool Shadow { get; set; } public BorderLineStyle Style { get; set; } public int Width { get; set; } public Color Color { get; set; } }
 }

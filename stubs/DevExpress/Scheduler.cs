@@ -144,11 +144,11 @@ namespace DevExpress.XtraScheduler
 		public UsedAppointmentType AllowAppointmentDragBetweenResources { get; set; } = UsedAppointmentType.All;
 		public UsedAppointmentType AllowAppointmentResize { get; set; } = UsedAppointmentType.All;
 		public UsedAppointmentType AllowInplaceEditor { get; set; } = UsedAppointmentType.All;
-		public UsedAppointmentType AllowDisplayAppointmentForm { get; set; }
+		public AllowDisplayAppointmentForm AllowDisplayAppointmentForm { get; set; }
 		public bool AllowDisplayAppointmentFlyout { get; set; }
 	}
 
-	public enum AllowDisplayAppointmentForm { Auto, Always, Never }
+	public enum AllowDisplayAppointmentForm { Auto, Always, Never, Custom }
 	public class SchedulerOptionsView { public ToolTipVisibility ToolTipVisibility { get; set; } }
 	public class SchedulerOptionsBehavior { public bool ShowRemindersForm { get; set; } }
 
@@ -250,7 +250,7 @@ namespace DevExpress.XtraScheduler
 			for (int i = 0; i < list.Count; i++)
 			{
 				Rectangle r = BoundsOf(list[i], i);
-				var info = new AppointmentViewInfo(list[i], SelectedAppointments.Contains(list[i]), Appearance.Appointment);
+				var info = new AppointmentViewInfo(list[i], SelectedAppointments.Contains(list[i]), Appearance.Appointment, r);
 				var args = new CustomDrawObjectEventArgs(info, r, cache);
 				CustomDrawAppointment?.Invoke(this, args);
 				if (args.Handled && !args.DefaultDrawn) continue;
@@ -270,7 +270,9 @@ namespace DevExpress.XtraScheduler.Drawing
 
 	public class AppointmentViewInfo : ObjectInfoArgs
 	{
-		internal AppointmentViewInfo(Appointment ap, bool selected, AppearanceObject appearance) { Appointment = ap; Selected = selected; Appearance = appearance; }
+		internal AppointmentViewInfo(Appointment ap, bool selected, AppearanceObject appearance, Rectangle bounds) { Appointment = ap; Selected = selected; Appearance = appearance; InnerBounds = Rectangle.Inflate(bounds, -2, -2); }
+		public Rectangle InnerBounds { get; }
+		public string Description => Appointment.Description;
 		public Appointment Appointment { get; }
 		public bool Selected { get; }
 		public AppearanceObject Appearance { get; }
