@@ -17,7 +17,7 @@ namespace LanbeVio.Logics.Validator;
 /// the program data and the error log, the mode (report or correct), and one check per part of
 /// a project that a file format restricts. A check that a format does not restrict finds nothing.
 /// </summary>
-public abstract class Validator
+public abstract partial class Validator
 {
     /// <summary>How a variant number is checked: the Zuordnungszeichen may be one character or empty.</summary>
     public enum VariantenNummerValidationMode
@@ -99,7 +99,7 @@ public abstract class Validator
     public virtual ValidationError CheckLbDatum(ref AvaDateTime lbDatum, string prefix) => new();
     public virtual ErrorDataCollection CheckLbGliederung(LbStructure gliederung, string prefix) => new();
     public virtual ErrorDataCollection CheckLbKenndaten(LeistungsbuchKenndaten lbKd, string prefix) => new();
-    public virtual ErrorDataCollection CheckLbPosition(Positionstext pt, int altPos) => new();
+    public virtual ErrorDataCollection CheckLbPosition(Positionstext pt, int altPos = 0) => new();
     public virtual ValidationError CheckLbVorbemerkungen(string vorbemerkungen, string prefix) => new();
     public virtual ValidationError CheckLeistungsbuchBezeichnung(ref string s, string prefix) => new();
     public virtual ValidationError CheckLeistungsbuchKenndatenVersionsnummer(ref int lbVersion, string prefix) => new();
