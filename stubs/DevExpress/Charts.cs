@@ -1,6 +1,5 @@
 // Stands in for DevExpress (DevExpress.XtraCharts and its native namespaces): a plain chart that
 // holds the series the code fills and draws them as bars, with the constant lines of the value axis.
-using System.Drawing.Drawing2D;
 using DevExpress.Utils;
 
 namespace DevExpress.XtraCharts
@@ -8,6 +7,7 @@ namespace DevExpress.XtraCharts
 	public enum ViewType { Bar, SideBySideBar, StackedBar, Line, Pie, Point, Area }
 	public enum LegendDirection { TopToBottom, BottomToTop, LeftToRight, RightToLeft }
 	public enum ScaleType { Auto, Qualitative, Numerical, DateTime }
+	public enum DashStyle { Empty, Solid, Dash, Dot, DashDot, DashDotDot }
 
 	public abstract class ChartElement { public object Tag { get; set; } }
 	public abstract class ChartElementNamed : ChartElement { public string Name { get; set; } = ""; }
@@ -54,7 +54,7 @@ namespace DevExpress.XtraCharts
 
 	public class ChartTitleCollection : List<ChartTitle> { }
 
-	public class LineStyle { public DashStyle DashStyle { get; set; } public int Thickness { get; set; } = 1; }
+	public class LineStyle { public DashStyle DashStyle { get; set; } = DashStyle.Solid; public int Thickness { get; set; } = 1; }
 
 	public class ConstantLine : ChartElementNamed
 	{
@@ -147,7 +147,15 @@ namespace DevExpress.XtraCharts
 			}
 			foreach (var (cl, v) in lines)
 			{
-				using var pen = new Pen(cl.Color, Math.Max(1, cl.LineStyle.Thickness)) { DashStyle = cl.LineStyle.DashStyle };
+				using var pen = new Pen(cl.Color, Math.Max(1, cl.LineStyle.Thickness));
+				pen.DashStyle = cl.LineStyle.DashStyle switch
+				{
+					DashStyle.Dash => System.Drawing.Drawing2D.DashStyle.Dash,
+					DashStyle.Dot => System.Drawing.Drawing2D.DashStyle.Dot,
+					DashStyle.DashDot => System.Drawing.Drawing2D.DashStyle.DashDot,
+					DashStyle.DashDotDot => System.Drawing.Drawing2D.DashStyle.DashDotDot,
+					_ => System.Drawing.Drawing2D.DashStyle.Solid
+				};
 				g.DrawLine(pen, X(v), area.Top, X(v), area.Bottom);
 				if (cl.Title.Visible) g.DrawString(cl.Title.Text, font, Brushes.Black, X(v) + 2, area.Top);
 			}
