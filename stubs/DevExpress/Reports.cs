@@ -102,10 +102,10 @@ namespace DevExpress.XtraReports.UI
 		public int Bottom => (int)Math.Round(BottomF);
 		public RectangleF RightBottom => BoundsF;
 
-		Font _font;
-		static readonly Font DefaultFont = new Font("Arial", 9.75f);
-		/// <summary>A font of the control; DXFont converts to it.</summary>
-		public virtual Font Font { get => _font ?? Parent?.Font ?? DefaultFont; set => _font = value; }
+		DXFont _font;
+		static readonly DXFont DefaultFont = new DXFont("Arial", 9.75f);
+		/// <summary>A font of the control; a System.Drawing font converts to it.</summary>
+		public virtual DXFont Font { get => _font ?? Parent?.Font ?? DefaultFont; set => _font = value; }
 		Color _fore = Color.Empty;
 		public virtual Color ForeColor { get => _fore.IsEmpty ? Parent?.ForeColor ?? Color.Black : _fore; set => _fore = value; }
 		public virtual Color BackColor { get; set; } = Color.Transparent;
