@@ -261,7 +261,9 @@ namespace DevExpress.XtraRichEdit.Internal
 		internal TableModel CreateTable(int pos, int rows, int cols)
 		{
 			var t = new TableModel();
-			int start = ParagraphBounds(ParagraphAt(pos)).start;
+			if (pos >= Length - 1 && ParagraphBounds(Paras.Count - 1).start < Length - 1)
+				Insert(Length - 1, ParagraphMark.ToString());
+			int start = pos >= Length - 1 ? Length - 1 : ParagraphBounds(ParagraphAt(pos)).start;
 			Insert(start, new string(ParagraphMark, rows * cols), DefaultChar.Clone());
 			for (int r = 0, p = start; r < rows; r++)
 			{
@@ -413,7 +415,8 @@ namespace DevExpress.XtraRichEdit.Internal
 			if (string.IsNullOrEmpty(rtf)) return;
 			if (!rtf.TrimStart().StartsWith("{\\rtf")) { m.SetPlainText(rtf); return; }
 			var fonts = new Dictionary<int, string>();
-			var colors = new List<Color> { Color.Empty };
+			var colors = new List<Color>();
+			bool colorGiven = false;
 			var stack = new Stack<State>();
 			var st = new State { Char = m.DefaultChar.Clone() };
 			var text = new StringBuilder();
@@ -500,7 +503,7 @@ namespace DevExpress.XtraRichEdit.Internal
 				if (c == '\r' || c == '\n') { i++; continue; }
 				if (c != '\\')
 				{
-					if (st.Destination == "colortbl" && c == ';') { colors.Add(Color.FromArgb(red, green, blue)); red = green = blue = 0; }
+					if (st.Destination == "colortbl" && c == ';') { colors.Add(colorGiven ? Color.FromArgb(red, green, blue) : Color.Empty); red = green = blue = 0; colorGiven = false; }
 					else if (st.Destination == "fonttbl" && c == ';') { string fn = fontName.ToString().Trim(); if (fn.Length > 0) fonts[fontNo] = fn; fontName.Clear(); }
 					else if (!st.Skip) pending.Add((byte)c);
 					i++;
@@ -548,9 +551,9 @@ namespace DevExpress.XtraRichEdit.Internal
 					case "listtable": case "listoverridetable": case "generator": case "themedata": case "colorschememapping": case "latentstyles": case "datastore": case "xmlnstbl": case "rsidtbl": case "mmathPr": case "pgdsctbl":
 						st.Skip = true; break;
 					case "f": if (st.Destination == "fonttbl") fontNo = p; else { st.Char = st.Char.Clone(); st.Char.FontName = fonts.TryGetValue(p, out string fname) ? fname : st.Char.FontName; } break;
-					case "red": red = p; break;
-					case "green": green = p; break;
-					case "blue": blue = p; break;
+					case "red": red = p; colorGiven = true; break;
+					case "green": green = p; colorGiven = true; break;
+					case "blue": blue = p; colorGiven = true; break;
 					case "pict": st.Destination = "pict"; st.Skip = false; pictGoal = SizeF.Empty; break;
 					case "picwgoal": pictGoal.Width = FromTwips(p); break;
 					case "pichgoal": pictGoal.Height = FromTwips(p); break;
