@@ -178,7 +178,9 @@ namespace DevExpress.XtraRichEdit
 		public DocumentSaveOptions DocumentSaveOptions { get; } = new DocumentSaveOptions();
 	}
 
-	public class RichEditControlOptions : RichEditDocumentServerOptions { }
+	public enum RichEditFormattingMarkVisibility { Auto, Visible, Hidden }
+	public class FormattingMarksVisibilityOptions { public RichEditFormattingMarkVisibility Space { get; set; } public RichEditFormattingMarkVisibility Tab { get; set; } public RichEditFormattingMarkVisibility ParagraphMark { get; set; } public RichEditFormattingMarkVisibility HiddenText { get; set; } public RichEditFormattingMarkVisibility ShowAll { get; set; } }
+	public class RichEditControlOptions : RichEditDocumentServerOptions { public FormattingMarksVisibilityOptions FormattingMarkVisibility { get; } = new FormattingMarksVisibilityOptions(); }
 	public class ScrollbarOptions { public RichEditScrollbarVisibility Visibility { get; set; } }
 	public class SpellCheckerOptions { public bool AutoDetectDocumentCulture { get; set; } = true; public bool IgnoreNoProof { get; set; } }
 	public class DocumentSaveOptions { public string CurrentFileName { get; set; } public DocumentFormat CurrentFormat { get; set; } public string DefaultFileName { get; set; } }
