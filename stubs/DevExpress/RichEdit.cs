@@ -265,7 +265,6 @@ namespace DevExpress.XtraRichEdit
 		}
 
 		public Document Document { get { PullFromView(); return _document; } }
-		public override string Text { get { PullFromView(); return _document?.Text ?? base.Text; } set { if (_document == null) base.Text = value; else Model.SetPlainText(value); } }
 		public string RtfText { get { PullFromView(); return Internal.Rtf.Write(Model); } set => Internal.Rtf.Read(Model, value); }
 		public string HtmlText { get { PullFromView(); return Markup.Html(Model); } set => Markup.ReadHtml(Model, value ?? ""); }
 		public byte[] OpenXmlBytes { get { PullFromView(); return Markup.Docx(Model); } set => Markup.ReadDocx(Model, value); }
@@ -299,7 +298,7 @@ namespace DevExpress.XtraRichEdit
 
 		void PushToView()
 		{
-			if (!_modelDirty) return;
+			if (!_modelDirty || _pushing) return;
 			_modelDirty = false;
 			_pushing = true;
 			try { base.Rtf = Internal.Rtf.Write(Model); }
@@ -308,19 +307,41 @@ namespace DevExpress.XtraRichEdit
 			ContentChanged?.Invoke(this, EventArgs.Empty);
 		}
 
+		/// <summary>
+		/// Takes what the user changed in the box into the model: the text between the common start
+		/// and end is replaced, so the formatting of the text around it stays as the model has it.
+		/// </summary>
 		void PullFromView()
 		{
 			if (!_viewDirty || _pushing) return;
 			_viewDirty = false;
 			_pushing = true;
-			try { Internal.Rtf.Read(Model, base.Rtf); }
+			try
+			{
+				string box = base.Text.Replace("\r", "");
+				var idx = new List<int>();
+				var sb = new StringBuilder();
+				for (int i = 0; i < Model.Length - 1; i++)
+					if (Model.Text[i] != RichModel.Picture) { idx.Add(i); sb.Append(Model.Text[i] == RichModel.LineBreak ? '\n' : Model.Text[i]); }
+				string mv = sb.ToString();
+				if (box.EndsWith("\n") && !mv.EndsWith("\n")) box = box.Substring(0, box.Length - 1);
+				int p = 0;
+				while (p < mv.Length && p < box.Length && mv[p] == box[p]) p++;
+				int q = 0;
+				while (q < mv.Length - p && q < box.Length - p && mv[mv.Length - 1 - q] == box[box.Length - 1 - q]) q++;
+				int start = p < idx.Count ? idx[p] : Model.Length - 1;
+				int end = mv.Length - q < idx.Count ? idx[mv.Length - q] : Model.Length - 1;
+				if (end > start) Model.Delete(start, end - start);
+				if (box.Length - q > p) Model.Insert(start, box.Substring(p, box.Length - q - p));
+			}
 			finally { _pushing = false; }
 		}
 
 		/// <summary>The box shows the model as it is before it is shown or read.</summary>
 		internal void Flush() { if (_modelDirty) PushToView(); }
 
-		protected override void OnHandleCreated(EventArgs e) { base.OnHandleCreated(e); _modelDirty = true; PushToView(); }
+		/// <summary>Setting the box's RTF can create its handle; only a handle created on its own gets the model anew.</summary>
+		protected override void OnHandleCreated(EventArgs e) { base.OnHandleCreated(e); if (_pushing) return; _modelDirty = true; PushToView(); }
 
 		protected override void OnTextChanged(EventArgs e)
 		{

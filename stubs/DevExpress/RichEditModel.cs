@@ -368,7 +368,8 @@ namespace DevExpress.XtraRichEdit.Internal
 				switch (ch)
 				{
 					case RichModel.ParagraphMark:
-						sb.Append(cell.cell != null && cell.cell.Mark == i ? (cell.row[cell.row.Count - 1] == cell.cell ? "\\cell\\row\n" : "\\cell ") : "\\par\n");
+						// the document's own last mark ends the text without a \par of its own
+						sb.Append(cell.cell != null && cell.cell.Mark == i ? (cell.row[cell.row.Count - 1] == cell.cell ? "\\cell\\row\n" : "\\cell ") : i == m.Length - 1 ? "\n" : "\\par\n");
 						para++; paraOpen = false;
 						break;
 					case RichModel.LineBreak: sb.Append("\\line "); break;
@@ -634,11 +635,8 @@ namespace DevExpress.XtraRichEdit.Internal
 			}
 			FlushBytes();
 			if (rows.Count > 0) tables.Add(rows);
-			// the model always ends with a paragraph mark
-			if (text.Length == 0 || text[text.Length - 1] != RichModel.ParagraphMark)
-			{
-				text.Append(RichModel.ParagraphMark); chars.Add(st.Char); paras.Add(pf.Clone());
-			}
+			// the document's own last mark follows the text; a \par at the end leaves an empty last paragraph
+			text.Append(RichModel.ParagraphMark); chars.Add(st.Char); paras.Add(pf.Clone());
 			m.Text.Clear().Append(text);
 			m.Chars.Clear(); m.Chars.AddRange(chars);
 			m.Paras.Clear(); m.Paras.AddRange(paras);
