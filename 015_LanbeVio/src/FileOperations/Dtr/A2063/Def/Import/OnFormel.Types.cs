@@ -130,4 +130,103 @@ public partial class OnFormel
         Xsd.Element(A2063.z_s, formelwert_type, out s.z_s, true);
         return s;
     }
+
+    /// <summary>
+    /// The formulas 1 to 6 and 10, read as Export.OnFormel writes them; a value left out, the
+    /// multiplier too, is read as an empty value.
+    /// </summary>
+    private DecimalMb OptionalValue(A2063 tag)
+    {
+        Xsd.Element(tag, formelwert_type, out DecimalMb wert, false);
+        return wert ?? new DecimalMb();
+    }
+
+    protected Formel Formel1()
+    {
+        var formel = new Formel1();
+        Xsd.ComplexType_Begin(false);
+        Xsd.Element(A2063.X1, formelwert_type, out formel.X1, true);
+        formel.X2 = OptionalValue(A2063.X2);
+        formel.X3 = OptionalValue(A2063.X3);
+        formel.X4 = OptionalValue(A2063.X4);
+        formel.Multiplikator = OptionalValue(A2063.Multi);
+        Xsd.ComplexType_End();
+        return formel;
+    }
+
+    protected Formel Formel2()
+    {
+        var formel = new Formel2();
+        Xsd.ComplexType_Begin(false);
+        Xsd.Element(A2063.X1, formelwert_type, out formel.X1, true);
+        Xsd.Element(A2063.X2, formelwert_type, out formel.X2, true);
+        formel.X3 = OptionalValue(A2063.X3);
+        formel.X4 = OptionalValue(A2063.X4);
+        formel.Multiplikator = OptionalValue(A2063.Multi);
+        Xsd.ComplexType_End();
+        return formel;
+    }
+
+    protected Formel Formel3()
+    {
+        var formel = new Formel3();
+        Xsd.ComplexType_Begin(false);
+        Xsd.Element(A2063.X1, formelwert_type, out formel.X1, true);
+        formel.X2 = OptionalValue(A2063.X2);
+        Xsd.Element(A2063.X3, formelwert_type, out formel.X3, true);
+        formel.X4 = OptionalValue(A2063.X4);
+        formel.Multiplikator = OptionalValue(A2063.Multi);
+        Xsd.ComplexType_End();
+        return formel;
+    }
+
+    protected Formel Formel4()
+    {
+        var formel = new Formel4();
+        Xsd.ComplexType_Begin(false);
+        Xsd.Element(A2063.X1, formelwert_type, out formel.X1, true);
+        formel.X2 = OptionalValue(A2063.X2);
+        Xsd.Element(A2063.X3, formelwert_type, out formel.X3, true);
+        formel.X4 = OptionalValue(A2063.X4);
+        formel.Multiplikator = OptionalValue(A2063.Multi);
+        Xsd.ComplexType_End();
+        return formel;
+    }
+
+    protected Formel Formel5()
+    {
+        var formel = new Formel5();
+        Xsd.ComplexType_Begin(false);
+        Xsd.Element(A2063.a, formelwert_type, out formel.a, true);
+        Xsd.Element(A2063.b, formelwert_type, out formel.b, true);
+        formel.Multiplikator = OptionalValue(A2063.Multi);
+        Xsd.ComplexType_End();
+        return formel;
+    }
+
+    /// <summary>Either a or b is written, then c.</summary>
+    protected Formel Formel6()
+    {
+        var formel = new Formel6();
+        Xsd.ComplexType_Begin(false);
+        formel.a = OptionalValue(A2063.a);
+        if (!formel.a.IsSet)
+            Xsd.Element(A2063.b, formelwert_type, out formel.b, true);
+        formel.b ??= new DecimalMb();
+        Xsd.Element(A2063.c, formelwert_type, out formel.c, true);
+        formel.Multiplikator = OptionalValue(A2063.Multi);
+        Xsd.ComplexType_End();
+        return formel;
+    }
+
+    protected Formel Formel10()
+    {
+        var formel = new Formel10();
+        Xsd.ComplexType_Begin(false);
+        Xsd.Element(A2063.a, formelwert_type, out formel.a, true);
+        Xsd.Element(A2063.b, formelwert_type, out formel.b, true);
+        formel.Multiplikator = OptionalValue(A2063.Multi);
+        Xsd.ComplexType_End();
+        return formel;
+    }
 }
