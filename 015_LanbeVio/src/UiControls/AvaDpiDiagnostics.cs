@@ -131,9 +131,21 @@ public static partial class AvaDpiDiagnostics
     {
         var font = control.Font;
         return FormattableString.Invariant(
-            $"{control.GetType().Name} '{control.Name}' font={font?.FontFamily.Name} size={font?.SizeInPoints:0.###} style={font?.Style} " +
-            $"height={font?.Height} expected={AvaLayout.GetStandardTextFontSize(control):0.###} deviceDpi={control.DeviceDpi} nativeDpi={NativeDpi(control)} " +
-            $"bounds={control.Bounds} standard={AvaLayout.IsStandardTextFont(control)}{DescribeGlyph(control)}");
+            $"{control.GetType().Name} '{control.Name}' font={font?.FontFamily.Name} size={font?.SizeInPoints:0.###} style={font?.Style} height={font?.Height} expected={AvaLayout.GetStandardTextFontSize(control):0.###} deviceDpi={control.GetDeviceDpi()} nativeDpi={NativeDpi(control)} bounds={control.Bounds} standard={AvaLayout.IsStandardTextFont(control)}{DescribeGlyph(control)}");
+    }
+
+    /// <summary>
+    /// Check boxes and radio buttons also report the size of their glyph; controls without a
+    /// window report nothing, so no handle is created for the log.
+    /// </summary>
+    private static string DescribeGlyph(Control control)
+    {
+        if (control is not (CheckBox or RadioButton) || !control.IsHandleCreated) return "";
+        using var graphics = control.CreateGraphics();
+        var size = control is CheckBox
+            ? CheckBoxRenderer.GetGlyphSize(graphics, System.Windows.Forms.VisualStyles.CheckBoxState.UncheckedNormal)
+            : RadioButtonRenderer.GetGlyphSize(graphics, System.Windows.Forms.VisualStyles.RadioButtonState.UncheckedNormal);
+        return FormattableString.Invariant($" glyph={size.Width}x{size.Height}");
     }
 
     private static uint NativeDpi(Control control)
