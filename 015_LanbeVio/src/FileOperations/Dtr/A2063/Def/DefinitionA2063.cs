@@ -378,9 +378,12 @@ namespace LanbeVio.FileOperations.Dtr.A2063.Def;
         {
             AufSummen,
 			AufPreisAnteile,
-			/// <summary>Relative (percent) discounts go on the price shares, absolute ones on the sums.</summary>
-			relativ = AufPreisAnteile,
-			absolut = AufSummen
+			/// <summary>
+			/// A discount that is one equal percentage on every price share goes on the sums;
+			/// any other goes on the price shares.
+			/// </summary>
+			relativ = AufSummen,
+			absolut = AufPreisAnteile
 		}
 
 		/// <summary>
