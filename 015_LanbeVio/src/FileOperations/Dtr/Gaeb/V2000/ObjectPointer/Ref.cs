@@ -1,3 +1,4 @@
+using System.Linq.Expressions;
 namespace LanbeVio.FileOperations.Dtr.Gaeb.V2000.ObjectPointer
 {
     /// <summary>
@@ -22,17 +23,27 @@ namespace LanbeVio.FileOperations.Dtr.Gaeb.V2000.ObjectPointer
     }
 
     /// <summary>
-    /// Makes a Ref from a member access such as () => item.qty: reading gets the member, writing
-    /// assigns it.
+    /// Makes a Ref from an access such as () => item.qty, () => list[0] or () => (T)o: reading
+    /// evaluates it, writing assigns to it (through the cast, converted back).
     /// </summary>
     public static class Ref
     {
-        public static Ref<T> Of<T>(System.Linq.Expressions.Expression<Func<T>> member)
+        public static Ref<T> Of<T>(Expression<Func<T>> member)
         {
-            var value = System.Linq.Expressions.Expression.Parameter(typeof(T), "value");
-            var set = System.Linq.Expressions.Expression.Lambda<Action<T>>(
-                System.Linq.Expressions.Expression.Assign(member.Body, value), value).Compile();
+            var value = Expression.Parameter(typeof(T), "value");
+            var set = Expression.Lambda<Action<T>>(Assign(member.Body, value), value).Compile();
             return new Ref<T>(member.Compile(), set);
         }
+
+        private static Expression Assign(Expression target, Expression value) => target switch
+        {
+            UnaryExpression { NodeType: ExpressionType.Convert or ExpressionType.ConvertChecked } cast
+                => Assign(cast.Operand, Expression.Convert(value, cast.Operand.Type)),
+            BinaryExpression { NodeType: ExpressionType.ArrayIndex } item
+                => Expression.Assign(Expression.ArrayAccess(item.Left, item.Right), value),
+            MethodCallExpression { Method.Name: "get_Item" } item
+                => Expression.Assign(Expression.Property(item.Object, "Item", item.Arguments.ToArray()), value),
+            _ => Expression.Assign(target, value),
+        };
     }
 }
