@@ -36,7 +36,7 @@ namespace LanbeVio.FileOperations.Dtr
             {
                 pictureBox1.Image = SystemIcons.Warning.ToBitmap();
             }
-            dataGridViewError.SetErrorGrid(_ae.ErrorList.ToList());
+            dataGridViewError.SetErrorGrid(_ae.ErrorList.ToList<IErrorContent>());
         }
 
         private void buttonProtocol_Click(object sender, EventArgs e)
@@ -46,7 +46,7 @@ namespace LanbeVio.FileOperations.Dtr
             // Report failures are gathered here, so they never enter the error list shown in the
             // grid.
             AvaError ae = new AvaError("Error-Report-Error");
-            ReportHandler.LaunchReportPreview(Dc, ReportHandler.PrintErrorProtocol(Dc, "Fehlerprotokoll - " + _ae.Title, _ae.ErrorList.ToList(), Dc.Config, ae), "");
+            ReportHandler.LaunchReportPreview(Dc, ReportHandler.PrintErrorProtocol(Dc, "Fehlerprotokoll - " + _ae.Title, _ae.ErrorList.ToList<IErrorContent>(), Dc.Config, ae), "");
             if (!ae.IsSuccessful(false))
             {
                 FormUtils.ShowMessageBoxError(ae.PrintToString());
