@@ -84,6 +84,20 @@ namespace LanbeVio.Config.Output
 		}
 
 		/// <summary>
+		/// The label of price share nr (1 to 3); any other number gives an empty label.
+		/// </summary>
+		public string GetPreisanteilKennzeichen(int nr)
+		{
+			return nr switch
+			{
+				1 => Preisanteil1Kennzeichen,
+				2 => Preisanteil2Kennzeichen,
+				3 => Preisanteil3Kennzeichen,
+				_ => ""
+			};
+		}
+
+		/// <summary>
 		/// Today's date as printed in report headers, e.g. "24.03.2025".
 		/// </summary>
 		public static string DateString => DateTime.Now.ToString("dd.MM.yyyy");

@@ -92,6 +92,22 @@ public class NumberSeparatorControl : AvaUserControl
     }
 
     /// <summary>
+    /// Shows the quantity or the price format of a parameter set, as Mode picks it.
+    /// </summary>
+    public void SetControl(Params p, NumberFormatParams defaults = null)
+    {
+        SetControl(SelectedFormat(p) ?? defaults ?? new NumberFormatParams());
+    }
+
+    public void SaveControl(Params p)
+    {
+        var nfp = SelectedFormat(p);
+        if (nfp != null) SaveControl(nfp);
+    }
+
+    private NumberFormatParams SelectedFormat(Params p) => Mode == NumberSeparatorMode.Preise ? p.NfpPreise : p.NfpMengen;
+
+    /// <summary>
     /// Writes the choice into the given format; the digits only when they may be set here.
     /// </summary>
     public void SaveControl(NumberFormatParams nfp)
