@@ -8,7 +8,7 @@ using LanbeVio.Config.Output;
 using LanbeVio.DataTypes.Error;
 using LanbeVio.UiControls;
 
-namespace AVALibrary.PrintUi.TabFormat;
+namespace AVALibrary.PrintUi;
 
 /// <summary>
 /// Page tab of the print dialogs: paper size and orientation, margins (optionally mirrored), the
