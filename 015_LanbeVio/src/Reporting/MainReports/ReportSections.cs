@@ -250,7 +250,7 @@ namespace LanbeVio.Reporting.MainReports
     /// </summary>
     private static int GetSectionFormControlName(string name)
     {
-      return ConvertUtils.StringToInt(name.Split('|')[0], (NumberFormatParams) null);
+      return ConvertUtils.StringToInt(name.Split('|')[0]);
     }
 
     /// <summary>
@@ -259,7 +259,7 @@ namespace LanbeVio.Reporting.MainReports
     /// </summary>
     private static int GetRowFromCellName(string name)
     {
-      return ConvertUtils.StringToInt(name.Split('|')[1], (NumberFormatParams) null);
+      return ConvertUtils.StringToInt(name.Split('|')[1]);
     }
 
     private XRTableRow CreateTableRowHeader(int section, System.Collections.Generic.List<TextContent> content)

@@ -611,7 +611,7 @@ namespace LanbeVio.Reporting.ReportData
 
                 // Starts with the total after the final discount; for a single position it is
                 // replaced by that position's discounted price.
-                var posPrice = par.Cs.GetCalculatedSpiegelVariante(par.CurrentVg, dp.CalculatePosWise).Zusammenstellung[bs.BieterNumber].AngebotspreisNettoAfterEndDiscount;
+                PreisClass posPrice = par.Cs.GetCalculatedSpiegelVariante(par.CurrentVg, dp.CalculatePosWise).Zusammenstellung[bs.BieterNumber].AngebotspreisNettoAfterEndDiscount;
                 if (cp != null)
                 {
                     posPrice = par.Cs.GetPreis(cp, bs, CalculatedSpiegel.SumType.Discounted, dp.CalculatePosWise);
