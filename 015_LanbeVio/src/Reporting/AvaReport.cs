@@ -408,7 +408,7 @@ namespace LanbeVio.Reporting
 				Location = location,
 				Size = size,
 				Borders = DevExpress.XtraPrinting.BorderSide.None,
-				Font = bold ? new Font(font.Font, FontStyle.Bold) : font.Font,
+				Font = bold ? new Font(font.Font.FontValue, FontStyle.Bold) : font.Font.FontValue,
 				ForeColor = font.Color
 			};
 

@@ -3,6 +3,7 @@ using LanbeVio.Reporting.DataTypes;
 using LanbeVio.Reporting.Layout;
 using LanbeVio.Reporting.ReportData;
 using LanbeVio.Reporting.SubReports;
+using DevExpress.XtraPrinting;
 using DevExpress.XtraReports.UI;
 using System.ComponentModel;
 using System.Linq;
