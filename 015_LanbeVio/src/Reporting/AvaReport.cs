@@ -530,7 +530,7 @@ namespace LanbeVio.Reporting
 		}
 
 		protected XRTableCell InitTableStaticHeaderCell(XRTableRow row, int length, string text,
-			bool permanent, TextAlignment alignment = TextAlignment.MiddleLeft,
+			bool permanent = true, TextAlignment alignment = TextAlignment.MiddleLeft,
 			PrintFormatObject? fontInfo = null, BorderSide borders = BorderSide.None)
 		{
 			XRTableCell cell = InitTableContentCellStatic(row, length, text, alignment, fontInfo);

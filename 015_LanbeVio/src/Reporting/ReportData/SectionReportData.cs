@@ -55,7 +55,12 @@ public class SectionReportData : HeaderData
     public enum Content
     {
         SiGeZeit,
-        SiGeBetroffenheit
+        SiGeBetroffenheit,
+
+        // Other names the callers use for the same contents.
+        Fristenliste = SiGeZeit,
+        TableTimeFrames = SiGeZeit,
+        Betroffenheitsliste = SiGeBetroffenheit
     }
 
     #endregion
