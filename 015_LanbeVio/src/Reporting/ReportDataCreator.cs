@@ -413,7 +413,7 @@ public static class ReportDataCreator
         if (!ae.IsSuccessful())
             return null;
 
-        if (type == KriteriumType.Undefined)
+        if (type == KriteriumType.None)
             return posData;
 
         var documentServer = ReportUtils.InitRichEditDocumentServerContent(dp);

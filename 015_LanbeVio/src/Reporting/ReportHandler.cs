@@ -17,6 +17,7 @@ using LanbeVio.DataTypes.Preis;
 using LanbeVio.DataTypes.Preis.Kostenschaetzung;
 using LanbeVio.DataTypes.Project;
 using LanbeVio.DataTypes.Project.Spiegel;
+using Punktebewertung = LanbeVio.DataTypes.Project.Spiegel.Punktebewertung;
 using LanbeVio.Logics;
 using LanbeVio.Logics.Calculations;
 using static LanbeVio.Logics.Calculations.CalcEnums;
