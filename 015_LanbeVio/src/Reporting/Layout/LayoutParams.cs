@@ -174,7 +174,7 @@ public class LayoutParams
         LengthHeaderDate = dp.PrintDate
             ? resource
             .GetDruckDateString(dp.PrintDateContent, dp.PrintTime, null,
-                        dp.PrintSecondLanguage ? PrintResourceLanguage.SecondAndLastResort : PrintResourceLanguage.First)
+                        dp.PrintSecondLanguage ? PrintResourceLanguage.Second : PrintResourceLanguage.First)
             .GetStringLength(FontInfo.Font)
             : 0;
         // Two standard lines plus three spacings. For example, a line of 40 and a SpacingY of 8

@@ -139,7 +139,7 @@ namespace LanbeVio.Reporting.Layout
 
 		public bool PrintOgUnited
 		{
-			get { return PrintModeOg != PrintEnums.PrintContentOGs.ShowInExtraLine; }
+			get { return PrintModeOg != PrintEnums.PrintContentOGs.OgGetrennt; }
 		}
 
 		public LayoutParamsPosition() { }

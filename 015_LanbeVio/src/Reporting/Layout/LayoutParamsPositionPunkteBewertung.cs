@@ -56,8 +56,8 @@ public class LayoutParamsPositionPunkteBewertung : LayoutParamsPosition {
         LengthType             = 0;
         IndentLeft             = LengthFullPosNumber;
 
-        PrintModeLangtextEignung = dp.PrintEignungskriterienLangtext ? PrintContentLangtext.Kurztext : PrintContentLangtext.None;
-        PrintModeLangtextZuschlag = dp.PrintZuschlagskriterienLangtext ? PrintContentLangtext.Kurztext : PrintContentLangtext.None;
+        PrintModeLangtextEignung = dp.PrintEignungskriterienLangtext ? PrintContentLangtext.FullLangtext : PrintContentLangtext.NoLangtext;
+        PrintModeLangtextZuschlag = dp.PrintZuschlagskriterienLangtext ? PrintContentLangtext.FullLangtext : PrintContentLangtext.NoLangtext;
 
         SpacingY               = 0;
         // SpacingX is set before the widths below, which all add it once per column.

@@ -71,12 +71,12 @@ namespace LanbeVio.Reporting.Layout
             SpiegelDataWidth = WorkspaceWidth - LengthFullPosNumber; // Maximale nutzbare Breite
             // The four label widths below are measured in the report font in the selected print
             // language, so switching to the second language changes the column widths.
-            LengthNachlassAufschlag = PrintUtils.GetStringLength("+- " + resource.GetString("Zusammenstellung_Nachlass_Aufschlag", dp.PrintSecondLanguage ? PrintResourceLanguage.Second : PrintResourceLanguage.Default), FontInfo.Font, 12, 4);
-            LengthSummeNachlassAufschlag = PrintUtils.GetStringLength(resource.GetString("Zusammenstellung_SummeMitNachlass_Aufschlag", dp.PrintSecondLanguage ? PrintResourceLanguage.Second : PrintResourceLanguage.Default), FontInfo.Font, 12, 4);
+            LengthNachlassAufschlag = PrintUtils.GetStringLength("+- " + resource.GetString("Zusammenstellung_Nachlass_Aufschlag", dp.PrintSecondLanguage ? PrintResourceLanguage.Second : PrintResourceLanguage.First), FontInfo.Font, 12, 4);
+            LengthSummeNachlassAufschlag = PrintUtils.GetStringLength(resource.GetString("Zusammenstellung_SummeMitNachlass_Aufschlag", dp.PrintSecondLanguage ? PrintResourceLanguage.Second : PrintResourceLanguage.First), FontInfo.Font, 12, 4);
             // The page header label is measured with a single wide character in place of its
             // format argument.
-            LengthBlatt = PrintUtils.GetStringLength(string.Format(resource.GetString("PageHeader_Bereich", dp.PrintSecondLanguage ? PrintResourceLanguage.Second : PrintResourceLanguage.Default), "W"), FontInfo.Font, 12, 4);
-            LengthRightHeaderInfo = PrintUtils.GetStringLength(resource.GetPreisbasisDateString(pld.PreisbasisDate, dp.PrintSecondLanguage ? PrintResourceLanguage.Second : PrintResourceLanguage.Default), FontInfo.Font, 12, 4);
+            LengthBlatt = PrintUtils.GetStringLength(string.Format(resource.GetString("PageHeader_Bereich", dp.PrintSecondLanguage ? PrintResourceLanguage.Second : PrintResourceLanguage.First), "W"), FontInfo.Font, 12, 4);
+            LengthRightHeaderInfo = PrintUtils.GetStringLength(resource.GetPreisbasisDateString(pld.PreisbasisDate, dp.PrintSecondLanguage ? PrintResourceLanguage.Second : PrintResourceLanguage.First), FontInfo.Font, 12, 4);
 
             BieterPreiseLayout = new LayoutParamsMultiColumn(
                 bieterCount, BieterColWidth, this,

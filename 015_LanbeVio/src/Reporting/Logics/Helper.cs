@@ -119,7 +119,7 @@ public static class Helper
         if (string.IsNullOrEmpty(pd.PosIndex) && string.IsNullOrEmpty(pd.Kostengruppe))
         {   // Gesamtsumme
             return resource.GetString("Heading_Gesamtsumme",
-                dp.PrintSecondLanguage ? PrintResourceLanguage.SecondPlusMain : PrintResourceLanguage.First);
+                dp.PrintSecondLanguage ? PrintResourceLanguage.Both : PrintResourceLanguage.First);
         }
 
         string stichwortL1 = pd.Stichwort;

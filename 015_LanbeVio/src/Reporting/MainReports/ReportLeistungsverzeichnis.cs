@@ -320,7 +320,7 @@ namespace LanbeVio.Reporting.MainReports
             var listSubBands = new List<SubBand>();
             // In comment-only mode no text bands are built unless notes or gap texts are
             // requested; in that case the comment bands are still driven by PrintKommentar.
-            if (_layout.PrintModeLangtext == PrintContentLangtext.OnlyKommentar
+            if (_layout.PrintModeLangtext == PrintContentLangtext.NoLangtext
                 && !_layout.PrintNotiz && !_layout.PrintLueckentexte)
             {
                 return listSubBands;

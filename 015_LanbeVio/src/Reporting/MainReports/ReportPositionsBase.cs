@@ -401,7 +401,7 @@ namespace LanbeVio.Reporting.MainReports
                 thisDetailBand.PageBreak = PageBreak.AfterBand;
                 // With a special long-text print mode the Ulg break moves before the band instead
                 // of after it.
-                if (_layout is LayoutParamsPositionLv layout && layout.PrintModeLangtext != PrintEnums.PrintContentLangtext.NoSpecial)
+                if (_layout is LayoutParamsPositionLv layout && layout.PrintModeLangtext != PrintEnums.PrintContentLangtext.FullLangtext)
                 {
                     thisDetailBand.PageBreak = PageBreak.BeforeBand;
                 }
@@ -497,13 +497,13 @@ namespace LanbeVio.Reporting.MainReports
         {
             XRTableRow trContentPosNumber = InitContentTableRow();
 
-            if (_layout.PrintModeNummer == PrintEnums.PrintContentNummerierung.LfdNummer ||
-                _layout.PrintModeNummer == PrintEnums.PrintContentNummerierung.LfdNummerAndForNumber)
+            if (_layout.PrintModeNummer == PrintEnums.PrintContentNummerierung.ForNummer ||
+                _layout.PrintModeNummer == PrintEnums.PrintContentNummerierung.PosNummerAndForNumber)
             {
                 trContentPosNumber.Cells.Add(InitContentTableCell(_layout.LengthLfdNr, nameof(PositionData.LfdNr)));
             }
 
-            if (_layout.PrintModeNummer == PrintEnums.PrintContentNummerierung.PosNummer ||
+            if (_layout.PrintModeNummer == PrintEnums.PrintContentNummerierung.PosNumber ||
                 _layout.PrintModeNummer == PrintEnums.PrintContentNummerierung.PosNummerAndForNumber)
             {
                 if (_layout.PrintHgInNumber)
@@ -711,8 +711,8 @@ namespace LanbeVio.Reporting.MainReports
 
         private void InitHeaderTableRow(XRTableRow headerRow, PrintEnums.PrintResourceLanguage langMode)
         {
-            if (_layout.PrintModeNummer == PrintEnums.PrintContentNummerierung.LfdNummer ||
-                _layout.PrintModeNummer == PrintEnums.PrintContentNummerierung.LfdNummerAndForNumber)
+            if (_layout.PrintModeNummer == PrintEnums.PrintContentNummerierung.ForNummer ||
+                _layout.PrintModeNummer == PrintEnums.PrintContentNummerierung.PosNummerAndForNumber)
             {
                 InitTableHeaderCell(headerRow, _layout.LengthLfdNr, Resource.GetString("PosNr_LfdNr", langMode), TextAlignment.MiddleLeft, false);
             }
@@ -727,7 +727,7 @@ namespace LanbeVio.Reporting.MainReports
                 InitTableHeaderCell(headerRow, _layout.LengthOg, Resource.GetString("PosNr_OG", langMode), TextAlignment.MiddleLeft, false);
             }
 
-            if (_data.Ptt == PrintEnums.PrintOutputType.SiGeMassnahmenplan && _layout.PrintModeNummer == PrintEnums.PrintContentNummerierung.PosNummer)
+            if (_data.Ptt == PrintEnums.PrintOutputType.SiGeMassnahmenplan && _layout.PrintModeNummer == PrintEnums.PrintContentNummerierung.PosNumber)
             {
                 if (_layout.LengthLg != 0)
                 {
@@ -743,7 +743,7 @@ namespace LanbeVio.Reporting.MainReports
                     InitTableHeaderCell(headerRow, _layout.LengthMfKz, " ", TextAlignment.MiddleLeft, false);
                 }
             }
-            else if (_layout.PrintModeNummer == PrintEnums.PrintContentNummerierung.PosNummer ||
+            else if (_layout.PrintModeNummer == PrintEnums.PrintContentNummerierung.PosNumber ||
                _layout.PrintModeNummer == PrintEnums.PrintContentNummerierung.PosNummerAndForNumber)
             {
                 InitTableHeaderCell(headerRow, _layout.LengthLg, Resource.GetString("PosNr_LG", langMode), TextAlignment.MiddleLeft, false);

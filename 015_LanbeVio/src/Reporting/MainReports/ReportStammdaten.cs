@@ -111,7 +111,7 @@ public class ReportStammdaten : ReportPositionsBase
     {
         var subBands = new List<SubBand>();
         // In SpecialDbNr mode no text bands are added, so only the position line prints.
-        if (_layout.PrintModeLangtext == PrintContentLangtext.SpecialDbNr) return subBands;
+        if (_layout.PrintModeLangtext == PrintContentLangtext.NoLangtext) return subBands;
 
         if (_layout.PrintKommentar)
         {

@@ -150,12 +150,12 @@ namespace LanbeVio.Reporting.ReportData
                     LocalizationManager.GetCurrencyById(_dp.Currency),
                     LocalizationManager.GetCurrencyById(_dp.SecondCurrency),
                     _dp,
-                    _dp.PrintSecondLanguage ? PrintResourceLanguage.AlternativeLanguage : PrintResourceLanguage.FirstLanguage
+                    _dp.PrintSecondLanguage ? PrintResourceLanguage.Second : PrintResourceLanguage.First
                 );
             if (PreisbasisDate.IsValid())
             {
                 RightHeaderInfo = Resource.GetPreisbasisDateString(PreisbasisDate,
-                    _dp.PrintSecondLanguage ? PrintResourceLanguage.AlternativeLanguage : PrintResourceLanguage.FirstLanguage);
+                    _dp.PrintSecondLanguage ? PrintResourceLanguage.Second : PrintResourceLanguage.First);
             }
         }
 
@@ -265,7 +265,7 @@ namespace LanbeVio.Reporting.ReportData
             foreach (Position pos in positions)
             {
                 if (pos.Typ != PosTyp.Grundposition || !string.IsNullOrEmpty(pos.Stichwort) ||
-                    _dp.PrintModeLangtext != PrintContentLangtext.EmptyPos && (_dp.PrintModeLangtext != PrintContentLangtext.OnlyZPos || pos.IsZusatzposition))
+                    _dp.PrintModeLangtext != PrintContentLangtext.NoLangtext && (_dp.PrintModeLangtext != PrintContentLangtext.OnlyZPos || pos.IsZusatzposition))
                 {
                     Positions.Add(pos);
                 }

@@ -35,8 +35,8 @@ namespace LanbeVio.Reporting.ReportData
                 Clv.SetSecondCurrencyActive(false);
             }
 
-            Preisbasis = Resource.GetPreisbasisDateString(PreisbasisDate, dp.PrintSecondLanguage ? PrintResourceLanguage.AlternativeLanguage : PrintResourceLanguage.FirstLanguage);
-            Angebotsfrist = Resource.GetAngebotsfristDateString(AngebotsfristDate, dp.PrintSecondLanguage ? PrintResourceLanguage.AlternativeLanguage : PrintResourceLanguage.FirstLanguage);
+            Preisbasis = Resource.GetPreisbasisDateString(PreisbasisDate, dp.PrintSecondLanguage ? PrintResourceLanguage.Second : PrintResourceLanguage.First);
+            Angebotsfrist = Resource.GetAngebotsfristDateString(AngebotsfristDate, dp.PrintSecondLanguage ? PrintResourceLanguage.Second : PrintResourceLanguage.First);
         }
     }
 }

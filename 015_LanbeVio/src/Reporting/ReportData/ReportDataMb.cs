@@ -16,7 +16,7 @@ namespace LanbeVio.Reporting.ReportData;
 public class ReportDataMb : HeaderData
 {
     public ReportDataMb(DataControl dc, MblDataCollection data, ProjectConfig projectConfig, DruckParamsMbProtocol dp, AvaError ae)
-        : base(dc,(dp is DruckParamsAusmassblatt) ? PrintOutputType.Ausmassblatt : PrintOutputType.Mengenblatt, projectConfig, dp, ae)
+        : base(dc,(dp is DruckParamsAusmassblatt) ? PrintOutputType.Ausmassblatt : PrintOutputType.Mengenberechnung, projectConfig, dp, ae)
     {
         _dp = dp;
         Data = data;

@@ -43,7 +43,7 @@ public class SectionReportData : HeaderData
     /// InitErrorDataSections.
     /// </summary>
     public SectionReportData(DataControl dc, string reportTitle, DruckParamsSections dp, HeaderFooterInfo hfi, AvaError ae, bool errorProtocol = false)
-        : this(dc, errorProtocol ? PrintOutputType.ErrorProtocol : PrintOutputType.Sections, dp, hfi, ae)
+        : this(dc, errorProtocol ? PrintOutputType.Error : PrintOutputType.SektionsProtokoll, dp, hfi, ae)
     {
         Name = reportTitle;
         Header1 = hfi.Kopfzeile1;

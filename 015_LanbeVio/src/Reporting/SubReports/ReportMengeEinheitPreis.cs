@@ -79,7 +79,7 @@ public class ReportMengeEinheitPreis : AvaReport
     {
         // Two-line and larger modes need the extended band, which InitSubBands creates only in
         // that case.
-        if (_layout.PrintPreisleistenArt >= PreisleistenMode.Zweizeilig)
+        if (_layout.PrintPreisleistenArt >= PreisleistenMode.TwoParts)
         {
             var srBezeichnung0 = new ReportPreisleisteExt(_posData.AvaRp,
                 Resource, Ae, _layout.LayoutParamsPreisleiste)
@@ -92,7 +92,7 @@ public class ReportMengeEinheitPreis : AvaReport
             srBezeichnungExtReport.Name = "srPreisleisteExt";
             // Price lines are right-aligned in the quantity and price area.
             srBezeichnungExtReport.Left = _layout.LengthMengePreis - _layout.LayoutParamsPreisleiste.PageWidth;
-            if (secondCurrency && _layout.LayoutParamsPreisleiste.Mode >= PreisleistenMode.Zweizeilig)
+            if (secondCurrency && _layout.LayoutParamsPreisleiste.Mode >= PreisleistenMode.TwoParts)
             {
                 // In two-line mode the second currency shifts left by one price line width plus
                 // spacing, so both stand side by side.
@@ -112,12 +112,12 @@ public class ReportMengeEinheitPreis : AvaReport
         srBezeichnung.InitializeReport();
         var srBezeichnungReport = InitSubReport(srBezeichnung, sb.Controls);
         srBezeichnungReport.Left = _layout.LengthMengePreis - _layout.LayoutParamsPreisleiste.PageWidth;
-        if (secondCurrency && _layout.LayoutParamsPreisleiste.Mode >= PreisleistenMode.Zweizeilig)
+        if (secondCurrency && _layout.LayoutParamsPreisleiste.Mode >= PreisleistenMode.TwoParts)
         {
             srBezeichnungReport.Left -= _layout.LayoutParamsPreisleiste.PageWidth + _layout.SpacingEinheitPreisleiste;
         }
 
-        if (_layout.LayoutParamsPreisleiste.Mode < PreisleistenMode.Zweizeilig)
+        if (_layout.LayoutParamsPreisleiste.Mode < PreisleistenMode.TwoParts)
         {
             // In one-line mode the second currency is placed one block lower instead.
             srBezeichnungReport.Top = (secondCurrency ? _layout.LayoutParamsPreisleiste.HeightBlock : 0) + _layout.LayoutParamsPreisleiste.SpacingBeforePreisleiste;
@@ -152,7 +152,7 @@ public class ReportMengeEinheitPreis : AvaReport
         var srMenge = InitSubReport(srMengeEinheit, sb.Controls);
         // Quantities move down by the price line spacing only when a one-line or switched off
         // price line shares the band.
-        srMenge.Top = _layout.PrintPreisleiste && (_layout.PrintPreisleistenArt == PreisleistenMode.OneLine || _layout.PrintPreisleistenArt == PreisleistenMode.Off) ? _layout.LayoutParamsPreisleiste.SpacingBeforePreisleiste : 0;
+        srMenge.Top = _layout.PrintPreisleiste && (_layout.PrintPreisleistenArt == PreisleistenMode.OneLine || _layout.PrintPreisleistenArt == PreisleistenMode.OneLineWithoutParts) ? _layout.LayoutParamsPreisleiste.SpacingBeforePreisleiste : 0;
         srMenge.Left = _layout.MengePreisleisteSeparate ? _layout.LengthMengePreis - _layout.MengeEinheit.PageWidth : 0;
         srMenge.ParameterBindings.Add(new ParameterBinding("PosId", PosId));
     }
@@ -164,7 +164,7 @@ public class ReportMengeEinheitPreis : AvaReport
         sbMengePreisleisteExt = null;
         // The extended band is created only for modes that print extra rows; otherwise the out
         // value stays null.
-        if (_layout.PrintModeOg == PrintContentOGs.OgZusammengefasstWithEinzelmengen || _layout.PrintPreisleistenArt >= PreisleistenMode.Zweizeilig || _layout.PrintAkzMengen)
+        if (_layout.PrintModeOg == PrintContentOGs.OgZusammengefasstWithEinzelmengen || _layout.PrintPreisleistenArt >= PreisleistenMode.TwoParts || _layout.PrintAkzMengen)
         {
             sbMengePreisleisteExt = InitTextSubBand();
             sbMengePreisleisteExt.BeforePrint += MengePreisleisteExtBeforePrint;

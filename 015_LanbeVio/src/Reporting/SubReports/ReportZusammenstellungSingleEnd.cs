@@ -110,8 +110,8 @@ namespace LanbeVio.Reporting.SubReports
             CurrentXPosition = 0;
             section.Controls.Add(InitStaticLabel(Resource.GetString("Zusammenstellung_Angebotssumme", 
                                  Layout.PrintSecondLanguage
-                                 ? PrintResourceLanguage.SecondLanguage
-                                 : PrintResourceLanguage.PrimaryLanguage),
+                                 ? PrintResourceLanguage.Second
+                                 : PrintResourceLanguage.First),
                                  Layout.FontInfoStichwort, xEnd - Layout.SpacingX, DevExpress.XtraPrinting.TextAlignment.MiddleRight));
 
             return section;
@@ -187,8 +187,8 @@ namespace LanbeVio.Reporting.SubReports
 
             CurrentXPosition = 0;
             section.Controls.Add(InitStaticLabel(Resource.GetString("Zusammenstellung_ENDSUMME", Layout.PrintSecondLanguage
-                                                                         ? PrintResourceLanguage.SecondLanguage
-                                                                         : PrintResourceLanguage.PrimaryLanguage),
+                                                                         ? PrintResourceLanguage.Second
+                                                                         : PrintResourceLanguage.First),
                                                  Layout.FontInfoStichwort, xEnd - Layout.SpacingX, DevExpress.XtraPrinting.TextAlignment.MiddleRight));
 
             return section;
