@@ -172,10 +172,10 @@ public class LayoutParams
         // The date width is zero when no date is printed, so LengthHeader then only reserves the
         // page info.
         LengthHeaderDate = dp.PrintDate
-            ? resource
+            ? PrintUtils.GetStringLength(resource
             .GetDruckDateString(dp.PrintDateContent, dp.PrintTime, null,
-                        dp.PrintSecondLanguage ? PrintResourceLanguage.Second : PrintResourceLanguage.First)
-            .GetStringLength(FontInfo.Font)
+                        dp.PrintSecondLanguage ? PrintResourceLanguage.Second : PrintResourceLanguage.First),
+            FontInfo.Font.FontValue)
             : 0;
         // Two standard lines plus three spacings. For example, a line of 40 and a SpacingY of 8
         // give 104.

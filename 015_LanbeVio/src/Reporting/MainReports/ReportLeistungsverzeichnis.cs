@@ -491,7 +491,7 @@ namespace LanbeVio.Reporting.MainReports
             var printSchlusstext = _layout.PrintSchlusstext 
                                  && !_layout.PrintSchlusstextPageBreak 
                                  && File.Exists(_data.SchlusstextPath) 
-                                 && _data.Ptt is PrintOutputType.BieterinfoVergabetermin or PrintOutputType.Bieterinfo or PrintOutputType.LvAuftrag;
+                                 && _data.Ptt is PrintOutputType.LvAusschreibung or PrintOutputType.LvAngebot or PrintOutputType.LvAuftrag;
             
             if (printSchlusstext)
             {

@@ -318,13 +318,10 @@ namespace LanbeVio.Reporting.MainReports
 
         private static bool SupportsManualPageBreaks(PrintEnums.PrintOutputType printOutputType)
         {
-            return printOutputType == PrintEnums.PrintOutputType.GAEB81D
-                   || printOutputType == PrintEnums.PrintOutputType.GAEB81P
-                   || printOutputType == PrintEnums.PrintOutputType.Normal
-                   || printOutputType == PrintEnums.PrintOutputType.Vemap10
-                   || printOutputType == PrintEnums.PrintOutputType.Leistungsverzeichnis
-                   || printOutputType == PrintEnums.PrintOutputType.SiGeMassnahmenplan ||
-                   printOutputType == PrintEnums.PrintOutputType.SiGeMassnahmenbuch;
+            return printOutputType == PrintEnums.PrintOutputType.LvAusschreibung
+                   || printOutputType == PrintEnums.PrintOutputType.LvAngebot
+                   || printOutputType == PrintEnums.PrintOutputType.LvAuftrag
+                   || printOutputType == PrintEnums.PrintOutputType.SiGeMassnahmenplan;
         }
 
         /// <summary>
