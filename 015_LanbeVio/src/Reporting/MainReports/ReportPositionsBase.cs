@@ -57,6 +57,17 @@ namespace LanbeVio.Reporting.MainReports
             _bookmarkLabels = new SortedDictionary<int, XRLabel>();
         }
 
+        /// <summary>
+        /// For reports whose layout is built apart from the position data.
+        /// </summary>
+        protected ReportPositionsBase(PositionReportData prd, LayoutParamsPosition layout) : base(prd)
+        {
+            Layout = layout;
+            _layout = layout;
+            _data = prd;
+            _bookmarkLabels = new SortedDictionary<int, XRLabel>();
+        }
+
         public override void FinalizeReport()
         {
             base.FinalizeReport();
