@@ -1,4 +1,5 @@
 using System.ComponentModel;
+using LanbeVio;
 using LanbeVio.DataTypes.Contact;
 using LanbeVio.Logics;
 using LanbeVio.UiControls;

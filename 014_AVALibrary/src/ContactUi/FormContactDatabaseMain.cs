@@ -10,7 +10,6 @@ using LanbeVio.DataTypes.Error;
 using LanbeVio.FileOperations;
 using LanbeVio.FileOperations.Access;
 using LanbeVio.FileOperations.Internal.Contact.Excel;
-using LanbeVio.FileOperations.Internal.DataAccess;
 using LanbeVio.Logics;
 using LanbeVio.UiControls;
 

@@ -2,7 +2,6 @@ using LanbeVio;
 using LanbeVio.DataTypes.Contact;
 using LanbeVio.Logics;
 using LanbeVio.UiControls;
-using AVALibrary.CommonUi;
 
 namespace AVALibrary.ContactUi;
 

@@ -7,8 +7,6 @@ using LanbeVio.DataTypes.Error;
 using LanbeVio.DataTypes.Project;
 using LanbeVio.DataTypes.Project.Kenndaten;
 using LanbeVio.FileOperations;
-using LanbeVio.Logging;
-using LanbeVio.Logics.ListLogic;
 using LanbeVio.UiControls;
 using System;
 using System.Collections.Generic;

@@ -14,7 +14,6 @@ using LanbeVio.DataTypes.Project;
 using LanbeVio.Logics;
 using LanbeVio.Logics.Parser;
 using LanbeVio.Reporting;
-using LanbeVio.TextTools;
 using LanbeVio.UiControls;
 using AVALibrary.RichTextEdit;
 

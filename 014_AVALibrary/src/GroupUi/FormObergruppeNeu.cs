@@ -7,9 +7,7 @@ using LanbeVio.DataTypes.Pos.Structure;
 using LanbeVio.DataTypes.Project;
 using LanbeVio.Logics;
 using LanbeVio.Logics.Validator;
-using LanbeVio.Utils;
 using LanbeVio.UiControls;
-using AVALibrary.Logics;
 using AVALibrary.LbUi;
 using System.ComponentModel;
 

@@ -19,10 +19,9 @@ using LanbeVio.DataTypes.Preis.Kostenschaetzung;
 using LanbeVio.DataTypes.Project;
 using LanbeVio.DataTypes.Project.Spiegel;
 using LanbeVio.Logics;
-using LanbeVio.Logics.Calculations.CalcEnums;
+using static LanbeVio.Logics.Calculations.CalcEnums;
 using LanbeVio.UiControls;
 using LanbeVio.UiControls.DataGrid;
-using LanbeVio.Utils;
 using AVALibrary.Properties;
 
 namespace AVALibrary.GroupUi

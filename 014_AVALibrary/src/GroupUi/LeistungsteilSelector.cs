@@ -1,7 +1,6 @@
 using LanbeVio;
 using LanbeVio.DataTypes.Pos.Attributes;
 using LanbeVio.DataTypes.Project;
-using LanbeVio.VectorDrawing;
 using AVALibrary.Selectors;
 using System;
 using System.Linq;

@@ -10,7 +10,6 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using LanbeVio;
-using LanbeVio.Enums;
 using LanbeVio.Logics.Ifc;
 
 namespace AVALibrary.Ifc;

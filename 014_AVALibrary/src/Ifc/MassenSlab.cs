@@ -4,7 +4,6 @@ using LanbeVio.DataTypes.Ifc.Slab;
 using LanbeVio.DataTypes;
 using LanbeVio.DataTypes.Elements;
 using LanbeVio.DataTypes.Error;
-using LanbeVio.Extensions;
 
 namespace AVALibrary.Ifc
 {

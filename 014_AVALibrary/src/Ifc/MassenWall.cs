@@ -8,7 +8,6 @@ using LanbeVio.DataTypes.Elements;
 using LanbeVio.DataTypes.Error;
 using LanbeVio.DataTypes.Ifc;
 using LanbeVio.DataTypes.Ifc.Wall;
-using LanbeVio.Ifc;
 using AVALibrary.Selectors.Ifc;
 
 public partial class MassenWall : MassenControl

@@ -12,8 +12,6 @@ using System.Diagnostics;
 using System.IO;
 using System.Threading.Tasks;
 using System.Windows.Forms;
-using LanbeVio.FileOperations.Client;
-using static LanbeVio.UiControls.AvaLibDesignTimer;
 using static DevExpress.Utils.StyleUtils;
 
 namespace AVALibrary.Launcher;

@@ -7,7 +7,7 @@ using LanbeVio.DataTypes.Pos.Structure;
 using LanbeVio.DataTypes.Pos.Text;
 using LanbeVio.DataTypes.Project;
 using LanbeVio.Logics;
-using LanbeVio.Logics.LogicPos;
+using static LanbeVio.Logics.LogicPos;
 using LanbeVio.UiControls;
 
 namespace AVALibrary.Main

@@ -4,7 +4,7 @@ using LanbeVio;
 using LanbeVio.Config;
 using LanbeVio.DataTypes.Error;
 using LanbeVio.DataTypes.Mb;
-using LanbeVio.DataTypes.Mb.WinkelMb;
+using static LanbeVio.DataTypes.Mb.WinkelMb;
 using LanbeVio.DataTypes.Pos.Attributes;
 using LanbeVio.DataTypes.Preis;
 using LanbeVio.Logics;

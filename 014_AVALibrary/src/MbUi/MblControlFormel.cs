@@ -10,7 +10,6 @@ using LanbeVio.DataTypes.Mb;
 using LanbeVio.DataTypes.Preis;
 using LanbeVio.DataTypes.Project;
 using LanbeVio.Logics;
-using LanbeVio.Managers;
 using LanbeVio.UiControls;
 using LanbeVio.UiControls.DataGrid;
 using AVALibrary.Properties;

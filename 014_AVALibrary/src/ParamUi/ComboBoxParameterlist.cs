@@ -5,10 +5,8 @@ using LanbeVio;
 using LanbeVio.DataTypes;
 using LanbeVio.DataTypes.Error;
 using LanbeVio.DataTypes.Pos.Text.KennwertParameter;
-using LanbeVio.Extensions;
 using LanbeVio.Logics;
 using LanbeVio.UiControls;
-using LanbeVio.Utils;
 using EventArgs = System.EventArgs;
 
 namespace AVALibrary.ParamUi

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using LanbeVio;
 using LanbeVio.DataTypes.Pos.Text.KennwertParameter;
 using LanbeVio.UiControls;
-using LanbeVio.Utils;
 using EventArgs = System.EventArgs;
 
 namespace AVALibrary.ParamUi

@@ -4,7 +4,7 @@ using System.Linq;
 using System.Media;
 using System.Windows.Forms;
 using LanbeVio;
-using LanbeVio.DataControl;
+using static LanbeVio.DataControl;
 using LanbeVio.DataTypes;
 using LanbeVio.DataTypes.Error;
 using LanbeVio.DataTypes.Preis;

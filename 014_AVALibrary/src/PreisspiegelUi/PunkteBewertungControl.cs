@@ -8,7 +8,7 @@ using LanbeVio.DataTypes.Project.Spiegel;
 using LanbeVio.DataTypes.Project.Spiegel.Punktebewertung;
 using LanbeVio.Logics;
 using LanbeVio.Logics.Calculations;
-using LanbeVio.Logics.Calculations.CalcEnums;
+using static LanbeVio.Logics.Calculations.CalcEnums;
 using LanbeVio.Logics.Parser;
 using LanbeVio.Logics.Validator;
 using LanbeVio.UiControls;

@@ -4,7 +4,6 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using LanbeVio;
-using LanbeVio.DataTypes.AvaItem;
 using LanbeVio.DataTypes.Error;
 using LanbeVio.DataTypes.Preis;
 using LanbeVio.DataTypes.Preis.Angebot;

@@ -11,7 +11,7 @@ using LanbeVio.DataTypes.Pos.Enums;
 using LanbeVio.Logics;
 using LanbeVio.UiControls;
 using LanbeVio.UiControls.DataGrid;
-using AVALibrary.PrintUi.TabPrint.TabPrintComponents.ZusammenstellungControl;
+using static AVALibrary.PrintUi.TabPrint.TabPrintComponents.ZusammenstellungControl;
 
 namespace AVALibrary.PrintUi;
 

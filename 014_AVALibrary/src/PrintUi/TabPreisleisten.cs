@@ -10,7 +10,6 @@ using LanbeVio.DataTypes;
 using LanbeVio.DataTypes.Error;
 using LanbeVio.DataTypes.Localization;
 using LanbeVio.DataTypes.Pos.Attributes;
-using LanbeVio.DataTypes.PosNumber;
 using LanbeVio.DataTypes.Preis;
 using LanbeVio.DataTypes.Preis.Discount;
 using LanbeVio.DataTypes.Project;

@@ -1,17 +1,12 @@
 using DevExpress.XtraSpellChecker;
 using DevExpress.XtraSpellChecker.Native;
 using LanbeVio;
-using LanbeVio.CollectionProviders;
-using LanbeVio.ComponentProviders;
 using LanbeVio.DataTypes.Error;
 using LanbeVio.DataTypes.Lb;
 using LanbeVio.DataTypes.Pos.Text;
 using LanbeVio.DataTypes.Pos.Text.KennwertParameter;
-using LanbeVio.DataTypes.Pos.Text.KennwertParameter.Schema;
 using LanbeVio.DataTypes.Pos.Text.Luecke;
 using LanbeVio.DataTypes.Project;
-using LanbeVio.DataTypes.Report;
-using LanbeVio.Spell;
 using LanbeVio.UiControls;
 using DevExpress.Utils;
 using DevExpress.XtraEditors;

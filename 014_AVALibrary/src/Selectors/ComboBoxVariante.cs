@@ -1,5 +1,5 @@
 using LanbeVio.DataTypes.Project.Spiegel;
-using LanbeVio.Logics.Calculations.CalcEnums;
+using static LanbeVio.Logics.Calculations.CalcEnums;
 using LanbeVio.DataTypes;
 using LanbeVio.UiControls;
 using AVALibrary.Properties;

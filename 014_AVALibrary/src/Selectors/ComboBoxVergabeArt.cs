@@ -1,6 +1,6 @@
 using LanbeVio.UiControls;
 using LanbeVio.DataTypes;
-using LanbeVio.DataTypes.Project.Kenndaten.Vergabebestimmungen;
+using static LanbeVio.DataTypes.Project.Kenndaten.Vergabebestimmungen;
 
 namespace AVALibrary.Selectors
 {

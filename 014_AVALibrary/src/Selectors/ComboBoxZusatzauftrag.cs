@@ -1,5 +1,5 @@
 using LanbeVio.DataTypes.Abre;
-using LanbeVio.Logics.Calculations.CalcEnums;
+using static LanbeVio.Logics.Calculations.CalcEnums;
 using LanbeVio.UiControls;
 using LanbeVio.DataTypes;
 

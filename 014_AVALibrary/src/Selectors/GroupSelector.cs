@@ -10,7 +10,7 @@ using LanbeVio.DataTypes.Pos.Enums;
 using LanbeVio.DataTypes.Pos.Structure;
 using LanbeVio.DataTypes.Project;
 using LanbeVio.Logics;
-using LanbeVio.Logics.Calculations.CalcEnums;
+using static LanbeVio.Logics.Calculations.CalcEnums;
 using LanbeVio.UiControls;
 
 namespace AVALibrary.Selectors

@@ -1,6 +1,6 @@
 using LanbeVio;
 using LanbeVio.DataTypes.Pos.Text.Luecke;
-using LanbeVio.Logics.LogicLuecken;
+using static LanbeVio.Logics.LogicLuecken;
 using LanbeVio.UiControls;
 using System;
 using System.Collections.Generic;

@@ -20,7 +20,6 @@ using LanbeVio.DataTypes.Pos.Structure;
 using LanbeVio.DataTypes.Pos.Text;
 using LanbeVio.Logics;
 using LanbeVio.Logics.Parser;
-using LanbeVio.Pte;
 using LanbeVio.UiControls;
 using AVALibrary.General;
 using AVALibrary.LbUi;

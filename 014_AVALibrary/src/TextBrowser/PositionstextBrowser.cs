@@ -30,7 +30,6 @@ using LanbeVio.Config.Output;
 using LanbeVio.UiControls;
 using LanbeVio.DataTypes.Pos.Text.Luecke;
 using LanbeVio.Config;
-using LanbeVio.Config.Setting;
 using System.Linq;
 using System;
 using System.IO;
@@ -38,7 +37,6 @@ using LanbeVio.FileOperations;
 using LanbeVio.FileOperations.Access;
 using System.Collections.Generic;
 using System.Threading.Tasks;
-using AVALibrary.TextBrowser.PreisEdit;
 
 namespace AVALibrary.TextBrowser
 {

@@ -5,7 +5,6 @@ using LanbeVio.Config.Output;
 using LanbeVio.DataTypes;
 using LanbeVio.DataTypes.Error;
 using LanbeVio.DataTypes.Project.Kenndaten.Gaeb;
-using LanbeVio.DataTypes.Project.Raster.Item;
 using LanbeVio.Logics;
 using LanbeVio.Logics.Validator;
 using LanbeVio.UiControls;

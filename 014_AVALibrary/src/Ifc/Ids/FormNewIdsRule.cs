@@ -1,9 +1,6 @@
 using LanbeVio;
-using LanbeVio.Controls;
 using LanbeVio.DataTypes;
 using LanbeVio.DataTypes.Error;
-using LanbeVio.Definitions;
-using LanbeVio.Logics.Common;
 using LanbeVio.Logics.Ifc.Import;
 using LanbeVio.UiControls;
 using System.ComponentModel;

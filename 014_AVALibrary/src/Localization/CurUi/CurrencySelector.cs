@@ -1,6 +1,5 @@
 using LanbeVio.DataTypes.Localization;
 using LanbeVio.UiControls;
-using LanbeVio.UiControls.Data;
 
 namespace AVALibrary.Localization.CurUi;
 

@@ -5,14 +5,12 @@ using System.Windows.Forms;
 using LanbeVio;
 using LanbeVio.DataTypes.Error;
 using LanbeVio.DataTypes.Localization;
-using LanbeVio.DataTypes.Modules;
 using LanbeVio.FileOperations.Access;
 using LanbeVio.FileOperations.Internal.Texts;
 using LanbeVio.Logics;
 using LanbeVio.Logics.Validator;
 using LanbeVio.UiControls;
 using LanbeVio.UiControls.DataGrid;
-using Collections;
 
 namespace AVALibrary.Localization.ResFileUi;
 

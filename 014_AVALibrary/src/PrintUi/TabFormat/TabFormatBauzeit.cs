@@ -2,16 +2,14 @@
 
 using System.Windows.Forms;
 using LanbeVio;
-using LanbeVio.Config.Datatypes.PrintFormatObject;
+using static LanbeVio.Config.Datatypes.PrintFormatObject;
 using LanbeVio.Config.Output;
 using LanbeVio.DataTypes.Error;
 using LanbeVio.DataTypes.Ifc;
 using LanbeVio.UiControls;
 using LanbeVio.UiControls.FontDialog;
-using AVALibrary.PrintUi.Base;
 using AVALibrary.PrintUi.TabFormat.Components;
 using static AVALibrary.PrintUi.TabFormat.Components.FontControl;
-using AVALibrary.PrintUi.TabGeometry;
 using DevExpress.XtraEditors;
 #endregion
 

@@ -1,5 +1,5 @@
 using LanbeVio;
-using LanbeVio.Config.Datatypes.PrintFormatObject;
+using static LanbeVio.Config.Datatypes.PrintFormatObject;
 using LanbeVio.Config.Output;
 using LanbeVio.DataTypes.Error;
 using LanbeVio.Reporting.Logics;

@@ -4,7 +4,7 @@ using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using LanbeVio;
 using LanbeVio.Config.Datatypes;
-using LanbeVio.Config.Datatypes.PrintFormatObject;
+using static LanbeVio.Config.Datatypes.PrintFormatObject;
 using LanbeVio.Config.Output;
 using LanbeVio.DataTypes.Localization;
 using LanbeVio.DataTypes.Project;

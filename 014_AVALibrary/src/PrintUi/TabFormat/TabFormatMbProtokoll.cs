@@ -1,7 +1,7 @@
 using System.Drawing;
 using LanbeVio;
-using LanbeVio.Config.Datatypes.PrintFormatObject;
-using LanbeVio.Config.Datatypes.PrintEnums;
+using static LanbeVio.Config.Datatypes.PrintFormatObject;
+using static LanbeVio.Config.Datatypes.PrintEnums;
 using LanbeVio.Config.Output;
 using LanbeVio.DataTypes.Error;
 using LanbeVio.UiControls;

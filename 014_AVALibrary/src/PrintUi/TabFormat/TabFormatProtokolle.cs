@@ -1,5 +1,4 @@
-using LanbeVio.CommonFunctions;
-using LanbeVio.Config.Datatypes.PrintFormatObject;
+using static LanbeVio.Config.Datatypes.PrintFormatObject;
 using LanbeVio.Config.Output;
 using LanbeVio.UiControls;
 using LanbeVio.UiControls.FontDialog;

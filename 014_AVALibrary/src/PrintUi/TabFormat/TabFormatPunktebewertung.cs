@@ -1,4 +1,3 @@
-using LanbeVio.CommonFunctions;
 using LanbeVio.Config.Output;
 using LanbeVio.UiControls;
 using LanbeVio.UiControls.FontDialog;

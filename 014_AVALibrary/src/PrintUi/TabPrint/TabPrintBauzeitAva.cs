@@ -1,9 +1,9 @@
 using LanbeVio;
-using LanbeVio.Config.Datatypes.PrintEnums;
+using static LanbeVio.Config.Datatypes.PrintEnums;
 using LanbeVio.Config.Output;
 using LanbeVio.DataTypes;
 using LanbeVio.DataTypes.Error;
-using LanbeVio.Reporting.DataTypes.BauzeitData;
+using static LanbeVio.Reporting.DataTypes.BauzeitData;
 using LanbeVio.UiControls;
 
 namespace AVALibrary.PrintUi.TabPrint;

@@ -1,5 +1,5 @@
 using LanbeVio;
-using LanbeVio.Config.Datatypes.PrintEnums;
+using static LanbeVio.Config.Datatypes.PrintEnums;
 using LanbeVio.Config.Output;
 using LanbeVio.DataTypes;
 using LanbeVio.DataTypes.Abre;
@@ -9,9 +9,8 @@ using LanbeVio.DataTypes.Pos.Enums;
 using LanbeVio.DataTypes.Project;
 using LanbeVio.DataTypes.Project.Spiegel;
 using LanbeVio.Logics;
-using LanbeVio.Logics.Calculations.CalcEnums;
+using static LanbeVio.Logics.Calculations.CalcEnums;
 using LanbeVio.UiControls;
-using AVALibrary.Dialogs;
 using AVALibrary.PrintUi.TabPrint.TabPrintComponents;
 using AVALibrary.Properties;
 using AVALibrary.Selectors;

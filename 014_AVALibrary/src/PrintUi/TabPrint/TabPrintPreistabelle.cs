@@ -1,8 +1,6 @@
 using LanbeVio;
-using LanbeVio.Config.Datatypes.PrintEnums;
+using static LanbeVio.Config.Datatypes.PrintEnums;
 using LanbeVio.Config.Output;
-using LanbeVio.Config.Output.ExportImportEnums;
-using LanbeVio.Config.Project;
 using LanbeVio.DataTypes.Error;
 using LanbeVio.DataTypes.Lb;
 using AVALibrary.Properties;

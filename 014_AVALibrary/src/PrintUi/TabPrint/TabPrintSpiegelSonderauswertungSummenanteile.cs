@@ -5,7 +5,7 @@ using System.Linq;
 using System.Windows.Forms;
 using LanbeVio;
 using LanbeVio.Config.Datatypes;
-using LanbeVio.Config.Datatypes.PrintEnums;
+using static LanbeVio.Config.Datatypes.PrintEnums;
 using LanbeVio.Config.Output;
 using LanbeVio.DataTypes;
 using LanbeVio.DataTypes.Error;
@@ -18,7 +18,7 @@ using LanbeVio.DataTypes.Project.Spiegel;
 using LanbeVio.Logics;
 using LanbeVio.UiControls;
 using LanbeVio.UiControls.DataGrid;
-using AVALibrary.PrintUi.TabPrint.TabPrintComponents.ZusammenstellungControl;
+using static AVALibrary.PrintUi.TabPrint.TabPrintComponents.ZusammenstellungControl;
 using AVALibrary.Properties;
 using AVALibrary.Selectors;
 

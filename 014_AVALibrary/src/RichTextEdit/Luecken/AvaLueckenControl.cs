@@ -4,7 +4,6 @@ using System.Net;
 using System.Windows.Forms;
 
 using LanbeVio;
-using LanbeVio.Config.Application;
 using LanbeVio.Config.Output;
 using LanbeVio.DataTypes;
 using LanbeVio.DataTypes.Error;

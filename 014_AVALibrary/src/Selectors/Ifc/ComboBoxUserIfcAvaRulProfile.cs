@@ -1,4 +1,3 @@
-using LanbeVio.DataTypes.Ifc.Import;
 using LanbeVio.Logics.Ifc.Import;
 using LanbeVio.UiControls;
 

@@ -1,4 +1,3 @@
-using LanbeVio.CommonUtils;
 using LanbeVio;
 using LanbeVio.DataTypes;
 using LanbeVio.DataTypes.Elements;

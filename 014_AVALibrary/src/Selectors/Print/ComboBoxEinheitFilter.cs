@@ -1,4 +1,4 @@
-using LanbeVio.Config.Datatypes.PrintEnums;
+using static LanbeVio.Config.Datatypes.PrintEnums;
 using LanbeVio.UiControls;
 
 namespace AVALibrary.Selectors.Print;

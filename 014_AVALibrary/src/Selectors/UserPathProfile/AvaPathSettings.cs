@@ -10,7 +10,6 @@ using LanbeVio;
 using LanbeVio.UiControls;
 using LanbeVio.UiControls.DataGrid;
 using LanbeVio.Config.Datatypes.UserPathProfile;
-using LanbeVio.UiControls.Progress;
 
 using AVALibrary.RichTextEdit;
 

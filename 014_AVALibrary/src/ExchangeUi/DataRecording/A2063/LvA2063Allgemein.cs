@@ -5,7 +5,6 @@ using LanbeVio.Config.Settings;
 using LanbeVio.DataTypes;
 using LanbeVio.DataTypes.Localization;
 using LanbeVio.DataTypes.Project;
-using LanbeVio.DataTypes.Project.BoQ;
 using LanbeVio.DataTypes.Project.Kenndaten;
 using LanbeVio.DataTypes.Project.Spiegel;
 using LanbeVio.FileOperations.Dtr.A2063.Def;

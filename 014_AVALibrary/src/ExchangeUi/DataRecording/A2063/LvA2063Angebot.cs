@@ -2,10 +2,7 @@ using LanbeVio;
 using LanbeVio.DataTypes;
 using LanbeVio.DataTypes.Project.Enums;
 using LanbeVio.DataTypes.Project.Kenndaten;
-using LanbeVio.Helpers;
-using LanbeVio.Resources.Localization.Common;
 using LanbeVio.UiControls;
-using AVALibrary.Core.Extensions;
 using AVALibrary.Selectors;
 
 namespace AVALibrary.ExchangeUi.DataRecording.A2063

@@ -1,6 +1,5 @@
 using LanbeVio.DataTypes;
 using LanbeVio.DataTypes.Project;
-using AVALibrary.ExchangeUi.Recording;
 
 namespace AVALibrary.ExchangeUi.DataRecording.A2063
 {

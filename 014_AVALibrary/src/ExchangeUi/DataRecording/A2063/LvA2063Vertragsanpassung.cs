@@ -4,7 +4,6 @@ using LanbeVio.DataTypes.Project.Enums;
 using LanbeVio.DataTypes.Project.Kenndaten;
 using LanbeVio.UiControls;
 using AVALibrary.Selectors;
-using AVALibrary.Workflow;
 
 namespace AVALibrary.ExchangeUi.DataRecording.A2063
 {

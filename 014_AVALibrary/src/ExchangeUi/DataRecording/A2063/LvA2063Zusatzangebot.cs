@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using LanbeVio.DataTypes.Project.Enums;
 using LanbeVio.DataTypes.Project.Kenndaten;
 using AVALibrary.Selectors;
-using AVALibrary.Workflow;
 
 namespace AVALibrary.ExchangeUi.DataRecording.A2063
 {

@@ -1,16 +1,9 @@
 using LanbeVio;
 using LanbeVio.DataTypes;
 using LanbeVio.DataTypes.Pos.Text;
-using LanbeVio.DataTypes.PosTexts;
 using LanbeVio.DataTypes.Project.Kenndaten;
-using LanbeVio.DataTypes.ProjectOwner.AddressData;
-using LanbeVio.DataTypes.Resource;
-using LanbeVio.EinheitenApp;
 using LanbeVio.Logics.Validator;
-using LanbeVio.Mappings;
-using LanbeVio.Translation;
 using LanbeVio.UiControls;
-using LanbeVio.UiControls.BugTrap;
 using LanbeVio.UiControls.RichEdit;
 using AVALibrary.RichTextEdit;
 

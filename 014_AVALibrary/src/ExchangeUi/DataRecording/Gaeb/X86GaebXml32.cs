@@ -3,7 +3,6 @@ using LanbeVio.DataTypes.Error;
 using LanbeVio.DataTypes.Pos.Text;
 using LanbeVio.DataTypes.Project.Kenndaten;
 using LanbeVio.Logics.Validator;
-using AVALibrary.ExchangeUi.DataRecording.Generic;
 using AVALibrary.ExchangeUi.SubForms;
 using System;
 using System.Windows.Forms;

@@ -11,7 +11,6 @@ using LanbeVio.Config.Output;
 using LanbeVio.UiControls;
 using LanbeVio.UiControls.DataGrid;
 using LanbeVio.UiControls.FontDialog;
-using AVALibrary.Config.Datatypes;
 using AVALibrary.Properties;
 
 namespace AVALibrary.PrintUi.TabFormat.Components;

@@ -6,8 +6,7 @@ namespace AVALibrary.PrintUi.TabPrint.TabPrintComponents
     using System.Drawing;
     using System.Linq;
     using System.Windows.Forms;
-    using LanbeVio.Collections;
-    using LanbeVio.Config.Datatypes.PrintEnums;
+    using static LanbeVio.Config.Datatypes.PrintEnums;
     using LanbeVio.Config.Output;
     using LanbeVio.DataTypes;
     using LanbeVio.DataTypes.Lb;
