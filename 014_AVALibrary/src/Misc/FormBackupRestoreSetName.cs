@@ -14,10 +14,10 @@ namespace AVALibrary.Misc
     /// </summary>
     public class FormBackupRestoreSetName : AvaForm
     {
-        private readonly BackupRestoreLogic.BackUpRestoreFormCallback _backUpRestoreFormCallback;
+        private readonly LanbeVio.FileOperations.Backup.BackupRestoreLogic.BackUpRestoreFormCallback _backUpRestoreFormCallback;
         private readonly BackupType _initialBt;
 
-        public FormBackupRestoreSetName(DataControl dc, BackupRestoreLogic.BackUpRestoreFormCallback backUpRestoreFormCallback, BackupType bt) : base(dc, null, false)
+        public FormBackupRestoreSetName(DataControl dc, LanbeVio.FileOperations.Backup.BackupRestoreLogic.BackUpRestoreFormCallback backUpRestoreFormCallback, BackupType bt) : base(dc, null, false)
         {
             InitializeComponent();
             _backUpRestoreFormCallback = backUpRestoreFormCallback;

@@ -13,7 +13,7 @@ using DialogResult = System.Windows.Forms.DialogResult;
 
 namespace AVALibrary.PreistabelleUi;
 
-public class FormPreisHistoryEntry : AvaForm
+public partial class FormPreisHistoryEntry : AvaForm
 {
 	public enum Mode
 	{

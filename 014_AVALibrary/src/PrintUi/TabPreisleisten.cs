@@ -3,6 +3,7 @@ using System.ComponentModel;
 using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Forms;
+using LanbeVio;
 using LanbeVio.Config.Datatypes;
 using LanbeVio.Config.Output;
 using LanbeVio.Config.Settings;

@@ -110,7 +110,7 @@ partial class FormVariablesNumberFormat
 
     private NumberSeparatorControl numberSeparatorControlMengen;
     private TableLayoutPanel tableLayoutPanel1;
-    private UiControls.AvaButton buttonOkay;
-    private UiControls.AvaButton buttonCancel;
+    private LanbeVio.UiControls.AvaButton buttonOkay;
+    private LanbeVio.UiControls.AvaButton buttonCancel;
     private NumberSeparatorControl numberSeparatorControlPreise;
 }

@@ -3,6 +3,7 @@ using System.ComponentModel;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
+using LanbeVio;
 using LanbeVio.Config.Output;
 using LanbeVio.Config.Settings;
 using LanbeVio.DataTypes.Abre;

@@ -19,7 +19,7 @@ namespace AVALibrary.TextBrowser
     public class FormReplaceByStamm : AvaForm
     {
 
-        readonly Pos.PositionCollection _affectedPositions;
+        readonly LanbeVio.DataTypes.Pos.PositionCollection _affectedPositions;
 
         /// <summary>
         /// Checkbox state keyed by PosIndex, held apart from the grid so the choice survives until
@@ -32,7 +32,7 @@ namespace AVALibrary.TextBrowser
         /// <summary>
         /// Stays empty unless OK is pressed, so a cancelled dialog returns no positions.
         /// </summary>
-        public Pos.PositionCollection SelectedPositionsToReplace { get; private set; } = new Pos.PositionCollection();
+        public LanbeVio.DataTypes.Pos.PositionCollection SelectedPositionsToReplace { get; private set; } = new LanbeVio.DataTypes.Pos.PositionCollection();
 
         #region Windows.Forms
         System.ComponentModel.IContainer components = null;
@@ -53,13 +53,13 @@ namespace AVALibrary.TextBrowser
         System.Windows.Forms.PictureBox pictureBoxWarning;
 
 
-        public FormReplaceByStamm(DataControl dc, Pos.PositionCollection affectedPositions)
+        public FormReplaceByStamm(DataControl dc, LanbeVio.DataTypes.Pos.PositionCollection affectedPositions)
             : base(dc)
         {
             _affectedPositions = affectedPositions;
             _cbState = new Dictionary<string, bool>();
             // Every position starts ticked, so pressing OK without changes replaces all of them.
-            foreach (Pos.Position p in _affectedPositions)
+            foreach (LanbeVio.DataTypes.Pos.Position p in _affectedPositions)
                 _cbState[p.PosIndex] = true;
 
             InitializeComponent();
@@ -78,26 +78,26 @@ namespace AVALibrary.TextBrowser
             dataGridView.InitDataTable(Dc.ConfigPrg.UiP);
             dataGridView.InitDataColumns(
                 "Cb".AsBool(),
-                nameof(Pos.Structure.PositionsIndexClass.PosIndex),
-                nameof(Pos.Text.TextIndexClass.Position),
-                nameof(Pos.Position.ContentId).AsDecimal(),
-                nameof(Pos.Position.Stichwort)
+                nameof(LanbeVio.DataTypes.Pos.Structure.PositionsIndexClass.PosIndex),
+                nameof(LanbeVio.DataTypes.Pos.Text.TextIndexClass.Position),
+                nameof(LanbeVio.DataTypes.Pos.Position.ContentId).AsDecimal(),
+                nameof(LanbeVio.DataTypes.Pos.Position.Stichwort)
             );
             // The grid's SelectedIndex reports the hidden PosIndex column, which is then used to
             // look the position up in _affectedPositions.
-            dataGridView.SetSingleSelect(nameof(Pos.Structure.PositionsIndexClass.PosIndex));
+            dataGridView.SetSingleSelect(nameof(LanbeVio.DataTypes.Pos.Structure.PositionsIndexClass.PosIndex));
             dataGridView.SetCheckboxColumn("Cb");
-            dataGridView.SetHiddenColumn(nameof(Pos.Structure.PositionsIndexClass.PosIndex));
+            dataGridView.SetHiddenColumn(nameof(LanbeVio.DataTypes.Pos.Structure.PositionsIndexClass.PosIndex));
             dataGridView.SetColumn(
-                nameof(Pos.Text.TextIndexClass.Position), Properties.Resources.FormReplaceByStamm_ColPosition, AvaDataType.Text,
+                nameof(LanbeVio.DataTypes.Pos.Text.TextIndexClass.Position), Properties.Resources.FormReplaceByStamm_ColPosition, AvaDataType.Text,
                 Dc.Project.Positions.GetPosNumberDisplayLength(
                     Dc.ConfigPrg.UiP,
-                    Pos.Enums.PosTyp.Folgeposition,
+                    LanbeVio.DataTypes.Pos.Enums.PosTyp.Folgeposition,
                     Properties.Resources.FormReplaceByStamm_ColPosition
                 ), false, true
             );
-            dataGridView.SetHiddenColumn(nameof(Pos.Position.ContentId));
-            dataGridView.SetColumn(nameof(Pos.Position.Stichwort), Properties.Resources.FormReplaceByStamm_ColStichwort, AvaDataType.Text, 80, true, true);
+            dataGridView.SetHiddenColumn(nameof(LanbeVio.DataTypes.Pos.Position.ContentId));
+            dataGridView.SetColumn(nameof(LanbeVio.DataTypes.Pos.Position.Stichwort), Properties.Resources.FormReplaceByStamm_ColStichwort, AvaDataType.Text, 80, true, true);
         }
 
         void FillDataGrid()
@@ -109,10 +109,10 @@ namespace AVALibrary.TextBrowser
                 // The checkbox is filled from _cbState, so every PosIndex in _affectedPositions
                 // must have an entry or the indexer throws.
                 row["Cb"] = _cbState[p.PosIndex];
-                row[nameof(Pos.Structure.PositionsIndexClass.PosIndex)] = p.PosIndex;
-                row[nameof(Pos.Text.TextIndexClass.Position)] = p.PrintPosNumber(false, "Z", false);
-                row[nameof(Pos.Position.ContentId)] = p.ContentId;
-                row[nameof(Pos.Position.Stichwort)] = p.Stichwort;
+                row[nameof(LanbeVio.DataTypes.Pos.Structure.PositionsIndexClass.PosIndex)] = p.PosIndex;
+                row[nameof(LanbeVio.DataTypes.Pos.Text.TextIndexClass.Position)] = p.PrintPosNumber(false, "Z", false);
+                row[nameof(LanbeVio.DataTypes.Pos.Position.ContentId)] = p.ContentId;
+                row[nameof(LanbeVio.DataTypes.Pos.Position.Stichwort)] = p.Stichwort;
 
                 dataGridView.DataTable.Rows.Add(row);
             }
@@ -125,7 +125,7 @@ namespace AVALibrary.TextBrowser
         {
             foreach (DataGridViewRow dgRow in dataGridView.Rows)
             {
-                string posIndex = dgRow.Cells[nameof(Pos.Structure.PositionsIndexClass.PosIndex)].Value?.ToString();
+                string posIndex = dgRow.Cells[nameof(LanbeVio.DataTypes.Pos.Structure.PositionsIndexClass.PosIndex)].Value?.ToString();
                 // Rows without a PosIndex, or with one not in the dictionary, are skipped instead
                 // of adding new keys.
                 if (posIndex != null && _cbState.ContainsKey(posIndex))
@@ -138,7 +138,7 @@ namespace AVALibrary.TextBrowser
             // The grid has to be read back first, otherwise changes the user made to the
             // checkboxes would be lost.
             SaveCbState();
-            SelectedPositionsToReplace = new Pos.PositionCollection();
+            SelectedPositionsToReplace = new LanbeVio.DataTypes.Pos.PositionCollection();
             // Iterating the original collection keeps the returned positions in their original
             // order, not in the grid's sort order.
             foreach (var p in _affectedPositions)
@@ -170,8 +170,8 @@ namespace AVALibrary.TextBrowser
                     return;
                 _formLangtextView = new General.FormLangtextView(Dc, Dc.Project, this, General.FormLangtextView.FormMode.ViewOnly);
             }
-            Pos.Position pos = _affectedPositions[dataGridView.SelectedIndex];
-            _formLangtextView.SetLangtextView(pos, true, null, pos.ContentId, Pos.Enums.ContentOrigin.Invalid, null);
+            LanbeVio.DataTypes.Pos.Position pos = _affectedPositions[dataGridView.SelectedIndex];
+            _formLangtextView.SetLangtextView(pos, true, null, pos.ContentId, LanbeVio.DataTypes.Pos.Enums.ContentOrigin.Invalid, null);
             _formLangtextView.Show();
         }
 

@@ -1,7 +1,7 @@
 using LanbeVio.Config.Settings;
 using LanbeVio.DataTypes.Project.Export;
 using LanbeVio.DataTypes.Project.Spiegel;
-using LanbeVio.EventArgsTyped;
+using LanbeVio;
 using LanbeVio.UiControls;
 using AVALibrary.ExchangeUi.DataRecording.A2063;
 using AVALibrary.ExchangeUi.DataRecording.Gaeb;

@@ -1,7 +1,7 @@
 using LanbeVio.Config.Settings;
 using LanbeVio.DataTypes.Error;
 using LanbeVio.DataTypes.Project.Kenndaten;
-using LanbeVio.EventArgsTyped;
+using LanbeVio;
 using LanbeVio.UiControls;
 using System;
 using System.Windows.Forms;

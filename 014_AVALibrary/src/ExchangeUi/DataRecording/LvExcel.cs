@@ -30,7 +30,7 @@ namespace AVALibrary.ExchangeUi.DataRecording
             Height = height + (int) tableLayoutPanel.RowStyles[1].Height + (int) tableLayoutPanel.RowStyles[2].Height;
         }
 
-        public override void SetForm(LanbeVio.DataTypes.Project.ExportSpecificUi eid)
+        public override void SetForm(AVALibrary.ExchangeUi.DataRecording.ExportSpecificUi eid)
         {
             _lvKenndaten = eid.ParamsLv.Kenndaten;
             lvA2063Allgemein.SetForm(eid);

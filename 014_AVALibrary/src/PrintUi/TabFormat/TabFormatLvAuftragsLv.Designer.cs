@@ -1,7 +1,7 @@
 namespace AVALibrary.PrintUi.TabFormat {
     
     
-    public partial class TabFormatLvAuftragsLv : global::LanbeVio.UiControls.AvaUserControl, global::AVALibrary.PrintUi.TabFormat.IPrintOptionsInterface {
+    public partial class TabFormatLvAuftragsLv : global::LanbeVio.UiControls.AvaUserControl, global::AVALibrary.PrintUi.IPrintOptionsInterface {
         
         protected override void Dispose(bool disposing) {
             if (disposing && (this.components != null)) {

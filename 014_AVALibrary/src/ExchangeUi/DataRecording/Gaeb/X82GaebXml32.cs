@@ -19,7 +19,7 @@ namespace AVALibrary.ExchangeUi.DataRecording.Gaeb
             tabControl.TabPages.Add(tabPage);
         }
 
-        public override void SetForm(AVALibrary.Export.ExportSpecificUi eid)
+        public override void SetForm(AVALibrary.ExchangeUi.DataRecording.ExportSpecificUi eid)
         {
             // Must run before SaveForm or the project-data button, since both use _lvKenndaten
             // without a null check. Throws if ParamsLv or its Kenndaten is null.
