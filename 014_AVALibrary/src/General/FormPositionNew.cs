@@ -77,7 +77,7 @@ public partial class FormPositionNew : AvaForm
         InitializeComponent();
         RegisterNavigationButtonImages();
         EnableLoading(LoadingText("LoadingTitle"));
-        _sourceOrigin = ContentOrigin.Unknown;
+        _sourceOrigin = ContentOrigin.None;
         _sourceImageFolderPath = null;
     }
 
@@ -92,7 +92,7 @@ public partial class FormPositionNew : AvaForm
 
     public FormPositionNew(DataControl dc, ILvManagement lvm, Positionstext ptNew, FormMode fMode, bool fromCorrection,
                            ref FormLangtextView formLangtext, int altPos, Position posFromProject,
-                           ContentOrigin sourceOrigin = ContentOrigin.Unknown, string sourceImageFolderPath = null)
+                           ContentOrigin sourceOrigin = ContentOrigin.None, string sourceImageFolderPath = null)
     : base(dc, "WsFormNeuePosition", FormModeToHelpIndex(fMode))
     {
         InitializeComponent();

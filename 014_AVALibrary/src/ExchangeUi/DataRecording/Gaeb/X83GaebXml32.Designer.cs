@@ -324,10 +324,10 @@ namespace AVALibrary.ExchangeUi.DataRecording.Gaeb {
         private System.Windows.Forms.TabPage tabPageNotiz;
         private RichTextEdit.DevXEditor devXEditorProjektbeschreibung;
         private System.Windows.Forms.TableLayoutPanel tableLayoutPanel;
-        private SydanixTextBox textBoxLvBezeichnung;
+        private LanbeVio.UiControls.SydanixTextBox textBoxLvBezeichnung;
         private LanbeVio.UiControls.AvaButton buttonProjectData;
         private LanbeVio.UiControls.SydanixTextBox textBoxLvCode;
         private LanbeVio.UiControls.SydanixTextBox textBoxLvZusatzinfo;
-        private AvaErrorProvider avaErrorProvider;
+        private LanbeVio.UiControls.AvaErrorProvider avaErrorProvider;
     }
 }
