@@ -1,0 +1,103 @@
+using LanbeVio;
+using LanbeVio.DataTypes.Error;
+using LanbeVio.DataTypes.Lb;
+using LanbeVio.DataTypes.Pos.Attributes;
+using LanbeVio.DataTypes.Pos.Structure;
+using LanbeVio.DataTypes.Project;
+using LanbeVio.DataTypes.Project.Kenndaten;
+using LanbeVio.DataTypes.Project.Spiegel;
+using LanbeVio.FileOperations;
+using LanbeVio.FileOperations.Internal;
+using LanbeVio.Licensing;
+using Xunit;
+
+namespace AVA.Tests.LanbeVio.Core
+{
+    /// <summary>
+    /// A project saved as .ATX (encrypted in the demo version) opens again with its values.
+    /// </summary>
+    public class ProjectFileTests : IDisposable
+    {
+        private readonly CoreFixture _f = new();
+
+        public void Dispose() => _f.Dispose();
+
+        private LvProjectData NewProject()
+        {
+            var p = new LvProjectData((LeistungsbuchCollection)null, false)
+            {
+                Id = new ProjectName { Name = "Schule", LeistungsverzeichnisName = "LV1", AvaProjectPath = _f.Root }
+            };
+            p.Kenndaten.Vorhaben = "Neubau Volksschule";
+            p.Kenndaten.LvCode = "LV-07";
+            p.Kenndaten.Bieternummer = 4;
+            p.Hauptgruppen.Add(new Hauptgruppe("01", "Rohbau", true));
+            p.AkzCol.Add(new AuswertungsKennZeichen { Number = "1", Bezeichnung = "Bauteil A" });
+            p.Varianten.Add(new Variantengruppe("A", "Variante Holz"));
+            p.Kostenkontrolle.Schaetzpreise["01.02.03A"] = 12.5m;
+            p.LastSelectedHg = "01";
+            return p;
+        }
+
+        [Fact]
+        public void SavedProjectIsEncryptedAndOpensWithItsValues()
+        {
+            var p = NewProject();
+            var ae = new AvaError("Projekt speichern");
+            FileHandler.SaveXmlProject(_f.Dc, p, ae, true, null);
+            Assert.True(ae.IsSuccessful(true), ae.PrintToString());
+
+            var atx = Path.ChangeExtension(p.ProjektFilePathWork, ".ATX");
+            Assert.True(File.Exists(Path.ChangeExtension(atx, ".cpt")));
+            Assert.DoesNotContain("Neubau Volksschule", File.ReadAllText(atx));
+
+            var loaded = new LvProjectData((LeistungsbuchCollection)null, false) { Id = new ProjectName(p.Id) };
+            var aeOpen = new AvaError("Projekt öffnen");
+            new FileLoader(_f.Dc, aeOpen).OpenXmlProject(loaded, _f.Dc.Config, atx, out var mode);
+
+            Assert.True(aeOpen.IsSuccessful(true), aeOpen.PrintToString());
+            Assert.Equal(AccessControlClass.LizenzMode.Demo, mode);
+            Assert.Equal("Schule", loaded.Id.Name);
+            Assert.Equal("LV1", loaded.Id.LeistungsverzeichnisName);
+            Assert.Equal("Neubau Volksschule", loaded.Kenndaten.Vorhaben);
+            Assert.Equal("LV-07", loaded.Kenndaten.LvCode);
+            Assert.Equal(4, loaded.Kenndaten.Bieternummer);
+            var hg = Assert.Single(loaded.Hauptgruppen);
+            Assert.Equal("Rohbau", hg.Bezeichnung);
+            Assert.True(hg.IsOgUnited);
+            Assert.Equal("Bauteil A", Assert.Single(loaded.AkzCol).Bezeichnung);
+            Assert.Equal("Variante Holz", Assert.Single(loaded.Varianten).Bezeichnung);
+            Assert.Equal(12.5m, loaded.Kostenkontrolle.Schaetzpreise["01.02.03A"]);
+            Assert.Equal("01", loaded.LastSelectedHg);
+        }
+
+        [Fact]
+        public void DamagedProjectFileGivesTheProgramsErrorNotACrash()
+        {
+            var p = NewProject();
+            var atx = Path.ChangeExtension(p.ProjektFilePathWork, ".ATX");
+            Directory.CreateDirectory(Path.GetDirectoryName(atx)!);
+            File.WriteAllText(atx, "<SYDANIX-AVA-Projekt><Kenndaten>");
+
+            var ae = new AvaError("Projekt öffnen");
+            new FileLoader(_f.Dc, ae).OpenXmlProject(new LvProjectData((LeistungsbuchCollection)null, false), _f.Dc.Config, atx, out _);
+
+            Assert.False(ae.IsSuccessful(true));
+            Assert.Contains(ae.ErrorList, e => e.Type == ErrorType.Fatal);
+        }
+
+        [Fact]
+        public void ProjectOfAnOlderVersionWithItsOwnRootNameOpens()
+        {
+            var atx = Path.Combine(_f.Root, "Alt.ATX");
+            File.WriteAllText(atx, "<ABIS-AVA-Projekt Version=\"2.5\"><ProjectName>Alt</ProjectName><Kenndaten><Vorhaben>Umbau</Vorhaben></Kenndaten></ABIS-AVA-Projekt>");
+            var loaded = new LvProjectData((LeistungsbuchCollection)null, false);
+            var ae = new AvaError("Projekt öffnen");
+
+            new FileLoader(_f.Dc, ae).OpenXmlProject(loaded, _f.Dc.Config, atx, out _);
+
+            Assert.True(ae.IsSuccessful(true), ae.PrintToString());
+            Assert.Equal("Umbau", loaded.Kenndaten.Vorhaben);
+        }
+    }
+}
