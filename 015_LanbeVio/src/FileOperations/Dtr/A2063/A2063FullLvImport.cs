@@ -128,7 +128,7 @@ namespace LanbeVio.FileOperations.Dtr.A2063
       kenndaten.AngebotsfristDate = Helper.ToAvaDateTime(kd.Angebotsfrist);
       // A date for the price basis switches the offer reference to that date. Without one, the
       // offer refers to the time of submission.
-      kenndaten.Angebotsbezug = DatumA2063.IsEmpty(kd.Preisbasis) ? LvAngebotsbezug.Abgabezeitpunkt : LvAngebotsbezug.Preisbasis;
+      kenndaten.Angebotsbezug = DatumA2063.IsEmpty(kd.Preisbasis) ? LvAngebotsbezug.Angebotsfrist : LvAngebotsbezug.Preisbasis;
       
       // A count of zero means one total price per position. Any other count is imported as exactly
       // two price parts.

@@ -282,7 +282,7 @@ public static class A2063ReservedVariables
 		/// Only Error becomes Fehler; Warning and every other type are reported as Hinweis.
 		/// </summary>
 		public void Report(AvaError ae)
-			=> ae.OnError(Prefix, Type == MsgTypeId.Error ? ErrorType.Fehler : ErrorType.Hinweis, Format, Args);
+			=> ae.OnError(Prefix, Type == MsgTypeId.Error ? ErrorType.Error : ErrorType.Information, Format, Args);
 	}
 
 	/// <summary>

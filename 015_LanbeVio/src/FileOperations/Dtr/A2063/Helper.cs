@@ -1305,7 +1305,7 @@ public static class Helper
         // All discounts are reduced to one relative share pair against the given price. When both
         // shares are equal and non-zero, that value is also written as the overall percentage. For
         // example, 0.03 becomes 3 %.
-        var pa = n.SummarizeNachlassToOneRelativeNachlass(new Angebot.ErgebnisPreis(new PositionPreis(ep)), decimal.One);
+        var pa = n.SummarizeNachlassToOneRelativeNachlass(new Angebot.ErgebnisPreis(new PositionPreis(ep, null)), decimal.One);
         var equal = pa.GetEqualValueIfNotZero();
         if (equal != decimal.Zero)
         {

@@ -265,7 +265,7 @@ namespace LanbeVio.FileOperations.Dtr.A2063
             // only the Hauptgruppe is set, so the sum covers the whole main group.
             LeistungsPosition lp = new LeistungsPosition(_currentHauptgruppe, null, null);
             ErgebnisPreis erg = Clv.GetSum(lp, new List<ICalcGroup?> { null });
-            PreisClass? preis = Clv.GetDiscountPreis(Clv.GetCalculatedZusammenstellung((ICalcGroup)null), lp);
+            PreisClass? preis = Clv.GetDiscountPreis(Clv.GetCalculatedZusammenstellung((ICalcGroup)null), lp, false);
             Nachlass? nachlass = Clv.GetDiscount(lp);
             return Helper.FromPreisGruppenSumme(erg, preis, nachlass, false);
         }
@@ -279,7 +279,7 @@ namespace LanbeVio.FileOperations.Dtr.A2063
 
             LeistungsPosition lp = new LeistungsPosition(_currentHauptgruppe, _currentObergruppe, _currentLb);
             ErgebnisPreis erg = Clv.GetSum(lp, new List<ICalcGroup?> { null });
-            PreisClass? preis = Clv.GetDiscountPreis(Clv.GetCalculatedZusammenstellung((ICalcGroup)null), lp);
+            PreisClass? preis = Clv.GetDiscountPreis(Clv.GetCalculatedZusammenstellung((ICalcGroup)null), lp, false);
             Nachlass? nachlass = Clv.GetDiscount(lp);
             return Helper.FromPreisGruppenSumme(erg, preis, nachlass, false);
         }
@@ -296,7 +296,7 @@ namespace LanbeVio.FileOperations.Dtr.A2063
             // Ulg variant below narrows it further.
             lp.Leistungsgruppe = lg.Nummer.Lg;
             ErgebnisPreis erg = Clv.GetSum(lp, new List<ICalcGroup?> { null });
-            PreisClass? preis = Clv.GetDiscountPreis(Clv.GetCalculatedZusammenstellung((ICalcGroup)null), lp);
+            PreisClass? preis = Clv.GetDiscountPreis(Clv.GetCalculatedZusammenstellung((ICalcGroup)null), lp, false);
             Nachlass? nachlass = Clv.GetDiscount(lp);
             return Helper.FromPreisGruppenSumme(erg, preis, nachlass, false);
         }
@@ -312,7 +312,7 @@ namespace LanbeVio.FileOperations.Dtr.A2063
             lp.Leistungsgruppe = ulg.Nummer.Lg;
             lp.Unterleistungsgruppe = ulg.Nummer.Ulg;
             ErgebnisPreis erg = Clv.GetSum(lp, new List<ICalcGroup?> { null });
-            PreisClass? preis = Clv.GetDiscountPreis(Clv.GetCalculatedZusammenstellung((ICalcGroup)null), lp);
+            PreisClass? preis = Clv.GetDiscountPreis(Clv.GetCalculatedZusammenstellung((ICalcGroup)null), lp, false);
             Nachlass? nachlass = Clv.GetDiscount(lp);
             return Helper.FromPreisGruppenSumme(erg, preis, nachlass, false);
         }

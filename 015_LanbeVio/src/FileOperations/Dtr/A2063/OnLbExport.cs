@@ -75,7 +75,7 @@ public class OnLbExport : Def.Export.OnLb.IExportLb
         Langtext = new LargeStringA2063(_lb.LbBestimmungen, new IRefItem($"LB {_lb.Nummer}: Ständige Vertragsbestimmungen: ")),
         Kommentar = new LargeStringA2063(_lb.LbBestimmungenKommentar,
             new IRefItem($"LB {_lb.Nummer}: Ständige Vertragsbestimmungen / Kommentar: ")),
-        Aenderung = Helper.ToAenderung(_lb.LbChangeLog, new Positionstext(_lb), _ae)
+        Aenderung = Helper.ToAenderung(_lb.LbChangeLog, new Positionstext(_lb, null, null, null, null, null, null, null), _ae)
     };
 
     public LbPositionA2063 GetLbPosition(PosNummerA2063 prefix) => GetPos(PosTyp.Grundposition);

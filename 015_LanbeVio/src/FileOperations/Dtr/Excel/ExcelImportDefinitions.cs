@@ -19,6 +19,9 @@ namespace LanbeVio.FileOperations.Dtr.Excel
 		Lb,
 		Preis,
 		BkIndex,
+		/// <summary>Other names: the LV with its quantities, the price lists.</summary>
+		Mengen = Lv,
+		Preislisten = Preis,
 	}
 	/// <summary>
 	/// Spalten, die bei einem Excel-Import zugeordnet werden können.

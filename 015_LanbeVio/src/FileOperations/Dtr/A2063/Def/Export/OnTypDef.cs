@@ -2691,8 +2691,8 @@ namespace LanbeVio.FileOperations.Dtr.A2063.Def.Export
                         break;
                 }
             }
-            // The correction flag is only part of E20150715. It is also omitted while Undefiniert.
-            if (Schemaversion == Schema.Version.E20150715 && mb.KorrKz != MbA2063.KorrekturKennzeichen.Undefiniert)
+            // The correction flag is only part of E20150715. It is also omitted while it is empty (Leer).
+            if (Schemaversion == Schema.Version.E20150715 && mb.KorrKz != MbA2063.KorrekturKennzeichen.Leer)
             {
                 mebe_korrekturkennzeichen_type(A2063.korrektur, mb.KorrKz);
             }
@@ -2724,7 +2724,7 @@ namespace LanbeVio.FileOperations.Dtr.A2063.Def.Export
                 }
             }
             // Same version rule for the correction flag as in mebe_mengenberechnung_type.
-            if (Schemaversion == Schema.Version.E20150715 && hb.KorrKz != MbA2063.KorrekturKennzeichen.Undefiniert)
+            if (Schemaversion == Schema.Version.E20150715 && hb.KorrKz != MbA2063.KorrekturKennzeichen.Leer)
             {
                 mebe_korrekturkennzeichen_type(A2063.korrektur, hb.KorrKz);
             }
