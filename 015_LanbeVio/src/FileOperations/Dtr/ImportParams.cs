@@ -115,11 +115,11 @@ namespace LanbeVio.FileOperations.Dtr
                 switch (CurrentModule)
                 {
                     case ProgramModule.Anbotlegung:
-                        return FileFormat != DataExchangeFileFormat.SydanixInternal;
+                        return FileFormat != DataExchangeFileFormat.AbisInternal;
                     case ProgramModule.Kostenschaetzung:
-                        return FileFormat != DataExchangeFileFormat.SydanixInternal;
+                        return FileFormat != DataExchangeFileFormat.AbisInternal;
                     case ProgramModule.Angebotspruefung:
-                        return FileFormat != DataExchangeFileFormat.SydanixInternal;
+                        return FileFormat != DataExchangeFileFormat.AbisInternal;
                     default:
                         return false;
                 }
@@ -174,7 +174,7 @@ namespace LanbeVio.FileOperations.Dtr
         {
             get
             {
-                return FileFormat == DataExchangeFileFormat.A2063 || FileFormat == DataExchangeFileFormat.SydanixExcel || FileFormat == DataExchangeFileFormat.GaebXml;
+                return FileFormat == DataExchangeFileFormat.A2063 || FileFormat == DataExchangeFileFormat.AbisExcel || FileFormat == DataExchangeFileFormat.GaebXml;
             }
         }
 
@@ -197,7 +197,7 @@ namespace LanbeVio.FileOperations.Dtr
         /// </summary>
         public static ImportParams InitImportParams(DataControl dc, PositionCollection positions, DataExchangeFileFormat norm)
         {
-            if (norm == DataExchangeFileFormat.SydanixInternal)
+            if (norm == DataExchangeFileFormat.AbisInternal)
                 return new ImportParamsInternal(dc, positions);
             else
                 return new ImportParams(dc, positions, norm);

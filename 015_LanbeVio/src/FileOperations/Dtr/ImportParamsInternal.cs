@@ -13,7 +13,7 @@ namespace LanbeVio.FileOperations.Dtr
         public string MbPath;
         public string AbrePath;
         public ImportParamsInternal(DataControl dc, PositionCollection positions)
-            : base(dc, positions, DataExchangeFileFormat.SydanixInternal)
+            : base(dc, positions, DataExchangeFileFormat.AbisInternal)
         {
         }
     }

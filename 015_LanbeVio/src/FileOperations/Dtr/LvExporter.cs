@@ -111,7 +111,7 @@ namespace LanbeVio.FileOperations.Dtr
 
             // Tender invitations and drafts are exported without bidder prices, so no calculation
             // is made and the exporter gets a null clv.
-            if (exportParamsLv.LvType is not (LvType.AufforderungZurAngebotsabgabe or LvType.Entwurf))
+            if (exportParamsLv.LvType is not (LvType.Ausschreibung or LvType.Entwurf))
             {
                 clvp = new CalculatedLeistungsverzeichnisProjekt();
                 clvp.CalculateLeistungsverzeichnis(dc, project, sc);
@@ -197,7 +197,7 @@ namespace LanbeVio.FileOperations.Dtr
             // bidder.
             switch (exportParamsLv.LvType)
             {
-                case LvType.AufforderungZurAngebotsabgabe:
+                case LvType.Ausschreibung:
                 case LvType.Entwurf:
                     pro.LocalBieter = new BieterClass();
                     break;

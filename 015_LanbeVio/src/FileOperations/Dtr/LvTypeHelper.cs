@@ -110,7 +110,7 @@ namespace LanbeVio.FileOperations.Dtr
             var lvType = LvType.Ausschreibung;
 
             // The internal format always exports as Ausschreibung regardless of module.
-            if (fileFormat == DataExchangeFileFormat.SydanixInternal)
+            if (fileFormat == DataExchangeFileFormat.AbisInternal)
                 return lvType;
 
             switch (programMode)
@@ -128,12 +128,12 @@ namespace LanbeVio.FileOperations.Dtr
                     lvType = LvType.Vertrag;
                     // The SydanixExcel format is exported as Angebot from this module instead of
                     // Vertrag.
-                    if (fileFormat == DataExchangeFileFormat.SydanixExcel)
+                    if (fileFormat == DataExchangeFileFormat.AbisExcel)
                         lvType = LvType.Angebot;
                     break;
                 case ProgramModule.Kostenschaetzung:
                     lvType = LvType.Kostenschaetzung;
-                    if (fileFormat == DataExchangeFileFormat.B2063 || fileFormat == DataExchangeFileFormat.SydanixExcel)
+                    if (fileFormat == DataExchangeFileFormat.B2063 || fileFormat == DataExchangeFileFormat.AbisExcel)
                         lvType = LvType.Angebot;
                     break;
                 case ProgramModule.Abrechnung:
@@ -146,7 +146,7 @@ namespace LanbeVio.FileOperations.Dtr
                         fileFormat == DataExchangeFileFormat.Gaeb90 ||
                         fileFormat == DataExchangeFileFormat.GaebXml)
                         lvType = LvType.Vertrag;
-                    else if (fileFormat == DataExchangeFileFormat.SydanixExcel)
+                    else if (fileFormat == DataExchangeFileFormat.AbisExcel)
                         lvType = LvType.Angebot;
                     break;
                 // Kalkulation keeps the Ausschreibung default, as does any module not listed.

@@ -1142,9 +1142,9 @@ public class ReadB2063Lv : B20622063Reader
 
             // verify demo mode
             checkSumString = CurrentLine.Substring(67, 1);
-            // Column 67 of the control set set to "0" aborts the import in the Avaplus program
-            // mode.
-            if (checkSumString == "0" && Dc.AccessControl.ProgramMode == Globals.AccessControl.Program.Mode.Avaplus)
+            // Column 67 of the control set set to "0" (a file of a non-commercial version) aborts
+            // the import in the commercial version.
+            if (checkSumString == "0" && Dc.AccessControl.ProgramMode == LanbeVio.Licensing.AccessControlClass.LizenzMode.Kommerziell)
             {
                 throw new InvalidOperationException(Resources.ReadB2063Lv_NonCommercialCreatorContactSupport);
             }
@@ -1564,7 +1564,7 @@ public class ReadB2063Lv : B20622063Reader
             }
 
             var positionPrice = GetDecimalValueFromString(priceString, 10);
-            var menge = _currentLp.Menge.GetSum(_currentLp.Einheit, _prjConfig.Mro, null, null, null, MType.None);
+            var menge = _currentLp.Menge.GetSum(_currentLp.Einheit, _prjConfig.Mro, (Logics.Calculations.CalcEnums.ICalcGroup)null, null, null, MType.None);
             if (menge == 0 && positionPrice != 0)
             {
                 OnWarning(Resources.ReadB2063Lv_WarningPriceAlthoughAmountZero, posNumber);
@@ -1575,8 +1575,8 @@ public class ReadB2063Lv : B20622063Reader
             // checked.
             if (Math.Round(menge * preis.Gesamtpreis, 2, MidpointRounding.AwayFromZero) != positionPrice && _currentLp.Art == PosArt.Normalposition)
             {
-                OnWarning(Resources.ReadB2063Lv_XWarningPositionPriceIsNotProductOfUnitpriceAndAmount, posNumber, positionPrice, ConvertUtils.DecimalToString(menge, NfpPreis, null),
-                    preis.GetGesamtpreisString(NfpPreis, 1m, 2), ConvertUtils.DecimalToString(preis.Gesamtpreis * menge, NfpPreis, null));
+                OnWarning(Resources.ReadB2063Lv_XWarningPositionPriceIsNotProductOfUnitpriceAndAmount, posNumber, positionPrice, ConvertUtils.DecimalToString(menge, NfpPreis),
+                    preis.GetGesamtpreisString(NfpPreis, 1m, 2), ConvertUtils.DecimalToString(preis.Gesamtpreis * menge, NfpPreis));
             }
 
             // check unit price
@@ -1584,7 +1584,7 @@ public class ReadB2063Lv : B20622063Reader
             var unitPrice = GetDecimalValueFromString(priceString, 10);
             if (preis.Gesamtpreis != unitPrice)
             {
-                OnWarning(Resources.ReadB2063Lv_XWarningUnitePriceIsNotSumOfPartsAndIsSetToY, posNumber, ConvertUtils.DecimalToString(unitPrice, NfpPreis, null), preis.GetPreisanteilString(1, NfpPreis, 1m, 2),
+                OnWarning(Resources.ReadB2063Lv_XWarningUnitePriceIsNotSumOfPartsAndIsSetToY, posNumber, ConvertUtils.DecimalToString(unitPrice, NfpPreis), preis.GetPreisanteilString(1, NfpPreis, 1m, 2),
                     preis.GetPreisanteilString(2, NfpPreis, 1m, 2), preis.GetPreisanteilString(3, NfpPreis, 1m, 2), preis.GetGesamtpreisString(NfpPreis, 1m, 2));
             }
         }

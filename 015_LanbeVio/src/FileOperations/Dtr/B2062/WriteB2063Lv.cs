@@ -128,7 +128,7 @@ namespace LanbeVio.FileOperations.Dtr.B2062
         {
             if (_clv != null)
             {
-                WriteSumPreisData('W', null, _clv.GetCalculatedZusammenstellung().AngebotspreisNetto, _clv.GetCalculatedZusammenstellung().TotalPreisEh, _clv.GetDiscount());
+                WriteSumPreisData('W', null, _clv.GetCalculatedZusammenstellung((ICalcGroup)null).AngebotspreisNetto, _clv.GetCalculatedZusammenstellung((ICalcGroup)null).TotalPreisEh, _clv.GetDiscount());
             }
             else
             {
@@ -142,7 +142,7 @@ namespace LanbeVio.FileOperations.Dtr.B2062
         /// </summary>
         private void WriteDatasetX()
         {
-            WriteAngebotsPreis(' ', _clv != null ? _clv.GetCalculatedZusammenstellung() : new CalculatedZusammenstellung());
+            WriteAngebotsPreis(' ', _clv != null ? _clv.GetCalculatedZusammenstellung((ICalcGroup)null) : new CalculatedZusammenstellung());
         }
 
         /// <summary>
@@ -348,7 +348,7 @@ namespace LanbeVio.FileOperations.Dtr.B2062
                 // empty sums and discounts.
                 if (_clv != null)
                 {
-                    pos = _clv.GetSum(lp);
+                    pos = _clv.GetSum(lp, new List<ICalcGroup>(1) { null });
                     posParent = _clv.GetSumEh(lp, new List<ICalcGroup>(1) { null });
                     posparentDisc = _clv.GetDiscount(lp);
                 }

@@ -269,7 +269,7 @@ public class LvAbisExcelExport : LvExporter
     {
         if (pos.Einheit.IsSet())
         {
-            _ee.SetCellText(pos.Einheit.ToString(false), _excelColumnsTableOne.Einheit);
+            _ee.SetCellText(EinheitClass.ToString(pos.Einheit, false), _excelColumnsTableOne.Einheit);
         }
     }
 

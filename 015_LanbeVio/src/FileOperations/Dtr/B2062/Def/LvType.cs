@@ -9,6 +9,8 @@ namespace LanbeVio.FileOperations.Dtr.B2062.Def
 		Ausschreibung,
 		Angebot,
 		Vertrag,
+		/// <summary>Other name of Ausschreibung: the LV without prices.</summary>
+		Standard = Ausschreibung,
 	}
 	#endregion
 }

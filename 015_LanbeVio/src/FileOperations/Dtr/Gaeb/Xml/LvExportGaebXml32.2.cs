@@ -447,7 +447,7 @@ internal class LvExportGaebXml32 : LvExporter
             {
                 var name = Ep.PreisanteilNames[i];
                 if (string.IsNullOrEmpty(name))
-                    name = Ep.PreisanteilNames.SetDefault(name, i);
+                    name = new PreisanteilNames()[i];
                 bi.lblupcomp[i] = new LblUPComp() { name = _helper.SetString(name, "lblupcomp_name", 20, true) };
                 // The component type is matched against the name as entered, not the defaulted
                 // name. An empty entry therefore always gets type Unknown.
@@ -682,7 +682,7 @@ internal class LvExportGaebXml32 : LvExporter
         {
             if (_listPos[i].Typ != PosTyp.Folgeposition)
                 break;
-            if (EinheitClass.ToEinheitTyp(_listPos[i].Einheit) != EinheitTyp.NotSet)
+            if (EinheitClass.ToEinheitTyp(_listPos[i].Einheit) != EinheitTyp.None)
                 return false;
         }
         return true;
