@@ -308,12 +308,10 @@ namespace AVALibrary.RichTextEdit
             }
         }
 
+        /// <summary>Takes the editor settings kept in the machine configuration.</summary>
         public void RestoreSettings(DevXEditorSettings settings)
         {
             _settings = settings ?? new DevXEditorSettings();
-            _richEdit.Options.FormattingMarkVisibility.Space = _settings.ShowWhiteSpace
-                ? DevExpress.XtraRichEdit.RichEditFormattingMarkVisibility.Visible
-                : DevExpress.XtraRichEdit.RichEditFormattingMarkVisibility.Auto;
         }
 
         public void SaveSettings(DevXEditorSettings settings)

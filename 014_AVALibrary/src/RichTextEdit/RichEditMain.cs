@@ -44,7 +44,7 @@ namespace DevXWords
 
             richEditControl.InitDocument(Dc.ConfigPrg, RichEditMode.Unrestricted, Dc.SpellChecker);
             if (File.Exists(_path))
-                richEditControl.LoadDocument(_path, DocumentFormat.OpenXml);
+                richEditControl.LoadDocument(_path, DevExpress.XtraRichEdit.DocumentFormat.OpenXml);
             richEditControl.Modified = false;
             Text = $"{type.FullDisplay} – {Path.GetFileName(_path)}";
             ShowDialog();
@@ -68,7 +68,7 @@ namespace DevXWords
             try
             {
                 Directory.CreateDirectory(Path.GetDirectoryName(_path)!);
-                richEditControl.SaveDocument(_path, DocumentFormat.OpenXml);
+                richEditControl.SaveDocument(_path, DevExpress.XtraRichEdit.DocumentFormat.OpenXml);
                 richEditControl.Modified = false;
                 DocumentSaved = true;
                 return true;
