@@ -1417,7 +1417,9 @@ public partial class FormPositionNew : AvaForm
         NewPosFromOutside,
         EditPos,
         EditProPos,
-        CopyPos
+        CopyPos,
+        /// <summary>Editing an additional position (Zusatzposition), as the position selection calls it.</summary>
+        EditZPos = EditProPos
     }
 
     private static string FormModeToHelpIndex(FormMode fm) => "39";

@@ -1018,7 +1018,10 @@ namespace AVALibrary.Selectors
       /// Preisgruppen, Metagruppen, Textgruppen
       /// </summary>
       AllGroups,
-      PreisGroups
+      PreisGroups,
+      /// <summary>The names the page-break dialog uses.</summary>
+      All = AllGroups,
+      Root = PreisGroups
     }
     public enum DataType
     {

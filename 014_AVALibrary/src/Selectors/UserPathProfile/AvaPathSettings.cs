@@ -21,7 +21,16 @@ namespace AVALibrary.Selectors.UserPathProfile
         private LanbeVio.Config.SystemConfig _sysConfig;
 
         private ControlMode _mode;
-        public enum ControlMode { MainView, MainEdit, SiGeView, SiGeEdit }
+        public enum ControlMode
+        {
+            MainView, MainEdit, SiGeView, SiGeEdit,
+            /// <summary>The names the callers use: the main program edits its paths in the dialog and the INI file,</summary>
+            GuiAndIni = MainEdit,
+            PathSelection = MainEdit,
+            /// <summary>the other programs edit them in the dialog only.</summary>
+            GuiPortable = SiGeEdit,
+            Global = SiGeEdit
+        }
 
         private bool _checkBoxAlternativeProjectsVisible;
         public bool CheckBoxAlternativeProjectsVisible
