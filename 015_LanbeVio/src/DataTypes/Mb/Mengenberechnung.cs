@@ -1,3 +1,4 @@
+using LanbeVio.Logics.Ifc;
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -1413,15 +1414,6 @@ public class Mengenberechnung : AvaCollection<MbLine> {
 
         private void SetInsertPossibilities() {
             switch (Mb.Type) {
-                // Extra positions and title pool allow helper calculations anywhere and no other
-                // line types.
-                case MbType.Zusatzpositionen or MbType.TitelInsPosPool when LineType == MbLineType.Hilfsberechnung:
-                    CanInsertBeforeCurrentLine = Mb.Count > 0;
-                    CanInsertAfterCurrentLine = true;
-                    return;
-                case MbType.Zusatzpositionen:
-                case MbType.TitelInsPosPool:
-                    return;
             }
 
             //In Hauptberechnung keine Hbs einfuegen bei BA!!!!!
@@ -1440,7 +1432,7 @@ public class Mengenberechnung : AvaCollection<MbLine> {
                 return;
             }
 
-            if (LineType is MbLineType.Position or MbLineType.Titel or MbLineType.Kommentar or MbLineType.Formel) {
+            if (LineType == MbLineType.Position || LineType == MbLineType.Titel || LineType == MbLineType.Kommentar || LineType == MbLineType.Formel) {
                 CanInsertBeforeCurrentLine = Mb.Count > 0;
                 CanInsertAfterCurrentLine = true;
                 return;

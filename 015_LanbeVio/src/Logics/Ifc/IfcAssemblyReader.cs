@@ -1,3 +1,4 @@
+
 namespace LanbeVio.Logics.Ifc;
 
 /// <summary>

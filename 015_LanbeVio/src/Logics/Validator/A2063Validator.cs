@@ -153,7 +153,7 @@ namespace LanbeVio.Logics.Validator
 
                 if (epLv.LvType != LvType.Entwurf)
                 {
-                    CheckLueckeFilled(project, epLv.LvType != LvType.KeinStandardAngebot &&
+                    CheckLueckeFilled(project, epLv.LvType != LvType.Ausschreibung &&
                          epLv.LvType !=  LvType.Kostenschaetzung &&
                          !project.LocalBieter.IsVirtualBieter, true, p, veCol);
                 }
@@ -171,9 +171,7 @@ namespace LanbeVio.Logics.Validator
                     project.Positions,
                     epLv.RemoveUnusedPositions,
                     null,
-                    Ae,
-                    removeOnlyUeberschriebenePositions: false,
-                    removeAuslassungspunkte: FreeForm);
+                    Ae);
 
                 foreach (var p in nichtMehrBenoetigtePositionen)
                 {
@@ -1824,8 +1822,7 @@ namespace LanbeVio.Logics.Validator
             }
 
             ve = CheckAuftragscode(lvKd.AuftragCode,
-                lvType == LvType.Vertragsanpassung || lvType == LvType.Zusatzangebot || lvType == LvType.Revisionsangebot ||
-                lvType == LvType.Kostenpruefung, "");
+                lvType == LvType.Vertragsanpassung || lvType == LvType.Zusatzangebot, "");
             ve.IsAutoCorrectable = true;
             if (!ve.IsEmpty() && Mode == ValidatorMode.Correction)
             {
