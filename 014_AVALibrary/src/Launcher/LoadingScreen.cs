@@ -104,14 +104,14 @@ namespace AVALibrary.Launcher
                 richEdit.Document.AppendText("Prime");
                 using (var ms = new MemoryStream())
                 {
-                    richEdit.SaveDocument(ms, DocumentFormat.Rtf);
+                    richEdit.SaveDocument(ms, DevExpress.XtraRichEdit.DocumentFormat.Rtf);
                     if (!await ContinueWarmupAsync()) return;
                     // Truncating lets one stream serve each format, so every save starts empty.
                     ms.SetLength(0);
-                    richEdit.SaveDocument(ms, DocumentFormat.Html);
+                    richEdit.SaveDocument(ms, DevExpress.XtraRichEdit.DocumentFormat.Html);
                     if (!await ContinueWarmupAsync()) return;
                     ms.SetLength(0);
-                    richEdit.SaveDocument(ms, DocumentFormat.PlainText);
+                    richEdit.SaveDocument(ms, DevExpress.XtraRichEdit.DocumentFormat.PlainText);
                 }
                 if (!await ContinueWarmupAsync()) return;
                 richEdit.HtmlText = "<p>Programmstart</p>";

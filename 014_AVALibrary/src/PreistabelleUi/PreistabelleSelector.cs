@@ -119,7 +119,7 @@ namespace AVALibrary.PreistabelleUi
                     break;
 
                 case Preistabelle.Type.Kostenschaetzung:
-                    form = new FormPreistabelle(_dc, Value as Kostenschaetzung.PreistabelleEst);
+                    form = new FormPreistabelle(_dc, Value as LanbeVio.DataTypes.Preis.Kostenschaetzung.PreistabelleEst);
                     break;
 
                 default:
@@ -227,7 +227,7 @@ namespace AVALibrary.PreistabelleUi
                                 break;
 
                             case Preistabelle.Type.Kostenschaetzung:
-                                prt = new Kostenschaetzung.PreistabelleEst(_dc.ConfigSys.PathPrices, name) { IsLoaded = true };
+                                prt = new LanbeVio.DataTypes.Preis.Kostenschaetzung.PreistabelleEst(_dc.ConfigSys.PathPrices, name) { IsLoaded = true };
                                 break;
 
                             default:

@@ -24,8 +24,8 @@ partial class FormVariablesNumberFormat
     {
         numberSeparatorControlMengen = new NumberSeparatorControl();
         tableLayoutPanel1 = new TableLayoutPanel();
-        buttonOkay = new UiControls.AvaButton();
-        buttonCancel = new UiControls.AvaButton();
+        buttonOkay = new LanbeVio.UiControls.AvaButton();
+        buttonCancel = new LanbeVio.UiControls.AvaButton();
         numberSeparatorControlPreise = new NumberSeparatorControl();
         tableLayoutPanel1.SuspendLayout();
         SuspendLayout();

@@ -3,6 +3,7 @@ using System.Linq;
 
 using LanbeVio;
 using LanbeVio.DataTypes.Project;
+using LanbeVio.DataTypes.Project.Spiegel;
 using LanbeVio.UiControls;
 
 using Translation = AVALibrary.Properties.Resources;

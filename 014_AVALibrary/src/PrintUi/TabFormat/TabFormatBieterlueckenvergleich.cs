@@ -4,6 +4,7 @@ using LanbeVio.Config.Output;
 using LanbeVio.DataTypes.Error;
 using LanbeVio.Reporting.Logics;
 using LanbeVio.UiControls.FontDialog;
+using AVALibrary.PrintUi.TabFormat.Components;
 using AVALibrary.Properties;
 using System;
 using System.Drawing;

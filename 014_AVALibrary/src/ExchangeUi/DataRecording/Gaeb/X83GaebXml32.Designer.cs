@@ -1,3 +1,6 @@
+using LanbeVio.UiControls;
+using AVALibrary.RichTextEdit;
+
 namespace AVALibrary.ExchangeUi.DataRecording.Gaeb {
     partial class X83GaebXml32 {
         /// <summary> 
