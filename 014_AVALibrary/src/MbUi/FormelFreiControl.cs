@@ -1,3 +1,4 @@
+using LanbeVio;
 using System;
 using System.Drawing;
 using System.Linq;

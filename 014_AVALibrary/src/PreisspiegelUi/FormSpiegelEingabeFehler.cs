@@ -1,3 +1,4 @@
+using LanbeVio.DataTypes.Preis.Kostenschaetzung;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,3 +1,4 @@
+using static LanbeVio.Config.Datatypes.PrintEnums;
 using System;
 using System.ComponentModel;
 using System.Linq;

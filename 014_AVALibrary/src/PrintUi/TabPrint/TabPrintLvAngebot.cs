@@ -1,3 +1,4 @@
+using static LanbeVio.Config.Datatypes.PrintEnums;
 using LanbeVio;
 using LanbeVio.Config.Datatypes;
 using LanbeVio.Config.Output;

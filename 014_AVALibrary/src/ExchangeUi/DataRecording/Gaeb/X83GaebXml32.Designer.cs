@@ -1,5 +1,6 @@
 using LanbeVio.UiControls;
 using AVALibrary.RichTextEdit;
+using LanbeVio.UiControls.RichEdit;
 
 namespace AVALibrary.ExchangeUi.DataRecording.Gaeb {
     partial class X83GaebXml32 {
