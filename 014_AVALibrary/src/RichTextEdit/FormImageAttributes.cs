@@ -1,0 +1,57 @@
+using LanbeVio;
+using LanbeVio.DataTypes.Pos.Text.Image;
+using LanbeVio.UiControls;
+using ImageAttributes = LanbeVio.DataTypes.Pos.Text.Image.ImageAttributes;
+
+namespace AVALibrary.RichTextEdit
+{
+    /// <summary>
+    /// Dialog around the picture attributes control: choose the picture, its size and alignment;
+    /// OK takes the changes over and reports them through UpdateImageAttributes.
+    /// </summary>
+    public class FormImageAttributes : AvaForm
+    {
+        private ImageAttributeControl imageAttributeControl;
+        private Button buttonOk;
+        private Button buttonCancel;
+
+        public event ImageAttributeEventHandler UpdateImageAttributes;
+
+        public FormImageAttributes(DataControl dc, ImageAttributes tia, string imageFolderPath, bool showImageAlignment = false)
+            : base(dc, null, false)
+        {
+            InitializeComponent();
+            imageAttributeControl.InitControl(dc, tia ?? new ImageAttributes(), imageFolderPath ?? "", showImageAlignment);
+            imageAttributeControl.UpdateImageAttributes += (s, e) => UpdateImageAttributes?.Invoke(this, e);
+        }
+
+        private void buttonOk_Click(object sender, EventArgs e)
+        {
+            if (!imageAttributeControl.TryCommitChanges())
+                return;
+            DialogResult = DialogResult.OK;
+            Close();
+        }
+
+        private void InitializeComponent()
+        {
+            imageAttributeControl = new ImageAttributeControl { Dock = DockStyle.Fill, Name = "imageAttributeControl" };
+            var buttons = new FlowLayoutPanel { Dock = DockStyle.Bottom, FlowDirection = FlowDirection.RightToLeft, Height = 34 };
+            buttonOk = new Button { Text = "OK", Name = "buttonOk" };
+            buttonCancel = new Button { Text = "Abbrechen", DialogResult = DialogResult.Cancel, Name = "buttonCancel" };
+            buttonOk.Click += buttonOk_Click;
+            buttons.Controls.Add(buttonCancel);
+            buttons.Controls.Add(buttonOk);
+            SuspendLayout();
+            AcceptButton = buttonOk;
+            CancelButton = buttonCancel;
+            ClientSize = new Size(460, 420);
+            Controls.Add(imageAttributeControl);
+            Controls.Add(buttons);
+            Name = "FormImageAttributes";
+            StartPosition = FormStartPosition.CenterParent;
+            Text = "Bild einfügen";
+            ResumeLayout(false);
+        }
+    }
+}
