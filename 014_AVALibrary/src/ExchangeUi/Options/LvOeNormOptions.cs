@@ -94,7 +94,7 @@ public partial class LvOeNormOptions : AvaExportOptionsControl
         comboBoxSchema.SelectedItem = _ep.A2063Version;
         // A disabled box means the 2009 schema is in use, where gaps are always written as text.
         checkBoxLueckenInText.Checked = (_ep.A2063ReplaceZLueckenWithText) || !checkBoxLueckenInText.Enabled;
-        checkBoxOverrideZPos.Enabled = dc.ConfigPrg.A2063PositionOverriding != A2063OverridenPosition.KeineAenderung;
+        checkBoxOverrideZPos.Enabled = dc.ConfigPrg.A2063PositionOverriding != LanbeVio.DataTypes.Pos.Enums.A2063PosOverride.Deactivated;
         checkBoxOverrideZPos.Checked = _ep.A2063AllowLocalOverridenPositions;
         // Errors collected by the feature checks are shown unless this load was made silent.
         if (!_silent && !ae.IsEmpty())

@@ -108,7 +108,7 @@ namespace AVALibrary.PrintUi.TabPrint
             _settings = new ZusammenstellungUiSettings(
                 _dc.Project.Positions,
                 _dc.ConfigPrg.UiP,
-                (PrintOutputType)DruckOutput.SpiegelEndzusammenstellung,
+                PrintOutputType.SpiegelSonderauswertung,
                 null,
                 _dp.PrintOgUnited);
             InitDataGrid();
@@ -263,8 +263,8 @@ namespace AVALibrary.PrintUi.TabPrint
                 new FormEndZusammenstellung.ZusammenstellungOptionUiEnd
                 {
                     Id = 1,
-                    BoolPropertyName = nameof(EndZusammenstellungOptionen.PrintHg),
-                    BgColorPropertyName = nameof(EndZusammenstellungOptionen.BgColorHg),
+                    BoolPropertyName = nameof(LanbeVio.Config.Settings.SettingsEndZusammenstellung.PrintHg),
+                    BgColorPropertyName = nameof(LanbeVio.Config.Settings.SettingsEndZusammenstellung.BgColorHg),
                     PositionTyp = PosTyp.Hg,
                     Aktiv = _dp.SettingsEndZus.PrintHg,
                     BackColor = _dp.SettingsEndZus.BgColorHg
@@ -272,16 +272,16 @@ namespace AVALibrary.PrintUi.TabPrint
                 new FormEndZusammenstellung.ZusammenstellungOptionUiEnd
                 {
                     Id = 2,
-                    BoolPropertyName = nameof(EndZusammenstellungOptionen.PrintOg),
-                    BgColorPropertyName = nameof(EndZusammenstellungOptionen.BgColorOg),
+                    BoolPropertyName = nameof(LanbeVio.Config.Settings.SettingsEndZusammenstellung.PrintOg),
+                    BgColorPropertyName = nameof(LanbeVio.Config.Settings.SettingsEndZusammenstellung.BgColorOg),
                     PositionTyp = PosTyp.Og,
                     Aktiv = _dp.SettingsEndZus.PrintOg,
                     BackColor = _dp.SettingsEndZus.BgColorOg
                 },
                 new FormEndZusammenstellung.ZusammenstellungOptionUiEnd
                 {
-                    Id = 3, BoolPropertyName = nameof(EndZusammenstellungOptionen.PrintLg),
-                    BgColorPropertyName = nameof(EndZusammenstellungOptionen.BgColorLg),
+                    Id = 3, BoolPropertyName = nameof(LanbeVio.Config.Settings.SettingsEndZusammenstellung.PrintLg),
+                    BgColorPropertyName = nameof(LanbeVio.Config.Settings.SettingsEndZusammenstellung.BgColorLg),
                     PositionTyp = PosTyp.Lg,
                     Aktiv = _dp.SettingsEndZus.PrintLg,
                     BackColor = _dp.SettingsEndZus.BgColorLg
@@ -289,8 +289,8 @@ namespace AVALibrary.PrintUi.TabPrint
                 new FormEndZusammenstellung.ZusammenstellungOptionUiEnd
                 {
                     Id = 4,
-                    BoolPropertyName = nameof(EndZusammenstellungOptionen.PrintUlg),
-                    BgColorPropertyName = nameof(EndZusammenstellungOptionen.BgColorUlg),
+                    BoolPropertyName = nameof(LanbeVio.Config.Settings.SettingsEndZusammenstellung.PrintUlg),
+                    BgColorPropertyName = nameof(LanbeVio.Config.Settings.SettingsEndZusammenstellung.BgColorUlg),
                     PositionTyp = PosTyp.Ulg,
                     Aktiv = _dp.SettingsEndZus.PrintUlg,
                     BackColor = _dp.SettingsEndZus.BgColorUlg
@@ -298,8 +298,8 @@ namespace AVALibrary.PrintUi.TabPrint
                 new FormEndZusammenstellung.ZusammenstellungOptionUiEnd
                 {
                     Id = 5,
-                    BoolPropertyName = nameof(EndZusammenstellungOptionen.PrintL3),
-                    BgColorPropertyName = nameof(EndZusammenstellungOptionen.BgColorL3),
+                    BoolPropertyName = nameof(LanbeVio.Config.Settings.SettingsEndZusammenstellung.PrintL3),
+                    BgColorPropertyName = nameof(LanbeVio.Config.Settings.SettingsEndZusammenstellung.BgColorL3),
                     PositionTyp = PosTyp.UUlg,
                     Aktiv = _dp.SettingsEndZus.PrintL3,
                     BackColor = _dp.SettingsEndZus.BgColorL3
@@ -307,8 +307,8 @@ namespace AVALibrary.PrintUi.TabPrint
                 new FormEndZusammenstellung.ZusammenstellungOptionUiEnd
                 {
                     Id = 6,
-                    BoolPropertyName = nameof(EndZusammenstellungOptionen.PrintL4),
-                    BgColorPropertyName = nameof(EndZusammenstellungOptionen.BgColorL4),
+                    BoolPropertyName = nameof(LanbeVio.Config.Settings.SettingsEndZusammenstellung.PrintL4),
+                    BgColorPropertyName = nameof(LanbeVio.Config.Settings.SettingsEndZusammenstellung.BgColorL4),
                     PositionTyp = PosTyp.UuUlg,
                     Aktiv = _dp.SettingsEndZus.PrintL4,
                     BackColor = _dp.SettingsEndZus.BgColorL4
@@ -316,8 +316,8 @@ namespace AVALibrary.PrintUi.TabPrint
                 new FormEndZusammenstellung.ZusammenstellungOptionUiEnd
                 {
                     Id = 7,
-                    BoolPropertyName = nameof(EndZusammenstellungOptionen.PrintL5),
-                    BgColorPropertyName = nameof(EndZusammenstellungOptionen.BgColorL5),
+                    BoolPropertyName = nameof(LanbeVio.Config.Settings.SettingsEndZusammenstellung.PrintL5),
+                    BgColorPropertyName = nameof(LanbeVio.Config.Settings.SettingsEndZusammenstellung.BgColorL5),
                     PositionTyp = PosTyp.UuuUlg,
                     Aktiv = _dp.SettingsEndZus.PrintL5,
                     BackColor = _dp.SettingsEndZus.BgColorL5
