@@ -91,7 +91,7 @@ public partial class FormPositionNew : AvaForm
     }
 
     public FormPositionNew(DataControl dc, ILvManagement lvm, Positionstext ptNew, FormMode fMode, bool fromCorrection,
-                           ref FormLangtextView formLangtext, int altPos, Position posFromProject,
+                           ref FormLangtextView formLangtext, int altPos = 0, Position posFromProject = null,
                            ContentOrigin sourceOrigin = ContentOrigin.None, string sourceImageFolderPath = null)
     : base(dc, "WsFormNeuePosition", FormModeToHelpIndex(fMode))
     {

@@ -47,7 +47,7 @@ namespace AVALibrary.GroupUi
             _changeGlobal = changeGlobal;
         }
 
-        public void InitData(ILeistungsteilManagement ilm, Leistungsteil selectedLt)
+        public void InitData(ILeistungsteilManagement ilm, Leistungsteil selectedLt = null)
         {
             _ilm = ilm;
             // Without a given section the first one is taken; an empty collection leaves Value

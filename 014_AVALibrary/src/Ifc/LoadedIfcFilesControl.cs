@@ -40,7 +40,7 @@ public class LoadedIfcFilesControl : AvaUserControl
   /// </summary>
   /// <param name="files">The collection with the IFC file(s).</param>
   /// <param name="activeIfcFile">The currently active ARIS-loaded IFC file (optional).</param>
-  public void SetDisplay(List<string> files, string activeIfcFile)
+  public void SetDisplay(List<string> files, string activeIfcFile = null)
   {
     // Clear first, so a "+N" hint from an earlier call does not linger when the list shrinks to
     // zero or one file.

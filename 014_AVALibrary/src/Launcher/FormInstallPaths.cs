@@ -224,7 +224,7 @@ namespace AVALibrary.Launcher
         /// <param name="dc"></param>
         /// <param name="cl">Config-Handler</param>
         /// <param name="homePathChangeEnabled">Homepfad kann geändert werden, da Programmpfad ungleich Homepfad</param>
-        public FormInstallRegistry(DataControl dc, ConfigLoadHandler cl, bool homePathChangeEnabled) : base(dc)
+        public FormInstallRegistry(DataControl dc, ConfigLoadHandler cl, bool homePathChangeEnabled = false) : base(dc)
         {
             InitializeComponent();
             

@@ -2941,7 +2941,7 @@ namespace AVALibrary.TextBrowser
             }
         }
 
-        public void StoreLbBrowserState(LbBrowserState? lbs, bool removeActiveRow)
+        public void StoreLbBrowserState(LbBrowserState? lbs, bool removeActiveRow = false)
         {
             if (lbs == null)
             {

@@ -439,7 +439,7 @@ public class FontControl : AvaUserControl
     public int Id;
     public PrintFormatObject.FontType Ft;
 
-    public PrintFormatObjectUi(int id, PrintFormatObject pfo, PrintFormatObject.FontType ft)
+    public PrintFormatObjectUi(int id, PrintFormatObject pfo, PrintFormatObject.FontType ft = default)
     {
       this.Id = id;
       this.Name = pfo.Name;

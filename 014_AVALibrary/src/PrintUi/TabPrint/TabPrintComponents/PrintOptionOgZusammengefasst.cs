@@ -51,7 +51,7 @@ namespace AVALibrary.PrintUi.TabPrint.TabPrintComponents
             CaptureDesignerLayoutBaseline();
         }
 
-        public void SetFormLayout(bool allowEinzelmengen)
+        public void SetFormLayout(bool allowEinzelmengen = true)
         {
             this._allowEinzelmengen = allowEinzelmengen;
             Control[] controlsToToggle =

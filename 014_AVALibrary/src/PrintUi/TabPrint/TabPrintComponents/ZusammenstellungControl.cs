@@ -252,7 +252,7 @@ namespace AVALibrary.PrintUi.TabPrint.TabPrintComponents
         /// <param name="pt">Positionstyp</param>
         /// <param name="printByKg">Ausdruck nach Kostengruppen</param>
         /// <param name="currentBieter">Aktueller Bieter</param>
-        public void UpdateOptionsSetExternal(PosTyp pt, bool printByKg, BieterClass currentBieter)
+        public void UpdateOptionsSetExternal(PosTyp pt, bool printByKg, BieterClass currentBieter = null)
         {
             // InitList rebuilds the rows from _dp, and SetDataGrid then clears and refills the
             // grid. Grid edits not yet written by SaveControl are lost.
@@ -290,7 +290,7 @@ namespace AVALibrary.PrintUi.TabPrint.TabPrintComponents
             public PrintOutputType Pot;
             public BieterClass CurrentBieter;
 
-            public ZusammenstellungUiSettings(PositionCollection positions, ParamsUi uip, PrintOutputType pot, BieterClass currentBieter, bool ogUnited)
+            public ZusammenstellungUiSettings(PositionCollection positions, ParamsUi uip, PrintOutputType pot, BieterClass currentBieter = null, bool ogUnited = false)
             {
                 PosStructure =new PosNumberPrintStructure(positions, ogUnited);
                 Uip = uip;
