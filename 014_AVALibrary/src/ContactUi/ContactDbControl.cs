@@ -55,8 +55,17 @@ public class ContactDbControl : AvaUserControl
     InitGewerkeCombobox();
   }
 
-  public void InitGewerkeCombobox()
+  /// <summary>
+  /// Fills the trade combo box again; a new trade editor replaces the current one.
+  /// </summary>
+  public void InitGewerkeCombobox(FormGewerkeEdit gewerkeEdit = null)
   {
+    if (gewerkeEdit != null && gewerkeEdit != _gewerkeEdit)
+    {
+      _gewerkeEdit?.Dispose();
+      _gewerkeEdit = gewerkeEdit;
+      buttonGewerke.Visible = true;
+    }
     _comboBoxGewerke?.InitializeComboBox(_cm?.Gewerke, _cm?.SelectedGewerk);
   }
 
