@@ -105,7 +105,8 @@ namespace AVALibrary.RichTextEdit
         /// <summary>
         /// Shows a text; gaps are shown as their text.
         /// </summary>
-        public void SetText(DataControl dc, LargeString text, PrintFormatObject font, bool allowImages, AvaError ae, IRefItem refItem)
+        public void SetText(DataControl dc, LargeString text, PrintFormatObject font, bool allowImages, AvaError ae, IRefItem refItem,
+            TextIndexClass textIndex = null)
         {
             var pp = InitText(dc, font, ae, refItem);
             pp.Lpm = LueckenParseMode.Text;

@@ -26,7 +26,7 @@ namespace AVALibrary.Selectors
             }
         }
 
-        public override Zusatzauftrag? InitializeComboBox(AvaCollection<Zusatzauftrag> currentItems, bool orderBySortId, Zusatzauftrag? selectedValue)
+        public override Zusatzauftrag? InitializeComboBox(AvaCollection<Zusatzauftrag> currentItems, bool orderBySortId, Zusatzauftrag? selectedValue = null)
         {
             _hideInactive = false;
             // Only this overload assigns TypeAll, the entry GetSelectedAuftragListFromPrintList

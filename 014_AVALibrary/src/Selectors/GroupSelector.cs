@@ -178,7 +178,7 @@ namespace AVALibrary.Selectors
       UpdateForm();
     }
 
-    public void InitControl(IGroupSelector nm, Mode mode, bool ogUnitedFromProject, bool enableUlg)
+    public void InitControl(IGroupSelector nm, Mode mode, bool ogUnitedFromProject = false, bool enableUlg = false)
     {
       InitControl(nm.Hauptgruppen, nm.Obergruppen, nm.Positions, mode, ogUnitedFromProject, enableUlg);
     }

@@ -18,7 +18,7 @@ public interface ISearchControl
     /// </summary>
     Leistungsbuch SelectedLeistungsbuch { get; }
 
-    void UpdateControlFromSearch(bool reset);
+    void UpdateControlFromSearch(bool resetPos);
 }
 
 /// <summary>

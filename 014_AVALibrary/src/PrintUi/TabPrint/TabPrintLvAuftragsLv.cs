@@ -197,7 +197,7 @@ public partial class TabPrintLvAuftragsLv : AvaUserControl, IPrintOptionsInterfa
                 : 0;
         }
 
-        _zusammenstellungControl.UpdateOptionsSetExternal(_sir.HighestType, forceMod: false, CurrentBieter);
+        _zusammenstellungControl.UpdateOptionsSetExternal(_sir.HighestType, printByKg: false, CurrentBieter);
 
         FormIsLoading = false;
     }
@@ -327,7 +327,7 @@ public partial class TabPrintLvAuftragsLv : AvaUserControl, IPrintOptionsInterfa
     private void PrintOptionContentOnSelectedBieterChanged(object? sender, EventArgsTyped<BieterClass?> e)
     {
         CurrentBieter = e.Value;
-        _zusammenstellungControl.UpdateOptionsSetExternal(_sir.HighestType, forceMod: false,
+        _zusammenstellungControl.UpdateOptionsSetExternal(_sir.HighestType, printByKg: false,
             CurrentBieter);
     }
 
