@@ -6,6 +6,7 @@ using LanbeVio.UiControls;
 using LanbeVio.UiControls.DataGrid;
 using AVALibrary.Properties;
 using System;
+using System.Linq;
 using System.Windows.Forms;
 using LanbeVio;
 using LanbeVio.DataTypes.Pos.Enums;
@@ -204,6 +205,42 @@ namespace AVALibrary.GroupUi
             {
                 buttonOk.PerformClick();
             }
+        }
+
+        /// <summary>
+        /// Fills the grid with the main groups (number, name, text book), keyed by the number; the
+        /// checkbox shows whether the groups below are united everywhere.
+        /// </summary>
+        private void SetDataGrid()
+        {
+            dataGridView.DataTable.BeginLoadData();
+            dataGridView.DataTable.Rows.Clear();
+            foreach (Hauptgruppe hauptgruppe in _lgm.Hauptgruppen)
+            {
+                var row = dataGridView.DataTable.NewRow();
+                row["HG"] = hauptgruppe.Nummer;
+                row["Name"] = hauptgruppe.Bezeichnung;
+                row["LB"] = hauptgruppe.GetLeistungsbuchString(_lgm.Obergruppen);
+                dataGridView.DataTable.Rows.Add(row);
+            }
+            dataGridView.DataTable.EndLoadData();
+            checkBoxUniteOg.Checked = _lgm.Hauptgruppen.Count > 0 && _lgm.Hauptgruppen.All(hg => _lgm.GetUnitedOg(hg));
+        }
+
+        /// <summary>
+        /// Unites (or separates) the groups below every main group, as the upper-group dialog does
+        /// for one main group.
+        /// </summary>
+        private void checkBoxUniteOg_Click(object sender, EventArgs e)
+        {
+            var avaError = new AvaError(string.Format(Resources.StructureUnited, VersionSpecific.OgPlural));
+            var changed = false;
+            foreach (Hauptgruppe hauptgruppe in _lgm.Hauptgruppen)
+                changed |= _lgm.OgZusammenfassen(Dc, hauptgruppe, checkBoxUniteOg.Checked, avaError);
+            avaError.ShowReportWhenError(Dc, string.Format(Resources.FormHgOg_ErrorUnitingStructureX, VersionSpecific.OgPlural), false);
+            if (changed)
+                ProjectPositionsUpdated?.Invoke(this, EventArgs.Empty);
+            SetDataGrid();
         }
 
         private Hauptgruppe GetSelectedHauptgruppe()
