@@ -23,8 +23,8 @@ namespace AVALibrary.ExchangeUi.DataRecording.A2063
             // same scaled amount so no gap is left. For example, OriginalHeight 334 and Height 280
             // give a difference of 54 before scaling.
             var heightDiff = lvA2063Allgemein.OriginalHeight - lvA2063Allgemein.Height;
-            tableLayoutPanel1.RowStyles[0].Height -= ScaleHeight(heightDiff);
-            Height -= ScaleHeight(heightDiff);
+            tableLayoutPanel1.RowStyles[0].Height -= DpiLayout.ScaleHeight(heightDiff);
+            Height -= DpiLayout.ScaleHeight(heightDiff);
         }
 
         public override void SetForm(ExportSpecificUi eid)
