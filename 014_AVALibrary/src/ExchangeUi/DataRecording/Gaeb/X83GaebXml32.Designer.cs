@@ -1,3 +1,7 @@
+using LanbeVio.UiControls;
+using AVALibrary.RichTextEdit;
+using LanbeVio.UiControls.RichEdit;
+
 namespace AVALibrary.ExchangeUi.DataRecording.Gaeb {
     partial class X83GaebXml32 {
         /// <summary> 
