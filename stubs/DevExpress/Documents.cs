@@ -315,10 +315,8 @@ namespace DevExpress.XtraRichEdit.Drawing
 }
 
 
-namespace DevExpress.XtraPrintingLinks
+namespace DevExpress.XtraPrinting
 {
-	using DevExpress.XtraPrinting;
-
 	/// <summary>Prints a component into a printing system: a document server prints its text.</summary>
 	public class PrintableComponentLink : IDisposable
 	{

@@ -57,7 +57,7 @@ namespace DevExpress.XtraReports.UI
 		public XRControlCollection(XRControl owner) { _owner = owner; }
 		public new void Add(XRControl c) { if (c == null) return; c.Parent = _owner; base.Add(c); }
 		public new void AddRange(IEnumerable<XRControl> controls) { foreach (var c in controls.ToList()) Add(c); }
-		public void AddRange(XRControl[] controls) => AddRange((IEnumerable<XRControl>)controls);
+		public void AddRange(params XRControl[] controls) => AddRange((IEnumerable<XRControl>)controls);
 		public new void Insert(int index, XRControl c) { c.Parent = _owner; base.Insert(index, c); }
 		public XRControl this[string name] => this.FirstOrDefault(c => c.Name == name);
 		public new bool Remove(XRControl c) { if (c != null && c.Parent == _owner) c.Parent = null; return base.Remove(c); }
@@ -263,6 +263,7 @@ namespace DevExpress.XtraReports.UI
 
 	public class XRPageInfo : XRLabel
 	{
+		public string Format { get => TextFormatString; set => TextFormatString = value; }
 		public PageInfo PageInfo { get; set; } = PageInfo.NumberOfTotal;
 		public int StartPageNumber { get; set; } = 1;
 	}
@@ -281,7 +282,7 @@ namespace DevExpress.XtraReports.UI
 	public class XRPictureBox : XRControl
 	{
 		public Image Image { get; set; }
-		public DXImage ImageSource { get => Image; set => Image = value; }
+		public DevExpress.XtraPrinting.Drawing.ImageSource ImageSource { get => Image == null ? null : new DevExpress.XtraPrinting.Drawing.ImageSource(Image); set => Image = value?.Image; }
 		public string ImageUrl { get; set; }
 		public ImageSizeMode Sizing { get; set; }
 		public ImageAlignment ImageAlignment { get; set; }
@@ -344,7 +345,7 @@ namespace DevExpress.XtraReports.UI
 		public new XRTableRow this[int i] => (XRTableRow)base[i];
 		public XRTableRow FirstRow => Count > 0 ? this[0] : null;
 		public XRTableRow LastRow => Count > 0 ? this[Count - 1] : null;
-		public void AddRange(XRTableRow[] rows) { foreach (var r in rows) Add(r); }
+		public void AddRange(params XRTableRow[] rows) { foreach (var r in rows) Add(r); }
 	}
 
 	public class XRTableRow : XRControl
@@ -363,7 +364,7 @@ namespace DevExpress.XtraReports.UI
 	{
 		public XRTableCellCollection(XRTableRow row) : base(row) { }
 		public new XRTableCell this[int i] => (XRTableCell)base[i];
-		public void AddRange(XRTableCell[] cells) { foreach (var c in cells) Add(c); }
+		public void AddRange(params XRTableCell[] cells) { foreach (var c in cells) Add(c); }
 	}
 
 	public class XRTableCell : XRLabel
@@ -416,6 +417,7 @@ namespace DevExpress.XtraReports.UI
 		public SubBandCollection(Band owner) { _owner = owner; }
 		public new void Add(SubBand b) { b.Parent = _owner; base.Add(b); }
 		public new void AddRange(IEnumerable<SubBand> bands) { foreach (var b in bands.ToList()) Add(b); }
+		public void AddRange(params SubBand[] bands) => AddRange((IEnumerable<SubBand>)bands);
 		public new void Insert(int index, SubBand b) { b.Parent = _owner; base.Insert(index, b); }
 	}
 
@@ -463,18 +465,14 @@ namespace DevExpress.XtraReports.UI
 	public class GroupFooterBand : GroupBand { public GroupFooterUnion GroupUnion { get; set; } }
 	public enum GroupFooterUnion { None, WithLastDetail }
 
-	public class BandCollection : List<Band>
+	/// <summary>The bands of a report: its controls collection, as bands.</summary>
+	public class BandCollection : XRControlCollection
 	{
-		readonly XRControl _owner;
-		public BandCollection(XRControl owner) { _owner = owner; }
-		public new void Add(Band b) { if (b == null) return; b.Parent = _owner; base.Add(b); }
-		public new void AddRange(IEnumerable<Band> bands) { foreach (var b in bands.ToList()) Add(b); }
-		public void AddRange(Band[] bands) => AddRange((IEnumerable<Band>)bands);
-		public void AddRange(XRControl[] bands) => AddRange(bands.Cast<Band>());
-		public new void Insert(int index, Band b) { b.Parent = _owner; base.Insert(index, b); }
-		public Band this[string name] => this.FirstOrDefault(b => b.Name == name);
+		public BandCollection(XRControl owner) : base(owner) { }
+		public new Band this[int index] => (Band)base[index];
+		public new Band this[string name] => this.OfType<Band>().FirstOrDefault(b => b.Name == name);
 		public Band this[BandKind kind] => GetBandByType(BandKindType(kind));
-		public Band GetBandByType(Type t) => this.FirstOrDefault(t.IsInstanceOfType);
+		public Band GetBandByType(Type t) => this.OfType<Band>().FirstOrDefault(t.IsInstanceOfType);
 		static Type BandKindType(BandKind kind) => kind switch
 		{
 			BandKind.Detail => typeof(DetailBand),
@@ -503,8 +501,8 @@ namespace DevExpress.XtraReports.UI
 	/// <summary>A band with data: its own bands, a data source and filter, printed once per row.</summary>
 	public class XtraReportBase : Band
 	{
-		public XtraReportBase() { Bands = new BandCollection(this); }
-		public BandCollection Bands { get; }
+		protected override XRControlCollection CreateControls() => new BandCollection(this);
+		public BandCollection Bands => (BandCollection)Controls;
 		public object DataSource { get; set; }
 		public string DataMember { get; set; } = "";
 		public string FilterString { get; set; } = "";

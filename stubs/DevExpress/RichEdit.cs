@@ -1486,7 +1486,8 @@ namespace DevExpress.XtraRichEdit.Export
 {
 	public class HtmlDocumentExporterOptions { public bool EmbedImages { get; set; } public System.Text.Encoding Encoding { get; set; } public string CssPropertiesExportType { get; set; } public ExportRootTag ExportRootTag { get; set; } public bool DefaultCharacterPropertiesExportToCss { get; set; } }
 	public enum ExportRootTag { Html, Body }
-	public class RtfDocumentExporterOptions { public bool WrapContentInGroup { get; set; } public ExportFinalParagraphMark ExportFinalParagraphMark { get; set; } }
+	[Flags] public enum DocumentPropertyNames { None = 0, Title = 1, Subject = 2, Author = 4, Keywords = 8, All = 15 }
+	public class RtfDocumentExporterOptions { public bool ExportTheme { get; set; } = true; public DocumentPropertyNames ExportedDocumentProperties { get; set; } = DocumentPropertyNames.All; public bool WrapContentInGroup { get; set; } public ExportFinalParagraphMark ExportFinalParagraphMark { get; set; } }
 	public enum ExportFinalParagraphMark { Always, Never, SelectedOnly }
 	public class PlainTextDocumentExporterOptions { public bool ExportHiddenText { get; set; } public string FieldCodeStartMarker { get; set; } public string FieldCodeEndMarker { get; set; } public string FieldResultEndMarker { get; set; } }
 }
