@@ -23,6 +23,8 @@ using LanbeVio.Logics.Ifc.Import;
 using LanbeVio.Logics.Ifc.Ids;
 using LanbeVio.UiControls;
 using LanbeVio.Properties;
+using Menge = LanbeVio.DataTypes.Pos.Menge;
+using Enums = LanbeVio.DataTypes.Pos.Enums;
 
 namespace LanbeVio.Logics
 {
@@ -202,7 +204,7 @@ namespace LanbeVio.Logics
                     // recovery do not show up as duplicate elements.
                     foreach (string path in Directory.GetFiles(_elementePath, "*.el", SearchOption.AllDirectories)
                         .Where(path => !path.Contains(Path.DirectorySeparatorChar + ".ava-recovery-", StringComparison.OrdinalIgnoreCase)))
-                        elLoader.ReadElementFile(path, elementsToWrite, isGlobal: true);
+                        elLoader.ReadElementFile(path, elementsToWrite);
 
                     // Wenn es alte ELEMENTE Datei gibt => auch hier laden
                     string oldElementPath = Path.Combine(_elementePath, "ELEMENTE");
@@ -237,7 +239,7 @@ namespace LanbeVio.Logics
                                 ElementsSaver.WriteElementDefinition(staged, this, operation, elementsToWrite);
                                 // Throwing here aborts the shared-file transaction, so a partly
                                 // written definition never replaces the existing one.
-                                if (!operation.IsSuccessful(printOutInCaseOfError: false))
+                                if (!operation.IsSuccessful())
                                     throw new IOException("Die Elementdefinition konnte nicht vollständig geschrieben werden.");
                             },
                             RecoveryRetention.SharedData,
@@ -312,7 +314,7 @@ namespace LanbeVio.Logics
                     // taken before the read becomes the version that CommitElements checks against
                     // later.
                     var beforeLoad = SharedFileTransaction.Hash(path);
-                    elLoader.ReadElementFile(path, Elements, isGlobal: true);
+                    elLoader.ReadElementFile(path, Elements);
                     if (SharedFileTransaction.Hash(path) != beforeLoad)
                         throw new IOException("Das Element wurde während des Ladens geändert: " + path);
                     _elementVersions[path] = beforeLoad;
@@ -346,7 +348,7 @@ namespace LanbeVio.Logics
                 else
                 {
                     ElementeLoader elLoader = new ElementeLoader(_dc, ae);
-                    await Task.Run(() => elLoader.ReadElementFile(filePath, importedElements, isGlobal: true)).ConfigureAwait(false);
+                    await Task.Run(() => elLoader.ReadElementFile(filePath, importedElements)).ConfigureAwait(false);
                 }
 
                 // Only elements whose index is not in the library yet are added. Existing ones are
@@ -508,7 +510,7 @@ namespace LanbeVio.Logics
             foreach (var existingTarget in targetPaths.Where(File.Exists))
             {
                 var onDisk = new ElementCollection();
-                new ElementeLoader(_dc, ae).ReadElementFile(existingTarget, onDisk, isGlobal: true);
+                new ElementeLoader(_dc, ae).ReadElementFile(existingTarget, onDisk);
                 foreach (var element in onDisk)
                     if (draft.Contains(element.Index) && !draft[element.Index].IsLoaded)
                         draft[element.Index] = element;

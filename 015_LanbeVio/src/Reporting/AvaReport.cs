@@ -408,7 +408,7 @@ namespace LanbeVio.Reporting
 				Location = location,
 				Size = size,
 				Borders = DevExpress.XtraPrinting.BorderSide.None,
-				Font = bold ? new Font(font.Font, FontStyle.Bold) : font.Font,
+				Font = bold ? new Font(font.Font.FontValue, FontStyle.Bold) : font.Font.FontValue,
 				ForeColor = font.Color
 			};
 
@@ -530,7 +530,7 @@ namespace LanbeVio.Reporting
 		}
 
 		protected XRTableCell InitTableStaticHeaderCell(XRTableRow row, int length, string text,
-			bool permanent, TextAlignment alignment = TextAlignment.MiddleLeft,
+			bool permanent = true, TextAlignment alignment = TextAlignment.MiddleLeft,
 			PrintFormatObject? fontInfo = null, BorderSide borders = BorderSide.None)
 		{
 			XRTableCell cell = InitTableContentCellStatic(row, length, text, alignment, fontInfo);

@@ -8,6 +8,7 @@ using LanbeVio.DataTypes.Pos.Enums;
 using LanbeVio.DataTypes.Preis.Tax;
 using LanbeVio.Logics.Calculations;
 using static LanbeVio.Logics.Calculations.CalcEnums;
+using static LanbeVio.Config.Datatypes.PrintEnums;
 
 namespace LanbeVio.Config.Settings;
 
@@ -177,7 +178,7 @@ public class SettingsCalculation
         // InitDefaultValues.
         RestrictionPos = dp.PosRestrictionEnabled ? dp.PosRestrictionGroupIndex : "";
         // Upper groups are merged into main groups whenever they are not printed as visible.
-        OgUnited = dp.PrintModeOg != PrintModeOG.Visible;
+        OgUnited = dp.PrintModeOg != PrintContentOGs.OgGetrennt;
         ByKostengruppen = dp.PrintByKgs;
         CalculateUnusedPositions = dp.PrintUnusedPositions;
         OnlyWesentlichePositions = false;
@@ -192,14 +193,14 @@ public class SettingsCalculation
         }
         // Summarised discounts map to Sum. Any other setting charges discounts against the parent
         // group.
-        DiscountCalcMode = dp.SummarizeNachlass ? NachlassCalcMode.Sum : NachlassCalcMode.Parent;
+        DiscountCalcMode = dp.SummarizeNachlass ? NachlassCalcMode.Summarized : NachlassCalcMode.Normal;
         UseEstimatedMenge = dp.UseSollmengeEstimatedForCalculation;
     }
 
     public SettingsCalculation(DruckParamsPositionLv dp, ProjectConfig cfg) : this(cfg.Taxes, cfg.Mro, cfg.Currency)
     {
         RestrictionPos = dp.PosRestrictionEnabled ? dp.PosRestrictionGroupIndex : "";
-        OgUnited = dp.PrintModeOg != PrintModeOG.Visible;
+        OgUnited = dp.PrintModeOg != PrintContentOGs.OgGetrennt;
         CalculateUnusedPositions = dp.PrintUnusedPositions;
         OnlyWesentlichePositions = false;
         DiscountsInPosition = false;
@@ -210,7 +211,7 @@ public class SettingsCalculation
         {
             TargetCurrency2 = dp.SecondCurrency;
         }
-        DiscountCalcMode = dp.SummarizeNachlass ? NachlassCalcMode.Sum : NachlassCalcMode.Parent;
+        DiscountCalcMode = dp.SummarizeNachlass ? NachlassCalcMode.Summarized : NachlassCalcMode.Normal;
         // Only order and offer parameters carry estimated target quantities. For every other
         // subtype UseEstimatedMenge stays false.
         switch (dp)
@@ -227,7 +228,7 @@ public class SettingsCalculation
     public SettingsCalculation(DruckParamsPositionLvKosten dp, ProjectConfig cfg) : this(cfg.Taxes, cfg.Mro, cfg.Currency)
     {
         RestrictionPos = dp.PosRestrictionEnabled ? dp.PosRestrictionGroupIndex : "";
-        OgUnited = dp.PrintModeOg != PrintModeOG.Visible;
+        OgUnited = dp.PrintModeOg != PrintContentOGs.OgGetrennt;
         CalculateUnusedPositions = dp.PrintUnusedPositions;
         OnlyWesentlichePositions = false;
         DiscountsInPosition = false;
@@ -239,13 +240,13 @@ public class SettingsCalculation
         {
             TargetCurrency2 = dp.SecondCurrency;
         }
-        DiscountCalcMode = dp.SummarizeNachlass ? NachlassCalcMode.Sum : NachlassCalcMode.Parent;
+        DiscountCalcMode = dp.SummarizeNachlass ? NachlassCalcMode.Summarized : NachlassCalcMode.Normal;
     }
 
     public SettingsCalculation(DruckParamsPositionSpiegel dp, ProjectConfig cfg) : this(cfg.Taxes, cfg.Mro, cfg.Currency)
     {
         RestrictionPos = dp.PosRestrictionEnabled ? dp.PosRestrictionGroupIndex : "";
-        OgUnited = dp.PrintModeOg != PrintModeOG.Visible;
+        OgUnited = dp.PrintModeOg != PrintContentOGs.OgGetrennt;
         CalculateUnusedPositions = dp.PrintUnusedPositions;
         OnlyWesentlichePositions = dp.PrintOnlyWesentliche;
         DiscountsInPosition = false;
@@ -255,7 +256,7 @@ public class SettingsCalculation
         {
             TargetCurrency2 = dp.SecondCurrency;
         }
-        DiscountCalcMode = dp.SummarizeNachlass ? NachlassCalcMode.Sum : NachlassCalcMode.Parent;
+        DiscountCalcMode = dp.SummarizeNachlass ? NachlassCalcMode.Summarized : NachlassCalcMode.Normal;
     }
 
     public SettingsCalculation(DruckParamsPositionPunkteBewertung dp, ProjectConfig cfg) : this(cfg.Taxes, cfg.Mro, cfg.Currency)
@@ -263,7 +264,7 @@ public class SettingsCalculation
         // Unlike the other constructors, the restriction index is used without checking
         // PosRestrictionEnabled.
         RestrictionPos = dp.PosRestrictionGroupIndex;
-        OgUnited = dp.PrintModeOg != PrintModeOG.Visible;
+        OgUnited = dp.PrintModeOg != PrintContentOGs.OgGetrennt;
         CalculateUnusedPositions = dp.PrintUnusedPositions;
         OnlyWesentlichePositions = dp.PrintOnlyWesentliche;
         DiscountsInPosition = false;
@@ -273,7 +274,7 @@ public class SettingsCalculation
         {
             TargetCurrency2 = dp.SecondCurrency;
         }
-        DiscountCalcMode = dp.SummarizeNachlass ? NachlassCalcMode.Sum : NachlassCalcMode.Parent;
+        DiscountCalcMode = dp.SummarizeNachlass ? NachlassCalcMode.Summarized : NachlassCalcMode.Normal;
     }
 
     /// <summary>
@@ -314,7 +315,7 @@ public class SettingsCalculation
     public SettingsCalculation(DruckParamsPositionLvBieterLueckenVergleich dp, ProjectConfig cfg) : this(cfg.Taxes, cfg.Mro, cfg.Currency)
     {
         RestrictionPos = dp.PosRestrictionEnabled ? dp.PosRestrictionGroupIndex : "";
-        OgUnited = dp.PrintModeOg != PrintModeOG.Visible;
+        OgUnited = dp.PrintModeOg != PrintContentOGs.OgGetrennt;
         CalculateUnusedPositions = dp.PrintUnusedPositions;
         OnlyWesentlichePositions = false;
         DiscountsInPosition = false;
@@ -326,7 +327,7 @@ public class SettingsCalculation
         {
             TargetCurrency2 = dp.SecondCurrency;
         }
-        DiscountCalcMode = dp.SummarizeNachlass ? NachlassCalcMode.Sum : NachlassCalcMode.Parent;
+        DiscountCalcMode = dp.SummarizeNachlass ? NachlassCalcMode.Summarized : NachlassCalcMode.Normal;
     }
 
     /// <summary>

@@ -84,8 +84,8 @@ namespace LanbeVio.DataTypes.Abre
                     prozente[i] /= 100;
                 }
             }
-            p.MultiplyPreis(prozente, multiplyTaxAndDiscount: false);
-            p.MultiplyPreis(currencyMultiplier, multiplyTaxAndDiscount: false);
+            p.MultiplyPreis(prozente);
+            p.MultiplyPreis(currencyMultiplier);
             if (round)
             {
                 p.Round();

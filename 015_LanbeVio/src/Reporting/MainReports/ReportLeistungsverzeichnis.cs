@@ -320,7 +320,7 @@ namespace LanbeVio.Reporting.MainReports
             var listSubBands = new List<SubBand>();
             // In comment-only mode no text bands are built unless notes or gap texts are
             // requested; in that case the comment bands are still driven by PrintKommentar.
-            if (_layout.PrintModeLangtext == PrintContentLangtext.OnlyKommentar
+            if (_layout.PrintModeLangtext == PrintContentLangtext.NoLangtext
                 && !_layout.PrintNotiz && !_layout.PrintLueckentexte)
             {
                 return listSubBands;
@@ -491,7 +491,7 @@ namespace LanbeVio.Reporting.MainReports
             var printSchlusstext = _layout.PrintSchlusstext 
                                  && !_layout.PrintSchlusstextPageBreak 
                                  && File.Exists(_data.SchlusstextPath) 
-                                 && _data.Ptt is PrintOutputType.BieterinfoVergabetermin or PrintOutputType.Bieterinfo or PrintOutputType.LvAuftrag;
+                                 && _data.Ptt is PrintOutputType.LvAusschreibung or PrintOutputType.LvAngebot or PrintOutputType.LvAuftrag;
             
             if (printSchlusstext)
             {

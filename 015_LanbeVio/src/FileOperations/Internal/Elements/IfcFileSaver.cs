@@ -92,7 +92,7 @@ public class IfcFileSaver() : XmlSaver(GetWritablePath(), null)
 		var tempPath = FilePath + ".tmp";
 		using (FileStream fsIn = File.OpenRead(FilePath))
 		using (FileStream fsOut = File.Create(tempPath))
-		using (GZipStream gz = new(fsOut, CompressionLevel.SmallestSize))
+		using (GZipStream gz = new(fsOut, CompressionLevel.Optimal))
 		{
 			fsIn.CopyTo(gz);
 		}
@@ -231,7 +231,7 @@ public class IfcFileSaver() : XmlSaver(GetWritablePath(), null)
 			WriteAttributeString("su", "1");
 		}
 		// First is not written, so a property without "sm" is expected to load as First.
-		if (prop.StackMode != PropertyStackMode.First)
+		if (prop.StackMode != PropertyStackMode.None)
 		{
 			WriteAttributeString("sm", prop.StackMode.ToString());
 		}
