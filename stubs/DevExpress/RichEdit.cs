@@ -572,22 +572,21 @@ namespace DevExpress.XtraRichEdit.API.Native
 		public bool? KeepLinesTogether { get; set; }
 		public bool? KeepWithNext { get; set; }
 		public bool? PageBreakBefore { get; set; }
-		public ParagraphStyleProperties Style => new ParagraphStyleProperties(this);
+		/// <summary>The paragraphs' style from the document's styles ("Normal" when none is set).</summary>
+		public ParagraphStyle Style
+		{
+			get
+			{
+				string name = Indexes.Select(i => M.Paras[i].StyleName).FirstOrDefault() ?? "Normal";
+				var styles = (Doc as Document)?.ParagraphStyles;
+				ParagraphStyle st = styles?[name];
+				if (st == null) { st = new ParagraphStyle { Name = name }; styles?.Add(st); }
+				return st;
+			}
+			set => Set(p => p.StyleName = value?.Name);
+		}
 		public TabInfoCollection BeginUpdateTabs(bool onlyOwnTabs) => new TabInfoCollection();
 		public void EndUpdateTabs(TabInfoCollection tabs) { }
-	}
-
-	/// <summary>The style of a paragraph: the font size given there sets the size of the paragraph's text.</summary>
-	public class ParagraphStyleProperties
-	{
-		readonly ParagraphProperties _owner;
-		internal ParagraphStyleProperties(ParagraphProperties owner) { _owner = owner; }
-		public float? FontSize
-		{
-			get => _owner.Indexes.Select(i => _owner.Doc.Model.Paras[i].StyleFontSize).FirstOrDefault();
-			set { foreach (int i in _owner.Indexes) _owner.Doc.Model.Paras[i].StyleFontSize = value; }
-		}
-		public string Name { get => _owner.Indexes.Select(i => _owner.Doc.Model.Paras[i].StyleName).FirstOrDefault(); set { foreach (int i in _owner.Indexes) _owner.Doc.Model.Paras[i].StyleName = value; } }
 	}
 
 	public class TabInfoCollection : List<TabInfo> { }

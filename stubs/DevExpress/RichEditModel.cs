@@ -32,7 +32,6 @@ namespace DevExpress.XtraRichEdit.Internal
 		public int LineSpacingType; // 0 single
 		public int ListIndex = -1, ListLevel, OutlineLevel;
 		public string StyleName;
-		public float? StyleFontSize;
 		public object Tag;
 		public ParaFormat Clone() => (ParaFormat)MemberwiseClone();
 	}
