@@ -932,14 +932,14 @@ namespace DevExpress.XtraReports.UI
 
 		void RenderBand(Band band, XtraReportBase owner, float x, bool breakable)
 		{
-			if (!band.Visible || !band.RaiseBeforePrint() || !band.Visible) return;
+			if (!band.RaiseBeforePrint() || !band.Visible) return;
 			if (band.PageBreak == PageBreak.BeforeBand && breakable && _page.InnerBricks.Count > 0 && !_inPageFrame) NewPage();
 			var placed = new List<(XRControl control, Brick brick)>();
 			float height = Scale(band, band.HeightF);
 			var subreports = new List<XRSubreport>();
 			foreach (XRControl c in band.Controls.ToList())
 			{
-				if (c is XRSubreport sr) { c.ApplyBindings(owner); if (c.Visible && c.RaiseBeforePrint() && c.Visible) subreports.Add(sr); continue; }
+				if (c is XRSubreport sr) { c.ApplyBindings(owner); if (c.RaiseBeforePrint() && c.Visible) subreports.Add(sr); continue; }
 				Brick b = Build(c, owner, 0, 0);
 				if (b == null) continue;
 				placed.Add((c, b));
@@ -952,7 +952,6 @@ namespace DevExpress.XtraReports.UI
 			{
 				Offset(brick, left, bandTop);
 				_page.InnerBricks.Add(brick);
-				control.RaiseAfterPrint();
 			}
 			float end = bandTop + height;
 			foreach (XRSubreport sr in subreports.OrderBy(s => s.TopF))
@@ -992,8 +991,10 @@ namespace DevExpress.XtraReports.UI
 		/// <summary>The brick of a control relative to its container; null when hidden or cancelled.</summary>
 		Brick Build(XRControl c, XtraReportBase owner, float dx, float dy)
 		{
+			// hidden controls get their values and events too: the reports carry values in them
 			c.ApplyBindings(owner);
-			if (!c.Visible || !c.RaiseBeforePrint() || !c.Visible) return null;
+			if (!c.RaiseBeforePrint()) return null;
+			if (!c.Visible) { c.RaiseAfterPrint(); return null; }
 			Brick b = c.CreateBrick();
 			if (b.GetType() == typeof(TextBrick) && c is XRLabel) b = new LabelBrick();
 			b.Value = c.Tag;
@@ -1064,6 +1065,7 @@ namespace DevExpress.XtraReports.UI
 				}
 			}
 			b.Rect = rect;
+			c.RaiseAfterPrint();
 			return b;
 		}
 	}
