@@ -140,7 +140,7 @@ namespace DevExpress.XtraRichEdit
 		public event EventHandler EmptyDocumentCreated;
 		public event EventHandler DocumentLoaded;
 
-		public void CreateNewDocument() { Rich.Clear(); _document.Unit = DocumentUnit.Document; EmptyDocumentCreated?.Invoke(this, EventArgs.Empty); }
+		public void CreateNewDocument() { Rich.Clear(); EmptyDocumentCreated?.Invoke(this, EventArgs.Empty); }
 		public bool LoadDocument(string fileName) => LoadDocument(fileName, DocumentIO.FromExtension(fileName));
 		public bool LoadDocument(string fileName, DocumentFormat format) { DocumentIO.Load(Rich, File.ReadAllBytes(fileName), format); DocumentLoaded?.Invoke(this, EventArgs.Empty); return true; }
 		public bool LoadDocument(Stream stream, DocumentFormat format) { using var ms = new MemoryStream(); stream.CopyTo(ms); DocumentIO.Load(Rich, ms.ToArray(), format); DocumentLoaded?.Invoke(this, EventArgs.Empty); return true; }
@@ -380,7 +380,7 @@ namespace DevExpress.XtraRichEdit
 		internal int ViewSelectionStart { get => base.SelectionStart; set => base.SelectionStart = value; }
 		internal int ViewSelectionLength { get => base.SelectionLength; set => base.SelectionLength = value; }
 
-		public void CreateNewDocument() { Model.Clear(); _document.Unit = DocumentUnit.Document; OnEmptyDocumentCreated(this, EventArgs.Empty); EmptyDocumentCreated?.Invoke(this, EventArgs.Empty); }
+		public void CreateNewDocument() { Model.Clear(); OnEmptyDocumentCreated(this, EventArgs.Empty); EmptyDocumentCreated?.Invoke(this, EventArgs.Empty); }
 		protected virtual void OnEmptyDocumentCreated(object sender, EventArgs e) { }
 		public bool LoadDocument(string fileName) => LoadDocument(fileName, DocumentIO.FromExtension(fileName));
 		public bool LoadDocument(string fileName, DocumentFormat format) { DocumentIO.Load(Model, File.ReadAllBytes(fileName), format); DocumentLoaded?.Invoke(this, EventArgs.Empty); return true; }

@@ -154,12 +154,15 @@ namespace DevExpress.XtraRichEdit.Internal
 			int end = Math.Min(Length, start + Math.Max(0, length));
 			if (end <= start) return;
 			int firstPara = ParagraphAt(start);
+			bool wholeFirst = start == 0 || Text[start - 1] == ParagraphMark;
 			int marks = 0;
 			for (int i = start; i < end; i++) if (Text[i] == ParagraphMark) marks++;
 			Text.Remove(start, end - start);
 			Chars.RemoveRange(start, end - start);
-			// the paragraph that follows a removed mark merges into the first one and keeps its format
-			if (marks > 0) Paras.RemoveRange(firstPara + 1, Math.Min(marks, Paras.Count - firstPara - 1));
+			// a paragraph deleted from its start goes with its format; one cut in the middle keeps its
+			// format and takes in the text after the last removed mark
+			int from = wholeFirst ? firstPara : firstPara + 1;
+			if (marks > 0) Paras.RemoveRange(from, Math.Max(0, Math.Min(marks, Paras.Count - from - (wholeFirst ? 1 : 0))));
 			if (Text.Length == 0 || Text[Text.Length - 1] != ParagraphMark)
 			{
 				Text.Append(ParagraphMark);
@@ -274,10 +277,18 @@ namespace DevExpress.XtraRichEdit.Internal
 			return t;
 		}
 
+		/// <summary>Inserts marks at a place where cells of what follows start; those starts move behind the new marks.</summary>
+		void InsertBefore(int at, int count)
+		{
+			var following = Tables.SelectMany(x => x.Rows.SelectMany(r => r)).Where(c => c.Start == at).ToList();
+			Insert(at, new string(ParagraphMark, count), Chars[Math.Max(0, Math.Min(at, Length - 1) - (at > 0 ? 1 : 0))]);
+			foreach (CellModel c in following) c.Start += count;
+		}
+
 		internal CellModel AppendCell(TableModel t, List<CellModel> row, int index)
 		{
 			int at = index >= row.Count ? row[row.Count - 1].Mark + 1 : row[index].Start;
-			Insert(at, ParagraphMark.ToString(), Chars[Math.Max(0, at - 1)]);
+			InsertBefore(at, 1);
 			var cell = new CellModel { Start = at, Mark = at };
 			row.Insert(Math.Min(index, row.Count), cell);
 			return cell;
@@ -287,7 +298,7 @@ namespace DevExpress.XtraRichEdit.Internal
 		{
 			var last = t.Rows[t.Rows.Count - 1];
 			int at = last[last.Count - 1].Mark + 1;
-			Insert(at, new string(ParagraphMark, last.Count), Chars[Math.Max(0, at - 1)]);
+			InsertBefore(at, last.Count);
 			var row = new List<CellModel>();
 			for (int i = 0; i < last.Count; i++) row.Add(new CellModel { Start = at + i, Mark = at + i, PreferredWidth = last[i].PreferredWidth, PreferredWidthType = last[i].PreferredWidthType });
 			t.Rows.Add(row);
