@@ -144,8 +144,10 @@ namespace DevExpress.XtraBars.Ribbon
 	public class RibbonItemCollection : List<BarItem> { public void AddRange(BarItem[] items) => base.AddRange(items); }
 
 	/// <summary>The ribbon: a tool strip with one button for each item of its pages' groups.</summary>
-	public class RibbonControl : ToolStrip
+	public class RibbonControl : ToolStrip, ISupportInitialize
 	{
+		public void BeginInit() { }
+		public void EndInit() { }
 		public RibbonControl() { Dock = DockStyle.Top; GripStyle = ToolStripGripStyle.Hidden; }
 		public new RibbonItemCollection Items { get; } = new RibbonItemCollection();
 		public RibbonPageCollection Pages { get; } = new RibbonPageCollection();

@@ -163,7 +163,7 @@ namespace DevExpress.XtraCharts
 	}
 
 	/// <summary>A chart control that draws its bar series.</summary>
-	public class ChartControl : Control
+	public class ChartControl : Control, System.ComponentModel.ISupportInitialize
 	{
 		public ChartControl() { DoubleBuffered = true; BackColor = Color.White; }
 		public SeriesCollection Series { get; } = new SeriesCollection();

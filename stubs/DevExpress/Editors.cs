@@ -370,8 +370,10 @@ namespace DevExpress.XtraEditors.Repository
 {
 	using DevExpress.XtraEditors.Controls;
 
-	public class RepositoryItem : Component
+	public class RepositoryItem : Component, ISupportInitialize
 	{
+		public void BeginInit() { }
+		public void EndInit() { }
 		public bool ReadOnly { get; set; }
 		public bool AutoHeight { get; set; } = true;
 		public DevExpress.Utils.AppearanceObject Appearance { get; } = new DevExpress.Utils.AppearanceObject();

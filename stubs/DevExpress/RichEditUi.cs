@@ -60,8 +60,10 @@ namespace DevExpress.XtraRichEdit.UI
 	}
 
 	/// <summary>Connects the ribbon items to the editor.</summary>
-	public class RichEditBarController : System.ComponentModel.Component
+	public class RichEditBarController : System.ComponentModel.Component, System.ComponentModel.ISupportInitialize
 	{
+		public void BeginInit() { }
+		public void EndInit() { }
 		public RichEditBarController() { BarItems = new ControllerItems(this); }
 		public RichEditControl Control { get; set; }
 		public ControllerItems BarItems { get; }

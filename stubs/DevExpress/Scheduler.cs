@@ -64,8 +64,10 @@ namespace DevExpress.XtraScheduler
 	public class ResourceStorage { public List<Resource> Items { get; } = new List<Resource>(); public void Add(Resource r) => Items.Add(r); }
 
 	/// <summary>Holds the appointments and tells about changes.</summary>
-	public class SchedulerDataStorage : Component
+	public class SchedulerDataStorage : Component, ISupportInitialize
 	{
+		public void BeginInit() { }
+		public void EndInit() { }
 		public SchedulerDataStorage() { Appointments = new AppointmentStorage(this); }
 		public SchedulerDataStorage(IContainer container) : this() { container?.Add(this); }
 		public AppointmentStorage Appointments { get; }
@@ -180,8 +182,10 @@ namespace DevExpress.XtraScheduler
 	public class AppointmentBaseCollection : List<Appointment> { }
 
 	/// <summary>Draws the visible appointments as bars, one row each, over the days from Start.</summary>
-	public class SchedulerControl : Control
+	public class SchedulerControl : Control, ISupportInitialize
 	{
+		public void BeginInit() { }
+		public void EndInit() { }
 		SchedulerDataStorage _storage;
 		DateTime _start = DateTime.Today;
 
