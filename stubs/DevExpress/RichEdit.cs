@@ -140,7 +140,7 @@ namespace DevExpress.XtraRichEdit
 		public event EventHandler EmptyDocumentCreated;
 		public event EventHandler DocumentLoaded;
 
-		public void CreateNewDocument() { Rich.Clear(); _document.Unit = DocumentUnit.Document; EmptyDocumentCreated?.Invoke(this, EventArgs.Empty); }
+		public void CreateNewDocument() { Rich.Clear(); EmptyDocumentCreated?.Invoke(this, EventArgs.Empty); }
 		public bool LoadDocument(string fileName) => LoadDocument(fileName, DocumentIO.FromExtension(fileName));
 		public bool LoadDocument(string fileName, DocumentFormat format) { DocumentIO.Load(Rich, File.ReadAllBytes(fileName), format); DocumentLoaded?.Invoke(this, EventArgs.Empty); return true; }
 		public bool LoadDocument(Stream stream, DocumentFormat format) { using var ms = new MemoryStream(); stream.CopyTo(ms); DocumentIO.Load(Rich, ms.ToArray(), format); DocumentLoaded?.Invoke(this, EventArgs.Empty); return true; }
@@ -380,7 +380,7 @@ namespace DevExpress.XtraRichEdit
 		internal int ViewSelectionStart { get => base.SelectionStart; set => base.SelectionStart = value; }
 		internal int ViewSelectionLength { get => base.SelectionLength; set => base.SelectionLength = value; }
 
-		public void CreateNewDocument() { Model.Clear(); _document.Unit = DocumentUnit.Document; OnEmptyDocumentCreated(this, EventArgs.Empty); EmptyDocumentCreated?.Invoke(this, EventArgs.Empty); }
+		public void CreateNewDocument() { Model.Clear(); OnEmptyDocumentCreated(this, EventArgs.Empty); EmptyDocumentCreated?.Invoke(this, EventArgs.Empty); }
 		protected virtual void OnEmptyDocumentCreated(object sender, EventArgs e) { }
 		public bool LoadDocument(string fileName) => LoadDocument(fileName, DocumentIO.FromExtension(fileName));
 		public bool LoadDocument(string fileName, DocumentFormat format) { DocumentIO.Load(Model, File.ReadAllBytes(fileName), format); DocumentLoaded?.Invoke(this, EventArgs.Empty); return true; }
@@ -572,22 +572,21 @@ namespace DevExpress.XtraRichEdit.API.Native
 		public bool? KeepLinesTogether { get; set; }
 		public bool? KeepWithNext { get; set; }
 		public bool? PageBreakBefore { get; set; }
-		public ParagraphStyleProperties Style => new ParagraphStyleProperties(this);
+		/// <summary>The paragraphs' style from the document's styles ("Normal" when none is set).</summary>
+		public ParagraphStyle Style
+		{
+			get
+			{
+				string name = Indexes.Select(i => M.Paras[i].StyleName).FirstOrDefault() ?? "Normal";
+				var styles = (Doc as Document)?.ParagraphStyles;
+				ParagraphStyle st = styles?[name];
+				if (st == null) { st = new ParagraphStyle { Name = name }; styles?.Add(st); }
+				return st;
+			}
+			set => Set(p => p.StyleName = value?.Name);
+		}
 		public TabInfoCollection BeginUpdateTabs(bool onlyOwnTabs) => new TabInfoCollection();
 		public void EndUpdateTabs(TabInfoCollection tabs) { }
-	}
-
-	/// <summary>The style of a paragraph: the font size given there sets the size of the paragraph's text.</summary>
-	public class ParagraphStyleProperties
-	{
-		readonly ParagraphProperties _owner;
-		internal ParagraphStyleProperties(ParagraphProperties owner) { _owner = owner; }
-		public float? FontSize
-		{
-			get => _owner.Indexes.Select(i => _owner.Doc.Model.Paras[i].StyleFontSize).FirstOrDefault();
-			set { foreach (int i in _owner.Indexes) _owner.Doc.Model.Paras[i].StyleFontSize = value; }
-		}
-		public string Name { get => _owner.Indexes.Select(i => _owner.Doc.Model.Paras[i].StyleName).FirstOrDefault(); set { foreach (int i in _owner.Indexes) _owner.Doc.Model.Paras[i].StyleName = value; } }
 	}
 
 	public class TabInfoCollection : List<TabInfo> { }
@@ -1486,7 +1485,8 @@ namespace DevExpress.XtraRichEdit.Export
 {
 	public class HtmlDocumentExporterOptions { public bool EmbedImages { get; set; } public System.Text.Encoding Encoding { get; set; } public string CssPropertiesExportType { get; set; } public ExportRootTag ExportRootTag { get; set; } public bool DefaultCharacterPropertiesExportToCss { get; set; } }
 	public enum ExportRootTag { Html, Body }
-	public class RtfDocumentExporterOptions { public bool WrapContentInGroup { get; set; } public ExportFinalParagraphMark ExportFinalParagraphMark { get; set; } }
+	[Flags] public enum DocumentPropertyNames { None = 0, Title = 1, Subject = 2, Author = 4, Keywords = 8, All = 15 }
+	public class RtfDocumentExporterOptions { public bool ExportTheme { get; set; } = true; public DocumentPropertyNames ExportedDocumentProperties { get; set; } = DocumentPropertyNames.All; public bool WrapContentInGroup { get; set; } public ExportFinalParagraphMark ExportFinalParagraphMark { get; set; } }
 	public enum ExportFinalParagraphMark { Always, Never, SelectedOnly }
 	public class PlainTextDocumentExporterOptions { public bool ExportHiddenText { get; set; } public string FieldCodeStartMarker { get; set; } public string FieldCodeEndMarker { get; set; } public string FieldResultEndMarker { get; set; } }
 }
