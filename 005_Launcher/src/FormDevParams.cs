@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 
+using LanbeVio;
 using LanbeVio.UiControls;
 using AVALibrary;
 
@@ -65,14 +66,21 @@ namespace Launcher
 		#endregion
 
 		/// <summary>
+		/// The program the start buttons chose; Program starts it behind the start screen.
+		/// </summary>
+		public StartMode StartMode { get; private set; } = StartMode.Normal;
+
+		/// <summary>
 		/// The dialog closes with OK through buttonStart's DialogResult, not through this handler.
 		/// </summary>
 		private void button1_Click(object sender, EventArgs e)
 		{
+			StartMode = StartMode.Normal;
 		}
 
 		private void buttonSiGe_Click(object sender, EventArgs e)
 		{
+			StartMode = StartMode.SiGe;
 		}
 
 		private void DevParams_Load(object sender, System.EventArgs e)
@@ -123,10 +131,12 @@ namespace Launcher
 		private void buttonKalk_Click(object sender, EventArgs e)
 		{
 			// Kalkulation 
+			StartMode = StartMode.Kalk;
 		}
 
 		private void buttonStartAbrechnung_Click(object sender, EventArgs e)
 		{
+			StartMode = StartMode.Abre;
 		}
 
 		private void buttonCadTest_Click(object sender, EventArgs e)
@@ -137,6 +147,7 @@ namespace Launcher
 		private void buttonKostenkontrolle_Click(object sender, EventArgs e)
 		{
 			// Kostenkontrolle 
+			StartMode = StartMode.KostenKontrolle;
 		}
 
 		private void button2_Click(object sender, EventArgs e)
