@@ -47,7 +47,7 @@ namespace AVAUI.General
         /// another leave is running, so a second close request cannot run the save prompt or
         /// settings save twice.
         /// </summary>
-        protected override async Task<bool> OnLeave(LeaveApplicationEventArgs e)
+        protected async Task<bool> OnLeave(LeaveApplicationEventArgs e)
         {
             if (_fileOperationInProgress || _checkingProjectClose || _isInLeaveEvent)
             {

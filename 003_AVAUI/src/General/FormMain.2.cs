@@ -479,7 +479,7 @@ namespace AVAUI.General
             if (_leaveApproved) return;
 
             Task<bool> prepareLeaveTask =
-                PrepareLeaveAsync(new LeaveApplicationEventArgs(ProgramCloseMode.ExitProgram));
+                OnLeave(new LeaveApplicationEventArgs(ProgramCloseMode.ExitProgram));
             if (prepareLeaveTask.IsCompleted)
                 e.Cancel = !await prepareLeaveTask;
             else

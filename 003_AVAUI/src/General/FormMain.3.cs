@@ -138,7 +138,7 @@ public partial class FormMain : AvaForm,
         if (_suspendTabControlChanged) return;
 
         if (Dc.CurrentModule == ProgramModule.Angebotspruefung)
-            SelectBieter(doSave: false, updateComboBox: false);
+            SelectBieter(false, false, false);
 
         // Set module for current tab
         SetCurrentModule();

@@ -162,7 +162,7 @@ public partial class FormMain : AvaForm, FormPositionSelection.IPosInsertCallbac
         menuBearbeitenPreistabellenVerwaltung.Visible = set;
         menuBearbeitenSeparator3.Visible = set;
         menuBearbeitenKostengruppen.Visible = set;
-        menuDatenaustauschLvDatenImportAbisExcel.Visible = set;
+        menuDatenaustauschLvDatenImportSydanixExcel.Visible = set;
         menuDatenaustauschPreise.Visible = set;
         menuDatenaustauschPreiseExcelTabelleEinlesen.Visible = set;
         menuEinstellungenOgsZusammenfassen.Visible = set;
@@ -199,7 +199,7 @@ public partial class FormMain : AvaForm, FormPositionSelection.IPosInsertCallbac
         menuDruckenSonderauswertung.Visible = set;
         menuDruckenPunktebewertung.Visible = set;
         menuDruckenProtokoll.Visible = set;
-        menuDatenaustauschLvDatenImportAbisExcel.Visible = set;
+        menuDatenaustauschLvDatenImportSydanixExcel.Visible = set;
         menuEinstellungenOgsZusammenfassen.Visible = set;
         menuEinstellungenNavigationsbereichAnzeigen.Visible = set;
         menuEinstellungenVirtuellerMindespreisBieter.Visible = set;
@@ -388,7 +388,7 @@ public partial class FormMain : AvaForm, FormPositionSelection.IPosInsertCallbac
         }
 
         // The browser's result is stored before opening; OpenProjectAsync works from this field.
-        _proMain = CallProjectBrowser();
+        _proMain = CallProjectBrowser(false);
         await OpenProjectAsync(false);
     }
 

@@ -100,12 +100,12 @@ namespace AVAUI.General
         /// </summary>
         private void menuBearbeitenPreise_Click(object sender, EventArgs e)
         {
-            if (!SelectBieter(includeLocal: true, includePreis: false, includeEst: true))
+            if (!SelectBieter(true, false, true))
             {
                 return;
             }
 
-            CallFormBieterEdit(optimized: false);
+            CallFormBieterEdit(false);
         }
 
         private void menuBearbeitenLuecken_Click(object sender, EventArgs e)
@@ -357,7 +357,7 @@ namespace AVAUI.General
         {
             // The price comparison print leaves out the local bidder but includes price-table and
             // estimate bidders. Cancelling the selection aborts the print.
-            if (!SelectBieter(includeLocal: false, includePreis: true, includeEst: true))
+            if (!SelectBieter(false, true, true))
             {
                 return;
             }
@@ -452,7 +452,7 @@ namespace AVAUI.General
                 // Only in the variants module does the error protocol first ask for a bidder.
                 // Cancelling that selection aborts the print.
                 if (Dc.CurrentModule == ProgramModule.Varianten &&
-                    !SelectBieter(includeLocal: true, includePreis: false, includeEst: true))
+                    !SelectBieter(true, false, true))
                 {
                     return;
                 }
@@ -502,7 +502,7 @@ namespace AVAUI.General
         private void menuDruckenSonderauswertungBieterlueckenvergleich_Click(object sender, EventArgs e)
         {
             // This comparison takes every kind of bidder: local, price table and estimate.
-            if (!SelectBieter(includeLocal: true, includePreis: true, includeEst: true))
+            if (!SelectBieter(false, true, true))
             {
                 return;
             }

@@ -684,7 +684,7 @@ namespace AVAUI.General
             // Must be set before the checks and SetForm below, because those read the new module.
             Dc.CurrentModule = e.NewValue;
 
-            if (e.NewValue == ProgramModule.Mengenermittlung && DialogResult.OK == CallMengenberechnung())
+            if (e.NewValue == ProgramModule.Mengenermittlung && DialogResult.OK == CallMengenberechnung(null))
                 RefreshDataGrid(this, EventArgs.Empty);
             if (e.NewValue == ProgramModule.Baukoordination && Dc.SiGe != null)
                 CallBaukoordination();

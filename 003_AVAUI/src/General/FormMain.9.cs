@@ -714,7 +714,7 @@ public partial class FormMain : LanbeVio.UiControls.AvaForm, AVALibrary.TextBrow
 
         // Close runs only if the preparations allow leaving and the form still exists after the
         // await.
-        e.Cancel = !await PrepareLeaveAsync(e);
+        e.Cancel = !await OnLeave(e);
         if (!e.Cancel && !IsDisposed)
         {
             Close();

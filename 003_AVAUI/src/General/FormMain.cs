@@ -339,7 +339,7 @@ public partial class FormMain : AvaForm, FormPositionSelection.IPosInsertCallbac
     private ToolStripMenuItem menuDruckenSonderauswertung;
     private ToolStripMenuItem menuDruckenSonderauswertungMittelpreisabweichung;
     private ToolStripMenuItem menuBearbeitenBieterBearbeiten;
-    private ToolStripMenuItem menuDatenaustauschLvDatenImportAbisExcel;
+    private ToolStripMenuItem menuDatenaustauschLvDatenImportSydanixExcel;
     private ToolStripMenuItem menuInfo;
     private AvaToolStripMenuItem menuInfoInhalt;
     private ToolStripSeparator menuInfoSeparator1;
@@ -393,8 +393,8 @@ public partial class FormMain : AvaForm, FormPositionSelection.IPosInsertCallbac
     private AvaButton buttonEditBieter;
     private AvaButton buttonNeuBieter;
     private AvaDataGridView dataGridViewSpiegel;
-    private AbisTextBox textBoxDebugInput;
-    private AbisTextBox textBoxDebug;
+    private SydanixTextBox textBoxDebugInput;
+    private SydanixTextBox textBoxDebug;
     private AvaComboBox comboBoxDebug;
     private AvaButton buttonDEBUG;
     private AvaButton buttonCLEARDEBUG;
