@@ -30,6 +30,7 @@ using LanbeVio.FileOperations.Internal.Spiegel;
 using LanbeVio.FileOperations.Internal.Texts;
 using LanbeVio.Logics;
 using static LanbeVio.Logics.Calculations.CalcEnums;
+using LanbeVio.DataTypes.Localization;
 
 namespace LanbeVio.FileOperations.Internal.Project;
 
@@ -147,16 +148,6 @@ public class ProjectLoader : XmlLoader
         if (!string.IsNullOrEmpty(_selectedVariantengruppe))
             _p.CurrentVariantengruppe = _p.Varianten.FirstOrDefault(vg => vg.Nummer == _selectedVariantengruppe);
 
-        foreach (var (position, elements) in _pendingElementReferences)
-        {
-            foreach (var index in elements)
-            {
-                var element = _p.ElementCol.FirstOrDefault(e => e.Index == index);
-                if (element == null) SendWarning("Element {0} der Position {1} nicht gefunden", index, position.PosIndex);
-                else position.ReferencedElements.Add(element);
-            }
-        }
-
         foreach (var (el, key) in _pendingInsertedElements)
         {
             var baseElement = _p.ElementCol.FirstOrDefault(e => e.Index == key);
@@ -180,6 +171,16 @@ public class ProjectLoader : XmlLoader
             }
             _p.InsertedElementCol.Add(new InsertedElement(baseElement, og, menge));
         }
+        foreach (var (position, elements) in _pendingElementReferences)
+        {
+            foreach (var index in elements)
+            {
+                var element = _p.InsertedElementCol.FirstOrDefault(e => e.Index == index);
+                if (element == null) SendWarning("Element {0} der Position {1} nicht gefunden", index, position.PosIndex);
+                else position.ReferencedElements.Add(element);
+            }
+        }
+
         _deferredActions?.Add(() => _p.IsDirty = false);
     }
 
@@ -338,7 +339,7 @@ public class ProjectLoader : XmlLoader
             switch (childEl.Name.ToString())
             {
                 case "Art":
-                    vb.Art = (VergabeArt)AvaEnumType.InitFromName(vb.Art, childEl.Value, out var found);
+                    vb.Art = (Vergabebestimmungen.VergabeArt)AvaEnumType.InitFromName(vb.Art, childEl.Value, out var found);
                     if (!found) SendError("Ungültige Vergabeart: {0}", childEl.Value);
                     break;
                 case "Bekanntmachtung": vb.Bekanntmachtung = ReadAvaDateTime(childEl); break;
@@ -743,8 +744,8 @@ public class ProjectLoader : XmlLoader
     {
         foreach (var infoEl in el.Elements("ExportInfo"))
         {
-            var piNew = new PositionsIndexClass();
-            var piOriginal = new PositionsIndexClass();
+            var piNew = new PositionsIndexClass(_p, "", Ae, false);
+            var piOriginal = new PositionsIndexClass(_p, "", Ae, false);
             Norm norm = null;
             foreach (var childEl in infoEl.Elements())
             {
