@@ -9,6 +9,7 @@ using LanbeVio.FileOperations;
 using LanbeVio.FileOperations.Internal;
 using LanbeVio.UiControls;
 using AVALibrary.TextBrowser;
+using Res = AVAUI.Properties.Resources;
 
 namespace AVAUI.General
 {

@@ -1,12 +1,9 @@
 using LanbeVio;
 using LanbeVio.Config;
 using LanbeVio.Config.Settings;
-using LanbeVio.ControlAccess;
 using LanbeVio.DataTypes.Error;
-using LanbeVio.DataTypes.Files;
 using LanbeVio.DataTypes.Lb;
 using LanbeVio.DataTypes.Pos;
-using LanbeVio.DataTypes.Pos.Chapter;
 using LanbeVio.DataTypes.Pos.Structure;
 using LanbeVio.DataTypes.Preis;
 using LanbeVio.DataTypes.Preis.Kostengruppe;
@@ -16,17 +13,12 @@ using LanbeVio.DataTypes.Project.Spiegel;
 using LanbeVio.FileOperations;
 using LanbeVio.FileOperations.Dtr.Gaeb;
 using LanbeVio.FileOperations.Dtr.Gaeb.Def;
-using LanbeVio.FileOperations.Dtr.Gaeb.Generic;
-using LanbeVio.FileOperations.IO;
 using LanbeVio.Logics;
 using LanbeVio.Logics.Calculations;
-using LanbeVio.Logics.Import;
 using LanbeVio.Logics.Validator;
-using LanbeVio.SimpleServices.Documents.Checksum;
 using LanbeVio.UiControls;
 using LanbeVio.UiControls.DataGrid;
-using LanbeVio.UiControls.Selectors;
-using LanbeVio.VersionSpecific;
+using static LanbeVio.VersionSpecific;
 using AVALibrary;
 using AVALibrary.Abrechnung;
 using AVALibrary.General;
@@ -34,8 +26,6 @@ using AVALibrary.Main;
 using AVALibrary.TextBrowser;
 using AVAUI.Elemente;
 using AVAUI.ImportExport;
-using AVAUI.Kalkulation;
-using AVAUI.Parameter;
 using AVAUI.Properties;
 using AVAUI.Spiegel;
 using AVAAbrechnung;
@@ -55,7 +45,6 @@ using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
-using AVALibrary.Main.Controlling;
 
 namespace AVAUI.General
 {

@@ -28,7 +28,6 @@ using AVALibrary.Localization.CurUi;
 using AVALibrary.PrintUi;
 using AVALibrary.RichTextEdit;
 using AVAUI.Properties;
-using AVAUI.Config;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
