@@ -545,7 +545,7 @@ namespace AVAUI.General
 
             try
             {
-                await StartFileOperationWithAutosaveSuspendedAsync(lo, ae);
+                await LoadProjectAsync(lo, ae);
             }
             catch (Exception ex)
             {
