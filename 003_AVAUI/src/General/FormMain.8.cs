@@ -1,32 +1,18 @@
 using System;
 using System.Linq;
 using System.Windows.Forms;
-using AutoUpdaterDotNET;
 using AVAAbrechnung;
-using AVAAbrechnung.General;
 using LanbeVio;
 using LanbeVio.Config.Datatypes;
-using LanbeVio.Config.Datatypes.PrintEnums;
-using LanbeVio.DataTypes.Cis;
-using LanbeVio.DataTypes.CI.Datatypes;
+using static LanbeVio.Config.Datatypes.PrintEnums;
 using LanbeVio.DataTypes.Error;
-using LanbeVio.DataTypes.Export.DataTypes;
-using LanbeVio.DataTypes.FilePath;
-using LanbeVio.DataTypes.Formblatt;
-using LanbeVio.DataTypes.ICollection;
 using LanbeVio.DataTypes.Lb;
-using LanbeVio.DataTypes.Lb.Datatypes;
-using LanbeVio.DataTypes.Lb.Kostenkontrolle;
 using LanbeVio.DataTypes.Pos;
 using LanbeVio.DataTypes.Pos.Attributes;
 using LanbeVio.DataTypes.Pos.Enums;
-using LanbeVio.DataTypes.Pos.FormulaEditor;
-using LanbeVio.DataTypes.Pos.Luecke;
 using LanbeVio.DataTypes.Pos.Structure;
 using LanbeVio.DataTypes.Pos.Text;
 using LanbeVio.DataTypes.Pos.Text.Luecke;
-using LanbeVio.DataTypes.Pos.Text.LvDifferenzen;
-using LanbeVio.DataTypes.Pos.Text.Normadaten.Kennzahlen;
 using LanbeVio.DataTypes.Preis;
 using LanbeVio.DataTypes.Preis.Kostengruppe;
 using LanbeVio.DataTypes.Preis.Kostenschaetzung;
@@ -34,20 +20,12 @@ using LanbeVio.DataTypes.Project;
 using LanbeVio.DataTypes.Project.Enums;
 using LanbeVio.DataTypes.Project.Export;
 using LanbeVio.DataTypes.Project.Kenndaten;
-using LanbeVio.DataTypes.Project.Lv.Leistungsbereich.Enums;
-using LanbeVio.DataTypes.Project.Merge;
 using LanbeVio.DataTypes.Project.Spiegel;
 using LanbeVio.Logics;
 using LanbeVio.Logics.Calculations;
-using LanbeVio.Logics.FileTypes;
-using LanbeVio.Logics.Formblatt;
-using LanbeVio.Logics.FormulaEditor;
-using LanbeVio.Logics.Mengenermittlung;
 using LanbeVio.Logics.Parser;
 using LanbeVio.UiControls;
-using LanbeVio.UiControls.Controls;
 using LanbeVio.UiControls.DataGrid;
-using LanbeVio.UiControls.String;
 using AVALibrary;
 using AVALibrary.ExchangeUi;
 using AVALibrary.General;
@@ -56,7 +34,6 @@ using AVALibrary.LbUi;
 using AVALibrary.Main;
 using AVALibrary.PreistabelleUi;
 using AVALibrary.TextBrowser;
-using AVAUI.Abrechnung;
 using AVAUI.Elemente;
 using AVAUI.Groups;
 using AVAUI.ImportExport;
@@ -684,7 +661,7 @@ namespace AVAUI.General
             // Must be set before the checks and SetForm below, because those read the new module.
             Dc.CurrentModule = e.NewValue;
 
-            if (e.NewValue == ProgramModule.Mengenermittlung && DialogResult.OK == CallMengenberechnung())
+            if (e.NewValue == ProgramModule.Mengenermittlung && DialogResult.OK == CallMengenberechnung(null))
                 RefreshDataGrid(this, EventArgs.Empty);
             if (e.NewValue == ProgramModule.Baukoordination && Dc.SiGe != null)
                 CallBaukoordination();
