@@ -35,5 +35,27 @@ public enum AbreCommands
     ReInitDataGrid,
     SwitchViewOption,
     SollIstVergleich,
-    UpdateLangtext
+    UpdateLangtext,
+
+    // The commands below are the names under which the main window sends its menu and key
+    // commands; each is handled like the dialog command of the same meaning above.
+    AbreEdit,
+    AbreLvExport,
+    AbreRebuildGridAndRow,
+    AbreRefreshLiefRechData,
+    AbreShowPosText,
+    Abrechnungsmengen,
+    Akz,
+    Aufmassblatt,
+    Auftraegesedit,
+    BaukostenindexÄnderungBerechnen,
+    KostenMengenAuswertung,
+    Leistungsteile,
+    NachlassAufschlagBearbeiten,
+    OnCalculationParameterChanged,
+    PrintAuftragslv,
+    PrintLv,
+    ProjektdatenErfassung,
+    Rechnungsvergleich,
+    Umrechnungsprozente
 }

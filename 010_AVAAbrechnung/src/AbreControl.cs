@@ -1,17 +1,15 @@
 using AVAAbrechnung.AmBl;
 using AVAAbrechnung.BkIndex;
 using AVAAbrechnung.DataTypes;
-using AVAAbrechnung.Export;
 using AVAAbrechnung.FileOperations;
 using AVAAbrechnung.ImportExport;
 using AVAAbrechnung.KostenMengen;
 using AVAAbrechnung.Logics;
 using AVAAbrechnung.Print;
-using AVAAbrechnung.SollIstVergleich;
 using AVAAbrechnung.UiControls;
 using LanbeVio;
 using LanbeVio.Config;
-using LanbeVio.Config.Datatypes.PrintEnums;
+using LanbeVio.Config.Datatypes;
 using LanbeVio.DataTypes;
 using LanbeVio.DataTypes.Abre;
 using LanbeVio.DataTypes.Error;
@@ -26,14 +24,12 @@ using LanbeVio.DataTypes.Pos.Text.Luecke;
 using LanbeVio.DataTypes.Preis;
 using LanbeVio.DataTypes.Project;
 using LanbeVio.DataTypes.Project.Export;
-using LanbeVio.DataTypes.Project.Externals.GAEB.Dtrs;
-using LanbeVio.DataTypes.Project.Header;
 using LanbeVio.External;
 using LanbeVio.FileOperations.Dtr.Gaeb;
 using LanbeVio.FileOperations.Dtr.Gaeb.Def;
 using LanbeVio.FileOperations.Internal;
 using LanbeVio.Logics;
-using LanbeVio.Logics.Calculations.CalcEnums;
+using LanbeVio.Logics.Calculations;
 using LanbeVio.Logics.Parser;
 using LanbeVio.UiControls;
 using LanbeVio.UiControls.DataGrid;
@@ -42,12 +38,10 @@ using AVALibrary.Abrechnung;
 using AVALibrary.ExchangeUi;
 using AVALibrary.General;
 using AVALibrary.GroupUi;
-using AVALibrary.Ki;
 using AVALibrary.Main;
 using AVALibrary.PreisUi;
 using AVALibrary.Selectors;
 using AVALibrary.TextBrowser;
-using AVALibrary.TextBrowser.FormPositionSelection;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -776,22 +770,27 @@ public partial class AbreControl : AvaUserControl, IAbrechnungCommands, ISearchC
         switch (selectedItem)
         {
             case AbreCommands.ProjektKenndatenDialog:
+            case AbreCommands.ProjektdatenErfassung:
                 var kenndatenDialog = new FormAbreKenndaten(_dc, AbreData);
                 kenndatenDialog.UpdatePositions += FormProjDOnFormMainUpdate;
                 kenndatenDialog.ShowDialog();
                 break;
             case AbreCommands.AkzDialog:
+            case AbreCommands.Akz:
                 amBlControl.EditAkzDialog();
                 break;
             case AbreCommands.AbrechnungsmengenDialog:
+            case AbreCommands.Abrechnungsmengen:
                 CallFormAbrechnungsmengen();
                 break;
             case AbreCommands.UmrechnungsprozenteDialog:
+            case AbreCommands.Umrechnungsprozente:
                 var formUp = new FormUmrechnungsprozente(_dc, AbreData.Umrechnungsprozente);
                 formUp.UmrechnungsprozenteChanged += FormUpOnUmrechnungsprozenteChanged;
                 formUp.ShowDialog();
                 break;
             case AbreCommands.AuftraegeDialog:
+            case AbreCommands.Auftraegesedit:
                 var za = new FormZusatzauftrag(_dc, AbreData.ZusatzauftragCol);
                 za.ListUpdated += FormZaOnListUpdated;
                 za.ShowDialog();
@@ -801,17 +800,21 @@ public partial class AbreControl : AvaUserControl, IAbrechnungCommands, ISearchC
                 aufteilung.ShowDialog();
                 break;
             case AbreCommands.PrintAmBlProtocol:
+            case AbreCommands.Aufmassblatt:
                 amBlControl.AmBlPrintProtocol();
                 break;
             case AbreCommands.PrintLvDialog:
+            case AbreCommands.PrintLv:
                 var fpl = new FormPrintLeistungsverzeichnis(_dc, PrintOutputType.AbrechnungsLv);
                 fpl.ShowDialog();
                 break;
             case AbreCommands.PrintAuftragsLvDialog:
+            case AbreCommands.PrintAuftragslv:
                 var fpla = new FormPrintLeistungsverzeichnis(_dc, PrintOutputType.Auftragslv);
                 fpla.ShowDialog();
                 break;
             case AbreCommands.PrintSollIstVergleichDialog:
+            case AbreCommands.Rechnungsvergleich:
                 if (_dc.AbreData.CurrentAz == null)
                 {
                     FormUtils.ShowMessageBoxWarning(Properties.Resources.AbreControl_AzNotExisting);
@@ -841,9 +844,11 @@ public partial class AbreControl : AvaUserControl, IAbrechnungCommands, ISearchC
                 formPrint.ShowDialog();
                 break;
             case AbreCommands.PosEdit:
+            case AbreCommands.AbreEdit:
                 buttonEdit.PerformClick();
                 break;
             case AbreCommands.BkIndex:
+            case AbreCommands.BaukostenindexÄnderungBerechnen:
                 // Stops a second manager dialog from opening while one is already showing. This
                 // returns instead of breaking, but the effect is the same because nothing follows
                 // the switch.
@@ -865,6 +870,7 @@ public partial class AbreControl : AvaUserControl, IAbrechnungCommands, ISearchC
                 }
                 break;
             case AbreCommands.Kostenmengen:
+            case AbreCommands.KostenMengenAuswertung:
                 if (_dc.AbreData.AzCol.Count == 0 || _dc.AbreData.Positions.Count == 0)
                 {
                     FormUtils.ShowMessageBoxWarning(Properties.Resources.AbreControl_NoDataToEvaluate);
@@ -897,6 +903,7 @@ public partial class AbreControl : AvaUserControl, IAbrechnungCommands, ISearchC
                     Properties.Resources.AbreControl_TitleSuccessInitAbrechnung, Properties.Resources.AbreControl_TitleErrorInitAbrechnung);
                 break;
             case AbreCommands.LeistungsteilDialog:
+            case AbreCommands.Leistungsteile:
                 var se = new FormLeistungsteile(_dc, AbreData, AbreData.SelectedLt);
                 se.PositionsUpdated += AfterUpdateAbreProject;
                 se.ShowDialog();
@@ -918,6 +925,7 @@ public partial class AbreControl : AvaUserControl, IAbrechnungCommands, ISearchC
                     RunFormLvImport(defaultFormat);
                 break;
             case AbreCommands.DatenaustauschLvExport:
+            case AbreCommands.AbreLvExport:
                 if (param is DataExchangeFileFormat defaultFormatExport)
                     RunFormLvExport(defaultFormatExport);
                 break;
@@ -927,11 +935,14 @@ public partial class AbreControl : AvaUserControl, IAbrechnungCommands, ISearchC
             #region Einstellungen
 
             case AbreCommands.RechnungsSettings:
+            case AbreCommands.AbreRefreshLiefRechData:
                 var frs = new FormRechnungSettings(_dc);
                 frs.UpdateRechnungsControl += FormRsOnUpdateRechnungsControl;
                 frs.ShowDialog();
                 break;
             case AbreCommands.ReInitDataGrid:
+            case AbreCommands.AbreRebuildGridAndRow:
+            case AbreCommands.OnCalculationParameterChanged:
                 dataGridViewPositions.InitDataGridView(_dc, _dc.ConfigPrg);
                 preisControl.SetControl();
                 amBlControl.SetAmBl(false);
@@ -940,6 +951,7 @@ public partial class AbreControl : AvaUserControl, IAbrechnungCommands, ISearchC
                 break;
 
             case AbreCommands.NachlaesseAufschlaegeDialog:
+            case AbreCommands.NachlassAufschlagBearbeiten:
                 var discountDialog = new FormNachlass(_dc, AbreData, AbreData.Discounts, null,
                     AbreData.Kenndaten.Currency);
                 discountDialog.ShowDialog();
@@ -950,6 +962,7 @@ public partial class AbreControl : AvaUserControl, IAbrechnungCommands, ISearchC
             #region EventHandler
 
             case AbreCommands.UpdateLangtext:
+            case AbreCommands.AbreShowPosText:
                 buttonLangtext.PerformClick();
                 break;
             case AbreCommands.SwitchViewOption:

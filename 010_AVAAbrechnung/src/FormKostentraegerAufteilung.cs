@@ -4,7 +4,6 @@ using AVAAbrechnung.Logics;
 using LanbeVio;
 using LanbeVio.Config;
 using LanbeVio.Config.Output;
-using LanbeVio.Converter;
 using LanbeVio.DataTypes;
 using LanbeVio.DataTypes.Abre;
 using LanbeVio.DataTypes.Error;

@@ -8,7 +8,6 @@ using LanbeVio.DataTypes;
 using AVAAbrechnung.Logics.Calculation;
 using AVAAbrechnung.Logics;
 using AVAAbrechnung.Properties;
-using LanbeVio.DataTypes.Output;
 using LanbeVio.DataTypes.Preis;
 using LanbeVio.DataTypes.Abre;
 using LanbeVio.DataTypes.Error;

@@ -25,7 +25,6 @@ using LanbeVio.DataTypes.Project;
 using LanbeVio.Logics;
 using LanbeVio.UiControls;
 using LanbeVio.UiControls.DataGrid;
-using AVALibrary.Categories;
 using AVALibrary.General;
 using AVALibrary.GroupUi;
 using AVALibrary.MbUi;

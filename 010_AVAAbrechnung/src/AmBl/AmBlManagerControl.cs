@@ -1,5 +1,4 @@
 using LanbeVio.DataTypes.Abre;
-using LanbeVio.DataTypes.Abre.Hm;
 using LanbeVio.Logics;
 using LanbeVio.UiControls.DataGrid;
 using AVAAbrechnung.Logics;
@@ -11,7 +10,6 @@ using System.Windows.Forms;
 using LanbeVio.DataTypes;
 using LanbeVio.DataTypes.Error;
 using LanbeVio.UiControls;
-using AVAAbrechnung.Models.Db;
 using LanbeVio;
 using AVAAbrechnung.Properties;
 

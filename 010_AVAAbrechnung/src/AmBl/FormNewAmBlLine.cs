@@ -6,7 +6,6 @@ using LanbeVio.DataTypes.Abre;
 using LanbeVio.DataTypes.Abre.Mb;
 using LanbeVio.DataTypes.Error;
 using LanbeVio.DataTypes.Mb;
-using LanbeVio.DataTypes.Mb.Mengenberechnung;
 using LanbeVio.DataTypes.Pos;
 using LanbeVio.DataTypes.Preis;
 using LanbeVio.UiControls;

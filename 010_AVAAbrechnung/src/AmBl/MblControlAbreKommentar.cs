@@ -1,4 +1,3 @@
-using LanbeVio.AppDefines;
 using LanbeVio.DataTypes.Abre.Mb;
 using LanbeVio.DataTypes.Error;
 using LanbeVio.DataTypes.Mb;

@@ -7,7 +7,7 @@ using LanbeVio;
 using LanbeVio.DataTypes.Abre;
 using LanbeVio.DataTypes.Abre.Mb;
 using LanbeVio.DataTypes.Error;
-using LanbeVio.DataTypes.HelperClasses;
+using LanbeVio.DataTypes;
 using LanbeVio.DataTypes.Mb;
 using LanbeVio.DataTypes.Pos;
 using LanbeVio.DataTypes.Pos.Attributes;

@@ -19,7 +19,7 @@ using LanbeVio.DataTypes.Pos.Enums;
 using LanbeVio.DataTypes.Pos.Structure;
 using LanbeVio.DataTypes.Pos.Text;
 using LanbeVio.DataTypes.Preis;
-using LanbeVio.Logics.Calculations.CalcEnums;
+using LanbeVio.Logics.Calculations;
 using LanbeVio.UiControls;
 using LanbeVio.UiControls.DataGrid;
 

@@ -4,9 +4,6 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using LanbeVio;
-using LanbeVio.Core.Abrechnung;
-using LanbeVio.Database;
-using LanbeVio.Directives;
 using LanbeVio.UiControls;
 
 namespace AVAAbrechnung.BkIndex;

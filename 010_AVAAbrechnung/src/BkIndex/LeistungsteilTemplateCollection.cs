@@ -6,7 +6,6 @@ using LanbeVio.DataTypes.Lb;
 using LanbeVio.DataTypes.Pos;
 using LanbeVio.DataTypes.Pos.Attributes;
 using LanbeVio.DataTypes.Pos.Text;
-using LanbeVio.DataTypes.Pos.Titles;
 
 namespace AVAAbrechnung.BkIndex
 {

@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using LanbeVio;
 using LanbeVio.DataTypes;
 using LanbeVio.DataTypes.Pos.Menge;
-using LanbeVio.Logics.Calculations.CalcEnums;
+using LanbeVio.Logics.Calculations;
 
 namespace AVAAbrechnung.BkIndex
 {

@@ -1,11 +1,10 @@
 using LanbeVio;
 using LanbeVio.Config.Settings;
 using LanbeVio.DataTypes.Abre;
-using LanbeVio.DataTypes.Documents;
+using LanbeVio.DataTypes;
 using LanbeVio.DataTypes.Error;
 using LanbeVio.DataTypes.Mb;
 using LanbeVio.DataTypes.Pos;
-using LanbeVio.DataTypes.Pos.KuPosition;
 using LanbeVio.DataTypes.Pos.Text;
 using LanbeVio.DataTypes.Pos.Text.Image;
 using LanbeVio.FileOperations.Internal;

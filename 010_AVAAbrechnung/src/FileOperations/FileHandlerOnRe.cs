@@ -4,7 +4,6 @@ using AVAAbrechnung.Logics.Validation;
 using LanbeVio.Config.Settings;
 using LanbeVio.DataTypes;
 using LanbeVio.DataTypes.Abre;
-using LanbeVio.DataTypes.Documents;
 using LanbeVio.DataTypes.Error;
 using LanbeVio.DataTypes.Project.Enums;
 using LanbeVio.FileOperations.AvaXml;
@@ -15,8 +14,7 @@ using LanbeVio.FileOperations.Internal.Project;
 using System;
 using LanbeVio.FileOperations;
 using LanbeVio.Logics.Validator;
-using AVAAbrechnung.Logics.Calculation.Lv;
-using AVAAbrechnung.Logics.Documents.Abre;
+using AVAAbrechnung.Logics;
 
 namespace AVAAbrechnung.FileOperations
 {

@@ -3,11 +3,9 @@ using System.Collections.Generic;
 using System.Linq;
 using LanbeVio.DataTypes.Abre;
 using LanbeVio.DataTypes.Abre.Mb;
-using LanbeVio.DataTypes.AvaCodes;
-using LanbeVio.DataTypes.AvaEventArguments;
+using LanbeVio.DataTypes;
 using LanbeVio.DataTypes.Contact;
 using LanbeVio.DataTypes.Error;
-using LanbeVio.DataTypes.Library;
 using LanbeVio.DataTypes.Lb;
 using LanbeVio.DataTypes.Mb;
 using LanbeVio.DataTypes.Pos;
@@ -17,11 +15,9 @@ using LanbeVio.DataTypes.Preis;
 using LanbeVio.DataTypes.Project.Enums;
 using LanbeVio.FileOperations.Dtr.A2063;
 using LanbeVio.FileOperations.Dtr.A2063.Def;
-using LanbeVio.FileOperations.Dtr.ImportParams;
-using LanbeVio.FileOperations.LvStandardTexte;
-using LanbeVio.FileOperations.Mb.Ava70;
+using LanbeVio.FileOperations.Dtr;
+using LanbeVio.FileOperations;
 using LanbeVio.Logics;
-using AVAAbrechnung.Logics.LogicAbrePos;
 using AVAAbrechnung.Logics;
 
 namespace AVAAbrechnung.FileOperations

@@ -1,7 +1,6 @@
 using LanbeVio;
 using LanbeVio.Config.Settings;
 using LanbeVio.DataTypes.Error;
-using AVAAbrechnung.Resources;
 using LanbeVio.UiControls;
 using AVALibrary.ExchangeUi.Options;
 using System;

@@ -24,7 +24,7 @@ using LanbeVio.FileOperations.Dtr.Gaeb;
 using LanbeVio.FileOperations.Dtr.Gaeb.Def;
 using LanbeVio.FileOperations.Dtr.Gaeb.Xml;
 using LanbeVio.Logics;
-using LanbeVio.Logics.Calculations.CalcEnums;
+using LanbeVio.Logics.Calculations;
 using LanbeVio.UiControls;
 using AVAAbrechnung.Logics;
 using AVAAbrechnung.UiControls;

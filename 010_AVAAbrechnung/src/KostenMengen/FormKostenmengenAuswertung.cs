@@ -12,10 +12,8 @@ using System.Data;
 using LanbeVio.DataTypes;
 using LanbeVio.DataTypes.Error;
 using LanbeVio.Logics;
-using LanbeVio.Logics.Calculations.CalcEnums;
-using AVALibrary.Controls;
-using LanbeVio.Config.Datatypes.PrintEnums;
-using AVALibrary.PrintMain;
+using LanbeVio.Logics.Calculations;
+using LanbeVio.Config.Datatypes;
 
 public partial class FormKostenmengenAuswertung : AvaForm
 {

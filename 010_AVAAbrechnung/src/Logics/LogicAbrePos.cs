@@ -1,12 +1,10 @@
 using LanbeVio;
 using LanbeVio.Config.Datatypes;
-using LanbeVio.Config.Datatypes.PrintEnums;
 using LanbeVio.DataTypes.Abre;
 using LanbeVio.DataTypes.Pos;
 using LanbeVio.DataTypes.Pos.Attributes;
 using LanbeVio.DataTypes.Pos.Enums;
 using LanbeVio.DataTypes.Pos.Menge;
-using LanbeVio.DataTypes.Pos.Positionsstaffelung;
 using LanbeVio.DataTypes.Pos.Structure;
 using LanbeVio.DataTypes.Pos.Text;
 using LanbeVio.DataTypes.Pos.Text.Image;

@@ -1,24 +1,13 @@
-using LanbeVio.Config.Datatypes.PrintEnums;
-using LanbeVio.Config.Datatypes.SubElements;
+using LanbeVio.Config.Datatypes;
 using LanbeVio.DataTypes;
 using LanbeVio.DataTypes.Abre;
 using LanbeVio.DataTypes.Abre.Mb;
 using LanbeVio.DataTypes.Error;
-using LanbeVio.DataTypes.Gaeb;
-using LanbeVio.DataTypes.Gaeb.Gaeb2000;
-using LanbeVio.DataTypes.Gaeb.GaebDa;
 using LanbeVio.DataTypes.Mb;
 using LanbeVio.DataTypes.Pos;
-using LanbeVio.DataTypes.Pos.Base;
 using LanbeVio.DataTypes.Pos.Structure;
 using LanbeVio.DataTypes.Pos.Text;
-using LanbeVio.DataTypes.Sn;
-using LanbeVio.DataTypes.Sn.Structure;
-using LanbeVio.DataTypes.Vk;
-using LanbeVio.DataTypes.Vk.Structure;
-using LanbeVio.Internal;
 using LanbeVio.Logics;
-using LanbeVio.Logics.Egw.CheckText;
 using Microsoft.Win32;
 
 namespace AVAAbrechnung.Logics;

@@ -7,7 +7,7 @@ using LanbeVio.DataTypes.Pos.Attributes;
 using LanbeVio.DataTypes.Pos.Menge;
 using LanbeVio.DataTypes.Pos.Text;
 using LanbeVio.DataTypes.Project.Enums;
-using LanbeVio.Logics.Calculations.CalcEnums;
+using LanbeVio.Logics.Calculations;
 using System;
 using System.Collections.Generic;
 using System.Linq;

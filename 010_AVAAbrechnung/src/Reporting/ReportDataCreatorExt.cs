@@ -13,7 +13,7 @@ using LanbeVio.DataTypes.Pos;
 using LanbeVio.DataTypes.Pos.Attributes;
 using LanbeVio.DataTypes.Pos.Text.Luecke;
 using LanbeVio.Logics;
-using LanbeVio.Logics.Calculations.CalcEnums;
+using LanbeVio.Logics.Calculations;
 using LanbeVio.Logics.Parser;
 using LanbeVio.Reporting;
 using LanbeVio.Reporting.DataTypes;
@@ -26,7 +26,7 @@ using DevExpress.XtraRichEdit;
 using AvaDataControl = LanbeVio.DataControl;
 using AVAAbrechnung.KostenMengen;
 using LanbeVio.DataTypes;
-using LanbeVio.Config.Datatypes.PrintEnums;
+using LanbeVio.Config.Datatypes;
 using LanbeVio.Reporting.Layout;
 using AVAAbrechnung.Properties;
 

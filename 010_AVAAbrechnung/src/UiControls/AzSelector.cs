@@ -5,10 +5,8 @@ using System.Windows.Forms;
 using LanbeVio;
 using LanbeVio.DataTypes;
 using LanbeVio.DataTypes.Abre;
-using LanbeVio.DataTypes.Abre.Auftrag;
 using LanbeVio.Logics;
 using LanbeVio.Logics.Calculations;
-using LanbeVio.Logics.Exchange;
 using LanbeVio.UiControls;
 
 // ReSharper disable StringLiteralTypo

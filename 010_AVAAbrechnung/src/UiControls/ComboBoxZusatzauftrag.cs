@@ -1,7 +1,6 @@
 using LanbeVio.DataTypes;
 using LanbeVio.DataTypes.Abre;
-using LanbeVio.Logics.Calculations.CalcEnums;
-using LanbeVio.Messaging;
+using LanbeVio.Logics.Calculations;
 using LanbeVio.UiControls;
 using System;
 using System.Collections.Generic;

@@ -16,7 +16,6 @@ using LanbeVio.DataTypes.Project;
 using LanbeVio.DataTypes.Error;
 using LanbeVio.Logics;
 using LanbeVio.Logics.Calculations;
-using LanbeVio.Logics.Calculations.CalcEnums;
 using LanbeVio.Logics.Validator;
 using LanbeVio.UiControls;
 using AVALibrary.General;

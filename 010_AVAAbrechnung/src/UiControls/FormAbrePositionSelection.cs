@@ -15,7 +15,6 @@ using LanbeVio.DataTypes.Pos.Text;
 using LanbeVio.DataTypes.Project;
 using LanbeVio.UiControls;
 using LanbeVio.UiControls.DataGrid;
-using LanbeVio.UiControls.FormTemplates;
 using AVALibrary.Selectors;
 
 namespace AVAAbrechnung.UiControls;

@@ -1,13 +1,11 @@
 using LanbeVio.Config.Output;
-using LanbeVio.Config.Grp.GroupConfig;
+using LanbeVio.Config;
 using LanbeVio.DataTypes.Abre;
-using LanbeVio.DataTypes.Base;
+using LanbeVio.DataTypes;
 using LanbeVio.DataTypes.Pos;
 using LanbeVio.DataTypes.Pos.Attributes;
-using LanbeVio.DataTypes.Pos.Reha;
 using LanbeVio.DataTypes.Pos.Text;
 using LanbeVio.DataTypes.Preis;
-using LanbeVio.Legacy.FileIO;
 using LanbeVio.UiControls;
 using LanbeVio.UiControls.DataGrid;
 using AVAAbrechnung.Logics;

@@ -4,14 +4,10 @@ using LanbeVio.Config.Settings;
 using LanbeVio.DataTypes;
 using LanbeVio.DataTypes.Abre;
 using LanbeVio.DataTypes.Abre.Mb;
-using LanbeVio.DataTypes.Exception;
 using LanbeVio.DataTypes.Mb;
 using LanbeVio.DataTypes.Pos;
 using LanbeVio.DataTypes.Pos.Attributes;
-using LanbeVio.DataTypes.Pos.LV;
-using LanbeVio.Language;
 using LanbeVio.Logics.Calculations;
-using LanbeVio.Logics.Calculations.CalcEnums;
 
 #endregion
 

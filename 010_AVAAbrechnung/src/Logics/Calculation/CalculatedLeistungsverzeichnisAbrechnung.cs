@@ -12,7 +12,6 @@ using LanbeVio.DataTypes.Pos.Text;
 using LanbeVio.DataTypes.Preis;
 using LanbeVio.DataTypes.Preis.Angebot;
 using LanbeVio.Logics.Calculations;
-using LanbeVio.Logics.Calculations.CalcEnums;
 
 #endregion
 

@@ -15,7 +15,6 @@ using LanbeVio.DataTypes.Preis.Angebot;
 using LanbeVio.DataTypes.Preis.Discount;
 using LanbeVio.Logics;
 using LanbeVio.Logics.Calculations;
-using LanbeVio.Logics.Calculations.CalcEnums;
 
 #endregion
 

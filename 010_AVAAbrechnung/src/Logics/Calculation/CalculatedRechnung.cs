@@ -8,14 +8,13 @@ using LanbeVio.DataTypes.Pos.Structure;
 using LanbeVio.DataTypes.Preis;
 using LanbeVio.DataTypes.Preis.Angebot;
 using LanbeVio.DataTypes.Preis.Discount;
-using LanbeVio.Config.Datatypes.PrintEnums;
+using LanbeVio.Config.Datatypes;
 
 using LanbeVio.Config.Output;
 using LanbeVio.Config.Settings;
 using LanbeVio.Logics;
 using LanbeVio.DataTypes.Localization;
 using LanbeVio.Logics.Calculations;
-using LanbeVio.Logics.Calculations.CalcEnums;
 
 
 namespace AVAAbrechnung.Logics.Calculation

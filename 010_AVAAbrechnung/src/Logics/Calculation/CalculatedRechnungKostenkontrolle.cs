@@ -7,7 +7,6 @@ using LanbeVio.DataTypes.Preis.Angebot;
 using LanbeVio.DataTypes.Pos.Enums;
 using LanbeVio.DataTypes.Pos.Text;
 using LanbeVio.DataTypes.Abre;
-using LanbeVio.Logics.Calculations.CalcEnums;
 using LanbeVio.DataTypes;
 using LanbeVio.Logics;
 using LanbeVio.Logics.Calculations;

@@ -3,7 +3,6 @@ using LanbeVio.DataTypes.Abre;
 using LanbeVio.DataTypes.Pos;
 using LanbeVio.DataTypes.Preis;
 using LanbeVio.DataTypes.Preis.Angebot;
-using LanbeVio.DataTypes.Serialization;
 using Calculations = LanbeVio.Logics.Calculations;
 using System;
 using System.Collections.Generic;

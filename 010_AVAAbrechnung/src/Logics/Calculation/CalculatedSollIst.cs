@@ -1,18 +1,13 @@
 using LanbeVio.Config.Settings;
 using LanbeVio.DataTypes;
 using LanbeVio.DataTypes.Abre;
-using LanbeVio.DataTypes.Abre.Enums;
-using LanbeVio.DataTypes.Abre.Kv;
-using LanbeVio.DataTypes.AvaGroup;
 using LanbeVio.DataTypes.Pos;
 using LanbeVio.DataTypes.Pos.Attributes;
 using LanbeVio.DataTypes.Pos.Enums;
 using LanbeVio.DataTypes.Pos.Text;
 using LanbeVio.DataTypes.Preis;
-using LanbeVio.DataTypes.Texts;
 using LanbeVio.Logics;
 using LanbeVio.Logics.Calculations;
-using LanbeVio.Logics.Calculations.CalcEnums;
 
 namespace AVAAbrechnung.Logics.Calculation;
 

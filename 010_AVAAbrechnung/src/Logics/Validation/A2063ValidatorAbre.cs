@@ -9,11 +9,10 @@ using LanbeVio.DataTypes.Pos.Text.Luecke;
 using LanbeVio.DataTypes.Project.Kenndaten;
 using LanbeVio.Logics.Validator;
 using LanbeVio.DataTypes.Project.Enums;
-using LanbeVio.FileOperations.Dtr.A2063.Def.Schema;
+using LanbeVio.FileOperations.Dtr.A2063.Def;
 using System.Collections.Generic;
 using System.Linq;
 using LanbeVio.DataTypes.Project;
-using AVALibrary.Utility;
 
 namespace AVAAbrechnung.Logics.Validation
 {

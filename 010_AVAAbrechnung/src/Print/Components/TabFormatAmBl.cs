@@ -1,10 +1,8 @@
 using LanbeVio;
-using LanbeVio.Common.Helpers;
 using LanbeVio.Config.Output;
-using LanbeVio.Config.PrintStandardsAmBl;
+using LanbeVio.Config;
 using LanbeVio.DataTypes.Error;
-using LanbeVio.DataTypes.Zugriff;
-using LanbeVio.Debug;
+using LanbeVio.DataTypes;
 using LanbeVio.UiControls;
 using LanbeVio.UiControls.FontDialog;
 using AVALibrary.PrintUi.TabFormat.Components;

@@ -6,7 +6,7 @@ using AVAAbrechnung.Print.Components;
 using LanbeVio;
 using LanbeVio.Config.Output;
 using LanbeVio.Config.Output;
-using LanbeVio.Config.Datatypes.PrintFormatObject;
+using LanbeVio.Config.Datatypes;
 using LanbeVio.DataTypes.Error;
 using LanbeVio.DataTypes.Project;
 using LanbeVio.Logics;

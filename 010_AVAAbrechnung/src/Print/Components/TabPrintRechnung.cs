@@ -7,7 +7,6 @@ using AVALibrary.PrintUi;
 using AVALibrary.PrintUi.TabPrint.TabPrintComponents;
 using LanbeVio;
 using LanbeVio.Config.Datatypes;
-using LanbeVio.Config.Datatypes.PrintEnums;
 using LanbeVio.Config.Output;
 using LanbeVio.DataTypes.Abre;
 using LanbeVio.DataTypes.Error;

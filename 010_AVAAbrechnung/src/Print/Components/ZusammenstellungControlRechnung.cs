@@ -7,7 +7,6 @@ using System.Linq;
 using System.Windows.Forms;
 using LanbeVio;
 using LanbeVio.Config.Datatypes;
-using LanbeVio.Config.Datatypes.PrintEnums;
 using LanbeVio.Config.Output;
 using LanbeVio.DataTypes;
 using LanbeVio.DataTypes.Pos;
@@ -17,7 +16,7 @@ using LanbeVio.Logics;
 using LanbeVio.UiControls;
 using LanbeVio.UiControls.DataGrid;
 using AVALibrary.PrintUi;
-using AVALibrary.PrintUi.TabPrint.TabPrintComponents.ZusammenstellungControl;
+using AVALibrary.PrintUi.TabPrint.TabPrintComponents;
 using AVAAbrechnung.Properties;
 
 #endregion

@@ -9,7 +9,7 @@ using LanbeVio.DataTypes.Localization;
 using LanbeVio.DataTypes.Pos;
 using LanbeVio.DataTypes.Pos.Text;
 using LanbeVio.DataTypes.Pos.Text.Luecke;
-using LanbeVio.Logics.Calculations.CalcEnums;
+using LanbeVio.Logics.Calculations;
 using LanbeVio.Reporting.DataTypes;
 using DevExpress.XtraRichEdit;
 using System.Collections;

@@ -11,7 +11,7 @@ using LanbeVio.DataTypes.Pos;
 using LanbeVio.DataTypes.Pos.Structure;
 using LanbeVio.DataTypes.Pos.Text.Luecke;
 using LanbeVio.Logics;
-using LanbeVio.Logics.Calculations.CalcEnums;
+using LanbeVio.Logics.Calculations;
 using LanbeVio.Reporting.DataTypes;
 using DevExpress.XtraRichEdit;
 using System.Collections.Generic;

@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using AVAAbrechnung.Logics.Calculation;
 using LanbeVio.Config;
 using LanbeVio.DataTypes.Pos;
-using LanbeVio.Logics.Calculations.CalcEnums;
+using LanbeVio.Logics.Calculations;
 using LanbeVio.Reporting.ReportData;
 
 namespace AVAAbrechnung.Reporting.InitData;

@@ -5,7 +5,7 @@ using LanbeVio.DataTypes.Abre;
 using LanbeVio.DataTypes.Pos;
 using LanbeVio.DataTypes.Pos.Text.Luecke;
 using LanbeVio.DataTypes.Preis;
-using LanbeVio.Logics.Calculations.CalcEnums;
+using LanbeVio.Logics.Calculations;
 using LanbeVio.Reporting.Layout;
 using System.Linq;
 

@@ -1,11 +1,10 @@
-using LanbeVio.Config.Datatypes.PrintEnums;
+using LanbeVio.Config.Datatypes;
 using LanbeVio.Config.Output;
 using LanbeVio.Logics;
 using LanbeVio.Reporting.DataTypes;
 using LanbeVio.Reporting.Layout;
 using LanbeVio.Reporting.MainReports;
 using LanbeVio.Reporting.ReportData;
-using AVAAbrechnung.Business.Enums;
 using AVAAbrechnung.Reporting.DataTypes;
 using AVAAbrechnung.Reporting.Layout;
 using AVAAbrechnung.Reporting.ReportData;

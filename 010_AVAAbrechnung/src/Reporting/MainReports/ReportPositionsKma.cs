@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using System.Text;
-using LanbeVio.Config.Datatypes.PrintEnums;
+using LanbeVio.Config.Datatypes;
 using LanbeVio.Reporting;
 using LanbeVio.Reporting.DataTypes;
 using LanbeVio.Reporting.Layout;

@@ -1,5 +1,4 @@
 using LanbeVio.DataTypes.Pos.Enums;
-using LanbeVio.Resource;
 using DevExpress.XtraPrinting;
 using DevExpress.XtraReports.UI;
 using System.Collections.Generic;
@@ -7,7 +6,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
 using LanbeVio.Config.Datatypes;
-using LanbeVio.Config.Datatypes.PrintEnums;
 using LanbeVio.Reporting;
 using LanbeVio.Reporting.Layout;
 using LanbeVio.Reporting.MainReports;

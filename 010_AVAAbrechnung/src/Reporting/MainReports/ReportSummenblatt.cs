@@ -1,5 +1,5 @@
 using LanbeVio.Config;
-using LanbeVio.Config.Datatypes.PrintEnums;
+using LanbeVio.Config.Datatypes;
 using LanbeVio.DataTypes.Abre;
 using LanbeVio.Logics;
 using LanbeVio.Reporting;
@@ -7,7 +7,7 @@ using LanbeVio.Reporting.Logics;
 using LanbeVio.Reporting.SubReports;
 using AVAAbrechnung.Reporting.ReportData;
 using AVAAbrechnung.Reporting.Layout;
-using AVAAbrechnung.Logics.Report;
+using AVAAbrechnung.Logics;
 using AVAAbrechnung.Logics.Calculation;
 using DevExpress.XtraPrinting;
 using DevExpress.XtraReports.UI;

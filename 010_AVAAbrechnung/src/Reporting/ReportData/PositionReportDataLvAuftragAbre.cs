@@ -5,7 +5,6 @@ using LanbeVio.Config.Output;
 using LanbeVio.DataTypes.Pos.Attributes;
 using LanbeVio.DataTypes.Preis.Tax;
 using LanbeVio.Logics.Calculations;
-using LanbeVio.Logics.Calculations.CalcEnums;
 using LanbeVio.Reporting;
 using LanbeVio.Reporting.DataTypes;
 using LanbeVio.Reporting.Logics;

@@ -8,13 +8,13 @@ using LanbeVio.Logics;
 using LanbeVio.Reporting.DataTypes;
 using LanbeVio.Reporting.Logics;
 using LanbeVio.Reporting.ReportData;
-using LanbeVio.Reporting.Templates;
+using LanbeVio.Reporting;
 using AVAAbrechnung.Logics.Calculation;
 using AVAAbrechnung.Reporting.DataTypes;
 using AVAAbrechnung.Reporting.InitData;
 using AVAAbrechnung.Reporting.Layout;
-using AVAAbrechnung.Reporting.Templates;
-using LanbeVio.Config.Datatypes.PrintEnums;
+using AVAAbrechnung.Reporting;
+using LanbeVio.Config.Datatypes;
 using LanbeVio.Config.Output;
 
 namespace AVAAbrechnung.Reporting.ReportData

@@ -2,7 +2,7 @@ using AVAAbrechnung.Logics.Calculation;
 using LanbeVio;
 using LanbeVio.AvaText.Documents;
 using LanbeVio.Config;
-using LanbeVio.Config.Datatypes.PrintEnums;
+using LanbeVio.Config.Datatypes;
 using LanbeVio.Config.Output;
 using LanbeVio.DataTypes;
 using LanbeVio.DataTypes.Abre;

@@ -1,7 +1,7 @@
 using AVAAbrechnung.KostenMengen;
 using LanbeVio;
 using LanbeVio.Config;
-using LanbeVio.Config.Datatypes.PrintEnums;
+using LanbeVio.Config.Datatypes;
 using LanbeVio.Config.Output;
 using LanbeVio.DataTypes;
 using LanbeVio.DataTypes.Error;

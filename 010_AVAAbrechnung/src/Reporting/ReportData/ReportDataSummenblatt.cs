@@ -3,14 +3,13 @@ using AVAAbrechnung.Logics.Calculation;
 using AVAAbrechnung.Reporting.InitData;
 using AVAAbrechnung.Reporting.Layout;
 using LanbeVio.AvaText.DevX;
-using LanbeVio.Config.Datatypes.PrintEnums;
+using LanbeVio.Config.Datatypes;
 using LanbeVio.Config.Output;
 using LanbeVio.DataTypes;
 using LanbeVio.DataTypes.Abre;
 using LanbeVio.DataTypes.Pos.Text;
 using LanbeVio.DataTypes.Preis;
 using LanbeVio.Logics.Calculations;
-using LanbeVio.Logics.Calculations.CalcEnums;
 using LanbeVio.Logics.Parser;
 using LanbeVio.Reporting.DataTypes;
 

@@ -1,7 +1,7 @@
 using System.Drawing;
 using AVAAbrechnung.Reporting.DataTypes;
 using AVAAbrechnung.Reporting.Layout;
-using LanbeVio.Config.Datatypes.PrintEnums;
+using LanbeVio.Config.Datatypes;
 using LanbeVio.Config.Output;
 using LanbeVio.Reporting.DataTypes;
 using LanbeVio.Reporting.Layout;

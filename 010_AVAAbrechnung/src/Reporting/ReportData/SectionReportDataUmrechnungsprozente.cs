@@ -1,4 +1,4 @@
-using LanbeVio.Config.Datatypes.PrintEnums;
+using LanbeVio.Config.Datatypes;
 using LanbeVio.Config.Output;
 using LanbeVio.Reporting.DataTypes;
 using LanbeVio.Reporting.Layout;

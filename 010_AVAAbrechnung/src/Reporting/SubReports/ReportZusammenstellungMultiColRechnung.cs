@@ -2,7 +2,7 @@ using AVAAbrechnung.Logics.Calculation;
 using AVAAbrechnung.Properties;
 using AVAAbrechnung.Reporting.DataTypes;
 using AVAAbrechnung.Reporting.Layout;
-using LanbeVio.Config.Datatypes.PrintEnums;
+using LanbeVio.Config.Datatypes;
 using LanbeVio.DataTypes;
 using LanbeVio.DataTypes.Error;
 using LanbeVio.DataTypes.Localization;

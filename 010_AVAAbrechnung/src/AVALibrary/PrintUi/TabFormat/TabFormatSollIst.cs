@@ -11,7 +11,7 @@ using LanbeVio.UiControls;
 using LanbeVio.UiControls.FontDialog;
 using AVAAbrechnung.Properties;
 using AVALibrary.PrintUi.TabFormat.Components;
-using LanbeVio.Config.Datatypes.PrintFormatObject;
+using LanbeVio.Config.Datatypes;
 
 namespace AVALibrary.PrintUi.TabFormat
 {
