@@ -49,6 +49,9 @@ using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Forms;
+using static LanbeVio.Logics.Calculations.CalcEnums;
+using static LanbeVio.Config.Datatypes.PrintEnums;
+using static AVALibrary.TextBrowser.FormPositionSelection;
 
 namespace AVAAbrechnung;
 

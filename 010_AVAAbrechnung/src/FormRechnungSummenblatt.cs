@@ -6,6 +6,7 @@ using LanbeVio;
 using LanbeVio.Config.Datatypes;
 using LanbeVio.Config.Output;
 using LanbeVio.UiControls;
+using static LanbeVio.Config.Datatypes.PrintEnums;
 
 namespace AVAAbrechnung;
 

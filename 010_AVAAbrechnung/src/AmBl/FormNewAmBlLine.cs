@@ -13,6 +13,7 @@ using AVALibrary.MbUi;
 using AVAAbrechnung.Logics;
 using AVAAbrechnung.Properties;
 using MessageBox = LanbeVio.UiControls.AvaMessageBox;
+using static LanbeVio.DataTypes.Mb.Mengenberechnung;
 
 namespace AVAAbrechnung.AmBl
 {

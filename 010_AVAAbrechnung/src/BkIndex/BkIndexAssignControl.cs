@@ -22,6 +22,7 @@ using LanbeVio.DataTypes.Preis;
 using LanbeVio.Logics.Calculations;
 using LanbeVio.UiControls;
 using LanbeVio.UiControls.DataGrid;
+using static LanbeVio.Logics.Calculations.CalcEnums;
 
 namespace AVAAbrechnung.BkIndex;
 

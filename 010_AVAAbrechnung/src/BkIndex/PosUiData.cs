@@ -3,6 +3,7 @@ using LanbeVio;
 using LanbeVio.DataTypes;
 using LanbeVio.DataTypes.Pos.Menge;
 using LanbeVio.Logics.Calculations;
+using static LanbeVio.Logics.Calculations.CalcEnums;
 
 namespace AVAAbrechnung.BkIndex
 {

@@ -19,6 +19,8 @@ using LanbeVio.FileOperations.Dtr;
 using LanbeVio.FileOperations;
 using LanbeVio.Logics;
 using AVAAbrechnung.Logics;
+using static LanbeVio.FileOperations.Dtr.ImportParams;
+using static AVAAbrechnung.Logics.LogicAbrePos;
 
 namespace AVAAbrechnung.FileOperations
 {

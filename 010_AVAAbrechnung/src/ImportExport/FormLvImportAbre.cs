@@ -30,6 +30,7 @@ using AVAAbrechnung.Logics;
 using AVAAbrechnung.UiControls;
 using AVALibrary.ExchangeUi;
 using AVALibrary.Selectors;
+using static LanbeVio.Logics.Calculations.CalcEnums;
 
 namespace AVAAbrechnung.ImportExport
 {

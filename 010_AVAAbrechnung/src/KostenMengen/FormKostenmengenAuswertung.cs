@@ -14,6 +14,8 @@ using LanbeVio.DataTypes.Error;
 using LanbeVio.Logics;
 using LanbeVio.Logics.Calculations;
 using LanbeVio.Config.Datatypes;
+using static LanbeVio.Logics.Calculations.CalcEnums;
+using static LanbeVio.Config.Datatypes.PrintEnums;
 
 public partial class FormKostenmengenAuswertung : AvaForm
 {

@@ -2,6 +2,8 @@ using LanbeVio.Config.Datatypes;
 using LanbeVio.Config.Output;
 using LanbeVio.Logics.Calculations;
 using System.Collections.Generic;
+using static LanbeVio.Logics.Calculations.CalcEnums;
+using static LanbeVio.Config.Datatypes.PrintEnums;
 
 namespace AVAAbrechnung.KostenMengen
 {

@@ -14,6 +14,7 @@ using LanbeVio.DataTypes.Error;
 using LanbeVio.DataTypes.Project;
 using LanbeVio.Logics;
 using LanbeVio.Logics.Parser;
+using static LanbeVio.Config.Datatypes.PrintEnums;
 
 namespace AVAAbrechnung.Logics;
 

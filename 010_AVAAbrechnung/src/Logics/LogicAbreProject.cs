@@ -25,6 +25,7 @@ using AVAAbrechnung.Properties;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using static LanbeVio.Logics.Calculations.CalcEnums;
 
 namespace AVAAbrechnung.Logics;
 

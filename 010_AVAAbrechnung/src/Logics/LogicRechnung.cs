@@ -11,6 +11,7 @@ using LanbeVio.Logics.Calculations;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using static LanbeVio.Logics.Calculations.CalcEnums;
 
 namespace AVAAbrechnung.Logics;
 

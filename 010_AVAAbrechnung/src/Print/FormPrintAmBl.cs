@@ -19,6 +19,8 @@ using LanbeVio.Reporting;
 using LanbeVio.UiControls;
 using AVAAbrechnung.Reporting;
 using AVALibrary.PrintUi;
+using static LanbeVio.Logics.Calculations.CalcEnums;
+using static LanbeVio.Config.Datatypes.PrintEnums;
 
 namespace AVAAbrechnung.Print;
 

@@ -29,6 +29,8 @@ using LanbeVio.DataTypes;
 using LanbeVio.Config.Datatypes;
 using LanbeVio.Reporting.Layout;
 using AVAAbrechnung.Properties;
+using static LanbeVio.Logics.Calculations.CalcEnums;
+using static LanbeVio.Config.Datatypes.PrintEnums;
 
 namespace AVAAbrechnung.Reporting
 {

@@ -31,6 +31,8 @@ using LanbeVio.Reporting.ReportData;
 using LanbeVio.Reporting.SubReports;
 using DevExpress.XtraReports.UI;
 using System.Linq;
+using static LanbeVio.Logics.Calculations.CalcEnums;
+using static LanbeVio.Config.Datatypes.PrintEnums;
 
 namespace AVAAbrechnung.Reporting;
 

@@ -22,6 +22,7 @@ using LanbeVio.UiControls.DataGrid;
 using AVAAbrechnung.Logics;
 using AVALibrary.Main;
 using AVAAbrechnung.Properties;
+using static LanbeVio.Logics.Calculations.CalcEnums;
 
 namespace AVAAbrechnung.UiControls {
 

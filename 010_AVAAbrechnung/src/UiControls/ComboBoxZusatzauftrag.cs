@@ -4,6 +4,7 @@ using LanbeVio.Logics.Calculations;
 using LanbeVio.UiControls;
 using System;
 using System.Collections.Generic;
+using static LanbeVio.Logics.Calculations.CalcEnums;
 
 namespace AVAAbrechnung.UiControls {
     public class ComboBoxZusatzauftrag: AvaComboBoxManageable<Zusatzauftrag> {

@@ -23,6 +23,7 @@ using AVALibrary.GroupUi;
 using AVAAbrechnung.Logics;
 using LanbeVio.DataTypes.Preis;
 using LanbeVio.DataTypes.Pos.Text.Luecke;
+using static LanbeVio.Logics.Calculations.CalcEnums;
 
 namespace AVAAbrechnung.UiControls
 {

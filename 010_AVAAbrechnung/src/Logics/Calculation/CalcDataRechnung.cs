@@ -8,6 +8,7 @@ using LanbeVio.DataTypes.Mb;
 using LanbeVio.DataTypes.Pos;
 using LanbeVio.DataTypes.Pos.Attributes;
 using LanbeVio.Logics.Calculations;
+using static LanbeVio.Logics.Calculations.CalcEnums;
 
 #endregion
 

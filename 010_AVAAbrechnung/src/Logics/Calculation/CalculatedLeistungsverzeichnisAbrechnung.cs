@@ -12,6 +12,7 @@ using LanbeVio.DataTypes.Pos.Text;
 using LanbeVio.DataTypes.Preis;
 using LanbeVio.DataTypes.Preis.Angebot;
 using LanbeVio.Logics.Calculations;
+using static LanbeVio.Logics.Calculations.CalcEnums;
 
 #endregion
 

@@ -15,6 +15,7 @@ using LanbeVio.DataTypes.Preis.Angebot;
 using LanbeVio.DataTypes.Preis.Discount;
 using LanbeVio.Logics;
 using LanbeVio.Logics.Calculations;
+using static LanbeVio.Logics.Calculations.CalcEnums;
 
 #endregion
 

@@ -15,6 +15,8 @@ using LanbeVio.Config.Settings;
 using LanbeVio.Logics;
 using LanbeVio.DataTypes.Localization;
 using LanbeVio.Logics.Calculations;
+using static LanbeVio.Logics.Calculations.CalcEnums;
+using static LanbeVio.Config.Datatypes.PrintEnums;
 
 
 namespace AVAAbrechnung.Logics.Calculation

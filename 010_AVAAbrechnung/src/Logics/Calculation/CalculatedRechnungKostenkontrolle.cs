@@ -12,6 +12,7 @@ using LanbeVio.Logics;
 using LanbeVio.Logics.Calculations;
 using LanbeVio.Config;
 using System.Linq;
+using static LanbeVio.Logics.Calculations.CalcEnums;
 #endregion
 
 namespace AVAAbrechnung.Logics.Calculation

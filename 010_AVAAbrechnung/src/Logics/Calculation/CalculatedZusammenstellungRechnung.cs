@@ -11,6 +11,8 @@ using LanbeVio.Config.Output;
 using LanbeVio.Config.Settings;
 using System.Collections.Generic;
 using System.Linq;
+using static LanbeVio.Logics.Calculations.CalcEnums;
+using static LanbeVio.Config.Datatypes.PrintEnums;
 
 namespace AVAAbrechnung.Logics.Calculation
 {

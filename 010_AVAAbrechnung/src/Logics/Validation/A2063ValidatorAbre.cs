@@ -13,6 +13,7 @@ using LanbeVio.FileOperations.Dtr.A2063.Def;
 using System.Collections.Generic;
 using System.Linq;
 using LanbeVio.DataTypes.Project;
+using static LanbeVio.FileOperations.Dtr.A2063.Def.Schema;
 
 namespace AVAAbrechnung.Logics.Validation
 {

@@ -17,6 +17,7 @@ using AVALibrary;
 using AVALibrary.PrintUi;
 using AVALibrary.PrintUi.TabFormat.Components;
 using System.Windows.Forms;
+using static LanbeVio.Config.Datatypes.PrintFormatObject;
 
 namespace AVAAbrechnung.Print.Components;
 

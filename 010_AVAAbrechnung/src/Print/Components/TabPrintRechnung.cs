@@ -21,6 +21,7 @@ using LanbeVio.Logics.Calculations;
 using LanbeVio.UiControls;
 using AVALibrary.PrintUi.TabPrint;
 using UmrechnungsprozentCalcMode = LanbeVio.Logics.Calculations.CalcEnums.UmrechnungsprozentCalcMode;
+using static LanbeVio.Config.Datatypes.PrintEnums;
 
 namespace AVAAbrechnung.Print.Components
 {

@@ -18,6 +18,8 @@ using LanbeVio.UiControls.DataGrid;
 using AVALibrary.PrintUi;
 using AVALibrary.PrintUi.TabPrint.TabPrintComponents;
 using AVAAbrechnung.Properties;
+using static LanbeVio.Config.Datatypes.PrintEnums;
+using static AVALibrary.PrintUi.TabPrint.TabPrintComponents.ZusammenstellungControl;
 
 #endregion
 

@@ -14,6 +14,7 @@ using LanbeVio.Reporting.DataTypes;
 using DevExpress.XtraRichEdit;
 using System.Collections;
 using System.Collections.Generic;
+using static LanbeVio.Logics.Calculations.CalcEnums;
 
 
 namespace AVAAbrechnung.Reporting.InitData;

@@ -16,6 +16,7 @@ using LanbeVio.Reporting.DataTypes;
 using DevExpress.XtraRichEdit;
 using System.Collections.Generic;
 using System.Linq;
+using static LanbeVio.Logics.Calculations.CalcEnums;
 
 namespace AVAAbrechnung.Reporting.InitData;
 

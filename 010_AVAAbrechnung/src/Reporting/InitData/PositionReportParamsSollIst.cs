@@ -4,6 +4,7 @@ using LanbeVio.Config;
 using LanbeVio.DataTypes.Pos;
 using LanbeVio.Logics.Calculations;
 using LanbeVio.Reporting.ReportData;
+using static LanbeVio.Logics.Calculations.CalcEnums;
 
 namespace AVAAbrechnung.Reporting.InitData;
 

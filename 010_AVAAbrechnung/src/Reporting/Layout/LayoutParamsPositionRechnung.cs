@@ -8,6 +8,7 @@ using LanbeVio.DataTypes.Preis;
 using LanbeVio.Logics;
 using LanbeVio.Reporting.Layout;
 using LanbeVio.Reporting.Logics;
+using static LanbeVio.Config.Datatypes.PrintEnums;
 
 namespace AVAAbrechnung.Reporting.Layout
 {

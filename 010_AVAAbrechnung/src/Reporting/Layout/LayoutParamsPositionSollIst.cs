@@ -7,6 +7,7 @@ using LanbeVio.Reporting.Logics;
 using AVAAbrechnung.Logics.Calculation;
 using System.Drawing;
 using static LanbeVio.Logics.ConvertUtils;
+using static LanbeVio.Config.Datatypes.PrintEnums;
 
 namespace AVAAbrechnung.Reporting.Layout;
 

@@ -6,6 +6,7 @@ using LanbeVio.Logics;
 using LanbeVio.Reporting.Layout;
 using System.Drawing;
 using static LanbeVio.Logics.ConvertUtils;
+using static LanbeVio.Config.Datatypes.PrintEnums;
 
 namespace AVAAbrechnung.Reporting.Layout;
 

@@ -8,6 +8,7 @@ using LanbeVio.DataTypes.Preis;
 using LanbeVio.Logics.Calculations;
 using LanbeVio.Reporting.Layout;
 using System.Linq;
+using static LanbeVio.Logics.Calculations.CalcEnums;
 
 namespace AVAAbrechnung.Reporting.Layout
 {

@@ -12,6 +12,7 @@ using DevExpress.XtraPrinting;
 using DevExpress.XtraReports.UI;
 using System.ComponentModel;
 using System.Drawing;
+using static LanbeVio.Config.Datatypes.PrintEnums;
 
 namespace AVAAbrechnung.Reporting.MainReports
 {

@@ -14,6 +14,7 @@ using AVAAbrechnung.Reporting.Layout;
 using AVAAbrechnung.Reporting.ReportData;
 using DevExpress.XtraPrinting;
 using DevExpress.XtraReports.UI;
+using static LanbeVio.Config.Datatypes.PrintEnums;
 
 namespace AVAAbrechnung.Reporting.MainReports
 {

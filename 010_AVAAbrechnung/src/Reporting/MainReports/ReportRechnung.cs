@@ -16,6 +16,8 @@ using AVAAbrechnung.Reporting.Layout;
 using AVAAbrechnung.Reporting.ReportData;
 using DevExpress.XtraPrinting;
 using DevExpress.XtraReports.UI;
+using static LanbeVio.Reporting.Logics.ReportUtils;
+using static LanbeVio.Config.Datatypes.PrintEnums;
 
 
 namespace AVAAbrechnung.Reporting.MainReports;

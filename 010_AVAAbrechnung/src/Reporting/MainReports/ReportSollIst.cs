@@ -13,6 +13,7 @@ using LanbeVio.Reporting.ReportData;
 using AVAAbrechnung.Reporting.DataTypes;
 using AVAAbrechnung.Reporting.Layout;
 using AVAAbrechnung.Reporting.ReportData;
+using static LanbeVio.Config.Datatypes.PrintEnums;
 
 namespace AVAAbrechnung.Reporting.MainReports
 {

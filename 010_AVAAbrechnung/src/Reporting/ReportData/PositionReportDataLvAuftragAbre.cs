@@ -9,6 +9,7 @@ using LanbeVio.Reporting;
 using LanbeVio.Reporting.DataTypes;
 using LanbeVio.Reporting.Logics;
 using LanbeVio.Reporting.ReportData;
+using static LanbeVio.Logics.Calculations.CalcEnums;
 
 namespace AVAAbrechnung.Reporting.ReportData
 { 

@@ -37,6 +37,8 @@ using LanbeVio.DataTypes.Preis.Discount;
 using LanbeVio.DataTypes.Preis.Tax;
 using LanbeVio.Reporting;
 using DevExpress.XtraReports.UI;
+using static LanbeVio.Logics.Calculations.CalcEnums;
+using static LanbeVio.Config.Datatypes.PrintEnums;
 
 namespace AVAAbrechnung.Reporting.ReportData;
 

@@ -16,6 +16,7 @@ using AVAAbrechnung.Reporting.Layout;
 using AVAAbrechnung.Reporting;
 using LanbeVio.Config.Datatypes;
 using LanbeVio.Config.Output;
+using static LanbeVio.Config.Datatypes.PrintEnums;
 
 namespace AVAAbrechnung.Reporting.ReportData
 {

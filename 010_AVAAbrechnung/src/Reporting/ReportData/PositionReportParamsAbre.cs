@@ -13,6 +13,7 @@ using LanbeVio.Reporting.Logics;
 using LanbeVio.Reporting.ReportData;
 using LanbeVio.Config.Settings;
 using System.Collections.Generic;
+using static LanbeVio.Config.Datatypes.PrintEnums;
 
 namespace AVAAbrechnung.Reporting.ReportData;
 

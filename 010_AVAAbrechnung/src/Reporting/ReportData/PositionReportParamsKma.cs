@@ -8,6 +8,7 @@ using LanbeVio.DataTypes.Error;
 using LanbeVio.DataTypes.Pos;
 using LanbeVio.Reporting.ReportData;
 using System.Collections.Generic;
+using static LanbeVio.Config.Datatypes.PrintEnums;
 
 namespace AVAAbrechnung.Reporting.ReportData;
 

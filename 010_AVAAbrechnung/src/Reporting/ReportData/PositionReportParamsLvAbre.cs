@@ -12,6 +12,8 @@ using LanbeVio.Logics.Calculations;
 using LanbeVio.Reporting.ReportData;
 using System.Collections.Generic;
 using System.Linq;
+using static LanbeVio.Logics.Calculations.CalcEnums;
+using static LanbeVio.Config.Datatypes.PrintEnums;
 
 namespace AVAAbrechnung.Reporting.ReportData;
 

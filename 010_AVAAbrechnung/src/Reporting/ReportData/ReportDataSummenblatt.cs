@@ -12,6 +12,8 @@ using LanbeVio.DataTypes.Preis;
 using LanbeVio.Logics.Calculations;
 using LanbeVio.Logics.Parser;
 using LanbeVio.Reporting.DataTypes;
+using static LanbeVio.Logics.Calculations.CalcEnums;
+using static LanbeVio.Config.Datatypes.PrintEnums;
 
 namespace AVAAbrechnung.Reporting.ReportData;
 

@@ -11,6 +11,7 @@ using AVAAbrechnung.Reporting.DataTypes;
 using AVAAbrechnung.Reporting.Layout;
 using DevExpress.XtraPrinting;
 using System.Text;
+using static LanbeVio.Config.Datatypes.PrintEnums;
 
 namespace AVAAbrechnung.Reporting.ReportData
 {

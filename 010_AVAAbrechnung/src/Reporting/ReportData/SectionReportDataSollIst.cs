@@ -7,6 +7,7 @@ using LanbeVio.Reporting.DataTypes;
 using LanbeVio.Reporting.Layout;
 using LanbeVio.Reporting.ReportData;
 using DevExpress.XtraPrinting;
+using static LanbeVio.Config.Datatypes.PrintEnums;
 
 namespace AVAAbrechnung.Reporting.ReportData;
 

@@ -7,6 +7,7 @@ using AVAAbrechnung.Reporting.DataTypes;
 using AVAAbrechnung.Reporting.Layout;
 using DevExpress.XtraPrinting;
 using System.Drawing;
+using static LanbeVio.Config.Datatypes.PrintEnums;
 
 namespace AVAAbrechnung.Reporting.ReportData
 {

@@ -14,6 +14,7 @@ using LanbeVio.Reporting.SubReports;
 using DevExpress.XtraPrinting;
 using DevExpress.XtraReports.UI;
 using System.ComponentModel;
+using static LanbeVio.Config.Datatypes.PrintEnums;
 
 namespace AVAAbrechnung.Reporting.SubReports;
 

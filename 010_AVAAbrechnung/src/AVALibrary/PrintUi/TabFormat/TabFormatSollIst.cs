@@ -12,6 +12,7 @@ using LanbeVio.UiControls.FontDialog;
 using AVAAbrechnung.Properties;
 using AVALibrary.PrintUi.TabFormat.Components;
 using LanbeVio.Config.Datatypes;
+using static LanbeVio.Config.Datatypes.PrintFormatObject;
 
 namespace AVALibrary.PrintUi.TabFormat
 {
