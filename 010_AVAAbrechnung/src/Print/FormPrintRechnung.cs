@@ -1,0 +1,155 @@
+using LanbeVio;
+using LanbeVio.Config.Output;
+using LanbeVio.DataTypes.Abre;
+using LanbeVio.DataTypes.Error;
+using LanbeVio.UiControls;
+using AVALibrary.PrintUi;
+using AVAAbrechnung.Logics;
+using AVAAbrechnung.Print.Components;
+using AVAAbrechnung.Properties;
+using AVAAbrechnung.Reporting;
+using static LanbeVio.Config.Datatypes.PrintEnums;
+
+namespace AVAAbrechnung.Print;
+
+/// <summary>
+/// Print options and printout of an invoice with its summary sheet: invoice content, page
+/// format, header and footer, print texts. The options are stored per kind of invoice (interim
+/// and final invoices, single invoices) in the project settings. "Drucken" calculates the invoice
+/// (<see cref="RechnungPrintCalculation"/>) and opens the report's preview.
+/// </summary>
+public class FormPrintRechnung : AvaForm
+{
+    private readonly Rechnung _rechnung;
+    private DruckParamsPositionAbrechnung _dp;
+    private readonly TabPrintRechnung _tabRechnung;
+    private readonly TabSeitenformat _tabSeitenformat;
+    private readonly TabKopfFusszeile _tabKopfFusszeile;
+    private readonly TabDrucktexte _tabDrucktexte;
+    private bool _busy;
+
+    /// <summary>Raised when the invoice was edited from the print dialog, as its sheets may have changed.</summary>
+    public event EventHandler UpdateAmBlControl;
+
+    private bool IsEinzelrechnung => _rechnung is Einzelrechnung;
+
+    public FormPrintRechnung(DataControl dc, Rechnung rechnung) : base(dc, null, false)
+    {
+        _rechnung = rechnung;
+        _dp = new DruckParamsPositionAbrechnung(IsEinzelrechnung ? dc.Config.DpAbreEinzelrechnung : dc.Config.DpAbreAbschlagsrechnung);
+
+        var title = rechnung switch
+        {
+            Teilschlussrechnung => Resources.FormPrintRechnung_TitleTeilschlussrechnung,
+            Schlussrechnung => Resources.FormPrintRechnung_TitleSchlussrechnung,
+            Einzelrechnung => Resources.FormPrintRechnung_TitleEinzelrechnung,
+            _ => Resources.FormPrintRechnung_TitleAbschlagsrechnung
+        };
+        Text = title + " - " + rechnung.Title;
+        StartPosition = FormStartPosition.CenterParent;
+        ClientSize = new Size(860, 680);
+
+        var tabs = new TabControl { Dock = DockStyle.Fill };
+        _tabRechnung = AddTab(tabs, "Rechnung", new TabPrintRechnung { CurrentRechnung = rechnung });
+        _tabRechnung.UpdateAmBlControl += (s, e) => UpdateAmBlControl?.Invoke(s, e);
+        _tabSeitenformat = AddTab(tabs, "Seitenformat", new TabSeitenformat());
+        _tabKopfFusszeile = AddTab(tabs, "Kopf-/Fußzeile", new TabKopfFusszeile());
+        _tabDrucktexte = AddTab(tabs, "Drucktexte", new TabDrucktexte());
+
+        var buttons = new FlowLayoutPanel { Dock = DockStyle.Bottom, Height = 36, FlowDirection = FlowDirection.RightToLeft };
+        var buttonCancel = new AvaButton { Text = "Abbrechen", DialogResult = DialogResult.Cancel, Size = new Size(75, 25) };
+        var buttonOk = new AvaButton { Text = "Drucken", Size = new Size(75, 25) };
+        buttonOk.Click += ButtonOkOnClick;
+        buttons.Controls.AddRange([buttonCancel, buttonOk]);
+        Controls.Add(tabs);
+        Controls.Add(buttons);
+        CancelButton = buttonCancel;
+        Load += OnLoad;
+    }
+
+    private static T AddTab<T>(TabControl tabs, string caption, T control) where T : Control
+    {
+        var page = new TabPage(caption);
+        control.Dock = DockStyle.Fill;
+        page.Controls.Add(control);
+        tabs.TabPages.Add(page);
+        return control;
+    }
+
+    private void OnLoad(object sender, EventArgs e)
+    {
+        var ae = new AvaError(string.Format(Resources.FormPrintRechnung_PrintX, _rechnung.Title));
+        _tabRechnung.FormIsLoading = true;
+        _tabRechnung.SetForm(Dc, _dp, ae);
+        _tabRechnung.FormIsLoading = false;
+        _tabSeitenformat.SetForm(Dc, _dp, ae);
+        _tabKopfFusszeile.SetForm(Dc, _dp.HeaderFooter, false, ae);
+        _tabDrucktexte.SetForm(Dc, _dp, ae);
+        ae.ShowReportWhenError(Dc, Resources.FormPrintRechnung_ErrorOpPrintRechnung, true);
+    }
+
+    private bool StoreChanges(AvaError ae)
+    {
+        _tabRechnung.SaveForm(_dp, ae);
+        _tabSeitenformat.SaveForm(_dp, ae);
+        _tabKopfFusszeile.SaveForm(_dp.HeaderFooter);
+        _tabDrucktexte.SaveForm(_dp, ae);
+        if (!ae.IsSuccessful(false))
+            return false;
+        if (IsEinzelrechnung)
+            Dc.Config.DpAbreEinzelrechnung = _dp;
+        else
+            Dc.Config.DpAbreAbschlagsrechnung = _dp;
+        _dp = new DruckParamsPositionAbrechnung(_dp);
+        return true;
+    }
+
+    private static PrintOutputType GetOutputType(Rechnung rechnung) => rechnung switch
+    {
+        Teilschlussrechnung => PrintOutputType.Teilschlussrechnung,
+        Schlussrechnung => PrintOutputType.Schlussrechnung,
+        Regierechnung => PrintOutputType.Regierechnung,
+        Einzelrechnung => PrintOutputType.Einzelrechnung,
+        _ => PrintOutputType.Abschlagsrechnung
+    };
+
+    private void ButtonOkOnClick(object sender, EventArgs e)
+    {
+        if (_busy)
+        {
+            FormUtils.ShowMessageBoxError(Resources.FormPrintRechnung_AlreadyCreatingPrintPreview);
+            return;
+        }
+        var ae = new AvaError(string.Format(Resources.FormPrintRechnung_PrintX, _rechnung.Title));
+        if (!StoreChanges(ae))
+        {
+            ae.ShowReportWhenError(Dc, Resources.FormPrintRechnung_ErrorOpPrintRechnung, false);
+            return;
+        }
+
+        _busy = true;
+        try
+        {
+            var dp = IsEinzelrechnung ? Dc.Config.DpAbreEinzelrechnung : Dc.Config.DpAbreAbschlagsrechnung;
+            var data = Dc.AbreData;
+            var (lv, invoice, convert) = RechnungPrintCalculation.Calculate(data, Dc.Config, _rechnung, dp,
+                _tabRechnung.Rr, _tabRechnung.RrEnabled, ae);
+            if (!ae.ShowReportWhenError(Dc, Resources.FormPrintRechnung_ErrorOpPrintRechnung, true))
+                return;
+
+            // The preview keeps showing the report, so the handler that holds it is not disposed here.
+            var handler = new ReportHandlerExtend(Dc);
+            handler.PrintRechnung(data, Dc.Config, _rechnung, lv, invoice, convert, GetOutputType(_rechnung), dp, ae);
+            if (ae.ShowReportWhenError(Dc, Resources.FormPrintRechnung_ErrorOpPrintRechnung, true) && handler.HasReport)
+                handler.LaunchReportPreview("RE");
+        }
+        catch (Exception ex)
+        {
+            FormUtils.ShowMessageBoxError(ex.Message);
+        }
+        finally
+        {
+            _busy = false;
+        }
+    }
+}
