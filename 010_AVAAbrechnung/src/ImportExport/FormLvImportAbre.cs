@@ -24,12 +24,13 @@ using LanbeVio.FileOperations.Dtr.Gaeb;
 using LanbeVio.FileOperations.Dtr.Gaeb.Def;
 using LanbeVio.FileOperations.Dtr.Gaeb.Xml;
 using LanbeVio.Logics;
-using LanbeVio.Logics.Calculations.CalcEnums;
+using LanbeVio.Logics.Calculations;
 using LanbeVio.UiControls;
 using AVAAbrechnung.Logics;
 using AVAAbrechnung.UiControls;
 using AVALibrary.ExchangeUi;
 using AVALibrary.Selectors;
+using static LanbeVio.Logics.Calculations.CalcEnums;
 
 namespace AVAAbrechnung.ImportExport
 {

@@ -1,18 +1,11 @@
 using DevExpress.XtraReports.UI;
 using AVAAbrechnung.Logics.Calculation;
-using AVAAbrechnung.Logics.Export;
-using AVAAbrechnung.Logics.GridHelper;
-using AVAAbrechnung.Logics.VB;
-using AVAAbrechnung.Report.Abrechnung;
-using AVAAbrechnung.Report.AmBl;
-using AVAAbrechnung.Report.Standard;
+using AVAAbrechnung.Logics;
 using AVAAbrechnung.UiControls;
 using LanbeVio;
-using LanbeVio.AccessControlClass;
-using LanbeVio.AccessControlClass.LicenseModules;
+using LanbeVio.Licensing;
 using LanbeVio.Config;
 using LanbeVio.Config.Settings;
-using LanbeVio.Controls.IndexCollections;
 using LanbeVio.DataTypes.Abre;
 using LanbeVio.DataTypes.Abre.Mb;
 using LanbeVio.DataTypes.Error;
@@ -27,13 +20,12 @@ using LanbeVio.DataTypes.Preis.Discount;
 using LanbeVio.DataTypes.Project;
 using LanbeVio.Logics;
 using LanbeVio.Logics.Calculations;
-using LanbeVio.Logics.Calculations.CalcEnums;
-using LanbeVio.Logics.LGB;
 using LanbeVio.UiControls;
 using AVAAbrechnung.Properties;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using static LanbeVio.Logics.Calculations.CalcEnums;
 
 namespace AVAAbrechnung.Logics;
 

@@ -10,15 +10,17 @@ using AVAAbrechnung.AmBl;
 using AVAAbrechnung.Print.Components;
 using LanbeVio;
 using LanbeVio.Config;
-using LanbeVio.Config.Datatypes.PrintEnums;
+using LanbeVio.Config.Datatypes;
 using LanbeVio.Config.Output;
 using LanbeVio.DataTypes.Abre;
 using LanbeVio.DataTypes.Error;
-using LanbeVio.Logics.Calculations.CalcEnums;
+using LanbeVio.Logics.Calculations;
 using LanbeVio.Reporting;
 using LanbeVio.UiControls;
 using AVAAbrechnung.Reporting;
 using AVALibrary.PrintUi;
+using static LanbeVio.Logics.Calculations.CalcEnums;
+using static LanbeVio.Config.Datatypes.PrintEnums;
 
 namespace AVAAbrechnung.Print;
 

@@ -8,7 +8,6 @@ using LanbeVio.Config;
 using LanbeVio.Config.Output;
 using LanbeVio.DataTypes;
 using LanbeVio.DataTypes.Abre;
-using LanbeVio.DataTypes.AvaEnums;
 using LanbeVio.DataTypes.Error;
 using LanbeVio.DataTypes.Pos;
 using LanbeVio.DataTypes.Pos.Attributes;
@@ -16,16 +15,14 @@ using LanbeVio.DataTypes.Pos.Enums;
 using LanbeVio.DataTypes.Pos.Menge;
 using LanbeVio.DataTypes.Pos.Text;
 using LanbeVio.DataTypes.Project;
-using LanbeVio.Force;
 using LanbeVio.Logics;
-using LanbeVio.Logics.Calculations.CalcEnums;
+using LanbeVio.Logics.Calculations;
 using LanbeVio.UiControls;
 using LanbeVio.UiControls.DataGrid;
-using LanbeVio.UiControls.DataGrid.Model;
-using LanbeVio.UiControls.DataGrid.Model.Extensions;
 using AVAAbrechnung.Logics;
 using AVALibrary.Main;
 using AVAAbrechnung.Properties;
+using static LanbeVio.Logics.Calculations.CalcEnums;
 
 namespace AVAAbrechnung.UiControls {
 

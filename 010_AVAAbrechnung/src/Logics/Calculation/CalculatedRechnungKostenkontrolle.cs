@@ -7,12 +7,12 @@ using LanbeVio.DataTypes.Preis.Angebot;
 using LanbeVio.DataTypes.Pos.Enums;
 using LanbeVio.DataTypes.Pos.Text;
 using LanbeVio.DataTypes.Abre;
-using LanbeVio.Logics.Calculations.CalcEnums;
 using LanbeVio.DataTypes;
 using LanbeVio.Logics;
 using LanbeVio.Logics.Calculations;
 using LanbeVio.Config;
 using System.Linq;
+using static LanbeVio.Logics.Calculations.CalcEnums;
 #endregion
 
 namespace AVAAbrechnung.Logics.Calculation

@@ -7,7 +7,6 @@ using AVALibrary.PrintUi;
 using AVALibrary.PrintUi.TabPrint.TabPrintComponents;
 using LanbeVio;
 using LanbeVio.Config.Datatypes;
-using LanbeVio.Config.Datatypes.PrintEnums;
 using LanbeVio.Config.Output;
 using LanbeVio.DataTypes.Abre;
 using LanbeVio.DataTypes.Error;
@@ -22,6 +21,7 @@ using LanbeVio.Logics.Calculations;
 using LanbeVio.UiControls;
 using AVALibrary.PrintUi.TabPrint;
 using UmrechnungsprozentCalcMode = LanbeVio.Logics.Calculations.CalcEnums.UmrechnungsprozentCalcMode;
+using static LanbeVio.Config.Datatypes.PrintEnums;
 
 namespace AVAAbrechnung.Print.Components
 {

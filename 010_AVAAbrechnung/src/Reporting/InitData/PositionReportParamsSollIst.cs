@@ -2,8 +2,9 @@ using System.Collections.Generic;
 using AVAAbrechnung.Logics.Calculation;
 using LanbeVio.Config;
 using LanbeVio.DataTypes.Pos;
-using LanbeVio.Logics.Calculations.CalcEnums;
+using LanbeVio.Logics.Calculations;
 using LanbeVio.Reporting.ReportData;
+using static LanbeVio.Logics.Calculations.CalcEnums;
 
 namespace AVAAbrechnung.Reporting.InitData;
 

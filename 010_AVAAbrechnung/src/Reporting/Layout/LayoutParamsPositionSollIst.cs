@@ -1,5 +1,4 @@
 using LanbeVio.Config.Datatypes;
-using LanbeVio.Config.Datatypes.PrintEnums;
 using LanbeVio.Config.Output;
 using LanbeVio.DataTypes.Localization;
 using LanbeVio.Logics;
@@ -8,6 +7,7 @@ using LanbeVio.Reporting.Logics;
 using AVAAbrechnung.Logics.Calculation;
 using System.Drawing;
 using static LanbeVio.Logics.ConvertUtils;
+using static LanbeVio.Config.Datatypes.PrintEnums;
 
 namespace AVAAbrechnung.Reporting.Layout;
 

@@ -3,13 +3,12 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using LanbeVio.Config.Datatypes;
-using LanbeVio.Config.Datatypes.PrintEnums;
 using LanbeVio.DataTypes.Abre;
 using LanbeVio.DataTypes.Pos.Enums;
 using LanbeVio.Reporting;
 using LanbeVio.Reporting.DataTypes;
 using LanbeVio.Reporting.Layout;
-using LanbeVio.Reporting.Logics.ReportUtils;
+using LanbeVio.Reporting.Logics;
 using LanbeVio.Reporting.MainReports;
 using LanbeVio.Reporting.ReportData;
 using LanbeVio.Reporting.SubReports;
@@ -17,6 +16,8 @@ using AVAAbrechnung.Reporting.Layout;
 using AVAAbrechnung.Reporting.ReportData;
 using DevExpress.XtraPrinting;
 using DevExpress.XtraReports.UI;
+using static LanbeVio.Reporting.Logics.ReportUtils;
+using static LanbeVio.Config.Datatypes.PrintEnums;
 
 
 namespace AVAAbrechnung.Reporting.MainReports;

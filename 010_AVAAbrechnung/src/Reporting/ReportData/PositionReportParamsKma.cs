@@ -1,13 +1,14 @@
 using AVAAbrechnung.KostenMengen;
 using LanbeVio;
 using LanbeVio.Config;
-using LanbeVio.Config.Datatypes.PrintEnums;
+using LanbeVio.Config.Datatypes;
 using LanbeVio.Config.Output;
 using LanbeVio.DataTypes;
 using LanbeVio.DataTypes.Error;
 using LanbeVio.DataTypes.Pos;
 using LanbeVio.Reporting.ReportData;
 using System.Collections.Generic;
+using static LanbeVio.Config.Datatypes.PrintEnums;
 
 namespace AVAAbrechnung.Reporting.ReportData;
 

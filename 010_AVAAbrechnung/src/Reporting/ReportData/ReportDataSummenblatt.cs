@@ -3,16 +3,17 @@ using AVAAbrechnung.Logics.Calculation;
 using AVAAbrechnung.Reporting.InitData;
 using AVAAbrechnung.Reporting.Layout;
 using LanbeVio.AvaText.DevX;
-using LanbeVio.Config.Datatypes.PrintEnums;
+using LanbeVio.Config.Datatypes;
 using LanbeVio.Config.Output;
 using LanbeVio.DataTypes;
 using LanbeVio.DataTypes.Abre;
 using LanbeVio.DataTypes.Pos.Text;
 using LanbeVio.DataTypes.Preis;
 using LanbeVio.Logics.Calculations;
-using LanbeVio.Logics.Calculations.CalcEnums;
 using LanbeVio.Logics.Parser;
 using LanbeVio.Reporting.DataTypes;
+using static LanbeVio.Logics.Calculations.CalcEnums;
+using static LanbeVio.Config.Datatypes.PrintEnums;
 
 namespace AVAAbrechnung.Reporting.ReportData;
 

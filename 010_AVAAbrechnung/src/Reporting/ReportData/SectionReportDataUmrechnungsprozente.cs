@@ -1,4 +1,4 @@
-using LanbeVio.Config.Datatypes.PrintEnums;
+using LanbeVio.Config.Datatypes;
 using LanbeVio.Config.Output;
 using LanbeVio.Reporting.DataTypes;
 using LanbeVio.Reporting.Layout;
@@ -7,6 +7,7 @@ using AVAAbrechnung.Reporting.DataTypes;
 using AVAAbrechnung.Reporting.Layout;
 using DevExpress.XtraPrinting;
 using System.Drawing;
+using static LanbeVio.Config.Datatypes.PrintEnums;
 
 namespace AVAAbrechnung.Reporting.ReportData
 {
