@@ -2,6 +2,7 @@ using LanbeVio.AvaText;
 using LanbeVio.AvaText.Gaeb;
 using LanbeVio.DataTypes.Error;
 using LanbeVio.DataTypes.Pos.Text;
+using LanbeVio.DataTypes.Pos.Text.Luecke;
 using LanbeVio.FileOperations.Dtr.Gaeb.Def;
 using LanbeVio.Logics.Parser;
 using Xunit;
@@ -36,15 +37,24 @@ namespace AVA.Tests.LanbeVio.Exchange
         }
 
         [Fact]
-        public void OwnerGapComesBackAsGap()
+        public void OwnerGapComesBackAsGapWithItsContent()
         {
             var ae = new AvaError("Text");
-            const string text = "<p>Fabrikat <al>Muster</al> liefern</p>";
+            // The long text holds the gap's place, the position's gap list its content.
+            var pp = new ParseParams(new IRefItem("Test"), ae)
+            {
+                ListLuecken = new PositionslueckenList { new Positionsluecke(LueckenType.Al, 1) { Text = "Muster" } }
+            };
+            const string text = "<p>Fabrikat <al/> liefern</p>";
 
-            var back = RoundTrip(text, ae);
+            // Only the text with complements holds gaps; the plain formatted text leaves them out.
+            Export.FromInternal(text, pp, out FTextTC withComplements);
+            LargeString back = Import.ToInternal(withComplements, pp, null, out PositionslueckenList gaps);
 
-            Assert.Equal(Normalized(text), back);
-            Assert.Contains("<al", back);
+            Assert.Equal(Global.InternalToInternal(text, pp), Global.InternalToInternal(back, pp));
+            var gap = Assert.Single(gaps);
+            Assert.Equal(LueckenType.Al.ShortDisplay, gap.Typ.ShortDisplay);
+            Assert.Contains("Muster", (string)gap.Text);
         }
     }
 }
