@@ -1996,6 +1996,13 @@ namespace LanbeVio.FileOperations.Dtr.A2063.Def.Export
                     return;
                 }
             }
+            // Under the price offer method too, a position without price data is marked
+            // nichtangeboten, which the reader reads back as a position without price data.
+            if (lpos.Pa == null)
+            {
+                Writer.EmptyElement(A2063.nichtangeboten);
+                return;
+            }
 
             betragmitpreisanteilen_type(A2063.preis, lpos.Pa.Preis);
             betrag_type(A2063.pospreis, lpos.Pa.Pospreis);
