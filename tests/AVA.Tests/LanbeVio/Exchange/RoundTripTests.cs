@@ -1,0 +1,130 @@
+using LanbeVio;
+using LanbeVio.DataTypes.Error;
+using LanbeVio.DataTypes.Lb;
+using LanbeVio.DataTypes.Pos;
+using LanbeVio.DataTypes.Pos.Attributes;
+using LanbeVio.DataTypes.Pos.Menge;
+using LanbeVio.DataTypes.Pos.Structure;
+using LanbeVio.DataTypes.Project;
+using LanbeVio.DataTypes.Project.Export;
+using LanbeVio.Config.Settings;
+using LanbeVio.FileOperations.Dtr;
+using LanbeVio.Licensing;
+using LanbeVio.Logics;
+using Xunit;
+
+namespace AVA.Tests.LanbeVio.Exchange
+{
+    /// <summary>
+    /// A small LV made in the test is exported and imported back as the program does it:
+    /// LvExporter.ArrangeProjectForExport and ExportLv, then LvImporter.InitialiseLvImporter,
+    /// RunPreImport and Run into a new project.
+    /// </summary>
+    public class RoundTripTests : IDisposable
+    {
+        private readonly string _dir = Path.Combine(Path.GetTempPath(), "roundtrip-" + Guid.NewGuid().ToString("N"));
+
+        public RoundTripTests()
+        {
+            Directory.CreateDirectory(_dir);
+            // The text store of the program, where the groups' texts are looked up.
+            Globals.PathTexts = _dir;
+        }
+
+        public void Dispose() => Directory.Delete(_dir, true);
+
+        private DataControl NewDataControl()
+        {
+            var dc = new DataControl();
+            // The protection stand-in refuses, so the program runs as the demo version.
+            dc.AccessControl = new AccessControlClass(dc, new AvaError("Lizenz"));
+            dc.ConfigSys.PathTexts = _dir;
+            return dc;
+        }
+
+        /// <summary>
+        /// One freely formulated position 01.0101 with a formatted long text, unit and quantity,
+        /// inserted as the program inserts a position from its text.
+        /// </summary>
+        private DataControl MakeLv()
+        {
+            var dc = NewDataControl();
+            dc.Project = new LvProjectData((LeistungsbuchCollection)null, true);
+            dc.Project.Kenndaten.LvCode = "LV1";
+            dc.Project.Kenndaten.LvBezeichnung = "Rohbau";
+            dc.Config.PreisanteilNames[0] = "Lohn";
+            dc.Config.PreisanteilNames[1] = "Sonstiges";
+            var lb = new Leistungsbuch(string.Empty) { Nummer = "FF" };
+            lb.InitFreiFormuliert();
+            var pt = new Positionstext(lb, "01", "01", null, null, null, "01", null, true);
+            pt.SetKurztext("Beton liefern");
+            pt.SetLangtext("<p>Beton <b>C25/30</b> liefern</p>");
+            pt.SetEinheit(new EinheitClass("m3"));
+            dc.Project.Zusatzpositionen.Add(pt);
+            var lp = new LeistungsPosition(new PositionsIndexClass(pt));
+            lp.UpdatePositionPerPositionstext(pt, 0);
+            var ae = new AvaError("LV");
+            new LogicPos.PosInserter(dc, dc.Project, ae, null).InsertPositionByPosition(dc.Project, lp, true);
+            ((LeistungsPosition)dc.Project.Positions[lp.PosIndex]).Menge.SetMenge(MType.Input, 12.5m);
+            Assert.True(ae.IsSuccessful(false));
+            return dc;
+        }
+
+        private string Export(DataControl dc, DataExchangeFileFormat format, string fileName)
+        {
+            var path = Path.Combine(_dir, fileName);
+            var ae = new AvaError("LV-Export");
+            var ep = new ExportParamsLv(dc, dc.Project, dc.Config, format, dc.Project.LocalBieter) { FilePath = path };
+            var project = LvExporter.ArrangeProjectForExport(dc.AccessControl.ProgramMode, dc.Project, dc.Config, ep, ae);
+            LvExporter.ExportLv(dc, project, ep, ae);
+            Assert.True(ae.IsSuccessful(false));
+            return path;
+        }
+
+        private (DataControl, LvProjectData, AvaError) Import(DataExchangeFileFormat format, string path)
+        {
+            var dc = NewDataControl();
+            var ip = ImportParams.InitImportParams(dc, dc.Project.Positions, format);
+            ip.FilePath = path;
+            var ae = new AvaError("LV-Import");
+            var importer = LvImporter.InitialiseLvImporter(dc, ip, ae);
+            importer.RunPreImport();
+            importer.Run();
+            return (dc, importer.Project, ae);
+        }
+
+        private static LeistungsPosition TheOnlyPosition(LvProjectData project) =>
+            Assert.Single(project.Positions.Cast<Position>().OfType<LeistungsPosition>().Where(p => EinheitClass.IsSet(p.Einheit)));
+
+        [Fact]
+        public void A2063KeepsNumberTextUnitAndQuantity()
+        {
+            var path = Export(MakeLv(), DataExchangeFileFormat.A2063, "lv.onlv");
+
+            var (dc, project, ae) = Import(DataExchangeFileFormat.A2063, path);
+
+            Assert.True(ae.IsSuccessful(true));
+            var lp = TheOnlyPosition(project);
+            Assert.Equal("01.0101", lp.PrintPosNumber(false, "", false).Trim());
+            Assert.Equal("Beton liefern", lp.Stichwort);
+            Assert.Equal("m³", EinheitClass.ToString(lp.Einheit, false));
+            Assert.Equal(12.5m, lp.Menge.GetSum(lp.Einheit, dc.Config.Mro));
+            Assert.Equal("<p>Beton <b>C25/30</b> liefern</p>", dc.Ptm.GetPositionstext(project, lp, ae, false).GetLangtext(lp.ContentId, ""));
+        }
+
+        [Fact]
+        public void B2063KeepsNumberTextUnitAndQuantity()
+        {
+            var path = Export(MakeLv(), DataExchangeFileFormat.B2063, "lv.dtn");
+
+            var (dc, project, ae) = Import(DataExchangeFileFormat.B2063, path);
+
+            Assert.True(ae.IsSuccessful(true));
+            var lp = TheOnlyPosition(project);
+            Assert.Equal("01.0101", lp.PrintPosNumber(false, "", false).Trim());
+            Assert.Equal("Beton liefern", lp.Stichwort);
+            Assert.Equal("m³", EinheitClass.ToString(lp.Einheit, false));
+            Assert.Equal(12.5m, lp.Menge.GetSum(lp.Einheit, dc.Config.Mro));
+        }
+    }
+}
