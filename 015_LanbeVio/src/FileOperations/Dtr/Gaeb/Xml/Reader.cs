@@ -58,7 +58,7 @@ namespace LanbeVio.FileOperations.Dtr.Gaeb.Xml
             return xsrd.TestElement(xsrd.Tt.ToString(tag));
         }
 
-        public override bool Element<TYPE>(GAEBTag tag, refFunc<TYPE> func, ref TYPE v, bool required = true)
+        public override bool Element<TYPE>(GAEBTag tag, refFunc<TYPE> func, ref TYPE v, bool required = false)
         {
             // A missing optional element returns false without touching v, so the caller's value
             // stays as it was.
@@ -71,7 +71,7 @@ namespace LanbeVio.FileOperations.Dtr.Gaeb.Xml
             return ok;
         }
 
-        public override bool ElementListe<TYPE>(GAEBTag tag, refFunc<TYPE> func, ref List<TYPE> list, bool required = true)
+        public override bool ElementListe<TYPE>(GAEBTag tag, refFunc<TYPE> func, ref List<TYPE> list, bool required = false)
         {
             // The list is reset before reading, so a list passed in is discarded; it stays null
             // when no element matches, and null rather than an empty list signals absence.
@@ -95,7 +95,7 @@ namespace LanbeVio.FileOperations.Dtr.Gaeb.Xml
 
         public GAEBTag GetTag() => (GAEBTag)xsrd.Tt.FromString(xsrd.ElementName());
 
-        public override bool Attrib<TYPE>(GAEBTag tag, refFunc<TYPE> func, ref TYPE v, bool required = true)
+        public override bool Attrib<TYPE>(GAEBTag tag, refFunc<TYPE> func, ref TYPE v, bool required = false)
         {
             bool ok = xsrd.Attrib_Begin(xsrd.Tt.ToString(tag), required);
             if (ok)

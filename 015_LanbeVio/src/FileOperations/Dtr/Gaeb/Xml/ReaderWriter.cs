@@ -36,10 +36,10 @@ namespace LanbeVio.FileOperations.Dtr.Gaeb.Xml
         public abstract void Enum<TYPE>(ref TYPE value, params EnumOptionInfo[] options);
 
         public abstract bool TestElement<TYPE>(GAEBTag tag, ref TYPE value);
-        public abstract bool Element<TYPE>(GAEBTag tag, refFunc<TYPE> func, ref TYPE v, bool required = true);
-        public abstract bool ElementListe<TYPE>(GAEBTag tag, refFunc<TYPE> func, ref List<TYPE> list, bool required = true);
+        public abstract bool Element<TYPE>(GAEBTag tag, refFunc<TYPE> func, ref TYPE v, bool required = false);
+        public abstract bool ElementListe<TYPE>(GAEBTag tag, refFunc<TYPE> func, ref List<TYPE> list, bool required = false);
 
-        public abstract bool Attrib<TYPE>(GAEBTag tag, refFunc<TYPE> func, ref TYPE v, bool required = true);
+        public abstract bool Attrib<TYPE>(GAEBTag tag, refFunc<TYPE> func, ref TYPE v, bool required = false);
 
         public abstract void ComplexType_Begin();
         public abstract void ComplexType_End();

@@ -63,7 +63,7 @@ namespace LanbeVio.FileOperations.Dtr.Gaeb.Xml
 
         public override bool TestElement<TYPE>(GAEBTag tag, ref TYPE value) => value != null;
 
-        public override bool Element<TYPE>(GAEBTag tag, refFunc<TYPE> func, ref TYPE v, bool required = true)
+        public override bool Element<TYPE>(GAEBTag tag, refFunc<TYPE> func, ref TYPE v, bool required = false)
         {
             // The tag is pushed before the null check so that the "Null nicht erlaubt" message
             // carries the element context, and it is popped on both paths.
@@ -84,7 +84,7 @@ namespace LanbeVio.FileOperations.Dtr.Gaeb.Xml
             return v != null;
         }
 
-        public override bool ElementListe<TYPE>(GAEBTag tag, refFunc<TYPE> func, ref List<TYPE> list, bool required = true)
+        public override bool ElementListe<TYPE>(GAEBTag tag, refFunc<TYPE> func, ref List<TYPE> list, bool required = false)
         {
             if (list != null)
             {
@@ -93,7 +93,7 @@ namespace LanbeVio.FileOperations.Dtr.Gaeb.Xml
                     TYPE value = v;
                     // Each entry is written as a required element, so a null entry in the list
                     // raises a fatal error.
-                    Element(tag, func, ref value);
+                    Element(tag, func, ref value, true);
                 }
             }
             else if (required)
@@ -103,7 +103,7 @@ namespace LanbeVio.FileOperations.Dtr.Gaeb.Xml
             return list != null;
         }
 
-        public override bool Attrib<TYPE>(GAEBTag tag, refFunc<TYPE> func, ref TYPE v, bool required = true)
+        public override bool Attrib<TYPE>(GAEBTag tag, refFunc<TYPE> func, ref TYPE v, bool required = false)
         {
             if (v != null)
             {
