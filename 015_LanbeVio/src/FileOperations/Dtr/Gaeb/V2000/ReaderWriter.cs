@@ -418,7 +418,7 @@ namespace LanbeVio.FileOperations.Dtr.Gaeb.V2000
 			}
 		}
 
-		public static GElement<TYPE> Element<TYPE>(String tg, refFunc<TYPE> act, Ref<TYPE> val, bool rq = true)
+		public static GElement<TYPE> Element<TYPE>(String tg, refFunc<TYPE> act, Ref<TYPE> val, bool rq = false)
 		{
 			return new GElement<TYPE>(tg, val, act, rq);
 		}
@@ -447,7 +447,7 @@ namespace LanbeVio.FileOperations.Dtr.Gaeb.V2000
 			}
 		}
 
-		public static GElementListe<TYPE> ElementListe<TYPE>(String tg, refFunc<TYPE> act, Ref<List<TYPE>> list, bool rq = true)
+		public static GElementListe<TYPE> ElementListe<TYPE>(String tg, refFunc<TYPE> act, Ref<List<TYPE>> list, bool rq = false)
 		{
 			return new GElementListe<TYPE>(tg, list, act, rq);
 		}
@@ -476,7 +476,7 @@ namespace LanbeVio.FileOperations.Dtr.Gaeb.V2000
 			}
 		}
 
-		public static GObjekt<TYPE> Objekt<TYPE>(String tg, refFunc<TYPE> act, Ref<TYPE> val, bool rq = true)
+		public static GObjekt<TYPE> Objekt<TYPE>(String tg, refFunc<TYPE> act, Ref<TYPE> val, bool rq = false)
 		{
 			return new GObjekt<TYPE>(tg, val, act, rq);
 		}
@@ -505,7 +505,7 @@ namespace LanbeVio.FileOperations.Dtr.Gaeb.V2000
 			}
 		}
 
-		public static GObjektListe<TYPE> ObjektListe<TYPE>(String tg, refFunc<TYPE> act, Ref<List<TYPE>> list, bool rq = true)
+		public static GObjektListe<TYPE> ObjektListe<TYPE>(String tg, refFunc<TYPE> act, Ref<List<TYPE>> list, bool rq = false)
 		{
 			return new GObjektListe<TYPE>(tg, list, act, rq);
 		}
