@@ -525,10 +525,11 @@ namespace LanbeVio.DataTypes
         {
         }
 
-        public AvaDateTime(bool set)
+        /// <param name="isCurrentTime">true: the date is set, to now; false: no date set yet.</param>
+        public AvaDateTime(bool isCurrentTime)
         {
             _isOnlyDate = true;
-            IsSet = set;
+            IsSet = isCurrentTime;
             Date = DateTime.Now;
         }
         

@@ -388,4 +388,8 @@ public static class ConvertUtils
     /// <summary>The position number as the grids show it.</summary>
     public static string PositionstextToDgvPosition(TextIndexClass ti, bool withoutDots = false) =>
         ti?.PrintPosNumber(false, "Z", withoutDots) ?? "";
+
+    /// <summary>Rounds commercially: halves go away from zero (2.345 becomes 2.35, -2.345 becomes -2.35).</summary>
+    public static decimal RoundAwayFromZero(this decimal value, int digits) =>
+        Math.Round(value, digits, MidpointRounding.AwayFromZero);
 }

@@ -196,7 +196,7 @@ namespace LanbeVio.Logics
         /// Converts a size in millimeters to tenths of a millimeter, truncating; e.g. 12.37 becomes
         /// 123.
         /// </summary>
-        public static int DecimalToSizeInt(decimal val)
+        public static int DecimalToSizeInt(this decimal val)
         {
             return (int)((double)val * 10);
         }

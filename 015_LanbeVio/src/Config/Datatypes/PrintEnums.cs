@@ -238,7 +238,21 @@ public static class PrintEnums
     {
         Position,
         Sum,
-        Number
+        Number,
+
+        // Names other versions of the print forms and reports use (the mode is not stored in the
+        // project config, so these only matter in code).
+        /// <summary>The standard listing, by position number.</summary>
+        Default = Position,
+        Pos = Position,
+        /// <summary>By the number of the executed position (radio button "by position number").</summary>
+        ExecPosNo = Position,
+        /// <summary>By line number (radio button "by line number").</summary>
+        PosNo = Number,
+        LineNumber = Number,
+        /// <summary>The whole project's calculation at once, in line order.</summary>
+        Project = Number,
+        Summenblatt = Sum
     }
     public enum WatermarkDirection
     {

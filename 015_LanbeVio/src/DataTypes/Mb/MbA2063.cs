@@ -476,7 +476,9 @@ namespace LanbeVio.DataTypes.Mb
         {
             Leer = 0,
             Gefordert = 1,
-            Korrigiert = 2
+            Korrigiert = 2,
+            /// <summary>No flag given (the name the A2063 export uses for Leer).</summary>
+            Undefiniert = Leer
         }
     }
     [Serializable]

@@ -256,6 +256,26 @@ namespace LanbeVio.DataTypes.Preis
 		}
 
 		/// <summary>
+		/// Gives the name of price share <paramref name="pa"/> (0-based): <paramref name="name"/>
+		/// when it is not empty, else the standard name (the two named shares of the version, then
+		/// "3. Preisanteil" and so on), which is also stored in this set.
+		/// </summary>
+		public string SetDefault(string name, int pa)
+		{
+			if (!string.IsNullOrEmpty(name))
+				return name;
+			string standard = pa switch
+			{
+				0 => VersionSpecific.Preisanteil1Standard,
+				1 => VersionSpecific.Preisanteil2Standard,
+				_ => (pa + 1) + ". Preisanteil"
+			};
+			if (pa >= 0 && pa < Values.Length)
+				Values[pa] = standard;
+			return standard;
+		}
+
+		/// <summary>
 		/// Compliments the given set of preisanteilnames in to this set
 		/// </summary>
 		/// <param name="paNames"></param>

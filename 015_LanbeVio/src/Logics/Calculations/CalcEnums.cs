@@ -30,7 +30,12 @@ public class CalcEnums
 	{
 		Normal,
 		Summarized,
-		SummarizedConvertAbsolute
+		SummarizedConvertAbsolute,
+
+		// Names other versions use.
+		/// <summary>Each discount on its own.</summary>
+		Single = Normal,
+		Summarize = Summarized
 	}
 
 	public enum RuecklassCalculation

@@ -24,9 +24,9 @@ public abstract class CalculatedLeistungsverzeichnis : CalculationCore
 
     protected CalcDataLv CdLv => (CalcDataLv)Cd;
 
-    public void SetSecondCurrencyActive(bool set)
+    public void SetSecondCurrencyActive(bool active)
     {
-        Cd.SecondCurrencyOn = set;
+        Cd.SecondCurrencyOn = active;
     }
 
     public bool ContainsPreis(string posIndex)
@@ -113,6 +113,9 @@ public abstract class CalculatedLeistungsverzeichnis : CalculationCore
         return csz.GetSum(kg);
     }
 
+    /// <summary>The sum of a position (or of the whole LV for null), without any variant group.</summary>
+    public ErgebnisPreis GetSum(Position pos) => GetSum(pos, new List<ICalcGroup> { null });
+
     public ErgebnisPreis GetSum(Position pos, List<ICalcGroup> cgList)
     {
         var csz = GetCalculatedZusammenstellung(cgList);
@@ -137,6 +140,8 @@ public abstract class CalculatedLeistungsverzeichnis : CalculationCore
     }
 
     public CalculatedZusammenstellung GetCalculatedZusammenstellung(ICalcGroup cg) => GetCalculatedZusammenstellung(new List<ICalcGroup>{cg});
+    /// <summary>The summary of the whole LV, without any variant group.</summary>
+    public CalculatedZusammenstellung GetCalculatedZusammenstellung() => GetCalculatedZusammenstellung((ICalcGroup)null);
     public virtual CalculatedZusammenstellung GetCalculatedZusammenstellung(List<ICalcGroup> cgList)
     {
         CalculatedZusammenstellung result;

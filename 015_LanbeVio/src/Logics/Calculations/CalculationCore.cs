@@ -53,7 +53,7 @@ namespace LanbeVio.Logics.Calculations
             return Cd.Discounts[refNachlass.Index];
         }
 
-        public ErgebnisPreis GetDiscountPreis(CalculatedZusammenstellung zus, Position pos, bool discountedPos)
+        public ErgebnisPreis GetDiscountPreis(CalculatedZusammenstellung zus, Position pos, bool discountedPos = false)
         {
             // For an already discounted position, an empty price is returned so that no discount
             // is counted twice.

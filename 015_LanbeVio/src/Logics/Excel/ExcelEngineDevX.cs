@@ -15,7 +15,7 @@ using DevExpress.XtraRichEdit;
 using DevExpress.XtraRichEdit.Drawing;
 using DevExpress.XtraRichEdit.Layout.Export;
 using Workbook = DevExpress.Spreadsheet.Workbook;
-using DocumentFormat = DevExpress.Spreadsheet.DocumentFormat;
+using SpreadsheetFormat = DevExpress.Spreadsheet.DocumentFormat;
 
 namespace LanbeVio.Logics.Excel;
 
@@ -73,16 +73,16 @@ public class ExcelEngineDevX : ExcelEngine
 			switch (extension)
 			{
 				case ".xlsx":
-					_workbook!.LoadDocument(fileName, DocumentFormat.OpenXml);
+					_workbook!.LoadDocument(fileName, SpreadsheetFormat.OpenXml);
 					break;
 				case ".csv":
-					_workbook!.LoadDocument(fileName, DocumentFormat.Csv);
+					_workbook!.LoadDocument(fileName, SpreadsheetFormat.Csv);
 					break;
 				case ".ods":
 					Ae.OnError(fileName, ErrorType.Fatal, "Das ODS-Format wird leider nicht unterstützt!\nBitte CSV oder xls/xslx - Formate verwenden!");
 					break;
 				default:
-					_workbook!.LoadDocument(fileName, DocumentFormat.Xls);
+					_workbook!.LoadDocument(fileName, SpreadsheetFormat.Xls);
 					break;
 			}
 		}

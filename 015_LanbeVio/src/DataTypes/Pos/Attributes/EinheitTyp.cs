@@ -25,5 +25,8 @@ public enum EinheitTyp
     Wo,
     Mo,
     Ve,
-    Custom
+    Custom,
+
+    /// <summary>No unit (the name the GAEB export uses for None; gives no entry in unit lists).</summary>
+    NotSet = None
 }

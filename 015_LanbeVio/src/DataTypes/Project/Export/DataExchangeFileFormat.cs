@@ -16,5 +16,9 @@ public enum DataExchangeFileFormat
     GaebXml = 30,
     Gaeb2000 = 31,
     Gaeb90 = 32,
-    RecordIt = 80
+    RecordIt = 80,
+
+    // The program's own formats under the product's name, as the exchange code names them.
+    SydanixInternal = AbisInternal,
+    SydanixExcel = AbisExcel
 }
