@@ -15,7 +15,7 @@ using DevExpress.XtraRichEdit;
 using DevExpress.XtraRichEdit.Drawing;
 using DevExpress.XtraRichEdit.Layout.Export;
 using Workbook = DevExpress.Spreadsheet.Workbook;
-using SpreadsheetFormat = DevExpress.Spreadsheet.DocumentFormat;
+using DocumentFormat = DevExpress.Spreadsheet.DocumentFormat;
 
 namespace LanbeVio.Logics.Excel;
 
@@ -73,16 +73,16 @@ public class ExcelEngineDevX : ExcelEngine
 			switch (extension)
 			{
 				case ".xlsx":
-					_workbook!.LoadDocument(fileName, SpreadsheetFormat.OpenXml);
+					_workbook!.LoadDocument(fileName, DocumentFormat.OpenXml);
 					break;
 				case ".csv":
-					_workbook!.LoadDocument(fileName, SpreadsheetFormat.Csv);
+					_workbook!.LoadDocument(fileName, DocumentFormat.Csv);
 					break;
 				case ".ods":
 					Ae.OnError(fileName, ErrorType.Fatal, "Das ODS-Format wird leider nicht unterstützt!\nBitte CSV oder xls/xslx - Formate verwenden!");
 					break;
 				default:
-					_workbook!.LoadDocument(fileName, SpreadsheetFormat.Xls);
+					_workbook!.LoadDocument(fileName, DocumentFormat.Xls);
 					break;
 			}
 		}
