@@ -26,19 +26,21 @@ public static class ConvertUtils
 
     #region numbers
 
-    public static string DecimalToString(this decimal value, NumberFormatParams nfp, int digits)
+    /// <param name="digits">Decimal places; null takes those of <paramref name="nfp"/>.</param>
+    public static string DecimalToString(this decimal value, NumberFormatParams nfp, int? digits)
     {
         nfp ??= NumberFormatParams.DefaultMengenParams();
+        int d = digits ?? nfp.DecimalDigits;
         var nfi = new NumberFormatInfo
         {
             NumberDecimalSeparator = string.IsNullOrEmpty(nfp.DecimalSeparator) ? "." : nfp.DecimalSeparator,
             NumberGroupSeparator = nfp.GroupSeparator ?? "",
             NumberGroupSizes = string.IsNullOrEmpty(nfp.GroupSeparator) ? [0] : [3],
-            NumberDecimalDigits = Math.Max(0, digits)
+            NumberDecimalDigits = Math.Max(0, d)
         };
-        var s = Math.Round(value, Math.Max(0, digits), MidpointRounding.AwayFromZero).ToString("N", nfi);
+        var s = Math.Round(value, Math.Max(0, d), MidpointRounding.AwayFromZero).ToString("N", nfi);
         // An empty decimal separator gives the digits without a point (the reader knows their count).
-        return string.IsNullOrEmpty(nfp.DecimalSeparator) && digits > 0 ? s.Replace(".", "") : s;
+        return string.IsNullOrEmpty(nfp.DecimalSeparator) && d > 0 ? s.Replace(".", "") : s;
     }
 
     public static string DecimalToString(this decimal value, NumberFormatParams nfp) => DecimalToString(value, nfp, nfp?.DecimalDigits ?? 2);
@@ -46,6 +48,10 @@ public static class ConvertUtils
     public static string DecimalToString(this decimal value, int digits) => DecimalToString(value, NumberFormatParams.DefaultMengenParams(), digits);
 
     public static string DecimalToString(this decimal value) => DecimalToString(value, NumberFormatParams.DefaultMengenParams(), 2);
+
+    /// <summary>A value that may be missing (e.g. a percentage without reference): empty when missing.</summary>
+    public static string DecimalToString(this decimal? value, NumberFormatParams nfp, int? digits = null) =>
+        value.HasValue ? DecimalToString(value.Value, nfp, digits) : "";
 
     /// <summary>
     /// Reads a number as the user types it: comma or dot as decimal separator, dots, spaces and

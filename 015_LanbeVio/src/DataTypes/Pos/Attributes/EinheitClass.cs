@@ -537,6 +537,9 @@ public class EinheitClass
         return eh == null ? "" : eh.ToString(antiSuperScript);
     }
 
+    /// <summary>The unit as shown (with superscripts, e.g. m²); empty for none.</summary>
+    public static string ToString(EinheitClass? eh) => ToString(eh, false);
+
     public static string ToString(EinheitClass? eh, Norm n)
     {
         return eh == null ? "" : eh.ToString(n);
