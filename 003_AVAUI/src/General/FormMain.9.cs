@@ -8,43 +8,30 @@ using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using AVALibrary.General;
-using AVAUI.Boq;
 using AVAUI.Elemente;
 using AVAUI.General;
 using AVAUI.ImportExport;
 using AVAUI.Spiegel;
-using AVAUI.UpAbrechnung;
-using AVAUI.UpAbrechnung.Logs;
-using AVAUI.Kostenkontrolle;
-using AVAUI.Global;
 using LanbeVio.DataTypes.Project;
 using LanbeVio.DataTypes.Project.Kenndaten;
 using LanbeVio.DataTypes.Project.Spiegel;
 using LanbeVio.DataTypes.Pos;
 using LanbeVio.DataTypes.Pos.Attributes;
-using LanbeVio.DataTypes.Pos.PosElemente;
-using LanbeVio.DataTypes.Pos.Lists;
 using LanbeVio.DataTypes.Pos.Structure;
 using LanbeVio.DataTypes.Preis.Angebot;
 using LanbeVio.DataTypes.Preis.Kostenschaetzung;
 using LanbeVio.DataTypes.Preis;
 using LanbeVio.DataTypes.Preis.Kostengruppe;
 using LanbeVio.DataTypes.Lb;
-using LanbeVio.DataTypes.Lb.Flst;
-using LanbeVio.DataTypes.Lb.Vof;
 using LanbeVio.DataTypes.Error;
 using LanbeVio.Logics.Calculations;
-using LanbeVio.Logics.Calculations.Trail;
 using LanbeVio.Config;
 using LanbeVio.Config.Settings;
 using LanbeVio.UiControls.DataGrid;
 using LanbeVio.Logics;
 using LanbeVio.UiControls;
-using LanbeVio.VerS;
 using LanbeVio;
 using AVALibrary.Main;
-using AVAUI.Market;
-using AVAUI.MarketUi;
 
 
 /// <summary>
@@ -714,7 +701,7 @@ public partial class FormMain : LanbeVio.UiControls.AvaForm, AVALibrary.TextBrow
 
         // Close runs only if the preparations allow leaving and the form still exists after the
         // await.
-        e.Cancel = !await PrepareLeaveAsync(e);
+        e.Cancel = !await OnLeave(e);
         if (!e.Cancel && !IsDisposed)
         {
             Close();

@@ -12,10 +12,10 @@ using System.Data;
 using LanbeVio.DataTypes;
 using LanbeVio.DataTypes.Error;
 using LanbeVio.Logics;
-using LanbeVio.Logics.Calculations.CalcEnums;
-using AVALibrary.Controls;
-using LanbeVio.Config.Datatypes.PrintEnums;
-using AVALibrary.PrintMain;
+using LanbeVio.Logics.Calculations;
+using LanbeVio.Config.Datatypes;
+using static LanbeVio.Logics.Calculations.CalcEnums;
+using static LanbeVio.Config.Datatypes.PrintEnums;
 
 public partial class FormKostenmengenAuswertung : AvaForm
 {

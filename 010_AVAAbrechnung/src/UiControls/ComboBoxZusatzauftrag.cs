@@ -1,10 +1,10 @@
 using LanbeVio.DataTypes;
 using LanbeVio.DataTypes.Abre;
-using LanbeVio.Logics.Calculations.CalcEnums;
-using LanbeVio.Messaging;
+using LanbeVio.Logics.Calculations;
 using LanbeVio.UiControls;
 using System;
 using System.Collections.Generic;
+using static LanbeVio.Logics.Calculations.CalcEnums;
 
 namespace AVAAbrechnung.UiControls {
     public class ComboBoxZusatzauftrag: AvaComboBoxManageable<Zusatzauftrag> {

@@ -16,7 +16,6 @@ using LanbeVio.DataTypes.Project;
 using LanbeVio.DataTypes.Error;
 using LanbeVio.Logics;
 using LanbeVio.Logics.Calculations;
-using LanbeVio.Logics.Calculations.CalcEnums;
 using LanbeVio.Logics.Validator;
 using LanbeVio.UiControls;
 using AVALibrary.General;
@@ -24,6 +23,7 @@ using AVALibrary.GroupUi;
 using AVAAbrechnung.Logics;
 using LanbeVio.DataTypes.Preis;
 using LanbeVio.DataTypes.Pos.Text.Luecke;
+using static LanbeVio.Logics.Calculations.CalcEnums;
 
 namespace AVAAbrechnung.UiControls
 {

@@ -178,7 +178,7 @@ namespace AVALibrary.Selectors
       UpdateForm();
     }
 
-    public void InitControl(IGroupSelector nm, Mode mode, bool ogUnitedFromProject, bool enableUlg)
+    public void InitControl(IGroupSelector nm, Mode mode, bool ogUnitedFromProject = false, bool enableUlg = false)
     {
       InitControl(nm.Hauptgruppen, nm.Obergruppen, nm.Positions, mode, ogUnitedFromProject, enableUlg);
     }
@@ -1018,7 +1018,10 @@ namespace AVALibrary.Selectors
       /// Preisgruppen, Metagruppen, Textgruppen
       /// </summary>
       AllGroups,
-      PreisGroups
+      PreisGroups,
+      /// <summary>The names the page-break dialog uses.</summary>
+      All = AllGroups,
+      Root = PreisGroups
     }
     public enum DataType
     {

@@ -6,12 +6,13 @@ using LanbeVio.DataTypes.Pos.Structure;
 using LanbeVio.DataTypes.Preis;
 using LanbeVio.DataTypes.Preis.Angebot;
 using LanbeVio.Logics.Calculations;
-using LanbeVio.Logics.Calculations.CalcEnums;
-using LanbeVio.Config.Datatypes.PrintEnums;
+using LanbeVio.Config.Datatypes;
 using LanbeVio.Config.Output;
 using LanbeVio.Config.Settings;
 using System.Collections.Generic;
 using System.Linq;
+using static LanbeVio.Logics.Calculations.CalcEnums;
+using static LanbeVio.Config.Datatypes.PrintEnums;
 
 namespace AVAAbrechnung.Logics.Calculation
 {

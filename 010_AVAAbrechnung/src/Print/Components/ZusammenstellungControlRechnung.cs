@@ -7,7 +7,6 @@ using System.Linq;
 using System.Windows.Forms;
 using LanbeVio;
 using LanbeVio.Config.Datatypes;
-using LanbeVio.Config.Datatypes.PrintEnums;
 using LanbeVio.Config.Output;
 using LanbeVio.DataTypes;
 using LanbeVio.DataTypes.Pos;
@@ -17,8 +16,10 @@ using LanbeVio.Logics;
 using LanbeVio.UiControls;
 using LanbeVio.UiControls.DataGrid;
 using AVALibrary.PrintUi;
-using AVALibrary.PrintUi.TabPrint.TabPrintComponents.ZusammenstellungControl;
+using AVALibrary.PrintUi.TabPrint.TabPrintComponents;
 using AVAAbrechnung.Properties;
+using static LanbeVio.Config.Datatypes.PrintEnums;
+using static AVALibrary.PrintUi.TabPrint.TabPrintComponents.ZusammenstellungControl;
 
 #endregion
 

@@ -9,11 +9,12 @@ using LanbeVio.DataTypes.Localization;
 using LanbeVio.DataTypes.Pos;
 using LanbeVio.DataTypes.Pos.Text;
 using LanbeVio.DataTypes.Pos.Text.Luecke;
-using LanbeVio.Logics.Calculations.CalcEnums;
+using LanbeVio.Logics.Calculations;
 using LanbeVio.Reporting.DataTypes;
 using DevExpress.XtraRichEdit;
 using System.Collections;
 using System.Collections.Generic;
+using static LanbeVio.Logics.Calculations.CalcEnums;
 
 
 namespace AVAAbrechnung.Reporting.InitData;

@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using System.Text;
-using LanbeVio.Config.Datatypes.PrintEnums;
+using LanbeVio.Config.Datatypes;
 using LanbeVio.Reporting;
 using LanbeVio.Reporting.DataTypes;
 using LanbeVio.Reporting.Layout;
@@ -14,6 +14,7 @@ using AVAAbrechnung.Reporting.Layout;
 using AVAAbrechnung.Reporting.ReportData;
 using DevExpress.XtraPrinting;
 using DevExpress.XtraReports.UI;
+using static LanbeVio.Config.Datatypes.PrintEnums;
 
 namespace AVAAbrechnung.Reporting.MainReports
 {

@@ -1,12 +1,13 @@
 using System.Drawing;
 using AVAAbrechnung.Reporting.DataTypes;
 using AVAAbrechnung.Reporting.Layout;
-using LanbeVio.Config.Datatypes.PrintEnums;
+using LanbeVio.Config.Datatypes;
 using LanbeVio.Config.Output;
 using LanbeVio.Reporting.DataTypes;
 using LanbeVio.Reporting.Layout;
 using LanbeVio.Reporting.ReportData;
 using DevExpress.XtraPrinting;
+using static LanbeVio.Config.Datatypes.PrintEnums;
 
 namespace AVAAbrechnung.Reporting.ReportData;
 

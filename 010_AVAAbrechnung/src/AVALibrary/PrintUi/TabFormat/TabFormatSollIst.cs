@@ -11,7 +11,8 @@ using LanbeVio.UiControls;
 using LanbeVio.UiControls.FontDialog;
 using AVAAbrechnung.Properties;
 using AVALibrary.PrintUi.TabFormat.Components;
-using LanbeVio.Config.Datatypes.PrintFormatObject;
+using LanbeVio.Config.Datatypes;
+using static LanbeVio.Config.Datatypes.PrintFormatObject;
 
 namespace AVALibrary.PrintUi.TabFormat
 {
