@@ -32,7 +32,7 @@ public class CadAvaMailSlot
     private static extern SafeFileHandle CreateFile(string name, uint access, uint share, IntPtr security, uint creation, uint flags, IntPtr template);
 
     /// <summary>Raised when connection, availability or direction change.</summary>
-    public event EventHandler StateChanged;
+    public event Action StateChanged;
 
     /// <summary>Features the CAD announced (highlight, isolate, xray, colorize).</summary>
     public HashSet<string> Features { get; } = new(StringComparer.OrdinalIgnoreCase) { "highlight" };
@@ -53,7 +53,7 @@ public class CadAvaMailSlot
     {
         if (cadToAva) CadToAva = enabled;
         else AvaToCad = enabled;
-        StateChanged?.Invoke(this, EventArgs.Empty);
+        StateChanged?.Invoke();
     }
 
     /// <summary>Asks the CAD to show the model as it was before the link marked anything.</summary>
@@ -82,7 +82,7 @@ public class CadAvaMailSlot
         if (!IsConnected)
         {
             IsConnected = true;
-            StateChanged?.Invoke(this, EventArgs.Empty);
+            StateChanged?.Invoke();
         }
         return true;
     }

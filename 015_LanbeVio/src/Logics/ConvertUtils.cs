@@ -303,12 +303,13 @@ public static class ConvertUtils
 
     #region pictures and controls
 
-    public static Image ByteArrayToImage(byte[] bytes)
+    public static Image ByteArrayToImage(this byte[] bytes)
     {
         if (bytes == null || bytes.Length == 0) return null;
         using var ms = new MemoryStream(bytes);
+        using var read = Image.FromStream(ms);
         // a copy, so the stream may be closed
-        return new Bitmap(Image.FromStream(ms));
+        return new Bitmap(read);
     }
 
     public static CheckState BoolToCheckState(bool b) => b ? CheckState.Checked : CheckState.Unchecked;
