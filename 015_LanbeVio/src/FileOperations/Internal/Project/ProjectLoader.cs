@@ -61,6 +61,8 @@ public class ProjectLoader : XmlLoader
         _p = project;
         _prjConfig = prjConfig;
         _deferredActions = deferredActions;
+        // A file that could not be read or decrypted leaves an empty document: Run reports it.
+        if (xmlDoc?.DocumentElement == null) return;
         using var reader = new XmlNodeReader(xmlDoc);
         Doc = XDocument.Load(reader);
     }
