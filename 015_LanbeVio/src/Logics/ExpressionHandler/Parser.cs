@@ -328,7 +328,7 @@ namespace LanbeVio.Logics.ExpressionHandler
                         int position = _lookahead.position;
                         // Integer literals are stored as decimal so that arithmetic mixing them
                         // with decimal numbers uses one numeric type.
-                        node = new AST.Primary(position, (decimal)_lookahead.value);
+                        node = new AST.Primary(position, Convert.ToDecimal(_lookahead.value));
                         Match(_lookahead);
                         break;
                     }

@@ -10,6 +10,9 @@ namespace AVA.Tests.LanbeVio.Core
     /// </summary>
     public sealed class CoreFixture : IDisposable
     {
+        /// <summary>The program's folders are process-wide: tests that use them run one after another.</summary>
+        public const string Collection = "LanbeVio core folders";
+
         public string Root { get; } = Path.Combine(Path.GetTempPath(), "ava-core-" + Guid.NewGuid().ToString("N"));
         public DataControl Dc { get; } = new();
 

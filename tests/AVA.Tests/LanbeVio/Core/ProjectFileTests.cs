@@ -16,6 +16,7 @@ namespace AVA.Tests.LanbeVio.Core
     /// <summary>
     /// A project saved as .ATX (encrypted in the demo version) opens again with its values.
     /// </summary>
+    [Collection(CoreFixture.Collection)]
     public class ProjectFileTests : IDisposable
     {
         private readonly CoreFixture _f = new();
