@@ -70,7 +70,7 @@ public class LayoutParamsPositionPreistabelle : LayoutParamsPosition {
                 PrintUtils.GetStringLength(resource.GetString("ColHeader_Preisstreuung", PrintResourceLanguage.First), dp.FStandard.Font),
                 PrintUtils.GetStringLength(resource.GetString("ColHeader_Mindestpreis", PrintResourceLanguage.First), dp.FStandard.Font)
             ];
-        else if (dp.Type == Type.Einheitspreise)
+        else if (dp.Type == Type.KalkuliertePreise)
             widths =
             [
                 .. tmpWidths,

@@ -233,7 +233,7 @@ public class PrintLayoutData
 		Position position = positions.FirstOrDefault((Position x) => x.GetLevel() == maxLevel);
 		if (position != null)
 		{
-			MaxZusPos = position.PrintPosNumber(withFinalDot: false, "Z", whiteSpaceIfEmpty: false);
+			MaxZusPos = position.PrintPosNumber(false, "Z", false);
 		}
 		MaxMenge = LogicPos.GetMaxMenge(positions, Msp);
 	}
@@ -301,7 +301,7 @@ public class PrintLayoutData
 		Positionstext positionstext = positions.FirstOrDefault((Positionstext x) => x.GetLevel() == maxLevel);
 		if (positionstext != null)
 		{
-			MaxZusPos = positionstext.PrintPosNumber(withFinalDot: false, "Z", whiteSpaceIfEmpty: false);
+			MaxZusPos = positionstext.PrintPosNumber(false, "Z", false);
 		}
 	}
 

@@ -143,7 +143,7 @@ namespace LanbeVio.Reporting.ReportData
                     // Keys are item Ids; SortedDictionary.Add throws on a duplicate Id.
                     PreistabelleData.Add(pd.Id, SetPreistabelleEstData(pd, this, _dp));
                 }
-                else if (_dp.Type == Preistabelle.Type.Kalkulationsdaten)
+                else if (_dp.Type == Preistabelle.Type.KalkuliertePreise)
                 {
                     PreistabelleData.Add(pd.Id, SetPreistabelleCalcData(pd, this, _dp));
                 }
@@ -199,7 +199,7 @@ namespace LanbeVio.Reporting.ReportData
                     strList.Add(resource.GetString("ColHeader_Mindestpreis"));
                 }
             }
-            else if (dp.Type == Preistabelle.Type.Kalkulationsdaten)
+            else if (dp.Type == Preistabelle.Type.KalkuliertePreise)
             {
                 if (dp.PrintEinheitspreis)
                 {
