@@ -27,7 +27,7 @@ public class FormErrorProtocol : AvaForm
 	private SydanixTextBox textBoxError;
 	private AvaDataGridViewError dataGridViewError;
 
-	public FormErrorProtocol(DataControl dc, string successMessage, string failMessage, AvaError ae, bool onlyFatal) : base(dc, "WsFormErrorProtocol", "1", getDatabaseSettings: false)
+	public FormErrorProtocol(DataControl dc, string successMessage, string failMessage, AvaError ae, bool onlyFatal) : base(dc, "WsFormErrorProtocol", "1")
 	{
 		_dc = dc;
 		_successMessage = successMessage;
