@@ -54,7 +54,7 @@ public class FormErrorProtocol : AvaForm
 		{
 			// Success can still carry warnings or hints; these get the warning icon instead of the
 			// information icon.
-			if (_ae.ErrorList.Any(ed => ed.Type is ErrorType.Warning or ErrorType.Hint))
+			if (_ae.ErrorList.Any(ed => ed.Type is ErrorType.Warning or ErrorType.Information))
 			{
 				pictureBox.Image = SystemIcons.Warning.ToBitmap();
 			}
