@@ -55,7 +55,7 @@ namespace WebMessenger
 			AvaError e = new("Intialize Ava");
 			// The configuration is loaded before InitializeComponent so the controls are created
 			// after it is available.
-			new ConfigLoadHandler(dc, e, loadWindowsDimensions: true).LoadConfig();
+			new ConfigLoadHandler(dc, e, true).LoadConfig();
 
 			InitializeComponent();
 
