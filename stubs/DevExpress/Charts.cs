@@ -131,7 +131,7 @@ namespace DevExpress.XtraCharts
 			if (max - min <= 0) max = min + 1;
 			int labelWidth = area.Width / 4, barArea = area.Width - labelWidth;
 			float rowH = (float)area.Height / points.Count;
-			float X(double v) => area.Left + labelWidth + (float)((v - min) / (max - min) * (barArea - 10));
+			float X(double v) => area.Left + labelWidth + (float)((v - min) / (max - min) * Math.Max(10, barArea - 70));
 			for (int i = 0; i < points.Count; i++)
 			{
 				var (s, p) = points[i];

@@ -68,7 +68,7 @@ namespace DevExpress.XtraReports.UI
 	public class XRControl : Component
 	{
 		RectangleF _bounds;
-		float _dpi = 100f;
+		float? _dpi;
 
 		public XRControl() { Controls = CreateControls(); }
 		protected virtual XRControlCollection CreateControls() => new XRControlCollection(this);
@@ -81,8 +81,11 @@ namespace DevExpress.XtraReports.UI
 		public XRBindingCollection DataBindings { get; } = new XRBindingCollection();
 		public List<ExpressionBinding> ExpressionBindings { get; } = new List<ExpressionBinding>();
 
-		/// <summary>Changing Dpi keeps the numbers of location and size, as the code sets them in that unit afterwards.</summary>
-		public float Dpi { get => _dpi; set => _dpi = value <= 0 ? 100f : value; }
+		/// <summary>
+		/// The unit of location and size (dots per inch); a control that sets none uses its
+		/// container's. Changing it keeps the numbers, as the code sets them in that unit afterwards.
+		/// </summary>
+		public float Dpi { get => _dpi ?? Parent?.Dpi ?? 100f; set => _dpi = value <= 0 ? 100f : value; }
 		public virtual RectangleF BoundsF { get => _bounds; set => _bounds = value; }
 		public PointF LocationF { get => BoundsF.Location; set => BoundsF = new RectangleF(value, BoundsF.Size); }
 		public SizeF SizeF { get => BoundsF.Size; set => BoundsF = new RectangleF(BoundsF.Location, value); }
@@ -831,9 +834,8 @@ namespace DevExpress.XtraReports.UI
 			if (rows != null && headers.Count > 0)
 				list = SortByGroups(list, headers);
 			report.Count = list.Count;
-			int cols = 1;
+			int cols = 1, col = 0;
 			float colStep = 0, rowTop = 0, rowBottom = 0;
-			Page rowPage = null;
 			if (detail != null && detail.MultiColumn.Mode != MultiColumnMode.None)
 			{
 				float width = Scale(detail, detail.MultiColumn.ColumnWidth), spacing = Scale(detail, detail.MultiColumn.ColumnSpacing);
@@ -842,6 +844,8 @@ namespace DevExpress.XtraReports.UI
 					: width > 0 ? Math.Max(1, (int)((avail + spacing) / (width + spacing))) : 1;
 				colStep = detail.MultiColumn.Mode == MultiColumnMode.UseColumnCount ? (avail + spacing) / cols : width + spacing;
 			}
+			// detail rows side by side: a row of columns ends before anything else is printed
+			void EndColumnRow() { if (col > 0) { _y = Math.Max(_y, rowBottom); col = 0; } }
 			for (int i = 0; i < list.Count; i++)
 			{
 				report.CurrentRow = list[i];
@@ -850,6 +854,7 @@ namespace DevExpress.XtraReports.UI
 				{
 					if (i == 0 || GroupChanged(report, headers, gh, list[i - 1], list[i]))
 					{
+						EndColumnRow();
 						_repeat.RemoveAll(r => r.band is GroupHeaderBand g && r.owner == report && g.Level <= gh.Level);
 						RenderBand(gh, report, x, true);
 						if (gh.RepeatEveryPage && isRoot) _repeat.Add((gh, report));
@@ -857,24 +862,28 @@ namespace DevExpress.XtraReports.UI
 				}
 				if (detail != null && cols > 1)
 				{
-					// detail rows side by side: each column starts at the top of its row
-					int col = i % cols;
-					if (col == 0 || rowPage != _page) { rowTop = _y; rowBottom = _y; rowPage = _page; }
+					if (col == 0) { rowTop = _y; rowBottom = _y; }
 					else _y = rowTop;
+					Page before = _page;
 					RenderBand(detail, report, x + col * colStep, true);
 					rowBottom = Math.Max(rowBottom, _y);
-					_y = col == cols - 1 || i == list.Count - 1 || rowPage != _page ? Math.Max(_y, rowPage == _page ? rowBottom : _y) : rowTop;
-					if (rowPage != _page) { rowTop = _top; rowBottom = _y; rowPage = _page; }
+					col = _page != before ? 0 : (col + 1) % cols;
+					_y = col == 0 ? Math.Max(_y, _page != before ? _y : rowBottom) : rowTop;
 				}
 				else if (detail != null) RenderBand(detail, report, x, true);
+				if (detailReports.Count > 0) EndColumnRow();
 				foreach (var dr in detailReports) RenderReport(dr, x, false);
 				foreach (var gf in footers)
 				{
 					var gh = headers.FirstOrDefault(h => h.Level == gf.Level);
-					if (i == list.Count - 1 || gh == null && i == list.Count - 1 || gh != null && GroupChanged(report, headers, gh, list[i], list[i + 1]))
+					if (i == list.Count - 1 || gh != null && GroupChanged(report, headers, gh, list[i], list[i + 1]))
+					{
+						EndColumnRow();
 						RenderBand(gf, report, x, true);
+					}
 				}
 			}
+			EndColumnRow();
 			_repeat.RemoveAll(r => r.owner == report);
 			foreach (var rf in report.Bands.OfType<ReportFooterBand>()) RenderBand(rf, report, x, true);
 			report.CurrentRow = null;
