@@ -3,9 +3,10 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using LanbeVio;
-using LanbeVio.Config.Datatypes.PrintEnums;
+using LanbeVio.Config.Datatypes;
 using LanbeVio.Config.Output;
 using LanbeVio.UiControls;
+using static LanbeVio.Config.Datatypes.PrintEnums;
 
 namespace AVAAbrechnung;
 

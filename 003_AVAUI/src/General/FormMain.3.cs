@@ -4,27 +4,14 @@ using LanbeVio.DataTypes.Pos;
 using LanbeVio.DataTypes.Pos.Attributes;
 using LanbeVio.DataTypes.Project;
 using LanbeVio.DataTypes.Project.Spiegel;
-using LanbeVio.DataTypes.UnifiedPos;
 using LanbeVio.UiControls;
 using LanbeVio.UiControls.DataGrid;
-using LanbeVio.UiControls.FormUtils;
+using static LanbeVio.UiControls.FormUtils;
 using AVAAbrechnung;
-using LanbeVio.Localization;
-using AVAKalkulation.General;
-using AVAKalkulation.Kalkulation;
 using AVAKostenKontrolle;
-using AVALibrary.ExcelImport;
 using AVALibrary.Main;
-using AVALibrary.Main.PreisEingabeForm;
 using AVALibrary.Misc;
 using AVALibrary.TextBrowser;
-using AVAUI.Editing.Forms;
-using AVAUI.Editing.Forms.Mengenberechnung;
-using AVAUI.Editing.Forms.Position;
-using AVAUI.Editing.Forms.Position.FormPos;
-using AVAUI.Editing.Forms.ReferenceList;
-using AVAUI.FormUtils;
-using AVAUI.Printing;
 using DevExpress.Pdf;
 using DevExpress.Utils;
 using DevExpress.XtraPrinting;
@@ -138,7 +125,7 @@ public partial class FormMain : AvaForm,
         if (_suspendTabControlChanged) return;
 
         if (Dc.CurrentModule == ProgramModule.Angebotspruefung)
-            SelectBieter(doSave: false, updateComboBox: false);
+            SelectBieter(false, false, false);
 
         // Set module for current tab
         SetCurrentModule();

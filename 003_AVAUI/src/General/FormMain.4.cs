@@ -1,23 +1,13 @@
 using LanbeVio;
 using LanbeVio.AvaText.Documents;
-using LanbeVio.Builders.LvBuilder;
 using LanbeVio.DataTypes;
-using LanbeVio.DataTypes.Bieter;
-using LanbeVio.DataTypes.Bill;
-using LanbeVio.DataTypes.BlueCode;
-using LanbeVio.DataTypes.Config.ConfigObjects;
-using LanbeVio.DataTypes.Config.SubConfClasses;
 using LanbeVio.DataTypes.Error;
-using LanbeVio.DataTypes.Logging;
 using LanbeVio.DataTypes.Pos;
-using LanbeVio.DataTypes.Pos.Container;
-using LanbeVio.DataTypes.Pos.ExtraLeistung;
 using LanbeVio.DataTypes.Project;
 using LanbeVio.DataTypes.Project.Spiegel;
 using LanbeVio.FileOperations.Internal;
 using LanbeVio.Logics;
 using LanbeVio.UiControls;
-using LanbeVio.Utilities;
 using AVAAbrechnung;
 using AVAKostenKontrolle;
 using AVALibrary.Main;
@@ -162,7 +152,7 @@ public partial class FormMain : AvaForm, FormPositionSelection.IPosInsertCallbac
         menuBearbeitenPreistabellenVerwaltung.Visible = set;
         menuBearbeitenSeparator3.Visible = set;
         menuBearbeitenKostengruppen.Visible = set;
-        menuDatenaustauschLvDatenImportAbisExcel.Visible = set;
+        menuDatenaustauschLvDatenImportSydanixExcel.Visible = set;
         menuDatenaustauschPreise.Visible = set;
         menuDatenaustauschPreiseExcelTabelleEinlesen.Visible = set;
         menuEinstellungenOgsZusammenfassen.Visible = set;
@@ -199,7 +189,7 @@ public partial class FormMain : AvaForm, FormPositionSelection.IPosInsertCallbac
         menuDruckenSonderauswertung.Visible = set;
         menuDruckenPunktebewertung.Visible = set;
         menuDruckenProtokoll.Visible = set;
-        menuDatenaustauschLvDatenImportAbisExcel.Visible = set;
+        menuDatenaustauschLvDatenImportSydanixExcel.Visible = set;
         menuEinstellungenOgsZusammenfassen.Visible = set;
         menuEinstellungenNavigationsbereichAnzeigen.Visible = set;
         menuEinstellungenVirtuellerMindespreisBieter.Visible = set;
@@ -388,7 +378,7 @@ public partial class FormMain : AvaForm, FormPositionSelection.IPosInsertCallbac
         }
 
         // The browser's result is stored before opening; OpenProjectAsync works from this field.
-        _proMain = CallProjectBrowser();
+        _proMain = CallProjectBrowser(false);
         await OpenProjectAsync(false);
     }
 

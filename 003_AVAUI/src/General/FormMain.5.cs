@@ -1,67 +1,30 @@
 using AVAAbrechnung;
 using LanbeVio;
 using LanbeVio.Config.Output;
-using LanbeVio.Config.Tagging;
-using LanbeVio.Communication;
-using LanbeVio.Controller;
-using LanbeVio.Controller.Data;
-using LanbeVio.Converter;
 using LanbeVio.DataTypes.Abre;
-using LanbeVio.DataTypes.Core;
-using LanbeVio.DataTypes.Gaeb;
-using LanbeVio.DataTypes.Liste;
 using LanbeVio.DataTypes.Pos;
 using LanbeVio.DataTypes.Pos.Attributes;
 using LanbeVio.DataTypes.Pos.Structure;
 using LanbeVio.DataTypes.Pos.Text;
 using LanbeVio.DataTypes.Preis;
 using LanbeVio.DataTypes.Project;
-using LanbeVio.DataTypes.Spiegel;
-using LanbeVio.Documents;
-using LanbeVio.Documents.OpenXml;
-using LanbeVio.Documents.OpenXml.Export;
-using LanbeVio.Documents.OpenXml.Import;
-using LanbeVio.Documents.OpenXml.Import.Iib;
 using LanbeVio.DataTypes.Error;
-using LanbeVio.Gaeb;
-using LanbeVio.Html;
 using LanbeVio.Logics;
 using LanbeVio.Logics.Calculations;
-using LanbeVio.Logics.DataGridView;
-using LanbeVio.Logics.Variable;
-using LanbeVio.Project;
 using LanbeVio.Properties;
 using LanbeVio.Reporting;
-using LanbeVio.Tools.SpellChecking;
 using LanbeVio.UiControls;
 using AVALibrary.General;
 using AVALibrary.Main;
 using AVALibrary.GroupUi;
 using AVALibrary.ParamUi;
-using AVALibrary.PoolUi;
-using AVALibrary.PositionTypeUi.RinAufmassUi;
 using AVALibrary.PreisUi;
 using AVALibrary.PreistabelleUi;
 using AVALibrary.RichTextEdit;
-using AVALibrary.Sia;
-using AVALibrary.SiaUi;
-using AVALibrary.Templates;
 using AVALibrary.TextBrowser;
-using AVALibrary.Validation;
-using AVAPresentation.Documents.OpenDocument.Import;
-using AVAPresentation.Documents.OpenXml.Export;
-using AVAPresentation.Documents.OpenXml.Import;
-using AVAUI.Excel;
 using AVAUI.Groups;
-using AVAUI.Letter;
-using AVAUI.Preis;
 using AVAUI.Print;
-using AVAUI.Print.DocX;
-using AVAUI.Project;
-using AVAUI.RinUi;
 using AVAUI.Spiegel;
-using AVAUI.WriteProtection;
-using AVAUI.Update;
 using DevExpress.Utils;
 using DevExpress.Utils.Menu;
 using DevExpress.XtraBars;
@@ -100,12 +63,12 @@ namespace AVAUI.General
         /// </summary>
         private void menuBearbeitenPreise_Click(object sender, EventArgs e)
         {
-            if (!SelectBieter(includeLocal: true, includePreis: false, includeEst: true))
+            if (!SelectBieter(true, false, true))
             {
                 return;
             }
 
-            CallFormBieterEdit(optimized: false);
+            CallFormBieterEdit(false);
         }
 
         private void menuBearbeitenLuecken_Click(object sender, EventArgs e)
@@ -357,7 +320,7 @@ namespace AVAUI.General
         {
             // The price comparison print leaves out the local bidder but includes price-table and
             // estimate bidders. Cancelling the selection aborts the print.
-            if (!SelectBieter(includeLocal: false, includePreis: true, includeEst: true))
+            if (!SelectBieter(false, true, true))
             {
                 return;
             }
@@ -452,7 +415,7 @@ namespace AVAUI.General
                 // Only in the variants module does the error protocol first ask for a bidder.
                 // Cancelling that selection aborts the print.
                 if (Dc.CurrentModule == ProgramModule.Varianten &&
-                    !SelectBieter(includeLocal: true, includePreis: false, includeEst: true))
+                    !SelectBieter(true, false, true))
                 {
                     return;
                 }
@@ -502,7 +465,7 @@ namespace AVAUI.General
         private void menuDruckenSonderauswertungBieterlueckenvergleich_Click(object sender, EventArgs e)
         {
             // This comparison takes every kind of bidder: local, price table and estimate.
-            if (!SelectBieter(includeLocal: true, includePreis: true, includeEst: true))
+            if (!SelectBieter(false, true, true))
             {
                 return;
             }

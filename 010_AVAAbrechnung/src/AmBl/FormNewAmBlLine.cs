@@ -6,7 +6,6 @@ using LanbeVio.DataTypes.Abre;
 using LanbeVio.DataTypes.Abre.Mb;
 using LanbeVio.DataTypes.Error;
 using LanbeVio.DataTypes.Mb;
-using LanbeVio.DataTypes.Mb.Mengenberechnung;
 using LanbeVio.DataTypes.Pos;
 using LanbeVio.DataTypes.Preis;
 using LanbeVio.UiControls;
@@ -14,6 +13,7 @@ using AVALibrary.MbUi;
 using AVAAbrechnung.Logics;
 using AVAAbrechnung.Properties;
 using MessageBox = LanbeVio.UiControls.AvaMessageBox;
+using static LanbeVio.DataTypes.Mb.Mengenberechnung;
 
 namespace AVAAbrechnung.AmBl
 {

@@ -2,7 +2,8 @@ using System.Collections.Generic;
 using LanbeVio;
 using LanbeVio.DataTypes;
 using LanbeVio.DataTypes.Pos.Menge;
-using LanbeVio.Logics.Calculations.CalcEnums;
+using LanbeVio.Logics.Calculations;
+using static LanbeVio.Logics.Calculations.CalcEnums;
 
 namespace AVAAbrechnung.BkIndex
 {

@@ -91,7 +91,7 @@ public partial class FormPositionNew : AvaForm
     }
 
     public FormPositionNew(DataControl dc, ILvManagement lvm, Positionstext ptNew, FormMode fMode, bool fromCorrection,
-                           ref FormLangtextView formLangtext, int altPos, Position posFromProject,
+                           ref FormLangtextView formLangtext, int altPos = 0, Position posFromProject = null,
                            ContentOrigin sourceOrigin = ContentOrigin.None, string sourceImageFolderPath = null)
     : base(dc, "WsFormNeuePosition", FormModeToHelpIndex(fMode))
     {
@@ -1417,7 +1417,9 @@ public partial class FormPositionNew : AvaForm
         NewPosFromOutside,
         EditPos,
         EditProPos,
-        CopyPos
+        CopyPos,
+        /// <summary>Editing an additional position (Zusatzposition), as the position selection calls it.</summary>
+        EditZPos = EditProPos
     }
 
     private static string FormModeToHelpIndex(FormMode fm) => "39";

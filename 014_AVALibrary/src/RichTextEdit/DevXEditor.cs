@@ -105,7 +105,8 @@ namespace AVALibrary.RichTextEdit
         /// <summary>
         /// Shows a text; gaps are shown as their text.
         /// </summary>
-        public void SetText(DataControl dc, LargeString text, PrintFormatObject font, bool allowImages, AvaError ae, IRefItem refItem)
+        public void SetText(DataControl dc, LargeString text, PrintFormatObject font, bool allowImages, AvaError ae, IRefItem refItem,
+            TextIndexClass textIndex = null)
         {
             var pp = InitText(dc, font, ae, refItem);
             pp.Lpm = LueckenParseMode.Text;
@@ -308,12 +309,10 @@ namespace AVALibrary.RichTextEdit
             }
         }
 
+        /// <summary>Takes the editor settings kept in the machine configuration.</summary>
         public void RestoreSettings(DevXEditorSettings settings)
         {
             _settings = settings ?? new DevXEditorSettings();
-            _richEdit.Options.FormattingMarkVisibility.Space = _settings.ShowWhiteSpace
-                ? DevExpress.XtraRichEdit.RichEditFormattingMarkVisibility.Visible
-                : DevExpress.XtraRichEdit.RichEditFormattingMarkVisibility.Auto;
         }
 
         public void SaveSettings(DevXEditorSettings settings)

@@ -1,7 +1,6 @@
 using System;
 using System.Drawing;
 using LanbeVio.Config.Datatypes;
-using LanbeVio.Config.Datatypes.PrintEnums;
 using LanbeVio.Config.Output;
 using LanbeVio.DataTypes.Abre;
 using LanbeVio.DataTypes.Localization;
@@ -9,6 +8,7 @@ using LanbeVio.DataTypes.Preis;
 using LanbeVio.Logics;
 using LanbeVio.Reporting.Layout;
 using LanbeVio.Reporting.Logics;
+using static LanbeVio.Config.Datatypes.PrintEnums;
 
 namespace AVAAbrechnung.Reporting.Layout
 {

@@ -1,5 +1,4 @@
 using LanbeVio.Config.Datatypes;
-using LanbeVio.Config.Datatypes.PrintEnums;
 using LanbeVio.Config.Output;
 using LanbeVio.DataTypes.Abre;
 using LanbeVio.DataTypes.Localization;
@@ -7,6 +6,7 @@ using LanbeVio.Logics;
 using LanbeVio.Reporting.Layout;
 using System.Drawing;
 using static LanbeVio.Logics.ConvertUtils;
+using static LanbeVio.Config.Datatypes.PrintEnums;
 
 namespace AVAAbrechnung.Reporting.Layout;
 
