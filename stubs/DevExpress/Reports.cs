@@ -751,7 +751,6 @@ namespace DevExpress.XtraReports.UI
 		readonly PageList _pages;
 		readonly SizeF _pageSize;
 		readonly float _left, _right, _top, _bottom;
-		readonly List<(Brick brick, XRPageInfo info, Page page)> _pageInfos = new List<(Brick, XRPageInfo, Page)>();
 		readonly List<(Band band, XtraReportBase owner)> _repeat = new List<(Band, XtraReportBase)>();
 		Page _page;
 		float _y, _footerHeight;
@@ -777,16 +776,8 @@ namespace DevExpress.XtraReports.UI
 			NewPage();
 			RenderReport(_root, 0f, true);
 			FinishPage();
-			foreach (var (brick, info, page) in _pageInfos)
-			{
-				int n = page.Index + info.StartPageNumber, total = _pages.Count;
-				string text = info.PageInfo == PageInfo.Number ? n.ToString() : info.PageInfo == PageInfo.Total ? total.ToString() : n + " / " + total;
-				brick.Text = string.IsNullOrEmpty(info.TextFormatString) ? text : SafeFormat(info.TextFormatString, n, total);
-			}
 			_root.RaiseAfterPrint();
 		}
-
-		static string SafeFormat(string f, int n, int total) { try { return string.Format(f, n, total); } catch (FormatException) { return n + " / " + total; } }
 
 		float Bottom => _bottom - _footerHeight;
 
@@ -961,6 +952,7 @@ namespace DevExpress.XtraReports.UI
 			{
 				Offset(brick, left, bandTop);
 				_page.InnerBricks.Add(brick);
+				foreach (var info in new DevExpress.XtraPrinting.Native.NestedBrickIterator(new[] { brick }).All().OfType<PageInfoBrick>()) info.Page = _page;
 			}
 			float end = bandTop + height;
 			foreach (XRSubreport sr in subreports.OrderBy(s => s.TopF))
@@ -1019,7 +1011,7 @@ namespace DevExpress.XtraReports.UI
 			b.WordWrap = c.WordWrap;
 			b.Url = c.NavigateUrl;
 			var rect = new RectangleF(dx + Scale(c, c.LeftF), dy + Scale(c, c.TopF), Scale(c, c.WidthF), Scale(c, c.HeightF));
-			if (c is XRPageInfo pi) _pageInfos.Add((b, pi, _page));
+			if (c is XRPageInfo pi) b = new PageInfoBrick { Info = pi.PageInfo, StartNumber = pi.StartPageNumber, Format = pi.TextFormatString, Value = b.Value, Tag = b.Tag, BrickOwner = c, Font = b.Font, ForeColor = b.ForeColor, BackColor = b.BackColor, BorderColor = b.BorderColor, Sides = b.Sides, Alignment = b.Alignment, WordWrap = b.WordWrap };
 			if (c is XRTable table)
 			{
 				float rowY = rect.Top;
