@@ -254,20 +254,29 @@ namespace DevExpress.XtraRichEdit
 		internal readonly RichModel Model = new RichModel();
 		readonly Document _document;
 		readonly Dictionary<Type, object> _services = new Dictionary<Type, object>();
-		bool _pushing, _viewDirty, _modelDirty, _pushQueued;
+		bool _pushing, _viewDirty, _modelDirty, _pushQueued, _loading, _apiModified;
+
+		/// <summary>A document that is loaded or set anew counts as unmodified; changes through Document count as modifications.</summary>
+		void Load(Action load)
+		{
+			_loading = true;
+			try { load(); }
+			finally { _loading = false; }
+			base.Modified = false;
+		}
 
 		public RichEditControl()
 		{
 			_document = new Document(Model, this);
-			Model.Changed += () => { if (!_pushing) { _modelDirty = true; QueuePush(); } };
+			Model.Changed += () => { if (!_pushing) { _modelDirty = true; if (!_loading) _apiModified = true; QueuePush(); } };
 			_services[typeof(Services.IRichEditCommandFactoryService)] = new Services.RichEditCommandFactoryService(this);
 			AcceptsTab = true;
 		}
 
 		public Document Document { get { PullFromView(); return _document; } }
-		public string RtfText { get { PullFromView(); return Internal.Rtf.Write(Model); } set => Internal.Rtf.Read(Model, value); }
-		public string HtmlText { get { PullFromView(); return Markup.Html(Model); } set => Markup.ReadHtml(Model, value ?? ""); }
-		public byte[] OpenXmlBytes { get { PullFromView(); return Markup.Docx(Model); } set => Markup.ReadDocx(Model, value); }
+		public string RtfText { get { PullFromView(); return Internal.Rtf.Write(Model); } set => Load(() => Internal.Rtf.Read(Model, value)); }
+		public string HtmlText { get { PullFromView(); return Markup.Html(Model); } set => Load(() => Markup.ReadHtml(Model, value ?? "")); }
+		public byte[] OpenXmlBytes { get { PullFromView(); return Markup.Docx(Model); } set => Load(() => Markup.ReadDocx(Model, value)); }
 		public RichEditControlOptions Options { get; } = new RichEditControlOptions();
 		public RichEditViews Views { get; } = new RichEditViews();
 		public RichEditView ActiveView => Views.SimpleView;
@@ -301,9 +310,10 @@ namespace DevExpress.XtraRichEdit
 			if (!_modelDirty || _pushing) return;
 			_modelDirty = false;
 			_pushing = true;
+			bool modified = base.Modified || _apiModified;
 			try { base.Rtf = Internal.Rtf.Write(Model); }
 			catch (Exception) { base.Text = Model.PlainText(0, Model.Length - 1); }
-			finally { _pushing = false; _viewDirty = false; }
+			finally { _pushing = false; _viewDirty = false; _apiModified = false; base.Modified = modified; }
 			ContentChanged?.Invoke(this, EventArgs.Empty);
 		}
 
@@ -336,6 +346,9 @@ namespace DevExpress.XtraRichEdit
 			}
 			finally { _pushing = false; }
 		}
+
+		/// <summary>Whether the document changed; pending changes are shown first, so a value set now stays.</summary>
+		public new bool Modified { get { Flush(); return base.Modified; } set { Flush(); base.Modified = value; } }
 
 		/// <summary>The box shows the model as it is before it is shown or read.</summary>
 		internal void Flush() { if (_modelDirty) PushToView(); }
@@ -380,11 +393,11 @@ namespace DevExpress.XtraRichEdit
 		internal int ViewSelectionStart { get => base.SelectionStart; set => base.SelectionStart = value; }
 		internal int ViewSelectionLength { get => base.SelectionLength; set => base.SelectionLength = value; }
 
-		public void CreateNewDocument() { Model.Clear(); OnEmptyDocumentCreated(this, EventArgs.Empty); EmptyDocumentCreated?.Invoke(this, EventArgs.Empty); }
+		public void CreateNewDocument() { Load(Model.Clear); OnEmptyDocumentCreated(this, EventArgs.Empty); EmptyDocumentCreated?.Invoke(this, EventArgs.Empty); }
 		protected virtual void OnEmptyDocumentCreated(object sender, EventArgs e) { }
 		public bool LoadDocument(string fileName) => LoadDocument(fileName, DocumentIO.FromExtension(fileName));
-		public bool LoadDocument(string fileName, DocumentFormat format) { DocumentIO.Load(Model, File.ReadAllBytes(fileName), format); DocumentLoaded?.Invoke(this, EventArgs.Empty); return true; }
-		public bool LoadDocument(Stream stream, DocumentFormat format) { using var ms = new MemoryStream(); stream.CopyTo(ms); DocumentIO.Load(Model, ms.ToArray(), format); DocumentLoaded?.Invoke(this, EventArgs.Empty); return true; }
+		public bool LoadDocument(string fileName, DocumentFormat format) { Load(() => DocumentIO.Load(Model, File.ReadAllBytes(fileName), format)); DocumentLoaded?.Invoke(this, EventArgs.Empty); return true; }
+		public bool LoadDocument(Stream stream, DocumentFormat format) { using var ms = new MemoryStream(); stream.CopyTo(ms); Load(() => DocumentIO.Load(Model, ms.ToArray(), format)); DocumentLoaded?.Invoke(this, EventArgs.Empty); return true; }
 		public void SaveDocument(string fileName, DocumentFormat format) { PullFromView(); File.WriteAllBytes(fileName, DocumentIO.Save(Model, format)); Modified = false; }
 		public void SaveDocument(Stream stream, DocumentFormat format) { PullFromView(); byte[] b = DocumentIO.Save(Model, format); stream.Write(b, 0, b.Length); Modified = false; }
 		public void BeginUpdate() => _document.BeginUpdate();
