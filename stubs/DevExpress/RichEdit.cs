@@ -315,6 +315,46 @@ namespace DevExpress.XtraRichEdit
 			catch (Exception) { base.Text = Model.PlainText(0, Model.Length - 1); }
 			finally { _pushing = false; _viewDirty = false; _apiModified = false; base.Modified = modified; }
 			ContentChanged?.Invoke(this, EventArgs.Empty);
+			if (!_marking) QueueSpelling();
+		}
+
+		System.Windows.Forms.Timer _spellTimer;
+		bool _marking;
+
+		/// <summary>With a spell checker checking as you type, unknown words are shown in red a moment after a change.</summary>
+		void QueueSpelling()
+		{
+			if (SpellChecker == null || SpellChecker.SpellCheckMode != DevExpress.XtraSpellChecker.SpellCheckMode.AsYouType || !IsHandleCreated) return;
+			if (_spellTimer == null)
+			{
+				_spellTimer = new System.Windows.Forms.Timer { Interval = 400 };
+				_spellTimer.Tick += (s, e) => { _spellTimer.Stop(); MarkSpelling(); };
+			}
+			_spellTimer.Stop();
+			_spellTimer.Start();
+		}
+
+		void MarkSpelling()
+		{
+			var checker = SpellChecker;
+			if (checker == null || IsDisposed) return;
+			int selStart = base.SelectionStart, selLength = base.SelectionLength;
+			// the box is drawn anew from the document, so words corrected since lose their mark
+			_marking = true;
+			try { PullFromView(); _modelDirty = true; PushToView(); }
+			finally { _marking = false; }
+			bool modified = base.Modified;
+			_pushing = true;
+			try
+			{
+				foreach (System.Text.RegularExpressions.Match m in System.Text.RegularExpressions.Regex.Matches(base.Text, @"\b\p{L}[\p{L}'-]*\b"))
+				{
+					if (!checker.CheckText(this, m.Value, 0, checker.Culture).HasError) continue;
+					base.Select(m.Index, m.Length);
+					base.SelectionColor = Color.Red;
+				}
+			}
+			finally { base.Select(selStart, selLength); base.Modified = modified; _pushing = false; }
 		}
 
 		/// <summary>
@@ -358,7 +398,7 @@ namespace DevExpress.XtraRichEdit
 
 		protected override void OnTextChanged(EventArgs e)
 		{
-			if (!_pushing) { _viewDirty = true; Modified = true; ContentChanged?.Invoke(this, EventArgs.Empty); }
+			if (!_pushing) { _viewDirty = true; base.Modified = true; ContentChanged?.Invoke(this, EventArgs.Empty); QueueSpelling(); }
 			base.OnTextChanged(e);
 		}
 
