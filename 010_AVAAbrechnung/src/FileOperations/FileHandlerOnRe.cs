@@ -70,9 +70,9 @@ namespace AVAAbrechnung.FileOperations
                 using (A2063Writer writer = new(ep.FilePath, true, ae))
                 {
                     ReExportA2063 fec = new(dc, abreData, ep, ae);
-                    // The final flag is true only for an AbschlagsrechnungEV invoice.
+                    // The final flag is true only for a final invoice.
                     RechnungA2063 rg = fec.CreateRechnung(r, cre,
-                                     ep.RechnungsTyp is ReType.AbschlagsrechnungEV);
+                                     ep.RechnungsTyp is ReType.Schlussrechnung);
 
                     LanbeVio.FileOperations.Dtr.A2063.Def.Export.OnRe export = new(writer, ep.A2063Version);
                     export.DoRechnung(rg, ae);

@@ -41,6 +41,49 @@ public class ReExportA2063 {
         _avaError = ae;
     }
 
+    /// <summary>
+    /// Builds the A2063 invoice data carrier of <paramref name="r"/> from the export data: kind and
+    /// number of the invoice, its header (dates, numbers, comment, service parts, conversion
+    /// percentages, global helper calculation), the invoice content with the calculated sums of
+    /// <paramref name="cre"/>, the LV key data, the evaluation codes and the measurement sheets.
+    /// Without an invoice only the quantities are written. <paramref name="final"/> writes an interim
+    /// invoice as final invoice.
+    /// </summary>
+    public RechnungA2063 CreateRechnung(Rechnung? r, CalculatedRechnung cre, bool final) {
+        // The group sums and conversion percentages below read the calculated invoice.
+        _cre = cre;
+        RechnungA2063 rechnung;
+        if (r == null) {
+            rechnung = new NurMengenErmittlung {
+                bearbeitungsstand = Helper.FromAvaDate(new AvaDateTime(DateTime.Today)),
+                kommentar = new LargeStringA2063("", new IRefItem { CustomRef = "Mengenermittlung" })
+            };
+        }
+        else {
+            RechnungA2063MitBody body = r switch {
+                Teilschlussrechnung tsr => new TeilschlussRechnungA2063 {
+                    nr = tsr.TsrNumber,
+                    arnr = tsr.Parent?.Abschlagsrechnung?.ArNumber ?? 0,
+                    abgrenzungAkz = FromAkzPairs(tsr.AkzPairs ?? []),
+                    abgrenzungLvPos = FormPosIndexPairs(_abreData, tsr.PosIndexPairs ?? []),
+                    abgrenzungLZ = FromLzPairs(tsr.LzPairs ?? [])
+                },
+                Schlussrechnung => new SchlussRechnungA2063(),
+                Abschlagsrechnung ar => final ? new SchlussRechnungA2063() : new AbschlagsRechnungA2063 { nr = ar.ArNumber },
+                Regierechnung rr => new RegieRechnungA2063 { nr = rr.RrNumber },
+                _ => new EinzelRechnungA2063()
+            };
+            body.hd = FromRechnungskenndaten(r, _abreData.Leistungsteile, r.Parent?.GlobalHilfsberechnung ?? new AusmassBerechnung(MbType.AbrechnungGlobaleHilfsberechnung, r.Parent), cre);
+            body.ri = CreateRechnungsInhalt(_abreData.Positions);
+            rechnung = body;
+        }
+        rechnung.md = Helper.FromFileMetadaten(_dataControl, _exportParams.FilePath);
+        rechnung.kd = FromLvKenndaten(_abreData.Kenndaten, _exportParams);
+        rechnung.listAkz = Helper.FromAkzCollection(_abreData.AkzCol);
+        rechnung.listAMBL = CreateAmBl(_abreData.AmBlCol);
+        return rechnung;
+    }
+
     private List<AMBLA2063> CreateAmBl(AbreAmBlCollection amBlCollection) {
         List<AMBLA2063> createAmBls = new List<AMBLA2063>();
         foreach (AbreAmBl abreAmBl in amBlCollection) {
