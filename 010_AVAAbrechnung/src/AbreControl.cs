@@ -388,7 +388,7 @@ public partial class AbreControl : AvaUserControl, IAbrechnungCommands, ISearchC
         // invoice. The Teilschlussrechnung menu is only enabled when it has at least one
         // Teilschlussrechnung.
         if (AbreData.CurrentAz == null ||
-            !AbreData.CurrentAz.AdditionalRechnungen.Any(x => x.RechnungsTyp is ReType.Regie or ReType.Einzel))
+            !AbreData.CurrentAz.AdditionalRechnungen.Any(x => x.RechnungsTyp is ReType.Regierechnung or ReType.Einzelrechnung))
             _controls.MenuEinzelrechnung.Enabled = false;
 
         if (AbreData.CurrentAz == null ||

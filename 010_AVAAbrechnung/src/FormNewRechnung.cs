@@ -53,7 +53,7 @@ namespace AVAAbrechnung
             // If the slot holds a final invoice, the new one replaces it.
             radioButtonAbschlagsrechnung.Enabled =
                 _abreData.CurrentAz.Abschlagsrechnung == null ||
-                _abreData.CurrentAz.Abschlagsrechnung.RechnungsTyp != ReType.AbschlagsRechnung;
+                _abreData.CurrentAz.Abschlagsrechnung.RechnungsTyp != ReType.Abschlagsrechnung;
 
             if (radioButtonAbschlagsrechnung.Enabled == false)
                 radioButtonAbschlagsrechnung.Text += Properties.Resources.FormNewRechnung_InfoArAlreadyExisting;
@@ -70,7 +70,7 @@ namespace AVAAbrechnung
 
             radioButtonSchlussrechnung.Enabled =
                 _abreData.CurrentAz.Abschlagsrechnung == null ||
-                _abreData.CurrentAz.Abschlagsrechnung.RechnungsTyp != ReType.SchlussRechnung;
+                _abreData.CurrentAz.Abschlagsrechnung.RechnungsTyp != ReType.Schlussrechnung;
 
             if (radioButtonSchlussrechnung.Enabled == false)
                 radioButtonSchlussrechnung.Text += Properties.Resources.FormNewRechnung_InfoSrAlreadyExisting;

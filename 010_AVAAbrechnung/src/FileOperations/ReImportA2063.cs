@@ -97,7 +97,7 @@ namespace AVAAbrechnung.FileOperations
                 // The date is only compared for partial and progress invoices, and only when the
                 // selected period already has a progress invoice with a valid date. The mismatch
                 // is a warning only, and the import goes on.
-                if ((ip.RType == RechnungsartA2063.Abschlagsrechnung || ip.RType == RechnungsartA2063.Teilschlussrechnung) && 
+                if ((ip.RType == RechnungsartA2063.AbschlagsRechnung || ip.RType == RechnungsartA2063.TeilschlussRechnung) && 
                     ip.SelectedAz.Abschlagsrechnung != null && ip.SelectedAz.Abschlagsrechnung.Rechnungsdatum.IsValid() && 
                     !ip.RechnungsDatumDtr.IsEqual(ip.SelectedAz.Abschlagsrechnung.Rechnungsdatum, false)
                     )

@@ -120,8 +120,8 @@ namespace AVAAbrechnung.ImportExport
         private void RechnungControlOnSelectedRechnungChanged(object sender, EventArgsTyped<Rechnung> e)
         {
             _rechnung = e.Value;
-            // With no Rechnung selected, the type falls back to MengenermittlungOhneKosten.
-            _ep.RechnungsTyp = _rechnung?.RechnungsTyp ?? ReType.MengenermittlungOhneKosten;
+            // With no Rechnung selected, the type falls back to NurMengenermittlung.
+            _ep.RechnungsTyp = _rechnung?.RechnungsTyp ?? ReType.NurMengenermittlung;
             amBlSelectionGridControl.SetRechnungRestriction(_data, _rechnung);
             reGeneralOptions.SetForm(_rechnung);
         }
@@ -166,7 +166,7 @@ namespace AVAAbrechnung.ImportExport
             UpdateExportParams(_selectedAbreAmBl);
 
             // If "Mengenermittlung OHNE Kosten" export export always all sheets. They cant differ between Rechnungen
-            if (_ep.RechnungsTyp != ReType.MengenermittlungOhneKosten && amBlSelectionGridControl.HasUnselectedNonEmptySheets())
+            if (_ep.RechnungsTyp != ReType.NurMengenermittlung && amBlSelectionGridControl.HasUnselectedNonEmptySheets())
             {
                 var resources = new System.ComponentModel.ComponentResourceManager(typeof(FormReExport));
                 var d = AvaMessageBox.Show(resources.GetString("PartialMeasurementWarning"), this.Text, MessageBoxButtons.OKCancel, MessageBoxIcon.Warning);
@@ -413,7 +413,7 @@ namespace AVAAbrechnung.ImportExport
 
             // This Rechnung type cannot be written with that schema version. The error is logged
             // and no further checks run.
-            if (_ep.RechnungsTyp == ReType.MengenermittlungOhneKosten && _ep.A2063Version == Schema.Version.E20090601)
+            if (_ep.RechnungsTyp == ReType.NurMengenermittlung && _ep.A2063Version == Schema.Version.E20090601)
             {
                 ae.ReportAndLog(Properties.Resources.FormReExport_OpReExport, MsgType.BufferError.Id,
                     Properties.Resources.FormReExport_DtrTypeMbOnlyExistsFromSchema2015);
@@ -446,7 +446,7 @@ namespace AVAAbrechnung.ImportExport
             calcSetting.BruttoSummeHauptauftrag = calculatedLvHauptauftrag.GetCalculatedZusammenstellung(null).AngebotspreisBrutto;
 
             // No calculated Rechnung for "Mengenermittlung OHNE Kosten"
-            var rechnung = _ep.RechnungsTyp == ReType.MengenermittlungOhneKosten ? null : _rechnung;
+            var rechnung = _ep.RechnungsTyp == ReType.NurMengenermittlung ? null : _rechnung;
             var calculatedRechnung = LogicAbreProject.CalculateAbreRechnung(_data, rechnung, calcSetting, aeExport, null);
 
             FileHandlerOnRe.ExportOnRe(Dc, _exportData, rechnung, calculatedRechnung, _ep, aeExport);

@@ -45,10 +45,10 @@ public class ReGeneralOptions : AvaUserControl
                 _comboBoxTyp.Items.Add(r.Title);
             _comboBoxTyp.Items.Add("Mengenermittlung ohne Kosten");
             // The export keeps the type it has; a quantities-only export stays one.
-            var quantitiesOnly = r == null || _ep?.RechnungsTyp == ReType.MengenermittlungOhneKosten;
+            var quantitiesOnly = r == null || _ep?.RechnungsTyp == ReType.NurMengenermittlung;
             _comboBoxTyp.SelectedIndex = quantitiesOnly ? _comboBoxTyp.Items.Count - 1 : 0;
             if (_ep != null)
-                _ep.RechnungsTyp = quantitiesOnly ? ReType.MengenermittlungOhneKosten : r.RechnungsTyp;
+                _ep.RechnungsTyp = quantitiesOnly ? ReType.NurMengenermittlung : r.RechnungsTyp;
         }
         finally
         {
@@ -61,7 +61,7 @@ public class ReGeneralOptions : AvaUserControl
         if (_setting || _ep == null)
             return;
         var quantitiesOnly = _rechnung == null || _comboBoxTyp.SelectedIndex == _comboBoxTyp.Items.Count - 1;
-        _ep.RechnungsTyp = quantitiesOnly ? ReType.MengenermittlungOhneKosten : _rechnung.RechnungsTyp;
+        _ep.RechnungsTyp = quantitiesOnly ? ReType.NurMengenermittlung : _rechnung.RechnungsTyp;
         RechnungsTypChanged?.Invoke(this, EventArgs.Empty);
     }
 }

@@ -137,7 +137,7 @@ public static class LogicRechnung
 
     public static Rechnung CreateEinzelrechnung(bool regie, AuswertungsZeitraum az, SettingsRechnungStandard srs)
     {
-        int i = GetAvailableAdditionalId(az, regie ? ReType.RegieRechnung : ReType.Einzelrechnung);
+        int i = GetAvailableAdditionalId(az, regie ? ReType.Regierechnung : ReType.Einzelrechnung);
 
         Rechnung rechnung = regie ? new Regierechnung(i, az, srs) : new Einzelrechnung(i, az, srs);
         return rechnung;

@@ -324,17 +324,17 @@ namespace AVAAbrechnung.UiControls
 
             // These three types open FormRechnung, which receives the invoice as
             // Abschlagsrechnung. Any type not listed in either branch opens nothing.
-            if (dataGridViewRechnung.SelectedRechnung.RechnungsTyp == ReType.Abschlag ||
-                dataGridViewRechnung.SelectedRechnung.RechnungsTyp == ReType.Teilschluss ||
-                dataGridViewRechnung.SelectedRechnung.RechnungsTyp == ReType.Schluss)
+            if (dataGridViewRechnung.SelectedRechnung.RechnungsTyp == ReType.Abschlagsrechnung ||
+                dataGridViewRechnung.SelectedRechnung.RechnungsTyp == ReType.Teilschlussrechnung ||
+                dataGridViewRechnung.SelectedRechnung.RechnungsTyp == ReType.Schlussrechnung)
             {
                 FormRechnung form = new FormRechnung(_dc, dataGridViewRechnung.SelectedRechnung as Abschlagsrechnung, copy, false);
                 form.UpdateFormMain += UpdateRechnungDataGrid;
                 form.UpdateTeilschlussrechnung += UpdateAfterTeilschlussrechnung;
                 form.ShowDialog();
             }
-            else if (dataGridViewRechnung.SelectedRechnung.RechnungsTyp == ReType.Einzel ||
-                dataGridViewRechnung.SelectedRechnung.RechnungsTyp == ReType.Nachtrag)
+            else if (dataGridViewRechnung.SelectedRechnung.RechnungsTyp == ReType.Einzelrechnung ||
+                dataGridViewRechnung.SelectedRechnung.RechnungsTyp == ReType.Regierechnung)
             {
                 FormEinzelRechnung form = new FormEinzelRechnung(_dc, dataGridViewRechnung.SelectedRechnung as Einzelrechnung, copy);
                 form.UpdateFormMain += UpdateRechnungDataGrid;

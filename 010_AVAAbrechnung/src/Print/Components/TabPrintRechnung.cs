@@ -406,9 +406,7 @@ namespace AVAAbrechnung.Print.Components
         {
             // Final invoice types open the full invoice form; all other types open the
             // single-invoice form, which can also update the AmBl view.
-            if (CurrentRechnung.RechnungsTyp == ReType.Schlussrechnung ||
-                CurrentRechnung.RechnungsTyp == ReType.VariantSchlussrechnung ||
-                CurrentRechnung.RechnungsTyp == ReType.Schlusszahlungsbeleg)
+            if (CurrentRechnung.RechnungsTyp == ReType.Schlussrechnung)
             {
                 var current = new FormRechnung(_dc, CurrentRechnung);
                 current.UpdateFormMain += FormOnUpdateRechnung;
