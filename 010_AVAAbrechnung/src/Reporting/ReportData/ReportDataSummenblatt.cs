@@ -212,11 +212,8 @@ public class ReportDataSummenblatt : HeaderData
 
         TextblockHeaderLeft = prp.HeaderTextblockLeft;
         TextblockHeaderRight = prp.HeaderTextblockRight;
-        // Collective invoices get no invoice number line; RnNr then stays null.
-        if (Rechnung.RechnungsTyp != LanbeVio.DataTypes.Project.Enums.ReType.SammelRechnung)
-        {
-            RnNr = Resource.GetString("Heading_Rechnungsnummer") + Rechnung.RechnungsNumber;
-        }
+        // Every invoice kind of ReType has a number, so the number line is always written.
+        RnNr = Resource.GetString("Heading_Rechnungsnummer") + Rechnung.RechnungsNumber;
 
         // With no invoice date the null-conditional yields null, so only the caption is shown.
         Rechnungsdatum = Resource.GetString("Heading_Rechnungsdatum") + Rechnung.Rechnungsdatum?.ToShortDateString();
