@@ -16,7 +16,7 @@ namespace AVAAbrechnung.UiControls
     public class LzSelector : AvaUserControl
     {
         private IContainer components;
-        private SydanixYearMonthPicker dateTimePickerLz;
+        private AbisYearMonthPicker dateTimePickerLz;
         private AvaButton buttonEdit;
         private TableLayoutPanel tableLayoutPanel1;
         private DataControl _dc;
@@ -146,7 +146,7 @@ namespace AVAAbrechnung.UiControls
 
         private void InitializeComponent()
         {
-            dateTimePickerLz = new SydanixYearMonthPicker();
+            dateTimePickerLz = new AbisYearMonthPicker();
             buttonEdit = new AvaButton();
             tableLayoutPanel1 = new TableLayoutPanel();
             tableLayoutPanel1.SuspendLayout();
