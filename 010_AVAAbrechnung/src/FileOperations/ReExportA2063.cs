@@ -64,9 +64,9 @@ public class ReExportA2063 {
                 Teilschlussrechnung tsr => new TeilschlussRechnungA2063 {
                     nr = tsr.TsrNumber,
                     arnr = tsr.Parent?.Abschlagsrechnung?.ArNumber ?? 0,
-                    abgrenzungAkz = FromAkzPairs(tsr.AkzPairs ?? []),
-                    abgrenzungLvPos = FormPosIndexPairs(_abreData, tsr.PosIndexPairs ?? []),
-                    abgrenzungLZ = FromLzPairs(tsr.LzPairs ?? [])
+                    abgrenzungAkz = FromAkzPairs(tsr.AkzPairs ?? new List<Tuple<string, string>>()),
+                    abgrenzungLvPos = FormPosIndexPairs(_abreData, tsr.PosIndexPairs ?? new List<Tuple<string, string>>()),
+                    abgrenzungLZ = FromLzPairs(tsr.LzPairs ?? new List<Tuple<string, string>>())
                 },
                 Schlussrechnung => new SchlussRechnungA2063(),
                 Abschlagsrechnung ar => final ? new SchlussRechnungA2063() : new AbschlagsRechnungA2063 { nr = ar.ArNumber },

@@ -51,7 +51,7 @@ namespace AVAAbrechnung.Print
             table.Controls.Add(new Label { Text = caption, Dock = DockStyle.Fill }, column, 0);
             var list = new CheckedListBox { Dock = DockStyle.Fill, CheckOnClick = true };
             // A line without position, period or code gives a null entry; it is listed as "".
-            foreach (var item in (items ?? []).Select(i => i ?? "").Distinct())
+            foreach (var item in (items ?? new List<string>()).Select(i => i ?? "").Distinct())
                 list.Items.Add(item, allowed == null || allowed.Contains(item));
             table.Controls.Add(list, column, 1);
             return list;

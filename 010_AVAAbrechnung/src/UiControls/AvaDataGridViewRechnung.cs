@@ -42,8 +42,8 @@ public class AvaDataGridViewRechnung : AvaDataGridView
         SetColumn("Datum", "Datum", AvaDataType.Text, 70, false, true, false);
         SetColumn("NummerIntern", "Nr. intern", AvaDataType.Text, 60, false, true, false);
         SetColumn("NummerExtern", "Nr. extern", AvaDataType.Text, 60, false, true, false);
-        SetColumnNumber("Entgelt", "Entgelt", AvaDataType.Decimal, 12, false, DataGridViewContentAlignment.MiddleRight, true);
-        SetColumnNumber("Rechnungsbetrag", "Rechnungsbetrag", AvaDataType.Decimal, 12, false, DataGridViewContentAlignment.MiddleRight, true);
+        SetColumnNumber("Entgelt", "Entgelt", AvaDataType.Number2Digits, 12, true, DataGridViewContentAlignment.MiddleRight, true);
+        SetColumnNumber("Rechnungsbetrag", "Rechnungsbetrag", AvaDataType.Number2Digits, 12, true, DataGridViewContentAlignment.MiddleRight, true);
         SetColumn("Status", "Status", AvaDataType.Text, 60, false, true, false);
         SetColumnVisibility("Index", false);
         SetSingleSelect("Index");

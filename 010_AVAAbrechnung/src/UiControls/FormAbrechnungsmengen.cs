@@ -68,7 +68,7 @@ public class FormAbrechnungsmengen : AvaForm
         var existing = _abreData.AbrechnungsMengen.Contains(_az.Index) ? _abreData.AbrechnungsMengen[_az.Index] : null;
         foreach (var pos in _abreData.Positions.OfType<AbrePosition>().Where(p => EinheitClass.IsSet(p.Einheit)))
         {
-            var entries = existing?.Where(e => e.PosRef == pos).ToList() ?? [];
+            var entries = existing?.Where(e => e.PosRef == pos).ToList() ?? new List<AzMengenEntry>();
             if (entries.Count == 0)
                 entries.Add(new AzMengenEntry { PosRef = pos, AzIndex = _az.Index });
             foreach (var entry in entries)
