@@ -1,4 +1,5 @@
 using LanbeVio;
+using LanbeVio.Config;
 using LanbeVio.Config.Output;
 using LanbeVio.DataTypes.Abre;
 using LanbeVio.DataTypes.Error;
@@ -22,6 +23,8 @@ public class FormPrintRechnung : AvaForm
 {
     private readonly Rechnung _rechnung;
     private DruckParamsPositionAbrechnung _dp;
+    /// <summary>Header and footer of the project's printouts, edited as a copy.</summary>
+    private readonly HeaderFooterInfo _headerFooter;
     private readonly TabPrintRechnung _tabRechnung;
     private readonly TabSeitenformat _tabSeitenformat;
     private readonly TabKopfFusszeile _tabKopfFusszeile;
@@ -37,6 +40,7 @@ public class FormPrintRechnung : AvaForm
     {
         _rechnung = rechnung;
         _dp = new DruckParamsPositionAbrechnung(IsEinzelrechnung ? dc.Config.DpAbreEinzelrechnung : dc.Config.DpAbreAbschlagsrechnung);
+        _headerFooter = new HeaderFooterInfo(dc.Config.HeaderFooter);
 
         var title = rechnung switch
         {
@@ -83,7 +87,7 @@ public class FormPrintRechnung : AvaForm
         _tabRechnung.SetForm(Dc, _dp, ae);
         _tabRechnung.FormIsLoading = false;
         _tabSeitenformat.SetForm(Dc, _dp, ae);
-        _tabKopfFusszeile.SetForm(Dc, _dp.HeaderFooter, false, ae);
+        _tabKopfFusszeile.SetForm(Dc, _headerFooter, false, ae);
         _tabDrucktexte.SetForm(Dc, _dp, ae);
         ae.ShowReportWhenError(Dc, Resources.FormPrintRechnung_ErrorOpPrintRechnung, true);
     }
@@ -92,7 +96,7 @@ public class FormPrintRechnung : AvaForm
     {
         _tabRechnung.SaveForm(_dp, ae);
         _tabSeitenformat.SaveForm(_dp, ae);
-        _tabKopfFusszeile.SaveForm(_dp.HeaderFooter);
+        _tabKopfFusszeile.SaveForm(_headerFooter);
         _tabDrucktexte.SaveForm(_dp, ae);
         if (!ae.IsSuccessful(false))
             return false;
@@ -101,6 +105,7 @@ public class FormPrintRechnung : AvaForm
         else
             Dc.Config.DpAbreAbschlagsrechnung = _dp;
         _dp = new DruckParamsPositionAbrechnung(_dp);
+        Dc.Config.HeaderFooter = new HeaderFooterInfo(_headerFooter);
         return true;
     }
 
