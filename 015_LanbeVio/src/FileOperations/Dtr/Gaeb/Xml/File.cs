@@ -505,7 +505,8 @@ namespace LanbeVio.FileOperations.Dtr.Gaeb.Xml
             }
             else if (l.type != null && l.type != UpCompType.Unknown)
             {
-                Xsd.Error("LblUPComp", false, "GAEB 3.1: Der Typ des Preisanteils {0} wird nicht ausgegeben; die Bezeichnung bleibt erhalten.", l.name);
+                // Like the other GAEB 3.1 omissions this is a warning, so the export goes on.
+                Xsd.Ae.OnError("LblUPComp", LanbeVio.DataTypes.Error.ErrorType.Warning, "GAEB 3.1: Der Typ des Preisanteils {0} wird nicht ausgegeben; die Bezeichnung bleibt erhalten.", l.name);
             }
 
             // The name is handled in every branch, so the label text survives even when the type
