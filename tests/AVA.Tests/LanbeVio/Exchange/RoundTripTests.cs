@@ -9,6 +9,9 @@ using LanbeVio.DataTypes.Project;
 using LanbeVio.DataTypes.Project.Export;
 using LanbeVio.Config.Settings;
 using LanbeVio.FileOperations.Dtr;
+using LanbeVio.FileOperations.Dtr.Gaeb.Def;
+using System.Text;
+using System.Xml.Linq;
 using LanbeVio.Licensing;
 using LanbeVio.Logics;
 using Xunit;
@@ -70,11 +73,13 @@ namespace AVA.Tests.LanbeVio.Exchange
             return dc;
         }
 
-        private string Export(DataControl dc, DataExchangeFileFormat format, string fileName)
+        private string Export(DataControl dc, DataExchangeFileFormat format, string fileName, GAEB.Schema.Version gaebVersion = null)
         {
             var path = Path.Combine(_dir, fileName);
             var ae = new AvaError("LV-Export");
             var ep = new ExportParamsLv(dc, dc.Project, dc.Config, format, dc.Project.LocalBieter) { FilePath = path };
+            if (gaebVersion != null)
+                ep.GaebVersion = gaebVersion;
             var project = LvExporter.ArrangeProjectForExport(dc.AccessControl.ProgramMode, dc.Project, dc.Config, ep, ae);
             LvExporter.ExportLv(dc, project, ep, ae);
             Assert.True(ae.IsSuccessful(false));
@@ -125,6 +130,50 @@ namespace AVA.Tests.LanbeVio.Exchange
             Assert.Equal("Beton liefern", lp.Stichwort);
             Assert.Equal("m³", EinheitClass.ToString(lp.Einheit, false));
             Assert.Equal(12.5m, lp.Menge.GetSum(lp.Einheit, dc.Config.Mro));
+        }
+
+        /// <summary>
+        /// The tender goes out as GAEB DA XML 3.1 (checked against the 3.1 schema), 3.2 and 3.3,
+        /// each with the position's quantity and unit under the version's namespace. (The GAEB
+        /// importers read a bidder's offer into the open LV.)
+        /// </summary>
+        [Theory]
+        [InlineData("3.1", "http://www.gaeb.de/GAEB_DA_XML/200407")]
+        [InlineData("3.2", "http://www.gaeb.de/GAEB_DA_XML/DA83/3.2")]
+        [InlineData("3.3", "http://www.gaeb.de/GAEB_DA_XML/DA83/3.3")]
+        public void GaebXmlTenderCarriesTheItem(string version, string ns)
+        {
+            var schema = version switch { "3.1" => GAEB.Schema.Version.E3_1, "3.2" => GAEB.Schema.Version.E3_2, _ => GAEB.Schema.Version.E3_3 };
+            var path = Export(MakeLv(), DataExchangeFileFormat.GaebXml, "lv.x83", schema);
+
+            var doc = XDocument.Load(path);
+            XNamespace gaeb = ns;
+            Assert.Equal(gaeb + "GAEB", doc.Root.Name);
+            Assert.Equal("83", doc.Root.Element(gaeb + "Award").Element(gaeb + "DP").Value);
+            var item = Assert.Single(doc.Descendants(gaeb + "Item"));
+            Assert.Equal(12.5m, decimal.Parse(item.Element(gaeb + "Qty").Value, System.Globalization.CultureInfo.InvariantCulture));
+            Assert.Equal("m3", item.Element(gaeb + "QU").Value);
+        }
+
+        [Fact]
+        public void Gaeb2000TenderCarriesTheText()
+        {
+            var path = Export(MakeLv(), DataExchangeFileFormat.Gaeb2000, "lv.p83");
+
+            var text = File.ReadAllText(path, Encoding.GetEncoding(1252));
+            Assert.Contains("Beton liefern", text);
+            Assert.Contains("C25/30", text);
+        }
+
+        [Fact]
+        public void Gaeb90TenderIsWrittenInCodePage850()
+        {
+            var path = Export(MakeLv(), DataExchangeFileFormat.Gaeb90, "lv.d83");
+
+            var lines = File.ReadAllLines(path, Encoding.GetEncoding(850));
+            Assert.StartsWith("00", lines[0]);
+            Assert.Contains(lines, l => l.StartsWith("26") && l.Contains("Beton C25/30 liefern"));
+            Assert.StartsWith("99", lines[lines.Length - 1]);
         }
     }
 }

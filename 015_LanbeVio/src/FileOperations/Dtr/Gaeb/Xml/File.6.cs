@@ -44,10 +44,11 @@ namespace LanbeVio.FileOperations.Dtr.Gaeb.Xml
         private bool IsReading31 => Xsd.IsReader() && Is31;
 
         /// <summary>
-        /// In schema 3.1 only phases E82 and E84 keep their data phase; every other phase is
-        /// treated as Unknown. Other schema releases pass inputDP through unchanged.
+        /// The data phase whose layout is read and written. Schema 3.1 has no layout for the
+        /// phases E82 and E84, which are treated as Unknown; every other phase, and every phase of
+        /// the other schema releases, keeps its layout (the 3.1 export adapts the document after).
         /// </summary>
-        private DP SchemaDataPhase => Is31 && inputDP is not (DP.E82 or DP.E84)
+        private DP SchemaDataPhase => Is31 && inputDP is (DP.E82 or DP.E84)
             ? DP.Unknown
             : inputDP;
 
