@@ -62,8 +62,8 @@ namespace AVALibrary.RichTextEdit
         #region Other Functions
         public void InitControl(DataControl dc, ImageAttributes tia, string imageFolderPath, bool showImageAlignment)
         {
-            ArgumentNullException.ThrowIfNull(tia, nameof(tia));
-            ArgumentNullException.ThrowIfNull(imageFolderPath, nameof(imageFolderPath));
+            if (tia == null) throw new ArgumentNullException(nameof(tia));
+            if (imageFolderPath == null) throw new ArgumentNullException(nameof(imageFolderPath));
 
             _dc = dc;
             _imageFolderPath = imageFolderPath;
