@@ -306,6 +306,29 @@ namespace DevExpress.XtraReports.UI
 		public void LoadFile(Stream stream, XRRichTextStreamType type) { using var r = new StreamReader(stream); string s = r.ReadToEnd(); if (type == XRRichTextStreamType.RtfText) Rtf = s; else if (type == XRRichTextStreamType.HtmlText) Html = s; else Text = s; }
 		public void SaveFile(string path) => File.WriteAllText(path, Rtf);
 		internal override string PrintText => Text;
+
+		/// <summary>The text prints in its own fonts and colours, one run for each change of format.</summary>
+		internal override Brick CreateBrick()
+		{
+			var m = _server.Rich;
+			var runs = new List<TextRun>();
+			for (int i = 0; i < m.Length - 1;)
+			{
+				var cf = m.Chars[i];
+				int j = i;
+				var sb = new System.Text.StringBuilder();
+				while (j < m.Length - 1 && (j == i || m.Chars[j].SameText(cf) || m.Text[j] == DevExpress.XtraRichEdit.Internal.RichModel.ParagraphMark))
+				{
+					char ch = m.Text[j++];
+					if (ch == DevExpress.XtraRichEdit.Internal.RichModel.ParagraphMark) sb.Append('\n');
+					else if (ch != DevExpress.XtraRichEdit.Internal.RichModel.Picture) sb.Append(ch);
+				}
+				var style = (cf.Bold ? DXFontStyle.Bold : 0) | (cf.Italic ? DXFontStyle.Italic : 0) | (cf.Underline ? DXFontStyle.Underline : 0) | (cf.Strikeout ? DXFontStyle.Strikeout : 0);
+				runs.Add(new TextRun { Text = sb.ToString(), Font = new DXFont(cf.FontName, cf.Superscript || cf.Subscript ? cf.FontSize * 0.65f : cf.FontSize, style), Color = cf.ForeColor.IsEmpty ? ForeColor : cf.ForeColor });
+				i = j;
+			}
+			return new TextBrick { Runs = runs };
+		}
 	}
 
 	public enum XRRichTextStreamType { RtfText, PlainText, HtmlText, XmlText }
@@ -755,7 +778,6 @@ namespace DevExpress.XtraReports.UI
 		Page _page;
 		float _y, _footerHeight;
 		bool _inPageFrame;
-		static readonly Graphics Measure = Graphics.FromImage(new Bitmap(1, 1));
 
 		internal ReportLayout(XtraReport root)
 		{
@@ -943,8 +965,21 @@ namespace DevExpress.XtraReports.UI
 				Brick b = Build(c, owner, 0, 0);
 				if (b == null) continue;
 				placed.Add((c, b));
-				height = Math.Max(height, b.Rect.Bottom);
 			}
+			// what stands below a control that grew moves down by as much as it grew
+			var subShift = subreports.ToDictionary(sr => sr, sr => 0f);
+			foreach (var (grown, gb) in placed.OrderBy(p => p.control.TopF).ToList())
+			{
+				float growth = gb.Rect.Height - Scale(grown, grown.HeightF);
+				if (growth <= 0.5f) continue;
+				float bottom = gb.Rect.Top + Scale(grown, grown.HeightF);
+				bool Below(XRControl o, float top) => top >= bottom - 0.5f && Scale(o, o.LeftF) < gb.Rect.Right && Scale(o, o.RightF) > gb.Rect.Left;
+				foreach (var (other, ob) in placed)
+					if (other != grown && Below(other, ob.Rect.Top)) Offset(ob, 0, growth);
+				foreach (var sr in subreports)
+					if (Below(sr, Scale(sr, sr.TopF) + subShift[sr])) subShift[sr] += growth;
+			}
+			foreach (var (_, b) in placed) height = Math.Max(height, b.Rect.Bottom);
 			if (breakable && !_inPageFrame && _y + height > Bottom && _y > _top + 1f && height <= Bottom - _top) NewPage();
 			float bandTop = _y;
 			float left = _left + x;
@@ -957,7 +992,7 @@ namespace DevExpress.XtraReports.UI
 			float end = bandTop + height;
 			foreach (XRSubreport sr in subreports.OrderBy(s => s.TopF))
 			{
-				_y = Math.Max(_y, bandTop + Scale(sr, sr.TopF));
+				_y = Math.Max(_y, bandTop + Scale(sr, sr.TopF) + subShift[sr]);
 				RenderSubreport(sr, owner, x + Scale(sr, sr.LeftF));
 				end = Math.Max(end, _y);
 				sr.RaiseAfterPrint();
@@ -1055,13 +1090,7 @@ namespace DevExpress.XtraReports.UI
 				}
 				if (c.CanGrow && !string.IsNullOrEmpty(b.Text) && !(c is Band))
 				{
-					using Font f = (b.Font ?? new DXFont("Arial", 9.75f)).ToFont();
-					float need;
-					lock (Measure)
-					{
-						Measure.PageUnit = GraphicsUnit.Display;
-						need = Measure.MeasureString(b.Text, f, c.WordWrap ? Math.Max(1, (int)rect.Width) : int.MaxValue).Height;
-					}
+					RunLayout.Layout(b, c.WordWrap ? Math.Max(1f, rect.Width) : float.MaxValue, out float need);
 					rect.Height = Math.Max(rect.Height, need);
 				}
 			}
