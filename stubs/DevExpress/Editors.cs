@@ -111,6 +111,69 @@ namespace DevExpress.Utils
 	public static class StyleUtils { }
 }
 
+namespace DevExpress.Utils.Drawing.Helpers
+{
+	using System.Runtime.InteropServices;
+
+	/// <summary>
+	/// Painting a window outside its Paint event. On Windows through user32; under Mono through the
+	/// toolkit's own paint start and end, which hand out the window's graphics and mark it painted.
+	/// </summary>
+	public static class NativeMethods
+	{
+		[StructLayout(LayoutKind.Sequential)]
+		public struct RECT { public int Left, Top, Right, Bottom; }
+
+		[StructLayout(LayoutKind.Sequential)]
+		public struct PAINTSTRUCT
+		{
+			public IntPtr hdc;
+			public bool fErase;
+			public RECT rcPaint;
+			public bool fRestore;
+			public bool fIncUpdate;
+			[MarshalAs(UnmanagedType.ByValArray, SizeConst = 32)] public byte[] rgbReserved;
+		}
+
+		[DllImport("user32.dll", EntryPoint = "BeginPaint")] static extern IntPtr BeginPaintWin(IntPtr hWnd, ref PAINTSTRUCT ps);
+		[DllImport("user32.dll", EntryPoint = "EndPaint")] static extern bool EndPaintWin(IntPtr hWnd, ref PAINTSTRUCT ps);
+
+		static readonly bool IsWindows = Environment.OSVersion.Platform == PlatformID.Win32NT;
+		static readonly Dictionary<IntPtr, (Graphics g, object paint)> Open = new Dictionary<IntPtr, (Graphics, object)>();
+		static readonly Type XplatUI = typeof(Control).Assembly.GetType("System.Windows.Forms.XplatUI");
+
+		static object PaintEvent(string name, IntPtr hWnd, object paint = null)
+		{
+			var m = Message.Create(hWnd, 0x000F, IntPtr.Zero, IntPtr.Zero);
+			var method = XplatUI?.GetMethod(name, System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public);
+			if (method == null) return null;
+			object[] args = method.GetParameters().Length == 4 ? new object[] { m, hWnd, true, paint } : new object[] { m, hWnd, true };
+			return method.Invoke(null, args);
+		}
+
+		public static IntPtr BeginPaint(IntPtr hWnd, ref PAINTSTRUCT ps)
+		{
+			if (IsWindows) return BeginPaintWin(hWnd, ref ps);
+			var paint = PaintEvent("PaintEventStart", hWnd) as PaintEventArgs;
+			Graphics g = paint?.Graphics ?? Graphics.FromHwnd(hWnd);
+			ps.hdc = g.GetHdc();
+			lock (Open) Open[ps.hdc] = (g, paint);
+			return ps.hdc;
+		}
+
+		public static bool EndPaint(IntPtr hWnd, ref PAINTSTRUCT ps)
+		{
+			if (IsWindows) return EndPaintWin(hWnd, ref ps);
+			(Graphics g, object paint) open;
+			lock (Open) { if (!Open.TryGetValue(ps.hdc, out open)) return false; Open.Remove(ps.hdc); }
+			open.g.ReleaseHdc(ps.hdc);
+			if (open.paint != null) PaintEvent("PaintEventEnd", hWnd, open.paint);
+			else open.g.Dispose();
+			return true;
+		}
+	}
+}
+
 namespace DevExpress.Utils.Svg
 {
 	public class SvgImage { }
