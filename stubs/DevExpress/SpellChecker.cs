@@ -302,15 +302,71 @@ namespace DevExpress.XtraSpellChecker
 		public void AddToDictionary(string word) { CustomDictionary?.AddWord(word); WordAdded?.Invoke(this, new WordAddedEventArgs(word)); CustomDictionaryChanged?.Invoke(this, EventArgs.Empty); }
 		public void AddToDictionary(string word, CultureInfo culture) => AddToDictionary(word);
 
-		/// <summary>Checks the text of an editor and lists the unknown words in a message.</summary>
+		/// <summary>
+		/// Checks the text of an editor word by word: for each unknown word a dialog offers the known
+		/// words of about the same spelling; the word can be changed, ignored (once or always) or
+		/// added to the user's dictionary.
+		/// </summary>
 		public void Check(object control)
 		{
-			string text = control switch { RichTextBox r => r.Text, Control c => c.Text, string s => s, _ => "" };
+			var box = control as TextBoxBase;
+			string Text() => box?.Text ?? (control as Control)?.Text ?? control as string ?? "";
+			var skipped = new HashSet<int>();
 			IsChecking = true;
-			var wrong = WordPattern.Matches(text).Cast<Match>().Select(m => m.Value).Where(w => !IsCorrect(w)).Distinct().ToList();
-			IsChecking = false;
-			foreach (string w in wrong) AfterCheckWord?.Invoke(this, new AfterCheckWordEventArgs(control, w, w, SpellCheckOperation.ContinueAfterError, Position.Undefined));
-			MessageBox.Show(wrong.Count == 0 ? "Die Rechtschreibprüfung ist abgeschlossen." : "Unbekannte Wörter:\n" + string.Join("\n", wrong), "Rechtschreibprüfung");
+			try
+			{
+				for (int from = 0; ;)
+				{
+					Match m = WordPattern.Matches(Text()).Cast<Match>().FirstOrDefault(x => x.Index >= from && !skipped.Contains(x.Index) && !IsCorrect(x.Value));
+					if (m == null) break;
+					box?.Select(m.Index, m.Length);
+					box?.ScrollToCaret();
+					var op = AskWord(m.Value, GetSuggestions(m.Value, Culture), out string replacement);
+					AfterCheckWord?.Invoke(this, new AfterCheckWordEventArgs(control, m.Value, replacement ?? m.Value, op, new Position(m.Index)));
+					switch (op)
+					{
+						case SpellCheckOperation.Cancel: return;
+						case SpellCheckOperation.Change:
+							if (box != null) { box.Select(m.Index, m.Length); box.SelectedText = replacement; }
+							from = m.Index + (replacement ?? "").Length;
+							break;
+						case SpellCheckOperation.IgnoreAll: IgnoreAll(control, m.Value); from = m.Index; break;
+						case SpellCheckOperation.AddToDictionary: AddToDictionary(m.Value); _ignored.Add(m.Value); from = m.Index; break;
+						default: skipped.Add(m.Index); from = m.Index; break;
+					}
+				}
+			}
+			finally { IsChecking = false; }
+			MessageBox.Show("Die Rechtschreibprüfung ist abgeschlossen.", "Rechtschreibprüfung");
+		}
+
+		static SpellCheckOperation AskWord(string word, string[] suggestions, out string replacement)
+		{
+			using var form = new Form { Text = "Rechtschreibprüfung", Width = 420, Height = 300, FormBorderStyle = FormBorderStyle.FixedDialog, StartPosition = FormStartPosition.CenterParent, MinimizeBox = false, MaximizeBox = false };
+			var label = new Label { Text = "Nicht im Wörterbuch: " + word, Left = 10, Top = 10, Width = 390 };
+			var edit = new TextBox { Text = suggestions.FirstOrDefault() ?? word, Left = 10, Top = 35, Width = 250 };
+			var list = new ListBox { Left = 10, Top = 65, Width = 250, Height = 180 };
+			list.Items.AddRange(suggestions);
+			list.SelectedIndexChanged += (s, e) => { if (list.SelectedItem != null) edit.Text = (string)list.SelectedItem; };
+			var result = SpellCheckOperation.Cancel;
+			int top = 35;
+			Button Add(string text, SpellCheckOperation op)
+			{
+				var b = new Button { Text = text, Left = 275, Top = top, Width = 125 };
+				top += 35;
+				b.Click += (s, e) => { result = op; form.Close(); };
+				form.Controls.Add(b);
+				return b;
+			}
+			form.AcceptButton = Add("Ändern", SpellCheckOperation.Change);
+			Add("Ignorieren", SpellCheckOperation.Ignore);
+			Add("Alle ignorieren", SpellCheckOperation.IgnoreAll);
+			Add("Hinzufügen", SpellCheckOperation.AddToDictionary);
+			form.CancelButton = Add("Abbrechen", SpellCheckOperation.Cancel);
+			form.Controls.AddRange(new Control[] { label, edit, list });
+			form.ShowDialog();
+			replacement = edit.Text;
+			return result;
 		}
 
 		public ISpellingErrorInfo Check(object control, ISpellCheckTextController controller, Position from, Position to)
