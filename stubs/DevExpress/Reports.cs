@@ -103,7 +103,6 @@ namespace DevExpress.XtraReports.UI
 		public float BottomF => TopF + HeightF;
 		public int Right => (int)Math.Round(RightF);
 		public int Bottom => (int)Math.Round(BottomF);
-		public RectangleF RightBottom => BoundsF;
 
 		DXFont _font;
 		static readonly DXFont DefaultFont = new DXFont("Arial", 9.75f);
