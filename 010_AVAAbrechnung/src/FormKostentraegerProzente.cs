@@ -3,11 +3,7 @@ namespace AVAAbrechnung
     using LanbeVio;
     using LanbeVio.Config.Output;
     using LanbeVio.DataTypes.Abre;
-    using LanbeVio.DataTypes.Abrg;
-    using LanbeVio.DataTypes.Base;
-    using LanbeVio.DataTypes.Cat;
     using LanbeVio.DataTypes.Pos.Attributes;
-    using LanbeVio.DataTypes.Query;
     using LanbeVio.Logics;
     using LanbeVio.UiControls;
     using LanbeVio.UiControls.DataGrid;

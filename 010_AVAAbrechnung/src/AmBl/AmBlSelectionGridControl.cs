@@ -561,8 +561,10 @@ namespace AVAAbrechnung.AmBl
         /// anchor the whole string, so a trailing newline does not match. The 25 matches the
         /// column's max input length.
         /// </summary>
-        [GeneratedRegex(@"\A[A-Z0-9.\-]{1,25}\z")]
-        private static partial Regex AmBlNumberPattern();
+        // net48 has no regex source generator, so the pattern is compiled once at first use.
+        private static readonly Regex AmBlNumberRegex = new(@"\A[A-Z0-9.\-]{1,25}\z", RegexOptions.Compiled);
+
+        private static Regex AmBlNumberPattern() => AmBlNumberRegex;
 
         private void dataGridView_CellValidated(object sender, DataGridViewCellEventArgs e)
         {

@@ -71,7 +71,7 @@ namespace AVAAbrechnung.AmBl
 
 
         #region UNCHAINED
-        public MblControlAbrePosition(Mode m, AbreAmBl amBl, AbreProjectData data, LeistungsZeitraumCollection lzCol, List<MbLine> multiSelectedLines, AbreAmBl.Mode amBlMode = AbreAmBl.Mode.Normal)
+        public MblControlAbrePosition(Mode m, AbreAmBl amBl, AbreProjectData data, LeistungsZeitraumCollection lzCol, List<MbLine> multiSelectedLines, AbreAmBl.Mode amBlMode = AbreAmBl.Mode.Ausmass)
         {
             _mode = m;
             _amBl = amBl;

@@ -40,7 +40,7 @@ namespace AVAAbrechnung.BkIndex
         /// Builds one entry per position, in the positions' order; positions without a measured
         /// quantity are still listed.
         /// </summary>
-        public static PosUiDataCollection InitData(DataTypes.Pos.PositionCollection position, List<ICalcGroup> azList,
+        public static PosUiDataCollection InitData(LanbeVio.DataTypes.Pos.PositionCollection position, List<ICalcGroup> azList,
             List<ICalcGroup> zaList)
         {
             var ret = new PosUiDataCollection();

@@ -6,14 +6,11 @@ using LanbeVio.DataTypes;
 using AVULib = LanbeVio.Logics;
 using LanbeVio.Logics.Parser;
 using LanbeVio.UiControls.DataGrid;
-using static LanbeVio.Config.Settings.SettingsBase;
 using LanbeVio.DataTypes.Preis.Tax;
-using AVAUtils = LanbeVio.Logics.Utils;
 using LanbeVio.DataTypes.Abre;
 using LanbeVio.Config;
 using LanbeVio.DataTypes.Preis;
 using AVAAbrechnung.Logics.Calculation;
-using String = LanbeVio.DataTypes.Pos.Text.String;
 using LargeString = LanbeVio.DataTypes.Pos.Text.LargeString;
 
 namespace AVAAbrechnung.DataTypes

@@ -1,4 +1,3 @@
-using System.Collections.Frozen;
 using LanbeVio.Config;
 using LanbeVio.DataTypes.Pos;
 using LanbeVio.DataTypes;

@@ -1,3 +1,4 @@
+using LanbeVio;
 using LanbeVio.Config.Settings;
 using LanbeVio.DataTypes;
 using LanbeVio.DataTypes.Abre;

@@ -8,7 +8,7 @@ namespace AVAAbrechnung.ImportExport
     using LanbeVio.DataTypes;
     using LanbeVio.DataTypes.Error;
     using LanbeVio.DataTypes.Project.Export;
-    using LanbeVio.FileOperations.Dtr.A2063.Def.Schema;
+    using static LanbeVio.FileOperations.Dtr.A2063.Def.Schema;
     using LanbeVio.UiControls;
     using Logics.Validation;
     using Properties;

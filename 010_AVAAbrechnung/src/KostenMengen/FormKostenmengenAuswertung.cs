@@ -1,5 +1,6 @@
 namespace AVAAbrechnung.KostenMengen;
 
+using LanbeVio;
 using LanbeVio.DataTypes.Abre;
 using LanbeVio.DataTypes.Pos;
 using LanbeVio.DataTypes.Pos.Enums;

@@ -4,6 +4,7 @@ using AVAAbrechnung.Logics;
 using AVAAbrechnung.UiControls;
 using LanbeVio;
 using LanbeVio.Licensing;
+using static LanbeVio.Licensing.AccessControlClass;
 using LanbeVio.Config;
 using LanbeVio.Config.Settings;
 using LanbeVio.DataTypes.Abre;

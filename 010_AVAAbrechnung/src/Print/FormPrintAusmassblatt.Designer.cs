@@ -80,7 +80,7 @@ namespace AVAAbrechnung.Print
             radioButtonPrintByLineNumber = new System.Windows.Forms.RadioButton();
             radioButtonPrintByPosnumber = new System.Windows.Forms.RadioButton();
             tabPageFormat = new System.Windows.Forms.TabPage();
-            tabFormatAusmassblatt = new Components.TabFormatAusmassblatt();
+            tabFormatAusmassblatt = new Components.TabFormatAmBl();
             tabPageHeaderFooter = new System.Windows.Forms.TabPage();
             tabKopfFusszeile = new TabKopfFusszeile();
             tabPageSeite = new System.Windows.Forms.TabPage();
@@ -565,7 +565,7 @@ namespace AVAAbrechnung.Print
         private RadioButton radioButtonMengenAll;
         private RadioButton radioButtonMengenCorrection;
         private AmBl.AmBlSelectionGridControl _amBlSelectionGridControl;
-        private Components.TabFormatAusmassblatt tabFormatAusmassblatt;
+        private Components.TabFormatAmBl tabFormatAusmassblatt;
         private RadioButton radioButtonPrintSummen;
         private CheckBox checkBoxPrintOnlyCorrectedPositions;
         private CheckBox checkBoxPrintSignatureLine;

@@ -12,7 +12,6 @@ using LanbeVio.DataTypes.Pos;
 using LanbeVio.DataTypes.Pos.Attributes;
 using LanbeVio.Logics;
 using LanbeVio.UiControls;
-using static LanbeVio.Resources.UiTextResource;
 
 namespace AVAAbrechnung.Print
 {

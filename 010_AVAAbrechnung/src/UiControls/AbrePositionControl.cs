@@ -96,8 +96,8 @@ namespace AVAAbrechnung.UiControls
         public int VisibleLayoutHeight => DpiLayout.GetTableLayoutVisibleBaselineHeight(tableLayoutPanel);
 
         public void InitControl(DataControl dc,
-            System.Windows.Forms.Button buttonOgMenge, SydanixMengenTextBox textBoxMenge,
-            SydanixTextBox textBoxEinheit)
+            System.Windows.Forms.Button buttonOgMenge, AbisMengenTextBox textBoxMenge,
+            AbisTextBox textBoxEinheit)
         {
             // InitControl must run before SetPosition, which dereferences _dc and _textBoxMenge.
             _dc = dc;

@@ -14,7 +14,7 @@ using Microsoft.VisualBasic;
 using System.ComponentModel;
 using System.Data;
 using System.Xml.Serialization;
-using static LanbeVio.DataTypes.Pos.Reha.RehaMapping;
+using LanbeVio;
 
 namespace AVAAbrechnung.UiControls
 {

@@ -4,7 +4,7 @@ namespace AVAAbrechnung.Print.Components
 
 
   using LanbeVio;
-  using LanbeVio.Config.Datatypes.PrintEnums;
+  using static LanbeVio.Config.Datatypes.PrintEnums;
   using LanbeVio.Config.Output;
   using LanbeVio.DataTypes.Error;
   using LanbeVio.UiControls;
