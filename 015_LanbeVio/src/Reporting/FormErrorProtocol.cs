@@ -27,7 +27,7 @@ public class FormErrorProtocol : AvaForm
 	private SydanixTextBox textBoxError;
 	private AvaDataGridViewError dataGridViewError;
 
-	public FormErrorProtocol(DataControl dc, string successMessage, string failMessage, AvaError ae, bool onlyFatal) : base(dc, "WsFormErrorProtocol", "1", getDatabaseSettings: false)
+	public FormErrorProtocol(DataControl dc, string successMessage, string failMessage, AvaError ae, bool onlyFatal) : base(dc, "WsFormErrorProtocol", "1")
 	{
 		_dc = dc;
 		_successMessage = successMessage;
@@ -54,7 +54,7 @@ public class FormErrorProtocol : AvaForm
 		{
 			// Success can still carry warnings or hints; these get the warning icon instead of the
 			// information icon.
-			if (_ae.ErrorList.Any(ed => ed.Type is ErrorType.Warning or ErrorType.Hint))
+			if (_ae.ErrorList.Any(ed => ed.Type is ErrorType.Warning or ErrorType.Information))
 			{
 				pictureBox.Image = SystemIcons.Warning.ToBitmap();
 			}
