@@ -1,5 +1,6 @@
 using LanbeVio;
 using LanbeVio.DataTypes.Error;
+using LanbeVio.DataTypes.Pos.Attributes;
 using LanbeVio.UiControls;
 using AVAAbrechnung.Logics.Calculation;
 using AVAAbrechnung.Print;
@@ -86,7 +87,7 @@ public class FormSollIstVergleich : AvaForm
             if (item.FilteredOut)
                 continue;
             var pos = item.PosRef;
-            _grid.Rows.Add(pos?.PrintPosNumber(false), pos?.Stichwort, pos?.Einheit?.ToString(false),
+            _grid.Rows.Add(pos?.PrintPosNumber(false), pos?.Stichwort, EinheitClass.ToString(pos?.Einheit, false),
                 item.PreisDecimal.ToString("N2"), item.SollMenge.ToString("N3"), item.SollMengeEstimated.ToString("N3"),
                 item.IstMenge.ToString("N3"), item.IstPercent.ToString("N2"), item.SollBetrag.ToString("N2"),
                 item.IstBetrag.ToString("N2"), item.DifferenzBetrag.ToString("N2"), item.GesamtPercent.ToString("N2"));

@@ -79,22 +79,23 @@ public class FormEditAmBlLine : AvaForm
         else
         {
             _work = _mbLine.Copy();
-            switch (_mbLine.LType)
+            // MbLineType is a class of named values, so the type is told apart with if/else.
+            var type = _mbLine.LType;
+            if (type == MbLineType.Kommentar)
             {
-                case MbLineType.Kommentar:
-                    Text = "Kommentar bearbeiten";
-                    _mblControl = new MblControlAbreKommentar();
-                    break;
-                case MbLineType.Zwischensumme:
-                    Text = "Zwischensumme bearbeiten";
-                    _mblControl = new MblControlAbreZwischensumme();
-                    break;
-                case MbLineType.Formel:
-                case MbLineType.Hilfsberechnung:
-                    Text = _mbLine.LType == MbLineType.Formel ? "Formel bearbeiten" : "Hilfsberechnung bearbeiten";
-                    _mblControl = new MblControlFormel();
-                    CurrentHelpComponent = _mblControl;
-                    break;
+                Text = "Kommentar bearbeiten";
+                _mblControl = new MblControlAbreKommentar();
+            }
+            else if (type == MbLineType.Zwischensumme)
+            {
+                Text = "Zwischensumme bearbeiten";
+                _mblControl = new MblControlAbreZwischensumme();
+            }
+            else if (type == MbLineType.Formel || type == MbLineType.Hilfsberechnung)
+            {
+                Text = type == MbLineType.Formel ? "Formel bearbeiten" : "Hilfsberechnung bearbeiten";
+                _mblControl = new MblControlFormel();
+                CurrentHelpComponent = _mblControl;
             }
         }
 

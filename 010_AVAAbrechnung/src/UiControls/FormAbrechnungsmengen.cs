@@ -75,7 +75,7 @@ public class FormAbrechnungsmengen : AvaForm
             {
                 _rowEntries.Add(entry);
                 _grid.Rows.Add(pos.PrintPosNumber(false), pos.Stichwort, entry.Lz?.ToString() ?? "",
-                    entry.Akz?.ToString() ?? "", pos.Einheit.ToString(false), ConvertUtils.DecimalToString(entry.IstMenge, Globals.NfpMb, 3));
+                    entry.Akz?.ToString() ?? "", EinheitClass.ToString(pos.Einheit, false), ConvertUtils.DecimalToString(entry.IstMenge, Globals.NfpMb, 3));
             }
         }
     }
