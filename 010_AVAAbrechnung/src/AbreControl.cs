@@ -52,6 +52,7 @@ using System.Windows.Forms;
 using static LanbeVio.Logics.Calculations.CalcEnums;
 using static LanbeVio.Config.Datatypes.PrintEnums;
 using static AVALibrary.TextBrowser.FormPositionSelection;
+using LanbeVio.DataTypes.Project.Enums;
 
 namespace AVAAbrechnung;
 

@@ -96,7 +96,7 @@ namespace AVAAbrechnung.BkIndex
 		public UmrechnungsprozenteCollection CalcUmrechnung(LeistungsZeitraum latestLz, decimal deltaPercent, AvaError ae)
 		{
 			InitBkiStats(latestLz, ae);
-			foreach (BkIndex bki in lc) {
+			foreach (LanbeVio.DataTypes.Preis.BkIndex bki in lc) {
 
 				if (BkiStats.TryGetValue(bki.Index, out BkiStatCollection statCol)
 					&& BkiLeistungsteilMap.TryGetValue(bki.Index, out var ltList)) {

@@ -52,20 +52,20 @@ namespace AVAAbrechnung.BkIndex
                 var data = new PosUiData()
                 {
                     Index = pos.Index,
-                    SollMenge = pos.GetSum(new DataTypes.Pos.MengenSelectParams() { CalcGroups = zaList })
+                    SollMenge = pos.GetSum(new LanbeVio.DataTypes.Pos.MengenSelectParams() { CalcGroups = zaList })
                 };
 
                 // Only measured billing positions get an actual quantity and periods; all others
                 // keep IstMenge at 0 and Lz null.
-                if (pos is DataTypes.Abre.AbrePosition abrePos && abrePos.IstMenge != null)
+                if (pos is LanbeVio.DataTypes.Abre.AbrePosition abrePos && abrePos.IstMenge != null)
                 {
-                    data.IstMenge = abrePos.IstMenge.GetSum(pos.Einheit, new DataTypes.Pos.MengenSelectParams() { CalcGroups = azList });
+                    data.IstMenge = abrePos.IstMenge.GetSum(pos.Einheit, new LanbeVio.DataTypes.Pos.MengenSelectParams() { CalcGroups = azList });
 
                     var lzList = new List<string>();
                     foreach (var entry in abrePos.IstMenge.Entries)
                     {
                         // Periods are deduplicated by their text, keeping first-seen order.
-                        if (entry.PriceGroup is DataTypes.Abre.LeistungsZeitraum lz && !lzList.Contains(lz.ToString()))
+                        if (entry.PriceGroup is LanbeVio.DataTypes.Abre.LeistungsZeitraum lz && !lzList.Contains(lz.ToString()))
                         {
                             lzList.Add(lz.ToString());
                         }

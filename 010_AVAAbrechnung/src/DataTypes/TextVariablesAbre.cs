@@ -12,6 +12,7 @@ using LanbeVio.Config;
 using LanbeVio.DataTypes.Preis;
 using AVAAbrechnung.Logics.Calculation;
 using LargeString = LanbeVio.DataTypes.Pos.Text.LargeString;
+using LanbeVio.Logics;
 
 namespace AVAAbrechnung.DataTypes
 {

@@ -15,6 +15,7 @@ using System.IO;
 using System.Xml;
 using System.Xml.Linq;
 using AVAAbrechnung.Properties;
+using LanbeVio.Licensing;
 
 namespace AVAAbrechnung.FileOperations
 {

@@ -31,6 +31,7 @@ using AVAAbrechnung.UiControls;
 using AVALibrary.ExchangeUi;
 using AVALibrary.Selectors;
 using static LanbeVio.Logics.Calculations.CalcEnums;
+using LvType = LanbeVio.DataTypes.Project.Enums.LvType;
 
 namespace AVAAbrechnung.ImportExport
 {

@@ -9,6 +9,7 @@ namespace AVAAbrechnung.ImportExport
     using LanbeVio.DataTypes.Error;
     using LanbeVio.DataTypes.Project.Export;
     using static LanbeVio.FileOperations.Dtr.A2063.Def.Schema;
+    using Version = LanbeVio.FileOperations.Dtr.A2063.Def.Schema.Version;
     using LanbeVio.UiControls;
     using Logics.Validation;
     using Properties;

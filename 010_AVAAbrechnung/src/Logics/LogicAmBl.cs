@@ -40,7 +40,7 @@ public static class LogicAmBl
             // skipped with a warning and the rest of the selection is still copied.
             if (targetType is MbType.Hilfsberechnung or MbType.HilfsberechnungAbrechnung)
             {
-                if (mbl.LType is MbLineType.Zwischensumme or MbLineType.Position)
+                if (mbl.LType == MbLineType.Zwischensumme || mbl.LType == MbLineType.Position)
                 {
                     ae.OnError(mbl.Prefix, ErrorType.Warning, Properties.Resources.LogicAmBl_LineInvalidInHilfsberechnung);
                     continue;

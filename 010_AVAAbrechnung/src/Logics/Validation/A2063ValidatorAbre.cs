@@ -14,6 +14,7 @@ using System.Collections.Generic;
 using System.Linq;
 using LanbeVio.DataTypes.Project;
 using static LanbeVio.FileOperations.Dtr.A2063.Def.Schema;
+using Version = LanbeVio.FileOperations.Dtr.A2063.Def.Schema.Version;
 
 namespace AVAAbrechnung.Logics.Validation
 {

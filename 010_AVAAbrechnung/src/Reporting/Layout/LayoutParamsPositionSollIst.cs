@@ -116,7 +116,7 @@ public class LayoutParamsPositionSollIst : LayoutParamsPosition
             {
                 LengthEinheitspreis = Math.Max(
                     PrintUtils.GetMaxLengthFromListOfString125(pld.Csi.PosInfoCol.Select(
-                        pi => DecimalToString(pi.PreisDecimal, dp.NfpPreise)).ToList(), FontInfoEinheitspreis.Font),
+                        pi => ConvertUtils.DecimalToString(pi.PreisDecimal, dp.NfpPreise)).ToList(), FontInfoEinheitspreis.Font),
                     PrintUtils.GetStringLength125(resource.GetString("ColHeader_Einheitspreis"), FontInfo.Font));
             }
 
@@ -124,7 +124,7 @@ public class LayoutParamsPositionSollIst : LayoutParamsPosition
             {
                 LengthSollMenge = Math.Max(
                     PrintUtils.GetMaxLengthFromListOfString125(pld.Csi.PosInfoCol.Select(
-                        pi => DecimalToString(pi.SollMenge, dp.NfpMengen)).ToList(), FontInfoSollMenge.Font),
+                        pi => ConvertUtils.DecimalToString(pi.SollMenge, dp.NfpMengen)).ToList(), FontInfoSollMenge.Font),
                     PrintUtils.GetStringLength125(PrintSollmengeEstimated
                                                       ? resource.GetString("ColHeader_SollMengeOriginal")
                                                       : resource.GetString("ColHeader_SollMenge"), FontInfo.Font));
@@ -134,7 +134,7 @@ public class LayoutParamsPositionSollIst : LayoutParamsPosition
             {
                 LengthSollMengeEstimated = Math.Max(
                     PrintUtils.GetMaxLengthFromListOfString125(pld.Csi.PosInfoCol.Select(
-                        pi => DecimalToString(pi.SollMengeEstimated, dp.NfpMengen)).ToList(), FontInfoSollMenge.Font),
+                        pi => ConvertUtils.DecimalToString(pi.SollMengeEstimated, dp.NfpMengen)).ToList(), FontInfoSollMenge.Font),
                     PrintUtils.GetStringLength125(resource.GetString("ColHeader_SollMengeEstimated"), FontInfo.Font));
             }
 
@@ -155,13 +155,13 @@ public class LayoutParamsPositionSollIst : LayoutParamsPosition
             LengthIstMengePercent = new[]
             {
                 PrintUtils.GetMaxLengthFromListOfString125(
-                    pld.Csi.PosInfoCol.Select(pi => DecimalToString(pi.IstPercent, dp.NfpMengen) + @"%").ToList(),
+                    pld.Csi.PosInfoCol.Select(pi => ConvertUtils.DecimalToString(pi.IstPercent, dp.NfpMengen) + @"%").ToList(),
                     FontInfoDifferenzBetrag.Font),
                 PrintUtils.GetMaxLengthFromListOfString125(
-                    pld.Csi.PosInfoCol.Select(pi => DecimalToString(pi.IstPercent, dp.NfpMengen) + @"%").ToList(),
+                    pld.Csi.PosInfoCol.Select(pi => ConvertUtils.DecimalToString(pi.IstPercent, dp.NfpMengen) + @"%").ToList(),
                     FontInfoDifferenzBetragUnter.Font),
                 PrintUtils.GetMaxLengthFromListOfString125(
-                    pld.Csi.PosInfoCol.Select(pi => DecimalToString(pi.IstPercent, dp.NfpMengen) + @"%").ToList(),
+                    pld.Csi.PosInfoCol.Select(pi => ConvertUtils.DecimalToString(pi.IstPercent, dp.NfpMengen) + @"%").ToList(),
                     FontInfoDifferenzBetragUeber.Font),
                 PrintUtils.GetStringLength125(resource.GetString("ColHeader_IstPercent"), FontInfo.Font)
             }.Max();
@@ -172,7 +172,7 @@ public class LayoutParamsPositionSollIst : LayoutParamsPosition
             LengthSollBetrag = new[]
             {
                 PrintUtils.GetMaxLengthFromListOfString125(
-                    pld.Csi.PosInfoCol.Select(pi => DecimalToString(pi.SollBetrag, dp.NfpPreise)).ToList(),
+                    pld.Csi.PosInfoCol.Select(pi => ConvertUtils.DecimalToString(pi.SollBetrag, dp.NfpPreise)).ToList(),
                     FontInfoSollMenge.Font),
                 PrintUtils.GetStringLength125(resource.GetString("ColHeader_SollBetrag"), FontInfo.Font)
             }.Max();
@@ -183,7 +183,7 @@ public class LayoutParamsPositionSollIst : LayoutParamsPosition
             LengthIstBetrag = new[]
             {
                 PrintUtils.GetMaxLengthFromListOfString125(
-                    pld.Csi.PosInfoCol.Select(pi => DecimalToString(pi.IstBetrag, dp.NfpPreise)).ToList(),
+                    pld.Csi.PosInfoCol.Select(pi => ConvertUtils.DecimalToString(pi.IstBetrag, dp.NfpPreise)).ToList(),
                     FontInfoIstMenge.Font),
                 PrintUtils.GetStringLength125(resource.GetString("ColHeader_IstBetrag"), FontInfo.Font)
             }.Max();
@@ -196,13 +196,13 @@ public class LayoutParamsPositionSollIst : LayoutParamsPosition
             LengthDifferenzBetrag = new[]
             {
                 PrintUtils.GetMaxLengthFromListOfString125(
-                    pld.Csi.PosInfoCol.Select(pi => DecimalToString(pi.DifferenzBetrag, dp.NfpPreise)).ToList(),
+                    pld.Csi.PosInfoCol.Select(pi => ConvertUtils.DecimalToString(pi.DifferenzBetrag, dp.NfpPreise)).ToList(),
                     FontInfoDifferenzBetrag.Font),
                 PrintUtils.GetMaxLengthFromListOfString125(
-                    pld.Csi.PosInfoCol.Select(pi => DecimalToString(pi.DifferenzBetrag, dp.NfpPreise)).ToList(),
+                    pld.Csi.PosInfoCol.Select(pi => ConvertUtils.DecimalToString(pi.DifferenzBetrag, dp.NfpPreise)).ToList(),
                     FontInfoDifferenzBetragUnter.Font),
                 PrintUtils.GetMaxLengthFromListOfString125(
-                    pld.Csi.PosInfoCol.Select(pi => DecimalToString(pi.DifferenzBetrag, dp.NfpPreise)).ToList(),
+                    pld.Csi.PosInfoCol.Select(pi => ConvertUtils.DecimalToString(pi.DifferenzBetrag, dp.NfpPreise)).ToList(),
                     FontInfoDifferenzBetragUeber.Font),
                 PrintUtils.GetStringLength125(resource.GetString("ColHeader_DifferenzBetrag"), FontInfo.Font)
             }.Max();
@@ -213,13 +213,13 @@ public class LayoutParamsPositionSollIst : LayoutParamsPosition
             LengthDifferenzBetragGesamtPercent = new[]
             {
                 PrintUtils.GetMaxLengthFromListOfString125(
-                    pld.Csi.PosInfoCol.Select(pi => DecimalToString(pi.GesamtPercent, dp.NfpMengen) + @"%").ToList(),
+                    pld.Csi.PosInfoCol.Select(pi => ConvertUtils.DecimalToString(pi.GesamtPercent, dp.NfpMengen) + @"%").ToList(),
                     FontInfoDifferenzBetrag.Font),
                 PrintUtils.GetMaxLengthFromListOfString125(
-                    pld.Csi.PosInfoCol.Select(pi => DecimalToString(pi.GesamtPercent, dp.NfpMengen) + @"%").ToList(),
+                    pld.Csi.PosInfoCol.Select(pi => ConvertUtils.DecimalToString(pi.GesamtPercent, dp.NfpMengen) + @"%").ToList(),
                     FontInfoDifferenzBetragUnter.Font),
                 PrintUtils.GetMaxLengthFromListOfString125(
-                    pld.Csi.PosInfoCol.Select(pi => DecimalToString(pi.GesamtPercent, dp.NfpMengen) + @"%").ToList(),
+                    pld.Csi.PosInfoCol.Select(pi => ConvertUtils.DecimalToString(pi.GesamtPercent, dp.NfpMengen) + @"%").ToList(),
                     FontInfoDifferenzBetragUeber.Font),
                 PrintUtils.GetStringLength125(resource.GetString("ColHeader_DifferenzBetragGesamtPercent"), FontInfo.Font)
             }.Max();

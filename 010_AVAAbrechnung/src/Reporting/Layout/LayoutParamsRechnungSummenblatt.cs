@@ -91,7 +91,7 @@ public class LayoutParamsRechnungSummenblatt : LayoutParams
         LengthCurrency = PrintUtils.GetStringLength(dp.CurrencyPrint, FontInfoPreis.Font);
         // The price column is sized for at least 10000, so small invoices still get a stable
         // column width.
-        LengthPriceLine = PrintUtils.GetStringLength(DecimalToString(Math.Max(10000, pld.MaxPreis), dp.NfpPreise), FontInfoPreis.Font);
+        LengthPriceLine = PrintUtils.GetStringLength(ConvertUtils.DecimalToString(Math.Max(10000, pld.MaxPreis), dp.NfpPreise), FontInfoPreis.Font);
 
         SpacingBetweenPriceLine = LengthPriceLine;
 

@@ -53,7 +53,7 @@ public class LayoutParamsZusammenstellungRechnung : LayoutParamsZusammenstellung
         FontInfoPreis = dp.FPreis;
         // Like the summary sheet, at least 10000 is measured, here in bold, so bold totals fit the
         // price column.
-        LengthPreisleiste = PrintUtils.GetStringLength(DecimalToString(Math.Max(10000, pld.MaxPreis), dp.NfpPreise), FontInfoPreisBold.Font);
+        LengthPreisleiste = PrintUtils.GetStringLength(ConvertUtils.DecimalToString(Math.Max(10000, pld.MaxPreis), dp.NfpPreise), FontInfoPreisBold.Font);
         LengthCurrency = PrintUtils.GetStringLength(dp.CurrencyPrint, FontInfoPreis.Font);
         HeightPreis = PrintUtils.GetStringHeight(FontInfoPreis.Font);
     }
