@@ -1278,7 +1278,7 @@ public partial class AbreControl : AvaUserControl, IAbrechnungCommands, ISearchC
             return;
         }
 
-        var newPos = new FormAbrePositionNew(_dc, AbreData, e.Value);
+        var newPos = new FormAbrePositionNew(_dc, AbreData, e.Value, false);
         newPos.UpdateAmBl += RechnungControlOnUpdateAmBlControl;
         newPos.HgOgChanged += FormAbrePosOnHgOgChanged;
         if (newPos.ShowDialog() == DialogResult.OK)

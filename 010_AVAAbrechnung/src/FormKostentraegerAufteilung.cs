@@ -742,7 +742,7 @@ namespace AVAAbrechnung
                 var i = 0;
                 foreach (var rechnung in Rechnungen)
                 {
-                    var rs = new RechnungSplit(rechnung, KostentraegerList, reCalc);
+                    var rs = new RechnungSplit(rechnung, KostentraegerList, reCalc, reCalc);
                     if (rechnungen != null && rechnungen.Contains(rechnung.Index))
                     {
                         RechnungSplits[i] = rs;

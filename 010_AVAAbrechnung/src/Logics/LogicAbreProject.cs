@@ -299,7 +299,7 @@ public static class LogicAbreProject
 		return res;
 	}
 
-	public static LeistungsZeitraumCollection GetActiveLzCol(PositionCollection positions, Leistungsteil? lt)
+	public static LeistungsZeitraumCollection GetActiveLzCol(PositionCollection positions, Leistungsteil? lt = null)
 	{
 		var res = new LeistungsZeitraumCollection();
 

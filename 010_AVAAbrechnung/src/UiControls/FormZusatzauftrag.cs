@@ -19,7 +19,7 @@ namespace AVAAbrechnung.UiControls
         private readonly FormGenericListManagerData<Zusatzauftrag> _data;
         private IContainer components;
 
-        public FormZusatzauftrag(DataControl dc, ZusatzAuftragCol zaCol, Zusatzauftrag selectedItem) : base(dc, "6185")
+        public FormZusatzauftrag(DataControl dc, ZusatzAuftragCol zaCol, Zusatzauftrag selectedItem = null) : base(dc, "6185")
         {
             InitializeComponent();
 

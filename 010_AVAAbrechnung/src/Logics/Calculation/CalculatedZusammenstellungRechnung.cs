@@ -27,7 +27,7 @@ namespace AVAAbrechnung.Logics.Calculation
 
         #region Konstruktoren
 
-        public CalculatedZusammenstellungRechnung(CalcDataRechnung cdRe, bool noRounding) : base(cdRe)
+        public CalculatedZusammenstellungRechnung(CalcDataRechnung cdRe, bool noRounding = false) : base(cdRe)
         {
             CdRe = cdRe;
             _noRounding = noRounding;
