@@ -1811,7 +1811,7 @@ public class AmBlControl : AvaUserControl
 	public void EditAkzDialog()
 	{
 		using var frm = new FormAkz(_dc, _abreData.AkzCol, _abreData.GetAllMb(),
-			_abreData.AzCol.GetAllAbschlagsrechnungen());
+			_abreData.AzCol.GetAllAbschlagsrechnungen(), null);
 		frm.ValueChanged += FormAkzOnValueChanged;
 		frm.ShowDialog();
 	}

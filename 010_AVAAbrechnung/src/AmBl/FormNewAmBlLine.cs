@@ -203,7 +203,7 @@ namespace AVAAbrechnung.AmBl
                     PositionPreis prs = _params.Mb.ResolvePositionPreis(_abreData.AbrePreise, _params.CurrentLineNumber, Dc.ConfigPrg.AmBlShowPriceNextToFormelEdit);
                     ((MblControlFormel)_mblControl).InitControl(Dc, _abreData, _params.Mb,
                         _params.CurrentLineNumber,
-                        checkBoxFormelKatalog, _params.LineType == MbLineType.Hilfsberechnung, false, prs: prs);
+                        checkBoxFormelKatalog, _params.LineType == MbLineType.Hilfsberechnung, false, positionPreis: prs);
                     ((MblControlFormel)_mblControl).UpdateControl(true);
                 }
                 else

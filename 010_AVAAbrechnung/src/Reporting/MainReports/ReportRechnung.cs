@@ -655,7 +655,7 @@ public class ReportRechnung: ReportPositionsBase
     private XRTableCell InitTableHeaderCell(XRTableRow row,
                                             int length,
                                             string dataBinding,
-                                            bool permanent,
+                                            bool permanent = false,
                                             TextAlignment alignment = TextAlignment.MiddleLeft,
                                             PrintFormatObject? fontInfo = null,
                                             BorderSide borders = BorderSide.None)
