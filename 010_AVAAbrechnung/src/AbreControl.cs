@@ -144,7 +144,7 @@ public partial class AbreControl : AvaUserControl, IAbrechnungCommands, ISearchC
             MenuSwitchEditModus = _controls.MenuAmBlSwitchModus,
             MenuAmBlOptions = _controls.MenuAmBlOptions
         };
-        amBlControl.InitControl(_dc, amBlControlContainer, AbreAmBl.Mode.Aufmass);
+        amBlControl.InitControl(_dc, amBlControlContainer, AbreAmBl.Mode.Ausmass);
         SetMenuBearbeiten();
         preisControl.InitControl(_dc);
         rechnungControl.InitControl(_dc);

@@ -213,21 +213,21 @@ namespace AVAAbrechnung.BkIndex
 				var wk1 = lt.WarenkorbZ[0];
 				if (string.IsNullOrEmpty(ltTemplate.BkiLohn?.Bki)) {
 					// An empty mapping resets the share to no index with a factor of 1.
-					wk1.Type = WarenkorbTyp.Empty;
+					wk1.Type = WarenkorbTyp.Festpreise;
 					wk1.Bezeichnung = "";
 					wk1.Abminderung = 1;
 				} else {
-					wk1.Type = WarenkorbTyp.Bki;
+					wk1.Type = WarenkorbTyp.Index;
 					wk1.Bezeichnung = ltTemplate.BkiLohn.Bki;
 					wk1.Abminderung = ltTemplate.BkiLohn.Abminderung;
 				}
 				var wk2 = lt.WarenkorbZ[1];
 				if (string.IsNullOrEmpty(ltTemplate.BkiSonstiges?.Bki)) {
-					wk2.Type = WarenkorbTyp.Empty;
+					wk2.Type = WarenkorbTyp.Festpreise;
 					wk2.Bezeichnung = "";
 					wk2.Abminderung = 1;
 				} else {
-					wk2.Type = WarenkorbTyp.Bki;
+					wk2.Type = WarenkorbTyp.Index;
 					wk2.Bezeichnung = ltTemplate.BkiSonstiges.Bki;
 					wk2.Abminderung = ltTemplate.BkiSonstiges.Abminderung;
 				}

@@ -74,7 +74,7 @@ namespace AVAAbrechnung.BkIndex
 			var LzCol = LeistungsZeitraumCollection.GetLzFromTimeSpan(new LeistungsZeitraum(kz.Year, kz.Month), latestLz);
 			foreach (Leistungsteil lt in la) {
 				for (int i = 0; i < 2; i++) {
-					if (lt.WarenkorbZ[i].Type == WarenkorbTyp.Bki && !string.IsNullOrEmpty(lt.WarenkorbZ[i].Bezeichnung)) {
+					if (lt.WarenkorbZ[i].Type == WarenkorbTyp.Index && !string.IsNullOrEmpty(lt.WarenkorbZ[i].Bezeichnung)) {
 						var index = lt.WarenkorbZ[i].Bezeichnung;
 						// Statistics are built once per BKI, even when several Leistungsteile or
 						// both price shares use it.
@@ -110,7 +110,7 @@ namespace AVAAbrechnung.BkIndex
 								if (statCol.Contains(currMonth.Index)) {
 									Leistungsteil lt = la[ltIndex];
 									for (int i = 0; i < 2; i++) {
-										if (lt.WarenkorbZ[i].Type == WarenkorbTyp.Bki && lt.WarenkorbZ[i].Bezeichnung == bki.Index)
+										if (lt.WarenkorbZ[i].Type == WarenkorbTyp.Index && lt.WarenkorbZ[i].Bezeichnung == bki.Index)
 											HandleWarenkorbZ(lt, currMonth, i, ref lastValue[i], ref lastDate[i], statCol[currMonth.Index], deltaPercent);
 									}
 								}

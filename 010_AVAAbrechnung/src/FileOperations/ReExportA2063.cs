@@ -376,21 +376,21 @@ public class ReExportA2063 {
         }
         else if (positions.Any(t => t.Typ == PosTyp.Hg)) {
             HgRechnungA2063 rehi = new HgRechnungA2063 {
-                gliederung = RechnungsGliederungA2063.Gliederung01Hauptgruppen,
+                gliederung = RechnungsGliederungA2063.Hg,
                 listHg = ToListHg(positions)
             };
             rechnungsInhalt = rehi;
         }
         else if (positions.Any(t => t.Typ == PosTyp.Og)) {
             OgRechnungA2063 rehi = new OgRechnungA2063 {
-                gliederung = RechnungsGliederungA2063.Gliederung02Obergruppen,
+                gliederung = RechnungsGliederungA2063.Og,
                 listOg = ToListOg(positions)
             };
             rechnungsInhalt = rehi;
         }
         else if (positions.Any(t => t.Typ == PosTyp.Lg)) {
             LgRechnungA2063 rehi = new LgRechnungA2063 {
-                gliederung = RechnungsGliederungA2063.Gliederung03Leistungsgruppen,
+                gliederung = RechnungsGliederungA2063.Lg,
                 hdr = ToOgHeaderA2063(positions.First().Leistungsbuch),
                 listLg = ToListLg(positions)
             };
@@ -743,7 +743,7 @@ public class ReExportA2063 {
 
     public static LvKenndatenA2063 FromLvKenndaten(AbreKenndaten lvk, ExportParams ep) {
         LvKenndatenA2063 kenndatenLvA2063 = new LvKenndatenA2063 {
-            Type = LvTypeA2063.AbrechnungsLv,
+            Type = LvTypeA2063.Abrechnung,
             LvCode = lvk.LvCode,
             Lvbezeichnung = lvk.AuftragsKenndaten.LvBezeichnung
         };
@@ -756,7 +756,7 @@ public class ReExportA2063 {
         kenndatenLvA2063.BieterAuftragnehmer = Helper.FromKontakt(lvk.AuftragnehmerFirma, lvk.AuftragnehmerPerson);
         // A fixed offer deadline is written as Angebotsfrist with time. In every other case only
         // the price base date is written, never both.
-        if (lvk.Angebotsbezug == LvAngebotsbezug.FixeFrist)
+        if (lvk.Angebotsbezug == LvAngebotsbezug.Angebotsfrist)
             kenndatenLvA2063.Angebotsfrist = Helper.FromAvaDateTime(lvk.AngebotsfristDate);
         else
             kenndatenLvA2063.Preisbasis = Helper.FromAvaDate(lvk.PreisbasisDate);

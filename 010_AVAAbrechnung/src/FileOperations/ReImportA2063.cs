@@ -151,7 +151,7 @@ namespace AVAAbrechnung.FileOperations
 
                     ReadLgRechnungsInhalt();
                 }
-                else if (rechnung.ri.gliederung == RechnungsGliederungA2063.PosFrei)
+                else if (rechnung.ri.gliederung == RechnungsGliederungA2063.Frei)
                 {
                     ReadPosFreiRechnungsInhalt();
                 }

@@ -33,7 +33,7 @@ namespace AVA.Tests.AVAAbrechnung
         private static LeistungsteilCollection ServiceParts(BkIndex bki, decimal abminderung)
         {
             var lt = new Leistungsteil(1, "Baumeister");
-            lt.WarenkorbZ[0] = new WarenkorbZuordnung(WarenkorbTyp.Bki, bki.Index, abminderung, "");
+            lt.WarenkorbZ[0] = new WarenkorbZuordnung(WarenkorbTyp.Index, bki.Index, abminderung, "");
             return new LeistungsteilCollection { lt };
         }
 
