@@ -809,12 +809,12 @@ public partial class AbreControl : AvaUserControl, IAbrechnungCommands, ISearchC
                 break;
             case AbreCommands.PrintLvDialog:
             case AbreCommands.PrintLv:
-                var fpl = new FormPrintLeistungsverzeichnis(_dc, PrintOutputType.AbrechnungsLv);
+                var fpl = new FormPrintLeistungsverzeichnis(_dc, PrintOutputType.LvAngebot);
                 fpl.ShowDialog();
                 break;
             case AbreCommands.PrintAuftragsLvDialog:
             case AbreCommands.PrintAuftragslv:
-                var fpla = new FormPrintLeistungsverzeichnis(_dc, PrintOutputType.Auftragslv);
+                var fpla = new FormPrintLeistungsverzeichnis(_dc, PrintOutputType.LvAuftrag);
                 fpla.ShowDialog();
                 break;
             case AbreCommands.PrintSollIstVergleichDialog:

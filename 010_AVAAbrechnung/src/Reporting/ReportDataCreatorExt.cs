@@ -91,7 +91,7 @@ namespace AVAAbrechnung.Reporting
 
         public static PositionDataCollection ReportKma(AvaDataControl dc, KmDataCollection kmData, DruckParamsPositionKmA dp, AvaError ae)
         {
-            var resource = new AvaResource(PrintOutputType.Kma, dp, ae);
+            var resource = new AvaResource(PrintOutputType.KostenMengenAuswertung, dp, ae);
             if (!ae.IsSuccessful())
             {
                 return null;

@@ -341,7 +341,7 @@ public class ReportHandlerExtend(DataControl dc) : ReportHandler(dc)
 
     public static AvaReport? PrintKma(DataControl dc, KmDataCollection kmData, KmaSettings ks, DruckParamsPositionKmA dp, AvaError ae)
     {
-        var positionData = new PositionReportParamsKma(dc, kmData, ks, PrintOutputType.KmAbrechnung, dp, ae);
+        var positionData = new PositionReportParamsKma(dc, kmData, ks, PrintOutputType.KostenMengenAuswertung, dp, ae);
         var reportData = new PositionReportDataKma(positionData);
         reportData.InitPositions();
         // On a position initialization error no report is returned and null goes to the caller.

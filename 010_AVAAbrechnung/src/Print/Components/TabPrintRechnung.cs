@@ -102,7 +102,7 @@ namespace AVAAbrechnung.Print.Components
             AVAAbrechnung.Logics.LogicAbreProject.SetIstMenge(this._data.Positions, this._currentAmBlCollection, this._data.AkzCol, this._data.LzCol, false);
 
             // ColUmrechnung decides whether the conversion-percentage controls are shown at all.
-            this._settingsAbre = new ZusammenstellungControlRechnung.ZusammenstellungUiSettingsAbre(this._data.Positions, this._dc.ConfigPrg.UiP, PrintOutputType.PositionAbre, this._data.Discounts, this._dp.PrintOgUnited)
+            this._settingsAbre = new ZusammenstellungControlRechnung.ZusammenstellungUiSettingsAbre(this._data.Positions, this._dc.ConfigPrg.UiP, PrintOutputType.Abschlagsrechnung, this._data.Discounts, this._dp.PrintOgUnited)
             {
                 ColUmrechnung = this._data.HasVariablePrices(this.CurrentRechnung.Parent)
             };

@@ -62,7 +62,7 @@ public class PositionReportParamsLvAbre : PositionReportParamsLv
             {
                 headerItems.Add($"{Resource.GetString("Heading_Auftragnehmer", resourceLanguage)}: {abreData.Kenndaten.AuftragnehmerFirma.Name}");
             }
-            if (ptt == PrintOutputType.Auftrag && auftragList != null && auftragList.Count > 0)
+            if (ptt == PrintOutputType.LvAuftrag && auftragList != null && auftragList.Count > 0)
             {
                 // A null entry means the main order; duplicate names are printed once, as in "A,
                 // B".
