@@ -75,10 +75,10 @@ namespace AVAAbrechnung
         private void FormRechnungSettings_Load(object sender, EventArgs e)
         {
             // Handlers are attached before SetForm assigns the stored values.
-            comboBoxRuecklassAr.InitializeComboBox(RuecklassCalculation.Disabled, true);
+            comboBoxRuecklassAr.InitializeComboBox(RuecklassCalculation.None, true);
             comboBoxRuecklassAr.ValueChanged += ComboBoxRuecklassOnValueChanged;
 
-            comboBoxRuecklassSr.InitializeComboBox(RuecklassCalculation.Disabled, true);
+            comboBoxRuecklassSr.InitializeComboBox(RuecklassCalculation.None, true);
             comboBoxRuecklassSr.ValueChanged += ComboBoxRuecklassOnValueChanged;
 
             skontoControlAr.InitControl(Dc, _srs.Ar.SkontoData, false);
@@ -128,7 +128,7 @@ namespace AVAAbrechnung
             comboBoxRuecklassSr.Value = _srs.Sr.Ruecklass;
             // Invoices of type Er have only a checkbox. Any stored value other than Enabled shows
             // as unchecked, and SaveForm writes Disabled back.
-            checkBoxRuecklassEr.Checked = _srs.Er.Ruecklass == RuecklassCalculation.Enabled;
+            checkBoxRuecklassEr.Checked = _srs.Er.Ruecklass == RuecklassCalculation.VonNetto;
 
             textBoxRuecklassArValue.DecimalValue = _srs.Ar.RuecklassValue;
             textBoxRuecklassSrValue.DecimalValue = _srs.Sr.RuecklassValue;
@@ -159,7 +159,7 @@ namespace AVAAbrechnung
         {
             _srs.Ar.Ruecklass = comboBoxRuecklassAr.Value;
             _srs.Sr.Ruecklass = comboBoxRuecklassSr.Value;
-            _srs.Er.Ruecklass = checkBoxRuecklassEr.Checked ? RuecklassCalculation.Enabled : RuecklassCalculation.Disabled;
+            _srs.Er.Ruecklass = checkBoxRuecklassEr.Checked ? RuecklassCalculation.VonNetto : RuecklassCalculation.None;
 
             _srs.Ar.RuecklassValue = textBoxRuecklassArValue.DecimalValue;
             _srs.Sr.RuecklassValue = textBoxRuecklassSrValue.DecimalValue;
@@ -236,7 +236,7 @@ namespace AVAAbrechnung
 
             // Every retention mode except Disabled enables the percentage and the deposit
             // checkbox.
-            var cbValue = cb.Value != RuecklassCalculation.Disabled;
+            var cbValue = cb.Value != RuecklassCalculation.None;
 
             if (sender == comboBoxRuecklassAr)
             {

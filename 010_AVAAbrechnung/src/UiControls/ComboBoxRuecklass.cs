@@ -14,9 +14,9 @@ namespace AVAAbrechnung.UiControls
             VocMap = new Dictionary<RuecklassCalculation, string>()
             {
                 {RuecklassCalculation.None, "Keine"},
-                {RuecklassCalculation.RechnungssummeNetto, "Rechnungssumme Netto"},
-                {RuecklassCalculation.RechnungssummeBrutto, "Rechnungssumme Brutto"},
-                {RuecklassCalculation.HauptauftragBrutto, "Hauptauftrag Brutto"}
+                {RuecklassCalculation.VonNetto, "Rechnungssumme Netto"},
+                {RuecklassCalculation.VonBrutto, "Rechnungssumme Brutto"},
+                {RuecklassCalculation.VonHauptauftragBrutto, "Hauptauftrag Brutto"}
             };
         }
     }

@@ -49,7 +49,7 @@ public class CalcDataRechnung : CalcData
         KostentraegerList = abreData.KostentraegerCol;
         // Each lookup table gets an entry under the empty key, which the getters use as the
         // fallback for invoices without their own entry.
-        RuecklassCalc = new SortedDictionary<string, RuecklassCalculation> { { "", RuecklassCalculation.AmountDecimal } };
+        RuecklassCalc = new SortedDictionary<string, RuecklassCalculation> { { "", RuecklassCalculation.None } };
         RuecklassPercentage = new SortedDictionary<string, decimal> { { "", 0m } };
         Haftbrief = new SortedDictionary<string, decimal> { { "", 0m } };
         DeductionSurchargeNetto = new SortedDictionary<string, List<AufschlaegeAbschlaege>> { { "", [] } };

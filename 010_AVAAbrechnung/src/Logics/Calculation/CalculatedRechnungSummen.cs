@@ -154,7 +154,7 @@ namespace AVAAbrechnung.Logics.Calculation
             RechnungGesamtanspruchTax = RechnungGesamtanspruchNetto.GetTotalTax(co.Taxes, ErgebnisPreis.TaxMode.Netto);
             RechnungGesamtanspruchBrutto.AddTax(RechnungGesamtanspruchTax);
 
-            if (r.Settings.Ruecklass == Calculations.CalcEnums.RuecklassCalculation.Direct)
+            if (r.Settings.Ruecklass == Calculations.CalcEnums.RuecklassCalculation.VonNetto)
             {
                 RechnungssummeDirektanspruchNetto = new ErgebnisPreis(RechnungGesamtanspruchNetto);
                 Ruecklass = new ErgebnisPreis(RechnungGesamtanspruchNetto);
@@ -181,8 +181,8 @@ namespace AVAAbrechnung.Logics.Calculation
                 RechnungssummeDirektanspruchBrutto.AddTax(RechnungssummeDirektanspruchTax);
             }
 
-            if (r.Settings.Ruecklass == Calculations.CalcEnums.RuecklassCalculation.CalcBrutto ||
-                r.Settings.Ruecklass == Calculations.CalcEnums.RuecklassCalculation.CalcNetto)
+            if (r.Settings.Ruecklass == Calculations.CalcEnums.RuecklassCalculation.VonBrutto ||
+                r.Settings.Ruecklass == Calculations.CalcEnums.RuecklassCalculation.VonHauptauftragBrutto)
             {
                 RechnungssummeDirektanspruchBrutto = new ErgebnisPreis(RechnungGesamtanspruchBrutto);
                 Ruecklass = new ErgebnisPreis(RechnungGesamtanspruchBrutto);
@@ -190,7 +190,7 @@ namespace AVAAbrechnung.Logics.Calculation
                 // CalcNetto takes the retention base from co.BruttoSummeHauptauftrag instead of
                 // this invoice's gross claim. The percentage applied afterwards is the same in
                 // both modes.
-                if (r.Settings.Ruecklass == Calculations.CalcEnums.RuecklassCalculation.CalcNetto)
+                if (r.Settings.Ruecklass == Calculations.CalcEnums.RuecklassCalculation.VonHauptauftragBrutto)
                 {
                     Ruecklass = new ErgebnisPreis(co.BruttoSummeHauptauftrag);
                 }

@@ -64,7 +64,7 @@ namespace AVAAbrechnung.Reporting.Layout
 			// Retention prints only when a calculation mode is chosen and the value is non-zero; a
 			// mode with a zero value prints nothing.
 			PrintRuecklass = re.Settings.Ruecklass != 0 && re.Settings.RuecklassValue != 0m;
-			RuecklassNetto = re.Settings.Ruecklass == RuecklassCalculation.NettoEndsumme;
+			RuecklassNetto = re.Settings.Ruecklass == RuecklassCalculation.VonNetto;
 			PrintSicherstellung = re.Settings.UseSicherstellung;
 			PrintSkonto = re.Settings.SkontoData.SkontoActive;
 			// The explanation is only needed when cash discount is active and is not based on the

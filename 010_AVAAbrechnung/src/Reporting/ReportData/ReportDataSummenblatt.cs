@@ -72,7 +72,7 @@ public class ReportDataSummenblatt : HeaderData
             // Unless retention is computed from the tax-inclusive amount, the gross total before
             // retention is shown; in that mode the directly claimable gross amount is shown
             // instead.
-            if (Rechnung.Settings.Ruecklass != RuecklassCalculation.FromRuecklassInclTax)
+            if (Rechnung.Settings.Ruecklass != RuecklassCalculation.VonBrutto)
             {
                 return Summen.RechnungGesamtanspruchBrutto.GetGesamtpreisString(Layout);
             }
