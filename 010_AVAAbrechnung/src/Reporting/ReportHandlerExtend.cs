@@ -149,7 +149,7 @@ public class ReportHandlerExtend(DataControl dc) : ReportHandler(dc)
         var reportSummenblatt = new ReportSummenblatt(reportData);
         reportSummenblatt.InitializeReport();
         reportSummenblatt.CreateDocument();
-        if (dp.PrintModeRechnung == RechnungPrintMode.SummenblattLast)
+        if (dp.PrintModeRechnung == RechnungPrintMode.FullPrintSumSheetFront)
         {
             // With SummenblattLast the summary pages are inserted one by one at index 0 in reverse
             // order, so they end up in front of the content pages in their original order. Without

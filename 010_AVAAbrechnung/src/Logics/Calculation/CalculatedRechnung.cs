@@ -432,7 +432,7 @@ namespace AVAAbrechnung.Logics.Calculation
       var returnVal = new PreisPrintCollection();
       if (displayMode == UmrechnungDisplayMode.None) return returnVal;
 
-      CalculatedZusammenstellungRechnung zus = dp.UrCalcMode == UmrechnungsprozentCalcMode.Positions ? ZusammenstellungPosition : Zusammenstellung;
+      CalculatedZusammenstellungRechnung zus = dp.UrCalcMode == UmrechnungsprozentCalcMode.Pos ? ZusammenstellungPosition : Zusammenstellung;
 
       // A null position looks up the entry stored under the empty key.
       var posIndex = pos?.Index ?? "";

@@ -47,7 +47,7 @@ namespace AVAAbrechnung.Logics.Calculation {
             // With conversion percentages inactive, periods are built from an empty collection,
             // yet prices were already converted above regardless of the mode.
             _periods = new PreisperiodeCollection(
-                settings.UrCl == CalcEnums.UmrechnungsprozentCalcMode.Inactive
+                settings.UrCl == CalcEnums.UmrechnungsprozentCalcMode.None
                     ? new UmrechnungsprozenteCollection()
                     : data.Umrechnungsprozente,
                 lzList,

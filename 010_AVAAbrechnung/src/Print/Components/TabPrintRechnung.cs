@@ -145,17 +145,17 @@ namespace AVAAbrechnung.Print.Components
                 this.SetLayoutPrintOptionPositionData();
                 // NurSummenblatt leaves "SB vorne" as it was; SaveForm ignores that box in this
                 // mode.
-                if (this._dp.PrintModeRechnung == RechnungPrintMode.Gesamtausdruck)
+                if (this._dp.PrintModeRechnung == RechnungPrintMode.FullPrint)
                 {
                     this.radioButtonGesamtausdruck.Checked = true;
                     this.checkBoxSummenblattVorne.Checked = false;
                 }
-                else if (this._dp.PrintModeRechnung == RechnungPrintMode.GesamtausdruckMitSummenblattVorne)
+                else if (this._dp.PrintModeRechnung == RechnungPrintMode.FullPrintSumSheetFront)
                 {
                     this.radioButtonGesamtausdruck.Checked = true;
                     this.checkBoxSummenblattVorne.Checked = true;
                 }
-                else if (this._dp.PrintModeRechnung == RechnungPrintMode.NurSummenblatt)
+                else if (this._dp.PrintModeRechnung == RechnungPrintMode.OnlySumSheet)
                 {
                     this.radioButtonNurSummenblatt.Checked = true;
                 }
@@ -168,11 +168,11 @@ namespace AVAAbrechnung.Print.Components
                 this.checkBoxPrintExternalRechnungsnummer.Checked = this._dp.PrintExternalRechnungsnummer;
                 this.checkBoxPrintKommentarRechnung.Checked = this._dp.PrintKommentarRechnung;
                 this.SetRechnungsHeaderItems();
-                if (this._dp.UrCalcMode == UmrechnungsprozentCalcMode.Group)
+                if (this._dp.UrCalcMode == UmrechnungsprozentCalcMode.LowestGroup)
                 {
                     this.radioButtonUmrechnungsprozenteGroup.Checked = true;
                 }
-                else if (this._dp.UrCalcMode == UmrechnungsprozentCalcMode.Position)
+                else if (this._dp.UrCalcMode == UmrechnungsprozentCalcMode.Pos)
                 {
                     this.radioButtonUmrechnungsprozentePosition.Checked = true;
                 }
@@ -180,15 +180,15 @@ namespace AVAAbrechnung.Print.Components
                 checkBoxAdeptToGroupCalc.Checked = this._dp.AdeptSumsToOeNorm;
                 this.checkBoxShowUrBaseSums.Checked = this._dp.ShowUrBaseSums;
                 this.zusammenstellungControl.SetControl(this._dc, this._dp, this._settingsAbre);
-                if (this._dp.PrintModeNummer == PrintContentNummerierung.Pos)
+                if (this._dp.PrintModeNummer == PrintContentNummerierung.PosNumber)
                 {
                     this.radioButtonPosNummer.Checked = true;
                 }
-                else if (this._dp.PrintModeNummer == PrintContentNummerierung.Fortlaufend)
+                else if (this._dp.PrintModeNummer == PrintContentNummerierung.ForNummer)
                 {
                     this.radioButtonFortlaufendeNummer.Checked = true;
                 }
-                else if (this._dp.PrintModeNummer == PrintContentNummerierung.PosFortlaufend) 
+                else if (this._dp.PrintModeNummer == PrintContentNummerierung.PosNummerAndForNumber) 
                 {
                     radioButtonPosnummerUndFortlaufendeNummer.Checked = true;
                 }
@@ -196,9 +196,9 @@ namespace AVAAbrechnung.Print.Components
                 // Order means the table of contents goes at the start, OrderReverse at the end.
                 // None unchecks the box but still selects "end", so ticking the box later starts
                 // with "end".
-                this.checkBoxTableOfContents.Checked = this._dp.PrintToc == PrintInhaltsverzeichnis.Order || this._dp.PrintToc == PrintInhaltsverzeichnis.OrderReverse;
-                this.radioButtonTableOfContentsStart.Checked = this._dp.PrintToc == PrintInhaltsverzeichnis.Order;
-                this.radioButtonTableOfContentsEnd.Checked = this._dp.PrintToc == PrintInhaltsverzeichnis.OrderReverse || this._dp.PrintToc == PrintInhaltsverzeichnis.None;
+                this.checkBoxTableOfContents.Checked = this._dp.PrintToc == PrintInhaltsverzeichnis.Start || this._dp.PrintToc == PrintInhaltsverzeichnis.End;
+                this.radioButtonTableOfContentsStart.Checked = this._dp.PrintToc == PrintInhaltsverzeichnis.Start;
+                this.radioButtonTableOfContentsEnd.Checked = this._dp.PrintToc == PrintInhaltsverzeichnis.End || this._dp.PrintToc == PrintInhaltsverzeichnis.None;
                 // include "no inhaltsverzeichnis"
                 this.checkBoxTableOfContentsUlg.Checked = this._dp.PrintTocSecondLevel;
                 this.checkBoxSchlusstext.Checked = this._dp.PrintSchlusstext;
@@ -312,11 +312,11 @@ namespace AVAAbrechnung.Print.Components
             }
             if (this.radioButtonGesamtausdruck.Checked)
             {
-                this._dp.PrintModeRechnung = this.checkBoxSummenblattVorne.Checked ? RechnungPrintMode.GesamtausdruckMitSummenblattVorne : RechnungPrintMode.Gesamtausdruck;
+                this._dp.PrintModeRechnung = this.checkBoxSummenblattVorne.Checked ? RechnungPrintMode.FullPrintSumSheetFront : RechnungPrintMode.FullPrint;
             }
             else if (this.radioButtonNurSummenblatt.Checked)
             {
-                this._dp.PrintModeRechnung = RechnungPrintMode.NurSummenblatt;
+                this._dp.PrintModeRechnung = RechnungPrintMode.OnlySumSheet;
             }
             this._dp.PrintOriginalValues = this.checkBoxPrintOriginalMengen.Checked;
             this._dp.PrintUmrechnungsprozenteOverview = this.checkBoxUmrechnungsprozenteTable.Checked;
@@ -325,11 +325,11 @@ namespace AVAAbrechnung.Print.Components
             this._dp.PrintKommentarRechnung = this.checkBoxPrintKommentarRechnung.Checked;
             if (this.radioButtonUmrechnungsprozenteGroup.Checked)
             {
-                _dp.UrCalcMode = UmrechnungsprozentCalcMode.Group;
+                _dp.UrCalcMode = UmrechnungsprozentCalcMode.LowestGroup;
             }
             else if (this.radioButtonUmrechnungsprozentePosition.Checked)
             {
-                _dp.UrCalcMode = UmrechnungsprozentCalcMode.Position;
+                _dp.UrCalcMode = UmrechnungsprozentCalcMode.Pos;
             }
             this._dp.PosUmrechnungNoRounding = this.checkBoxNoRounding.Checked;
             this._dp.AdeptSumsToOeNorm = this.checkBoxAdeptToGroupCalc.Checked;
@@ -342,15 +342,15 @@ namespace AVAAbrechnung.Print.Components
             //postions nummer
             if (this.radioButtonPosNummer.Checked)
             {
-                this._dp.PrintModeNummer = PrintContentNummerierung.Pos;
+                this._dp.PrintModeNummer = PrintContentNummerierung.PosNumber;
             }
             else if (this.radioButtonFortlaufendeNummer.Checked)
             {
-                this._dp.PrintModeNummer = PrintContentNummerierung.Fortlaufend;
+                this._dp.PrintModeNummer = PrintContentNummerierung.ForNummer;
             }
             else if (this.radioButtonPosnummerUndFortlaufendeNummer.Checked)
             {
-                this._dp.PrintModeNummer = PrintContentNummerierung.PosFortlaufend;
+                this._dp.PrintModeNummer = PrintContentNummerierung.PosNummerAndForNumber;
             }
             this.printOptionDeckblatt.SaveControl(this._dp);
             //inhaltsverzeichnis
@@ -359,11 +359,11 @@ namespace AVAAbrechnung.Print.Components
             {
                 if (radioButtonTableOfContentsStart.Checked)
                 {
-                    this._dp.PrintToc = PrintInhaltsverzeichnis.Order;
+                    this._dp.PrintToc = PrintInhaltsverzeichnis.Start;
                 }
                 else if (radioButtonTableOfContentsEnd.Checked)
                 {
-                    this._dp.PrintToc = PrintInhaltsverzeichnis.OrderReverse;
+                    this._dp.PrintToc = PrintInhaltsverzeichnis.End;
                 }
             }
             // Second-level entries are kept only when a table of contents is printed at all.

@@ -104,7 +104,7 @@ namespace AVAAbrechnung.Reporting.Layout
             PrintOriginalValues = dp.PrintOriginalValues;
             CompactLayout = dp.CompactLayout;
             // Quantities are always printed on an invoice; positions depend on the print mode.
-            PrintPositionen = dp.PrintModeRechnung != RechnungPrintMode.NoPositionalData;
+            PrintPositionen = dp.PrintModeRechnung != RechnungPrintMode.OnlySumSheet;
             PrintMenge = true;
             PrintGroupHeadlines = dp.PrintGroupHeadlines;
             PrintEndSumme = dp.SettingsEndZus.PrintEndSumme;
@@ -143,7 +143,7 @@ namespace AVAAbrechnung.Reporting.Layout
             TitleMengePreisColumn = new LayoutParamsMultiColumn(PreisanteilColCount + 4, LengthPreisleiste, this, FontInfoPreis);
             TitleMengePreisColumnOriginal = new LayoutParamsMultiColumn(PreisanteilColCount + 4, LengthPreisleiste, this, FontInfoPreisOriginal);
             // The overview only appears for variable prices and when positional data is printed.
-            PrintUmrechnungsprozenteOverview = (dp.PrintUmrechnungsprozenteOverview && pld.VariablePrices && dp.PrintModeRechnung != RechnungPrintMode.NoPositionalData);
+            PrintUmrechnungsprozenteOverview = (dp.PrintUmrechnungsprozenteOverview && pld.VariablePrices && dp.PrintModeRechnung != RechnungPrintMode.OnlySumSheet);
             PaNames = pld.PaNames;
             LengthUrpPp = WorkspaceWidth / 6;
             LengthUrpLt = WorkspaceWidth / 6;

@@ -237,7 +237,7 @@ public class LayoutParamsPositionSollIst : LayoutParamsPosition
 
         SchwellfilterActive = dp.UseSchwellwertRestriction;
         // Both sort flags depend on SortPositions, so at most one of them is true.
-        SortPositionsByDifferenz = dp.SortPositions && dp.SortPositionsMode == PrintSollIstSortMode.Difference;
+        SortPositionsByDifferenz = dp.SortPositions && dp.SortPositionsMode == PrintSollIstSortMode.Differenz;
         SortPositionsByIstPercent = dp.SortPositions && dp.SortPositionsMode == PrintSollIstSortMode.IstPercent;
 
         //Overview

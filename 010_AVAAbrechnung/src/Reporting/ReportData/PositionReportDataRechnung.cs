@@ -107,7 +107,7 @@ public class PositionReportDataRechnung : PositionReportData
         // position and no-rounding for that mode is switched on.
         _noRounding = _dp is
         {
-            UrCalcMode: UmrechnungsprozentCalcMode.Position,
+            UrCalcMode: UmrechnungsprozentCalcMode.Pos,
             PosUmrechnungNoRounding: true
         };
         _preisbasisDate = prp.PreisbasisDate;
@@ -334,7 +334,7 @@ public class PositionReportDataRechnung : PositionReportData
         MultiColHeader.Add(new MultiColumnData(Dp.PositionspreisKennzeichen));
 
         CalculatedZusammenstellungRechnung zusammenstellung =
-            _dp.UrCalcMode == UmrechnungsprozentCalcMode.Position ? Cre.ZusammenstellungPosition : Cre.Zusammenstellung;
+            _dp.UrCalcMode == UmrechnungsprozentCalcMode.Pos ? Cre.ZusammenstellungPosition : Cre.Zusammenstellung;
         // Print lines are built only once and then kept on the zusammenstellung, so a later call
         // reuses them.
         zusammenstellung.PreisPrintLines ??= zusammenstellung.GetPrintPreisLines(Cre.CdRe.ProjectPreise,
@@ -344,7 +344,7 @@ public class PositionReportDataRechnung : PositionReportData
         // MultiData set by this call.
         InitMultiContent(zusammenstellung);
         CalculatedZusammenstellungRechnung zusammenstellungOriginal =
-            _dp.UrCalcMode == UmrechnungsprozentCalcMode.Position
+            _dp.UrCalcMode == UmrechnungsprozentCalcMode.Pos
                 ? _creOriginal.ZusammenstellungPosition
                 : _creOriginal.Zusammenstellung;
 
@@ -576,7 +576,7 @@ public class PositionReportDataRechnung : PositionReportData
 
     public override CalculatedZusammenstellung GetZusammenstellung()
     {
-        return _dp.UrCalcMode == UmrechnungsprozentCalcMode.Position ? Cre.ZusammenstellungPosition : Cre.Zusammenstellung;
+        return _dp.UrCalcMode == UmrechnungsprozentCalcMode.Pos ? Cre.ZusammenstellungPosition : Cre.Zusammenstellung;
     }
 
     public override Currency GetSourceCurrency()
