@@ -4,6 +4,7 @@ using AVAAbrechnung.Logics;
 using AVAAbrechnung.UiControls;
 using LanbeVio;
 using LanbeVio.Licensing;
+using static LanbeVio.Licensing.AccessControlClass;
 using LanbeVio.Config;
 using LanbeVio.Config.Settings;
 using LanbeVio.DataTypes.Abre;
@@ -298,7 +299,7 @@ public static class LogicAbreProject
 		return res;
 	}
 
-	public static LeistungsZeitraumCollection GetActiveLzCol(PositionCollection positions, Leistungsteil? lt)
+	public static LeistungsZeitraumCollection GetActiveLzCol(PositionCollection positions, Leistungsteil? lt = null)
 	{
 		var res = new LeistungsZeitraumCollection();
 
