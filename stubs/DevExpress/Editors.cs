@@ -352,6 +352,18 @@ namespace DevExpress.XtraEditors
 		protected override void OnClick(EventArgs e)
 		{
 			base.OnClick(e);
+			ShowPopup();
+		}
+
+		/// <summary>A click on one of the editor's buttons opens the colour choice.</summary>
+		public void PerformClick(EditorButton button)
+		{
+			Properties.RaiseButtonClick(this, button);
+			ShowPopup();
+		}
+
+		public void ShowPopup()
+		{
 			if (!Enabled || Properties.ReadOnly) return;
 			using var dlg = new ColorDialog { Color = _color.IsEmpty ? Properties.AutomaticColor : _color, FullOpen = true };
 			if (dlg.ShowDialog(this) == DialogResult.OK && RaiseEditValueChanging(_color, dlg.Color)) Color = dlg.Color;
