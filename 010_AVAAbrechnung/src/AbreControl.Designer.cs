@@ -129,7 +129,7 @@ partial class AbreControl
         this.dataGridViewPositions.RowHeadersVisible = false;
         this.dataGridViewPositions.RowHeadersWidth = 62;
         this.dataGridViewPositions.SelectedIndex = "";
-        this.dataGridViewPositions.SelectionMode = LanbeVio.UiControls.DataGrid.AvaSelectionMode.FullRowSelect;
+        this.dataGridViewPositions.SelectionMode = LanbeVio.UiControls.DataGrid.AvaSelectionMode.SingleSelection;
         this.dataGridViewPositions.ShowCellToolTips = false;
         this.dataGridViewPositions.Size = new System.Drawing.Size(994, 178);
         this.dataGridViewPositions.TabIndex = 43;

@@ -42,7 +42,7 @@ namespace AVAAbrechnung
             this.dataGridViewPercentage.Name = "dataGridViewPercentage";
             this.dataGridViewPercentage.RowHeadersVisible = false;
             this.dataGridViewPercentage.SelectedIndex = "";
-            this.dataGridViewPercentage.SelectionMode = LanbeVio.UiControls.DataGrid.AvaSelectionMode.CellSelect;
+            this.dataGridViewPercentage.SelectionMode = LanbeVio.UiControls.DataGrid.AvaSelectionMode.SingleSelection;
             this.dataGridViewPercentage.Size = new System.Drawing.Size(164, 335);
             this.dataGridViewPercentage.TabIndex = 2;
             this.dataGridViewPercentage.VirtualMode = true;
@@ -62,7 +62,7 @@ namespace AVAAbrechnung
             this.dataGridViewAkzPercentage.Name = "dataGridViewAkzPercentage";
             this.dataGridViewAkzPercentage.RowHeadersVisible = false;
             this.dataGridViewAkzPercentage.SelectedIndex = "";
-            this.dataGridViewAkzPercentage.SelectionMode = LanbeVio.UiControls.DataGrid.AvaSelectionMode.CellSelect;
+            this.dataGridViewAkzPercentage.SelectionMode = LanbeVio.UiControls.DataGrid.AvaSelectionMode.SingleSelection;
             this.dataGridViewAkzPercentage.Size = new System.Drawing.Size(483, 335);
             this.dataGridViewAkzPercentage.TabIndex = 3;
             this.dataGridViewAkzPercentage.VirtualMode = true;

@@ -113,7 +113,7 @@ namespace AVAAbrechnung.AmBl
             dataGridView.Name = "dataGridView";
             dataGridView.RowHeadersVisible = false;
             dataGridView.SelectedIndex = "";
-            dataGridView.SelectionMode = LanbeVio.UiControls.DataGrid.AvaSelectionMode.None;
+            dataGridView.SelectionMode = LanbeVio.UiControls.DataGrid.AvaSelectionMode.NoSelection;
             dataGridView.ShowCellToolTips = false;
             dataGridView.Size = new System.Drawing.Size(521, 151);
             dataGridView.TabIndex = 1;

@@ -627,7 +627,7 @@ public class BkIndexAssignControl : AvaUserControl {
         dataGridViewUmrechnungsprozente.RowHeadersDefaultCellStyle = dataGridViewCellStyle3;
         dataGridViewUmrechnungsprozente.RowHeadersVisible = false;
         dataGridViewUmrechnungsprozente.SelectedIndex = "";
-        dataGridViewUmrechnungsprozente.SelectionMode = AvaSelectionMode.FullRowSelect;
+        dataGridViewUmrechnungsprozente.SelectionMode = AvaSelectionMode.SingleSelection;
         dataGridViewUmrechnungsprozente.ShowCellToolTips = false;
         dataGridViewUmrechnungsprozente.Size = new Size(312, 200);
         dataGridViewUmrechnungsprozente.TabIndex = 7;
@@ -684,7 +684,7 @@ public class BkIndexAssignControl : AvaUserControl {
         dataGridViewLeistungsteil.RowHeadersDefaultCellStyle = dataGridViewCellStyle6;
         dataGridViewLeistungsteil.RowHeadersVisible = false;
         dataGridViewLeistungsteil.SelectedIndex = "";
-        dataGridViewLeistungsteil.SelectionMode = AvaSelectionMode.FullRowSelect;
+        dataGridViewLeistungsteil.SelectionMode = AvaSelectionMode.SingleSelection;
         dataGridViewLeistungsteil.ShowCellToolTips = false;
         dataGridViewLeistungsteil.Size = new Size(601, 200);
         dataGridViewLeistungsteil.TabIndex = 0;
@@ -732,7 +732,7 @@ public class BkIndexAssignControl : AvaUserControl {
         dataGridViewPositionen.RowHeadersVisible = false;
         tableLayoutPanel1.SetRowSpan(dataGridViewPositionen, 2);
         dataGridViewPositionen.SelectedIndex = "";
-        dataGridViewPositionen.SelectionMode = AvaSelectionMode.FullRowSelect;
+        dataGridViewPositionen.SelectionMode = AvaSelectionMode.SingleSelection;
         dataGridViewPositionen.ShowCellToolTips = false;
         dataGridViewPositionen.Size = new Size(601, 230);
         dataGridViewPositionen.TabIndex = 1;
@@ -789,7 +789,7 @@ public class BkIndexAssignControl : AvaUserControl {
         dataGridViewBaukostenindex.RowHeadersDefaultCellStyle = dataGridViewCellStyle12;
         dataGridViewBaukostenindex.RowHeadersVisible = false;
         dataGridViewBaukostenindex.SelectedIndex = "";
-        dataGridViewBaukostenindex.SelectionMode = AvaSelectionMode.FullRowSelect;
+        dataGridViewBaukostenindex.SelectionMode = AvaSelectionMode.SingleSelection;
         dataGridViewBaukostenindex.ShowCellToolTips = false;
         dataGridViewBaukostenindex.Size = new Size(312, 200);
         dataGridViewBaukostenindex.TabIndex = 3;

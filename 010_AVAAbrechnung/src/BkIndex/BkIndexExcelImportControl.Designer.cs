@@ -58,7 +58,7 @@ partial class BkIndexExcelImportControl
         dataGridView.RowHeadersVisible = false;
         dataGridView.RowTemplate.Height = 24;
         dataGridView.SelectedIndex = "";
-        dataGridView.SelectionMode = AvaSelectionMode.None;
+        dataGridView.SelectionMode = AvaSelectionMode.NoSelection;
         dataGridView.ShowCellToolTips = false;
         dataGridView.Size = new Size(1002, 446);
         dataGridView.TabIndex = 1;

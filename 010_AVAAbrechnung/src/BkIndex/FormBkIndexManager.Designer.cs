@@ -80,7 +80,7 @@ namespace AVAAbrechnung.BkIndex
 			dataGridViewData.RowHeadersVisible = false;
 			dataGridViewData.RowTemplate.Height = 24;
 			dataGridViewData.SelectedIndex = "";
-			dataGridViewData.SelectionMode = AvaSelectionMode.CellSelect;
+			dataGridViewData.SelectionMode = AvaSelectionMode.SingleSelection;
 			dataGridViewData.ShowCellToolTips = false;
 			dataGridViewData.Size = new Size(768, 287);
 			dataGridViewData.TabIndex = 1;
@@ -141,7 +141,7 @@ namespace AVAAbrechnung.BkIndex
 			tableLayoutPanel1.SetRowSpan(dataGridViewBki, 4);
 			dataGridViewBki.RowTemplate.Height = 24;
 			dataGridViewBki.SelectedIndex = "";
-			dataGridViewBki.SelectionMode = AvaSelectionMode.CellSelect;
+			dataGridViewBki.SelectionMode = AvaSelectionMode.SingleSelection;
 			dataGridViewBki.ShowCellToolTips = false;
 			dataGridViewBki.Size = new Size(768, 209);
 			dataGridViewBki.TabIndex = 6;

@@ -54,7 +54,7 @@ partial class FormBkiAssignConfig
         dataGridView.MultiSelect = false;
         dataGridView.Name = "dataGridView";
         dataGridView.SelectedIndex = "";
-        dataGridView.SelectionMode = LanbeVio.UiControls.DataGrid.AvaSelectionMode.Range;
+        dataGridView.SelectionMode = LanbeVio.UiControls.DataGrid.AvaSelectionMode.MultiSelection;
         dataGridView.ShowCellToolTips = false;
         dataGridView.Size = new System.Drawing.Size(925, 483);
         dataGridView.TabIndex = 0;

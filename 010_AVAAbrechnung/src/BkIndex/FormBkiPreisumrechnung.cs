@@ -295,7 +295,7 @@ namespace AVAAbrechnung.BkIndex
             dataGridView.Name = "dataGridView";
             dataGridView.RowHeadersVisible = false;
             dataGridView.SelectedIndex = "";
-            dataGridView.SelectionMode = AvaSelectionMode.FullRowSelect;
+            dataGridView.SelectionMode = AvaSelectionMode.SingleSelection;
             dataGridView.ShowCellToolTips = false;
             dataGridView.Size = new Size(643, 440);
             dataGridView.TabIndex = 0;

@@ -604,7 +604,7 @@ namespace AVAAbrechnung.FileOperations
             // ReplaceMissingVars reads computed variable values from it. Errors go to a separate
             // silent error object and are not reported to the user.
             total.ReReference(new AvaError("silent"));
-            total.ReAssembleCalculate(MbType.AbrechnungsMengen, new AvaError("silent"), true);
+            total.ReAssembleCalculate(MbType.Abrechnung, new AvaError("silent"), true);
 
             foreach (AbreAmBl abreAmBl in abreAmBlCollection)
             {
@@ -632,13 +632,13 @@ namespace AVAAbrechnung.FileOperations
                 // Formula text may have changed through substitution, so references are rebuilt
                 // before the quantity lines read variables.
                 abreAmBl.Hilfsberechnung.ReReference(new AvaError("silent"));
-                FormulaVariableCollection variablesAbr = abreAmBl.GetCurrentVariables(MbType.AbrechnungsMengen, false, new AvaError("silent"));
+                FormulaVariableCollection variablesAbr = abreAmBl.GetCurrentVariables(MbType.Abrechnung, false, new AvaError("silent"));
 
                 foreach (var ambrLine in abreAmBl.AmBr)
                 {
                     if (ambrLine is IMblFormel mf && mf.Formula is FormelFrei)
                     {
-                        ReplaceMissingVars(mf, total.AmBr, variablesAbr, MbType.AbrechnungsMengen, abreAmBl.AmBlNumber);
+                        ReplaceMissingVars(mf, total.AmBr, variablesAbr, MbType.Abrechnung, abreAmBl.AmBlNumber);
                     }
 
                     string var = ambrLine.GetVar(false);

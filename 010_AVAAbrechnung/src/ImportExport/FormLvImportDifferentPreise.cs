@@ -188,7 +188,7 @@ public class FormLvImportDifferentPreise : AvaForm
         dataGridView.RowHeadersWidthSizeMode = DataGridViewRowHeadersWidthSizeMode.DisableResizing;
         dataGridView.RowTemplate.Height = 24;
         dataGridView.SelectedIndex = "";
-        dataGridView.SelectionMode = AvaSelectionMode.CellSelect;
+        dataGridView.SelectionMode = AvaSelectionMode.SingleSelection;
         dataGridView.ShowCellToolTips = false;
         dataGridView.Size = new Size(507, 350);
         dataGridView.TabIndex = 0;

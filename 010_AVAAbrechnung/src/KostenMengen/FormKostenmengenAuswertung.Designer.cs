@@ -146,7 +146,7 @@ public partial class FormKostenmengenAuswertung
         dataGridViewKm.RowHeadersVisible = false;
         dataGridViewKm.RowTemplate.Height = 24;
         dataGridViewKm.SelectedIndex = "";
-        dataGridViewKm.SelectionMode = AvaSelectionMode.FullRowSelect;
+        dataGridViewKm.SelectionMode = AvaSelectionMode.SingleSelection;
         dataGridViewKm.ShowCellToolTips = false;
         dataGridViewKm.Size = new System.Drawing.Size(1017, 141);
         dataGridViewKm.TabIndex = 43;

@@ -38,7 +38,7 @@ public static class LogicAmBl
 
             // Auxiliary calculation sheets take neither subtotals nor position lines; these are
             // skipped with a warning and the rest of the selection is still copied.
-            if (targetType is MbType.Hilfsberechnung or MbType.HilfsberechnungAbrechnung)
+            if (targetType is MbType.AbrechnungHilfsberechnung)
             {
                 if (mbl.LType == MbLineType.Zwischensumme || mbl.LType == MbLineType.Position)
                 {
@@ -53,7 +53,7 @@ public static class LogicAmBl
                         // mode an original line is flattened to its corrected content (or itself
                         // when uncorrected), so the correction becomes the new content of the
                         // copy.
-                        if (targetType == MbType.Hilfsberechnung || (mode == AmBlEditMode.Validation && !formel.IsCreatedByCorrection))
+                        if (targetType == MbType.AbrechnungHilfsberechnung || (mode == AmBlEditMode.Validation && !formel.IsCreatedByCorrection))
                         {
                             newMbl = new MblHilfsberechnung(formel.UpdatedFormel ?? formel);
                             ae.OnError(mbl.Prefix, ErrorType.Information, Properties.Resources.LogicAmBl_LineFormatedToFormelLineByHilfsberechnung);
@@ -67,11 +67,11 @@ public static class LogicAmBl
                 }
                 else if (mbl.LType == MbLineType.Hilfsberechnung)
                 {
-                    if (mbl is MblAbreHilfsberechnung hb3 && (targetType == MbType.Hilfsberechnung || (mode == AmBlEditMode.Validation && !hb3.IsCreatedByCorrection)))
+                    if (mbl is MblAbreHilfsberechnung hb3 && (targetType == MbType.AbrechnungHilfsberechnung || (mode == AmBlEditMode.Validation && !hb3.IsCreatedByCorrection)))
                     {
                         newMbl = new MblHilfsberechnung(hb3.UpdatedHilfsberechnung ?? hb3);
                     }
-                    else if (mbl is not MblAbreHilfsberechnung && mbl is MblHilfsberechnung hb4 && targetType == MbType.HilfsberechnungAbrechnung)
+                    else if (mbl is not MblAbreHilfsberechnung && mbl is MblHilfsberechnung hb4 && targetType == MbType.AbrechnungHilfsberechnung)
                     {
                         newMbl = new MblAbreHilfsberechnung(hb4);
                     }
@@ -82,11 +82,11 @@ public static class LogicAmBl
                 }
                 else if (mbl.LType == MbLineType.Kommentar)
                 {
-                    if (mbl is MblAbreKommentar kommentar4 && (targetType == MbType.Hilfsberechnung || (mode == AmBlEditMode.Validation && !kommentar4.IsCreatedByCorrection)))
+                    if (mbl is MblAbreKommentar kommentar4 && (targetType == MbType.AbrechnungHilfsberechnung || (mode == AmBlEditMode.Validation && !kommentar4.IsCreatedByCorrection)))
                     {
                         newMbl = new MblKommentar(kommentar4.UpdatedKommentar ?? kommentar4);
                     }
-                    else if (mbl is not MblAbreKommentar && mbl is MblKommentar kommentar3 && targetType == MbType.HilfsberechnungAbrechnung)
+                    else if (mbl is not MblAbreKommentar && mbl is MblKommentar kommentar3 && targetType == MbType.AbrechnungHilfsberechnung)
                     {
                         newMbl = new MblAbreKommentar(kommentar3);
                     }

@@ -163,7 +163,7 @@ public class FormAbrePositionSelection : AvaForm
         dataGridView.Name = "dataGridView";
         dataGridView.RowHeadersVisible = false;
         dataGridView.SelectedIndex = "";
-        dataGridView.SelectionMode = AvaSelectionMode.Single;
+        dataGridView.SelectionMode = AvaSelectionMode.SingleSelection;
         dataGridView.ShowCellToolTips = false;
         dataGridView.Size = new Size(640, 239);
         dataGridView.TabIndex = 2;

@@ -714,7 +714,7 @@ public class FormAbrechnungsmengenOnLvImport : AvaForm
         dataGridView.Name = "dataGridView";
         dataGridView.RowHeadersVisible = false;
         dataGridView.SelectedIndex = "";
-        dataGridView.SelectionMode = AvaSelectionMode.FullRowSelect;
+        dataGridView.SelectionMode = AvaSelectionMode.SingleSelection;
         dataGridView.Size = new Size(580, 178);
         dataGridView.TabIndex = 45;
         dataGridView.VirtualMode = true;

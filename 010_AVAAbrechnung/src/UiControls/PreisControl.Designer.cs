@@ -64,7 +64,7 @@ namespace AVAAbrechnung.UiControls
             dataGridView.Name = "dataGridView";
             dataGridView.RowHeadersVisible = false;
             dataGridView.SelectedIndex = "";
-            dataGridView.SelectionMode = AvaSelectionMode.CellSelect;
+            dataGridView.SelectionMode = AvaSelectionMode.SingleSelection;
             dataGridView.ShowCellToolTips = false;
             dataGridView.Size = new Size(548, 372);
             dataGridView.TabIndex = 0;

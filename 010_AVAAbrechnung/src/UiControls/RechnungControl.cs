@@ -518,7 +518,7 @@ namespace AVAAbrechnung.UiControls
             this.dataGridViewRechnung.Name = "dataGridViewRechnung";
             this.dataGridViewRechnung.RowHeadersVisible = false;
             this.dataGridViewRechnung.SelectedIndex = "";
-            this.dataGridViewRechnung.SelectionMode = AvaSelectionMode.CellSelect;
+            this.dataGridViewRechnung.SelectionMode = AvaSelectionMode.SingleSelection;
             this.dataGridViewRechnung.ShowCellToolTips = false;
             this.dataGridViewRechnung.Size = new Size(1241, 321);
             this.dataGridViewRechnung.TabIndex = 2;

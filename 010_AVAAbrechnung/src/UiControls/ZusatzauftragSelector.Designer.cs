@@ -50,7 +50,7 @@ namespace AVAAbrechnung.UiControls {
             dataGridViewAuftrag.RowHeadersVisible = false;
             tableLayoutPanel.SetRowSpan(dataGridViewAuftrag, 2);
             dataGridViewAuftrag.SelectedIndex = "";
-            dataGridViewAuftrag.SelectionMode = AvaSelectionMode.CellSelect;
+            dataGridViewAuftrag.SelectionMode = AvaSelectionMode.SingleSelection;
             dataGridViewAuftrag.ShowCellToolTips = false;
             dataGridViewAuftrag.Size = new System.Drawing.Size(357, 254);
             dataGridViewAuftrag.TabIndex = 38;

@@ -216,8 +216,8 @@ namespace AVAAbrechnung.Logics.Validation
                 return ret;
             }
 
-            ret.AppendError(CheckMengenberechnung(amBl.GetMb(MbType.AmBr)));
-            ret.AppendError(CheckMengenberechnung(amBl.GetMb(MbType.Hilfsberechnung)));
+            ret.AppendError(CheckMengenberechnung(amBl.GetMb(MbType.Abrechnung)));
+            ret.AppendError(CheckMengenberechnung(amBl.GetMb(MbType.AbrechnungHilfsberechnung)));
 
             //A2063 => 25 Stelligkeit 
             string amBlNr = amBl.AmBlNumber;

@@ -124,17 +124,17 @@ namespace AVAAbrechnung.Print.Components
             // Schriftarten-Steuerelement initialisieren
             fontControl.InitFonts(
             [
-                new AVALibrary.PrintUi.TabFormat.Components.FontControl.PrintFormatObjectUi(1, _dp.FStandard, LanbeVio.Config.Datatypes.PrintFormatObject.FontType.Standard) { Name = "Standard" },
-                new AVALibrary.PrintUi.TabFormat.Components.FontControl.PrintFormatObjectUi(2, _dp.FContent, LanbeVio.Config.Datatypes.PrintFormatObject.FontType.Standard) { Name = "Inhalt" },
-                new AVALibrary.PrintUi.TabFormat.Components.FontControl.PrintFormatObjectUi(3, _dp.FContentCorrection, LanbeVio.Config.Datatypes.PrintFormatObject.FontType.Standard) { Name = "Inhalt (Korrektur)" },
-                new AVALibrary.PrintUi.TabFormat.Components.FontControl.PrintFormatObjectUi(4, _dp.FStichwort, LanbeVio.Config.Datatypes.PrintFormatObject.FontType.Standard) { Name = "Stichwort" },
-                new AVALibrary.PrintUi.TabFormat.Components.FontControl.PrintFormatObjectUi(5, _dp.FStichwortCorrection, LanbeVio.Config.Datatypes.PrintFormatObject.FontType.Standard) { Name = "Stichwort (Korrektur)" },
-                new AVALibrary.PrintUi.TabFormat.Components.FontControl.PrintFormatObjectUi(6, _dp.FTitelsatz, LanbeVio.Config.Datatypes.PrintFormatObject.FontType.Standard) { Name = "Titelsatz" },
-                new AVALibrary.PrintUi.TabFormat.Components.FontControl.PrintFormatObjectUi(7, _dp.FKommentar, LanbeVio.Config.Datatypes.PrintFormatObject.FontType.Standard) { Name = "Kommentar" },
-                new AVALibrary.PrintUi.TabFormat.Components.FontControl.PrintFormatObjectUi(8, _dp.FKommentarCorrection, LanbeVio.Config.Datatypes.PrintFormatObject.FontType.Standard) { Name = "Kommentar (Korrektur)" },
-                new AVALibrary.PrintUi.TabFormat.Components.FontControl.PrintFormatObjectUi(9, _dp.FSum, LanbeVio.Config.Datatypes.PrintFormatObject.FontType.Standard) { Name = "Summe" },
-                new AVALibrary.PrintUi.TabFormat.Components.FontControl.PrintFormatObjectUi(10, _dp.FSumCorrection, LanbeVio.Config.Datatypes.PrintFormatObject.FontType.Standard) { Name = "Summe (Korrektur)" },
-                new AVALibrary.PrintUi.TabFormat.Components.FontControl.PrintFormatObjectUi(11, _dp.FPreis, LanbeVio.Config.Datatypes.PrintFormatObject.FontType.Standard) { Name = "Preis" }
+                new AVALibrary.PrintUi.TabFormat.Components.FontControl.PrintFormatObjectUi(1, _dp.FStandard, LanbeVio.Config.Datatypes.PrintFormatObject.FontType.Normal) { Name = "Standard" },
+                new AVALibrary.PrintUi.TabFormat.Components.FontControl.PrintFormatObjectUi(2, _dp.FContent, LanbeVio.Config.Datatypes.PrintFormatObject.FontType.Normal) { Name = "Inhalt" },
+                new AVALibrary.PrintUi.TabFormat.Components.FontControl.PrintFormatObjectUi(3, _dp.FContentCorrection, LanbeVio.Config.Datatypes.PrintFormatObject.FontType.Normal) { Name = "Inhalt (Korrektur)" },
+                new AVALibrary.PrintUi.TabFormat.Components.FontControl.PrintFormatObjectUi(4, _dp.FStichwort, LanbeVio.Config.Datatypes.PrintFormatObject.FontType.Normal) { Name = "Stichwort" },
+                new AVALibrary.PrintUi.TabFormat.Components.FontControl.PrintFormatObjectUi(5, _dp.FStichwortCorrection, LanbeVio.Config.Datatypes.PrintFormatObject.FontType.Normal) { Name = "Stichwort (Korrektur)" },
+                new AVALibrary.PrintUi.TabFormat.Components.FontControl.PrintFormatObjectUi(6, _dp.FTitelsatz, LanbeVio.Config.Datatypes.PrintFormatObject.FontType.Normal) { Name = "Titelsatz" },
+                new AVALibrary.PrintUi.TabFormat.Components.FontControl.PrintFormatObjectUi(7, _dp.FKommentar, LanbeVio.Config.Datatypes.PrintFormatObject.FontType.Normal) { Name = "Kommentar" },
+                new AVALibrary.PrintUi.TabFormat.Components.FontControl.PrintFormatObjectUi(8, _dp.FKommentarCorrection, LanbeVio.Config.Datatypes.PrintFormatObject.FontType.Normal) { Name = "Kommentar (Korrektur)" },
+                new AVALibrary.PrintUi.TabFormat.Components.FontControl.PrintFormatObjectUi(9, _dp.FSum, LanbeVio.Config.Datatypes.PrintFormatObject.FontType.Normal) { Name = "Summe" },
+                new AVALibrary.PrintUi.TabFormat.Components.FontControl.PrintFormatObjectUi(10, _dp.FSumCorrection, LanbeVio.Config.Datatypes.PrintFormatObject.FontType.Normal) { Name = "Summe (Korrektur)" },
+                new AVALibrary.PrintUi.TabFormat.Components.FontControl.PrintFormatObjectUi(11, _dp.FPreis, LanbeVio.Config.Datatypes.PrintFormatObject.FontType.Normal) { Name = "Preis" }
             ]);
             // The cast requires dc.ConfigPrg.UiP to be a ParamsUi; any other type throws
             // InvalidCastException.

@@ -81,7 +81,7 @@ partial class ZusammenstellungControlRechnung
         dataGridView.Name = "dataGridView";
         dataGridView.RowHeadersVisible = false;
         dataGridView.SelectedIndex = "";
-        dataGridView.SelectionMode = AvaSelectionMode.Rowselect;
+        dataGridView.SelectionMode = AvaSelectionMode.SingleSelection;
         dataGridView.ShowCellToolTips = false;
         dataGridView.Size = new Size(406, 236);
         dataGridView.TabIndex = 28;

@@ -262,7 +262,7 @@ public partial class ZusammenstellungControlRechnung : AvaUserControl
             true, true, false);
         dataGridView.SetColumn("Summe", Resources.ZusammenstellungControl_ColSumme, AvaDataType.Bool, 50, false,
             false, false, false);
-        dataGridView.SelectionMode = AvaSelectionMode.Cellselect | AvaSelectionMode.MultipleRows;
+        dataGridView.SelectionMode = AvaSelectionMode.SingleSelection | AvaSelectionMode.MultiSelection;
     }
     
     

@@ -64,7 +64,7 @@ namespace AVAAbrechnung.Reporting.Layout
             // current culture.
             LengthH1Date = PrintUtils.GetStringLength(resource.GetString("Heading_Rechnungsdatum") + new DateTime(2000, 12, 31).ToShortDateString(), dp.FStandard.Font);
             LengthH2Caption = PrintUtils.GetStringLength(resource.GetRechnungsTitleString(pld.Rr), dp.FStandard.Font);
-            LengthPreisbasis = PrintUtils.GetStringLength125(resource.GetPreisbasisDateString(pld.PreisbasisDate, dp.PrintSecondLanguage ? PrintEnums.PrintResourceLanguage.German2 : PrintEnums.PrintResourceLanguage.German), dp.FStandard.Font);
+            LengthPreisbasis = PrintUtils.GetStringLength125(resource.GetPreisbasisDateString(pld.PreisbasisDate, dp.PrintSecondLanguage ? PrintEnums.PrintResourceLanguage.Second : PrintEnums.PrintResourceLanguage.First), dp.FStandard.Font);
             if (dp.PrintPreisbasis)
             {
                 // The price basis width is overwritten below when an invoice number is printed.

@@ -44,7 +44,7 @@ namespace AVAAbrechnung.Reporting.MainReports
     protected override void InitReportFields()
     {
       base.InitReportFieldsCore();
-      this.Name = Resource.GetString("Title_Ausmassblatt", PrintResourceLanguage.German);
+      this.Name = Resource.GetString("Title_Ausmassblatt", PrintResourceLanguage.First);
     }
 
     public override ReportSingle Generate()
@@ -99,12 +99,12 @@ namespace AVAAbrechnung.Reporting.MainReports
       // Both headlines use the same position, so if both flags are set the titles overlap.
       if (_layout.PrintHeadlineKollaudierung)
       {
-        XRLabel xRLabel = InitHeaderFooterLabelStatic(Resource.GetString("AmBl_TitleKollaudierungsliste", PrintResourceLanguage.German), new Point(0, num), this.Layout.WorkspaceWidth, TextAlignment.MiddleLeft);
+        XRLabel xRLabel = InitHeaderFooterLabelStatic(Resource.GetString("AmBl_TitleKollaudierungsliste", PrintResourceLanguage.First), new Point(0, num), this.Layout.WorkspaceWidth, TextAlignment.MiddleLeft);
         this.PageHeader.Controls.Add(xRLabel);
       }
       if (_layout.PrintHeadlineSummenliste)
       {
-        XRLabel xRLabel2 = InitHeaderFooterLabelStatic(Resource.GetString("AmBl_TitleSummenliste", PrintResourceLanguage.German), new Point(0, num), this.Layout.WorkspaceWidth, TextAlignment.MiddleLeft);
+        XRLabel xRLabel2 = InitHeaderFooterLabelStatic(Resource.GetString("AmBl_TitleSummenliste", PrintResourceLanguage.First), new Point(0, num), this.Layout.WorkspaceWidth, TextAlignment.MiddleLeft);
         this.PageHeader.Controls.Add(xRLabel2);
       }
     }
@@ -128,7 +128,7 @@ namespace AVAAbrechnung.Reporting.MainReports
         XRTableRow xRTableRow = InitTableRow();
         xRTable.Rows.Add(xRTableRow);
         xRTableRow.Height = this._layout.HeightStandardLine * 2;
-        XRTableCell tableCellLabel = InitTableContentCellStatic(xRTableRow, this._layout.LengthSignatureCell, Resource.GetString("AmBl_Gesamtpreis", PrintResourceLanguage.German), TextAlignment.BottomLeft);
+        XRTableCell tableCellLabel = InitTableContentCellStatic(xRTableRow, this._layout.LengthSignatureCell, Resource.GetString("AmBl_Gesamtpreis", PrintResourceLanguage.First), TextAlignment.BottomLeft);
         // In PaddingInfo(9, 254), 254 is the DPI and 9 is the padding on every side at that DPI.
         tableCellLabel.Padding = new PaddingInfo(9, 254);
         // The table weights set the column share: 50/50 here, and four cells at 25 in the
@@ -160,22 +160,22 @@ namespace AVAAbrechnung.Reporting.MainReports
         xRTable.Rows.Add(xRTableRow);
         xRTableRow.Height = this._layout.HeightStandardLine * 4;
 
-        XRTableCell tableCellErfasst = InitTableContentCellStatic(xRTableRow, this._layout.LengthSignatureCell, Resource.GetString("AmBl_erstellt", PrintResourceLanguage.German), TextAlignment.BottomLeft);
+        XRTableCell tableCellErfasst = InitTableContentCellStatic(xRTableRow, this._layout.LengthSignatureCell, Resource.GetString("AmBl_erstellt", PrintResourceLanguage.First), TextAlignment.BottomLeft);
         tableCellErfasst.Padding = new PaddingInfo(9, 254);
         tableCellErfasst.Weight = 25;
         tableCellErfasst.Borders = BorderSide.Left | BorderSide.Bottom;
 
-        XRTableCell tableCellErfasstName = InitTableContentCellStatic(xRTableRow, this._layout.LengthSignatureCell, Resource.GetString("AmBl_Autragnehmer", PrintResourceLanguage.German), TextAlignment.BottomRight);
+        XRTableCell tableCellErfasstName = InitTableContentCellStatic(xRTableRow, this._layout.LengthSignatureCell, Resource.GetString("AmBl_Autragnehmer", PrintResourceLanguage.First), TextAlignment.BottomRight);
         tableCellErfasstName.Padding = new PaddingInfo(9, 254);
         tableCellErfasstName.Weight = 25;
         tableCellErfasstName.Borders = BorderSide.Right | BorderSide.Bottom;
 
-        XRTableCell tableCellGeprueft = InitTableContentCellStatic(xRTableRow, this._layout.LengthSignatureCell, Resource.GetString("AmBl_geprueft", PrintResourceLanguage.German), TextAlignment.BottomLeft);
+        XRTableCell tableCellGeprueft = InitTableContentCellStatic(xRTableRow, this._layout.LengthSignatureCell, Resource.GetString("AmBl_geprueft", PrintResourceLanguage.First), TextAlignment.BottomLeft);
         tableCellGeprueft.Padding = new PaddingInfo(9, 254);
         tableCellGeprueft.Weight = 25;
         tableCellGeprueft.Borders = BorderSide.Left | BorderSide.Bottom;
 
-        XRTableCell tableCellGeprueftName = InitTableContentCellStatic(xRTableRow, this._layout.LengthSignatureCell, Resource.GetString("AmBl_Autraggeber", PrintResourceLanguage.German), TextAlignment.BottomRight);
+        XRTableCell tableCellGeprueftName = InitTableContentCellStatic(xRTableRow, this._layout.LengthSignatureCell, Resource.GetString("AmBl_Autraggeber", PrintResourceLanguage.First), TextAlignment.BottomRight);
         tableCellGeprueftName.Padding = new PaddingInfo(9, 254);
         tableCellGeprueftName.Weight = 25;
         tableCellGeprueftName.Borders = BorderSide.Right | BorderSide.Bottom;

@@ -312,7 +312,7 @@ public class ReportRechnung: ReportPositionsBase
             InitTableHeaderCell(headerRow, _layout.SpacingX, "", alignment: TextAlignment.MiddleLeft);
             InitTableHeaderCell(headerRow, _layout.LengthStichwort + _layout.SpacingX,
                                 Resource.GetString("ColHeader_Stichwort",
-                                                   PrintResourceLanguage.Language2),
+                                                   PrintResourceLanguage.Second),
                                 alignment: TextAlignment.MiddleLeft);
         }
 

@@ -63,7 +63,7 @@ namespace AVAAbrechnung.Reporting.MainReports
         protected override void InitReportFields()
         {
             base.InitReportFields();
-            Name = Resource.GetString("Title_SollIstVergleich", PrintResourceLanguage.Language1);
+            Name = Resource.GetString("Title_SollIstVergleich", PrintResourceLanguage.First);
         }
 
         /// <summary>
@@ -77,7 +77,7 @@ namespace AVAAbrechnung.Reporting.MainReports
 
             _currentXPosition = 0;
             groupHeaderOnce.Controls.Add(
-                InitStaticLabel(Resource.GetString("Title_SollIstVergleich", PrintResourceLanguage.Language1),
+                InitStaticLabel(Resource.GetString("Title_SollIstVergleich", PrintResourceLanguage.First),
                                 new Size(_layout.WorkspaceWidth,_layout.HeightStandardLine),
                                 _layout.FontInfo, TextAlignment.MiddleLeft));
 
@@ -124,7 +124,7 @@ namespace AVAAbrechnung.Reporting.MainReports
             {
                 _currentYPosition += _layout.HeightStandardLine;
                 groupHeaderOnce.Controls.Add(
-                    InitStaticLabel(Resource.GetString("SollIst_SortByDifferenz", PrintResourceLanguage.Language1),
+                    InitStaticLabel(Resource.GetString("SollIst_SortByDifferenz", PrintResourceLanguage.First),
                                 new Size(_layout.WorkspaceWidth / 2, _layout.HeightStandardLine),
                                 _layout.FontInfo, TextAlignment.MiddleRight));
                 return;                
@@ -134,7 +134,7 @@ namespace AVAAbrechnung.Reporting.MainReports
             {
                 _currentYPosition += _layout.HeightStandardLine;
                 groupHeaderOnce.Controls.Add(
-                    InitStaticLabel(Resource.GetString("SollIst_SortByIstBetrag", PrintResourceLanguage.Language1),
+                    InitStaticLabel(Resource.GetString("SollIst_SortByIstBetrag", PrintResourceLanguage.First),
                                 new Size(_layout.WorkspaceWidth / 2, _layout.HeightStandardLine),
                                 _layout.FontInfo, TextAlignment.MiddleRight));
             }
@@ -151,17 +151,17 @@ namespace AVAAbrechnung.Reporting.MainReports
         {
             #region Menge
 
-            InitTableHeaderCell(headerRow, _layout.LengthStichwort, Resource.GetString("ColHeader_Stichwort", PrintResourceLanguage.Language1));
+            InitTableHeaderCell(headerRow, _layout.LengthStichwort, Resource.GetString("ColHeader_Stichwort", PrintResourceLanguage.First));
 
             // When an estimated target column also exists, the plain target column is titled as
             // the original quantity.
             if (_layout.LengthSollMenge != 0)
                 InitTableHeaderCell(headerRow, _layout.LengthSollMenge, _layout.LengthSollMengeEstimated != 0
-                                                                        ? Resource.GetString("ColHeader_SollMengeOriginal", PrintResourceLanguage.Language1)
-                                                                        : Resource.GetString("ColHeader_SollMenge", PrintResourceLanguage.Language1), TextAlignment.MiddleRight);
+                                                                        ? Resource.GetString("ColHeader_SollMengeOriginal", PrintResourceLanguage.First)
+                                                                        : Resource.GetString("ColHeader_SollMenge", PrintResourceLanguage.First), TextAlignment.MiddleRight);
 
             if (_layout.LengthSollMengeEstimated != 0)
-                InitTableHeaderCell(headerRow, _layout.LengthSollMengeEstimated, Resource.GetString("ColHeader_SollMengeEstimated", PrintResourceLanguage.Language1), TextAlignment.MiddleRight);
+                InitTableHeaderCell(headerRow, _layout.LengthSollMengeEstimated, Resource.GetString("ColHeader_SollMengeEstimated", PrintResourceLanguage.First), TextAlignment.MiddleRight);
 
             if (_layout.PrintPositionen)
             {
@@ -170,33 +170,33 @@ namespace AVAAbrechnung.Reporting.MainReports
                 // parts.
                 InitTableHeaderCell(headerRow, _layout.MengeEinheitIst.LengthWgr + _layout.MengeEinheitIst.LengthPrefix, "");
                 InitTableHeaderCell(headerRow, _layout.MengeEinheitIst.LengthMenge, 
-                    Resource.GetString("ColHeader_IstMenge", PrintResourceLanguage.Language1), TextAlignment.MiddleRight); 
+                    Resource.GetString("ColHeader_IstMenge", PrintResourceLanguage.First), TextAlignment.MiddleRight); 
                 InitTableHeaderCell(headerRow, _layout.MengeEinheitIst.SpacingMengeEinheit, "");
                 InitTableHeaderCell(headerRow, _layout.MengeEinheitIst.LengthEinheit,
-                    Resource.GetString("ColHeader_EH", PrintResourceLanguage.Language1));
+                    Resource.GetString("ColHeader_EH", PrintResourceLanguage.First));
             }
 
             if (_layout.LengthIstMengePercent !=0)
-                InitTableHeaderCell(headerRow, _layout.LengthIstMengePercent, Resource.GetString("ColHeader_IstPercent", PrintResourceLanguage.Language1), TextAlignment.MiddleRight);
+                InitTableHeaderCell(headerRow, _layout.LengthIstMengePercent, Resource.GetString("ColHeader_IstPercent", PrintResourceLanguage.First), TextAlignment.MiddleRight);
 
             #endregion
 
             #region Preis
 
             if (_layout.LengthEinheitspreis !=0)
-                InitTableHeaderCell(headerRow, _layout.LengthEinheitspreis, Resource.GetString("ColHeader_Einheitspreis", PrintResourceLanguage.Language1), TextAlignment.MiddleRight);
+                InitTableHeaderCell(headerRow, _layout.LengthEinheitspreis, Resource.GetString("ColHeader_Einheitspreis", PrintResourceLanguage.First), TextAlignment.MiddleRight);
 
             if (_layout.LengthSollBetrag != 0)
-                InitTableHeaderCell(headerRow, _layout.LengthSollBetrag, Resource.GetString("ColHeader_SollBetrag", PrintResourceLanguage.Language1), TextAlignment.MiddleRight);
+                InitTableHeaderCell(headerRow, _layout.LengthSollBetrag, Resource.GetString("ColHeader_SollBetrag", PrintResourceLanguage.First), TextAlignment.MiddleRight);
 
             if (_layout.LengthIstBetrag != 0)
-                InitTableHeaderCell(headerRow, _layout.LengthIstBetrag, Resource.GetString("ColHeader_IstBetrag", PrintResourceLanguage.Language1), TextAlignment.MiddleRight);
+                InitTableHeaderCell(headerRow, _layout.LengthIstBetrag, Resource.GetString("ColHeader_IstBetrag", PrintResourceLanguage.First), TextAlignment.MiddleRight);
             
             if (_layout.LengthDifferenzBetrag != 0)
-                InitTableHeaderCell(headerRow, _layout.LengthDifferenzBetrag,Resource.GetString("ColHeader_DifferenzBetrag", PrintResourceLanguage.Language1), TextAlignment.MiddleRight);
+                InitTableHeaderCell(headerRow, _layout.LengthDifferenzBetrag,Resource.GetString("ColHeader_DifferenzBetrag", PrintResourceLanguage.First), TextAlignment.MiddleRight);
 
             if (_layout.LengthDifferenzBetragGesamtPercent !=0)
-                InitTableHeaderCell(headerRow, _layout.LengthDifferenzBetragGesamtPercent, Resource.GetString("ColHeader_DifferenzBetragGesamtPercent", PrintResourceLanguage.Language1), TextAlignment.MiddleRight);
+                InitTableHeaderCell(headerRow, _layout.LengthDifferenzBetragGesamtPercent, Resource.GetString("ColHeader_DifferenzBetragGesamtPercent", PrintResourceLanguage.First), TextAlignment.MiddleRight);
 
             #endregion
         }
@@ -389,7 +389,7 @@ namespace AVAAbrechnung.Reporting.MainReports
             // subreport starts one line plus the gap below that.
             _currentYPosition = _layout.HeightStandardLine;
             _currentXPosition = 0;
-            var subReportLabel = InitStaticLabel(_data.Resource.GetString("SollIst_UebersichtTitle", PrintResourceLanguage.Language1),
+            var subReportLabel = InitStaticLabel(_data.Resource.GetString("SollIst_UebersichtTitle", PrintResourceLanguage.First),
                             new Size(_layout.WorkspaceWidth,_layout.HeightStandardLine),_layout.FontInfo,TextAlignment.MiddleLeft);
             GroupFooter.Controls.Add(subReportLabel);
 

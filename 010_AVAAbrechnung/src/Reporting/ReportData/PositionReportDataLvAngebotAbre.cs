@@ -93,7 +93,7 @@ namespace AVAAbrechnung.Reporting.ReportData
                 Clv.SetSecondCurrencyActive(false);
             }
 
-            Preisbasis = Resource.GetPreisbasisDateString(PreisbasisDate, dpLvA.PrintSecondLanguage ? LanbeVio.Config.Datatypes.PrintEnums.PrintResourceLanguage.Both : LanbeVio.Config.Datatypes.PrintEnums.PrintResourceLanguage.Deu);
+            Preisbasis = Resource.GetPreisbasisDateString(PreisbasisDate, dpLvA.PrintSecondLanguage ? LanbeVio.Config.Datatypes.PrintEnums.PrintResourceLanguage.Both : LanbeVio.Config.Datatypes.PrintEnums.PrintResourceLanguage.First);
             // Settlement offers print no offer deadline.
             Angebotsfrist = string.Empty;
         }

@@ -128,10 +128,10 @@ public class PositionReportDataRechnung : PositionReportData
         CurrencyPrint = Resource.GetCurrencyHeaderString(
             LocalizationManager.GetCurrencyById(Dp.Currency),
             LocalizationManager.GetCurrencyById(Dp.SecondCurrency), Dp,
-            Dp.PrintSecondLanguage ? PrintResourceLanguage.Both : PrintResourceLanguage.FirstOnly);
+            Dp.PrintSecondLanguage ? PrintResourceLanguage.Both : PrintResourceLanguage.First);
 
         Preisbasis = Resource.GetPreisbasisDateString(prp.PreisbasisDate,
-            Dp.PrintSecondLanguage ? PrintResourceLanguage.Both : PrintResourceLanguage.FirstOnly);
+            Dp.PrintSecondLanguage ? PrintResourceLanguage.Both : PrintResourceLanguage.First);
 
         if (!_dp.PrintPreisbasis)
         {
@@ -140,10 +140,10 @@ public class PositionReportDataRechnung : PositionReportData
 
         //Rechnung Anfang
         if (prp.Rechnung is not Schlussrechnung)
-            RnNr = Resource.GetString("Heading_Rechnungsnummer", PrintResourceLanguage.FirstOnly) +
+            RnNr = Resource.GetString("Heading_Rechnungsnummer", PrintResourceLanguage.First) +
                    prp.Rechnung.RechnungsNumber;
 
-        Rechnungsdatum = Resource.GetString("Heading_Rechnungsdatum", PrintResourceLanguage.FirstOnly) +
+        Rechnungsdatum = Resource.GetString("Heading_Rechnungsdatum", PrintResourceLanguage.First) +
                          Rechnung.Rechnungsdatum.ToShortDateString();
         //Rechnungsnummern
         if (_dp.PrintInternalRechnungsnummer)

@@ -55,7 +55,7 @@ public class PositionReportParamsLvAbre : PositionReportParamsLv
         {
             // Header2 (= Kopfzeile2): Konditionelle Auffüllung aktiv -> alle verfügbaren Projektdaten dort hineinschreiben (Auftragnehmer, Auftrag)
             List<string> headerItems = [];
-            PrintResourceLanguage resourceLanguage = dp.PrintSecondLanguage ? PrintResourceLanguage.Secondary : PrintResourceLanguage.Primary;
+            PrintResourceLanguage resourceLanguage = dp.PrintSecondLanguage ? PrintResourceLanguage.Second : PrintResourceLanguage.First;
             // This is false when the contractor is null or empty, and then no contractor item is
             // added.
             if (abreData.Kenndaten.AuftragnehmerFirma?.IsEmpty() == false)

@@ -59,36 +59,36 @@ namespace AVAAbrechnung.Reporting.ReportData
         {
           sectionData.HeaderRow.Add(new TextContent("BKI"));
         }
-        sectionData.HeaderRow.Add(new TextContent(Resource.GetString("Bki_LetzteErhoehung", PrintResourceLanguage.German))
+        sectionData.HeaderRow.Add(new TextContent(Resource.GetString("Bki_LetzteErhoehung", PrintResourceLanguage.First))
          { Format = new TextContent.FormatInfo() { Alignment = TextAlignment.MiddleCenter } });
-        sectionData.HeaderRow.Add(new TextContent(Resource.GetString("Bki_LetzterWert", PrintResourceLanguage.German))
+        sectionData.HeaderRow.Add(new TextContent(Resource.GetString("Bki_LetzterWert", PrintResourceLanguage.First))
         { Format = new TextContent.FormatInfo() { Alignment = TextAlignment.MiddleCenter } });
         // Optional columns are added in the same order and under the same conditions in the header
         // row, in each data row and in both width lists. Changing one place without the others
         // shifts the columns out of line.
         if (containsVerkettung)
         {
-          sectionData.HeaderRow.Add(new TextContent(Resource.GetString("Bki_Original", PrintResourceLanguage.German))
+          sectionData.HeaderRow.Add(new TextContent(Resource.GetString("Bki_Original", PrintResourceLanguage.First))
           { Format = new TextContent.FormatInfo() { Alignment = TextAlignment.MiddleCenter } });
-          sectionData.HeaderRow.Add(new TextContent(Resource.GetString("Bki_Verkettungsfaktor", PrintResourceLanguage.German))
+          sectionData.HeaderRow.Add(new TextContent(Resource.GetString("Bki_Verkettungsfaktor", PrintResourceLanguage.First))
           { Format = new TextContent.FormatInfo() { Alignment = TextAlignment.MiddleCenter } });
         }
         sectionData.HeaderRow.Add(new TextContent(index)
         { Format = new TextContent.FormatInfo() { Alignment = TextAlignment.MiddleCenter } });
         if (kvp.Value.ContainsAenderung)
         {
-          sectionData.HeaderRow.Add(new TextContent(Resource.GetString("Bki_Aenderung", PrintResourceLanguage.German))
+          sectionData.HeaderRow.Add(new TextContent(Resource.GetString("Bki_Aenderung", PrintResourceLanguage.First))
           { Format = new TextContent.FormatInfo() { Alignment = TextAlignment.MiddleCenter } });
           // The reduction and conversion-percent columns are shown only inside the change block,
           // even when a collection has reductions or percentages but no changes.
           if (kvp.Value.ContainsAbminderung)
           {
-            sectionData.HeaderRow.Add(new TextContent(Resource.GetString("Bki_AenderungAbgemindert", PrintResourceLanguage.German))
+            sectionData.HeaderRow.Add(new TextContent(Resource.GetString("Bki_AenderungAbgemindert", PrintResourceLanguage.First))
             { Format = new TextContent.FormatInfo() { Alignment = TextAlignment.MiddleCenter } });
           }
           if (kvp.Value.ContainsUmr)
           {
-            sectionData.HeaderRow.Add(new TextContent(Resource.GetString("Bki_Umrechnungsprozente", PrintResourceLanguage.German))
+            sectionData.HeaderRow.Add(new TextContent(Resource.GetString("Bki_Umrechnungsprozente", PrintResourceLanguage.First))
             { Format = new TextContent.FormatInfo() { Alignment = TextAlignment.MiddleCenter } });
           }
         }
@@ -155,7 +155,7 @@ namespace AVAAbrechnung.Reporting.ReportData
         if (layout.SumSameBkiLt && sectionData.ColumnContent.Count == 1 && sectionData.ColumnContent[0][0].Text.Contains(','))
         {
           sectionData.ColumnContent[0][0].Text = "";
-          sectionData.ColumnContent[0][1].Text = Resource.GetString("Bki_AlleLeistungsteile", PrintResourceLanguage.German);
+          sectionData.ColumnContent[0][1].Text = Resource.GetString("Bki_AlleLeistungsteile", PrintResourceLanguage.First);
         }
 
         this.Sections.Add(sectionData);

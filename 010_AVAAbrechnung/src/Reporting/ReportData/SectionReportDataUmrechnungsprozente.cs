@@ -26,13 +26,13 @@ namespace AVAAbrechnung.Reporting.ReportData
       this.Header2 = "";
       SectionData sectionData = new SectionData() { HeaderRow = new List<TextContent>() };
       this.LayoutSection.HeaderColor = ColorTranslator.FromHtml("#e2ccf7");
-      sectionData.HeaderRow.Add(new TextContent(Resource.GetString("ColHeader_Umrechnung_Preisperiode", PrintResourceLanguage.German)));
-      sectionData.HeaderRow.Add(new TextContent(Resource.GetString("ColHeader_Umrechnung_Leistungsteil", PrintResourceLanguage.German)));
+      sectionData.HeaderRow.Add(new TextContent(Resource.GetString("ColHeader_Umrechnung_Preisperiode", PrintResourceLanguage.First)));
+      sectionData.HeaderRow.Add(new TextContent(Resource.GetString("ColHeader_Umrechnung_Leistungsteil", PrintResourceLanguage.First)));
       // Two price-share columns take their headers from the layout, so PaNames must hold at least
       // two entries.
       sectionData.HeaderRow.Add(new TextContent(layout.PaNames[0]));
       sectionData.HeaderRow.Add(new TextContent(layout.PaNames[1]));
-      sectionData.HeaderRow.Add(new TextContent(Resource.GetString("ColHeader_Umrechnung_Leistungszeitraeume", PrintResourceLanguage.German)));
+      sectionData.HeaderRow.Add(new TextContent(Resource.GetString("ColHeader_Umrechnung_Leistungszeitraeume", PrintResourceLanguage.First)));
 
       // One column-width row with five entries, matching the five header cells and the five cells
       // of every data row; the price-share width is used twice.
