@@ -1593,7 +1593,7 @@ public class AmBlControl : AvaUserControl
 				{
 					// do not remove the closed AZ lines, they are just ignored
 					ids.Remove(lineId);
-					ae.OnError(mbl.Prefix, ErrorType.Message, Resources.AmBlControl_CanNotDeletedLinesFromClosedAz);
+					ae.OnError(mbl.Prefix, ErrorType.Information, Resources.AmBlControl_CanNotDeletedLinesFromClosedAz);
 					continue;
 				}
 

@@ -93,7 +93,7 @@ namespace AVAAbrechnung.AmBl
 
             var mbLine = SaveForm(ae);
             if (mbLine.IsEmpty())
-                ae.OnError(mbLine.GetLineNumberOutput(MbType.Kommentar), ErrorType.ErrorRelevantTeX, "Kommentar ist leer!");
+                ae.OnError(mbLine.GetLineNumberOutput(MbType.Kommentar), ErrorType.Error, "Kommentar ist leer!");
 
             return silent ? ae.IsSuccessful() : ae.ShowReportWhenError(Dc, "Fehler bei der Eingabe");
         }

@@ -317,13 +317,13 @@ public partial class BkIndexExcelImportControl : AvaUserControl
         // catch unreadable database files (mdb)
         catch (Win32Exception)
         {
-            ae.OnError("Fehlende Komponente", ErrorType.Medium,
+            ae.OnError("Fehlende Komponente", ErrorType.Warning,
                 "Um eine Mdb Datei zu lesen muss die Microsoft Access Database Redistributable auf diesem Gerät registriert sein!");
             lo.Close();
         }
         catch (Exception e)
         {
-            ae.OnError("BKI-Import", ErrorType.Medium, e.Message);
+            ae.OnError("BKI-Import", ErrorType.Warning, e.Message);
             lo.Close();
         }
     }

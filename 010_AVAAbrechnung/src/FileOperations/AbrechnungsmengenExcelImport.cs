@@ -66,7 +66,7 @@ public class AbrechnungsmengenExcelImport : AbrechnungsmengenExcelBase
         // sheet.
         if(Ee.GetWorksheetName() != "Abrechnungsmengen")
         {
-            Ae.OnErrorFile(FilePath, ErrorType.ProjektIntegritaetsinformation, "Das erste Tabellenblatt enthält eventuell keine Abrechnungsdaten!");
+            Ae.OnErrorFile(FilePath, ErrorType.Information, "Das erste Tabellenblatt enthält eventuell keine Abrechnungsdaten!");
         }
         ImportAbrechnungsdaten();
         Ee.Dispose();
@@ -126,12 +126,12 @@ public class AbrechnungsmengenExcelImport : AbrechnungsmengenExcelBase
         }
         if (entry.PosRef is null)
         {
-            Ae.ReportAndLog("Unbekannte Position", MsgTypeId.ImportErrorShowInErrorList, "Position '{0}' ist in der Abrechnung unbekannt!", posNumber);
+            Ae.ReportAndLog("Unbekannte Position", MsgTypeId.Error, "Position '{0}' ist in der Abrechnung unbekannt!", posNumber);
             return entry;
         }
         if (!EinheitClass.IsSet(entry.PosRef.Einheit)  || entry.PosRef.IsRegiePosition)
         {
-            Ae.ReportAndLog(entry.PosRef.PrintPrefix(), MsgTypeId.ImportErrorShowInErrorList, "Position '{0}' wird übersprungen: Abrechnungsmengen können nur für Positionen mit Einheit ohne Regie erfasst werden.", posNumber);
+            Ae.ReportAndLog(entry.PosRef.PrintPrefix(), MsgTypeId.Error, "Position '{0}' wird übersprungen: Abrechnungsmengen können nur für Positionen mit Einheit ohne Regie erfasst werden.", posNumber);
             return entry;
         }
 
@@ -147,7 +147,7 @@ public class AbrechnungsmengenExcelImport : AbrechnungsmengenExcelBase
 
         if (!parsed)
         {
-            Ae.ReportAndLog(entry.PosRef?.PrintPrefix() ?? "", MsgTypeId.ImportErrorShowInErrorList, "IST-Menge '{0}' konnte nicht als Zahl interpretiert werden", sIstMenge);
+            Ae.ReportAndLog(entry.PosRef?.PrintPrefix() ?? "", MsgTypeId.Error, "IST-Menge '{0}' konnte nicht als Zahl interpretiert werden", sIstMenge);
         }
  
         
@@ -163,7 +163,7 @@ public class AbrechnungsmengenExcelImport : AbrechnungsmengenExcelBase
             if (!string.IsNullOrEmpty(akz) && _abreData.AkzCol.Contains(akz)) {tcAkz = _abreData.AkzCol[akz];} 
             else if (!string.IsNullOrEmpty(akz))
             {
-                Ae.ReportAndLog(entry.PosRef?.PrintPrefix() ?? "", MsgTypeId.ImportErrorShowInErrorList, "AKZ '{0}' ist in der Abrechnung unbekannt!", akz);
+                Ae.ReportAndLog(entry.PosRef?.PrintPrefix() ?? "", MsgTypeId.Error, "AKZ '{0}' ist in der Abrechnung unbekannt!", akz);
             }
             entry.Akz = tcAkz;
             // A cell formatted as a date wins over its text. Example: a date cell 2024-03-15
@@ -173,7 +173,7 @@ public class AbrechnungsmengenExcelImport : AbrechnungsmengenExcelBase
             if (!tlz.IsSet)
             {
                 tlz= _defaultLz;
-                Ae.ReportAndLog(entry.PosRef?.PrintPrefix() ?? "", MsgTypeId.ImportErrorShowInErrorList, "LZ '{0}' konnte nicht interpretiert werden und wird auf '{1}' gesetzt", lz, _defaultLz.ToString());
+                Ae.ReportAndLog(entry.PosRef?.PrintPrefix() ?? "", MsgTypeId.Error, "LZ '{0}' konnte nicht interpretiert werden und wird auf '{1}' gesetzt", lz, _defaultLz.ToString());
                 
             }
             // A known period is replaced by the project's own instance, while a new one is only

@@ -53,7 +53,7 @@ namespace AVAAbrechnung.FileOperations
                 }
                 catch(Exception ex)
                 {
-                    ae.OnErrorFile(ip.FilePath, ErrorType.Writeproblem, ex.Message);
+                    ae.OnErrorFile(ip.FilePath, ErrorType.Error, ex.Message);
                 }
             }
             return rgAbreData;

@@ -661,7 +661,7 @@ public class ReExportA2063 {
                 posPreis = _abreData.AbrePreise[abrePos.Index];
             }
             else {
-                _avaError.OnError(abrePos.PrintPrefix(false, "Z"), ErrorType.Info, "Position hat keinen Preis!");
+                _avaError.OnError(abrePos.PrintPrefix(false, "Z"), ErrorType.Information, "Position hat keinen Preis!");
                 // Missing prices are reported as Info only, and a new PositionPreis built from the
                 // position is exported in their place.
                 posPreis = new PositionPreis(abrePos);

@@ -588,7 +588,7 @@ namespace AVAAbrechnung.FileOperations
                     {
                         if (!usedGrafiken.Contains(grafikElement.Key))
                         {
-                            SendError(grafikElement.Value.Bezeichnung, MsgTypeId.Info, "Grafik(en) wurde am Anfang des Aufmaßblattes {0} eingefügt", abreAmBl.AmBlNumber);
+                            SendError(grafikElement.Value.Bezeichnung, MsgTypeId.Information, "Grafik(en) wurde am Anfang des Aufmaßblattes {0} eingefügt", abreAmBl.AmBlNumber);
                             MblAbreKommentar mbal = new MblAbreKommentar
                             {
                                 KType = MblKommentar.KommentarType.IndividuellerAnhang
@@ -849,11 +849,11 @@ namespace AVAAbrechnung.FileOperations
                 case MsgTypeId.Error:
                     _ae.OnError(prefix, ErrorType.Error, msg, args);
                     break;
-                case MsgTypeId.Critical:
-                    _ae.OnError(prefix, ErrorType.Critical, msg, args);
+                case MsgTypeId.Fatal:
+                    _ae.OnError(prefix, ErrorType.Fatal, msg, args);
                     break;
-                case MsgTypeId.Info:
-                    _ae.OnError(prefix, ErrorType.Info, msg, args);
+                case MsgTypeId.Information:
+                    _ae.OnError(prefix, ErrorType.Information, msg, args);
                     break;
             }
         }

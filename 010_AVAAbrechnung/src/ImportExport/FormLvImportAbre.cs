@@ -179,7 +179,7 @@ namespace AVAAbrechnung.ImportExport
 			}
 			catch (Exception ex)
 			{
-				ae.OnError(_importParams.FilePath, ErrorType.Hint, ex.Message);
+				ae.OnError(_importParams.FilePath, ErrorType.Information, ex.Message);
 			}
 			// Any error from initialisation or pre-import disables OK.
 			_importParams.NoImportPossible = !ae.IsSuccessful(true);
@@ -359,7 +359,7 @@ namespace AVAAbrechnung.ImportExport
 			}
 			catch (Exception ex2)
 			{
-				_ae.OnError(Properties.Resources.FormLvImportAbre_PrefixLvImport, ErrorType.Hint, ex2.Message);
+				_ae.OnError(Properties.Resources.FormLvImportAbre_PrefixLvImport, ErrorType.Information, ex2.Message);
 			}
 
 			toolStripProgressBar.Style = ProgressBarStyle.Continuous;
@@ -419,7 +419,7 @@ namespace AVAAbrechnung.ImportExport
 			}
 			catch (OperationCanceledException opEx)
 			{
-				ae.OnError(Properties.Resources.FormLvImportAbre_PrefixLvImport, ErrorType.Hint, opEx.Message);
+				ae.OnError(Properties.Resources.FormLvImportAbre_PrefixLvImport, ErrorType.Information, opEx.Message);
 			}
 		}
 
@@ -446,7 +446,7 @@ namespace AVAAbrechnung.ImportExport
 			}
 			catch (OperationCanceledException opEx)
 			{
-				ae.OnError(Properties.Resources.FormLvImportAbre_PrefixLvImport, ErrorType.Hint, opEx.Message);
+				ae.OnError(Properties.Resources.FormLvImportAbre_PrefixLvImport, ErrorType.Information, opEx.Message);
 			}
 		}
 
@@ -926,9 +926,9 @@ namespace AVAAbrechnung.ImportExport
 		public static void InsertLvKenndaten(AbreProjectData abreData, LvProjectData newProject, AvaError ae)
 		{
 			if (!abreData.Kenndaten.AuftraggeberFirma.IsEqual(newProject.Kenndaten.AuftraggeberFirma))
-				ae.ReportAndLog(Properties.Resources.FormLvImportAbre_ImportLvPrefix, MsgTypeId.Hint, Properties.Resources.FormLvImportAbre_AuftraggeberFromDtrDiffers);
+				ae.ReportAndLog(Properties.Resources.FormLvImportAbre_ImportLvPrefix, MsgTypeId.Information, Properties.Resources.FormLvImportAbre_AuftraggeberFromDtrDiffers);
 			if (abreData.Kenndaten.LvCode != newProject.Kenndaten.LvCode)
-				ae.ReportAndLog(Properties.Resources.FormLvImportAbre_ImportLvPrefix, MsgTypeId.Hint, Properties.Resources.FormLvImportAbre_LvCodeFromDtrDiffers);
+				ae.ReportAndLog(Properties.Resources.FormLvImportAbre_ImportLvPrefix, MsgTypeId.Information, Properties.Resources.FormLvImportAbre_LvCodeFromDtrDiffers);
 		}
 
 		protected override void Dispose(bool disposing)

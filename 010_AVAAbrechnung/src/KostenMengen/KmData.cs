@@ -199,7 +199,7 @@ namespace AVAAbrechnung.KostenMengen
             if (kmaSettings.ConsiderNachlassAufschlag && isCol.ContainsAbsoluteNachlass)
             {
                 isCol.RemoveAbsoluteNachlass();
-                ae.OnError("Auswertung", ErrorType.Hint, "Absolute Nachlässe wurden für die Berechnung entfernt!");
+                ae.OnError("Auswertung", ErrorType.Information, "Absolute Nachlässe wurden für die Berechnung entfernt!");
             }
             // The restriction object is changed here, so the caller's instance keeps the active
             // calc groups afterwards.

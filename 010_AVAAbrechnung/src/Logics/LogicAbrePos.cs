@@ -371,7 +371,7 @@ public static class LogicAbrePos
                 {
                     if (pos.Herkunft == PosHerkunft.Ergaenzung || pos.Herkunft == PosHerkunft.Standard)
                     {
-                        _ae.OnError(pos.PrintPrefix(suffix: "Z"), ErrorType.Message, Resources.LogicPos_XFromForeignLbInsertedAsZpos, pos.Herkunft.FullDisplay);
+                        _ae.OnError(pos.PrintPrefix(suffix: "Z"), ErrorType.Information, Resources.LogicPos_XFromForeignLbInsertedAsZpos, pos.Herkunft.FullDisplay);
                     }
 
                     pos = new Positionstext(pos) { Herkunft = PosHerkunft.Projektzusatz };

@@ -701,7 +701,7 @@ public static class LogicAbreProject
 			// The note is raised whenever positions were cut.
 			if (correctedTruncatedPositions.Count < res.Positions.Count)
 			{
-				ae.OnError(Resources.LogicAbreProject_DemoVersionRestriction, ErrorType.Note, Resources.LogicAbreProject_ExportIsLimitedTo10Positions);
+				ae.OnError(Resources.LogicAbreProject_DemoVersionRestriction, ErrorType.Information, Resources.LogicAbreProject_ExportIsLimitedTo10Positions);
 			}
 
 			res.Positions = correctedTruncatedPositions;
@@ -945,7 +945,7 @@ public static class LogicAbreProject
 					{
 						mbLine.SetPosRef(abreData.Positions[mbLine.ImportedPositionIndex]);
 						mbLine.ImportedPositionIndex = null;
-						ae.OnError(mbLine.Prefix, ErrorType.Good, "Position {0} in Aufmaßblatt erkannt und referenziert!", mbLine.GetPosRef(false).PrintPosNumber(false, "Z", false));
+						ae.OnError(mbLine.Prefix, ErrorType.Information, "Position {0} in Aufmaßblatt erkannt und referenziert!", mbLine.GetPosRef(false).PrintPosNumber(false, "Z", false));
 					}
 				}
 
@@ -955,7 +955,7 @@ public static class LogicAbreProject
 				{
 					abrePos.UpdatedPosition.SetPosRef(abreData.Positions[abrePos.UpdatedPosition.ImportedPositionIndex]);
 					abrePos.UpdatedPosition.ImportedPositionIndex = null;
-					ae.OnError(mbLine.Prefix, ErrorType.Good, "Position {0} in Aufmaßblatt erkannt und referenziert!", abrePos.GetPosRef(false).PrintPosNumber(false, "Z", false));
+					ae.OnError(mbLine.Prefix, ErrorType.Information, "Position {0} in Aufmaßblatt erkannt und referenziert!", abrePos.GetPosRef(false).PrintPosNumber(false, "Z", false));
 				}
 			}
 		}

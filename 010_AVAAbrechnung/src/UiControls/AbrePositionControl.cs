@@ -430,7 +430,7 @@ namespace AVAAbrechnung.UiControls
                     {
                         if (checkBoxGarantie.Checked)
                         {
-                            error.OnError(pos.PrintPrefix(false, "Z"), ErrorType.Hinweis,
+                            error.OnError(pos.PrintPrefix(false, "Z"), ErrorType.Information,
                                 "Position kann nicht auf garantierte Menge gesetzt werden, da die IST-Menge die SOLL-Menge bereits überschreitet!");
                             // Re-entry is suppressed while the box is reset. With a single
                             // position it goes back to Unchecked. With several, Indeterminate

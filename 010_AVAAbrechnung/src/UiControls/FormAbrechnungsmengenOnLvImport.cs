@@ -169,7 +169,7 @@ public class FormAbrechnungsmengenOnLvImport : AvaForm
             return _lvImporter is LvExcelImport;
 
         try { _lvImporter.RunPreImport(); }
-        catch (Exception e) { ae.OnError(_importParams.FilePath, ErrorType.Exception, e.Message); }
+        catch (Exception e) { ae.OnError(_importParams.FilePath, ErrorType.Error, e.Message); }
 
         _importParams.NoImportPossible = !ae.IsSuccessful();
         buttonOK.Enabled = !_importParams.NoImportPossible;
@@ -239,7 +239,7 @@ public class FormAbrechnungsmengenOnLvImport : AvaForm
                 await _importTask;
                 if (_lvImporter == null) { SetFormImportDone(false); return; }
             }
-            catch (Exception exc) { _ae.OnError(Properties.Resources.FormLvImportAbre_PrefixLvImport, ErrorType.Exception, exc.Message); }
+            catch (Exception exc) { _ae.OnError(Properties.Resources.FormLvImportAbre_PrefixLvImport, ErrorType.Error, exc.Message); }
 
             toolStripProgressBar.Style = ProgressBarStyle.Continuous;
             if (!_ae.ShowReportWhenError(Dc, Properties.Resources.FormLvImportAbre_ErrorInitializingImporter))
@@ -312,7 +312,7 @@ public class FormAbrechnungsmengenOnLvImport : AvaForm
         Task initTask = Task.Run(() => InitImporter(ae), ae.Ct);
         try { await initTask; }
         catch (OperationCanceledException e)
-        { ae.OnError(Properties.Resources.FormLvImportAbre_PrefixLvImport, ErrorType.Exception, e.Message); }
+        { ae.OnError(Properties.Resources.FormLvImportAbre_PrefixLvImport, ErrorType.Error, e.Message); }
     }
 
     private void InitImporter(AvaError ae)
@@ -341,7 +341,7 @@ public class FormAbrechnungsmengenOnLvImport : AvaForm
         Task importTask = Task.Run(() => _lvImporter.Run(), ae.Ct);
         try { await importTask; }
         catch (OperationCanceledException e)
-        { ae.OnError(Properties.Resources.FormLvImportAbre_PrefixLvImport, ErrorType.Exception, e.Message); }
+        { ae.OnError(Properties.Resources.FormLvImportAbre_PrefixLvImport, ErrorType.Error, e.Message); }
     }
 
     private void ProgressChanged(object sender, EventArgs e)

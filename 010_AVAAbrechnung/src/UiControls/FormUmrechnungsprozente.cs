@@ -301,7 +301,7 @@ public partial class FormUmrechnungsprozente : AvaForm
             
         if (urEntry == null)
         {
-            abreError.OnError(Properties.Resources.FormUmrechnungsprozente_EditCell, ErrorType.Software, Properties.Resources.FormUmrechnungsprozente_ErrorFetchingDataObject);
+            abreError.OnError(Properties.Resources.FormUmrechnungsprozente_EditCell, ErrorType.Error, Properties.Resources.FormUmrechnungsprozente_ErrorFetchingDataObject);
         }
         else
         {

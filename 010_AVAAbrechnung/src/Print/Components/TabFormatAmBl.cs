@@ -110,7 +110,7 @@ namespace AVAAbrechnung.Print.Components
             _dp = dp as DruckParamsAusmassblatt;
             if (_dp == null)
             {
-                ae.OnError("Tab Format", ErrorType.Application, "Falsches Konfigurationsobjekt");
+                ae.OnError("Tab Format", ErrorType.Error, "Falsches Konfigurationsobjekt");
                 return;
             }
 
@@ -194,7 +194,7 @@ namespace AVAAbrechnung.Print.Components
             _dp = dp as DruckParamsAusmassblatt;
             if (_dp == null)
             {
-                ae.OnError("Tab Format", ErrorType.Application, "Falsches Konfigurationsobjekt");
+                ae.OnError("Tab Format", ErrorType.Error, "Falsches Konfigurationsobjekt");
                 return;
             }
 
