@@ -40,8 +40,8 @@ public partial class FormRechnungSummenblatt : AvaForm
         switch (_dp.AuftragsSumDisplay)
         {
             case AuftragssummeDisplayMode.Auftrag:          radioButtonAuftraegeUnited.Checked = true;       break;
-            case AuftragssummeDisplayMode.AuftragAndZusatz: radioButtonAuftraegeMainAndZusatz.Checked = true; break;
-            case AuftragssummeDisplayMode.Detailliert:      radioButtonAuftraegeDetailed.Checked = true;     break;
+            case AuftragssummeDisplayMode.MainAndZusatz: radioButtonAuftraegeMainAndZusatz.Checked = true; break;
+            case AuftragssummeDisplayMode.Detailed:      radioButtonAuftraegeDetailed.Checked = true;     break;
         }
         // Abfrage ob Zusatzaufträge vorkommen
         groupBoxAuftraegeDisplayMode.Enabled = checkBoxAuftragssumme.Checked && Dc.AbreData.ZusatzauftragCol.Count > 0;
@@ -86,8 +86,8 @@ public partial class FormRechnungSummenblatt : AvaForm
         _dp.PrintAuftragssummeNetto = radioButtonAuftragNetto.Checked;
 
         if      (radioButtonAuftraegeUnited.Checked)          _dp.AuftragsSumDisplay = AuftragssummeDisplayMode.Auftrag;
-        else if (radioButtonAuftraegeMainAndZusatz.Checked)   _dp.AuftragsSumDisplay = AuftragssummeDisplayMode.AuftragAndZusatz;
-        else if (radioButtonAuftraegeDetailed.Checked)        _dp.AuftragsSumDisplay = AuftragssummeDisplayMode.Detailliert;
+        else if (radioButtonAuftraegeMainAndZusatz.Checked)   _dp.AuftragsSumDisplay = AuftragssummeDisplayMode.MainAndZusatz;
+        else if (radioButtonAuftraegeDetailed.Checked)        _dp.AuftragsSumDisplay = AuftragssummeDisplayMode.Detailed;
         
         _dp.PrintAngewiesenComponents = checkBoxAngewiesenComponents.Checked;
         _dp.BgColorAngewiesenHtml = System.Drawing.ColorTranslator.ToHtml(colorPickEditAngewiesen.Color);

@@ -48,7 +48,7 @@ namespace AVAAbrechnung.FileOperations
             }
             catch (Exception ex)
             {
-                ae.OnErrorFile(filePath, LanbeVio.DataTypes.Error.ErrorType.Writeproblem, ex.Message);
+                ae.OnErrorFile(filePath, LanbeVio.DataTypes.Error.ErrorType.Error, ex.Message);
             }
 
             return ae.IsSuccessful(false);
@@ -119,12 +119,12 @@ namespace AVAAbrechnung.FileOperations
                 }
                 catch (Exception ex)
                 {
-                    ae.OnErrorFile(filePath, LanbeVio.DataTypes.Error.ErrorType.Writeproblem, ex.Message);
+                    ae.OnErrorFile(filePath, LanbeVio.DataTypes.Error.ErrorType.Error, ex.Message);
                 }
             }
             else
             {
-                ae.OnErrorFile(filePath, LanbeVio.DataTypes.Error.ErrorType.Writeproblem, "Datei existiert nicht!");
+                ae.OnErrorFile(filePath, LanbeVio.DataTypes.Error.ErrorType.Error, "Datei existiert nicht!");
             }
 
             return null;

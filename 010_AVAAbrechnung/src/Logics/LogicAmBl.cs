@@ -192,7 +192,7 @@ public static class LogicAmBl
         merge.AmBr.IgnoreUpdateCorrection = true;
 
         if (!keepIndividualAmBl)
-            merge.AmBr.SortByPosition(keepIndividualAz, aeSilent, true, mm != AusmassblattMengenMode.OriginalOnly);
+            merge.AmBr.SortByPosition(keepIndividualAz, aeSilent, true, mm != AusmassblattMengenMode.Original);
         else
             merge.AmBr.ReAssemble(aeSilent);
 
@@ -208,7 +208,7 @@ public static class LogicAmBl
         var aeSilent = new AvaError("silent");//Fehlermeldungen die das SortByPosition generiert, wurden schon von MergeAll ausgegeben. Daher Vermeiden einer doppelten Meldung durch diese Hilfskonstruktion
         merge.IgnoreUpdatedValues = true;
         merge.AmBr.IgnoreUpdateCorrection = true;
-        merge.AmBr.SortByPosition(false, aeSilent, true, mm != AusmassblattMengenMode.OriginalOnly);
+        merge.AmBr.SortByPosition(false, aeSilent, true, mm != AusmassblattMengenMode.Original);
         merge.AmBr.ReCalculate(aeSilent);
         merge.SetMergeInfo();
         // Summarising needs recalculated results and the merge info, so it comes after ReCalculate
@@ -229,7 +229,7 @@ public static class LogicAmBl
         // Variable errors are reported only in modes that evaluate original quantities. In the
         // other modes the same lines would be reported again through the current values, so they
         // stay silent.
-        var ae2 = mm == AusmassblattMengenMode.OriginalOnly || mm == AusmassblattMengenMode.OriginalPlusCorrigiert ? ae : aeSilent;
+        var ae2 = mm == AusmassblattMengenMode.Original || mm == AusmassblattMengenMode.OriginalPlusCorrigiert ? ae : aeSilent;
         // The line number keeps counting across all source sheets and across auxiliary and
         // measurement lines, so every line in the merge is unique.
         var lineNr = 1;
@@ -364,7 +364,7 @@ public static class LogicAmBl
             if (item.GetUpdatedMbl() != item)
             {
                 //Es gibt eine Korrektur
-                if (mm is AusmassblattMengenMode.OriginalOnly or AusmassblattMengenMode.Updated)
+                if (mm is AusmassblattMengenMode.Original or AusmassblattMengenMode.Updated)
                 {
                     var mblUpdate = line2.GetUpdatedMbl();
                     mblUpdate.AmBlReference = line2.AmBlReference;
@@ -373,7 +373,7 @@ public static class LogicAmBl
                     amBrCurrent.AddLine(mblUpdate, lineNr);
                     result.AmBr.AddMergeOriginInfo(originCurrent, amBl.AmBlNumber, mblUpdate.GetResult(false), false);
                 }
-                if (mm is AusmassblattMengenMode.OriginalOnly or AusmassblattMengenMode.OriginalPlusCorrigiert)
+                if (mm is AusmassblattMengenMode.Original or AusmassblattMengenMode.OriginalPlusCorrigiert)
                 {
                     amBrOriginal.AddLine(line1, lineNr);
                     result.AmBr.AddMergeOriginInfo(originOriginal, amBl.AmBlNumber, line1.GetResult(false), true);

@@ -255,13 +255,13 @@ public class FormPrintAmBl : AvaForm
             //Original plus Korrektur oder nur Korrektur
             switch (_dp.MengenMode)
             {
-                case AusmassblattMengenMode.OriginalPlusCorrections:
+                case AusmassblattMengenMode.All:
                     radioButtonMengenAll.Checked = true;
                     break;
-                case AusmassblattMengenMode.CorrectionOnly:
+                case AusmassblattMengenMode.Corrected:
                     radioButtonMengenCorrection.Checked = true;
                     break;
-                case AusmassblattMengenMode.OriginalOnly:
+                case AusmassblattMengenMode.Original:
                     radioButtonMengenOriginal.Checked = true;
                     break;
             }
@@ -292,15 +292,15 @@ public class FormPrintAmBl : AvaForm
         // If no radio button is checked, the previous MengenMode is kept.
         if (radioButtonMengenCorrection.Checked)
         {
-            _dp.MengenMode = AusmassblattMengenMode.CorrectionOnly;
+            _dp.MengenMode = AusmassblattMengenMode.Corrected;
         }
         else if (radioButtonMengenOriginal.Checked)
         {
-            _dp.MengenMode = AusmassblattMengenMode.OriginalOnly;
+            _dp.MengenMode = AusmassblattMengenMode.Original;
         }
         else if (radioButtonMengenAll.Checked)
         {
-            _dp.MengenMode = AusmassblattMengenMode.OriginalPlusCorrections;
+            _dp.MengenMode = AusmassblattMengenMode.All;
         }
 
         if (radioButtonContentCurrentAz.Checked)

@@ -160,7 +160,7 @@ namespace AVAAbrechnung.Reporting.MainReports
             // The detailed list with one row per order is used only when there is more than one
             // order. A single order always falls through to the plain total.
             if (_reportData.AuftragList.Count > 1 &&
-                _layout.AuftragsSumDisplay == AuftragssummeDisplayMode.Detailliert)
+                _layout.AuftragsSumDisplay == AuftragssummeDisplayMode.Detailed)
             {
                 _auftragssummeCaptions = new List<string>();
                 _auftragssummeValues = new List<string>();
