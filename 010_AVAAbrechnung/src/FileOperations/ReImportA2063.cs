@@ -852,9 +852,6 @@ namespace AVAAbrechnung.FileOperations
                 case MsgTypeId.Fatal:
                     _ae.OnError(prefix, ErrorType.Fatal, msg, args);
                     break;
-                case MsgTypeId.Information:
-                    _ae.OnError(prefix, ErrorType.Information, msg, args);
-                    break;
             }
         }
 
