@@ -129,7 +129,7 @@ namespace AVAAbrechnung.UiControls {
             _showEstimatedSollmenge = showEstimatedSollmenge;
             _activeAuswertungszeitraumList = _data.AzCol.GetActiveCalcGroups(_data.CurrentAz);
             _auftraegeList = _data.ZusatzauftragCol.GetActiveList(true);
-            PositionCollection loadedPositionsWorkingCol = _data.Positions.ShallowCopy();
+            PositionCollection loadedPositionsWorkingCol = (PositionCollection)_data.Positions.ShallowCopy();
             // An active global search replaces the full position list with its results. The
             // preamble filter below still applies to those results.
             if (_formSearch?.IsGlobalSearchActive == true) {

@@ -45,7 +45,7 @@ public partial class FormUmrechnungsprozente : AvaForm
         _pgColOrg = pgCol;
         // All edits go to this copy; the caller's collection is only touched in CommitData, so
         // Cancel discards everything.
-        _pgCol = pgCol.ItemCopy();
+        _pgCol = (UmrechnungsprozenteCollection)pgCol.ItemCopy();
         _lzCol = _abreData.GetUsedLzList();
 
         RebuildPreisperioden();

@@ -150,8 +150,8 @@ namespace AVAAbrechnung.Logics.Calculation
     {
       // Works on item copies so that re-parenting prices below and filtering positions leave the
       // caller's collections untouched.
-      positions = positions.ItemCopy();
-      preise = preise.ItemCopy();
+      positions = (PositionCollection)positions.ItemCopy();
+      preise = (PositionPreisCollection)preise.ItemCopy();
 
       //Assign New Parent to Preise, needed to get correct Wahrung
       foreach (var preis in preise)
@@ -221,8 +221,8 @@ namespace AVAAbrechnung.Logics.Calculation
       Cd = new CalcDataRechnung(abreData, az, co, preisperioden)
       {
         Positions = positions,
-        ProjectPreise = preise.ItemCopy(),
-        Discounts = discounts.ItemCopy(),
+        ProjectPreise = (PositionPreisCollection)preise.ItemCopy(),
+        Discounts = (NachlassCollection)discounts.ItemCopy(),
         DiscountCalcMode = NachlassCalcMode.Calculated,
         SourceCurrency = LocalizationManager.GetCurrencyById(co.SourceCurrency),
         FirstCurrency = LocalizationManager.GetCurrencyById(co.TargetCurrency),
