@@ -144,7 +144,7 @@ public partial class BkIndexExcelImportControl : AvaUserControl
         }
 
         // Only Excel files continue to sheet analysis. Unknown extensions return here.
-        if (retVal is not BkiImportFormat.Unspecified)
+        if (retVal != BkiImportFormat.Unspecified)
         {
             return retVal;
         }
