@@ -113,7 +113,7 @@ namespace AVAAbrechnung.FileOperations
                     // Free program opening a file saved by a non-Free mode.
                     if (dc.AccessControl.ProgramMode == AccessControlClass.LizenzMode.Free && lm != AccessControlClass.LizenzMode.Free)
                     {
-                        ae.OnErrorFile(filePath, LanbeVio.DataTypes.Error.ErrorType.ProjektIntegritaetsinformation, Resources.FileLoader_OpenProject_ProjectIsNonCommercialVersionAndCantBeEdited, lm);
+                        ae.OnErrorFile(filePath, LanbeVio.DataTypes.Error.ErrorType.Information, Resources.FileLoader_OpenProject_ProjectIsNonCommercialVersionAndCantBeEdited, lm);
                         dc.ReadOnlyMode = true;
                     }
                 }

@@ -284,7 +284,7 @@ public class ReExportA2063 {
         hZeile = new AMBLA2063.Zeile_h {
             abrechnungsid = mah.AbrechnungsId,
             h = new MbA2063FormelErgebnis {
-                Type = MbItemType.Hilfsberechnung,
+                Type = MbItemType.Hilfsergebnis,
                 Result = new BMengeA2063 { Value = mah.GetResult(true) },
                 Variable = mah.GetVar(true),
                 Anmerkung = mah.GetKommentar(true),
@@ -295,7 +295,7 @@ public class ReExportA2063 {
         
         if (mah.UpdatedHilfsberechnung != null) {
             zeile.h_korrigiert = new MbA2063FormelErgebnis {
-                Type = MbItemType.Hilfsberechnung,
+                Type = MbItemType.Hilfsergebnis,
                 Result = new BMengeA2063 { Value = mah.UpdatedHilfsberechnung.GetResult(_exportParams.A2063Version == Schema.Version.E20210301) },
                 Variable = mah.UpdatedHilfsberechnung.GetVar(_exportParams.A2063Version == Schema.Version.E20210301),
                 Anmerkung = mah.UpdatedHilfsberechnung.GetKommentar(false),
@@ -317,7 +317,7 @@ public class ReExportA2063 {
         aZeile = new AMBLA2063.Zeile_a {
             abrechnungsid = maf.AbrechnungsId,
             a = new MbA2063FormelErgebnis {
-                Type = MbItemType.Formel,
+                Type = MbItemType.Ergebnis,
                 Result = new BMengeA2063 { Value = maf.GetResult(_exportParams.A2063Version == Schema.Version.E20210301) },
                 Variable = maf.GetVar(_exportParams.A2063Version == Schema.Version.E20210301),
                 Anmerkung = maf.Comment,
@@ -328,7 +328,7 @@ public class ReExportA2063 {
         
         if (maf.UpdatedFormel != null) {
             zeile.a_korrigiert = new MbA2063FormelErgebnis {
-                Type = MbItemType.Formel,
+                Type = MbItemType.Ergebnis,
                 Result = new BMengeA2063 { Value = maf.UpdatedFormel.GetResult(true) },
                 Variable = maf.UpdatedFormel.GetVar(true),
                 Anmerkung = maf.UpdatedFormel.Comment,
@@ -572,7 +572,7 @@ public class ReExportA2063 {
                         continue;
                     }
                 }
-                RechnungsPositionA2063 rePos = new RechnungsPositionA2063(PositionsTypA2063.Normal);
+                RechnungsPositionA2063 rePos = new RechnungsPositionA2063(PositionsTypA2063.TypPos);
                 SetPosition(actAbrePos, rePos);
                 posList.Add(rePos);
             }

@@ -764,9 +764,9 @@ namespace AVAAbrechnung.FileOperations
             {
                 case MbItemType.Teilergebnis:
                     return new MblAbreZwischensumme(mbi as MbA2063TeilErgebnis, mbiKor as MbA2063TeilErgebnis, resultKor, line);
-                case MbItemType.FormelErgebnis when mbi is MbA2063FormelErgebnis fe:
+                case MbItemType.Ergebnis when mbi is MbA2063FormelErgebnis fe:
                     return new MblAbreFormel(fe, mbiKor as MbA2063FormelErgebnis, resultKor, line);
-                case MbItemType.Hilfsrechnung when mbi is MbA2063FormelErgebnis he:
+                case MbItemType.Hilfsergebnis when mbi is MbA2063FormelErgebnis he:
                     return new MblAbreHilfsberechnung(he, mbiKor as MbA2063FormelErgebnis, resultKor, line);
                 case MbItemType.Kommentar:
                     return new MblAbreKommentar(mbi as MbA2063Kommentar, mbiKor as MbA2063Kommentar, line, grafikDic, usedGrafiken);
@@ -878,7 +878,7 @@ namespace AVAAbrechnung.FileOperations
                         lastFixedIndex++;
                     }
                 }
-                else if (mbItem.Type == MbItemType.Hilfsrechnung && mbItem is MbA2063FormelErgebnis formelErg)
+                else if (mbItem.Type == MbItemType.Hilfsergebnis && mbItem is MbA2063FormelErgebnis formelErg)
                 {
 
 

@@ -200,7 +200,7 @@ namespace AVAAbrechnung.Print.Components
 
             // The checkbox maps onto only two enum values, Titelsatz or Aus; on load any non-zero
             // value checks it, so other stored values are not kept on save.
-            _dp.PrintFormatUmbruch = checkBoxGeschuetzterSeitenumbruch.Checked ? LanbeVio.Config.Datatypes.PrintEnums.PrintFormatGeschuetzterUmbruch.Titelsatz : LanbeVio.Config.Datatypes.PrintEnums.PrintFormatGeschuetzterUmbruch.Aus;
+            _dp.PrintFormatUmbruch = checkBoxGeschuetzterSeitenumbruch.Checked ? LanbeVio.Config.Datatypes.PrintEnums.PrintFormatGeschuetzterUmbruch.Titelsatz : LanbeVio.Config.Datatypes.PrintEnums.PrintFormatGeschuetzterUmbruch.None;
             _dp.PageBreakTitelsatz = checkBoxPageBreakTitelsatz.Checked;
             numberSeparatorControlMengen.SaveControl(_dp.NfpMengen);
             // Written after SaveControl so the spinner's digit count is the one kept in NfpMengen,

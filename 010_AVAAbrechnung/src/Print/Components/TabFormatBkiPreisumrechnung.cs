@@ -78,7 +78,7 @@ namespace AVAAbrechnung.Print.Components
       fontControl.SetControl(dc, dc.ConfigPrg.UiP);
 
       // Any stored value other than False shows as checked.
-      checkBoxGeschuetzterSeitenumbruch.Checked = _dp.PrintFormatUmbruch != PrintFormatGeschuetzterUmbruch.False;
+      checkBoxGeschuetzterSeitenumbruch.Checked = _dp.PrintFormatUmbruch != PrintFormatGeschuetzterUmbruch.None;
 
       numberSeparatorControlMengen.SetControl(_dp.NfpMengen);
       numberSeparatorControlPreise.SetControl(_dp.NfpPreise);
@@ -102,7 +102,7 @@ namespace AVAAbrechnung.Print.Components
       }
 
       // Only True or False is written back, so any other stored value becomes True after a save.
-      _dp.PrintFormatUmbruch = checkBoxGeschuetzterSeitenumbruch.Checked ? PrintFormatGeschuetzterUmbruch.True : PrintFormatGeschuetzterUmbruch.False;
+      _dp.PrintFormatUmbruch = checkBoxGeschuetzterSeitenumbruch.Checked ? PrintFormatGeschuetzterUmbruch.WholePosition : PrintFormatGeschuetzterUmbruch.None;
 
       numberSeparatorControlMengen.SaveControl(_dp.NfpMengen);
       numberSeparatorControlPreise.SaveControl(_dp.NfpPreise);
