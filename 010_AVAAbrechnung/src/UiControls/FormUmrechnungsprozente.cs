@@ -45,7 +45,7 @@ public partial class FormUmrechnungsprozente : AvaForm
         _pgColOrg = pgCol;
         // All edits go to this copy; the caller's collection is only touched in CommitData, so
         // Cancel discards everything.
-        _pgCol = pgCol.ItemCopy();
+        _pgCol = (UmrechnungsprozenteCollection)pgCol.ItemCopy();
         _lzCol = _abreData.GetUsedLzList();
 
         RebuildPreisperioden();
@@ -301,7 +301,7 @@ public partial class FormUmrechnungsprozente : AvaForm
             
         if (urEntry == null)
         {
-            abreError.OnError(Properties.Resources.FormUmrechnungsprozente_EditCell, ErrorType.Software, Properties.Resources.FormUmrechnungsprozente_ErrorFetchingDataObject);
+            abreError.OnError(Properties.Resources.FormUmrechnungsprozente_EditCell, ErrorType.Error, Properties.Resources.FormUmrechnungsprozente_ErrorFetchingDataObject);
         }
         else
         {
