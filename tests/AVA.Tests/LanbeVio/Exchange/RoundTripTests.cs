@@ -175,5 +175,16 @@ namespace AVA.Tests.LanbeVio.Exchange
             Assert.Contains(lines, l => l.StartsWith("26") && l.Contains("Beton C25/30 liefern"));
             Assert.StartsWith("99", lines[lines.Length - 1]);
         }
+
+        [Fact]
+        public void RecordItLinesCarryThePositionsQuantityAndText()
+        {
+            var path = Export(MakeLv(), DataExchangeFileFormat.RecordIt, "lv.jsonl");
+
+            var line = Assert.Single(File.ReadAllLines(path), l => l.Contains("\"PosNumber\":\"01.0101\""));
+            Assert.Contains("\"Kurztext\":\"Beton liefern\"", line);
+            Assert.Contains("\"MengeSoll\":12.5", line);
+            Assert.Contains("Beton C25/30 liefern", line);
+        }
     }
 }

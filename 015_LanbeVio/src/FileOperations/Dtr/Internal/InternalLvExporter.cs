@@ -72,7 +72,7 @@ namespace LanbeVio.FileOperations.Dtr.Internal
             //Fix infos
             PosIdSydanix = lp.PosIndex;
             PosNumber = lp.PrintPosNumber(false, "Z", false);
-            Einheit = lp.Einheit.ToString();
+            Einheit = lp.Einheit?.ToString();
 
             //Mutable infos
             Eventual = lp.Art != DataTypes.Pos.Enums.PosArt.Normalposition;
@@ -94,7 +94,7 @@ namespace LanbeVio.FileOperations.Dtr.Internal
             MengeIst = 0;
             // MengeIst always starts at 0 here; only the planned quantity is taken from the
             // project.
-            MengeSoll = lp.Menge.GetSum(lp.Einheit,mro, vg);
+            MengeSoll = lp.Menge?.GetSum(lp.Einheit, mro, vg) ?? 0;
 
             //Einheitspreis
             if (clv != null)
