@@ -982,13 +982,12 @@ namespace DevExpress.XtraReports.UI
 			if (breakable && !_inPageFrame && _y + height > Bottom && _y > _top + 1f && height <= Bottom - _top) NewPage();
 			float bandTop = _y;
 			float left = _left + x;
-			foreach (var (control, brick) in placed)
-			{
-				Offset(brick, left, bandTop);
-				_page.InnerBricks.Add(brick);
-				foreach (var info in new DevExpress.XtraPrinting.Native.NestedBrickIterator(new[] { brick }).All().OfType<PageInfoBrick>()) info.Page = _page;
-			}
+			foreach (var (control, brick) in placed) Offset(brick, left, bandTop);
 			float end = bandTop + height;
+			if (breakable && !_inPageFrame && end > Bottom + 0.5f)
+				end = PlaceOverPages(placed.Select(p => p.brick).ToList(), end);
+			else
+				foreach (var (control, brick) in placed) AddToPage(brick);
 			foreach (XRSubreport sr in subreports.OrderBy(s => s.TopF))
 			{
 				_y = Math.Max(_y, bandTop + Scale(sr, sr.TopF) + subShift[sr]);
@@ -1001,6 +1000,98 @@ namespace DevExpress.XtraReports.UI
 			foreach (SubBand sb in band.SubBands.ToList()) RenderBand(sb, owner, x, breakable);
 			if (band.PageBreak == PageBreak.AfterBand && breakable && !_inPageFrame) NewPage();
 		}
+
+		void AddToPage(Brick brick)
+		{
+			_page.InnerBricks.Add(brick);
+			foreach (var info in new DevExpress.XtraPrinting.Native.NestedBrickIterator(new[] { brick }).All().OfType<PageInfoBrick>()) info.Page = _page;
+		}
+
+		/// <summary>
+		/// Places a band taller than the rest of the page over as many pages as it needs: what lies
+		/// below the page end goes on the next page, texts are cut between lines and tables between
+		/// rows. Gives the end of the band on its last page.
+		/// </summary>
+		float PlaceOverPages(List<Brick> bricks, float end)
+		{
+			while (true)
+			{
+				float cut = Bottom;
+				bool freshPage = bricks.Count > 0 && bricks.Min(b => b.Rect.Top) <= _y + 0.5f && _y <= _top + 1f;
+				var next = new List<Brick>();
+				foreach (Brick b in bricks)
+				{
+					if (b.Rect.Bottom <= cut + 0.5f) { AddToPage(b); continue; }
+					if (b.Rect.Top >= cut - 0.5f) { next.Add(b); continue; }
+					var (first, rest) = Split(b, cut);
+					if (first == null && freshPage && b.Rect.Top <= _top + 1f) { AddToPage(b); continue; }
+					if (first != null) AddToPage(first);
+					if (rest != null) next.Add(rest);
+				}
+				if (next.Count == 0) return Math.Min(end, Bottom);
+				NewPage();
+				float dy = _y - next.Min(b => b.Rect.Top);
+				foreach (Brick b in next) Offset(b, 0, dy);
+				end += dy;
+				bricks = next;
+				if (end <= Bottom + 0.5f) { foreach (Brick b in bricks) AddToPage(b); return end; }
+			}
+		}
+
+		/// <summary>The part of a brick above the cut and the part below it; null where there is none.</summary>
+		static (Brick first, Brick rest) Split(Brick b, float cut)
+		{
+			if (b is TableBrick || b.Bricks.Count > 0 && b.Bricks.All(r => r is RowBrick))
+			{
+				var keep = b.Bricks.Where(r => r.Rect.Bottom <= cut + 0.5f).ToList();
+				var move = b.Bricks.Except(keep).ToList();
+				if (keep.Count == 0) return (null, b);
+				Brick first = b.Copy(), rest = b.Copy();
+				first.Bricks.AddRange(keep);
+				rest.Bricks.AddRange(move);
+				first.Rect = RectangleF.FromLTRB(b.Rect.Left, b.Rect.Top, b.Rect.Right, keep.Max(r => r.Rect.Bottom));
+				rest.Rect = RectangleF.FromLTRB(b.Rect.Left, move.Min(r => r.Rect.Top), b.Rect.Right, b.Rect.Bottom);
+				return (first, rest);
+			}
+			if (b.Bricks.Count > 0 || b.Image != null || string.IsNullOrEmpty(b.Text)) return (null, b);
+			var items = RunLayout.Layout(b, b.Rect.Width, out float textHeight);
+			float top = b.Rect.Top + RunLayout.TopOffset(b, textHeight);
+			var above = items.Where(i => top + i.Y + i.H <= cut + 0.5f).ToList();
+			if (above.Count == 0) return (null, b);
+			var below = items.Skip(above.Count).ToList();
+			Brick head = b.Copy(), tail = b.Copy();
+			SetLines(head, above);
+			SetLines(tail, below);
+			float split = top + above.Max(i => i.Y + i.H);
+			head.Rect = RectangleF.FromLTRB(b.Rect.Left, b.Rect.Top, b.Rect.Right, split);
+			tail.Rect = RectangleF.FromLTRB(b.Rect.Left, split, b.Rect.Right, Math.Max(b.Rect.Bottom, split + 1));
+			head.Alignment = tail.Alignment = TopOf(b.Alignment);
+			return (head, below.Count == 0 ? null : tail);
+		}
+
+		/// <summary>The brick's text becomes the given words, a line break where their lines change.</summary>
+		static void SetLines(Brick b, List<RunLayout.Item> items)
+		{
+			var runs = new List<TextRun>();
+			var text = new System.Text.StringBuilder();
+			for (int i = 0; i < items.Count; i++)
+			{
+				string t = (i > 0 && items[i].Y > items[i - 1].Y ? "\n" : "") + items[i].Text;
+				runs.Add(new TextRun { Text = t, Font = items[i].Font, Color = items[i].Color });
+				text.Append(t);
+			}
+			b.Runs = runs;
+			b.Text = text.ToString();
+		}
+
+		static TextAlignment TopOf(TextAlignment a) => a switch
+		{
+			TextAlignment.MiddleCenter or TextAlignment.BottomCenter => TextAlignment.TopCenter,
+			TextAlignment.MiddleRight or TextAlignment.BottomRight => TextAlignment.TopRight,
+			TextAlignment.MiddleJustify or TextAlignment.BottomJustify => TextAlignment.TopJustify,
+			TextAlignment.MiddleLeft or TextAlignment.BottomLeft => TextAlignment.TopLeft,
+			_ => a
+		};
 
 		void RenderSubreport(XRSubreport sr, XtraReportBase owner, float x)
 		{
