@@ -144,7 +144,7 @@ public partial class BkIndexExcelImportControl : AvaUserControl
         }
 
         // Only Excel files continue to sheet analysis. Unknown extensions return here.
-        if (retVal is not BkiImportFormat.Unspecified)
+        if (retVal != BkiImportFormat.Unspecified)
         {
             return retVal;
         }
@@ -317,13 +317,13 @@ public partial class BkIndexExcelImportControl : AvaUserControl
         // catch unreadable database files (mdb)
         catch (Win32Exception)
         {
-            ae.OnError("Fehlende Komponente", ErrorType.Medium,
+            ae.OnError("Fehlende Komponente", ErrorType.Warning,
                 "Um eine Mdb Datei zu lesen muss die Microsoft Access Database Redistributable auf diesem Gerät registriert sein!");
             lo.Close();
         }
         catch (Exception e)
         {
-            ae.OnError("BKI-Import", ErrorType.Medium, e.Message);
+            ae.OnError("BKI-Import", ErrorType.Warning, e.Message);
             lo.Close();
         }
     }

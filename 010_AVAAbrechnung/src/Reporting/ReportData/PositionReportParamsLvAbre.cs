@@ -55,14 +55,14 @@ public class PositionReportParamsLvAbre : PositionReportParamsLv
         {
             // Header2 (= Kopfzeile2): Konditionelle Auffüllung aktiv -> alle verfügbaren Projektdaten dort hineinschreiben (Auftragnehmer, Auftrag)
             List<string> headerItems = [];
-            PrintResourceLanguage resourceLanguage = dp.PrintSecondLanguage ? PrintResourceLanguage.Secondary : PrintResourceLanguage.Primary;
+            PrintResourceLanguage resourceLanguage = dp.PrintSecondLanguage ? PrintResourceLanguage.Second : PrintResourceLanguage.First;
             // This is false when the contractor is null or empty, and then no contractor item is
             // added.
             if (abreData.Kenndaten.AuftragnehmerFirma?.IsEmpty() == false)
             {
                 headerItems.Add($"{Resource.GetString("Heading_Auftragnehmer", resourceLanguage)}: {abreData.Kenndaten.AuftragnehmerFirma.Name}");
             }
-            if (ptt == PrintOutputType.Auftrag && auftragList != null && auftragList.Count > 0)
+            if (ptt == PrintOutputType.LvAuftrag && auftragList != null && auftragList.Count > 0)
             {
                 // A null entry means the main order; duplicate names are printed once, as in "A,
                 // B".
