@@ -200,7 +200,8 @@ namespace LanbeVio.DataTypes.Preis
 		/// <returns></returns>
 		public bool IsEqual(PreisanteilNames pi)
 		{
-			return Values.SequenceEqual(pi.Values);
+			// Enumerable, not the span overload: on net48 that one fails on a null name
+			return Enumerable.SequenceEqual(Values, pi.Values);
 		}
 
 		/// <summary>

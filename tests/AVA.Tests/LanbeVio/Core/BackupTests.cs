@@ -1,0 +1,73 @@
+using LanbeVio;
+using LanbeVio.DataTypes.Error;
+using LanbeVio.DataTypes.Lb;
+using LanbeVio.DataTypes.Project;
+using LanbeVio.DataTypes.Project.Kenndaten;
+using LanbeVio.FileOperations;
+using LanbeVio.FileOperations.Backup;
+using LanbeVio.FileOperations.Backup.BackupRestoreLogic;
+using LanbeVio.FileOperations.Internal;
+using Xunit;
+
+namespace AVA.Tests.LanbeVio.Core
+{
+    /// <summary>
+    /// Saving a project keeps a backup of it; a damaged project comes back from that backup.
+    /// </summary>
+    [Collection(CoreFixture.Collection)]
+    public class BackupTests : IDisposable
+    {
+        private readonly CoreFixture _f = new();
+        private readonly string _xdg = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
+
+        public BackupTests()
+        {
+            // the backup folder lies in the user's settings folder: here one of the test's own
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(_f.Root, "config"));
+            Directory.CreateDirectory(Globals.PathBackup);
+            _f.Dc.ConfigSys.PathProjects = Path.Combine(_f.Root, "Projekte");
+        }
+
+        public void Dispose()
+        {
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", _xdg);
+            _f.Dispose();
+        }
+
+        [Fact]
+        public async Task DamagedProjectIsRestoredFromTheBackupOfItsSave()
+        {
+            var p = new LvProjectData((LeistungsbuchCollection)null, false)
+            {
+                Id = new ProjectName { Name = "Halle", LeistungsverzeichnisName = "Dach", AvaProjectPath = _f.Dc.ConfigSys.PathProjects }
+            };
+            p.Kenndaten.Vorhaben = "Sanierung Turnhalle";
+            var ae = new AvaError("Projekt speichern");
+
+            // a save first keeps what the folder holds, so the second save keeps the first
+            await FileHandler.SaveProject(_f.Dc, p, null, ae);
+            p.Kenndaten.Vorhaben = "Abbruch Turnhalle";
+            await FileHandler.SaveProject(_f.Dc, p, null, ae);
+
+            Assert.True(ae.IsSuccessful(true), ae.PrintToString());
+            var atx = Path.ChangeExtension(p.ProjektFilePath, ".ATX");
+            var backupAtx = Assert.Single(Directory.GetFiles(Globals.PathBackup, "Dach.ATX", SearchOption.AllDirectories));
+
+            File.WriteAllText(atx, "kaputt");
+            var bf = new BackupFileProject(backupAtx, DateTime.Now, null);
+            var aeRestore = new AvaError("Wiederherstellen");
+            bf.InitAdditionalInfoFromFile(_f.Dc, aeRestore);
+            var restore = new BackupRestore(_f.Dc.ConfigSys, new BackUpRestoreFormCallback());
+            restore.DirectoryExistsPopupRequested += (_, _) => restore.BackUpRestoreFormCallback.IsOverwritten = true;
+            var restoredDir = await restore.Restore(_f.Dc, bf, aeRestore);
+
+            Assert.True(aeRestore.IsSuccessful(true), aeRestore.PrintToString());
+            Assert.Equal(Path.GetFullPath(p.ProjektDirectoryPath), Path.GetFullPath(restoredDir));
+            var loaded = new LvProjectData((LeistungsbuchCollection)null, false) { Id = new ProjectName(p.Id) };
+            var aeOpen = new AvaError("Projekt öffnen");
+            new FileLoader(_f.Dc, aeOpen).OpenXmlProject(loaded, _f.Dc.Config, atx, out _);
+            Assert.True(aeOpen.IsSuccessful(true), aeOpen.PrintToString());
+            Assert.Equal("Sanierung Turnhalle", loaded.Kenndaten.Vorhaben);
+        }
+    }
+}
