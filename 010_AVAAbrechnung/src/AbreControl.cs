@@ -52,6 +52,7 @@ using System.Windows.Forms;
 using static LanbeVio.Logics.Calculations.CalcEnums;
 using static LanbeVio.Config.Datatypes.PrintEnums;
 using static AVALibrary.TextBrowser.FormPositionSelection;
+using LanbeVio.DataTypes.Project.Enums;
 
 namespace AVAAbrechnung;
 
@@ -143,7 +144,7 @@ public partial class AbreControl : AvaUserControl, IAbrechnungCommands, ISearchC
             MenuSwitchEditModus = _controls.MenuAmBlSwitchModus,
             MenuAmBlOptions = _controls.MenuAmBlOptions
         };
-        amBlControl.InitControl(_dc, amBlControlContainer, AbreAmBl.Mode.Aufmass);
+        amBlControl.InitControl(_dc, amBlControlContainer, AbreAmBl.Mode.Ausmass);
         SetMenuBearbeiten();
         preisControl.InitControl(_dc);
         rechnungControl.InitControl(_dc);
@@ -808,12 +809,12 @@ public partial class AbreControl : AvaUserControl, IAbrechnungCommands, ISearchC
                 break;
             case AbreCommands.PrintLvDialog:
             case AbreCommands.PrintLv:
-                var fpl = new FormPrintLeistungsverzeichnis(_dc, PrintOutputType.AbrechnungsLv);
+                var fpl = new FormPrintLeistungsverzeichnis(_dc, PrintOutputType.LvAngebot);
                 fpl.ShowDialog();
                 break;
             case AbreCommands.PrintAuftragsLvDialog:
             case AbreCommands.PrintAuftragslv:
-                var fpla = new FormPrintLeistungsverzeichnis(_dc, PrintOutputType.Auftragslv);
+                var fpla = new FormPrintLeistungsverzeichnis(_dc, PrintOutputType.LvAuftrag);
                 fpla.ShowDialog();
                 break;
             case AbreCommands.PrintSollIstVergleichDialog:
@@ -1277,7 +1278,7 @@ public partial class AbreControl : AvaUserControl, IAbrechnungCommands, ISearchC
             return;
         }
 
-        var newPos = new FormAbrePositionNew(_dc, AbreData, e.Value);
+        var newPos = new FormAbrePositionNew(_dc, AbreData, e.Value, false);
         newPos.UpdateAmBl += RechnungControlOnUpdateAmBlControl;
         newPos.HgOgChanged += FormAbrePosOnHgOgChanged;
         if (newPos.ShowDialog() == DialogResult.OK)

@@ -1,3 +1,4 @@
+using LanbeVio;
 using LanbeVio.Config.Settings;
 using LanbeVio.DataTypes;
 using LanbeVio.DataTypes.Abre;
@@ -283,7 +284,7 @@ public class ReExportA2063 {
         hZeile = new AMBLA2063.Zeile_h {
             abrechnungsid = mah.AbrechnungsId,
             h = new MbA2063FormelErgebnis {
-                Type = MbItemType.Hilfsberechnung,
+                Type = MbItemType.Hilfsergebnis,
                 Result = new BMengeA2063 { Value = mah.GetResult(true) },
                 Variable = mah.GetVar(true),
                 Anmerkung = mah.GetKommentar(true),
@@ -294,7 +295,7 @@ public class ReExportA2063 {
         
         if (mah.UpdatedHilfsberechnung != null) {
             zeile.h_korrigiert = new MbA2063FormelErgebnis {
-                Type = MbItemType.Hilfsberechnung,
+                Type = MbItemType.Hilfsergebnis,
                 Result = new BMengeA2063 { Value = mah.UpdatedHilfsberechnung.GetResult(_exportParams.A2063Version == Schema.Version.E20210301) },
                 Variable = mah.UpdatedHilfsberechnung.GetVar(_exportParams.A2063Version == Schema.Version.E20210301),
                 Anmerkung = mah.UpdatedHilfsberechnung.GetKommentar(false),
@@ -316,7 +317,7 @@ public class ReExportA2063 {
         aZeile = new AMBLA2063.Zeile_a {
             abrechnungsid = maf.AbrechnungsId,
             a = new MbA2063FormelErgebnis {
-                Type = MbItemType.Formel,
+                Type = MbItemType.Ergebnis,
                 Result = new BMengeA2063 { Value = maf.GetResult(_exportParams.A2063Version == Schema.Version.E20210301) },
                 Variable = maf.GetVar(_exportParams.A2063Version == Schema.Version.E20210301),
                 Anmerkung = maf.Comment,
@@ -327,7 +328,7 @@ public class ReExportA2063 {
         
         if (maf.UpdatedFormel != null) {
             zeile.a_korrigiert = new MbA2063FormelErgebnis {
-                Type = MbItemType.Formel,
+                Type = MbItemType.Ergebnis,
                 Result = new BMengeA2063 { Value = maf.UpdatedFormel.GetResult(true) },
                 Variable = maf.UpdatedFormel.GetVar(true),
                 Anmerkung = maf.UpdatedFormel.Comment,
@@ -375,21 +376,21 @@ public class ReExportA2063 {
         }
         else if (positions.Any(t => t.Typ == PosTyp.Hg)) {
             HgRechnungA2063 rehi = new HgRechnungA2063 {
-                gliederung = RechnungsGliederungA2063.Gliederung01Hauptgruppen,
+                gliederung = RechnungsGliederungA2063.Hg,
                 listHg = ToListHg(positions)
             };
             rechnungsInhalt = rehi;
         }
         else if (positions.Any(t => t.Typ == PosTyp.Og)) {
             OgRechnungA2063 rehi = new OgRechnungA2063 {
-                gliederung = RechnungsGliederungA2063.Gliederung02Obergruppen,
+                gliederung = RechnungsGliederungA2063.Og,
                 listOg = ToListOg(positions)
             };
             rechnungsInhalt = rehi;
         }
         else if (positions.Any(t => t.Typ == PosTyp.Lg)) {
             LgRechnungA2063 rehi = new LgRechnungA2063 {
-                gliederung = RechnungsGliederungA2063.Gliederung03Leistungsgruppen,
+                gliederung = RechnungsGliederungA2063.Lg,
                 hdr = ToOgHeaderA2063(positions.First().Leistungsbuch),
                 listLg = ToListLg(positions)
             };
@@ -571,7 +572,7 @@ public class ReExportA2063 {
                         continue;
                     }
                 }
-                RechnungsPositionA2063 rePos = new RechnungsPositionA2063(PositionsTypA2063.Normal);
+                RechnungsPositionA2063 rePos = new RechnungsPositionA2063(PositionsTypA2063.TypPos);
                 SetPosition(actAbrePos, rePos);
                 posList.Add(rePos);
             }
@@ -660,7 +661,7 @@ public class ReExportA2063 {
                 posPreis = _abreData.AbrePreise[abrePos.Index];
             }
             else {
-                _avaError.OnError(abrePos.PrintPrefix(false, "Z"), ErrorType.Info, "Position hat keinen Preis!");
+                _avaError.OnError(abrePos.PrintPrefix(false, "Z"), ErrorType.Information, "Position hat keinen Preis!");
                 // Missing prices are reported as Info only, and a new PositionPreis built from the
                 // position is exported in their place.
                 posPreis = new PositionPreis(abrePos);
@@ -742,7 +743,7 @@ public class ReExportA2063 {
 
     public static LvKenndatenA2063 FromLvKenndaten(AbreKenndaten lvk, ExportParams ep) {
         LvKenndatenA2063 kenndatenLvA2063 = new LvKenndatenA2063 {
-            Type = LvTypeA2063.AbrechnungsLv,
+            Type = LvTypeA2063.Abrechnung,
             LvCode = lvk.LvCode,
             Lvbezeichnung = lvk.AuftragsKenndaten.LvBezeichnung
         };
@@ -755,7 +756,7 @@ public class ReExportA2063 {
         kenndatenLvA2063.BieterAuftragnehmer = Helper.FromKontakt(lvk.AuftragnehmerFirma, lvk.AuftragnehmerPerson);
         // A fixed offer deadline is written as Angebotsfrist with time. In every other case only
         // the price base date is written, never both.
-        if (lvk.Angebotsbezug == LvAngebotsbezug.FixeFrist)
+        if (lvk.Angebotsbezug == LvAngebotsbezug.Angebotsfrist)
             kenndatenLvA2063.Angebotsfrist = Helper.FromAvaDateTime(lvk.AngebotsfristDate);
         else
             kenndatenLvA2063.Preisbasis = Helper.FromAvaDate(lvk.PreisbasisDate);

@@ -38,9 +38,9 @@ public static class LogicAmBl
 
             // Auxiliary calculation sheets take neither subtotals nor position lines; these are
             // skipped with a warning and the rest of the selection is still copied.
-            if (targetType is MbType.Hilfsberechnung or MbType.HilfsberechnungAbrechnung)
+            if (targetType is MbType.AbrechnungHilfsberechnung)
             {
-                if (mbl.LType is MbLineType.Zwischensumme or MbLineType.Position)
+                if (mbl.LType == MbLineType.Zwischensumme || mbl.LType == MbLineType.Position)
                 {
                     ae.OnError(mbl.Prefix, ErrorType.Warning, Properties.Resources.LogicAmBl_LineInvalidInHilfsberechnung);
                     continue;
@@ -53,7 +53,7 @@ public static class LogicAmBl
                         // mode an original line is flattened to its corrected content (or itself
                         // when uncorrected), so the correction becomes the new content of the
                         // copy.
-                        if (targetType == MbType.Hilfsberechnung || (mode == AmBlEditMode.Validation && !formel.IsCreatedByCorrection))
+                        if (targetType == MbType.AbrechnungHilfsberechnung || (mode == AmBlEditMode.Validation && !formel.IsCreatedByCorrection))
                         {
                             newMbl = new MblHilfsberechnung(formel.UpdatedFormel ?? formel);
                             ae.OnError(mbl.Prefix, ErrorType.Information, Properties.Resources.LogicAmBl_LineFormatedToFormelLineByHilfsberechnung);
@@ -67,11 +67,11 @@ public static class LogicAmBl
                 }
                 else if (mbl.LType == MbLineType.Hilfsberechnung)
                 {
-                    if (mbl is MblAbreHilfsberechnung hb3 && (targetType == MbType.Hilfsberechnung || (mode == AmBlEditMode.Validation && !hb3.IsCreatedByCorrection)))
+                    if (mbl is MblAbreHilfsberechnung hb3 && (targetType == MbType.AbrechnungHilfsberechnung || (mode == AmBlEditMode.Validation && !hb3.IsCreatedByCorrection)))
                     {
                         newMbl = new MblHilfsberechnung(hb3.UpdatedHilfsberechnung ?? hb3);
                     }
-                    else if (mbl is not MblAbreHilfsberechnung && mbl is MblHilfsberechnung hb4 && targetType == MbType.HilfsberechnungAbrechnung)
+                    else if (mbl is not MblAbreHilfsberechnung && mbl is MblHilfsberechnung hb4 && targetType == MbType.AbrechnungHilfsberechnung)
                     {
                         newMbl = new MblAbreHilfsberechnung(hb4);
                     }
@@ -82,11 +82,11 @@ public static class LogicAmBl
                 }
                 else if (mbl.LType == MbLineType.Kommentar)
                 {
-                    if (mbl is MblAbreKommentar kommentar4 && (targetType == MbType.Hilfsberechnung || (mode == AmBlEditMode.Validation && !kommentar4.IsCreatedByCorrection)))
+                    if (mbl is MblAbreKommentar kommentar4 && (targetType == MbType.AbrechnungHilfsberechnung || (mode == AmBlEditMode.Validation && !kommentar4.IsCreatedByCorrection)))
                     {
                         newMbl = new MblKommentar(kommentar4.UpdatedKommentar ?? kommentar4);
                     }
-                    else if (mbl is not MblAbreKommentar && mbl is MblKommentar kommentar3 && targetType == MbType.HilfsberechnungAbrechnung)
+                    else if (mbl is not MblAbreKommentar && mbl is MblKommentar kommentar3 && targetType == MbType.AbrechnungHilfsberechnung)
                     {
                         newMbl = new MblAbreKommentar(kommentar3);
                     }
@@ -192,7 +192,7 @@ public static class LogicAmBl
         merge.AmBr.IgnoreUpdateCorrection = true;
 
         if (!keepIndividualAmBl)
-            merge.AmBr.SortByPosition(keepIndividualAz, aeSilent, true, mm != AusmassblattMengenMode.OriginalOnly);
+            merge.AmBr.SortByPosition(keepIndividualAz, aeSilent, true, mm != AusmassblattMengenMode.Original);
         else
             merge.AmBr.ReAssemble(aeSilent);
 
@@ -208,7 +208,7 @@ public static class LogicAmBl
         var aeSilent = new AvaError("silent");//Fehlermeldungen die das SortByPosition generiert, wurden schon von MergeAll ausgegeben. Daher Vermeiden einer doppelten Meldung durch diese Hilfskonstruktion
         merge.IgnoreUpdatedValues = true;
         merge.AmBr.IgnoreUpdateCorrection = true;
-        merge.AmBr.SortByPosition(false, aeSilent, true, mm != AusmassblattMengenMode.OriginalOnly);
+        merge.AmBr.SortByPosition(false, aeSilent, true, mm != AusmassblattMengenMode.Original);
         merge.AmBr.ReCalculate(aeSilent);
         merge.SetMergeInfo();
         // Summarising needs recalculated results and the merge info, so it comes after ReCalculate
@@ -229,7 +229,7 @@ public static class LogicAmBl
         // Variable errors are reported only in modes that evaluate original quantities. In the
         // other modes the same lines would be reported again through the current values, so they
         // stay silent.
-        var ae2 = mm == AusmassblattMengenMode.OriginalOnly || mm == AusmassblattMengenMode.OriginalPlusCorrigiert ? ae : aeSilent;
+        var ae2 = mm == AusmassblattMengenMode.Original || mm == AusmassblattMengenMode.OriginalPlusCorrigiert ? ae : aeSilent;
         // The line number keeps counting across all source sheets and across auxiliary and
         // measurement lines, so every line in the merge is unique.
         var lineNr = 1;
@@ -364,7 +364,7 @@ public static class LogicAmBl
             if (item.GetUpdatedMbl() != item)
             {
                 //Es gibt eine Korrektur
-                if (mm is AusmassblattMengenMode.OriginalOnly or AusmassblattMengenMode.Updated)
+                if (mm is AusmassblattMengenMode.Original or AusmassblattMengenMode.Updated)
                 {
                     var mblUpdate = line2.GetUpdatedMbl();
                     mblUpdate.AmBlReference = line2.AmBlReference;
@@ -373,7 +373,7 @@ public static class LogicAmBl
                     amBrCurrent.AddLine(mblUpdate, lineNr);
                     result.AmBr.AddMergeOriginInfo(originCurrent, amBl.AmBlNumber, mblUpdate.GetResult(false), false);
                 }
-                if (mm is AusmassblattMengenMode.OriginalOnly or AusmassblattMengenMode.OriginalPlusCorrigiert)
+                if (mm is AusmassblattMengenMode.Original or AusmassblattMengenMode.OriginalPlusCorrigiert)
                 {
                     amBrOriginal.AddLine(line1, lineNr);
                     result.AmBr.AddMergeOriginInfo(originOriginal, amBl.AmBlNumber, line1.GetResult(false), true);

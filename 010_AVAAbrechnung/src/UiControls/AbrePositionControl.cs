@@ -96,8 +96,8 @@ namespace AVAAbrechnung.UiControls
         public int VisibleLayoutHeight => DpiLayout.GetTableLayoutVisibleBaselineHeight(tableLayoutPanel);
 
         public void InitControl(DataControl dc,
-            System.Windows.Forms.Button buttonOgMenge, SydanixMengenTextBox textBoxMenge,
-            SydanixTextBox textBoxEinheit)
+            System.Windows.Forms.Button buttonOgMenge, AbisMengenTextBox textBoxMenge,
+            AbisTextBox textBoxEinheit)
         {
             // InitControl must run before SetPosition, which dereferences _dc and _textBoxMenge.
             _dc = dc;
@@ -430,7 +430,7 @@ namespace AVAAbrechnung.UiControls
                     {
                         if (checkBoxGarantie.Checked)
                         {
-                            error.OnError(pos.PrintPrefix(false, "Z"), ErrorType.Hinweis,
+                            error.OnError(pos.PrintPrefix(false, "Z"), ErrorType.Information,
                                 "Position kann nicht auf garantierte Menge gesetzt werden, da die IST-Menge die SOLL-Menge bereits überschreitet!");
                             // Re-entry is suppressed while the box is reset. With a single
                             // position it goes back to Unchecked. With several, Indeterminate
