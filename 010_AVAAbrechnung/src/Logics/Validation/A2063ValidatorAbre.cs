@@ -14,6 +14,7 @@ using System.Collections.Generic;
 using System.Linq;
 using LanbeVio.DataTypes.Project;
 using static LanbeVio.FileOperations.Dtr.A2063.Def.Schema;
+using Version = LanbeVio.FileOperations.Dtr.A2063.Def.Schema.Version;
 
 namespace AVAAbrechnung.Logics.Validation
 {
@@ -215,8 +216,8 @@ namespace AVAAbrechnung.Logics.Validation
                 return ret;
             }
 
-            ret.AppendError(CheckMengenberechnung(amBl.GetMb(MbType.AmBr)));
-            ret.AppendError(CheckMengenberechnung(amBl.GetMb(MbType.Hilfsberechnung)));
+            ret.AppendError(CheckMengenberechnung(amBl.GetMb(MbType.Abrechnung)));
+            ret.AppendError(CheckMengenberechnung(amBl.GetMb(MbType.AbrechnungHilfsberechnung)));
 
             //A2063 => 25 Stelligkeit 
             string amBlNr = amBl.AmBlNumber;
