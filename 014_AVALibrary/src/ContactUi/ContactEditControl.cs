@@ -208,7 +208,7 @@ public partial class ContactEditControl : AvaUserControl
         newContact.UpdateData(_cif);
         newContact.Personen.Add(new ContactInfoPersonDb(_cip));
 
-        using FromContactDbDetails dlg = new(_dc, _cm.Contacts, newContact, _cm.Gewerke, addToLocalContacts: true);
+        using FromContactDbDetails dlg = new(_dc, _cm.Contacts, newContact, _cm.Gewerke);
 
         dlg.ShowDialog();
         if (dlg.DialogResult != DialogResult.OK)

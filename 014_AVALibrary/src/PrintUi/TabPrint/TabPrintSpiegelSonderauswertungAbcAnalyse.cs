@@ -39,8 +39,7 @@ public partial class TabPrintSpiegelSonderauswertungAbcAnalyse : AvaUserControl,
     public TabPrintSpiegelSonderauswertungAbcAnalyse()
     {
         InitializeComponent();
-        _sharedOptions = new SpiegelSharedPrintOptions(tableLayoutPanelRightCol, isSso: false,
-            usesPositionOrdering: false, supportsPriceAccuracy: true);
+        _sharedOptions = new SpiegelSharedPrintOptions(tableLayoutPanelRightCol, false, false, true);
         CaptureDesignerLayoutBaseline();
         _sir = new StructureInfoResult();
     }
