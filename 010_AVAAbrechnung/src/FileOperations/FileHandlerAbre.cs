@@ -48,7 +48,7 @@ namespace AVAAbrechnung.FileOperations
             }
             catch (Exception ex)
             {
-                ae.OnErrorFile(filePath, LanbeVio.DataTypes.Error.ErrorType.Writeproblem, ex.Message);
+                ae.OnErrorFile(filePath, LanbeVio.DataTypes.Error.ErrorType.Error, ex.Message);
             }
 
             return ae.IsSuccessful(false);
@@ -113,18 +113,18 @@ namespace AVAAbrechnung.FileOperations
                     // Free program opening a file saved by a non-Free mode.
                     if (dc.AccessControl.ProgramMode == AccessControlClass.LizenzMode.Free && lm != AccessControlClass.LizenzMode.Free)
                     {
-                        ae.OnErrorFile(filePath, LanbeVio.DataTypes.Error.ErrorType.ProjektIntegritaetsinformation, Resources.FileLoader_OpenProject_ProjectIsNonCommercialVersionAndCantBeEdited, lm);
+                        ae.OnErrorFile(filePath, LanbeVio.DataTypes.Error.ErrorType.Information, Resources.FileLoader_OpenProject_ProjectIsNonCommercialVersionAndCantBeEdited, lm);
                         dc.ReadOnlyMode = true;
                     }
                 }
                 catch (Exception ex)
                 {
-                    ae.OnErrorFile(filePath, LanbeVio.DataTypes.Error.ErrorType.Writeproblem, ex.Message);
+                    ae.OnErrorFile(filePath, LanbeVio.DataTypes.Error.ErrorType.Error, ex.Message);
                 }
             }
             else
             {
-                ae.OnErrorFile(filePath, LanbeVio.DataTypes.Error.ErrorType.Writeproblem, "Datei existiert nicht!");
+                ae.OnErrorFile(filePath, LanbeVio.DataTypes.Error.ErrorType.Error, "Datei existiert nicht!");
             }
 
             return null;

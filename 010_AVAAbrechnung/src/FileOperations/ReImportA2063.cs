@@ -588,7 +588,7 @@ namespace AVAAbrechnung.FileOperations
                     {
                         if (!usedGrafiken.Contains(grafikElement.Key))
                         {
-                            SendError(grafikElement.Value.Bezeichnung, MsgTypeId.Info, "Grafik(en) wurde am Anfang des Aufmaßblattes {0} eingefügt", abreAmBl.AmBlNumber);
+                            SendError(grafikElement.Value.Bezeichnung, MsgTypeId.Information, "Grafik(en) wurde am Anfang des Aufmaßblattes {0} eingefügt", abreAmBl.AmBlNumber);
                             MblAbreKommentar mbal = new MblAbreKommentar
                             {
                                 KType = MblKommentar.KommentarType.IndividuellerAnhang
@@ -604,7 +604,7 @@ namespace AVAAbrechnung.FileOperations
             // ReplaceMissingVars reads computed variable values from it. Errors go to a separate
             // silent error object and are not reported to the user.
             total.ReReference(new AvaError("silent"));
-            total.ReAssembleCalculate(MbType.AbrechnungsMengen, new AvaError("silent"), true);
+            total.ReAssembleCalculate(MbType.Abrechnung, new AvaError("silent"), true);
 
             foreach (AbreAmBl abreAmBl in abreAmBlCollection)
             {
@@ -632,13 +632,13 @@ namespace AVAAbrechnung.FileOperations
                 // Formula text may have changed through substitution, so references are rebuilt
                 // before the quantity lines read variables.
                 abreAmBl.Hilfsberechnung.ReReference(new AvaError("silent"));
-                FormulaVariableCollection variablesAbr = abreAmBl.GetCurrentVariables(MbType.AbrechnungsMengen, false, new AvaError("silent"));
+                FormulaVariableCollection variablesAbr = abreAmBl.GetCurrentVariables(MbType.Abrechnung, false, new AvaError("silent"));
 
                 foreach (var ambrLine in abreAmBl.AmBr)
                 {
                     if (ambrLine is IMblFormel mf && mf.Formula is FormelFrei)
                     {
-                        ReplaceMissingVars(mf, total.AmBr, variablesAbr, MbType.AbrechnungsMengen, abreAmBl.AmBlNumber);
+                        ReplaceMissingVars(mf, total.AmBr, variablesAbr, MbType.Abrechnung, abreAmBl.AmBlNumber);
                     }
 
                     string var = ambrLine.GetVar(false);
@@ -764,9 +764,9 @@ namespace AVAAbrechnung.FileOperations
             {
                 case MbItemType.Teilergebnis:
                     return new MblAbreZwischensumme(mbi as MbA2063TeilErgebnis, mbiKor as MbA2063TeilErgebnis, resultKor, line);
-                case MbItemType.FormelErgebnis when mbi is MbA2063FormelErgebnis fe:
+                case MbItemType.Ergebnis when mbi is MbA2063FormelErgebnis fe:
                     return new MblAbreFormel(fe, mbiKor as MbA2063FormelErgebnis, resultKor, line);
-                case MbItemType.Hilfsrechnung when mbi is MbA2063FormelErgebnis he:
+                case MbItemType.Hilfsergebnis when mbi is MbA2063FormelErgebnis he:
                     return new MblAbreHilfsberechnung(he, mbiKor as MbA2063FormelErgebnis, resultKor, line);
                 case MbItemType.Kommentar:
                     return new MblAbreKommentar(mbi as MbA2063Kommentar, mbiKor as MbA2063Kommentar, line, grafikDic, usedGrafiken);
@@ -849,11 +849,8 @@ namespace AVAAbrechnung.FileOperations
                 case MsgTypeId.Error:
                     _ae.OnError(prefix, ErrorType.Error, msg, args);
                     break;
-                case MsgTypeId.Critical:
-                    _ae.OnError(prefix, ErrorType.Critical, msg, args);
-                    break;
-                case MsgTypeId.Info:
-                    _ae.OnError(prefix, ErrorType.Info, msg, args);
+                case MsgTypeId.Fatal:
+                    _ae.OnError(prefix, ErrorType.Fatal, msg, args);
                     break;
             }
         }
@@ -881,7 +878,7 @@ namespace AVAAbrechnung.FileOperations
                         lastFixedIndex++;
                     }
                 }
-                else if (mbItem.Type == MbItemType.Hilfsrechnung && mbItem is MbA2063FormelErgebnis formelErg)
+                else if (mbItem.Type == MbItemType.Hilfsergebnis && mbItem is MbA2063FormelErgebnis formelErg)
                 {
 
 
