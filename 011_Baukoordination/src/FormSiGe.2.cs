@@ -16,7 +16,6 @@ using DevExpress.XtraScheduler.Common;
 using DevExpress.XtraScheduler.Services;
 using DevExpress.XtraScheduler.Services.Implementation;
 using DevExpress.XtraScheduler.Services.Internal;
-using DevXWords.DataTypes;
 using Baukoordination.DataTypes;
 using Baukoordination.UiControls;
 // ReSharper disable ArrangeObjectCreationWhenTypeEvident

@@ -60,113 +60,15 @@ namespace Baukoordination
     private bool _optionsOpening;
 
     // Designer
-    private System.ComponentModel.IContainer components;
-    private DevExpress.Utils.ToolTipController toolTipController;
-    private System.Windows.Forms.ToolStripPanel BottomToolStripPanel;
-    private System.Windows.Forms.ToolStripPanel TopToolStripPanel;
-    private System.Windows.Forms.ToolStripPanel RightToolStripPanel;
-    private System.Windows.Forms.ToolStripPanel LeftToolStripPanel;
-    private System.Windows.Forms.ToolStripContentPanel ContentPanel;
-    private System.Windows.Forms.TableLayoutPanel tableLayoutPanel;
-    private AvaMenuStrip menuStrip;
-    private System.Windows.Forms.ToolStripMenuItem menuDatei;
-    private System.Windows.Forms.ToolStripMenuItem menuDateiVorlageOeffnen;
-    private System.Windows.Forms.ToolStripMenuItem menuDateiVorlageSpeichern;
-    private System.Windows.Forms.ToolStripSeparator menuDateiSeperator1;
-    private System.Windows.Forms.ToolStripMenuItem menuDateiSiGePlanOeffnen;
-    private System.Windows.Forms.ToolStripMenuItem menuDateiSigePlanSpeichern;
-    private System.Windows.Forms.ToolStripMenuItem menuDateiSigePlanSpeichernUnter;
-    private System.Windows.Forms.ToolStripSeparator menuDateiSeparator2;
-    private System.Windows.Forms.ToolStripMenuItem menuDateiBeenden;
-    private System.Windows.Forms.ToolStripMenuItem menuBearbeiten;
-    private System.Windows.Forms.ToolStripMenuItem menuDrucken;
-    private System.Windows.Forms.ToolStripMenuItem menuDruckenBauzeitplan;
-    private System.Windows.Forms.ToolStripMenuItem menuDruckenMassnahmenplan;
-    private System.Windows.Forms.ToolStripMenuItem menuHilfe;
-    private System.Windows.Forms.ToolStripMenuItem menuHilfeInfo;
-    private System.Windows.Forms.ToolStripSeparator menuBearbeitenSeperator1;
-    private System.Windows.Forms.ToolStripMenuItem menuBearbeitenDeckblatt;
-    private System.Windows.Forms.ToolStripMenuItem menuDateiNeu;
-    private System.Windows.Forms.ToolStripMenuItem menuBearbeitenDokumente;
-    private System.Windows.Forms.ToolStripMenuItem menuAnsicht;
-    private System.Windows.Forms.ToolStripMenuItem menuAnsichtEigenschaften;
-    private System.Windows.Forms.ToolStripSeparator menuAnsichtSeperator1;
-    private System.Windows.Forms.ToolStripMenuItem menuAnsichtZeigePositionsnummer;
-    private System.Windows.Forms.ToolStripMenuItem menuEinstellungen;
-    private System.Windows.Forms.ToolStripMenuItem menuEinstellungenOptionen;
-    private System.Windows.Forms.ToolStripMenuItem menuHilfeFernwartungStarten;
 
-    private System.Windows.Forms.SplitContainer splitContainerMainBauzeit;
-    private System.Windows.Forms.TableLayoutPanel tableLayoutPanelMainPart;
-    private System.Windows.Forms.TableLayoutPanel tableLayoutPanelVorlageBar;
-    private AvaToggleButton checkBoxBauzeit;
-    private Button buttonRemoveTemplate;
-    private AvaToggleButton checkButtonTemplate;
-    private SydanixTextBox textBoxTemplate;
 
-    private System.Windows.Forms.SplitContainer splitContainerVorlageMain;
-    private System.Windows.Forms.TableLayoutPanel tableLayoutPanelTemplateAction;
-    private Button buttonInsert;
-    private FilterControl filterControlTemplate;
 
-    private System.Windows.Forms.TableLayoutPanel tableLayoutPanelGrid;
-    private Button buttonNew;
-    private Button buttonDelete;
-    private AvaDataGridViewBauzeit dataGridViewMassnahmenSiGe;
-    private Button buttonEdit;
-    private FilterControl filterControl;
     private SchedulerControl schedulerControl;
 
-    private System.Windows.Forms.ToolStripMenuItem menuAnsichtZeigeEinAus;
-    private System.Windows.Forms.ToolStripSeparator menuBearbeitenSeperator2;
-    private System.Windows.Forms.ToolStripMenuItem menuBearbeitenInsertPosition;
-    private System.Windows.Forms.ToolStripMenuItem menuBearbeitenRemovePosition;
-    private System.Windows.Forms.Timer timerAutosave;
-    private System.Windows.Forms.ToolStripSeparator menuBearbeitenSeperator3;
 
     // *** START: Gemeinsame Massnahmen ***
-    private System.Windows.Forms.TabControl tabControl;
-    private System.Windows.Forms.TabPage tabPageMain;
-    private System.Windows.Forms.TabPage tabPageUnited;
-    private System.Windows.Forms.TableLayoutPanel tableLayoutPanelGridGemeinsam;
     // *** END *** 
 
-    private System.Windows.Forms.TabPage tabPageZukuenftige;
-    private System.Windows.Forms.TableLayoutPanel tableLayoutPanelGridFuture;
-    private Button buttonNewFuture;
-    private Button buttonDeleteFuture;
-    private AvaDataGridViewBauzeit dataGridViewMassnahmenZukunft;
-    private Button buttonEditFuture;
-    private FilterControl filterControlFuture;
-    private AvaDataGridView dataGridViewMassnahmenGemeinsam;
-    private System.Windows.Forms.ToolStripMenuItem menuBearbeitenProjektdatenBeteiligteFirmen;
-    private System.Windows.Forms.ToolStripMenuItem menuBearbeitenMassnahmenBeauftragen;
-    private System.Windows.Forms.ToolStripSeparator menuHileSeparator2;
-    private System.Windows.Forms.ToolStripMenuItem menuHilfeNachUpdatesSuchen;
-    private System.Windows.Forms.ToolStripSeparator menuHilfeSeparator1;
-    private System.Windows.Forms.ToolStripMenuItem menuHilfeBkAlt;
-    private System.Windows.Forms.ToolStripMenuItem menuHilfeVorlagenAktualisieren;
-    private System.Windows.Forms.ToolStripMenuItem menuBearbeitenProjektdaten;
-    private System.Windows.Forms.ToolStripSeparator toolStripMenuItem4;
-    private System.Windows.Forms.ToolStripMenuItem menuDruckenMassnahmenFuture;
-    private System.Windows.Forms.ToolStripMenuItem menuDruckenPruefliste;
-    private System.Windows.Forms.ToolStripMenuItem menuHilfeInhalt;
-    private System.Windows.Forms.ToolStripSeparator menuHilfeSeparator3;
-    private AvaDataGridViewBauzeit dataGridViewSelection;
-    private Button buttonCopy;
-    private System.Windows.Forms.ToolStripSeparator menuEinstellungenSeparator1;
-    private System.Windows.Forms.ToolStripMenuItem menuEinstellungenBackupRestore;
-    private System.Windows.Forms.CheckBox checkBoxFreeInsert;
-    private Button buttonCopyFuture;
-    private System.Windows.Forms.StatusStrip statusStrip1;
-    private System.Windows.Forms.ToolStripProgressBar progressBar;
-    private AvaStatusLabel statusLabel;
-    private SydanixTextBox textBoxMassnahmenCount;
-    private SiGeBtSelector siGeBtSelector;
-    private System.Windows.Forms.ToolStripMenuItem menuBearbeitenBauzeitBearbeiten;
-    private System.Windows.Forms.ToolStripSeparator menuDateiSeparator3;
-    private System.Windows.Forms.ToolStripMenuItem menuBearbeitenVariablen;
-    private System.Windows.Forms.ToolStripMenuItem menuDruckenGemeinsameMassnahmen;
     #endregion
 
     #region Properties

@@ -1,12 +1,9 @@
 using LanbeVio;
-using LanbeVio.Comparison;
 using LanbeVio.DataTypes;
 using LanbeVio.Logics.Validator;
-using LanbeVio.Tools;
 using LanbeVio.UiControls;
 using AVALibrary.ContactUi;
 using Baukoordination.DataTypes;
-using Baukoordination.Logics.Validator;
 using Baukoordination.Properties;
 using System;
 using System.Windows.Forms;

@@ -1,3 +1,4 @@
+using LanbeVio;
 using System.Collections.Generic;
 using System.Linq;
 using LanbeVio.DataTypes;

@@ -10,13 +10,10 @@ using LanbeVio.DataTypes.Lb;
 using LanbeVio.DataTypes.Project;
 using LanbeVio.DataTypes.Project.Kenndaten;
 using LanbeVio.FileOperations;
-using LanbeVio.FileOperations.ExcelIO;
-using LanbeVio.FileOperations.Import;
-using LanbeVio.FileOperations.Import.Sige;
 using Baukoordination.FileOperations;
 using Baukoordination.Properties;
 using Baukoordination.UiControls;
-using Baukoordination.UiControls.AvaDataGridViewBauzeit;
+using static Baukoordination.UiControls.AvaDataGridViewBauzeit;
 using static Baukoordination.FileOperations.FileHandlerSiGe;
 
 namespace Baukoordination.DataTypes

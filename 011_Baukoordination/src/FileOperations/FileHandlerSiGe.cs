@@ -1,5 +1,4 @@
 using LanbeVio.AvaText.Documents;
-using LanbeVio.DataTypes.Bp;
 using LanbeVio.DataTypes.Error;
 using LanbeVio.DataTypes.Lb;
 using LanbeVio.FileOperations;

@@ -11,7 +11,6 @@ using System.IO;
 using System.Linq;
 using System.Text;
 using Baukoordination.DataTypes;
-using Baukoordination.Logics;
 
 namespace Baukoordination.FileOperations;
 

@@ -1,3 +1,4 @@
+using LanbeVio;
 using System;
 using System.Xml.Linq;
 using Baukoordination.DataTypes;

@@ -1,4 +1,3 @@
-using LanbeVio.Base;
 using LanbeVio.FileOperations.Internal;
 using LanbeVio.FileOperations.Internal.Contact;
 using System.Collections.Generic;

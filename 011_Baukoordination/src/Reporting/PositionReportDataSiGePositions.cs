@@ -1,5 +1,5 @@
 using LanbeVio.Config;
-using LanbeVio.Config.Datatypes.PrintEnums;
+using static LanbeVio.Config.Datatypes.PrintEnums;
 using LanbeVio.Config.Output;
 using LanbeVio.Reporting.DataTypes;
 using LanbeVio.Reporting.ReportData;

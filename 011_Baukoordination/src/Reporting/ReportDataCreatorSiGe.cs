@@ -8,7 +8,6 @@ using LanbeVio.DataTypes.Pos.Enums;
 using LanbeVio.Reporting.DataTypes;
 using LanbeVio.Reporting.Logics;
 using Baukoordination.DataTypes;
-using Baukoordination.Logics;
 using DevExpress.XtraRichEdit.Fields;
 using static LanbeVio.Reporting.DataTypes.BauzeitData;
 using static Baukoordination.DataTypes.SiGeItem;

@@ -9,12 +9,9 @@ using DevExpress.XtraRichEdit.Utils;
 using LanbeVio.Reporting;
 using LanbeVio.Reporting.DataTypes;
 using LanbeVio.DataTypes.Error;
-using LanbeVio.Reporting.Primitives;
-using LanbeVio.Reporting.ReportingItems;
-using LanbeVio.Reporting.UserControls;
 using LanbeVio.Reporting.MainReports;
 using LanbeVio.Config.Output;
-using LanbeVio.Config.Datatypes.PrintEnums;
+using static LanbeVio.Config.Datatypes.PrintEnums;
 
 namespace Baukoordination.Reporting
 {

@@ -1,8 +1,7 @@
 using System.ComponentModel;
 using System.Drawing;
-using LanbeVio.Config.Datatypes.PrintEnums;
+using static LanbeVio.Config.Datatypes.PrintEnums;
 using LanbeVio.Reporting;
-using LanbeVio.Reporting.AvaControl.AvaDataControl;
 using LanbeVio.Reporting.Layout;
 using LanbeVio.Reporting.MainReports;
 using Baukoordination.DataTypes;

@@ -2,7 +2,6 @@ using LanbeVio.AvaText.DevX;
 using LanbeVio.Config.Output;
 using LanbeVio.DataTypes.Error;
 using LanbeVio.DataTypes.Localization;
-using LanbeVio.DataTypes.Order;
 using LanbeVio.Reporting.DataTypes;
 using Baukoordination.DataTypes;
 using DevExpress.XtraRichEdit;

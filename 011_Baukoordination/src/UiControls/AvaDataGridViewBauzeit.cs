@@ -958,8 +958,10 @@ namespace Baukoordination.UiControls
         /// Captures sign, amount and an optional unit letter; d/t mean days, w weeks, m months, y/j
         /// years. Only the first match in the text is used, and any text around it is ignored.
         /// </summary>
-        [GeneratedRegex("([+-])\\s*(\\d+)\\s*([dwtmyj]?)", RegexOptions.IgnoreCase, "de-AT")]
-        private static partial Regex SiGeArithmeticalSyntax();
+        // net48 has no regex source generator, so the pattern is compiled once at first use.
+        private static readonly Regex SiGeArithmeticalSyntaxRegex = new("([+-])\\s*(\\d+)\\s*([dwtmyj]?)", RegexOptions.IgnoreCase | RegexOptions.Compiled);
+
+        private static Regex SiGeArithmeticalSyntax() => SiGeArithmeticalSyntaxRegex;
 
         /// <summary>
         /// Parses relative input such as "+3w" into a TimeSpan and returns the sign in ops. It

@@ -6,9 +6,7 @@ namespace Baukoordination.UiControls.Print
     using LanbeVio.Config.Output;
     using LanbeVio.DataTypes.Error;
     using LanbeVio.UiControls;
-    using AVALibrary.Common;
     using AVALibrary.PrintUi.TabFormat.Components;
-    using AVALibrary.Tools;
     using Baukoordination.Properties;
 
     // ReSharper disable once InconsistentNaming
