@@ -11,4 +11,11 @@ public enum SiGeOperation
     NewProject = 22,
     RestoreProject = 25,
     OpenTemplate = 23,
+
+    // Other names the callers use for the same operations; a file handed over from outside is
+    // opened like any project file.
+    New = NewProject,
+    Load = LoadProject,
+    LoadTemplate = OpenTemplate,
+    OpenExternal = LoadProject,
 }
