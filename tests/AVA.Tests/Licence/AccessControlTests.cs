@@ -1,5 +1,6 @@
 using LanbeVio;
 using LanbeVio.DataTypes.Error;
+using LanbeVio.DataTypes.Project.Kenndaten;
 using LanbeVio.FileOperations;
 using LanbeVio.FileOperations.Internal.Project;
 using LanbeVio.Licensing;
