@@ -89,7 +89,7 @@ namespace AVALibrary
         {
             // Depends on enum order: every mode from Amtlich upward is converted back to GAEB,
             // using the local bidder's prices and discounts.
-            if (paCur >= PreisanteileMode.Amtlich && !DoPriceConversion(dc, ref paCur, PreisanteileMode.GAEB, dc.Project.Spiegel, dc.Project.LocalBieter.ProjectPreise, dc.Project.LocalBieter.Discounts, preisanteileChanged))
+            if (paCur >= PreisanteileMode.ZweiPreisanteile && !DoPriceConversion(dc, ref paCur, PreisanteileMode.ZweiPreisanteile, dc.Project.Spiegel, dc.Project.LocalBieter.ProjectPreise, dc.Project.LocalBieter.Discounts, preisanteileChanged))
                 return false;
             return true;
         }

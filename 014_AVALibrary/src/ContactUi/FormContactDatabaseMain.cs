@@ -39,7 +39,7 @@ namespace AVALibrary.ContactUi
                     () => string.IsNullOrEmpty(_cm.CurrentFilePath)
                         ? Array.Empty<ResourceTarget>()
                         : new [] {
-                            new ResourceTarget(_cm.CurrentFilePath, ResourceOperation.Write, false),
+                            new ResourceTarget(_cm.CurrentFilePath, ResourceOperation.Modify, false),
                             new ResourceTarget(System.IO.Path.GetDirectoryName(_cm.CurrentFilePath), ResourceOperation.Read, true)
                         },
                     allowed => {
@@ -263,7 +263,7 @@ namespace AVALibrary.ContactUi
             {
                 await excelExport.Run(_aeExport.Ct);
             }
-            catch (Exception ex) { _aeExport.OnError(Properties.Resources.FormContactDatabaseMain_Export, ErrorType.ErrorAndStop, ex.Message); }
+            catch (Exception ex) { _aeExport.OnError(Properties.Resources.FormContactDatabaseMain_Export, ErrorType.Fatal, ex.Message); }
             _aeExport.Report(0, Properties.Resources.FormContactDatabaseMain_ExportContactsDone);
         }
 
@@ -352,7 +352,7 @@ namespace AVALibrary.ContactUi
                 _importedContacts = importer.GetImported;
                 _importedGewerke = importer.ImportedGewerke;
             }
-            catch (Exception ex) { _aeImport.OnError(Properties.Resources.FormContactDatabaseMain_Import, ErrorType.ErrorAndStop, ex.Message); }
+            catch (Exception ex) { _aeImport.OnError(Properties.Resources.FormContactDatabaseMain_Import, ErrorType.Fatal, ex.Message); }
             _aeImport.Report(0, Properties.Resources.FormContactDatabaseMain_ImportContactsDone);
         }
 

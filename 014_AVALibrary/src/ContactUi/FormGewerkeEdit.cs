@@ -46,7 +46,7 @@ namespace AVALibrary.ContactUi
                 this,
                 () =>
                 [
-                    new ResourceTarget(cm.CurrentFilePath, ResourceOperation.Write),
+                    new ResourceTarget(cm.CurrentFilePath, ResourceOperation.Modify),
                     new ResourceTarget(Path.GetDirectoryName(cm.CurrentFilePath), ResourceOperation.Read, isFolder: true)
                 ],
                 allowed =>
@@ -75,7 +75,7 @@ namespace AVALibrary.ContactUi
         protected override bool ValidateRemoveItem()
         {
             if (CurrentItem.Index == "")
-                Ae.OnError("Gewerk entfernen", ErrorType.ERROR, "Standard kann nicht gelöscht werden!");
+                Ae.OnError("Gewerk entfernen", ErrorType.Error, "Standard kann nicht gelöscht werden!");
 
             return true;
         }
@@ -83,7 +83,7 @@ namespace AVALibrary.ContactUi
         protected override bool ValidateEditItem()
         {
             if (CurrentItem.Index == "") 
-                Ae.OnError("Gewerk editieren", ErrorType.ERROR, "Standard kann nicht editiert werden!");
+                Ae.OnError("Gewerk editieren", ErrorType.Error, "Standard kann nicht editiert werden!");
 
             return true;
         }

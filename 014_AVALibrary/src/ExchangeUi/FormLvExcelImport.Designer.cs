@@ -114,7 +114,7 @@ namespace AVALibrary.ExchangeUi
             dataGridView.RowHeadersVisible = false;
             dataGridView.RowTemplate.Height = 24;
             dataGridView.SelectedIndex = "";
-            dataGridView.SelectionMode = AvaSelectionMode.HeaderSelect;
+            dataGridView.SelectionMode = AvaSelectionMode.ColumSelection;
             dataGridView.ShowCellToolTips = false;
             dataGridView.Size = new System.Drawing.Size(775, 478);
             dataGridView.TabIndex = 0;

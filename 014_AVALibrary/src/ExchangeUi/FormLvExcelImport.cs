@@ -43,17 +43,17 @@ namespace AVALibrary.ExchangeUi
             InitializeComponent();
             _radioButtonMap = new Dictionary<ExcelImportIndexes, RadioButton>
             {
-                {ExcelImportIndexes.Posnumber, radioButtonPosNumber},
-                {ExcelImportIndexes.ShortText, radioButtonKurztext},
-                {ExcelImportIndexes.LongText, radioButtonLangtext},
-                {ExcelImportIndexes.Comment, radioButtonKommentar},
-                {ExcelImportIndexes.Unit, radioButtonEinheit},
-                {ExcelImportIndexes.QuantityUnit, radioButtonMengeEinheit},
-                {ExcelImportIndexes.Quantity, radioButtonMenge},
-                {ExcelImportIndexes.Priceanteil1, radioButtonPreisanteil1},
-                {ExcelImportIndexes.Priceanteil2, radioButtonPreisanteil2},
-                {ExcelImportIndexes.Priceanteil3, radioButtonPreisanteil3},
-                {ExcelImportIndexes.Unitprice, radioButtonEinheitspreis}
+                {ExcelImportIndexes.Positionsnummer, radioButtonPosNumber},
+                {ExcelImportIndexes.Kurztext, radioButtonKurztext},
+                {ExcelImportIndexes.Langtext, radioButtonLangtext},
+                {ExcelImportIndexes.Kommentar, radioButtonKommentar},
+                {ExcelImportIndexes.Einheit, radioButtonEinheit},
+                {ExcelImportIndexes.MengeEinheit, radioButtonMengeEinheit},
+                {ExcelImportIndexes.Menge, radioButtonMenge},
+                {ExcelImportIndexes.Preisanteil1, radioButtonPreisanteil1},
+                {ExcelImportIndexes.Preisanteil2, radioButtonPreisanteil2},
+                {ExcelImportIndexes.Preisanteil3, radioButtonPreisanteil3},
+                {ExcelImportIndexes.EinheitsPreis, radioButtonEinheitspreis}
             };
 
             _radioButtonContainers = [tableLayoutPanelItem];

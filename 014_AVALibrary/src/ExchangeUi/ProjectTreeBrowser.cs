@@ -390,11 +390,11 @@ namespace AVALibrary.ExchangeUi
         {
             if (_fileType == FileType.All)
                 return true;
-            if (_fileType == FileType.DatenUndZuweisung)
-                return item.Types.Contains(FileType.DatenUndZuweisung) || item.Types.Contains(FileType.Data);
-            if (_fileType == FileType.Lbw)
-                return item.Types.Contains(FileType.Lbw) || item.Types.Contains(FileType.AdditionalLbw);
-            return _fileType == FileType.Lb && (item.Types.Contains(FileType.Lb) || item.Types.Contains(FileType.LbLv));
+            if (_fileType == FileType.ProjectFile)
+                return item.Types.Contains(FileType.ProjectFile) || item.Types.Contains(FileType.ProjectFile);
+            if (_fileType == FileType.ProjectFile)
+                return item.Types.Contains(FileType.ProjectFile) || item.Types.Contains(FileType.ProjectFile);
+            return _fileType == FileType.ProjectFile && (item.Types.Contains(FileType.ProjectFile) || item.Types.Contains(FileType.ProjectFile));
         }
 
         private void SelectNode(TreeNode? node)
@@ -572,7 +572,7 @@ namespace AVALibrary.ExchangeUi
                 }
                 catch (Exception err)
                 {
-                    ae.OnError(ProjectTreeView.SelectedNode.FullPath, ErrorType.Critical, err.Message);
+                    ae.OnError(ProjectTreeView.SelectedNode.FullPath, ErrorType.Fatal, err.Message);
                 }
 
                 _shortInfo?.SetEmpty();
@@ -693,10 +693,10 @@ namespace AVALibrary.ExchangeUi
         /// </summary>
         public static FileType GetModeFromModule(ProgramModule module)
         {
-            if (module == ProgramModule.Lvao) return FileType.Lb;
-            if (module == ProgramModule.Composer) return FileType.DatenUndZuweisung;
+            if (module == ProgramModule.Lvao) return FileType.ProjectFile;
+            if (module == ProgramModule.Composer) return FileType.ProjectFile;
             if (module == ProgramModule.FileManager) return FileType.All;
-            return FileType.Lbw;
+            return FileType.ProjectFile;
         }
 
         protected override void Dispose(bool disposing)

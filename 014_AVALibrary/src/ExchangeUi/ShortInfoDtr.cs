@@ -78,9 +78,9 @@ namespace AVALibrary.ExchangeUi
 
             // HINWEIS: Jede zusätzliche Anzeige erhöht die Unübersichtlichkeit des Datenträger-Info-Fensters.
             // Daher wurden hier Filterkriterien eingebaut
-            buttonEditLbDef.Visible = ip.ImportLv && ip.FileFormat != DataExchangeFileFormat.ExcelSheetLeistungsverzeichnis;
+            buttonEditLbDef.Visible = ip.ImportLv && ip.FileFormat != DataExchangeFileFormat.Excel;
 
-            bool isExcel = ip.FileFormat == DataExchangeFileFormat.ExcelSheetLeistungsverzeichnis;
+            bool isExcel = ip.FileFormat == DataExchangeFileFormat.Excel;
             textBoxContent.Multiline = isExcel;
             textBoxContent.ScrollBars = isExcel ? ScrollBars.Vertical : ScrollBars.None;
             textBoxContent.Dock = isExcel ? DockStyle.Fill : DockStyle.None;
@@ -186,7 +186,7 @@ namespace AVALibrary.ExchangeUi
                     }
 
                     // Only final and partial invoices show their number.
-                    if (ip.RType == RechnungsartA2063.Schlussrechnung || ip.RType == RechnungsartA2063.Teil)
+                    if (ip.RType == RechnungsartA2063.SchlussRechnung || ip.RType == RechnungsartA2063.TeilschlussRechnung)
                     {
                         sbInfo.Append($"{ip.ShortInfo.Rechnungsart}: Nr: {ip.ShortInfo.Rechnungsnummer}");
                     }

@@ -191,7 +191,7 @@ namespace AVALibrary.General
             else
             {
                 _printPosNumber = TextIndexClass.PrintTextIndex(textIndex.TextIndex);
-                if (ct == ContentOrigin.Project)
+                if (ct == ContentOrigin.Normal)
                     _printPosNumber += AVALibrary.Properties.Resources.FormLangtextView_SuffixLv;
                 else if (ct == ContentOrigin.Template)
                     _printPosNumber += AVALibrary.Properties.Resources.FormLangtextView_SuffixTemplateLv;
@@ -268,7 +268,7 @@ namespace AVALibrary.General
                     dpLv = (LanbeVio.Config.Output.DruckParamsPositionLv)Dc.Config.DpAusschreibung.Copy();
 
                 // A united OG prints as series positions; otherwise single positions are printed.
-                dpLv.PrintModeOg = !_lvm.GetUnitedOg(_currentPos.Hauptgruppe) ? LanbeVio.Config.Datatypes.PrintEnums.PrintContentOGs.SinglePositions : LanbeVio.Config.Datatypes.PrintEnums.PrintContentOGs.SeriesPositions;
+                dpLv.PrintModeOg = !_lvm.GetUnitedOg(_currentPos.Hauptgruppe) ? LanbeVio.Config.Datatypes.PrintEnums.PrintContentOGs.OgGetrennt : LanbeVio.Config.Datatypes.PrintEnums.PrintContentOGs.OgZusammengefasstWithEinzelmengen;
                 // The print is restricted to the current main group only when there is more than
                 // one.
                 if (_lvm.Hauptgruppen.Count > 1)

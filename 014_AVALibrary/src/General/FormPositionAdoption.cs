@@ -52,7 +52,7 @@ public partial class FormPositionAdoption : AvaForm
     /// </summary>
     private void FormPositionAdoption_Load(object sender, EventArgs e)
     {
-        positionstextBrowser.InitializeBrowser(Dc, _lvm, LbBrowserMode.FormTemplateProject, lbSelector, buttonRemoveLb,
+        positionstextBrowser.InitializeBrowser(Dc, _lvm, LbBrowserMode.PosAdoption, lbSelector, buttonRemoveLb,
             null, _lvm.SelectedLb);
 
         positionstextBrowser.InitTemplateControls(checkBoxShowDifferentLbs, checkBoxInsertPositionInDifferentLb, checkButtonProjektvorlage,

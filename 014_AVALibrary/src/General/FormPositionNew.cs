@@ -570,7 +570,7 @@ public partial class FormPositionNew : AvaForm
     /// </summary>
     private LargeString GetDisplayLangtext(LargeString langtext)
     {
-        if (_sourceOrigin != ContentOrigin.Datenaustausch || string.IsNullOrEmpty(_sourceImageFolderPath)
+        if (_sourceOrigin != ContentOrigin.None || string.IsNullOrEmpty(_sourceImageFolderPath)
             || string.IsNullOrEmpty((string)langtext))
         {
             return langtext;
@@ -1436,9 +1436,9 @@ public partial class FormPositionNew : AvaForm
         // The targets are built again on each refresh, so they follow the current Leistungsgruppe.
         // A local Leistungsbuch yields no targets.
         _access = new ResourceEditBinding(this, () => _lb == null || _lb.IsLocalLb() ? Array.Empty<ResourceTarget>() : [
-            new ResourceTarget(_lb.Path, ResourceOperation.EditWrite, true),
-            new ResourceTarget(Dc.Ptm.GetTextFilePath(_lb.Nummer, _ptNew.Leistungsgruppe), ResourceOperation.WriteBackup),
-            new ResourceTarget(Path.Combine(_lb.Path, "_" + _lb.Nummer + ".LBInfo"), ResourceOperation.WriteBackup)
+            new ResourceTarget(_lb.Path, ResourceOperation.Modify, true),
+            new ResourceTarget(Dc.Ptm.GetTextFilePath(_lb.Nummer, _ptNew.Leistungsgruppe), ResourceOperation.Create),
+            new ResourceTarget(Path.Combine(_lb.Path, "_" + _lb.Nummer + ".LBInfo"), ResourceOperation.Create)
         ], allowed => { _canSaveShared = allowed; ApplySharedAccess(); });
         _access.RefreshAsync();
         checkBoxChangeInLb.CheckedChanged += (_, _) => ApplySharedAccess();

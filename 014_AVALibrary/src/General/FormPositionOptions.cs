@@ -463,7 +463,7 @@ namespace AVALibrary.General
                 {
                     if (Dc.CurrentModule == ProgramModule.ANB)
                     {
-                        if (_lvm is LvProjectData projectData && projectData.CurrentVariantengruppe is { VarType: VarType.Abgabe } vg)
+                        if (_lvm is LvProjectData projectData && projectData.CurrentVariantengruppe is { VarType: VarType.Variante } vg)
                         {
                             var ogSumme = pos.GetSumNonInput(vg);
                             // The entered value is the total. The input share is the total minus
@@ -525,7 +525,7 @@ namespace AVALibrary.General
 
                 if (avaErrorProvider.Count == 0)
                 {
-                    LogicPos.UpdatePosition(_lvm, mvPos, LogicPos.UpdateProperty.Mehrfachkennzahl, error, oldPos);
+                    LogicPos.UpdatePosition(_lvm, mvPos, LogicPos.UpdateProperty.Mfv, error, oldPos);
                     // Keeps the index of the first position that passed validation. It is read
                     // from the copy after the update, so it is the new index.
                     posIndexLastChanged ??= mvPos.PosIndex;

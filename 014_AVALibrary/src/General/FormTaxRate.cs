@@ -333,7 +333,7 @@ public class FormTaxRate : AvaForm
 		dataGridView.RowHeadersVisible = false;
 		dataGridView.RowTemplate.Height = 24;
 		dataGridView.SelectedIndex = "";
-		dataGridView.SelectionMode = AvaSelectionMode.SingleRow;
+		dataGridView.SelectionMode = AvaSelectionMode.SingleSelection;
 		dataGridView.ShowCellToolTips = false;
 		dataGridView.Size = new System.Drawing.Size(323, 267);
 		dataGridView.TabIndex = 0;

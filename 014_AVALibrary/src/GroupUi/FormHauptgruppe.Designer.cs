@@ -109,7 +109,7 @@ namespace AVALibrary.GroupUi
 			dataGridView.RowHeadersVisible = false;
 			tableLayoutPanel.SetRowSpan(dataGridView, 5);
 			dataGridView.SelectedIndex = "";
-			dataGridView.SelectionMode = LanbeVio.UiControls.DataGrid.AvaSelectionMode.FullRowSingleSelect;
+			dataGridView.SelectionMode = LanbeVio.UiControls.DataGrid.AvaSelectionMode.SingleSelection;
 			dataGridView.ShowCellToolTips = false;
 			dataGridView.Size = new System.Drawing.Size(569, 324);
 			dataGridView.TabIndex = 6;

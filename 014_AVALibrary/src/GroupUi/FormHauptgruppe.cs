@@ -96,7 +96,7 @@ namespace AVALibrary.GroupUi
             {
                 // Deletion is refused for a group still used by any position; the reason is
                 // recorded as a remark and shown by the report call below.
-                error.OnError($"{VersionSpecific.HgShort} {selectedHauptgruppe.Nummer}", ErrorType.Remark, $"{string.Format(Resources.StructureIsInUse, VersionSpecific.Hg)}");
+                error.OnError($"{VersionSpecific.HgShort} {selectedHauptgruppe.Nummer}", ErrorType.Information, $"{string.Format(Resources.StructureIsInUse, VersionSpecific.Hg)}");
             }
             else
             {

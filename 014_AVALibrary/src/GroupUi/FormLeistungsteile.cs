@@ -332,7 +332,7 @@ namespace AVALibrary.GroupUi
                 removed++;
             }
             if (removed == 0)
-                als.OnError("Leistungsteil löschen", ErrorType.FATAL, "Es wurden keine Leistungsteile entfernt.");
+                als.OnError("Leistungsteil löschen", ErrorType.Fatal, "Es wurden keine Leistungsteile entfernt.");
 
             als.ShowReportConfirmationOrError(Dc, "Leistungsteile erfolgreich bereinigt", "Löschen fehlgeschlagen");
             RefreshUnusedBanner();
@@ -391,13 +391,13 @@ namespace AVALibrary.GroupUi
         protected override bool ValidateRemoveItem()
         {
             if (CurrentItems.Count == 1)
-                Ae.OnError("Leistungsteil löschen", ErrorType.CONDITIONAL, "Es muss mindestens ein Leistungsteil existieren");
+                Ae.OnError("Leistungsteil löschen", ErrorType.Warning, "Es muss mindestens ein Leistungsteil existieren");
 
             // Usage is checked against the item's number as stored before editing, because
             // positions still reference the number that was last committed.
             int posCount = _ilm.Positions.Count(p => p.Leistungsteil == GetOriginalItem().Number.ToString("00"));
             if (posCount > 0)
-                Ae.OnError("Leistungsteil löschen", ErrorType.CONDITIONAL, "Dieser Leistungsteil wird von {0} Positionen verwendet und kann daher nicht gelöscht werden", posCount);
+                Ae.OnError("Leistungsteil löschen", ErrorType.Warning, "Dieser Leistungsteil wird von {0} Positionen verwendet und kann daher nicht gelöscht werden", posCount);
 
             return true;
         }

@@ -169,7 +169,7 @@ namespace AVALibrary.GroupUi
       AvaError avaError = new AvaError(string.Format(Resources.TitleStructureDelete, VersionSpecific.Og));
       if (selectedObergruppe.IsOGinUse(this._lgm.Positions))
       {
-        avaError.OnError(VersionSpecific.OgShort + " " + selectedObergruppe.Nummer, ErrorType.Cancel, string.Format(Resources.StructureIsInUse, VersionSpecific.Og));
+        avaError.OnError(VersionSpecific.OgShort + " " + selectedObergruppe.Nummer, ErrorType.Information, string.Format(Resources.StructureIsInUse, VersionSpecific.Og));
       }
       else
       {
@@ -379,7 +379,7 @@ namespace AVALibrary.GroupUi
         this.dataGridView.RowHeadersVisible = false;
         this.tableLayoutPanel.SetRowSpan(this.dataGridView, 5);
         this.dataGridView.SelectedIndex = "";
-        this.dataGridView.SelectionMode = LanbeVio.UiControls.DataGrid.AvaSelectionMode.FullRowSelect;
+        this.dataGridView.SelectionMode = LanbeVio.UiControls.DataGrid.AvaSelectionMode.SingleSelection;
         this.dataGridView.ShowCellToolTips = false;
         this.dataGridView.Size = new System.Drawing.Size(569, 324);
         this.dataGridView.TabIndex = 21;

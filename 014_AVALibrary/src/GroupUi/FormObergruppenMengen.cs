@@ -66,7 +66,7 @@ namespace AVALibrary.GroupUi
 
             // A standard variant group counts as no group, so sums are read and written without a
             // group.
-            if (_calcGroup is Variantengruppe varGroup && varGroup.VarType == VarType.Standard)
+            if (_calcGroup is Variantengruppe varGroup && varGroup.VarType == VarType.VarZusammenstellung)
             {
                 _calcGroup = null;
             }
@@ -142,8 +142,8 @@ namespace AVALibrary.GroupUi
                         Position pos = _lvm.Positions[posIndex];
 
                         newRow["OK"] = true;
-                        newRow["Menge"] = pos.GetSum(LanbeVio.Config.Settings.SettingsMengenRounding.DefaultCalcRounding, _calcGroup, null, null, MType.Normal);
-                        newRow["Mengenberechnung"] = pos.GetSum(LanbeVio.Config.Settings.SettingsMengenRounding.DefaultCalcRounding, _calcGroup, null, null, MType.Compute);
+                        newRow["Menge"] = pos.GetSum(LanbeVio.Config.Settings.SettingsMengenRounding.DefaultCalcRounding, _calcGroup, null, null, MType.Input);
+                        newRow["Mengenberechnung"] = pos.GetSum(LanbeVio.Config.Settings.SettingsMengenRounding.DefaultCalcRounding, _calcGroup, null, null, MType.Mengenberechnung);
                         newRow["Elementmenge"] = pos.GetSum(LanbeVio.Config.Settings.SettingsMengenRounding.DefaultCalcRounding, _calcGroup, null, null, MType.Element);
                         newRow["Raumbuch"] = pos.GetSum(LanbeVio.Config.Settings.SettingsMengenRounding.DefaultCalcRounding, _calcGroup, null, null, MType.Raumbuch);
                     }
@@ -216,11 +216,11 @@ namespace AVALibrary.GroupUi
                         // 10 room-book gives a manual share of 40.
                         if (_calcGroup == null)
                         {
-                            pos.SetMenge(MType.Manual, normal - comp - ele - raum, null);
+                            pos.SetMenge(MType.Input, normal - comp - ele - raum, null);
                         }
                         else
                         {
-                            pos.SetMenge(MType.Manual, normal, _calcGroup);
+                            pos.SetMenge(MType.Input, normal, _calcGroup);
                         }
                     }
                     else
@@ -231,7 +231,7 @@ namespace AVALibrary.GroupUi
                         p.Obergruppe = og;
                         p.ReferencedElements.Clear();
                         p.Menge = new MengeClass();
-                        p.SetMenge(MType.Manual, dataGridView.GetDecimalValue(dataGridView.GetColumn("Menge").Index, row.Index), _calcGroup);
+                        p.SetMenge(MType.Input, dataGridView.GetDecimalValue(dataGridView.GetColumn("Menge").Index, row.Index), _calcGroup);
                         _lvm.Positions.Add(p);
 
                         // The estimated price is carried over only for project data, only when the
@@ -419,7 +419,7 @@ namespace AVALibrary.GroupUi
             dataGridView.RowHeadersVisible = false;
             dataGridView.ScrollBars = ScrollBars.Vertical;
             dataGridView.SelectedIndex = "";
-            dataGridView.SelectionMode = AvaSelectionMode.CellSelect;
+            dataGridView.SelectionMode = AvaSelectionMode.SingleSelection;
             dataGridView.ShowCellToolTips = false;
             dataGridView.Size = new Size(712, 284);
             dataGridView.TabIndex = 21;

@@ -55,7 +55,7 @@ namespace AVALibrary.Ifc
             dataGridView.Name = "dataGridView";
             dataGridView.RowHeadersVisible = false;
             dataGridView.SelectedIndex = "";
-            dataGridView.SelectionMode = LanbeVio.UiControls.DataGrid.AvaSelectionMode.FullRowSelect;
+            dataGridView.SelectionMode = LanbeVio.UiControls.DataGrid.AvaSelectionMode.SingleSelection;
             dataGridView.ShowCellToolTips = false;
             dataGridView.Size = new System.Drawing.Size(303, 83);
             dataGridView.TabIndex = 0;

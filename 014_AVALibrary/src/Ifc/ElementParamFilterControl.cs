@@ -1022,7 +1022,7 @@ namespace AVALibrary.Ifc
             dataGridViewSpecs.RowHeadersDefaultCellStyle = dataGridViewCellStyle3;
             dataGridViewSpecs.RowHeadersVisible = false;
             dataGridViewSpecs.SelectedIndex = "";
-            dataGridViewSpecs.SelectionMode = AvaSelectionMode.MultiExtended;
+            dataGridViewSpecs.SelectionMode = AvaSelectionMode.MultiSelection;
             dataGridViewSpecs.Size = new Size(541, 572);
             dataGridViewSpecs.TabIndex = 43;
             dataGridViewSpecs.VirtualMode = true;

@@ -66,7 +66,7 @@ public class FormIfcProjectData : AvaForm {
         var errError = new AvaError(Resources.FormIfcProjectData_DataApplyTitle);
         var writtenItems = ProjectDataTransferHandler.ApplyProperties(Dc.Project.Kenndaten, Dc.Project.LocalBieter, _transferItemCollection, _projectProperties, errError);
         if (writtenItems == 0) 
-            errError.OnError(Resources.FormIfcProjectData_DataApplyTitle, ErrorType.Info, "Es wurden keine IFC-Daten übertragen!");
+            errError.OnError(Resources.FormIfcProjectData_DataApplyTitle, ErrorType.Information, "Es wurden keine IFC-Daten übertragen!");
         _successfulApplication = errError.ShowReportConfirmationOrError(Dc, string.Format(Resources.FormIfcProjectData_SuccessXDatafieldsApplied, writtenItems),
             "Fehler beim Übertragen der IFC-Daten");
     }
@@ -90,7 +90,7 @@ public class FormIfcProjectData : AvaForm {
         // default set in the constructor.
         dataGridView.SetComboboxColumn("Ziel", transferTargets);
         // Load runs after InitializeComponent, so this replaces the designer's FullRowSelect.
-        dataGridView.SelectionMode = AvaSelectionMode.CellSelect;
+        dataGridView.SelectionMode = AvaSelectionMode.SingleSelection;
     }
 
     /// <summary>
@@ -157,7 +157,7 @@ public class FormIfcProjectData : AvaForm {
         dataGridView.Name = "dataGridView";
         dataGridView.RowHeadersVisible = false;
         dataGridView.SelectedIndex = "";
-        dataGridView.SelectionMode = AvaSelectionMode.FullRowSelect;
+        dataGridView.SelectionMode = AvaSelectionMode.SingleSelection;
         dataGridView.ShowCellToolTips = false;
         dataGridView.Size = new Size(925, 483);
         dataGridView.TabIndex = 0;

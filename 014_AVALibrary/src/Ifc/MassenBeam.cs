@@ -62,14 +62,14 @@ namespace AVALibrary.Ifc
             }
             // The default IfcBeamType.Undefined matches the Value set on this combo box in
             // InitializeComponent.
-            this.comboBoxIfcBeamType.InitializeComboBox(IfcBeamType.Undefined, true);
+            this.comboBoxIfcBeamType.InitializeComboBox(IfcBeamType.None, true);
             if (dc.ConfigPrg.ShowGermanIfcTranslations)
             {
                 this.comboBoxIfcElementStatus.InitTranslation();
             }
             // The default IfcElementStatus.NotDefined matches the Value set on this combo box in
             // InitializeComponent.
-            this.comboBoxIfcElementStatus.InitializeComboBox(IfcElementStatus.NotDefined, true);
+            this.comboBoxIfcElementStatus.InitializeComboBox(IfcElementStatus.UNSET, true);
 
             // Called last, after both combo boxes are filled, and passes massenReferenceControl so
             // the base class also sets up the reference row at the top of the panel.
@@ -683,7 +683,7 @@ namespace AVALibrary.Ifc
             this.comboBoxIfcElementStatus.ReadOnly = true;
             this.comboBoxIfcElementStatus.Size = new System.Drawing.Size(152, 22);
             this.comboBoxIfcElementStatus.TabIndex = 7;
-            this.comboBoxIfcElementStatus.Value = IfcElementStatus.NotDefined;
+            this.comboBoxIfcElementStatus.Value = IfcElementStatus.UNSET;
             // 
             // labelThermalTransmittance
             // 
@@ -747,7 +747,7 @@ namespace AVALibrary.Ifc
             this.comboBoxIfcBeamType.ReadOnly = true;
             this.comboBoxIfcBeamType.Size = new System.Drawing.Size(152, 22);
             this.comboBoxIfcBeamType.TabIndex = 1;
-            this.comboBoxIfcBeamType.Value = IfcBeamType.Undefined;
+            this.comboBoxIfcBeamType.Value = IfcBeamType.None;
             // 
             // checkBoxIsExternal
             // 

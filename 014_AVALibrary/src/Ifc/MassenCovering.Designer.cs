@@ -355,7 +355,7 @@ partial class MassenCovering
         comboBoxIfcElementStatus.ReadOnly = true;
         comboBoxIfcElementStatus.Size = new System.Drawing.Size(158, 22);
         comboBoxIfcElementStatus.TabIndex = 7;
-        comboBoxIfcElementStatus.Value = LanbeVio.DataTypes.Ifc.IfcStatusType.NONE;
+        comboBoxIfcElementStatus.Value = LanbeVio.DataTypes.Ifc.IfcStatusType.None;
         // 
         // labelAcousticRating
         // 
@@ -446,7 +446,7 @@ partial class MassenCovering
         comboBoxIfcCoveringType.ReadOnly = true;
         comboBoxIfcCoveringType.Size = new System.Drawing.Size(158, 22);
         comboBoxIfcCoveringType.TabIndex = 1;
-        comboBoxIfcCoveringType.Value = LanbeVio.DataTypes.Ifc.Covering.IfcCoveringType.NONE;
+        comboBoxIfcCoveringType.Value = LanbeVio.DataTypes.Ifc.Covering.IfcCoveringType.None;
         // 
         // labelThermalTransmittance
         // 

@@ -50,14 +50,14 @@ public partial class MassenCovering : MassenControl
 
         // NONE is the start value, matching the designer default, and the true flag is passed the
         // same way for both read-only selectors.
-        comboBoxIfcCoveringType.InitializeComboBox(IfcCoveringType.NONE, true);
+        comboBoxIfcCoveringType.InitializeComboBox(IfcCoveringType.None, true);
 
         if (dc.ConfigPrg.ShowGermanIfcTranslations)
         {
             comboBoxIfcElementStatus.InitTranslation();
         }
 
-        comboBoxIfcElementStatus.InitializeComboBox(IfcStatusType.NONE, true);
+        comboBoxIfcElementStatus.InitializeComboBox(IfcStatusType.None, true);
 
         // The base overload does the common setup; it runs last so both combo boxes already have
         // their entries.

@@ -391,7 +391,7 @@ partial class MassenCurtainWall
         comboBoxIfcElementStatus.ReadOnly = true;
         comboBoxIfcElementStatus.Size = new System.Drawing.Size(158, 22);
         comboBoxIfcElementStatus.TabIndex = 7;
-        comboBoxIfcElementStatus.Value = LanbeVio.DataTypes.Ifc.IfcStatusType.NOTDEFINED;
+        comboBoxIfcElementStatus.Value = LanbeVio.DataTypes.Ifc.IfcStatusType.UNSET;
         // 
         // labelAcousticRating
         // 

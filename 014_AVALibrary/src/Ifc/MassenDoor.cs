@@ -158,21 +158,21 @@ public class MassenDoor : MassenControl
 			comboBoxIfcDoorType.InitTranslation();
 		}
 
-		comboBoxIfcDoorType.InitializeComboBox(IfcDoorType.Door, true);
+		comboBoxIfcDoorType.InitializeComboBox(IfcDoorType.DOOR, true);
 
 		if (dc.ConfigPrg.ShowGermanIfcTranslations)
 		{
 			comboBoxIfcDoorOperationType.InitTranslation();
 		}
 
-		comboBoxIfcDoorOperationType.InitializeComboBox(IfcDoorOperationsType.NotKnown, true);
+		comboBoxIfcDoorOperationType.InitializeComboBox(IfcDoorOperationsType.None, true);
 
 		if (dc.ConfigPrg.ShowGermanIfcTranslations)
 		{
 			comboBoxIfcElementStatus.InitTranslation();
 		}
 
-		comboBoxIfcElementStatus.InitializeComboBox(IfcElementStatus.New, true);
+		comboBoxIfcElementStatus.InitializeComboBox(IfcElementStatus.NEW, true);
 		// The base overload runs last, after all three selectors hold their item lists, so that
 		// values coming from the element can be matched to existing entries. The reference control
 		// is handed over here because it sits in the main layout and not in the UiInfoCollection.
@@ -602,7 +602,7 @@ public class MassenDoor : MassenControl
 		this.comboBoxIfcElementStatus.ReadOnly = true;
 		this.comboBoxIfcElementStatus.Size = new System.Drawing.Size(158, 22);
 		this.comboBoxIfcElementStatus.TabIndex = 7;
-		this.comboBoxIfcElementStatus.Value = LanbeVio.DataTypes.Ifc.IfcElementStatus.New;
+		this.comboBoxIfcElementStatus.Value = LanbeVio.DataTypes.Ifc.IfcElementStatus.NEW;
 		// 
 		// labelAcousticRating
 		// 
@@ -807,7 +807,7 @@ public class MassenDoor : MassenControl
 		this.comboBoxIfcDoorType.ReadOnly = true;
 		this.comboBoxIfcDoorType.Size = new System.Drawing.Size(158, 22);
 		this.comboBoxIfcDoorType.TabIndex = 1;
-		this.comboBoxIfcDoorType.Value = LanbeVio.DataTypes.Ifc.Door.IfcDoorType.Door;
+		this.comboBoxIfcDoorType.Value = LanbeVio.DataTypes.Ifc.Door.IfcDoorType.DOOR;
 		// 
 		// comboBoxIfcDoorOperationType
 		// 
@@ -822,7 +822,7 @@ public class MassenDoor : MassenControl
 		this.comboBoxIfcDoorOperationType.ReadOnly = true;
 		this.comboBoxIfcDoorOperationType.Size = new System.Drawing.Size(134, 22);
 		this.comboBoxIfcDoorOperationType.TabIndex = 37;
-		this.comboBoxIfcDoorOperationType.Value = LanbeVio.DataTypes.Ifc.Door.IfcDoorOperationsType.NotKnown;
+		this.comboBoxIfcDoorOperationType.Value = LanbeVio.DataTypes.Ifc.Door.IfcDoorOperationsType.None;
 		// 
 		// textBoxDurabilityRating
 		// 

@@ -356,7 +356,7 @@ namespace AVALibrary.Ifc
             comboBoxIfcElementStatus.ReadOnly = true;
             comboBoxIfcElementStatus.Size = new System.Drawing.Size(158, 22);
             comboBoxIfcElementStatus.TabIndex = 7;
-            comboBoxIfcElementStatus.Value = LanbeVio.DataTypes.Ifc.IfcStatusType.Invalid;
+            comboBoxIfcElementStatus.Value = LanbeVio.DataTypes.Ifc.IfcStatusType.None;
             // 
             // checkBoxIsBuiltIn
             // 
@@ -408,7 +408,7 @@ namespace AVALibrary.Ifc
             comboBoxIfcFurnitureType.ReadOnly = true;
             comboBoxIfcFurnitureType.Size = new System.Drawing.Size(158, 22);
             comboBoxIfcFurnitureType.TabIndex = 1;
-            comboBoxIfcFurnitureType.Value = LanbeVio.DataTypes.Ifc.Furniture.IfcFurnitureType.Invalid;
+            comboBoxIfcFurnitureType.Value = LanbeVio.DataTypes.Ifc.Furniture.IfcFurnitureType.None;
             // 
             // labelStyle
             // 

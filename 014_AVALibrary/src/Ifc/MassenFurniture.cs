@@ -49,14 +49,14 @@ public partial class MassenFurniture : MassenControl
             comboBoxIfcFurnitureType.InitTranslation();
         }
 
-        comboBoxIfcFurnitureType.InitializeComboBox(IfcFurnitureType.Invalid, true);
+        comboBoxIfcFurnitureType.InitializeComboBox(IfcFurnitureType.None, true);
 
         if (dc.ConfigPrg.ShowGermanIfcTranslations)
         {
             comboBoxIfcElementStatus.InitTranslation();
         }
 
-        comboBoxIfcElementStatus.InitializeComboBox(IfcStatusType.Invalid, true);
+        comboBoxIfcElementStatus.InitializeComboBox(IfcStatusType.None, true);
 
         // The base InitControl runs last, after both combo boxes have their items.
         InitControl(dc, currentElement, massenReferenceControl, ae);

@@ -62,7 +62,7 @@ namespace AVALibrary.Ifc
             }
 
             // Starts the status at Unknown, the same value the designer assigns.
-            comboBoxIfcElementStatus.InitializeComboBox(LanbeVio.DataTypes.Ifc.IfcElementStatus.Unknown, true);
+            comboBoxIfcElementStatus.InitializeComboBox(LanbeVio.DataTypes.Ifc.IfcElementStatus.NOTKNOWN, true);
 
             // call the base of massen control to set the standard values
             this.InitControl(dc, currentElement, this.massenReferenceControl, ae);
@@ -471,7 +471,7 @@ namespace AVALibrary.Ifc
             this.comboBoxIfcElementStatus.ReadOnly = true;
             this.comboBoxIfcElementStatus.Size = new System.Drawing.Size(158, 22);
             this.comboBoxIfcElementStatus.TabIndex = 7;
-            this.comboBoxIfcElementStatus.Value = LanbeVio.DataTypes.Ifc.IfcElementStatus.Unknown;
+            this.comboBoxIfcElementStatus.Value = LanbeVio.DataTypes.Ifc.IfcElementStatus.NOTKNOWN;
             // 
             // labelReference
             // 

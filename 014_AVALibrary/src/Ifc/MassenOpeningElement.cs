@@ -82,10 +82,10 @@ public class MassenOpeningElement : MassenControl
         if (dc.ConfigPrg.ShowGermanIfcTranslations) comboBoxIfcOpeningElementType.InitTranslation();
         // DOOR matches the designer default of this box, so an unset element starts at the same
         // value.
-        comboBoxIfcOpeningElementType.InitializeComboBox(IfcOpeningElementType.DOOR, true);
+        comboBoxIfcOpeningElementType.InitializeComboBox(IfcOpeningElementType.OPENING, true);
 
         if (dc.ConfigPrg.ShowGermanIfcTranslations) comboBoxIfcElementStatus.InitTranslation();
-        comboBoxIfcElementStatus.InitializeComboBox(IfcElementStatus.NOTDEFINED, true);
+        comboBoxIfcElementStatus.InitializeComboBox(IfcElementStatus.UNSET, true);
 
         // Runs after both combo boxes are filled, so the base can set their values from the
         // element.
@@ -426,7 +426,7 @@ public class MassenOpeningElement : MassenControl
         comboBoxIfcElementStatus.ReadOnly = true;
         comboBoxIfcElementStatus.Size = new Size(152, 22);
         comboBoxIfcElementStatus.TabIndex = 7;
-        comboBoxIfcElementStatus.Value = IfcElementStatus.NOTDEFINED;
+        comboBoxIfcElementStatus.Value = IfcElementStatus.UNSET;
         // 
         // labelPurpose
         // 
@@ -503,7 +503,7 @@ public class MassenOpeningElement : MassenControl
         comboBoxIfcOpeningElementType.ReadOnly = true;
         comboBoxIfcOpeningElementType.Size = new Size(134, 22);
         comboBoxIfcOpeningElementType.TabIndex = 1;
-        comboBoxIfcOpeningElementType.Value = IfcOpeningElementType.DOOR;
+        comboBoxIfcOpeningElementType.Value = IfcOpeningElementType.OPENING;
         // 
         // MassenOpeningElement
         // 

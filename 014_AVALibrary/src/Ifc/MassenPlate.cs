@@ -112,7 +112,7 @@ namespace AVALibrary.Ifc
       }
 
       // NotDefined is passed as the starting value, matching the designer default for this box.
-      comboBoxIfcPlateType.InitializeComboBox(IfcPlateType.NotDefined, true);
+      comboBoxIfcPlateType.InitializeComboBox(IfcPlateType.NOTDEFINED, true);
 
       // Same order as for the plate type: translation first, then filling the box.
       if (dc.ConfigPrg.ShowGermanIfcTranslations)
@@ -120,7 +120,7 @@ namespace AVALibrary.Ifc
         comboBoxIfcElementStatus.InitTranslation();
       }
 
-      comboBoxIfcElementStatus.InitializeComboBox(IfcStatusType.NotDefined, true);
+      comboBoxIfcElementStatus.InitializeComboBox(IfcStatusType.UNSET, true);
 
       // Called last, so any values written into the combo boxes go into boxes that are already
       // filled.
@@ -596,7 +596,7 @@ namespace AVALibrary.Ifc
       comboBoxIfcElementStatus.ReadOnly = true;
       comboBoxIfcElementStatus.Size = new Size(152, 22);
       comboBoxIfcElementStatus.TabIndex = 7;
-      comboBoxIfcElementStatus.Value = IfcStatusType.NotDefined;
+      comboBoxIfcElementStatus.Value = IfcStatusType.UNSET;
       // 
       // labelAcousticRating
       // 
@@ -711,7 +711,7 @@ namespace AVALibrary.Ifc
       comboBoxIfcPlateType.ReadOnly = true;
       comboBoxIfcPlateType.Size = new Size(152, 22);
       comboBoxIfcPlateType.TabIndex = 1;
-      comboBoxIfcPlateType.Value = IfcPlateType.NotDefined;
+      comboBoxIfcPlateType.Value = IfcPlateType.NOTDEFINED;
       // 
       // MassenPlate
       // 

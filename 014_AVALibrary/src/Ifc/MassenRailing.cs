@@ -108,7 +108,7 @@ namespace AVALibrary.Ifc
             {
                 this.comboBoxIfcRailingType.InitTranslation();
             }
-            this.comboBoxIfcRailingType.InitializeComboBox(LanbeVio.DataTypes.Ifc.Railing.IfcRailingType.IfcUndefined, true);
+            this.comboBoxIfcRailingType.InitializeComboBox(LanbeVio.DataTypes.Ifc.Railing.IfcRailingType.None, true);
 
             if (dc.ConfigPrg.ShowGermanIfcTranslations)
             {
@@ -116,7 +116,7 @@ namespace AVALibrary.Ifc
             }
             // Both combo boxes start at IfcUndefined and are read-only, so they only display what
             // the element carries.
-            this.comboBoxIfcElementStatus.InitializeComboBox(LanbeVio.DataTypes.Ifc.IfcElementStatus.IfcUndefined, true);
+            this.comboBoxIfcElementStatus.InitializeComboBox(LanbeVio.DataTypes.Ifc.IfcElementStatus.None, true);
 
             // Runs last, after both combo boxes have been initialized, and passes along the
             // reference control shown in the top row.
@@ -410,7 +410,7 @@ namespace AVALibrary.Ifc
             this.comboBoxIfcElementStatus.ReadOnly = true;
             this.comboBoxIfcElementStatus.Size = new System.Drawing.Size(158, 22);
             this.comboBoxIfcElementStatus.TabIndex = 7;
-            this.comboBoxIfcElementStatus.Value = LanbeVio.DataTypes.Ifc.IfcElementStatus.IfcUndefined;
+            this.comboBoxIfcElementStatus.Value = LanbeVio.DataTypes.Ifc.IfcElementStatus.None;
             // 
             // checkBoxIsExternal
             // 
@@ -462,7 +462,7 @@ namespace AVALibrary.Ifc
             this.comboBoxIfcRailingType.ReadOnly = true;
             this.comboBoxIfcRailingType.Size = new System.Drawing.Size(158, 22);
             this.comboBoxIfcRailingType.TabIndex = 1;
-            this.comboBoxIfcRailingType.Value = LanbeVio.DataTypes.Ifc.Railing.IfcRailingType.IfcUndefined;
+            this.comboBoxIfcRailingType.Value = LanbeVio.DataTypes.Ifc.Railing.IfcRailingType.None;
             // 
             // MassenRailing
             // 

@@ -552,7 +552,7 @@ namespace AVALibrary.Ifc
             this.comboBoxIfcElementStatus.ReadOnly = true;
             this.comboBoxIfcElementStatus.Size = new System.Drawing.Size(152, 22);
             this.comboBoxIfcElementStatus.TabIndex = 7;
-            this.comboBoxIfcElementStatus.Value = LanbeVio.DataTypes.Ifc.IfcElementStatus.NOTDEFINED;
+            this.comboBoxIfcElementStatus.Value = LanbeVio.DataTypes.Ifc.IfcElementStatus.UNSET;
             // 
             // labelAcousticRating
             // 
@@ -635,7 +635,7 @@ namespace AVALibrary.Ifc
             this.comboBoxIfcSlabType.ReadOnly = true;
             this.comboBoxIfcSlabType.Size = new System.Drawing.Size(134, 22);
             this.comboBoxIfcSlabType.TabIndex = 1;
-            this.comboBoxIfcSlabType.Value = LanbeVio.DataTypes.Ifc.Slab.IfcSlabType.NOTDEFINED;
+            this.comboBoxIfcSlabType.Value = LanbeVio.DataTypes.Ifc.Slab.IfcSlabType.None;
             // 
             // checkBoxCompartmention
             // 

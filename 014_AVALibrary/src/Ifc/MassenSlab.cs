@@ -63,12 +63,12 @@ namespace AVALibrary.Ifc
 
             // NOTDEFINED is the starting value, matching the designer default, until the base
             // initialization loads the element.
-            comboBoxIfcSlabType.InitializeComboBox(IfcSlabType.NOTDEFINED, true);
+            comboBoxIfcSlabType.InitializeComboBox(IfcSlabType.None, true);
 
             if (dc.ConfigPrg.ShowGermanIfcTranslations)
                 comboBoxIfcElementStatus.InitTranslation();
 
-            comboBoxIfcElementStatus.InitializeComboBox(IfcElementStatus.NOTDEFINED, true);
+            comboBoxIfcElementStatus.InitializeComboBox(IfcElementStatus.UNSET, true);
 
             // Hands over to the base overload together with the reference control; the combo boxes
             // must already be filled by then so loaded values can be selected.

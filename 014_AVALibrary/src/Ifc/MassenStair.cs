@@ -279,7 +279,7 @@ public class MassenStair : MassenControl
         // The language is set before the combo box is initialized, so the item texts come from the
         // current VocMap.
         _type.SetLanguage(dc.ConfigPrg.ShowGermanIfcTranslations);
-        _type.InitializeComboBox(IfcStairType.NotDefined, true);
+        _type.InitializeComboBox(IfcStairType.NOTDEFINED, true);
         // Status translations are loaded only for German. Otherwise the combo box keeps its
         // default texts.
         if(dc.ConfigPrg.ShowGermanIfcTranslations)
@@ -287,7 +287,7 @@ public class MassenStair : MassenControl
 	        _status.InitTranslation();
         }
 
-		_status.InitializeComboBox(IfcElementStatus.NotDefined, true);
+		_status.InitializeComboBox(IfcElementStatus.UNSET, true);
         
         // The base class gets the reference control so it can fill the reference selector along
         // with the fields.
@@ -323,7 +323,7 @@ public class MassenStair : MassenControl
                 VocMap.Add(item,
                     german
                         ? resource.GetString("Type_" + item)
-                        : item == IfcStairType.NotDefined
+                        : item == IfcStairType.NOTDEFINED
                             ? ""
                             : item.ToString());
             }

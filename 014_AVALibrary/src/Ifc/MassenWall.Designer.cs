@@ -601,7 +601,7 @@ namespace AVALibrary.Ifc
             this.comboBoxIfcElementStatus.ReadOnly = true;
             this.comboBoxIfcElementStatus.Size = new System.Drawing.Size(152, 22);
             this.comboBoxIfcElementStatus.TabIndex = 7;
-            this.comboBoxIfcElementStatus.Value = LanbeVio.DataTypes.Ifc.IfcElementStatus.NotDefined;
+            this.comboBoxIfcElementStatus.Value = LanbeVio.DataTypes.Ifc.IfcElementStatus.UNSET;
             // 
             // checkBoxLoadBearing
             // 
@@ -747,7 +747,7 @@ namespace AVALibrary.Ifc
             this.comboBoxIfcWallType.ReadOnly = true;
             this.comboBoxIfcWallType.Size = new System.Drawing.Size(134, 22);
             this.comboBoxIfcWallType.TabIndex = 1;
-            this.comboBoxIfcWallType.Value = LanbeVio.DataTypes.Ifc.Wall.IfcWallType.NotDefined;
+            this.comboBoxIfcWallType.Value = LanbeVio.DataTypes.Ifc.Wall.IfcWallType.None;
             // 
             // MassenWall
             // 

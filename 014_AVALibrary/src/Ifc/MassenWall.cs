@@ -73,14 +73,14 @@ public partial class MassenWall : MassenControl
         // InitTranslation must run before InitializeComboBox when German IFC translations are on,
         // so the items are built with the translated texts; the order is the same for the status
         // box below.
-        this.comboBoxIfcWallType.InitializeComboBox(IfcWallType.NotDefined, true);
+        this.comboBoxIfcWallType.InitializeComboBox(IfcWallType.None, true);
 
         if (dc.ConfigPrg.ShowGermanIfcTranslations)
         {
             this.comboBoxIfcElementStatus.InitTranslation();
         }
 
-        this.comboBoxIfcElementStatus.InitializeComboBox(IfcElementStatus.NotDefined, true);
+        this.comboBoxIfcElementStatus.InitializeComboBox(IfcElementStatus.UNSET, true);
 
         // Delegates to the base overload with this control's own reference selector; the wall type
         // and status combo boxes are filled above first, so they hold their items before the base

@@ -106,11 +106,11 @@ namespace AVALibrary.Ifc
     public override void InitControl(LanbeVio.DataControl dc, LanbeVio.DataTypes.Elements.Element currentElement, LanbeVio.DataTypes.Error.AvaError ae)
     {
       if (dc.ConfigPrg.ShowGermanIfcTranslations) this.comboBoxIfcWindowType.InitTranslation();
-      comboBoxIfcWindowType.InitializeComboBox(LanbeVio.DataTypes.Ifc.Window.IfcWindowType.ReferToType, true);
+      comboBoxIfcWindowType.InitializeComboBox(LanbeVio.DataTypes.Ifc.Window.IfcWindowType.None, true);
       if (dc.ConfigPrg.ShowGermanIfcTranslations) this.comboBoxIfcWindowPartitioningType.InitTranslation();
-      comboBoxIfcWindowPartitioningType.InitializeComboBox(LanbeVio.DataTypes.Ifc.Window.IfcWindowPartitioningType.Notdefined, true);
+      comboBoxIfcWindowPartitioningType.InitializeComboBox(LanbeVio.DataTypes.Ifc.Window.IfcWindowPartitioningType.None, true);
       if (dc.ConfigPrg.ShowGermanIfcTranslations) this.comboBoxIfcElementStatus.InitTranslation();
-      comboBoxIfcElementStatus.InitializeComboBox(LanbeVio.DataTypes.Ifc.IfcElementStatus.Notdefined, true);
+      comboBoxIfcElementStatus.InitializeComboBox(LanbeVio.DataTypes.Ifc.IfcElementStatus.UNSET, true);
       InitControl(dc, currentElement, massenReferenceControl, ae);
     }
 
@@ -539,7 +539,7 @@ namespace AVALibrary.Ifc
       this.comboBoxIfcElementStatus.ReadOnly = true;
       this.comboBoxIfcElementStatus.Size = new System.Drawing.Size(158, 22);
       this.comboBoxIfcElementStatus.TabIndex = 7;
-      this.comboBoxIfcElementStatus.Value = LanbeVio.DataTypes.Ifc.IfcElementStatus.Notdefined;
+      this.comboBoxIfcElementStatus.Value = LanbeVio.DataTypes.Ifc.IfcElementStatus.UNSET;
       // 
       // checkBoxHasDrive
       // 
@@ -700,7 +700,7 @@ namespace AVALibrary.Ifc
       this.comboBoxIfcWindowType.ReadOnly = true;
       this.comboBoxIfcWindowType.Size = new System.Drawing.Size(158, 22);
       this.comboBoxIfcWindowType.TabIndex = 1;
-      this.comboBoxIfcWindowType.Value = LanbeVio.DataTypes.Ifc.Window.IfcWindowType.ReferToType;
+      this.comboBoxIfcWindowType.Value = LanbeVio.DataTypes.Ifc.Window.IfcWindowType.None;
       // 
       // comboBoxIfcWindowPartitioningType
       // 
@@ -715,7 +715,7 @@ namespace AVALibrary.Ifc
       this.comboBoxIfcWindowPartitioningType.ReadOnly = true;
       this.comboBoxIfcWindowPartitioningType.Size = new System.Drawing.Size(134, 22);
       this.comboBoxIfcWindowPartitioningType.TabIndex = 37;
-      this.comboBoxIfcWindowPartitioningType.Value = LanbeVio.DataTypes.Ifc.Window.IfcWindowPartitioningType.Notdefined;
+      this.comboBoxIfcWindowPartitioningType.Value = LanbeVio.DataTypes.Ifc.Window.IfcWindowPartitioningType.None;
       // 
       // textBoxInfiltration
       // 

@@ -71,8 +71,8 @@ namespace AVALibrary.KgUi
             // Write protection
             var access = new ResourceEditBinding(this, () =>
             [
-                new ResourceTarget(Path.Combine(dc.ConfigSys.PathPrices, "KG.DEF"), ResourceOperation.Write, isFolder: false),
-                new ResourceTarget(dc.ConfigSys.PathPrices, ResourceOperation.Append, isFolder: true)
+                new ResourceTarget(Path.Combine(dc.ConfigSys.PathPrices, "KG.DEF"), ResourceOperation.Modify, isFolder: false),
+                new ResourceTarget(dc.ConfigSys.PathPrices, ResourceOperation.Create, isFolder: true)
             ], allowed => {
                 // Editing needs KG.DEF to exist and be writable, and the price directory to be
                 // appendable. A missing directory does not block editing.

@@ -75,7 +75,7 @@ namespace AVALibrary.KgUi
             Activated += async (_, _) =>
             {
                 var path = _selectedKgFile?.FilePath ?? Path.Combine(Dc.ConfigSys.PathPrices, "KG.DEF");
-                var snapshot = await ResourceAccess.Shared.CheckAsync(path, ResourceOperation.ModifyContent);
+                var snapshot = await ResourceAccess.Shared.CheckAsync(path, ResourceOperation.Modify);
                 // The form can close while the check is awaited, so its controls must not be
                 // touched after that.
                 if (IsDisposed)
@@ -646,7 +646,7 @@ namespace AVALibrary.KgUi
             tableLayoutPanel.SetRowSpan(dataGridView, 2);
             dataGridView.RowTemplate.Height = 24;
             dataGridView.SelectedIndex = "";
-            dataGridView.SelectionMode = AvaSelectionMode.Single;
+            dataGridView.SelectionMode = AvaSelectionMode.SingleSelection;
             dataGridView.ShowCellToolTips = false;
             dataGridView.Size = new Size(630, 247);
             dataGridView.TabIndex = 32;

@@ -154,9 +154,9 @@ namespace AVALibrary.LbUi
                     ? Array.Empty<ResourceTarget>()
                     : new[]
                     {
-                        new ResourceTarget(_lbWork.Path, ResourceOperation.EditWrite, true),
+                        new ResourceTarget(_lbWork.Path, ResourceOperation.Modify, true),
                         new ResourceTarget(Path.Combine(_lbWork.Path, "_" + _lbWork.Nummer + ".LBInfo"),
-                            ResourceOperation.Write, false)
+                            ResourceOperation.Modify, false)
                     },
                 allowed =>
                 {

@@ -57,7 +57,7 @@ public partial class FormLeistungsbuchOverview : AvaForm
 				if (selected != null && !selected.IsLocalLb())
 					return
 					[
-						new ResourceTarget(selected.Path, ResourceOperation.Write, true),
+						new ResourceTarget(selected.Path, ResourceOperation.Modify, true),
 						new ResourceTarget(Path.Combine(selected.Path, $"_{selected.Nummer}.LBInfo"),
 							ResourceOperation.Delete, false)
 					];
@@ -76,7 +76,7 @@ public partial class FormLeistungsbuchOverview : AvaForm
 		Activated += async (_, _) =>
 		{
 			var access =
-				await ResourceAccess.Shared.CheckAsync(Dc.ConfigSys.PathTexts, ResourceOperation.Write, true);
+				await ResourceAccess.Shared.CheckAsync(Dc.ConfigSys.PathTexts, ResourceOperation.Modify, true);
 			// The Activated handler resumes after an await, so the form may already be closed;
 			// touching buttons on a disposed form would throw.
 			if (IsDisposed)

@@ -90,7 +90,7 @@ partial class LbGliederungControl
             dataGridView.RowHeadersVisible = false;
             dataGridView.RowTemplate.Height = 24;
             dataGridView.SelectedIndex = "";
-            dataGridView.SelectionMode = AvaSelectionMode.FullRowSelect;
+            dataGridView.SelectionMode = AvaSelectionMode.SingleSelection;
             dataGridView.ShowCellToolTips = false;
             dataGridView.Size = new System.Drawing.Size(272, 237);
             dataGridView.TabIndex = 0;

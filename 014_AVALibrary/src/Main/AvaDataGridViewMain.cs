@@ -454,7 +454,7 @@ public class AvaDataGridViewMain : AvaDataGridView
         }
         // The unit price can be edited directly only when price shares are disabled. Otherwise it
         // is derived from the shares.
-        SetColumnReadOnly("Einheitspreis", !(_dc!.Config.Preisanteile == PreisanteileMode.Disabled));
+        SetColumnReadOnly("Einheitspreis", !(_dc!.Config.Preisanteile == PreisanteileMode.KeinePreisanteile));
         SetColumnReadOnly("KosMittelPreis", false);
     }
 
@@ -844,7 +844,7 @@ public class AvaDataGridViewMain : AvaDataGridView
             pt = _dc!.Ptm.GetPositionstext(_project!, firstPosition, _ae) ?? LogicItemLoad.InitializeDefaultPt(firstPosition);
             // In the Vergabe module with a current bidder, gaps come from that bidder's answers.
             // Otherwise they come from the position's own gap list.
-            dr["L"] = Positionsluecke.GetShortDisplay(_dc, firstPosition, ContentOrigin.Undefined, firstPosition is LeistungsPosition lp && (_dc.CurrentModule != ProgramModule.Vergabe || _project!.Spiegel?.CurrentBieter == null) ? lp.Positionsluecken : _project!.Spiegel!.CurrentBieter!.LueckenDictionary.GetLueckenForPosition(firstPosition), _ae);
+            dr["L"] = Positionsluecke.GetShortDisplay(_dc, firstPosition, ContentOrigin.None, firstPosition is LeistungsPosition lp && (_dc.CurrentModule != ProgramModule.Vergabe || _project!.Spiegel?.CurrentBieter == null) ? lp.Positionsluecken : _project!.Spiegel!.CurrentBieter!.LueckenDictionary.GetLueckenForPosition(firstPosition), _ae);
             if (EinheitClass.IsSet(firstPosition.Einheit))
             {
                 dr["EH"] = EinheitClass.ToString(firstPosition.Einheit, _prgConfig!.EhAntiSuperscript);
@@ -1022,13 +1022,13 @@ public class AvaDataGridViewMain : AvaDataGridView
             // true.
             if (_dc!.CurrentModule == ProgramModule.Vergabe)
             {
-                if (_project!.CurrentVariantengruppe?.VarType != VarType.HauptAlternative)
+                if (_project!.CurrentVariantengruppe?.VarType != VarType.Variante)
                 {
                     FormUtils.ShowMessageBoxWarning(Resources.AvaDataGridViewMain_SpiegelPositionsCanOnlyChangeQuantitiesWhenVariantIsSelected);
                 }
                 else
                 {
-                    position!.Menge.SetMenge(MType.Lv, menge, _project.CurrentVariantengruppe);
+                    position!.Menge.SetMenge(MType.Input, menge, _project.CurrentVariantengruppe);
                     UpdateCalculation?.Invoke(this, EventArgs.Empty);
                 }
             }
@@ -1038,7 +1038,7 @@ public class AvaDataGridViewMain : AvaDataGridView
                 // The cell shows the full sum, so the non-input parts are subtracted before
                 // storing the LV entry. Example: entered 10, non-input 3, so LV 7.
                 decimal newLvMenge = menge - nonKaResultValues;
-                position.Menge.SetMenge(MType.Lv, newLvMenge);
+                position.Menge.SetMenge(MType.Input, newLvMenge);
             }
         }
         else if (IsColIndexOneOfColumns(columnIndex, "V") && position is LeistungsPosition lp)
@@ -1048,7 +1048,7 @@ public class AvaDataGridViewMain : AvaDataGridView
             // unlocks it.
             SetColumnReadOnly("V", true);
             _dc!.LastVar = this[columnIndex, rowIndex].Value.ToString()!;
-            LogicPos.UpdatePosition(_project!, position, LogicPos.UpdateProperty.Variantennummer, _ae!);
+            LogicPos.UpdatePosition(_project!, position, LogicPos.UpdateProperty.Variante, _ae!);
         }
         else if (IsColIndexOneOfColumns(columnIndex, _colsPa))
         {
@@ -1060,15 +1060,15 @@ public class AvaDataGridViewMain : AvaDataGridView
             // equals the calculated total. Without one, the origin is None.
             if (_dc!.Project.LocalBieter.CalculationPreise.Contains(position!.Index))
             {
-                locPreis.Herkunft = PositionPreis.Typ.Manual;
+                locPreis.Herkunft = PositionPreis.Typ.Normal;
                 if (_dc.Project.LocalBieter.CalculationPreise[position.Index].Gesamtpreis == locPreis.Gesamtpreis)
                 {
-                    locPreis.Herkunft = PositionPreis.Typ.Calculation;
+                    locPreis.Herkunft = PositionPreis.Typ.Kalkulation;
                 }
             }
             else
             {
-                locPreis.Herkunft = PositionPreis.Typ.None;
+                locPreis.Herkunft = PositionPreis.Typ.Normal;
             }
             // In a united Obergruppe the price is copied to all similar positions, so the merged
             // row stays consistent.
@@ -1171,7 +1171,7 @@ public class AvaDataGridViewMain : AvaDataGridView
                 return;
             }
 
-            using var formPreisHistory = new AVALibrary.PreistabelleUi.FormPreisHistory(_dc, pt, vp.History, PreisanteileMode.Estimating, vp.ParentPt.PrintPosNumber() + ": " + vp.ParentPt.GetKurztext());
+            using var formPreisHistory = new AVALibrary.PreistabelleUi.FormPreisHistory(_dc, pt, vp.History, PreisanteileMode.ZweiPreisanteile, vp.ParentPt.PrintPosNumber() + ": " + vp.ParentPt.GetKurztext());
             formPreisHistory.ShowDialog();
         }
     }
@@ -1388,12 +1388,12 @@ public class AvaDataGridViewMain : AvaDataGridView
         {
             decimal lvSumSameVariant = firstPosition.Menge.GetSum(firstPosition.Einheit, _dc!.Config.Mro, _project!.CurrentVariantengruppe);
             decimal lvSum = firstPosition.Menge.GetSum(firstPosition.Einheit, _dc.Config.Mro);
-            decimal kaSpaltenSum = firstPosition.Menge.GetSum(firstPosition.Einheit, _dc.Config.Mro, _project.CurrentVariantengruppe, null, null, MType.Picks);
-            decimal kaButNotLvSum = firstPosition.Menge.GetSum(firstPosition.Einheit, _dc.Config.Mro, _project.CurrentVariantengruppe, null, null, MType.PicksNotInLv);
+            decimal kaSpaltenSum = firstPosition.Menge.GetSum(firstPosition.Einheit, _dc.Config.Mro, _project.CurrentVariantengruppe, null, null, MType.Raumbuch);
+            decimal kaButNotLvSum = firstPosition.Menge.GetSum(firstPosition.Einheit, _dc.Config.Mro, _project.CurrentVariantengruppe, null, null, MType.Raumbuch);
             // With a price comparison and a main/alternative group, grey marks rows inactive in
             // the group. Violet marks a quantity that differs by more than 0.009 between all
             // groups and the current group.
-            if (_project.Spiegel != null && _project.CurrentVariantengruppe?.VarType == VarType.HauptAlternative && lvSum != lvSumSameVariant)
+            if (_project.Spiegel != null && _project.CurrentVariantengruppe?.VarType == VarType.Variante && lvSum != lvSumSameVariant)
             {
                 if (!posRowInput.Any(pos => pos.IsPosInCalcGroup(_project.CurrentVariantengruppe)))
                 {
@@ -1412,7 +1412,7 @@ public class AvaDataGridViewMain : AvaDataGridView
                 if (kaSpaltenSum != 0)
                 {
                     e.CellStyle.BackColor = Color.LightSalmon;
-                    if (firstPosition.GetSumNotRounded(_project.CurrentVariantengruppe) != firstPosition.GetSumNotRounded(_project.CurrentVariantengruppe, picksMType: MType.Picks))
+                    if (firstPosition.GetSumNotRounded(_project.CurrentVariantengruppe) != firstPosition.GetSumNotRounded(_project.CurrentVariantengruppe, picksMType: MType.Raumbuch))
                     {
                         e.CellStyle.BackColor = Color.Plum;
                     }
@@ -1429,7 +1429,7 @@ public class AvaDataGridViewMain : AvaDataGridView
         }
         else if (IsColIndexOneOfColumns(e.ColumnIndex, "AktivSpiegel"))
         {
-            if (_project!.Spiegel != null && _project.CurrentVariantengruppe?.VarType == VarType.HauptAlternative)
+            if (_project!.Spiegel != null && _project.CurrentVariantengruppe?.VarType == VarType.Variante)
             {
                 // Violet when any position's state in the current group differs from its general
                 // state.
@@ -1492,11 +1492,11 @@ public class AvaDataGridViewMain : AvaDataGridView
         else if (IsColIndexOneOfColumns(e.ColumnIndex, _colsAng))
         {
             string? herkunft = FormUtils.GetSafeCellStringValue(this, "AngTyp", e.RowIndex);
-            if (herkunft == PositionPreis.Typ.Calculation.ToString())
+            if (herkunft == PositionPreis.Typ.Kalkulation.ToString())
             {
                 e.CellStyle.ForeColor = Color.Blue;
             }
-            if (herkunft == PositionPreis.Typ.Manual.ToString())
+            if (herkunft == PositionPreis.Typ.Normal.ToString())
             {
                 e.CellStyle.ForeColor = Color.DarkViolet;
                 // Manual prices return here, so a violet colour is never overwritten by a later
@@ -1507,7 +1507,7 @@ public class AvaDataGridViewMain : AvaDataGridView
         else if (IsColIndexOneOfColumns(e.ColumnIndex, _colsKos))
         {
             string? kosTyp = FormUtils.GetSafeCellStringValue(this, "KosTyp", e.RowIndex);
-            if (kosTyp == SchaetzDatenPreis.Typ.UnitedFormula.ToString())
+            if (kosTyp == SchaetzDatenPreis.Typ.Kalkulation.ToString())
             {
                 e.CellStyle.ForeColor = Color.Blue;
             }
@@ -1516,7 +1516,7 @@ public class AvaDataGridViewMain : AvaDataGridView
             {
                 e.CellStyle.ForeColor = Color.Black;
             }
-            if (kosTyp == SchaetzDatenPreis.Typ.EsUnited.ToString())
+            if (kosTyp == SchaetzDatenPreis.Typ.Normal.ToString())
             {
                 e.CellStyle.ForeColor = Color.DarkViolet;
             }
@@ -1621,7 +1621,7 @@ public class AvaDataGridViewMain : AvaDataGridView
                     // Without ZZ, P toggles between Normal and Eventual and clears the variant.
                     pos.Art = row[colName].ToString() == "E" ? PosArt.Normalposition : PosArt.Eventualposition;
                 }
-                LogicPos.UpdatePosition(_project!, pos, LogicPos.UpdateProperty.PosType, ae);
+                LogicPos.UpdatePosition(_project!, pos, LogicPos.UpdateProperty.Art, ae);
                 posHasChanged = true;
                 UpdatePositionDataGrid(this, pos);
             }
@@ -1634,19 +1634,19 @@ public class AvaDataGridViewMain : AvaDataGridView
             {
                 // The flag is inverted from what the cell currently shows.
                 ausschreibungsposition.IsWesentlichePosition = row[colName].ToString() != "W";
-                LogicPos.UpdatePosition(_project!, pos, LogicPos.UpdateProperty.Wesentlich, ae);
+                LogicPos.UpdatePosition(_project!, pos, LogicPos.UpdateProperty.IsWesentlichePosition, ae);
                 UpdatePositionDataGrid(this, pos);
             }
             else if (colName == "G")
             {
                 pos.IsGarantiePosition = row[colName].ToString() != "G";
-                LogicPos.UpdatePosition(_project!, pos, LogicPos.UpdateProperty.Garantie, ae);
+                LogicPos.UpdatePosition(_project!, pos, LogicPos.UpdateProperty.IsGarantiePosition, ae);
                 UpdatePositionDataGrid(this, pos);
             }
             else if (colName == "R")
             {
                 pos.IsRegiePosition = row[colName].ToString() != "R";
-                LogicPos.UpdatePosition(_project!, pos, LogicPos.UpdateProperty.Regie, ae);
+                LogicPos.UpdatePosition(_project!, pos, LogicPos.UpdateProperty.IsRegieposition, ae);
                 UpdatePositionDataGrid(this, pos);
             }
             else
@@ -1710,7 +1710,7 @@ public class AvaDataGridViewMain : AvaDataGridView
                 clickedPosition.SetEnabled(_project!.CurrentVariantengruppe, (bool)dgvCell.Value);
             }
 
-            LogicPos.UpdatePosition(_project!, clickedPosition, LogicPos.UpdateProperty.Spiegelvariante, ae);
+            LogicPos.UpdatePosition(_project!, clickedPosition, LogicPos.UpdateProperty.Variante, ae);
             UpdateCalculation?.Invoke(this, EventArgs.Empty);
             UpdatePositionDataGrid(this, clickedPosition);
         }
@@ -1797,7 +1797,7 @@ public class AvaDataGridViewMain : AvaDataGridView
 
         // Quantities with picks are edited with 3 decimals, others with 2. The group separator is
         // removed so the text parses back cleanly.
-        int nachkommastellen = clickedPosition.Menge.Entries.Any(entry => entry.Type == MType.Picks) ? 3 : 2;
+        int nachkommastellen = clickedPosition.Menge.Entries.Any(entry => entry.Type == MType.Raumbuch) ? 3 : 2;
         var paramsWithoutSeparator = NumberFormatParams.DefaultMengenParams();
         paramsWithoutSeparator.GroupSeparator = "";
         tb.Text = ConvertUtils.DecimalToString(_mengeOldValue, paramsWithoutSeparator, nachkommastellen);

@@ -156,7 +156,7 @@ partial class CoordinateInputControl
         dataGridView.ReadOnly = true;
         tableLayoutPanel1.SetRowSpan(dataGridView, 4);
         dataGridView.SelectedIndex = "";
-        dataGridView.SelectionMode = AvaSelectionMode.Single;
+        dataGridView.SelectionMode = AvaSelectionMode.SingleSelection;
         dataGridView.Size = new Size(151, 236);
         dataGridView.TabIndex = 5;
         dataGridView.VirtualMode = true;

@@ -526,7 +526,7 @@ public class FormelControl : AvaUserControl
             s = s.Substring(index + 2, s.Length - index - 3);
         }
 
-        WinkelEinheit newWe = WinkelEinheit.Egal;
+        WinkelEinheit newWe = WinkelEinheit.None;
 
         // Check Description für Formel
         if (!string.IsNullOrEmpty(s))
@@ -551,7 +551,7 @@ public class FormelControl : AvaUserControl
         }
 
         // Input without a unit suffix gets the configured default angle unit.
-        var we = newWe == WinkelEinheit.Egal ? this._prgConfig.MbDefaultWinkelEinheit : newWe;
+        var we = newWe == WinkelEinheit.None ? this._prgConfig.MbDefaultWinkelEinheit : newWe;
 
         // AssignValue
         this._saveFi.InitSaveValue(e.ColumnIndex, e.RowIndex, s, this._variables, we);
@@ -801,7 +801,7 @@ public class FormelControl : AvaUserControl
     /// </summary>
     private static WinkelEinheit ProcessWinkelEinheit(ref string value, out bool isNumber)
     {
-        WinkelEinheit we = WinkelEinheit.Egal;
+        WinkelEinheit we = WinkelEinheit.None;
         var numberPart = value.ToLower();
         if (numberPart.EndsWith("ng"))
         {
@@ -809,22 +809,22 @@ public class FormelControl : AvaUserControl
             // lowercasing keeps the length. Example: "100 gon" gives "100" with Gon, "45°" gives
             // "45" with Ag.
             numberPart = numberPart.Substring(0, value.Length - 2).Trim();
-            we = WinkelEinheit.Gon;
+            we = WinkelEinheit.Neugrad;
         }
         else if (numberPart.EndsWith("gon"))
         {
             numberPart = numberPart.Substring(0, value.Length - 3).Trim();
-            we = WinkelEinheit.Gon;
+            we = WinkelEinheit.Neugrad;
         }
         else if (numberPart.EndsWith("ag"))
         {
             numberPart = numberPart.Substring(0, value.Length - 2).Trim();
-            we = WinkelEinheit.Ag;
+            we = WinkelEinheit.Altgrad;
         }
         else if (numberPart.EndsWith('°'))
         {
             numberPart = numberPart.Substring(0, value.Length - 1).Trim();
-            we = WinkelEinheit.Ag;
+            we = WinkelEinheit.Altgrad;
         }
 
         // geprüft ob der Wert ein Variablen/Konstanten-Name sein kann, der zu diesem
@@ -839,7 +839,7 @@ public class FormelControl : AvaUserControl
         }
         else
         {
-            we = WinkelEinheit.Egal;
+            we = WinkelEinheit.None;
         }
 
         return we;
@@ -1075,7 +1075,7 @@ public class FormelControl : AvaUserControl
         this.dataGridView.RowHeadersDefaultCellStyle = rowHeadersCellStyle;
         this.dataGridView.RowHeadersVisible = false;
         this.dataGridView.SelectedIndex = "";
-        this.dataGridView.SelectionMode = AvaSelectionMode.CellSelect;
+        this.dataGridView.SelectionMode = AvaSelectionMode.SingleSelection;
         this.dataGridView.ShowCellToolTips = false;
         this.dataGridView.Size = new Size(468, 322);
         this.dataGridView.TabIndex = 0;

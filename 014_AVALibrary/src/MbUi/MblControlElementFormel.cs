@@ -177,7 +177,7 @@ namespace AVALibrary.MbUi {
             // validation later fails.
             var mbl = SaveForm(ae); // Setzt Werte
             if (mbl.IsEmpty()) {
-                ae.OnError(mbl.GetLineNumberOutput(Mb.Type), ErrorType.Values, Resources.MblControlElementFormel_ElementSumIsEmpty);
+                ae.OnError(mbl.GetLineNumberOutput(Mb.Type), ErrorType.Error, Resources.MblControlElementFormel_ElementSumIsEmpty);
             }
 
             // In silent mode the result is returned without showing the error report.
@@ -273,7 +273,7 @@ namespace AVALibrary.MbUi {
             dataGridViewDetails.RowHeadersVisible = false;
             tableLayoutPanel1.SetRowSpan(dataGridViewDetails, 2);
             dataGridViewDetails.SelectedIndex = "";
-            dataGridViewDetails.SelectionMode = AvaSelectionMode.FullRowSelect;
+            dataGridViewDetails.SelectionMode = AvaSelectionMode.SingleSelection;
             dataGridViewDetails.ShowCellToolTips = false;
             dataGridViewDetails.Size = new System.Drawing.Size(169, 206);
             dataGridViewDetails.TabIndex = 20;

@@ -762,7 +762,7 @@ namespace AVALibrary.MbUi
             this.dataGridViewFormel.Name = "dataGridViewFormel";
             this.dataGridViewFormel.RowHeadersVisible = false;
             this.dataGridViewFormel.SelectedIndex = "";
-            this.dataGridViewFormel.SelectionMode = AvaSelectionMode.FullRow;
+            this.dataGridViewFormel.SelectionMode = AvaSelectionMode.SingleSelection;
             this.dataGridViewFormel.ShowCellToolTips = false;
             this.dataGridViewFormel.Size = new System.Drawing.Size(237, 380);
             this.dataGridViewFormel.TabIndex = 0;

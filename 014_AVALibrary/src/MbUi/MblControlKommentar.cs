@@ -111,7 +111,7 @@ namespace AVALibrary.MbUi
 
             if (mbl.IsEmpty())
             {
-                ae.OnError(mbl.GetLineNumberOutput(Mb.Type), ErrorType.Fail, Resources.MblControlKommentar_CommentIsEmpty);
+                ae.OnError(mbl.GetLineNumberOutput(Mb.Type), ErrorType.Error, Resources.MblControlKommentar_CommentIsEmpty);
             }
 
             if (silent)

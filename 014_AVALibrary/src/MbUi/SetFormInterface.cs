@@ -149,8 +149,8 @@ public class SetFormInterface : IActionMbFormel
 
 			s.Append(" = ");
 			s.Append(ConvertUtils.DecimalToString(value.CValue, NumberFormatParams.DefaultInternalFormatParams(), 3));
-			if (value.Einheit == WinkelMb.WinkelEinheit.Grad) s.Append('°');
-			if (value.Einheit == WinkelMb.WinkelEinheit.Gon) s.Append("gon");
+			if (value.Einheit == WinkelMb.WinkelEinheit.Altgrad) s.Append('°');
+			if (value.Einheit == WinkelMb.WinkelEinheit.Neugrad) s.Append("gon");
 
 			if (!string.IsNullOrEmpty(varName))
 			{

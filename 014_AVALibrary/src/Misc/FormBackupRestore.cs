@@ -696,7 +696,7 @@ namespace AVALibrary.Misc
             // above.
             if (t.IsCanceled)
             {
-                ae.OnError(ae.Title, ErrorType.Other, Resources.FormBackupRestore_RestoringWasCanceledByUser);
+                ae.OnError(ae.Title, ErrorType.Information, Resources.FormBackupRestore_RestoringWasCanceledByUser);
             }
 
             // The lock directory is passed only when the lock was actually released. A lock that
@@ -1146,7 +1146,7 @@ namespace AVALibrary.Misc
             this.dataGridViewBackupResults.Name = "dataGridViewBackupResults";
             this.dataGridViewBackupResults.RowHeadersVisible = false;
             this.dataGridViewBackupResults.SelectedIndex = "";
-            this.dataGridViewBackupResults.SelectionMode = AvaSelectionMode.FullRowSelect;
+            this.dataGridViewBackupResults.SelectionMode = AvaSelectionMode.SingleSelection;
             this.dataGridViewBackupResults.ShowCellToolTips = false;
             this.dataGridViewBackupResults.Size = new System.Drawing.Size(878, 390);
             this.dataGridViewBackupResults.TabIndex = 0;

@@ -89,7 +89,7 @@ namespace AVALibrary.Misc
 
         private void buttonTemplatesDeckblattSchlusstext_Click(object sender, EventArgs e)
         {
-            StartOperation(LogicExtras.Action.InstallTemplatesDeckblattSchlusstext);
+            StartOperation(LogicExtras.Action.InstallTemplates);
         }
 
         private void buttonLbHt_Click(object sender, EventArgs e)
@@ -104,17 +104,17 @@ namespace AVALibrary.Misc
 
         private void buttonKostengruppen_Click(object sender, EventArgs e)
         {
-            StartOperation(LogicExtras.Action.InstallKostengruppen);
+            StartOperation(LogicExtras.Action.InstallKgs);
         }
 
         private void buttonSiGeTemplates_Click(object sender, EventArgs e)
         {
-            StartOperation(LogicExtras.Action.InstallSiGePlanung);
+            StartOperation(LogicExtras.Action.InstallSigeTemplates);
         }
 
         private void buttonExampleProjects_Click(object sender, EventArgs e)
         {
-            StartOperation(LogicExtras.Action.InstallExampleProjects);
+            StartOperation(LogicExtras.Action.InstallSampleProjects);
         }
 
         /// <summary>
@@ -174,13 +174,13 @@ namespace AVALibrary.Misc
                 return Resources.FormExtrasInstall_InstallLbHtError;
             case LogicExtras.Action.InstallLbHb:
                 return Resources.FormExtrasInstall_InstallLbHbError;
-            case LogicExtras.Action.InstallKostengruppen:
+            case LogicExtras.Action.InstallKgs:
                 return Resources.FormExtrasInstall_InstallKostengruppenError;
-            case LogicExtras.Action.InstallExampleProjects:
+            case LogicExtras.Action.InstallSampleProjects:
                 return Resources.FormExtrasInstall_InstallSampleProjectError;
-            case LogicExtras.Action.InstallTemplatesDeckblattSchlusstext:
+            case LogicExtras.Action.InstallTemplates:
                 return Resources.FormExtrasInstall_InstallTemplatesError;
-            case LogicExtras.Action.InstallSiGePlanung:
+            case LogicExtras.Action.InstallSigeTemplates:
                 return Resources.FormExtrasInstall_InstallSiGeTemplatesError;
             default:
                 return "";
@@ -195,13 +195,13 @@ namespace AVALibrary.Misc
                 return Resources.FormExtrasInstall_InstallLbHtSuccess;
             case LogicExtras.Action.InstallLbHb:
                 return Resources.FormExtrasInstall_InstallLbHbSuccess;
-            case LogicExtras.Action.InstallKostengruppen:
+            case LogicExtras.Action.InstallKgs:
                 return Resources.FormExtrasInstall_InstallKostengruppenSuccess;
-            case LogicExtras.Action.InstallExampleProjects:
+            case LogicExtras.Action.InstallSampleProjects:
                 return Resources.FormExtrasInstall_InstallSampleProjectSuccess;
-            case LogicExtras.Action.InstallTemplatesDeckblattSchlusstext:
+            case LogicExtras.Action.InstallTemplates:
                 return Resources.FormExtrasInstall_InstallTemplatesSuccess;
-            case LogicExtras.Action.InstallSiGePlanung:
+            case LogicExtras.Action.InstallSigeTemplates:
                 return Resources.FormExtrasInstall_InstallSiGeTemplatesSuccess;
             default:
                 return "";
@@ -225,19 +225,19 @@ namespace AVALibrary.Misc
                 _ae.Report(5, Resources.FormExtrasInstall_InstallLbHb);
                 await _logicExtras.InstallLbHb(_ae);
                 break;
-            case LogicExtras.Action.InstallKostengruppen:
+            case LogicExtras.Action.InstallKgs:
                 _ae.Report(5, Resources.FormExtrasInstall_InstallKgs);
                 _logicExtras.InstallKostengruppen(_ae);
                 break;
-            case LogicExtras.Action.InstallExampleProjects:
+            case LogicExtras.Action.InstallSampleProjects:
                 _ae.Report(5, Resources.FormExtrasInstall_InstallSampleProject);
                 _logicExtras.InstallSampleProjects(_ae);
                 break;
-            case LogicExtras.Action.InstallTemplatesDeckblattSchlusstext:
+            case LogicExtras.Action.InstallTemplates:
                 _ae.Report(5, Resources.FormExtrasInstall_InstallTemplates);
                 _logicExtras.CopyTemplates(_ae);
                 break;
-            case LogicExtras.Action.InstallSiGePlanung:
+            case LogicExtras.Action.InstallSigeTemplates:
                 _ae.Report(5, Resources.FormExtrasInstall_InstallSiGeTemplates);
                 _logicExtras.InstallSiGePlan(_ae);
                 break;

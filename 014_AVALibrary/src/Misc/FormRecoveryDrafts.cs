@@ -129,7 +129,7 @@ namespace AVALibrary.Misc
             var selected = Selected;
             // Open and Export need a selected entry whose state is not Invalid. The Open handler
             // relies on this when it dereferences Selected with the null-forgiving operator.
-            _open.Enabled = _export.Enabled = !_busy && selected is not null && selected.State != RecoverySetState.Invalid;
+            _open.Enabled = _export.Enabled = !_busy && selected is not null && selected.State != RecoverySetState.InvalidOrUnknown;
             _delete.Enabled = !_busy && (selected?.CanDeleteAutomatically ?? false);
             // Discard is offered only for drafts that cannot be deleted automatically, so Delete
             // and Discard are never enabled together for the same entry.
@@ -161,7 +161,7 @@ namespace AVALibrary.Misc
             using var operation = new LengthyOperation(Dc, _exportErrors);
             operation.Show(this);
             try { await BackupHandler.FailedSaves.ExportAsync(selected.Directory, dialog.FileName, _exportErrors, R("ExportProgress")); }
-            catch (OperationCanceledException) { _exportErrors.OnError(R("Export"), ErrorType.NotError, R("ExportCancelled"), []); }
+            catch (OperationCanceledException) { _exportErrors.OnError(R("Export"), ErrorType.Information, R("ExportCancelled"), []); }
             catch (Exception exc) { _exportErrors.OnError(exc, ""); }
             finally
             {

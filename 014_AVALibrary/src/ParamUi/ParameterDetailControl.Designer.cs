@@ -466,7 +466,7 @@ namespace AVALibrary.ParamUi
             dataGridViewTypAuswahl.Name = "dataGridViewTypAuswahl";
             dataGridViewTypAuswahl.RowHeadersWidth = 20;
             dataGridViewTypAuswahl.SelectedIndex = "";
-            dataGridViewTypAuswahl.SelectionMode = LanbeVio.UiControls.DataGrid.AvaSelectionMode.SingleRowAlternateEdit;
+            dataGridViewTypAuswahl.SelectionMode = LanbeVio.UiControls.DataGrid.AvaSelectionMode.SingleSelection;
             dataGridViewTypAuswahl.ShowCellErrors = false;
             dataGridViewTypAuswahl.ShowCellToolTips = false;
             dataGridViewTypAuswahl.Size = new System.Drawing.Size(925, 105);

@@ -602,7 +602,7 @@ namespace AVALibrary.ParamUi
 				error = new ValidationError(
 					"Ein Parameter mit dieser Kennung existiert bereits in der Parameterliste!",
 					"Parameter hinzufügen",
-					ErrorType.Undefined);
+					ErrorType.Information);
 			}
 			return error;
 		}
@@ -622,7 +622,7 @@ namespace AVALibrary.ParamUi
 				error = new ValidationError(
 					"Ein Parameter mit dieser Kennung existiert bereits in der Parameterliste!",
 					"Parameter editieren",
-					ErrorType.Undefined);
+					ErrorType.Information);
 			}
 			return error;
 		}

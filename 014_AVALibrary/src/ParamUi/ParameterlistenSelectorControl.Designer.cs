@@ -68,7 +68,7 @@ namespace AVALibrary.ParamUi
             dataGridView.Name = "dataGridView";
             dataGridView.RowHeadersVisible = false;
             dataGridView.SelectedIndex = "";
-            dataGridView.SelectionMode = AvaSelectionMode.Single;
+            dataGridView.SelectionMode = AvaSelectionMode.SingleSelection;
             dataGridView.ShowCellToolTips = false;
             dataGridView.Size = new System.Drawing.Size(203, 235);
             dataGridView.TabIndex = 0;

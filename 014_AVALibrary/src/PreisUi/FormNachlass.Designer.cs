@@ -230,7 +230,7 @@ partial class FormNachlass
         this.dataGridView.MultiSelect = false;
         this.dataGridView.Name = "dataGridView";
         this.dataGridView.SelectedIndex = "";
-        this.dataGridView.SelectionMode = LanbeVio.UiControls.DataGrid.AvaSelectionMode.FullRowSelect;
+        this.dataGridView.SelectionMode = LanbeVio.UiControls.DataGrid.AvaSelectionMode.SingleSelection;
         this.dataGridView.ShowCellToolTips = false;
         this.dataGridView.Size = new System.Drawing.Size(414, 449);
         this.dataGridView.TabIndex = 0;

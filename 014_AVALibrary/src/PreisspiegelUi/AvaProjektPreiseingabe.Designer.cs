@@ -126,7 +126,7 @@ partial class AvaProjektPreiseingabe
         dataGridView.Name = "dataGridView";
         dataGridView.RowHeadersVisible = false;
         dataGridView.SelectedIndex = "";
-        dataGridView.SelectionMode = LanbeVio.UiControls.DataGrid.AvaSelectionMode.FullRowSelect;
+        dataGridView.SelectionMode = LanbeVio.UiControls.DataGrid.AvaSelectionMode.SingleSelection;
         dataGridView.ShowCellToolTips = false;
         dataGridView.Size = new System.Drawing.Size(1115, 370);
         dataGridView.TabIndex = 23;

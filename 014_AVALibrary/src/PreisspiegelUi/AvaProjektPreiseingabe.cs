@@ -130,7 +130,7 @@ public partial class AvaProjektPreiseingabe : AvaUserControl
     public void ChangePreiseingabeMode(bool editPreisanteile, bool editEinheitspreis, bool editPositionspreis)
     {
         // Editieren der Preisanteile nur im Fremdpreismodus verwenden
-        _editPreisanteile = _prjConfig.Preisanteile != PreisanteileMode.Single && editPreisanteile;
+        _editPreisanteile = _prjConfig.Preisanteile != PreisanteileMode.KeinePreisanteile && editPreisanteile;
         _editEinheitspreis = editEinheitspreis;
         _editPositionspreis = editPositionspreis;
         SetPreisColumns();
@@ -235,7 +235,7 @@ public partial class AvaProjektPreiseingabe : AvaUserControl
             // Einheitspreis → Positionspreis → Preisanteil1.
             dataGridView.CellJumpInfo.Add("Preisanteil1", new EditCellJumpInfo("Preisanteil1", "Preisanteil2"));
 
-            if (_prjConfig.Preisanteile == PreisanteileMode.Three)
+            if (_prjConfig.Preisanteile == PreisanteileMode.DreiPreisanteile)
             {
                 dataGridView.CellJumpInfo.Add("Preisanteil2", new EditCellJumpInfo("Preisanteil2", "Preisanteil3"));
             }
@@ -243,7 +243,7 @@ public partial class AvaProjektPreiseingabe : AvaUserControl
             if (_editEinheitspreis)
             {
                 // Letzter editierbarer Preisanteil -> Nächste Spalte ist Einheitspreis
-                if (_prjConfig.Preisanteile == PreisanteileMode.Three)
+                if (_prjConfig.Preisanteile == PreisanteileMode.DreiPreisanteile)
                 {
                     dataGridView.CellJumpInfo.Add("Preisanteil3", new EditCellJumpInfo("Preisanteil3", "Einheitspreis"));
                 }
@@ -265,7 +265,7 @@ public partial class AvaProjektPreiseingabe : AvaUserControl
             else if (_editPositionspreis)
             {
                 // Letzter editierbarer Preisanteil -> Nächste Spalte ist Positionspreis
-                if (_prjConfig.Preisanteile == PreisanteileMode.Three)
+                if (_prjConfig.Preisanteile == PreisanteileMode.DreiPreisanteile)
                 {
                     dataGridView.CellJumpInfo.Add("Preisanteil3", new EditCellJumpInfo("Preisanteil3", "Positionspreis"));
                 }
@@ -279,7 +279,7 @@ public partial class AvaProjektPreiseingabe : AvaUserControl
             else // also nur Preisanteile überschreibbar
             {
                 // Sprung am Nachkommaspalten
-                if (_prjConfig.Preisanteile == PreisanteileMode.Three)
+                if (_prjConfig.Preisanteile == PreisanteileMode.DreiPreisanteile)
                 {
                     dataGridView.CellJumpInfo.Add("Preisanteil3", new EditCellJumpInfo("Preisanteil3", "Preisanteil1", true));
                 }
@@ -414,7 +414,7 @@ public partial class AvaProjektPreiseingabe : AvaUserControl
             positionPreis = _positionPreise[pos.PosIndex];
         }
 
-        if (_prjConfig.Preisanteile != PreisanteileMode.Single)
+        if (_prjConfig.Preisanteile != PreisanteileMode.KeinePreisanteile)
         {
             // Preisanteile anzeigen
             for (var i = 0; i < 3; i++)
@@ -519,7 +519,7 @@ public partial class AvaProjektPreiseingabe : AvaUserControl
             Positionspreis = dataGridView.GetDecimalValue(dataGridView.GetColumn("Positionspreis").Index, rowIndex)
         };
 
-        if (_prjConfig.Preisanteile != PreisanteileMode.Single && _editPreisanteile)
+        if (_prjConfig.Preisanteile != PreisanteileMode.KeinePreisanteile && _editPreisanteile)
         {
             for (var i = 0; i < 3; i++)
             {

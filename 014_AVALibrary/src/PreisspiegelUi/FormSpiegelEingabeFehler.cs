@@ -64,7 +64,7 @@ namespace AVALibrary.PreisspiegelUi
         {
             // This relies on the order of the PreisanteileMode values; modes below three-part show
             // only the third part, and modes below four-part also drop it.
-            if (_paMode < PreisanteileMode.ThreePartPrice)
+            if (_paMode < PreisanteileMode.DreiPreisanteile)
             {
                 flowLayoutPanel1.Controls.Remove(textBoxPa1);
                 flowLayoutPanel1.Controls.Remove(labelPa1);
@@ -74,7 +74,7 @@ namespace AVALibrary.PreisspiegelUi
                 flowLayoutPanel1.Controls.Remove(labelWasPa2);
             }
 
-            if (_paMode < PreisanteileMode.FourPartPrice)
+            if (_paMode < PreisanteileMode.VierPreisanteile)
             {
                 flowLayoutPanel1.Controls.Remove(textBoxPa3);
                 flowLayoutPanel1.Controls.Remove(labelPa3);

@@ -59,7 +59,7 @@ namespace AVALibrary.PreisspiegelUi
             comboBox.Items.AddRange(allTypes.ToArray());
 
             dataGridView.InitDataTable(dc.ConfigPrg.UiP);
-            dataGridView.SelectionMode = LanbeVio.UiControls.DataGrid.AvaSelectionMode.CellSelect;
+            dataGridView.SelectionMode = LanbeVio.UiControls.DataGrid.AvaSelectionMode.SingleSelection;
             dataGridView.InitDataColumns("Wert", "Punkte".AsDecimal());
             dataGridView.SetColumn("Wert", Resources.PunkteBerechnungControl_ColWert);
             dataGridView.SetColumn("Punkte", Resources.PunkteBerechnungControl_ColPunkte);
@@ -94,22 +94,22 @@ namespace AVALibrary.PreisspiegelUi
             {
                 // Comparator indexes 0 "=", 1 "≥" and 2 "≤" must match the Items order of
                 // comboBoxEqu. For any other mode the radio buttons keep their previous state.
-                case PunkteSource.TargetValueMode.Custom:
+                case PunkteSource.TargetValueMode.EqualTargetValue:
                     radioButtonBestValueCustom.Checked = true;
                     comboBoxEqu.SelectedIndex = 0;
                     break;
-                case PunkteSource.TargetValueMode.GreaterThan:
+                case PunkteSource.TargetValueMode.HigherEqualTargetValue:
                     radioButtonBestValueCustom.Checked = true;
                     comboBoxEqu.SelectedIndex = 1;
                     break;
-                case PunkteSource.TargetValueMode.LessThan:
+                case PunkteSource.TargetValueMode.LowerEqualTargetValue:
                     radioButtonBestValueCustom.Checked = true;
                     comboBoxEqu.SelectedIndex = 2;
                     break;
-                case PunkteSource.TargetValueMode.HighestValue:
+                case PunkteSource.TargetValueMode.Highest:
                     radioButtonBestValueHighest.Checked = true;
                     break;
-                case PunkteSource.TargetValueMode.LowestValue:
+                case PunkteSource.TargetValueMode.Lowest:
                     radioButtonBestValueLowest.Checked = true;
                     break;
             }
@@ -166,15 +166,15 @@ namespace AVALibrary.PreisspiegelUi
                 if (!string.IsNullOrEmpty(value)) zk.ValuePointMap.TryAdd(value, points);
             }
 
-            if (radioButtonBestValueHighest.Checked) zk.PointSource.TvMode = PunkteSource.TargetValueMode.HighestValue;
-            if (radioButtonBestValueLowest.Checked) zk.PointSource.TvMode = PunkteSource.TargetValueMode.LowestValue;
+            if (radioButtonBestValueHighest.Checked) zk.PointSource.TvMode = PunkteSource.TargetValueMode.Highest;
+            if (radioButtonBestValueLowest.Checked) zk.PointSource.TvMode = PunkteSource.TargetValueMode.Lowest;
             // Uses the same index mapping as SetControl. If no radio button is checked, TvMode
             // stays unchanged.
             if (radioButtonBestValueCustom.Checked)
             {
-                if (comboBoxEqu.SelectedIndex == 0) zk.PointSource.TvMode = PunkteSource.TargetValueMode.Custom;
-                if (comboBoxEqu.SelectedIndex == 1) zk.PointSource.TvMode = PunkteSource.TargetValueMode.GreaterThan;
-                if (comboBoxEqu.SelectedIndex == 2) zk.PointSource.TvMode = PunkteSource.TargetValueMode.LessThan;
+                if (comboBoxEqu.SelectedIndex == 0) zk.PointSource.TvMode = PunkteSource.TargetValueMode.EqualTargetValue;
+                if (comboBoxEqu.SelectedIndex == 1) zk.PointSource.TvMode = PunkteSource.TargetValueMode.HigherEqualTargetValue;
+                if (comboBoxEqu.SelectedIndex == 2) zk.PointSource.TvMode = PunkteSource.TargetValueMode.LowerEqualTargetValue;
             }
             // The target value is stored in every mode, not only for a custom target.
             zk.PointSource.TargetValue = textBoxBestValueTarget.DecimalValue;
@@ -341,7 +341,7 @@ namespace AVALibrary.PreisspiegelUi
             this.dataGridView.Name = "dataGridView";
             this.dataGridView.RowHeadersWidth = 20;
             this.dataGridView.SelectedIndex = "";
-            this.dataGridView.SelectionMode = LanbeVio.UiControls.DataGrid.AvaSelectionMode.Automatic;
+            this.dataGridView.SelectionMode = LanbeVio.UiControls.DataGrid.AvaSelectionMode.SingleSelection;
             this.dataGridView.ShowCellToolTips = false;
             this.dataGridView.Size = new System.Drawing.Size(335, 71);
             this.dataGridView.TabIndex = 32;

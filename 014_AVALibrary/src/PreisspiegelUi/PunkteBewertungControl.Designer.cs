@@ -148,7 +148,7 @@ partial class PunkteBewertungControl
             dataGridViewValueTable.RowHeadersVisible = false;
             dataGridViewValueTable.RowHeadersWidth = 20;
             dataGridViewValueTable.SelectedIndex = "";
-            dataGridViewValueTable.SelectionMode = AvaSelectionMode.FullRowSelect;
+            dataGridViewValueTable.SelectionMode = AvaSelectionMode.SingleSelection;
             dataGridViewValueTable.ShowCellToolTips = false;
             dataGridViewValueTable.Size = new Size(461, 109);
             dataGridViewValueTable.TabIndex = 4;

@@ -105,7 +105,7 @@ public partial class PunkteBewertungControl : AvaUserControl
         textBoxBerechnungsmodell.Text = _zk.ToString(nfpMengen);
         textBoxValueName.Text = _zk.GetValueName();
         textBoxValue.Text = _kpz.GetValue(_cs, bs, vg);
-        textBoxValue.ReadOnly = _zk.PointSource.Type != PunkteSource.PunkteSourceType.Manuell;
+        textBoxValue.ReadOnly = _zk.PointSource.Type != PunkteSource.PunkteSourceType.Custom;
         textBoxPoints.DecimalValue = _kpz.GetPoints(_cs, bs, vg, nfpMengen);
         textBoxValueName.Visible = _zk.ScoreCalc != PunkteBerechnung.Manuell || _zk.ValuePointMap.Count > 0;
         textBoxValue.Visible = _zk.ScoreCalc != PunkteBerechnung.Manuell || _zk.ValuePointMap.Count > 0 || !string.IsNullOrEmpty(_zk.PointSource.CustomValueName);

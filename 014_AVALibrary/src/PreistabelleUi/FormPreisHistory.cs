@@ -69,7 +69,7 @@ namespace AVALibrary.PreistabelleUi
             // The assignment inside the expression checks Einheitspreis for EP mode and
             // Preisanteile for any other mode. It runs while _formIsLoading is set, so the radio
             // handler does not merge the price shares.
-            radioButtonPreisanteile.Checked = !(radioButtonEinheitspreis.Checked = _paMode == PreisanteileMode.EP);
+            radioButtonPreisanteile.Checked = !(radioButtonEinheitspreis.Checked = _paMode == PreisanteileMode.KeinePreisanteile);
             SetBottomBar();
             _formIsLoading = false;
         }
@@ -92,7 +92,7 @@ namespace AVALibrary.PreistabelleUi
 
         private void SetPaMode()
         {
-            if (_paMode == PreisanteileMode.EP)
+            if (_paMode == PreisanteileMode.KeinePreisanteile)
             {
                 labelManualPreisPp1.Text = Resources.Price_Einheitspreis;
             }
@@ -102,7 +102,7 @@ namespace AVALibrary.PreistabelleUi
                 labelManualPreisPp2.Text = $@"2. {Resources.Price_Preisanteil}";
             }
 
-            labelManualPreisPp2.Visible = textBoxPa2.Visible = _paMode != PreisanteileMode.EP;
+            labelManualPreisPp2.Visible = textBoxPa2.Visible = _paMode != PreisanteileMode.KeinePreisanteile;
             // The index control is reinitialised with its current value under the new mode.
             preisIndexControl.InitPreisIndexEingabe(null, preisIndexControl.Value, _paMode);
         }
@@ -196,7 +196,7 @@ namespace AVALibrary.PreistabelleUi
             for (var i = 0; i < 3; i++)
             {
                 // Rows stored as a unit price show 0 in every share column.
-                dr[GetColPa(i)] = ph.Preis.Mode == PreisanteileMode.EP ? 0 : ph.Preis.GetPreisanteil(i + 1, 2);
+                dr[GetColPa(i)] = ph.Preis.Mode == PreisanteileMode.KeinePreisanteile ? 0 : ph.Preis.GetPreisanteil(i + 1, 2);
                 dr[GetColPi(i)] = ph.PreisIndex[i];
             }
             dr["Einheitspreis"] = ph.Preis.GetGesamtpreis(1);
@@ -410,7 +410,7 @@ namespace AVALibrary.PreistabelleUi
             manualInput.Active = checkBoxFixPreis.Checked;
             // In EP mode textBoxPa1 holds the unit price. Both shares are still written below, and
             // the second is 0 after switching to EP.
-            if (_paMode == PreisanteileMode.EP)
+            if (_paMode == PreisanteileMode.KeinePreisanteile)
             {
                 manualInput.Preis.SetEinheitspreis(textBoxPa1.DecimalValue, null);
             }
@@ -429,7 +429,7 @@ namespace AVALibrary.PreistabelleUi
                 return;
             }
 
-            _paMode = radioButtonEinheitspreis.Checked ? PreisanteileMode.EP : PreisanteileMode.PP;
+            _paMode = radioButtonEinheitspreis.Checked ? PreisanteileMode.KeinePreisanteile : PreisanteileMode.ZweiPreisanteile;
             if (radioButtonEinheitspreis.Checked)
             {
                 // Switching to EP merges share 2 into share 1: 12.50 + 7.50 gives 20.00 and share

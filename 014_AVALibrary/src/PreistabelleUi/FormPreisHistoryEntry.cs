@@ -63,7 +63,7 @@ public partial class FormPreisHistoryEntry : AvaForm
 
 	private void SetLayoutPreisanteile()
 	{
-		if (_paMode == PreisanteileMode.Einheitspreis)
+		if (_paMode == PreisanteileMode.KeinePreisanteile)
 		{
 			Control[] controlsToRemove = [textBoxPa1, labelPa1, textBoxPa2, labelPa2, textBoxPi2, labelPi2, textBoxPa3, labelPa3, textBoxPi3, labelPi3];
 			foreach (var control in controlsToRemove) tableLayoutPanel.Controls.Remove(control);
@@ -79,7 +79,7 @@ public partial class FormPreisHistoryEntry : AvaForm
 			textBoxEhPreis.TabIndex = 5;
 			textBoxPi1.TabIndex = 6;
 		}
-		else if (_paMode == PreisanteileMode.Mengenanteile)
+		else if (_paMode == PreisanteileMode.ZweiPreisanteile)
 		{
 			Control[] controlsToRemove = [textBoxPa3, labelPa3, textBoxPi3, labelPi3];
 			foreach (var control in controlsToRemove) tableLayoutPanel.Controls.Remove(control);
@@ -100,7 +100,7 @@ public partial class FormPreisHistoryEntry : AvaForm
 		textBoxEhPreis.DecimalValue = ph.Preis.Gesamtpreis;
 		// In Einheitspreis mode one box stands for indices 1 and 2 and shows their mean, e.g. 100
 		// and 110 give 105.
-		textBoxPi1.DecimalValue = _paMode == PreisanteileMode.Einheitspreis ? (ph.PreisIndex[0] + ph.PreisIndex[1]) / 2 : ph.PreisIndex[0];
+		textBoxPi1.DecimalValue = _paMode == PreisanteileMode.KeinePreisanteile ? (ph.PreisIndex[0] + ph.PreisIndex[1]) / 2 : ph.PreisIndex[0];
 		// Kept so SaveForm writes the indices back only when this box was changed; an untouched
 		// box leaves two different indices as they were.
 		_initialEinheitspreisIndex = textBoxPi1.DecimalValue;
@@ -118,7 +118,7 @@ public partial class FormPreisHistoryEntry : AvaForm
 		CurrentItem.Preis.SetPreisanteil(1, textBoxPa1.DecimalValue);
 		CurrentItem.Preis.SetPreisanteil(2, textBoxPa2.DecimalValue);
 		CurrentItem.Preis.SetPreisanteil(3, textBoxPa3.DecimalValue);
-		if (_paMode == PreisanteileMode.Einheitspreis)
+		if (_paMode == PreisanteileMode.KeinePreisanteile)
 		{
 			CurrentItem.Preis.SetEinheitspreis(textBoxEhPreis.DecimalValue, null);
 			// A changed value sets both indices to the same number.

@@ -67,7 +67,7 @@ namespace AVALibrary.PreistabelleUi
 
         private void FormPreisHistoryManageProjectBieter_Load(object sender, EventArgs e)
         {
-            preisIndexControl.InitPreisIndexEingabe(Dc.Config.PreisanteilNames, Dc.Config.PreisIndexes, PreisanteileMode.PreisindexKorrektur);
+            preisIndexControl.InitPreisIndexEingabe(Dc.Config.PreisanteilNames, Dc.Config.PreisIndexes, PreisanteileMode.ZweiPreisanteile);
 
             InitDataGridView();
         }
@@ -545,7 +545,7 @@ namespace AVALibrary.PreistabelleUi
             dataGridView.Name = "dataGridView";
             dataGridView.RowHeadersVisible = false;
             dataGridView.SelectedIndex = "";
-            dataGridView.SelectionMode = AvaSelectionMode.NotSelectable;
+            dataGridView.SelectionMode = AvaSelectionMode.NoSelection;
             dataGridView.ShowCellToolTips = false;
             dataGridView.Size = new System.Drawing.Size(788, 116);
             dataGridView.TabIndex = 5;

@@ -74,7 +74,7 @@ public class FormPreistabelle : FormAvaItemListManager<Preistabelle>
       () =>
       [
         new ResourceTarget(Path.Combine(dc.ConfigSys.PathPrices, PreistabellenManager.DefFileName),
-          ResourceOperation.Write),
+          ResourceOperation.Modify),
         // create target is allowed to be dir, since prtables are added to it
         new ResourceTarget(dc.ConfigSys.PathPrices, ResourceOperation.Create, isFolder: true)
       ],

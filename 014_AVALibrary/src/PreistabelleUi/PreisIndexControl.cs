@@ -65,7 +65,7 @@ public class PreisIndexControl : AvaUserControl
     textBoxPa2.UserInputChanged += AvaTextBoxOnUserInputChanged;
     textBoxPa3.UserInputChanged += AvaTextBoxOnUserInputChanged;
 
-    if (mode == PreisanteileMode.AbisFix)
+    if (mode == PreisanteileMode.ZweiPreisanteile)
     {
       labelPa1.Text = Resources.Price_Einheitspreis;
       SetPreisanteil(1, labelPa2, false);
@@ -76,7 +76,7 @@ public class PreisIndexControl : AvaUserControl
       tableLayoutPanel.ColumnStyles[2].Width = 0;
       tableLayoutPanel.ColumnStyles[3].Width = 0;
     }
-    else if (mode == PreisanteileMode.EinheitsAbis)
+    else if (mode == PreisanteileMode.KeinePreisanteile)
     {
       labelPa1.Text = paNames[0];
       labelPa2.Text = paNames[1];

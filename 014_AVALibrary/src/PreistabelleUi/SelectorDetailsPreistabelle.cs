@@ -32,12 +32,12 @@ namespace AVALibrary.PreistabelleUi
 
             // Any mode other than Two or Three shows the text for no price parts.
             var missing = Resources.PriceTableSelector_NoPreisParts;
-            if (prt.Preisanteile == PreisanteileMode.Two)
+            if (prt.Preisanteile == PreisanteileMode.ZweiPreisanteile)
             {
                 missing = Resources.PriceTableSelector_TwoPreisParts;
             }
 
-            if (prt.Preisanteile == PreisanteileMode.Three)
+            if (prt.Preisanteile == PreisanteileMode.DreiPreisanteile)
             {
                 missing = Resources.PriceTableSelector_ThreePreisParts;
             }

@@ -13,7 +13,7 @@ public class ComboBoxWatermarkDirection : AvaComboBox<PrintEnums.WatermarkDirect
         {
             { PrintEnums.WatermarkDirection.Horizontal, "Horizontal" },
             { PrintEnums.WatermarkDirection.Diagonal, "Diagonal" },
-            { PrintEnums.WatermarkDirection.Vertikal, "Vertikal" }
+            { PrintEnums.WatermarkDirection.Vertical, "Vertikal" }
         };
     }
 }

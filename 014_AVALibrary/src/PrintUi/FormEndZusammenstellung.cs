@@ -122,7 +122,7 @@ public partial class FormEndZusammenstellung : AvaForm
         dataGridView.SetColumn("Hintergrundfarbe", Properties.Resources.FormEndZusammenstellung_ColHintergrundfarbe,
             AvaDataType.String, 140, false, false, false, false);
         dataGridView.EditMode = DataGridViewEditMode.EditOnEnter;
-        dataGridView.SelectionMode = AvaSelectionMode.FullRowMulti;
+        dataGridView.SelectionMode = AvaSelectionMode.MultiSelection;
     }
 
     private void InitList()

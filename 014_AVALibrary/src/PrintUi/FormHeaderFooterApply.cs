@@ -43,11 +43,11 @@ public class FormHeaderFooterApply : AvaForm
     {
         // A box stays disabled unless one of the listed program modules is owned. Angebot and
         // Auftrags-LV share one check over both modules.
-        checkBoxLvAusschreibung.Enabled = Dc.AccessControl.IsAnyModuleOwned(ProgramModule.LvErstellAusschreibung);
+        checkBoxLvAusschreibung.Enabled = Dc.AccessControl.IsAnyModuleOwned(ProgramModule.AusschreibungErstellen);
         checkBoxLvAuftrag.Enabled = checkBoxLvAngebot.Enabled = Dc.AccessControl.IsAnyModuleOwned(ProgramModule.LvErstellAngebot, ProgramModule.LvErstellAuftrag);
         checkBoxSpiegel.Enabled = Dc.AccessControl.IsAnyModuleOwned(ProgramModule.LvErstellAuftrag);
-        checkBoxKostenschaetzung.Enabled = Dc.AccessControl.IsAnyModuleOwned(ProgramModule.LvErstellKostenschaetzung);
-        checkBoxKostenmengenauswertung.Enabled = Dc.AccessControl.IsAnyModuleOwned(ProgramModule.LvErstellKostenmengenauswertung);
+        checkBoxKostenschaetzung.Enabled = Dc.AccessControl.IsAnyModuleOwned(ProgramModule.Kostenschaetzung);
+        checkBoxKostenmengenauswertung.Enabled = Dc.AccessControl.IsAnyModuleOwned(ProgramModule.Kostenkontrolle);
     }
 
     private void buttonApply_Click(object sender, EventArgs e)

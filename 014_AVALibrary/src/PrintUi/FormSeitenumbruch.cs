@@ -281,7 +281,7 @@ namespace AVALibrary.PrintUi
             dataGridView.RowHeadersVisible = false;
             dataGridView.RowTemplate.Height = 18;
             dataGridView.SelectedIndex = "";
-            dataGridView.SelectionMode = AvaSelectionMode.FullRowSelect;
+            dataGridView.SelectionMode = AvaSelectionMode.SingleSelection;
             dataGridView.ShowCellToolTips = false;
             dataGridView.Size = new Size(744, 270);
             dataGridView.TabIndex = 51;

@@ -113,36 +113,36 @@ namespace AVALibrary.PrintUi
         private static PrintEnums.PrintOutputType DpToPtt(DruckParams dp)
         {
             if (dp is DruckParamsPositionLvAusschreibung)
-                return PrintEnums.PrintOutputType.LeistungsverzeichnisVarianteAusschreibung;
+                return PrintEnums.PrintOutputType.LvAusschreibung;
             if (dp is DruckParamsPositionLvAuftrag)
-                return PrintEnums.PrintOutputType.LeistungsverzeichnisVarianteAuftrag;
+                return PrintEnums.PrintOutputType.LvAuftrag;
             if (dp is DruckParamsPositionLvAngebot)
-                return PrintEnums.PrintOutputType.LeistungsverzeichnisVarianteAngebot;
+                return PrintEnums.PrintOutputType.LvAngebot;
             if (dp is DruckParamsPositionSpiegelSonderauswertung)
-                return PrintEnums.PrintOutputType.PositionsspiegelSonderauswertung;
+                return PrintEnums.PrintOutputType.SpiegelSonderauswertung;
             if (dp is DruckParamsPositionSpiegel)
-                return PrintEnums.PrintOutputType.Positionsspiegel;
+                return PrintEnums.PrintOutputType.Spiegel;
             if (dp is DruckParamsPositionStammdaten)
-                return PrintEnums.PrintOutputType.PositionStammdatenblaetter;
+                return PrintEnums.PrintOutputType.Stammdaten;
             if (dp is DruckParamsPositionPreistabelle)
-                return PrintEnums.PrintOutputType.PositionPreistabellen;
+                return PrintEnums.PrintOutputType.Preistabelle;
             if (dp is DruckParamsPositionLvKosten)
-                return PrintEnums.PrintOutputType.LvKostenstellen;
+                return PrintEnums.PrintOutputType.KostenMengenAuswertung;
             if (dp is DruckParamsPositionPunkteBewertung)
-                return PrintEnums.PrintOutputType.UntergraenzenObergraenzenWertePunk;
+                return PrintEnums.PrintOutputType.PunkteBewertung;
             if (dp is DruckParamsBauzeitplan)
                 return PrintEnums.PrintOutputType.Bauzeitplan;
             if (dp is DruckParamsPositionAbrechnung)
-                return PrintEnums.PrintOutputType.Abrechnungsformblatt;
+                return PrintEnums.PrintOutputType.Ausmassblatt;
             if (dp is DruckParamsAusmassblatt)
-                return PrintEnums.PrintOutputType.ListeAusmassblaetter;
+                return PrintEnums.PrintOutputType.Ausmassblatt;
             if (dp is DruckParamsPositionSollIst)
-                return PrintEnums.PrintOutputType.Kostenkontrollblatt;
+                return PrintEnums.PrintOutputType.KostenMengenAuswertung;
             if (dp is DruckParamsBkiPreisumrechnung)
-                return PrintEnums.PrintOutputType.BkiPreistabelle;
+                return PrintEnums.PrintOutputType.BkiPreisumrechnung;
             if (dp is DruckParamsPositionKmA)
-                return PrintEnums.PrintOutputType.Kaufmaennische;
-            return PrintEnums.PrintOutputType.Positionsverzeichnis;
+                return PrintEnums.PrintOutputType.Kalkulation;
+            return PrintEnums.PrintOutputType.Stichwortliste;
         }
 
         public void SaveForm(DruckParams dp, AvaError ae)

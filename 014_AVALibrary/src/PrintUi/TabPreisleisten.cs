@@ -69,9 +69,9 @@ namespace AVALibrary.PrintUi
 
             // With price shares disabled, the mode is forced to OhneAnteile in the parameters
             // themselves, not only in the controls, and the other layouts cannot be chosen.
-            if (this._dc.Config.Preisanteile == PreisanteileMode.Disabled)
+            if (this._dc.Config.Preisanteile == PreisanteileMode.KeinePreisanteile)
             {
-                this._dp.PrintPreisleistenArt = PreisleistenMode.OhneAnteile;
+                this._dp.PrintPreisleistenArt = PreisleistenMode.OneLineWithoutParts;
                 this.textBoxPreisanteil1Kz.Enabled = false;
                 this.textBoxPreisanteil1Fill.Enabled = false;
                 this.textBoxPreisanteil2Kz.Enabled = false;
@@ -104,16 +104,16 @@ namespace AVALibrary.PrintUi
                 {
                     switch (this._dp.PrintPreisleistenArt)
                     {
-                        case PreisleistenMode.Zweilig:
+                        case PreisleistenMode.TwoParts:
                             this.radioButtonPreisleisteZweiteilig.Checked = true;
                             break;
-                        case PreisleistenMode.Dreilig:
+                        case PreisleistenMode.Multipart:
                             this.radioButtonPreisleisteDreiteilig.Checked = true;
                             break;
-                        case PreisleistenMode.MitAnteile:
+                        case PreisleistenMode.OneLine:
                             this.radioButtonPreisleisteEinzeilig.Checked = true;
                             break;
-                        case PreisleistenMode.OhneAnteile:
+                        case PreisleistenMode.OneLineWithoutParts:
                             this.radioButtonPreisleisteEinzeiligOhnePreisanteile.Checked = true;
                             break;
                     }
@@ -197,7 +197,7 @@ namespace AVALibrary.PrintUi
 
             this.labelPositionspreisWahl.Visible = this._dpAus is not null;
 
-            if (this._dc.Config.Preisanteile != PreisanteileMode.Disabled)
+            if (this._dc.Config.Preisanteile != PreisanteileMode.KeinePreisanteile)
             {
                 this._dp.Preisanteil1Kennzeichen = this.textBoxPreisanteil1Kz.Text;
                 if (this._dpAus is not null)
@@ -214,19 +214,19 @@ namespace AVALibrary.PrintUi
             // If no layout button is checked, PrintPreisleistenArt stays unchanged.
             if (this.radioButtonPreisleisteZweiteilig.Checked)
             {
-                this._dp.PrintPreisleistenArt = PreisleistenMode.Zweilig;
+                this._dp.PrintPreisleistenArt = PreisleistenMode.TwoParts;
             }
             else if (this.radioButtonPreisleisteDreiteilig.Checked)
             {
-                this._dp.PrintPreisleistenArt = PreisleistenMode.Dreilig;
+                this._dp.PrintPreisleistenArt = PreisleistenMode.Multipart;
             }
             else if (this.radioButtonPreisleisteEinzeilig.Checked)
             {
-                this._dp.PrintPreisleistenArt = PreisleistenMode.MitAnteile;
+                this._dp.PrintPreisleistenArt = PreisleistenMode.OneLine;
             }
             else if (this.radioButtonPreisleisteEinzeiligOhnePreisanteile.Checked)
             {
-                this._dp.PrintPreisleistenArt = PreisleistenMode.OhneAnteile;
+                this._dp.PrintPreisleistenArt = PreisleistenMode.OneLineWithoutParts;
             }
 
             this._dp.EinheitspreisKennzeichen = this.textBoxEinheitspreisKz.Text;
@@ -293,8 +293,8 @@ namespace AVALibrary.PrintUi
                     // This works on a copy, so forcing PrintModeOg for the preview never reaches
                     // the stored parameters.
                     DruckParamsPositionLv tempDp = (DruckParamsPositionLv)this._dp.Copy();
-                    tempDp.PrintModeOg = PrintContentOGs.True;
-                    AvaReport rep = ReportHandler.PrintPreise(this._dc, PrintOutputType.Preview,
+                    tempDp.PrintModeOg = PrintContentOGs.OgZusammengefasst;
+                    AvaReport rep = ReportHandler.PrintPreise(this._dc, PrintOutputType.None,
                         this._dc.Project.CurrentVariantengruppe, pos, this._clv, this.radioButtonPreviewWahl.Checked,
                         tempDp,
                         this._ae);

@@ -190,7 +190,7 @@ partial class AvaLangtextEingabe
         dataGridView.Name = "dataGridView";
         tableLayoutPanel1.SetRowSpan(dataGridView, 2);
         dataGridView.SelectedIndex = "";
-        dataGridView.SelectionMode = LanbeVio.UiControls.DataGrid.AvaSelectionMode.RowSelect;
+        dataGridView.SelectionMode = LanbeVio.UiControls.DataGrid.AvaSelectionMode.SingleSelection;
         dataGridView.ShowCellToolTips = false;
         dataGridView.Size = new System.Drawing.Size(662, 363);
         dataGridView.TabIndex = 0;

@@ -111,8 +111,8 @@ public partial class AvaLangtextEingabe : AvaUserControl
 
         public void UpdateImagePath(bool project)
         {
-            avaTextControlLangtext.UpdateImagePath(project, ContentOrigin.Graphic);
-            avaTextControlKommentar.UpdateImagePath(project, ContentOrigin.Graphic);
+            avaTextControlLangtext.UpdateImagePath(project, ContentOrigin.Element);
+            avaTextControlKommentar.UpdateImagePath(project, ContentOrigin.Element);
         }
 
         /// <summary>

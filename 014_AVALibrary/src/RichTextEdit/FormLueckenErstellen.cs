@@ -234,7 +234,7 @@ namespace AVALibrary.RichTextEdit
                 // Fehler, falls Parameter nicht gefunden wird.
                 if (GetParameter(hString) is null)
                 {
-                    ae.OnError(hString, ErrorType.WARNING, "Parameter wurde nicht gefunden!");
+                    ae.OnError(hString, ErrorType.Warning, "Parameter wurde nicht gefunden!");
                     // Returning here leaves the gap's parameter unchanged. The reported error then
                     // stops buttonOk_Click before the event is raised.
                     return;
@@ -243,7 +243,7 @@ namespace AVALibrary.RichTextEdit
                 // Fehler, falls Parameter ungleich zum ursprünglichen Lückenparameter und schon in der Position verwendet wird.
                 if (hString != _initialPl.ParIndex && _usedParameterKennungen.Contains(hString))
                 {
-                    ae.OnError(hString, ErrorType.WARNING, "Parameter kann nur einmal pro Position verwendet werden");
+                    ae.OnError(hString, ErrorType.Warning, "Parameter kann nur einmal pro Position verwendet werden");
                     return;
                 }
 

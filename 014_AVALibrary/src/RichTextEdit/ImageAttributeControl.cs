@@ -179,7 +179,7 @@ namespace AVALibrary.RichTextEdit
 
             switch (Tia.Alignment)
             {
-                case ImageAlignment.Centered:
+                case ImageAlignment.Center:
                     radioButtonAusichtungCenter.Checked = true;
                     break;
                 case ImageAlignment.Right:
@@ -378,7 +378,7 @@ namespace AVALibrary.RichTextEdit
             }
             else if (radioButtonAusichtungCenter.Checked)
             {
-                Tia.Alignment = ImageAlignment.Centered;
+                Tia.Alignment = ImageAlignment.Center;
             }
             else
             {

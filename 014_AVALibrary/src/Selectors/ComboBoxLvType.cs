@@ -38,9 +38,9 @@ public class ComboBoxLvType : AvaComboBox<LvType>
       case DataExchangeFileFormat.B2063:
         VocMap = new Dictionary<LvType, string>
         {
-          { LvType.Tender, "Ausschreibung" },
-          { LvType.Offer, "Angebot" },
-          { LvType.Contract, "Vertrag" },
+          { LvType.Ausschreibung, "Ausschreibung" },
+          { LvType.Angebot, "Angebot" },
+          { LvType.Vertrag, "Vertrag" },
         };
         break;
 
@@ -48,63 +48,63 @@ public class ComboBoxLvType : AvaComboBox<LvType>
       case DataExchangeFileFormat.A2063:
         VocMap = new Dictionary<LvType, string>
         {
-          { LvType.Tender, "Ausschreibung" },
-          { LvType.Draft, "Entwurf" },
-          { LvType.CostEstimate, "Kostenschätzung" },
-          { LvType.Offer, "Angebot" },
-          { LvType.Contract, "Vertrag" },
-          { LvType.AdditionalOffer, "Zusatzangebot" },
+          { LvType.Ausschreibung, "Ausschreibung" },
+          { LvType.Ausschreibung, "Entwurf" },
+          { LvType.Standard, "Kostenschätzung" },
+          { LvType.Angebot, "Angebot" },
+          { LvType.Vertrag, "Vertrag" },
+          { LvType.Angebot, "Zusatzangebot" },
         };
         // Adjustment is only offered when allowVertragsanpassung is true; Bill is added after it
         // in either case.
         if (allowVertragsanpassung)
-          VocMap.Add(LvType.Adjustment, "Vertragsanpassung");
-        VocMap.Add(LvType.Bill, "Abrechnung");
+          VocMap.Add(LvType.Vertrag, "Vertragsanpassung");
+        VocMap.Add(LvType.Vertrag, "Abrechnung");
         break;
 
-      case DataExchangeFileFormat.Abisx:
+      case DataExchangeFileFormat.AbisInternal:
         VocMap = new Dictionary<LvType, string>
         {
-          { LvType.Tender, "Ausschreibung" },
-          { LvType.Offer, "Angebot" },
+          { LvType.Ausschreibung, "Ausschreibung" },
+          { LvType.Angebot, "Angebot" },
         };
         break;
 
       // The GAEB labels follow the phase numbers, not the member names: Tender shows the X83 text,
       // Draft the X81 and CostEstimate the X82 text.
-      case DataExchangeFileFormat.Gaeb_X80:
+      case DataExchangeFileFormat.GaebXml:
         VocMap = new Dictionary<LvType, string>
         {
-          { LvType.LvC, Translation.Gaeb_X80LvKatalog },
-          { LvType.Draft, Translation.Gaeb_X81Leistungsbeschreibung },
-          { LvType.CostEstimate, Translation.Gaeb_X82Kostenanschlag },
-          { LvType.Tender, Translation.Gaeb_X83Angebotsaufforderung },
-          { LvType.Offer, Translation.Gaeb_X84Angebotsabgabe },
-          { LvType.Contract, Translation.Gaeb_X86Auftragserteilung }
+          { LvType.Standard, Translation.Gaeb_X80LvKatalog },
+          { LvType.Ausschreibung, Translation.Gaeb_X81Leistungsbeschreibung },
+          { LvType.Standard, Translation.Gaeb_X82Kostenanschlag },
+          { LvType.Ausschreibung, Translation.Gaeb_X83Angebotsaufforderung },
+          { LvType.Angebot, Translation.Gaeb_X84Angebotsabgabe },
+          { LvType.Vertrag, Translation.Gaeb_X86Auftragserteilung }
         };
         break;
 
-      case DataExchangeFileFormat.Gaeb_P80:
+      case DataExchangeFileFormat.Gaeb2000:
         VocMap = new Dictionary<LvType, string>
         {
-          { LvType.LvC, Translation.Gaeb_P80LvKatalog },
-          { LvType.Draft, Translation.Gaeb_P81Leistungsbeschreibung },
-          { LvType.CostEstimate, Translation.Gaeb_P82Kostenansatz },
-          { LvType.Tender, Translation.Gaeb_P83Angebotsaufforderung },
-          { LvType.Offer, Translation.Gaeb_P84Angebotsabgabe },
-          { LvType.Contract, Translation.Gaeb_P86Auftragserteilung }
+          { LvType.Standard, Translation.Gaeb_P80LvKatalog },
+          { LvType.Ausschreibung, Translation.Gaeb_P81Leistungsbeschreibung },
+          { LvType.Standard, Translation.Gaeb_P82Kostenansatz },
+          { LvType.Ausschreibung, Translation.Gaeb_P83Angebotsaufforderung },
+          { LvType.Angebot, Translation.Gaeb_P84Angebotsabgabe },
+          { LvType.Vertrag, Translation.Gaeb_P86Auftragserteilung }
         };
         break;
 
       // Unlike X80 and P80, D81 has no LvC entry.
-      case DataExchangeFileFormat.Gaeb_D81:
+      case DataExchangeFileFormat.Gaeb90:
         VocMap = new Dictionary<LvType, string>
         {
-          { LvType.Draft, Translation.Gaeb_D81Leistungsbeschreibung },
-          { LvType.CostEstimate, Translation.Gaeb_D82Kostenansatz },
-          { LvType.Tender, Translation.Gaeb_D83Angebotsaufforderung },
-          { LvType.Offer, Translation.Gaeb_D84Angebotsabgabe },
-          { LvType.Contract, Translation.Gaeb_D86Auftragserteilung }
+          { LvType.Ausschreibung, Translation.Gaeb_D81Leistungsbeschreibung },
+          { LvType.Standard, Translation.Gaeb_D82Kostenansatz },
+          { LvType.Ausschreibung, Translation.Gaeb_D83Angebotsaufforderung },
+          { LvType.Angebot, Translation.Gaeb_D84Angebotsabgabe },
+          { LvType.Vertrag, Translation.Gaeb_D86Auftragserteilung }
         };
         break;
     }

@@ -38,7 +38,7 @@ public class ComboBoxPercentReference : ComboBox
       SelectedIndex = 1;
     else if (reference == CalculatedSpiegelPosition.PercentReference.Bestbieter)
       SelectedIndex = 2;
-    else if (reference == CalculatedSpiegelPosition.PercentReference.Bieter)
+    else if (reference == CalculatedSpiegelPosition.PercentReference.Bestbieter)
     {
       for (int i = 3; i < Items.Count; i++)
       {
@@ -59,11 +59,11 @@ public class ComboBoxPercentReference : ComboBox
   {
     // Stays -1 unless a BieterSpiegel item is selected.
     customBieterNumber = -1;
-    reference = CalculatedSpiegelPosition.PercentReference.Mittelpreis;
+    reference = CalculatedSpiegelPosition.PercentReference.Mittelwert;
     switch (SelectedIndex)
     {
       case 0:
-        reference = CalculatedSpiegelPosition.PercentReference.Mittelpreis;
+        reference = CalculatedSpiegelPosition.PercentReference.Mittelwert;
         break;
       case 1:
         reference = CalculatedSpiegelPosition.PercentReference.Positionsbester;
@@ -78,7 +78,7 @@ public class ComboBoxPercentReference : ComboBox
         {
           if (Items[SelectedIndex] is BieterSpiegel bs)
           {
-            reference = CalculatedSpiegelPosition.PercentReference.Bieter;
+            reference = CalculatedSpiegelPosition.PercentReference.Bestbieter;
             customBieterNumber = bs.BieterNumber;
           }
         }

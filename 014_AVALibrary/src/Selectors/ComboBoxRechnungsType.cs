@@ -21,13 +21,13 @@ public class ComboBoxRechnungsType : AvaComboBox<ReType>
     // Nothing maps to an empty string, so the initial list has a blank entry.
     VocMap = new Dictionary<ReType, string>
     {
-      { ReType.Nothing, "" },
-      { ReType.Abs, "Abschlagsrechnung" },
-      { ReType.Slussrechnung, "Schlussrechnung" },
-      { ReType.Tslussrechnung, "Teilschlussrechnung" },
+      { ReType.None, "" },
+      { ReType.Abschlagsrechnung, "Abschlagsrechnung" },
+      { ReType.Schlussrechnung, "Schlussrechnung" },
+      { ReType.Teilschlussrechnung, "Teilschlussrechnung" },
       { ReType.Einzelrechnung, "Einzelrechnung" },
-      { ReType.Regie, "Regierechnung" },
-      { ReType.Mengenermittlung, "Nur Mengenermittlung" },
+      { ReType.Regierechnung, "Regierechnung" },
+      { ReType.NurMengenermittlung, "Nur Mengenermittlung" },
     };
   }
 
@@ -37,11 +37,11 @@ public class ComboBoxRechnungsType : AvaComboBox<ReType>
     // the full list, so later calls with another type only see the narrowed entries.
     switch (reType)
     {
-      case ReType.Abs:
+      case ReType.Abschlagsrechnung:
         VocMap = new Dictionary<ReType, string>
         {
-          { ReType.Abs, "Abschlagsrechnung" },
-          { ReType.Mengenermittlung, "Nur Mengenermittlung" },
+          { ReType.Abschlagsrechnung, "Abschlagsrechnung" },
+          { ReType.NurMengenermittlung, "Nur Mengenermittlung" },
         };
         break;
 
@@ -49,39 +49,39 @@ public class ComboBoxRechnungsType : AvaComboBox<ReType>
         VocMap = new Dictionary<ReType, string>
         {
           { ReType.Einzelrechnung, "Einzelrechnung" },
-          { ReType.Mengenermittlung, "Nur Mengenermittlung" },
+          { ReType.NurMengenermittlung, "Nur Mengenermittlung" },
         };
         break;
 
-      case ReType.Regie:
+      case ReType.Regierechnung:
         VocMap = new Dictionary<ReType, string>
         {
-          { ReType.Regie, "Regierechnung" },
-          { ReType.Mengenermittlung, "Nur Mengenermittlung" },
+          { ReType.Regierechnung, "Regierechnung" },
+          { ReType.NurMengenermittlung, "Nur Mengenermittlung" },
         };
         break;
 
-      case ReType.Slussrechnung:
+      case ReType.Schlussrechnung:
         VocMap = new Dictionary<ReType, string>
         {
-          { ReType.Slussrechnung, "Schlussrechnung" },
-          { ReType.Mengenermittlung, "Nur Mengenermittlung" },
+          { ReType.Schlussrechnung, "Schlussrechnung" },
+          { ReType.NurMengenermittlung, "Nur Mengenermittlung" },
         };
         break;
 
-      case ReType.Tslussrechnung:
+      case ReType.Teilschlussrechnung:
         VocMap = new Dictionary<ReType, string>
         {
-          { ReType.Tslussrechnung, "Teilschlussrechnung" },
-          { ReType.Mengenermittlung, "Nur Mengenermittlung" },
+          { ReType.Teilschlussrechnung, "Teilschlussrechnung" },
+          { ReType.NurMengenermittlung, "Nur Mengenermittlung" },
         };
         break;
 
       // Mengenermittlung alone offers no invoice type to switch to.
-      case ReType.Mengenermittlung:
+      case ReType.NurMengenermittlung:
         VocMap = new Dictionary<ReType, string>
         {
-          { ReType.Mengenermittlung, "Nur Mengenermittlung" },
+          { ReType.NurMengenermittlung, "Nur Mengenermittlung" },
         };
         break;
       // Other types, including Nothing, keep the current vocabulary, which may already be narrowed

@@ -55,7 +55,7 @@ public partial class LueckenSelector : AvaUserControl
     {
         // This mode has no blank form, so SaveLueckenContent and SaveForm write nothing back from
         // the text box.
-        InitializeControl(dc, langtextView, null!, Positionsluecke.Access.Gesamt, ae);
+        InitializeControl(dc, langtextView, null!, Positionsluecke.Access.All, ae);
         _lueckenView = lueckenView;
         _replaceBr = replaceBr;
     }

@@ -92,7 +92,7 @@ namespace AVALibrary.Selectors {
                             // others keep their rate.
                             if (LanbeVio.DataTypes.Pos.Attributes.EinheitClass.IsSet(pos.Einheit) && pos.TaxId != steuer.Id) {
                                 pos.TaxId = steuer.Id;
-                                LogicPos.UpdatePosition(_lvm, pos, LogicPos.UpdateProperty.Tax, error, null);
+                                LogicPos.UpdatePosition(_lvm, pos, LogicPos.UpdateProperty.TaxId, error, null);
                                 updated = true;
                             }
                         }

@@ -553,7 +553,7 @@ public class ZusatzauftragSelector : AvaUserControl
 		{
 			// Writes the value to every position in _positions that has an Einheit set, not only
 			// to _currentPos. A null za means the value goes to the Hauptauftrag.
-			pos.Menge.SetMenge(MType.Abrechnung, menge, calcGroup: za);
+			pos.Menge.SetMenge(MType.Mengenberechnung, menge, calcGroup: za);
 		}
 
 		//Also change the value in the data tabel.
@@ -645,7 +645,7 @@ public class ZusatzauftragSelector : AvaUserControl
 		dataGridViewAuftrag.RowHeadersVisible = false;
 		tableLayoutPanel.SetRowSpan(dataGridViewAuftrag, 3);
 		dataGridViewAuftrag.SelectedIndex = "";
-		dataGridViewAuftrag.SelectionMode = AvaSelectionMode.Single;
+		dataGridViewAuftrag.SelectionMode = AvaSelectionMode.SingleSelection;
 		dataGridViewAuftrag.ShowCellToolTips = false;
 		dataGridViewAuftrag.Size = new System.Drawing.Size(425, 293);
 		dataGridViewAuftrag.TabIndex = 38;

@@ -400,7 +400,7 @@ namespace AVALibrary.TextBrowser
             dataGridViewLuecken.Name = "dataGridViewLuecken";
             dataGridViewLuecken.RowHeadersVisible = false;
             dataGridViewLuecken.SelectedIndex = "";
-            dataGridViewLuecken.SelectionMode = AvaSelectionMode.CellSelect;
+            dataGridViewLuecken.SelectionMode = AvaSelectionMode.SingleSelection;
             dataGridViewLuecken.Size = new System.Drawing.Size(554, 204);
             dataGridViewLuecken.TabIndex = 3;
             dataGridViewLuecken.VirtualMode = true;

@@ -174,13 +174,13 @@ public class FormPositionSelection : AvaForm
         RestoreTopSectionLayoutDefaults();
         // Only ElementPos changes the browser mode. SiGePos keeps Standard and hides the template
         // row and the "different LB" option instead.
-        var lbBrowserMode = LbBrowserMode.Standard;
+        var lbBrowserMode = LbBrowserMode.PosSelection;
         switch (_mode)
         {
             case PosSelectionMode.Normal:
                 break;
             case PosSelectionMode.ElementPos:
-                lbBrowserMode = LbBrowserMode.LvElementPos;
+                lbBrowserMode = LbBrowserMode.PosSelectionElement;
                 SetTopBackgroundImage(Resources.posauswahl_element);
                 SetTemplateOptionRowVisible(0, false, checkBoxShowDifferentLbs);
                 break;
@@ -425,7 +425,7 @@ public class FormPositionSelection : AvaForm
         {
             string ptIndex = null;
             var contentId = 0;
-            var origin = ContentOrigin.Leistungsverzeichnis;
+            var origin = ContentOrigin.Normal;
             TextIndexMultiContent.GetContent(textIndex, ref ptIndex, ref contentId, ref origin);
             var pt = new Positionstext(new TextIndexClass(ptIndex, true,
                 _positionstextBrowser.GetSelectedLbTree(), ae));
@@ -627,7 +627,7 @@ public class FormPositionSelection : AvaForm
                     ? FormPositionNew.FormMode.EditZPos
                     : FormPositionNew.FormMode.EditPos)
                : FormPositionNew.FormMode.NewPos,
-            allow, ref _langtextForm, e.ContentId, e.Pos, ContentOrigin.Leistungsverzeichnis, null);
+            allow, ref _langtextForm, e.ContentId, e.Pos, ContentOrigin.Normal, null);
 
         CallFormNeuePosition();
     }
@@ -771,14 +771,14 @@ public class FormPositionSelection : AvaForm
 
         if ((!_positionstextBrowser.CurrentTextCol.Contains(pt)
              && _positionstextBrowser.TemplateLbProjektZusatzTextCol.Contains(pt))
-            || _positionstextBrowser.Origin == ContentOrigin.Projektvorlage
+            || _positionstextBrowser.Origin == ContentOrigin.Template
             || _positionstextBrowser.SelectedLeistungsbuch != _positionstextBrowser.GetSelectedLbTree())
         {
             FormUtils.ShowMessageBoxError(Resources.FormPositionSelection_ErrorTemplatePosCanNotBeChanged);
             return;
         }
 
-        if (_positionstextBrowser.Origin == ContentOrigin.Papierkorb)
+        if (_positionstextBrowser.Origin == ContentOrigin.Deleted)
         {
             FormUtils.ShowMessageBoxWarning(Resources.FormPositionSelection_PositionsInBinCanNotBeEdited);
             return;
@@ -836,7 +836,7 @@ public class FormPositionSelection : AvaForm
         var ptNew = new Positionstext(_positionstextBrowser.LastSelectedPosition) {Leistungsbuch = lbSelector.Value};
 
         // A graphics path is passed only for texts from the project template.
-        var templatePath = _positionstextBrowser.Origin == ContentOrigin.Projektvorlage
+        var templatePath = _positionstextBrowser.Origin == ContentOrigin.Template
                                ? Dc.ProjectTemplate?.GrafikPath
                                : null;
         _fnp = new FormPositionNew(Dc, _lvm, ptNew, FormPositionNew.FormMode.CopyPos, false, ref _langtextForm,
@@ -894,7 +894,7 @@ public class FormPositionSelection : AvaForm
                 continue;
             }
 
-            if (_positionstextBrowser.Origin == ContentOrigin.Papierkorb)
+            if (_positionstextBrowser.Origin == ContentOrigin.Deleted)
             {
                 _lvm.ZusatzpositionenTrashBin.Remove(_positionstextBrowser.LastSelectedPosition);
                 deletedPosFromTrashBin = true;
@@ -1328,7 +1328,7 @@ public class FormPositionSelection : AvaForm
             var state = new LbBrowserState();
             _positionstextBrowser.StoreLbBrowserState(state);
             state.SelectGroup(e.Value.Leistungsgruppe, e.Value.Unterleistungsgruppe, _positionstextBrowser.IsTemplateActive);
-            state.SetActiveTextIndex(new TextIndexMultiContent(e.Value.TextIndex, ContentOrigin.Leistungsverzeichnis, 0).ToString(), _positionstextBrowser.ScrollingRows, _positionstextBrowser.IsTemplateActive);
+            state.SetActiveTextIndex(new TextIndexMultiContent(e.Value.TextIndex, ContentOrigin.Normal, 0).ToString(), _positionstextBrowser.ScrollingRows, _positionstextBrowser.IsTemplateActive);
             _positionstextBrowser.RestoreBrowserState(true, state);
         }
 
@@ -1472,7 +1472,7 @@ public class FormPositionSelection : AvaForm
 
         // Unless the browser is showing the bin, the old content of each replaced position goes to
         // the trash bin before it is overwritten.
-        if (_positionstextBrowser.Origin != ContentOrigin.Papierkorb)
+        if (_positionstextBrowser.Origin != ContentOrigin.Deleted)
         {
             foreach (var matchingPos in positionsToReplace)
             {
@@ -1552,7 +1552,7 @@ public class FormPositionSelection : AvaForm
     {
         string ptIndex = null;
         var contentId = 0;
-        var origin = ContentOrigin.Leistungsverzeichnis;
+        var origin = ContentOrigin.Normal;
         TextIndexMultiContent.GetContent(textIndexMultiContent, ref ptIndex, ref contentId, ref origin);
         var pt = new Positionstext(new TextIndexClass(ptIndex, true,
             _positionstextBrowser.GetSelectedLbTree(), ae));

@@ -171,7 +171,7 @@ namespace AVALibrary.TextBrowser
                 _formLangtextView = new General.FormLangtextView(Dc, Dc.Project, this, General.FormLangtextView.FormMode.ViewOnly);
             }
             LanbeVio.DataTypes.Pos.Position pos = _affectedPositions[dataGridView.SelectedIndex];
-            _formLangtextView.SetLangtextView(pos, true, null, pos.ContentId, LanbeVio.DataTypes.Pos.Enums.ContentOrigin.Invalid, null);
+            _formLangtextView.SetLangtextView(pos, true, null, pos.ContentId, LanbeVio.DataTypes.Pos.Enums.ContentOrigin.None, null);
             _formLangtextView.Show();
         }
 
@@ -248,7 +248,7 @@ namespace AVALibrary.TextBrowser
 			dataGridView.RowHeadersWidthSizeMode = DataGridViewRowHeadersWidthSizeMode.DisableResizing;
 			dataGridView.RowTemplate.Height = 24;
 			dataGridView.SelectedIndex = "";
-			dataGridView.SelectionMode = AvaSelectionMode.FullRowSelect;
+			dataGridView.SelectionMode = AvaSelectionMode.SingleSelection;
 			dataGridView.ShowCellToolTips = false;
 			dataGridView.Size = new System.Drawing.Size(419, 151);
 			dataGridView.TabIndex = 0;

@@ -256,14 +256,14 @@ namespace AVALibrary.TextBrowser
                 return true;
             }
 
-            if (_browserMode == LbBrowserMode.PriceEstimates)
+            if (_browserMode == LbBrowserMode.PreisTableEstimatedManagement)
             {
                 return prt is PreistabelleEst prtEst && PreisDictionaryEst != null &&
                        (!PreisDictionaryEst.IsEqual(prtEst.PreisDictionary) ||
                         !ZusatzPreisDictionaryEst.IsEqual(Dc.Project.ProjektSchaetzpreise));
             }
 
-            if (_browserMode == LbBrowserMode.PriceCalculated)
+            if (_browserMode == LbBrowserMode.PreisTableManagement)
             {
                 return prt is PreistabelleCalc prtCalc && !PreisDictionaryCalc.IsEqual(prtCalc.PreisDictionary);
             }
@@ -282,11 +282,11 @@ namespace AVALibrary.TextBrowser
         }
 
         public bool ShowForeignLb => (_checkboxShowDifferentLbs is { Visible: true, Checked: true }) ||
-                                     _browserMode == LbBrowserMode.TemplateProject && IsTemplateActive;
+                                     _browserMode == LbBrowserMode.PosAdoption && IsTemplateActive;
 
         public bool ShowOnlyZPos => _checkboxOnlyZPositions is { Visible: true, Checked: true };
         public bool ForeignLbInsert => (_checkBoxInsertPosFromDifferentLb is { Visible: true, Checked: true }) ||
-                                       _browserMode == LbBrowserMode.TemplateProject;
+                                       _browserMode == LbBrowserMode.PosAdoption;
 
         public bool IsTemplateActive { get; private set; }
         public static bool IsBusy => false;
@@ -378,14 +378,14 @@ namespace AVALibrary.TextBrowser
         {
             if (string.IsNullOrEmpty(index))
             {
-                return ContentOrigin.Project;
+                return ContentOrigin.Normal;
             }
 
             string[] temp = index.Split('|');
             // A key with fewer than three fields counts as project content. The third field must
             // be the exact name of a ContentOrigin member, because Enum.Parse throws on any other
             // text.
-            return temp.Length < 3 ? ContentOrigin.Project : (ContentOrigin)Enum.Parse(typeof(ContentOrigin), temp[2]);
+            return temp.Length < 3 ? ContentOrigin.Normal : (ContentOrigin)Enum.Parse(typeof(ContentOrigin), temp[2]);
         }
 
         [Browsable(false)]
@@ -426,8 +426,8 @@ namespace AVALibrary.TextBrowser
             PosTextManager? ptm = dc.Ptm;
             // Template rows must be resolved against the loaded template project, not against the
             // current project.
-            ILvManagement? lvm_local = co == ContentOrigin.ProjectTemplate ? dc.ProjectTemplate : lvm;
-            return Positionstext.GetContentFromOrigin(ptm, lvm_local, ti, lb, co, ae, co == ContentOrigin.ProjectTemplate);
+            ILvManagement? lvm_local = co == ContentOrigin.Template ? dc.ProjectTemplate : lvm;
+            return Positionstext.GetContentFromOrigin(ptm, lvm_local, ti, lb, co, ae, co == ContentOrigin.Template);
         }
 
         public void FocusGrid()
@@ -455,29 +455,29 @@ namespace AVALibrary.TextBrowser
         {
             if (_buttonRemoveTemplate != null)
             {
-                _buttonRemoveTemplate.Visible = (_browserMode is LbBrowserMode.Default or LbBrowserMode.ProjectTemplateZusatzAuswahl || _browserMode == LbBrowserMode.TemplateProject) && IsTemplateActive;
+                _buttonRemoveTemplate.Visible = (_browserMode is LbBrowserMode.PosSelection or LbBrowserMode.PosAdoption || _browserMode == LbBrowserMode.PosAdoption) && IsTemplateActive;
             }
 
             if (_buttonRemoveLb != null)
             {
                 _buttonRemoveLb.Visible =
-                    (_browserMode == LbBrowserMode.Default && SelectedLeistungsbuch != null) ||
-                    _browserMode == LbBrowserMode.TemplateProject;
-                _buttonRemoveLb.Enabled = _browserMode == LbBrowserMode.Default &&
+                    (_browserMode == LbBrowserMode.PosSelection && SelectedLeistungsbuch != null) ||
+                    _browserMode == LbBrowserMode.PosAdoption;
+                _buttonRemoveLb.Enabled = _browserMode == LbBrowserMode.PosSelection &&
                                           _lvm.Positions.All(pos => pos.Typ != PosTyp.Lg) ||
-                                          _browserMode == LbBrowserMode.TemplateProject;
+                                          _browserMode == LbBrowserMode.PosAdoption;
             }
 
             if (_checkboxShowDifferentLbs != null)
             {
-                _checkboxShowDifferentLbs.Visible = _browserMode is LbBrowserMode.Default or LbBrowserMode.ProjectTemplateZusatzAuswahl &&
+                _checkboxShowDifferentLbs.Visible = _browserMode is LbBrowserMode.PosSelection or LbBrowserMode.PosAdoption &&
                                                     SelectedLeistungsbuch != null &&
                                                     IsTemplateActive;
             }
 
             if (_checkBoxInsertPosFromDifferentLb != null)
             {
-                _checkBoxInsertPosFromDifferentLb.Visible = _browserMode is LbBrowserMode.Default or LbBrowserMode.ProjectTemplateZusatzAuswahl &&
+                _checkBoxInsertPosFromDifferentLb.Visible = _browserMode is LbBrowserMode.PosSelection or LbBrowserMode.PosAdoption &&
                                                             SelectedLeistungsbuch != null &&
                                                             IsTemplateActive &&
                                                             (Dc.ProjectTemplate.Positions.GetUsedLBs().Count > 1 ||
@@ -506,7 +506,7 @@ namespace AVALibrary.TextBrowser
         {
             SelectedLeistungsbuch = e.Value;
 
-            if (_browserMode == LbBrowserMode.Default)
+            if (_browserMode == LbBrowserMode.PosSelection)
             {
                 _lvm.SelectedLb = SelectedLeistungsbuch;
             }
@@ -614,12 +614,12 @@ namespace AVALibrary.TextBrowser
             _priceAccess = new ResourceEditBinding(this, () => PriceTable == null
                 ? []
                 : [
-                    new ResourceTarget(PriceTable.FilePath, ResourceOperation.Edit, false),
-                    new ResourceTarget(Path.GetDirectoryName(PriceTable.FilePath), ResourceOperation.Write, true)
+                    new ResourceTarget(PriceTable.FilePath, ResourceOperation.Modify, false),
+                    new ResourceTarget(Path.GetDirectoryName(PriceTable.FilePath), ResourceOperation.Modify, true)
                 ], allowed =>
             {
                 CanEditSharedPrices = allowed;
-                if (_browserMode == LbBrowserMode.PriceCalculated)
+                if (_browserMode == LbBrowserMode.PreisTableManagement)
                 {
                     dataGridView.ReadOnly = !allowed;
                 }
@@ -629,7 +629,7 @@ namespace AVALibrary.TextBrowser
             // the project and not in the shared table.
             dataGridView.CellBeginEdit += (_, args) =>
             {
-                if (_browserMode is not (LbBrowserMode.PriceCalculated or LbBrowserMode.PriceEstimates) ||
+                if (_browserMode is not (LbBrowserMode.PreisTableManagement or LbBrowserMode.PreisTableEstimatedManagement) ||
                     CanEditSharedPrices)
                 {
                     return;
@@ -639,7 +639,7 @@ namespace AVALibrary.TextBrowser
                     dataGridView.GetSafeCellStringValue("TextIndex", args.RowIndex).Split('|')[0],
                     _lvm, new AvaError("Preise"));
 
-                if (_browserMode == LbBrowserMode.PriceCalculated ||
+                if (_browserMode == LbBrowserMode.PreisTableManagement ||
                     ti?.Herkunft != PosHerkunft.Projektzusatz)
                 {
                     args.Cancel = true;
@@ -667,11 +667,11 @@ namespace AVALibrary.TextBrowser
                 return;
             }
 
-            if (_browserMode == LbBrowserMode.PriceCalculated)
+            if (_browserMode == LbBrowserMode.PreisTableManagement)
             {
                 PreisDictionaryCalc = (KalkulierterPreisCollection)((PreistabelleCalc)PriceTable).PreisDictionary.ItemCopy();
             }
-            else if (_browserMode == LbBrowserMode.PriceEstimates)
+            else if (_browserMode == LbBrowserMode.PreisTableEstimatedManagement)
             {
                 PreisDictionaryEst = (SchaetzDatenPreisCollection)((PreistabelleEst)PriceTable).PreisDictionary.ItemCopy();
             }
@@ -754,7 +754,7 @@ namespace AVALibrary.TextBrowser
 
             _templateBrowserState = templateLbBrowserState;
 
-            if (_browserMode == LbBrowserMode.ProjectTemplateZusatzAuswahl)
+            if (_browserMode == LbBrowserMode.PosAdoption)
             {
                 if (_checkboxShowDifferentLbs != null)
                 {
@@ -832,7 +832,7 @@ namespace AVALibrary.TextBrowser
         public void UpdateDataGridView()
         {
             if (_currentNode is null || _currentNode.Level == 0 ||
-                ((_browserMode == LbBrowserMode.PriceCalculated || _browserMode == LbBrowserMode.PriceEstimates) && PriceTable is null))
+                ((_browserMode == LbBrowserMode.PreisTableManagement || _browserMode == LbBrowserMode.PreisTableEstimatedManagement) && PriceTable is null))
             {
                 dataGridView.DataTable?.Rows.Clear();
             }
@@ -968,7 +968,7 @@ namespace AVALibrary.TextBrowser
             }
 
             // Price modes have nothing to show without a price table.
-            if (_browserMode is LbBrowserMode.PriceCalculated or LbBrowserMode.PriceEstimates &&
+            if (_browserMode is LbBrowserMode.PreisTableManagement or LbBrowserMode.PreisTableEstimatedManagement &&
                 PriceTable == null)
             {
                 return;
@@ -1050,11 +1050,11 @@ namespace AVALibrary.TextBrowser
             {
                 foreach (Positionstext pt in shownCurrentLb)
                 {
-                    AddPositionToDataGrid(pt, 0, ContentOrigin.Project, ae);
+                    AddPositionToDataGrid(pt, 0, ContentOrigin.Normal, ae);
                 }
             }
 
-            if (_browserMode is LbBrowserMode.Default or LbBrowserMode.TemplateProject)
+            if (_browserMode is LbBrowserMode.PosSelection or LbBrowserMode.PosAdoption)
             {
                 HashSet<(string, int)> lvmPosIndexList = _lvm.Positions.Select(pos => (pos.TextIndex, pos.ContentId)).ToHashSet();
 
@@ -1090,7 +1090,7 @@ namespace AVALibrary.TextBrowser
                                     continue;
                                 }
 
-                                AddPositionToDataGrid(ptTemplateExtra, contentId, ContentOrigin.ProjectTemplate, ae);
+                                AddPositionToDataGrid(ptTemplateExtra, contentId, ContentOrigin.Template, ae);
                             }
                         }
                     }
@@ -1109,7 +1109,7 @@ namespace AVALibrary.TextBrowser
                              .GetContentObject(0)
                              .IsEqual(itemT.GetContentObject(0), new IRefItem(itemT), false, false)))
                     {
-                        AddPositionToDataGrid(itemT, 0, ContentOrigin.DeletedProject, ae);
+                        AddPositionToDataGrid(itemT, 0, ContentOrigin.Deleted, ae);
                     }
                 }
 
@@ -1134,7 +1134,7 @@ namespace AVALibrary.TextBrowser
                             continue;
                         }
 
-                        AddPositionToDataGrid(pos, index, ContentOrigin.ConflictTemplateZusatz, ae);
+                        AddPositionToDataGrid(pos, index, ContentOrigin.DifferentZusatz, ae);
                     }
                 }
             }
@@ -1272,7 +1272,7 @@ namespace AVALibrary.TextBrowser
             List<string> shownIndex = lgUlgGroups.Select(lgUlg => lgUlg.Index).ToList();
             // "__" is the index of a group with neither LG nor Ulg, and it never gets a node.
             shownIndex.Remove("__");
-            if (_browserMode is LbBrowserMode.Default or LbBrowserMode.TemplateProject)
+            if (_browserMode is LbBrowserMode.PosSelection or LbBrowserMode.PosAdoption)
             {
                 if (ShowContainedInProject)
                 {
@@ -1478,7 +1478,7 @@ namespace AVALibrary.TextBrowser
                 dataGridView.Rows[0].Selected = false;
             }
 
-            if (_browserMode == LbBrowserMode.Default)
+            if (_browserMode == LbBrowserMode.PosSelection)
             {
                 // Another LB can be chosen only while the project has no positions.
                 EnableLbSelection = _lvm.Positions.Count == 0;
@@ -1706,7 +1706,7 @@ namespace AVALibrary.TextBrowser
 
         private void InitDynamicDataGridPart()
         {
-            if (_browserMode == LbBrowserMode.PriceCalculated)
+            if (_browserMode == LbBrowserMode.PreisTableManagement)
             {
                 if (PriceTable == null)
                 {
@@ -1726,7 +1726,7 @@ namespace AVALibrary.TextBrowser
                     }
                 };
                 // With three price parts, Tab cycles Pa1 → Pa2 → Pa3 → Pa1 instead of Pa1 ↔ Pa2.
-                if (PriceTable.Preisanteile == PreisanteileMode.VierKommaTrenner)
+                if (PriceTable.Preisanteile == PreisanteileMode.VierPreisanteile)
                 {
                     dataGridView.CellJumpInfo[GetColPa(1)] =
                         new EditCellJumpInfo(GetColPa(1), GetColPa(2), false, "Einheit");
@@ -1735,7 +1735,7 @@ namespace AVALibrary.TextBrowser
                 }
             }
 
-            if (_browserMode == LbBrowserMode.PriceEstimates)
+            if (_browserMode == LbBrowserMode.PreisTableEstimatedManagement)
             {
                 if (PriceTable == null)
                 {
@@ -1754,7 +1754,7 @@ namespace AVALibrary.TextBrowser
                         GetColPaKos(1), new EditCellJumpInfo(GetColPaKos(1), GetColPaKos(0), true, "Einheit")
                     }
                 };
-                if (PriceTable.Preisanteile == PreisanteileMode.VierKommaTrenner)
+                if (PriceTable.Preisanteile == PreisanteileMode.VierPreisanteile)
                 {
                     dataGridView.CellJumpInfo[GetColPaKos(1)] =
                         new EditCellJumpInfo(GetColPaKos(1), GetColPaKos(2), false, "Einheit");
@@ -1763,7 +1763,7 @@ namespace AVALibrary.TextBrowser
                 }
             }
 
-            if (_browserMode == LbBrowserMode.Default)
+            if (_browserMode == LbBrowserMode.PosSelection)
             {
                 dataGridView.SetMultiSelect("TextIndex", false);
             }
@@ -1792,7 +1792,7 @@ namespace AVALibrary.TextBrowser
             dataGridView.SetColumnNumber(colName, paName, threeDigits ? AvaDataType.Stk : AvaDataType.Currency, 11);
             dataGridView.SetColumnContentAlignment(colName, DataGridViewContentAlignment.MiddleRight);
             dataGridView.SetColumnVisibility(colName,
-                _browserMode is LbBrowserMode.Default or LbBrowserMode.TemplateProject ||
+                _browserMode is LbBrowserMode.PosSelection or LbBrowserMode.PosAdoption ||
                 PriceTable == null
                     ? Dc.Config.ShowPreisanteil(showPreisanteil, nr)
                     : PriceTable.ShowPreisanteil(showPreisanteil, nr));
@@ -1861,28 +1861,28 @@ namespace AVALibrary.TextBrowser
             dataGridView.ContextMenuItems.Add("Einheit", Resources.PositionstextBrowser_ColEinheit);
             dataGridView.ContextMenuItems.Add("Luecke", Resources.PositionstextBrowser_ColLuecke);
             dataGridView.ContextMenuItems.Add("Bild", Resources.PositionstextBrowser_ColBild);
-            if (_browserMode == LbBrowserMode.Translation)
+            if (_browserMode == LbBrowserMode.PosTranslation)
             {
                 dataGridView.ContextMenuItems.Add("Sprache", Resources.PositionstextBrowser_ColSprache);
             }
 
             PreisanteileMode pamode = Dc.Config.Preisanteile;
-            if (_browserMode is LbBrowserMode.PriceCalculated or LbBrowserMode.PriceEstimates)
+            if (_browserMode is LbBrowserMode.PreisTableManagement or LbBrowserMode.PreisTableEstimatedManagement)
             {
                 pamode = PriceTable.Preisanteile;
             }
 
-            if (_browserMode is not LbBrowserMode.PriceEstimates &&
+            if (_browserMode is not LbBrowserMode.PreisTableEstimatedManagement &&
                 IsAnyModuleOwned(ProgramModule.ModModul))
             {
                 dataGridView.ContextMenuItems.Add("Einheitspreis", Resources.PositionstextBrowser_ColEinheitspreis);
-                if (pamode == PreisanteileMode.SingleNumberCommaSepareated)
+                if (pamode == PreisanteileMode.KeinePreisanteile)
                 {
                     dataGridView.ContextMenuItems.Add("Preisanteile",
                         Resources.PositionstextBrowser_ColContextMenuPreisanteile,
                         new[] { GetColPa(0), GetColPa(1) });
                 }
-                else if (Dc.Config.Preisanteile == PreisanteileMode.VierKommaTrenner)
+                else if (Dc.Config.Preisanteile == PreisanteileMode.VierPreisanteile)
                 {
                     dataGridView.ContextMenuItems.Add("Preisanteile",
                         Resources.PositionstextBrowser_ColContextMenuPreisanteile,
@@ -1890,16 +1890,16 @@ namespace AVALibrary.TextBrowser
                 }
             }
 
-            if (_browserMode != LbBrowserMode.PriceCalculated && IsAnyModuleOwned(ProgramModule.ModModulKosten))
+            if (_browserMode != LbBrowserMode.PreisTableManagement && IsAnyModuleOwned(ProgramModule.ModModulKosten))
             {
                 dataGridView.ContextMenuItems.Add("Mittelpreis", Resources.PositionstextBrowser_ColMittelpreis);
-                if (pamode == PreisanteileMode.SingleNumberCommaSepareated)
+                if (pamode == PreisanteileMode.KeinePreisanteile)
                 {
                     dataGridView.ContextMenuItems.Add("Preisanteile - Schaetzpreise",
                         Resources.PositionstextBrowser_ColContextMenuPreisanteileEst,
                         new[] { GetColPaKos(0), GetColPaKos(1) });
                 }
-                else if (pamode == PreisanteileMode.VierKommaTrenner)
+                else if (pamode == PreisanteileMode.VierPreisanteile)
                 {
                     dataGridView.ContextMenuItems.Add("Preisanteile - Schaetzpreise",
                         Resources.PositionstextBrowser_ColContextMenuPreisanteileEst,
@@ -1910,15 +1910,15 @@ namespace AVALibrary.TextBrowser
                 dataGridView.ContextMenuItems.Add("Min.Preis", Resources.PositionstextBrowser_ColMinPreis);
             }
 
-            if (_browserMode == LbBrowserMode.PriceEstimates && PriceTable is PreistabelleEst)
+            if (_browserMode == LbBrowserMode.PreisTableEstimatedManagement && PriceTable is PreistabelleEst)
             {
-                if (pamode == PreisanteileMode.SingleNumberCommaSepareated)
+                if (pamode == PreisanteileMode.KeinePreisanteile)
                 {
                     dataGridView.ContextMenuItems.Add("Preisindices", Resources.PositionstextBrowser_ColContextMenuPreisindexes,
                         new[] { GetColPi(0), GetColPi(1) });
                 }
 
-                if (pamode == PreisanteileMode.VierKommaTrenner)
+                if (pamode == PreisanteileMode.VierPreisanteile)
                 {
                     dataGridView.ContextMenuItems.Add("Preisindices", Resources.PositionstextBrowser_ColContextMenuPreisindexes,
                         new[] { GetColPi(0), GetColPi(1), GetColPi(2) });
@@ -2007,7 +2007,7 @@ namespace AVALibrary.TextBrowser
             // Outside Default and TemplateProject mode, only texts with a unit get a row. With
             // ShowNullPreis set, texts that already have a price in the active price table are
             // also hidden.
-            if (_browserMode is not (LbBrowserMode.Default or LbBrowserMode.TemplateProject) ||
+            if (_browserMode is not (LbBrowserMode.PosSelection or LbBrowserMode.PosAdoption) ||
                 ShowContainedInProject && _lvm.Positions.CountTextIndexInPositions(pt.TextIndex) <= 0)
             {
                 return EinheitClass.IsSet(pt.GetEinheit(0)) && (!ShowContainedInProject ||
@@ -2030,7 +2030,7 @@ namespace AVALibrary.TextBrowser
 
             // Only project and template rows count as shown. Deleted and conflict rows may
             // therefore repeat a text index without blocking later checks.
-            if (origin is ContentOrigin.Project or ContentOrigin.ProjectTemplate)
+            if (origin is ContentOrigin.Normal or ContentOrigin.Template)
             {
                 _shownPositions.Add(pt);
             }
@@ -2104,8 +2104,8 @@ namespace AVALibrary.TextBrowser
 
             switch (_browserMode)
             {
-                case LbBrowserMode.Default:
-                case LbBrowserMode.TemplateProject:
+                case LbBrowserMode.PosSelection:
+                case LbBrowserMode.PosAdoption:
                     // In the browse modes, prices are filled only for texts with a unit and only
                     // from whichever tables are selected.
                     if (Dc.Prt.SelectedPreistabelleCalc != null && EinheitClass.IsSet(pt.GetEinheit(0)))
@@ -2119,10 +2119,10 @@ namespace AVALibrary.TextBrowser
                     }
 
                     break;
-                case LbBrowserMode.PriceCalculated:
+                case LbBrowserMode.PreisTableManagement:
                     SetDataRowPreisCalculated(dr, pt);
                     break;
-                case LbBrowserMode.PriceEstimates:
+                case LbBrowserMode.PreisTableEstimatedManagement:
                     SetDataRowPriceEstimated(dr, pt, origin, false);
                     break;
             }
@@ -2149,12 +2149,12 @@ namespace AVALibrary.TextBrowser
         {
             return contentOrigin switch
             {
-                ContentOrigin.Project => pt.Leistungsbuch?.IsFreiFormuliert() == true
+                ContentOrigin.Normal => pt.Leistungsbuch?.IsFreiFormuliert() == true
                     ? ""
                     : pt.Herkunft.ShortDisplay,
-                ContentOrigin.ProjectTemplate => "V",
-                ContentOrigin.DeletedProject => "G",
-                ContentOrigin.ConflictTemplateZusatz => "z",
+                ContentOrigin.Template => "V",
+                ContentOrigin.Deleted => "G",
+                ContentOrigin.DifferentZusatz => "z",
                 _ => ""
             };
         }
@@ -2174,12 +2174,12 @@ namespace AVALibrary.TextBrowser
             }
 
             dr.BeginEdit();
-            if (preis.Mode != PreisanteileMode.SingleNumber)
+            if (preis.Mode != PreisanteileMode.KeinePreisanteile)
             {
                 // Price parts are written with 2 decimals, and the unit price is built from them.
                 for (int pa = 0; pa < 3; pa++)
                 {
-                    if (preis.Mode != PreisanteileMode.SingleNumber)
+                    if (preis.Mode != PreisanteileMode.KeinePreisanteile)
                     {
                         dr[GetColPa(pa)] = preis.GetPreisanteil(pa + 1, 2);
                     }
@@ -2200,7 +2200,7 @@ namespace AVALibrary.TextBrowser
             for (int pa = 0; pa < 3; pa++)
             {
                 dr[GetColPi(pa)] = datenPreis.PreisIndex[pa];
-                if (datenPreis.Mode != PreisanteileMode.SingleNumber)
+                if (datenPreis.Mode != PreisanteileMode.KeinePreisanteile)
                 {
                     // In browse mode the price is evaluated with the configured price indexes. In
                     // the estimate editor the stored index is used.
@@ -2264,13 +2264,13 @@ namespace AVALibrary.TextBrowser
             // The cast assumes that every local entry is a SchaetzDatenPreisProjekt.
             SchaetzDatenPreis? found = localPreise?.FirstOrDefault(x =>
                 ((SchaetzDatenPreisProjekt)x).ParentPos.TextIndex == pt.TextIndex);
-            if (origin == ContentOrigin.Project && pt.Herkunft != PosHerkunft.Projektzusatz &&
+            if (origin == ContentOrigin.Normal && pt.Herkunft != PosHerkunft.Projektzusatz &&
                 (globalPreise == null || !globalPreise.Contains(pt.TextIndex)))
             {
                 return new SchaetzDatenPreisVorlage(pt);
             }
 
-            if (found != null && origin == ContentOrigin.ConflictTemplateZusatz)
+            if (found != null && origin == ContentOrigin.DifferentZusatz)
             {
                 return found;
             }
@@ -2353,9 +2353,9 @@ namespace AVALibrary.TextBrowser
         {
             string format = origin switch
             {
-                ContentOrigin.ProjectTemplate => "",
-                ContentOrigin.DeletedProject => "NoSource",
-                ContentOrigin.ConflictTemplateZusatz => "Override",
+                ContentOrigin.Template => "",
+                ContentOrigin.Deleted => "NoSource",
+                ContentOrigin.DifferentZusatz => "Override",
                 _ when pt != null && _projectTextIndexesCurrentOg != null &&
                        _projectTextIndexesCurrentOg.Contains(pt.TextIndex) => _conflictingZusatzPositions.Contains(
                           pt.TextIndex) &&
@@ -2415,11 +2415,11 @@ namespace AVALibrary.TextBrowser
                 return;
             }
 
-            if (_browserMode == LbBrowserMode.PriceCalculated)
+            if (_browserMode == LbBrowserMode.PreisTableManagement)
             {
                 SavePreisCalculated(pt, e.RowIndex, ehEdit);
             }
-            else if (_browserMode == LbBrowserMode.PriceEstimates)
+            else if (_browserMode == LbBrowserMode.PreisTableEstimatedManagement)
             {
                 SavePreisEstimated(pt, e.RowIndex, ehEdit, piEdit, origin);
             }
@@ -2448,11 +2448,11 @@ namespace AVALibrary.TextBrowser
         {
             if (string.IsNullOrEmpty(s))
             {
-                return ContentOrigin.Project;
+                return ContentOrigin.Normal;
             }
 
             string[] temp = s.Split('|');
-            return temp.Length < 3 ? ContentOrigin.Project : (ContentOrigin)Enum.Parse(typeof(ContentOrigin), temp[2]);
+            return temp.Length < 3 ? ContentOrigin.Normal : (ContentOrigin)Enum.Parse(typeof(ContentOrigin), temp[2]);
         }
 
         /// <summary>
@@ -2480,7 +2480,7 @@ namespace AVALibrary.TextBrowser
                         dataGridView.GetDecimalValue(dataGridView.GetColumn(GetColPa(pa)).Index, row));
                 }
 
-                preis.Mode = PreisanteileMode.SingleNumberCommaSepareated;
+                preis.Mode = PreisanteileMode.KeinePreisanteile;
             }
 
             KalkulierterPreis kalkPreis = new(preis, pt);
@@ -2524,7 +2524,7 @@ namespace AVALibrary.TextBrowser
             else
             {
                 preis = dataGridView.SetPreisFromDgvColumns(row, GetColCollection(GetColPaKos, 3));
-                preis.Mode = PreisanteileMode.SingleNumberCommaSepareated;
+                preis.Mode = PreisanteileMode.KeinePreisanteile;
             }
 
             // Project-only texts never go into the shared table. Their price lives only in
@@ -2844,7 +2844,7 @@ namespace AVALibrary.TextBrowser
 
         private void LoadTemplate(AvaError ae)
         {
-            using FormProjectOpenDialog pod = new(Dc, LogicProjectIndex.FileType.Template,
+            using FormProjectOpenDialog pod = new(Dc, LogicProjectIndex.FileType.ProjectFile,
                     FormProjectOpenDialog.Mode.TemplateOpen);
             pod.ShowDialog();
             if (pod.DialogResult != DialogResult.OK || string.IsNullOrEmpty(pod.DirectoryPath))
@@ -3007,14 +3007,14 @@ namespace AVALibrary.TextBrowser
                 if (_checkboxShowDifferentLbs != null)
                 {
                     _checkboxShowDifferentLbs.Checked =
-                        lbs.CheckedShowDifferentLbs || _browserMode == LbBrowserMode.ProjectTemplateZusatzAuswahl;
+                        lbs.CheckedShowDifferentLbs || _browserMode == LbBrowserMode.PosAdoption;
                 }
 
                 if (_checkBoxInsertPosFromDifferentLb != null)
                 {
                     _checkBoxInsertPosFromDifferentLb.Checked = lbs.CheckedInsertPosFromDifferentLb ||
                                                                 _browserMode ==
-                                                                LbBrowserMode.ProjectTemplateZusatzAuswahl;
+                                                                LbBrowserMode.PosAdoption;
                 }
 
                 if (_checkboxOnlyZPositions != null)
@@ -3171,7 +3171,7 @@ namespace AVALibrary.TextBrowser
                 }
 
                 FormPreisHistory history = new FormPreisHistory(Dc, (PreistabelleEst)PriceTable,
-                    schaetzPreisVorlage.History, _radioButtonEinheitspreise.Checked ? PreisanteileMode.SingleNumber : PreisanteileMode.SingleNumberCommaSepareated,
+                    schaetzPreisVorlage.History, _radioButtonEinheitspreise.Checked ? PreisanteileMode.KeinePreisanteile : PreisanteileMode.KeinePreisanteile,
                     schaetzPreisVorlage.ParentPt.PrintPosNumber(false, "Z", false) + ": " + schaetzPreisVorlage.ParentPt.GetKurztext(0));
                 history.DataChanged += DataChanged;
                 history.ShowDialog();
@@ -3305,7 +3305,7 @@ namespace AVALibrary.TextBrowser
             dataGridView.RowHeadersVisible = false;
             dataGridView.RowTemplate.Height = 18;
             dataGridView.SelectedIndex = "";
-            dataGridView.SelectionMode = AvaSelectionMode.Single;
+            dataGridView.SelectionMode = AvaSelectionMode.SingleSelection;
             dataGridView.ShowCellToolTips = false;
             dataGridView.Size = new Size(183, 199);
             dataGridView.TabIndex = 29;

@@ -51,11 +51,11 @@ public partial class AvaExportDataRecording : AvaUserControl
 
         // This check is separate from the else-if chain below, so this stage only gets a form if
         // it is not also matched there.
-        if (eid.ParamsLv.LvType == LanbeVio.DataTypes.Project.Enums.LvType.GaebXml321Hersteller)
+        if (eid.ParamsLv.LvType == LanbeVio.DataTypes.Project.Enums.LvType.Standard)
         {
-            if (_eid.ParamsLv.FileFormat == DataExchangeFileFormat.Gaeb80GaebXml32
-                || _eid.ParamsLv.FileFormat == DataExchangeFileFormat.Gaeb83GaebXml32
-                || _eid.ParamsLv.FileFormat == DataExchangeFileFormat.Gaeb86GaebXml32)
+            if (_eid.ParamsLv.FileFormat == DataExchangeFileFormat.GaebXml
+                || _eid.ParamsLv.FileFormat == DataExchangeFileFormat.GaebXml
+                || _eid.ParamsLv.FileFormat == DataExchangeFileFormat.GaebXml)
             {
                 _avaExportInfoContent = new X80GaebXml32();
                 // The event is wired only if a handler is already attached to CallGaebProjektData
@@ -69,26 +69,26 @@ public partial class AvaExportDataRecording : AvaUserControl
 
         if (eid.ParamsLv.LvType == LanbeVio.DataTypes.Project.Enums.LvType.Ausschreibung)
         {
-            if (_eid.ParamsLv.FileFormat == DataExchangeFileFormat.Ava2063)
+            if (_eid.ParamsLv.FileFormat == DataExchangeFileFormat.A2063)
             {
                 eid.ParamsLv.ValType = LanbeVio.Logics.Validator.ValidatorType.Ava;
                 _avaExportInfoContent = new LvA2063Ausschreibung();
             }
-            else if (_eid.ParamsLv.FileFormat == DataExchangeFileFormat.A2062)
+            else if (_eid.ParamsLv.FileFormat == DataExchangeFileFormat.A2063)
             {
                 eid.ParamsLv.ValType = LanbeVio.Logics.Validator.ValidatorType.B2063Lv;
                 _avaExportInfoContent = new LvB2063();
                 ((LvB2063)_avaExportInfoContent).LvType = LanbeVio.FileOperations.Dtr.B2062.Def.LvType.Ausschreibung;
             }
-            else if (_eid.ParamsLv.FileFormat == DataExchangeFileFormat.ExcelEinzelSpalten)
+            else if (_eid.ParamsLv.FileFormat == DataExchangeFileFormat.Excel)
             {
                 // Excel export leaves ValType unchanged, so whatever value ParamsLv already
                 // carried stays in effect.
                 _avaExportInfoContent = new LvExcel();
             }
-            else if (_eid.ParamsLv.FileFormat == DataExchangeFileFormat.Gaeb80GaebXml32
-                     || _eid.ParamsLv.FileFormat == DataExchangeFileFormat.Gaeb83GaebXml32
-                     || _eid.ParamsLv.FileFormat == DataExchangeFileFormat.Gaeb86GaebXml32)
+            else if (_eid.ParamsLv.FileFormat == DataExchangeFileFormat.GaebXml
+                     || _eid.ParamsLv.FileFormat == DataExchangeFileFormat.GaebXml
+                     || _eid.ParamsLv.FileFormat == DataExchangeFileFormat.GaebXml)
             {
                 eid.ParamsLv.ValType = LanbeVio.Logics.Validator.ValidatorType.XmlGaeb;
                 _avaExportInfoContent = new X83GaebXml32();
@@ -100,12 +100,12 @@ public partial class AvaExportDataRecording : AvaUserControl
         }
         else if (eid.ParamsLv.LvType == LanbeVio.DataTypes.Project.Enums.LvType.Angebot)
         {
-            if (_eid.ParamsLv.FileFormat == DataExchangeFileFormat.Ava2063)
+            if (_eid.ParamsLv.FileFormat == DataExchangeFileFormat.A2063)
             {
                 eid.ParamsLv.ValType = LanbeVio.Logics.Validator.ValidatorType.Ava;
                 _avaExportInfoContent = new LvA2063Angebot();
             }
-            else if (_eid.ParamsLv.FileFormat == DataExchangeFileFormat.A2062)
+            else if (_eid.ParamsLv.FileFormat == DataExchangeFileFormat.A2063)
             {
                 eid.ParamsLv.ValType = LanbeVio.Logics.Validator.ValidatorType.B2063Lv;
                 // Bidder data is copied into the B2063 key data only when the current bidder is a
@@ -118,13 +118,13 @@ public partial class AvaExportDataRecording : AvaUserControl
                 _avaExportInfoContent = new LvB2063();
                 ((LvB2063)_avaExportInfoContent).LvType = LanbeVio.FileOperations.Dtr.B2062.Def.LvType.Angebot;
             }
-            else if (_eid.ParamsLv.FileFormat == DataExchangeFileFormat.ExcelEinzelSpalten)
+            else if (_eid.ParamsLv.FileFormat == DataExchangeFileFormat.Excel)
             {
                 _avaExportInfoContent = new LvExcel();
             }
-            else if (_eid.ParamsLv.FileFormat == DataExchangeFileFormat.Gaeb80GaebXml32
-                     || _eid.ParamsLv.FileFormat == DataExchangeFileFormat.Gaeb83GaebXml32
-                     || _eid.ParamsLv.FileFormat == DataExchangeFileFormat.Gaeb86GaebXml32)
+            else if (_eid.ParamsLv.FileFormat == DataExchangeFileFormat.GaebXml
+                     || _eid.ParamsLv.FileFormat == DataExchangeFileFormat.GaebXml
+                     || _eid.ParamsLv.FileFormat == DataExchangeFileFormat.GaebXml)
             {
                 eid.ParamsLv.ValType = LanbeVio.Logics.Validator.ValidatorType.XmlGaeb;
                 _avaExportInfoContent = new X84GaebXml32();
@@ -136,12 +136,12 @@ public partial class AvaExportDataRecording : AvaUserControl
         }
         else if (eid.ParamsLv.LvType == LanbeVio.DataTypes.Project.Enums.LvType.Vertrag)
         {
-            if (_eid.ParamsLv.FileFormat == DataExchangeFileFormat.Ava2063)
+            if (_eid.ParamsLv.FileFormat == DataExchangeFileFormat.A2063)
             {
                 eid.ParamsLv.ValType = LanbeVio.Logics.Validator.ValidatorType.Ava;
                 _avaExportInfoContent = new LvA2063Vertrag();
             }
-            else if (_eid.ParamsLv.FileFormat == DataExchangeFileFormat.A2062)
+            else if (_eid.ParamsLv.FileFormat == DataExchangeFileFormat.A2063)
             {
                 eid.ParamsLv.ValType =  LanbeVio.Logics.Validator.ValidatorType.B2063Lv;
                 _avaExportInfoContent = new LvB2063();
@@ -154,9 +154,9 @@ public partial class AvaExportDataRecording : AvaUserControl
             }
             // This is a plain if, not else-if, after the 2063 checks; since the formats differ
             // only one of them can match.
-            if (_eid.ParamsLv.FileFormat == DataExchangeFileFormat.Gaeb80GaebXml32
-                || _eid.ParamsLv.FileFormat == DataExchangeFileFormat.Gaeb83GaebXml32
-                || _eid.ParamsLv.FileFormat == DataExchangeFileFormat.Gaeb86GaebXml32)
+            if (_eid.ParamsLv.FileFormat == DataExchangeFileFormat.GaebXml
+                || _eid.ParamsLv.FileFormat == DataExchangeFileFormat.GaebXml
+                || _eid.ParamsLv.FileFormat == DataExchangeFileFormat.GaebXml)
             {
                 eid.ParamsLv.ValType =  LanbeVio.Logics.Validator.ValidatorType.XmlGaeb;
                 _avaExportInfoContent = new X86GaebXml32();
@@ -168,15 +168,15 @@ public partial class AvaExportDataRecording : AvaUserControl
         }
         else if (eid.ParamsLv.LvType == LanbeVio.DataTypes.Project.Enums.LvType.Vertragsanpassung)
         {
-            if (_eid.ParamsLv.FileFormat == DataExchangeFileFormat.Ava2063)
+            if (_eid.ParamsLv.FileFormat == DataExchangeFileFormat.A2063)
             {
                 eid.ParamsLv.ValType = LanbeVio.Logics.Validator.ValidatorType.Ava;
                 _avaExportInfoContent = new LvA2063Vertragsanpassung();
             }
         }
-        else if (eid.ParamsLv.LvType == LanbeVio.DataTypes.Project.Enums.LvType.Abrechung)
+        else if (eid.ParamsLv.LvType == LanbeVio.DataTypes.Project.Enums.LvType.Vertrag)
         {
-            if (_eid.ParamsLv.FileFormat == DataExchangeFileFormat.Ava2063)
+            if (_eid.ParamsLv.FileFormat == DataExchangeFileFormat.A2063)
             {
                 // The settlement stage sets no ValType, so the value already on ParamsLv is used.
                 _avaExportInfoContent = new LvA2063Abrechnung();
@@ -185,14 +185,14 @@ public partial class AvaExportDataRecording : AvaUserControl
 
         else if (eid.ParamsLv.LvType == LanbeVio.DataTypes.Project.Enums.LvType.Entwurf)
         {
-            if (_eid.ParamsLv.FileFormat == DataExchangeFileFormat.Ava2063)
+            if (_eid.ParamsLv.FileFormat == DataExchangeFileFormat.A2063)
             {
                 eid.ParamsLv.ValType = LanbeVio.Logics.Validator.ValidatorType.Ava;
                 _avaExportInfoContent = new LvA2063Entwurf();
             }
-            else if (_eid.ParamsLv.FileFormat == DataExchangeFileFormat.Gaeb80GaebXml32
-                || _eid.ParamsLv.FileFormat == DataExchangeFileFormat.Gaeb83GaebXml32
-                || _eid.ParamsLv.FileFormat == DataExchangeFileFormat.Gaeb86GaebXml32)
+            else if (_eid.ParamsLv.FileFormat == DataExchangeFileFormat.GaebXml
+                || _eid.ParamsLv.FileFormat == DataExchangeFileFormat.GaebXml
+                || _eid.ParamsLv.FileFormat == DataExchangeFileFormat.GaebXml)
             {
                 eid.ParamsLv.ValType = LanbeVio.Logics.Validator.ValidatorType.XmlGaeb;
                 _avaExportInfoContent = new X81GaebXml32();
@@ -204,15 +204,15 @@ public partial class AvaExportDataRecording : AvaUserControl
         }
         else if (eid.ParamsLv.LvType == LanbeVio.DataTypes.Project.Enums.LvType.Kostenschaetzung)
         {
-            if (_eid.ParamsLv.FileFormat == DataExchangeFileFormat.Ava2063)
+            if (_eid.ParamsLv.FileFormat == DataExchangeFileFormat.A2063)
             {
                 eid.ParamsLv.ValType = LanbeVio.Logics.Validator.ValidatorType.Ava;
                 _avaExportInfoContent = new LvA2063Kostenschaetzung();
             }
 
-            if (_eid.ParamsLv.FileFormat == DataExchangeFileFormat.Gaeb80GaebXml32
-                || _eid.ParamsLv.FileFormat == DataExchangeFileFormat.Gaeb83GaebXml32
-                || _eid.ParamsLv.FileFormat == DataExchangeFileFormat.Gaeb86GaebXml32)
+            if (_eid.ParamsLv.FileFormat == DataExchangeFileFormat.GaebXml
+                || _eid.ParamsLv.FileFormat == DataExchangeFileFormat.GaebXml
+                || _eid.ParamsLv.FileFormat == DataExchangeFileFormat.GaebXml)
             {
                 eid.ParamsLv.ValType = LanbeVio.Logics.Validator.ValidatorType.XmlGaeb;
                 _avaExportInfoContent = new X82GaebXml32();
@@ -224,7 +224,7 @@ public partial class AvaExportDataRecording : AvaUserControl
         }
         else if (eid.ParamsLv.LvType == LanbeVio.DataTypes.Project.Enums.LvType.Zusatzangebot)
         {
-            if (_eid.ParamsLv.FileFormat == DataExchangeFileFormat.Ava2063)
+            if (_eid.ParamsLv.FileFormat == DataExchangeFileFormat.A2063)
             {
                 eid.ParamsLv.ValType = LanbeVio.Logics.Validator.ValidatorType.Ava;
                 _avaExportInfoContent = new LvA2063Zusatzangebot();

@@ -56,19 +56,19 @@ namespace AVALibrary.ExchangeUi.Options
             // its schema and error events forwarded.
             switch (ep.FileFormat)
             {
-                case DataExchangeFileFormat.GAEB_1990_OeNORM:
-                case DataExchangeFileFormat.GAEB_2000_OeNORM:
+                case DataExchangeFileFormat.Gaeb90:
+                case DataExchangeFileFormat.Gaeb2000:
                     _avaExportOptionContent = new LvOeNormOptions();
                     ((LvOeNormOptions)_avaExportOptionContent).A2063SchemaChanged += OnA2063SchemaChanged;
                     _avaExportOptionContent.ReportAvaError += OnReportAvaError;
                     break;
                 case DataExchangeFileFormat.Excel:
-                case DataExchangeFileFormat.LgLv:
+                case DataExchangeFileFormat.B2063:
                     _avaExportOptionContent = new LvExcelOptions();
                     break;
-                case DataExchangeFileFormat.GAEB_2000_ZIP:
-                case DataExchangeFileFormat.GAEB_2000_ZIP_ZERTIFIKAT:
-                case DataExchangeFileFormat.GAEB_2000_B80KVB:
+                case DataExchangeFileFormat.Gaeb2000:
+                case DataExchangeFileFormat.Gaeb2000:
+                case DataExchangeFileFormat.Gaeb2000:
                     _avaExportOptionContent = new LvGaebOptions();
                     break;
                 default:

@@ -75,7 +75,7 @@ namespace AVALibrary.ExchangeUi.Options
                 FormUtils.ShowTooltipOnDisabledControl(tableLayoutPanel, checkBoxOgsUnited, toolTip1, _ep.OgZusammenMessage);
             SetUnusedPositions(_ep.IsUnusedPositionAvailable);
             SetTextExport(_ep.GaebType != DP.X51);
-            SetSchema(_ep.FileFormat == DataExchangeFileFormat.Gaeb3p1);
+            SetSchema(_ep.FileFormat == DataExchangeFileFormat.GaebXml);
             // Must run after every row height above is set.
             HeightPixel = GetVisibleLayoutHeight(tableLayoutPanel);
         }

@@ -126,7 +126,7 @@ namespace AVALibrary.ExchangeUi.Options
                                        ep.A2063Version >= Version.E20150715);
             comboBoxLvType.InitializeComboBox(_ep.LvType);
             comboBoxVariante.InitializeComboBox(Variantengruppe.GetVariantenItems(_dc.Project,
-                                                                                  VarType.Lv,
+                                                                                  VarType.All,
                                                                                   true),
                                                 currentVg: _ep.CurrentVg);
             preisIndexControl.InitPreisIndexEingabe(ep.PreisanteilNames, _ep.PreisIndexes, ep.Preisanteile);
@@ -247,14 +247,14 @@ namespace AVALibrary.ExchangeUi.Options
 
             switch (_ep.LvType)
             {
-                case LvType.LvMitPreis:
-                case LvType.LvAngebot:
-                case LvType.LvGeber:
-                case LvType.Ausschreibungsunterlagen:
-                case LvType.Bezugsunterlagen:
+                case LvType.Angebot:
+                case LvType.Angebot:
                 case LvType.Ausschreibung:
-                case LvType.Vergabe:
-                case LvType.Aufmassabsetzung:
+                case LvType.Ausschreibung:
+                case LvType.Standard:
+                case LvType.Ausschreibung:
+                case LvType.Vertrag:
+                case LvType.Vertrag:
                     SetPriceSource(_dc.CurrentModule != ProgramModule.Abrechnung);
                     // The price table and index rows only show when the price source is a cost
                     // estimate, and never when billing.

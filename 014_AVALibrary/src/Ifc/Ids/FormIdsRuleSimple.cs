@@ -441,7 +441,7 @@ namespace AVALibrary.Ifc.Ids
 
             // Applying to a throwaway Specification turns an ArgumentException into a validation
             // error before _currentRule is touched.
-            if (error.ErrorList.All(e => e.Type != ErrorType.Error && e.Type != ErrorType.Critical))
+            if (error.ErrorList.All(e => e.Type != ErrorType.Error && e.Type != ErrorType.Fatal))
             {
                 try
                 {
@@ -455,7 +455,7 @@ namespace AVALibrary.Ifc.Ids
             }
             // Jumps to the first failing page. Errors not tied to a page, such as an empty name,
             // leave the position unchanged.
-            if (error.ErrorList.Any(e => e.Type == ErrorType.Error || e.Type == ErrorType.Critical) && badPage >= 0)
+            if (error.ErrorList.Any(e => e.Type == ErrorType.Error || e.Type == ErrorType.Fatal) && badPage >= 0)
             {
                 avaRecordNavigatorConditions.SetState(_pages.Count, badPage);
                 LoadPage(badPage);
@@ -463,7 +463,7 @@ namespace AVALibrary.Ifc.Ids
             // The dialog may be closed or its context may go stale while the messages are shown,
             // so both are checked again before anything is written.
             error.ShowReportMessages(Dc, _strings.GetString("WarningTitle")!, _strings.GetString("ValidationTitle")!, false);
-            if (error.ErrorList.Any(e => e.Type == ErrorType.Error || e.Type == ErrorType.Critical)
+            if (error.ErrorList.Any(e => e.Type == ErrorType.Error || e.Type == ErrorType.Fatal)
                 || IsDisposed || !CheckContext()) return false;
 
             // Each part page becomes its own specification under the rule name.

@@ -139,7 +139,7 @@ namespace AVALibrary.Ifc.Ids
             dataGridViewMultiValue.EndEdit();
             IdsValueDraft draft = new IdsValueDraft
             {
-                Mode = radioButtonSimpleValue.Checked ? IdsValueMode.Simple : (radioButtonValueList.Checked ? IdsValueMode.List : IdsValueMode.NumericRestriction),
+                Mode = radioButtonSimpleValue.Checked ? IdsValueMode.Simple : (radioButtonValueList.Checked ? IdsValueMode.List : IdsValueMode.Numeric),
                 Text = textBoxSimple.Text,
                 HasMinimum = checkBoxMinimum.Checked,
                 HasMaximum = checkBoxMaximum.Checked,
@@ -187,7 +187,7 @@ namespace AVALibrary.Ifc.Ids
             // handler, which switches the visible editor.
             radioButtonSimpleValue.Checked = draft.Mode == IdsValueMode.Simple;
             radioButtonValueList.Checked = draft.Mode == IdsValueMode.List;
-            radioButtonNumericRestriction.Checked = draft.Mode == IdsValueMode.NumericRestriction;
+            radioButtonNumericRestriction.Checked = draft.Mode == IdsValueMode.Numeric;
         }
 
         public LanbeVio.DataTypes.Ifc.Ids.IdsValue GetValue(LanbeVio.DataTypes.Error.AvaError ae)

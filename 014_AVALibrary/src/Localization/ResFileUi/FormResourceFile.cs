@@ -53,8 +53,8 @@ public class FormResourceFile : FormAvaItemListManager<ResourceFile>
             [
                 new ResourceTarget(
                     Path.Combine(dc.ConfigSys.PathResources, "avaRes.Def"),
-                    ResourceOperation.Write, false),
-                new ResourceTarget(dc.ConfigSys.PathResources, ResourceOperation.ManageFiles, true)
+                    ResourceOperation.Modify, false),
+                new ResourceTarget(dc.ConfigSys.PathResources, ResourceOperation.Modify, true)
             ],
             allowed =>
             {

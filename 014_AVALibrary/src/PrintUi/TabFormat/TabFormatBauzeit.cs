@@ -36,7 +36,7 @@ namespace AVALibrary.PrintUi.TabFormat
             // control is stored.
             if (_dp == null)
             {
-                ae.OnError("Tab Format", ErrorType.Open, AVALibrary.Properties.Resources.Params_WrongParamLoaded);
+                ae.OnError("Tab Format", ErrorType.Information, AVALibrary.Properties.Resources.Params_WrongParamLoaded);
                 return;
             }
 
@@ -51,12 +51,12 @@ namespace AVALibrary.PrintUi.TabFormat
             FontDialog = new AvaFontDialog(dc);
             fontControl1.InitFonts(new PrintFormObjectUiCollection()
             {
-                new PrintFormatObjectUi(1, _dp.FStandard, FontType.Text) { Name = "Standard" },
-                new PrintFormatObjectUi(2, _dp.FTitle, FontType.Text) { Name = "Titel" },
-                new PrintFormatObjectUi(3, _dp.FStichwort, FontType.Text) { Name = "Stichwort" },
-                new PrintFormatObjectUi(4, _dp.FDate, FontType.Text) { Name = "Datum" },
-                new PrintFormatObjectUi(5, _dp.FPositionsnummer, FontType.Text) { Name = "Positionsnummer" },
-                new PrintFormatObjectUi(6, _dp.FBars, FontType.Text) { Name = "Balken" },
+                new PrintFormatObjectUi(1, _dp.FStandard, FontType.Normal) { Name = "Standard" },
+                new PrintFormatObjectUi(2, _dp.FTitle, FontType.Normal) { Name = "Titel" },
+                new PrintFormatObjectUi(3, _dp.FStichwort, FontType.Normal) { Name = "Stichwort" },
+                new PrintFormatObjectUi(4, _dp.FDate, FontType.Normal) { Name = "Datum" },
+                new PrintFormatObjectUi(5, _dp.FPositionsnummer, FontType.Normal) { Name = "Positionsnummer" },
+                new PrintFormatObjectUi(6, _dp.FBars, FontType.Normal) { Name = "Balken" },
 
             });
             fontControl1.SetControl(dc, dc.ConfigPrg.UiP);
@@ -106,7 +106,7 @@ namespace AVALibrary.PrintUi.TabFormat
             _dp = dp as DruckParamsBauzeitplan;
             if (_dp == null)
             {
-                ae.OnError("Tab Format", ErrorType.Open, AVALibrary.Properties.Resources.Params_WrongParamLoaded);
+                ae.OnError("Tab Format", ErrorType.Information, AVALibrary.Properties.Resources.Params_WrongParamLoaded);
                 return;
             }
             _dp.StichwortCapitalized = checkBoxStichwortGrossbuchstaben.Checked;

@@ -121,12 +121,12 @@ namespace AVALibrary.PrintUi.TabFormat
         {
             fontControl.InitFonts(new FontControl.PrintFormObjectUiCollection
             {
-                new FontControl.PrintFormatObjectUi(1, _dp.FStandard, FontType.Standard) { Name = "Standard" },
-                new FontControl.PrintFormatObjectUi(2, _dp.FPositionsnummer, FontType.Standard) { Name = "Positionsnummer" },
-                new FontControl.PrintFormatObjectUi(3, _dp.FStichwort, FontType.Standard) { Name = "Stichwort" },
-                new FontControl.PrintFormatObjectUi(4, _dp.FMengeEinheit, FontType.Standard) {Name = "Menge / Einheit"},
-                new FontControl.PrintFormatObjectUi(5, _dp.FLangtext, FontType.Text) {Name = "Langtext"},
-                new FontControl.PrintFormatObjectUi(6, _dp.FLueckenContent, FontType.Standard) {Name = "Lückeninhalt"}
+                new FontControl.PrintFormatObjectUi(1, _dp.FStandard, FontType.Normal) { Name = "Standard" },
+                new FontControl.PrintFormatObjectUi(2, _dp.FPositionsnummer, FontType.Normal) { Name = "Positionsnummer" },
+                new FontControl.PrintFormatObjectUi(3, _dp.FStichwort, FontType.Normal) { Name = "Stichwort" },
+                new FontControl.PrintFormatObjectUi(4, _dp.FMengeEinheit, FontType.Normal) {Name = "Menge / Einheit"},
+                new FontControl.PrintFormatObjectUi(5, _dp.FLangtext, FontType.Normal) {Name = "Langtext"},
+                new FontControl.PrintFormatObjectUi(6, _dp.FLueckenContent, FontType.Normal) {Name = "Lückeninhalt"}
             });
         }
 

@@ -195,7 +195,7 @@ public partial class TabFormatLvAuftragsLv : AvaUserControl, IPrintOptionsInterf
         // values.
         if (_dp == null)
         {
-            ae.OnError(@"Tab Format", Error.ErrorType.Severe, Resources.Params_WrongParamLoaded);
+            ae.OnError(@"Tab Format", Error.ErrorType.Fatal, Resources.Params_WrongParamLoaded);
             return;
         }
 
@@ -229,7 +229,7 @@ public partial class TabFormatLvAuftragsLv : AvaUserControl, IPrintOptionsInterf
         _dp = dp as DruckParamsPositionLvAuftrag;
         if (_dp == null)
         {
-            ae.OnError(@"Tab Format", Error.ErrorType.Severe, Resources.Params_WrongParamLoaded);
+            ae.OnError(@"Tab Format", Error.ErrorType.Fatal, Resources.Params_WrongParamLoaded);
             return;
         }
 
@@ -264,11 +264,11 @@ public partial class TabFormatLvAuftragsLv : AvaUserControl, IPrintOptionsInterf
         // ReSharper disable StringLiteralTypo
         var fonts = new PrintFormObjectUiCollection
         {
-            new PrintFormatObjectUi(1, _dp.FStandard, FontType.SchriftartMenge) { Name = @"Standard" },
-            new PrintFormatObjectUi(2, _dp.FPositionsnummer, FontType.SchriftartMenge) { Name = @"Positionsnummer" },
-            new PrintFormatObjectUi(3, _dp.FStichwort, FontType.SchriftartMenge) { Name = @"Stichwort" },
-            new PrintFormatObjectUi(4, _dp.FMengeEinheit, FontType.SchriftartMenge) { Name = @"Menge / Einheit" },
-            new PrintFormatObjectUi(5, _dp.FPreis, FontType.SchriftartMenge) { Name = @"Preis" }
+            new PrintFormatObjectUi(1, _dp.FStandard, FontType.Normal) { Name = @"Standard" },
+            new PrintFormatObjectUi(2, _dp.FPositionsnummer, FontType.Normal) { Name = @"Positionsnummer" },
+            new PrintFormatObjectUi(3, _dp.FStichwort, FontType.Normal) { Name = @"Stichwort" },
+            new PrintFormatObjectUi(4, _dp.FMengeEinheit, FontType.Normal) { Name = @"Menge / Einheit" },
+            new PrintFormatObjectUi(5, _dp.FPreis, FontType.Normal) { Name = @"Preis" }
         };
         // ReSharper restore StringLiteralTypo
 

@@ -117,7 +117,7 @@ namespace AVALibrary.PrintUi.TabFormat
 
             // Any mode other than Off checks the box. Saving maps a checked box to NachAbschnitt,
             // so any other non-Off mode becomes NachAbschnitt after a load and save.
-            checkBoxGeschuetzterSeitenumbruch.Checked = _dp.PrintFormatUmbruch != PrintFormatGeschuetzterUmbruch.Off;
+            checkBoxGeschuetzterSeitenumbruch.Checked = _dp.PrintFormatUmbruch != PrintFormatGeschuetzterUmbruch.None;
             checkBoxPageBreakTitelsatz.Checked = _dp.PageBreakTitelsatz;
             colorPickEditBgColorTitel.Color = _dp.BgColorTitel;
             colorPickEditBgColorPosition.Color = _dp.BgColorPosition;
@@ -138,7 +138,7 @@ namespace AVALibrary.PrintUi.TabFormat
                 return;
             }
 
-            _dp.PrintFormatUmbruch = checkBoxGeschuetzterSeitenumbruch.Checked ? PrintFormatGeschuetzterUmbruch.NachAbschnitt : PrintFormatGeschuetzterUmbruch.Off;
+            _dp.PrintFormatUmbruch = checkBoxGeschuetzterSeitenumbruch.Checked ? PrintFormatGeschuetzterUmbruch.OnlyPreisleisten : PrintFormatGeschuetzterUmbruch.None;
             _dp.PageBreakTitelsatz = checkBoxPageBreakTitelsatz.Checked;
             // An empty colour is stored as null rather than as an HTML string, so "no background"
             // survives a save.

@@ -36,7 +36,7 @@ namespace AVALibrary.PrintUi.TabFormat
             
             if (_dp == null)
             {
-                ae.OnError("Tab Format", ErrorType.BreakCriticalOnly,
+                ae.OnError("Tab Format", ErrorType.Fatal,
                     Resources.Params_WrongParamLoaded);
                 return;
             }
@@ -55,7 +55,7 @@ namespace AVALibrary.PrintUi.TabFormat
             // Zusatzpositionskennzeichen
             textBoxZusatzpositionkennzeichen.Text = "Z";
             
-            if (_dp.PrintFormatUmbruch == PrintFormatGeschuetzterUmbruch.Ja)
+            if (_dp.PrintFormatUmbruch == PrintFormatGeschuetzterUmbruch.WholePosition)
                 checkBoxGeschuetzterSeitenumbruch.Checked = true;
             else
                 checkBoxGeschuetzterSeitenumbruch.Checked = false;
@@ -89,7 +89,7 @@ namespace AVALibrary.PrintUi.TabFormat
             _dp = tempDp;
             if (_dp == null)
             {
-                ae.OnError("Tab Format", ErrorType.BreakCriticalOnly,
+                ae.OnError("Tab Format", ErrorType.Fatal,
                     Resources.Params_WrongParamLoaded);
                 return;
             }
@@ -98,8 +98,8 @@ namespace AVALibrary.PrintUi.TabFormat
             _dp.ZusatzpositionsKennzeichen = textBoxZusatzpositionkennzeichen.Text;
 
             _dp.PrintFormatUmbruch = checkBoxGeschuetzterSeitenumbruch.Checked
-                ? PrintFormatGeschuetzterUmbruch.Ja
-                : PrintFormatGeschuetzterUmbruch.Nein;
+                ? PrintFormatGeschuetzterUmbruch.WholePosition
+                : PrintFormatGeschuetzterUmbruch.None;
 
             // The cast drops any fraction; the box is configured with zero decimal digits.
             _dp.Startseite = (int)textBoxStartseite.DecimalValue;
@@ -121,15 +121,15 @@ namespace AVALibrary.PrintUi.TabFormat
         {
             var ui = new FontControl.PrintFormObjectUiCollection
             {
-                new(1, _dp.FStandard, FontType.FGeneral)
+                new(1, _dp.FStandard, FontType.Normal)
                     { Name = "Standard" },
-                new(2, _dp.FPositionsnummer, FontType.FGeneral)
+                new(2, _dp.FPositionsnummer, FontType.Normal)
                     { Name = "Positionsnummer" },
-                new(3, _dp.FStichwort, FontType.FGeneral)
+                new(3, _dp.FStichwort, FontType.Normal)
                     { Name = "Stichwort" },
-                new(4, _dp.FMengeEinheit, FontType.FGeneral)
+                new(4, _dp.FMengeEinheit, FontType.Normal)
                     { Name = "Menge / Einheit" },
-                new(5, _dp.FPreis, FontType.FGeneral)
+                new(5, _dp.FPreis, FontType.Normal)
                     { Name = "Preis" }
             };
             

@@ -45,7 +45,7 @@ public partial class TabFormatPunktebewertung : AvaUserControl, IPrintOptionsInt
         [
             new FontControl.PrintFormatObjectUi(1, _dp.FStandard) { Name = "Standard" }, 
             new FontControl.PrintFormatObjectUi(2, _dp.FStichwort) { Name = "Stichwort" },
-            new FontControl.PrintFormatObjectUi(3, _dp.FLangtext, LanbeVio.Config.Datatypes.PrintFormatObject.FontType.Lv) { Name = "Langtext" },
+            new FontControl.PrintFormatObjectUi(3, _dp.FLangtext, LanbeVio.Config.Datatypes.PrintFormatObject.FontType.Normal) { Name = "Langtext" },
             new FontControl.PrintFormatObjectUi(4, _dp.FBewertung) { Name = "Bewertung" },
             new FontControl.PrintFormatObjectUi(5, _dp.FKommentar) { Name = "Kommentar" }
         ]);

@@ -227,7 +227,7 @@ namespace AVALibrary.PrintUi.TabFormat
                 , _highestType <= LanbeVio.DataTypes.Pos.Enums.PosTyp.Og
                 , _highestType <= LanbeVio.DataTypes.Pos.Enums.PosTyp.Lg);
             checkBoxGeschuetzterSeitenumbruch.Checked =
-                _dp.PrintFormatUmbruch != PrintEnums.PrintFormatGeschuetzterUmbruch.Aus;
+                _dp.PrintFormatUmbruch != PrintEnums.PrintFormatGeschuetzterUmbruch.None;
             // The page-break boxes are loaded even when their rows are hidden, so SaveForm writes
             // the stored values back unchanged for hidden levels.
             checkBoxPageBreakHg.Checked = _dp.PageBreakHg;
@@ -276,23 +276,23 @@ namespace AVALibrary.PrintUi.TabFormat
 
             fontControl.InitFonts(new FontControl.PrintFormObjectUiCollection
             {
-                new FontControl.PrintFormatObjectUi(1, _fontStandard, PrintFormatObject.FontType.Serifenbehaftet, _dp.StandardFonts)
+                new FontControl.PrintFormatObjectUi(1, _fontStandard, PrintFormatObject.FontType.Normal, _dp.StandardFonts)
                 {
                     Name = "Standard"
                 }
-                , new FontControl.PrintFormatObjectUi(2, _dp.FPositionsnummer, PrintFormatObject.FontType.Serifenbehaftet)
+                , new FontControl.PrintFormatObjectUi(2, _dp.FPositionsnummer, PrintFormatObject.FontType.Normal)
                 {
                     Name = "Positionsnummer"
                 }
-                , new FontControl.PrintFormatObjectUi(3, _dp.FStichwort, PrintFormatObject.FontType.Serifenbehaftet)
+                , new FontControl.PrintFormatObjectUi(3, _dp.FStichwort, PrintFormatObject.FontType.Normal)
                 {
                     Name = "Stichwort"
                 }
-                , new FontControl.PrintFormatObjectUi(4, _dp.FLangtext, PrintFormatObject.FontType.Serifenbehaftet)
+                , new FontControl.PrintFormatObjectUi(4, _dp.FLangtext, PrintFormatObject.FontType.Normal)
                 {
                     Name = "Langtext"
                 }
-                , new FontControl.PrintFormatObjectUi(5, _fontPreis, PrintFormatObject.FontType.Serifenbehaftet, _dp.PreisFonts)
+                , new FontControl.PrintFormatObjectUi(5, _fontPreis, PrintFormatObject.FontType.Normal, _dp.PreisFonts)
                 {
                     Name
 
@@ -302,45 +302,45 @@ namespace AVALibrary.PrintUi.TabFormat
             });
             fontControl.InitFontsAdvanced(new FontControl.PrintFormObjectUiCollection
             {
-                new FontControl.PrintFormatObjectUi(1, _dp.FStandard, PrintFormatObject.FontType.Serifenbehaftet)
+                new FontControl.PrintFormatObjectUi(1, _dp.FStandard, PrintFormatObject.FontType.Normal)
                 {
                     Name = "Standard"
                 }
-                , new FontControl.PrintFormatObjectUi(2, _dp.FTitleOverview, PrintFormatObject.FontType.Serifenbehaftet)
+                , new FontControl.PrintFormatObjectUi(2, _dp.FTitleOverview, PrintFormatObject.FontType.Normal)
                 {
                     Name
 
                         =
                         "Übersichtstitel"
                 }
-                , new FontControl.PrintFormatObjectUi(3, _dp.FPositionsnummer, PrintFormatObject.FontType.Serifenbehaftet)
+                , new FontControl.PrintFormatObjectUi(3, _dp.FPositionsnummer, PrintFormatObject.FontType.Normal)
                 {
                     Name = "Positionsnummer"
                 }
-                , new FontControl.PrintFormatObjectUi(4, _dp.FStichwort, PrintFormatObject.FontType.Serifenbehaftet)
+                , new FontControl.PrintFormatObjectUi(4, _dp.FStichwort, PrintFormatObject.FontType.Normal)
                 {
                     Name = "Stichwort"
                 }
-                , new FontControl.PrintFormatObjectUi(5, _dp.FMengeEinheit, PrintFormatObject.FontType.Serifenbehaftet)
+                , new FontControl.PrintFormatObjectUi(5, _dp.FMengeEinheit, PrintFormatObject.FontType.Normal)
                 {
                     Name = "Menge / Einheit"
                 }
-                , new FontControl.PrintFormatObjectUi(6, _dp.FLangtext, PrintFormatObject.FontType.Serifenbehaftet)
+                , new FontControl.PrintFormatObjectUi(6, _dp.FLangtext, PrintFormatObject.FontType.Normal)
                 {
                     Name = "Langtext"
                 }
-                , new FontControl.PrintFormatObjectUi(7, _dp.FPreis, PrintFormatObject.FontType.Serifenbehaftet)
+                , new FontControl.PrintFormatObjectUi(7, _dp.FPreis, PrintFormatObject.FontType.Normal)
                 {
                     Name = "Preis"
                 }
-                , new FontControl.PrintFormatObjectUi(8, _dp.FBestPreis, PrintFormatObject.FontType.Serifenbehaftet)
+                , new FontControl.PrintFormatObjectUi(8, _dp.FBestPreis, PrintFormatObject.FontType.Normal)
                 {
                     Name
 
                         =
                         "Bestpreis"
                 }
-                , new FontControl.PrintFormatObjectUi(9, _dp.FMaxPreis, PrintFormatObject.FontType.Serifenbehaftet)
+                , new FontControl.PrintFormatObjectUi(9, _dp.FMaxPreis, PrintFormatObject.FontType.Normal)
                 {
                     Name =
                         "Höchstpreis"
@@ -385,8 +385,8 @@ namespace AVALibrary.PrintUi.TabFormat
 
             _dp.PrintFormatUmbruch
                 = checkBoxGeschuetzterSeitenumbruch.Checked
-                ? PrintEnums.PrintFormatGeschuetzterUmbruch.Aktiv
-                : PrintEnums.PrintFormatGeschuetzterUmbruch.Aus;
+                ? PrintEnums.PrintFormatGeschuetzterUmbruch.WholePosition
+                : PrintEnums.PrintFormatGeschuetzterUmbruch.None;
             _dp.PageBreakHg = checkBoxPageBreakHg.Checked;
             _dp.PageBreakOg = checkBoxPageBreakOg.Checked;
             _dp.PageBreakLg = checkBoxPageBreakLg.Checked;

@@ -185,12 +185,12 @@ public partial class TabFormatSpiegelSonderauswertung : AvaUserControl, IPrintOp
 
 		fontControl.InitFonts(new FontControl.PrintFormObjectUiCollection
 		{
-			new FontControl.PrintFormatObjectUi(1, _fontStandard, PrintFormatObject.FontType.Rectangular, _dp.StandardFonts)
+			new FontControl.PrintFormatObjectUi(1, _fontStandard, PrintFormatObject.FontType.Normal, _dp.StandardFonts)
 				{Name = "Standard"},
-			new FontControl.PrintFormatObjectUi(2, _dp.FPositionsnummer, PrintFormatObject.FontType.Rectangular)
+			new FontControl.PrintFormatObjectUi(2, _dp.FPositionsnummer, PrintFormatObject.FontType.Normal)
 				{Name = "Positionsnummer"},
-			new FontControl.PrintFormatObjectUi(3, _dp.FStichwort, PrintFormatObject.FontType.Rectangular) {Name = "Stichwort"},
-			new FontControl.PrintFormatObjectUi(4, _fontPreis, PrintFormatObject.FontType.Rectangular, _dp.PreisFonts)
+			new FontControl.PrintFormatObjectUi(3, _dp.FStichwort, PrintFormatObject.FontType.Normal) {Name = "Stichwort"},
+			new FontControl.PrintFormatObjectUi(4, _fontPreis, PrintFormatObject.FontType.Normal, _dp.PreisFonts)
 				{Name = "Preis"}
 		});
 
@@ -198,21 +198,21 @@ public partial class TabFormatSpiegelSonderauswertung : AvaUserControl, IPrintOp
 		// four entries.
 		fontControl.InitFontsAdvanced(new FontControl.PrintFormObjectUiCollection
 		{
-			new FontControl.PrintFormatObjectUi(1, _dp.FStandard, PrintFormatObject.FontType.Rectangular)
+			new FontControl.PrintFormatObjectUi(1, _dp.FStandard, PrintFormatObject.FontType.Normal)
 				{Name = "Standard"},
-			new FontControl.PrintFormatObjectUi(2, _dp.FTitleOverview, PrintFormatObject.FontType.Rectangular)
+			new FontControl.PrintFormatObjectUi(2, _dp.FTitleOverview, PrintFormatObject.FontType.Normal)
 				{Name = "Übersichtstitel"},
-			new FontControl.PrintFormatObjectUi(3, _dp.FPositionsnummer, PrintFormatObject.FontType.Rectangular)
+			new FontControl.PrintFormatObjectUi(3, _dp.FPositionsnummer, PrintFormatObject.FontType.Normal)
 				{Name = "Positionsnummer"},
-			new FontControl.PrintFormatObjectUi(4, _dp.FStichwort, PrintFormatObject.FontType.Rectangular)
+			new FontControl.PrintFormatObjectUi(4, _dp.FStichwort, PrintFormatObject.FontType.Normal)
 				{Name = "Stichwort"},
-			new FontControl.PrintFormatObjectUi(5, _dp.FMengeEinheit, PrintFormatObject.FontType.Rectangular)
+			new FontControl.PrintFormatObjectUi(5, _dp.FMengeEinheit, PrintFormatObject.FontType.Normal)
 				{Name = "Menge / Einheit"},
-			new FontControl.PrintFormatObjectUi(6, _dp.FPreis, PrintFormatObject.FontType.Rectangular)
+			new FontControl.PrintFormatObjectUi(6, _dp.FPreis, PrintFormatObject.FontType.Normal)
 				{Name = "Preis"},
-			new FontControl.PrintFormatObjectUi(7, _dp.FBestPreis, PrintFormatObject.FontType.Rectangular)
+			new FontControl.PrintFormatObjectUi(7, _dp.FBestPreis, PrintFormatObject.FontType.Normal)
 				{Name = "Bestpreis"},
-			new FontControl.PrintFormatObjectUi(8, _dp.FMaxPreis, PrintFormatObject.FontType.Rectangular)
+			new FontControl.PrintFormatObjectUi(8, _dp.FMaxPreis, PrintFormatObject.FontType.Normal)
 				{Name = "Höchstpreis"}
 		});
 	}

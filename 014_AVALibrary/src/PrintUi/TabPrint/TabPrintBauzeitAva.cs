@@ -49,13 +49,13 @@ public partial class TabPrintBauzeitAva : AvaUserControl, IPrintOptionsInterface
         checkBoxPrintStichwortInData.Checked = _dp.PrintStichwortInData;
 
         // A value matching no case leaves whichever button was already checked.
-        if (_dp.PrintModeNummer == PrintContentNummerierung.None)
+        if (_dp.PrintModeNummer == PrintContentNummerierung.NoNumber)
             radioButtonNoNumbering.Checked = true;
-        else if (_dp.PrintModeNummer == PrintContentNummerierung.PosNummer)
+        else if (_dp.PrintModeNummer == PrintContentNummerierung.PosNumber)
             radioButtonPosNummer.Checked = true;
-        else if (_dp.PrintModeNummer == PrintContentNummerierung.Flch)
+        else if (_dp.PrintModeNummer == PrintContentNummerierung.ForNummer)
             radioButtonFortlaufendeNummer.Checked = true;
-        else if (_dp.PrintModeNummer == PrintContentNummerierung.PosNummerMitFlch)
+        else if (_dp.PrintModeNummer == PrintContentNummerierung.PosNummerAndForNumber)
             radioButtonPosnummerUndFortlaufendeNummer.Checked = true;
 
         // Both radio buttons share one panel, so checking either fires
@@ -133,13 +133,13 @@ public partial class TabPrintBauzeitAva : AvaUserControl, IPrintOptionsInterface
 
         // If no button is checked, PrintModeNummer keeps its previous value.
         if (radioButtonNoNumbering.Checked)
-            _dp.PrintModeNummer = PrintContentNummerierung.None;
+            _dp.PrintModeNummer = PrintContentNummerierung.NoNumber;
         else if (radioButtonPosNummer.Checked)
-            _dp.PrintModeNummer = PrintContentNummerierung.PosNummer;
+            _dp.PrintModeNummer = PrintContentNummerierung.PosNumber;
         else if (radioButtonFortlaufendeNummer.Checked)
-            _dp.PrintModeNummer = PrintContentNummerierung.Flch;
+            _dp.PrintModeNummer = PrintContentNummerierung.ForNummer;
         else if (radioButtonPosnummerUndFortlaufendeNummer.Checked)
-            _dp.PrintModeNummer = PrintContentNummerierung.PosNummerMitFlch;
+            _dp.PrintModeNummer = PrintContentNummerierung.PosNummerAndForNumber;
 
         _dp.ShowUserDefinedDuration = radioButtonLast.Checked;
         // Dates are stored even when the overall range is chosen.

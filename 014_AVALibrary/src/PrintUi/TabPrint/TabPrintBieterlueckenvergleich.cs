@@ -89,7 +89,7 @@ public class TabPrintBieterlueckenvergleich : AvaUserControl, IPrintOptionsInter
             SetLayoutprintOptionPositionData();
 
             checkBoxMengeEinheit.Checked = _dp.PrintMenge;
-            checkBoxLangtext.Checked = _dp.PrintModeLangtext == PrintContentLangtext.Langtext;
+            checkBoxLangtext.Checked = _dp.PrintModeLangtext == PrintContentLangtext.FullLangtext;
 
             printOptionOgZusammengefasst.SetFormLayout(false);
             printOptionOgZusammengefasst.SetForm(_dp, _sir.CanUniteOgs);
@@ -97,7 +97,7 @@ public class TabPrintBieterlueckenvergleich : AvaUserControl, IPrintOptionsInter
             // Summarising OGs is offered only while the highest position type ranks below Lg.
             printOptionOgZusammengefasst.Enabled = _sir.HighestType < PosTyp.Lg;
 
-            comboBoxVariante.InitializeComboBox(Variantengruppe.GetVariantenItems(_dc.Project, VarType.LbRechnung), false, CurrentVg);
+            comboBoxVariante.InitializeComboBox(Variantengruppe.GetVariantenItems(_dc.Project, VarType.All), false, CurrentVg);
             comboBoxVariante.ValueChanged += ComboBoxVarianteOnValueChanged;
 
             checkBoxUnusedPositions.Checked = _dp.PrintUnusedPositions;
@@ -113,15 +113,15 @@ public class TabPrintBieterlueckenvergleich : AvaUserControl, IPrintOptionsInter
 
             // If the stored mode matches none of the three, the radio button that was already
             // checked stays checked. In the designer that is PosNummer.
-            if (_dp.PrintModeNummer == PrintContentNummerierung.PosNummer)
+            if (_dp.PrintModeNummer == PrintContentNummerierung.PosNumber)
             {
                 radioButtonPosNummer.Checked = true;
             }
-            else if (_dp.PrintModeNummer == PrintContentNummerierung.FortlaufendeNr)
+            else if (_dp.PrintModeNummer == PrintContentNummerierung.ForNummer)
             {
                 radioButtonFortlaufendeNummer.Checked = true;
             }
-            else if (_dp.PrintModeNummer == PrintContentNummerierung.PosnummerUndFortlNr)
+            else if (_dp.PrintModeNummer == PrintContentNummerierung.PosNummerAndForNumber)
             {
                 radioButtonPosnummerUndFortlaufendeNummer.Checked = true;
             }
@@ -148,7 +148,7 @@ public class TabPrintBieterlueckenvergleich : AvaUserControl, IPrintOptionsInter
         printOptionOgNumber.SaveForm(_dp);
 
         _dp.PrintMenge             = checkBoxMengeEinheit.Checked;
-        _dp.PrintModeLangtext      = checkBoxLangtext.Checked ? PrintContentLangtext.Langtext : PrintContentLangtext.KeinLangtext;
+        _dp.PrintModeLangtext      = checkBoxLangtext.Checked ? PrintContentLangtext.FullLangtext : PrintContentLangtext.NoLangtext;
 
         printOptionOgZusammengefasst.SaveForm(_dp);
 
@@ -172,15 +172,15 @@ public class TabPrintBieterlueckenvergleich : AvaUserControl, IPrintOptionsInter
 
         if (radioButtonPosNummer.Checked)
         {
-            _dp.PrintModeNummer = PrintContentNummerierung.PosNummer;
+            _dp.PrintModeNummer = PrintContentNummerierung.PosNumber;
         }
         else if (radioButtonFortlaufendeNummer.Checked)
         {
-            _dp.PrintModeNummer = PrintContentNummerierung.FortlaufendeNr;
+            _dp.PrintModeNummer = PrintContentNummerierung.ForNummer;
         }
         else if (radioButtonPosnummerUndFortlaufendeNummer.Checked)
         {
-            _dp.PrintModeNummer = PrintContentNummerierung.PosnummerUndFortlNr;
+            _dp.PrintModeNummer = PrintContentNummerierung.PosNummerAndForNumber;
         }
 
         _dp.PrintSpaltenueberschrift = checkBoxSpaltenueberschrift.Checked;

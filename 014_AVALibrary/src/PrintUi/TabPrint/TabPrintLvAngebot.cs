@@ -120,7 +120,7 @@ public class TabPrintLvAngebot : AvaUserControl, IPrintOptionsInterface
         // FormIsLoading stay unchanged.
         if (_dp == null)
         {
-            ae.OnError("Tab Print", ErrorType.Hinweis, AVALibrary.Properties.Resources.Params_WrongParamLoaded);
+            ae.OnError("Tab Print", ErrorType.Information, AVALibrary.Properties.Resources.Params_WrongParamLoaded);
             return;
         }
 
@@ -146,10 +146,10 @@ public class TabPrintLvAngebot : AvaUserControl, IPrintOptionsInterface
             //Langtext+Kommentare+Lücken
             switch (_dp.PrintModeLangtext)
             {
-                case PrintContentLangtext.Notset:
+                case PrintContentLangtext.NoLangtext:
                     checkBoxLangtext.Checked = false;
                     break;
-                case PrintContentLangtext.CustomLangtext:
+                case PrintContentLangtext.FullLangtext:
                     checkBoxLangtext.Checked = true;
                     radioButtonLangtextNurZusatzpositionen.Checked = true;
                     break;
@@ -187,7 +187,7 @@ public class TabPrintLvAngebot : AvaUserControl, IPrintOptionsInterface
 
             checkBoxUseEstimatedSollMengen.Checked = _dp.UseEstimatedSollMengen;
 
-            comboBoxVariante.InitializeComboBox(Variantengruppe.GetVariantenItems(dc.Project, VarType.Abrechnung, true, false),
+            comboBoxVariante.InitializeComboBox(Variantengruppe.GetVariantenItems(dc.Project, VarType.All, true, false),
                 false, CurrentVg);
             comboBoxVariante.ValueChanged += ComboBoxVarianteOnValueChanged;
 
@@ -214,9 +214,9 @@ public class TabPrintLvAngebot : AvaUserControl, IPrintOptionsInterface
             checkBoxLBVertragsbestimmungen.Checked = _dp.PrintLbVertragsbestimmungen;
             // The checkbox is on for OnTop and OnBottom. For No, the "end" radio is preselected,
             // so re-enabling the table of contents starts at the end position.
-            checkBoxTableOfContents.Checked = _dp.PrintToc is PrintInhaltsverzeichnis.OnTop or PrintInhaltsverzeichnis.OnBottom;
-            radioButtonTableOfContentsStart.Checked = _dp.PrintToc == PrintInhaltsverzeichnis.OnTop;
-            radioButtonTableOfContentsEnd.Checked = _dp.PrintToc is PrintInhaltsverzeichnis.No or PrintInhaltsverzeichnis.OnBottom;
+            checkBoxTableOfContents.Checked = _dp.PrintToc is PrintInhaltsverzeichnis.Start or PrintInhaltsverzeichnis.End;
+            radioButtonTableOfContentsStart.Checked = _dp.PrintToc == PrintInhaltsverzeichnis.Start;
+            radioButtonTableOfContentsEnd.Checked = _dp.PrintToc is PrintInhaltsverzeichnis.None or PrintInhaltsverzeichnis.End;
             checkBoxTableOfContentsUlg.Checked = _dp.PrintTocSecondLevel;
             checkBoxSchlusstext.Checked = _dp.PrintSchlusstext;
             checkBoxSchlusstextPageBreak.Checked = _dp.PrintSchlusstextPageBreak;
@@ -265,7 +265,7 @@ public class TabPrintLvAngebot : AvaUserControl, IPrintOptionsInterface
         _dp = dp as DruckParamsPositionLvAngebot ?? null!;
         if (_dp == null)
         {
-            ae.OnError("Tab Print", ErrorType.Hinweis, AVALibrary.Properties.Resources.Params_WrongParamLoaded);
+            ae.OnError("Tab Print", ErrorType.Information, AVALibrary.Properties.Resources.Params_WrongParamLoaded);
             return;
         }
 
@@ -275,10 +275,10 @@ public class TabPrintLvAngebot : AvaUserControl, IPrintOptionsInterface
 
         //Langtext+Lücken / Kommentare
         if (!checkBoxLangtext.Checked)
-            _dp.PrintModeLangtext = PrintContentLangtext.Notset;
+            _dp.PrintModeLangtext = PrintContentLangtext.NoLangtext;
         else
             _dp.PrintModeLangtext = radioButtonLangtextNurZusatzpositionen.Checked
-                ? PrintContentLangtext.CustomLangtext
+                ? PrintContentLangtext.FullLangtext
                 : PrintContentLangtext.FullLangtext;
 
         _dp.PrintKommentar = checkBoxKommentar.Checked;
@@ -332,17 +332,17 @@ public class TabPrintLvAngebot : AvaUserControl, IPrintOptionsInterface
         _dp.PrintLbVertragsbestimmungen = checkBoxLBVertragsbestimmungen.Checked;
 
         //Toc
-        _dp.PrintToc = PrintInhaltsverzeichnis.No;
+        _dp.PrintToc = PrintInhaltsverzeichnis.None;
         // Checked with neither radio selected leaves the value at No.
         if (checkBoxTableOfContents.Checked)
         {
             if (radioButtonTableOfContentsStart.Checked)
-                _dp.PrintToc = PrintInhaltsverzeichnis.OnTop;
+                _dp.PrintToc = PrintInhaltsverzeichnis.Start;
             else if (radioButtonTableOfContentsEnd.Checked)
-                _dp.PrintToc = PrintInhaltsverzeichnis.OnBottom;
+                _dp.PrintToc = PrintInhaltsverzeichnis.End;
         }
         // The second level is never stored as on while no table of contents is printed.
-        _dp.PrintTocSecondLevel = checkBoxTableOfContentsUlg.Checked && _dp.PrintToc != PrintInhaltsverzeichnis.No;
+        _dp.PrintTocSecondLevel = checkBoxTableOfContentsUlg.Checked && _dp.PrintToc != PrintInhaltsverzeichnis.None;
         _dp.PrintSchlusstext = checkBoxSchlusstext.Checked;
         _dp.PrintSchlusstextPageBreak = checkBoxSchlusstextPageBreak.Checked;
         _dp.PrintSpaltenueberschrift = checkBoxSpaltenueberschrift.Checked;

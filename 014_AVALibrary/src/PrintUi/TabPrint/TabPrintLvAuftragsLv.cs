@@ -137,7 +137,7 @@ public partial class TabPrintLvAuftragsLv : AvaUserControl, IPrintOptionsInterfa
             SetLayoutPrintOptionContent();
             checkBoxUseEstimatedSollMengen.Checked = _dp.UseEstimatedSollMengen;
             comboBoxVariante.InitializeComboBox(Variantengruppe.GetVariantenItems(Dc.Project,
-                    VarType.Vergabe, true, false),
+                    VarType.All, true, false),
                 showAllVarianten: false, CurrentVg);
 
             comboBoxVariante.ValueChanged += ComboBoxVarianteOnValueChanged;
@@ -154,25 +154,25 @@ public partial class TabPrintLvAuftragsLv : AvaUserControl, IPrintOptionsInterfa
             _zusammenstellungControl.SetControl(Dc, _dp,
                 new ZusammenstellungControl.ZusammenstellungUiSettings(lgm.Positions,
                     Dc.ConfigPrg.UiP,
-                    PrintOutputType.NormalerSpiegel,
+                    PrintOutputType.Spiegel,
                     CurrentBieter,
                     _dp.PrintOgUnited));
 
             // If the stored mode matches no radio button, the previous selection stays.
-            if (_dp.PrintModeNummer == PrintContentNummerierung.Positionsnummer)
+            if (_dp.PrintModeNummer == PrintContentNummerierung.PosNumber)
                 radioButtonPosNummer.Checked = true;
-            else if (_dp.PrintModeNummer == PrintContentNummerierung.Fortlaufend)
+            else if (_dp.PrintModeNummer == PrintContentNummerierung.ForNummer)
                 radioButtonFortlaufendeNummer.Checked = true;
-            else if (_dp.PrintModeNummer == PrintContentNummerierung.PosUndFortlaufend)
+            else if (_dp.PrintModeNummer == PrintContentNummerierung.PosNummerAndForNumber)
                 radioButtonPosnummerUndFortlaufendeNummer.Checked = true;
 
             printOptionDeckblatt.SetControl(_dp);
 
             // PrintToc None leaves the checkbox off with "Am Ende" preselected, so ticking the
             // checkbox later defaults to the end.
-            checkBoxTableOfContents.Checked = _dp.PrintToc is PrintInhaltsverzeichnis.AtStart or PrintInhaltsverzeichnis.AtEnd;
-            radioButtonTableOfContentsStart.Checked = _dp.PrintToc == PrintInhaltsverzeichnis.AtStart;
-            radioButtonTableOfContentsEnd.Checked = _dp.PrintToc is PrintInhaltsverzeichnis.None or PrintInhaltsverzeichnis.AtEnd;
+            checkBoxTableOfContents.Checked = _dp.PrintToc is PrintInhaltsverzeichnis.Start or PrintInhaltsverzeichnis.End;
+            radioButtonTableOfContentsStart.Checked = _dp.PrintToc == PrintInhaltsverzeichnis.Start;
+            radioButtonTableOfContentsEnd.Checked = _dp.PrintToc is PrintInhaltsverzeichnis.None or PrintInhaltsverzeichnis.End;
             checkBoxTableOfContentsUlg.Checked = _dp.PrintTocSecondLevel;
 
             checkBoxSchlusstext.Checked = _dp.PrintSchlusstext;
@@ -238,11 +238,11 @@ public partial class TabPrintLvAuftragsLv : AvaUserControl, IPrintOptionsInterfa
         _zusammenstellungControl.SaveControl();
 
         if (radioButtonPosNummer.Checked)
-            _dp.PrintModeNummer = PrintContentNummerierung.Positionsnummer;
+            _dp.PrintModeNummer = PrintContentNummerierung.PosNumber;
         else if (radioButtonFortlaufendeNummer.Checked)
-            _dp.PrintModeNummer = PrintContentNummerierung.Fortlaufend;
+            _dp.PrintModeNummer = PrintContentNummerierung.ForNummer;
         else if (radioButtonPosnummerUndFortlaufendeNummer.Checked)
-            _dp.PrintModeNummer = PrintContentNummerierung.PosUndFortlaufend;
+            _dp.PrintModeNummer = PrintContentNummerierung.PosNummerAndForNumber;
 
         printOptionDeckblatt.SaveControl(_dp);
 
@@ -253,9 +253,9 @@ public partial class TabPrintLvAuftragsLv : AvaUserControl, IPrintOptionsInterfa
         if (checkBoxTableOfContents.Checked && checkBoxTableOfContents.Enabled)
         {
             if (radioButtonTableOfContentsStart.Checked)
-                _dp.PrintToc = PrintInhaltsverzeichnis.AtStart;
+                _dp.PrintToc = PrintInhaltsverzeichnis.Start;
             else if (radioButtonTableOfContentsEnd.Checked)
-                _dp.PrintToc = PrintInhaltsverzeichnis.AtEnd;
+                _dp.PrintToc = PrintInhaltsverzeichnis.End;
         }
 
         // The second-level flag is stored only when a TOC is printed at all.

@@ -157,14 +157,14 @@ public class TabPrintLvAusschreibung : AvaUserControl, IPrintOptionsInterface
             #region Langtext
             switch (_dp.PrintModeLangtext)
             {
-                case PrintContentLangtext.Off:
+                case PrintContentLangtext.NoLangtext:
                     checkBoxLangtext.Checked = false;
                     break;
-                case PrintContentLangtext.OnlySupplemental:
+                case PrintContentLangtext.OnlyZPos:
                     checkBoxLangtext.Checked = true;
                     radioButtonLangtextNurZusatzpositionen.Checked = true;
                     break;
-                case PrintContentLangtext.All:
+                case PrintContentLangtext.FullLangtext:
                     checkBoxLangtext.Checked = true;
                     radioButtonLangtextAllePositionen.Checked = true;
                     break;
@@ -185,7 +185,7 @@ public class TabPrintLvAusschreibung : AvaUserControl, IPrintOptionsInterface
             printOptionOgZusammengefasst.SetDisabledMessage(_sir.Message);
             printOptionOgZusammengefasst.Enabled = _sir.HighestType < PosTyp.Lg;
             SetLayoutprintOptionContent();
-            comboBoxVariante.InitializeComboBox(Variantengruppe.GetVariantenItems(dc.Project, VarType.Ang, true, false), false, CurrentVg);
+            comboBoxVariante.InitializeComboBox(Variantengruppe.GetVariantenItems(dc.Project, VarType.All, true, false), false, CurrentVg);
             comboBoxVariante.ValueChanged += ComboBoxVarianteOnValueChanged;
             groupSelector.InitControl(dc.Project, GroupSelector.Mode.AllGroups, false);
             #region Eventual
@@ -201,15 +201,15 @@ public class TabPrintLvAusschreibung : AvaUserControl, IPrintOptionsInterface
             #endregion
             _zusammenstellungControl.SetControl(_dc, _dp, new ZusammenstellungControl.ZusammenstellungUiSettings(_dc.Project.Positions, _dc.ConfigPrg.UiP, PrintOutputType.PositionLv));
             #region Nummerierung
-            if (_dp.PrintModeNummer == PrintContentNummerierung.OnlyPosition)
+            if (_dp.PrintModeNummer == PrintContentNummerierung.PosNumber)
             {
                 radioButtonPosNummer.Checked = true;
             }
-            else if (_dp.PrintModeNummer == PrintContentNummerierung.Running)
+            else if (_dp.PrintModeNummer == PrintContentNummerierung.ForNummer)
             {
                 radioButtonFortlaufendeNummer.Checked = true;
             }
-            else if (_dp.PrintModeNummer == PrintContentNummerierung.AddRunning)
+            else if (_dp.PrintModeNummer == PrintContentNummerierung.PosNummerAndForNumber)
             {
                 radioButtonPosnummerUndFortlaufendeNummer.Checked = true;
             }
@@ -219,11 +219,11 @@ public class TabPrintLvAusschreibung : AvaUserControl, IPrintOptionsInterface
             printOptionDocs.SetControl(_dc.Project.ProjektDirectoryPath, Globals.PathWorkDocuments, _dp);
             #region Zusätze
             checkBoxLBVertragsbestimmungen.Checked = _dp.PrintLbVertragsbestimmungen;
-            checkBoxTableOfContents.Checked = _dp.PrintToc != PrintInhaltsverzeichnis.Off;
+            checkBoxTableOfContents.Checked = _dp.PrintToc != PrintInhaltsverzeichnis.None;
             radioButtonTableOfContentsStart.Checked = _dp.PrintToc == PrintInhaltsverzeichnis.Start;
             // Off also selects "end", so one position radio stays selected and re-enabling the
             // table of contents starts at the end.
-            radioButtonTableOfContentsEnd.Checked = _dp.PrintToc == PrintInhaltsverzeichnis.End || _dp.PrintToc == PrintInhaltsverzeichnis.Off;
+            radioButtonTableOfContentsEnd.Checked = _dp.PrintToc == PrintInhaltsverzeichnis.End || _dp.PrintToc == PrintInhaltsverzeichnis.None;
             checkBoxTableOfContentsUlg.Checked = _dp.PrintTocSecondLevel;
             checkBoxSchlusstext.Checked = _dp.PrintSchlusstext;
             checkBoxSchlusstextPageBreak.Checked = _dp.PrintSchlusstextPageBreak;
@@ -263,11 +263,11 @@ public class TabPrintLvAusschreibung : AvaUserControl, IPrintOptionsInterface
         #region Langtext
         if (!checkBoxLangtext.Checked)
         {
-            _dp.PrintModeLangtext = PrintContentLangtext.Off;
+            _dp.PrintModeLangtext = PrintContentLangtext.NoLangtext;
         }
         else
         {
-            _dp.PrintModeLangtext = radioButtonLangtextNurZusatzpositionen.Checked ? PrintContentLangtext.OnlySupplemental : PrintContentLangtext.All;
+            _dp.PrintModeLangtext = radioButtonLangtextNurZusatzpositionen.Checked ? PrintContentLangtext.OnlyZPos : PrintContentLangtext.FullLangtext;
         }
         #endregion
         _dp.PrintKommentar = checkBoxKommentar.Checked;
@@ -309,15 +309,15 @@ public class TabPrintLvAusschreibung : AvaUserControl, IPrintOptionsInterface
         // If no numbering radio is checked, PrintModeNummer keeps its previous value.
         if (radioButtonPosNummer.Checked)
         {
-            _dp.PrintModeNummer = PrintContentNummerierung.OnlyPosition;
+            _dp.PrintModeNummer = PrintContentNummerierung.PosNumber;
         }
         else if (radioButtonFortlaufendeNummer.Checked)
         {
-            _dp.PrintModeNummer = PrintContentNummerierung.Running;
+            _dp.PrintModeNummer = PrintContentNummerierung.ForNummer;
         }
         else if (radioButtonPosnummerUndFortlaufendeNummer.Checked)
         {
-            _dp.PrintModeNummer = PrintContentNummerierung.AddRunning;
+            _dp.PrintModeNummer = PrintContentNummerierung.PosNummerAndForNumber;
         }
         #endregion
         printOptionDeckblatt.SaveControl(_dp);
@@ -326,7 +326,7 @@ public class TabPrintLvAusschreibung : AvaUserControl, IPrintOptionsInterface
         _dp.PrintLbVertragsbestimmungen = checkBoxLBVertragsbestimmungen.Checked;
         // Starts at Off; if the box is checked but neither radio is, the table of contents stays
         // off.
-        _dp.PrintToc = PrintInhaltsverzeichnis.Off;
+        _dp.PrintToc = PrintInhaltsverzeichnis.None;
         if (checkBoxTableOfContents.Checked)
         {
             if (radioButtonTableOfContentsStart.Checked)
@@ -339,7 +339,7 @@ public class TabPrintLvAusschreibung : AvaUserControl, IPrintOptionsInterface
             }
         }
         // The second level is stored only when a table of contents is printed.
-        _dp.PrintTocSecondLevel = checkBoxTableOfContentsUlg.Checked && _dp.PrintToc != PrintInhaltsverzeichnis.Off;
+        _dp.PrintTocSecondLevel = checkBoxTableOfContentsUlg.Checked && _dp.PrintToc != PrintInhaltsverzeichnis.None;
         _dp.PrintSchlusstext = checkBoxSchlusstext.Checked;
         _dp.PrintSchlusstextPageBreak = checkBoxSchlusstextPageBreak.Checked;
         #endregion
@@ -498,7 +498,7 @@ public class TabPrintLvAusschreibung : AvaUserControl, IPrintOptionsInterface
             && _dc.Project.GetMb().Count > 0 /*enthält auch EInträge*/
             && checkBoxMengen.Checked /*Menge ist angegeben*/
             && _dc.AccessControl.IsAnyModuleOwned(ProgramModule.Mbm) /* Mbm-Modul ist vorhanden*/
-            && (_dc.Project.Obergruppen.Count < 2 || _dp.PrintModeOg == PrintContentOGs.United); // OG-Zusammenfassung OFF oder Spiegel-OG
+            && (_dc.Project.Obergruppen.Count < 2 || _dp.PrintModeOg == PrintContentOGs.OgZusammengefasst); // OG-Zusammenfassung OFF oder Spiegel-OG
     }
 
     private void checkBoxMbMengen_CheckedChanged(object sender, EventArgs e)

@@ -87,7 +87,7 @@ namespace AVALibrary.PrintUi.TabPrint
 			_dp = dp as DruckParamsPositionLvKosten;
 			if (_dp == null)
 			{
-				ae.OnError("Tab Print", ErrorType.Bug, Resources.TabPrint_WrongConfigurationObjectLoaded);
+				ae.OnError("Tab Print", ErrorType.Error, Resources.TabPrint_WrongConfigurationObjectLoaded);
 				return;
 			}
 			_dc = dc;
@@ -139,7 +139,7 @@ namespace AVALibrary.PrintUi.TabPrint
 				SetLayoutprintOptionContent();
 				radioButtonAllContent.Checked = _dp.PrintVariantengruppe;
 				radioButtonCurrentVg.Checked = !_dp.PrintVariantengruppe;
-				comboBoxVariante.InitializeComboBox(Variantengruppe.GetVariantenItems(dc.Project, VarType.Standard, true, false), false, CurrentVg);
+				comboBoxVariante.InitializeComboBox(Variantengruppe.GetVariantenItems(dc.Project, VarType.VarZusammenstellung, true, false), false, CurrentVg);
 				comboBoxVariante.ValueChanged += ComboBoxVarianteOnValueChanged;
 				checkBoxPrintUnusedPos.Checked = _dp.PrintUnusedPositions;
 				groupSelector.InitControl(dc.Project, GroupSelector.Mode.PreisGroups, false, false);
@@ -149,7 +149,7 @@ namespace AVALibrary.PrintUi.TabPrint
 				{
 					groupSelector.SelectPosition(new PositionsIndexClass(dc.Project, _dp.PosRestrictionGroupIndex, ae));
 				}
-				_zusammenstellungControl.SetControl(_dc, _dp, new TabPrint.TabPrintComponents.ZusammenstellungControl.ZusammenstellungUiSettings(_dc.Project.Positions, _dc.ConfigPrg.UiP, PrintOutputType.PrintKostenschaetzung, null, _dp.PrintOgUnited));
+				_zusammenstellungControl.SetControl(_dc, _dp, new TabPrint.TabPrintComponents.ZusammenstellungControl.ZusammenstellungUiSettings(_dc.Project.Positions, _dc.ConfigPrg.UiP, PrintOutputType.Kostenschaetzung, null, _dp.PrintOgUnited));
 				printOptionNumbering.SetForm(_dp);
 				// The value None shows as an unchecked table of contents with "Am Ende"
 				// preselected. SaveForm turns an unchecked box back into None whatever radio is
@@ -177,7 +177,7 @@ namespace AVALibrary.PrintUi.TabPrint
 			_dp = dp as DruckParamsPositionLvKosten;
 			if (_dp == null)
 			{
-				ae.OnError("Tab Print", ErrorType.Bug, Resources.TabPrint_WrongConfigurationObjectLoaded);
+				ae.OnError("Tab Print", ErrorType.Error, Resources.TabPrint_WrongConfigurationObjectLoaded);
 				return;
 			}
 			printOptionHgNumber.SaveForm(_dp);

@@ -162,9 +162,9 @@ namespace AVALibrary.PrintUi.TabPrint
 
             // The checkbox is on for Anfang or Ende. With Nicht both radio buttons end up
             // unchecked.
-            checkBoxTableOfContents.Checked = _dp.PrintToc == PrintInhaltsverzeichnis.Anfang || _dp.PrintToc == PrintInhaltsverzeichnis.Ende;
-            radioButtonTableOfContentsStart.Checked = _dp.PrintToc == PrintInhaltsverzeichnis.Anfang;
-            radioButtonTableOfContentsEnd.Checked = _dp.PrintToc == PrintInhaltsverzeichnis.Ende;
+            checkBoxTableOfContents.Checked = _dp.PrintToc == PrintInhaltsverzeichnis.Start || _dp.PrintToc == PrintInhaltsverzeichnis.End;
+            radioButtonTableOfContentsStart.Checked = _dp.PrintToc == PrintInhaltsverzeichnis.Start;
+            radioButtonTableOfContentsEnd.Checked = _dp.PrintToc == PrintInhaltsverzeichnis.End;
             checkBoxTableOfContentsUlg.Checked = _dp.PrintTocSecondLevel;
 
             checkBoxSpaltenueberschrift.Checked = _dp.PrintSpaltenueberschrift;
@@ -246,16 +246,16 @@ namespace AVALibrary.PrintUi.TabPrint
             _dp.PrintDevPreis = checkBoxPreisstreuung.Checked;
 
             // If the checkbox is on but no radio button is checked, the stored value stays Nicht.
-            _dp.PrintToc = PrintInhaltsverzeichnis.Nicht;
+            _dp.PrintToc = PrintInhaltsverzeichnis.None;
             if (checkBoxTableOfContents.Checked)
             {
                 if (radioButtonTableOfContentsStart.Checked)
-                    _dp.PrintToc = PrintInhaltsverzeichnis.Anfang;
+                    _dp.PrintToc = PrintInhaltsverzeichnis.Start;
                 else if (radioButtonTableOfContentsEnd.Checked)
-                    _dp.PrintToc = PrintInhaltsverzeichnis.Ende;
+                    _dp.PrintToc = PrintInhaltsverzeichnis.End;
             }
             // The second level is stored only when a table of contents is printed at all.
-            _dp.PrintTocSecondLevel = checkBoxTableOfContentsUlg.Checked && _dp.PrintToc != PrintInhaltsverzeichnis.Nicht;
+            _dp.PrintTocSecondLevel = checkBoxTableOfContentsUlg.Checked && _dp.PrintToc != PrintInhaltsverzeichnis.None;
 
             _dp.PrintSpaltenueberschrift = checkBoxSpaltenueberschrift.Checked;
             _dp.PrintDate = checkBoxDate.Checked;
@@ -837,7 +837,7 @@ namespace AVALibrary.PrintUi.TabPrint
             this.dataGridView.RowHeadersVisible = false;
             this.dataGridView.RowTemplate.Height = 24;
             this.dataGridView.SelectedIndex = "";
-            this.dataGridView.SelectionMode = AvaSelectionMode.FullRowSelect;
+            this.dataGridView.SelectionMode = AvaSelectionMode.SingleSelection;
             this.dataGridView.ShowCellToolTips = false;
             this.dataGridView.Size = new Size(404, 461);
             this.dataGridView.TabIndex = 0;

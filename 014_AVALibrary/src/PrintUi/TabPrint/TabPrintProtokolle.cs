@@ -57,7 +57,7 @@ public class TabPrintProtokolle : AvaUserControl, IPrintOptionsInterface
         // With the wrong parameter type the error is reported and no field is changed.
         if (dp is not DruckParamsPositionLvProtokoll params_PositionLvProtokoll)
         {
-            ae.OnError("Tab Print", ErrorType.Programming, Properties.Resources.Params_WrongParamLoaded);
+            ae.OnError("Tab Print", ErrorType.Error, Properties.Resources.Params_WrongParamLoaded);
             return;
         }
 
@@ -99,7 +99,7 @@ public class TabPrintProtokolle : AvaUserControl, IPrintOptionsInterface
         _dp = dp as DruckParamsPositionLvProtokoll;
         if (_dp == null)
         {
-            ae.OnError("Tab Print", ErrorType.Programming, Properties.Resources.Params_WrongParamLoaded);
+            ae.OnError("Tab Print", ErrorType.Error, Properties.Resources.Params_WrongParamLoaded);
             return;
         }
 

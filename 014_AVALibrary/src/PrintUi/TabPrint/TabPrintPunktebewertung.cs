@@ -117,7 +117,7 @@ namespace AVALibrary.PrintUi.TabPrint
             _dc = dc;
             // This removal has to happen before ApplyCustomDpiLayout at the end, because that
             // method sizes rows by whether these groups still have a parent.
-            if (PrintMode == PunkteKriterienMode.Eignung)
+            if (PrintMode == PunkteKriterienMode.Vergabekriterien)
             {
                 tableLayoutPanelEignung.Controls.Remove(groupBoxAuswertungEignung);
                 tableLayoutPanelZuschlag.Controls.Remove(groupBoxAuswertungZuschlag);
@@ -154,7 +154,7 @@ namespace AVALibrary.PrintUi.TabPrint
             checkBoxEignungDetail.Checked = _dp.PrintDetailEignung;
             checkBoxLangtextEignung.Checked = _dp.PrintEignungskriterienLangtext;
             //binding Combobox
-            comboBoxVariante.InitializeComboBox(Variantengruppe.GetVariantenItems(_dc.Project, VarType.Alle, true), false, CurrentVg);
+            comboBoxVariante.InitializeComboBox(Variantengruppe.GetVariantenItems(_dc.Project, VarType.All, true), false, CurrentVg);
             comboBoxVariante.ValueChanged += ComboBoxVarianteOnValueChanged;
 
             checkBoxZuschlagOverview.Checked = _dp.PrintOverviewZuschlag;

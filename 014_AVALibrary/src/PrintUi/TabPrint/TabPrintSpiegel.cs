@@ -69,7 +69,7 @@ namespace AVALibrary.PrintUi.TabPrint
         {
             _dp = dp as DruckParamsPositionSpiegel;
             // On a wrong type, _dp is left null and nothing is loaded.
-            if (_dp == null) { ae.OnError("Tab Print", ErrorType.Validation, Resources.TabPrint_WrongConfigurationObjectLoaded); return; }
+            if (_dp == null) { ae.OnError("Tab Print", ErrorType.Error, Resources.TabPrint_WrongConfigurationObjectLoaded); return; }
             _dc = dc;
             _ae = ae;
 
@@ -128,7 +128,7 @@ namespace AVALibrary.PrintUi.TabPrint
                 // This matches the collapsed row: OG options are only offered below Lg.
                 printOptionOgZusammengefasst.Enabled = _sir.HighestType < PosTyp.Lg;
 
-                comboBoxVariante.InitializeComboBox(Variantengruppe.GetVariantenItems(dc.Project, VarType.Angebot, true), false, CurrentVg);
+                comboBoxVariante.InitializeComboBox(Variantengruppe.GetVariantenItems(dc.Project, VarType.All, true), false, CurrentVg);
                 // The variant selection is only meaningful when the project has variants.
                 comboBoxVariante.Enabled = _dc.Project.Varianten.Count > 0;
 
@@ -147,16 +147,16 @@ namespace AVALibrary.PrintUi.TabPrint
 
                 //PrintContent and Preiszusammenstellung
                 _zusammenstellungControl.SetControl(_dc, _dp, new ZusammenstellungControl.ZusammenstellungUiSettings(_dc.Project.Positions,
-                    _dc.ConfigPrg.UiP, PrintOutputType.BetreuerReport, null, _dp.PrintOgUnited));
+                    _dc.ConfigPrg.UiP, PrintOutputType.Spiegel, null, _dp.PrintOgUnited));
 
                 checkBoxTheoreticalMinPreis.Checked = _dp.PrintTheoreticalMinPreis;
 
                 //Nummerierung
-                if (_dp.PrintModeNummer == PrintContentNummerierung.PositionsNummer)
+                if (_dp.PrintModeNummer == PrintContentNummerierung.PosNumber)
                     radioButtonPosNummer.Checked = true;
-                else if (_dp.PrintModeNummer == PrintContentNummerierung.FortlaufendeNnummer)
+                else if (_dp.PrintModeNummer == PrintContentNummerierung.ForNummer)
                     radioButtonFortlaufendeNummer.Checked = true;
-                else if (_dp.PrintModeNummer == PrintContentNummerierung.FortlPosNummer)
+                else if (_dp.PrintModeNummer == PrintContentNummerierung.PosNummerAndForNumber)
                     radioButtonPosnummerUndFortlaufendeNummer.Checked = true;
                 checkBoxSummenblatt.Checked = _dp.PrintSummenblatt;
                 // This is set explicitly because CheckedChanged does not fire when the loaded
@@ -167,14 +167,14 @@ namespace AVALibrary.PrintUi.TabPrint
                 printOptionDocs.SetControl(_dc.Project.ProjektDirectoryPath, Globals.PathWorkDocuments, _dp);
 
                 //Inhaltsverzeichnis
-                checkBoxTableOfContents.Checked = _dp.PrintToc == PrintInhaltsverzeichnis.Grob ||
-                                                  _dp.PrintToc == PrintInhaltsverzeichnis.Fein;
+                checkBoxTableOfContents.Checked = _dp.PrintToc == PrintInhaltsverzeichnis.End ||
+                                                  _dp.PrintToc == PrintInhaltsverzeichnis.Start;
                 // Grob maps to "Am Anfang". Fein and Keines both select "Am Ende", so Keines shows
                 // an unchecked box with "Am Ende" preselected. SaveForm maps Start back to Grob
                 // and End back to Fein.
-                radioButtonTableOfContentsStart.Checked = _dp.PrintToc == PrintInhaltsverzeichnis.Grob;
-                radioButtonTableOfContentsEnd.Checked = _dp.PrintToc == PrintInhaltsverzeichnis.Fein ||
-                                                        _dp.PrintToc == PrintInhaltsverzeichnis.Keines;
+                radioButtonTableOfContentsStart.Checked = _dp.PrintToc == PrintInhaltsverzeichnis.End;
+                radioButtonTableOfContentsEnd.Checked = _dp.PrintToc == PrintInhaltsverzeichnis.Start ||
+                                                        _dp.PrintToc == PrintInhaltsverzeichnis.None;
                 checkBoxTableOfContentsUlg.Checked = _dp.PrintTocSecondLevel;
 
                 //Kopf und Fußzeile
@@ -206,7 +206,7 @@ namespace AVALibrary.PrintUi.TabPrint
         public void SaveForm(DruckParams dp, AvaError ae)
         {
             _dp = dp as DruckParamsPositionSpiegel;
-            if (_dp == null) { ae.OnError("Tab Print", ErrorType.Validation, Resources.TabPrint_WrongConfigurationObjectLoaded); return; }
+            if (_dp == null) { ae.OnError("Tab Print", ErrorType.Error, Resources.TabPrint_WrongConfigurationObjectLoaded); return; }
 
             //Hg- and Og-Nummerstyle
             printOptionHgNumber.SaveForm(_dp);
@@ -252,30 +252,30 @@ namespace AVALibrary.PrintUi.TabPrint
 
             //Nummerierung
             if (radioButtonPosNummer.Checked)
-                _dp.PrintModeNummer = PrintContentNummerierung.PositionsNummer;
+                _dp.PrintModeNummer = PrintContentNummerierung.PosNumber;
             else if (radioButtonFortlaufendeNummer.Checked)
-                _dp.PrintModeNummer = PrintContentNummerierung.FortlaufendeNnummer;
+                _dp.PrintModeNummer = PrintContentNummerierung.ForNummer;
             else if (radioButtonPosnummerUndFortlaufendeNummer.Checked)
-                _dp.PrintModeNummer = PrintContentNummerierung.FortlPosNummer;
+                _dp.PrintModeNummer = PrintContentNummerierung.PosNummerAndForNumber;
             _dp.PrintSummenblatt = checkBoxSummenblatt.Checked;
 
             //Doks einbetten
             printOptionDocs.SaveControl(dp);
 
             //Inhaltsverzeichnis
-            _dp.PrintToc = PrintInhaltsverzeichnis.Keines;
+            _dp.PrintToc = PrintInhaltsverzeichnis.None;
             // The TOC is saved only if its checkbox is also enabled. Unchecking "Überschriften"
             // disables it (see checkBoxHeadline_CheckedChanged), so Keines is saved even when the
             // box shows checked.
             if (checkBoxTableOfContents.Checked && checkBoxTableOfContents.Enabled)
             {
                 if (radioButtonTableOfContentsStart.Checked)
-                    _dp.PrintToc = PrintInhaltsverzeichnis.Grob;
+                    _dp.PrintToc = PrintInhaltsverzeichnis.End;
                 else if (radioButtonTableOfContentsEnd.Checked)
-                    _dp.PrintToc = PrintInhaltsverzeichnis.Fein;
+                    _dp.PrintToc = PrintInhaltsverzeichnis.Start;
             }
             // The second level is kept only when some TOC is printed.
-            _dp.PrintTocSecondLevel = checkBoxTableOfContentsUlg.Checked && _dp.PrintToc != PrintInhaltsverzeichnis.Keines;
+            _dp.PrintTocSecondLevel = checkBoxTableOfContentsUlg.Checked && _dp.PrintToc != PrintInhaltsverzeichnis.None;
 
             //Kopf und Fußzeile
             _dp.PrintSpaltenueberschrift = checkBoxSpaltenueberschrift.Checked;

@@ -189,7 +189,7 @@ namespace AVALibrary.PrintUi.TabPrint
 
                 comboBoxVariante.InitializeComboBox(
                     LanbeVio.DataTypes.Project.Spiegel.Variantengruppe.GetVariantenItems(dc.Project,
-                        LanbeVio.DataTypes.Pos.Attributes.VarType.AllMyVarTypes, true, false), false, CurrentVg);
+                        LanbeVio.DataTypes.Pos.Attributes.VarType.All, true, false), false, CurrentVg);
                 // Without project variants the combo is shown but disabled.
                 comboBoxVariante.Enabled = dc.Project.Varianten.Count > 0;
             
@@ -214,11 +214,11 @@ namespace AVALibrary.PrintUi.TabPrint
                 }
 
                 // Nummerierung
-                if (_dp.PrintModeNummer == PrintContentNummerierung.IndexOnly)
+                if (_dp.PrintModeNummer == PrintContentNummerierung.PosNumber)
                     radioButtonPosNummer.Checked = true;
-                else if (_dp.PrintModeNummer == PrintContentNummerierung.AccumulatedOnly)
+                else if (_dp.PrintModeNummer == PrintContentNummerierung.ForNummer)
                     radioButtonFortlaufendeNummer.Checked = true;
-                else if (_dp.PrintModeNummer == PrintContentNummerierung.Both)
+                else if (_dp.PrintModeNummer == PrintContentNummerierung.PosNummerAndForNumber)
                     radioButtonPosnummerUndFortlaufendeNummer.Checked = true;
 
 
@@ -314,11 +314,11 @@ namespace AVALibrary.PrintUi.TabPrint
 
             // Nummerierung
             if (radioButtonPosNummer.Checked)
-                _dp.PrintModeNummer = PrintContentNummerierung.IndexOnly;
+                _dp.PrintModeNummer = PrintContentNummerierung.PosNumber;
             else if (radioButtonFortlaufendeNummer.Checked)
-                _dp.PrintModeNummer = PrintContentNummerierung.AccumulatedOnly;
+                _dp.PrintModeNummer = PrintContentNummerierung.ForNummer;
             else if (radioButtonPosnummerUndFortlaufendeNummer.Checked)
-                _dp.PrintModeNummer = PrintContentNummerierung.Both;
+                _dp.PrintModeNummer = PrintContentNummerierung.PosNummerAndForNumber;
 
 
             // Kopf/Fußzeile

@@ -127,7 +127,7 @@ public partial class TabPrintSpiegelSonderauswertungAbcAnalyse : AvaUserControl,
             checkBoxAbcFilterOnlyA.Checked = _dp.FilterAbcOnlyA;
 
             comboBoxVariante.InitializeComboBox(
-                Variantengruppe.GetVariantenItems(_dc.Project, VarType.Angebot | VarType.Auftrag), false, CurrentVg);
+                Variantengruppe.GetVariantenItems(_dc.Project, VarType.All | VarType.All), false, CurrentVg);
             // The handler is removed before it is added, so calling SetForm repeatedly never
             // attaches it more than once.
             comboBoxVariante.ValueChanged -= ComboBoxVarianteOnValueChanged;
@@ -147,15 +147,15 @@ public partial class TabPrintSpiegelSonderauswertungAbcAnalyse : AvaUserControl,
             }
 
             // For any other stored value, the numbering radio buttons keep their current state.
-            if (_dp.PrintModeNummer == PrintContentNummerierung.Nummer)
+            if (_dp.PrintModeNummer == PrintContentNummerierung.PosNumber)
             {
                 radioButtonPosNummer.Checked = true;
             }
-            else if (_dp.PrintModeNummer == PrintContentNummerierung.FortlaufendeNummer)
+            else if (_dp.PrintModeNummer == PrintContentNummerierung.ForNummer)
             {
                 radioButtonFortlaufendeNummer.Checked = true;
             }
-            else if (_dp.PrintModeNummer == PrintContentNummerierung.Beides)
+            else if (_dp.PrintModeNummer == PrintContentNummerierung.PosNummerAndForNumber)
             {
                 radioButtonPosnummerUndFortlaufendeNummer.Checked = true;
             }
@@ -234,15 +234,15 @@ public partial class TabPrintSpiegelSonderauswertungAbcAnalyse : AvaUserControl,
 
         if (radioButtonPosNummer.Checked)
         {
-            _dp.PrintModeNummer = PrintContentNummerierung.Nummer;
+            _dp.PrintModeNummer = PrintContentNummerierung.PosNumber;
         }
         else if (radioButtonFortlaufendeNummer.Checked)
         {
-            _dp.PrintModeNummer = PrintContentNummerierung.FortlaufendeNummer;
+            _dp.PrintModeNummer = PrintContentNummerierung.ForNummer;
         }
         else if (radioButtonPosnummerUndFortlaufendeNummer.Checked)
         {
-            _dp.PrintModeNummer = PrintContentNummerierung.Beides;
+            _dp.PrintModeNummer = PrintContentNummerierung.PosNummerAndForNumber;
         }
 
         _dp.PrintSpaltenueberschrift = checkBoxSpaltenueberschrift.Checked;

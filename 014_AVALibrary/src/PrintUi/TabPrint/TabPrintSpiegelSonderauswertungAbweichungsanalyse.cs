@@ -172,15 +172,15 @@ public class TabPrintSpiegelSonderauswertungAbweichungsanalyse : AvaUserControl,
 
             // If the stored mode matches none of the three, the numbering buttons stay as they
             // are.
-            if (_dp.PrintModeNummer == PrintContentNummerierung.Uruzeit)
+            if (_dp.PrintModeNummer == PrintContentNummerierung.PosNumber)
             {
                 radioButtonPosNummer.Checked = true;
             }
-            else if (_dp.PrintModeNummer == PrintContentNummerierung.FortlaufendeNummer)
+            else if (_dp.PrintModeNummer == PrintContentNummerierung.ForNummer)
             {
                 radioButtonFortlaufendeNummer.Checked = true;
             }
-            else if (_dp.PrintModeNummer == PrintContentNummerierung.UrZeitUndFortlaufendeNummer)
+            else if (_dp.PrintModeNummer == PrintContentNummerierung.PosNummerAndForNumber)
             {
                 radioButtonPosnummerUndFortlaufendeNummer.Checked = true;
             }
@@ -266,15 +266,15 @@ public class TabPrintSpiegelSonderauswertungAbweichungsanalyse : AvaUserControl,
 
         if (radioButtonPosNummer.Checked)
         {
-            _dp.PrintModeNummer = PrintContentNummerierung.Uruzeit;
+            _dp.PrintModeNummer = PrintContentNummerierung.PosNumber;
         }
         else if (radioButtonFortlaufendeNummer.Checked)
         {
-            _dp.PrintModeNummer = PrintContentNummerierung.FortlaufendeNummer;
+            _dp.PrintModeNummer = PrintContentNummerierung.ForNummer;
         }
         else if (radioButtonPosnummerUndFortlaufendeNummer.Checked)
         {
-            _dp.PrintModeNummer = PrintContentNummerierung.UrZeitUndFortlaufendeNummer;
+            _dp.PrintModeNummer = PrintContentNummerierung.PosNummerAndForNumber;
         }
 
         _dp.PrintSpaltenueberschrift = checkBoxSpaltenueberschrift.Checked;

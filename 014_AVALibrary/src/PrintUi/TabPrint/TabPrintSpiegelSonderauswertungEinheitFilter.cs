@@ -80,7 +80,7 @@ public class TabPrintSpiegelSonderauswertungEinheitFilter : AvaUserControl, IPri
         // left unchanged.
         if (dp is not DruckParamsPositionSpiegelSonderauswertung dp2)
         {
-            ae.OnError("Tab Print", ErrorType.AVA, Properties.Resources.TabPrint_WrongConfigurationObjectLoaded);
+            ae.OnError("Tab Print", ErrorType.Error, Properties.Resources.TabPrint_WrongConfigurationObjectLoaded);
             return;
         }
 
@@ -101,7 +101,7 @@ public class TabPrintSpiegelSonderauswertungEinheitFilter : AvaUserControl, IPri
         // Controls are reloaded only when the structure info needs an update or this tab was not
         // the last one to fill the params. Otherwise, as during ResetForm, the controls keep their
         // current state.
-        if (_sir.UpdateRequired || _dp.SwType != SpiegelSonderauswertungType.Einheit)
+        if (_sir.UpdateRequired || _dp.SwType != SpiegelSonderauswertungType.EinheitFilter)
         {
             comboBoxEinheitFilter.InitializeComboBox(_dp.EhFilter, false);
 
@@ -157,13 +157,13 @@ public class TabPrintSpiegelSonderauswertungEinheitFilter : AvaUserControl, IPri
             // A value not listed here leaves whichever radio button is already checked.
             switch (_dp.PrintModeNummer)
             {
-                case PrintContentNummerierung.GesPosNr:
+                case PrintContentNummerierung.PosNumber:
                     radioButtonPosNummer.Checked = true;
                     break;
-                case PrintContentNummerierung.Continuous:
+                case PrintContentNummerierung.ForNummer:
                     radioButtonFortlaufendeNummer.Checked = true;
                     break;
-                case PrintContentNummerierung.GesPosNrAndContinuous:
+                case PrintContentNummerierung.PosNummerAndForNumber:
                     radioButtonPosnummerUndFortlaufendeNummer.Checked = true;
                     break;
             }
@@ -187,7 +187,7 @@ public class TabPrintSpiegelSonderauswertungEinheitFilter : AvaUserControl, IPri
         FormIsLoading = false;
         // This is set last, after the controls are filled. Later calls on this tab then skip the
         // reload unless UpdateRequired is set.
-        _dp.SwType = SpiegelSonderauswertungType.Einheit;
+        _dp.SwType = SpiegelSonderauswertungType.EinheitFilter;
     }
 
     public void SaveForm(DruckParams dp, AvaError ae)
@@ -195,7 +195,7 @@ public class TabPrintSpiegelSonderauswertungEinheitFilter : AvaUserControl, IPri
         _dp = dp as DruckParamsPositionSpiegelSonderauswertung;
         if (_dp is null)
         {
-            ae.OnError("Tab Print", ErrorType.AVA, Properties.Resources.TabPrint_WrongConfigurationObjectLoaded);
+            ae.OnError("Tab Print", ErrorType.Error, Properties.Resources.TabPrint_WrongConfigurationObjectLoaded);
             return;
         }
 
@@ -243,15 +243,15 @@ public class TabPrintSpiegelSonderauswertungEinheitFilter : AvaUserControl, IPri
         // If no radio button is checked, PrintModeNummer keeps its stored value.
         if (radioButtonPosNummer.Checked)
         {
-            _dp.PrintModeNummer = PrintContentNummerierung.GesPosNr;
+            _dp.PrintModeNummer = PrintContentNummerierung.PosNumber;
         }
         else if (radioButtonFortlaufendeNummer.Checked)
         {
-            _dp.PrintModeNummer = PrintContentNummerierung.Continuous;
+            _dp.PrintModeNummer = PrintContentNummerierung.ForNummer;
         }
         else if (radioButtonPosnummerUndFortlaufendeNummer.Checked)
         {
-            _dp.PrintModeNummer = PrintContentNummerierung.GesPosNrAndContinuous;
+            _dp.PrintModeNummer = PrintContentNummerierung.PosNummerAndForNumber;
         }
 
         _dp.PrintSpaltenueberschrift = checkBoxSpaltenueberschrift.Checked;

@@ -130,7 +130,7 @@ namespace AVALibrary.PrintUi.TabPrint
                 dc.Project.Spiegel.BieterDictionary.Values.Where(b => b.IsActive).Select(b => (BieterClass)b).ToList(), null, ae);
 
             // Print summenanteile
-            if (_sir.UpdateRequired || _dp.SwType != SpiegelSonderauswertungType.Endsummenanteile)
+            if (_sir.UpdateRequired || _dp.SwType != SpiegelSonderauswertungType.Summenanteile)
             {
                 checkBoxRelativeSummen.Checked = _dp.PrintRelativeSummen;
                 checkBoxPreisanteile.Checked = _dp.PrintPreisanteileRelative;
@@ -142,7 +142,7 @@ namespace AVALibrary.PrintUi.TabPrint
                 printOptionOgZusammengefasst.Enabled = _sir.HighestType < PosTyp.Lg;
 
                 comboBoxVariante.InitializeComboBox(
-                    Variantengruppe.GetVariantenItems(_dc.Project, VarType.Standard, showGamFooter: true),
+                    Variantengruppe.GetVariantenItems(_dc.Project, VarType.VarZusammenstellung, showGamFooter: true),
                     false,
                     CurrentVg);
 
@@ -176,11 +176,11 @@ namespace AVALibrary.PrintUi.TabPrint
                 SetZusammenstellung();
 
                 // Nummerierung
-                if (_dp.PrintModeNummer == PrintContentNummerierung.PosNummer)
+                if (_dp.PrintModeNummer == PrintContentNummerierung.PosNumber)
                     radioButtonPosNummer.Checked = true;
-                else if (_dp.PrintModeNummer == PrintContentNummerierung.FortlaufendeNummer)
+                else if (_dp.PrintModeNummer == PrintContentNummerierung.ForNummer)
                     radioButtonFortlaufendeNummer.Checked = true;
-                else if (_dp.PrintModeNummer == PrintContentNummerierung.PosUndFortlaufendeNummer)
+                else if (_dp.PrintModeNummer == PrintContentNummerierung.PosNummerAndForNumber)
                     radioButtonPosnummerUndFortlaufendeNummer.Checked = true;
 
                 // Header Footer
@@ -207,7 +207,7 @@ namespace AVALibrary.PrintUi.TabPrint
             // SetForm reloads the controls only while the structure info reports an update or the
             // params carry another evaluation type. After this line, repeated calls only refresh
             // the shared options unless the structure changes.
-            _dp.SwType = SpiegelSonderauswertungType.Endsummenanteile;
+            _dp.SwType = SpiegelSonderauswertungType.Summenanteile;
 
             _sharedOptions.SetControl(_dp, _dc.Project);
             FormIsLoading = false;
@@ -254,7 +254,7 @@ namespace AVALibrary.PrintUi.TabPrint
             dataGridView.EditMode = DataGridViewEditMode.EditOnEnter;
             // Replaces the designer's FullRowSelect; SetZusammenstellung then preselects through
             // SelectedRowsMulti.
-            dataGridView.SelectionMode = AvaSelectionMode.Multi;
+            dataGridView.SelectionMode = AvaSelectionMode.MultiSelection;
         }
         private void InitList()
         {
@@ -437,11 +437,11 @@ namespace AVALibrary.PrintUi.TabPrint
 
             // Nummerierung
             if (radioButtonPosNummer.Checked)
-                _dp.PrintModeNummer = PrintContentNummerierung.PosNummer;
+                _dp.PrintModeNummer = PrintContentNummerierung.PosNumber;
             else if (radioButtonFortlaufendeNummer.Checked)
-                _dp.PrintModeNummer = PrintContentNummerierung.FortlaufendeNummer;
+                _dp.PrintModeNummer = PrintContentNummerierung.ForNummer;
             else if (radioButtonPosnummerUndFortlaufendeNummer.Checked)
-                _dp.PrintModeNummer = PrintContentNummerierung.PosUndFortlaufendeNummer;
+                _dp.PrintModeNummer = PrintContentNummerierung.PosNummerAndForNumber;
 
             // Header Footer
             _dp.PrintSpaltenueberschrift = checkBoxSpaltenueberschrift.Checked;

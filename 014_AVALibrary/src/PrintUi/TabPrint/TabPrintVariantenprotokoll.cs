@@ -43,7 +43,7 @@ namespace AVALibrary.PrintUi.TabPrint
             // A parameter object of the wrong type is reported and the form is left unchanged.
             if (_dp == null)
             {
-                ae.OnError(@"Tab Print", ErrorType.MajorProblem, AVALibrary.Properties.Resources.Params_WrongParamLoaded);
+                ae.OnError(@"Tab Print", ErrorType.Fatal, AVALibrary.Properties.Resources.Params_WrongParamLoaded);
                 return;
             }
 
@@ -66,8 +66,8 @@ namespace AVALibrary.PrintUi.TabPrint
             printOptionOgZusammengefasst.SetDisabledMessage(_sir.Message);
             // Merging outline levels is only offered when the highest position type is below Lg.
             printOptionOgZusammengefasst.Enabled = _sir.HighestType < PosTyp.Lg;
-            comboBoxVarianteOrg.InitializeComboBox(Variantengruppe.GetVariantenItems(_dc.Project, VarType.Nebenangebot, true, false), false, null);
-            comboBoxVarianteCurrent.InitializeComboBox(Variantengruppe.GetVariantenItems(_dc.Project, VarType.Nebenangebot, false, false), false, _dc.Project.CurrentVariantengruppe);
+            comboBoxVarianteOrg.InitializeComboBox(Variantengruppe.GetVariantenItems(_dc.Project, VarType.All, true, false), false, null);
+            comboBoxVarianteCurrent.InitializeComboBox(Variantengruppe.GetVariantenItems(_dc.Project, VarType.All, false, false), false, _dc.Project.CurrentVariantengruppe);
             groupSelector.InitControl(dc.Project, GroupSelector.Mode.AllGroups, false, false);
             checkBoxEinschraenken.Checked = _dp.PosRestrictionEnabled;
             groupSelector.Enabled = checkBoxEinschraenken.Checked;
@@ -87,7 +87,7 @@ namespace AVALibrary.PrintUi.TabPrint
             _dp = dp as DruckParamsPositionLvProtokoll;
             if (_dp == null)
             {
-                ae.OnError(@"Tab Print", ErrorType.MajorProblem, AVALibrary.Properties.Resources.Params_WrongParamLoaded);
+                ae.OnError(@"Tab Print", ErrorType.Fatal, AVALibrary.Properties.Resources.Params_WrongParamLoaded);
                 return;
             }
 

@@ -12,10 +12,10 @@ public class ComboBoxArtDerLeistung : AvaComboBox<ArtDerLeistung>
     // Undefined maps to an empty string, so an unset value shows as a blank entry.
     VocMap = new Dictionary<ArtDerLeistung, string>
     {
-      { ArtDerLeistung.Undefined, ""},
-      { ArtDerLeistung.Eigenleistung, "Leistung im eigenen Betrieb" },
-      { ArtDerLeistung.NachunternehmerEingerichtet, "Leistung an Nachunternehmer obwohl dafür eingerichtet" },
-      { ArtDerLeistung.NachunternehmerNichtEingerichtet, "Leistung an Nachunternehmer, da nicht dafür eingerichtet" }
+      { ArtDerLeistung.None, ""},
+      { ArtDerLeistung.InHouseWrk, "Leistung im eigenen Betrieb" },
+      { ArtDerLeistung.DespInHouseCap, "Leistung an Nachunternehmer obwohl dafür eingerichtet" },
+      { ArtDerLeistung.LackOfInHouseCap, "Leistung an Nachunternehmer, da nicht dafür eingerichtet" }
     };
   }
 }

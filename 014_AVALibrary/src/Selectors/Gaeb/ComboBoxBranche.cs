@@ -12,12 +12,12 @@ public class ComboBoxBranche : AvaComboBox<Branche>
     // strings.
     VocMap = new Dictionary<Branche, string>
     {
-      { Branche.Undefined, ""},
-      { Branche.Handwerk, "Handwerk" },
-      { Branche.Händler, "Händler" },
-      { Branche.Industrie, "Industrie" },
-      { Branche.Versorgung, "Versorgung" },
-      { Branche.Andere, "Andere" }
+      { Branche.None, ""},
+      { Branche.Crafts, "Handwerk" },
+      { Branche.Dealer, "Händler" },
+      { Branche.Industry, "Industrie" },
+      { Branche.UtilityComp, "Versorgung" },
+      { Branche.Other, "Andere" }
     };
   }
 }

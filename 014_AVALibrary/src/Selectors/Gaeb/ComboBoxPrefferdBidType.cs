@@ -14,13 +14,13 @@ class ComboBoxPrefferdBidType : AvaComboBox<BevorzugterBewerber>
     // Undefined shows as blank, and every other label repeats its enum name.
     VocMap = new Dictionary<BevorzugterBewerber, string>
     {
-      { BevorzugterBewerber.Undefined, ""},
-      { BevorzugterBewerber.Vertriebener, "Vertriebener" },
-      { BevorzugterBewerber.Flüchtling, "Flüchtling" },
-      { BevorzugterBewerber.Verfolgter, "Verfolgter" },
-      { BevorzugterBewerber.Schwerbehindertenwerkstätte, "Schwerbehindertenwerkstätte" },
-      { BevorzugterBewerber.Blindenwerkstätte, "Blindenwerkstätte" },
-      { BevorzugterBewerber.Sonstige, "Sonstige" }
+      { BevorzugterBewerber.None, ""},
+      { BevorzugterBewerber.DisplPers, "Vertriebener" },
+      { BevorzugterBewerber.Refugee, "Flüchtling" },
+      { BevorzugterBewerber.Persecutee, "Verfolgter" },
+      { BevorzugterBewerber.WrkShopForDis, "Schwerbehindertenwerkstätte" },
+      { BevorzugterBewerber.WrkShopForBli, "Blindenwerkstätte" },
+      { BevorzugterBewerber.Other, "Sonstige" }
     };
   }
 }

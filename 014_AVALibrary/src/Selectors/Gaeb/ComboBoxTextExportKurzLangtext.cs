@@ -11,9 +11,9 @@ public class ComboBoxTextExportKurzLangtext : AvaComboBox<TextExportMode>
     // There is no Undefined entry, so every key here is a real export mode with visible text.
     VocMap = new Dictionary<TextExportMode, string>
     {
-      { TextExportMode.All, "Kurz- und Langtext"},
-      { TextExportMode.ShortOnly, "nur Kurztext" },
-      { TextExportMode.LongOnly, "nur Langtext" }
+      { TextExportMode.KurzundLangtext, "Kurz- und Langtext"},
+      { TextExportMode.Kurztext, "nur Kurztext" },
+      { TextExportMode.Langtext, "nur Langtext" }
     };
   }
 }

@@ -17,15 +17,15 @@ public class ComboBoxVergabeArtGaeb : AvaComboBox<Vergabeart>
     // control is constructed.
     VocMap = new Dictionary<Vergabeart, string>
     {
-      { Vergabeart.Undefined, Properties.Resources.ComboBoxVergabeArt_None},
+      { Vergabeart.None, Properties.Resources.ComboBoxVergabeArt_None},
       { Vergabeart.OffenesVerfahren, Properties.Resources.ComboBoxVergabeArt_OffenesVerfahren },
       { Vergabeart.NichtoffenesVerfahren, Properties.Resources.ComboBoxVergabeArt_NichtoffenesVerfahren },
       { Vergabeart.Verhandlungsverfahren, Properties.Resources.ComboBoxVergabeArt_Verhandlungsverfahren },
-      { Vergabeart.ÖffentlicheAusschreibung, Properties.Resources.ComboBoxVergabeArt_OeffentlicheAusschreibung },
-      { Vergabeart.Unbestimmt, Properties.Resources.ComboBoxVergabeArt_ComboBoxVergabeArt },
-      { Vergabeart.FreihändigeVergabe, Properties.Resources.ComboBoxVergabeArt_FreihaendigeVergabe },
-      { Vergabeart.NatoAusschreibung, Properties.Resources.ComboBoxVergabeArt_InternationaleNatoAusschreibung},
-      { Vergabeart.BeschränkteAusschreibungNachÖffentlichenTeilnahmewettbewerb, Properties.Resources.ComboBoxVergabeArt_BeschraenkteAusschreibungNachOeffentlichenTeilnahmewettbewerb },
+      { Vergabeart.OeffentlicheAusschreibung, Properties.Resources.ComboBoxVergabeArt_OeffentlicheAusschreibung },
+      { Vergabeart.None, Properties.Resources.ComboBoxVergabeArt_ComboBoxVergabeArt },
+      { Vergabeart.FreihaendigeVergabe, Properties.Resources.ComboBoxVergabeArt_FreihaendigeVergabe },
+      { Vergabeart.InternationaleNatoAusschreibung, Properties.Resources.ComboBoxVergabeArt_InternationaleNatoAusschreibung},
+      { Vergabeart.BeschraenkteAusschreibungNachOeffentlichenTeilnahmewettbewerb, Properties.Resources.ComboBoxVergabeArt_BeschraenkteAusschreibungNachOeffentlichenTeilnahmewettbewerb },
       { Vergabeart.VerhandlungsverfahrenMitVerbekanntmachung, Properties.Resources.ComboBoxVergabeArt_VerhandlungsverfahrenMitVerbekanntmachung },
       { Vergabeart.WettbewerblicherDialog, Properties.Resources.ComboBoxVergabeArt_WettbewerblicherDialog }
     };

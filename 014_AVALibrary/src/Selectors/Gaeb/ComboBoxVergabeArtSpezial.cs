@@ -12,9 +12,9 @@ public class ComboBoxVergabeArtSpezial : AvaComboBox<VergabeArtSpezial>
     // ArgumentException when the control is constructed.
     VocMap = new Dictionary<VergabeArtSpezial, string>
     {
-      { VergabeArtSpezial.Undefined, Properties.Resources.ComboBoxVergabeArtSpezial_None},
+      { VergabeArtSpezial.None, Properties.Resources.ComboBoxVergabeArtSpezial_None},
       { VergabeArtSpezial.Instandhaltung, Properties.Resources.ComboBoxVergabeArtSpezial_Instandhaltung},
-      { VergabeArtSpezial.RahmenvertragfürInstandhaltung, Properties.Resources.ComboBoxVergabeArtSpezial_Rahmenvertrag },
+      { VergabeArtSpezial.RahmenvertragfuerInstandhaltung, Properties.Resources.ComboBoxVergabeArtSpezial_Rahmenvertrag },
       { VergabeArtSpezial.Rahmenvertrag, Properties.Resources.ComboBoxVergabeArtSpezial_RahmenvertragfuerInstandhaltung }
 
     };

@@ -16,7 +16,7 @@ public class ComboBoxZeitEinheitGewaehrleistung : AvaComboBox<ZeitEinheitGewaehr
     // resources.
     VocMap = new Dictionary<ZeitEinheitGewaehrleistung, string>
     {
-      {ZeitEinheitGewaehrleistung.Undefined, Properties.Resources.ComboBoxZeitEinheitGewaehrleistung_None},
+      {ZeitEinheitGewaehrleistung.None, Properties.Resources.ComboBoxZeitEinheitGewaehrleistung_None},
       {ZeitEinheitGewaehrleistung.Monate, Properties.Resources.ComboBoxZeitEinheitGewaehrleistung_Monate },
       {ZeitEinheitGewaehrleistung.Jahre, Properties.Resources.ComboBoxZeitEinheitGewaehrleistung_Jahre }
     };

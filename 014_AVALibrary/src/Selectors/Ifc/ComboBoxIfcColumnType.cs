@@ -19,10 +19,10 @@ public class ComboBoxIfcColumnType : AvaComboBox<IfcColumnType>
         VocMap = new Dictionary<IfcColumnType, string>
         {
             { IfcColumnType.None, "" },
-            { IfcColumnType.Column, "column" },
-            { IfcColumnType.Pilaster, "pilaster" },
-            { IfcColumnType.UserDefined, "user defined" },
-            { IfcColumnType.NotDefined, "not defined" }
+            { IfcColumnType.COLUMN, "column" },
+            { IfcColumnType.PILASTER, "pilaster" },
+            { IfcColumnType.USERDEFINED, "user defined" },
+            { IfcColumnType.NOTDEFINED, "not defined" }
         };
     }
 
@@ -36,10 +36,10 @@ public class ComboBoxIfcColumnType : AvaComboBox<IfcColumnType>
         VocMap = new Dictionary<IfcColumnType, string>
         {
             { IfcColumnType.None, "" },
-            { IfcColumnType.Column, "Stütze" },
-            { IfcColumnType.Pilaster, "Pfeiler" },
-            { IfcColumnType.UserDefined, "Benutzerdefiniert" },
-            { IfcColumnType.NotDefined, "Nicht definiert" }
+            { IfcColumnType.COLUMN, "Stütze" },
+            { IfcColumnType.PILASTER, "Pfeiler" },
+            { IfcColumnType.USERDEFINED, "Benutzerdefiniert" },
+            { IfcColumnType.NOTDEFINED, "Nicht definiert" }
         };
     }
 }

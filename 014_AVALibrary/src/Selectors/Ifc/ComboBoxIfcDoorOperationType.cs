@@ -19,15 +19,15 @@ namespace AVALibrary.Selectors.Ifc
             // NOTDEFINED is given an empty label, so the unset choice shows as a blank line rather
             // than as text.
             VocMap = new Dictionary<IfcDoorOperationsType, string>() {
-                { IfcDoorOperationsType.NOTDEFINED, "" },
-                { IfcDoorOperationsType.SINGLE_SWING_LEFT, "single swing left" },
+                { IfcDoorOperationsType.None, "" },
+                { IfcDoorOperationsType.SingleSwingLeft, "single swing left" },
                 { IfcDoorOperationsType.SINGLE_SWING_RIGHT, "single swing right" },
                 { IfcDoorOperationsType.DOUBLE_DOOR_SINGLE_SWING, "double door single swing" },
                 { IfcDoorOperationsType.DOUBLE_DOOR_DOUBLE_SWING, "double door double swing" },
                 { IfcDoorOperationsType.DOUBLE_DOOR_DOUBLE_SWING_LEFT, "double door double swing left" },
                 { IfcDoorOperationsType.DOUBLE_DOOR_DOUBLE_SWING_RIGHT, "double door double swing right" },
-                { IfcDoorOperationsType.DOUBLE_DOOR_DOUBLE_SWING_OPPOSITE_LEFT, "double door double swing opposite left" },
-                { IfcDoorOperationsType.DOUBLE_DOOR_DOUBLE_SWING_OPPOSITE_RIGHT, "double door double swing opposite reight" },
+                { IfcDoorOperationsType.DOUBLE_DOOR_SINGLE_SWING_OPPOSITE_LEFT, "double door double swing opposite left" },
+                { IfcDoorOperationsType.DOUBLE_DOOR_SINGLE_SWING_OPPOSITE_RIGHT, "double door double swing opposite reight" },
                 { IfcDoorOperationsType.SLIDING_TO_LEFT, "sliding left" },
                 { IfcDoorOperationsType.SLIDING_TO_RIGHT, "sliding right" },
                 { IfcDoorOperationsType.DOUBLE_DOOR_SLIDING, "double door sliding" },
@@ -51,15 +51,15 @@ namespace AVALibrary.Selectors.Ifc
             // line in both places.
             VocMap = new Dictionary<IfcDoorOperationsType, string>()
             {
-                { IfcDoorOperationsType.NOTDEFINED, "" },
-                { IfcDoorOperationsType.SINGLE_SWING_LEFT, "Flügeltür links" },
+                { IfcDoorOperationsType.None, "" },
+                { IfcDoorOperationsType.SingleSwingLeft, "Flügeltür links" },
                 { IfcDoorOperationsType.SINGLE_SWING_RIGHT, "Flügeltür rechts" },
                 { IfcDoorOperationsType.DOUBLE_DOOR_SINGLE_SWING, "Doppelflügeltür" },
                 { IfcDoorOperationsType.DOUBLE_DOOR_DOUBLE_SWING, "Doppelflügeltür-freischwingend" },
                 { IfcDoorOperationsType.DOUBLE_DOOR_DOUBLE_SWING_LEFT, "Doppelflügeltür-freischwingend-links" },
                 { IfcDoorOperationsType.DOUBLE_DOOR_DOUBLE_SWING_RIGHT, "Doppelflügeltür-freischwingend-rechts" },
-                { IfcDoorOperationsType.DOUBLE_DOOR_DOUBLE_SWING_OPPOSITE_LEFT, "Doppelflügeltür-entgegenschwingend-links" },
-                { IfcDoorOperationsType.DOUBLE_DOOR_DOUBLE_SWING_OPPOSITE_RIGHT, "Doppelflügeltür-entgegenschwingend-rechts" },
+                { IfcDoorOperationsType.DOUBLE_DOOR_SINGLE_SWING_OPPOSITE_LEFT, "Doppelflügeltür-entgegenschwingend-links" },
+                { IfcDoorOperationsType.DOUBLE_DOOR_SINGLE_SWING_OPPOSITE_RIGHT, "Doppelflügeltür-entgegenschwingend-rechts" },
                 { IfcDoorOperationsType.SLIDING_TO_LEFT, "Schiebetür links" },
                 { IfcDoorOperationsType.SLIDING_TO_RIGHT, "Schiebetür rechts" },
                 { IfcDoorOperationsType.DOUBLE_DOOR_SLIDING, "Schiebetür beidseitig" },

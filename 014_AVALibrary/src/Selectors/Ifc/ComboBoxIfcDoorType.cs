@@ -21,7 +21,7 @@ namespace AVALibrary.Selectors.Ifc
                 { IfcDoorType.GATE, "gate" },
                 { IfcDoorType.TRAPDOOR, "trap door" },
                 { IfcDoorType.USERDEFINED, "user defined" },
-                { IfcDoorType.NULL, "not defined" }
+                { IfcDoorType.None, "not defined" }
             };
         }
         /// <summary>
@@ -37,7 +37,7 @@ namespace AVALibrary.Selectors.Ifc
                 { IfcDoorType.GATE, "Tor" },
                 { IfcDoorType.TRAPDOOR, "Falltür" },
                 { IfcDoorType.USERDEFINED, "Benutzerdefiniert" },
-                { IfcDoorType.NULL, "nicht definiert" }
+                { IfcDoorType.None, "nicht definiert" }
             };
         }
     }

@@ -19,13 +19,13 @@ public class ComboBoxIfcFootingType : AvaComboBox<IfcFootingType>
         VocMap = new Dictionary<IfcFootingType, string>
         {
             { IfcFootingType.None, "" },
-            { IfcFootingType.CaissonFoundation, "caisson foundation" },
-            { IfcFootingType.FootingBeam, "footing beam" },
-            { IfcFootingType.PadFooting, "pad footing" },
-            { IfcFootingType.PileCap, "pile cap" },
-            { IfcFootingType.StripFooting, "strip footing" },
-            { IfcFootingType.UserDefined, "user defined" },
-            { IfcFootingType.NotDefined, "not defined" }
+            { IfcFootingType.CAISSON_FOUNDATION, "caisson foundation" },
+            { IfcFootingType.FOOTING_BEAM, "footing beam" },
+            { IfcFootingType.PAD_FOOTING, "pad footing" },
+            { IfcFootingType.PILE_CAP, "pile cap" },
+            { IfcFootingType.STRIP_FOOTING, "strip footing" },
+            { IfcFootingType.USERDEFINED, "user defined" },
+            { IfcFootingType.NOTDEFINED, "not defined" }
         };
     }
 
@@ -39,13 +39,13 @@ public class ComboBoxIfcFootingType : AvaComboBox<IfcFootingType>
         VocMap = new Dictionary<IfcFootingType, string>
         {
             { IfcFootingType.None, "" },
-            { IfcFootingType.CaissonFoundation, "Großbohrpfahl" },
-            { IfcFootingType.FootingBeam, "Hohlkasten" },
-            { IfcFootingType.PadFooting, "Einzelfundament" },
-            { IfcFootingType.PileCap, "Pfahlkopf" },
-            { IfcFootingType.StripFooting, "Streifenfundament" },
-            { IfcFootingType.UserDefined, "Benutzerdefiniert" },
-            { IfcFootingType.NotDefined, "Nicht definiert" }
+            { IfcFootingType.CAISSON_FOUNDATION, "Großbohrpfahl" },
+            { IfcFootingType.FOOTING_BEAM, "Hohlkasten" },
+            { IfcFootingType.PAD_FOOTING, "Einzelfundament" },
+            { IfcFootingType.PILE_CAP, "Pfahlkopf" },
+            { IfcFootingType.STRIP_FOOTING, "Streifenfundament" },
+            { IfcFootingType.USERDEFINED, "Benutzerdefiniert" },
+            { IfcFootingType.NOTDEFINED, "Nicht definiert" }
         };
     }
 }

@@ -25,7 +25,7 @@ namespace AVALibrary.Selectors.Ifc
                 { IfcFurnitureType.SHELF, "shelf" },
                 { IfcFurnitureType.SOFA, "sofa" },
                 { IfcFurnitureType.USERDEFINED, "user defined" },
-                { IfcFurnitureType.NULL, "not defined" }
+                { IfcFurnitureType.None, "not defined" }
             };
         }
         /// <summary>
@@ -45,7 +45,7 @@ namespace AVALibrary.Selectors.Ifc
                 { IfcFurnitureType.SHELF, "Regal" },
                 { IfcFurnitureType.SOFA, "Sofa" },
                 { IfcFurnitureType.USERDEFINED, "Benutzerdefiniert" },
-                { IfcFurnitureType.NULL, "Nicht definiert" }
+                { IfcFurnitureType.None, "Nicht definiert" }
             };
         }
     }

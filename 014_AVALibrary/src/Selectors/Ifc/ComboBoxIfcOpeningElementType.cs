@@ -16,7 +16,7 @@ namespace AVALibrary.Selectors.Ifc
         public ComboBoxIfcOpeningElementType()
         {
             VocMap = new Dictionary<IfcOpeningElementType, string>() {
-                { IfcOpeningElementType.NOTDEFINED, "" },
+                { IfcOpeningElementType.None, "" },
                 { IfcOpeningElementType.OPENING, "opening" },
                 { IfcOpeningElementType.RECESS, "recess" },
                 { IfcOpeningElementType.USERDEFINED, "user defined" },
@@ -29,7 +29,7 @@ namespace AVALibrary.Selectors.Ifc
         {
             VocMap = new Dictionary<IfcOpeningElementType, string>()
             {
-                { IfcOpeningElementType.NOTDEFINED, "" },
+                { IfcOpeningElementType.None, "" },
                 { IfcOpeningElementType.OPENING, "Öffnung" },
                 { IfcOpeningElementType.RECESS, "Nische" },
                 { IfcOpeningElementType.USERDEFINED, "Benutzerdefiniert" },

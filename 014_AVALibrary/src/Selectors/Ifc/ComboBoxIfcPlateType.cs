@@ -19,7 +19,7 @@ namespace AVALibrary.Selectors.Ifc
                 { IfcPlateType.CURTAIN_PANEL, "curtain panel" },
                 { IfcPlateType.SHEET, "sheet" },
                 { IfcPlateType.USERDEFINED, "user defined" },
-                { IfcPlateType.NULL, "not defined" }
+                { IfcPlateType.None, "not defined" }
             };
         }
         /// <summary>
@@ -33,7 +33,7 @@ namespace AVALibrary.Selectors.Ifc
                 { IfcPlateType.CURTAIN_PANEL, "Wandscheibe" },
                 { IfcPlateType.SHEET, "Scheibe" },
                 { IfcPlateType.USERDEFINED, "Benutzerdefiniert" },
-                { IfcPlateType.NULL, "Nicht definiert" }
+                { IfcPlateType.None, "Nicht definiert" }
             };
         }
     }

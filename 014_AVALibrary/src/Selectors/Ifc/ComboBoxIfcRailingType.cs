@@ -21,7 +21,7 @@ namespace AVALibrary.Selectors.Ifc
                 { IfcRailingType.GUARDRAIL, "guard rail" },
                 { IfcRailingType.BALUSTRADE, "balustrade"},
                 { IfcRailingType.USERDEFINED, "user defined"},
-                { IfcRailingType.NULL, "not defined"}
+                { IfcRailingType.None, "not defined"}
             };
         }
         /// <summary>
@@ -37,7 +37,7 @@ namespace AVALibrary.Selectors.Ifc
                 { IfcRailingType.GUARDRAIL, "Schutzgeländer" },
                 { IfcRailingType.BALUSTRADE, "Brüstung"},
                 { IfcRailingType.USERDEFINED, "Benutzerdefiniert"},
-                { IfcRailingType.NULL, "Nicht definiert"}
+                { IfcRailingType.None, "Nicht definiert"}
             };
         }
     }

@@ -16,7 +16,7 @@ namespace AVALibrary.Selectors.Ifc
         public ComboBoxIfcRoofType()
         {
             VocMap = new Dictionary<IfcRoofType, string>() {
-                { IfcRoofType.NOTDEFINED, "" },
+                { IfcRoofType.None, "" },
                 { IfcRoofType.FLAT_ROOF, "flat roof" },
                 { IfcRoofType.SHED_ROOF, "shed roof" },
                 { IfcRoofType.GABLE_ROOF, "gable roof" },
@@ -42,7 +42,7 @@ namespace AVALibrary.Selectors.Ifc
         {
             VocMap = new Dictionary<IfcRoofType, string>()
             {
-                { IfcRoofType.NOTDEFINED, "" },
+                { IfcRoofType.None, "" },
                 { IfcRoofType.FLAT_ROOF, "Flachdach" },
                 { IfcRoofType.SHED_ROOF, "Pultdach" },
                 { IfcRoofType.GABLE_ROOF, "Satteldach" },

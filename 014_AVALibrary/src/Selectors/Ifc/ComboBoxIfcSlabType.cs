@@ -15,7 +15,7 @@ namespace AVALibrary.Selectors.Ifc
         public ComboBoxIfcSlabType()
         {
             VocMap = new Dictionary<IfcSlabType, string>() {
-                { IfcSlabType.NOTDEFINED, "" },
+                { IfcSlabType.None, "" },
                 { IfcSlabType.FLOOR, "floor" },
                 { IfcSlabType.ROOF, "roof" },
                 { IfcSlabType.LANDING, "landing" },
@@ -31,7 +31,7 @@ namespace AVALibrary.Selectors.Ifc
         {
             VocMap = new Dictionary<IfcSlabType, string>()
             {
-                { IfcSlabType.NOTDEFINED, "" },
+                { IfcSlabType.None, "" },
                 { IfcSlabType.FLOOR, "Boden" },
                 { IfcSlabType.ROOF, "Decke" },
                 { IfcSlabType.LANDING, "Rampe" },

@@ -16,7 +16,7 @@ namespace AVALibrary.Selectors.Ifc
         public ComboBoxIfcSpaceType()
         {
             VocMap = new Dictionary<IfcSpaceType, string>() {
-                { IfcSpaceType.NOTDEFINED, "" },
+                { IfcSpaceType.None, "" },
                 { IfcSpaceType.SPACE, "space" },
                 { IfcSpaceType.PARKING, "parking" },
                 { IfcSpaceType.GFA, "gfa" },
@@ -32,7 +32,7 @@ namespace AVALibrary.Selectors.Ifc
         {
             VocMap = new Dictionary<IfcSpaceType, string>()
             {
-                { IfcSpaceType.NOTDEFINED, "" },
+                { IfcSpaceType.None, "" },
                 { IfcSpaceType.SPACE, "Raum" },
                 { IfcSpaceType.PARKING, "Parkplatz" },
                 { IfcSpaceType.GFA, "Bruttogeschoßfläche" },

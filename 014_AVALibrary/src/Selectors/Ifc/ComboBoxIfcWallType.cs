@@ -17,8 +17,8 @@ namespace AVALibrary.Selectors.Ifc
         public ComboBoxIfcWallType()
         {
             VocMap = new Dictionary<IfcWallType, string>() {
-                { IfcWallType.NOTDEFINED, "" },
-                { IfcWallType.MOVEABLE, "moveable" },
+                { IfcWallType.None, "" },
+                { IfcWallType.MOVABLE, "moveable" },
                 { IfcWallType.PARAPET, "parabet" },
                 { IfcWallType.PARTITIONING, "partioning wall" },
                 { IfcWallType.PLUMBINGWALL,"plumbing wall"},
@@ -38,8 +38,8 @@ namespace AVALibrary.Selectors.Ifc
         {
             VocMap = new Dictionary<IfcWallType, string>()
             {
-                { IfcWallType.NOTDEFINED, "" },
-                { IfcWallType.MOVEABLE, "Beweglich" },
+                { IfcWallType.None, "" },
+                { IfcWallType.MOVABLE, "Beweglich" },
                 { IfcWallType.PARAPET, "Brüstung" },
                 { IfcWallType.PARTITIONING, "Trennwand" },
                 { IfcWallType.PLUMBINGWALL,  "Installationswand"},

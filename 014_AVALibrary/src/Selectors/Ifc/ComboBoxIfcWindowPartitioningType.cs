@@ -17,7 +17,7 @@ namespace AVALibrary.Selectors.Ifc
         public ComboBoxIfcWindowPartitioningType()
         {
             VocMap = new Dictionary<IfcWindowPartitioningType, string>() {
-                { IfcWindowPartitioningType.NOTDEFINED, "" },
+                { IfcWindowPartitioningType.None, "" },
                 { IfcWindowPartitioningType.SINGLE_PANEL, "single panel"},
                 { IfcWindowPartitioningType.DOUBLE_PANEL_VERTICAL, "double panel vertical"},
                 { IfcWindowPartitioningType.DOUBLE_PANEL_HORIZONTAL, "double panel horizontal"},
@@ -41,7 +41,7 @@ namespace AVALibrary.Selectors.Ifc
             // TRIPLE_PANEL_BOTTOM as one panel below.
             VocMap = new Dictionary<IfcWindowPartitioningType, string>()
             {
-                { IfcWindowPartitioningType.NOTDEFINED, "" },
+                { IfcWindowPartitioningType.None, "" },
                 { IfcWindowPartitioningType.SINGLE_PANEL, "Ein Flügel"},
                 { IfcWindowPartitioningType.DOUBLE_PANEL_VERTICAL, "Zwei Flügel Vertikal"},
                 { IfcWindowPartitioningType.DOUBLE_PANEL_HORIZONTAL, "Zwei Flügel Horizontal"},

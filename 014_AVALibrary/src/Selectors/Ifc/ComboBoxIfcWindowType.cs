@@ -15,7 +15,7 @@ namespace AVALibrary.Selectors.Ifc
         public ComboBoxIfcWindowType()
         {
             VocMap = new Dictionary<IfcWindowType, string>() {
-                { IfcWindowType.NOTDEFINED, "" },
+                { IfcWindowType.None, "" },
                 { IfcWindowType.WINDOW, "window" },
                 { IfcWindowType.SKYLIGHT, "sky light" },
                 { IfcWindowType.LIGHTDOME, "light dome" },
@@ -30,7 +30,7 @@ namespace AVALibrary.Selectors.Ifc
         {
             VocMap = new Dictionary<IfcWindowType, string>()
             {
-                { IfcWindowType.NOTDEFINED, "" },
+                { IfcWindowType.None, "" },
                 { IfcWindowType.WINDOW, "Fenster" },
                 { IfcWindowType.SKYLIGHT, "Oberlicht" },
                 { IfcWindowType.LIGHTDOME, "Lichtkuppel" },

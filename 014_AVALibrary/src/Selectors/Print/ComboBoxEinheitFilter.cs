@@ -17,8 +17,8 @@ public class ComboBoxEinheitFilter : AvaComboBox<EinheitFilter>
         // this map.
         VocMap = new Dictionary<EinheitFilter, string>
         {
-            { EinheitFilter.Keine, "Pauschalpositionen" },
-            { EinheitFilter.Stueckzahl, "Stückzahl" }
+            { EinheitFilter.None, "Pauschalpositionen" },
+            { EinheitFilter.Stk, "Stückzahl" }
         };
     }
 }

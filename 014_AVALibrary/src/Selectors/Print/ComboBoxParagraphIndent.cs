@@ -17,11 +17,11 @@ public class ComboBoxParagraphIndent : AvaComboBox<PrintParagraphIndent>
         // ascending order of indent.
         VocMap = new Dictionary<PrintParagraphIndent, string>
         {
-            { PrintParagraphIndent.Keine, "Keiner" },
-            { PrintParagraphIndent.Halbe, "Halbe Zeile" },
-            { PrintParagraphIndent.Ganze, "Eine Zeile" },
-            { PrintParagraphIndent.DreiHalbe, "Eineinhalb Zeilen" },
-            { PrintParagraphIndent.Doppelte, "Zwei Zeilen" }
+            { PrintParagraphIndent.None, "Keiner" },
+            { PrintParagraphIndent.Half, "Halbe Zeile" },
+            { PrintParagraphIndent.One, "Eine Zeile" },
+            { PrintParagraphIndent.OnePointFive, "Eineinhalb Zeilen" },
+            { PrintParagraphIndent.Two, "Zwei Zeilen" }
         };
     }
 }

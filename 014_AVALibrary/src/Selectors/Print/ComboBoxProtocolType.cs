@@ -17,11 +17,11 @@ public class ComboBoxProtocolType : AvaComboBox<PrintProtokoll>
         // error log should not be offered.
         VocMap = new Dictionary<PrintProtokoll, string>
         {
-            { PrintProtokoll.Fehler, "Fehlerprotokoll" },
-            { PrintProtokoll.Luece, "Lückenprotokoll" },
-            { PrintProtokoll.Varianten, "Variantenvergleich" },
+            { PrintProtokoll.Fehlerprotokoll, "Fehlerprotokoll" },
+            { PrintProtokoll.Lueckenprotokoll, "Lückenprotokoll" },
+            { PrintProtokoll.Variantenvergleich, "Variantenvergleich" },
             { PrintProtokoll.WesentlichePositionen, "Wesentliche Positionen" },
-            { PrintProtokoll.GarantiemengenPositionen, "Garantiemengen-Positionen" },
+            { PrintProtokoll.GarntiemengenPositionen, "Garantiemengen-Positionen" },
             { PrintProtokoll.Regiepositionen, "Regiepositionen" }
         };
     }
@@ -33,6 +33,6 @@ public class ComboBoxProtocolType : AvaComboBox<PrintProtokoll>
     {
         // Remove returns false if the entry is already gone, so repeated calls do nothing. The
         // result is discarded.
-        _ = VocMap.Remove(PrintProtokoll.Fehler);
+        _ = VocMap.Remove(PrintProtokoll.Fehlerprotokoll);
     }
 }

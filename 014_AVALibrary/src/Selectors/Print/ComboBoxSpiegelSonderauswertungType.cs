@@ -17,11 +17,11 @@ public class ComboBoxSpiegelSonderauswertungType : AvaComboBox<SpiegelSonderausw
         // label in this combo box.
         VocMap = new Dictionary<SpiegelSonderauswertungType, string>
         {
-            { SpiegelSonderauswertungType.Abweichung, "Abweichungsanalyse" },
-            { SpiegelSonderauswertungType.SummenAnteile, "Summenanteile" },
-            { SpiegelSonderauswertungType.PreisbereichsAnalyse, "Preisbereichsanalyse" },
-            { SpiegelSonderauswertungType.Pauschalpositionen, "Pauschalpositionen" },
-            { SpiegelSonderauswertungType.ABC_Analyse, "ABC-Analyse" }
+            { SpiegelSonderauswertungType.Abweichungsanalyse, "Abweichungsanalyse" },
+            { SpiegelSonderauswertungType.Summenanteile, "Summenanteile" },
+            { SpiegelSonderauswertungType.Preisbereich, "Preisbereichsanalyse" },
+            { SpiegelSonderauswertungType.EinheitFilter, "Pauschalpositionen" },
+            { SpiegelSonderauswertungType.AbcAnalyse, "ABC-Analyse" }
         };
     }
 }

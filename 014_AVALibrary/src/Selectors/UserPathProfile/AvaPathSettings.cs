@@ -549,7 +549,7 @@ namespace AVALibrary.Selectors.UserPathProfile
             dataGridView.RowHeadersWidth = 62;
             dataGridView.RowTemplate.Height = 24;
             dataGridView.SelectedIndex = "";
-            dataGridView.SelectionMode = AvaSelectionMode.FullRowSelect;
+            dataGridView.SelectionMode = AvaSelectionMode.SingleSelection;
             dataGridView.ShowCellToolTips = false;
             dataGridView.Size = new Size(550, 430);
             dataGridView.TabIndex = 15;

@@ -94,10 +94,10 @@ namespace AVALibrary.ExchangeUi.DataRecording.A2063
       }
 
       // 価格シートレベルの表示モードを設定
-      if(_exportInfo.ParamsLv.Preisanteile == LanbeVio.DataTypes.Preis.PreisanteileMode.None)
+      if(_exportInfo.ParamsLv.Preisanteile == LanbeVio.DataTypes.Preis.PreisanteileMode.KeinePreisanteile)
       {
         radioButtonNoPriceparts.Checked = true;
-      } else if(_exportInfo.ParamsLv.Preisanteile == LanbeVio.DataTypes.Preis.PreisanteileMode.TwoTypes)
+      } else if(_exportInfo.ParamsLv.Preisanteile == LanbeVio.DataTypes.Preis.PreisanteileMode.ZweiPreisanteile)
       {
         radioButtonTwoPriceParts.Checked = true;
 
@@ -157,10 +157,10 @@ namespace AVALibrary.ExchangeUi.DataRecording.A2063
         if(radioButtonNoPriceparts.Checked)
         {
           // If neither radio button is checked, the stored mode is left as it was.
-          _exportInfo.ParamsLv.Preisanteile = LanbeVio.DataTypes.Preis.PreisanteileMode.None;
+          _exportInfo.ParamsLv.Preisanteile = LanbeVio.DataTypes.Preis.PreisanteileMode.KeinePreisanteile;
         } else if(radioButtonTwoPriceParts.Checked)
         {
-          _exportInfo.ParamsLv.Preisanteile = LanbeVio.DataTypes.Preis.PreisanteileMode.TwoTypes;
+          _exportInfo.ParamsLv.Preisanteile = LanbeVio.DataTypes.Preis.PreisanteileMode.ZweiPreisanteile;
         }
 
         //価格名称

@@ -237,7 +237,7 @@ public class FontControl : AvaUserControl
 
     // A Common font takes the stricter type of the selection. If both MultiFont and HyperLink are
     // selected, the last matching row decides.
-    if (result == PrintFormatObject.FontType.Common)
+    if (result == PrintFormatObject.FontType.Normal)
     {
       foreach (DataGridViewRow row in this.dataGridView.Rows)
       {
@@ -245,7 +245,7 @@ public class FontControl : AvaUserControl
           continue;
 
         string id = row.Cells["Id"].Value.ToString();
-        if ((CurrentFonts[id].Ft == PrintFormatObject.FontType.MultiFont) || (CurrentFonts[id].Ft == PrintFormatObject.FontType.HyperLink))
+        if ((CurrentFonts[id].Ft == PrintFormatObject.FontType.Richtext) || (CurrentFonts[id].Ft == PrintFormatObject.FontType.RichtextInternal))
         {
           result = CurrentFonts[id].Ft;
         }
@@ -347,7 +347,7 @@ public class FontControl : AvaUserControl
     this.dataGridView.Name = "dataGridView";
     this.dataGridView.RowHeadersVisible = false;
     this.dataGridView.SelectedIndex = "";
-    this.dataGridView.SelectionMode = AvaSelectionMode.FullRow;
+    this.dataGridView.SelectionMode = AvaSelectionMode.SingleSelection;
     this.dataGridView.ShowCellErrors = false;
     this.dataGridView.ShowCellToolTips = false;
     this.dataGridView.Size = new Size(249, 247);

@@ -34,11 +34,11 @@ public class PrintOptionNumbering : AvaUserControl
 	{
 		// Any other PrintModeNummer value checks no button, so the previous choice stays; on a new
 		// control that is Positionsnummer, the designer default.
-		if (dp.PrintModeNummer == PrintEnums.PrintContentNummerierung.Position)
+		if (dp.PrintModeNummer == PrintEnums.PrintContentNummerierung.PosNumber)
 			radioButtonPosNummer.Checked = true;
-		else if (dp.PrintModeNummer == PrintEnums.PrintContentNummerierung.FortlaufendMitLeerteilenFortlaufendeNummer)
+		else if (dp.PrintModeNummer == PrintEnums.PrintContentNummerierung.ForNummer)
 			radioButtonFortlaufendeNummer.Checked = true;
-		else if (dp.PrintModeNummer == PrintEnums.PrintContentNummerierung.PositionMitLeerteilenFortlaufendeNummer)
+		else if (dp.PrintModeNummer == PrintEnums.PrintContentNummerierung.PosNummerAndForNumber)
 			radioButtonPosnummerUndFortlaufendeNummer.Checked = true;
 	}
 
@@ -46,11 +46,11 @@ public class PrintOptionNumbering : AvaUserControl
 	{
 		// If no button is checked, dp.PrintModeNummer keeps its old value.
 		if (radioButtonPosNummer.Checked)
-			dp.PrintModeNummer = PrintEnums.PrintContentNummerierung.Position;
+			dp.PrintModeNummer = PrintEnums.PrintContentNummerierung.PosNumber;
 		else if (radioButtonFortlaufendeNummer.Checked)
-			dp.PrintModeNummer = PrintEnums.PrintContentNummerierung.FortlaufendMitLeerteilenFortlaufendeNummer;
+			dp.PrintModeNummer = PrintEnums.PrintContentNummerierung.ForNummer;
 		else if (radioButtonPosnummerUndFortlaufendeNummer.Checked)
-			dp.PrintModeNummer = PrintEnums.PrintContentNummerierung.PositionMitLeerteilenFortlaufendeNummer;
+			dp.PrintModeNummer = PrintEnums.PrintContentNummerierung.PosNummerAndForNumber;
 	}
 
 	private void tableLayoutPanel_Paint(object sender, PaintEventArgs e)

@@ -107,11 +107,11 @@ namespace AVALibrary.PrintUi.TabPrint.TabPrintComponents
             this.SetSettingSpecificStrings();
             // Without canUniteOg the stored mode is ignored and Getrennt is shown. A mode matching
             // none of the branches leaves the previous selection.
-            if (canUniteOg == false || dp.PrintModeOg == PrintContentOGs.Getrennt)
+            if (canUniteOg == false || dp.PrintModeOg == PrintContentOGs.OgGetrennt)
                 this.radioButtonOGgetrennt.Checked = true;
-            else if (dp.PrintModeOg == PrintContentOGs.Zusammen)
+            else if (dp.PrintModeOg == PrintContentOGs.OgZusammengefasst)
                 this.radioButtonOgZusammengefasst.Checked = true;
-            else if(dp.PrintModeOg == PrintContentOGs.ZusammenA)
+            else if(dp.PrintModeOg == PrintContentOGs.OgZusammengefasstWithEinzelmengen)
                 this.radioButtonOgZusammengefasstEinzelmengen.Checked = true;
             // Set here because the handler that normally does this returns early while loading.
             this.checkBoxOoZusammengefasstOgNummer.Enabled = (this.radioButtonOgZusammengefasstEinzelmengen.Checked && this.radioButtonOgZusammengefasstEinzelmengen.Enabled);
@@ -126,12 +126,12 @@ namespace AVALibrary.PrintUi.TabPrint.TabPrintComponents
         {
             // A disabled panel always saves Getrennt, whichever radio button is checked.
             if (this.Enabled == false || this.radioButtonOGgetrennt.Checked)
-                dp.PrintModeOg = PrintContentOGs.Getrennt;
+                dp.PrintModeOg = PrintContentOGs.OgGetrennt;
             else if (this.radioButtonOgZusammengefasst.Checked)
-                dp.PrintModeOg = PrintContentOGs.Zusammen;
+                dp.PrintModeOg = PrintContentOGs.OgZusammengefasst;
             else if (this.radioButtonOgZusammengefasstEinzelmengen.Checked)
             {
-                dp.PrintModeOg = PrintContentOGs.ZusammenA;
+                dp.PrintModeOg = PrintContentOGs.OgZusammengefasstWithEinzelmengen;
                 // nicht in Form vorhanden -> geerbte Einstellungen überschreiben
                 dp.PrintAkzMengen = false;
             }

@@ -154,7 +154,7 @@ namespace AVALibrary.PrintUi.TabPrint.TabPrintComponents
             dataGridView.MultiSelect = false;
             dataGridView.Name = "dataGridView";
             dataGridView.RowHeadersVisible = false; dataGridView.SelectedIndex = "";
-            dataGridView.SelectionMode = AvaSelectionMode.None;
+            dataGridView.SelectionMode = AvaSelectionMode.NoSelection;
             dataGridView.ShowCellToolTips = false;
             dataGridView.Size = new System.Drawing.Size(475, 183);
             dataGridView.TabIndex = 28;

@@ -75,7 +75,7 @@ namespace AVALibrary.PrintUi.TabPrint.TabPrintComponents
 
             checkBoxSummarizeDiscounts.Checked = _dp.SummarizeNachlass;
             // End discount and skonto options are both hidden for individual-position output.
-            checkBoxEndDiscount.Visible = printOptionSkonto1.Visible = _settings.Pot != PrintOutputType.Individualpositionen;
+            checkBoxEndDiscount.Visible = printOptionSkonto1.Visible = _settings.Pot != PrintOutputType.Kostenschaetzung;
             _showSummarizeDiscounts = IsNachlassSummarizeRequired();
             checkBoxSummarizeDiscounts.Visible = _showSummarizeDiscounts;
             ApplyDynamicLayout();
@@ -104,7 +104,7 @@ namespace AVALibrary.PrintUi.TabPrint.TabPrintComponents
                 DpiLayout.SetTableLayoutRowVisible(
                     tableLayoutPanelZusammenstellung,
                     3,
-                    _settings.Pot != PrintOutputType.Individualpositionen);
+                    _settings.Pot != PrintOutputType.Kostenschaetzung);
             }
 
             DpiLayout.SetTableLayoutRowVisible(
@@ -122,7 +122,7 @@ namespace AVALibrary.PrintUi.TabPrint.TabPrintComponents
 
             if (_dc.Project.Spiegel != null)
             {
-                if (_settings.Pot == PrintOutputType.Nachkalkulation || _settings.Pot == PrintOutputType.AenderungErgaenzung)
+                if (_settings.Pot == PrintOutputType.Kalkulation || _settings.Pot == PrintOutputType.LvAuftrag)
                 {
                     // For these two output types, the Spiegel's flag replaces the bidder-based
                     // result entirely, including turning it off.
@@ -144,9 +144,9 @@ namespace AVALibrary.PrintUi.TabPrint.TabPrintComponents
         {
             // Summarizing discounts is only offered for bidder-based outputs that have a current
             // bidder.
-            if (_settings.Pot == PrintOutputType.Nachkalkulation ||
-                _settings.Pot == PrintOutputType.AenderungErgaenzung ||
-                _settings.Pot == PrintOutputType.Individualpositionen ||
+            if (_settings.Pot == PrintOutputType.Kalkulation ||
+                _settings.Pot == PrintOutputType.LvAuftrag ||
+                _settings.Pot == PrintOutputType.Kostenschaetzung ||
                 _settings.Pot == PrintOutputType.Kalkulation ||
                 _settings.CurrentBieter == null)
             {
@@ -298,7 +298,7 @@ namespace AVALibrary.PrintUi.TabPrint.TabPrintComponents
 
                 // Column flags by output type: Vergabevermerk shows Zusammenstellung only,
                 // Kalkulation shows both, and every other type shows neither.
-                if (pot == PrintOutputType.Vergabevermerk)
+                if (pot == PrintOutputType.Spiegel)
                 {
                     ColZusammenstellung = true;
                 }
@@ -389,7 +389,7 @@ namespace AVALibrary.PrintUi.TabPrint.TabPrintComponents
                 false);
 
             // This replaces the designer's AvaSelectionMode.None.
-            dataGridView.SelectionMode = AvaSelectionMode.FullRowSelectMultiSelect;
+            dataGridView.SelectionMode = AvaSelectionMode.MultiSelection;
         }
 
         private void DataGridViewOnCellPainting(object sender, DataGridViewCellPaintingEventArgs e)
