@@ -49,17 +49,17 @@ public class ComboBoxLvType : AvaComboBox<LvType>
         VocMap = new Dictionary<LvType, string>
         {
           { LvType.Ausschreibung, "Ausschreibung" },
-          { LvType.Ausschreibung, "Entwurf" },
-          { LvType.Standard, "Kostenschätzung" },
+          { LvType.Entwurf, "Entwurf" },
+          { LvType.Kostenschaetzung, "Kostenschätzung" },
           { LvType.Angebot, "Angebot" },
           { LvType.Vertrag, "Vertrag" },
-          { LvType.Angebot, "Zusatzangebot" },
+          { LvType.Zusatzangebot, "Zusatzangebot" },
         };
         // Adjustment is only offered when allowVertragsanpassung is true; Bill is added after it
         // in either case.
         if (allowVertragsanpassung)
-          VocMap.Add(LvType.Vertrag, "Vertragsanpassung");
-        VocMap.Add(LvType.Vertrag, "Abrechnung");
+          VocMap.Add(LvType.Vertragsanpassung, "Vertragsanpassung");
+        VocMap.Add(LvType.Abrechnung, "Abrechnung");
         break;
 
       case DataExchangeFileFormat.AbisInternal:
@@ -75,9 +75,9 @@ public class ComboBoxLvType : AvaComboBox<LvType>
       case DataExchangeFileFormat.GaebXml:
         VocMap = new Dictionary<LvType, string>
         {
-          { LvType.Standard, Translation.Gaeb_X80LvKatalog },
-          { LvType.Ausschreibung, Translation.Gaeb_X81Leistungsbeschreibung },
-          { LvType.Standard, Translation.Gaeb_X82Kostenanschlag },
+          { LvType.LvDaten, Translation.Gaeb_X80LvKatalog },
+          { LvType.Entwurf, Translation.Gaeb_X81Leistungsbeschreibung },
+          { LvType.Kostenschaetzung, Translation.Gaeb_X82Kostenanschlag },
           { LvType.Ausschreibung, Translation.Gaeb_X83Angebotsaufforderung },
           { LvType.Angebot, Translation.Gaeb_X84Angebotsabgabe },
           { LvType.Vertrag, Translation.Gaeb_X86Auftragserteilung }
@@ -87,9 +87,9 @@ public class ComboBoxLvType : AvaComboBox<LvType>
       case DataExchangeFileFormat.Gaeb2000:
         VocMap = new Dictionary<LvType, string>
         {
-          { LvType.Standard, Translation.Gaeb_P80LvKatalog },
-          { LvType.Ausschreibung, Translation.Gaeb_P81Leistungsbeschreibung },
-          { LvType.Standard, Translation.Gaeb_P82Kostenansatz },
+          { LvType.LvDaten, Translation.Gaeb_P80LvKatalog },
+          { LvType.Entwurf, Translation.Gaeb_P81Leistungsbeschreibung },
+          { LvType.Kostenschaetzung, Translation.Gaeb_P82Kostenansatz },
           { LvType.Ausschreibung, Translation.Gaeb_P83Angebotsaufforderung },
           { LvType.Angebot, Translation.Gaeb_P84Angebotsabgabe },
           { LvType.Vertrag, Translation.Gaeb_P86Auftragserteilung }
@@ -100,8 +100,8 @@ public class ComboBoxLvType : AvaComboBox<LvType>
       case DataExchangeFileFormat.Gaeb90:
         VocMap = new Dictionary<LvType, string>
         {
-          { LvType.Ausschreibung, Translation.Gaeb_D81Leistungsbeschreibung },
-          { LvType.Standard, Translation.Gaeb_D82Kostenansatz },
+          { LvType.Entwurf, Translation.Gaeb_D81Leistungsbeschreibung },
+          { LvType.Kostenschaetzung, Translation.Gaeb_D82Kostenansatz },
           { LvType.Ausschreibung, Translation.Gaeb_D83Angebotsaufforderung },
           { LvType.Angebot, Translation.Gaeb_D84Angebotsabgabe },
           { LvType.Vertrag, Translation.Gaeb_D86Auftragserteilung }

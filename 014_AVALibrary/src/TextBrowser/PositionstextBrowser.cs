@@ -1876,7 +1876,7 @@ namespace AVALibrary.TextBrowser
                 IsAnyModuleOwned(ProgramModule.ModModul))
             {
                 dataGridView.ContextMenuItems.Add("Einheitspreis", Resources.PositionstextBrowser_ColEinheitspreis);
-                if (pamode == PreisanteileMode.KeinePreisanteile)
+                if (pamode == PreisanteileMode.ZweiPreisanteile)
                 {
                     dataGridView.ContextMenuItems.Add("Preisanteile",
                         Resources.PositionstextBrowser_ColContextMenuPreisanteile,
@@ -1893,7 +1893,7 @@ namespace AVALibrary.TextBrowser
             if (_browserMode != LbBrowserMode.PreisTableManagement && IsAnyModuleOwned(ProgramModule.ModModulKosten))
             {
                 dataGridView.ContextMenuItems.Add("Mittelpreis", Resources.PositionstextBrowser_ColMittelpreis);
-                if (pamode == PreisanteileMode.KeinePreisanteile)
+                if (pamode == PreisanteileMode.ZweiPreisanteile)
                 {
                     dataGridView.ContextMenuItems.Add("Preisanteile - Schaetzpreise",
                         Resources.PositionstextBrowser_ColContextMenuPreisanteileEst,
@@ -1912,7 +1912,7 @@ namespace AVALibrary.TextBrowser
 
             if (_browserMode == LbBrowserMode.PreisTableEstimatedManagement && PriceTable is PreistabelleEst)
             {
-                if (pamode == PreisanteileMode.KeinePreisanteile)
+                if (pamode == PreisanteileMode.ZweiPreisanteile)
                 {
                     dataGridView.ContextMenuItems.Add("Preisindices", Resources.PositionstextBrowser_ColContextMenuPreisindexes,
                         new[] { GetColPi(0), GetColPi(1) });
@@ -2480,7 +2480,7 @@ namespace AVALibrary.TextBrowser
                         dataGridView.GetDecimalValue(dataGridView.GetColumn(GetColPa(pa)).Index, row));
                 }
 
-                preis.Mode = PreisanteileMode.KeinePreisanteile;
+                preis.Mode = PreisanteileMode.ZweiPreisanteile;
             }
 
             KalkulierterPreis kalkPreis = new(preis, pt);
@@ -2524,7 +2524,7 @@ namespace AVALibrary.TextBrowser
             else
             {
                 preis = dataGridView.SetPreisFromDgvColumns(row, GetColCollection(GetColPaKos, 3));
-                preis.Mode = PreisanteileMode.KeinePreisanteile;
+                preis.Mode = PreisanteileMode.ZweiPreisanteile;
             }
 
             // Project-only texts never go into the shared table. Their price lives only in
@@ -3171,7 +3171,7 @@ namespace AVALibrary.TextBrowser
                 }
 
                 FormPreisHistory history = new FormPreisHistory(Dc, (PreistabelleEst)PriceTable,
-                    schaetzPreisVorlage.History, _radioButtonEinheitspreise.Checked ? PreisanteileMode.KeinePreisanteile : PreisanteileMode.KeinePreisanteile,
+                    schaetzPreisVorlage.History, _radioButtonEinheitspreise.Checked ? PreisanteileMode.KeinePreisanteile : PreisanteileMode.ZweiPreisanteile,
                     schaetzPreisVorlage.ParentPt.PrintPosNumber(false, "Z", false) + ": " + schaetzPreisVorlage.ParentPt.GetKurztext(0));
                 history.DataChanged += DataChanged;
                 history.ShowDialog();

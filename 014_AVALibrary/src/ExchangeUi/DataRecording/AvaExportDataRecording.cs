@@ -51,7 +51,7 @@ public partial class AvaExportDataRecording : AvaUserControl
 
         // This check is separate from the else-if chain below, so this stage only gets a form if
         // it is not also matched there.
-        if (eid.ParamsLv.LvType == LanbeVio.DataTypes.Project.Enums.LvType.Standard)
+        if (eid.ParamsLv.LvType == LanbeVio.DataTypes.Project.Enums.LvType.LvDaten)
         {
             if (_eid.ParamsLv.FileFormat == DataExchangeFileFormat.GaebXml
                 || _eid.ParamsLv.FileFormat == DataExchangeFileFormat.GaebXml
@@ -74,7 +74,7 @@ public partial class AvaExportDataRecording : AvaUserControl
                 eid.ParamsLv.ValType = LanbeVio.Logics.Validator.ValidatorType.Ava;
                 _avaExportInfoContent = new LvA2063Ausschreibung();
             }
-            else if (_eid.ParamsLv.FileFormat == DataExchangeFileFormat.A2063)
+            else if (_eid.ParamsLv.FileFormat == DataExchangeFileFormat.B2063)
             {
                 eid.ParamsLv.ValType = LanbeVio.Logics.Validator.ValidatorType.B2063Lv;
                 _avaExportInfoContent = new LvB2063();
@@ -105,7 +105,7 @@ public partial class AvaExportDataRecording : AvaUserControl
                 eid.ParamsLv.ValType = LanbeVio.Logics.Validator.ValidatorType.Ava;
                 _avaExportInfoContent = new LvA2063Angebot();
             }
-            else if (_eid.ParamsLv.FileFormat == DataExchangeFileFormat.A2063)
+            else if (_eid.ParamsLv.FileFormat == DataExchangeFileFormat.B2063)
             {
                 eid.ParamsLv.ValType = LanbeVio.Logics.Validator.ValidatorType.B2063Lv;
                 // Bidder data is copied into the B2063 key data only when the current bidder is a
@@ -141,7 +141,7 @@ public partial class AvaExportDataRecording : AvaUserControl
                 eid.ParamsLv.ValType = LanbeVio.Logics.Validator.ValidatorType.Ava;
                 _avaExportInfoContent = new LvA2063Vertrag();
             }
-            else if (_eid.ParamsLv.FileFormat == DataExchangeFileFormat.A2063)
+            else if (_eid.ParamsLv.FileFormat == DataExchangeFileFormat.B2063)
             {
                 eid.ParamsLv.ValType =  LanbeVio.Logics.Validator.ValidatorType.B2063Lv;
                 _avaExportInfoContent = new LvB2063();
@@ -174,7 +174,7 @@ public partial class AvaExportDataRecording : AvaUserControl
                 _avaExportInfoContent = new LvA2063Vertragsanpassung();
             }
         }
-        else if (eid.ParamsLv.LvType == LanbeVio.DataTypes.Project.Enums.LvType.Vertrag)
+        else if (eid.ParamsLv.LvType == LanbeVio.DataTypes.Project.Enums.LvType.Abrechnung)
         {
             if (_eid.ParamsLv.FileFormat == DataExchangeFileFormat.A2063)
             {

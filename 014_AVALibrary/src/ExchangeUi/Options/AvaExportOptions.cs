@@ -56,19 +56,19 @@ namespace AVALibrary.ExchangeUi.Options
             // its schema and error events forwarded.
             switch (ep.FileFormat)
             {
-                case DataExchangeFileFormat.Gaeb90:
-                case DataExchangeFileFormat.Gaeb2000:
+                case DataExchangeFileFormat.A2063:
+                case DataExchangeFileFormat.B2063:
                     _avaExportOptionContent = new LvOeNormOptions();
                     ((LvOeNormOptions)_avaExportOptionContent).A2063SchemaChanged += OnA2063SchemaChanged;
                     _avaExportOptionContent.ReportAvaError += OnReportAvaError;
                     break;
                 case DataExchangeFileFormat.Excel:
-                case DataExchangeFileFormat.B2063:
+                case DataExchangeFileFormat.BozenExcel:
                     _avaExportOptionContent = new LvExcelOptions();
                     break;
+                case DataExchangeFileFormat.GaebXml:
                 case DataExchangeFileFormat.Gaeb2000:
-                case DataExchangeFileFormat.Gaeb2000:
-                case DataExchangeFileFormat.Gaeb2000:
+                case DataExchangeFileFormat.Gaeb90:
                     _avaExportOptionContent = new LvGaebOptions();
                     break;
                 default:

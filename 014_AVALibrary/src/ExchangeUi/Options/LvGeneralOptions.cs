@@ -247,14 +247,14 @@ namespace AVALibrary.ExchangeUi.Options
 
             switch (_ep.LvType)
             {
+                case LvType.Kostenschaetzung:
                 case LvType.Angebot:
-                case LvType.Angebot:
-                case LvType.Ausschreibung:
-                case LvType.Ausschreibung:
-                case LvType.Standard:
+                case LvType.Abaenderungsangebot:
+                case LvType.Alternativangebot:
+                case LvType.Zusatzangebot:
                 case LvType.Ausschreibung:
                 case LvType.Vertrag:
-                case LvType.Vertrag:
+                case LvType.Vertragsanpassung:
                     SetPriceSource(_dc.CurrentModule != ProgramModule.Abrechnung);
                     // The price table and index rows only show when the price source is a cost
                     // estimate, and never when billing.

@@ -149,7 +149,7 @@ public class TabPrintLvAngebot : AvaUserControl, IPrintOptionsInterface
                 case PrintContentLangtext.NoLangtext:
                     checkBoxLangtext.Checked = false;
                     break;
-                case PrintContentLangtext.FullLangtext:
+                case PrintContentLangtext.OnlyZPos:
                     checkBoxLangtext.Checked = true;
                     radioButtonLangtextNurZusatzpositionen.Checked = true;
                     break;
@@ -278,7 +278,7 @@ public class TabPrintLvAngebot : AvaUserControl, IPrintOptionsInterface
             _dp.PrintModeLangtext = PrintContentLangtext.NoLangtext;
         else
             _dp.PrintModeLangtext = radioButtonLangtextNurZusatzpositionen.Checked
-                ? PrintContentLangtext.FullLangtext
+                ? PrintContentLangtext.OnlyZPos
                 : PrintContentLangtext.FullLangtext;
 
         _dp.PrintKommentar = checkBoxKommentar.Checked;

@@ -16,7 +16,7 @@ namespace AVALibrary.Selectors.Ifc
         public ComboBoxIfcElementStatus()
         {
             VocMap = new Dictionary<IfcElementStatus, string>() {
-                { IfcElementStatus.UNSET, "" },
+                { IfcElementStatus.None, "" },
                 { IfcElementStatus.NEW, "new" },
                 { IfcElementStatus.EXISTING, "existing" },
                 { IfcElementStatus.DEMOLISH, "demolish" },
@@ -34,7 +34,7 @@ namespace AVALibrary.Selectors.Ifc
         {
             VocMap = new Dictionary<IfcElementStatus, string>()
             {
-                { IfcElementStatus.UNSET, "" },
+                { IfcElementStatus.None, "" },
                 { IfcElementStatus.NEW, "Neu" },
                 { IfcElementStatus.EXISTING, "Bestand" },
                 { IfcElementStatus.DEMOLISH, "Abbruch" },

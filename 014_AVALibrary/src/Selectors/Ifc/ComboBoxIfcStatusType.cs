@@ -16,7 +16,7 @@ namespace AVALibrary.Selectors.Ifc
         public ComboBoxIfcStatusType()
         {
             VocMap = new Dictionary<IfcStatusType, string>() {
-                { IfcStatusType.UNSET, "" },
+                { IfcStatusType.None, "" },
                 { IfcStatusType.NEW, "new" },
                 { IfcStatusType.EXISTING, "existing" },
                 { IfcStatusType.DEMOLISH, "demolish" },
@@ -34,7 +34,7 @@ namespace AVALibrary.Selectors.Ifc
         {
             VocMap = new Dictionary<IfcStatusType, string>()
             {
-                { IfcStatusType.UNSET, "" },
+                { IfcStatusType.None, "" },
                 { IfcStatusType.NEW, "Neu" },
                 { IfcStatusType.EXISTING, "Bestand" },
                 { IfcStatusType.DEMOLISH, "Abbruch" },
