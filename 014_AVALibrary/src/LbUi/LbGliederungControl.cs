@@ -152,7 +152,7 @@ public partial class LbGliederungControl : AvaUserControl
         foreach (DataRow dr in dataGridView.DataTable.Rows) {
             // Rows whose Typ cannot be parsed back into a PosTyp are skipped and leave their
             // structure item unchanged.
-            t = PosTyp.InitTyp(dr["Typ"].ToString(), ref ok);
+            t = PosTyp.InitTyp(dr["Typ"].ToString(), out ok);
             if (!ok)
                 continue;
             var psi = lbs.GetItem(t);

@@ -152,7 +152,7 @@ public class AvaDataGridViewMain : AvaDataGridView
         SetHiddenColumn("Herkunft");
         SetColumn("Stichwort", Resources.AvaDataGridViewMain_MainColStichwort, AvaDataType.Text, 100, true, true, true, false);
         SetHiddenColumn("ShowLangtextInStichwort");
-        SetColumnNumber("Menge", Resources.AvaDataGridViewMain_MainColMenge, AvaDataType.AmountDecimalNull, 9, false, alignment: DataGridViewContentAlignment.MiddleRight);
+        SetColumnNumber("Menge", Resources.AvaDataGridViewMain_MainColMenge, AvaDataType.AmountDecimalNull, 9, false, columnAlignment: DataGridViewContentAlignment.MiddleRight);
         SetColumn("EH", Resources.AvaDataGridViewMain_MainColEinheit, AvaDataType.Text, 40);
         SetColumn("P", Resources.AvaDataGridViewMain_MainColPoskind, AvaDataType.Text, ["E!"]);
         SetColumn("ZZ", Resources.AvaDataGridViewMain_MainColZZ, AvaDataType.Text, ["WW"]);
@@ -164,23 +164,23 @@ public class AvaDataGridViewMain : AvaDataGridView
         SetColumn("KG", Resources.AvaDataGridViewMain_MainColKostengruppe, AvaDataType.Text, ["KGX301"]);
         SetColumn("LT", Resources.AvaDataGridViewMain_MainColLeistungsteil, AvaDataType.Text, ["000"]);
 
-        SetColumnNumber(GetColPa(0), Resources.AvaDataGridViewMain_MainColPreisanteil1, AvaDataType.Price, 11, false, alignment: DataGridViewContentAlignment.MiddleRight);
-        SetColumnNumber(GetColPa(1), Resources.AvaDataGridViewMain_MainColPreisanteil2, AvaDataType.Price, 11, false, alignment: DataGridViewContentAlignment.MiddleRight);
-        SetColumnNumber(GetColPa(2), Resources.AvaDataGridViewMain_MainColPreisanteil3, AvaDataType.Price, 11, false, alignment: DataGridViewContentAlignment.MiddleRight);
-        SetColumnNumber(GetColPaKos(0), Resources.AvaDataGridViewMain_MainColPreisanteil1, AvaDataType.EstPrice, 11, false, alignment: DataGridViewContentAlignment.MiddleRight);
-        SetColumnNumber(GetColPaKos(1), Resources.AvaDataGridViewMain_MainColPreisanteil2, AvaDataType.EstPrice, 11, false, alignment: DataGridViewContentAlignment.MiddleRight);
-        SetColumnNumber(GetColPaKos(2), Resources.AvaDataGridViewMain_MainColPreisanteil3, AvaDataType.EstPrice, 11, false, alignment: DataGridViewContentAlignment.MiddleRight);
+        SetColumnNumber(GetColPa(0), Resources.AvaDataGridViewMain_MainColPreisanteil1, AvaDataType.Price, 11, false, columnAlignment: DataGridViewContentAlignment.MiddleRight);
+        SetColumnNumber(GetColPa(1), Resources.AvaDataGridViewMain_MainColPreisanteil2, AvaDataType.Price, 11, false, columnAlignment: DataGridViewContentAlignment.MiddleRight);
+        SetColumnNumber(GetColPa(2), Resources.AvaDataGridViewMain_MainColPreisanteil3, AvaDataType.Price, 11, false, columnAlignment: DataGridViewContentAlignment.MiddleRight);
+        SetColumnNumber(GetColPaKos(0), Resources.AvaDataGridViewMain_MainColPreisanteil1, AvaDataType.EstPrice, 11, false, columnAlignment: DataGridViewContentAlignment.MiddleRight);
+        SetColumnNumber(GetColPaKos(1), Resources.AvaDataGridViewMain_MainColPreisanteil2, AvaDataType.EstPrice, 11, false, columnAlignment: DataGridViewContentAlignment.MiddleRight);
+        SetColumnNumber(GetColPaKos(2), Resources.AvaDataGridViewMain_MainColPreisanteil3, AvaDataType.EstPrice, 11, false, columnAlignment: DataGridViewContentAlignment.MiddleRight);
 
-        SetColumnNumber("Discount", Resources.AvaDataGridViewMain_MainColDiscount, AvaDataType.Discount, 7, false, alignment: DataGridViewContentAlignment.MiddleRight);
-        SetColumnNumber("Einheitspreis", Resources.AvaDataGridViewMain_MainColEinheitspreis, AvaDataType.Price, 11, alignment: DataGridViewContentAlignment.MiddleRight);
-        SetColumnNumber("Positionspreis", Resources.AvaDataGridViewMain_MainColPositionspreis, AvaDataType.Price, 12, alignment: DataGridViewContentAlignment.MiddleRight);
+        SetColumnNumber("Discount", Resources.AvaDataGridViewMain_MainColDiscount, AvaDataType.Discount, 7, false, columnAlignment: DataGridViewContentAlignment.MiddleRight);
+        SetColumnNumber("Einheitspreis", Resources.AvaDataGridViewMain_MainColEinheitspreis, AvaDataType.Price, 11, columnAlignment: DataGridViewContentAlignment.MiddleRight);
+        SetColumnNumber("Positionspreis", Resources.AvaDataGridViewMain_MainColPositionspreis, AvaDataType.Price, 12, columnAlignment: DataGridViewContentAlignment.MiddleRight);
 
         SetHiddenColumn("KosTyp");
-        SetColumnNumber("KosMittelPreis", Resources.AvaDataGridViewMain_MainColKosMittelpreis, AvaDataType.Price, 11, alignment: DataGridViewContentAlignment.MiddleRight);
-        SetColumnNumber("KosPositionspreis", Resources.AvaDataGridViewMain_MainColKosPositionspreis, AvaDataType.Price, 12, alignment: DataGridViewContentAlignment.MiddleRight);
-        SetColumnNumber("KosMinPreis", Resources.AvaDataGridViewMain_MainColKosMinPreis, AvaDataType.Price, 12, alignment: DataGridViewContentAlignment.MiddleRight);
-        SetColumnNumber("KosPreisstreuung", Resources.AvaDataGridViewMain_MainColKosStdAbw, AvaDataType.Price, 12, alignment: DataGridViewContentAlignment.MiddleRight);
-        SetColumnNumber("KosPreise", "PH", AvaDataType.Integer, 4, alignment: DataGridViewContentAlignment.MiddleRight);
+        SetColumnNumber("KosMittelPreis", Resources.AvaDataGridViewMain_MainColKosMittelpreis, AvaDataType.Price, 11, columnAlignment: DataGridViewContentAlignment.MiddleRight);
+        SetColumnNumber("KosPositionspreis", Resources.AvaDataGridViewMain_MainColKosPositionspreis, AvaDataType.Price, 12, columnAlignment: DataGridViewContentAlignment.MiddleRight);
+        SetColumnNumber("KosMinPreis", Resources.AvaDataGridViewMain_MainColKosMinPreis, AvaDataType.Price, 12, columnAlignment: DataGridViewContentAlignment.MiddleRight);
+        SetColumnNumber("KosPreisstreuung", Resources.AvaDataGridViewMain_MainColKosStdAbw, AvaDataType.Price, 12, columnAlignment: DataGridViewContentAlignment.MiddleRight);
+        SetColumnNumber("KosPreise", "PH", AvaDataType.Integer, 4, columnAlignment: DataGridViewContentAlignment.MiddleRight);
         SetButtonColumn("KosHistoryButton", " ", 30, "KosPreise");
 
         SetColumn("ST", Resources.AvaDataGridViewMain_MainColTax, AvaDataType.Text, ["00"]);
@@ -220,10 +220,10 @@ public class AvaDataGridViewMain : AvaDataGridView
         {
             { "Menge", new EditCellJumpInfo("Menge", "EH") },
             { "Discount", new EditCellJumpInfo("Discount", "EH") },
-            { GetColPa(0), new EditCellJumpInfo(GetColPa(0), GetColPa(1), foreward: false, nanColumn: "EH") },
-            { GetColPa(1), new EditCellJumpInfo(GetColPa(1), GetColPa(0), foreward: true, nanColumn: "EH") },
-            { GetColPaKos(0), new EditCellJumpInfo(GetColPaKos(0), GetColPaKos(1), foreward: false, nanColumn: "EH") },
-            { GetColPaKos(1), new EditCellJumpInfo(GetColPaKos(1), GetColPaKos(0), foreward: true, nanColumn: "EH") },
+            { GetColPa(0), new EditCellJumpInfo(GetColPa(0), GetColPa(1), fromTopOrientation: false, rowKeyColumn: "EH") },
+            { GetColPa(1), new EditCellJumpInfo(GetColPa(1), GetColPa(0), fromTopOrientation: true, rowKeyColumn: "EH") },
+            { GetColPaKos(0), new EditCellJumpInfo(GetColPaKos(0), GetColPaKos(1), fromTopOrientation: false, rowKeyColumn: "EH") },
+            { GetColPaKos(1), new EditCellJumpInfo(GetColPaKos(1), GetColPaKos(0), fromTopOrientation: true, rowKeyColumn: "EH") },
             { "Einheitspreis", new EditCellJumpInfo("Einheitspreis", "EH") },
             { "KosMittelPreis", new EditCellJumpInfo("KosMittelPreis", "EH") },
             { "V", new EditCellJumpInfo("V", "ZZ")}

@@ -910,7 +910,7 @@ public partial class FormNachlass : AvaForm
         FormClosingEventArgs e
     )
     {
-        MachineConfig.SaveSplitterLocation( this.splitContainer, ref this.Dc.ConfigMch.SlFormNachlassVerwaltung );
+        MachineConfig.SaveSplitterLocation( this.splitContainer, out this.Dc.ConfigMch.SlFormNachlassVerwaltung );
         // Unsaved grid edits are stored first, and empty placeholders are cleared, so IsDirty
         // compares real content.
         this.SaveForm();

@@ -54,7 +54,7 @@ public class PreisConversionUi : AvaUserControl
 		_resultMultiplierTarSrc=LogicProject.InitPreisConvertSuggestion(paOrg, paNew);
 		// This fills both name lists through ref. It must come before ArrangeLayout and the label
 		// setup, which read their counts.
-		LogicProject.KenndatenSrcTrgToPreisanteilNames(paOrg, paNew, dc.Config.PreisanteilNames, ref _preisanteileSrc, ref _preisanteileTrg);
+		LogicProject.KenndatenSrcTrgToPreisanteilNames(paOrg, paNew, dc.Config.PreisanteilNames, out _preisanteileSrc, out _preisanteileTrg);
 
 		ArrangeLayout();
 		SetPreisanteilTarLabels();

@@ -255,11 +255,11 @@ public partial class AvaProjektPreiseingabe : AvaUserControl
                 if (_editPositionspreis)
                 {
                     dataGridView.CellJumpInfo.Add("Einheitspreis", new EditCellJumpInfo("Einheitspreis", "Positionspreis"));
-                    dataGridView.CellJumpInfo.Add("Positionspreis", new EditCellJumpInfo("Positionspreis", "Preisanteil1", true));
+                    dataGridView.CellJumpInfo.Add("Positionspreis", new EditCellJumpInfo("Positionspreis", "Preisanteil1", true, null));
                 }
                 else
                 {
-                    dataGridView.CellJumpInfo.Add("Einheitspreis", new EditCellJumpInfo("Einheitspreis", "Preisanteil1", true));
+                    dataGridView.CellJumpInfo.Add("Einheitspreis", new EditCellJumpInfo("Einheitspreis", "Preisanteil1", true, null));
                 }
             }
             else if (_editPositionspreis)
@@ -274,18 +274,18 @@ public partial class AvaProjektPreiseingabe : AvaUserControl
                     dataGridView.CellJumpInfo.Add("Preisanteil2", new EditCellJumpInfo("Preisanteil2", "Positionspreis"));
                 }
 
-                dataGridView.CellJumpInfo.Add("Positionspreis", new EditCellJumpInfo("Positionspreis", "Preisanteil1", true));
+                dataGridView.CellJumpInfo.Add("Positionspreis", new EditCellJumpInfo("Positionspreis", "Preisanteil1", true, null));
             }
             else // also nur Preisanteile überschreibbar
             {
                 // Sprung am Nachkommaspalten
                 if (_prjConfig.Preisanteile == PreisanteileMode.DreiPreisanteile)
                 {
-                    dataGridView.CellJumpInfo.Add("Preisanteil3", new EditCellJumpInfo("Preisanteil3", "Preisanteil1", true));
+                    dataGridView.CellJumpInfo.Add("Preisanteil3", new EditCellJumpInfo("Preisanteil3", "Preisanteil1", true, null));
                 }
                 else
                 {
-                    dataGridView.CellJumpInfo.Add("Preisanteil2", new EditCellJumpInfo("Preisanteil2", "Preisanteil1", true));
+                    dataGridView.CellJumpInfo.Add("Preisanteil2", new EditCellJumpInfo("Preisanteil2", "Preisanteil1", true, null));
                 }
             }
         }
@@ -297,7 +297,7 @@ public partial class AvaProjektPreiseingabe : AvaUserControl
                 if (_editPositionspreis)
                 {
                     dataGridView.CellJumpInfo.Add("Einheitspreis", new EditCellJumpInfo("Einheitspreis", "Positionspreis"));
-                    dataGridView.CellJumpInfo.Add("Positionspreis", new EditCellJumpInfo("Positionspreis", "Einheitspreis", true));
+                    dataGridView.CellJumpInfo.Add("Positionspreis", new EditCellJumpInfo("Positionspreis", "Einheitspreis", true, null));
                 }
                 else
                 {

@@ -63,7 +63,7 @@ namespace AVALibrary.PreisspiegelUi
             dataGridView.InitDataColumns("Wert", "Punkte".AsDecimal());
             dataGridView.SetColumn("Wert", Resources.PunkteBerechnungControl_ColWert);
             dataGridView.SetColumn("Punkte", Resources.PunkteBerechnungControl_ColPunkte);
-            dataGridView.CellJumpInfo = new() { { "Wert", new EditCellJumpInfo("Wert", "Punkte", false) }, { "Punkte", new EditCellJumpInfo("Punkte", "Wert", true) } };
+            dataGridView.CellJumpInfo = new() { { "Wert", new EditCellJumpInfo("Wert", "Punkte", false, null) }, { "Punkte", new EditCellJumpInfo("Punkte", "Wert", true, null) } };
         }
 
         public void SetControl(ZuschlagsKriterium zk)

@@ -426,7 +426,7 @@ public class FormPositionSelection : AvaForm
             string ptIndex = null;
             var contentId = 0;
             var origin = ContentOrigin.Normal;
-            TextIndexMultiContent.GetContent(textIndex, ref ptIndex, ref contentId, ref origin);
+            TextIndexMultiContent.GetContent(textIndex, out ptIndex, out contentId, out origin);
             var pt = new Positionstext(new TextIndexClass(ptIndex, true,
                 _positionstextBrowser.GetSelectedLbTree(), ae));
             // This position serves only to compare its PosIndex with the LV.
@@ -492,7 +492,7 @@ public class FormPositionSelection : AvaForm
 
         ae.ShowReportWhenError(Dc, FormText("ErrorSavingTexts"), false);
         ExternalFormCalls.CloseLangtextForm(this, _langtextForm);
-        MachineConfig.SaveSplitterLocation(_positionstextBrowser.GetSplitter(), ref Dc.ConfigMch.SlFormPosSelection);
+        MachineConfig.SaveSplitterLocation(_positionstextBrowser.GetSplitter(), out Dc.ConfigMch.SlFormPosSelection);
     }
 
     private void SetTopBackgroundImage(Image img)
@@ -963,7 +963,7 @@ public class FormPositionSelection : AvaForm
             _positionstextBrowser.CurrentTextCol = LogicPos.DeletePositionstextList(Dc,
                 _positionstextBrowser.SelectedLeistungsbuch,
                 deleteLvPositionsPtCol,
-                _positionstextBrowser.CurrentTextCol, ae, ref refreshFormMain, _lvm);
+                _positionstextBrowser.CurrentTextCol, ae, out refreshFormMain, _lvm);
         }
 
         if (deletePositionen.Count > 0)
@@ -1553,7 +1553,7 @@ public class FormPositionSelection : AvaForm
         string ptIndex = null;
         var contentId = 0;
         var origin = ContentOrigin.Normal;
-        TextIndexMultiContent.GetContent(textIndexMultiContent, ref ptIndex, ref contentId, ref origin);
+        TextIndexMultiContent.GetContent(textIndexMultiContent, out ptIndex, out contentId, out origin);
         var pt = new Positionstext(new TextIndexClass(ptIndex, true,
             _positionstextBrowser.GetSelectedLbTree(), ae));
 

@@ -127,7 +127,7 @@ namespace AVALibrary.ExchangeUi.Options
             comboBoxLvType.InitializeComboBox(_ep.LvType);
             comboBoxVariante.InitializeComboBox(Variantengruppe.GetVariantenItems(_dc.Project,
                                                                                   VarType.All,
-                                                                                  true),
+                                                                                  true, false),
                                                 currentVg: _ep.CurrentVg);
             preisIndexControl.InitPreisIndexEingabe(ep.PreisanteilNames, _ep.PreisIndexes, ep.Preisanteile);
             priceTableSelector.InitControl(_dc, Preistabelle.Type.Preisfindung,

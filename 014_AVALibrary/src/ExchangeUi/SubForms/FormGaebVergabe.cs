@@ -286,28 +286,28 @@ namespace AVALibrary.ExchangeUi.SubForms
         {
             SydanixTextBox item = sender as SydanixTextBox;
             if (item == null) return;
-            avaErrorProv.SetError(item, GaebValidator.CheckLvGuid(item.Text));
+            avaErrorProv.SetError(item, GaebValidator.CheckLvGuid(item.Text, ""));
         }
 
         private void textboxAbgabeort_UserInputChanged(object sender, EventArgs e)
         {
             SydanixTextBox item = sender as SydanixTextBox;
             if (item == null) return;
-            avaErrorProv.SetError(item, GaebValidator.CheckAbgabeOrt(item.Text));
+            avaErrorProv.SetError(item, GaebValidator.CheckAbgabeOrt(item.Text, ""));
         }
 
         private void textBoxAuftragsnummer_UserInputChanged(object sender, EventArgs e)
         {
             SydanixTextBox item = sender as SydanixTextBox;
             if (item == null) return;
-            avaErrorProv.SetError(item, GaebValidator.CheckAuftragsnummer(item.Text));
+            avaErrorProv.SetError(item, GaebValidator.CheckAuftragsnummer(item.Text, ""));
         }
 
         private void textBoxArtDerAbnahme_UserInputChanged(object sender, EventArgs e)
         {
             SydanixTextBox item = sender as SydanixTextBox;
             if (item == null) return;
-            avaErrorProv.SetError(item, GaebValidator.CheckAbnahmeart(item.Text));
+            avaErrorProv.SetError(item, GaebValidator.CheckAbnahmeart(item.Text, ""));
         }
 
         private void textBoxDauerGewaehrleistung_UserInputChanged(object sender, EventArgs e)
@@ -316,7 +316,7 @@ namespace AVALibrary.ExchangeUi.SubForms
             if (item == null) return;
             // Validates the parsed number rather than the raw text, using the same conversion
             // SaveForm uses.
-            avaErrorProv.SetError(item, GaebValidator.CheckDauerGewaehrleistung(ConvertUtils.StringToInt(item.Text, null)));
+            avaErrorProv.SetError(item, GaebValidator.CheckDauerGewaehrleistung(ConvertUtils.StringToInt(item.Text, null), ""));
         }
 
         private void textBoxBuergschaft_UserInputChanged(object sender, EventArgs e)
@@ -324,7 +324,7 @@ namespace AVALibrary.ExchangeUi.SubForms
             SydanixTextBox item = sender as SydanixTextBox;
             if (item == null) return;
             // Only a non-empty result is passed to the error provider here.
-            ValidationError res = GaebValidator.CheckBuergschaftInput(item.Text);
+            ValidationError res = GaebValidator.CheckBuergschaftInput(item.Text, "");
             if (!res.IsEmpty()) avaErrorProv.SetError(item, res);
         }
 

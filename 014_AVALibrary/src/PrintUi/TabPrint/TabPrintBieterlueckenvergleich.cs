@@ -97,7 +97,7 @@ public class TabPrintBieterlueckenvergleich : AvaUserControl, IPrintOptionsInter
             // Summarising OGs is offered only while the highest position type ranks below Lg.
             printOptionOgZusammengefasst.Enabled = _sir.HighestType < PosTyp.Lg;
 
-            comboBoxVariante.InitializeComboBox(Variantengruppe.GetVariantenItems(_dc.Project, VarType.All), false, CurrentVg);
+            comboBoxVariante.InitializeComboBox(Variantengruppe.GetVariantenItems(_dc.Project, VarType.All, true, false), false, CurrentVg);
             comboBoxVariante.ValueChanged += ComboBoxVarianteOnValueChanged;
 
             checkBoxUnusedPositions.Checked = _dp.PrintUnusedPositions;

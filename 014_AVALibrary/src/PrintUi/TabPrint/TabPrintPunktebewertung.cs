@@ -154,7 +154,7 @@ namespace AVALibrary.PrintUi.TabPrint
             checkBoxEignungDetail.Checked = _dp.PrintDetailEignung;
             checkBoxLangtextEignung.Checked = _dp.PrintEignungskriterienLangtext;
             //binding Combobox
-            comboBoxVariante.InitializeComboBox(Variantengruppe.GetVariantenItems(_dc.Project, VarType.All, true), false, CurrentVg);
+            comboBoxVariante.InitializeComboBox(Variantengruppe.GetVariantenItems(_dc.Project, VarType.All, true, false), false, CurrentVg);
             comboBoxVariante.ValueChanged += ComboBoxVarianteOnValueChanged;
 
             checkBoxZuschlagOverview.Checked = _dp.PrintOverviewZuschlag;

@@ -128,7 +128,7 @@ namespace AVALibrary.PrintUi.TabPrint
                 // This matches the collapsed row: OG options are only offered below Lg.
                 printOptionOgZusammengefasst.Enabled = _sir.HighestType < PosTyp.Lg;
 
-                comboBoxVariante.InitializeComboBox(Variantengruppe.GetVariantenItems(dc.Project, VarType.All, true), false, CurrentVg);
+                comboBoxVariante.InitializeComboBox(Variantengruppe.GetVariantenItems(dc.Project, VarType.All, true, false), false, CurrentVg);
                 // The variant selection is only meaningful when the project has variants.
                 comboBoxVariante.Enabled = _dc.Project.Varianten.Count > 0;
 

@@ -127,7 +127,7 @@ public partial class TabPrintSpiegelSonderauswertungAbcAnalyse : AvaUserControl,
             checkBoxAbcFilterOnlyA.Checked = _dp.FilterAbcOnlyA;
 
             comboBoxVariante.InitializeComboBox(
-                Variantengruppe.GetVariantenItems(_dc.Project, VarType.All | VarType.All), false, CurrentVg);
+                Variantengruppe.GetVariantenItems(_dc.Project, VarType.All, true, false), false, CurrentVg);
             // The handler is removed before it is added, so calling SetForm repeatedly never
             // attaches it more than once.
             comboBoxVariante.ValueChanged -= ComboBoxVarianteOnValueChanged;

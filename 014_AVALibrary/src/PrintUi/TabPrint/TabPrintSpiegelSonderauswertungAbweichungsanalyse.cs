@@ -151,7 +151,7 @@ public class TabPrintSpiegelSonderauswertungAbweichungsanalyse : AvaUserControl,
 
 
             comboBoxVariante.InitializeComboBox((AvaCollection<Variantengruppe>)Variantengruppe.GetVariantenItems(
-                    _dc.Project, VarType.Spiegel), false, CurrentVg);
+                    _dc.Project, VarType.Spiegel, true, false), false, CurrentVg);
             // Removing the handler before adding it keeps it attached once, even though SetForm
             // can run many times on the same instance.
             comboBoxVariante.ValueChanged -= ComboBoxVarianteOnValueChanged;

@@ -142,7 +142,7 @@ namespace AVALibrary.PrintUi.TabPrint
                 printOptionOgZusammengefasst.Enabled = _sir.HighestType < PosTyp.Lg;
 
                 comboBoxVariante.InitializeComboBox(
-                    Variantengruppe.GetVariantenItems(_dc.Project, VarType.VarZusammenstellung, showGamFooter: true),
+                    Variantengruppe.GetVariantenItems(_dc.Project, VarType.VarZusammenstellung, true, false),
                     false,
                     CurrentVg);
 

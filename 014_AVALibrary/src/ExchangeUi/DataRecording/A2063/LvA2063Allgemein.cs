@@ -111,7 +111,7 @@ namespace AVALibrary.ExchangeUi.DataRecording.A2063
       {
         // For modes other than None and TwoTypes, neither radio button is checked. The names array
         // is passed by ref, so the validator may replace it.
-        avaErrorProvider.SetError(checkBoxCustomPreisanteilNames, A2063Validator.CheckPreisanteile(ref _exportInfo.ParamsLv.PreisanteilNames, _exportInfo.ParamsLv.Preisanteile));
+        avaErrorProvider.SetError(checkBoxCustomPreisanteilNames, A2063Validator.CheckPreisanteile(ref _exportInfo.ParamsLv.PreisanteilNames, _exportInfo.ParamsLv.Preisanteile, "", LanbeVio.Logics.Validator.ValidatorMode.Validation));
       }
 
       //更新日

@@ -168,7 +168,7 @@ public class X81GaebXml32 : AvaExportDataRecordingControl
         // Throws if sender is not a TextBox. The direct calls in SetFormAllgemein pass the boxes
         // themselves.
         var box = (TextBox)sender;
-        avaErrorProvider.SetError(box, GaebValidator.CheckLvBezeichnung(box.Text));
+        avaErrorProvider.SetError(box, GaebValidator.CheckLvBezeichnung(box.Text, false, ""));
     }
 
     private void textBoxLvCode_UserInputChanged(object sender, EventArgs e)

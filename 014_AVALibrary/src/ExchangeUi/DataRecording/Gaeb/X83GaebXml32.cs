@@ -74,7 +74,7 @@ public partial class X83GaebXml32 : AvaExportDataRecordingControl
 	private void textBoxLvBezeichnung_UserInputChanged(object sender, EventArgs e)
 	{
 		var tBox = (TextBox)sender;
-		avaErrorProvider.SetError(tBox, GaebValidator.CheckLvBezeichnung(tBox.Text));
+		avaErrorProvider.SetError(tBox, GaebValidator.CheckLvBezeichnung(tBox.Text, false, ""));
 	}
 
 	private void textBoxLvCode_UserInputChanged(object sender, EventArgs e)
