@@ -622,6 +622,63 @@ namespace Baukoordination
 
         #region File Operations
 
+        /// <summary>
+        /// Core of new, open, restore and template open; the caller guards against parallel
+        /// operations and reports the result. The caller of New has already asked about saving
+        /// the current plan. A restored project skips the save prompt, so does every call that
+        /// doesn't say otherwise (the restore after the backup dialog).
+        /// </summary>
+        private async Task DoFileOperationCoreAsync(SiGeOperation sop, AvaError ae, ILoadOperationSiGe lop, bool restored = true)
+        {
+            switch (sop)
+            {
+                case SiGeOperation.NewProject:
+                    Dc.SiGeFileLock?.Close();
+                    Dc.SiGeFileLock = null;
+                    _data.ResetContent(ae);
+                    ProjectLoaded();
+                    break;
+
+                case SiGeOperation.LoadProject:
+                    if (await OpenProjectFile(lop, ae, restored))
+                    {
+                        ProjectLoaded();
+                    }
+                    break;
+
+                case SiGeOperation.RestoreProject:
+                    if (RestoreProject(ae))
+                    {
+                        ProjectLoaded();
+                    }
+                    break;
+
+                case SiGeOperation.OpenTemplate:
+                    var template = GetCurrentTemplate();
+                    if (template == null)
+                    {
+                        break;
+                    }
+
+                    bool loaded;
+                    if (lop == null)
+                    {
+                        loaded = OpenTemplateFileDialog(template);
+                    }
+                    else
+                    {
+                        UnloadTemplate(false, template);
+                        loaded = _fhSiGe.LoadSiGeFile(lop, template, ae);
+                    }
+
+                    if (loaded)
+                    {
+                        TemplateLoaded(template);
+                    }
+                    break;
+            }
+        }
+
         private async Task<bool> OpenProjectFile(ILoadOperationSiGe lop, AvaError ae, bool restored = false)
         {
             // With no load operation supplied, the open dialog is used.
