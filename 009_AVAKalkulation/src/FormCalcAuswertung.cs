@@ -11,6 +11,8 @@ using LanbeVio.Logics;
 using LanbeVio.UiControls;
 using LanbeVio.UiControls.DataGrid;
 using AVALibrary.Selectors;
+using AVAKalkulation.Auswertung;
+using CalcAuswertung = AVAKalkulation.Auswertung.CalcAuswertung;
 
 namespace AVAKalkulation
 {
@@ -210,7 +212,7 @@ namespace AVAKalkulation
             dataGridViewStunden.DataTable.Rows.Clear();
             dataGridViewStunden.DataTable.BeginLoadData();
 
-            foreach (var lk in _caData.LohnkostenZusammenstellung.OrderBy(s => s.Id))
+            foreach (var lk in _caData.LohnKostenZusammenstellung.OrderBy(s => s.Id))
             {
                 var row = dataGridViewStunden.DataTable.NewRow();
 
@@ -234,9 +236,9 @@ namespace AVAKalkulation
             var sumRow = dataGridViewStunden.DataTable.NewRow();
 
             sumRow["Bezeichnung"] = "Summe";
-            sumRow["Menge"] = _caData.LohnkostenZusammenstellung.SumMenge;
-            sumRow["Gesamtkosten"] = _caData.LohnkostenZusammenstellung.SumKosten;
-            sumRow["Gesamtpreis"] = _caData.LohnkostenZusammenstellung.SumPreis;
+            sumRow["Menge"] = _caData.LohnKostenZusammenstellung.SumMenge;
+            sumRow["Gesamtkosten"] = _caData.LohnKostenZusammenstellung.SumKosten;
+            sumRow["Gesamtpreis"] = _caData.LohnKostenZusammenstellung.SumPreis;
 
             dataGridViewStunden.DataTable.Rows.Add(sumRow);
 

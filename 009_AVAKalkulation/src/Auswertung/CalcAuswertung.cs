@@ -1,6 +1,5 @@
 using LanbeVio;
 using LanbeVio.DataTypes;
-using LanbeVio.DataTypes.CalcBase;
 using LanbeVio.DataTypes.Error;
 using LanbeVio.DataTypes.Kalkulation;
 using LanbeVio.DataTypes.Kalkulation.Auswertung;
@@ -11,7 +10,7 @@ using LanbeVio.DataTypes.Pos.Menge;
 using LanbeVio.DataTypes.Pos.Structure;
 using LanbeVio.DataTypes.Pos.Text;
 using LanbeVio.DataTypes.Project;
-using LanbeVio.Logics.Calculations.CalcEnums;
+using static LanbeVio.Logics.Calculations.CalcEnums;
 using System;
 using System.Collections.Generic;
 using System.Linq;

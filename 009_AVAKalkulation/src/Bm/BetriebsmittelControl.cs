@@ -2,7 +2,6 @@ using LanbeVio;
 using LanbeVio.Config.Output;
 using LanbeVio.DataTypes;
 using LanbeVio.DataTypes.Error;
-using LanbeVio.DataTypes.Operation;
 using LanbeVio.UiControls;
 using LanbeVio.UiControls.DataGrid;
 using AVAKalkulation.Properties;
@@ -593,7 +592,7 @@ namespace AVAKalkulation.Bm
             ShowDetailForm(bm, DetailFormMode.Copy, type);
         }
 
-        public K7Calc.CalcLineCol WorkingCalculation { get; set; }
+        public LanbeVio.DataTypes.Kalkulation.K7Calc.CalcLineCol WorkingCalculation { get; set; }
 
         private void RemoveItem(Bm bm)
         {

@@ -6,7 +6,6 @@ using LanbeVio;
 using LanbeVio.DataTypes.Error;
 using LanbeVio.DataTypes.Kalkulation;
 using LanbeVio.DataTypes;
-using LanbeVio.DataTypes.DataListControl;
 using LanbeVio.UiControls;
 using AVALibrary.PreisUi;
 

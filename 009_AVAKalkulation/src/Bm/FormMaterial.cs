@@ -6,7 +6,6 @@ using LanbeVio;
 using LanbeVio.DataTypes;
 using LanbeVio.DataTypes.Error;
 using LanbeVio.DataTypes.Kalkulation;
-using LanbeVio.DataTypes.Verrechnung;
 using LanbeVio.UiControls;
 using AVALibrary.PreisUi;
 using AVAKalkulation.Properties;
@@ -16,14 +15,14 @@ namespace AVAKalkulation.Bm;
 public class FormMaterial : AvaForm
 {
     private readonly KalkulationData _cd;
-    private Kalkulation.Bm? _initialBm;
+    private LanbeVio.DataTypes.Kalkulation.Bm? _initialBm;
     private readonly BetriebsmittelControl.DetailFormMode _mode;
     private readonly BmMaterial? _originalBm;
     private readonly BmMaterial _currentBm;
     private bool _formIsLoading;
 
     public FormMaterial(DataControl dc, KalkulationData cd, BetriebsmittelControl.DetailFormMode m,
-        Kalkulation.Bm? bmExisting) : base(dc)
+        LanbeVio.DataTypes.Kalkulation.Bm? bmExisting) : base(dc)
     {
         _mode = m;
         _cd = cd;

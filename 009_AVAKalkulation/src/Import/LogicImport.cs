@@ -2,7 +2,6 @@ using LanbeVio;
 using LanbeVio.DataTypes;
 using LanbeVio.DataTypes.Error;
 using LanbeVio.DataTypes.Kalkulation;
-using LanbeVio.DataTypes.Kalkulation.BasisManager;
 using LanbeVio.DataTypes.Kalkulation.K7Calc;
 using LanbeVio.DataTypes.Lb;
 using LanbeVio.DataTypes.Pos;

@@ -1,14 +1,11 @@
 using LanbeVio;
 using LanbeVio.Config.Output;
-using LanbeVio.Config.Program;
 using LanbeVio.DataTypes;
 using LanbeVio.DataTypes.Kalkulation;
 using LanbeVio.DataTypes.Kalkulation.K7Calc;
-using LanbeVio.DataTypes.Kalkulation.K3;
-using LanbeVio.DataTypes.Kalkulation.K3.K3Lohntafel;
 using LanbeVio.External.Eurobau;
 using LanbeVio.UiControls.DataGrid;
-using AVAKalkulation.Import.LogicImport;
+using static AVAKalkulation.Import.LogicImport;
 using AVAKalkulation.Properties;
 using System;
 using System.Collections.Generic;

@@ -4,7 +4,7 @@ using System.Windows.Forms;
 using LanbeVio;
 using LanbeVio.Config.Output;
 using LanbeVio.UiControls;
-using LanbeVio.Config.Datatypes.PrintFormatObject;
+using static LanbeVio.Config.Datatypes.PrintFormatObject;
 using LanbeVio.DataTypes.Error;
 using LanbeVio.Reporting.Logics;
 using AVALibrary.PrintUi;

@@ -1,13 +1,13 @@
 using System.Windows.Forms;
 
-using LanbeVio.Config.Datatypes.PrintEnums;
-using LanbeVio.Config.Datatypes.PrintFormatObject;
+using static LanbeVio.Config.Datatypes.PrintEnums;
+using static LanbeVio.Config.Datatypes.PrintFormatObject;
 using LanbeVio.Config.Output;
 using LanbeVio.DataTypes.Error;
 using LanbeVio.UiControls;
 using LanbeVio.UiControls.FontDialog;
 
-using AVALibrary.PrintUi.TabFormat.Components.FontControl;
+using AVALibrary.PrintUi.TabFormat.Components;
 
 
 

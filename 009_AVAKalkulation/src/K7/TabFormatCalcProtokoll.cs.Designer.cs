@@ -1,4 +1,4 @@
-using AVALibrary.PrintUi.TabFormat.Components.FontControl;
+using AVALibrary.PrintUi.TabFormat.Components;
 
 namespace AVAKalkulation.K7
 {
@@ -37,7 +37,7 @@ namespace AVAKalkulation.K7
         private void InitializeComponent()
         {
             this.groupBoxTextFormat = new System.Windows.Forms.GroupBox();
-            this.fontControl = new AVALibrary.PrintUi.TabFormat.Components.FontControl.FontControl();
+            this.fontControl = new AVALibrary.PrintUi.TabFormat.Components.FontControl();
             this.groupBoxPageBreak = new System.Windows.Forms.GroupBox();
             this.tableLayoutPanelPageBreak = new System.Windows.Forms.TableLayoutPanel();
             this.checkBoxPageBreakTitelsatz = new System.Windows.Forms.CheckBox();

@@ -4,7 +4,6 @@ using LanbeVio.DataTypes.Kalkulation;
 using LanbeVio.Logics;
 using LanbeVio.UiControls;
 using LanbeVio.UiControls.DataGrid;
-using LanbeVio.UiControls.TabControlLayout;
 using System;
 using System.ComponentModel;
 using System.Drawing;

@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using LanbeVio;
 using LanbeVio.DataTypes.Error;
 using LanbeVio.DataTypes.Kalkulation;
-using LanbeVio.UiControls.Extensions;
 
 
 namespace AVAKalkulation.KControls;

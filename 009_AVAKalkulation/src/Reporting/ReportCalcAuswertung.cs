@@ -7,6 +7,7 @@ using LanbeVio.Reporting;
 using LanbeVio.Reporting.DataTypes;
 using LanbeVio.Reporting.MainReports;
 using AVAKalkulation.Auswertung;
+using CalcAuswertung = AVAKalkulation.Auswertung.CalcAuswertung;
 using AVAKalkulation.Reporting.Layout;
 using DevExpress.Drawing;
 using DevExpress.XtraPrinting;

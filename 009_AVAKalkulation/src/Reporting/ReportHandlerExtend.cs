@@ -1,14 +1,14 @@
 using LanbeVio;
 using LanbeVio.Config;
-using LanbeVio.Config.Datatypes.PrintEnums;
+using static LanbeVio.Config.Datatypes.PrintEnums;
 using LanbeVio.Config.Output;
 using LanbeVio.DataTypes.Error;
-using LanbeVio.DataTypes.FileHandling;
 using LanbeVio.DataTypes.Kalkulation;
 using LanbeVio.DataTypes.Localization;
 using LanbeVio.Reporting;
 using LanbeVio.Reporting.DataTypes;
 using AVAKalkulation.Auswertung;
+using CalcAuswertung = AVAKalkulation.Auswertung.CalcAuswertung;
 using AVAKalkulation.Reporting.DataTypes;
 using AVAKalkulation.Reporting.Layout;
 using System.Collections.Generic;

@@ -1,5 +1,5 @@
 using LanbeVio.Config.Datatypes;
-using LanbeVio.Config.Datatypes.PrintEnums;
+using static LanbeVio.Config.Datatypes.PrintEnums;
 using LanbeVio.DataTypes.Kalkulation;
 using LanbeVio.Reporting;
 using LanbeVio.Reporting.DataTypes;

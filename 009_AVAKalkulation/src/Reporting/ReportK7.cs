@@ -1,4 +1,5 @@
-using LanbeVio.Config.Datatypes.PrintEnums;
+using static LanbeVio.Config.Datatypes.PrintEnums;
+using LanbeVio.Config.Datatypes;
 using LanbeVio.DataTypes;
 using LanbeVio.DataTypes.Kalkulation;
 using LanbeVio.Logics;

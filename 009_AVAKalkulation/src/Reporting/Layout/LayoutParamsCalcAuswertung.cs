@@ -1,15 +1,12 @@
 using LanbeVio.Config.Datatypes;
-using LanbeVio.Config.Datatypes.PrintEnums;
+using static LanbeVio.Config.Datatypes.PrintEnums;
 using LanbeVio.Config.Output;
 using LanbeVio.DataTypes;
-using LanbeVio.DataTypes.Base;
 using LanbeVio.DataTypes.Kalkulation;
 using LanbeVio.DataTypes.Localization;
 using LanbeVio.Logics;
 using LanbeVio.Reporting;
-using LanbeVio.Reporting.Interpreter;
 using LanbeVio.Reporting.Layout;
-using AVALibrary.DAL;
 using DevExpress.Drawing;
 using DevExpress.XtraPrinting;
 using System.Drawing;

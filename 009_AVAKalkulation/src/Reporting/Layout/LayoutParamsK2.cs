@@ -1,10 +1,9 @@
 using LanbeVio.Config.Datatypes;
-using LanbeVio.Config.Datatypes.PrintEnums;
+using static LanbeVio.Config.Datatypes.PrintEnums;
 using LanbeVio.Config.Output;
 using LanbeVio.DataTypes.Localization;
 using LanbeVio.Logics;
 using LanbeVio.Reporting.Layout;
-using AVALibrary.DAL;
 using DevExpress.Drawing;
 
 namespace AVAKalkulation.Reporting.Layout
