@@ -150,7 +150,7 @@ namespace DevExpress.Spreadsheet
 
 	public class WorkbookOptions { public CultureInfo Culture { get; set; } = CultureInfo.CurrentCulture; }
 
-	/// <summary>Sheets of cells in memory; CSV files in and out.</summary>
+	/// <summary>Sheets of cells in memory; CSV files in and out, Excel workbooks through ClosedXML.</summary>
 	public class Workbook : IDisposable
 	{
 		public Workbook() { Worksheets.ActiveWorksheet = Worksheets.Add("Sheet1"); }
@@ -163,9 +163,22 @@ namespace DevExpress.Spreadsheet
 
 		public bool LoadDocument(string fileName, DocumentFormat format)
 		{
-			if (format != DocumentFormat.Csv && format != DocumentFormat.Text)
-				throw new NotSupportedException("Die Tabellenkalkulation liest hier nur CSV-Dateien: " + fileName);
 			Worksheets.Clear();
+			if (format != DocumentFormat.Csv && format != DocumentFormat.Text)
+			{
+				using var xlsx = new ClosedXML.Excel.XLWorkbook(fileName);
+				foreach (var sheet in xlsx.Worksheets)
+				{
+					Worksheet target = Worksheets.Add(sheet.Name);
+					foreach (var cell in sheet.CellsUsed())
+						target[cell.Address.RowNumber - 1, cell.Address.ColumnNumber - 1].Value = CellValue.FromObject(
+							cell.DataType == ClosedXML.Excel.XLDataType.Number ? cell.GetDouble()
+							: cell.DataType == ClosedXML.Excel.XLDataType.DateTime ? cell.GetDateTime()
+							: cell.DataType == ClosedXML.Excel.XLDataType.Boolean ? cell.GetBoolean() : cell.GetString());
+				}
+				Worksheets.ActiveWorksheet = Worksheets.FirstOrDefault();
+				return true;
+			}
 			Worksheet ws = Worksheets.Add(Path.GetFileNameWithoutExtension(fileName));
 			Worksheets.ActiveWorksheet = ws;
 			string[] lines = File.ReadAllLines(fileName, Encoding.UTF8);
@@ -180,9 +193,28 @@ namespace DevExpress.Spreadsheet
 
 		public bool LoadDocument(string fileName) => LoadDocument(fileName, Path.GetExtension(fileName).ToLowerInvariant() == ".csv" ? DocumentFormat.Csv : DocumentFormat.OpenXml);
 
-		public void SaveDocument(string fileName) => SaveDocument(fileName, DocumentFormat.Csv);
+		public void SaveDocument(string fileName) => SaveDocument(fileName, Path.GetExtension(fileName).ToLowerInvariant() == ".csv" ? DocumentFormat.Csv : DocumentFormat.OpenXml);
 		public void SaveDocument(string fileName, DocumentFormat format)
 		{
+			if (format != DocumentFormat.Csv && format != DocumentFormat.Text)
+			{
+				using var xlsx = new ClosedXML.Excel.XLWorkbook();
+				foreach (Worksheet sheet in Worksheets)
+				{
+					var target = xlsx.Worksheets.Add(sheet.Name);
+					foreach (Cell cell in sheet.Used)
+					{
+						var value = cell.Value;
+						var xc = target.Cell(cell.RowIndex + 1, cell.ColumnIndex + 1);
+						if (value.IsNumeric) xc.Value = value.NumericValue;
+						else if (value.IsDateTime) xc.Value = value.DateTimeValue;
+						else if (value.IsBoolean) xc.Value = value.BooleanValue;
+						else xc.Value = value.ToString();
+					}
+				}
+				xlsx.SaveAs(fileName);
+				return;
+			}
 			Worksheet ws = Worksheets.ActiveWorksheet ?? Worksheets.FirstOrDefault();
 			var sb = new StringBuilder();
 			if (ws != null)
