@@ -540,7 +540,7 @@ namespace AVALibrary.ExchangeUi
                             // anyArchived is set only then.
                             if(ae.IsSuccessful(false))
                             {
-                                _lps!.UpdateProjectFileIndex(lvItem.ProjectName, lvItem.LvName, this.SelectedProjectPath, LogicProjectIndex.Mode.Remove);
+                                _lps!.UpdateProjectFileIndex(lvItem.ProjectName, lvItem.LvName, this.SelectedProjectPath, LogicProjectIndex.Mode.Remove, LogicProjectIndex.FileType.ProjectFile);
                                 anyArchived = true;
                             }
                         }
@@ -565,7 +565,7 @@ namespace AVALibrary.ExchangeUi
                         {
                             var item = _lps!.FileIndex!.ProjectItems.FirstOrDefault(i => i.LvName == lvName && i.ProjectName == projectName);
                             if(item != null)
-                                _lps!.UpdateProjectFileIndex(item.ProjectName, item.LvName, this.SelectedProjectPath, LogicProjectIndex.Mode.Remove);
+                                _lps!.UpdateProjectFileIndex(item.ProjectName, item.LvName, this.SelectedProjectPath, LogicProjectIndex.Mode.Remove, LogicProjectIndex.FileType.ProjectFile);
                             ProjectTreeView.Nodes.Remove(ProjectTreeView.SelectedNode);
                         }
                     }

@@ -395,7 +395,7 @@ public partial class FormPositionNew : AvaForm
         comboBoxEinheit.Items.Clear();
         // The empty first entry allows choosing no unit.
         comboBoxEinheit.Items.Add("");
-        foreach (string str in EinheitClass.GetStringListOfEinheit(Dc.ConfigPrg.EhAntiSuperscript))
+        foreach (string str in EinheitClass.GetStringListOfEinheit(Dc.ConfigPrg.EhAntiSuperscript, null))
         {
             comboBoxEinheit.Items.Add(str);
         }

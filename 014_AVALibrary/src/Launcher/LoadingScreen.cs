@@ -187,7 +187,7 @@ namespace AVALibrary.Launcher
         {
             // On failure the system config is still written, and false makes StartProgram stop
             // before the environment is opened.
-            Dc.AccessControl = new AccessControlClass(Dc, Ae);
+            Dc.AccessControl = new LanbeVio.Licensing.AccessControlClass(Dc, Ae);
             if (!Ae.IsSuccessful())
             {
                 var fs = new FileSaver(dc, Ae);

@@ -332,7 +332,7 @@ namespace AVALibrary.Misc
             string filePath = dataGridViewBackupResults.Rows[e.RowIndex].Cells["Datei"].Value?.ToString()?.Split('\r')[0];
             if (string.IsNullOrEmpty(filePath)) return;
             if (!_errorDictionary.TryGetValue(filePath, out AvaError ae) || ae == null) return;
-            FormErrorProtocol formErrorProtocol = new FormErrorProtocol(Dc, Resources.FormBackupRestore_FileLoadedSuccessfully, Resources.FormBackupRestore_ProblemsLoadingFile, ae);
+            FormErrorProtocol formErrorProtocol = new FormErrorProtocol(Dc, Resources.FormBackupRestore_FileLoadedSuccessfully, Resources.FormBackupRestore_ProblemsLoadingFile, ae, false);
             formErrorProtocol.ShowDialog();
         }
 

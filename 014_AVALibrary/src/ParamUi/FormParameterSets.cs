@@ -24,7 +24,7 @@ namespace AVALibrary.ParamUi
 
         #region Construktor
 
-        public FormParameterSets(DataControl dc, ParameterList pl, ParameterSet? selectedItem) : base(dc)
+        public FormParameterSets(DataControl dc, ParameterList pl, ParameterSet? selectedItem) : base(dc, "")
         {
             _pl = pl;
             // Copy for changing Bezeichnung

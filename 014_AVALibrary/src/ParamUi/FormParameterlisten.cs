@@ -33,7 +33,7 @@ namespace AVALibrary.ParamUi
         #region Construktor
 
         [SuppressMessage("ReSharper", "ObjectCreationAsStatement")]
-        public FormParameterlisten(DataControl dc, ParameterVariableManager pvm, ParameterList? selectedItem) : base(dc)
+        public FormParameterlisten(DataControl dc, ParameterVariableManager pvm, ParameterList? selectedItem) : base(dc, "")
         {
             _pvm = pvm;
 

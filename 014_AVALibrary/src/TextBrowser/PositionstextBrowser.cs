@@ -2766,7 +2766,8 @@ namespace AVALibrary.TextBrowser
                 return;
             }
 
-            _loadsNewFileVersionTemplate = LanbeVio.FileOperations.Internal.FileLoader.ShouldLoadLvCurrentFormat(_template, ae, out bool cancelLoading);
+            bool cancelLoading = false;
+            _loadsNewFileVersionTemplate = LanbeVio.FileOperations.Internal.FileLoader.ShouldLoadLvCurrentFormat(_template, ae, ref cancelLoading);
             if (cancelLoading)
             {
                 return;
@@ -2866,7 +2867,7 @@ namespace AVALibrary.TextBrowser
         private void ApplyTemplate(AvaError ae)
         {
             // A template file changed on disk since loading is reloaded before it is used.
-            if (Dc.ProjectTemplate.LoadedFile?.IsFileCurrent() != true)
+            if (Dc.ProjectTemplate.LoadedFile?.IsFileCurrent(null, true) != true)
             {
                 FormUtils.ShowMessageBoxWarning(Resources.PositionstextBrowser_TemplateChangedMeanwhileAndHasToBeReloaded);
                 OpenTemplate(ae, true);
@@ -3032,11 +3033,11 @@ namespace AVALibrary.TextBrowser
                     {
                         UpdateSelectedLb(this,
                             new EventArgsTyped<Leistungsbuch?>(
-                                LogicItemLoad.GetLeistungsbuch(lbs.GetLb(IsTemplateActive), _lvm)));
+                                LogicItemLoad.GetLeistungsbuch(lbs.GetLb(IsTemplateActive), _lvm, false)));
                     }
                     else
                     {
-                        SelectedLeistungsbuch = LogicItemLoad.GetLeistungsbuch(lbs.GetLb(IsTemplateActive), _lvm);
+                        SelectedLeistungsbuch = LogicItemLoad.GetLeistungsbuch(lbs.GetLb(IsTemplateActive), _lvm, false);
                     }
                 }
                 // A different template stored in the state is loaded before the tree node is

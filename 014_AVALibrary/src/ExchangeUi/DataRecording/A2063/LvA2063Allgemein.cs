@@ -26,11 +26,17 @@ namespace AVALibrary.ExchangeUi.DataRecording.A2063
     ExportSpecificUi _exportInfo;
 
 		/// <summary>
+		/// Height as laid out by the designer, before lines are hidden.
+		/// </summary>
+		public int OriginalHeight { get; }
+
+		/// <summary>
 		/// Constructor
 		/// </summary>
 		public LvA2063Allgemein()
     {
       InitializeComponent();
+      OriginalHeight = Height;
       // This runs after InitializeComponent so the designer layout already exists when it is
       // captured.
       CaptureDesignerLayoutBaseline();
