@@ -226,16 +226,16 @@ namespace AVALibrary.General
             if (_currentPtc == null)
                 return;
 
-            if (_showComments && !LargeString.IsEmpty(_currentPtc.Kommentar.GetKommentar(Kommentar.Mode.BeforeContent)))
-                ShowComment(_currentPtc.Kommentar.GetKommentar(Kommentar.Mode.BeforeContent));
+            if (_showComments && !LargeString.IsEmpty(_currentPtc.Kommentar.GetKommentar(Kommentar.Mode.Pre)))
+                ShowComment(_currentPtc.Kommentar.GetKommentar(Kommentar.Mode.Pre));
 
 
             // Blanks are resolved against the position when there is one, otherwise against the
             // text itself.
             devXEditor.SetTextWithLueckenContent(Dc, _currentPtc.Langtext, Dc.ConfigPrg.UiP.FLangtext, _currentLuecken, true, _ae, _currentPos != null ? new IRefItem(_currentPos) : new IRefItem(_currentPt), _contentOrigin);
 
-            if (_showComments && !LargeString.IsEmpty(_currentPtc.Kommentar.GetKommentar(Kommentar.Mode.AfterContent)))
-                ShowComment(_currentPtc.Kommentar.GetKommentar(Kommentar.Mode.AfterContent));
+            if (_showComments && !LargeString.IsEmpty(_currentPtc.Kommentar.GetKommentar(Kommentar.Mode.Post)))
+                ShowComment(_currentPtc.Kommentar.GetKommentar(Kommentar.Mode.Post));
         }
 
         private void ShowComment(LargeString comment)

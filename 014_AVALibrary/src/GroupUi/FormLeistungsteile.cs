@@ -130,8 +130,8 @@ namespace AVALibrary.GroupUi
         {
             row["Type"] = assignment.Type switch
             {
-                WarenkorbTyp.Info => "I",
-                WarenkorbTyp.Warn => "W",
+                WarenkorbTyp.Index => "I",
+                WarenkorbTyp.Warenkorb => "W",
                 _ => "F"
             };
             row["AssignmentCaption"] = assignment.Bezeichnung;

@@ -1507,7 +1507,7 @@ public class AvaDataGridViewMain : AvaDataGridView
         else if (IsColIndexOneOfColumns(e.ColumnIndex, _colsKos))
         {
             string? kosTyp = FormUtils.GetSafeCellStringValue(this, "KosTyp", e.RowIndex);
-            if (kosTyp == SchaetzDatenPreis.Typ.Kalkulation.ToString())
+            if (kosTyp == SchaetzDatenPreis.Typ.ProjektOverride.ToString())
             {
                 e.CellStyle.ForeColor = Color.Blue;
             }
@@ -1516,7 +1516,7 @@ public class AvaDataGridViewMain : AvaDataGridView
             {
                 e.CellStyle.ForeColor = Color.Black;
             }
-            if (kosTyp == SchaetzDatenPreis.Typ.Normal.ToString())
+            if (kosTyp == SchaetzDatenPreis.Typ.VorlageManual.ToString())
             {
                 e.CellStyle.ForeColor = Color.DarkViolet;
             }

@@ -84,9 +84,9 @@ namespace AVALibrary.PreisspiegelUi
 
         private void SetData()
         {
-            textBoxPa1.DecimalValue = CorrectedPreis.GetPreisanteil(PreisIndex.FirstPreisanteil);
-            textBoxPa2.DecimalValue = CorrectedPreis.GetPreisanteil(PreisIndex.SecondPreisanteil);
-            textBoxPa3.DecimalValue = CorrectedPreis.GetPreisanteil(PreisIndex.ThirddPreisanteil);
+            textBoxPa1.DecimalValue = CorrectedPreis.GetPreisanteil(1);
+            textBoxPa2.DecimalValue = CorrectedPreis.GetPreisanteil(2);
+            textBoxPa3.DecimalValue = CorrectedPreis.GetPreisanteil(3);
 
             _einheitspreisCurrent = CorrectedPreis.GetGesamtpreis();
             _positionspreisCurrent = CorrectedPreis.Gesamtpreis * _inputPreis.Menge;
@@ -99,16 +99,16 @@ namespace AVALibrary.PreisspiegelUi
 
         private void UpdateChangeLabels()
         {
-            labelWasPa1.Text = _inputPreis.GetPreisanteil(PreisIndex.FirstPreisanteil) != CorrectedPreis.GetPreisanteil(PreisIndex.FirstPreisanteil)
-                ? $"(war {_inputPreis.GetPreisanteilString(PreisIndex.FirstPreisanteil, Globals.NfpPreise)})"
+            labelWasPa1.Text = _inputPreis.GetPreisanteil(1) != CorrectedPreis.GetPreisanteil(1)
+                ? $"(war {_inputPreis.GetPreisanteilString(1, Globals.NfpPreise)})"
                 : "";
 
-            labelWasPa2.Text = _inputPreis.GetPreisanteil(PreisIndex.SecondPreisanteil) != CorrectedPreis.GetPreisanteil(PreisIndex.SecondPreisanteil)
-                ? $"(war {_inputPreis.GetPreisanteilString(PreisIndex.SecondPreisanteil, Globals.NfpPreise)})"
+            labelWasPa2.Text = _inputPreis.GetPreisanteil(2) != CorrectedPreis.GetPreisanteil(2)
+                ? $"(war {_inputPreis.GetPreisanteilString(2, Globals.NfpPreise)})"
                 : "";
 
-            labelWasPa3.Text = _inputPreis.GetPreisanteil(PreisIndex.ThirddPreisanteil) != CorrectedPreis.GetPreisanteil(PreisIndex.ThirddPreisanteil)
-                ? $"(war {_inputPreis.GetPreisanteilString(PreisIndex.ThirddPreisanteil, Globals.NfpPreise)})"
+            labelWasPa3.Text = _inputPreis.GetPreisanteil(3) != CorrectedPreis.GetPreisanteil(3)
+                ? $"(war {_inputPreis.GetPreisanteilString(3, Globals.NfpPreise)})"
                 : "";
 
             // A "war" hint appears only for fields the user may edit.
@@ -132,9 +132,9 @@ namespace AVALibrary.PreisspiegelUi
             }
             else
             {
-                CorrectedPreis.SetPreisanteil(PreisIndex.FirstPreisanteil, textBoxPa1.DecimalValue);
-                CorrectedPreis.SetPreisanteil(PreisIndex.SecondPreisanteil, textBoxPa2.DecimalValue);
-                CorrectedPreis.SetPreisanteil(PreisIndex.ThirddPreisanteil, textBoxPa3.DecimalValue);
+                CorrectedPreis.SetPreisanteil(1, textBoxPa1.DecimalValue);
+                CorrectedPreis.SetPreisanteil(2, textBoxPa2.DecimalValue);
+                CorrectedPreis.SetPreisanteil(3, textBoxPa3.DecimalValue);
                 textBoxEinheitpreis.DecimalValue = CorrectedPreis.GetGesamtpreis();
                 textBoxPositionspreis.DecimalValue = CorrectedPreis.GetGesamtpreis(_inputPreis.Menge);
 

@@ -39,7 +39,7 @@ public partial class FormPreisHistoryEntry : AvaForm
 		textBoxPa3.UserInputChanged += TextBoxOnUserInputChanged;
 		_paMode = paMode;
 		_mode = mode;
-		_initialItem = ph ?? new PreisHistory { DataType = PreisHistory.Type.PriceAdjustmentPercentage };
+		_initialItem = ph ?? new PreisHistory { DataType = PreisHistory.Type.ManualInput };
 		_phCol = (PreisHistoryCollection)phCol!.ItemCopy();
 		// The collection is a copy, and in Edit mode the entry itself is taken out so the
 		// duplicate check does not match the entry being edited.

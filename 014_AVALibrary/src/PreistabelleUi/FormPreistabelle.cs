@@ -35,8 +35,8 @@ public class FormPreistabelle : FormAvaItemListManager<Preistabelle>
   {
     // A null table leaves the initial selection empty.
     _initialSelectedItem = prtCalc?.Index ?? "";
-    _prtCol = dc.Prt.GetPreistabellen(Preistabelle.Type.Calc);
-    _type = Preistabelle.Type.Calc;
+    _prtCol = dc.Prt.GetPreistabellen(Preistabelle.Type.KalkuliertePreise);
+    _type = Preistabelle.Type.KalkuliertePreise;
 
     InitializeControl(dc);
   }
@@ -45,8 +45,8 @@ public class FormPreistabelle : FormAvaItemListManager<Preistabelle>
     : base(dc, "166")
   {
     _initialSelectedItem = prtEst?.Index ?? "";
-    _prtCol = dc.Prt.GetPreistabellen(Preistabelle.Type.Est);
-    _type = Preistabelle.Type.Est;
+    _prtCol = dc.Prt.GetPreistabellen(Preistabelle.Type.Schaetzpreise);
+    _type = Preistabelle.Type.Schaetzpreise;
 
     InitializeControl(dc);
   }
@@ -168,8 +168,8 @@ public class FormPreistabelle : FormAvaItemListManager<Preistabelle>
     // Marked loaded so a later rename does not try to read it from the price folder.
     return _type switch
     {
-      Preistabelle.Type.Calc => new PreistabelleCalc(Dc.ConfigSys.PathPrices, "") { IsLoaded = true },
-      Preistabelle.Type.Est => new PreistabelleEst(Dc.ConfigSys.PathPrices, "") { IsLoaded = true },
+      Preistabelle.Type.KalkuliertePreise => new PreistabelleCalc(Dc.ConfigSys.PathPrices, "") { IsLoaded = true },
+      Preistabelle.Type.Schaetzpreise => new PreistabelleEst(Dc.ConfigSys.PathPrices, "") { IsLoaded = true },
       _ => null
     };
   }
@@ -180,8 +180,8 @@ public class FormPreistabelle : FormAvaItemListManager<Preistabelle>
     Dc.Prt.LoadPreistabelle(ptr);
     return _type switch
     {
-      Preistabelle.Type.Calc => new PreistabelleCalc(ptr as PreistabelleCalc),
-      Preistabelle.Type.Est => new PreistabelleEst(ptr as PreistabelleEst),
+      Preistabelle.Type.KalkuliertePreise => new PreistabelleCalc(ptr as PreistabelleCalc),
+      Preistabelle.Type.Schaetzpreise => new PreistabelleEst(ptr as PreistabelleEst),
       _ => null
     };
   }

@@ -114,11 +114,11 @@ namespace AVALibrary.PreistabelleUi
             // Types without a dialog return before any opening or closed event is raised.
             switch (_type)
             {
-                case Preistabelle.Type.Angebot:
+                case Preistabelle.Type.KalkuliertePreise:
                     form = new FormPreistabelle(_dc, Value as PreistabelleCalc);
                     break;
 
-                case Preistabelle.Type.Kostenschaetzung:
+                case Preistabelle.Type.Schaetzpreise:
                     form = new FormPreistabelle(_dc, Value as LanbeVio.DataTypes.Preis.Kostenschaetzung.PreistabelleEst);
                     break;
 
@@ -220,13 +220,13 @@ namespace AVALibrary.PreistabelleUi
                         Preistabelle prt;
                         switch (_type)
                         {
-                            case Preistabelle.Type.Angebot:
+                            case Preistabelle.Type.KalkuliertePreise:
                                 // Marked as loaded so the Value getter does not try to load a
                                 // table that is not stored yet.
                                 prt = new PreistabelleCalc(_dc.ConfigSys.PathPrices, name) { IsLoaded = true };
                                 break;
 
-                            case Preistabelle.Type.Kostenschaetzung:
+                            case Preistabelle.Type.Schaetzpreise:
                                 prt = new LanbeVio.DataTypes.Preis.Kostenschaetzung.PreistabelleEst(_dc.ConfigSys.PathPrices, name) { IsLoaded = true };
                                 break;
 

@@ -90,15 +90,15 @@ public partial class AvaLangtextEingabe : AvaUserControl
             _suspendKommentarRadioButton = true;
             // A comment before the long text wins; otherwise the mode is After. This also holds
             // when both positions are empty.
-            if (!string.IsNullOrEmpty (kommentar.GetKommentar (Kommentar.Mode.Before)))
+            if (!string.IsNullOrEmpty (kommentar.GetKommentar (Kommentar.Mode.Pre)))
             {
                 radioButtonBeforeLt.Checked = true;
-                _currentCommentMode = Kommentar.Mode.Before;
+                _currentCommentMode = Kommentar.Mode.Pre;
             }
             else
             {
                 radioButtonAfterLt.Checked = true;
-                _currentCommentMode = Kommentar.Mode.After;
+                _currentCommentMode = Kommentar.Mode.Post;
             }
             avaTextControlLangtext.RestoreSettings(_dc.ConfigMch.LangtextEditorSettings);
 
@@ -169,15 +169,15 @@ public partial class AvaLangtextEingabe : AvaUserControl
 
             if (richEditReturnValues != null)
             {
-                if (_currentCommentMode == Kommentar.Mode.Before)
-                    Kommentar.SetKommentar(richEditReturnValues.LangtextInternal, Kommentar.Mode.Before);
-                else if (_currentCommentMode == Kommentar.Mode.After)
-                    Kommentar.SetKommentar(richEditReturnValues.LangtextInternal, Kommentar.Mode.After);
+                if (_currentCommentMode == Kommentar.Mode.Pre)
+                    Kommentar.SetKommentar(richEditReturnValues.LangtextInternal, Kommentar.Mode.Pre);
+                else if (_currentCommentMode == Kommentar.Mode.Post)
+                    Kommentar.SetKommentar(richEditReturnValues.LangtextInternal, Kommentar.Mode.Post);
             }
 
             // The edited text was stored under the old mode above; only now does the mode follow
             // the checked button. The editor then reloads the comment for the new position.
-            _currentCommentMode = radioButtonBeforeLt.Checked ? Kommentar.Mode.Before : Kommentar.Mode.After;
+            _currentCommentMode = radioButtonBeforeLt.Checked ? Kommentar.Mode.Pre : Kommentar.Mode.Post;
 
             SetKommentar (Kommentar);
             // Repaints the tab headers so the comment tab turns bold or normal as the comment

@@ -2569,7 +2569,7 @@ namespace AVALibrary.TextBrowser
                 {
                     // Only one manual entry is kept. The old one is removed before the new one is
                     // created.
-                    PreisHistory? oldManualPreis = add.History.FirstOrDefault(type => type.DataType == PreisHistory.Type.Edit);
+                    PreisHistory? oldManualPreis = add.History.FirstOrDefault(type => type.DataType == PreisHistory.Type.ManualInput);
                     if (oldManualPreis != null)
                     {
                         add.History.Remove(oldManualPreis);

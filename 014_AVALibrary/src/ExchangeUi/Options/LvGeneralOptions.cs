@@ -130,8 +130,8 @@ namespace AVALibrary.ExchangeUi.Options
                                                                                   true, false),
                                                 currentVg: _ep.CurrentVg);
             preisIndexControl.InitPreisIndexEingabe(ep.PreisanteilNames, _ep.PreisIndexes, ep.Preisanteile);
-            priceTableSelector.InitControl(_dc, Preistabelle.Type.Preisfindung,
-                                           _dc.Prt.GetSelectedPreistabelle(Preistabelle.Type.Preisfindung));
+            priceTableSelector.InitControl(_dc, Preistabelle.Type.KalkuliertePreise,
+                                           _dc.Prt.GetSelectedPreistabelle(Preistabelle.Type.KalkuliertePreise));
 
             var psList = PreisSelectorUi.GetPreisSelectorItems(_dc);
             // Preselects the item whose value matches the current bidder. If none matches, no item
