@@ -500,7 +500,7 @@ public class AvaDataGridViewMain : AvaDataGridView
         _currentDisplayDataCollection = [];
         bool matched = false;
         DataTable.Rows.Clear();
-        _ = _treeView.Items.Clear();
+        _treeView.Items.Clear();
 
         // write new rows
         foreach (Position? pos in positions)

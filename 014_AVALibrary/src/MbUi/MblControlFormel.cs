@@ -509,7 +509,7 @@ namespace AVALibrary.MbUi
                 mblFormula.SetVar(_currentVariable);
                 // A null result from the calculation is stored as 0.0. Any calculation problems
                 // are reported through ae.
-                mblFormula.FormulaResult = LogicMb.CalculateAnsatz("Berechnung", _currentRechenansatz, _currentVariables, ae) ?? 0.0;
+                mblFormula.FormulaResult = LogicMb.CalculateAnsatz("Berechnung", _currentRechenansatz, _currentVariables, ae) ?? 0m;
 
                 newMbLine = mblFormula as MbLine;
             }

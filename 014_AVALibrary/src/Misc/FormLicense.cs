@@ -145,11 +145,11 @@ public class FormLicense : AvaForm
         }
         else if (Dc.AccessControl.IsAnyModuleOwned(pm)) //if no computer information, check if at least modul is owned
         {
-            labelLicence.Text = String.Format(Resources.FormLicense_XAvailable, pm.NameFromProgramModule());
+            labelLicence.Text = String.Format(Resources.FormLicense_XAvailable, FormUtils.NameFromProgramModule(pm));
         }
         else
         {
-            labelLicence.Text = String.Format(Resources.FormLicense_XNotAvailable, pm.NameFromProgramModule());
+            labelLicence.Text = String.Format(Resources.FormLicense_XNotAvailable, FormUtils.NameFromProgramModule(pm));
         }
 
         // Enabled only while a seat is free. For example, 3 licences with 3 active, or 0 with 0,

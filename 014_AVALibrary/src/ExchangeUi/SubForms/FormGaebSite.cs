@@ -76,7 +76,7 @@ public class FormGaebSite : AvaForm
             // OK commits changes without asking; only cancelling prompts first.
             if (DialogResult == DialogResult.Cancel)
             {
-                var result = Show(Resources.DefaultQSaveChanges, ProductConfig.Instance.ProgramName,
+                var result = MessageBox.Show(this, Resources.DefaultQSaveChanges, ProductConfig.Instance.ProgramName,
                                   MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
 
                 // Cancel keeps the dialog open, No closes without committing, and Yes falls

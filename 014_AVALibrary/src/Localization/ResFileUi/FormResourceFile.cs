@@ -115,7 +115,7 @@ public class FormResourceFile : FormAvaItemListManager<ResourceFile>
         // Renames changed the keys, so the index is rebuilt before the collection becomes the
         // global list.
         CurrentItems.UpdateIndex();
-        LocalizationManager.ResFiles = CurrentItems;
+        LocalizationManager.ResFiles = (ResourceFileCollection)CurrentItems;
     }
 
     protected override void SaveWindowSizeOnClose(string windowSize)

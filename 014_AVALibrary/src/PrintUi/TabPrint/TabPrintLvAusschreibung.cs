@@ -199,7 +199,7 @@ public class TabPrintLvAusschreibung : AvaUserControl, IPrintOptionsInterface
                 groupSelector.SelectPosition(new PositionsIndexClass(dc.Project, _dp.PosRestrictionGroupIndex, ae));
             }
             #endregion
-            _zusammenstellungControl.SetControl(_dc, _dp, new ZusammenstellungControl.ZusammenstellungUiSettings(_dc.Project.Positions, _dc.ConfigPrg.UiP, PrintOutputType.PositionLv));
+            _zusammenstellungControl.SetControl(_dc, _dp, new ZusammenstellungControl.ZusammenstellungUiSettings(_dc.Project.Positions, _dc.ConfigPrg.UiP, PrintOutputType.LvAusschreibung));
             #region Nummerierung
             if (_dp.PrintModeNummer == PrintContentNummerierung.PosNumber)
             {

@@ -81,7 +81,7 @@ namespace AVALibrary.PrintUi.TabPrint
         {
             if (_dp != null)
             {
-                SetFormCalc(_dp.Type == Type.Angebot);
+                SetFormCalc(_dp.Type == Type.KalkuliertePreise);
             }
         }
 
@@ -144,7 +144,7 @@ namespace AVALibrary.PrintUi.TabPrint
             // controls.
             FormIsLoading = true;
 
-            SetFormCalc(_dp.Type == Type.Angebot);
+            SetFormCalc(_dp.Type == Type.KalkuliertePreise);
 
             SelectedLgs = _dp.SelectedLgs;
             InitDataGridSelection();
@@ -343,11 +343,11 @@ namespace AVALibrary.PrintUi.TabPrint
         /// </summary>
         private int GetPreisCount(Leistungsbuch lb, Positionstext poslg)
         {
-            if (_dp.Type == Type.Kostenschaetzung)
+            if (_dp.Type == Type.Schaetzpreise)
             {
                 return PreistabellenManager.GetSchaetzDatenPreisLgCollection(_prtSel.Value as PreistabelleEst, lb, poslg.Leistungsgruppe).Count;
             }
-            else if (_dp.Type == Type.Angebot)
+            else if (_dp.Type == Type.KalkuliertePreise)
             { 
                 return PreistabellenManager.GetCalcPreisLgCollection(_prtSel.Value as PreistabelleCalc, lb, poslg.Leistungsgruppe).Count;
             }
