@@ -482,7 +482,7 @@ namespace AVALibrary.General
                     }
                     else
                     {
-                        var ogSumme = pos.GetSumNonInput();
+                        var ogSumme = pos.GetSumNonInput(null);
                         var tmp = textBoxMenge.DecimalValue - ogSumme;
                         if (Dc.CurrentModule == ProgramModule.Abrechnung)
                         {

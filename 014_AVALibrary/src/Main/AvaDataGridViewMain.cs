@@ -1034,7 +1034,7 @@ public class AvaDataGridViewMain : AvaDataGridView
             }
             else
             {
-                decimal nonKaResultValues = position!.GetSumNonInput();
+                decimal nonKaResultValues = position!.GetSumNonInput(null);
                 // The cell shows the full sum, so the non-input parts are subtracted before
                 // storing the LV entry. Example: entered 10, non-input 3, so LV 7.
                 decimal newLvMenge = menge - nonKaResultValues;
@@ -1412,7 +1412,7 @@ public class AvaDataGridViewMain : AvaDataGridView
                 if (kaSpaltenSum != 0)
                 {
                     e.CellStyle.BackColor = Color.LightSalmon;
-                    if (firstPosition.GetSumNotRounded(_project.CurrentVariantengruppe) != firstPosition.GetSumNotRounded(_project.CurrentVariantengruppe, picksMType: MType.Raumbuch))
+                    if (firstPosition.GetSumNotRounded(_project.CurrentVariantengruppe) != firstPosition.GetSumNotRounded(_project.CurrentVariantengruppe, mType: MType.Raumbuch))
                     {
                         e.CellStyle.BackColor = Color.Plum;
                     }
@@ -1433,7 +1433,7 @@ public class AvaDataGridViewMain : AvaDataGridView
             {
                 // Violet when any position's state in the current group differs from its general
                 // state.
-                if (posRowInput.Any(pos => pos.IsPosInCalcGroup(_project.CurrentVariantengruppe) != pos.IsPosInCalcGroup()))
+                if (posRowInput.Any(pos => pos.IsPosInCalcGroup(_project.CurrentVariantengruppe) != pos.IsPosInCalcGroup((LanbeVio.Logics.Calculations.CalcEnums.ICalcGroup)null)))
                 {
                     e.CellStyle.BackColor = Color.DarkViolet;
                 }
@@ -1705,7 +1705,7 @@ public class AvaDataGridViewMain : AvaDataGridView
         {
             // The state is written only when the position is inactive, disabled in the group, or
             // being unchecked. Checking an already active, enabled position changes nothing.
-            if (!clickedPosition.IsPosInCalcGroup() || !clickedPosition.GetEnabled(_project!.CurrentVariantengruppe) || !(bool)dgvCell.Value)
+            if (!clickedPosition.IsPosInCalcGroup((LanbeVio.Logics.Calculations.CalcEnums.ICalcGroup)null) || !clickedPosition.GetEnabled(_project!.CurrentVariantengruppe) || !(bool)dgvCell.Value)
             {
                 clickedPosition.SetEnabled(_project!.CurrentVariantengruppe, (bool)dgvCell.Value);
             }

@@ -144,7 +144,7 @@ namespace AVALibrary.Main
                         {
                             var insertedPos = new PosInserter(this._dc, this._lvm, ae).InsertPositionFromBrowser(
                                 _lvm, posText, _lvm.SelectedHg, _lvm.SelectedOg, posText.Leistungsbuch, allBuchs,
-                            KostengruppenManager.SelectedKg?.Index ?? "", _lvm.SelectedLt?.Index ?? "", _lvm.GetUnitedOg(_lvm.SelectedHg), 0, this._dc.SelectedTaxId);
+                            KostengruppenManager.SelectedKg?.Index ?? "", _lvm.SelectedLt?.Index ?? "", _lvm.GetUnitedOg(_lvm.SelectedHg), 0, this._dc.SelectedTaxId, LanbeVio.DataTypes.Pos.Enums.ContentOrigin.Normal);
                             this.LpPositionAdded?.Invoke(this, new EventArgsTyped<LanbeVio.DataTypes.Pos.PositionCollection>(insertedPos));
                         }
                         else

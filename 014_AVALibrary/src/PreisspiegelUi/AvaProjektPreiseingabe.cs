@@ -613,7 +613,7 @@ public partial class AvaProjektPreiseingabe : AvaUserControl
             if (_project.Hauptgruppen.Any(x => x.IsOgUnited) || _project.IsOgUnitedProject)
             {
                 // OGs vereinen für den Fall, dass einzelne HGs oder das Projekt nur mit einer OG arbeitet
-                var projectCopy = new LvProjectData(_project, projectLock: false);
+                var projectCopy = new LvProjectData(_project, fullCopy: true);
                 var bieter = projectCopy.LocalBieter;
                 var preise = new PositionPreisCollection();
                 foreach (var preis in _positionPreise)

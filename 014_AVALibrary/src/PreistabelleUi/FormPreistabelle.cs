@@ -53,7 +53,7 @@ public class FormPreistabelle : FormAvaItemListManager<Preistabelle>
 
   private void InitializeControl(DataControl dc)
   {
-    var cm = new FormGenericListManagerData<Preistabelle>(_prtCol, "Preistabellen", "Bezeichnung")
+    var cm = new FormGenericListManagerData<Preistabelle>(_prtCol, "Preistabellen", "Bezeichnung", "")
     {
       WindowSize = dc.ConfigMch.WsFormPreistabelle,
       SelectMode = true,

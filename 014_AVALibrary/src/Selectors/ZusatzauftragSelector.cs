@@ -553,7 +553,7 @@ public class ZusatzauftragSelector : AvaUserControl
 		{
 			// Writes the value to every position in _positions that has an Einheit set, not only
 			// to _currentPos. A null za means the value goes to the Hauptauftrag.
-			pos.Menge.SetMenge(MType.Mengenberechnung, menge, calcGroup: za);
+			pos.Menge.SetMenge(MType.Mengenberechnung, menge, cg: za);
 		}
 
 		//Also change the value in the data tabel.

@@ -2860,7 +2860,7 @@ namespace AVALibrary.TextBrowser
                 LeistungsverzeichnisName = pod.LvName,
                 AvaProjectPath = pod.SelectedProjectPath
             };
-            Dc.ProjectTemplate = new LvProjectData(null, false);
+            Dc.ProjectTemplate = new LvProjectData((LanbeVio.DataTypes.Lb.LeistungsbuchCollection)null, false);
             OpenTemplate(ae);
         }
 
