@@ -59,6 +59,8 @@ namespace AVA.Tests.AVALibrary
 
         public void Dispose()
         {
+            // The tests may stop the server early; a second Dispose does nothing.
+            if (!_listener.IsListening) return;
             _listener.Stop();
             _listener.Close();
         }
