@@ -14,12 +14,8 @@ using LanbeVio.FileOperations;
 using LanbeVio.UiControls;
 using LanbeVio.UiControls.DataGrid;
 using AVALibrary;
-using AVALibrary.Settings.Data;
 using AzfExtractor;
 using Baukoordination.FileOperations;
-using Baukoordination.LogicBauteil;
-using Baukoordination.LogicSiGe;
-using Baukoordination.LogicTemplate;
 using Baukoordination.Properties;
 using Baukoordination.UiControls;
 using DevExpress.Utils;
@@ -27,10 +23,7 @@ using DevExpress.XtraScheduler;
 using DevXWords;
 using LanbeVio.Config;
 using LanbeVio.DataTypes;
-using LanbeVio.DataTypes.EnumerableAvA;
 using LanbeVio.DataTypes.Error;
-using LanbeVio.DataTypes.Sorting;
-using LanbeVio.Project;
 using Baukoordination.DataTypes;
 using LanbeVio.DataTypes.Project;
 using DevExpress.XtraScheduler.Drawing;
@@ -628,6 +621,63 @@ namespace Baukoordination
         #endregion
 
         #region File Operations
+
+        /// <summary>
+        /// Core of new, open, restore and template open; the caller guards against parallel
+        /// operations and reports the result. The caller of New has already asked about saving
+        /// the current plan. A restored project skips the save prompt, so does every call that
+        /// doesn't say otherwise (the restore after the backup dialog).
+        /// </summary>
+        private async Task DoFileOperationCoreAsync(SiGeOperation sop, AvaError ae, ILoadOperationSiGe lop, bool restored = true)
+        {
+            switch (sop)
+            {
+                case SiGeOperation.NewProject:
+                    Dc.SiGeFileLock?.Close();
+                    Dc.SiGeFileLock = null;
+                    _data.ResetContent(ae);
+                    ProjectLoaded();
+                    break;
+
+                case SiGeOperation.LoadProject:
+                    if (await OpenProjectFile(lop, ae, restored))
+                    {
+                        ProjectLoaded();
+                    }
+                    break;
+
+                case SiGeOperation.RestoreProject:
+                    if (RestoreProject(ae))
+                    {
+                        ProjectLoaded();
+                    }
+                    break;
+
+                case SiGeOperation.OpenTemplate:
+                    var template = GetCurrentTemplate();
+                    if (template == null)
+                    {
+                        break;
+                    }
+
+                    bool loaded;
+                    if (lop == null)
+                    {
+                        loaded = OpenTemplateFileDialog(template);
+                    }
+                    else
+                    {
+                        UnloadTemplate(false, template);
+                        loaded = _fhSiGe.LoadSiGeFile(lop, template, ae);
+                    }
+
+                    if (loaded)
+                    {
+                        TemplateLoaded(template);
+                    }
+                    break;
+            }
+        }
 
         private async Task<bool> OpenProjectFile(ILoadOperationSiGe lop, AvaError ae, bool restored = false)
         {
