@@ -253,7 +253,7 @@ namespace AVALibrary.GroupUi
 
         protected override void OnLoad()
         {
-            _panelUnusedLeistungsteile = FormUtils.CreateInlineBanner("jetzt bereinigen", OnRemoveUnusedClick);
+            _panelUnusedLeistungsteile = FormUtils.CreateInlineBanner("jetzt bereinigen", (s, e) => OnRemoveUnusedClick());
             // The banner height is scaled before the banner is added and is scaled again on every
             // DPI change.
             ApplyUnusedBannerDpiLayout();

@@ -280,7 +280,7 @@ public partial class FormNachlass : AvaForm
             false,
             false
         );
-        this.dataGridView.SetHiddenColumn( columnName: "Index" );
+        this.dataGridView.SetHiddenColumn( "Index" );
         this.dataGridView.SetCheckboxColumn( "Absolut", false, 0, false, null, Resources.FormNachlass_ColAbsolut, 40 );
 
         // Two price-share columns, each shown only if the configuration enables that share.
@@ -310,7 +310,7 @@ public partial class FormNachlass : AvaForm
             false
         );
 
-        this.dataGridView.SetSingleSelect( columnName: "Index" );
+        this.dataGridView.SetSingleSelect( "Index" );
         this.dataGridView.InitDragAndDrop( "Nr" );
 
         this.dataGridView.SetNoDataLabel( Resources.FormNachlass_GridNoData );
@@ -767,7 +767,7 @@ public partial class FormNachlass : AvaForm
     {
         // Each non-empty line of the printed discount becomes one Aqua node, named after the
         // parent PosIndex or "" for the whole bill.
-        var nachlass = n.PrintNachlass( this.Dc.Config, showHeadline: true );
+        var nachlass = n.PrintNachlass( this.Dc.Config, true );
         var name = n.Parent is not null ? n.Parent.PosIndex : "";
 
         return nachlass
@@ -857,7 +857,7 @@ public partial class FormNachlass : AvaForm
     {
         var newDiscountEntry = new NachlassEntry(
             false,
-            n: decimal.Zero
+            value: decimal.Zero
         )
         {
             Id = ConvertUtils.StringToInt( dr["Nr"].ToString() ),
@@ -1139,7 +1139,7 @@ public partial class FormNachlass : AvaForm
         // they are lost.
         this.SaveForm();
 
-        var nachlassEntry = new NachlassEntry( false, n: decimal.Zero )
+        var nachlassEntry = new NachlassEntry( false, value: decimal.Zero )
         {
             Id = this._currentNachlass.Entries.GetNextFreeNumber(),
         };
