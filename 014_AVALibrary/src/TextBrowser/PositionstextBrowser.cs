@@ -2569,7 +2569,7 @@ namespace AVALibrary.TextBrowser
                 {
                     // Only one manual entry is kept. The old one is removed before the new one is
                     // created.
-                    PreisHistory? oldManualPreis = add.History.FirstOrDefault(type => type.DataType == PreisHistory.Type.Edit);
+                    PreisHistory? oldManualPreis = add.History.FirstOrDefault(type => type.DataType == PreisHistory.Type.ManualInput);
                     if (oldManualPreis != null)
                     {
                         add.History.Remove(oldManualPreis);
@@ -2766,7 +2766,8 @@ namespace AVALibrary.TextBrowser
                 return;
             }
 
-            _loadsNewFileVersionTemplate = LanbeVio.FileOperations.Internal.FileLoader.ShouldLoadLvCurrentFormat(_template, ae, out bool cancelLoading);
+            bool cancelLoading = false;
+            _loadsNewFileVersionTemplate = LanbeVio.FileOperations.Internal.FileLoader.ShouldLoadLvCurrentFormat(_template, ae, ref cancelLoading);
             if (cancelLoading)
             {
                 return;
@@ -2859,14 +2860,14 @@ namespace AVALibrary.TextBrowser
                 LeistungsverzeichnisName = pod.LvName,
                 AvaProjectPath = pod.SelectedProjectPath
             };
-            Dc.ProjectTemplate = new LvProjectData(null, false);
+            Dc.ProjectTemplate = new LvProjectData((LanbeVio.DataTypes.Lb.LeistungsbuchCollection)null, false);
             OpenTemplate(ae);
         }
 
         private void ApplyTemplate(AvaError ae)
         {
             // A template file changed on disk since loading is reloaded before it is used.
-            if (Dc.ProjectTemplate.LoadedFile?.IsFileCurrent() != true)
+            if (Dc.ProjectTemplate.LoadedFile?.IsFileCurrent(null, true) != true)
             {
                 FormUtils.ShowMessageBoxWarning(Resources.PositionstextBrowser_TemplateChangedMeanwhileAndHasToBeReloaded);
                 OpenTemplate(ae, true);
@@ -3032,11 +3033,11 @@ namespace AVALibrary.TextBrowser
                     {
                         UpdateSelectedLb(this,
                             new EventArgsTyped<Leistungsbuch?>(
-                                LogicItemLoad.GetLeistungsbuch(lbs.GetLb(IsTemplateActive), _lvm)));
+                                LogicItemLoad.GetLeistungsbuch(lbs.GetLb(IsTemplateActive), _lvm, false)));
                     }
                     else
                     {
-                        SelectedLeistungsbuch = LogicItemLoad.GetLeistungsbuch(lbs.GetLb(IsTemplateActive), _lvm);
+                        SelectedLeistungsbuch = LogicItemLoad.GetLeistungsbuch(lbs.GetLb(IsTemplateActive), _lvm, false);
                     }
                 }
                 // A different template stored in the state is loaded before the tree node is
