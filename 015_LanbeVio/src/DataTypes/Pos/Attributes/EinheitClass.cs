@@ -515,8 +515,6 @@ public class EinheitClass
         return false;
     }
 
-    public bool IsSet() => IsSet(this);
-
     public static bool IsSet(EinheitClass? eh)
     {
         return eh != null && eh._ee != EinheitTyp.None;
