@@ -1,0 +1,89 @@
+using LanbeVio;
+using LanbeVio.Config.Settings;
+using LanbeVio.DataTypes.Error;
+using LanbeVio.DataTypes.Lb;
+using LanbeVio.DataTypes.Pos;
+using LanbeVio.DataTypes.Pos.Attributes;
+using LanbeVio.DataTypes.Pos.Menge;
+using LanbeVio.DataTypes.Pos.Structure;
+using LanbeVio.DataTypes.Pos.Text;
+using LanbeVio.DataTypes.Preis;
+using LanbeVio.DataTypes.Preis.Discount;
+using LanbeVio.DataTypes.Project;
+using LanbeVio.Logics;
+using LanbeVio.Logics.Calculations;
+using LanbeVio.Licensing;
+using Xunit;
+
+namespace AVA.Tests.LanbeVio.Core
+{
+    /// <summary>Totals of an LV with the bidder's prices and discounts.</summary>
+    [Collection(CoreFixture.Collection)]
+    public class CalculationTests : IDisposable
+    {
+        private readonly CoreFixture _f = new();
+
+        public void Dispose() => _f.Dispose();
+
+        /// <summary>Positions 01.01 (10 m3 at 20) and 01.02 (4 m3 at 50), inserted as the program inserts them.</summary>
+        private LvProjectData MakeLv()
+        {
+            var dc = _f.Dc;
+            // the program's text store, where the groups' texts are looked up
+            Globals.PathTexts = dc.ConfigSys.PathTexts = Path.Combine(_f.Root, "Texte");
+            Directory.CreateDirectory(Globals.PathTexts);
+            dc.Project = new LvProjectData((LeistungsbuchCollection)null, true);
+            var lb = new Leistungsbuch(string.Empty) { Nummer = "FF" };
+            lb.InitFreiFormuliert();
+            foreach (var (nr, menge, ep) in new[] { ("01", 10m, 20m), ("02", 4m, 50m) })
+            {
+                var pt = new Positionstext(lb, "01", nr, null, null, null, "01", null, true);
+                pt.SetKurztext("Position " + nr);
+                pt.SetEinheit(new EinheitClass("m3"));
+                dc.Project.Zusatzpositionen.Add(pt);
+                var lp = new LeistungsPosition(new PositionsIndexClass(pt));
+                lp.UpdatePositionPerPositionstext(pt, 0);
+                var ae = new AvaError("LV");
+                new LogicPos.PosInserter(dc, dc.Project, ae, null).InsertPositionByPosition(dc.Project, lp, true);
+                Assert.True(ae.IsSuccessful(false), ae.PrintToString());
+                var inserted = (LeistungsPosition)dc.Project.Positions[lp.PosIndex];
+                inserted.Menge.SetMenge(MType.Input, menge);
+                var preis = new PositionPreis(inserted);
+                preis.SetPreisanteil(1, ep);
+                dc.Project.LocalBieter.ProjectPreise.Add(preis);
+            }
+            return dc.Project;
+        }
+
+        private CalculatedLeistungsverzeichnisProjekt Calculate(LvProjectData p)
+        {
+            var clv = new CalculatedLeistungsverzeichnisProjekt();
+            clv.CalculateLeistungsverzeichnis(_f.Dc, p, new SettingsCalculation(_f.Dc.Config.Taxes, _f.Dc.Config.Mro, _f.Dc.Config.Currency));
+            return clv;
+        }
+
+        [Fact]
+        public void LvTotalIsTheSumOfQuantityTimesUnitPrice()
+        {
+            var p = MakeLv();
+
+            var clv = Calculate(p);
+
+            Assert.Equal(400m, clv.GetCalculatedZusammenstellung().AngebotspreisNetto.Gesamtpreis);
+        }
+
+        [Theory]
+        [InlineData(false, -0.1, 360)]   // 10 % off (a relative discount is a signed share)
+        [InlineData(true, -25, 375)]     // 25 off the amount
+        public void DiscountOnTheWholeLvLowersTheNetTotal(bool absolut, double value, double expected)
+        {
+            var p = MakeLv();
+            p.LocalBieter.Discounts.Add(new Nachlass(null, (decimal)value, absolut));
+
+            var zus = Calculate(p).GetCalculatedZusammenstellung();
+
+            Assert.Equal(400m, zus.AngebotspreisNetto.Gesamtpreis);
+            Assert.Equal((decimal)expected, zus.AngebotspreisNettoAfterEndDiscount.Gesamtpreis);
+        }
+    }
+}
