@@ -237,10 +237,10 @@ namespace LanbeVio.Reporting.MainReports
                 contentBand.SubBands.Add(sb);
             }
 
-            // The nested band holds only the row whose Id equals the current position; its detail
-            // band is returned as the parent into which the next level's band and level label are
+            // The nested band holds only the row whose Id equals the current position (the Id
+            // parameter is named "PosId"); its detail band is returned as the parent into which the next level's band and level label are
             // placed.
-            drb.Bands.Add(drbContent = new DetailReportBand { Dpi = 254, FilterString = "[Id] Like ?Id" });
+            drb.Bands.Add(drbContent = new DetailReportBand { Dpi = 254, FilterString = "[Id] Like ?PosId" });
             var detailFooter = new DetailBand();
             GroupFooterBand footer = AvaReport.InitGroupFooter();
             footer.BeforePrint += LevelLabelGroupFooter_BeforePrint;

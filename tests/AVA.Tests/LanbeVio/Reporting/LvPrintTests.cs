@@ -1,0 +1,163 @@
+using LanbeVio;
+using LanbeVio.Config.Output;
+using LanbeVio.Config.Settings;
+using LanbeVio.DataTypes.Error;
+using LanbeVio.DataTypes.Lb;
+using LanbeVio.DataTypes.Pos;
+using LanbeVio.DataTypes.Pos.Attributes;
+using LanbeVio.DataTypes.Pos.Menge;
+using LanbeVio.DataTypes.Pos.Structure;
+using LanbeVio.DataTypes.Preis;
+using LanbeVio.DataTypes.Project;
+using LanbeVio.Licensing;
+using LanbeVio.Logics;
+using LanbeVio.Reporting;
+using Xunit;
+
+namespace AVA.Tests.LanbeVio.Reporting
+{
+    /// <summary>
+    /// A small LV (one group 01.01 with two positions) printed through ReportHandler as the print
+    /// dialog prints it (calculation first, then the print job with a copy of the saved print
+    /// parameters) and written to a text file as the preview's export writes it.
+    /// </summary>
+    public class LvPrintTests : IDisposable
+    {
+        private readonly string _root = Path.Combine(Path.GetTempPath(), "reports-lv-" + Guid.NewGuid().ToString("N"));
+        private readonly DataControl _dc = new();
+
+        /// <summary>The print jobs keep their report to themselves until the preview shows it.</summary>
+        private sealed class Handler : ReportHandler
+        {
+            public Handler(DataControl dc) : base(dc) { }
+            public AvaReport Report => CurrentReport;
+        }
+
+        public LvPrintTests()
+        {
+            ProductConfig.Instance.TmpFolderName = Path.Combine(Path.GetFileName(_root), "work");
+            Directory.CreateDirectory(Globals.PathWork);
+            _dc.ConfigSys.PathHome = _root;
+            var ae = new AvaError("Programmstart");
+            // The protection stand-in refuses, so the program runs as the demo version.
+            _dc.AccessControl = new AccessControlClass(_dc, ae);
+            _dc.ConfigSys.PathResources = Path.Combine(_root, "Resources");
+            Directory.CreateDirectory(_dc.ConfigSys.PathResources);
+            // The text store of the program, where the positions' texts are looked up.
+            _dc.ConfigSys.PathTexts = _root;
+            Globals.PathTexts = _root;
+            LocalizationManager.InitLocalizationManager(_dc, ae);
+        }
+
+        public void Dispose()
+        {
+            _dc.Dispose();
+            try { Directory.Delete(_root, true); } catch (IOException) { }
+        }
+
+        /// <summary>A freely formulated position 01.01.&lt;pos&gt;, inserted as the program inserts a position from its text, with its quantity and the office's unit price.</summary>
+        private void AddPosition(Leistungsbuch lb, string pos, string kurztext, string einheit, decimal menge, decimal ep)
+        {
+            var pt = new Positionstext(lb, "01", "01", null, null, null, pos, null, true);
+            pt.SetKurztext(kurztext);
+            pt.SetLangtext("<p>" + kurztext + " nach Plan</p>");
+            pt.SetEinheit(new EinheitClass(einheit));
+            _dc.Project.Zusatzpositionen.Add(pt);
+            var lp = new LeistungsPosition(new PositionsIndexClass(pt));
+            lp.UpdatePositionPerPositionstext(pt, 0);
+            var ae = new AvaError("LV");
+            new LogicPos.PosInserter(_dc, _dc.Project, ae, null).InsertPositionByPosition(_dc.Project, lp, true);
+            Assert.True(ae.IsSuccessful(false), ae.PrintToString());
+            var inserted = (LeistungsPosition)_dc.Project.Positions[lp.PosIndex];
+            inserted.Menge.SetMenge(MType.Input, menge);
+            var pp = new PositionPreis(inserted);
+            pp.SetPreisanteil(1, ep);
+            _dc.Project.LocalBieter.ProjectPreise.Add(pp);
+        }
+
+        /// <summary>12.5 m³ at 80.00 (1,000.00) and 4 m² at 25.50 (102.00): 1,102.00 in all.</summary>
+        private void MakeLv()
+        {
+            _dc.Project = new LvProjectData((LeistungsbuchCollection)null, true);
+            _dc.Project.Kenndaten.LvCode = "LV1";
+            _dc.Project.Kenndaten.LvBezeichnung = "Rohbau";
+            _dc.Config.PreisanteilNames[0] = "Lohn";
+            _dc.Config.PreisanteilNames[1] = "Sonstiges";
+            var lb = new Leistungsbuch(string.Empty) { Nummer = "FF" };
+            lb.InitFreiFormuliert();
+            AddPosition(lb, "01", "Beton liefern", "m3", 12.5m, 80m);
+            AddPosition(lb, "02", "Schalung stellen", "m2", 4m, 25.5m);
+        }
+
+        private global::LanbeVio.Logics.Calculations.CalculatedLeistungsverzeichnisProjekt Calculate(DruckParamsPositionLv dp)
+        {
+            var ae = new AvaError("Berechnung Angebot");
+            var clv = LogicProject.CalculateAngebot(_dc.Project, _dc.Config, _dc.Project.LocalBieter, new SettingsCalculation(dp, _dc.Config), ae);
+            Assert.True(ae.IsSuccessful(false), ae.PrintToString());
+            return clv;
+        }
+
+        private string ExportText(AvaReport report)
+        {
+            Assert.NotNull(report);
+            var path = Path.Combine(_root, "lv.txt");
+            report.ExportToText(path);
+            return File.ReadAllText(path);
+        }
+
+        private static void AssertInOrder(string text, params string[] parts)
+        {
+            var at = 0;
+            foreach (var part in parts)
+            {
+                var next = text.IndexOf(part, at, StringComparison.Ordinal);
+                Assert.True(next >= 0, $"'{part}' not found after position {at} in:\n{text}");
+                at = next + part.Length;
+            }
+        }
+
+        [Fact]
+        public void TenderLvPrintsEachPositionWithTextAndQuantityAndBlankPriceFields()
+        {
+            MakeLv();
+            var dp = (DruckParamsPositionLvAusschreibung)_dc.Config.DpAusschreibung.Copy();
+            var clv = Calculate(dp);
+            var h = new Handler(_dc);
+            var ae = new AvaError("Druck");
+
+            h.PrintAusschreibungsLv(_dc.Project, _dc.Config, clv, _dc.Project.CurrentVariantengruppe, dp, ae);
+
+            Assert.True(ae.IsSuccessful(false), ae.PrintToString());
+            var text = ExportText(h.Report);
+            AssertInOrder(text,
+                "01\t.\t01\tZ\t 01.01",
+                "01\t.\t01\t01\tZ\tBeton liefern", "Beton liefern nach Plan", "12,50\tm³",
+                "01\t.\t01\t02\tZ\tSchalung stellen", "Schalung stellen nach Plan", "4,00\tm²",
+                "Summe\t 01\tEUR");
+            // A tender leaves the prices for the bidder to fill in.
+            Assert.DoesNotContain("80,00", text);
+            Assert.DoesNotContain("1.102,00", text);
+            Assert.Contains("EP\t...", text);
+        }
+
+        [Fact]
+        public void OfferLvPrintsUnitAndTotalPricesAndTheGroupSum()
+        {
+            MakeLv();
+            var dp = (DruckParamsPositionLvAngebot)_dc.Config.DpAngebot.Copy();
+            var clv = Calculate(dp);
+            var h = new Handler(_dc);
+            var ae = new AvaError("Druck");
+
+            h.PrintAngebotsLv(_dc.Project, _dc.Config, _dc.Project.LocalBieter, clv, _dc.Project.CurrentVariantengruppe, dp, ae);
+
+            Assert.True(ae.IsSuccessful(false), ae.PrintToString());
+            var text = ExportText(h.Report);
+            AssertInOrder(text,
+                "Beton liefern", "12,50\tm³", "L\t80,00\tS\t0,00\tEP\t80,00\tPP\t1.000,00",
+                "Schalung stellen", "4,00\tm²", "L\t25,50\tS\t0,00\tEP\t25,50\tPP\t102,00",
+                " 01.01", "Summe\t 01\tEUR\t1.102,00",
+                " 01", "Summe\t 01\tEUR\t1.102,00");
+        }
+    }
+}
