@@ -110,7 +110,7 @@ namespace Baukoordination.DataTypes
             {
                 // The first three characters of each string are replaced by the current book
                 // number to build the index; strings shorter than three characters throw.
-                var siGePosIndex = new TextIndexClass(string.Concat(currentLb.Nummer.AsSpan(), lvposString.AsSpan(3)), true, currentLb, ae);
+                var siGePosIndex = new TextIndexClass(currentLb.Nummer + lvposString.Substring(3), true, currentLb, ae);
                 // Positions not found are skipped silently, so the result may be shorter than the
                 // input.
                 if (dc.Ptm.GetPositionstext((ILvManagement?) null, siGePosIndex, ae) is { } x)

@@ -35,7 +35,7 @@ namespace Baukoordination.DataTypes
         public bool CanEdit =>
             !IsProtected &&
             !string.IsNullOrEmpty(FilePath) &&
-            ResourceAccess.Shared.Check(Path.ChangeExtension(FilePath, ".sgx"), ResourceOperation.Write).CanAttempt;
+            ResourceAccess.Shared.Check(Path.ChangeExtension(FilePath, ".sgx"), ResourceOperation.Modify).CanAttempt;
 
         public bool IsLoaded => _positions.Count > 0;
 
@@ -225,7 +225,7 @@ namespace Baukoordination.DataTypes
             {
                 // Every failure, including the protected case, is reported into ae and returns
                 // false; in-memory state stays unchanged.
-                ResourceFailure.FromException(sigeFile, ResourceOperation.Write, ex).Report(ae);
+                ResourceFailure.FromException(sigeFile, ResourceOperation.Modify, ex).Report(ae);
                 return false;
             }
         }

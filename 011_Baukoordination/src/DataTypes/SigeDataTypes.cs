@@ -570,7 +570,7 @@ namespace Baukoordination.DataTypes
             {
                 // The search starts from an unset date and keeps the earliest valid start date;
                 // with no valid dates the unset value is returned.
-                if (zp.StartDate.IsValid() && avaTime.CompareTo(zp.StartDate, AvaDateTime.DateComparison.Date) > 0)
+                if (zp.StartDate.IsValid() && avaTime.CompareTo(zp.StartDate, AvaDateTime.DateComparison.Days) > 0)
                 {
                     avaTime = zp.StartDate;
                 }
@@ -586,7 +586,7 @@ namespace Baukoordination.DataTypes
 			{
 				// Keeps the latest valid end date, using the same unset starting value as the
 				// start search.
-				if (zp.EndDate.IsValid() && zp.EndDate.CompareTo(avaTime, AvaDateTime.DateComparison.Date) > 0)
+				if (zp.EndDate.IsValid() && zp.EndDate.CompareTo(avaTime, AvaDateTime.DateComparison.Days) > 0)
 				{
 					avaTime = zp.EndDate;
 				}

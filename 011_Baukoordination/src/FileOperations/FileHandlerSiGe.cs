@@ -158,7 +158,7 @@ public class FileHandlerSiGe(LanbeVio.DataControl dc, DataTypes.SiGeClass data)
         }
         catch (Exception e)
         {
-            ae.OnErrorFile(lOpFilePath, ErrorType.FileConfig, e.Message);
+            ae.OnErrorFile(lOpFilePath, ErrorType.Error, e.Message);
         }
     }
 
@@ -208,7 +208,7 @@ public class FileHandlerSiGe(LanbeVio.DataControl dc, DataTypes.SiGeClass data)
         }
         catch (Exception ex)
         {
-            ae.OnError(Properties.Resources.FileHandlerSiGe_RestoreProjectTitle, ErrorType.System, ex.Message);
+            ae.OnError(Properties.Resources.FileHandlerSiGe_RestoreProjectTitle, ErrorType.Error, ex.Message);
         }
 
         return exit;
@@ -275,7 +275,7 @@ public class FileHandlerSiGe(LanbeVio.DataControl dc, DataTypes.SiGeClass data)
                 {
                     item.Bauteil = data.SelectedBauteil;
 
-                    foreach (var bauzeit in item.Bauzeit)
+                    foreach (var bauzeit in ((DataTypes.SiGeItemProjektMain)item).Bauzeit)
                         bauzeit.Parent = item;
                 }
 
@@ -295,7 +295,7 @@ public class FileHandlerSiGe(LanbeVio.DataControl dc, DataTypes.SiGeClass data)
 
                     foreach (var item in listProjectItems)
                     {
-                        var itemNew = DataTypes.SiGeItemProjekt.Copy(item);
+                        var itemNew = (DataTypes.SiGeItemProjektMain)DataTypes.SiGeItemProjekt.Copy(item);
                         itemNew.Bauteil = bauteil;
                         // Each copy drops the schedule of its source and only takes the schedule
                         // entry stored for this section index and template index.
@@ -344,8 +344,8 @@ public class FileHandlerSiGe(LanbeVio.DataControl dc, DataTypes.SiGeClass data)
                             data.ProjectItems.Add(itemNew);
                         }
 
-                        foreach (var bzItem in itemNew.Bauzeit)
-                            bzItem.BauteilIndex = bauteil.Index;
+                        foreach (var bz in itemNew.Bauzeit)
+                            bz.BauteilIndex = bauteil.Index;
 
                         itemNew.Bauzeit.UpdateIndex();
                         // The counter moves on for every source item, even one that was not added,
@@ -419,7 +419,7 @@ public class FileHandlerSiGe(LanbeVio.DataControl dc, DataTypes.SiGeClass data)
             // A file that exists but yields no items counts as an error; a missing file just
             // returns an empty list.
             if (list.Count == 0)
-                ae.OnErrorFile(filePath, ErrorType.FileContent, string.Equals(Path.GetExtension(filePath), ".sgz", StringComparison.CurrentCultureIgnoreCase)
+                ae.OnErrorFile(filePath, ErrorType.Error, string.Equals(Path.GetExtension(filePath), ".sgz", StringComparison.CurrentCultureIgnoreCase)
                         ? Properties.Resources.FileHandlerSiGe_NoFutureSiGeFound
                         : Properties.Resources.FileHandlerSiGe_NoSiGeContentFound);
         }
@@ -508,7 +508,7 @@ public class FileHandlerSiGe(LanbeVio.DataControl dc, DataTypes.SiGeClass data)
                     var tAufTrads = Task.Run(() =>
                         UpdateFileIndexSiGe(data.Id.Name, data.Id.LeistungsverzeichnisName, sOp.RootDirectory, ae));
 
-                    var tBackup = bh.BackupManualSaveSiGe(LanbeVio.Globals.PathWork, Path.GetFileName(data.GetProjectFilePath(true))!);
+                    var tBackup = bh.BackupManualSaveSiGe(LanbeVio.Globals.PathWork, Path.GetFileName(data.GetProjectFilePath(true))!, null);
 
                     // The target SiGe folder is emptied before the work folder is moved into it,
                     // so files deleted in this session do not stay behind.
@@ -533,7 +533,7 @@ public class FileHandlerSiGe(LanbeVio.DataControl dc, DataTypes.SiGeClass data)
         }
         catch (Exception e)
         {
-            ae.OnError(saveTargetPath, ErrorType.System, e.Message);
+            ae.OnError(saveTargetPath, ErrorType.Error, e.Message);
             return false;
         }
 
@@ -545,8 +545,8 @@ public class FileHandlerSiGe(LanbeVio.DataControl dc, DataTypes.SiGeClass data)
         var fileIndex = new LogicProjectIndex(projectPath, false, ae);
         fileIndex.Run();
 
-        fileIndex.UpdateProjectFileIndex(projectName, lvName, projectPath, LogicProjectIndex.Mode.Update,
-            LogicProjectIndex.FileType.FileSiGe);
+        fileIndex.UpdateProjectFileIndex(projectName, lvName, projectPath, LogicProjectIndex.Mode.Add,
+            LogicProjectIndex.FileType.SigeFile);
     }
 
     private static void CopyFilesToTemp(DataTypes.SiGeClass siGe, AvaError ae, bool projectFile = false)
@@ -590,7 +590,7 @@ public class FileHandlerSiGe(LanbeVio.DataControl dc, DataTypes.SiGeClass data)
             catch (Exception ex)
             {
                 // A .cpt that fails to load still returns the default config, not the legacy one.
-                ae.OnErrorFile(filePath, ErrorType.FileConfig, ex.Message);
+                ae.OnErrorFile(filePath, ErrorType.Error, ex.Message);
             }
         else LanbeVio.Config.ProjectConfigSiGe.InitializeFromOldSiGeConfig(cp, deprecatedConfig);
 

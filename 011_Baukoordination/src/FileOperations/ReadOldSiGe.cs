@@ -150,7 +150,7 @@ public class ReadOldSiGe
                     // Switches the book for all following lines until the next 'B' line. A failed
                     // lookup leaves it null, and the position lists that follow then come back
                     // empty and raise the warning below.
-                    _currentLb = LogicItemLoad.GetLeistungsbuch(parts[1]);
+                    _currentLb = LogicItemLoad.GetLeistungsbuch(parts[1], null, false);
                     if (_currentLb != null && string.CompareOrdinal(_currentLb.Kenndaten.Bezeichnung.ToUpper().Trim(), parts[2].ToUpper().Trim()) != 0)
                     {
                         _ae.OnErrorFile(_filePath, ErrorType.Warning, "Leistungsbuch {0} hat einen anderen Namen ({1}) als in SiGe-Datei ({2}) angegeben", _currentLb.Nummer, _currentLb.Kenndaten.Bezeichnung, parts[2].Trim());
@@ -173,8 +173,8 @@ public class ReadOldSiGe
 
             List<string> p5 = parts[4].Split(new[] { "\n" }, StringSplitOptions.RemoveEmptyEntries).ToList();
             newItem.Unterlagen = SiGeSourceReferenceCollection.FromStringList(p5, SiGeSourceReference.SourceType.Attachment);
-            newItem.Hinweise = parts[5].Replace("\n", "\r\n").PlaintextToInternal();
-            newItem.LText = parts[8].Replace("\n", "\r\n").PlaintextToInternal();
+            newItem.Hinweise = LanbeVio.AvaText.Global.PlaintextToInternal(parts[5].Replace("\n", "\r\n"));
+            newItem.LText = LanbeVio.AvaText.Global.PlaintextToInternal(parts[8].Replace("\n", "\r\n"));
 
             if (!vorlage)
             {

@@ -340,7 +340,7 @@ namespace Baukoordination.FileOperations
                 switch (childEl.Name.ToString())
                 {
                     case "Type":
-                        ReadEnum(childEl, ref src.Type);
+                        ReadEnum(childEl, out src.Type);
                         break;
                     case "Name":
                         src.Name = childEl.Value;
@@ -412,7 +412,7 @@ namespace Baukoordination.FileOperations
                         pos.Stichwort = childEl.Value;
                         break;
                     case "Type":
-                        ReadEnum(childEl, ref pos.Type);
+                        ReadEnum(childEl, out pos.Type);
                         break;
                     default:
                         AddUnknownNodeError(childEl);

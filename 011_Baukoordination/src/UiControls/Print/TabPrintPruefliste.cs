@@ -72,7 +72,7 @@ namespace Baukoordination.UiControls.Print
 			_dp = dp as DruckParamsPositionSiGePruefliste;
 			if (_dp == null)
 			{
-				ae.OnError("Tab Print", ErrorType.Fehler, Resources.TabPrint_WrongConfigurationObjectLoaded);
+				ae.OnError("Tab Print", ErrorType.Error, Resources.TabPrint_WrongConfigurationObjectLoaded);
 				return;
 			}
 
@@ -117,7 +117,7 @@ namespace Baukoordination.UiControls.Print
 			_dp = dp as DruckParamsPositionSiGePruefliste;
 			if (_dp == null)
 			{
-				ae.OnError("Tab Print", ErrorType.Fehler, Resources.TabPrint_WrongConfigurationObjectLoaded);
+				ae.OnError("Tab Print", ErrorType.Error, Resources.TabPrint_WrongConfigurationObjectLoaded);
 				return;
 			}
 

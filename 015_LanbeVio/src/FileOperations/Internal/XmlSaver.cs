@@ -286,6 +286,8 @@ namespace LanbeVio.FileOperations.Internal
                 _writer.WriteAttributeString(attrName, attrValue);
         }
 
+        protected void WriteStartElementWithProgramVersion(string name) => WriteStartElementWithProgramVersion(name, null, null);
+
         protected void WriteStartElementWithProgramVersion(string name, string versionAttrName, string versionAttrValue)
         {
             WriteStartElement(name);
