@@ -52,7 +52,17 @@ public static class PrintEnums
         PosNumber,
         PosNummerAndForNumber,
         ForNummer,
-        NoNumber
+        NoNumber,
+
+        // Names the coordination module's print forms use: hierarchical (the position number),
+        // continued (the running number), none.
+        Hierarchical = PosNumber,
+        Hierachisch = PosNumber,
+        Mehrstellig = PosNumber,
+        Continued = ForNummer,
+        Fortlaufend = ForNummer,
+        None = NoNumber,
+        Keine = NoNumber
     }
 
     public enum PrintContentLangtext
@@ -169,7 +179,24 @@ public static class PrintEnums
     {
         Massnahmenplan,
         GemeinsameMassnahmen,
-        ZukuenftigeMassnahmen
+        ZukuenftigeMassnahmen,
+
+        // Names the coordination module's print forms and reports use for the same three: the
+        // plan with its schedule, the measures shared by several works, the future works.
+        SiGe = Massnahmenplan,
+        Local = Massnahmenplan,
+        BZP = Massnahmenplan,
+        SiGeCommon = GemeinsameMassnahmen,
+        MassnahmenCommon = GemeinsameMassnahmen,
+        MassnahmenplanCommon = GemeinsameMassnahmen,
+        EGV = GemeinsameMassnahmen,
+        SiGePlan = GemeinsameMassnahmen,
+        Betroffenheiten = GemeinsameMassnahmen,
+        Future = ZukuenftigeMassnahmen,
+        MassnahmenFuture = ZukuenftigeMassnahmen,
+        FutureMassnahmen = ZukuenftigeMassnahmen,
+        MassnahmenzukunftPlanung = ZukuenftigeMassnahmen,
+        ZZP = ZukuenftigeMassnahmen
     }
 
     public enum RechnungPrintMode

@@ -20,7 +20,14 @@ public class PrintFormatObject
         Normal,
         NormalWithStrikeout,
         Richtext,
-        RichtextInternal
+        RichtextInternal,
+
+        // Names other print forms use: a plain font, and one for rich text (long text, notes).
+        Regular = Normal,
+        Standard = Normal,
+        PrintFormatFontSimple = Normal,
+        TextBlock = Richtext,
+        PrintFormatFontAutomaticOnly = Richtext
     }
     /// <summary>
     /// Bezeichner des Formatierungstyps.
