@@ -24,7 +24,7 @@ namespace Baukoordination;
 
 public partial class FormSiGe : AvaForm
 {
-    private void SetCurrentUiSection(bool keepSelection, string? newIndex = null)
+    private void SetCurrentUiSection(bool keepSelection = true, string? newIndex = null)
     {
         SetEditingAvailability();
         // The loading flag is set while the grids are rebuilt; grid events fired meanwhile can
@@ -238,7 +238,7 @@ public partial class FormSiGe : AvaForm
     }
 
 
-    private void SetDataGridMassnahmenplan(bool keepSelection, string? newIndex = null)
+    private void SetDataGridMassnahmenplan(bool keepSelection = true, string? newIndex = null)
     {
         // Im Massnahmenplan wird mit den Originalpositionen gearbeitet
         AvaDataGridUserState? userState = null;
@@ -360,7 +360,7 @@ public partial class FormSiGe : AvaForm
             dataGridViewMassnahmenSiGe.SelectRow(e.SelectedRows.First() + e.Direction);
         }
 
-        CallSiGeDetailsForm(dataGridViewMassnahmenSiGe.SelectedIndex, ItemSource.Projekt, keepTab: true, editing: _formSiGeDetails is {IsInEditMode: true});
+        CallSiGeDetailsForm(dataGridViewMassnahmenSiGe.SelectedIndex, ItemSource.Projekt, onlyUpdate: true, edit: _formSiGeDetails is {IsInEditMode: true});
     }
 
     private void AvaDataGridViewBauzeitOnAvaDataChanged(object? sender, AvaDataGridViewBauzeit.BauzeitDataChangedEventArgs e)

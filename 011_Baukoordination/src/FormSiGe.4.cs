@@ -213,7 +213,7 @@ public partial class FormSiGe : AvaForm
             // Formular muss beim Programm-Start nicht angezeigt werden.
             if (!onlyUpdate)
             {
-                _formSiGeDetails = new FormSiGeDetails(_data, this, colMain: col, mode: FormSiGeDetails.FormMode.View);
+                _formSiGeDetails = new FormSiGeDetails(_data, this, null, col, FormSiGeDetails.FormMode.View);
                 _formSiGeDetails.UpdatePosition += FormNewOnUpdatePosition;
                 _formSiGeDetails.ChangeInTemplate += FormSiGeDetailsOnChangeInTemplate;
             }
@@ -919,12 +919,12 @@ public partial class FormSiGe : AvaForm
 
     private void menuDruckenTexte_Click(object sender, EventArgs e)
     {
-        new FormSiGePrint(Dc, _data).ShowDialog();
+        new FormSiGePrint(Dc, _data, PrintEnums.SiGePrintType.Massnahmenplan).ShowDialog();
     }
 
     private void menuDruckenPruefliste_Click(object sender, EventArgs e)
     {
-        new FormSiGePrintPruefliste(Dc, _data).ShowDialog();
+        new FormSiGePrintPruefliste(Dc, _data, PrintEnums.SiGePrintType.SiGe).ShowDialog();
     }
 
     private void menuDruckenGemeinsameMassnahmen_Click(object sender, EventArgs e)

@@ -532,7 +532,7 @@ namespace Baukoordination
     /// <summary>
     /// A null template leaves the template controls and the selection grid unchanged.
     /// </summary>
-    private void SetSiGeTemplate(SiGeTemplate template, bool keepSelection)
+    private void SetSiGeTemplate(SiGeTemplate template, bool keepSelection = true)
     {
       if (template == null)
       {

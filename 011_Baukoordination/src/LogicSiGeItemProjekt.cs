@@ -198,7 +198,7 @@ namespace Baukoordination
         /// no part. The first member is copied and merged with null before the others are merged
         /// in, and numbering is rebuilt at the end.
         /// </summary>
-        public static SiGeItemProjektCollection GetUnitedSiGeList(SiGeItemProjektCollection sipList, List<string> selectedBauteile)
+        public static SiGeItemProjektCollection GetUnitedSiGeList(this SiGeItemProjektCollection sipList, List<string> selectedBauteile = null)
         {
             var newSipList = new SiGeItemProjektCollection();
             var groupedSips = GetGroupedSiGeListStw(sipList, null);

@@ -301,7 +301,7 @@ public class ReportPositionSiGeMassnahmen : ReportPositionsBase
     {
         // Returns without cancelling, so the label keeps its text from the previous position when
         // the item is not SiGe data.
-        if (_data.PositionsPrint[Id.Value] is not PositionDataSiGe item
+        if (_data.PositionsPrint[(int)Id.Value] is not PositionDataSiGe item
             || sender is not XRLabel lbl)
         {
             return;
@@ -320,7 +320,7 @@ public class ReportPositionSiGeMassnahmen : ReportPositionsBase
     private void SbBestimmungenOnBeforePrint(object sender, System.ComponentModel.CancelEventArgs e)
     {
         // The Bestimmungen row is shown only for a Massnahme with at least one Bestimmung.
-        if (_data.PositionsPrint[Id.Value] is not PositionDataSiGe item
+        if (_data.PositionsPrint[(int)Id.Value] is not PositionDataSiGe item
             || item.ContentType != ContentType.Massnahme
             || item.Bestimmungen.Count == 0)
         {
@@ -334,7 +334,7 @@ public class ReportPositionSiGeMassnahmen : ReportPositionsBase
     /// </summary>
     private void SbLvPosOnBeforePrint(object sender, System.ComponentModel.CancelEventArgs e)
     {
-        if (_data.PositionsPrint[Id.Value] is not PositionDataSiGe item
+        if (_data.PositionsPrint[(int)Id.Value] is not PositionDataSiGe item
             || item.LvPos.Count == 0)
         {
             e.Cancel = true;
@@ -343,7 +343,7 @@ public class ReportPositionSiGeMassnahmen : ReportPositionsBase
 
     private void SbUnterlagenOnBeforePrint(object sender, System.ComponentModel.CancelEventArgs e)
     {
-        if (_data.PositionsPrint[Id.Value] is not PositionDataSiGe item
+        if (_data.PositionsPrint[(int)Id.Value] is not PositionDataSiGe item
             || item.Unterlagen.Count == 0)
         {
             e.Cancel = true;
@@ -352,7 +352,7 @@ public class ReportPositionSiGeMassnahmen : ReportPositionsBase
 
     private void SbBeauftragtOnBeforePrint(object sender, System.ComponentModel.CancelEventArgs e)
     {
-        if (_data.PositionsPrint[Id.Value] is not PositionDataSiGe item
+        if (_data.PositionsPrint[(int)Id.Value] is not PositionDataSiGe item
             || string.IsNullOrEmpty(item.Beauftragt))
         {
             e.Cancel = true;
@@ -361,7 +361,7 @@ public class ReportPositionSiGeMassnahmen : ReportPositionsBase
 
     private void SbHinweisOnBeforePrint(object sender, System.ComponentModel.CancelEventArgs e)
     {
-        if (_data.PositionsPrint[Id.Value] is not PositionDataSiGe item
+        if (_data.PositionsPrint[(int)Id.Value] is not PositionDataSiGe item
             || string.IsNullOrEmpty(item.Hinweise))
         {
             e.Cancel = true;
@@ -381,7 +381,7 @@ public class ReportPositionSiGeMassnahmen : ReportPositionsBase
 
     private void SrZeitOnBeforePrint(object? sender, System.ComponentModel.CancelEventArgs e)
     {
-        if (_data.PositionsPrint[Id.Value] is not PositionDataSiGe item)
+        if (_data.PositionsPrint[(int)Id.Value] is not PositionDataSiGe item)
         {
             return;
         }
@@ -400,7 +400,7 @@ public class ReportPositionSiGeMassnahmen : ReportPositionsBase
 
     private void SrBtrfOnBeforePrint(object? sender, System.ComponentModel.CancelEventArgs e)
     {
-        if (_data.PositionsPrint[Id.Value] is not PositionDataSiGe item)
+        if (_data.PositionsPrint[(int)Id.Value] is not PositionDataSiGe item)
         {
             return;
         }
@@ -420,7 +420,7 @@ public class ReportPositionSiGeMassnahmen : ReportPositionsBase
     {
         // The time table also needs a date column width. With LengthTimeTableDate 0 it is never
         // shown.
-        if (_data.PositionsPrint[Id.Value] is not PositionDataSiGe item
+        if (_data.PositionsPrint[(int)Id.Value] is not PositionDataSiGe item
             || item.ContentType != ContentType.Massnahme
             || _layout.LengthTimeTableDate == 0
             || item.Zeiten.Count == 0)
@@ -432,7 +432,7 @@ public class ReportPositionSiGeMassnahmen : ReportPositionsBase
     private void SbBetroffenheitOnBeforePrint(object sender, System.ComponentModel.CancelEventArgs e)
     {
         // The involvement table needs a configured width and at least one trade on a Massnahme.
-        if (_data.PositionsPrint[Id.Value] is not PositionDataSiGe item
+        if (_data.PositionsPrint[(int)Id.Value] is not PositionDataSiGe item
             || item.ContentType != ContentType.Massnahme
             || _layout.LengthTableBetroffenheit == 0
             || item.Gewerke.Count == 0)
@@ -445,7 +445,7 @@ public class ReportPositionSiGeMassnahmen : ReportPositionsBase
     {
         // The subreport is cancelled when the item is not SiGe data or the source is not a string
         // list, so nothing is printed from stale data.
-        if (_data.PositionsPrint[Id.Value] is not PositionDataSiGe item
+        if (_data.PositionsPrint[(int)Id.Value] is not PositionDataSiGe item
             || ((UI.XRSubreport)sender).ReportSource is not ReportStringList rsl)
         {
             e.Cancel = true;
@@ -463,7 +463,7 @@ public class ReportPositionSiGeMassnahmen : ReportPositionsBase
 
     private void SrUnterlagenOnBeforePrint(object sender, System.ComponentModel.CancelEventArgs e)
     {
-        if (_data.PositionsPrint[Id.Value] is not PositionDataSiGe item
+        if (_data.PositionsPrint[(int)Id.Value] is not PositionDataSiGe item
             || ((UI.XRSubreport)sender).ReportSource is not ReportStringList rsl)
         {
             e.Cancel = true;
@@ -481,7 +481,7 @@ public class ReportPositionSiGeMassnahmen : ReportPositionsBase
 
     private void SrPositionenOnBeforePrint(object sender, System.ComponentModel.CancelEventArgs e)
     {
-        if (_data.PositionsPrint[Id.Value] is not PositionDataSiGe item
+        if (_data.PositionsPrint[(int)Id.Value] is not PositionDataSiGe item
             || ((UI.XRSubreport)sender).ReportSource is not ReportStringList rsl)
         {
             e.Cancel = true;
@@ -502,7 +502,7 @@ public class ReportPositionSiGeMassnahmen : ReportPositionsBase
         // The row is skipped when there is nothing to show for the content type: no Bestimmungen
         // for a Gefaehrdung, or no short construction periods for a Massnahme. A null
         // BauzeitenShort counts as empty.
-        if (_data.PositionsPrint[Id.Value] is not PositionDataSiGe item
+        if (_data.PositionsPrint[(int)Id.Value] is not PositionDataSiGe item
             || ((item.Bestimmungen.Count == 0
                  && (item.ContentType == ContentType.Gefaehrdung || item.ContentType == ContentType.Gefaehrdung))
                 || ((item.BauzeitenShort?.Count ?? 0) == 0 && item.ContentType == ContentType.Massnahme)))
@@ -549,7 +549,7 @@ public class ReportPositionSiGeMassnahmen : ReportPositionsBase
     {
         // The trade, firm and involvement columns all read the same Gewerke list, one property
         // each. Because of this the three columns line up row by row.
-        if (_data.PositionsPrint[Id.Value] is not PositionDataSiGe item
+        if (_data.PositionsPrint[(int)Id.Value] is not PositionDataSiGe item
             || ((UI.XRSubreport)sender).ReportSource is not ReportStringList rsl
             || item.ContentType != ContentType.Massnahme)
         {
@@ -570,7 +570,7 @@ public class ReportPositionSiGeMassnahmen : ReportPositionsBase
 
     private void SrBetroffenheitOnBeforePrint(object sender, System.ComponentModel.CancelEventArgs e)
     {
-        if (_data.PositionsPrint[Id.Value] is not PositionDataSiGe item
+        if (_data.PositionsPrint[(int)Id.Value] is not PositionDataSiGe item
             || ((UI.XRSubreport)sender).ReportSource is not ReportStringList rsl
             || item.ContentType != ContentType.Massnahme)
         {
@@ -589,7 +589,7 @@ public class ReportPositionSiGeMassnahmen : ReportPositionsBase
 
     private void SrFirmenOnBeforePrint(object sender, System.ComponentModel.CancelEventArgs e)
     {
-        if (_data.PositionsPrint[Id.Value] is not PositionDataSiGe item
+        if (_data.PositionsPrint[(int)Id.Value] is not PositionDataSiGe item
             || ((UI.XRSubreport)sender).ReportSource is not ReportStringList rsl
             || item.ContentType != ContentType.Massnahme)
         {
@@ -610,7 +610,7 @@ public class ReportPositionSiGeMassnahmen : ReportPositionsBase
     {
         // Bestimmungen are listed only for a Massnahme. Other types print theirs in the shared
         // row.
-        if (_data.PositionsPrint[Id.Value] is not PositionDataSiGe item
+        if (_data.PositionsPrint[(int)Id.Value] is not PositionDataSiGe item
             || item.ContentType != ContentType.Massnahme)
         {
             e.Cancel = true;
@@ -630,7 +630,7 @@ public class ReportPositionSiGeMassnahmen : ReportPositionsBase
     private void SbLangtextOnBeforePrint(object sender, System.ComponentModel.CancelEventArgs e)
     {
         // Only the Langtext is checked here, so this band applies to every position type.
-        if (string.IsNullOrEmpty(_data.PositionsPrint[Id.Value].Langtext))
+        if (string.IsNullOrEmpty(_data.PositionsPrint[(int)Id.Value].Langtext))
         {
             e.Cancel = true;
         }
@@ -722,7 +722,7 @@ public class ReportPositionSiGeMassnahmen : ReportPositionsBase
     private void LabelStichwort_BeforePrint(object? sender, System.ComponentModel.CancelEventArgs e)
     {
         if (sender is not XRLabel lbl
-            || _data.PositionsPrint[Id.Value] is not PositionDataSiGe item)
+            || _data.PositionsPrint[(int)Id.Value] is not PositionDataSiGe item)
         {
             return;
         }
