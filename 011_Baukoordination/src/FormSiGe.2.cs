@@ -416,7 +416,7 @@ public partial class FormSiGe : AvaForm
         }
         else
         {
-            if (cpMain.CTyp is SiGeItem.ContentType.Bauteilbereich or SiGeItem.ContentType.Massnahme)
+            if (cpMain.CTyp is SiGeItem.ContentType.Bauteil or SiGeItem.ContentType.Massnahme)
             {
                 SiGeItemProjektCollection cGrCom = cpMain.GetRelatedBauzeitPositions(_data.ProjectItems);
 

@@ -424,8 +424,8 @@ namespace Baukoordination
 
             // Splitter positions are written to the machine config before LeaveApplication, which
             // saves the runtime environment.
-            MachineConfig.SaveSplitterLocation(splitContainerVorlageMain, ref Dc.ConfigMch.SlSiGeVorlageMain);
-            MachineConfig.SaveSplitterLocation(splitContainerMainBauzeit, ref Dc.ConfigMch.SlSiGeBauzeit);
+            MachineConfig.SaveSplitterLocation(splitContainerVorlageMain, out Dc.ConfigMch.SlSiGeVorlageMain);
+            MachineConfig.SaveSplitterLocation(splitContainerMainBauzeit, out Dc.ConfigMch.SlSiGeBauzeit);
 
             var args = new LeaveApplicationEventArgs(ProgramCloseMode.ApplicationExit, true);
             LeaveApplication(this, args);
@@ -815,7 +815,7 @@ namespace Baukoordination
 
             // In the future module the file is saved in Future mode. Every other module saves a
             // Template.
-            await _fhSiGe.SaveSiGeFile(fSave, Modul == Module.MassnahmenZukunft ? FileHandlerSiGe.SiGeSaveMode.Future : FileHandlerSiGe.SiGeSaveMode.Template, ae);
+            await _fhSiGe.SaveSiGeFile(fSave, Modul == Module.MassnahmenZukunft ? FileHandlerSiGe.SiGeSaveMode.TemplateFuture : FileHandlerSiGe.SiGeSaveMode.TemplateProject, ae);
         }
 
         #endregion

@@ -463,7 +463,7 @@ public partial class FormSiGe : AvaForm
     private void HandleRecentProjectsMenu()
     {
         FormUtils.RemoveItemsFromMenu(menuDatei, menuDateiSeparator2, menuDateiSeparator3);
-        FormUtils.AddRecentProjectsToMenu(Dc.ConfigMch, menuDatei, menuDateiSeparator2, OnLastProjectClick, Dc.ConfigPrg.RecentProjectCount, LogicProjectIndex.FileType.Sg);
+        FormUtils.AddRecentProjectsToMenu(Dc.ConfigMch, menuDatei, menuDateiSeparator2, OnLastProjectClick, Dc.ConfigPrg.RecentProjectCount, LogicProjectIndex.FileType.SigeFile);
     }
 
     /// <summary>
@@ -499,7 +499,7 @@ public partial class FormSiGe : AvaForm
         {
             // Exceptions are collected in `ae` rather than thrown, and the line after the catch
             // reports them in one place.
-            ae.OnErrorFile(filePath, ErrorType.FileRead, ex.Message);
+            ae.OnErrorFile(filePath, ErrorType.Error, ex.Message);
         }
 
         ae.ShowReportConfirmationInStatusOrWarning(Dc, statusLabel, Properties.Resources.FormSiGe_ProjectOpenSuccess, Properties.Resources.FormSiGe_ProjectOpenError);

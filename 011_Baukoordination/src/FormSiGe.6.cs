@@ -24,7 +24,11 @@ namespace Baukoordination
 		{
 			Projekt,
 			Zukunft,
-			Template
+			Template,
+
+			// Names other callers use for the plan's own measures.
+			Main = Projekt,
+			Sige = Projekt
 		}
 
 		/// <summary>

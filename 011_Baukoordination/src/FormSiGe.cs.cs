@@ -600,8 +600,8 @@ public partial class FormSiGe : AvaForm
             // only describe which kinds of backup the dialog can handle.
             string prjPath = "";
             DateTime updateDate = DateTime.Now;
-            result.Add(new BackupFileSiGe(prjPath, updateDate));
-            result.Add(new BackupRestoreLogic.BackupFileContactDb(prjPath, updateDate));
+            result.Add(new BackupFileSiGe(prjPath, updateDate, null));
+            result.Add(new BackupRestoreLogic.BackupFileContactDb(prjPath, updateDate, null));
 
             return result;
         }

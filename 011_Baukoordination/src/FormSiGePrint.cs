@@ -280,7 +280,7 @@ public class FormSiGePrint : AvaForm
         //Validate 
         if (!_dp.IsPageFormatValid())
 
-            ae.OnError(GetPrintTypeString(), ErrorType.General, "Ungültiges Seitenformat!");
+            ae.OnError(GetPrintTypeString(), ErrorType.Error, "Ungültiges Seitenformat!");
 
         // A missing cover page is raised as a warning only when a cover page is requested.
         if (_dp.PrintDeckblatt && !File.Exists(SiGeClass.GetDeckblattPath( RtDocumentTargetFromDataType(_printType))))

@@ -222,7 +222,7 @@ namespace Baukoordination
         private bool ValidateInput(AvaError ae)
         {
             if (!_dp.IsPageFormatValid())
-                ae.OnError(GetPrintTypeString(), ErrorType.ERROR_VALIDATION_FAILED, "Ungültiges Seitenformat!");
+                ae.OnError(GetPrintTypeString(), ErrorType.Error, "Ungültiges Seitenformat!");
             // Also false when StorePrintOptions already logged an error in ae, not only for an
             // invalid page format.
             return ae.IsSuccessful(false);

@@ -64,7 +64,7 @@ namespace Baukoordination.UiControls
 		private void FormSiGeSaveDialog_Load(object sender, EventArgs e)
 		{
 			projectTreeBrowser.InitComboboxControls(comboBoxProjekt, comboBoxLeistungsverzeichnis);
-			projectTreeBrowser.InitializeControl(Dc, LogicProjectIndex.FileType.Pit, _ae, Dc.ConfigPrg.EnableMultipleProjectPaths);
+			projectTreeBrowser.InitializeControl(Dc, LogicProjectIndex.FileType.SigeFile, _ae, Dc.ConfigPrg.EnableMultipleProjectPaths);
 			projectTreeBrowser.InitializeProjectShortInfo(null);
 			projectTreeBrowser.InitializeSearchBar(textboxSearch, buttonSuche);
 
