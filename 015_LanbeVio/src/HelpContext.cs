@@ -8,5 +8,13 @@ public enum HelpContext
 {
     Main,
 	Baukoordination,
-	Formel
+	Formel,
+
+	// The coordination program's windows name their pages; all open its help.
+	Sige = Baukoordination,
+	Details = Baukoordination,
+	Projektkenndaten = Baukoordination,
+	Optionen = Baukoordination,
+	FormSiGePruefliste = Baukoordination,
+	SiGeTexteErfassen = Baukoordination
 }

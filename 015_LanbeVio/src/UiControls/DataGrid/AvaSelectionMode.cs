@@ -24,6 +24,11 @@ namespace LanbeVio.UiControls.DataGrid
         /// <summary>
         /// Keine Auswahl möglich
         /// </summary>
-        NoSelection = 5
+        NoSelection = 5,
+
+        // Names other grids use: one whole row, or one cell.
+        SingleFullRow = SingleSelection,
+        FullRowSelect = SingleSelection,
+        CellSelect = CrossHairSelection
     }
 }
