@@ -292,12 +292,12 @@ namespace Baukoordination.Reporting
             {
                 // Title and date columns are twice the measured text; the days column is three
                 // times its header.
-                LengthTimeTableTitle = (int)(PrintUtils.GetStringLength(resource.GetString("ColHeader_DateTitle", PrintResourceLanguage.ApplicationLanguage), FontInfo.Font, 12, 4) * 2);
+                LengthTimeTableTitle = (int)(PrintUtils.GetStringLength(resource.GetString("ColHeader_DateTitle", PrintResourceLanguage.First), FontInfo.Font, 12, 4) * 2);
 
                 LengthTimeTableDate = (int)(PrintUtils.GetStringLength(DateTime.MaxValue.ToShortDateString(), FontInfo.Font, 12, 4) * 2);
 
                 LengthTimeTableDays = dp.PrintZeitraumTage
-                    ? (int)(PrintUtils.GetStringLength(resource.GetString("ColHeader_Days", PrintResourceLanguage.ApplicationLanguage), FontInfo.Font, 12, 4) * 3)
+                    ? (int)(PrintUtils.GetStringLength(resource.GetString("ColHeader_Days", PrintResourceLanguage.First), FontInfo.Font, 12, 4) * 3)
                     : -1;
 
                 // Comment column takes the rest of the indented page width; with the days column
@@ -316,7 +316,7 @@ namespace Baukoordination.Reporting
 
             // Running-number column fits either its header or four digits, whichever is wider.
             LengthLfdNr = dp.PrintModeNummer == PrintContentNummerierung.LaufendeNummer
-                ? Math.Max(PrintUtils.GetStringLength(resource.GetString("PosNr_LfdNr", PrintResourceLanguage.ApplicationLanguage), FontInfo.Font, 12, 4), PrintUtils.GetStringLength("0000", FontInfoPosNumber.Font))
+                ? Math.Max(PrintUtils.GetStringLength(resource.GetString("PosNr_LfdNr", PrintResourceLanguage.First), FontInfo.Font, 12, 4), PrintUtils.GetStringLength("0000", FontInfoPosNumber.Font))
                 : 0;
         }
 

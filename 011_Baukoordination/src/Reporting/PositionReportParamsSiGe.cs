@@ -38,7 +38,7 @@ namespace Baukoordination.Reporting
             List<SiGeItemProjekt> siGePositions,
             DruckParamsPositionSiGe dp,
             AvaError ae) :
-            base(dc, LanbeVio.Config.Datatypes.PrintEnums.PrintOutputType.Sige, dp, ae, null)
+            base(dc, LanbeVio.Config.Datatypes.PrintEnums.PrintOutputType.SiGeMassnahmenplan, dp, ae, null)
         {
             Dp = dp;
             // dc.SiGe must hold a SiGeClass instance; any other type throws InvalidCastException

@@ -67,7 +67,7 @@ public static class ReportDataCreatorSiGe
     {
         var data = new PositionDataCollection();
         Stack<int> idStack = [];
-        AvaResource ar = new(PrintOutputType.Position, dp, ae);
+        AvaResource ar = new(PrintOutputType.SiGeMassnahmenplan, dp, ae);
 
         if (!ae.IsSuccessful())
             return null;

@@ -191,9 +191,9 @@ namespace Baukoordination.Reporting
                 // without a title.
                 data.Header2 = printType switch
                 {
-                    SiGePrintType.Local => data.Resource.GetString("Title_SiGePruefliste", PrintResourceLanguage.FromProject),
-                    SiGePrintType.EGV => data.Resource.GetString("Title_SiGePruefliste", PrintResourceLanguage.FromProject),
-                    SiGePrintType.Future => data.Resource.GetString("Title_SiGePrueflisteFuture", PrintResourceLanguage.FromProject),
+                    SiGePrintType.Local => data.Resource.GetString("Title_SiGePruefliste", PrintResourceLanguage.First),
+                    SiGePrintType.EGV => data.Resource.GetString("Title_SiGePruefliste", PrintResourceLanguage.First),
+                    SiGePrintType.Future => data.Resource.GetString("Title_SiGePrueflisteFuture", PrintResourceLanguage.First),
                     _ => throw new ArgumentOutOfRangeException(nameof(printType), printType, null)
                 };
             }

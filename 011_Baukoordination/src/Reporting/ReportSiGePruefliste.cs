@@ -30,7 +30,7 @@ namespace Baukoordination.Reporting
         protected override void InitReportFields()
         {
             base.InitReportFields();
-            Name = Resource.GetString("Title_SiGePruefliste", PrintResourceLanguage.De);
+            Name = Resource.GetString("Title_SiGePruefliste", PrintResourceLanguage.First);
         }
 
         protected override void InitMainReport()

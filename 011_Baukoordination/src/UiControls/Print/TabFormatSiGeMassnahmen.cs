@@ -190,7 +190,7 @@ public partial class TabFormatSiGeMassnahmen : AvaUserControl, IPrintOptionsInte
         UpdateColWidths();
 
         // page break
-        checkBoxGeschuetzterSeitenumbruch.Checked = _dp.PageBreak != PrintEnums.PrintFormatGeschuetzterUmbruch.OhneVorschub;
+        checkBoxGeschuetzterSeitenumbruch.Checked = _dp.PageBreak != PrintEnums.PrintFormatGeschuetzterUmbruch.None;
         checkBoxPageBreakLeistung.Checked = _dp.PageBreakLg;
         checkBoxPageBreakGefaehrdung.Checked = _dp.PageBreakUlg;
 
@@ -343,8 +343,8 @@ public partial class TabFormatSiGeMassnahmen : AvaUserControl, IPrintOptionsInte
         _dp.ColWidthBetrBetroffenheit = textBoxBetrBetroffenheit.DecimalValue;
 
         _dp.PageBreak = checkBoxGeschuetzterSeitenumbruch.Checked
-            ? PrintEnums.PrintFormatGeschuetzterUmbruch.UmbruchOhneWaisen24
-            : PrintEnums.PrintFormatGeschuetzterUmbruch.OhneVorschub;
+            ? PrintEnums.PrintFormatGeschuetzterUmbruch.WholePosition
+            : PrintEnums.PrintFormatGeschuetzterUmbruch.None;
 
         _dp.PageBreakLg = checkBoxPageBreakLeistung.Checked;
         _dp.PageBreakUlg = checkBoxPageBreakGefaehrdung.Checked;
@@ -414,7 +414,7 @@ public partial class TabFormatSiGeMassnahmen : AvaUserControl, IPrintOptionsInte
     {
         if (_dp.UseAutoCalcMasCol)
         {
-            AvaResource resource = new(PrintEnums.PrintOutputType.PrintSiGe, _dp, _ae);
+            AvaResource resource = new(PrintEnums.PrintOutputType.SiGeMassnahmenplan, _dp, _ae);
             LayoutParamsPositionSiGeMassnahmen layout = new(_printType, _dp, resource);
 
             layout.SetLengthsColumnSectionMain(_dp);
@@ -433,7 +433,7 @@ public partial class TabFormatSiGeMassnahmen : AvaUserControl, IPrintOptionsInte
     /// </summary>
     public void ValidateColWidths(AvaError ae)
     {
-        AvaResource resource = new(PrintEnums.PrintOutputType.PrintSiGe, _dp, _ae);
+        AvaResource resource = new(PrintEnums.PrintOutputType.SiGeMassnahmenplan, _dp, _ae);
         LayoutParamsPositionSiGeMassnahmen layout = new(_printType, _dp, resource);
 
         layout.CheckColWidths(ae);

@@ -61,6 +61,8 @@ public static class PrintEnums
         Mehrstellig = PosNumber,
         Continued = ForNummer,
         Fortlaufend = ForNummer,
+        LaufendeNummer = ForNummer,
+        Einstellig = ForNummer,
         None = NoNumber,
         Keine = NoNumber
     }
