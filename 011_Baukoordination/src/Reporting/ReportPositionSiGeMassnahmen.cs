@@ -760,7 +760,7 @@ public class ReportPositionSiGeMassnahmen : ReportPositionsBase
 
         // A bookmark is set only for positions listed in the table of contents, so other positions
         // create no entries.
-        if (_data.TableOfContents != null && _data.TableOfContents.ContainsKey(Id.Value))
+        if (_data.TableOfContents != null && _data.TableOfContents.ContainsKey((int)Id.Value))
         {
             lbl.Bookmark = item.StichwortTableOfContent;
         }

@@ -228,7 +228,7 @@ namespace Baukoordination.UiControls
 
         #region ################ Initialization ###################################################################################
 
-        public void InitializeControl(string colIndex, string colStartDate, string colEndDate, string colDuration, string colStichwort, string colContentType)
+        public void InitializeControl(string colIndex, string colStartDate, string colEndDate, string colDuration, string colStichwort = null, string colContentType = null)
         {
             base.SetSingleSelect(colIndex, true);
 
@@ -308,7 +308,7 @@ namespace Baukoordination.UiControls
 
         #region ################ Data Handling ####################################################################################
 
-        public void SetRow(DataRow dr, BauzeitDataChangedEventArgs data, int level)
+        public void SetRow(DataRow dr, BauzeitDataChangedEventArgs data, int level = 0)
         {
             this._rowData[data.Id] = data;
 
@@ -464,7 +464,7 @@ namespace Baukoordination.UiControls
             // A row with no segment yet gets a new segment id, derived from the row key with index
             // 0.
             string? bauzeitId = this._currentData?.BauzeitData.Values.SingleOrDefault()?.BauzeitId ??
-                    DataTypes.SiGeBauzeitItem.GetIndex(index, 0);
+                    Baukoordination.DataTypes.SiGeBauzeitItem.GetIndex(index, 0);
             this._currentOperation = new BauzeitOperationEventsArgs()
             {
                 Id = index,
@@ -1035,6 +1035,12 @@ break;
             return true;
         }
 
+        // net48 has no ISOWeek: 28 December always lies in the last ISO week of its year, and for
+        // that day the calendar's first-four-day week with Monday gives the ISO number.
+        private static int IsoWeeksInYear(int year) =>
+            System.Globalization.CultureInfo.InvariantCulture.Calendar.GetWeekOfYear(new DateTime(year, 12, 28),
+                System.Globalization.CalendarWeekRule.FirstFourDayWeek, DayOfWeek.Monday);
+
         /// <summary>
         /// Accepts a calendar week ("kw12", "w12y24", "kw12j2024") or any date DateTime.TryParse
         /// understands in the current culture. Returns false on blank text or when the week does
@@ -1101,7 +1107,7 @@ break;
                 }
                 // Rejects weeks beyond 52 or 53 depending on the year, and years outside what
                 // DateTime supports.
-                if (year < 1 || year > 9999 || wk < 1 || wk > ISOWeek.GetWeeksInYear(year)) 
+                if (year < 1 || year > 9999 || wk < 1 || wk > IsoWeeksInYear(year)) 
                 {
                     return false;
                 }
