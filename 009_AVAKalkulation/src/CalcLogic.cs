@@ -4,6 +4,7 @@ using LanbeVio.DataTypes.Error;
 using LanbeVio.DataTypes.Lb;
 using LanbeVio.DataTypes.Project;
 using LanbeVio.FileOperations.Internal;
+using LanbeVio.Licensing;
 
 namespace AVAKalkulation
 {

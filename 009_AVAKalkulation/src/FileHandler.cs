@@ -30,7 +30,7 @@ namespace AVAKalkulation
 			}
 			catch (Exception ex)
 			{
-				ae.OnErrorFile(path, ErrorType.ERROR, ex.Message);
+				ae.OnErrorFile(path, ErrorType.Error, ex.Message);
 			}
 
 			// IsDirty is cleared only on success, so a failed save keeps the unsaved-changes
@@ -50,7 +50,7 @@ namespace AVAKalkulation
 			// A missing file is reported as a warning, not an error, and nothing is loaded.
 			if (!File.Exists(filePath))
 			{
-				ae.OnErrorFile(filePath, ErrorType.WARNING, "Die Kalkulationsdatei wurde nicht gefunden.");
+				ae.OnErrorFile(filePath, ErrorType.Warning, "Die Kalkulationsdatei wurde nicht gefunden.");
 				return false;
 			}
 
@@ -126,7 +126,7 @@ namespace AVAKalkulation
 				}
 				catch (Exception ex)
 				{
-					ae.OnErrorFile(saveDialog.FileName, ErrorType.ERROR, ex.Message);
+					ae.OnErrorFile(saveDialog.FileName, ErrorType.Error, ex.Message);
 				}
 
 				ae.ShowReportConfirmationInStatusOrWarning(dc, statusLabel,
@@ -191,7 +191,7 @@ namespace AVAKalkulation
 				}
 				catch (Exception ex)
 				{
-					ae.OnErrorFile(saveDialog.FileName, ErrorType.ERROR, ex.Message);
+					ae.OnErrorFile(saveDialog.FileName, ErrorType.Error, ex.Message);
 				}
 
 				ae.ShowReportConfirmationInStatusOrWarning(dc, statusLabel,
@@ -254,7 +254,7 @@ namespace AVAKalkulation
 				}
 				catch (Exception ex)
 				{
-					ae.OnErrorFile(saveDialog.FileName, ErrorType.ERROR, ex.Message);
+					ae.OnErrorFile(saveDialog.FileName, ErrorType.Error, ex.Message);
 				}
 
 				ae.ShowReportConfirmationInStatusOrWarning(dc, statusLabel,
@@ -280,7 +280,7 @@ namespace AVAKalkulation
 			}
 			catch (Exception ex)
 			{
-				ae.OnError(filePath, ErrorType.WARNING, ex.Message);
+				ae.OnError(filePath, ErrorType.Warning, ex.Message);
 			}
 
 			return k3;
@@ -328,7 +328,7 @@ namespace AVAKalkulation
 				}
 				catch (Exception ex)
 				{
-					ae.OnErrorFile(saveDialog.FileName, ErrorType.ERROR, ex.Message);
+					ae.OnErrorFile(saveDialog.FileName, ErrorType.Error, ex.Message);
 				}
 
 				ae.ShowReportConfirmationInStatusOrWarning(dc, statusLabel,
@@ -437,7 +437,7 @@ namespace AVAKalkulation
 				}
 				catch (Exception ex)
 				{
-					ae.OnErrorFile(saveDialog.FileName, ErrorType.ERROR, ex.Message);
+					ae.OnErrorFile(saveDialog.FileName, ErrorType.Error, ex.Message);
 				}
 
 				ae.ShowReportConfirmationInStatusOrWarning(dc, statusLabel,

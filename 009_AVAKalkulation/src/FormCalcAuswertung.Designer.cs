@@ -95,7 +95,7 @@ namespace AVAKalkulation
             this.dataGridViewZuschlaege.Name = "dataGridViewZuschlaege";
             this.dataGridViewZuschlaege.RowHeadersVisible = false;
             this.dataGridViewZuschlaege.SelectedIndex = "";
-            this.dataGridViewZuschlaege.SelectionMode = AvaSelectionMode.CellSelect;
+            this.dataGridViewZuschlaege.SelectionMode = AvaSelectionMode.SingleSelection;
             this.dataGridViewZuschlaege.ShowCellToolTips = false;
             this.dataGridViewZuschlaege.Size = new System.Drawing.Size(909, 442);
             this.dataGridViewZuschlaege.TabIndex = 0;
@@ -149,7 +149,7 @@ namespace AVAKalkulation
             this.dataGridViewLeistungsgruppen.Name = "dataGridViewLeistungsgruppen";
             this.dataGridViewLeistungsgruppen.RowHeadersVisible = false;
             this.dataGridViewLeistungsgruppen.SelectedIndex = "";
-            this.dataGridViewLeistungsgruppen.SelectionMode = AvaSelectionMode.CellSelect;
+            this.dataGridViewLeistungsgruppen.SelectionMode = AvaSelectionMode.SingleSelection;
             this.dataGridViewLeistungsgruppen.ShowCellToolTips = false;
             this.dataGridViewLeistungsgruppen.Size = new System.Drawing.Size(902, 374);
             this.dataGridViewLeistungsgruppen.TabIndex = 1;
@@ -210,7 +210,7 @@ namespace AVAKalkulation
             this.dataGridViewStunden.Name = "dataGridViewStunden";
             this.dataGridViewStunden.RowHeadersVisible = false;
             this.dataGridViewStunden.SelectedIndex = "";
-            this.dataGridViewStunden.SelectionMode = AvaSelectionMode.CellSelect;
+            this.dataGridViewStunden.SelectionMode = AvaSelectionMode.SingleSelection;
             this.dataGridViewStunden.ShowCellToolTips = false;
             this.dataGridViewStunden.Size = new System.Drawing.Size(910, 438);
             this.dataGridViewStunden.TabIndex = 2;
@@ -244,7 +244,7 @@ namespace AVAKalkulation
             this.dataGridViewGereatekosten.Name = "dataGridViewGereatekosten";
             this.dataGridViewGereatekosten.RowHeadersVisible = false;
             this.dataGridViewGereatekosten.SelectedIndex = "";
-            this.dataGridViewGereatekosten.SelectionMode = AvaSelectionMode.CellSelect;
+            this.dataGridViewGereatekosten.SelectionMode = AvaSelectionMode.SingleSelection;
             this.dataGridViewGereatekosten.ShowCellToolTips = false;
             this.dataGridViewGereatekosten.Size = new System.Drawing.Size(918, 444);
             this.dataGridViewGereatekosten.TabIndex = 2;

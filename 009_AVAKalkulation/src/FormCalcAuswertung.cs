@@ -63,7 +63,7 @@ namespace AVAKalkulation
 
             // This is called only after _caData exists. If initialising the selector raises
             // SelectedPosChanged, LeistungsgruppenContentUpdated then finds _caData already set.
-            groupSelector.InitControl(Dc.Project, GroupSelector.Mode.GroupOnly, false, false);
+            groupSelector.InitControl(Dc.Project, GroupSelector.Mode.AllGroups, false, false);
         }
 
 

@@ -8,6 +8,7 @@ using LanbeVio.Reporting;
 using LanbeVio.UiControls;
 using AVAKalkulation.Misc;
 using AVAKalkulation.Reporting;
+using CalcAuswertung = AVAKalkulation.Auswertung.CalcAuswertung;
 using AVALibrary.PrintUi;
 using AVALibrary.Selectors;
 using System;
@@ -57,12 +58,12 @@ namespace AVAKalkulation
             checkBoxPrintTabLeistungsgruppen.Checked = _dp.PrintTabLeistungsgruppen;
             checkBoxEventual.Checked = _dp.PrintEventualpositionen;
             checkBoxRestrictPos.Checked = !string.IsNullOrEmpty(_dp.ResPos);
-            groupSelectorResPos.InitControl(Dc.Project, GroupSelector.Mode.KG, false, false);
+            groupSelectorResPos.InitControl(Dc.Project, GroupSelector.Mode.AllGroups, false, false);
             if (checkBoxRestrictPos.Checked)
             {
                 // The selection runs against its own error object, so its errors are not passed to
                 // e and are not shown.
-                groupSelectorResPos.SelectPosition(new PositionsIndexClass(Dc.Project.Hauptgruppen, Dc.Project.Obergruppen, _dp.ResPos, new AvaError("silent")));
+                groupSelectorResPos.SelectPosition(new PositionsIndexClass(Dc.Project, _dp.ResPos, new AvaError("silent")));
             }
 
             headerControl.SetControl(_cp);

@@ -16,6 +16,7 @@ using LanbeVio.DataTypes.Kalkulation;
 using LanbeVio.DataTypes.Kalkulation.K7Calc;
 using LanbeVio.DataTypes.Pos;
 using LanbeVio.DataTypes.Pos.Attributes;
+using LanbeVio.DataTypes.Pos.Enums;
 using LanbeVio.DataTypes.Pos.Structure;
 using LanbeVio.DataTypes.Pos.Text;
 using LanbeVio.DataTypes.Pos.Text.Luecke;
@@ -254,7 +255,7 @@ namespace AVAKalkulation
 				var preis = new CalcPreis(calcPos.PosRef);
 
 				// Preisanteile setzen und auf 2 Kommastellen runden, dabei eventuelle Rundungsdifferenzen ausgleichen
-				preis.Mode = PreisanteileMode.ET;
+				preis.Mode = PreisanteileMode.ZweiPreisanteile;
 				decimal lohn = Math.Round(calcPos.Lohn, 2, MidpointRounding.AwayFromZero);
 				decimal sonstiges = Math.Round(calcPos.Sonstiges, 2, MidpointRounding.AwayFromZero);
 				decimal einheitspreisCalculated = Math.Round(calcPos.Einheitspreis, 2, MidpointRounding.AwayFromZero);
@@ -510,7 +511,7 @@ namespace AVAKalkulation
 
 				var pos = GetPosition();
 
-				_formLt.SetLangtextView(pos, true, null, pos != null ? pos.ContentId : 0);
+				_formLt.SetLangtextView(pos, true, null, pos != null ? pos.ContentId : 0, ContentOrigin.Local);
 
 				if (!dataGridViewPositions.IsCurrentCellInEditMode)
 				{
@@ -536,7 +537,7 @@ namespace AVAKalkulation
 		private void SetMenuItems()
 		{
 			// Anpassen des Import-Buttons falls Testzugang freigeschaltet.
-			if (_eh?.Access == EurobauHandler.EurobauAccess.Test)
+			if (_eh?.Access == EurobauHandler.EurobauAccess.Demo)
 			{
 				// Nochmal prüfen, damit dies nicht mehrmals hintereinander angehängt wird.
 				if (menuDateiImportEurobau.Text != null && !menuDateiImportEurobau.Text.Contains(Properties.Resources.FormCalcMain_SuffixTestAccess))
@@ -690,7 +691,7 @@ namespace AVAKalkulation
 					ae.ShowReportMessages(Dc, Properties.Resources.CalcLoadedSuccess, Properties.Resources.CalcLoadedError);
 
 					if (fileHandlerResult)
-						cnt = await LogicImport.ImportAllK7FromSydanix(Dc, _kalkulationData, _importedKalkulationDataSydanix, false, ae);
+						cnt = await LogicImport.ImportAllK7FromAbis(Dc, _kalkulationData, _importedKalkulationDataSydanix, false, ae);
 				}
 
 				_lopK7.Close();
@@ -854,7 +855,7 @@ namespace AVAKalkulation
 
 				// Replacing all rows of an existing sheet needs confirmation. Other insert modes
 				// or a new sheet go ahead without asking.
-				if (k7 != null && e.K7InsertMode == K7InsertMode.ReplaceAllRows && DialogResult.No == AvaMessageBox.Show(Properties.Resources.FormCalcMain_OnCalcImportQShouldReplacePositionCalcByImportedCalc, ProductConfig.Instance.ProgramName, MessageBoxButtons.YesNo, MessageBoxIcon.Warning))
+				if (k7 != null && e.K7InsertMode == K7InsertMode.Replace && DialogResult.No == AvaMessageBox.Show(Properties.Resources.FormCalcMain_OnCalcImportQShouldReplacePositionCalcByImportedCalc, ProductConfig.Instance.ProgramName, MessageBoxButtons.YesNo, MessageBoxIcon.Warning))
 					return;
 
 				var pos = target;

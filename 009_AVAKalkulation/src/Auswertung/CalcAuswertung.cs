@@ -19,6 +19,8 @@ using System.Text;
 
 namespace AVAKalkulation.Auswertung
 {
+    using Bm = LanbeVio.DataTypes.Kalkulation.Bm;
+
     /// <summary>
     /// Builds the tender evaluation from the calculated positions: totals per work group, a
     /// breakdown per resource, labour totals and each surcharge line's share. Results are only
@@ -224,7 +226,7 @@ namespace AVAKalkulation.Auswertung
                 }
             }
 
-            decimal totalSumBmKosten = BmZusammenstellung.GetSumKosten(BmType.Undefined);
+            decimal totalSumBmKosten = BmZusammenstellung.GetSumKosten(BmType.None);
             // A floor of 0.01 avoids division by zero. With near-zero total cost the shares become
             // small, not infinite.
             if (totalSumBmKosten < 0.01m) totalSumBmKosten = 0.01m;

@@ -13,7 +13,7 @@ namespace AVAKalkulation.Auswertung
     {
         public ComboBoxBmType()
         {
-            VocMap = new Dictionary<BmType, string>() { { BmType.Undefined, "Alle" }, { BmType.Lohn, "Lohn" }, { BmType.Material, "Material" }, { BmType.Geraet, "Gerät" }, { BmType.Nachunternehmer, "Nachunternehmer" } };
+            VocMap = new Dictionary<BmType, string>() { { BmType.None, "Alle" }, { BmType.Lohn, "Lohn" }, { BmType.Material, "Material" }, { BmType.Geraet, "Gerät" }, { BmType.Nachunternehmer, "Nachunternehmer" } };
         }
     }
 }

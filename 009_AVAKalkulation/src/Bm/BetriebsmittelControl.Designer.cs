@@ -192,7 +192,7 @@ namespace AVAKalkulation.Bm
             dataGridViewLohn.Name = "dataGridViewLohn";
             dataGridViewLohn.RowHeadersVisible = false;
             dataGridViewLohn.SelectedIndex = "";
-            dataGridViewLohn.SelectionMode = AvaSelectionMode.FullRowSelect;
+            dataGridViewLohn.SelectionMode = AvaSelectionMode.SingleSelection;
             dataGridViewLohn.ShowCellToolTips = false;
             dataGridViewLohn.Size = new Size(850, 450);
             dataGridViewLohn.TabIndex = 0;
@@ -361,7 +361,7 @@ namespace AVAKalkulation.Bm
             dataGridViewMaterial.Name = "dataGridViewMaterial";
             dataGridViewMaterial.RowHeadersVisible = false;
             dataGridViewMaterial.SelectedIndex = "";
-            dataGridViewMaterial.SelectionMode = AvaSelectionMode.FullRowSelect;
+            dataGridViewMaterial.SelectionMode = AvaSelectionMode.SingleSelection;
             dataGridViewMaterial.ShowCellToolTips = false;
             dataGridViewMaterial.Size = new Size(850, 429);
             dataGridViewMaterial.TabIndex = 0;
@@ -464,7 +464,7 @@ namespace AVAKalkulation.Bm
             dataGridViewGeraet.Name = "dataGridViewGeraet";
             dataGridViewGeraet.RowHeadersVisible = false;
             dataGridViewGeraet.SelectedIndex = "";
-            dataGridViewGeraet.SelectionMode = AvaSelectionMode.FullRowSelect;
+            dataGridViewGeraet.SelectionMode = AvaSelectionMode.SingleSelection;
             dataGridViewGeraet.ShowCellToolTips = false;
             dataGridViewGeraet.Size = new Size(850, 429);
             dataGridViewGeraet.TabIndex = 0;
@@ -597,7 +597,7 @@ namespace AVAKalkulation.Bm
             dataGridViewNachunternehmer.Name = "dataGridViewNachunternehmer";
             dataGridViewNachunternehmer.RowHeadersVisible = false;
             dataGridViewNachunternehmer.SelectedIndex = "";
-            dataGridViewNachunternehmer.SelectionMode = AvaSelectionMode.FullRowSelect;
+            dataGridViewNachunternehmer.SelectionMode = AvaSelectionMode.SingleSelection;
             dataGridViewNachunternehmer.ShowCellToolTips = false;
             dataGridViewNachunternehmer.Size = new Size(850, 429);
             dataGridViewNachunternehmer.TabIndex = 0;

@@ -69,7 +69,7 @@ namespace AVAKalkulation.Bm
 
             // Marks no grid as pending, so DataToDataGrid does nothing until a dialog or a
             // deletion sets a type.
-            InitSelectedIndexAndTableType(BmType.Unbekannt);
+            InitSelectedIndexAndTableType(BmType.None);
         }
 
         /// <summary>
@@ -136,7 +136,7 @@ namespace AVAKalkulation.Bm
 
                         break;
 
-                    case BmType.NachUntern:
+                    case BmType.Nachunternehmer:
                         tabControlBm.SelectedTab = tabPageNachunternehmer;
                         dataGridViewNachunternehmer.SelectedIndex = value.Index;
 
@@ -197,7 +197,7 @@ namespace AVAKalkulation.Bm
         public void DataToDataGrid()
         {
 
-            // Only the grid recorded by the last dialog or deletion is reloaded. BmType.Unbekannt,
+            // Only the grid recorded by the last dialog or deletion is reloaded. BmType.None,
             // which is set at construction, matches no case and refreshes nothing.
             switch (_updatedTable)
             {
@@ -216,7 +216,7 @@ namespace AVAKalkulation.Bm
                         GeraetListToGrid(_selectedIndex);
                         break;
                     }
-                case BmType.NachUntern:
+                case BmType.Nachunternehmer:
                     {
                         NachunternehmerListToGrid(_selectedIndex);
                         break;
@@ -652,7 +652,7 @@ namespace AVAKalkulation.Bm
                     (frmDetail as FormGeraet).DataUpdated += OnDataUpdated;
                     break;
 
-                case BmType.NachUntern:
+                case BmType.Nachunternehmer:
                     frmDetail = new FormNachunternehmer(_dc, _cd, fm, bm);
                     (frmDetail as FormNachunternehmer).DataUpdated += OnDataUpdated;
                     break;
@@ -716,7 +716,7 @@ namespace AVAKalkulation.Bm
         /// <param name="e">Calling params</param>
         private void buttonNachunternehmerNew_Click(object sender, EventArgs e)
         {
-            AddItem(BmType.NachUntern);
+            AddItem(BmType.Nachunternehmer);
         }
 
         /// <summary>
@@ -756,7 +756,7 @@ namespace AVAKalkulation.Bm
         /// <param name="e">Calling params</param>
         private void buttonNachunternehmerCopy_Click(object sender, EventArgs e)
         {
-            CopyItem(_cd.Bm.GetBm(dataGridViewNachunternehmer.SelectedIndex), BmType.NachUntern);
+            CopyItem(_cd.Bm.GetBm(dataGridViewNachunternehmer.SelectedIndex), BmType.Nachunternehmer);
         }
 
         /// <summary>
@@ -797,7 +797,7 @@ namespace AVAKalkulation.Bm
         /// <param name="e">Calling params</param>
         private void buttonNachunternehmerEdit_Click(object sender, EventArgs e)
         {
-            EditItem(_cd.Bm.GetBm(dataGridViewNachunternehmer.SelectedIndex), BmType.NachUntern);
+            EditItem(_cd.Bm.GetBm(dataGridViewNachunternehmer.SelectedIndex), BmType.Nachunternehmer);
         }
 
         /// <summary>

@@ -479,7 +479,7 @@ namespace AVAKalkulation.Bm
             SaveForm();
 
             // Invalid entries close without a prompt and are not saved.
-            if (ValidateData().IsSuccessful(showError: false) == false) { return; }
+            if (ValidateData().IsSuccessful() == false) { return; }
             if (!HasChanges) { return; }
 
             var changedMsg = Resources.FormBmDetail_QSaveChanges;

@@ -38,7 +38,7 @@ public class FormMaterial : AvaForm
         else
         {       
             // Edits go to a copy, so the list item is untouched until UpdateItem.
-            _currentBm = (BmMaterial) Kalkulation.Bm.Copy(bmExisting!);
+            _currentBm = (BmMaterial) LanbeVio.DataTypes.Kalkulation.Bm.Copy(bmExisting!);
             if (m == BetriebsmittelControl.DetailFormMode.Copy)
             {
                 // A copy gets a fresh default name in place of the source name.
@@ -48,7 +48,7 @@ public class FormMaterial : AvaForm
 
         // In Copy mode the baseline for change detection is the renamed copy, not the source item,
         // so an untouched copy counts as unchanged. In Add mode it stays null.
-        _initialBm = m == BetriebsmittelControl.DetailFormMode.Copy ? Kalkulation.Bm.Copy(_currentBm) : _originalBm;
+        _initialBm = m == BetriebsmittelControl.DetailFormMode.Copy ? LanbeVio.DataTypes.Kalkulation.Bm.Copy(_currentBm) : _originalBm;
         InitializeComponent();
     }
 
@@ -69,7 +69,7 @@ public class FormMaterial : AvaForm
             // displayed, for example at the controls' decimal precision, therefore do not count as
             // a user change.
             SaveForm();
-            _initialBm = Kalkulation.Bm.Copy(_currentBm);
+            _initialBm = LanbeVio.DataTypes.Kalkulation.Bm.Copy(_currentBm);
         }
 
         // These handlers are attached only after SetContent. Assigning the selector values there
@@ -407,7 +407,7 @@ public class FormMaterial : AvaForm
 
         switch (_mode)
         {
-            case BetriebsmittelControl.DetailFormMode.Add:
+            case BetriebsmittelControl.DetailFormMode.New:
             case BetriebsmittelControl.DetailFormMode.Copy:
                 _cd.Bm.AddItem(_currentBm);
                 // The lookup by Index must return this same instance. Anything else means the add

@@ -118,7 +118,7 @@ namespace AVAKalkulation.Bm
 			textBoxZuschlagSonstiges.DecimalValue = _currentBm.ZuschlagSonstiges;
 
 			// Toggel Pauschalpreis / Nachunternehmerpreis
-			radioButtonSumme.Checked = _currentBm.NuType == BmNachunternehmer.NachunternehmerType.DivideByZu;
+			radioButtonSumme.Checked = _currentBm.NuType == BmNachunternehmer.NachunternehmerType.Summe;
 			radioButtonFestpreis.Checked = !radioButtonSumme.Checked;
 
 			_formIsLoading = false;
@@ -201,7 +201,7 @@ namespace AVAKalkulation.Bm
 
 			// In fixed-price mode the costs shown come from _currentBm, replacing values derived
 			// from Summe.
-			UpdatePreis(BmNachunternehmer.NachunternehmerType.UseSumme);
+			UpdatePreis(BmNachunternehmer.NachunternehmerType.Festpreis);
 		}
 
 		private void radioButtonSumme_CheckedChanged(object sender, EventArgs e)
@@ -212,7 +212,7 @@ namespace AVAKalkulation.Bm
 			groupBoxSumme.Visible = groupBoxAufteilung.Visible = true;
 			preisInputControl.ReadOnly = true;
 
-			UpdatePreis(BmNachunternehmer.NachunternehmerType.DivideByZu);
+			UpdatePreis(BmNachunternehmer.NachunternehmerType.Summe);
 		}
 
 		// ---------------------------- Zuschlag­type switching ---------------------------- //
@@ -298,7 +298,7 @@ namespace AVAKalkulation.Bm
 			_currentBm.KostenSonstiges = preisInputControl.Sonstiges;
 			_currentBm.ZuschlagLohn = textBoxZuschlagLohn.DecimalValue;
 			_currentBm.ZuschlagSonstiges = textBoxZuschlagSonstiges.DecimalValue;
-			_currentBm.NuType = radioButtonSumme.Checked ? BmNachunternehmer.NachunternehmerType.DivideByZu : BmNachunternehmer.NachunternehmerType.UseSumme;
+			_currentBm.NuType = radioButtonSumme.Checked ? BmNachunternehmer.NachunternehmerType.Summe : BmNachunternehmer.NachunternehmerType.Festpreis;
 			_currentBm.Summe = textBoxSumme.DecimalValue;
 			_currentBm.AnteilLohn = textBoxAufteilungLohn.DecimalValue;
 			_currentBm.AnteilSonstiges = textBoxAufteilungSonstiges.DecimalValue;
@@ -337,7 +337,7 @@ namespace AVAKalkulation.Bm
 			}
 
 			// commit / write back changes
-			if (_mode == BetriebsmittelControl.DetailFormMode.Add || _mode == BetriebsmittelControl.DetailFormMode.Copy)
+			if (_mode == BetriebsmittelControl.DetailFormMode.New || _mode == BetriebsmittelControl.DetailFormMode.Copy)
 			{
 				_cd.Bm.AddItem(_currentBm);
 				// The item is looked up again by Index; if another object or nothing comes back,
@@ -398,12 +398,12 @@ namespace AVAKalkulation.Bm
 			// The split should add up to 1, e.g. 0.6 + 0.4; any other total only shows a warning
 			// and does not block saving.
 			avaErrorProvider.SetError(textBoxAufteilungSonstiges, textBoxAufteilungSonstiges.DecimalValue + textBoxAufteilungLohn.DecimalValue != 1 ? "Die Summe der Aufteilung sollte '1' ergeben!" : "");
-			UpdatePreis(radioButtonSumme.Checked ? BmNachunternehmer.NachunternehmerType.DivideByZu : BmNachunternehmer.NachunternehmerType.UseSumme);
+			UpdatePreis(radioButtonSumme.Checked ? BmNachunternehmer.NachunternehmerType.Summe : BmNachunternehmer.NachunternehmerType.Festpreis);
 		}
 
 		private void UpdatePreis(BmNachunternehmer.NachunternehmerType nuTyp)
 		{
-			if (nuTyp == BmNachunternehmer.NachunternehmerType.DivideByZu)
+			if (nuTyp == BmNachunternehmer.NachunternehmerType.Summe)
 			{
 				// Example: Summe 1000 with split 0.6 / 0.4 gives Lohn 600 and Sonstiges 400.
 				preisInputControl.Lohn = textBoxSumme.DecimalValue * textBoxAufteilungLohn.DecimalValue;

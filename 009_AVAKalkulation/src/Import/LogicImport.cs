@@ -64,7 +64,7 @@ namespace AVAKalkulation.Import
                             if (!notFoundLbs.Contains(pos.PosRef.Leistungsbuch))
                             {
                                 notFoundLbs.Add(pos.PosRef.Leistungsbuch);
-                                ae.Report("eurobau.com", MsgTypeId.Undefined, "Es wurde kein passendes LB {0}/{1} in der Datenbank gefunden!", pos.PosRef.Leistungsbuch.Kenndaten.LbKennung, pos.PosRef.Leistungsbuch.Kenndaten.VersionsNummer);
+                                ae.Report("eurobau.com", MsgTypeId.Information, "Es wurde kein passendes LB {0}/{1} in der Datenbank gefunden!", pos.PosRef.Leistungsbuch.Kenndaten.LbKennung, pos.PosRef.Leistungsbuch.Kenndaten.VersionsNummer);
                             }
 
                             continue;

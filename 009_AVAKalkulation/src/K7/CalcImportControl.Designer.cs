@@ -58,7 +58,7 @@ namespace AVAKalkulation.K7
             dataGridViewMain.RowHeadersVisible = false;
             dataGridViewMain.RowHeadersWidth = 62;
             dataGridViewMain.SelectedIndex = "";
-            dataGridViewMain.SelectionMode = LanbeVio.UiControls.DataGrid.AvaSelectionMode.FullRowSelect;
+            dataGridViewMain.SelectionMode = LanbeVio.UiControls.DataGrid.AvaSelectionMode.SingleSelection;
             dataGridViewMain.ShowCellToolTips = false;
             dataGridViewMain.Size = new System.Drawing.Size(437, 469);
             dataGridViewMain.TabIndex = 4;
@@ -83,7 +83,7 @@ namespace AVAKalkulation.K7
             dataGridViewDetail.RowHeadersWidth = 62;
             dataGridViewDetail.RowTemplate.Height = 28;
             dataGridViewDetail.SelectedIndex = "";
-            dataGridViewDetail.SelectionMode = LanbeVio.UiControls.DataGrid.AvaSelectionMode.FullRowSelect;
+            dataGridViewDetail.SelectionMode = LanbeVio.UiControls.DataGrid.AvaSelectionMode.SingleSelection;
             dataGridViewDetail.ShowCellToolTips = false;
             dataGridViewDetail.Size = new System.Drawing.Size(411, 469);
             dataGridViewDetail.TabIndex = 5;

@@ -354,15 +354,15 @@ namespace AVAKalkulation.K7
             dataGridViewDetail.SetHiddenColumn("Lb");
             dataGridViewDetail.SetHiddenColumn("Version");
             dataGridViewDetail.SetHiddenColumn("PosNr");
-            dataGridViewDetail.SetColumnNumber("ZeileNr", Resources.CalcImportControl_K7EbDetailZeileNr, AvaDataType.Integer, 5, true, false);
+            dataGridViewDetail.SetColumnNumber("ZeileNr", Resources.CalcImportControl_K7EbDetailZeileNr, AvaDataType.Integer, 5, true);
             dataGridViewDetail.SetColumn("Stamm", Resources.CalcImportControl_K7EbDetailStamm, AvaDataType.String, 30, false, true, false);
             dataGridViewDetail.SetHiddenColumn("Nr");
             dataGridViewDetail.SetColumn("Text", Resources.CalcImportControl_K7EbDetailText, AvaDataType.String, 120, true, true, false);
             dataGridViewDetail.SetColumn("Ansatz", Resources.CalcImportControl_K7EbDetailAnsatz, AvaDataType.String, 120, true, true, false);
-            dataGridViewDetail.SetColumnNumber("Result", Resources.CalcImportControl_K7EbDetailResult, AvaDataType.Double, 12, true, false);
-            dataGridViewDetail.SetColumnNumber("Lohn", Resources.CalcImportControl_K7EbDetailLohn, AvaDataType.Decimal, 12, true, false);
-            dataGridViewDetail.SetColumnNumber("Material", Resources.CalcImportControl_K7EbDetailMaterial, AvaDataType.Decimal, 12, true, false);
-            dataGridViewDetail.SetColumnNumber("Geraet", Resources.CalcImportControl_K7EbDetailGeraet, AvaDataType.Decimal, 12, true, false);
+            dataGridViewDetail.SetColumnNumber("Result", Resources.CalcImportControl_K7EbDetailResult, AvaDataType.Double, 12, true);
+            dataGridViewDetail.SetColumnNumber("Lohn", Resources.CalcImportControl_K7EbDetailLohn, AvaDataType.Decimal, 12, true);
+            dataGridViewDetail.SetColumnNumber("Material", Resources.CalcImportControl_K7EbDetailMaterial, AvaDataType.Decimal, 12, true);
+            dataGridViewDetail.SetColumnNumber("Geraet", Resources.CalcImportControl_K7EbDetailGeraet, AvaDataType.Decimal, 12, true);
             dataGridViewDetail.SetHiddenColumn("EuroBauNr");
             dataGridViewDetail.SetSingleSelect("Index", true);
             dataGridViewDetail.GetColumn("Ansatz")!.DefaultCellStyle.WrapMode = DataGridViewTriState.True;
@@ -529,7 +529,7 @@ namespace AVAKalkulation.K7
         private void InitDataGridDetailsK7Intern()
         {
             dataGridViewDetail.InitDataTable(_dc.ConfigPrg.UiP);
-            dataGridViewDetail.SelectionMode = AvaSelectionMode.CellSelect;
+            dataGridViewDetail.SelectionMode = AvaSelectionMode.SingleSelection;
             dataGridViewDetail.InitDataColumns(["Nr", "Include".AsBool(), "Index", "Typ", "Ref", "Text", "Ansatz"]);
             dataGridViewDetail.SetColumn("Nr", Resources.CalcImportControl_DetailColNr, AvaDataType.String, 60, false, true, true);
             dataGridViewDetail.SetCheckboxColumn("Include", false, 0, false, null, "", 40);

@@ -49,10 +49,7 @@ namespace AVAKalkulation.K7
             if (curCalc.IsEmpty())
             {
                 // The error is reported against the line number of the built line.
-                ae.OnError(
-                    iErrorLine: curCalc.LineNr,
-                    errorType: ErrorType.Error,
-                    fstrErrorText: "Kommentar ist leer!");
+                ae.OnError(curCalc.LineNr.ToString(), ErrorType.Error, "Kommentar ist leer!");
             }
 
             // In silent mode only the result is returned and no dialog is shown.
@@ -60,10 +57,7 @@ namespace AVAKalkulation.K7
             {
                 return ae.IsSuccessful(false);
             }
-            return ae.ShowReportWhenError(
-                dc: this.Dc,
-                title: "Fehler bei der Eingabe des Kommentars",
-                trace: false);
+            return ae.ShowReportWhenError(this.Dc, "Fehler bei der Eingabe des Kommentars", false);
         }
 
         /// <inheritdoc />

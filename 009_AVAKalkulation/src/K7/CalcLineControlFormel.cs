@@ -97,10 +97,7 @@ namespace AVAKalkulation.K7
                 
                 // Errors collected while computing the loaded formula are shown once, after the
                 // result field has been filled.
-                ae.ShowReportWhenError(
-                    dc: Dc,
-                    title: Properties.Resources.K7_CalculateAnsatzError,
-                    trace: false);
+                ae.ShowReportWhenError(Dc, Properties.Resources.K7_CalculateAnsatzError, false);
             }
         }
 
@@ -164,11 +161,7 @@ namespace AVAKalkulation.K7
                 return;
             }
 
-            var result = CalcLine.CalculateAnsatz(
-                key: this._lineNumber.ToString(),
-                ansatz: tb.Text,
-                mainCalc: Calc,
-                ae: ae);
+            var result = CalcLine.CalculateAnsatz(this._lineNumber.ToString(), tb.Text, Calc, ae);
 
             // A null result is shown as 0 with 3 decimals, the same as a real 0.
             this.textboxResult.DecimalValue = result ?? 0;

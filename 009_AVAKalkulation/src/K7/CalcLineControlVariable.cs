@@ -52,7 +52,7 @@ namespace AVAKalkulation.K7
             CalcLine calc = SaveForm(ae); // save internal to append error to error instance...
 
             if (calc.IsEmpty())
-                ae.OnError(calc.LineNr, ErrorType.Severe, "Wert ist leer!");
+                ae.OnError(calc.LineNr, ErrorType.Fatal, "Wert ist leer!");
 
             // In silent mode the result is returned without showing a report.
             if (silent) return ae.IsSuccessful(false);

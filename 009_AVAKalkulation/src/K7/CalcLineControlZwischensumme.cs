@@ -43,7 +43,7 @@ namespace AVAKalkulation.K7
             CalcLine calc = SaveForm(ae); // save internal to append error to error instance...
 
             if (calc.IsEmpty())
-                ae.OnError(calc.LineNr, ErrorType.Severe, "Value is empty");
+                ae.OnError(calc.LineNr, ErrorType.Fatal, "Value is empty");
 
             if (silent) return ae.IsSuccessful(false);
 

@@ -102,19 +102,19 @@ namespace AVAKalkulation.K7
 			// Einträge für Fonts.
 			fontControl.InitFonts(new()
 			{
-				new(1, _dp.FTitle, FontType.Standard)
+				new(1, _dp.FTitle, FontType.Normal)
 				{
 					Name = "Titel"
 				},
-				new(2, _dp.FStandard, FontType.Standard)
+				new(2, _dp.FStandard, FontType.Normal)
 				{
 					Name = "Standard"
 				},
-				new(3, _dp.FStandardSmall, FontType.Standard)
+				new(3, _dp.FStandardSmall, FontType.Normal)
 				{
 					Name = "Standard (klein)"
 				},
-				new(4, _dp.FContent, FontType.Standard)
+				new(4, _dp.FContent, FontType.Normal)
 				{
 					Name = "Inhalt"
 				},
@@ -345,7 +345,7 @@ namespace AVAKalkulation.K7
 			// numberSeparatorControlPreise
 			// 
 			numberSeparatorControlPreise.Dock = DockStyle.Fill;
-			numberSeparatorControlPreise.Mode = NumberSeparatorMode.Prices;
+			numberSeparatorControlPreise.Mode = NumberSeparatorMode.Preise;
 			numberSeparatorControlPreise.Location = new Point(0, LogicalAmountSeparatorHeight);
 			numberSeparatorControlPreise.Margin = new Padding(0);
 			numberSeparatorControlPreise.Name = "numberSeparatorControlPreise";

@@ -8,6 +8,7 @@ using LanbeVio.UiControls;
 using LanbeVio.UiControls.FontDialog;
 
 using AVALibrary.PrintUi.TabFormat.Components;
+using static AVALibrary.PrintUi.TabFormat.Components.FontControl;
 
 
 
@@ -55,10 +56,10 @@ namespace AVAKalkulation.K7
             // Init controller for fonts
             PrintFormObjectUiCollection fontCol = new PrintFormObjectUiCollection();
             // Ids 1 to 4 fix the slot order: title, standard, small standard, content.
-            fontCol.Add(new PrintFormatObjectUi(1, this._dp.FTitle, FontType.Standard));
-            fontCol.Add(new PrintFormatObjectUi(2, this._dp.FStandard, FontType.Standard));
-            fontCol.Add(new PrintFormatObjectUi(3, this._dp.FStandardSmall, FontType.Standard));
-            fontCol.Add(new PrintFormatObjectUi(4, this._dp.FContent, FontType.Standard));
+            fontCol.Add(new PrintFormatObjectUi(1, this._dp.FTitle, FontType.Normal));
+            fontCol.Add(new PrintFormatObjectUi(2, this._dp.FStandard, FontType.Normal));
+            fontCol.Add(new PrintFormatObjectUi(3, this._dp.FStandardSmall, FontType.Normal));
+            fontCol.Add(new PrintFormatObjectUi(4, this._dp.FContent, FontType.Normal));
             fontControl.InitFonts(fontCol);
 
 
@@ -66,7 +67,7 @@ namespace AVAKalkulation.K7
 
 
             // Set page break mode
-            checkBoxGeschuetzterSeitenumbruch.Checked = _dp.PrintFormatUmbruch != PrintFormatGeschuetzterUmbruch.GESCHUETZTEN_UMBRUCH_NOT_SET;
+            checkBoxGeschuetzterSeitenumbruch.Checked = _dp.PrintFormatUmbruch != PrintFormatGeschuetzterUmbruch.None;
 
 
 
@@ -91,8 +92,8 @@ namespace AVAKalkulation.K7
 
             // Set page break mode
             this._dp.PrintFormatUmbruch = this.checkBoxGeschuetzterSeitenumbruch.Checked ?
-                PrintFormatGeschuetzterUmbruch.GESCHUETZTEN_UMBRUCH_ACTIVE :
-                PrintFormatGeschuetzterUmbruch.GESCHUETZTEN_UMBRUCH_NOT_SET;
+                PrintFormatGeschuetzterUmbruch.WholePosition :
+                PrintFormatGeschuetzterUmbruch.None;
 
 
             // Get allow group separator

@@ -28,7 +28,7 @@ namespace AVAKalkulation.KControls
 
         public decimal Gesamtanteil => _lines.Gesamtanteil;
 
-        public K3DpnkLineCol DpnkLines => _lines.ItemCopy();
+        public K3DpnkLineCol DpnkLines => (K3DpnkLineCol)_lines.ItemCopy();
 
         public FormK3Dpnk(DataControl dc)
             : this(dc, new K3Data())
@@ -42,7 +42,7 @@ namespace AVAKalkulation.KControls
         {
             // The dialog edits a copy of the sheet's lines, so cancelling leaves the sheet
             // unchanged; callers read the result through DpnkLines.
-            _lines = k3.DpnkCol.ItemCopy();
+            _lines = (K3DpnkLineCol)k3.DpnkCol.ItemCopy();
             // The sheet's target rate, shown next to the running total for comparison; editing
             // never changes it.
             _originalAnteil = k3.L12DirektePersonalnebenkostenAnteil;
@@ -59,7 +59,7 @@ namespace AVAKalkulation.KControls
             {
                 for (int dpnkNr = 1; dpnkNr <= 9; dpnkNr++)
                 {
-                    _ = _lines.Add(new K3DpnkLine
+                    _lines.Add(new K3DpnkLine
                     {
                         DpnkNr = dpnkNr,
                         DpnkName = _resources.GetString($"DefaultName{dpnkNr}"),
@@ -199,7 +199,7 @@ namespace AVAKalkulation.KControls
                 DpnkNr = _lines.Count + 1,
                 DpnkActive = true
             };
-            _ = _lines.Add(newLine);
+            _lines.Add(newLine);
             SetControl();
             // Selects the new row and opens its name cell for editing, so the user can type a name
             // at once.
@@ -290,7 +290,7 @@ namespace AVAKalkulation.KControls
             dataGridView.Dock = DockStyle.Fill;
             dataGridView.MultiSelect = false;
             dataGridView.RowHeadersVisible = false;
-            dataGridView.SelectionMode = AvaSelectionMode.CellSelect;
+            dataGridView.SelectionMode = AvaSelectionMode.SingleSelection;
 
             tableLayoutPanel1.Name = "tableLayoutPanel1";
             tableLayoutPanel1.Dock = DockStyle.Fill;

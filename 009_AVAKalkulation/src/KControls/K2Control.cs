@@ -52,7 +52,7 @@ public partial class K2Control : AvaUserControl
     private void InitDataGrid()
     {
         dataGridView.InitDataTable(_dc!.ConfigPrg.UiP);
-        dataGridView.SelectionMode = AvaSelectionMode.SingleFullRow;
+        dataGridView.SelectionMode = AvaSelectionMode.SingleSelection;
 
         // Only these percentage columns are set up with false in SetColumnNumber and a blue
         // background, matching the input fields of the detail area.

@@ -757,7 +757,7 @@ partial class K6Control
         dataGridView.MultiSelect = false;
         dataGridView.Name = "dataGridView";
         dataGridView.SelectedIndex = "";
-        dataGridView.SelectionMode = AvaSelectionMode.CellSelect;
+        dataGridView.SelectionMode = AvaSelectionMode.SingleSelection;
         dataGridView.ShowCellToolTips = false;
         dataGridView.Size = new Size(933, 238);
         dataGridView.TabIndex = 0;

@@ -115,7 +115,7 @@ public partial class K6Control : AvaUserControl
     private void InitDataGrid()
     {
         dataGridView.InitDataTable(_dc!.ConfigPrg.UiP);
-        dataGridView.SelectionMode = AvaSelectionMode.RowHeaderSelect;
+        dataGridView.SelectionMode = AvaSelectionMode.SingleSelection;
 
         List<object?> list =
         [

@@ -51,8 +51,8 @@ public sealed class FormCalcPrintSettings : AvaForm
         _targets = new() { CheckOnClick = true, Width = 220, Height = 180 };
         _page = new() { Dock = DockStyle.Fill };
         _header = new() { Dock = DockStyle.Fill };
-        _numbers = new() { Dock = DockStyle.Fill, Mode = NumberSeparatorMode.Quantities };
-        _prices = new() { Dock = DockStyle.Fill, Mode = NumberSeparatorMode.Prices };
+        _numbers = new() { Dock = DockStyle.Fill, Mode = NumberSeparatorMode.Mengen };
+        _prices = new() { Dock = DockStyle.Fill, Mode = NumberSeparatorMode.Preise };
 
         Text = _resources.GetString("Title");
         ClientSize = new(1000, 650);

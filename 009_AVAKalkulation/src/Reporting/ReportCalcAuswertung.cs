@@ -187,7 +187,7 @@ internal class ReportCalcAuswertung : ReportSingle
 	private static string GetBmPrintModeTitle(BmType bmType)
 	{
 		string result;
-		if (BmType.bm1 <= bmType && bmType <= BmType.bmvv)
+		if (BmType.Lohn <= bmType && bmType <= BmType.Nachunternehmer)
 		{
 			result = bmType.ToString();
 		}
@@ -206,7 +206,7 @@ internal class ReportCalcAuswertung : ReportSingle
 		XRPageInfo pageInfo = new XRPageInfo
 		{
 			Dpi = 254f,
-			Format = Resource.GetString("PageHeader_Seite", base.Layout.PrintSecondLanguage ? LanbeVio.Config.Datatypes.PrintEnums.PrintResourceLanguage.LanguageSecond : LanbeVio.Config.Datatypes.PrintEnums.PrintResourceLanguage.LanguageFirst) + " {0}/{1}",
+			Format = Resource.GetString("PageHeader_Seite", base.Layout.PrintSecondLanguage ? LanbeVio.Config.Datatypes.PrintEnums.PrintResourceLanguage.Second : LanbeVio.Config.Datatypes.PrintEnums.PrintResourceLanguage.First) + " {0}/{1}",
 			PageInfo = PageInfo.NumberOfTotal,
 			CanGrow = false,
 			Font = base.Layout.FontInfo.Font.FontValue,

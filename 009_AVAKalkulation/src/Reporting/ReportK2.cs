@@ -84,7 +84,7 @@ namespace AVAKalkulation.Reporting
     {
       base.InitReportFields();
       // The title is always taken in German (PR_DEU), whatever UI language is set.
-      Name = Resource.GetString("Title_Gesamtzuschlaege", PrintResourceLanguage.PR_DEU); // K2 Gesamtzuschläge
+      Name = Resource.GetString("Title_Gesamtzuschlaege", PrintResourceLanguage.First); // K2 Gesamtzuschläge
     }
 
     /// <summary>

@@ -42,7 +42,7 @@ namespace AVAKalkulation.Reporting {
 
         protected override void InitReportFields() {
             base.InitReportFields();
-            Name = Resource.GetString("Title_PersonalPreis", PrintEnums.PrintResourceLanguage.German);
+            Name = Resource.GetString("Title_PersonalPreis", PrintEnums.PrintResourceLanguage.First);
         }
 
         protected override void InitHeader() {

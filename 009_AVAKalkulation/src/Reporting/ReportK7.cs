@@ -76,7 +76,7 @@ namespace AVAKalkulation.Reporting
         {
             base.InitReportFields();
             //Overview name for report in Collection
-            Name = Resource.GetString("Title_Preisermittlung", PrintResourceLanguage.En);
+            Name = Resource.GetString("Title_Preisermittlung", PrintResourceLanguage.First);
         }
 
         protected override void InitHeader()
@@ -85,7 +85,7 @@ namespace AVAKalkulation.Reporting
             XRPageInfo pageInfo = new XRPageInfo
             {
                 Dpi = 254f,
-                Format = Resource.GetString("PageHeader_Seite", Layout.PrintSecondLanguage? PrintResourceLanguage.Trans : PrintResourceLanguage.En) + " {0}/{1}",
+                Format = Resource.GetString("PageHeader_Seite", Layout.PrintSecondLanguage? PrintResourceLanguage.Second : PrintResourceLanguage.First) + " {0}/{1}",
                 PageInfo = PageInfo.NumberOfTotal,
                 CanGrow = false,
                 Font = (DXFont)Layout.FontInfo.Font.FontValue,
@@ -282,7 +282,7 @@ namespace AVAKalkulation.Reporting
 
                 // Subtotal lines leave the result cell empty but still add it, so every content
                 // row keeps the same column count as the page header's fourth row.
-                if (lineData.Typ == K7Calc.CalcLineType.Zwischensumme)
+                if (lineData.Typ == LanbeVio.DataTypes.Kalkulation.K7Calc.CalcLineType.Zwischensumme)
                 {
                     r.Cells.Add(InitCell("Result", "", cc.WidthColResult, cc.FontInfoContent, 1, TextAlignment.MiddleRight));
                 }
