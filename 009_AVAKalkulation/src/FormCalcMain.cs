@@ -511,7 +511,7 @@ namespace AVAKalkulation
 
 				var pos = GetPosition();
 
-				_formLt.SetLangtextView(pos, true, null, pos != null ? pos.ContentId : 0, ContentOrigin.Local);
+				_formLt.SetLangtextView(pos, true, null, pos != null ? pos.ContentId : 0, ContentOrigin.Normal);
 
 				if (!dataGridViewPositions.IsCurrentCellInEditMode)
 				{

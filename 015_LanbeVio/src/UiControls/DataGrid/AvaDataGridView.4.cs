@@ -239,6 +239,12 @@ public partial class AvaDataGridView
             or AvaDataType.Number4Digits or AvaDataType.Euro2Digits or AvaDataType.Euro3Digits
             or AvaDataType.Percent2Digits;
 
+    /// <summary>The columns whose cells may span the given number of rows (-1: any).</summary>
+    public void SetMergeableColumns(List<EditMergeAbleColumnInfo> columns)
+    {
+        _mergeAbleColumns = columns ?? new List<EditMergeAbleColumnInfo>();
+    }
+
     /// <summary>Hidden columns carry data (keys, flags) but are never shown.</summary>
     public void SetHiddenColumn(string name)
     {
