@@ -8,5 +8,9 @@ public enum HelpContext
 {
     Main,
 	Baukoordination,
-	Formel
+	Formel,
+
+	// Names the billing module (010) uses.
+	PosTextMb = Formel,
+	NoPositionTextMb = Main,
 }

@@ -34,5 +34,10 @@ public enum SkontoReference
 	/// </summary>
 	[XmlEnum(Name = "3")]
 	[EnumMember(Value = "3")]
-	Rechnungsbetrag = 3
+	Rechnungsbetrag = 3,
+
+	// Names the billing module (010) uses.
+	Abschlagsberechtigt = 4,
+	GesamtanspruchBrutto = 5,
+	Leistungsstichtag = 6,
 }

@@ -229,6 +229,9 @@ namespace LanbeVio.Logics
             }
         }
 
+        public static void RepairPositionStructureInProject(DataControl dc, ILvManagement lvm, PositionCollection positions, AvaError ae)
+            => RepairPositionStructureInProject(dc, lvm, positions, ae, false);
+
         public static void RepairPositionStructureInProject(DataControl dc, ILvManagement lvm,
                                                             PositionCollection positions, AvaError ae, bool silent)
         {

@@ -54,6 +54,14 @@ public class LengthyOperation : Form
         }
     }
 
+    /// <summary>Shows a message of the caller's own, beside the log's progress messages.</summary>
+    public void ReportProgress(string message)
+    {
+        if (IsDisposed) return;
+        _message.Text = message;
+        _message.Refresh();
+    }
+
     protected override void OnShown(EventArgs e)
     {
         base.OnShown(e);

@@ -69,13 +69,20 @@ public static class PrintEnums
     {
         OgGetrennt = 0,
         OgZusammengefasst = 1,
-        OgZusammengefasstWithEinzelmengen = 2
+        OgZusammengefasstWithEinzelmengen = 2,
+
+        // Names the billing module (010) uses.
+        ShortWithMenge = 3,
     }
     public enum PrintFormatGeschuetzterUmbruch
     {
         None,
         WholePosition,
-        OnlyPreisleisten
+        OnlyPreisleisten,
+
+        // Names the billing module (010) uses.
+        DeactivateLayout,
+        Titelsatz,
     }
     public enum PrintInhaltsverzeichnis
     {
@@ -128,7 +135,11 @@ public static class PrintEnums
     public enum PrintSollIstSortMode
     {
         Differenz,
-        IstPercent
+        IstPercent,
+
+        // Names the billing module (010) uses.
+        VonLinks,
+        VonOben,
     }
 
     public enum DeckungsRuecklassReference
@@ -163,7 +174,13 @@ public static class PrintEnums
     {
         United = 0,
         MainAndZusatz = 1,
-        Detailed = 2
+        Detailed = 2,
+
+        // Names the billing module (010) uses.
+        AnGroupOnly = 3,
+        AnGroupPlusSum = 4,
+        Auftrag = 5,
+        Umsetzung = 6,
     }
     public enum SiGePrintType
     {
@@ -176,7 +193,10 @@ public static class PrintEnums
     {
         FullPrint,
         FullPrintSumSheetFront,
-        OnlySumSheet
+        OnlySumSheet,
+
+        // Names the billing module (010) uses.
+        NormalPositionen,
     }
 
     public enum AusmassblattContentMode
@@ -190,7 +210,16 @@ public static class PrintEnums
     {
         All = 0,
         Corrected = 1,
-        Original = 2
+        Original = 2,
+
+        // Names the billing module (010) uses.
+        None = 3,
+        OriginalPlusCorrigiert = 4,
+        OriginalSumme = 5,
+        PerGroup = 6,
+        Updated = 7,
+        UpdatedSumme = 8,
+        Correction = Corrected,
     }
 
     /// <summary>
@@ -208,7 +237,15 @@ public static class PrintEnums
     {
         Compact,
         Summarized,  // auf GFs zusammenfassen
-        AllPeriods  // je Abrechnungszeitraum
+        AllPeriods,  // je Abrechnungszeitraum
+
+        // Names the billing module (010) uses.
+        AllowOnlyPreisUmrechnungen,
+        AllowPreisUmrechnungenOnly,
+        Keine,
+        MitEinzelpreisen,
+        PrintSummeIfNull,
+        Standard,
     }
 
     public enum UmrechnungDisplayMode
@@ -216,7 +253,15 @@ public static class PrintEnums
         None,
         Summarized, // Faktoren-Gesamt-Umrechnung angeben
         Periods,  // Umrechnung je Faktoren eines Abrechnungszeitraums angeben
-        Full  // je Abrechnungszeitraum UND je Faktor angeben
+        Full,  // je Abrechnungszeitraum UND je Faktor angeben
+
+        // Names the billing module (010) uses.
+        OnlyDifferences,
+        OnlyPre,
+        PreAndDifferences,
+        ShowMaxUR,
+        ShowPreisperiodenUR,
+        ShowTotalUR,
     }
 
     public enum PunkteKriterienMode
@@ -252,7 +297,19 @@ public static class PrintEnums
         LineNumber = Number,
         /// <summary>The whole project's calculation at once, in line order.</summary>
         Project = Number,
-        Summenblatt = Sum
+        Summenblatt = Sum,
+
+        // Names the billing module (010) uses.
+        AmBlSorted,
+        Collection,
+        CompactAmBl,
+        Detail,
+        Mengenermittlung,
+        OnlyFrom,
+        OzNrAmBlNr,
+        ByLineNumber = Number,
+        ByPosnumber = Position,
+        Summary = Sum,
     }
     public enum WatermarkDirection
     {

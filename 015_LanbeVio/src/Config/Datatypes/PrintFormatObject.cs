@@ -20,7 +20,11 @@ public class PrintFormatObject
         Normal,
         NormalWithStrikeout,
         Richtext,
-        RichtextInternal
+        RichtextInternal,
+
+        // Names the billing module (010) uses.
+        Freitext,
+        PrintForm,
     }
     /// <summary>
     /// Bezeichner des Formatierungstyps.

@@ -19,7 +19,22 @@ namespace LanbeVio.DataTypes.Abre
             Ausmass,
             AusmassShowClosed,
             Einzelrechnung,
-            Regierechnung
+            Regierechnung,
+
+            // Names the billing module (010) uses.
+            AVA,
+            AmBlCorrection,
+            Amend,
+            Create,
+            ErZuteilung,
+            FastCheck,
+            List,
+            Mengenermittlung,
+            Tiers,
+            View,
+            Az = Ausmass,
+            Er = Einzelrechnung,
+            Regiepositionen = Regierechnung,
         }
 
         public AusmassBerechnung AmBr;
@@ -536,6 +551,21 @@ namespace LanbeVio.DataTypes.Abre
         public AbreAmBl.Mode AmBlMode = AbreAmBl.Mode.Ausmass;
         public AmBlEditMode EditMode = AmBlEditMode.Input;
         public AbreAmBl AmBl;
+
+        /// <summary>
+        /// Insert parameters for the sheet's calculation that mbSource names; the edit mode is the sheet's.
+        /// </summary>
+        public AmBlParams(AbreAmBl amBl, MbLineType lineType, int currentLine, AbreAmBl.Mode amBlMode, MbType mbSource)
+            : base(amBl?.GetMb(mbSource), lineType, currentLine)
+        {
+            AmBl = amBl;
+            AmBlMode = amBlMode;
+            MbSource = mbSource;
+            if (amBl != null)
+            {
+                EditMode = amBl.EditMode;
+            }
+        }
 
         public Mengenberechnung GetMb()
         {

@@ -8,6 +8,13 @@ namespace LanbeVio.DataTypes.Abre
 	{
 		None,
 		Netto,
-		Brutto
+		Brutto,
+
+		// Names the billing module (010) uses.
+		Abschlag,
+		BedarfsPosition,
+		Rechnung,
+		Net = Netto,
+		Null = None,
 	}
 }

@@ -43,6 +43,8 @@ public class ZusatzAuftragCol : AvaCollection<Zusatzauftrag>
 			Remove(za);
 		}
 	}
+	public List<ICalcGroup> GetActiveList() => GetActiveList(false);
+
 	public List<ICalcGroup> GetActiveList(bool addNull)
 	{
 		List<ICalcGroup> result = [];

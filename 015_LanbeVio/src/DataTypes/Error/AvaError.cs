@@ -521,6 +521,8 @@ namespace LanbeVio.DataTypes.Error
             nonCorrectableErrors.PrintErrorToCustomTextBoxAll(dc, tb, true);
         }
 
+        public void PrintErrorToCustomTextBoxAll(DataControl dc, TextBox tb) => PrintErrorToCustomTextBoxAll(dc, tb, false);
+
         public void PrintErrorToCustomTextBoxAll(DataControl dc, TextBox tb, bool append)
         {
             string text = PrintToString(false, false);

@@ -13,6 +13,14 @@ namespace LanbeVio.DataTypes.Error
         Error = -1,
         Warning = -2,
         Information = -3,
-        DebugWarning = -4
+        DebugWarning = -4,
+
+        // Names the billing module (010) uses.
+        CrossThreadErrorShowCommonMsg = Error,
+        Function_Start = Progress,
+        ImportAdaptAuth = Information,
+        Output_Beginning = Progress,
+        Output_Finished = Progress,
+        Warning_DefaultSpGueltigkeit = Warning,
     }
 }

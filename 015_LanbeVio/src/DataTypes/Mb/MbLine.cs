@@ -15,7 +15,14 @@ public class MblCorrection {
     public enum LineType {
         Normal,
         OriginalLine,
-        ReplaceLine
+        ReplaceLine,
+
+        // Names the billing module (010) uses.
+        Correction,
+        NewLine,
+        NoChanges,
+        RemoveLine,
+        Strikeout,
     }
 
     public LineType Type;

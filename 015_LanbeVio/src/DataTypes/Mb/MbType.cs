@@ -43,6 +43,17 @@ namespace LanbeVio.DataTypes.Mb
 		/// Globale Hilfsberechnung in der Abrechnung
 		/// </summary>
 		[XmlEnum(Name = "5")]
-		[EnumMember(Value = "5")] AbrechnungGlobaleHilfsberechnung = 5
+		[EnumMember(Value = "5")] AbrechnungGlobaleHilfsberechnung = 5,
+
+		// Names the billing module (010) uses.
+		AbrNurTh = AbrechnungHilfsberechnung,
+		Mb = Ausschreibung,
+		Kommentar = Abrechnung,
+		Abrechnungspositionen = Abrechnung,
+		AuflistungOhneRest = Abrechnung,
+		Zusammenfassung = AbrechnungHilfsberechnung,
+		ZusammenstellungAbrechnungsmengen = Abrechnung,
+		AusmassBerechnung = AbrechnungHilfsberechnung,
+		Kt = Abrechnung,
 	}
 }

@@ -14,7 +14,11 @@ namespace LanbeVio.DataTypes.Mb
 		public enum KommentarType
 		{
 			Text,
-			Image
+			Image,
+
+			// Names the billing module (010) uses.
+			IndividuellerAnhang = Image,
+			Voll = Text,
 		}
 
 		public string Comment;

@@ -4,7 +4,10 @@ public class ZusatzauftragsInfo : IAvaCollectionItem
 {
     public enum Status
     {
-        Beantragt, Genehmigt, Abgelehnt
+        Beantragt, Genehmigt, Abgelehnt,
+
+        // Names the billing module (010) uses.
+        NochNichtAbgerechnet,
     }
 
     public Position? PosRef;

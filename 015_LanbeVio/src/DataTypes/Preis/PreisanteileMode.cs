@@ -11,5 +11,17 @@ public enum PreisanteileMode
     DreiPreisanteile,
     VierPreisanteile,
     FuenfPreisanteile,
-    SechsPreisanteile
+    SechsPreisanteile,
+
+    // Names the billing module (010) uses.
+    Custom,
+    Einheitspreis,
+    LohnArbeit,
+    MitPreisanteil,
+    Preisanteile,
+    PreisanteilePro2,
+    mitPreisanteilen,
+    KeineAnteile = KeinePreisanteile,
+    NoPreisanteile = KeinePreisanteile,
+    ohne = KeinePreisanteile,
 }

@@ -35,7 +35,10 @@ public class CalcEnums
 		// Names other versions use.
 		/// <summary>Each discount on its own.</summary>
 		Single = Normal,
-		Summarize = Summarized
+		Summarize = Summarized,
+
+		// Names the billing module (010) uses.
+		Calculated,
 	}
 
 	public enum RuecklassCalculation
@@ -50,6 +53,11 @@ public class CalcEnums
 	{
 		LowestGroup,
 		Pos,
-		None
+		None,
+
+		// Names the billing module (010) uses.
+		AzSums,
+		BezugNetto,
+		ProjectDefinedIndices,
 	}
 }

@@ -11,6 +11,9 @@ namespace LanbeVio.Logics.Validator
         // name the screens use for checking an input being edited
         editMode = Validation,
         Check = Validation,
-        Export = Correction
+        Export = Correction,
+
+        // Names the billing module (010) uses.
+        TestAndFix = Correction,
     }
 }

@@ -23,7 +23,11 @@ public static class ReportUtils
     {
         Rtf,
         Html,
-        Text
+        Text,
+
+        // Names the billing module (010) uses.
+        Manual,
+        RtfContent = Rtf,
     }
 
     /// <summary>

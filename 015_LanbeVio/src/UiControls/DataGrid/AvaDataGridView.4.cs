@@ -231,6 +231,53 @@ public partial class AvaDataGridView
         return column;
     }
 
+    /// <summary>
+    /// A column as wide as the widest of <paramref name="widthSamples"/>, the texts it is sized for.
+    /// </summary>
+    public DataGridViewColumn SetColumn(string name, string header, AvaDataType type, string[] widthSamples,
+        bool fill = false, bool readOnly = true, bool sortable = true, bool wrap = false)
+        => SetColumn(name, header, type, SamplesToLogicalWidth(widthSamples), fill, readOnly, sortable, wrap);
+
+    /// <summary>
+    /// A right-aligned number column, <paramref name="width"/> in characters.
+    /// </summary>
+    public DataGridViewColumn SetColumnNumber(string name, string header, AvaDataType type, int width, bool readOnly, bool sortable)
+        => SetColumnNumber(name, header, type, width, readOnly, DataGridViewContentAlignment.MiddleRight, sortable);
+
+    /// <summary>
+    /// Sets the width to the widest of <paramref name="width"/> (logical pixels) and the sample texts;
+    /// with <paramref name="fitHeader"/> the header text counts as a sample too.
+    /// </summary>
+    public void SetColumnWidth(string name, int width, string[] widthSamples, bool fitHeader)
+    {
+        var column = GetColumn(name);
+        if (column == null)
+            return;
+        var samples = (widthSamples ?? []).ToList();
+        if (fitHeader)
+            samples.Add(column.HeaderText);
+        SetColumnWidth(name, Math.Max(width, samples.Count > 0 ? SamplesToLogicalWidth(samples.ToArray()) : 0));
+    }
+
+    /// <summary>Keeps the column in view while the grid scrolls sideways.</summary>
+    public void SetColumnFrozen(string name, bool frozen)
+    {
+        var column = GetColumn(name);
+        if (column != null)
+            column.Frozen = frozen;
+    }
+
+    /// <summary>Rows cannot be selected.</summary>
+    public void SetNoSelection()
+    {
+        MultiSelect = false;
+        SelectionMode = AvaSelectionMode.NoSelection;
+    }
+
+    private int SamplesToLogicalWidth(string[] samples) =>
+        Math.Max(20, (int)Math.Ceiling((samples ?? []).Select(x => TextRenderer.MeasureText(x ?? "", Font).Width).DefaultIfEmpty(0).Max()
+            / Math.Max(0.01f, GetCurrentDpiScale())) + 8);
+
     private int CharsToLogicalWidth(int chars) =>
         Math.Max(20, (int)Math.Ceiling(chars * TextRenderer.MeasureText("0", Font).Width / Math.Max(0.01f, GetCurrentDpiScale())) + 8);
 

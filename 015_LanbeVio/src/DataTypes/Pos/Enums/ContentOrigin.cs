@@ -13,6 +13,13 @@ namespace LanbeVio.DataTypes.Pos.Enums
 		Template = 1,
 		Deleted = 2,
 		DifferentZusatz = 3,
-		Element = 4
+		Element = 4,
+
+		// Names the billing module (010) uses.
+		Database = 5,
+		ModifiedPositionstext = 6,
+		Position = 7,
+		Positionstext = 8,
+		TrashBin = Deleted,
 	}
 }

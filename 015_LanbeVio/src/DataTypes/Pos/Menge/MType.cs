@@ -19,5 +19,11 @@ public enum MType
 	// in einer LB-Position ist die (evaluierte) Mengenberechnung gespeichert (kalk. Feld), wird beim Speichern nicht behalten
 	Raumbuch = 4,
 	// Position als Minutenposition gekennzeichnet, Menge kann nicht bearbeitet werden, ist disabled
-	Disabled = 5
+	Disabled = 5,
+
+	// Names the billing module (010) uses.
+	Abgerechnet = 6,
+	All = 7,
+	Estimated = 8,
+	MeasuredResultValue = 9,
 }

@@ -383,5 +383,9 @@ public class ErgebnisPreis : PositionPreis
 		/// Take the tax backwards (BrutToNetto)
 		/// </summary>
 		Reverse = 2,
+
+		// Names the billing module (010) uses.
+		Brutto = 3,
+		Netto = 4,
 	}
 }

@@ -28,5 +28,8 @@ public enum LvAngebotsbezug
     /// </summary>
     [XmlEnum(Name = "keiner")]
     [EnumMember(Value = "keiner")]
-    Keiner = 2
+    Keiner = 2,
+
+    // Names the billing module (010) uses.
+    Angebotsdatum = Angebotsfrist,
 }

@@ -20,5 +20,10 @@ public enum DataExchangeFileFormat
 
     // The program's own formats under the product's name, as the exchange code names them.
     SydanixInternal = AbisInternal,
-    SydanixExcel = AbisExcel
+    SydanixExcel = AbisExcel,
+
+    // Names the billing module (010) uses.
+    A2114Xml = 81,
+    CpaIdentNr = 82,
+    A2063Dt = A2063,
 }

@@ -64,7 +64,10 @@ public class Positionsluecke : IAvaCollectionItem {
     None = 0,
     Ausschreiberluecken = 1,
     Bieterluecken = 2,
-    All = 3
+    All = 3,
+
+      // Names the billing module (010) uses.
+      Open = 4,
   }
 
   /// <summary>

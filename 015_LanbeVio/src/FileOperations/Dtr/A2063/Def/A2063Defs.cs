@@ -815,6 +815,9 @@ namespace LanbeVio.FileOperations.Dtr.A2063.Def
 		Ergaenzt,
 		Gestrichen,
 		None = NichtGesetzt,
+
+		// Names the billing module (010) uses.
+		Korrektur,
 	}
 	#endregion
 	#region EK_GliederungsSystemArt
@@ -883,6 +886,9 @@ namespace LanbeVio.FileOperations.Dtr.A2063.Def
 		TypHg, // lt2: Hauptgruppe
 		TypOg, // lt2: Obergruppe
 		TypLb, // "langer Text"
+
+		// Names the billing module (010) uses.
+		Service,
 	}
 	#endregion
 	#region RechnungsartA2063
@@ -912,6 +918,9 @@ namespace LanbeVio.FileOperations.Dtr.A2063.Def
 		/// </summary>
 		Preisangebotsverfahren,							   // Position Grundposition
 		Preisaufschlagsverfahren,							   // Position Fremdposition
+
+		// Names the billing module (010) uses.
+		P2006Ohne,
 	}
 	#endregion
 	////////////////////////////////////////////////////////////////////////////////
