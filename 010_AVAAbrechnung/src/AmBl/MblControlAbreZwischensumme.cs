@@ -69,7 +69,7 @@ public partial class MblControlAbreZwischensumme : MbLineControl
         MbLine mbl = SaveForm(ae);
         if (mbl.IsEmpty())
         {
-            ae.OnError(mbl.GetLineNumberOutput(), ErrorType.Warning, "Zwischensumme ist leer!");
+            ae.OnError(mbl.GetLineNumberOutput(MbType.Abrechnung), ErrorType.Warning, "Zwischensumme ist leer!");
         }
 
         return silent ? ae.IsSuccessful(false) : ae.ShowReportWhenError(Dc, "Fehler bei der Eingabe", false);

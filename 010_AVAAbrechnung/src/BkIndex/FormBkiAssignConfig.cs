@@ -23,7 +23,7 @@ public partial class FormBkiAssignConfig : AvaForm
 
     private void InitDataGrid()
     {
-        _ = dataGridView.InitDataTable(Dc.ConfigPrg.UiP);
+        dataGridView.InitDataTable(Dc.ConfigPrg.UiP);
         // Pasted fields fill columns by position, so this order is the required order of
         // tab-separated fields.
         _ = dataGridView.InitDataColumns("LB",
