@@ -281,6 +281,50 @@ public static class FormUtils
 
     #endregion
 
+    #region exchange file dialogs
+
+    /// <summary>Sets the dialog up for an LV file in the exchange format of the import.</summary>
+    public static void SetFileDialogLvToNorm(FileDialog dialog, string title, FileOperations.Dtr.ImportParams ip) =>
+        SetFileDialogToNorm(dialog, title, ip?.FileFormat ?? DataTypes.Project.Export.DataExchangeFileFormat.None);
+
+    /// <summary>Sets the dialog up for an invoice file in the exchange format of the export.</summary>
+    public static void SetFileDialogReToNorm(FileDialog dialog, string title, Config.Settings.ExportParams ep) =>
+        SetFileDialogToNorm(dialog, title, ep?.FileFormat ?? DataTypes.Project.Export.DataExchangeFileFormat.None);
+
+    private static void SetFileDialogToNorm(FileDialog dialog, string title, DataTypes.Project.Export.DataExchangeFileFormat format)
+    {
+        dialog.Title = title;
+        dialog.FileName = "";
+        dialog.Filter = format switch
+        {
+            DataTypes.Project.Export.DataExchangeFileFormat.A2063 => "ÖNORM A 2063 (*.onlv)|*.onlv",
+            DataTypes.Project.Export.DataExchangeFileFormat.B2063 => "ÖNORM B 2063 (*.dtn;*.dtr)|*.dtn;*.dtr",
+            DataTypes.Project.Export.DataExchangeFileFormat.Excel => "Excel (*.xlsx)|*.xlsx",
+            DataTypes.Project.Export.DataExchangeFileFormat.GaebXml => "GAEB XML (*.x8*)|*.x8*",
+            DataTypes.Project.Export.DataExchangeFileFormat.Gaeb2000 => "GAEB 2000 (*.p8*)|*.p8*",
+            DataTypes.Project.Export.DataExchangeFileFormat.Gaeb90 => "GAEB 90 (*.d8*)|*.d8*",
+            _ => "Alle Dateien (*.*)|*.*"
+        };
+        dialog.FilterIndex = 1;
+    }
+
+    /// <summary>
+    /// Asks whether the dialog's folder becomes the project's standard path for data exchange.
+    /// </summary>
+    public static void TakeDtrPathAsStandard(ProjectConfig config, FileDialog dialog)
+    {
+        var folder = Path.GetDirectoryName(dialog.FileName);
+        if (string.IsNullOrEmpty(folder) || (config.StandardDtrOutputLocation == Config.Datatypes.PrintEnums.StandardOutputPath.Custom && config.CustomDtrOutputPath == folder))
+            return;
+        if (AvaMessageBox.Show(Properties.Resources.FormUtils_TakeDtrPathAsStandard, ProductConfig.Instance.ProgramName,
+                MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes)
+            return;
+        config.StandardDtrOutputLocation = Config.Datatypes.PrintEnums.StandardOutputPath.Custom;
+        config.CustomDtrOutputPath = folder;
+    }
+
+    #endregion
+
     #region inline banner
 
     public const int InlineBannerLogicalHeight = 28;

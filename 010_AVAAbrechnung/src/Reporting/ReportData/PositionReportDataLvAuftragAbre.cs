@@ -74,7 +74,7 @@ namespace AVAAbrechnung.Reporting.ReportData
                 new PosNumberPrintStructure(Hauptgruppen, Obergruppen, Leistungsbuecher, InitSumAblePositions(), _dp.PrintOgUnited), _dp);
             var sortedPositions = SortPositionsLv();
             var positions = ReportDataCreatorExt.ReportLvPositionen(Dc, Ptt, sortedPositions, _auftragList,
-                PositionsLuecken, _dp, LanbeVio.Config.Datatypes.PrintEnums.Structure.Unstructured, Ae);
+                PositionsLuecken, _dp, Structure.Unstructured, Ae);
             SetTableOfContentsPosTyp(positions, _dp);
             return positions;
         }

@@ -24,6 +24,9 @@ namespace LanbeVio.UiControls.DataGrid
         /// <summary>
         /// Keine Auswahl möglich
         /// </summary>
-        NoSelection = 5
+        NoSelection = 5,
+
+        // Names the billing module (010) uses.
+        ToolTip = 6,
     }
 }

@@ -12,4 +12,7 @@ public enum VarType
     // other names the callers use
     Variante = VarZusammenstellung,
     ZeilenZustand = VarZusammenstellung,
+
+    // Names the billing module (010) uses.
+    AbrechnungColumns = VarZusammenstellung,
 }

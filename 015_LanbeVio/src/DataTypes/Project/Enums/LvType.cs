@@ -83,4 +83,11 @@ public enum LvType
 		[XmlEnum(Name = "LVDaten")]
 		[EnumMember(Value = "LVDaten")]
 		LvDaten = 11,
+
+		// Names the billing module (010) uses.
+		A2063Lv = 12,
+		BuildingData = 13,
+		Gaeb90Lv = 14,
+		Lx2 = 15,
+		Lx3 = 16,
 }
