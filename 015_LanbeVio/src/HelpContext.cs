@@ -16,5 +16,8 @@ public enum HelpContext
 	Projektkenndaten = Baukoordination,
 	Optionen = Baukoordination,
 	FormSiGePruefliste = Baukoordination,
-	SiGeTexteErfassen = Baukoordination
+	SiGeTexteErfassen = Baukoordination,
+	// Names the billing module (010) uses.
+	PosTextMb = Formel,
+	NoPositionTextMb = Main,
 }

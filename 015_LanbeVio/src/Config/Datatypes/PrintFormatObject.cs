@@ -22,6 +22,9 @@ public class PrintFormatObject
         Richtext,
         RichtextInternal,
 
+        // Names the billing module (010) uses.
+        Freitext,
+        PrintForm,
         // Names other print forms use: a plain font, and one for rich text (long text, notes).
         Regular = Normal,
         Standard = Normal,

@@ -29,6 +29,8 @@ namespace LanbeVio.UiControls.DataGrid
         // Names other grids use: one whole row, or one cell.
         SingleFullRow = SingleSelection,
         FullRowSelect = SingleSelection,
-        CellSelect = CrossHairSelection
+        CellSelect = CrossHairSelection,
+        // Names the billing module (010) uses.
+        ToolTip = 6,
     }
 }
