@@ -20,6 +20,8 @@ namespace DevExpress.XtraReports.UI
 	public enum XRColumnSortOrder { None, Ascending, Descending }
 	public enum GroupUnion { None, WholePage, WithFirstDetail }
 	public enum ProcessDuplicatesMode { Leave, Merge, Suppress, SuppressAndShrink }
+	[Flags] public enum VerticalAnchorStyles { None = 0, Top = 1, Bottom = 2, Both = 3 }
+	[Flags] public enum HorizontalAnchorStyles { None = 0, Left = 1, Right = 2, Both = 3 }
 
 	/// <summary>A value bound to a property of a control: the named member of the current row.</summary>
 	public class XRBinding
@@ -130,8 +132,8 @@ namespace DevExpress.XtraReports.UI
 		public string Bookmark { get; set; }
 		public XRControl BookmarkParent { get; set; }
 		public string Target { get; set; }
-		public bool AnchorVertical { get; set; }
-		public bool AnchorHorizontal { get; set; }
+		public VerticalAnchorStyles AnchorVertical { get; set; }
+		public HorizontalAnchorStyles AnchorHorizontal { get; set; }
 		public ProcessDuplicatesMode ProcessDuplicatesMode { get; set; }
 		public bool AutoWidth { get; set; }
 		public string StyleName { get; set; }
