@@ -59,24 +59,24 @@ namespace Baukoordination
 			textBoxBauvorhaben.Text = _kd.Bauvorhaben;
 
 			// Auftraggeber/Architekt
-			textBoxAuftragsgeber.Text = _kd.AuftraggeberFirma.GetShortContact(_kd.AuftraggeberPerson);
+			textBoxAuftragsgeber.Text = FormUtils.GetShortContact(_kd.AuftraggeberFirma, _kd.AuftraggeberPerson);
 			// Export is offered only when there is contact text to export.
 			contactEditControlAuftraggeber.AllowExport = !string.IsNullOrEmpty(textBoxAuftragsgeber.Text);
 
 			// Projektleiter
-			textBoxProjektleiter.Text = _kd.ProjektleiterFirma.GetShortContact(_kd.ProjektleiterPerson);
+			textBoxProjektleiter.Text = FormUtils.GetShortContact(_kd.ProjektleiterFirma, _kd.ProjektleiterPerson);
 			contactEditControlProjektleiter.AllowExport = !string.IsNullOrEmpty(textBoxProjektleiter.Text);
 
 			// Planungskoordinator
-			textBoxPlanungskoordinator.Text = _kd.PlanungskoordinatorFirma.GetShortContact(_kd.PlanungskoordinatorPerson);
+			textBoxPlanungskoordinator.Text = FormUtils.GetShortContact(_kd.PlanungskoordinatorFirma, _kd.PlanungskoordinatorPerson);
 			contactEditControlPlanungskoordinator.AllowExport = !string.IsNullOrEmpty(textBoxPlanungskoordinator.Text);
 
 			// Baustellenkoordinator
-			textBoxBaustellenkoordinator.Text = _kd.BaustellenkoordinatorFirma.GetShortContact(_kd.BaustellenkoordinatorPerson);
+			textBoxBaustellenkoordinator.Text = FormUtils.GetShortContact(_kd.BaustellenkoordinatorFirma, _kd.BaustellenkoordinatorPerson);
 			contactEditControlBaustellenkoordinator.AllowExport = !string.IsNullOrEmpty(textBoxBaustellenkoordinator.Text);
 
 			// Arbeitsinspektorat
-			textBoxArbeitsinspektorat.Text = _kd.Arbeitsinspektorat.GetShortContact(_kd.ArbeitsinspektoratPerson);
+			textBoxArbeitsinspektorat.Text = FormUtils.GetShortContact(_kd.Arbeitsinspektorat, _kd.ArbeitsinspektoratPerson);
 			contactEditControlArbeitsinspektorat.AllowExport = !string.IsNullOrEmpty(textBoxArbeitsinspektorat.Text);
 
 			// Checking the box fires checkBox_CheckedChanged, which enables the picker. The

@@ -51,6 +51,12 @@ public class AvaButton : Button
         Size = new Size(AvaLayout.Scale(size.Width, this), AvaLayout.Scale(size.Height, this));
     }
 
+    /// <summary>Gives the button the standard margin of its kind at the current DPI.</summary>
+    public void ResetMargin()
+    {
+        Margin = AvaLayout.Scale(GetLogicalMargin(), this);
+    }
+
     /// <summary>Called by the form's DPI layout: scales the logical margin.</summary>
     internal virtual void ApplyDpiLayout()
     {
