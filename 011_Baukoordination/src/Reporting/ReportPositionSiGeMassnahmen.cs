@@ -105,7 +105,7 @@ public class ReportPositionSiGeMassnahmen : ReportPositionsBase
             if (_layout.LengthHinweise > 0)
             {
                 // Hinweise
-                var rt = InitRichTextBox("Hinweise", RichTextContent.Hinweise, new Point(_currentXPosition, 0), new Size(_layout.LengthHinweise, _layout.HeightStandardLine), _layout.FontInfoHinweise, false);
+                var rt = InitRichTextBox("Hinweise", RichTextContent.Rtf, new Point(_currentXPosition, 0), new Size(_layout.LengthHinweise, _layout.HeightStandardLine), _layout.FontInfoHinweise, false);
                 rt.Left = _currentXPosition;
                 sbPosLine.Controls.Add(rt);
             }
@@ -248,7 +248,7 @@ public class ReportPositionSiGeMassnahmen : ReportPositionsBase
                 sbHws.Controls.Add(InitRowHeaderLabel("Heading_Hinweise"));
                 _currentXPosition += _layout.LengthRowHeader;
                 // Hinweise are rich text, so formatting from the source is kept.
-                var rtHinweise = InitRichTextBox("Hinweise", RichTextContent.Hinweise, new Point(_currentXPosition, 0), new Size(_layout.LengthRowContent, _layout.HeightStandardLine), _layout.FontInfoHinweise, false);
+                var rtHinweise = InitRichTextBox("Hinweise", RichTextContent.Rtf, new Point(_currentXPosition, 0), new Size(_layout.LengthRowContent, _layout.HeightStandardLine), _layout.FontInfoHinweise, false);
                 rtHinweise.Left = _currentXPosition;
                 sbHws.Controls.Add(rtHinweise);
                 additionalSubBands.Add(sbHws);

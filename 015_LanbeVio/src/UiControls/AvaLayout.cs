@@ -204,6 +204,9 @@ namespace LanbeVio.UiControls
         /// </summary>
         public static int GetButtonCellWidth(ButtonRole role) => GetButtonSize(role).Width + 2 * StandardMarginSize;
 
+        /// <summary>Cell width of a command button (OK, Cancel).</summary>
+        public static int GetButtonCellWidth() => GetButtonCellWidth(ButtonRole.Command);
+
         /// <summary>
         /// Any row height from 22 to 34 inclusive becomes 30, so rows of slightly different heights
         /// line up. Values outside that range pass through unchanged.

@@ -60,7 +60,8 @@ public class SectionReportData : HeaderData
         // Other names the callers use for the same contents.
         Fristenliste = SiGeZeit,
         TableTimeFrames = SiGeZeit,
-        Betroffenheitsliste = SiGeBetroffenheit
+        Betroffenheitsliste = SiGeBetroffenheit,
+        TableInvolvement = SiGeBetroffenheit
     }
 
     #endregion

@@ -20,6 +20,13 @@ public class EditCellJumpInfo
 	}
 
 	/// <summary>
+	/// Without a row key column.
+	/// </summary>
+	public EditCellJumpInfo(string column, string nextColumn, bool fromTopOrientation) : this(column, nextColumn, fromTopOrientation, null)
+	{
+	}
+
+	/// <summary>
 	/// Jumps straight down within the same column.
 	/// </summary>
 	public EditCellJumpInfo(string column, string rowKeyColumn) : this(column, column, true, rowKeyColumn)
