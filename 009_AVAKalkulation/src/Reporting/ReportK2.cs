@@ -1,5 +1,5 @@
 using LanbeVio.Config.Datatypes;
-using LanbeVio.Config.Datatypes.PrintEnums;
+using static LanbeVio.Config.Datatypes.PrintEnums;
 using LanbeVio.DataTypes.Kalkulation;
 using LanbeVio.Reporting;
 using LanbeVio.Reporting.DataTypes;
@@ -84,7 +84,7 @@ namespace AVAKalkulation.Reporting
     {
       base.InitReportFields();
       // The title is always taken in German (PR_DEU), whatever UI language is set.
-      Name = Resource.GetString("Title_Gesamtzuschlaege", PrintResourceLanguage.PR_DEU); // K2 Gesamtzuschläge
+      Name = Resource.GetString("Title_Gesamtzuschlaege", PrintResourceLanguage.First); // K2 Gesamtzuschläge
     }
 
     /// <summary>

@@ -26,11 +26,17 @@ namespace AVALibrary.ExchangeUi.DataRecording.A2063
     ExportSpecificUi _exportInfo;
 
 		/// <summary>
+		/// Height as laid out by the designer, before lines are hidden.
+		/// </summary>
+		public int OriginalHeight { get; }
+
+		/// <summary>
 		/// Constructor
 		/// </summary>
 		public LvA2063Allgemein()
     {
       InitializeComponent();
+      OriginalHeight = Height;
       // This runs after InitializeComponent so the designer layout already exists when it is
       // captured.
       CaptureDesignerLayoutBaseline();
@@ -94,10 +100,10 @@ namespace AVALibrary.ExchangeUi.DataRecording.A2063
       }
 
       // 価格シートレベルの表示モードを設定
-      if(_exportInfo.ParamsLv.Preisanteile == LanbeVio.DataTypes.Preis.PreisanteileMode.None)
+      if(_exportInfo.ParamsLv.Preisanteile == LanbeVio.DataTypes.Preis.PreisanteileMode.KeinePreisanteile)
       {
         radioButtonNoPriceparts.Checked = true;
-      } else if(_exportInfo.ParamsLv.Preisanteile == LanbeVio.DataTypes.Preis.PreisanteileMode.TwoTypes)
+      } else if(_exportInfo.ParamsLv.Preisanteile == LanbeVio.DataTypes.Preis.PreisanteileMode.ZweiPreisanteile)
       {
         radioButtonTwoPriceParts.Checked = true;
 
@@ -111,7 +117,7 @@ namespace AVALibrary.ExchangeUi.DataRecording.A2063
       {
         // For modes other than None and TwoTypes, neither radio button is checked. The names array
         // is passed by ref, so the validator may replace it.
-        avaErrorProvider.SetError(checkBoxCustomPreisanteilNames, A2063Validator.CheckPreisanteile(ref _exportInfo.ParamsLv.PreisanteilNames, _exportInfo.ParamsLv.Preisanteile));
+        avaErrorProvider.SetError(checkBoxCustomPreisanteilNames, A2063Validator.CheckPreisanteile(ref _exportInfo.ParamsLv.PreisanteilNames, _exportInfo.ParamsLv.Preisanteile, "", LanbeVio.Logics.Validator.ValidatorMode.Validation));
       }
 
       //更新日
@@ -157,10 +163,10 @@ namespace AVALibrary.ExchangeUi.DataRecording.A2063
         if(radioButtonNoPriceparts.Checked)
         {
           // If neither radio button is checked, the stored mode is left as it was.
-          _exportInfo.ParamsLv.Preisanteile = LanbeVio.DataTypes.Preis.PreisanteileMode.None;
+          _exportInfo.ParamsLv.Preisanteile = LanbeVio.DataTypes.Preis.PreisanteileMode.KeinePreisanteile;
         } else if(radioButtonTwoPriceParts.Checked)
         {
-          _exportInfo.ParamsLv.Preisanteile = LanbeVio.DataTypes.Preis.PreisanteileMode.TwoTypes;
+          _exportInfo.ParamsLv.Preisanteile = LanbeVio.DataTypes.Preis.PreisanteileMode.ZweiPreisanteile;
         }
 
         //価格名称
