@@ -158,7 +158,7 @@ namespace Baukoordination
     /// <summary>
     /// Form File SiGe
     /// </summary>
-    public FormSiGe(DataControl dc, Form formNews, bool main = false)
+    public FormSiGe(DataControl dc, Form formNews = null, bool main = false)
         : base(dc, "WsFormSiGe", "156", main)
     {
       InitializeComponent();
