@@ -4,7 +4,7 @@ using LanbeVio.DataTypes;
 using LanbeVio.DataTypes.Error;
 using LanbeVio.DataTypes.Project;
 
-namespace AvaKostenKontrolle;
+namespace AVAKostenKontrolle;
 
 public class KokoData
 {

@@ -1,7 +1,7 @@
 using LanbeVio.DataTypes;
 using LanbeVio.DataTypes.Project;
 
-namespace AvaKostenKontrolle
+namespace AVAKostenKontrolle
 {
     public class LvContainerCollection : AvaCollection<LvContainer>
     {

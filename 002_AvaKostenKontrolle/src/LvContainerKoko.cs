@@ -22,7 +22,7 @@ using LanbeVio.Logics.Calculations.IndexCalc;
 using AVAAbrechnung.Logics;
 using AVAAbrechnung.Logics.Calculation;
 
-namespace AvaKostenKontrolle;
+namespace AVAKostenKontrolle;
 
 public class LvContainerKoko : LvContainer
 {

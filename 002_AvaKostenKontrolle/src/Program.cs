@@ -6,6 +6,7 @@ using LanbeVio.Config;
 using LanbeVio.DataTypes.Error;
 using LanbeVio.FileOperations;
 using LanbeVio.FileOperations.Internal;
+using LanbeVio.Licensing;
 
 namespace AVAKostenKontrolle;
 
@@ -48,6 +49,9 @@ public static class Program {
 
         //Zugriffe im Projekt kontrollieren
         dc.AccessControl = new AccessControlClass(dc, err);
+        // A refused licence is shown and ends the start.
+        if (!err.ShowReportWhenError(dc, "Fehler bei der Lizenzprüfung"))
+            return;
 
         //Diese Modul ist im Debug Mode
         dc.IsDeveloperBuild = true;
