@@ -9,6 +9,7 @@ using LanbeVio.DataTypes.Pos.Menge;
 using LanbeVio.DataTypes.Pos.Structure;
 using LanbeVio.DataTypes.Preis;
 using LanbeVio.DataTypes.Project;
+using LanbeVio.DataTypes.Project.Spiegel;
 using LanbeVio.Licensing;
 using LanbeVio.Logics;
 using LanbeVio.Reporting;
@@ -158,6 +159,50 @@ namespace AVA.Tests.LanbeVio.Reporting
                 "Schalung stellen", "4,00\tm²", "L\t25,50\tS\t0,00\tEP\t25,50\tPP\t102,00",
                 " 01.01", "Summe\t 01\tEUR\t1.102,00",
                 " 01", "Summe\t 01\tEUR\t1.102,00");
+        }
+
+        /// <summary>A bidder's offer with the unit prices of the two positions, inserted into the price comparison as the import inserts it.</summary>
+        private void AddBidder(int number, string name, decimal ep1, decimal ep2)
+        {
+            var b = new BieterClass { DisplayName = name };
+            var positions = _dc.Project.Positions.Cast<Position>().OfType<LeistungsPosition>().Where(p => EinheitClass.IsSet(p.Einheit)).ToList();
+            var values = new[] { ep1, ep2 };
+            for (var i = 0; i < positions.Count; i++)
+            {
+                var pp = new PositionPreis(positions[i]);
+                pp.SetPreisanteil(1, values[i]);
+                b.ProjectPreise.Add(pp);
+            }
+            _dc.Project.Spiegel ??= new PreisSpiegel(_dc.Project);
+            LogicProject.InsertBieter(_dc.Project.Spiegel, new BieterSpiegel(b, number, _dc.Project.Positions, true), new ErrorDataCollection());
+        }
+
+        /// <summary>
+        /// Two offers, 1,102.00 and 1,205.00 (12.5 × 90 + 4 × 20): the comparison names both
+        /// bidders and its summary sheet gives the mean 1,153.50 and the lowest and highest offer
+        /// as 95.54 % and 104.46 % of it.
+        /// </summary>
+        [Fact]
+        public void PriceComparisonNamesTheBiddersAndSumsUpTheOffers()
+        {
+            MakeLv();
+            AddBidder(1, "Bau GmbH", 80m, 25.5m);
+            AddBidder(2, "Hoch AG", 90m, 20m);
+            var dp = new DruckParamsPositionSpiegel(_dc.Config.DpPosSpiegel);
+            var vg = _dc.Project.CurrentVariantengruppe;
+            var ae = new AvaError("Druck");
+            var cs = new global::LanbeVio.Logics.Calculations.CalculatedSpiegel(_dc.Project.Varianten);
+            cs.CalculateSpiegel(_dc, _dc.Project, new SettingsCalculation(dp, _dc.Config), ae);
+            Assert.True(ae.IsSuccessful(false), ae.PrintToString());
+            global::LanbeVio.UiControls.ChartControl.ColorAssigner.SetChartColorsToBieters(
+                _dc.Project.Spiegel.BieterDictionary.Values.Where(bs => bs.IsActive && !bs.IsVirtualBieter).ToList(), dp, cs, vg);
+            var h = new Handler(_dc);
+
+            h.PrintSpiegelPosition(_dc.Project, _dc.Config, vg, cs, dp, ae);
+
+            Assert.True(ae.IsSuccessful(false), ae.PrintToString());
+            var text = ExportText(h.Report);
+            AssertInOrder(text, "Mittel\tMin\tMax\tBau GmbH\tHoch AG", "ZUSAMMENSTELLUNG", "1.153,50\t95,54\t%\t104,46\t%", "GESAMTSUMME");
         }
     }
 }
