@@ -1,3 +1,4 @@
+using BackupRestoreLogic = LanbeVio.FileOperations.Backup.BackupRestoreLogic;
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -7,7 +8,6 @@ using System.Windows.Forms;
 using AutoUpdate;
 using LanbeVio;
 using LanbeVio.DataTypes.Error;
-using LanbeVio.DataTypes.Misc;
 using LanbeVio.DataTypes.Project.Kenndaten;
 using LanbeVio.External;
 using LanbeVio.FileOperations;
@@ -15,13 +15,9 @@ using LanbeVio.FileOperations.Backup.BackupRestoreLogic;
 using LanbeVio.FileOperations.Internal;
 using LanbeVio.UiControls;
 using LanbeVio.UiControls.DataGrid;
-using LanbeVio.UiControls.HelperClasses;
 using AVALibrary;
 using AVALibrary.Misc;
 using AVALibrary.RichTextEdit;
-using AVALibrary.UiControls;
-using Baukoordination.DataGridView;
-using Baukoordination.DataGridView.Templates;
 using Baukoordination.DataTypes;
 using Baukoordination.FileOperations;
 using Baukoordination.Properties;
@@ -604,8 +600,8 @@ public partial class FormSiGe : AvaForm
             // only describe which kinds of backup the dialog can handle.
             string prjPath = "";
             DateTime updateDate = DateTime.Now;
-            result.Add(new BackupFileSiGe(prjPath, updateDate));
-            result.Add(new BackupRestoreLogic.BackupFileContactDb(prjPath, updateDate));
+            result.Add(new BackupFileSiGe(prjPath, updateDate, null));
+            result.Add(new BackupRestoreLogic.BackupFileContactDb(prjPath, updateDate, null));
 
             return result;
         }

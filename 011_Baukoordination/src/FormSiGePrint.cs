@@ -5,7 +5,7 @@ using System.IO;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using LanbeVio;
-using LanbeVio.Config.Datatypes.PrintEnums;
+using static LanbeVio.Config.Datatypes.PrintEnums;
 using LanbeVio.Config.Output;
 using LanbeVio.DataTypes.Error;
 using LanbeVio.UiControls;
@@ -280,7 +280,7 @@ public class FormSiGePrint : AvaForm
         //Validate 
         if (!_dp.IsPageFormatValid())
 
-            ae.OnError(GetPrintTypeString(), ErrorType.General, "Ungültiges Seitenformat!");
+            ae.OnError(GetPrintTypeString(), ErrorType.Error, "Ungültiges Seitenformat!");
 
         // A missing cover page is raised as a warning only when a cover page is requested.
         if (_dp.PrintDeckblatt && !File.Exists(SiGeClass.GetDeckblattPath( RtDocumentTargetFromDataType(_printType))))

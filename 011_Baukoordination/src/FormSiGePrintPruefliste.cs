@@ -5,10 +5,9 @@ using System.Threading.Tasks;
 using System.Windows.Forms;
 using LanbeVio;
 using LanbeVio.Config;
-using LanbeVio.Config.Datatypes.PrintEnums;
+using static LanbeVio.Config.Datatypes.PrintEnums;
 using LanbeVio.Config.Output;
 using LanbeVio.DataTypes.Error;
-using LanbeVio.ExtensionMethods;
 using LanbeVio.UiControls;
 using AVALibrary.PrintUi;
 using Baukoordination.DataTypes;
@@ -223,7 +222,7 @@ namespace Baukoordination
         private bool ValidateInput(AvaError ae)
         {
             if (!_dp.IsPageFormatValid())
-                ae.OnError(GetPrintTypeString(), ErrorType.ERROR_VALIDATION_FAILED, "Ungültiges Seitenformat!");
+                ae.OnError(GetPrintTypeString(), ErrorType.Error, "Ungültiges Seitenformat!");
             // Also false when StorePrintOptions already logged an error in ae, not only for an
             // invalid page format.
             return ae.IsSuccessful(false);

@@ -2,7 +2,6 @@ using LanbeVio;
 using LanbeVio.DataTypes;
 using LanbeVio.DataTypes.Error;
 using LanbeVio.DataTypes.Kalkulation;
-using LanbeVio.DataTypes.Kalkulation.BasisManager;
 using LanbeVio.DataTypes.Kalkulation.K7Calc;
 using LanbeVio.DataTypes.Lb;
 using LanbeVio.DataTypes.Pos;
@@ -65,7 +64,7 @@ namespace AVAKalkulation.Import
                             if (!notFoundLbs.Contains(pos.PosRef.Leistungsbuch))
                             {
                                 notFoundLbs.Add(pos.PosRef.Leistungsbuch);
-                                ae.Report("eurobau.com", MsgTypeId.Undefined, "Es wurde kein passendes LB {0}/{1} in der Datenbank gefunden!", pos.PosRef.Leistungsbuch.Kenndaten.LbKennung, pos.PosRef.Leistungsbuch.Kenndaten.VersionsNummer);
+                                ae.Report("eurobau.com", MsgTypeId.Information, "Es wurde kein passendes LB {0}/{1} in der Datenbank gefunden!", pos.PosRef.Leistungsbuch.Kenndaten.LbKennung, pos.PosRef.Leistungsbuch.Kenndaten.VersionsNummer);
                             }
 
                             continue;

@@ -7,6 +7,7 @@ using LanbeVio.Reporting;
 using LanbeVio.Reporting.DataTypes;
 using LanbeVio.Reporting.MainReports;
 using AVAKalkulation.Auswertung;
+using CalcAuswertung = AVAKalkulation.Auswertung.CalcAuswertung;
 using AVAKalkulation.Reporting.Layout;
 using DevExpress.Drawing;
 using DevExpress.XtraPrinting;
@@ -186,7 +187,7 @@ internal class ReportCalcAuswertung : ReportSingle
 	private static string GetBmPrintModeTitle(BmType bmType)
 	{
 		string result;
-		if (BmType.bm1 <= bmType && bmType <= BmType.bmvv)
+		if (BmType.Lohn <= bmType && bmType <= BmType.Nachunternehmer)
 		{
 			result = bmType.ToString();
 		}
@@ -205,7 +206,7 @@ internal class ReportCalcAuswertung : ReportSingle
 		XRPageInfo pageInfo = new XRPageInfo
 		{
 			Dpi = 254f,
-			Format = Resource.GetString("PageHeader_Seite", base.Layout.PrintSecondLanguage ? LanbeVio.Config.Datatypes.PrintEnums.PrintResourceLanguage.LanguageSecond : LanbeVio.Config.Datatypes.PrintEnums.PrintResourceLanguage.LanguageFirst) + " {0}/{1}",
+			Format = Resource.GetString("PageHeader_Seite", base.Layout.PrintSecondLanguage ? LanbeVio.Config.Datatypes.PrintEnums.PrintResourceLanguage.Second : LanbeVio.Config.Datatypes.PrintEnums.PrintResourceLanguage.First) + " {0}/{1}",
 			PageInfo = PageInfo.NumberOfTotal,
 			CanGrow = false,
 			Font = base.Layout.FontInfo.Font.FontValue,

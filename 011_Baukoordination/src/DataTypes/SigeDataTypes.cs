@@ -10,13 +10,10 @@ using LanbeVio.DataTypes.Lb;
 using LanbeVio.DataTypes.Project;
 using LanbeVio.DataTypes.Project.Kenndaten;
 using LanbeVio.FileOperations;
-using LanbeVio.FileOperations.ExcelIO;
-using LanbeVio.FileOperations.Import;
-using LanbeVio.FileOperations.Import.Sige;
 using Baukoordination.FileOperations;
 using Baukoordination.Properties;
 using Baukoordination.UiControls;
-using Baukoordination.UiControls.AvaDataGridViewBauzeit;
+using static Baukoordination.UiControls.AvaDataGridViewBauzeit;
 using static Baukoordination.FileOperations.FileHandlerSiGe;
 
 namespace Baukoordination.DataTypes
@@ -573,7 +570,7 @@ namespace Baukoordination.DataTypes
             {
                 // The search starts from an unset date and keeps the earliest valid start date;
                 // with no valid dates the unset value is returned.
-                if (zp.StartDate.IsValid() && avaTime.CompareTo(zp.StartDate, AvaDateTime.DateComparison.Date) > 0)
+                if (zp.StartDate.IsValid() && avaTime.CompareTo(zp.StartDate, AvaDateTime.DateComparison.Days) > 0)
                 {
                     avaTime = zp.StartDate;
                 }
@@ -589,7 +586,7 @@ namespace Baukoordination.DataTypes
 			{
 				// Keeps the latest valid end date, using the same unset starting value as the
 				// start search.
-				if (zp.EndDate.IsValid() && zp.EndDate.CompareTo(avaTime, AvaDateTime.DateComparison.Date) > 0)
+				if (zp.EndDate.IsValid() && zp.EndDate.CompareTo(avaTime, AvaDateTime.DateComparison.Days) > 0)
 				{
 					avaTime = zp.EndDate;
 				}

@@ -8,7 +8,6 @@ using LanbeVio.DataTypes.Pos.Enums;
 using LanbeVio.Reporting.DataTypes;
 using LanbeVio.Reporting.Logics;
 using Baukoordination.DataTypes;
-using Baukoordination.Logics;
 using DevExpress.XtraRichEdit.Fields;
 using static LanbeVio.Reporting.DataTypes.BauzeitData;
 using static Baukoordination.DataTypes.SiGeItem;
@@ -68,7 +67,7 @@ public static class ReportDataCreatorSiGe
     {
         var data = new PositionDataCollection();
         Stack<int> idStack = [];
-        AvaResource ar = new(PrintOutputType.Position, dp, ae);
+        AvaResource ar = new(PrintOutputType.SiGeMassnahmenplan, dp, ae);
 
         if (!ae.IsSuccessful())
             return null;

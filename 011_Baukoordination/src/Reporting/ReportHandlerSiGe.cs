@@ -9,12 +9,9 @@ using DevExpress.XtraRichEdit.Utils;
 using LanbeVio.Reporting;
 using LanbeVio.Reporting.DataTypes;
 using LanbeVio.DataTypes.Error;
-using LanbeVio.Reporting.Primitives;
-using LanbeVio.Reporting.ReportingItems;
-using LanbeVio.Reporting.UserControls;
 using LanbeVio.Reporting.MainReports;
 using LanbeVio.Config.Output;
-using LanbeVio.Config.Datatypes.PrintEnums;
+using static LanbeVio.Config.Datatypes.PrintEnums;
 
 namespace Baukoordination.Reporting
 {
@@ -194,9 +191,9 @@ namespace Baukoordination.Reporting
                 // without a title.
                 data.Header2 = printType switch
                 {
-                    SiGePrintType.Local => data.Resource.GetString("Title_SiGePruefliste", PrintResourceLanguage.FromProject),
-                    SiGePrintType.EGV => data.Resource.GetString("Title_SiGePruefliste", PrintResourceLanguage.FromProject),
-                    SiGePrintType.Future => data.Resource.GetString("Title_SiGePrueflisteFuture", PrintResourceLanguage.FromProject),
+                    SiGePrintType.Local => data.Resource.GetString("Title_SiGePruefliste", PrintResourceLanguage.First),
+                    SiGePrintType.EGV => data.Resource.GetString("Title_SiGePruefliste", PrintResourceLanguage.First),
+                    SiGePrintType.Future => data.Resource.GetString("Title_SiGePrueflisteFuture", PrintResourceLanguage.First),
                     _ => throw new ArgumentOutOfRangeException(nameof(printType), printType, null)
                 };
             }

@@ -1,8 +1,7 @@
 using System.ComponentModel;
 using System.Drawing;
-using LanbeVio.Config.Datatypes.PrintEnums;
+using static LanbeVio.Config.Datatypes.PrintEnums;
 using LanbeVio.Reporting;
-using LanbeVio.Reporting.AvaControl.AvaDataControl;
 using LanbeVio.Reporting.Layout;
 using LanbeVio.Reporting.MainReports;
 using Baukoordination.DataTypes;
@@ -31,7 +30,7 @@ namespace Baukoordination.Reporting
         protected override void InitReportFields()
         {
             base.InitReportFields();
-            Name = Resource.GetString("Title_SiGePruefliste", PrintResourceLanguage.De);
+            Name = Resource.GetString("Title_SiGePruefliste", PrintResourceLanguage.First);
         }
 
         protected override void InitMainReport()

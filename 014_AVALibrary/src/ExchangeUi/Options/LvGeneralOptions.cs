@@ -126,12 +126,12 @@ namespace AVALibrary.ExchangeUi.Options
                                        ep.A2063Version >= Version.E20150715);
             comboBoxLvType.InitializeComboBox(_ep.LvType);
             comboBoxVariante.InitializeComboBox(Variantengruppe.GetVariantenItems(_dc.Project,
-                                                                                  VarType.Lv,
-                                                                                  true),
+                                                                                  VarType.All,
+                                                                                  true, false),
                                                 currentVg: _ep.CurrentVg);
             preisIndexControl.InitPreisIndexEingabe(ep.PreisanteilNames, _ep.PreisIndexes, ep.Preisanteile);
-            priceTableSelector.InitControl(_dc, Preistabelle.Type.Preisfindung,
-                                           _dc.Prt.GetSelectedPreistabelle(Preistabelle.Type.Preisfindung));
+            priceTableSelector.InitControl(_dc, Preistabelle.Type.KalkuliertePreise,
+                                           _dc.Prt.GetSelectedPreistabelle(Preistabelle.Type.KalkuliertePreise));
 
             var psList = PreisSelectorUi.GetPreisSelectorItems(_dc);
             // Preselects the item whose value matches the current bidder. If none matches, no item
@@ -247,14 +247,14 @@ namespace AVALibrary.ExchangeUi.Options
 
             switch (_ep.LvType)
             {
-                case LvType.LvMitPreis:
-                case LvType.LvAngebot:
-                case LvType.LvGeber:
-                case LvType.Ausschreibungsunterlagen:
-                case LvType.Bezugsunterlagen:
+                case LvType.Kostenschaetzung:
+                case LvType.Angebot:
+                case LvType.Abaenderungsangebot:
+                case LvType.Alternativangebot:
+                case LvType.Zusatzangebot:
                 case LvType.Ausschreibung:
-                case LvType.Vergabe:
-                case LvType.Aufmassabsetzung:
+                case LvType.Vertrag:
+                case LvType.Vertragsanpassung:
                     SetPriceSource(_dc.CurrentModule != ProgramModule.Abrechnung);
                     // The price table and index rows only show when the price source is a cost
                     // estimate, and never when billing.

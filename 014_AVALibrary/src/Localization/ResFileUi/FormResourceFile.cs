@@ -53,8 +53,8 @@ public class FormResourceFile : FormAvaItemListManager<ResourceFile>
             [
                 new ResourceTarget(
                     Path.Combine(dc.ConfigSys.PathResources, "avaRes.Def"),
-                    ResourceOperation.Write, false),
-                new ResourceTarget(dc.ConfigSys.PathResources, ResourceOperation.ManageFiles, true)
+                    ResourceOperation.Modify, false),
+                new ResourceTarget(dc.ConfigSys.PathResources, ResourceOperation.Modify, true)
             ],
             allowed =>
             {
@@ -115,7 +115,7 @@ public class FormResourceFile : FormAvaItemListManager<ResourceFile>
         // Renames changed the keys, so the index is rebuilt before the collection becomes the
         // global list.
         CurrentItems.UpdateIndex();
-        LocalizationManager.ResFiles = CurrentItems;
+        LocalizationManager.ResFiles = (ResourceFileCollection)CurrentItems;
     }
 
     protected override void SaveWindowSizeOnClose(string windowSize)
