@@ -160,7 +160,6 @@ namespace LanbeVio.Reporting.MainReports
             srBieterPreise.Left = Layout.WorkspaceWidth - _layout.BieterPreiseLayout.PageWidth;
             srBieterPreise.Top = _layout.CompactLayout ? 0 : yStart;
 
-            container.Controls.AddRange(new XRControl[] {srBieterPreise, srBieterPreiseHeader });
             // The next content begins below whichever of the price or statistics blocks ends
             // lower, plus one standard line.
             CurrentYPosition = Math.Max(srBieterPreise.Bottom, xrStatsSubreport.Bottom);
