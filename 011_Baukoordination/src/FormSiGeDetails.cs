@@ -101,7 +101,7 @@ namespace Baukoordination
             contactSelectorSiGe.ContactInfoFirmaChanged += ContactSelectorSiGeOnContactInfoFirmaChanged;
             dataGridViewListBoxBestimmungen.InitializeControl("Bestimmung", 60);
             dataGridViewListBoxGefaehrdung.InitializeControl("Gefährdung", 60);
-            contactShortInfo.InitControl(ContactShortInfo.Mode.Read);
+            contactShortInfo.InitControl(ContactShortInfo.Mode.View);
             InitTabLvPos();
             zeitplanControl.InitControl(Dc);
             // Forwards schedule-created positions to this form's subscribers unchanged.

@@ -82,6 +82,10 @@ namespace DevExpress.Utils
 		public void ShowHint(string text, string title, Control control, ToolTipLocation location) { if (control != null) _tip.Show(text, control, 0, control.Height, 3000); }
 		public void HideHint() { Form f = Form.ActiveForm; if (f != null) _tip.Hide(f); }
 		public ToolTipControllerShowEventArgs CreateShowArgs() => new ToolTipControllerShowEventArgs();
+		public ToolTipController() { }
+		public ToolTipController(IContainer container) { container?.Add(this); }
+		/// <summary>The object under the mouse that the hint is shown for; the control showing it sets it.</summary>
+		public object ActiveObject { get; set; }
 	}
 
 	public class ToolTipControllerShowEventArgs : EventArgs

@@ -42,7 +42,7 @@ public partial class ContactEditControl : AvaUserControl
 
     private DataControl _dc = null!;
     private ContactManager _cm = null!;
-    private AbisTextBox? _contactTextBox;
+    private SydanixTextBox? _contactTextBox;
     private BieterClass? _bieter = null;
     private ContactInfoFirma _cif = null!;
     private ContactInfoPerson _cip = null!;
@@ -93,7 +93,7 @@ public partial class ContactEditControl : AvaUserControl
     }
 
     public void InitControl(DataControl dc, ContactInfoFirma company, ContactInfoPerson person, string title, ValidatorType vt,
-        string file, AbisTextBox? contactShortText = null)
+        string file, SydanixTextBox? contactShortText = null)
     {
         // Detach from the previous text box first, so calling InitControl again never leaves two
         // text boxes feeding this control.
@@ -114,7 +114,7 @@ public partial class ContactEditControl : AvaUserControl
     }
     private void textBox_UserInputChanged(object? sender, EventArgs e)
     {
-        if (sender is not AbisTextBox textBox)
+        if (sender is not SydanixTextBox textBox)
             return;
 
         // This toggles visibility, not enablement: the export button disappears while the short
@@ -122,7 +122,7 @@ public partial class ContactEditControl : AvaUserControl
         AllowExport = !ReadOnly && (!string.IsNullOrEmpty(textBox.Text));
     }
 
-    public void InitControl(DataControl dc, BieterClass? bieter, ValidatorType vt, string file, AbisTextBox? contactShortText = null)
+    public void InitControl(DataControl dc, BieterClass? bieter, ValidatorType vt, string file, SydanixTextBox? contactShortText = null)
     {
         // A null bidder leaves all earlier state as it was.
         if (bieter is null)

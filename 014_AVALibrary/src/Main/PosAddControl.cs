@@ -46,7 +46,9 @@ namespace AVALibrary.Main
         {
             InsertPositionstext,
             InsertLeistungsposition,
-            InsertNumber
+            InsertNumber,
+            /// <summary>Adds the text when the index has one, else opens the selection.</summary>
+            Dynamic
         }
 
         public void InitControl(DataControl dc, Mode mode)
@@ -164,6 +166,14 @@ namespace AVALibrary.Main
                             return;
                         }
                         this.PositionstextAdded?.Invoke(this, new EventArgsTyped<Positionstext>(posText));
+                        break;
+                    }
+                case Mode.Dynamic:
+                    {
+                        if (posText != null)
+                            this.PositionstextAdded?.Invoke(this, new EventArgsTyped<Positionstext>(posText));
+                        else
+                            this.CallFormPosSelection?.Invoke(this, new PositionstextAuswahlEventArgs(new Positionstext(txtIndex), 0, default, null, _lvm.Positions.GetUsedLBs()));
                         break;
                     }
             }

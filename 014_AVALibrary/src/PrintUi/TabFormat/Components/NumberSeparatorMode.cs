@@ -13,4 +13,8 @@ public enum NumberSeparatorMode
     /// Trennung von Einzelpreis und Positions-Preis
     /// </summary>
     Preise,
+    /// <summary>
+    /// Ein einzelnes Zahlenformat, das der Aufrufer selbst setzt und liest
+    /// </summary>
+    NumberFormat,
 }
