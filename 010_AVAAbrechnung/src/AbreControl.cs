@@ -94,6 +94,11 @@ public partial class AbreControl : AvaUserControl, IAbrechnungCommands, ISearchC
     public event EventHandler<EventArgsTyped<Position>>? UpdateFormLangtext;
     public event EventHandler<EventArgsTyped<bool>>? ExpandTabControl;
     public Func<LvProjectData, GAEB, bool>? PrepareGaebImport { get; set; }
+    /// <summary>
+    /// Opens the LV print dialog (tender or order LV); the main window hands it in, as its print
+    /// form is not part of this module.
+    /// </summary>
+    public Action<PrintOutputType>? ShowPrintLeistungsverzeichnis { get; set; }
 
     public AbreControl()
     {
@@ -809,13 +814,11 @@ public partial class AbreControl : AvaUserControl, IAbrechnungCommands, ISearchC
                 break;
             case AbreCommands.PrintLvDialog:
             case AbreCommands.PrintLv:
-                var fpl = new FormPrintLeistungsverzeichnis(_dc, PrintOutputType.LvAngebot);
-                fpl.ShowDialog();
+                ShowPrintLeistungsverzeichnis?.Invoke(PrintOutputType.LvAngebot);
                 break;
             case AbreCommands.PrintAuftragsLvDialog:
             case AbreCommands.PrintAuftragslv:
-                var fpla = new FormPrintLeistungsverzeichnis(_dc, PrintOutputType.LvAuftrag);
-                fpla.ShowDialog();
+                ShowPrintLeistungsverzeichnis?.Invoke(PrintOutputType.LvAuftrag);
                 break;
             case AbreCommands.PrintSollIstVergleichDialog:
             case AbreCommands.Rechnungsvergleich:

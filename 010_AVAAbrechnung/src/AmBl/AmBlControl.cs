@@ -2189,7 +2189,7 @@ public class AmBlControl : AvaUserControl
 	{
 		// Only save for user-initiated moves (drag/double-click), not programmatic layout
 		if (_dc != null && sender is not AvaSplitContainer { IsUserInitiatedMove: false })
-			MachineConfig.SaveSplitterLocation(splitContainer, ref _dc.ConfigMch.SlControlAbreAmBl);
+			MachineConfig.SaveSplitterLocation(splitContainer, out _dc.ConfigMch.SlControlAbreAmBl);
 	}
 
 	protected override void ApplyCustomDpiLayout()

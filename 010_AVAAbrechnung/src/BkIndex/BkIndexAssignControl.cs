@@ -156,7 +156,7 @@ public class BkIndexAssignControl : AvaUserControl {
     public void CommitChangesToUr(AvaError ae) {
         // The comparison has to run before the assignment, otherwise the stored collection would
         // be compared with itself.
-        UmrechnungsprozenteCollection.CompareUmrechnungsprozente(_abreData.Umrechnungsprozente, _urCol, ae);
+        UmrechnungsprozenteCollection.CompareUmrechnungsprozente(_abreData.Umrechnungsprozente, _urCol, ae, false);
         _abreData.Umrechnungsprozente = _urCol;
     }
 

@@ -296,7 +296,7 @@ public partial class BkIndexExcelImportControl : AvaUserControl
 
                 Task task = Task.Run(() =>
                 {
-                    _bkiColImport = _bkEi.Run(_preImportInfo, inputFormat, ref preisbasisMap);
+                    _bkiColImport = _bkEi.Run(_preImportInfo, inputFormat, out preisbasisMap);
                 });
 
                 while (!task.IsCompleted)

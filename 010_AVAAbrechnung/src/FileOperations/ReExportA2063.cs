@@ -209,7 +209,7 @@ public class ReExportA2063 {
         }
         // Example: for a dot at index 6, the first 2 characters are kept, then ".", then
         // everything from index 4 onward, so characters 2 and 3 are dropped.
-        return string.Concat(input.AsSpan(0, firstPoint - 4), ".", input.AsSpan(firstPoint - 2));
+        return string.Concat(input.Substring(0, firstPoint - 4), ".", input.Substring(firstPoint - 2));
     }
     
     private List<AMBLA2063.Zeile> CreateZeilenList(List<MbLine> lines) {

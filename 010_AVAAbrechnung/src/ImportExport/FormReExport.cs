@@ -415,7 +415,7 @@ namespace AVAAbrechnung.ImportExport
             // and no further checks run.
             if (_ep.RechnungsTyp == ReType.NurMengenermittlung && _ep.A2063Version == Schema.Version.E20090601)
             {
-                ae.ReportAndLog(Properties.Resources.FormReExport_OpReExport, MsgType.BufferError.Id,
+                ae.ReportAndLog(Properties.Resources.FormReExport_OpReExport, MsgTypeId.Error,
                     Properties.Resources.FormReExport_DtrTypeMbOnlyExistsFromSchema2015);
                 return;
             }
@@ -423,7 +423,7 @@ namespace AVAAbrechnung.ImportExport
             // Images only produce a warning, so validation continues.
             if (_exportData.AmBlCol.Any(a => a.ImageInAmBlExists()) &&
                 _ep.A2063Version == Schema.Version.E20090601)
-                ae.ReportAndLog(Properties.Resources.FormReExport_OpReExport, MsgType.BufferWarning.Id,
+                ae.ReportAndLog(Properties.Resources.FormReExport_OpReExport, MsgTypeId.Warning,
                     Properties.Resources.FormReExport_ImagesInAmblAreOnlySupportedBySchema2015);
 
             FileHandlerOnRe.ValidateExportRechnung(new A2063ValidatorAbre(), _exportData, _ep, ae, _autoCorrect);
@@ -443,7 +443,7 @@ namespace AVAAbrechnung.ImportExport
             // BruttoSummeHauptauftrag has to be set on calcSetting before the Rechnung is
             // calculated with that setting.
             var calculatedLvHauptauftrag = LogicAbreProject.CalculatedAbreLv(_data, _data.Positions, _data.ZusatzauftragCol.GetActiveList(true), calcSetting, aeExport);
-            calcSetting.BruttoSummeHauptauftrag = calculatedLvHauptauftrag.GetCalculatedZusammenstellung(null).AngebotspreisBrutto;
+            calcSetting.BruttoSummeHauptauftrag = calculatedLvHauptauftrag.GetCalculatedZusammenstellung().AngebotspreisBrutto;
 
             // No calculated Rechnung for "Mengenermittlung OHNE Kosten"
             var rechnung = _ep.RechnungsTyp == ReType.NurMengenermittlung ? null : _rechnung;

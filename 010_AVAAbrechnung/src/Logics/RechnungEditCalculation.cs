@@ -55,7 +55,7 @@ public sealed class RechnungEditCalculation
         CalculatedRechnung valuation;
         if (canReuseSummary)
         {
-            calculationSettings.BruttoSummeHauptauftrag = _lv!.GetCalculatedZusammenstellung(null)!.AngebotspreisBrutto;
+            calculationSettings.BruttoSummeHauptauftrag = _lv!.GetCalculatedZusammenstellung()!.AngebotspreisBrutto;
             try
             {
                 valuation = oldValuation!.CreateSummaryVariant(data, invoice, calculationSettings);
@@ -71,7 +71,7 @@ public sealed class RechnungEditCalculation
         {
             _lv = LogicAbreProject.CalculatedAbreLv(data, data.Positions, data.ZusatzauftragCol.GetActiveList(true), calculationSettings, error);
 
-            calculationSettings.BruttoSummeHauptauftrag = _lv.GetCalculatedZusammenstellung(null)!.AngebotspreisBrutto;
+            calculationSettings.BruttoSummeHauptauftrag = _lv.GetCalculatedZusammenstellung()!.AngebotspreisBrutto;
             valuation = LogicAbreProject.CalculateAbreRechnung(data, invoice, calculationSettings, error);
         }
 

@@ -45,7 +45,7 @@ public static class RechnungPrintCalculation
         if (invoice is Abschlagsrechnung)
         {
             // Partial invoices need the main contract gross total before they can be calculated.
-            calculationSettings.BruttoSummeHauptauftrag = mainLv.GetCalculatedZusammenstellung(null)!.AngebotspreisBrutto;
+            calculationSettings.BruttoSummeHauptauftrag = mainLv.GetCalculatedZusammenstellung()!.AngebotspreisBrutto;
 
             if (invoice is Teilschlussrechnung)
             {

@@ -49,7 +49,7 @@ namespace AVAAbrechnung.UiControls
             _selectedBieter = comboBoxSpiegelBieter.InitializeComboBox(Dc.Project, _fromSpiegel);
 
             //Varianten
-            _selectedVariante = comboBoxVariante.InitializeComboBox(Variantengruppe.GetVariantenItems(Dc.Project, VarType.AbrechnungColumns), false, Dc.Project.CurrentVariantengruppe);
+            _selectedVariante = comboBoxVariante.InitializeComboBox(Variantengruppe.GetVariantenItems(Dc.Project, VarType.AbrechnungColumns, true, false), false, Dc.Project.CurrentVariantengruppe);
             comboBoxVariante.ValueChanged += ComboBoxVarianteOnValueChanged;
 
             //Preisbasis

@@ -465,6 +465,8 @@ namespace LanbeVio.Logics
         /// Falls das aktuelle Programmodul Änderung der Ausschreibung und Lücken der Bieters und der Ausschreibers vorhanden sind, 
         /// wird nachgefragt, in welcher Art die Ausschreibung ausgelegt wird.
         /// </summary>
+        public static Positionsluecke.Access GetCurrentLueckenAccess(DataControl dc) => GetCurrentLueckenAccess(dc, null);
+
         public static Positionsluecke.Access GetCurrentLueckenAccess(DataControl dc,
             PositionCollection? posColLuecken)
         {

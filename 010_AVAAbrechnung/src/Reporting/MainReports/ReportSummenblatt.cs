@@ -151,7 +151,7 @@ namespace AVAAbrechnung.Reporting.MainReports
             }
 
             var clt = _reportData.Clv.GetCalculatedZusammenstellung(_reportData.AuftragList);
-            var cltTotal = _reportData.Clv.GetCalculatedZusammenstellung(null);
+            var cltTotal = _reportData.Clv.GetCalculatedZusammenstellung();
 
             var valueMainList = _layout.PrintAuftragssummenNetto
                 ? clt.AngebotspreisNetto.GetGesamtpreisString(_layout)

@@ -281,7 +281,7 @@ public class ReportDataSummenblatt : HeaderData
                     // Adds the overall breakdown across all groups next to the combined
                     // active-order total.
                     case AuftragssummeDisplayMode.AnGroupPlusSum:
-                        auftragsList.Add(Clv.GetCalculatedZusammenstellung(null));
+                        auftragsList.Add(Clv.GetCalculatedZusammenstellung());
                         break;
                 }
             }

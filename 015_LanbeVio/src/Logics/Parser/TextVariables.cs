@@ -158,6 +158,10 @@ public partial class TextVariables
         };
     }
 
+    /// <summary>The text variables of the whole LV, not of a single order.</summary>
+    public static void SetCalculatedLv(TextVariables tv, CalculatedLeistungsverzeichnis clv, ContactInfoFirma company, ContactInfoPerson person, ProjectConfig config) =>
+        SetCalculatedLv(tv, clv, company, person, config, null);
+
     public static void SetCalculatedLv(TextVariables tv, CalculatedLeistungsverzeichnis clv, ContactInfoFirma company, ContactInfoPerson person, ProjectConfig config, ICalcGroup cg)
     {
         var np = Globals.NfpMengen;

@@ -376,6 +376,10 @@ public class PositionData
     /// Fills the numbering tied to the project structure: full printed number, summary number, and
     /// the main and upper group with their headings.
     /// </summary>
+    /// <summary>The position number parts, group keywords without a translation.</summary>
+    public void SetPosIndexPart(Position pi, PositionCollection positions, AvaResource resource) =>
+        SetPosIndexPart(pi, positions, resource, null);
+
     public void SetPosIndexPart(Position pi, PositionCollection positions, AvaResource resource,
         ProjectPositionTranslation trans)
     {
@@ -536,6 +540,9 @@ public class PositionData
     #endregion
 
     #region Private Methods
+
+    /// <summary>The keyword without a translation.</summary>
+    public void SetStichwort(Position pos, Positionstext pt) => SetStichwort(pos, pt, null);
 
     public void SetStichwort(Position pos, Positionstext pt, ProjectPositionTranslation trans)
     {
