@@ -424,8 +424,8 @@ namespace Baukoordination
 
             // Splitter positions are written to the machine config before LeaveApplication, which
             // saves the runtime environment.
-            MachineConfig.SaveSplitterLocation(splitContainerVorlageMain, ref Dc.ConfigMch.SlSiGeVorlageMain);
-            MachineConfig.SaveSplitterLocation(splitContainerMainBauzeit, ref Dc.ConfigMch.SlSiGeBauzeit);
+            MachineConfig.SaveSplitterLocation(splitContainerVorlageMain, out Dc.ConfigMch.SlSiGeVorlageMain);
+            MachineConfig.SaveSplitterLocation(splitContainerMainBauzeit, out Dc.ConfigMch.SlSiGeBauzeit);
 
             var args = new LeaveApplicationEventArgs(ProgramCloseMode.ApplicationExit, true);
             LeaveApplication(this, args);
@@ -622,6 +622,63 @@ namespace Baukoordination
 
         #region File Operations
 
+        /// <summary>
+        /// Core of new, open, restore and template open; the caller guards against parallel
+        /// operations and reports the result. The caller of New has already asked about saving
+        /// the current plan. A restored project skips the save prompt, so does every call that
+        /// doesn't say otherwise (the restore after the backup dialog).
+        /// </summary>
+        private async Task DoFileOperationCoreAsync(SiGeOperation sop, AvaError ae, ILoadOperationSiGe lop, bool restored = true)
+        {
+            switch (sop)
+            {
+                case SiGeOperation.NewProject:
+                    Dc.SiGeFileLock?.Close();
+                    Dc.SiGeFileLock = null;
+                    _data.ResetContent(ae);
+                    ProjectLoaded();
+                    break;
+
+                case SiGeOperation.LoadProject:
+                    if (await OpenProjectFile(lop, ae, restored))
+                    {
+                        ProjectLoaded();
+                    }
+                    break;
+
+                case SiGeOperation.RestoreProject:
+                    if (RestoreProject(ae))
+                    {
+                        ProjectLoaded();
+                    }
+                    break;
+
+                case SiGeOperation.OpenTemplate:
+                    var template = GetCurrentTemplate();
+                    if (template == null)
+                    {
+                        break;
+                    }
+
+                    bool loaded;
+                    if (lop == null)
+                    {
+                        loaded = OpenTemplateFileDialog(template);
+                    }
+                    else
+                    {
+                        UnloadTemplate(false, template);
+                        loaded = _fhSiGe.LoadSiGeFile(lop, template, ae);
+                    }
+
+                    if (loaded)
+                    {
+                        TemplateLoaded(template);
+                    }
+                    break;
+            }
+        }
+
         private async Task<bool> OpenProjectFile(ILoadOperationSiGe lop, AvaError ae, bool restored = false)
         {
             // With no load operation supplied, the open dialog is used.
@@ -758,7 +815,7 @@ namespace Baukoordination
 
             // In the future module the file is saved in Future mode. Every other module saves a
             // Template.
-            await _fhSiGe.SaveSiGeFile(fSave, Modul == Module.MassnahmenZukunft ? FileHandlerSiGe.SiGeSaveMode.Future : FileHandlerSiGe.SiGeSaveMode.Template, ae);
+            await _fhSiGe.SaveSiGeFile(fSave, Modul == Module.MassnahmenZukunft ? FileHandlerSiGe.SiGeSaveMode.TemplateFuture : FileHandlerSiGe.SiGeSaveMode.TemplateProject, ae);
         }
 
         #endregion

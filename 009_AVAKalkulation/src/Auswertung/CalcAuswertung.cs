@@ -1,6 +1,5 @@
 using LanbeVio;
 using LanbeVio.DataTypes;
-using LanbeVio.DataTypes.CalcBase;
 using LanbeVio.DataTypes.Error;
 using LanbeVio.DataTypes.Kalkulation;
 using LanbeVio.DataTypes.Kalkulation.Auswertung;
@@ -11,7 +10,7 @@ using LanbeVio.DataTypes.Pos.Menge;
 using LanbeVio.DataTypes.Pos.Structure;
 using LanbeVio.DataTypes.Pos.Text;
 using LanbeVio.DataTypes.Project;
-using LanbeVio.Logics.Calculations.CalcEnums;
+using static LanbeVio.Logics.Calculations.CalcEnums;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -20,6 +19,8 @@ using System.Text;
 
 namespace AVAKalkulation.Auswertung
 {
+    using Bm = LanbeVio.DataTypes.Kalkulation.Bm;
+
     /// <summary>
     /// Builds the tender evaluation from the calculated positions: totals per work group, a
     /// breakdown per resource, labour totals and each surcharge line's share. Results are only
@@ -225,7 +226,7 @@ namespace AVAKalkulation.Auswertung
                 }
             }
 
-            decimal totalSumBmKosten = BmZusammenstellung.GetSumKosten(BmType.Undefined);
+            decimal totalSumBmKosten = BmZusammenstellung.GetSumKosten(BmType.None);
             // A floor of 0.01 avoids division by zero. With near-zero total cost the shares become
             // small, not infinite.
             if (totalSumBmKosten < 0.01m) totalSumBmKosten = 0.01m;

@@ -332,7 +332,7 @@ namespace AVALibrary.Misc
             string filePath = dataGridViewBackupResults.Rows[e.RowIndex].Cells["Datei"].Value?.ToString()?.Split('\r')[0];
             if (string.IsNullOrEmpty(filePath)) return;
             if (!_errorDictionary.TryGetValue(filePath, out AvaError ae) || ae == null) return;
-            FormErrorProtocol formErrorProtocol = new FormErrorProtocol(Dc, Resources.FormBackupRestore_FileLoadedSuccessfully, Resources.FormBackupRestore_ProblemsLoadingFile, ae);
+            FormErrorProtocol formErrorProtocol = new FormErrorProtocol(Dc, Resources.FormBackupRestore_FileLoadedSuccessfully, Resources.FormBackupRestore_ProblemsLoadingFile, ae, false);
             formErrorProtocol.ShowDialog();
         }
 
@@ -696,7 +696,7 @@ namespace AVALibrary.Misc
             // above.
             if (t.IsCanceled)
             {
-                ae.OnError(ae.Title, ErrorType.Other, Resources.FormBackupRestore_RestoringWasCanceledByUser);
+                ae.OnError(ae.Title, ErrorType.Information, Resources.FormBackupRestore_RestoringWasCanceledByUser);
             }
 
             // The lock directory is passed only when the lock was actually released. A lock that
@@ -1146,7 +1146,7 @@ namespace AVALibrary.Misc
             this.dataGridViewBackupResults.Name = "dataGridViewBackupResults";
             this.dataGridViewBackupResults.RowHeadersVisible = false;
             this.dataGridViewBackupResults.SelectedIndex = "";
-            this.dataGridViewBackupResults.SelectionMode = AvaSelectionMode.FullRowSelect;
+            this.dataGridViewBackupResults.SelectionMode = AvaSelectionMode.SingleSelection;
             this.dataGridViewBackupResults.ShowCellToolTips = false;
             this.dataGridViewBackupResults.Size = new System.Drawing.Size(878, 390);
             this.dataGridViewBackupResults.TabIndex = 0;

@@ -25,6 +25,12 @@ public class PrintFormatObject
         // Names the billing module (010) uses.
         Freitext,
         PrintForm,
+        // Names other print forms use: a plain font, and one for rich text (long text, notes).
+        Regular = Normal,
+        Standard = Normal,
+        PrintFormatFontSimple = Normal,
+        TextBlock = Richtext,
+        PrintFormatFontAutomaticOnly = Richtext
     }
     /// <summary>
     /// Bezeichner des Formatierungstyps.

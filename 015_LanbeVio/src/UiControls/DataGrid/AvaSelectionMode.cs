@@ -26,6 +26,10 @@ namespace LanbeVio.UiControls.DataGrid
         /// </summary>
         NoSelection = 5,
 
+        // Names other grids use: one whole row, or one cell.
+        SingleFullRow = SingleSelection,
+        FullRowSelect = SingleSelection,
+        CellSelect = CrossHairSelection,
         // Names the billing module (010) uses.
         ToolTip = 6,
     }
