@@ -298,7 +298,7 @@ public static class LogicAbrePos
                 newAp.Herkunft = PosHerkunft.Projektzusatz;
                 try
                 {
-                    ImageAttributeHandler.UpdateGrafikPath(zusatzpos, Globals.PathWorkGrafik, zusatzpos.PrintPrefix(suffix: "Z"), false, _ae);
+                    ImageAttributeHandler.UpdateGrafikPath(zusatzpos, Globals.PathWorkGrafik, zusatzpos.PrintPrefix(zusatzKennzeichen: "Z"), false, _ae);
                 }
                 catch (Exception exc)
                 {
@@ -371,7 +371,7 @@ public static class LogicAbrePos
                 {
                     if (pos.Herkunft == PosHerkunft.Ergaenzung || pos.Herkunft == PosHerkunft.Standard)
                     {
-                        _ae.OnError(pos.PrintPrefix(suffix: "Z"), ErrorType.Information, Resources.LogicPos_XFromForeignLbInsertedAsZpos, pos.Herkunft.FullDisplay);
+                        _ae.OnError(pos.PrintPrefix(zusatzKennzeichen: "Z"), ErrorType.Information, Resources.LogicPos_XFromForeignLbInsertedAsZpos, pos.Herkunft.FullDisplay);
                     }
 
                     pos = new Positionstext(pos) { Herkunft = PosHerkunft.Projektzusatz };

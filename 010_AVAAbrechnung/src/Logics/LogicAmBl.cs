@@ -293,7 +293,7 @@ public static class LogicAmBl
         }
 
         var variablesGlobalCurrent = amBl.Az.GlobalHilfsberechnung.GetCurrentVariables(-1);
-        hbOriginal.ReAssemble(1 + amBl.Az.GlobalHilfsberechnung.Count, variablesGlobalCurrent, variablesGlobalCurrent, globalCurrent: amBl.Az.GlobalHilfsberechnung, aeError: ae);
+        hbOriginal.ReAssemble(1 + amBl.Az.GlobalHilfsberechnung.Count, variablesGlobalCurrent, variablesGlobalCurrent, null, amBl.Az.GlobalHilfsberechnung, ae);
         hbOriginal.ReCalculate(ae);
 
         var allVarsOriginal = amBl.Az.GlobalHilfsberechnung.GetCurrentVariables(-1);
