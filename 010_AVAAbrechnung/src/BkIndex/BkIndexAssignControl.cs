@@ -437,7 +437,7 @@ public class BkIndexAssignControl : AvaUserControl {
         // stays in place.
         var dgvRow = dataGridViewLeistungsteil.GetRowPerColumnValue("Index", dataGridViewLeistungsteil.SelectedIndex);
         if (dgvRow == null) return;
-        SetRowLeistungsteil(dgvRow.DataRowFromDataGridViewRow(), dataItem);
+        SetRowLeistungsteil(FormUtils.DataRowFromDataGridViewRow(dgvRow), dataItem);
         dataGridViewLeistungsteil.PerformFormat(dgvRow);
     }
 

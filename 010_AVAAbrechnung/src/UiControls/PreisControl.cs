@@ -385,7 +385,7 @@ namespace AVAAbrechnung.UiControls
                 {
                     if (_abreData.AbrePreise[ap.PosIndex] is PositionPreisIndexed ppi)
                     {
-                        SetRow(dataGridView.Rows[e.RowIndex].DataRowFromDataGridViewRow(), ap, ppi, _abreData.OriginalAbrePreise.Contains(ap.PosIndex) ? _abreData.OriginalAbrePreise[ap.PosIndex] : null);
+                        SetRow(FormUtils.DataRowFromDataGridViewRow(dataGridView.Rows[e.RowIndex]), ap, ppi, _abreData.OriginalAbrePreise.Contains(ap.PosIndex) ? _abreData.OriginalAbrePreise[ap.PosIndex] : null);
                     }
                 }
             }

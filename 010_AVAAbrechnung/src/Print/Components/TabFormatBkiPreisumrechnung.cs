@@ -10,6 +10,7 @@ namespace AVAAbrechnung.Print.Components
   using LanbeVio.UiControls;
 
   using AVALibrary.PrintUi;
+  using AVALibrary.PrintUi.TabFormat.Components;
 
   using ParamsUi = LanbeVio.Config.Output.ParamsUi;
 

@@ -697,6 +697,9 @@ public class PositionData
 
     public List<PrintMenge> Pms;
     private readonly DruckParamsPosition _dp;
+
+    /// <summary>The print parameters, for the report data of the modules.</summary>
+    protected DruckParamsPosition Dp => _dp;
     private readonly DruckParamsPositionLv _dpLv;
 
     #endregion
