@@ -103,7 +103,7 @@ namespace AVAAbrechnung.BkIndex
             {
                 var map = GetPosLtMap(lb, ae);
                 // Only positions with a unit set and belonging to this book are assigned.
-                var lbPositions = positions.Where(pos => pos.Einheit.IsSet() && pos.Leistungsbuch == lb).ToList();
+                var lbPositions = positions.Where(pos => EinheitClass.IsSet(pos.Einheit) && pos.Leistungsbuch == lb).ToList();
                 var posNumbersGrouped = new Dictionary<string, List<Position>>();
 
                 foreach (var pos in lbPositions)

@@ -1128,7 +1128,7 @@ public static class LogicAbreProject
 		// Per-AKZ netto is only collected when cost bearers exist or the invoice is a
 		// Teilschlussrechnung; otherwise the loop runs over an empty set, partitialNettoSum stays
 		// empty and an empty dictionary is returned.
-		foreach (AuswertungsKennZeichen akz in abreData.KostentraegerCol.Count != 0 || r is Teilschlussrechnung ? akzCol : new())
+		foreach (AuswertungsKennZeichen akz in abreData.KostentraegerCol.Count != 0 || r is Teilschlussrechnung ? (IEnumerable<AuswertungsKennZeichen>)akzCol : [])
 		{
 			co.Rr.AllowedAkz = new List<string> { akz.Index };
 			var akzNetto = calculateNetto(r);
