@@ -50,8 +50,8 @@ public partial class FormKostenmengenAuswertung : AvaForm
     {
         this.InitializeComponent();
         this.checkBoxAmBlRestriction.AccessibleName = UiText("RestrictSheets");
-        this.DpiLayout.RegisterDpiAwareButtonImage(this.buttonSortUp, Resources.up, displaySize: new Size(16, 16));
-        this.DpiLayout.RegisterDpiAwareButtonImage(this.buttonSortDown, Resources.down, displaySize: new Size(16, 16));
+        this.DpiLayout.RegisterDpiAwareButtonImage(this.buttonSortUp, Resources.up, logicalImageSize: new Size(16, 16));
+        this.DpiLayout.RegisterDpiAwareButtonImage(this.buttonSortDown, Resources.down, logicalImageSize: new Size(16, 16));
         this._rr = new RechnungRestriction();
         this._currentSettings = new KmaSettings();
     }

@@ -113,7 +113,7 @@ namespace AVAAbrechnung.UiControls
         {
             dataGridView.DataTable.Rows.Clear();
 
-            var maxPositionLen = _abreData!.Positions.GetPosNumberDisplayLength(_dc!.ConfigPrg.UiP, Enums.PosTyp.Folgeposition, AVAAbrechnung.Properties.Resources.PreisControl_ColPosition);
+            var maxPositionLen = _abreData!.Positions.GetPosNumberDisplayLength(_dc!.ConfigPrg.UiP, LanbeVio.DataTypes.Pos.Enums.PosTyp.Folgeposition, AVAAbrechnung.Properties.Resources.PreisControl_ColPosition);
             dataGridView.SetColumnWidth("Position", maxPositionLen);
             var maxEhLen = _abreData.Positions.GetEinheitDisplayLength((Font)_dc!.ConfigPrg.UiP.FMainWindow.Font, _dc!.ConfigPrg.EhAntiSuperscript);
             dataGridView.SetColumnWidth("EH", maxEhLen);
