@@ -30,6 +30,15 @@ public class AbrechnungsmengenExcelExport : AbrechnungsmengenExcelBase
     protected DataControl Dc;
     protected string FilePath;
 
+    /// <summary>The billed quantities of one billing period, written to filePath.</summary>
+    public AbrechnungsmengenExcelExport(DataControl dc, AbreProjectData abreData, AzMengenEntryCol mengenEntries, string filePath, AvaError ae) : base(dc.ConfigPrg.UseClosedXmlApi, ae)
+    {
+        Dc = dc;
+        FilePath = filePath;
+        _abreData = abreData;
+        _mengenEntries = mengenEntries;
+    }
+
     /// <summary>
     /// The save error is reported instead of thrown. Ee is disposed afterwards in either case, but
     /// an exception from MakeTable skips the dispose.
@@ -101,7 +110,7 @@ public class AbrechnungsmengenExcelExport : AbrechnungsmengenExcelBase
             v.Add(new(ColInfoAbrechnungsmengen["Position"].Id, pos.PrintPosNumber(), true));
             v.Add(new(ColInfoAbrechnungsmengen["Stichwort"].Id, pos.Stichwort, true));
             v.Add(new(ColInfoAbrechnungsmengen["SOLL-Menge"].Id, pos.Menge.GetSum(pos.Einheit,
-                               new MengenSelectParams() { Mro = Settings.SettingsMengenRounding.DefaultCalcRounding, CalcGroups = _abreData.ZusatzauftragCol.GetActiveList(true)
+                               new MengenSelectParams() { Mro = SettingsMengenRounding.DefaultCalcRounding, CalcGroups = _abreData.ZusatzauftragCol.GetActiveList(true)
                 } ).DecimalToString(Globals.NfpMengen, 2)));
             v.Add(new(ColInfoAbrechnungsmengen["EH"].Id, pos.Einheit.ToString(), true));
             v.Add(new(ColInfoAbrechnungsmengen["LT"].Id, pos.Leistungsteil)); ;
@@ -123,7 +132,7 @@ public class AbrechnungsmengenExcelExport : AbrechnungsmengenExcelBase
             v.Add(new(ColInfoAbrechnungsmengen["Position"].Id, pos.PrintPosNumber(), true));
             v.Add(new(ColInfoAbrechnungsmengen["Stichwort"].Id, pos.Stichwort,true));
             v.Add(new(ColInfoAbrechnungsmengen["SOLL-Menge"].Id, pos.Menge.GetSum(pos.Einheit,
-                               new MengenSelectParams() { Mro = Settings.SettingsMengenRounding.DefaultCalcRounding, CalcGroups = _abreData.ZusatzauftragCol.GetActiveList(true) }
+                               new MengenSelectParams() { Mro = SettingsMengenRounding.DefaultCalcRounding, CalcGroups = _abreData.ZusatzauftragCol.GetActiveList(true) }
                  ).DecimalToString(Globals.NfpMengen, 2))   );
             v.Add(new(ColInfoAbrechnungsmengen["EH"].Id, pos.Einheit.ToString(), true));
             v.Add(new(ColInfoAbrechnungsmengen["LT"].Id, pos.Leistungsteil)); ;

@@ -132,7 +132,7 @@ namespace AVAAbrechnung.FileOperations
 
         static void SaveAbreFile(DataControl dc, string filePath, AbreProjectData ad, AvaError ae)
         {
-            AbreSaver saver = new(filePath);
+            AbreSaver saver = new(filePath, null);
             // The plain file is written first and then encrypted in place. A failure between the
             // two steps leaves it unencrypted on disk.
             saver.Run(ad);
