@@ -137,7 +137,7 @@ namespace AVAAbrechnung.ImportExport
 			Opacity = 100;
 			comboBoxZusatzauftrag.ShowEmpty = false;
 			_currentZa = comboBoxZusatzauftrag.InitializeComboBox(new FormZusatzauftrag(Dc, _abreData.ZusatzauftragCol), true,
-					@"ANR");
+					@"ANR", null);
 			comboBoxZusatzauftrag.ValueChanged += ComboBoxZusatzauftragOnValueChanged;
 			shortInfoDisplay.InitControl(Dc, _abreData, ShortInfoDtr.Mode.ImportDtr);
 			SetForm();
@@ -718,7 +718,7 @@ namespace AVAAbrechnung.ImportExport
 			{
 				FileHandler.InitializeProjectConfiguration(Dc, true);
 
-				var newProject = new LvProjectData(null, true);
+				var newProject = new LvProjectData((LanbeVio.DataTypes.Lb.LeistungsbuchCollection)null, true);
 				newProject.DocumentTrack.Init(Globals.PathWork, ae);
 				newProject.IsDirty = false;
 
