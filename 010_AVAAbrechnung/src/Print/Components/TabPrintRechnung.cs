@@ -126,8 +126,8 @@ namespace AVAAbrechnung.Print.Components
                 this.checkBoxLeistungsteil.Checked = this._dp.PrintLeistungsteil;
                 // The box can be ticked and enabled only when the config ranks Preisanteile above
                 // Deaktivieren.
-                this.checkBoxPreisanteile.Checked = this._dp.PrintPreisanteile && this._dc.Config.Preisanteile > LanbeVio.Config.Preisanteile.Deaktivieren;
-                this.checkBoxPreisanteile.Enabled = this._dc.Config.Preisanteile > LanbeVio.Config.Preisanteile.Deaktivieren;
+                this.checkBoxPreisanteile.Checked = this._dp.PrintPreisanteile && this._dc.Config.Preisanteile > LanbeVio.DataTypes.Preis.PreisanteileMode.KeinePreisanteile;
+                this.checkBoxPreisanteile.Enabled = this._dc.Config.Preisanteile > LanbeVio.DataTypes.Preis.PreisanteileMode.KeinePreisanteile;
                 // There is no default branch. An unknown mode leaves the designer state, where
                 // none of the three buttons is checked.
                 switch (this._dp.PrintModePosPrice)
