@@ -930,6 +930,10 @@ namespace DevExpress.XtraReports.UI
 		IList<object> RowsOf(XtraReportBase report)
 		{
 			object source = report.DataSource;
+			// a detail report with neither source nor member takes the rows of the nearest report above with a source
+			if (source == null && report is DetailReportBand && string.IsNullOrEmpty(report.DataMember))
+				for (XRControl up = report.Parent; up != null && source == null; up = up.Parent)
+					if (up is XtraReportBase owner) source = owner.DataSource;
 			IList<object> rows;
 			if (source == null && report is DetailReportBand && !string.IsNullOrEmpty(report.DataMember))
 			{

@@ -2547,7 +2547,7 @@ namespace LanbeVio.Config
                         result.FPreis = ReadPrintFormatObject(childEl);
                         break;
                     case "FSumme":
-                        result.FPreis = ReadPrintFormatObject(childEl);
+                        result.FSumme = ReadPrintFormatObject(childEl);
                         break;
                     case "PrintAz":
                         result.PrintAz = ReadBool(childEl);
