@@ -396,6 +396,18 @@ public static class ConvertUtils
     public static string PositionstextToDgvPosition(TextIndexClass ti, bool withoutDots = false) =>
         ti?.PrintPosNumber(false, "Z", withoutDots) ?? "";
 
+    /// <summary>
+    /// The position number as the main grid shows it; a position whose index is in
+    /// <paramref name="vorbemerkungen"/> (A2063 Vorbemerkungskennzeichen) gets a trailing " V".
+    /// </summary>
+    public static string LeistungsPositionToDgvPosition(DataControl dc, ILvManagement lvm, TextIndexClass pos, bool printUnitedOg,
+        List<string> vorbemerkungen, AvaError ae, decimal contentId = 0)
+    {
+        if (pos == null) return "";
+        var text = pos.PrintPosNumber(printUnitedOg, "Z");
+        return pos is LanbeVio.DataTypes.Pos.Structure.PositionsIndexClass pi && vorbemerkungen != null && vorbemerkungen.Contains(pi.PosIndex) ? text + " V" : text;
+    }
+
     /// <summary>Rounds commercially: halves go away from zero (2.345 becomes 2.35, -2.345 becomes -2.35).</summary>
     public static decimal RoundAwayFromZero(this decimal value, int digits) =>
         Math.Round(value, digits, MidpointRounding.AwayFromZero);

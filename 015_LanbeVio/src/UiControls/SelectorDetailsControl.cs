@@ -32,6 +32,9 @@ public class SelectorDetailsControl<T> : AvaUserControl
         }
     }
 
+    /// <summary>Keeps the panel enabled outside edit mode too.</summary>
+    public bool AlwaysEnabled { get; set; }
+
     /// <summary>Shows <paramref name="item"/>, editable or not.</summary>
     public virtual void SetForm(T item, bool enableForEditing)
     {
@@ -47,7 +50,7 @@ public class SelectorDetailsControl<T> : AvaUserControl
     /// <summary>Enables or disables the fields; by default the whole panel.</summary>
     protected virtual void SetControlsEnabled(bool set)
     {
-        Enabled = set;
+        Enabled = set || AlwaysEnabled;
     }
 
     /// <summary>Called by the manager when it shows the panel.</summary>

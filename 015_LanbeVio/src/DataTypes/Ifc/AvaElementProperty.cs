@@ -27,8 +27,9 @@ namespace LanbeVio.DataTypes.Ifc
             String = 2,
             Enum = 3,
             Bool = 4,
-            Logical = 5
-
+            Logical = 5,
+            // a free-text property that the user names himself
+            comment = 6
         }
         public string IfcName { get; set; }
         public string IfcPropertySet { get; set; }

@@ -508,6 +508,14 @@ namespace LanbeVio.DataTypes.Preis
 			return Logics.ConvertUtils.DecimalToString(preis, uip.NfpPreise);
 		}
 
+		/// <summary>Price part in the default number format, with <paramref name="digits"/> places, <paramref name="menge"/> times.</summary>
+		public string GetPreisanteilString(int number, int digits, decimal menge)
+			=> GetPreisanteilString(number, new Config.Output.NumberFormatParams(), menge, digits);
+
+		/// <summary>Total price in the default number format, <paramref name="menge"/> times, with <paramref name="digits"/> places.</summary>
+		public string GetGesamtpreisString(decimal menge, int digits)
+			=> GetGesamtpreisString(new Config.Output.NumberFormatParams(), menge, digits);
+
 		public string GetPreisanteilString(int number, Config.Output.NumberFormatParams nfp, decimal menge = 1, int digits = 2)
 		{
 			var preis = GetPreisanteil(number) * menge;

@@ -102,6 +102,9 @@ namespace LanbeVio.DataTypes.Project
         public Leistungsteil SelectedLt { get; set; }
 
         public bool IsOgUnitedProject { get; set; }
+
+        /// <summary>The project's free text block (internal text format), edited in its own text editor.</summary>
+        public ProjectTextBlock TextBlock { get; set; } = new ProjectTextBlock();
         public bool OldMbExisting
         {
             get
@@ -1058,5 +1061,11 @@ namespace LanbeVio.DataTypes.Project
             }
             return dict;
         }
+    }
+
+    /// <summary>Free text block of a project; Text holds the internal text format.</summary>
+    public class ProjectTextBlock
+    {
+        public string Text = "";
     }
 }

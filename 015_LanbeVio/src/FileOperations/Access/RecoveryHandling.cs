@@ -45,5 +45,9 @@ namespace LanbeVio.FileOperations.Access
 		Internal = 2,
 		/// <summary>Restore preflight preserves evidence (never removed).</summary>
 		Restore = 3,
+		/// <summary>Per-file copies (one lock file per file) whose recovery records are kept at a rescue path.</summary>
+		RescuePath = 4,
+		/// <summary>Per-directory copies (one lock file per directory) whose recovery records are appended to a log.</summary>
+		AppendLog = 5,
 	}
 }

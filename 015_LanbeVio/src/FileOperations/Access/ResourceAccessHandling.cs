@@ -35,6 +35,7 @@ namespace LanbeVio.FileOperations.Access
 		PersistedWithRecoveryIssues = Success,
 		Unchanged = NoChanges,
 		NoWork = NoChanges,
+		NoData = NoChanges,
 		RolledBack = Failed,
 		RolledBackRecoveryIncomplete = Failed,
 		FailedUntouched = Failed,

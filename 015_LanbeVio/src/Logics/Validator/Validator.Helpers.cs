@@ -92,7 +92,7 @@ public abstract partial class Validator
     /// The parts of a position number: groups and basic position two digits each, the following
     /// position one capital letter.
     /// </summary>
-    protected ErrorDataCollection CheckPosNumber(TextIndexClass ti)
+    public ErrorDataCollection CheckPosNumber(TextIndexClass ti)
     {
         var col = new ErrorDataCollection();
         if (ti == null) return col;
@@ -111,7 +111,7 @@ public abstract partial class Validator
     }
 
     /// <summary>The multiple index of a position: empty or one or two digits.</summary>
-    protected static ValidationError CheckMfv(string mfv, Position pos)
+    public static ValidationError CheckMfv(string mfv, Position pos)
     {
         if (string.IsNullOrEmpty(mfv) || mfv.Length <= 2 && mfv.All(char.IsDigit)) return new ValidationError();
         return new ValidationError($"Die Mehrfachkennzahl muss ein- oder zweistellig numerisch sein: {mfv}", pos?.PrintPrefix(false, "Z") ?? "");
@@ -127,7 +127,7 @@ public abstract partial class Validator
     }
 
     /// <summary>The number of a variant: one capital letter or digit; for variants of alternative positions also empty.</summary>
-    protected static ValidationError CheckVariantennummer(string number, VariantenNummerValidationMode mode, string prefix)
+    public static ValidationError CheckVariantennummer(string number, VariantenNummerValidationMode mode, string prefix)
     {
         if (string.IsNullOrEmpty(number))
             return mode is VariantenNummerValidationMode.ZzEmpty or VariantenNummerValidationMode.WahlPosVar

@@ -1159,4 +1159,34 @@ public partial class AvaDataGridView
     private bool SupportsHorizontalScroll() => _scrollBarsBeforeDpiPatch is ScrollBars.Horizontal or ScrollBars.Both;
 
     #endregion
+
+    /// <summary>
+    /// The row whose single item edit caused this binding pass, or null when the whole list
+    /// changed (then every row is to be processed).
+    /// </summary>
+    protected DataGridViewRow GetChangedBindingRow(DataGridViewBindingCompleteEventArgs e) =>
+        e.ListChangedType == ListChangedType.ItemChanged && _bindingItemChangedIndex >= 0 && _bindingItemChangedIndex < Rows.Count
+            ? Rows[_bindingItemChangedIndex]
+            : null;
+
+    /// <summary>The data row whose key column (SelectedIndexColumn) holds <paramref name="key"/>, or null.</summary>
+    protected DataRow Find(string key) =>
+        string.IsNullOrEmpty(SelectedIndexColumn) || DataTable == null
+            ? null
+            : DataTable.Rows.Cast<DataRow>().FirstOrDefault(r => r.RowState != DataRowState.Deleted && r[SelectedIndexColumn]?.ToString() == key);
+
+    /// <summary>
+    /// Reads the sheet of <paramref name="filePath"/> into <paramref name="dt"/> with the chosen
+    /// spreadsheet engine; the caller hands the table to the grid with SetNewDataSource.
+    /// </summary>
+    public static void InitDataTableFromExcel(AvaDataGridView grid, ref DataTable dt, bool useClosedXml, string filePath,
+        LanbeVio.DataTypes.Error.AvaError ae)
+    {
+        var ee = LanbeVio.Logics.Excel.ExcelEngine.InitExcelEngine(useClosedXml, ae);
+        ee.InitEngine();
+        dt.BeginLoadData();
+        ee.ConvertFileToDataTable(ref dt, filePath);
+        dt.EndLoadData();
+        ee.Dispose();
+    }
 }

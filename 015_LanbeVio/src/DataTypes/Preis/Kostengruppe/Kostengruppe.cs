@@ -11,6 +11,8 @@ namespace LanbeVio.DataTypes.Preis.Kostengruppe
         public string Level1;
         public string Level2;
         public string Level3;
+        /// <summary>Number of positions assigned to the group (the overview's usage column).</summary>
+        public int UsedCount;
 
         /// <summary>
         /// Levels are joined without separators, e.g. "3", "1", "1" give "311".

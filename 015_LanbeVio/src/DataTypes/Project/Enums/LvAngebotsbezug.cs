@@ -29,6 +29,12 @@ public enum LvAngebotsbezug
     [XmlEnum(Name = "keiner")]
     [EnumMember(Value = "keiner")]
     Keiner = 2,
+    /// <summary>
+    /// Angebotsbezug ist "Angebotsfrist" und "Preisbasis"
+    /// </summary>
+    [XmlEnum(Name = "AngebotsfristUndPreisbasis")]
+    [EnumMember(Value = "AngebotsfristUndPreisbasis")]
+    AngebotsfristUndPreisbasis = 3,
 
     // Names the billing module (010) uses.
     Angebotsdatum = Angebotsfrist,

@@ -76,6 +76,7 @@ namespace LanbeVio.FileOperations.Dtr.Gaeb.Def
 		E84,
 		n83Dp84,
 		n83Dp84P,
+		X51, // Kostenermittlung, exported without texts
 	}
 
 	#endregion
