@@ -908,7 +908,7 @@ public partial class FormPositionNew : AvaForm
         if (_formMode == FormMode.CopyPos)
         {
             _copyList = LogicItemDelete.GetPositionstextSubPositionList(_ptInitialNumber,
-                GetPotentialCopyPositions(ae), FormAffectSubPosition.Mode.FormCopySavePositionstext);
+                GetPotentialCopyPositions(ae), FormAffectSubPosition.Mode.Copy);
             // A null list aborts the whole commit, and nothing is saved.
             if (_copyList == null)
             {
@@ -1275,7 +1275,7 @@ public partial class FormPositionNew : AvaForm
             // Update flag and control error outputs
             UpdateHerkunftFromForm(false);
             var ae1 = new AvaError(Resources.FormPositionNew_TitleIncreasePosNumber);
-            ae1.ErrorList.AppendError(_validator.CheckPosNumber(_ptNew, _ptNew.PrintPrefix(false, "Z"), false));
+            ae1.ErrorList.AppendError(_validator.CheckPosNumber(_ptNew));
             avaErrorProvider.SetError(textBoxKurztext,
                     _validator.CheckKurztext(_ptNew, _altPos));
             avaErrorProvider.SetError(comboBoxEinheit,

@@ -27,9 +27,9 @@ namespace AVALibrary.General
             textBoxStichwort = new LanbeVio.UiControls.SydanixTextBox();
             textBoxPosition = new LanbeVio.UiControls.SydanixTextBox();
             tableLayoutPanel = new System.Windows.Forms.TableLayoutPanel();
-            textBoxMenge = new LanbeVio.UiControls.SydanixMengenTextBox();
+            textBoxMenge = new LanbeVio.UiControls.AbisMengenTextBox();
             tableLayoutPanelMfkz = new System.Windows.Forms.TableLayoutPanel();
-            textBoxEinheit = new LanbeVio.UiControls.SydanixTextBox();
+            textBoxEinheit = new LanbeVio.UiControls.AbisTextBox();
             label3 = new System.Windows.Forms.Label();
             _leistungsteilSelector = new GroupUi.LeistungsteilSelector();
             taxSelector = new AVALibrary.Selectors.TaxSelector();
@@ -352,7 +352,7 @@ namespace AVALibrary.General
         private LanbeVio.UiControls.SydanixTextBox textBoxPosition;
         private System.Windows.Forms.TableLayoutPanel tableLayoutPanel;
         private System.Windows.Forms.TableLayoutPanel tableLayoutPanelMfkz;
-        private LanbeVio.UiControls.SydanixTextBox textBoxEinheit;
+        private LanbeVio.UiControls.AbisTextBox textBoxEinheit;
         private System.Windows.Forms.Label label3;
         private System.Windows.Forms.TabControl tabControl;
         private System.Windows.Forms.TabPage tabPageProperties;
@@ -360,7 +360,7 @@ namespace AVALibrary.General
         private RichTextEdit.DevXEditor devXEditorNotiz;
         private GroupUi.LeistungsteilSelector _leistungsteilSelector;
         private LanbeVio.UiControls.AvaErrorProvider avaErrorProvider;
-        private LanbeVio.UiControls.SydanixMengenTextBox textBoxMenge;
+        private LanbeVio.UiControls.AbisMengenTextBox textBoxMenge;
         private Selectors.TaxSelector taxSelector;
     }
 }

@@ -112,7 +112,7 @@ namespace AVALibrary.GroupUi
                 return;
             }
 
-            textBoxPosNumber.Text = ConvertUtils.LeistungsPositionToDgvPosition(Dc, _lvm, _currentPos, addAltpos: true, new List<string>(), _ae);
+            textBoxPosNumber.Text = ConvertUtils.LeistungsPositionToDgvPosition(Dc, _lvm, _currentPos, _lvm.GetUnitedOg(_currentPos.Hauptgruppe), new List<string>(), _ae);
             textBoxEinheit.Text = EinheitClass.ToString(_currentPos.Einheit, Dc.ConfigPrg.EhAntiSuperscript);
             textBoxStichwort.Text = _currentPos.Stichwort;
 

@@ -303,7 +303,7 @@ public class MassenControl : AvaUserControl
                 textBox.Text = prop.Value;
             } else if (tristate != null)
             {
-                tristate.CheckState = prop.Value.ConvertToCheckState();
+                tristate.CheckState = IfcConvertUtils.ConvertToCheckState(prop.Value);
             } 
             else if (combo != null)
             {

@@ -60,7 +60,7 @@ namespace AVALibrary.Ifc
             textBoxLength = new AbisMengenTextBox();
             labelDepth = new System.Windows.Forms.Label();
             textBoxDepth = new AbisMengenTextBox();
-            textBoxCount = new AbisMengenTextBox();
+            textBoxCount = new LanbeVio.UiControls.AbisNumberTextBox();
             labelCount = new System.Windows.Forms.Label();
             tabPageDetails = new System.Windows.Forms.TabPage();
             tableLayoutPanelDetails1 = new System.Windows.Forms.TableLayoutPanel();

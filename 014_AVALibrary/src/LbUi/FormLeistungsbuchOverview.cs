@@ -140,8 +140,8 @@ public partial class FormLeistungsbuchOverview : AvaForm
 		// The Kennung column is widened to fit the longest Kennung/version text in the collection,
 		// with 70 as the base width. It is recomputed on every refill.
 		dataGridView.SetColumn("Kennung", Resources.FormLeistungsbuchOverview_ColKennung, AvaDataType.Text,
-			currentLb.Select(lb => lb.Kenndaten.ToKennungVersion()).ToArray().GetStringLengthDisplay(
-				Dc.ConfigPrg.UiP.FMainWindow.Font, 70), false, true, true, true);
+			Math.Max(70, PrintUtils.GetStringLengthDisplay(currentLb.Select(lb => lb.Kenndaten.ToKennungVersion()).ToArray(),
+				Dc.ConfigPrg.UiP.FMainWindow.Font)), false, true, true, true);
 		foreach (var leistungsbuch in currentLb)
 		{
 			// A null restriction shows every Lb. An empty list shows none.

@@ -154,7 +154,7 @@ namespace AVALibrary.MbUi {
 
             // The title stays empty unless both the element and its position are set.
             textBoxTitle.Text = _mblEf.RefElement != null && _mblEf.RefElementPosition != null
-                ? _mblEf.RefElement.BaseElement.Name + " (" + _mblEf.RefElementPosition.ParentPt.PrintPrefix(pointer: "Z") + ")"
+                ? _mblEf.RefElement.BaseElement.Name + " (" + _mblEf.RefElementPosition.ParentPt.PrintPrefix(zusatzKennzeichen: "Z") + ")"
                 : "";
             textBoxTitle.ReadOnly = true;
 

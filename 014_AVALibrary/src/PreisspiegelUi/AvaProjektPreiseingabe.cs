@@ -664,7 +664,7 @@ public partial class AvaProjektPreiseingabe : AvaUserControl
 
         if (pos != null)
         {
-            sum = newClv.GetSum(pos, _currentVg).GetGesamtpreisString(Globals.NfpPreise, 1, 2);
+            sum = newClv.GetSum(pos, new List<ICalcGroup> { _currentVg }).GetGesamtpreisString(Globals.NfpPreise, 1, 2);
         }
 
         if (pos != null)
@@ -699,7 +699,7 @@ public partial class AvaProjektPreiseingabe : AvaUserControl
         var ulgPos = initialPos?.GetBasePositionFromCollection(PosTyp.Ulg, newClv.Positions);
         if (ulgPos != null)
         {
-            labelUlgSum.Text = string.Format(AvaProjektPreiseingabe_CurrentSum, ulgPos.Typ.ShortDisplay, ulgPos.PrintPosNumber(false), newClv.GetSum(ulgPos, _currentVg).GetGesamtpreisString(Globals.NfpPreise, 1, 2));
+            labelUlgSum.Text = string.Format(AvaProjektPreiseingabe_CurrentSum, ulgPos.Typ.ShortDisplay, ulgPos.PrintPosNumber(false), newClv.GetSum(ulgPos, new List<ICalcGroup> { _currentVg }).GetGesamtpreisString(Globals.NfpPreise, 1, 2));
         }
     }
 

@@ -167,7 +167,7 @@ public class ZusatzauftragSelector : AvaUserControl
 		dataGridViewAuftrag.InitDataColumns(DataGridColumnExtensions.AsBool("Aktiv"), "S", "ANr", "Bezeichnung",
 											DataGridColumnExtensions.AsDecimal("Menge"), DataGridColumnExtensions.AsBool("Editable"));
 
-		dataGridViewAuftrag.SetCheckboxColumn("Aktiv", goToNextRowOnLastColumn: false, clickSensitivity: 1, processCheckChangedImmediately: false, keyColumn: "ANr", headerText: Resources.ZusatzauftragSelector_AuftragColAktiv, width: 40);
+		dataGridViewAuftrag.SetCheckboxColumn("Aktiv", rowKey: "ANr", headerText: Resources.ZusatzauftragSelector_AuftragColAktiv, width: 40);
 		dataGridViewAuftrag.SetColumn("ANr", Resources.ZusatzauftragSelector_AuftragColNumber, AvaDataType.String, width: 40, readonlyColum: true, isKeyCol: true);
 		dataGridViewAuftrag.SetHiddenColumn("S");
 		dataGridViewAuftrag.SetColumn("Bezeichnung", Resources.ZusatzauftragSelector_AuftragColBezeichnung, AvaDataType.String, 120);

@@ -281,7 +281,7 @@ public class FormPositionSelection : AvaForm
             }
         }
 
-        EnsureControlContentFits(tableLayoutPanel, growRows: true, growColumns: true);
+        EnsureControlContentFits(tableLayoutPanel, fitHeight: true, fitWidth: true);
     }
 
     /// <summary>

@@ -79,7 +79,7 @@ namespace AVALibrary.TextBrowser
             dataGridView.InitDataColumns(
                 "Cb".AsBool(),
                 nameof(LanbeVio.DataTypes.Pos.Structure.PositionsIndexClass.PosIndex),
-                nameof(LanbeVio.DataTypes.Pos.Text.TextIndexClass.Position),
+                "Position",
                 nameof(LanbeVio.DataTypes.Pos.Position.ContentId).AsDecimal(),
                 nameof(LanbeVio.DataTypes.Pos.Position.Stichwort)
             );
@@ -89,7 +89,7 @@ namespace AVALibrary.TextBrowser
             dataGridView.SetCheckboxColumn("Cb");
             dataGridView.SetHiddenColumn(nameof(LanbeVio.DataTypes.Pos.Structure.PositionsIndexClass.PosIndex));
             dataGridView.SetColumn(
-                nameof(LanbeVio.DataTypes.Pos.Text.TextIndexClass.Position), Properties.Resources.FormReplaceByStamm_ColPosition, AvaDataType.Text,
+                "Position", Properties.Resources.FormReplaceByStamm_ColPosition, AvaDataType.Text,
                 Dc.Project.Positions.GetPosNumberDisplayLength(
                     Dc.ConfigPrg.UiP,
                     LanbeVio.DataTypes.Pos.Enums.PosTyp.Folgeposition,
@@ -110,7 +110,7 @@ namespace AVALibrary.TextBrowser
                 // must have an entry or the indexer throws.
                 row["Cb"] = _cbState[p.PosIndex];
                 row[nameof(LanbeVio.DataTypes.Pos.Structure.PositionsIndexClass.PosIndex)] = p.PosIndex;
-                row[nameof(LanbeVio.DataTypes.Pos.Text.TextIndexClass.Position)] = p.PrintPosNumber(false, "Z", false);
+                row["Position"] = p.PrintPosNumber(false, "Z", false);
                 row[nameof(LanbeVio.DataTypes.Pos.Position.ContentId)] = p.ContentId;
                 row[nameof(LanbeVio.DataTypes.Pos.Position.Stichwort)] = p.Stichwort;
 

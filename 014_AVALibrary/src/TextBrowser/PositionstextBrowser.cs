@@ -1254,7 +1254,7 @@ namespace AVALibrary.TextBrowser
             _currentNode.Tag = currentLb;
 
             LgUlgGroupCollection projectLgUlgGroups = IsTemplateActive
-                ? Dc.ProjectTemplate.Positions.GetLgUlgGroups(currentLb)
+                ? Dc.ProjectTemplate.Positions.GetLgUlgGroups(currentLb, null)
                 : new LgUlgGroupCollection();
             LgUlgGroupCollection lgUlgGroups =
                 LogicItemLoad.InitializeGesamtLgDictionary(Dc, _lvm, currentLb, true, false);
@@ -2074,7 +2074,7 @@ namespace AVALibrary.TextBrowser
         private void SetRow(DataRow dr, Positionstext pt, int altPos, ContentOrigin origin, AvaError ae)
         {
             dr.BeginEdit();
-            string temp = pt.PositionstextToDgvPosition(false);
+            string temp = ConvertUtils.PositionstextToDgvPosition(pt, false);
             PositionstextContent? content = pt.GetContentObject(0);
             bool imCache = content.ContainsImage;
             dr["Position"] = temp;

@@ -128,7 +128,7 @@ namespace AVALibrary.ExchangeUi.Options
             comboBoxVariante.InitializeComboBox(Variantengruppe.GetVariantenItems(_dc.Project,
                                                                                   VarType.All,
                                                                                   true, false),
-                                                currentVg: _ep.CurrentVg);
+                                                false, _ep.CurrentVg);
             preisIndexControl.InitPreisIndexEingabe(ep.PreisanteilNames, _ep.PreisIndexes, ep.Preisanteile);
             priceTableSelector.InitControl(_dc, Preistabelle.Type.KalkuliertePreise,
                                            _dc.Prt.GetSelectedPreistabelle(Preistabelle.Type.KalkuliertePreise));
@@ -136,9 +136,9 @@ namespace AVALibrary.ExchangeUi.Options
             var psList = PreisSelectorUi.GetPreisSelectorItems(_dc);
             // Preselects the item whose value matches the current bidder. If none matches, no item
             // is passed.
-            comboBoxPreisSelector.InitializeComboBox(psList, comboBoxItem: psList.FirstOrDefault(x => x.Value == _ep.CurrentBieter));
+            comboBoxPreisSelector.InitializeComboBox(psList, false, psList.FirstOrDefault(x => x.Value == _ep.CurrentBieter));
 
-            groupSelector.InitControl(lvm, GroupSelector.Mode.AllGroups, isOgUnited: lvm.IsOgUnitedProject);
+            groupSelector.InitControl(lvm, GroupSelector.Mode.AllGroups, ogUnitedFromProject: lvm.IsOgUnitedProject);
 
             // When billing, the variant, price source, price table and index rows (1–4) are zeroed
             // and their controls removed. UpdateLayout later passes false for these rows, so they

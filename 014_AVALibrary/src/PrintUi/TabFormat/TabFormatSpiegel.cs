@@ -196,7 +196,7 @@ namespace AVALibrary.PrintUi.TabFormat
             _dp = dp as DruckParamsPositionSpiegel;
             if (_dp == null)
             {
-                ae.OnError(AvaText.APP_NAME, LanbeVio.DataTypes.Error.ErrorType.Warning,
+                ae.OnError(Application.ProductName, LanbeVio.DataTypes.Error.ErrorType.Warning,
                     AVALibrary.Properties.Resources.Params_WrongParamLoaded);
                 return;
             }

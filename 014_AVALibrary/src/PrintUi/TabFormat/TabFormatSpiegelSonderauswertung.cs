@@ -154,9 +154,9 @@ public partial class TabFormatSpiegelSonderauswertung : AvaUserControl, IPrintOp
 		numberSeparatorControlPreise.SetControl(_dp.NfpPreise);
 
 		currencySelector.InitializeComboBox(new FormCurrencyEdit(_dc, LocalizationManager.GetCurrencyById(_dp.Currency)),
-											showManage: true,
-											manageText: new System.ComponentModel.ComponentResourceManager(typeof(TabPreisleisten)).GetString("ManageCurrencies"),
-											initValue: LocalizationManager.GetCurrencyById(_dp.Currency));
+											true,
+											new System.ComponentModel.ComponentResourceManager(typeof(TabPreisleisten)).GetString("ManageCurrencies"),
+											LocalizationManager.GetCurrencyById(_dp.Currency));
 
 		_positionNumberFormatControl.SetControl(
 			_dp,

@@ -39,9 +39,9 @@ public partial class TabPrintLvAuftragsLv : AvaUserControl, IPrintOptionsInterfa
         // Disabled controls show no tooltip of their own. This explains why the TOC box is greyed
         // out without headlines.
         FormUtils.ShowTooltipOnDisabledControl(
-            controlParent: tableLayoutZusaetze,
+            container: tableLayoutZusaetze,
             control: checkBoxTableOfContents, toolTip: toolTipTableOfContent,
-            message: "Inhaltsverzeichnis kann nur bei aktivierten Überschriften gedruckt werden");
+            text: "Inhaltsverzeichnis kann nur bei aktivierten Überschriften gedruckt werden");
 
         // This runs after InitializeComponent, once the designer's row heights exist.
         CaptureDesignerLayoutBaseline();
@@ -109,7 +109,7 @@ public partial class TabPrintLvAuftragsLv : AvaUserControl, IPrintOptionsInterfa
             _dp.PosRestrictionEnabled ? _dp.PosRestrictionGroupIndex : "",
             lgm,
             [CurrentBieter],
-            schaetzBieterPreise: null,
+            schaetzpreise: null,
             ae);
 
         // The controls are reloaded from _dp only when the structure info asks for it. The
@@ -138,7 +138,7 @@ public partial class TabPrintLvAuftragsLv : AvaUserControl, IPrintOptionsInterfa
             checkBoxUseEstimatedSollMengen.Checked = _dp.UseEstimatedSollMengen;
             comboBoxVariante.InitializeComboBox(Variantengruppe.GetVariantenItems(Dc.Project,
                     VarType.All, true, false),
-                showAllVarianten: false, CurrentVg);
+                false, CurrentVg);
 
             comboBoxVariante.ValueChanged += ComboBoxVarianteOnValueChanged;
 
@@ -146,7 +146,7 @@ public partial class TabPrintLvAuftragsLv : AvaUserControl, IPrintOptionsInterfa
             {
                 comboBoxZusatzauftrag.InitializeComboBox(
                     Dc.AbreData.ZusatzauftragCol.GetPrintSelectorList(),
-                    allowVirtual: true);
+                    true);
             }
 
             checkBoxUnusedPositions.Checked = _dp.PrintUnusedPositions;

@@ -81,7 +81,7 @@ public partial class TabPrintSpiegelSonderauswertungAbcAnalyse : AvaUserControl,
 
         // The group index counts only while the restriction is enabled. Otherwise an empty index
         // is passed.
-        _sir.SetStructureInfo(dc.Config, _dp.PosRestrictionEnabled ? _dp.PosRestrictionGroupIndex : "",
+        LogicProject.SetStructureInfo(ref _sir, dc.Config, _dp.PosRestrictionEnabled ? _dp.PosRestrictionGroupIndex : "",
             dc.Project, dc.Project.Spiegel.BieterDictionary.Values.Where(b => b.IsActive).Select(b => (BieterClass)b)
                 .ToList(), null, ae);
 

@@ -61,7 +61,7 @@ namespace AVALibrary.PrintUi.TabPrint
 
             checkBoxRemoved.Checked = _dp.PrintVarPositionsRemoved;
             checkBoxMengeChanged.Checked = _dp.PrintVarChangedMengen;
-            printOptionOgZusammengefasst.SetFormLayout(compact: false);
+            printOptionOgZusammengefasst.SetFormLayout(false);
             printOptionOgZusammengefasst.SetForm(_dp, _sir.CanUniteOgs);
             printOptionOgZusammengefasst.SetDisabledMessage(_sir.Message);
             // Merging outline levels is only offered when the highest position type is below Lg.
