@@ -521,7 +521,7 @@ namespace AVALibrary.General
                 // part of the position index.
                 var mvPos = oldPos.Copy();
                 mvPos.Mehrfachkennzahl = textBoxMFKZ.Text;
-                avaErrorProvider.SetError(textBoxMFKZ, _validator.CheckMfv(textBoxMFKZ.Text, pos, _lvm.Positions));
+                avaErrorProvider.SetError(textBoxMFKZ, A2063Validator.CheckMfv(textBoxMFKZ.Text, pos, _lvm.Positions));
 
                 if (avaErrorProvider.Count == 0)
                 {

@@ -1730,7 +1730,8 @@ public class AvaDataGridViewMain : AvaDataGridView
             // which of the two.
             if (currentZzSign == "W" || string.IsNullOrEmpty(currentZzSign))
             {
-                var validationResult = _validator!.CheckVariantennummer(newVarNumber, currentZzSign == "W" ? Validator.VariantenNummerValidationMode.ZzOne : Validator.VariantenNummerValidationMode.ZzEmpty);
+                var validationResult = Validator.CheckVariantennummer(newVarNumber, currentZzSign == "W" ? Validator.VariantenNummerValidationMode.ZzOne : Validator.VariantenNummerValidationMode.ZzEmpty,
+                    Rows[e.RowIndex].Cells["Position"].Value?.ToString() ?? "");
                 if (!validationResult.IsEmpty())
                 {
                     cell.ErrorText = validationResult.Message;

@@ -193,7 +193,7 @@ namespace AVALibrary.TextBrowser
                 return;
             }
 
-            var valResult = _validator.CheckMfv(textBoxMfv.Text, _basePos, _positions);
+            var valResult = A2063Validator.CheckMfv(textBoxMfv.Text, _basePos, _positions);
             avaErrorProvider.SetError(textBoxMfv, valResult);
             // OK stays enabled only while the error provider holds no error from CheckMfv for this
             // letter against the other positions.

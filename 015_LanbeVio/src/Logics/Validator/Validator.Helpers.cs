@@ -117,6 +117,20 @@ public abstract partial class Validator
         return new ValidationError($"Die Mehrfachkennzahl muss ein- oder zweistellig numerisch sein: {mfv}", pos?.PrintPrefix(false, "Z") ?? "");
     }
 
+    /// <summary>
+    /// The multiple index as above; with <paramref name="positions"/> also that no other position
+    /// of the same number already holds it.
+    /// </summary>
+    public static ValidationError CheckMfv(string mfv, Position pos, PositionCollection positions)
+    {
+        var error = CheckMfv(mfv, pos);
+        if (!error.IsEmpty() || positions == null || pos == null || string.IsNullOrEmpty(mfv)) return error;
+        var index = new LanbeVio.DataTypes.Pos.Structure.PositionsIndexClass(pos) { Mehrfachkennzahl = mfv }.PosIndex;
+        return positions.Any(p => !ReferenceEquals(p, pos) && p.PosIndex == index)
+            ? new ValidationError($"Die Mehrfachkennzahl ist bei dieser Position schon vergeben: {mfv}", pos.PrintPrefix(false, "Z"))
+            : error;
+    }
+
     /// <summary>A quantity is not negative and has at most 9 digits before the decimal point.</summary>
     protected static ValidationError CheckMenge(Position pos, decimal menge)
     {
