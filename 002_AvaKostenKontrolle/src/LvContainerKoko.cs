@@ -2,23 +2,22 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using LanbeVio.Config.Settings;
-using LanbeVio.Controller;
+using LanbeVio;
 using LanbeVio.DataTypes.Abre;
 using LanbeVio.DataTypes.Error;
+using LanbeVio.DataTypes.Lb;
 using LanbeVio.DataTypes.Pos;
 using LanbeVio.DataTypes.Pos.Attributes;
 using LanbeVio.DataTypes.Pos.Structure;
 using LanbeVio.DataTypes.Preis;
 using LanbeVio.DataTypes.Preis.Discount;
-using LanbeVio.DataTypes.Preis.IndexSettings;
 using LanbeVio.DataTypes.Preis.Kostenschaetzung;
 using LanbeVio.DataTypes.Project;
 using LanbeVio.DataTypes.Project.Kenndaten;
 using LanbeVio.DataTypes.Project.Spiegel;
 using LanbeVio.Logics;
 using LanbeVio.Logics.Calculations;
-using LanbeVio.Logics.Calculations.CalcEnums;
-using LanbeVio.Logics.Calculations.IndexCalc;
+using static LanbeVio.Logics.Calculations.CalcEnums;
 using AVAAbrechnung.Logics;
 using AVAAbrechnung.Logics.Calculation;
 
@@ -440,7 +439,7 @@ public class LvContainerKoko : LvContainer
 
         LogicProject.FixCopiedPreisData(
             Positions, ContractPreisCollection,
-            ContractNachlassCollection);
+            ContractNachlassCollection, null);
 
         // Sichergehen dass alle Einheitspreise auch in der Preissammlung korrekt abgebildet werden!
         foreach (var preis in ContractPreisCollection.ToList())
@@ -569,7 +568,8 @@ public class LvContainerKoko : LvContainer
                 az.Abschlagsrechnung =
                     new Schlussrechnung(
                         _calculationData.CurrentAz,
-                        Config.Srs);
+                        Config.Srs,
+                        _calculationData.AzCol.GetPreviousAz(_calculationData.CurrentAz)?.Abschlagsrechnung);
             }
 
             // The indexed forecast exists only when conversion percentages are set; otherwise it
@@ -616,7 +616,7 @@ public class LvContainerKoko : LvContainer
                         Config.Taxes,
                         Config.Currency)
                     {
-                        UrCl = UmrechnungsprozentCalcMode.Indiv
+                        UrCl = UmrechnungsprozentCalcMode.Pos
                     }, ae);
             CalculatedSchlussrechnungIndexed =
                 LogicAbreProject.CalculateAbreRechnung(
@@ -674,7 +674,7 @@ public class LvContainerKoko : LvContainer
             Config.Taxes, Config.Mro,
             Config.Currency) { UseEstimatedMenge = true };
 
-        var ctrl = new LvProjectData(null, false)
+        var ctrl = new LvProjectData((LeistungsbuchCollection)null, false)
         {
             Positions = Positions,
             Hauptgruppen = Hauptgruppen,
@@ -713,7 +713,7 @@ public class LvContainerKoko : LvContainer
                 ContractPreisCollectionPrognose[
                         pos.Index] =
                     new PositionPreis(
-                        CalculatedLvPrognose.GetPreis(pos));
+                        CalculatedLvPrognose.GetPreis(pos, false, false));
             }
         }
 
