@@ -11,6 +11,7 @@ using LanbeVio.DataTypes.Pos.Structure;
 using LanbeVio.DataTypes.Pos.Text;
 using LanbeVio.DataTypes.Preis;
 using LanbeVio.DataTypes.Project;
+using LanbeVio.DataTypes.Project.Kenndaten;
 using LanbeVio.Logics;
 using Xunit;
 
@@ -92,7 +93,7 @@ namespace AVA.Tests.AvaKostenKontrolle
             var lv = MakeBilledLv(("01", 25m));
             var data = new KokoData();
             data.LvCol.Add(lv);
-            data.LvCol.Add(new LvContainerKoko(new LanbeVio.DataTypes.Project.Kenndaten.ProjectName { Name = "P", LeistungsverzeichnisName = "andere" }));
+            data.LvCol.Add(new LvContainerKoko(new ProjectName { Name = "P", LeistungsverzeichnisName = "andere" }));
 
             Assert.Equal(0m, data.LvCol.GetPrognoseSum(false));
             var ae = new AvaError("Kostenkontrolle");
