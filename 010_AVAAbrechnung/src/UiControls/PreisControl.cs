@@ -113,7 +113,7 @@ namespace AVAAbrechnung.UiControls
         {
             dataGridView.DataTable.Rows.Clear();
 
-            var maxPositionLen = _abreData!.Positions.GetPosNumberDisplayLength(_dc!.ConfigPrg.UiP, Enums.PosTyp.Folgeposition, AVAAbrechnung.Properties.Resources.PreisControl_ColPosition);
+            var maxPositionLen = _abreData!.Positions.GetPosNumberDisplayLength(_dc!.ConfigPrg.UiP, LanbeVio.DataTypes.Pos.Enums.PosTyp.Folgeposition, AVAAbrechnung.Properties.Resources.PreisControl_ColPosition);
             dataGridView.SetColumnWidth("Position", maxPositionLen);
             var maxEhLen = _abreData.Positions.GetEinheitDisplayLength((Font)_dc!.ConfigPrg.UiP.FMainWindow.Font, _dc!.ConfigPrg.EhAntiSuperscript);
             dataGridView.SetColumnWidth("EH", maxEhLen);
@@ -385,7 +385,7 @@ namespace AVAAbrechnung.UiControls
                 {
                     if (_abreData.AbrePreise[ap.PosIndex] is PositionPreisIndexed ppi)
                     {
-                        SetRow(dataGridView.Rows[e.RowIndex].DataRowFromDataGridViewRow(), ap, ppi, _abreData.OriginalAbrePreise.Contains(ap.PosIndex) ? _abreData.OriginalAbrePreise[ap.PosIndex] : null);
+                        SetRow(FormUtils.DataRowFromDataGridViewRow(dataGridView.Rows[e.RowIndex]), ap, ppi, _abreData.OriginalAbrePreise.Contains(ap.PosIndex) ? _abreData.OriginalAbrePreise[ap.PosIndex] : null);
                     }
                 }
             }

@@ -92,7 +92,7 @@ public abstract partial class Validator
     /// The parts of a position number: groups and basic position two digits each, the following
     /// position one capital letter.
     /// </summary>
-    protected ErrorDataCollection CheckPosNumber(TextIndexClass ti)
+    public ErrorDataCollection CheckPosNumber(TextIndexClass ti)
     {
         var col = new ErrorDataCollection();
         if (ti == null) return col;
@@ -111,10 +111,24 @@ public abstract partial class Validator
     }
 
     /// <summary>The multiple index of a position: empty or one or two digits.</summary>
-    protected static ValidationError CheckMfv(string mfv, Position pos)
+    public static ValidationError CheckMfv(string mfv, Position pos)
     {
         if (string.IsNullOrEmpty(mfv) || mfv.Length <= 2 && mfv.All(char.IsDigit)) return new ValidationError();
         return new ValidationError($"Die Mehrfachkennzahl muss ein- oder zweistellig numerisch sein: {mfv}", pos?.PrintPrefix(false, "Z") ?? "");
+    }
+
+    /// <summary>
+    /// The multiple index as above; with <paramref name="positions"/> also that no other position
+    /// of the same number already holds it.
+    /// </summary>
+    public static ValidationError CheckMfv(string mfv, Position pos, PositionCollection positions)
+    {
+        var error = CheckMfv(mfv, pos);
+        if (!error.IsEmpty() || positions == null || pos == null || string.IsNullOrEmpty(mfv)) return error;
+        var index = new LanbeVio.DataTypes.Pos.Structure.PositionsIndexClass(pos) { Mehrfachkennzahl = mfv }.PosIndex;
+        return positions.Any(p => !ReferenceEquals(p, pos) && p.PosIndex == index)
+            ? new ValidationError($"Die Mehrfachkennzahl ist bei dieser Position schon vergeben: {mfv}", pos.PrintPrefix(false, "Z"))
+            : error;
     }
 
     /// <summary>A quantity is not negative and has at most 9 digits before the decimal point.</summary>
@@ -127,7 +141,7 @@ public abstract partial class Validator
     }
 
     /// <summary>The number of a variant: one capital letter or digit; for variants of alternative positions also empty.</summary>
-    protected static ValidationError CheckVariantennummer(string number, VariantenNummerValidationMode mode, string prefix)
+    public static ValidationError CheckVariantennummer(string number, VariantenNummerValidationMode mode, string prefix)
     {
         if (string.IsNullOrEmpty(number))
             return mode is VariantenNummerValidationMode.ZzEmpty or VariantenNummerValidationMode.WahlPosVar

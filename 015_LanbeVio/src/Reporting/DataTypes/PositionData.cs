@@ -376,6 +376,10 @@ public class PositionData
     /// Fills the numbering tied to the project structure: full printed number, summary number, and
     /// the main and upper group with their headings.
     /// </summary>
+    /// <summary>The position number parts, group keywords without a translation.</summary>
+    public void SetPosIndexPart(Position pi, PositionCollection positions, AvaResource resource) =>
+        SetPosIndexPart(pi, positions, resource, null);
+
     public void SetPosIndexPart(Position pi, PositionCollection positions, AvaResource resource,
         ProjectPositionTranslation trans)
     {
@@ -537,6 +541,9 @@ public class PositionData
 
     #region Private Methods
 
+    /// <summary>The keyword without a translation.</summary>
+    public void SetStichwort(Position pos, Positionstext pt) => SetStichwort(pos, pt, null);
+
     public void SetStichwort(Position pos, Positionstext pt, ProjectPositionTranslation trans)
     {
         // Group rows take their keyword from the group heading, not from a position text.
@@ -690,6 +697,9 @@ public class PositionData
 
     public List<PrintMenge> Pms;
     private readonly DruckParamsPosition _dp;
+
+    /// <summary>The print parameters, for the report data of the modules.</summary>
+    protected DruckParamsPosition Dp => _dp;
     private readonly DruckParamsPositionLv _dpLv;
 
     #endregion
