@@ -26,11 +26,13 @@ namespace AVA.Tests.LanbeVio.Core
         public void Dispose() => _f.Dispose();
 
         /// <summary>Positions 01.01 (10 m3 at 20) and 01.02 (4 m3 at 50), inserted as the program inserts them.</summary>
-        private LvProjectData MakeLv()
+        private LvProjectData MakeLv() => MakeLv(_f);
+
+        internal static LvProjectData MakeLv(CoreFixture f)
         {
-            var dc = _f.Dc;
+            var dc = f.Dc;
             // the program's text store, where the groups' texts are looked up
-            Globals.PathTexts = dc.ConfigSys.PathTexts = Path.Combine(_f.Root, "Texte");
+            Globals.PathTexts = dc.ConfigSys.PathTexts = Path.Combine(f.Root, "Texte");
             Directory.CreateDirectory(Globals.PathTexts);
             dc.Project = new LvProjectData((LeistungsbuchCollection)null, true);
             var lb = new Leistungsbuch(string.Empty) { Nummer = "FF" };

@@ -5,8 +5,8 @@ using LanbeVio.Licensing;
 namespace AVA.Tests.LanbeVio.Core
 {
     /// <summary>
-    /// A program as it stands after its start: own work folder and data folder, and the licence
-    /// check done (it refuses here, so the program runs as the demo version).
+    /// A program as it stands after its start: own work folder and data folder, the norm's values
+    /// set, and the licence check done (it refuses here, so the program runs as the demo version).
     /// </summary>
     public sealed class CoreFixture : IDisposable
     {
@@ -21,6 +21,8 @@ namespace AVA.Tests.LanbeVio.Core
             ProductConfig.Instance.TmpFolderName = Path.Combine(Path.GetFileName(Root), "work");
             Directory.CreateDirectory(Globals.PathWork);
             Dc.ConfigSys.PathHome = Root;
+            // the values of the norm, which the start sets after loading the configuration
+            VersionSpecific.InitOenormValues();
             Dc.AccessControl = new AccessControlClass(Dc, new AvaError("Programmstart"));
         }
 
