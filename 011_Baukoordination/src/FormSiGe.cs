@@ -158,7 +158,7 @@ namespace Baukoordination
     /// <summary>
     /// Form File SiGe
     /// </summary>
-    public FormSiGe(DataControl dc, Form formNews, bool main = false)
+    public FormSiGe(DataControl dc, Form formNews = null, bool main = false)
         : base(dc, "WsFormSiGe", "156", main)
     {
       InitializeComponent();
@@ -532,7 +532,7 @@ namespace Baukoordination
     /// <summary>
     /// A null template leaves the template controls and the selection grid unchanged.
     /// </summary>
-    private void SetSiGeTemplate(SiGeTemplate template, bool keepSelection)
+    private void SetSiGeTemplate(SiGeTemplate template, bool keepSelection = true)
     {
       if (template == null)
       {

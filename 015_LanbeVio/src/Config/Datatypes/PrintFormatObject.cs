@@ -20,7 +20,17 @@ public class PrintFormatObject
         Normal,
         NormalWithStrikeout,
         Richtext,
-        RichtextInternal
+        RichtextInternal,
+
+        // Names the billing module (010) uses.
+        Freitext,
+        PrintForm,
+        // Names other print forms use: a plain font, and one for rich text (long text, notes).
+        Regular = Normal,
+        Standard = Normal,
+        PrintFormatFontSimple = Normal,
+        TextBlock = Richtext,
+        PrintFormatFontAutomaticOnly = Richtext
     }
     /// <summary>
     /// Bezeichner des Formatierungstyps.
