@@ -1,3 +1,4 @@
+using Xunit;
 using LanbeVio;
 using LanbeVio.DataTypes.Error;
 using LanbeVio.Licensing;
@@ -31,5 +32,14 @@ namespace AVA.Tests.LanbeVio.Core
             Dc.Dispose();
             try { Directory.Delete(Root, true); } catch (IOException) { }
         }
+    }
+
+    /// <summary>
+    /// The work folder and the settings folder belong to the whole process, and other tests set
+    /// them too: these tests run on their own, after the others.
+    /// </summary>
+    [CollectionDefinition(CoreFixture.Collection, DisableParallelization = true)]
+    public sealed class CoreFoldersCollection
+    {
     }
 }
