@@ -1,3 +1,4 @@
+using Xunit;
 using LanbeVio;
 using LanbeVio.DataTypes.Error;
 using LanbeVio.Licensing;
@@ -5,8 +6,8 @@ using LanbeVio.Licensing;
 namespace AVA.Tests.LanbeVio.Core
 {
     /// <summary>
-    /// A program as it stands after its start: own work folder and data folder, and the licence
-    /// check done (it refuses here, so the program runs as the demo version).
+    /// A program as it stands after its start: own work folder and data folder, the norm's values
+    /// set, and the licence check done (it refuses here, so the program runs as the demo version).
     /// </summary>
     public sealed class CoreFixture : IDisposable
     {
@@ -21,6 +22,8 @@ namespace AVA.Tests.LanbeVio.Core
             ProductConfig.Instance.TmpFolderName = Path.Combine(Path.GetFileName(Root), "work");
             Directory.CreateDirectory(Globals.PathWork);
             Dc.ConfigSys.PathHome = Root;
+            // the values of the norm, which the start sets after loading the configuration
+            VersionSpecific.InitOenormValues();
             Dc.AccessControl = new AccessControlClass(Dc, new AvaError("Programmstart"));
         }
 
@@ -29,5 +32,14 @@ namespace AVA.Tests.LanbeVio.Core
             Dc.Dispose();
             try { Directory.Delete(Root, true); } catch (IOException) { }
         }
+    }
+
+    /// <summary>
+    /// The work folder and the settings folder belong to the whole process, and other tests set
+    /// them too: these tests run on their own, after the others.
+    /// </summary>
+    [CollectionDefinition(CoreFixture.Collection, DisableParallelization = true)]
+    public sealed class CoreFoldersCollection
+    {
     }
 }
