@@ -593,7 +593,7 @@ namespace LanbeVio.Config
             }
 
             // Slots 2, 15 and 19 are set together for each long-text mode. For OnlyZPos the values
-            // are 1,1,0, for FullLangtext 1,0,0 and for OnlyKurztext 0,0,0. An unmatched mode
+            // are 1,1,0, for FullLangtext 1,0,0 and for NoLangtext 0,0,0. An unmatched mode
             // leaves all three at 0.
             if (DpAusschreibung.PrintModeLangtext == PrintContentLangtext.OnlyZPos)
             {
@@ -623,7 +623,7 @@ namespace LanbeVio.Config
             lvDruckPar[8] = Convert.ToInt32(DpAusschreibung.PrintToc);
             lvDruckPar[9] = Convert.ToInt32(DpAusschreibung.PrintDeckblatt);
 
-            // If PrintModeOg is not listed here, slot 10 stays 0, the same as OgNone.
+            // If PrintModeOg is not listed here, slot 10 stays 0, the same as OgGetrennt.
             if (DpAusschreibung.PrintModeOg == PrintContentOGs.OgGetrennt)
             {
                 lvDruckPar[10] = 0;

@@ -37,6 +37,7 @@ namespace AVA.Tests.LanbeVio.Core
             p.Varianten.Add(new Variantengruppe("A", "Variante Holz"));
             p.Kostenkontrolle.Schaetzpreise["01.02.03A"] = 12.5m;
             p.LastSelectedHg = "01";
+            p.TextBlock.Text = "Vorbemerkungen zum Projekt";
             return p;
         }
 
@@ -70,6 +71,7 @@ namespace AVA.Tests.LanbeVio.Core
             Assert.Equal("Variante Holz", Assert.Single(loaded.Varianten).Bezeichnung);
             Assert.Equal(12.5m, loaded.Kostenkontrolle.Schaetzpreise["01.02.03A"]);
             Assert.Equal("01", loaded.LastSelectedHg);
+            Assert.Equal("Vorbemerkungen zum Projekt", loaded.TextBlock.Text);
         }
 
         [Fact]

@@ -15,11 +15,14 @@ namespace LanbeVio.DataTypes.Pos.Enums
 		DifferentZusatz = 3,
 		Element = 4,
 
-		// Names the billing module (010) uses.
-		Database = 5,
-		ModifiedPositionstext = 6,
-		Position = 7,
-		Positionstext = 8,
+		// Names other parts use for the same origins (010, 003); no new values.
+		Database = Normal,
+		Local = Normal,
+		Pos = Normal,
+		Position = Normal,
+		Positionstext = Normal,
+		Project = Normal,
+		ModifiedPositionstext = Element,
 		TrashBin = Deleted,
 	}
 }

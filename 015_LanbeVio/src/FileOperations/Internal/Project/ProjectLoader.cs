@@ -103,6 +103,7 @@ public class ProjectLoader : XmlLoader
             case "lastSelectedLT": _p.LastSelectedLt = el.Value; break;
             case "AssignedKostenkontrolle": _p.AssignedKostenkontrolle = el.Value; break;
             case "ogUnited": _p.IsOgUnitedProject = ReadBool(el); break;
+            case "TextBlock": _p.TextBlock.Text = el.Value; break;
             case "SelectedVariantengruppe": _selectedVariantengruppe = el.Value; break;
             case "Kenndaten": ReadKenndaten(el, _p.Kenndaten); break;
             case "Vergabebestimmungen": ReadVergabebestimmungen(el, _p.Vergabe); break;

@@ -172,6 +172,7 @@ public class ProjectSaver : XmlSaver
         WriteString("lastSelectedLT", _p.LastSelectedLt);
         WriteString("AssignedKostenkontrolle", _p.AssignedKostenkontrolle);
         WriteBool("ogUnited", _p.GetUnitedOg());
+        WriteString("TextBlock", _p.TextBlock.Text);
         if (_p.CurrentVariantengruppe != null && _p.Varianten.Contains(_p.CurrentVariantengruppe))
             WriteString("SelectedVariantengruppe", _p.CurrentVariantengruppe.Nummer);
     }
