@@ -3,12 +3,15 @@ using LanbeVio.Config.Settings;
 using LanbeVio.DataTypes.Error;
 using LanbeVio.DataTypes.Lb;
 using LanbeVio.DataTypes.Pos;
+using LanbeVio.DataTypes.Pos.Enums;
 using LanbeVio.DataTypes.Pos.Attributes;
 using LanbeVio.DataTypes.Pos.Menge;
 using LanbeVio.DataTypes.Pos.Structure;
 using LanbeVio.DataTypes.Pos.Text;
 using LanbeVio.DataTypes.Preis;
 using LanbeVio.DataTypes.Preis.Discount;
+using LanbeVio.DataTypes.Preis.Kostenschaetzung;
+using LanbeVio.DataTypes.Project.Spiegel;
 using LanbeVio.DataTypes.Project;
 using LanbeVio.Logics;
 using LanbeVio.Logics.Calculations;
@@ -57,12 +60,17 @@ namespace AVA.Tests.LanbeVio.Core
             return dc.Project;
         }
 
+        private SettingsCalculation Settings() => new(_f.Dc.Config.Taxes, _f.Dc.Config.Mro, _f.Dc.Config.Currency);
+
         private CalculatedLeistungsverzeichnisProjekt Calculate(LvProjectData p)
         {
             var clv = new CalculatedLeistungsverzeichnisProjekt();
-            clv.CalculateLeistungsverzeichnis(_f.Dc, p, new SettingsCalculation(_f.Dc.Config.Taxes, _f.Dc.Config.Mro, _f.Dc.Config.Currency));
+            clv.CalculateLeistungsverzeichnis(_f.Dc, p, Settings());
             return clv;
         }
+
+        private static List<LeistungsPosition> PricedPositions(LvProjectData p) =>
+            p.Positions.OfType<LeistungsPosition>().Where(lp => lp.Typ == PosTyp.UngeteiltePosition).ToList();
 
         [Fact]
         public void LvTotalIsTheSumOfQuantityTimesUnitPrice()
@@ -72,6 +80,9 @@ namespace AVA.Tests.LanbeVio.Core
             var clv = Calculate(p);
 
             Assert.Equal(400m, clv.GetCalculatedZusammenstellung().AngebotspreisNetto.Gesamtpreis);
+            // the sum of a group: 01.01 holds the first position only
+            var ulg = p.Positions.Cast<Position>().Single(pos => pos.Typ == PosTyp.Ulg && pos.Unterleistungsgruppe == "01");
+            Assert.Equal(200m, clv.GetSum(ulg).Gesamtpreis);
         }
 
         [Theory]
@@ -86,6 +97,53 @@ namespace AVA.Tests.LanbeVio.Core
 
             Assert.Equal(400m, zus.AngebotspreisNetto.Gesamtpreis);
             Assert.Equal((decimal)expected, zus.AngebotspreisNettoAfterEndDiscount.Gesamtpreis);
+        }
+
+        [Fact]
+        public void PriceComparisonRanksTheBiddersByTheirTotals()
+        {
+            var p = MakeLv();
+            var first = PricedPositions(p)[0];
+            var b1 = new BieterSpiegel(p.LocalBieter, 1, p.Positions, false);
+            var b2 = new BieterSpiegel(p.LocalBieter, 2, p.Positions, false);
+            b2.ProjectPreise[first.PosIndex].SetPreisanteil(1, 15m);   // 10 m3 at 15 instead of 20
+            p.Spiegel = new PreisSpiegel(p);
+            p.Spiegel.BieterDictionary[1] = b1;
+            p.Spiegel.BieterDictionary[2] = b2;
+            var ae = new AvaError("Preisspiegel");
+
+            var cs = new CalculatedSpiegel(p.Varianten);
+            cs.CalculateSpiegel(_f.Dc, p, Settings(), ae);
+
+            Assert.True(ae.IsSuccessful(true), ae.PrintToString());
+            var csv = cs.GetCalculatedSpiegelVariante(null);
+            Assert.Equal(2, csv.BestBieter);
+            Assert.Equal(350m, csv.GetMinValue(true));
+            Assert.Equal(400m, csv.GetMaxValue(true));
+            Assert.Equal(150m, cs.CalculatedLvs[2].GetSum(p.Positions.Cast<Position>().Single(pos => pos.Typ == PosTyp.Ulg && pos.Unterleistungsgruppe == "01")).Gesamtpreis);
+        }
+
+        [Fact]
+        public void CostEstimateIsTheSumOfQuantityTimesEstimatedPriceWithTax()
+        {
+            var p = MakeLv();
+            var estimates = new SchaetzDatenPreisCollection();
+            foreach (var (lp, ep) in PricedPositions(p).Zip(new[] { 30m, 60m }, (lp, ep) => (lp, ep)))
+            {
+                var preis = new PreisClass();
+                preis.SetPreisanteil(1, ep);
+                var sdp = new SchaetzDatenPreisProjekt(lp);
+                sdp.SetPreis(preis, new PreisIndex());
+                estimates.Add(sdp);
+            }
+
+            var ks = new CalculatedKostenschaetzung();
+            ks.CalculateKostenschaetzung(p, p.Positions, estimates, null, new PreisIndex(), p.Varianten, _f.Dc.Config.Taxes, Settings());
+
+            var zus = ks.GetCalculatedZusammenstellung(null);
+            Assert.Equal(540m, zus.NettoPreis.MittelPreis.Gesamtpreis);   // 10 x 30 + 4 x 60
+            Assert.Equal(540m + zus.TotalTaxSum.MittelPreis.Gesamtpreis, zus.BruttoPreis.MittelPreis.Gesamtpreis);
+            Assert.True(zus.TotalTaxSum.MittelPreis.Gesamtpreis > 0m);
         }
     }
 }

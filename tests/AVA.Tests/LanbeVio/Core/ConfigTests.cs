@@ -1,3 +1,4 @@
+using LanbeVio;
 using LanbeVio.Config;
 using LanbeVio.DataTypes.Error;
 using LanbeVio.FileOperations.Internal;
@@ -55,6 +56,46 @@ namespace AVA.Tests.LanbeVio.Core
 
             Assert.NotNull(loaded.DpMbProtokoll);
             Assert.Contains(ae.ErrorList, e => e.Type == ErrorType.Error);
+        }
+
+        /// <summary>
+        /// The start loads the system, program and machine configuration from the user's settings
+        /// folder, where the program saved them.
+        /// </summary>
+        [Fact]
+        public void SystemProgramAndMachineConfigurationLoadWhatWasSaved()
+        {
+            var xdg = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(_f.Root, "config"));
+            try
+            {
+                var dc = _f.Dc;
+                dc.ConfigSys.PathProjects = Path.Combine(_f.Root, "Projekte");
+                dc.ConfigSys.KundenNummer = 4711;
+                dc.ConfigPrg.MbLineJump = 5;
+                dc.ConfigMch.WsFormMain = "10;10;800;600";
+                var ae = new AvaError("Konfiguration speichern");
+                var fs = new FileSaver(dc, ae);
+                fs.WriteSysConfig();
+                fs.WritePrgConfig();
+                fs.WriteMchConfig();
+                Assert.True(ae.IsSuccessful(true), ae.PrintToString());
+
+                using var next = new DataControl();
+                var aeLoad = new AvaError("Programmstart");
+                new ConfigLoadHandler(next, aeLoad).LoadConfig();
+
+                Assert.True(aeLoad.IsSuccessful(true), aeLoad.PrintToString());
+                Assert.Equal(Path.GetFullPath(dc.ConfigSys.PathProjects), Path.GetFullPath(next.ConfigSys.PathProjects));
+                Assert.Equal(4711, next.ConfigSys.KundenNummer);
+                Assert.Equal(5, next.ConfigPrg.MbLineJump);
+                Assert.Equal("10;10;800;600", next.ConfigMch.WsFormMain);
+                Assert.Equal(Path.GetFullPath(dc.ConfigSys.PathProjects), Path.GetFullPath(Globals.PathProjects));
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", xdg);
+            }
         }
     }
 }

@@ -1,7 +1,12 @@
 using LanbeVio;
+using LanbeVio.Config.Settings;
 using LanbeVio.DataTypes.Error;
 using LanbeVio.DataTypes.Lb;
+using LanbeVio.DataTypes.Pos;
+using LanbeVio.DataTypes.Pos.Enums;
 using LanbeVio.DataTypes.Pos.Attributes;
+using LanbeVio.DataTypes.Pos.Text.KennwertParameter;
+using LanbeVio.DataTypes.Pos.Text.Luecke;
 using LanbeVio.DataTypes.Pos.Structure;
 using LanbeVio.DataTypes.Project;
 using LanbeVio.DataTypes.Project.Kenndaten;
@@ -101,6 +106,32 @@ namespace AVA.Tests.LanbeVio.Core
 
             Assert.True(ae.IsSuccessful(true), ae.PrintToString());
             Assert.Equal("Umbau", loaded.Kenndaten.Vorhaben);
+        }
+
+        /// <summary>The gaps filled in a position's text and the project's own parameter lists are saved with it.</summary>
+        [Fact]
+        public void PositionGapsAndLocalParameterListsComeBackWithTheProject()
+        {
+            var p = CalculationTests.MakeLv(_f);
+            p.Id = new ProjectName { Name = "Schule", LeistungsverzeichnisName = "LV2", AvaProjectPath = _f.Root };
+            var lp = p.Positions.OfType<LeistungsPosition>().First(x => x.Typ == PosTyp.UngeteiltePosition);
+            lp.Positionsluecken.Add(new Positionsluecke(LueckenType.Al, 1) { Text = "Hochlochziegel" });
+            p.LocalParameterLists.Add(new ParameterList { Kennung = "PL-W", Bezeichnung = "Wände" });
+            var ae = new AvaError("Projekt speichern");
+            FileHandler.SaveXmlProject(_f.Dc, p, ae, true, null);
+            Assert.True(ae.IsSuccessful(true), ae.PrintToString());
+
+            var loaded = new LvProjectData((LeistungsbuchCollection)null, false) { Id = new ProjectName(p.Id) };
+            var aeOpen = new AvaError("Projekt öffnen");
+            new FileLoader(_f.Dc, aeOpen).OpenXmlProject(loaded, _f.Dc.Config, Path.ChangeExtension(p.ProjektFilePathWork, ".ATX"), out _);
+
+            Assert.True(aeOpen.IsSuccessful(true), aeOpen.PrintToString());
+            var loadedLp = (LeistungsPosition)loaded.Positions[lp.PosIndex];
+            Assert.Equal(10m, loadedLp.GetSum(SettingsMengenRounding.DefaultCalcRounding));
+            Assert.Equal(20m, loaded.LocalBieter.ProjectPreise[lp.PosIndex].GetPreisanteil(1));
+            var gap = Assert.Single(loadedLp.Positionsluecken);
+            Assert.Equal("Hochlochziegel", (string)gap.Text);
+            Assert.Equal("Wände", Assert.Single(loaded.LocalParameterLists).Bezeichnung);
         }
     }
 }
