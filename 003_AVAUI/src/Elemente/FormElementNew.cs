@@ -8,7 +8,6 @@ using System.Linq;
 using System.Windows.Forms;
 using LanbeVio;
 using LanbeVio.Config;
-using LanbeVio.Config.Enums;
 using LanbeVio.Config.Settings;
 using LanbeVio.DataTypes;
 using LanbeVio.DataTypes.Elements;

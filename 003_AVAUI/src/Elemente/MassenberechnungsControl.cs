@@ -19,7 +19,6 @@ using LanbeVio.Logics.Ifc;
 using LanbeVio.UiControls;
 using AVALibrary.ExchangeUi;
 using AVALibrary.Ifc;
-using AVALibrary.Lb;
 using AVALibrary.LbUi;
 using AVALibrary.Selectors.Ifc;
 using AVAUI.Properties;

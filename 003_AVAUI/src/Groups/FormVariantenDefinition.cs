@@ -9,7 +9,6 @@ using LanbeVio.Logics.Calculations;
 using LanbeVio.Logics.Validator;
 using LanbeVio.UiControls;
 using LanbeVio.UiControls.DataGrid;
-using AVALibrary.Controls;
 using AVALibrary.Selectors;
 using AVAUI.Properties;
 using AVAUI.Spiegel;
@@ -21,12 +20,8 @@ using System.Drawing;
 using System.Linq;
 using System.Text;
 using System.Windows.Forms;
-using static LanbeVio.Basics.Constants;
 using LanbeVio.DataTypes.Pos.Menge;
 using LanbeVio.DataTypes.Pos.Structure;
-using LanbeVio.UiControls.DataGrid.ExtensionMethods;
-using AVALibrary.DataGrid;
-using Logging;
 
 namespace AVAUI.Groups
 {

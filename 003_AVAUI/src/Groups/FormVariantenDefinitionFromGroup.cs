@@ -11,7 +11,6 @@ using LanbeVio.DataTypes.Pos.Attributes;
 using LanbeVio.DataTypes.Preis.Kostengruppe;
 using LanbeVio.DataTypes.Project;
 using LanbeVio.DataTypes.Project.Spiegel;
-using LanbeVio.DataTypes.Texte;
 using LanbeVio.Logics;
 using LanbeVio.Logics.Validator;
 using LanbeVio.UiControls;

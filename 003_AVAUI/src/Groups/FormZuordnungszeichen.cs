@@ -1,4 +1,5 @@
 using System.Data;
+using LanbeVio;
 using LanbeVio.DataTypes.Error;
 using LanbeVio.DataTypes.Pos.Attributes;
 using LanbeVio.Logics;
