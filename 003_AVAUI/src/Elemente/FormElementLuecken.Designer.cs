@@ -74,7 +74,7 @@ namespace AVAUI.Elemente
             this.dataGridViewProperties.RowHeadersVisible = false;
             this.dataGridViewProperties.RowTemplate.Height = 24;
             this.dataGridViewProperties.SelectedIndex = "";
-            this.dataGridViewProperties.SelectionMode = LanbeVio.UiControls.DataGrid.AvaSelectionMode.Row;
+            this.dataGridViewProperties.SelectionMode = LanbeVio.UiControls.DataGrid.AvaSelectionMode.FullRowSelect;
             this.dataGridViewProperties.ShowCellToolTips = false;
             this.dataGridViewProperties.Size = new System.Drawing.Size(518, 288);
             this.dataGridViewProperties.TabIndex = 86;

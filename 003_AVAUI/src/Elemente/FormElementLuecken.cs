@@ -87,7 +87,7 @@ namespace AVAUI.Elemente
             avaLueckenControl.InitControl(Dc);
             // The selector shows the original long text read-only. It reports selection changes
             // through the two events below.
-            lueckenSelector.InitializeControl(Dc, devXEditorLangtextOriginal, avaLueckenControl, Positionsluecke.Access.ReadOnly, _ae);
+            lueckenSelector.InitializeControl(Dc, devXEditorLangtextOriginal, avaLueckenControl, Positionsluecke.Access.None, _ae);
             lueckenSelector.PositionValueChanged += LueckenSelectorOnPositionValueChanged;
             lueckenSelector.LueckeValueChanged += LueckenSelectorOnLueckeValueChanged;
 

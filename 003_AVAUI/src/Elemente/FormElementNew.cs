@@ -125,10 +125,10 @@ public class FormElementNew : AvaForm
         var resourceEditBinding = new ResourceEditBinding(this, () =>
         [
             new ResourceTarget(Element.GetElementPath(Dc.ConfigSys.PathElements, this._currentElement),
-                ResourceOperation.WriteFile),
+                ResourceOperation.Modify),
             new ResourceTarget(Path.Combine(Dc.ConfigSys.PathElements, "Element.DEF"),
-                ResourceOperation.WriteFile),
-            new ResourceTarget(Dc.ConfigSys.PathElements, ResourceOperation.DeleteFolder,
+                ResourceOperation.Modify),
+            new ResourceTarget(Dc.ConfigSys.PathElements, ResourceOperation.Delete,
                 recursive: true)
         ], allowed =>
         {
@@ -704,7 +704,7 @@ public class FormElementNew : AvaForm
         if (_posSelectionForm is not { IsDisposed: false })
         {
             _posSelectionForm = new FormPositionSelection(Dc, Dc.Project,
-                _currentElement.Leistungsbuch ?? lbSelector.Value, null, FormPositionSelection.PosSelectionMode.Element);
+                _currentElement.Leistungsbuch ?? lbSelector.Value, null, FormPositionSelection.PosSelectionMode.ElementPos);
             _posSelectionForm.PositionSelected += PosSelectionFormOnPositionSelected;
             _posSelectionForm.Show();
         }
@@ -1183,13 +1183,13 @@ public class FormElementNew : AvaForm
 
                     if (_formLt == null || _formLt.IsDisposed)
                     {
-                        _formLt = new FormLangtextView(Dc, projectData, this, FormLangtextView.FormMode.ShowPosition);
+                        _formLt = new FormLangtextView(Dc, projectData, this, FormLangtextView.FormMode.ViewOnly);
                         _formLt.SendNavKey += FormLtOnSendNavKey;
                     }
 
                     var ep = _currentElement.Positions[dataGridViewPositions.SelectedIndex];
                     _formLt.Show();
-                    _formLt.SetLangtextView(ep.ParentPt, true, null, ep.ContentId, ContentOrigin.Project, projectData);
+                    _formLt.SetLangtextView(ep.ParentPt, true, null, ep.ContentId, ContentOrigin.Normal, projectData);
 
                     return;
                 }
@@ -1198,7 +1198,7 @@ public class FormElementNew : AvaForm
             var ti = LogicItemLoad.GetTextIndexFromString(dataGridViewPositions.SelectedIndex, Dc.Project, error, true);
 
             if (ExternalFormCalls.CallLangtextForm(Dc, this, ref _formLt, ti,
-                    0, ContentOrigin.Project, onlyUpdate))
+                    0, ContentOrigin.Normal, onlyUpdate))
             {
                 _formLt.SendNavKey += FormLtOnSendNavKey;
             }

@@ -305,7 +305,7 @@ namespace AVAUI.Elemente
             this.dataGridViewValues.RowHeadersDefaultCellStyle = dataGridViewCellStyle3;
             this.dataGridViewValues.RowHeadersVisible = false;
             this.dataGridViewValues.SelectedIndex = "";
-            this.dataGridViewValues.SelectionMode = LanbeVio.UiControls.DataGrid.AvaSelectionMode.Row;
+            this.dataGridViewValues.SelectionMode = LanbeVio.UiControls.DataGrid.AvaSelectionMode.FullRowSelect;
             this.dataGridViewValues.ShowCellToolTips = false;
             this.dataGridViewValues.Size = new System.Drawing.Size(338, 167);
             this.dataGridViewValues.TabIndex = 24;
@@ -372,7 +372,7 @@ namespace AVAUI.Elemente
             this.dataGridViewElementPositionen.RowHeadersVisible = false;
             this.tableLayoutPanelShortInfo.SetRowSpan(this.dataGridViewElementPositionen, 3);
             this.dataGridViewElementPositionen.SelectedIndex = "";
-            this.dataGridViewElementPositionen.SelectionMode = LanbeVio.UiControls.DataGrid.AvaSelectionMode.Row;
+            this.dataGridViewElementPositionen.SelectionMode = LanbeVio.UiControls.DataGrid.AvaSelectionMode.FullRowSelect;
             this.dataGridViewElementPositionen.ShowCellToolTips = false;
             this.dataGridViewElementPositionen.Size = new System.Drawing.Size(338, 361);
             this.dataGridViewElementPositionen.TabIndex = 21;

@@ -101,15 +101,15 @@ public partial class GlobalElementLibControl : AvaUserControl
                 return new[]
                 {
                     new ResourceTarget(Element.GetElementPath(_dc.ConfigSys.PathElements, element),
-                        ResourceOperation.Write),
+                        ResourceOperation.Modify),
                     new ResourceTarget(Path.Combine(_dc.ConfigSys.PathElements, Path.ChangeExtension("Element", "DEF")),
-                        ResourceOperation.Write),
-                    new ResourceTarget(_dc.ConfigSys.PathElements, ResourceOperation.CreateChild, true)
+                        ResourceOperation.Modify),
+                    new ResourceTarget(_dc.ConfigSys.PathElements, ResourceOperation.Create, true)
                 };
 
             return new[]
             {
-                new ResourceTarget(_dc.ConfigSys.PathElements, ResourceOperation.CreateChild, true)
+                new ResourceTarget(_dc.ConfigSys.PathElements, ResourceOperation.Create, true)
             };
         }, allowed =>
         {

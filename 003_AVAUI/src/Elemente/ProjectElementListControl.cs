@@ -636,12 +636,12 @@ public class ProjectElementListControl : UserControl
         // target group.
         if (lbSelector.Value != lb)
         {
-            error.OnError("Element einfügen", ErrorType.Critical, 
+            error.OnError("Element einfügen", ErrorType.Fatal, 
                 "Das Leistungsbuch der verfügbaren Projektelemente passt nicht zur Zielgruppe.");
         }
         else if (selectedElements.Count == 0)
         {
-            error.OnError("Element einfügen", ErrorType.Critical, "Kein Element zum Einfügen ausgewählt");
+            error.OnError("Element einfügen", ErrorType.Fatal, "Kein Element zum Einfügen ausgewählt");
         }
         else
         {

@@ -301,7 +301,7 @@ public partial class FormMain : FormPositionSelection.IPosInsertCallback, ISearc
                 Dc.Project.LocalBieter.ProjectPreise.Add(new PositionPreis(pos));
             // Next(1, 10) returns values from 1 to 9, because the upper bound is exclusive.
             var zufallsNummer = rnd.Next(1, 10);
-            pos.SetMenge(MType.Lv, zufallsNummer);
+            pos.SetMenge(MType.Input, zufallsNummer);
               
         }
 
@@ -405,7 +405,7 @@ public partial class FormMain : FormPositionSelection.IPosInsertCallback, ISearc
         ExportParamsLv exportParams = new(Dc,
             Dc.Project,
             Dc.Config,
-            DataExchangeFileFormat.RecordItTxt,
+            DataExchangeFileFormat.RecordIt,
             GetCurrentBieter());
         // The project is arranged for export before the export call, and both steps write into the
         // same report shown at the end.
@@ -604,7 +604,7 @@ public partial class FormMain : FormPositionSelection.IPosInsertCallback, ISearc
     private void DebugCommandTestGaebMuster()
     {
         AVALibrary.General.FormLangtextView langtext = new(Dc);
-        FormLvImport imp = new(Dc, ref langtext, DataExchangeFileFormat.GaebDtmOld, @"\\fileserver.example\disk7\testdaten\muster.x81");
+        FormLvImport imp = new(Dc, ref langtext, DataExchangeFileFormat.GaebXml, @"\\fileserver.example\disk7\testdaten\muster.x81");
         // The handler is attached before ShowDialog, so the main form updates when the modal
         // import finishes.
         imp.UpdateFormMain += UpdateAfterLvImport;
@@ -619,7 +619,7 @@ public partial class FormMain : FormPositionSelection.IPosInsertCallback, ISearc
     
     private void DebugCommandTotalRefresh()
     {
-        RefreshMainGrid(AvaDataGridViewMain.DataGridInsertMode.NoInsert, GridRefreshViewMode.PreserveIndex);
+        RefreshMainGrid(AvaDataGridViewMain.DataGridInsertMode.ProjectLoad, GridRefreshViewMode.PreserveIndex);
         AppendDebugLine("Total Refresh Done!");
     }
 
@@ -645,13 +645,13 @@ public partial class FormMain : FormPositionSelection.IPosInsertCallback, ISearc
         string value = string.Format(text,
             currentPos.PrintPosNumber(false, "Z"),
             ConvertUtils.DecimalToString(
-                currentPos.GetSum(Dc.Config.Mro, Dc.Project.CurrentVariantengruppe, mType: MType.Lv),
+                currentPos.GetSum(Dc.Config.Mro, Dc.Project.CurrentVariantengruppe, mType: MType.Input),
                 NfpMengen, 2), ConvertUtils.DecimalToString(
-                currentPos.GetSum(Dc.Config.Mro, Dc.Project.CurrentVariantengruppe, mType: MType.Mb), NfpMengen, 3),
+                currentPos.GetSum(Dc.Config.Mro, Dc.Project.CurrentVariantengruppe, mType: MType.Mengenberechnung), NfpMengen, 3),
             ConvertUtils.DecimalToString(
-                currentPos.GetSum(Dc.Config.Mro, Dc.Project.CurrentVariantengruppe, mType: MType.Me), NfpMengen, 3),
+                currentPos.GetSum(Dc.Config.Mro, Dc.Project.CurrentVariantengruppe, mType: MType.Element), NfpMengen, 3),
             ConvertUtils.DecimalToString(
-                currentPos.GetSum(Dc.Config.Mro, Dc.Project.CurrentVariantengruppe, mType: MType.Zu), NfpMengen, 2));
+                currentPos.GetSum(Dc.Config.Mro, Dc.Project.CurrentVariantengruppe, mType: MType.Raumbuch), NfpMengen, 2));
         AppendDebugLine(value);
     }
 

@@ -53,7 +53,7 @@ public partial class FormMain : AvaForm, IPosInsertCallback, ISearchControlPosit
         }
         else
         {
-            foreach (var pos in LogicLuecken.PositionsWithAvailableLuecken(Dc.Project, Positionsluecke.Access.ReadWrite, null, Dc.Project.Positions))
+            foreach (var pos in LogicLuecken.PositionsWithAvailableLuecken(Dc.Project, Positionsluecke.Access.All, null, Dc.Project.Positions))
             {
                 // Only LeistungsPosition carries Positionsluecken, so other position kinds are
                 // skipped.
@@ -201,7 +201,7 @@ public partial class FormMain : AvaForm, IPosInsertCallback, ISearchControlPosit
     private void DebugCommandShowSchaetzPreisePreisDictionary()
     {
         AppendDebugLine(@"ALL PREISTABELLEN SCHÄTZPREIS : \r\n");
-        foreach (PreistabelleEst pt in Dc.Prt.GetPreistabellen(Preistabelle.Type.Est))
+        foreach (PreistabelleEst pt in Dc.Prt.GetPreistabellen(Preistabelle.Type.Schaetzpreise))
         {
             AppendDebugLine($" ------- PREISTABELLE {pt.Name} ----------");
             foreach (var preis in pt.PreisDictionary)
@@ -222,7 +222,7 @@ public partial class FormMain : AvaForm, IPosInsertCallback, ISearchControlPosit
     /// </summary>
     private void DebugCommandShowDcPreisDictionary()
     {
-        foreach (PreistabelleCalc pt in Dc.Prt.GetPreistabellen(Preistabelle.Type.Calc))
+        foreach (PreistabelleCalc pt in Dc.Prt.GetPreistabellen(Preistabelle.Type.KalkuliertePreise))
         {
             AppendDebugLine($"Preistabelle: {pt.Name}:");
             foreach (var preis in pt.PreisDictionary)

@@ -153,7 +153,7 @@ namespace AVAUI.General
             var loadAborted = false;
             switch (lo)
             {
-                case FileOperation.OpenProject:
+                case FileOperation.LoadProject:
                     _projectLoadNewFormat = FileLoader.ShouldLoadLvCurrentFormat(_proMain, ae, out loadAborted);
                     // Later checks are skipped once one fails, so the licence test runs only after
                     // the format check has neither aborted nor reported errors.
@@ -161,14 +161,14 @@ namespace AVAUI.General
                                          !FileHandler.TestProjectLicense(Dc, _proMain, !_projectLoadNewFormat, ae);
                     statusLabelMain.Text = Res.FormMain_OperationLoadProjectStatusText;
                     break;
-                case FileOperation.InsertProject:
+                case FileOperation.ImportProject:
                     _projectLoadNewFormat =
                         FileLoader.ShouldLoadLvCurrentFormat(Dc.ProjectMerge.Id, ae, out loadAborted);
                     _projectLoadFailed = loadAborted || !ae.IsSuccessful() ||
                                          !FileHandler.TestProjectLicense(Dc, _proMerge, !_projectLoadNewFormat, ae);
                     statusLabelMain.Text = Res.FormMain_OperationLoadProjectStatusText;
                     break;
-                case FileOperation.StartupRestore:
+                case FileOperation.RestoreProject:
                     // A restored project is always treated as current format, with no format or
                     // licence check.
                     _projectLoadNewFormat = true;
@@ -195,7 +195,7 @@ namespace AVAUI.General
             {
                 // Insert keeps the open sub forms because it merges into the current project
                 // instead of replacing it.
-                if (lo is FileOperation.OpenProject or FileOperation.NewProject or FileOperation.StartupRestore)
+                if (lo is FileOperation.LoadProject or FileOperation.NewProject or FileOperation.RestoreProject)
                     _abreControl?.CloseSubForms();
 
                 bool result;
@@ -207,7 +207,7 @@ namespace AVAUI.General
 
                     if (result)
                     {
-                        if (lo is FileOperation.OpenProject or FileOperation.StartupRestore)
+                        if (lo is FileOperation.LoadProject or FileOperation.RestoreProject)
                         {
                             await LoadAbreAsync(ae);
                         }
@@ -233,15 +233,15 @@ namespace AVAUI.General
                             statusLabelMain.Text = Res.FormMain_Msg_NewProjectCreated;
                             ProjectLoaded(ProjectLoadMode.NewProject, ae);
                             break;
-                        case FileOperation.OpenProject:
+                        case FileOperation.LoadProject:
                             statusLabelMain.Text = Res.FormMain_Msg_ProjectLoaded;
                             ProjectLoaded(ProjectLoadMode.Normal, ae);
                             break;
-                        case FileOperation.InsertProject:
+                        case FileOperation.ImportProject:
                             statusLabelMain.Text = Res.FormMain_Msg_ProjectInserted;
                             ProjectLoaded(ProjectLoadMode.Normal, ae);
                             break;
-                        case FileOperation.StartupRestore:
+                        case FileOperation.RestoreProject:
                             statusLabelMain.Text = Res.FormMain_Msg_ProjectRestored;
                             ProjectLoaded(ProjectLoadMode.StartupRestore, ae);
                             // A restored project has not been saved to its file, so it is marked

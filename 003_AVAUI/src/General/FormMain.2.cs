@@ -140,7 +140,7 @@ namespace AVAUI.General
                 ogSelector.UnitedOgChanged += OnUnitedOgChanged;
                 ogSelector.OgSelectionDialogOpening += StopAutosave;
                 ogSelector.OgSelectionDialogClosed += ResumeAutosave;
-                posAddControl.InitControl(Dc, PosAddControl.Mode.StammdatenAuswahl);
+                posAddControl.InitControl(Dc, PosAddControl.Mode.Dynamic);
                 posAddControl.LpPositionAdded += PosAddControlOnLpPositionAdded;
                 posAddControl.CallFormPosSelection += PosAddControlOnCallFormPosSelection;
                 lbSelector.InitializeLbSelector(Dc, Dc.Project, (Leistungsbuch)null);
@@ -150,11 +150,11 @@ namespace AVAUI.General
                 kgSelector.UpdateExistingKg += RefreshDataGrid;
                 kgSelector.KgUpdated += UpdateSelectedKg;
                 kgSelector.ProjectPositionsUpdated += RefreshDataGrid;
-                priceTableSelectorCalc.InitControl(Dc, Preistabelle.Type.Calculation,
-                    Dc.Prt.GetSelectedPreistabelle(Preistabelle.Type.Calculation));
+                priceTableSelectorCalc.InitControl(Dc, Preistabelle.Type.KalkuliertePreise,
+                    Dc.Prt.GetSelectedPreistabelle(Preistabelle.Type.KalkuliertePreise));
                 priceTableSelectorCalc.UpdatePreistabelle += UpdatePreistabelle;
-                priceTableSelectorEst.InitControl(Dc, Preistabelle.Type.CostEstimation,
-                    Dc.Prt.GetSelectedPreistabelle(Preistabelle.Type.CostEstimation));
+                priceTableSelectorEst.InitControl(Dc, Preistabelle.Type.Schaetzpreise,
+                    Dc.Prt.GetSelectedPreistabelle(Preistabelle.Type.Schaetzpreise));
                 priceTableSelectorEst.UpdatePreistabelle += UpdatePreistabelle;
             });
 
@@ -200,7 +200,7 @@ namespace AVAUI.General
             }
             else
             {
-                await StartFileOperationAsync(FileOperation.Restore, ae);
+                await StartFileOperationAsync(FileOperation.RestoreProject, ae);
                 loading.CancellationToken.ThrowIfCancellationRequested();
 
                 if (!Dc.Project.FromRestore)

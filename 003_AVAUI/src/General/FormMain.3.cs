@@ -468,7 +468,7 @@ public partial class FormMain : AvaForm,
                 SetMenuAusschreibung(true);
                 HandleExistingOgUnited();
 
-                if (Dc.Project.CurrentVariantengruppe?.VarType == VarType.AusschreibungsVariante)
+                if (Dc.Project.CurrentVariantengruppe?.VarType == VarType.VarZusammenstellung)
                 {
                     Dc.Project.CurrentVariantengruppe = comboBoxVariante.Value;
                     RefreshDataGrid(this, EventArgs.Empty);
@@ -482,7 +482,7 @@ public partial class FormMain : AvaForm,
 
                 SetMenuAnbotlegung(true);
                 HandleExistingOgUnited();
-                if (Dc.Project.CurrentVariantengruppe?.VarType == VarType.AusschreibungsVariante)
+                if (Dc.Project.CurrentVariantengruppe?.VarType == VarType.VarZusammenstellung)
                 {
                     Dc.Project.CurrentVariantengruppe = comboBoxVariante.Value;
                     RefreshDataGrid(this, EventArgs.Empty);

@@ -60,7 +60,7 @@ public partial class FormMain : AvaForm, FormPositionSelection.IPosInsertCallbac
             }
             else
             {
-                dataGridViewMain.FillDataGridCore(AvaDataGridViewMain.DataGridInsertMode.AddNew, Dc.Project);
+                dataGridViewMain.FillDataGridCore(AvaDataGridViewMain.DataGridInsertMode.ProjectLoad, Dc.Project);
             }
             RefreshControls();
             UpdateLpAuswahl();

@@ -43,7 +43,7 @@ namespace AVAUI.General
 
         private void menuBearbeitenParameter_Click(object sender, EventArgs e)
         {
-            using var fp = new FormParameter(Dc, FormParameter.Mode.Standard);
+            using var fp = new FormParameter(Dc, FormParameter.Mode.Edit);
             fp.ShowDialog();
         }
 
@@ -113,15 +113,15 @@ namespace AVAUI.General
         {
             // Variant definition opens only in the variants module. In any other module the click
             // does nothing.
-            if (Dc.CurrentModule == ProgramModule.Varianten)
+            if (Dc.CurrentModule == ProgramModule.Angebotspruefung)
             {
-                CallFormVariantenDefinition(VarType.Haupt);
+                CallFormVariantenDefinition(VarType.Spiegel);
             }
         }
 
         private void menuBearbeitenSchaetzpreise_Click(object sender, EventArgs e)
         {
-            CallFormPreistabellenVerwaltung(Preistabelle.Type.AngebotJeEigenenMengen);
+            CallFormPreistabellenVerwaltung(Preistabelle.Type.Schaetzpreise);
         }
 
         private void menuBearbeitenPreisExport_Click(object sender, EventArgs e)
@@ -141,7 +141,7 @@ namespace AVAUI.General
 
         private void menuBearbeitenPreistabellenVerwaltung_Click(object sender, EventArgs e)
         {
-            CallFormPreistabellenVerwaltung(Preistabelle.Type.Undefined);
+            CallFormPreistabellenVerwaltung(Preistabelle.Type.KalkuliertePreise);
         }
 
         private void menuBearbeitenZuordnungszeichen_Click(object sender, EventArgs e)
@@ -268,14 +268,14 @@ namespace AVAUI.General
 
             // This is the default print type for every module not handled below. Only calculation
             // switches it.
-            var printOp = PrintOutputType.BieterAngebot;
+            var printOp = PrintOutputType.LvAngebot;
             BieterClass? bieter;
 
             // Calculation prints its own calculated prices, so no bidder is passed.
             if (Dc.CurrentModule == ProgramModule.Kalkulation)
             {
                 bieter = null;
-                printOp = PrintOutputType.PreisangebotKalkulation;
+                printOp = PrintOutputType.LvAngebot;
             }
             else if (Dc.CurrentModule == ProgramModule.Schaetzung)
             {
@@ -363,13 +363,13 @@ namespace AVAUI.General
         {
             // This dialog is not disposed here, unlike most others in this file. The current value
             // of the price index input on the main window is passed in when the dialog opens.
-            var fk = new FormPrintPreistabelle(Dc, Dc.Config.DpPreistabelle, Preistabelle.Type.Undefined, preisIndexEingabe.Value);
+            var fk = new FormPrintPreistabelle(Dc, Dc.Config.DpPreistabelle, Preistabelle.Type.KalkuliertePreise, preisIndexEingabe.Value);
             fk.ShowDialog();
         }
 
         private void menuDruckenSchaetzpreise_Click(object sender, EventArgs e)
         {
-            var fk = new FormPrintPreistabelle(Dc, Dc.Config.DpPreistabelle, Preistabelle.Type.AngebotJeEigenenMengen, preisIndexEingabe.Value);
+            var fk = new FormPrintPreistabelle(Dc, Dc.Config.DpPreistabelle, Preistabelle.Type.Schaetzpreise, preisIndexEingabe.Value);
             fk.ShowDialog();
         }
 
@@ -414,7 +414,7 @@ namespace AVAUI.General
                 printProtokoll = PrintProtokoll.Fehlerprotokoll;
                 // Only in the variants module does the error protocol first ask for a bidder.
                 // Cancelling that selection aborts the print.
-                if (Dc.CurrentModule == ProgramModule.Varianten &&
+                if (Dc.CurrentModule == ProgramModule.Angebotspruefung &&
                     !SelectBieter(true, false, true))
                 {
                     return;
@@ -434,7 +434,7 @@ namespace AVAUI.General
             }
             if (sender == menuDruckenProtokolleGarantiemengen)
             {
-                printProtokoll = PrintProtokoll.Garantiemengen;
+                printProtokoll = PrintProtokoll.GarntiemengenPositionen;
             }
             if (sender == menuDruckenProtokolleRegiepositionen)
             {
@@ -477,27 +477,27 @@ namespace AVAUI.General
 
         private void menuDruckenSonderauswertungMittelpreisabweichung_Click(object sender, EventArgs e)
         {
-            CallPrintSpiegelSonderauswertung(SpiegelSonderauswertungType.MittelpreisAbweichung);
+            CallPrintSpiegelSonderauswertung(SpiegelSonderauswertungType.Abweichungsanalyse);
         }
 
         private void menuDruckenSonderauswertungPreisanteile_Click(object sender, EventArgs e)
         {
-            CallPrintSpiegelSonderauswertung(SpiegelSonderauswertungType.AnteilAngebotsPreisSumme);
+            CallPrintSpiegelSonderauswertung(SpiegelSonderauswertungType.Summenanteile);
         }
 
         private void menuDruckenSonderauswertungPreisbereich_Click(object sender, EventArgs e)
         {
-            CallPrintSpiegelSonderauswertung(SpiegelSonderauswertungType.PreisBereich);
+            CallPrintSpiegelSonderauswertung(SpiegelSonderauswertungType.Preisbereich);
         }
 
         private void menuDruckenSonderauswertungPauschalpositionen_Click(object sender, EventArgs e)
         {
-            CallPrintSpiegelSonderauswertung(SpiegelSonderauswertungType.Pauschalpositionen);
+            CallPrintSpiegelSonderauswertung(SpiegelSonderauswertungType.EinheitFilter);
         }
 
         private void menuDruckenSonderauswertungAbcAnalyse_Click(object sender, EventArgs e)
         {
-            CallPrintSpiegelSonderauswertung(SpiegelSonderauswertungType.PreisabweichungBeng);
+            CallPrintSpiegelSonderauswertung(SpiegelSonderauswertungType.AbcAnalyse);
         }
 
         private void menuDruckenAuftragsLv_Click(object sender, EventArgs e)
@@ -518,7 +518,7 @@ namespace AVAUI.General
                 return;
             }
 
-            ShowPrintLeistungsverzeichnis(PrintOutputType.Auftragslv, bieter);
+            ShowPrintLeistungsverzeichnis(PrintOutputType.LvAuftrag, bieter);
         }
 
         private void menuDruckenSollIstVergleich_Click(object sender, EventArgs e)
@@ -551,10 +551,10 @@ namespace AVAUI.General
         /// </summary>
         private void menuDruckenTestPreisleiste2Part_Click(object sender, EventArgs e)
         {
-            Dc.Config.DpAusschreibung.PrintPreisleistenArt = PreisleistenMode.TwoPart;
+            Dc.Config.DpAusschreibung.PrintPreisleistenArt = PreisleistenMode.TwoParts;
             var report = ReportHandler.PrintPreisleisten(
                 Dc,
-                PrintOutputType.ProjektAngebot,
+                PrintOutputType.LvAngebot,
                 Dc.Project.CurrentVariantengruppe,
                 dataGridViewMain.GetCurrentPosition(),
                 Dc.Config.DpAusschreibung,
@@ -571,10 +571,10 @@ namespace AVAUI.General
 
         private void menuDruckenTestPreisleisteMultiPart_Click(object sender, EventArgs e)
         {
-            Dc.Config.DpAusschreibung.PrintPreisleistenArt = PreisleistenMode.MultiPart;
+            Dc.Config.DpAusschreibung.PrintPreisleistenArt = PreisleistenMode.Multipart;
             var report = ReportHandler.PrintPreisleisten(
                 Dc,
-                PrintOutputType.ProjektAngebot,
+                PrintOutputType.LvAngebot,
                 Dc.Project.CurrentVariantengruppe,
                 dataGridViewMain.GetCurrentPosition(),
                 Dc.Config.DpAusschreibung,
@@ -588,10 +588,10 @@ namespace AVAUI.General
 
         private void menuDruckenTestPreisleiste1Part_Click(object sender, EventArgs e)
         {
-            Dc.Config.DpAusschreibung.PrintPreisleistenArt = PreisleistenMode.OnePart;
+            Dc.Config.DpAusschreibung.PrintPreisleistenArt = PreisleistenMode.OneLine;
             var report = ReportHandler.PrintPreisleisten(
                 Dc,
-                PrintOutputType.ProjektAngebot,
+                PrintOutputType.LvAngebot,
                 Dc.Project.CurrentVariantengruppe,
                 dataGridViewMain.GetCurrentPosition(),
                 Dc.Config.DpAusschreibung,
@@ -605,10 +605,10 @@ namespace AVAUI.General
 
         private void menuDruckenTestPreisleiste1PartShort_Click(object sender, EventArgs e)
         {
-            Dc.Config.DpAusschreibung.PrintPreisleistenArt = PreisleistenMode.OnePartShort;
+            Dc.Config.DpAusschreibung.PrintPreisleistenArt = PreisleistenMode.OneLineWithoutParts;
             var report = ReportHandler.PrintPreisleisten(
                 Dc,
-                PrintOutputType.ProjektAngebot,
+                PrintOutputType.LvAngebot,
                 Dc.Project.CurrentVariantengruppe,
                 dataGridViewMain.GetCurrentPosition(),
                 Dc.Config.DpAusschreibung,
@@ -622,7 +622,7 @@ namespace AVAUI.General
 
         private void menuDruckenTestMenge_Click(object sender, EventArgs e)
         {
-            ReportHandler.PrintMenge(Dc, PrintOutputType.ProjektAngebot, dataGridViewMain.GetCurrentPosition(), Dc.Project.CurrentVariantengruppe,
+            ReportHandler.PrintMenge(Dc, PrintOutputType.LvAngebot, dataGridViewMain.GetCurrentPosition(), Dc.Project.CurrentVariantengruppe,
                  Dc.Config.DpAusschreibung, _aePrint);
             AvaError.ShowReportWhenError(Dc, Properties.Resources.FormMain_DebugErrorPrintMenge, _aePrint);
         }
@@ -654,10 +654,10 @@ namespace AVAUI.General
         /// </summary>
         private void menuDruckenTestPreis2Part_Click(object sender, EventArgs e)
         {
-            Dc.Config.DpAngebot.PrintPreisleistenArt = PreisleistenMode.TwoPart;
+            Dc.Config.DpAngebot.PrintPreisleistenArt = PreisleistenMode.TwoParts;
             var report = ReportHandler.PrintPreise(
                 Dc,
-                PrintOutputType.ProjektAngebot,
+                PrintOutputType.LvAngebot,
                 Dc.Project.CurrentVariantengruppe,
                 dataGridViewMain.GetCurrentPosition(),
                 _clv,
@@ -673,10 +673,10 @@ namespace AVAUI.General
 
         private void menuDruckenTestPreisMultiPart_Click(object sender, EventArgs e)
         {
-            Dc.Config.DpAngebot.PrintPreisleistenArt = PreisleistenMode.MultiPart;
+            Dc.Config.DpAngebot.PrintPreisleistenArt = PreisleistenMode.Multipart;
             var report = ReportHandler.PrintPreise(
                 Dc,
-                PrintOutputType.ProjektAngebot,
+                PrintOutputType.LvAngebot,
                 Dc.Project.CurrentVariantengruppe,
                 dataGridViewMain.GetCurrentPosition(),
                 _clv,
@@ -692,10 +692,10 @@ namespace AVAUI.General
 
         private void menuDruckenTestPreis1Part_Click(object sender, EventArgs e)
         {
-            Dc.Config.DpAngebot.PrintPreisleistenArt = PreisleistenMode.OnePart;
+            Dc.Config.DpAngebot.PrintPreisleistenArt = PreisleistenMode.OneLine;
             var report = ReportHandler.PrintPreise(
                 Dc,
-                PrintOutputType.ProjektAngebot,
+                PrintOutputType.LvAngebot,
                 Dc.Project.CurrentVariantengruppe,
                 dataGridViewMain.GetCurrentPosition(),
                 _clv,
@@ -711,10 +711,10 @@ namespace AVAUI.General
 
         private void menuDruckenTestPreis1PartShort_Click(object sender, EventArgs e)
         {
-            Dc.Config.DpAngebot.PrintPreisleistenArt = PreisleistenMode.OnePartShort;
+            Dc.Config.DpAngebot.PrintPreisleistenArt = PreisleistenMode.OneLineWithoutParts;
             var report = ReportHandler.PrintPreise(
                 Dc,
-                PrintOutputType.ProjektAngebot,
+                PrintOutputType.LvAngebot,
                 Dc.Project.CurrentVariantengruppe,
                 dataGridViewMain.GetCurrentPosition(),
                 _clv,
@@ -733,7 +733,7 @@ namespace AVAUI.General
             // launched. Errors are reported after that, whether or not printing succeeded.
             using (var rh = new ReportHandler(Dc))
             {
-                rh.PrintZusammenstellung(Dc, PrintOutputType.ProjektAngebot, Dc.Project,
+                rh.PrintZusammenstellung(Dc, PrintOutputType.LvAngebot, Dc.Project,
                     null, Dc.Project.CurrentVariantengruppe, dataGridViewMain.GetCurrentPosition(), Dc.Config.DpAusschreibung, _aePrint);
                 rh.LaunchReportPreview("Test");
             }
@@ -747,7 +747,7 @@ namespace AVAUI.General
             {
                 // Unlike the summary with price bars above, this variant passes the calculated
                 // bill of quantities and the offer print settings.
-                rh.PrintZusammenstellung(Dc, PrintOutputType.ProjektAngebot, Dc.Project, _clv,
+                rh.PrintZusammenstellung(Dc, PrintOutputType.LvAngebot, Dc.Project, _clv,
                     Dc.Project.CurrentVariantengruppe, dataGridViewMain.GetCurrentPosition(), Dc.Config.DpAngebot, _aePrint);
                 rh.LaunchReportPreview("Test");
             }

@@ -388,7 +388,7 @@ public partial class FormMain : AvaForm, IPosInsertCallback, ISearchControlPosit
     private void menuZusaetzeKopieSchaetzpreis_Click(object sender, EventArgs e)
     {
         using FormPreistabellenCopyNewLb form =
-            new FormPreistabellenCopyNewLb(Dc, PreistabelleType.EstimatePriceTable);
+            new FormPreistabellenCopyNewLb(Dc, PreistabelleType.Schaetzpreise);
         form.ShowDialog();
         RefreshDataGrid(sender, e);
         UpdateKostenschaetzung(sender, e);
@@ -397,7 +397,7 @@ public partial class FormMain : AvaForm, IPosInsertCallback, ISearchControlPosit
     private void menuZusaetzeCalcPreiseKopieren_Click(object sender, EventArgs e)
     {
         using FormPreistabellenCopyNewLb form =
-            new FormPreistabellenCopyNewLb(Dc, PreistabelleType.BidderPriceTable);
+            new FormPreistabellenCopyNewLb(Dc, PreistabelleType.KalkuliertePreise);
         form.ShowDialog();
         UpdateAnbotlegung(form, EventArgs.Empty);
     }

@@ -62,7 +62,7 @@ namespace AVAUI.General
 
       // The dialogs may have changed quantities, so the grid is refreshed while keeping the row
       // index, and an open position form is pointed at the current selection again.
-      RefreshMainGrid(AvaDataGridViewMain.DataGridInsertMode.Replace, GridRefreshViewMode.PreserveIndex);
+      RefreshMainGrid(AvaDataGridViewMain.DataGridInsertMode.ProjectLoad, GridRefreshViewMode.PreserveIndex);
       if (_formPos != null && !_formPos.IsDisposed)
         _formPos.SetPosition(dataGridViewMain.SelectedRowsMulti);
       // The quantity data for the selected variant is stored under the variant number, or under
@@ -297,7 +297,7 @@ namespace AVAUI.General
       PositionCollection affectedPositions = e is EventArgsTyped<PositionCollection> pe ? pe.Value : null;
 
       RefreshMainGrid(
-        AvaDataGridViewMain.DataGridInsertMode.Replace,
+        AvaDataGridViewMain.DataGridInsertMode.ProjectLoad,
         viewMode,
         affectedPositions,
         () =>
@@ -555,8 +555,8 @@ namespace AVAUI.General
         // Import file from external directory
         CallFormFileImport(
             string.Equals(Path.GetExtension(Dc.StartFile), ".onlv", StringComparison.CurrentCultureIgnoreCase)
-                ? DataExchangeFileFormat.Onormg1
-                : DataExchangeFileFormat.Internal, Dc.StartFile);
+                ? DataExchangeFileFormat.A2063
+                : DataExchangeFileFormat.SydanixInternal, Dc.StartFile);
         ProjectLoaded(ProjectLoadMode.Dtr, ae);
       }
 

@@ -107,7 +107,7 @@ namespace AVAUI.General
                 // In the Abrechnung module every format except Gaeb2P90 goes to the billing
                 // control's own import. The early return still runs the finally block, so the flag
                 // is reset and autosave resumes.
-                if (Dc.CurrentModule == ProgramModule.Abrechnung && norm != DataExchangeFileFormat.Gaeb2P90)
+                if (Dc.CurrentModule == ProgramModule.Abrechnung && norm != DataExchangeFileFormat.Gaeb90)
                 {
                     _abreControl.RunFormLvImport(norm, file);
                     return;
@@ -164,7 +164,7 @@ namespace AVAUI.General
                 if (_formLt == null || _formLt.IsDisposed)
                 {
                     _formLt = new FormLangtextView(Dc, Dc.CurrentModule == ProgramModule.Abrechnung ? Dc.AbreData : Dc.Project,
-                        parent, FormLangtextView.FormMode.Read);
+                        parent, FormLangtextView.FormMode.ViewOnly);
                     _formLt.EditPressed += OnFormLangtextEditButtonPressed;
                     _formLt.DeletePressed += LangtextFormOnRemovePressed;
                     _formLt.SendNavKey += FormLtOnSendNavKey;
@@ -179,7 +179,7 @@ namespace AVAUI.General
                 // when the grid has no row either.
                 position ??= dataGridViewMain.GetCurrentPosition();
 
-                _formLt.SetLangtextView(position, true, GetBieterLueckenDictionary(), position?.ContentId ?? 0, ContentOrigin.Local);
+                _formLt.SetLangtextView(position, true, GetBieterLueckenDictionary(), position?.ContentId ?? 0, ContentOrigin.Normal);
                 // The window is not raised while a grid cell is being edited, so the edit keeps
                 // the focus.
                 if (!dataGridViewMain.IsCurrentCellInEditMode)
@@ -229,13 +229,13 @@ namespace AVAUI.General
                     Dc.Project.Zusatzpositionen.Add(new Positionstext(currentPos));
 
                 CallFormPosSelection(new PositionstextAuswahlEventArgs(Dc.Project.Zusatzpositionen[currentPos.TextIndex],
-                    currentPos.ContentId, ContentOrigin.Local, currentPos, Dc.Project.Positions.GetUsedLBs()), true);
+                    currentPos.ContentId, ContentOrigin.Normal, currentPos, Dc.Project.Positions.GetUsedLBs()), true);
             }
             else
             {
                 // Standardposition
                 CallFormPosSelection(new PositionstextAuswahlEventArgs(
-                    Dc.Ptm.GetPositionstextStamm(currentPos, _aePositionstextLoad), currentPos.ContentId, ContentOrigin.Local, currentPos, Dc.Project.Positions.GetUsedLBs()), true);
+                    Dc.Ptm.GetPositionstextStamm(currentPos, _aePositionstextLoad), currentPos.ContentId, ContentOrigin.Normal, currentPos, Dc.Project.Positions.GetUsedLBs()), true);
             }
         }
 
@@ -448,7 +448,7 @@ namespace AVAUI.General
                 // Wage tables feed the price indexes. After the dialog closes, the indexes are
                 // recomputed first, then the grid and the cost estimate are refreshed with the new
                 // values.
-                if (ptt == Preistabelle.Type.Lohn)
+                if (ptt == Preistabelle.Type.KalkuliertePreise)
                 {
                     UpdatePreisIndexes(form, EventArgs.Empty);
                     RefreshDataGrid(form, EventArgs.Empty);
@@ -712,7 +712,7 @@ namespace AVAUI.General
             // (es wurde z.B. eine Posotionstext ausgetauscht)
             if (posTextOld)
             {
-                RefreshMainGrid(AvaDataGridViewMain.DataGridInsertMode.NewPosition,
+                RefreshMainGrid(AvaDataGridViewMain.DataGridInsertMode.ProjectLoad,
                     GridRefreshViewMode.PreserveIndex);
                 CallFormLangtext(true, null, dataGridViewMain);
             }

@@ -132,11 +132,11 @@ public partial class FormMain : LanbeVio.UiControls.AvaForm, AVALibrary.TextBrow
         // module the dialog is not shown.
         if (Dc.CurrentModule == LanbeVio.ProgramModule.Kalkulation)
         {
-            type = LanbeVio.DataTypes.Preis.Preistabelle.Type.Calc;
+            type = LanbeVio.DataTypes.Preis.Preistabelle.Type.KalkuliertePreise;
         }
         else if (Dc.CurrentModule == LanbeVio.ProgramModule.Kostenschaetzung)
         {
-            type = LanbeVio.DataTypes.Preis.Preistabelle.Type.Est;
+            type = LanbeVio.DataTypes.Preis.Preistabelle.Type.Schaetzpreise;
         }
         else
         {
@@ -654,7 +654,7 @@ public partial class FormMain : LanbeVio.UiControls.AvaForm, AVALibrary.TextBrow
         if (Dc.CurrentModule == ProgramModule.Preisspiegel)
         {
             // Quantities can be edited in the price comparison only for an alternative variante.
-            dataGridViewMain.SetColumnReadOnly("Menge", e.Value?.VarType != VarType.Alternativ, true);
+            dataGridViewMain.SetColumnReadOnly("Menge", e.Value?.VarType != VarType.Spiegel, true);
 
             if (Dc.Project.Spiegel != null)
             {
@@ -671,7 +671,7 @@ public partial class FormMain : LanbeVio.UiControls.AvaForm, AVALibrary.TextBrow
 
         UpdateStatusString();
 
-        RefreshMainGrid(AvaDataGridViewMain.DataGridInsertMode.None);
+        RefreshMainGrid(AvaDataGridViewMain.DataGridInsertMode.ProjectLoad);
     }
 
     /// <summary>

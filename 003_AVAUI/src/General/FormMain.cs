@@ -149,7 +149,7 @@ public partial class FormMain : AvaForm, FormPositionSelection.IPosInsertCallbac
     /// row position after a search changes the view.
     /// </summary>
     public void UpdateControlFromSearch(bool reset)
-        => RefreshMainGrid(AvaDataGridViewMain.DataGridInsertMode.All, GridRefreshViewMode.PreserveIndex);
+        => RefreshMainGrid(AvaDataGridViewMain.DataGridInsertMode.ProjectLoad, GridRefreshViewMode.PreserveIndex);
 
     /// <summary>
     /// Same pass-through as SelectedLeistungsbuch, giving the current Hauptgruppe of the project.

@@ -297,7 +297,7 @@ namespace AVAUI.General
 
             _suspendVorbemerkungskennzeichen = false;
 
-            RefreshMainGrid(AVALibrary.Main.AvaDataGridViewMain.DataGridInsertMode.Reset, GridRefreshViewMode.Reset);
+            RefreshMainGrid(AVALibrary.Main.AvaDataGridViewMain.DataGridInsertMode.TotalRefresh, GridRefreshViewMode.Reset);
 
             treeViewMain.TopNode?.Expand();
 
@@ -354,7 +354,7 @@ namespace AVAUI.General
                 {
                     if (LanbeVio.External.MbHandler.CallMengenberechnung(Dc, Dc.Project, ae))
                     {
-                        RefreshMainGrid(AVALibrary.Main.AvaDataGridViewMain.DataGridInsertMode.Seamless);
+                        RefreshMainGrid(AVALibrary.Main.AvaDataGridViewMain.DataGridInsertMode.ProjectLoad);
                     }
                 }
 
@@ -599,7 +599,7 @@ namespace AVAUI.General
 
             switch (_currentLoadOperation)
             {
-                case LanbeVio.FileOperations.FileOperation.ProjectMergeLoad:
+                case LanbeVio.FileOperations.FileOperation.ImportProject:
                 {
                     if (_proMerge.IsEmpty())
                     {
@@ -634,7 +634,7 @@ namespace AVAUI.General
 
                     throw new Exception(Properties.Resources.FormMain_CanceldProjectImport);
                 }
-                case LanbeVio.FileOperations.FileOperation.ProjectLoad:
+                case LanbeVio.FileOperations.FileOperation.LoadProject:
                 {
                     if (_proMain.IsEmpty())
                     {
@@ -655,7 +655,7 @@ namespace AVAUI.General
                 {
                     return LanbeVio.FileOperations.FileHandler.RestoreProject(Dc, ref Dc.Project, _projectLoadNewFormat, ae);
                 }
-                case LanbeVio.FileOperations.FileOperation.ProjectNew:
+                case LanbeVio.FileOperations.FileOperation.NewProject:
                 {
                     return LanbeVio.FileOperations.FileHandler.NewProject(Dc, ae);
                 }

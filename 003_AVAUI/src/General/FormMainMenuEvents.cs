@@ -79,11 +79,11 @@ namespace AVAUI.General
         {
             if (Dc.CurrentModule == ProgramModule.Abrechnung)
             {
-                _abreControl.PerformAbreAction(AbreCommands.AbreLvExport, DataExchangeFileFormat.GaebXml32);
+                _abreControl.PerformAbreAction(AbreCommands.AbreLvExport, DataExchangeFileFormat.GaebXml);
                 return;
             }
 
-            CallFormFileExport(DataExchangeFileFormat.GaebXml32);
+            CallFormFileExport(DataExchangeFileFormat.GaebXml);
         }
 
         private void menuDatenaustauschLvDatenExportGaeb2000_Click(object sender, EventArgs e)
@@ -122,10 +122,10 @@ namespace AVAUI.General
             CallFormFileImport(DataExchangeFileFormat.Excel, "");
 
         private void menuDatenaustauschLvDatenImportExcelAllgemein_Click(object sender, EventArgs e) =>
-            CallFormFileImport(DataExchangeFileFormat.ExcelGeneric, "");
+            CallFormFileImport(DataExchangeFileFormat.Excel, "");
 
         private void menuDatenaustauschLvDatenImportGaebXml32_Click(object sender, EventArgs e) =>
-            CallFormFileImport(DataExchangeFileFormat.GaebXml32, "");
+            CallFormFileImport(DataExchangeFileFormat.GaebXml, "");
 
         private void menuDatenaustauschLvDatenImportGaeb2000_Click(object sender, EventArgs e) =>
             CallFormFileImport(DataExchangeFileFormat.Gaeb2000, "");
@@ -134,7 +134,7 @@ namespace AVAUI.General
             CallFormFileImport(DataExchangeFileFormat.Gaeb90, "");
 
         private void menuDatenaustauschLvDatenImportAvaProjektDatei_Click(object sender, EventArgs e) =>
-            CallFormFileImport(DataExchangeFileFormat.AvaProjectFile, "");
+            CallFormFileImport(DataExchangeFileFormat.SydanixInternal, "");
 
         /// <summary>
         /// The text folder must be writable before the LB import dialog opens; otherwise the error
@@ -554,7 +554,7 @@ namespace AVAUI.General
         {
             if (_formPosSelection == null || _formPosSelection.IsDisposed)
             {
-                _formPosSelection = new FormPositionSelection(Dc, Dc.Project, Dc.Project.SelectedLb, this, FormPositionSelection.PosSelectionMode.PosSelectionOnly);
+                _formPosSelection = new FormPositionSelection(Dc, Dc.Project, Dc.Project.SelectedLb, this, FormPositionSelection.PosSelectionMode.Normal);
                 _formPosSelection.SelectedLbUpdate += lbSelector.UpdateLb;
                 _formPosSelection.FormMainUpdate += FormPosSelectionOnFormMainUpdate;
                 _formPosSelection.UpdatePositionstextFormMain += UpdatePositionstext;
@@ -579,7 +579,7 @@ namespace AVAUI.General
             var access = LogicLuecken.GetCurrentLueckenAccess(Dc);
             if (lvPosition.Positionsluecken.Any(pl => pl.IsLueckeAvailable(access)) == false)
             {
-                if (access == Positionsluecke.Access.Calc) return;
+                if (access == Positionsluecke.Access.None) return;
                 var positionstext = Dc.Ptm.GetPositionstext(Dc.Project, lvPosition, _aePositionstextLoad, false);
                 if (positionstext == null || !positionstext.GetContentObject(lvPosition.ContentId).KurztextlueckeExists) return;
             }

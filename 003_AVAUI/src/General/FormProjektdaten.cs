@@ -228,7 +228,7 @@ namespace AVAUI.General
             // The radio buttons are exclusive. Every mode except Disabled is shown as two price
             // parts.
             radioButtonTwoPriceParts.Checked = true;
-            if (_projectConfig.Preisanteile == PreisanteileMode.Disabled)
+            if (_projectConfig.Preisanteile == PreisanteileMode.KeinePreisanteile)
             {
                 radioButtonNoPriceparts.Checked = true;
             }
@@ -302,18 +302,18 @@ namespace AVAUI.General
         /// </summary>
         private void FillDataGridStatistics()
         {
-            AddNewStaticEntry(LvProjectData.ProjectStats.PosCount);
-            AddNewStaticEntry(LvProjectData.ProjectStats.TextPosCount);
-            AddNewStaticEntry(LvProjectData.ProjectStats.ImportantPosCount);
-            AddNewStaticEntry(LvProjectData.ProjectStats.AlternativPosCount);
-            AddNewStaticEntry(LvProjectData.ProjectStats.BedarfPosCount);
-            AddNewStaticEntry(LvProjectData.ProjectStats.SchwarzPosCount);
-            AddNewStaticEntry(LvProjectData.ProjectStats.SpekulativPosCount);
-            AddNewStaticEntry(LvProjectData.ProjectStats.EventualPosCount);
-            AddNewStaticEntry(LvProjectData.ProjectStats.EmptyTextPosCount);
-            AddNewStaticEntry(LvProjectData.ProjectStats.EmptyPricePosCount);
-            AddNewStaticEntry(LvProjectData.ProjectStats.WarningPosCount);
-            AddNewStaticEntry(LvProjectData.ProjectStats.ErrorPosCount);
+            AddNewStaticEntry(LvProjectData.ProjectStats.TotalPosCount);
+            AddNewStaticEntry(LvProjectData.ProjectStats.TotalHgCount);
+            AddNewStaticEntry(LvProjectData.ProjectStats.TotalOgCount);
+            AddNewStaticEntry(LvProjectData.ProjectStats.TotalLgCount);
+            AddNewStaticEntry(LvProjectData.ProjectStats.TotalUlgCount);
+            AddNewStaticEntry(LvProjectData.ProjectStats.TotalGPosCount);
+            AddNewStaticEntry(LvProjectData.ProjectStats.TotalVorbemerkungen);
+            AddNewStaticEntry(LvProjectData.ProjectStats.TotalVorbemerkungenFree);
+            AddNewStaticEntry(LvProjectData.ProjectStats.TotalVorbemerkungenFreeInfluenced);
+            AddNewStaticEntry(LvProjectData.ProjectStats.TotalPricePositions);
+            AddNewStaticEntry(LvProjectData.ProjectStats.TotalPricePositionsFree);
+            AddNewStaticEntry(LvProjectData.ProjectStats.TotalPricePositionsFreeInfluenced);
         }
 
         /// <summary>
@@ -479,14 +479,14 @@ namespace AVAUI.General
 
             if (radioButtonNoPriceparts.Checked)
             {
-                _projectConfig.Preisanteile = PreisanteileMode.Disabled;
+                _projectConfig.Preisanteile = PreisanteileMode.KeinePreisanteile;
             }
             else
             if (radioButtonTwoPriceParts.Checked)
             {
                 // The two-part option is always stored as Default, whatever non-Disabled mode was
                 // loaded.
-                _projectConfig.Preisanteile = PreisanteileMode.Default;
+                _projectConfig.Preisanteile = PreisanteileMode.ZweiPreisanteile;
             }
 
             _projectConfig.PreisanteilNames[0] = textBoxPreisanteil1.Text;

@@ -490,7 +490,7 @@ namespace AVAUI.General
             dataGridViewPositions.Name = "dataGridViewPositions";
             dataGridViewPositions.RowHeadersVisible = false;
             dataGridViewPositions.SelectedIndex = "";
-            dataGridViewPositions.SelectionMode = AvaSelectionMode.RowHeaderSelect;
+            dataGridViewPositions.SelectionMode = AvaSelectionMode.FullRowSelect;
             dataGridViewPositions.ShowCellToolTips = false;
             dataGridViewPositions.Size = new Size(701, 460);
             dataGridViewPositions.TabIndex = 24;

@@ -239,7 +239,7 @@ namespace AVAUI.General
 
                             anyPositionChanged = true;
 
-                            LogicPos.UpdatePosition(_dc.Project, pos, LogicPos.UpdateProperty.Kg, report);
+                            LogicPos.UpdatePosition(_dc.Project, pos, LogicPos.UpdateProperty.Kostengruppe, report);
                         }
                     }
                 }
@@ -316,9 +316,9 @@ namespace AVAUI.General
                     {
                         pos.Variante = "";
                         pos.Art = PosArt.Normalposition;
-                        // The unit update comes before the variant update for every type change.
-                        LogicPos.UpdatePosition(_dc.Project, pos, LogicPos.UpdateProperty.Einheit, report);
-                        LogicPos.UpdatePosition(_dc.Project, pos, LogicPos.UpdateProperty.Varianten, report);
+                        // The type update comes before the variant update for every type change.
+                        LogicPos.UpdatePosition(_dc.Project, pos, LogicPos.UpdateProperty.Art, report);
+                        LogicPos.UpdatePosition(_dc.Project, pos, LogicPos.UpdateProperty.Variante, report);
                     }
                 }
 
@@ -353,8 +353,8 @@ namespace AVAUI.General
                         pos.Variante = LogicProject.GetNextVariantenNumber(_dc);
                         pos.Art = PosArt.Wahlposition;
 
-                        LogicPos.UpdatePosition(_dc.Project, pos, LogicPos.UpdateProperty.Einheit, report);
-                        LogicPos.UpdatePosition(_dc.Project, pos, LogicPos.UpdateProperty.Varianten, report);
+                        LogicPos.UpdatePosition(_dc.Project, pos, LogicPos.UpdateProperty.Art, report);
+                        LogicPos.UpdatePosition(_dc.Project, pos, LogicPos.UpdateProperty.Variante, report);
                     }
                 }
 
@@ -387,8 +387,8 @@ namespace AVAUI.General
                         pos.Art = PosArt.Eventualposition;
                         pos.Variante = "";
 
-                        LogicPos.UpdatePosition(_dc.Project, pos, LogicPos.UpdateProperty.Einheit, report);
-                        LogicPos.UpdatePosition(_dc.Project, pos, LogicPos.UpdateProperty.Varianten, report);
+                        LogicPos.UpdatePosition(_dc.Project, pos, LogicPos.UpdateProperty.Art, report);
+                        LogicPos.UpdatePosition(_dc.Project, pos, LogicPos.UpdateProperty.Variante, report);
                     }
                 }
 
@@ -416,7 +416,7 @@ namespace AVAUI.General
                     //durch die Abfrage auf IsSet() ist gesichert, dass hier kein Error auftritt.
                     
                     pos.IsWesentlichePosition = checkBoxWesentliche.Checked;
-                    LogicPos.UpdatePosition(_dc.Project, pos, LogicPos.UpdateProperty.Wesentlich, report);
+                    LogicPos.UpdatePosition(_dc.Project, pos, LogicPos.UpdateProperty.IsWesentlichePosition, report);
                 }
             }
 
@@ -436,7 +436,7 @@ namespace AVAUI.General
                 if (pos.Einheit.IsSet())
                 {
                     pos.IsRegiePosition = checkBoxRegie.Checked;
-                    LogicPos.UpdatePosition(_dc.Project, pos, LogicPos.UpdateProperty.Regie, report);
+                    LogicPos.UpdatePosition(_dc.Project, pos, LogicPos.UpdateProperty.IsRegieposition, report);
                 }
             }
 
@@ -455,7 +455,7 @@ namespace AVAUI.General
                 if (pos.Einheit.IsSet())
                 {
                     pos.IsGarantiePosition = checkBoxGarantie.Checked;
-                    LogicPos.UpdatePosition(_dc.Project, pos, LogicPos.UpdateProperty.Garantie, report);
+                    LogicPos.UpdatePosition(_dc.Project, pos, LogicPos.UpdateProperty.IsGarantiePosition, report);
                 }
             }
 
@@ -491,7 +491,7 @@ namespace AVAUI.General
                         // re-enter this handler and write to the positions.
                         if (avaErrorProvider.Count == 0)
                         {
-                            LogicPos.UpdatePosition(_dc.Project, pos, LogicPos.UpdateProperty.Varianten, report);
+                            LogicPos.UpdatePosition(_dc.Project, pos, LogicPos.UpdateProperty.Variante, report);
                         }
                         else
                         {
@@ -580,8 +580,8 @@ namespace AVAUI.General
         {
             var project = _lvm as LvProjectData;
             ICalcGroup varGroup = project?.CurrentVariantengruppe;
-            // A variant group of type Empty is treated as no group for all sums below.
-            if (varGroup is Variantengruppe vg && vg.VarType == VarType.Empty)
+            // The entry with an empty number (the standard version) is treated as no group for all sums below.
+            if (varGroup is Variantengruppe vg && string.IsNullOrEmpty(vg.Nummer))
                 varGroup = null;
 
             // Sowohl die Einrückung als auch die Benennung kommt vom OG-Button. Daher verknüpft in dessen Positionsabfrage.
@@ -667,9 +667,9 @@ namespace AVAUI.General
                         if (_lvm.Positions.Contains(positionInHg))
                         {
                             var posSumOg = _lvm.Positions[positionInHg];
-                            aufmass += posSumOg.GetSum(SettingsMengenRounding.DefaultCalcRounding, varGroup, null, null, MType.Aufmaß);
-                            mb25 += posSumOg.GetSum(SettingsMengenRounding.DefaultCalcRoundingMb, varGroup, null, null, MType.MB25);
-                            mb26 += posSumOg.GetSum(SettingsMengenRounding.DefaultCalcRoundingMb, varGroup, null, null, MType.MB26);
+                            aufmass += posSumOg.GetSum(SettingsMengenRounding.DefaultCalcRounding, varGroup, null, null, MType.Input);
+                            mb25 += posSumOg.GetSum(SettingsMengenRounding.DefaultCalcRoundingMb, varGroup, null, null, MType.Mengenberechnung);
+                            mb26 += posSumOg.GetSum(SettingsMengenRounding.DefaultCalcRoundingMb, varGroup, null, null, MType.Element);
                             positionsInThisHg.Add(posSumOg);
                         }
                     }
@@ -682,7 +682,7 @@ namespace AVAUI.General
                     var sumIndex = new PositionsIndexClass(pos) { Obergruppe = ogSelector.Value };
                     if (_lvm.Positions.Contains(sumIndex.PosIndex))
                     {
-                        mengeInThisOg = _lvm.Positions[sumIndex.PosIndex].GetSumNotRounded(varGroup, mType: MType.MB25);
+                        mengeInThisOg = _lvm.Positions[sumIndex.PosIndex].GetSumNotRounded(varGroup, mType: MType.Mengenberechnung);
                     }
                 }
 
@@ -706,8 +706,8 @@ namespace AVAUI.General
                 // the configured Mro setting.
                 MengeNotRounded = pos.GetSum(SettingsMengenRounding.DefaultCalcRounding, varGroup);
                 textBoxMenge.DecimalValue = pos.GetSum(_dc.Config.Mro, varGroup);
-                textBoxMengeElement.DecimalValue = pos.GetSum(SettingsMengenRounding.DefaultCalcRoundingMb, varGroup, mType: MType.MB26);
-                textBoxMengenberechnung.DecimalValue = pos.GetSum(SettingsMengenRounding.DefaultCalcRoundingMb, varGroup, mType: MType.MB25);
+                textBoxMengeElement.DecimalValue = pos.GetSum(SettingsMengenRounding.DefaultCalcRoundingMb, varGroup, mType: MType.Element);
+                textBoxMengenberechnung.DecimalValue = pos.GetSum(SettingsMengenRounding.DefaultCalcRoundingMb, varGroup, mType: MType.Mengenberechnung);
                 textBoxMengenberechnungExtend.Text = "";
             }
         }

@@ -50,7 +50,7 @@ namespace AVAUI.Groups
             _vgColSource = vgColSource;
 
             _vgColVarZus = [];
-            foreach (Variantengruppe vg in Variantengruppe.GetVariantenItems(dc.Project, VarType.Ausschreibung))
+            foreach (Variantengruppe vg in Variantengruppe.GetVariantenItems(dc.Project, VarType.VarZusammenstellung))
             {
                 var localVg = vg;
                 _vgColVarZus.Add(localVg);
@@ -92,7 +92,7 @@ namespace AVAUI.Groups
                 detailsView.ButtonNotizClicked += DetailsOnButtonNotizClicked;
                 managerData.PropertyControl = detailsView;
             }
-            if (_vt == VarType.Ausschreibung)
+            if (_vt == VarType.VarZusammenstellung)
             {
                 managerData.ValidateIdCol = Validator.CheckVariantengruppenZeichenVarZusammenstellung;
                 managerData.ValidateDataCol = validator.CheckVariantengruppenBezeichnungVarZz;
@@ -182,7 +182,7 @@ namespace AVAUI.Groups
                         {
                             // Positions whose tender quantity is zero are skipped rather than
                             // disabled.
-                            if (position.GetSum(new MengenSelectParams{Type = MType.Aus}) == 0)
+                            if (position.GetSum(new MengenSelectParams{Type = MType.Input}) == 0)
                             {
                                 continue;
                             }
@@ -207,7 +207,7 @@ namespace AVAUI.Groups
                                 // written.
                                 if (sum != position.GetSumNotRounded())
                                 {
-                                    position.SetMenge(MType.Ist, sum, CurrentItem);
+                                    position.SetMenge(MType.Input, sum, CurrentItem);
                                 }
                             }
                         }
@@ -281,7 +281,7 @@ namespace AVAUI.Groups
                 Dc.Project.Spiegel ??= new PreisSpiegel(Dc.Project);
                 Text = Resources.FormVariantendefinition_FormTitle_VarSpiegel;
             }
-            else if (_vt == VarType.Ausschreibung)
+            else if (_vt == VarType.VarZusammenstellung)
             {
                 Text = Resources.FormVariantendefinition_FormTitle_VarAusschreibung;
                 nextFreeNumber = GetNextFreeChar().ToString();
@@ -402,7 +402,7 @@ namespace AVAUI.Groups
         private void ShowFormSpiegelVariante(bool newItem)
         {
             VariantengruppeCollection vgToProvide = (VariantengruppeCollection)CurrentItems.ItemCopy();
-            foreach (Variantengruppe ausVg in Dc.Project.Varianten.Where(v => v.VarType == VarType.Ausschreibung))
+            foreach (Variantengruppe ausVg in Dc.Project.Varianten.Where(v => v.VarType == VarType.VarZusammenstellung))
             {
                 vgToProvide.Add(ausVg);
             }
@@ -445,7 +445,7 @@ namespace AVAUI.Groups
         private void OnAddItem(object sender, EventArgsTyped<Variantengruppe> e)
         {
             e.Value.VarType = _vt;
-            if (e.Value.VarType == VarType.Ausschreibung)
+            if (e.Value.VarType == VarType.VarZusammenstellung)
             {
                 foreach (ZuordnungsZeichen zz in Dc.Project.Zuordnungszeichen)
                 {
@@ -483,7 +483,7 @@ namespace AVAUI.Groups
                     vgColNew.Add(item);
                 }
             }
-            if (_vt == VarType.Ausschreibung)
+            if (_vt == VarType.VarZusammenstellung)
             {
                 foreach (Variantengruppe vg in _vgColSpiegel)
                 {

@@ -73,7 +73,7 @@ namespace AVAUI.Groups
             }
 
             _variantengruppen = [];
-            foreach (var item in Variantengruppe.GetVariantenItems(Dc.Project, VarType.Zusammenstellung, @fill: true))
+            foreach (var item in Variantengruppe.GetVariantenItems(Dc.Project, VarType.VarZusammenstellung, @fill: true))
             {
                 _variantengruppen.Add(item);
             }
@@ -88,13 +88,13 @@ namespace AVAUI.Groups
             
             _originalVg = Dc.Project.CurrentVariantengruppe;
 
-            _formVarDef = new FormVariantenDefinition(Dc, [.. _variantengruppen], VarType.Zusammenstellung);
+            _formVarDef = new FormVariantenDefinition(Dc, [.. _variantengruppen], VarType.VarZusammenstellung);
             comboBoxVariante.ValueChanged += UpdateVariante;
             comboBoxVariante.ListUpdated += UpdateVarianten;
             comboBoxVariante.EditButtonBeforeClick += ComboBoxVarianteOnEditButtonBeforeClick;
 
             var currentVg = Dc.Project.CurrentVariantengruppe;
-            if (currentVg is { VarType: VarType.Zusammenstellung })
+            if (currentVg is { VarType: VarType.VarZusammenstellung })
             {
                 // The indexer is given the Nummer string of the project's current combination, and
                 // this branch runs only when that combination is of type Zusammenstellung.
@@ -246,7 +246,7 @@ namespace AVAUI.Groups
         {
             foreach (var currentVg in _variantengruppen)
             {
-                if (currentVg.VarType == VarType.Zusammenstellung)
+                if (currentVg.VarType == VarType.VarZusammenstellung)
                 {
                     // The dictionary is rebuilt from scratch so that every assignment sign gets a
                     // key with an empty string. A sign with no checked row therefore ends up with
@@ -292,7 +292,7 @@ namespace AVAUI.Groups
             _variantengruppen.Clear();
             foreach (var item in comboBoxVariante.CurrentItems)
             {
-                if (item.VarType == VarType.Zusammenstellung)
+                if (item.VarType == VarType.VarZusammenstellung)
                 {
                     _variantengruppen.Add(item);
                 }

@@ -68,7 +68,7 @@ public class FormZuordnungszeichen : FormAvaItemListManager<ZuordnungsZeichen>
     protected override bool ValidateRemoveItem()
     {
         if (LogicProject.GetCountOfZzUsage(Dc.Project, GetOriginalItem()) > 0)
-            Ae.OnError("Zuordnungszeichen löschen", ErrorType.ErrIllegalCount,
+            Ae.OnError("Zuordnungszeichen löschen", ErrorType.Error,
                 "Das Zuordnungszeichen kann nicht gelöscht werden, da es verwendet wird!");
         return true;
     }
