@@ -1,6 +1,7 @@
 using System.Reflection;
 using AVALibrary.ContactUi;
 using LanbeVio.DataTypes.Contact;
+using LanbeVio.DataTypes.Error;
 using LanbeVio.Logics;
 using LanbeVio.UiControls;
 using Xunit;
@@ -28,6 +29,7 @@ namespace AVA.Tests.AVALibrary
         private static (ContactDbControl list, ComboBoxGewerke gewerke, FilterControl filter, ContactManager cm) Setup()
         {
             var cm = new ContactManager();
+            cm.InitContactManager(new AvaError("Kontakte"));
             cm.AddGewerk(Baumeister);
             cm.AddGewerk(Elektro);
             cm.AddContact(Firma("Bau Huber GmbH", "Linz", "Huber", Baumeister));
@@ -36,6 +38,8 @@ namespace AVA.Tests.AVALibrary
             var gewerke = new ComboBoxGewerke();
             var filter = new FilterControl();
             var list = new ContactDbControl();
+            // the dialog shows the list in a window; the list's selection needs its handle
+            new Form { Controls = { gewerke, filter, list } }.Show();
             list.InitControl(gewerke, filter, null, cm);
             list.SetForm();
             return (list, gewerke, filter, cm);
@@ -59,7 +63,7 @@ namespace AVA.Tests.AVALibrary
         public void TradeAndSearchTextNarrowTheList()
         {
             var (list, gewerke, filter, _) = Setup();
-            gewerke.Value = Elektro;
+            gewerke.SelectedItem = Elektro;
             Assert.Equal(new[] { "Elektro Maier", "Gruber & Söhne" }, Shown(list));
 
             filter.Text = "pichler";

@@ -16,7 +16,13 @@ namespace AVA.Tests.AVALibrary
         public async Task ExportedContactsAreImportedAgain()
         {
             var path = Path.Combine(Path.GetTempPath(), "ava-contacts-" + Guid.NewGuid().ToString("N") + ".xlsx");
+            // the import keeps a backup in the user's settings folder: here one of the test's own
+            var xdg = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
+            var root = Path.Combine(Path.GetTempPath(), "ava-contacts-" + Guid.NewGuid().ToString("N"));
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", root);
+            Directory.CreateDirectory(Globals.PathBackup);
             var dc = new DataControl();
+            dc.ContactMgr.InitContactManager(new AvaError("Kontakte"));
             var bau = new Gewerk("1", "Baumeister");
             dc.ContactMgr.AddGewerk(bau);
             var firma = new ContactInfoDb { FirmenName = "Bau Huber GmbH", Adressdaten = new Address { Ort = "Linz", Strasse = "Hauptstraße 1" } };
@@ -27,12 +33,12 @@ namespace AVA.Tests.AVALibrary
             {
                 var aeExport = new AvaError("Export");
                 await new ContactDbExcelExport(dc, path, aeExport).Run(CancellationToken.None);
-                Assert.True(aeExport.IsSuccessful());
+                Assert.True(aeExport.IsSuccessful(), aeExport.PrintToString());
 
                 var aeImport = new AvaError("Import");
                 var import = new ContactDbExcelImport(dc, path, aeImport);
                 await import.Run(CancellationToken.None);
-                Assert.True(aeImport.IsSuccessful());
+                Assert.True(aeImport.IsSuccessful(), aeImport.PrintToString());
 
                 var imported = Assert.Single(import.GetImported);
                 Assert.Equal("Bau Huber GmbH", imported.FirmenName);
@@ -44,6 +50,8 @@ namespace AVA.Tests.AVALibrary
             finally
             {
                 File.Delete(path);
+                Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", xdg);
+                Directory.Delete(root, true);
             }
         }
     }
