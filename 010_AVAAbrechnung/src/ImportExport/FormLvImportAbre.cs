@@ -481,13 +481,13 @@ namespace AVAAbrechnung.ImportExport
 								progress.Value.DisplayMessage + "\r\n" + @"------------------------------------------------" + "\r\n");
 						textBoxErrorProtocol.Update();
 					}
-					else if (progress.Value.Id == ProgressSpecialIds.Error || progress.Value.Id == ProgressSpecialIds.Warning ||
-							progress.Value.Id == ProgressSpecialIds.Hint)
+					else if (progress.Value.Id == MsgTypeId.Error || progress.Value.Id == MsgTypeId.Warning ||
+							progress.Value.Id == MsgTypeId.Information)
 					{
 						textBoxErrorProtocol.AppendText(progress.Value.DisplayMessage + "\r\n");
 						textBoxErrorProtocol.Update();
 					}
-					else if (progress.Value.Id != ProgressSpecialIds.TabHeaderText)
+					else
 					{
 						if (progress.Value.Percentage > -1)
 							toolStripProgressBar.Value = progress.Value.Percentage;
@@ -815,7 +815,7 @@ namespace AVAAbrechnung.ImportExport
 						position.Menge.Entries.Clear();
 					else if (_abreData.Positions.Contains(position.PosIndex))
 						_abreData.Positions[position.PosIndex].SetMenge(MType.Abgerechnet,
-								_abreData.Positions[position.PosIndex].GetSum() - position.GetSum());
+								_abreData.Positions[position.PosIndex].GetSumNotRounded() - position.GetSumNotRounded());
 					// Matched entries are removed so that whatever is left afterwards is a map
 					// position missing from the file.
 					zaMapForId.Remove(position.PosIndex);

@@ -546,8 +546,8 @@ namespace AVAAbrechnung.ImportExport
 
         /// <summary>
         /// Raised from the worker thread, hence Invoke. Percentage 100 marks a section header
-        /// framed by dashes. Spreadsheet, CalcInfo and Info messages go to the protocol,
-        /// ProcessDurationTime is dropped, and everything else updates the status bar.
+        /// framed by dashes. Error, warning and information messages go to the protocol, and
+        /// everything else updates the status bar.
         /// </summary>
         private void ProgressChanged(object sender, EventArgs e)
         {
@@ -563,14 +563,14 @@ namespace AVAAbrechnung.ImportExport
                                                "------------------------------------------------\r\n");
                         textBoxErrorProtocol.Update();
                     }
-                    else if (progress.Value.Id == AeProgress.ProgressReport.Spreadsheet ||
-                             progress.Value.Id == AeProgress.ProgressReport.CalcInfo ||
-                             progress.Value.Id == AeProgress.ProgressReport.Info)
+                    else if (progress.Value.Id == MsgTypeId.Error ||
+                             progress.Value.Id == MsgTypeId.Warning ||
+                             progress.Value.Id == MsgTypeId.Information)
                     {
                         textBoxErrorProtocol.AppendText(progress.Value.Message + "\r\n");
                         textBoxErrorProtocol.Update();
                     }
-                    else if (progress.Value.Id != AeProgress.ProgressReport.ProcessDurationTime)
+                    else
                     {
                         // A value of -1 carries no percentage, so the bar keeps its value.
                         if (progress.Value.Percentage > -1)

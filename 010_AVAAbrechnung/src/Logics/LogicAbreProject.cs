@@ -670,7 +670,7 @@ public static class LogicAbreProject
 		// The copied positions must be linked to the copied groups, prices and sheets before the
 		// demo cut, otherwise they would point into the source project.
 		LogicProject.FixCopiedPositionReferences(res.Positions, res.Hauptgruppen, res.Obergruppen);
-		LogicProject.FixCopiedPreisData(res.Positions, res.AbrePreise, res.Discounts);
+		LogicProject.FixCopiedPreisData(res.Positions, res.AbrePreise, res.Discounts, null);
 		foreach (var amBl in res.AmBlCol)
 		{
 			amBl.ReReferencePositions(res.Positions);

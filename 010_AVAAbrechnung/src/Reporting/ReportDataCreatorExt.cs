@@ -330,7 +330,7 @@ namespace AVAAbrechnung.Reporting
                         mbl.RemoveUpdatedLine();
                     }
                 }
-                amBl.ReAssembleCalculate(systemAmBr: true, ae: ae);
+                amBl.ReAssembleCalculate(MbType.AbrechnungHilfsberechnung, ae);
             }
 
             // The compact and summary modes first merge all sheets into one, and their lines count

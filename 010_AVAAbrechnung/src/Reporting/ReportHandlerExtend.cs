@@ -77,9 +77,7 @@ public class ReportHandlerExtend(DataControl dc) : ReportHandler(dc)
 
 
         ////Abrechnungsfaktoren
-        var kostentraegerAufteilung = KostentraegerPrintCalculation.Calculate(abreData, cfg, currentRechnung, dp, new AvaResource(ptt, dp, ae), ae);
-        Dictionary<string, CalculatedRechnung> calculatedRechnungKostentraeger = kostentraegerAufteilung.Kostentraeger;
-        Dictionary<string, Rechnung> rechnungKostentraeger = kostentraegerAufteilung.RechnungKostentraeger;
+        var (calculatedRechnungKostentraeger, rechnungKostentraeger) = KostentraegerPrintCalculation.Calculate(abreData, cfg, currentRechnung, dp, new AvaResource(ptt, dp, ae), ae);
 
         var positionData = new PositionReportParamsAbre(Dc, ptt, abreData.Positions, clv, cre, creOriginal, calculatedRechnungKostentraeger, currentRechnung, rechnungKostentraeger, abreData.Kenndaten.PreisbasisDate, dp, ae);
         // An empty first header line is filled with project and bill name, e.g. "Vorhaben:
@@ -104,7 +102,7 @@ public class ReportHandlerExtend(DataControl dc) : ReportHandler(dc)
             showQuantityPrecisionWarning();
         }
 
-        var reportMain = new ReportRechnung(reportData);
+        var reportMain = new ReportRechnung(reportData, (LayoutParamsPositionRechnung)reportData.Layout);
         reportMain.InitializeReport();
         // The main document is created before summary sheets are merged, because PrintSummenblatt
         // inserts or appends pages into its page list.

@@ -432,7 +432,7 @@ namespace AVAAbrechnung.UiControls
         private bool SaveMehrfachkennzahl()
         {
             // The code is only stored here and is written to the positions in CommitData.
-            var error = new A2063Validator().CheckMfv(textBoxMFKZ.Text, _currentPos);
+            var error = A2063Validator.CheckMfv(textBoxMFKZ.Text, _currentPos);
             if (!error.IsEmpty())
             {
                 FormUtils.ShowMessageBoxError(error.Message);

@@ -474,7 +474,7 @@ public class FormAbrechnungsmengenOnLvImport : AvaForm
 
             // A missing Menge counts as 0. Rows with 0 start unchecked, and ConfirmImport skips
             // them even if the user checks them.
-            decimal impMenge = imp.Menge?.GetSum(imp.Einheit) ?? 0;
+            decimal impMenge = imp.Menge?.GetSum(imp.Einheit, LanbeVio.Config.Settings.SettingsMengenRounding.DefaultCalcRounding) ?? 0;
 
             _importRows.Add(new OnLvImportRow
             {
@@ -483,7 +483,7 @@ public class FormAbrechnungsmengenOnLvImport : AvaForm
                 Menge = impMenge,
                 Position = posRef.PrintPosNumber(false),
                 Stichwort = posRef.Stichwort,
-                Einheit = posRef.Einheit.ToString(false),
+                Einheit = EinheitClass.ToString(posRef.Einheit, false),
             });
         }
     }

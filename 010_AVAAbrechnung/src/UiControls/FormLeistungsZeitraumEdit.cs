@@ -36,7 +36,7 @@ namespace AVAAbrechnung.UiControls
             // Indexes are renumbered first so the copy back through OldToNewMap uses the final
             // positions.
             CurrentItems.UpdateIndex();
-            _data.OriginalItems.UpdateLzData(CurrentItems, _data.OldToNewMap);
+            ((LeistungsZeitraumCollection)_data.OriginalItems).UpdateLzData((LeistungsZeitraumCollection)CurrentItems, _data.OldToNewMap);
         }
     }
 }

@@ -69,8 +69,7 @@ namespace AVAAbrechnung.UiControls
 
         protected override void InitAdditionalDvgItems(AvaDataGridView dgv)
         {
-            dgv.SetCheckboxColumn("LockSollMengen", false, cbInitState: 1, labelLeft: false,
-                caption: null, headerIconName: "MS", width: 40, sizeModeFill: true, readOnly: false);
+            dgv.SetCheckboxColumn("LockSollMengen", false, readOnly: false, headerText: "MS", width: 40);
             dgv.SetColumnToolTip("LockSollMengen", "SOLL-Mengen sperren");
 
             // Checkbox column first

@@ -54,7 +54,10 @@ namespace AVALibrary.ExchangeUi
             Lv,
             Bgs,
             Onre,
-            AbreLv
+            AbreLv,
+            /// <summary>The billing module's names: its LV import, and the quantity import of an LV.</summary>
+            ImportDtr = AbreLv,
+            Simplified = Lv
         }
 
         /// <summary>

@@ -1021,7 +1021,10 @@ namespace AVALibrary.Selectors
       PreisGroups,
       /// <summary>The names the page-break dialog uses.</summary>
       All = AllGroups,
-      Root = PreisGroups
+      Root = PreisGroups,
+      /// <summary>The names the billing module uses: price and meta groups, and the price groups of the sheets.</summary>
+      Both = PreisGroupsAndMeta,
+      Sheets = PreisGroups
     }
     public enum DataType
     {

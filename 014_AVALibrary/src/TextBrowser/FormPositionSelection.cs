@@ -2234,7 +2234,9 @@ public class FormPositionSelection : AvaForm
     {
         Normal,
         ElementPos,
-        SiGePos
+        SiGePos,
+        /// <summary>The billing module's name: inserts into its LV like Normal.</summary>
+        Abrechnung = Normal
     }
 
     /// <summary>

@@ -4,6 +4,8 @@ using System.Collections.Generic;
 using System.Linq;
 using LanbeVio.Config.Settings;
 using LanbeVio.DataTypes.Abre;
+using LanbeVio.Logics;
+using LanbeVio.DataTypes.Preis.Discount;
 using LanbeVio.DataTypes.Pos;
 using LanbeVio.DataTypes.Pos.Enums;
 using LanbeVio.DataTypes.Pos.Menge;
@@ -32,6 +34,30 @@ namespace AVAAbrechnung.Logics.Calculation
         #endregion
 
         #region Ctor und Calculation
+
+        /// <summary>
+        /// Calculates the billing LV over the given orders. A null entry stands for the main order,
+        /// whose sums are kept under the empty key like every calculation's default group.
+        /// </summary>
+        public void CalculatedLeistungsverzeichnis(PositionCollection positions, PositionPreisCollection preise, NachlassCollection? nachlaesse, List<ICalcGroup> auftragList, SettingsCalculation co)
+        {
+            ActiveAuftragList = auftragList;
+            Cd = new CalcDataLv
+            {
+                Positions = positions,
+                ProjectPreise = (PositionPreisCollection)preise.ItemCopy(),
+                ProjectPreisePosDiscounted = new PositionPreisCollection(),
+                Discounts = nachlaesse == null ? new NachlassCollection() : (NachlassCollection)nachlaesse.ItemCopy(),
+                CalcGroups = auftragList.Where(cg => cg != null).ToDictionary(cg => cg.Index),
+                DiscountCalcMode = co.DiscountCalcMode,
+                SourceCurrency = LocalizationManager.GetCurrencyById(co.SourceCurrency),
+                FirstCurrency = LocalizationManager.GetCurrencyById(co.TargetCurrency),
+                SecondCurrency = LocalizationManager.GetCurrencyById(co.TargetCurrency2)
+            };
+
+            InitCalculation(co);
+            Calculate(new MengenSelectParams(auftragList.FirstOrDefault()), co);
+        }
 
         protected override void Calculate(MengenSelectParams msp, SettingsCalculation co)
         {

@@ -390,7 +390,7 @@ namespace AVAAbrechnung.Logics.Calculation
       // sum is returned as it is.
       if (!Cd.SecondCurrencyOn)
         return ep;
-      return new ErgebnisPreis(new PositionPreis(GetConvertedPreis(ep, true)));
+      return new ErgebnisPreis(new PositionPreis(GetConvertedPreis(ep, true), null));
     }
 
     protected override void InitCalculation(SettingsCalculation co)

@@ -283,7 +283,7 @@ namespace AVAAbrechnung.Logics.Calculation
             RechnungsbetragInklSkontoNetto.SubtractTax(RechnungsbetragInklSkontoTax);
 
             // Sum of the per-rate tax amounts, rounded once after summing.
-            RechnungsbetragInklSkontoTaxSum = new ErgebnisPreis(new PositionPreis(GetTaxPrice(RechnungsbetragInklSkontoTax)));
+            RechnungsbetragInklSkontoTaxSum = new ErgebnisPreis(new PositionPreis(GetTaxPrice(RechnungsbetragInklSkontoTax), null));
 
 
             // A final invoice has no partial final amount, so both fields become empty prices.

@@ -27,7 +27,7 @@ namespace AVAAbrechnung.Logics.Calculation
 
         #region Konstruktoren
 
-        public CalculatedZusammenstellungRechnung(CalcDataRechnung cdRe, bool noRounding = false) : base(cdRe)
+        public CalculatedZusammenstellungRechnung(CalcDataRechnung cdRe, bool noRounding = false) : base(cdRe, null)
         {
             CdRe = cdRe;
             _noRounding = noRounding;
@@ -73,6 +73,28 @@ namespace AVAAbrechnung.Logics.Calculation
             var ppi = CdRe.ProjectPreise.Contains(pos.Index) ? CdRe.ProjectPreise[pos.Index] as PositionPreisIndexed : null;
             if (ppi == null) return new PositionPreis(pos);
             return GetPositionPreisUmrechnung(ppi, CdRe.ActiveAzGroups, _noRounding, CdRe.Preisperioden);
+        }
+
+        /// <summary>
+        /// The position's total at converted prices: each actual quantity of an active group is
+        /// priced with the price that applies to its service period, period by period.
+        /// </summary>
+        private static PositionPreis GetPositionPreisUmrechnung(PositionPreisIndexed price, List<ICalcGroup> activeGroups, bool noRounding, PreisperiodeCollection preisperioden)
+        {
+            var sum = new PositionPreis(price.Parent);
+            if (price.Parent is not AbrePosition { IstMenge: not null } abrePos) return sum;
+
+            foreach (var pp in preisperioden)
+            foreach (var calcGroup in activeGroups)
+            foreach (var lz in pp.ActiveLeistungszeitraeume)
+            {
+                var msp = new MengenSelectParams { CalcGroups = new() { calcGroup }, PriceGroup = lz, Mro = SettingsMengenRounding.DefaultCalcRoundingMb };
+                var menge = abrePos.IstMenge.GetSum(abrePos.Einheit, msp);
+                if (menge == decimal.Zero) continue;
+                sum.AddPreis(PreisClass.MultiplyPreis(price.GetPreis(lz, noRounding), menge, noRounding), noRounding);
+            }
+
+            return sum;
         }
 
         #endregion

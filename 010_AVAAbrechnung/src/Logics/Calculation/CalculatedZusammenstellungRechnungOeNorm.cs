@@ -326,7 +326,7 @@ namespace AVAAbrechnung.Logics.Calculation
         {
             if (indexObject is Position pos && currentPreis.Parent is AbrePosition abrePos && menge.HasValue)
             {
-                InitPreisInSumCollection(lvl, indexObject, currentPreis, menge);
+                InitPreisInSumCollection(lvl, indexObject, currentPreis, menge, false);
                 foreach (Preisperiode pp in CdRe.Preisperioden)
                 {
                     string key = CalcStructureAbre.GetIndex(lvl, pos, pp.Index, pos.Leistungsteil);
@@ -473,7 +473,7 @@ namespace AVAAbrechnung.Logics.Calculation
                     }
                 }
             }
-            var dMode = (abrePos?.Typ ?? PosTyp.None).TypToUmrechnungDisplayMode(dp);
+            var dMode = TypToUmrechnungDisplayMode(abrePos?.Typ ?? PosTyp.None, dp);
             var csEndNorm = _umrechnungsprozente.GetItemsFromSumItem(preisData.Parent);
             // When there is no adjustment for this node, a plain quantity line is printed, but
             // only for positions with a unit set.

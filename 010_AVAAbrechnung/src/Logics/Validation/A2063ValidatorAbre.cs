@@ -23,6 +23,9 @@ namespace AVAAbrechnung.Logics.Validation
     /// </summary>
     public class A2063ValidatorAbre : A2063Validator
     {
+        /// <summary>Capital letters, digits and '.'; an empty number passes, its own check follows.</summary>
+        private static bool IsKeyStringPunkt(string s) => s == null || s.All(c => c is >= 'A' and <= 'Z' or >= '0' and <= '9' or '.');
+
         /// <summary>
         /// Prüft die einzelnen RE-Kenndatensätze sowie das gesamt Projekt (z.B. Mehrere gleiche Mehrfachkennzahlen)
         /// </summary>

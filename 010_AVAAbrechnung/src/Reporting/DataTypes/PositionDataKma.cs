@@ -42,7 +42,7 @@ public class PositionDataKma : PositionData
         Akz = pdiKma.Km.Akz?.Index;
         if (pdiKma.Pos != null)
         {
-            SetTextIndexPart(pdiKma.Pos);
+            SetTextIndexPart(pdiKma.Pos, null);
             SetPosIndexPart(pdiKma.Pos, pdiKma.Positions, pdiKma.Resource);
             SetStichwort(pdiKma.Pos, pdiKma.Pt);
             Einheit = EinheitClass.ToString(pdiKma.Pos.Einheit, Norm.A2063);

@@ -41,7 +41,7 @@ namespace AVAAbrechnung.Reporting.DataTypes
 
             Menge = ConvertUtils.DecimalToString(MengeValue, Dp.NfpMengen);
             // Invoices pass no position gaps, unlike the bill-of-quantities constructor below.
-            SetLangtextAndKommentar(pRechnung.Pos, pRechnung.Pt, null, Reds, Pp);
+            SetLangtextAndKommentar(pRechnung.Pos, pRechnung.Pt, null, pRechnung.Reds, pRechnung.Pp, null);
           }
 
         public PositionDataRechnung(PosDataInitPositionsAbreLv pLv)
@@ -63,11 +63,11 @@ namespace AVAAbrechnung.Reporting.DataTypes
                 // Estimated planned quantities win only when requested and present; otherwise the
                 // planned quantity is summed over the order list, and 0 when there is none.
                 MengeValue = pLv.UseEstimatedSollmengen && posAbre.SollMengeEstimated != null ? posAbre.SollMengeEstimated.Value :
-                             posAbre.Menge == null ? 0 : posAbre.Menge.GetSum(pLv.AuftragList);
+                             posAbre.Menge == null ? 0 : posAbre.Menge.GetSum(pLv.AuftragList, null, null);
               }
 
             Menge = ConvertUtils.DecimalToString(MengeValue, Dp.NfpMengen);
-            SetLangtextAndKommentar(pLv.Pos, pLv.CurrentPt, pLv.GetPositionsluecken(pLv.Pos), Reds, Pp);
+            SetLangtextAndKommentar(pLv.Pos, pLv.CurrentPt, pLv.GetPositionsluecken(pLv.Pos, null), pLv.Reds, pLv.Pp, null);
           }
       }
   }

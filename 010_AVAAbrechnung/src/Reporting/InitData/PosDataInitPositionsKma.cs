@@ -18,6 +18,17 @@ public class PosDataInitPositionsKma : PosDataInitPositions
 
     public PositionCollection Positions;
 
+    /// <summary>
+    /// The evaluation prints no gaps and no variant group; positions is the list the rows number
+    /// against.
+    /// </summary>
+    public PosDataInitPositionsKma(LanbeVio.DataControl dc, PositionCollection positions, DevExpress.XtraRichEdit.RichEditDocumentServer reds,
+        LanbeVio.AvaText.DevX.ParseParamsDevX pp, LanbeVio.Config.Output.DruckParamsPosition dp, LanbeVio.DataTypes.Localization.AvaResource resource, LanbeVio.DataTypes.Error.AvaError ae)
+        : base(dc, null, null, null, reds, pp, dp, resource, ae)
+    {
+        Positions = positions;
+    }
+
     public override void SetPos(object position)
     {
         // A non-KmData input leaves Km null, and Pos and Pt keep their previous values.

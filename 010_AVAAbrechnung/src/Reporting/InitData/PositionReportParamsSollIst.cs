@@ -13,12 +13,20 @@ namespace AVAAbrechnung.Reporting.InitData;
 /// </summary>
 public class PositionReportParamsSollIst : PositionReportParams
 {
+    public List<ICalcGroup> Auftraege;
+    public PositionCollection Positionen;
+    public ProjectConfig Config;
+    public CalculatedSollIst Csi;
+
     /// <summary>
-    /// All four start null despite the non-null type; the creator must set them before the report
-    /// reads them.
+    /// The printed positions are those of the calculated comparison's LV.
     /// </summary>
-    public List<ICalcGroup> Auftraege = null!;
-    public PositionCollection Positionen = null!;
-    public ProjectConfig Config = null!;
-    public CalculatedSollIst Csi = null!;
+    public PositionReportParamsSollIst(LanbeVio.DataControl dc, LanbeVio.Config.Output.DruckParamsPositionSollIst dp, LanbeVio.DataTypes.Error.AvaError ae, CalculatedSollIst csi)
+        : base(dc, LanbeVio.Config.Datatypes.PrintEnums.PrintOutputType.SollIstVergleich, dp, ae, csi.Clv)
+    {
+        Csi = csi;
+        Auftraege = csi.Auftraege!;
+        Positionen = csi.Clv!.Positions;
+        Config = dc.Config;
+    }
 }

@@ -24,6 +24,13 @@ namespace AVAAbrechnung.Reporting.MainReports
 
         private readonly LayoutParamsPositionKma _layout;
 
+        public ReportPositionsKma(PositionReportDataKma data) : base(data)
+        {
+            _it = data;
+            // The report data's InitLayout builds a LayoutParamsPositionKma.
+            _layout = (LayoutParamsPositionKma)Layout;
+        }
+
         protected override void InitReportFields()
         {
             base.InitReportFields();
@@ -158,7 +165,7 @@ namespace AVAAbrechnung.Reporting.MainReports
             sbPosLine.BeforePrint += SbPosLineOnBeforePrint;
 
             // Position lines stay together on one page unless the break format is Kein.
-            sbPosLine.KeepTogether = _layout.PrintFormatUmbruch != PrintFormatType.Kein;
+            sbPosLine.KeepTogether = _layout.PrintFormatUmbruch != PrintFormatGeschuetzterUmbruch.None;
 
             //Cell Stichwort
             var lblStichwort = GetStichwortLabelFromPosLineSubband(sbPosLine, false);
@@ -180,7 +187,7 @@ namespace AVAAbrechnung.Reporting.MainReports
 
             if (_layout.LengthAz != 0)
             {
-                var lblPosNumber = InitDynamicLabel(nameof(_it.Az), new Size(_layout.LengthAz, _layout.HeightStandardLine), _layout.FontInfoPosNumber);
+                var lblPosNumber = InitDynamicLabel(nameof(PositionDataKma.Az), new Size(_layout.LengthAz, _layout.HeightStandardLine), _layout.FontInfoPosNumber);
                 lblPosNumber.Left = CurrentXPosition;
                 sbPosLine.Controls.Add(lblPosNumber);
                 CurrentXPosition += _layout.LengthAz;
@@ -188,7 +195,7 @@ namespace AVAAbrechnung.Reporting.MainReports
 
             if (_layout.LengthLz != 0)
             {
-                var lblPosNumber = InitDynamicLabel(nameof(_it.Lz), new Size(_layout.LengthLz, _layout.HeightStandardLine), _layout.FontInfoPosNumber);
+                var lblPosNumber = InitDynamicLabel(nameof(PositionDataKma.Lz), new Size(_layout.LengthLz, _layout.HeightStandardLine), _layout.FontInfoPosNumber);
                 lblPosNumber.Left = CurrentXPosition;
                 sbPosLine.Controls.Add(lblPosNumber);
                 CurrentXPosition += _layout.LengthLz;
@@ -196,7 +203,7 @@ namespace AVAAbrechnung.Reporting.MainReports
 
             if (_layout.LengthAkz != 0)
             {
-                var lblPosNumber = InitDynamicLabel(nameof(_it.Akz), new Size(_layout.LengthAkz, _layout.HeightStandardLine), _layout.FontInfoPosNumber);
+                var lblPosNumber = InitDynamicLabel(nameof(PositionDataKma.Akz), new Size(_layout.LengthAkz, _layout.HeightStandardLine), _layout.FontInfoPosNumber);
                 lblPosNumber.Left = CurrentXPosition;
                 sbPosLine.Controls.Add(lblPosNumber);
                 CurrentXPosition += _layout.LengthAkz;
@@ -234,7 +241,7 @@ namespace AVAAbrechnung.Reporting.MainReports
             // prices
             CurrentXPosition = _layout.WorkspaceWidth - _layout.LengthPreis;
 
-            var lblPreis = InitDynamicLabel(nameof(_it.Preis), new Size(_layout.LengthPreis, _layout.HeightStandardLine), _layout.FontInfoPreis, TextAlignment.MiddleRight);
+            var lblPreis = InitDynamicLabel(nameof(PositionDataKma.Preis), new Size(_layout.LengthPreis, _layout.HeightStandardLine), _layout.FontInfoPreis, TextAlignment.MiddleRight);
             lblPreis.BeforePrint += LabelPreisOnBeforePrint;
             lblPreis.Left = CurrentXPosition;
             sbPosLine.Controls.Add(lblPreis);
@@ -327,7 +334,7 @@ namespace AVAAbrechnung.Reporting.MainReports
             if (!_layout.PrintSummen) return;
 
             // The caption ends one SpacingX before the price column so the two texts do not touch.
-            reportFooter.Controls.Add(AvaRp.InitStaticLabel(Resource.GetString("Kma_Gesamtpreis"), 
+            reportFooter.Controls.Add(InitStaticLabel(Resource.GetString("Kma_Gesamtpreis"), 
                 new Size(_layout.WorkspaceWidth - _layout.LengthPreis - _layout.SpacingX, _layout.HeightSumLine), 
                 _layout.FontInfo, TextAlignment.MiddleRight));
 

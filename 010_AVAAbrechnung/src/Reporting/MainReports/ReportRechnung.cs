@@ -40,7 +40,7 @@ public class ReportRechnung: ReportPositionsBase
     {
         iu = data;
         _layout = layout;
-        _resource = data.Ae.AvaResourceAbre;
+        _resource = data.Resource;
 
         InitializeReport();
     }
@@ -363,7 +363,7 @@ public class ReportRechnung: ReportPositionsBase
             XRLabel xrlLeistungsteil = InitDynamicLabel("Leistungsteil", new Size(_layout.LengthLeistungsteil,
                                                                         _layout.HeightPosLine),
                                                             _layout.FontInfoPosNumber,
-                                                            alignment: TextAlignment.MiddleLeft);
+                                                            textAlignment: TextAlignment.MiddleLeft);
             sbPosLine.Controls.Add(xrlLeistungsteil);
             // labelStichwort must be present among the base controls. The Leistungsteil label
             // takes over its left edge, and the Stichwort label is then narrowed and shifted right

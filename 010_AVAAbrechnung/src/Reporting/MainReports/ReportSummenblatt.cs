@@ -29,6 +29,15 @@ namespace AVAAbrechnung.Reporting.MainReports
 
         private CalculatedRechnungSummen _summen;
 
+        public ReportSummenblatt(ReportDataSummenblatt reportData) : base(reportData)
+        {
+            _reportData = reportData;
+            // ReportDataSummenblatt.InitLayout builds the summary sheet's layout.
+            _layout = (LayoutParamsRechnungSummenblatt)reportData.Layout;
+            _resource = reportData.Resource;
+            _isOriginal = reportData.IsOriginal;
+        }
+
         private List<string> _auftragssummeValues;
         private List<string> _auftragssummeCaptions;
 

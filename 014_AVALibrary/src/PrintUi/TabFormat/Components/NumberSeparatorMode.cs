@@ -17,4 +17,8 @@ public enum NumberSeparatorMode
     /// Ein einzelnes Zahlenformat, das der Aufrufer selbst setzt und liest
     /// </summary>
     NumberFormat,
+    /// <summary>
+    /// The billing module's name for the price format of its price-conversion prints
+    /// </summary>
+    Preisumrechnung = Preise,
 }
