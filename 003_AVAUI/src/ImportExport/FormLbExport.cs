@@ -6,7 +6,7 @@ using LanbeVio.DataTypes.Error;
 using LanbeVio.DataTypes.Lb;
 using LanbeVio.DataTypes.Pos;
 using LanbeVio.FileOperations.Dtr.A2063;
-using LanbeVio.FileOperations.Dtr.A2063.Def.Schema;
+using static LanbeVio.FileOperations.Dtr.A2063.Def.Schema;
 using LanbeVio.Logics;
 using LanbeVio.Logics.Validator;
 using LanbeVio.UiControls;

@@ -15,7 +15,6 @@ using LanbeVio.UiControls;
 using LanbeVio.UiControls.DataGrid;
 using AVALibrary.LbUi;
 using AVALibrary.PreistabelleUi;
-using AVAUI.ExtensionMethods;
 using AVAUI.Properties;
 using System;
 using System.ComponentModel;

@@ -1,5 +1,4 @@
 using LanbeVio;
-using LanbeVio.ControlUtilities;
 using LanbeVio.DataTypes;
 using LanbeVio.DataTypes.Error;
 using LanbeVio.DataTypes.Project;

@@ -1,7 +1,7 @@
 using LanbeVio;
 using LanbeVio.AvaText;
 using LanbeVio.AvaText.Gaeb;
-using LanbeVio.AvaText.ImageHandler;
+using static LanbeVio.AvaText.ImageHandler;
 using LanbeVio.DataTypes;
 using LanbeVio.DataTypes.Contact;
 using LanbeVio.DataTypes.Contact.Gaeb;

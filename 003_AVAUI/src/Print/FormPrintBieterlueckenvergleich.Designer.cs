@@ -3,7 +3,6 @@ using LanbeVio.DataTypes.Error;
 using LanbeVio.DataTypes.Project.Spiegel;
 using LanbeVio.UiControls;
 using AVALibrary.PrintUi;
-using AVALibrary.PrintUi.TabChart;
 using AVALibrary.PrintUi.TabFormat;
 using AVALibrary.PrintUi.TabPrint;
 

@@ -11,7 +11,6 @@ using LanbeVio.DataTypes.Localization;
 using LanbeVio.DataTypes.Pos;
 using LanbeVio.DataTypes.Project;
 using LanbeVio.DataTypes.Project.Spiegel;
-using LanbeVio.DataTypes.Tabs;
 using LanbeVio.Logics;
 using LanbeVio.Logics.Calculations;
 using LanbeVio.Reporting;

@@ -13,12 +13,11 @@ using LanbeVio.DataTypes.Preis;
 using LanbeVio.DataTypes.Preis.Spiegel;
 using LanbeVio.Logics;
 using LanbeVio.Logics.Calculations;
-using LanbeVio.Logics.Calculations.CalcEnums;
+using static LanbeVio.Logics.Calculations.CalcEnums;
 using LanbeVio.UiControls;
 using LanbeVio.UiControls.DataGrid;
 using AVALibrary.Selectors;
 using AVAUI.Properties;
-using static AVAUI.WindowsFormsManager;
 
 
 namespace AVAUI.Spiegel

@@ -10,7 +10,7 @@ using LanbeVio.DataTypes.Preis;
 using LanbeVio.DataTypes.Preis.Angebot;
 using LanbeVio.DataTypes.Project;
 using LanbeVio.DataTypes.Project.Spiegel;
-using LanbeVio.Logics.Calculations.CalcEnums;
+using static LanbeVio.Logics.Calculations.CalcEnums;
 using LanbeVio.UiControls;
 using LanbeVio.UiControls.DataGrid;
 using AVALibrary.Selectors;
@@ -25,7 +25,7 @@ namespace AVAUI.Spiegel
 	/// prices or for a calculated price table. All edits go to a working copy, and the original is
 	/// written only in CommitData.
 	/// </summary>
-	public class FormPreisumrechnung : AvaForm
+	public partial class FormPreisumrechnung : AvaForm
 	{
 		#region initialization
 

@@ -12,13 +12,7 @@ using LanbeVio.DataTypes.Pos.Text;
 using LanbeVio.DataTypes.Project.Spiegel;
 using LanbeVio.Logics;
 using LanbeVio.Logics.Calculations;
-using LanbeVio.Logics.Excel.Import;
-using LanbeVio.Logics.Geb;
-using LanbeVio.Logics.Geb.Defaults;
 using LanbeVio.UiControls;
-using LanbeVio.UiControls.Elements;
-using AVAUI.Classes;
-using AVAUI.Forms.Elements;
 using PosTyp = LanbeVio.DataTypes.Pos.Enums.PosTyp;
 using Size = System.Drawing.Size;
 

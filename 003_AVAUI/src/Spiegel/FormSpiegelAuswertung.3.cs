@@ -6,17 +6,9 @@ using LanbeVio.DataTypes.Pos.Text;
 using LanbeVio.DataTypes.Project;
 using LanbeVio.DataTypes.Project.Enums;
 using LanbeVio.DataTypes.Project.Spiegel;
-using LanbeVio.DataTypes.RichEdit;
-using LanbeVio.FilesIo.In;
-using LanbeVio.FilesIo.Out;
 using LanbeVio.Logics.Calculations;
-using LanbeVio.Statics;
 using LanbeVio.UiControls;
 using LanbeVio.UiControls.DataGrid;
-using AVAUI.Spiegel.ControlVmCreators;
-using AVAUI.Spiegel.CtlAngebot;
-using AVAUI.Spiegel.CtlAngebot.Pages;
-using AVAUI.TableDesigner;
 using DevExpress.XtraCharts;
 using DevExpress.XtraScheduler.Internal;
 using System;
@@ -24,7 +16,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
-using AVAUI.BaseTable;
 
 namespace AVAUI.Spiegel;
 

@@ -1,26 +1,14 @@
-using AVAUI.Spiegel.Controls;
 using System;
+using LanbeVio.DataTypes.Error;
 using LanbeVio.DataTypes;
 using LanbeVio.DataTypes.Project.Spiegel;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Linq;
 using LanbeVio.Logics.Calculations;
-using LanbeVio.Logics.Datatypes;
 using LanbeVio.UiControls.DataGrid;
 using LanbeVio.Config.Datatypes;
-using LanbeVio.DataTypes.Abstract;
-using LanbeVio.DataTypes.Project.Ava;
-using LanbeVio.Logics.Output.Print;
-using AVAUI.Positionen;
-using LanbeVio.Config.Datatypes.DataGridFormatRules;
-using AVAUI.Dialogs;
-using AVAUI.Spiegel.FormMisc;
-using ControlsMisc = AVAUI.Spiegel.FormMisc.ControlsMisc;
 using LanbeVio.UiControls;
-using AVAUI.Dialogs.AvaInputBox;
-using LanbeVio.Logics.Output.PresentationControls;
-using AVAUI.Forms.Auswertung.Spiegel;
 
 namespace AVAUI.Spiegel;
 

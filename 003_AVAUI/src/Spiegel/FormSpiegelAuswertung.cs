@@ -18,7 +18,7 @@ using LanbeVio.DataTypes.Project;
 using LanbeVio.DataTypes.Project.Spiegel;
 using LanbeVio.Logics;
 using LanbeVio.Logics.Calculations;
-using LanbeVio.Logics.Calculations.CalcEnums;
+using static LanbeVio.Logics.Calculations.CalcEnums;
 using LanbeVio.UiControls;
 using LanbeVio.UiControls.ChartControl;
 using LanbeVio.UiControls.DataGrid;

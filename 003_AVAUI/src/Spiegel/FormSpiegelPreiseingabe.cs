@@ -16,7 +16,6 @@ using LanbeVio.Logics.Validator;
 using AVALibrary.ContactUi;
 using AVALibrary.General;
 using AVALibrary.PreisUi;
-using LanbeVio.Helpers.Ui;
 using AVAUI.Properties;
 using AVALibrary.Localization.CurUi;
 using AVALibrary.PreisspiegelUi;

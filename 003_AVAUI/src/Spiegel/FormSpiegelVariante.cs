@@ -13,7 +13,7 @@ using LanbeVio.DataTypes.Pos.Enums;
 using LanbeVio.DataTypes.Pos.Menge;
 using LanbeVio.DataTypes.Pos.Text;
 using LanbeVio.DataTypes.Project.Spiegel;
-using LanbeVio.Logics.Calculations.CalcEnums;
+using static LanbeVio.Logics.Calculations.CalcEnums;
 using LanbeVio.Logics.Validator;
 using LanbeVio.UiControls;
 using LanbeVio.UiControls.DataGrid;

@@ -1,17 +1,8 @@
 using LanbeVio;
-using LanbeVio.Config.ExceptionHandling;
-using LanbeVio.Controls.ContextMenu;
-using LanbeVio.DataAccess;
-using LanbeVio.DataTypes.Globals;
 using LanbeVio.DataTypes.Pos.Attributes;
 using LanbeVio.DataTypes.Pos.Structure;
 using LanbeVio.DataTypes.Project;
 using LanbeVio.DataTypes.Project.Spiegel;
-using LanbeVio.DataTypes.Structure;
-using LanbeVio.DataTypes.Structure.Helper;
-using LanbeVio.DataTypes.Structure.Project;
-using LanbeVio.Helper;
-using LanbeVio.Interfaces;
 using LanbeVio.Logics;
 using LanbeVio.UiControls;
 using AVALibrary.Selectors;

@@ -7,7 +7,7 @@ using LanbeVio.DataTypes.Pos.Attributes;
 using LanbeVio.DataTypes.Pos.Menge;
 using LanbeVio.DataTypes.Project;
 using LanbeVio.DataTypes.Project.Spiegel;
-using LanbeVio.Logics.Calculations.CalcEnums;
+using static LanbeVio.Logics.Calculations.CalcEnums;
 using LanbeVio.UiControls;
 using static LanbeVio.UiControls.FormUtils;
 
