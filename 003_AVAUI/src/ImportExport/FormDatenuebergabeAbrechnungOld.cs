@@ -37,7 +37,7 @@ public class FormDatenuebergabeAbrechnungOld : AvaForm
     {
         _comboBoxNormAbr.InitializeComboBox(Norm.A2063, false);
         _selectedBieter = comboBoxSpiegelBieter.InitializeComboBox(Dc.Project, _fromSpiegel);
-        _selectedVariante = comboBoxVariante.InitializeComboBox(Variantengruppe.GetVariantenItems(Dc.Project, VarType.Einheitspreis), false, _selectedVariante);
+        _selectedVariante = comboBoxVariante.InitializeComboBox(Variantengruppe.GetVariantenItems(Dc.Project, VarType.Spiegel), false, _selectedVariante);
         // Subscribed after initialisation, so the initial variant comes from the return value
         // above rather than from this event.
         comboBoxVariante.ValueChanged += ComboBoxVarianteOnValueChanged;
@@ -56,8 +56,8 @@ public class FormDatenuebergabeAbrechnungOld : AvaForm
         var preisbasisFinal = new AvaDateTime(dateTimePickerPreisbasis.Value, false);
         // Only A2063 maps to DA83; every other norm falls back to DA81.
         var exportFormat = _comboBoxNormAbr.Value == Norm.A2063
-            ? DataExchangeFileFormat.GaebDA83
-            : DataExchangeFileFormat.GaebDA81;
+            ? DataExchangeFileFormat.GaebXml
+            : DataExchangeFileFormat.GaebXml;
 
         // Assumes a bidder was selected, either in Load or through SelectedBieterChanged. Without
         // a variant, the confirmation text names the normal execution. Cancel returns before any

@@ -42,17 +42,17 @@ public class FormLbExcelImport : AvaForm
         // the mapped column and to look up the field when a button is clicked.
         _radioButtonMap = new Dictionary<ExcelImportIndexes, RadioButton>()
         {
-            { ExcelImportIndexes.PosNumber, radioButtonPosNumber },
+            { ExcelImportIndexes.Positionsnummer, radioButtonPosNumber },
             { ExcelImportIndexes.Kurztext, radioButtonKurztext },
             { ExcelImportIndexes.Langtext, radioButtonLangtext },
             { ExcelImportIndexes.Kommentar, radioButtonKommentar },
             { ExcelImportIndexes.Einheit, radioButtonEinheit },
 
             // 2nd language
-            { ExcelImportIndexes.Kurztext2ndLang,  radioButtonKurztext2ndLang },
-            { ExcelImportIndexes.Langtext2ndLang,  radioButtonLangtext2ndLang },
-            { ExcelImportIndexes.Kommentar2ndLang, radioButtonKommentar2ndLang },
-            { ExcelImportIndexes.Einheit2ndLang,   radioButtonEinheit2ndLang }
+            { ExcelImportIndexes.KurztextZweiteSprache,  radioButtonKurztext2ndLang },
+            { ExcelImportIndexes.LangtextZweiteSprache,  radioButtonLangtext2ndLang },
+            { ExcelImportIndexes.KommentarZweiteSprache, radioButtonKommentar2ndLang },
+            { ExcelImportIndexes.EinheitZweiteSprache,   radioButtonEinheit2ndLang }
         };
 
         // Both panels hold the mapping radio buttons and are handed to the helper methods together
@@ -138,7 +138,7 @@ public class FormLbExcelImport : AvaForm
         }
         catch(Exception ex)
         {
-            _ae.OnError(Ip.FilePath, ErrorType.File, ex.Message);
+            _ae.OnError(Ip.FilePath, ErrorType.Error, ex.Message);
 
             return false;
         }

@@ -229,7 +229,7 @@ namespace AVAUI.ImportExport
                 ? new PositionstextCollection(Dc.Project.Zusatzpositionen.Where(pos => pos.Leistungsbuch == lb).ToList())
                 : Dc.Ptm.LoadFullLeistungsbuch(lb, _ae);
 
-            foreach (var error in validator.CheckLeistungsbuch(lb, _lbTexte, ValidatorMode.Exchange, true))
+            foreach (var error in validator.CheckLeistungsbuch(lb, _lbTexte, ValidatorMode.Export, true))
                 _ae.ErrorList.Add(error);
 
             // The export step checks this to decide whether the 2009 conversion is needed.
@@ -282,14 +282,14 @@ namespace AVAUI.ImportExport
                         textBoxErrorProtocol.AppendText("------------------------------------------------\r\n" + prog.Value.DisplayMessage + "\r\n------------------------------------------------\r\n");
                         textBoxErrorProtocol.Update();
                     }
-                    else if (prog.Value.Id == MsgTypeId.Message
+                    else if (prog.Value.Id == MsgTypeId.Information
                           || prog.Value.Id == MsgTypeId.Warning
                           || prog.Value.Id == MsgTypeId.Error)
                     { // status or warnings or errors get printed => but not reported in extra dialog 
                         textBoxErrorProtocol.AppendText(prog.Value.DisplayMessage + "\r\n");
                         textBoxErrorProtocol.Update();
                     }
-                    else if (prog.Value.Id != MsgTypeId.ShowImage)
+                    else if (prog.Value.Id != MsgTypeId.DebugWarning)
                     {
                         // A percentage of -1 leaves the progress bar unchanged while the status
                         // text still updates.

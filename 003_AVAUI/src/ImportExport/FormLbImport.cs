@@ -100,11 +100,11 @@ public class FormLbImport : AvaForm
         lbSelector!.Focus();
 
         SetLayout();
-        preisIndexControl.InitPreisIndexEingabe(Dc.Config.PreisanteilNames, Dc.Config.PreisIndexes, PreisanteileMode.ReadOnly);
-        preistabelleSelectorCalc.InitControl(Dc, Preistabelle.Type.Calculation);
+        preisIndexControl.InitPreisIndexEingabe(Dc.Config.PreisanteilNames, Dc.Config.PreisIndexes, Dc.Config.Preisanteile);
+        preistabelleSelectorCalc.InitControl(Dc, Preistabelle.Type.KalkuliertePreise);
         preistabelleSelectorCalc.AllowCreateNew = true;
         checkBoxAnbotslegung.Enabled = Dc.AccessControl.IsAnyModuleOwned(ProgramModule.AngebotslegungAbrechnung);
-        preistabelleSelectorEst.InitControl(Dc, Preistabelle.Type.Estimation);
+        preistabelleSelectorEst.InitControl(Dc, Preistabelle.Type.Schaetzpreise);
         preistabelleSelectorEst.AllowCreateNew = true;
         checkBoxKostenschaetzung.Enabled = Dc.AccessControl.IsAnyModuleOwned(ProgramModule.Kostenschaetzung);
     }
@@ -122,7 +122,7 @@ public class FormLbImport : AvaForm
 
     private void ApplyDynamicSectionLayout()
     {
-        var showBozenSection = _ff == DataExchangeFileFormat.BoznerRichtpreisverzeichnis;
+        var showBozenSection = _ff == DataExchangeFileFormat.BozenExcel;
         groupBoxBozen.Visible = showBozenSection;
         // Row 5 of tableLayoutPanel holds groupBoxBozen. Height 0 collapses it for other formats;
         // otherwise it gets the 215 px from the designer, scaled for DPI.
@@ -351,12 +351,12 @@ public class FormLbImport : AvaForm
             else
             {
                 var id = info.Value.Id;
-                if (id is MsgTypeId.Error or MsgTypeId.Warning or MsgTypeId.Info)
+                if (id is MsgTypeId.Error or MsgTypeId.Warning or MsgTypeId.Information)
                 {
                     textBoxErrorProtocol!.AppendText(((AeProgress)info.Value).DisplayMessage + "\r\n");
                     textBoxErrorProtocol.Update();
                 }
-                else if(id != MsgTypeId.User)
+                else if(id != MsgTypeId.DebugWarning)
                 {
                     // A negative percentage updates the status text but leaves the progress bar as
                     // it is.
@@ -402,7 +402,7 @@ public class FormLbImport : AvaForm
             var exImp = new FormLbExcelImport(Dc, ip, ((LbExcelImporter)lbImporter).Eib, ae);
             if (exImp.ShowDialog() != DialogResult.OK) return null;
         }
-        else if (ff == DataExchangeFileFormat.BoznerRichtpreisverzeichnis)
+        else if (ff == DataExchangeFileFormat.BozenExcel)
         {
             lbImporter = new LbExcelImporter(Dc, lb, ip, ae);
             ImportExcelBozen((LbExcelImporter)lbImporter, out e, ae);
@@ -425,7 +425,7 @@ public class FormLbImport : AvaForm
                 // Write access to every selected price table is checked before the LB import
                 // starts. Any failure is reported to ae, and the method returns before anything is
                 // written.
-                var access = ResourceAccess.Shared.Check(table!.FilePath, ResourceOperation.Write);
+                var access = ResourceAccess.Shared.Check(table!.FilePath, ResourceOperation.Modify);
                 if (!access.CanAttempt)
                 {
                     access.Failure?.Report(ae);
@@ -446,7 +446,7 @@ public class FormLbImport : AvaForm
             foreach (var path in richtpreisverzeichnisAccessPaths)
             {
                 var access = ResourceAccess.Shared.Check(path,
-                    path == Dc.ConfigSys.PathPrices ? ResourceOperation.Read : ResourceOperation.Write,
+                    path == Dc.ConfigSys.PathPrices ? ResourceOperation.Read : ResourceOperation.Modify,
                     path == Dc.ConfigSys.PathPrices, true);
                 if (!access.CanAttempt)
                 {
@@ -479,7 +479,7 @@ public class FormLbImport : AvaForm
 
     private DataExchangeFileFormat GetFileFormatFromFileDialog(string fileName)
     {
-        var format = DataExchangeFileFormat.B2062;
+        var format = DataExchangeFileFormat.B2063;
         var ext = Path.GetExtension(fileName);
         // Order matters: unknown extensions stay B2062, ".onlb" becomes A2063, ".xls" and ".xlsx"
         // become Excel, and the check below can still turn ".xls" into the Bozen format. The
@@ -490,7 +490,7 @@ public class FormLbImport : AvaForm
         // FilterIndex is 1-based, and 4 is the fourth filter entry, the Bozen reference price
         // list. Only ".xls" qualifies: "x.xlsx" picked under filter 4 stays Excel.
         if (ext != null && ext.Equals(".XLS", StringComparison.CurrentCultureIgnoreCase) && openFileDialog!.FilterIndex == 4)
-            format = DataExchangeFileFormat.BoznerRichtpreisverzeichnis;
+            format = DataExchangeFileFormat.BozenExcel;
         return format;
     }
 
@@ -516,7 +516,7 @@ public class FormLbImport : AvaForm
             {
                 var lang = new Language { Id = "IT", Bezeichnung = "Italienisch" };
                 LocalizationManager.Languages.Add(lang);
-                ae.Report("Sprache", MsgTypeId.Info, "Sprache Italienisch (IT) wurde hinzugefügt!");
+                ae.Report("Sprache", MsgTypeId.Information, "Sprache Italienisch (IT) wurde hinzugefügt!");
 
             }
             lbExcelImporter.Eib.ImportData.SecondLanguage = LocalizationManager.GetLangById("IT");

@@ -88,7 +88,7 @@ namespace AVAUI.ImportExport
             await loading.RunUiStepAsync(FormText("LoadingOptions"), () =>
             {
                 _ae.Clear();
-                if(_importParams.FileFormat != DataExchangeFileFormat.Native)
+                if(_importParams.FileFormat != DataExchangeFileFormat.AbisInternal)
                 {
                     // Non-native formats have no extra project files. Row 1 is collapsed and its
                     // group removed.
@@ -180,7 +180,7 @@ namespace AVAUI.ImportExport
                 }
                 catch(Exception ex)
                 {
-                    ae.OnError(_importParams.FilePath, ErrorType.Exception, ex.Message);
+                    ae.OnError(_importParams.FilePath, ErrorType.Error, ex.Message);
                 }
                 finally
                 {
@@ -264,7 +264,7 @@ namespace AVAUI.ImportExport
             }
             catch(Exception exception)
             {
-                errors.OnError(_importParams.FilePath, ErrorType.Exception, exception.Message);
+                errors.OnError(_importParams.FilePath, ErrorType.Error, exception.Message);
                 errors.PrintErrorToCustomTextBoxAll(Dc, textBoxErrorProtocol);
                 // A read error keeps the dialog open with the error log shown. Only a cancellation
                 // returns false.
@@ -325,7 +325,7 @@ namespace AVAUI.ImportExport
             Text += @" " + _importParams.FilePath;
             SetShortInfoDisplay(_importParams.SetShortInfo);
 
-            if(_importParams.FileFormat == DataExchangeFileFormat.Native && !string.IsNullOrEmpty(_importParams.FilePath))
+            if(_importParams.FileFormat == DataExchangeFileFormat.AbisInternal && !string.IsNullOrEmpty(_importParams.FilePath))
             {
                 // Vollständigerer Import
                 HandleInternalFileNames();
@@ -396,7 +396,7 @@ namespace AVAUI.ImportExport
         private void SaveForm()
         {
             // A native import always imports LV data, whatever the check box shows.
-            _importParams.ImportLv = checkBoxImportProject.Checked && checkBoxImportProject.Visible || _importParams.FileFormat == DataExchangeFileFormat.Native;
+            _importParams.ImportLv = checkBoxImportProject.Checked && checkBoxImportProject.Visible || _importParams.FileFormat == DataExchangeFileFormat.AbisInternal;
             // Each option counts only when its control is visible and enabled, so hidden options
             // never reach _importParams.
             _importParams.InsertInProject = radioButtonInsertInExistingProject.Checked && groupBoxProject.Visible && groupBoxProject.Enabled;
@@ -483,7 +483,7 @@ namespace AVAUI.ImportExport
             }
             catch(Exception exception)
             {
-                _ae.OnError(@"Initialisierung Importer", ErrorType.Exception, exception.Message);
+                _ae.OnError(@"Initialisierung Importer", ErrorType.Error, exception.Message);
             }
 
             toolStripProgressBar.Style = ProgressBarStyle.Continuous;
@@ -573,7 +573,7 @@ namespace AVAUI.ImportExport
             }
             catch(OperationCanceledException oce)
             {
-                ae.OnError(@"LV-Import", ErrorType.Exception, oce.Message);
+                ae.OnError(@"LV-Import", ErrorType.Error, oce.Message);
             }
         }
 
@@ -595,7 +595,7 @@ namespace AVAUI.ImportExport
             }
             catch(OperationCanceledException oce)
             {
-                ae.OnError(@"LV-Import", ErrorType.Exception, oce.Message);
+                ae.OnError(@"LV-Import", ErrorType.Error, oce.Message);
             }
         }
 
@@ -622,7 +622,7 @@ namespace AVAUI.ImportExport
                     {
                         lvmadCalc.MergeProjects(mergeParams, LogicLvmMerge.Mode.Merge);
                         if(ae.IsSuccessful())
-                            lvmadCalc.MergeProjects(mergeParams, LogicLvmMerge.Mode.VariantNumbers);
+                            lvmadCalc.MergeProjects(mergeParams, LogicLvmMerge.Mode.Merge);
                     }
                 }
                 else
@@ -966,7 +966,7 @@ namespace AVAUI.ImportExport
         {
             // Compatibility mode is offered only for GAEB formats, and only when bidder data is
             // imported without LV data.
-            checkBoxCompatibilityMode.Visible = checkBoxImportBieter.Checked && (!checkBoxImportProject.Checked|| !checkBoxImportProject.Visible) && _importParams.FileFormat is DataExchangeFileFormat.GaebXml or DataExchangeFileFormat.GaebDa81 or DataExchangeFileFormat.GaebDa83;
+            checkBoxCompatibilityMode.Visible = checkBoxImportBieter.Checked && (!checkBoxImportProject.Checked|| !checkBoxImportProject.Visible) && _importParams.FileFormat is DataExchangeFileFormat.GaebXml or DataExchangeFileFormat.GaebXml or DataExchangeFileFormat.GaebXml;
 
             radioButtonNewBieter.Enabled = ((CheckBox)sender).Checked;
             radioButtonInsertInBieter.Enabled = checkBoxImportBieter.Checked && (!checkBoxImportProject.Checked || !checkBoxImportProject.Visible || radioButtonInsertInExistingProject.Checked && radioButtonInsertInExistingProject.Enabled);
@@ -1108,7 +1108,7 @@ namespace AVAUI.ImportExport
         private void ButtonFileProject_Click(object sender, EventArgs e)
         {
             // Open ATX-File (only complete project)
-            openFileDialog.Filter = $"{Resources.SydanixInternal_ATX}(*.atx)| *.atx; *.ATX";
+            openFileDialog.Filter = $"{Resources.AbisInternal_ATX}(*.atx)| *.atx; *.ATX";
             openFileDialog.FileName = textBoxFileProjectFile.Text;
             if(openFileDialog.ShowDialog() == DialogResult.OK)
             {
@@ -1125,7 +1125,7 @@ namespace AVAUI.ImportExport
         private void ButtonFileCfg_Click(object sender, EventArgs e)
         {
             // select a configuration file (*.cfg or *.cpt)
-            openFileDialog.Filter = $"{Resources.SydanixInternal_Cfg}(*.cpt)| *.cpt; *.CPT|{Resources.SydanixInternal_CfgOld}(*.cfg)| *.cfg; *.CFG";
+            openFileDialog.Filter = $"{Resources.AbisInternal_Cfg}(*.cpt)| *.cpt; *.CPT|{Resources.AbisInternal_CfgOld}(*.cfg)| *.cfg; *.CFG";
             openFileDialog.FileName = textBoxFileProjectConfig.Text;
             if(openFileDialog.ShowDialog() == DialogResult.OK)
             {
@@ -1142,7 +1142,7 @@ namespace AVAUI.ImportExport
         private void buttonFileMengenberechnung_Click(object sender, EventArgs e)
         {
             // Open MBX-File
-            openFileDialog.Filter = $"{Resources.SydanixInternal_Mbx}(*.mbx)| *.mbx; *.MBX";
+            openFileDialog.Filter = $"{Resources.AbisInternal_Mbx}(*.mbx)| *.mbx; *.MBX";
             openFileDialog.FileName = textBoxFileMengenberechnung.Text;
             if(openFileDialog.ShowDialog() == DialogResult.OK)
             {
@@ -1179,7 +1179,7 @@ namespace AVAUI.ImportExport
         private void buttonFileAbrechnung_Click(object sender, EventArgs e)
         {
             // Open ABX-File
-            openFileDialog.Filter = $"{Resources.SydanixInternal_ABX}(*.abx)| *.abx; *.ABX";
+            openFileDialog.Filter = $"{Resources.AbisInternal_ABX}(*.abx)| *.abx; *.ABX";
             openFileDialog.FileName = textBoxFileAbrechnung.Text;
             if(openFileDialog.ShowDialog() == DialogResult.OK)
             {

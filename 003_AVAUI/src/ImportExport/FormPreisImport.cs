@@ -36,13 +36,13 @@ namespace AVAUI.ImportExport
 
             _radioButtonMap = new Dictionary<ExcelImportIndexes, RadioButton>()
             {
-                { ExcelImportIndexes.PositionNumber, radioButtonPosNumber },
+                { ExcelImportIndexes.Positionsnummer, radioButtonPosNumber },
                 { ExcelImportIndexes.Kurztext, radioButtonKurztext },
-                { ExcelImportIndexes.Einheitspreis, radioButtonEinheitspreis },
+                { ExcelImportIndexes.EinheitsPreis, radioButtonEinheitspreis },
                 { ExcelImportIndexes.Preisanteil1, radioButtonPreisanteil1 },
                 { ExcelImportIndexes.Preisanteil2, radioButtonPreisanteil2 },
                 { ExcelImportIndexes.Preisanteil3, radioButtonPreisanteil3 },
-                { ExcelImportIndexes.PreisindexE, radioButtonPreisindexE },
+                { ExcelImportIndexes.PreisindexEinheitspreis, radioButtonPreisindexE },
                 { ExcelImportIndexes.Preisindex1, radioButtonPreisindex1 },
                 { ExcelImportIndexes.Preisindex2, radioButtonPreisindex2 },
                 { ExcelImportIndexes.Preisindex3, radioButtonPreisindex3 },
@@ -70,7 +70,7 @@ namespace AVAUI.ImportExport
             toolStripProgressBar.Maximum = 10;
             lbSelector.InitializeLbSelector(Dc, Dc.Project,
                 Dc.Project.SelectedLb);
-            preisIndexControl.InitPreisIndexEingabe(Dc.Config.PreisanteilNames, Dc.Config.PreisIndexes, PreisanteileMode.Dynamic);
+            preisIndexControl.InitPreisIndexEingabe(Dc.Config.PreisanteilNames, Dc.Config.PreisIndexes, Dc.Config.Preisanteile);
 
             _excelImporter.Reset();
             ResetControls();
@@ -103,7 +103,7 @@ namespace AVAUI.ImportExport
         {
             // Sorting is switched off while selection is disabled, so the grid keeps the
             // spreadsheet's row order.
-            dataGridView.SelectionMode = AvaSelectionMode.None;
+            dataGridView.SelectionMode = AvaSelectionMode.NoSelection;
             dataGridView.ClearSelection();
 
             for (var i = 0; i < dataGridView.Columns.Count; i++)
@@ -124,7 +124,7 @@ namespace AVAUI.ImportExport
                 groupBoxKenndaten, groupBoxPreisIndex
             ];
 
-            if (_type == Preistabelle.Type.PreistabelleCalc)
+            if (_type == Preistabelle.Type.KalkuliertePreise)
             {
                 foreach (var item in preisTableControls)
                     tableLayoutPanelOptions.Controls.Remove(item);
@@ -249,11 +249,11 @@ namespace AVAUI.ImportExport
             // import problems.
             _ae.Clear();
 
-            if (_type == Preistabelle.Type.PreistabelleCalc)
+            if (_type == Preistabelle.Type.KalkuliertePreise)
             {
                 _excelImporter.PopulatePreistabelleCalc(lbSelector.Value, (PreistabelleCalc)preistabelleSelector.Value);
             }
-            else if (_type == Preistabelle.Type.PreistabelleEst)
+            else if (_type == Preistabelle.Type.Schaetzpreise)
             {
                 _excelImporter.PopulatePreistabelleEst(lbSelector.Value, (PreistabelleEst)preistabelleSelector.Value,
                     preisIndexControl.Value);
@@ -263,7 +263,7 @@ namespace AVAUI.ImportExport
             if (!_ae.ShowReportWhenError(Dc, "Fehler beim Einlesen der Preise"))
                 return;
 
-            if (_type == Preistabelle.Type.PreistabelleCalc)
+            if (_type == Preistabelle.Type.KalkuliertePreise)
             {
                 // The selector value has to match _type, because the cast would fail for the other
                 // table kind.
@@ -273,7 +273,7 @@ namespace AVAUI.ImportExport
                     return;
                 }
             }
-            else if (_type == Preistabelle.Type.PreistabelleEst)
+            else if (_type == Preistabelle.Type.Schaetzpreise)
             {
                 if (!Dc.Prt.SavePreisTable((PreistabelleEst)preistabelleSelector.Value, _excelImporter.EstPreise))
                 {
@@ -344,9 +344,9 @@ namespace AVAUI.ImportExport
             // Prüft strukturell nicht valide Eingaben
             var ae = new AvaError("Excel Tabelle einlesen");
             if (string.IsNullOrEmpty(_excelImporter.Eib.ImportData.SelectedLbNumber))
-                ae.OnError("Import-Einstellungen", ErrorType.UndefinedBehaviourError, "Leistungsbuch wählen, dem die Positionen der Exceltabelle zugeordnet werden sollen!");
+                ae.OnError("Import-Einstellungen", ErrorType.Error, "Leistungsbuch wählen, dem die Positionen der Exceltabelle zugeordnet werden sollen!");
             if (preistabelleSelector.Value == null)
-                ae.OnError("Import-Einstellungen", ErrorType.UndefinedBehaviourError, "Preistabelle wählen, in die die Preise der Exceltabelle eingefügt werden sollen!");
+                ae.OnError("Import-Einstellungen", ErrorType.Error, "Preistabelle wählen, in die die Preise der Exceltabelle eingefügt werden sollen!");
 
             var success = _excelImporter.CheckRequiredItemsForPreisImport(ae);
             // The report also appears for warnings alone, while the return value comes from the

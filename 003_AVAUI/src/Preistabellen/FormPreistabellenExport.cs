@@ -36,7 +36,7 @@ public partial class FormPreistabellenExport : AvaForm
     {
         SetForm();
         // Preselect the currently selected collected-price table so the user starts from it.
-        priceTableSelector.InitControl(Dc, Preistabelle.Type.CollPrice, Dc.Prt.GetSelectedPreistabelle(Preistabelle.Type.CollPrice));
+        priceTableSelector.InitControl(Dc, Preistabelle.Type.KalkuliertePreise, Dc.Prt.GetSelectedPreistabelle(Preistabelle.Type.KalkuliertePreise));
     }
 
     private void SetForm()
@@ -63,7 +63,7 @@ public partial class FormPreistabellenExport : AvaForm
         // table changes.
         if (exportPrt == null)
         {
-            _aePreistabelle.OnError("Preistabelle exportieren", ErrorType.Arguments, "Es muss eine Preistabelle ausgewählt werden um Preise zu exportieren!");
+            _aePreistabelle.OnError("Preistabelle exportieren", ErrorType.Error, "Es muss eine Preistabelle ausgewählt werden um Preise zu exportieren!");
             return;
         }
 
@@ -77,7 +77,7 @@ public partial class FormPreistabellenExport : AvaForm
             LogicPreistabelle.UpdatePreistabelleFromLocalPreisCol(prtUpdate, prc, !radioButtonComplement.Checked);
 
             // wird in globale Preistabellenliste aktualisiert und gespeichert
-            Dc.Prt.UpdatePreistabelle(Preistabelle.Type.CollPrice, prtUpdate);
+            Dc.Prt.UpdatePreistabelle(Preistabelle.Type.KalkuliertePreise, prtUpdate);
             // The table is updated in the global list first and then saved. If the save fails, the
             // dialog stays open and no event is raised.
             if (!Dc.Prt.TryCommitPreistabellenChanges(_aePreistabelle))

@@ -33,7 +33,7 @@ public partial class FormPreistabellenImport : AvaForm
 
     private void FormPreistabellenImport_Load(object sender, EventArgs e)
     {
-        priceTableSelector.InitControl(Dc, Preistabelle.Type.CollPrice, Dc.Prt.SelectedPreistabelleCalc);
+        priceTableSelector.InitControl(Dc, Preistabelle.Type.KalkuliertePreise, Dc.Prt.SelectedPreistabelleCalc);
 
         Text = Resources.FormPreistabellenImport_HeaderImport;
     }

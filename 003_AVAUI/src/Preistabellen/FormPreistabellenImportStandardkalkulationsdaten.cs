@@ -716,7 +716,7 @@ namespace AVAUI.Preistabellen
             lbSelector.Dock = DockStyle.Fill;
             lbSelector.Location = new System.Drawing.Point(3, 53);
             lbSelector.Name = "lbSelector";
-            lbSelector.SelectorMode = AVALibrary.LbUi.LbSelector.LbSelectorMode.Value;
+            lbSelector.SelectorMode = AVALibrary.LbUi.LbSelector.LbSelectorMode.Select;
             lbSelector.Size = new System.Drawing.Size(682, 24);
             lbSelector.TabIndex = 17;
             // 

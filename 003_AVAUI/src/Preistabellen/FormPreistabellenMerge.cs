@@ -24,7 +24,7 @@ namespace AVAUI.Preistabellen
 
         public FormPreistabellenMerge(DataControl dc, Preistabelle.Type pType, Preistabelle selectedPrt, KalkulierterPreisCollection preisDictionaryCalc,
             SchaetzDatenPreisCollection preisDictionaryEst) :
-            base(dc, pType == Preistabelle.Type.Est ? "130" :
+            base(dc, pType == Preistabelle.Type.Schaetzpreise ? "130" :
             "115",
             false)
         {
@@ -41,7 +41,7 @@ namespace AVAUI.Preistabellen
             priceTableSelectorTarget.InitControl(Dc, _pType, _selectedPrt);
             // The target is fixed to the table passed in; only the source is chosen.
             priceTableSelectorTarget.Enabled = false;
-            if (_pType == Preistabelle.Type.Est)
+            if (_pType == Preistabelle.Type.Schaetzpreise)
             {
                 checkBoxComplementPreishistory.Visible = true;
             }
@@ -64,7 +64,7 @@ namespace AVAUI.Preistabellen
             // still runs and the failure appears in the final report.
             try
             {
-                if (_pType == Preistabelle.Type.Est)
+                if (_pType == Preistabelle.Type.Schaetzpreise)
                 {
                     bh.BackUpPreistabelleEst(_selectedPrt.FilePath);
                 }
@@ -75,23 +75,23 @@ namespace AVAUI.Preistabellen
             }
             catch (Exception ex)
             {
-                error.OnError("Preistabelle sichern", ErrorType.Permission, ex.Message);
+                error.OnError("Preistabelle sichern", ErrorType.Error, ex.Message);
             }
 
             LogicMergePreistabelle lm = new LogicMergePreistabelle(_selectedPrt, priceTableSelectorSource.Value, error);
             // Types other than Calc and Est merge nothing and leave count at 0.
-            if (_pType == Preistabelle.Type.Calc)
+            if (_pType == Preistabelle.Type.KalkuliertePreise)
             {
                 count = lm.MergePreistabelleKalk(_preisDictionaryCalc, radioButtonReplace.Checked);
             }
-            else if (_pType == Preistabelle.Type.Est)
+            else if (_pType == Preistabelle.Type.Schaetzpreise)
             {
                 // Replace mode ignores the history checkbox. Keeping prices yields MergeAll when
                 // the box is ticked and MergeActualPreis otherwise.
-                var prstMergeMode = PreistabellenEstMergeMode.ReplacePreis;
+                var prstMergeMode = PreistabellenEstMergeMode.Overwrite;
                 if (!radioButtonReplace.Checked)
                 {
-                    prstMergeMode = checkBoxComplementPreishistory.Checked ? PreistabellenEstMergeMode.MergeAll : PreistabellenEstMergeMode.MergeActualPreis;
+                    prstMergeMode = checkBoxComplementPreishistory.Checked ? PreistabellenEstMergeMode.SupplementHistory : PreistabellenEstMergeMode.KeepExisting;
                 }
                 count = lm.MergePreistabelleEst(_preisDictionaryEst, prstMergeMode);
             }
@@ -101,7 +101,7 @@ namespace AVAUI.Preistabellen
             if (count == 0)
             {
                 error.OnError("Preistabellen zusammenführen",
-                    ErrorType.Info, "Es wurden keine neuen Preise importiert!");
+                    ErrorType.Information, "Es wurden keine neuen Preise importiert!");
             }
             else
             {

@@ -66,8 +66,8 @@ public partial class FormPreistabellenReplaceLocalPreise : AvaForm
         // Columns must exist before SetForm fills rows into them.
         InitDataGridPosition();
         _preisTable =
-            Dc.Prt.GetSelectedPreistabelle(Preistabelle.Type.Kostenschaetzung) as PreistabelleEst;
-        priceTableSelector.InitControl(Dc, Preistabelle.Type.Kostenschaetzung, _preisTable );
+            Dc.Prt.GetSelectedPreistabelle(Preistabelle.Type.Schaetzpreise) as PreistabelleEst;
+        priceTableSelector.InitControl(Dc, Preistabelle.Type.Schaetzpreise, _preisTable );
         priceTableSelector.UpdatePreistabelle += PriceTableSelectorOnUpdatePreistabelle;
         this.SetForm(ae);
         ae.ShowReportWhenError(Dc, "Fehler beim Laden der Schätzpreise");

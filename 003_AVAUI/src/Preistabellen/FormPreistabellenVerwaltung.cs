@@ -49,8 +49,8 @@ namespace AVAUI.Preistabellen
 			_access = new ResourceEditBinding(this, () => priceTableSelector.Value == null
 				? []
 				: [
-					new ResourceTarget(priceTableSelector.Value.FilePath, ResourceOperation.Edit),
-					new ResourceTarget(Path.Combine(Dc.ConfigSys.PathPrices, PreistabellenManager.DefFileName), ResourceOperation.Edit),
+					new ResourceTarget(priceTableSelector.Value.FilePath, ResourceOperation.Modify),
+					new ResourceTarget(Path.Combine(Dc.ConfigSys.PathPrices, PreistabellenManager.DefFileName), ResourceOperation.Modify),
 					new ResourceTarget(Dc.ConfigSys.PathPrices, ResourceOperation.Create, true)
 				], allowed =>
 			{
@@ -61,7 +61,7 @@ namespace AVAUI.Preistabellen
 				// The old calculation also requires the AVA module, not only write access.
 				tsmiWechelzurKalkulationAlt.Enabled = allowed && Dc.AccessControl.IsAnyModuleOwned(ProgramModule.AVA);
 
-				Text = (_type == Preistabelle.Type.Constructing ? "Preistabellenverwaltung" : "Schätzpreis - Tabellenverwaltung")
+				Text = (_type == Preistabelle.Type.KalkuliertePreise ? "Preistabellenverwaltung" : "Schätzpreis - Tabellenverwaltung")
 					+ (allowed ? "" : new ComponentResourceManager(typeof(FormPreistabellenVerwaltung)).GetString("DirectoryReadOnly"));
 			});
 
@@ -117,7 +117,7 @@ namespace AVAUI.Preistabellen
 			if (!SaveChanges(prt))
 				return false;
 
-			if (_type == Preistabelle.Type.Constructing)
+			if (_type == Preistabelle.Type.KalkuliertePreise)
 			{
 				// Applying the table to the project is offered only when at least one project
 				// position has a price in this table.
@@ -133,7 +133,7 @@ namespace AVAUI.Preistabellen
 			// Update Formular Preistabellenverwaltung
 			UpdateSelectedPreistabelle?.Invoke(this, new EventArgsTyped<Preistabelle>(prt));
 
-			if (_type == Preistabelle.Type.Estimating)
+			if (_type == Preistabelle.Type.Schaetzpreise)
 				UpdateKostenschaetzung?.Invoke(this, EventArgs.Empty);
 
 			return true;
@@ -177,11 +177,11 @@ namespace AVAUI.Preistabellen
 
 			// ... also wird temp gespeichert 
 			bool success = false;
-			if (_type == Preistabelle.Type.Constructing)
+			if (_type == Preistabelle.Type.KalkuliertePreise)
 			{
 				success = Dc.Prt.SavePreisTable(prt as PreistabelleCalc, _positionstextBrowser.PreisDictionaryCalc);
 			}
-			else if (_type == Preistabelle.Type.Estimating)
+			else if (_type == Preistabelle.Type.Schaetzpreise)
 			{
 				// When the table's own prices are unchanged, only the project-specific extra
 				// prices are stored on the project. The table file is not written.
@@ -212,17 +212,17 @@ namespace AVAUI.Preistabellen
 
 		private void FormPreistabellenVerwaltung_Load(object sender, EventArgs e)
 		{
-			Text = _type == Preistabelle.Type.Constructing ? "Preistabellenverwaltung" : "Schätzpreis - Tabellenverwaltung";
+			Text = _type == Preistabelle.Type.KalkuliertePreise ? "Preistabellenverwaltung" : "Schätzpreis - Tabellenverwaltung";
 			radioButtonPreisanteile.Checked = true;
 			// Unit prices win when the configuration prefers them. Otherwise share input remains
 			// the default.
 			if (Dc.ConfigPrg.PreferEinheitspreisInput)
 				radioButtonEinheitspreise.Checked = true;
-            tsmiBearbeitenPreisumrechnung.Visible = _type == Preistabelle.Type.Constructing;
-            tsmiPreisindexBasissprung.Visible = _type == Preistabelle.Type.Estimating;
-            tsmiBearbeitenPreishistorie.Visible = _type == Preistabelle.Type.Estimating;
+            tsmiBearbeitenPreisumrechnung.Visible = _type == Preistabelle.Type.KalkuliertePreise;
+            tsmiPreisindexBasissprung.Visible = _type == Preistabelle.Type.Schaetzpreise;
+            tsmiBearbeitenPreishistorie.Visible = _type == Preistabelle.Type.Schaetzpreise;
 			//check if user has AVA rights - enable button for kalkulation (old) when AVA rights are present
-			if (_type == Preistabelle.Type.Constructing && Dc.AccessControl.IsAnyModuleOwned(ProgramModule.AVA))
+			if (_type == Preistabelle.Type.KalkuliertePreise && Dc.AccessControl.IsAnyModuleOwned(ProgramModule.AVA))
 				tsmiWechelzurKalkulationAlt.Visible = true;
 		}
 
@@ -236,13 +236,13 @@ namespace AVAUI.Preistabellen
 		{
 			switch (_type)
 			{
-				case Preistabelle.Type.Constructing:
-					_positionstextBrowser.InitializeBrowser(Dc, Dc.Project, LbBrowserMode.Preisredaktion, lbSelector, null, priceTableSelector, Dc.Project.SelectedLb);
+				case Preistabelle.Type.KalkuliertePreise:
+					_positionstextBrowser.InitializeBrowser(Dc, Dc.Project, LbBrowserMode.PreisTableManagement, lbSelector, null, priceTableSelector, Dc.Project.SelectedLb);
 					break;
-				case Preistabelle.Type.Estimating:
-					_positionstextBrowser.InitializeBrowser(Dc, Dc.Project, LbBrowserMode.Schaetzpreise, lbSelector, null, priceTableSelector, Dc.Project.SelectedLb);
+				case Preistabelle.Type.Schaetzpreise:
+					_positionstextBrowser.InitializeBrowser(Dc, Dc.Project, LbBrowserMode.PreisTableEstimatedManagement, lbSelector, null, priceTableSelector, Dc.Project.SelectedLb);
 					preisIndexControl.Visible = true;
-					preisIndexControl.InitPreisIndexEingabe(Dc.Config.PreisanteilNames, Dc.Config.PreisIndexes, PreisanteileMode.ReadOnlyAsLabel);
+					preisIndexControl.InitPreisIndexEingabe(Dc.Config.PreisanteilNames, Dc.Config.PreisIndexes, Dc.Config.Preisanteile);
 					preisIndexControl.PreisIndexChanged += PreisIndexChanged;
 					break;
 			}
@@ -334,9 +334,9 @@ namespace AVAUI.Preistabellen
 		{
 			// Converted prices replace the browser's working dictionary for the current table
 			// type.
-			if (_type == Preistabelle.Type.Constructing)
+			if (_type == Preistabelle.Type.KalkuliertePreise)
 				_positionstextBrowser.PreisDictionaryCalc = (KalkulierterPreisCollection)((PreistabelleCalc)e.Value).PreisDictionary.ItemCopy();
-			else if (_type == Preistabelle.Type.Estimating)
+			else if (_type == Preistabelle.Type.Schaetzpreise)
 				_positionstextBrowser.PreisDictionaryEst = (SchaetzDatenPreisCollection)((PreistabelleEst)e.Value).PreisDictionary.ItemCopy();
 			_positionstextBrowser.UpdateDataGridView();
 			// Marked dirty because the converted prices exist only in the browser until they are
@@ -369,7 +369,7 @@ namespace AVAUI.Preistabellen
 				// unsaved.
 				_positionstextBrowser.MarkPricesSaved();
 				// Re-initialised because the rebase changes the indexes held in Dc.Config.
-				preisIndexControl.InitPreisIndexEingabe(null, Dc.Config.PreisIndexes, PreisanteileMode.ReadOnlyAsLabel);
+				preisIndexControl.InitPreisIndexEingabe(null, Dc.Config.PreisIndexes, Dc.Config.Preisanteile);
 				_positionstextBrowser.UpdateDataGridView();
 			}
         }
@@ -473,9 +473,9 @@ namespace AVAUI.Preistabellen
 			// Each table type has its own help index. Any other type gets an empty index.
 			switch (type)
 			{
-				case Preistabelle.Type.Constructing:
+				case Preistabelle.Type.KalkuliertePreise:
 					return "162";
-				case Preistabelle.Type.Estimating:
+				case Preistabelle.Type.Schaetzpreise:
 					return "167";
 			}
 			return "";

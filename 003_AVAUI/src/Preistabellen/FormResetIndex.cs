@@ -68,11 +68,11 @@ public class FormResetIndex : AvaForm
         // Keeps the selector change handlers from rebuilding the grid while the selectors are
         // initialised. The grid is filled once at the end of Load instead.
         _formIsLoading = true;
-        preistabelleSelector1.InitControl(Dc, Preistabelle.Type.Preistabelle, _selectedPrt);
+        preistabelleSelector1.InitControl(Dc, Preistabelle.Type.Schaetzpreise, _selectedPrt);
         preistabelleSelector1.UpdatePreistabelle += PreistabelleSelector1OnUpdatePreistabelle;
         lbSelector.InitializeLbSelector(Dc, Dc.Project, _lb);
         lbSelector.ValueChanged += LbSelectorOnValueChanged;
-        preisIndexControl.InitPreisIndexEingabe(Dc.Config.PreisanteilNames, new PreisIndex(), PreisanteileMode.Flexibel);
+        preisIndexControl.InitPreisIndexEingabe(Dc.Config.PreisanteilNames, new PreisIndex(), Dc.Config.Preisanteile);
         InitDataTablePreisIndex();
         InitDataGridViewPreisIndex();
         // Initialize Preisindexview
@@ -113,7 +113,7 @@ public class FormResetIndex : AvaForm
         dataGridViewPreisindex.CellJumpInfo = new Dictionary<string, EditCellJumpInfo> { { GetPreisIndexColumnName(0), new EditCellJumpInfo(GetPreisIndexColumnName(0), GetPreisIndexColumnName(1), false, "Index") }, { GetPreisIndexColumnName(1), new EditCellJumpInfo(GetPreisIndexColumnName(1), GetPreisIndexColumnName(0), true, "Index") } };
         // With fewer than three shares, the cell jump cycles between PI1 and PI2. In Dreiteilig
         // mode, PI2 jumps to PI3 and PI3 wraps back to PI1.
-        if (Dc.Config.Preisanteile != PreisanteileMode.Dreiteilig) 
+        if (Dc.Config.Preisanteile != PreisanteileMode.DreiPreisanteile) 
             return;
         dataGridViewPreisindex.CellJumpInfo[GetPreisIndexColumnName(1)] = new EditCellJumpInfo(GetPreisIndexColumnName(1), GetPreisIndexColumnName(2), false, "Index");
         dataGridViewPreisindex.CellJumpInfo.Add(GetPreisIndexColumnName(2), new EditCellJumpInfo(GetPreisIndexColumnName(2), GetPreisIndexColumnName(0), true, "Index"));
@@ -287,11 +287,11 @@ public class FormResetIndex : AvaForm
         var convertedCount = 0;
         if (_selectedPrt == null)
         {
-            ae.OnError("Index zurücksetzen", ErrorType.Info, "Sie müssen eine Preistabelle auswählen");
+            ae.OnError("Index zurücksetzen", ErrorType.Information, "Sie müssen eine Preistabelle auswählen");
         } else if (_lb == null)
-            ae.OnError("Index zurücksetzen", ErrorType.Info, "Sie müssen ein Leistungsbuch auswählen");
+            ae.OnError("Index zurücksetzen", ErrorType.Information, "Sie müssen ein Leistungsbuch auswählen");
         else if (!ArePreisindicesValid())
-            ae.OnError("Index zurücksetzen", ErrorType.Info, new ComponentResourceManager(typeof(FormResetIndex)).GetString("InvalidPreisindex"));
+            ae.OnError("Index zurücksetzen", ErrorType.Information, new ComponentResourceManager(typeof(FormResetIndex)).GetString("InvalidPreisindex"));
         else if (System.Windows.Forms.DialogResult.OK == AvaMessageBox.Show(Properties.Resources.FormResetIndex_ConfirmResetPreisindex, ProductConfig.Instance.ProgramName, MessageBoxButtons.OKCancel, MessageBoxIcon.Warning))
         {
             ae.InitCancelPossibility();
@@ -415,7 +415,7 @@ public class FormResetIndex : AvaForm
             dataGridViewPreisindex.Name = "dataGridViewPreisindex";
             dataGridViewPreisindex.RowHeadersVisible = false;
             dataGridViewPreisindex.SelectedIndex = "";
-            dataGridViewPreisindex.SelectionMode = AvaSelectionMode.RowHeaderSelect;
+            dataGridViewPreisindex.SelectionMode = AvaSelectionMode.FullRowSelect;
             dataGridViewPreisindex.ShowCellToolTips = false;
             dataGridViewPreisindex.Size = new Size(517, 238);
             dataGridViewPreisindex.TabIndex = 23;

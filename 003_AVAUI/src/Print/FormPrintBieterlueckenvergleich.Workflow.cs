@@ -120,7 +120,7 @@ partial class FormPrintBieterlueckenvergleich
 		var aePrint = new AvaError("Druckeinstellungen");
 
 		if (!_dp!.IsPageFormatValid())
-			aePrint.OnError("Ausdruck Bieterlückenvergleich", ErrorType.Invalid, "Ungültiges Seitenformat!");
+			aePrint.OnError("Ausdruck Bieterlückenvergleich", ErrorType.Error, "Ungültiges Seitenformat!");
 
 		if (!AvaError.ShowReportWhenError(Dc, "Probleme bei den Druckeinstellungen", aePrint, true))
 			return false;

@@ -97,8 +97,8 @@ namespace AVAUI.Print
                 await CreateContentControlsAsync(loading);
                 await loading.RunUiStepAsync(LoadingText("LoadingPrices"), () =>
                 {
-                    priceTableSelector.InitControl(Dc, Preistabelle.Type.ExterneAufmass, Dc.Prt.GetSelectedPreistabelle(Preistabelle.Type.ExterneAufmass));
-                    preisIndexControl1.InitPreisIndexEingabe(Dc.Config.PreisanteilNames, Dc.Config.PreisIndexes, PreisanteileMode.Langtext);
+                    priceTableSelector.InitControl(Dc, Preistabelle.Type.Schaetzpreise, Dc.Prt.GetSelectedPreistabelle(Preistabelle.Type.Schaetzpreise));
+                    preisIndexControl1.InitPreisIndexEingabe(Dc.Config.PreisanteilNames, Dc.Config.PreisIndexes, Dc.Config.Preisanteile);
                 });
 
                 foreach (var (stepName, action) in InitializationSteps())

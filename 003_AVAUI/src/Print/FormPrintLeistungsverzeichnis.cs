@@ -77,11 +77,11 @@ namespace AVAUI.Print
 
                 // Each cast selects the IsEqual of the concrete parameter type for the current
                 // print. The last line compares with the base type for any other print type.
-                if (_currentPrintOp == PrintEnums.PrintAngebot)
+                if (_currentPrintOp == PrintEnums.LvAngebot)
                     return !((DruckParamsPositionLvAngebot)_dp).IsEqual((DruckParamsPositionLvAngebot)_dpOrg);
-                if (_currentPrintOp == PrintEnums.PrintAusschreibung)
+                if (_currentPrintOp == PrintEnums.LvAusschreibung)
                     return !((DruckParamsPositionLvAusschreibung)_dp).IsEqual((DruckParamsPositionLvAusschreibung)_dpOrg);
-                if (_currentPrintOp == PrintEnums.PrintAuftrag)
+                if (_currentPrintOp == PrintEnums.LvAuftrag)
                     return !((DruckParamsPositionLvAuftrag)_dp).IsEqual((DruckParamsPositionLvAuftrag)_dpOrg);
 
                 return !_dp.IsEqual(_dpOrg);
@@ -113,21 +113,21 @@ namespace AVAUI.Print
         /// </summary>
         private void InitConfigObject()
         {
-            if (_currentPrintOp == PrintEnums.PrintAngebot)
+            if (_currentPrintOp == PrintEnums.LvAngebot)
             {
                 _dpOrg = Dc.Config.DpAngebot;
                 _dp = (DruckParamsPositionLv)Dc.Config.DpAngebot.Copy();
                 return;
             }
             
-            if (_currentPrintOp == PrintEnums.PrintAusschreibung)
+            if (_currentPrintOp == PrintEnums.LvAusschreibung)
             {
                 _dpOrg = Dc.Config.DpAusschreibung;
                 _dp = (DruckParamsPositionLv)Dc.Config.DpAusschreibung.Copy();
                 return;
             }
 
-            if (_currentPrintOp == PrintEnums.PrintAuftrag)
+            if (_currentPrintOp == PrintEnums.LvAuftrag)
             {
                 _dpOrg = Dc.Config.DpAuftragsLv;
                 _dp = (DruckParamsPositionLv)Dc.Config.DpAuftragsLv.Copy();
@@ -140,7 +140,7 @@ namespace AVAUI.Print
         /// </summary>
         private void FormDruckOptionen_Load(object sender, EventArgs e)
         {
-            if (_currentPrintOp == PrintEnums.PrintAngebot)
+            if (_currentPrintOp == PrintEnums.LvAngebot)
             {
                 tabControl.TabPages.Remove(tabPageEinstellungenAus);
                 tabControl.TabPages.Remove(tabPageEinstellungenAuf);
@@ -148,7 +148,7 @@ namespace AVAUI.Print
                 return;
             }
             
-            if (_currentPrintOp == PrintEnums.PrintAusschreibung)
+            if (_currentPrintOp == PrintEnums.LvAusschreibung)
             {
                 tabControl.TabPages.Remove(tabPageEinstellungenAng);
                 tabControl.TabPages.Remove(tabPageEinstellungenAuf);
@@ -156,7 +156,7 @@ namespace AVAUI.Print
                 return;
             }
 
-            if (_currentPrintOp == PrintEnums.PrintAuftrag)
+            if (_currentPrintOp == PrintEnums.LvAuftrag)
             {
                 tabControl.TabPages.Remove(tabPageEinstellungenAus);
                 tabControl.TabPages.Remove(tabPageEinstellungenAng);
@@ -178,7 +178,7 @@ namespace AVAUI.Print
         private void OnButtonSeitenumbruchClicked(object sender, EventArgs e)
         {
             new FormSeitenumbruch(Dc, Dc.Project, Dc.Project.CurrentVariantengruppe,
-                                  _currentPrintOp == PrintEnums.PrintAuftrag).ShowDialog();
+                                  _currentPrintOp == PrintEnums.LvAuftrag).ShowDialog();
         }
 
         private void TabPrintLvValueForFormatUpdated(object? sender, EventArgs e)
@@ -253,11 +253,11 @@ namespace AVAUI.Print
         {
             TabDrucktexte.CommitData();
 
-            if (_currentPrintOp == PrintEnums.PrintAngebot)
+            if (_currentPrintOp == PrintEnums.LvAngebot)
                 Dc.Config.DpAngebot = (DruckParamsPositionLvAngebot)_dp;
-            else if (_currentPrintOp == PrintEnums.PrintAusschreibung)
+            else if (_currentPrintOp == PrintEnums.LvAusschreibung)
                 Dc.Config.DpAusschreibung = (DruckParamsPositionLvAusschreibung)_dp;
-            else if (_currentPrintOp == PrintEnums.PrintAuftrag)
+            else if (_currentPrintOp == PrintEnums.LvAuftrag)
                 Dc.Config.DpAuftragsLv = (DruckParamsPositionLvAuftrag)_dp;
 
             // After a commit _dpOrg is the object now held by Dc.Config and _dp is a fresh copy.
@@ -268,21 +268,21 @@ namespace AVAUI.Print
 
             // The settings and format tabs receive the new copy through ReInit. The other tabs get
             // _dp passed in on every SaveForm.
-            if (_currentPrintOp == PrintEnums.PrintAngebot)
+            if (_currentPrintOp == PrintEnums.LvAngebot)
             {
                 tabPrintLvAngebot.ReInit((DruckParamsPositionLvAngebot)_dp);
                 tabFormat.ReInit(_dp, _ae);
                 return;
             }
 
-            if (_currentPrintOp == PrintEnums.PrintAusschreibung)
+            if (_currentPrintOp == PrintEnums.LvAusschreibung)
             {
                 tabPrintLvAusschreibung.ReInit((DruckParamsPositionLvAusschreibung)_dp);
                 tabFormat.ReInit(_dp, _ae);
                 return;
             }
 
-            if (_currentPrintOp == PrintEnums.PrintAuftrag)
+            if (_currentPrintOp == PrintEnums.LvAuftrag)
             {
                 tabPrintAuftragsLv.ReInit((DruckParamsPositionLvAuftrag)_dp);
                 tabFormatAuftragsLv.ReInit((DruckParamsPositionLvAuftrag)_dp, _ae);
@@ -293,20 +293,20 @@ namespace AVAUI.Print
         {
             _dp.PrintByKgs = radioButtonByKg.Checked;
 
-            if (_currentPrintOp == PrintEnums.PrintAngebot)
+            if (_currentPrintOp == PrintEnums.LvAngebot)
             {
                 tabPrintLvAngebot.SaveForm(_dp, _ae);
                 _currentVg = tabPrintLvAngebot.CurrentVg;
                 _bieter = tabPrintLvAngebot.CurrentBieter;
             }
 
-            if (_currentPrintOp == PrintEnums.PrintAusschreibung)
+            if (_currentPrintOp == PrintEnums.LvAusschreibung)
             {
                 tabPrintLvAusschreibung.SaveForm(_dp, _ae);
                 _currentVg = tabPrintLvAusschreibung.CurrentVg;
             }
 
-            if (_currentPrintOp == PrintEnums.PrintAuftrag)
+            if (_currentPrintOp == PrintEnums.LvAuftrag)
             {
                 tabFormatAuftragsLv.SaveForm(_dp, _ae);
                 tabPrintAuftragsLv.SaveForm(_dp, _ae);
@@ -317,7 +317,7 @@ namespace AVAUI.Print
             else
                 tabFormat.SaveForm(_dp, _ae);
 
-            if (_currentPrintOp != PrintEnums.PrintAuftrag)
+            if (_currentPrintOp != PrintEnums.LvAuftrag)
                 tabPreisleisten.SaveForm(_dp, _ae);
 
             tabKopfFusszeile.SaveForm(_dp.HeaderFooter);
@@ -352,12 +352,12 @@ namespace AVAUI.Print
             // others stay null, and every later use is behind the same print type check.
             await loading.RunUiStepAsync(LoadingText("CreatingSettings"), () =>
             {
-                if (_currentPrintOp == PrintEnums.PrintAusschreibung)
+                if (_currentPrintOp == PrintEnums.LvAusschreibung)
                 {
                     tabPrintLvAusschreibung = AttachTab<TabPrintLvAusschreibung>(tabPageEinstellungenAus, "tabPrintLvAusschreibung");
                     tabPrintLvAusschreibung.FormValueUpdated += TabPrintLvValueForFormatUpdated;
                 }
-                else if (_currentPrintOp == PrintEnums.PrintAngebot)
+                else if (_currentPrintOp == PrintEnums.LvAngebot)
                 {
                     tabPrintLvAngebot = AttachTab<TabPrintLvAngebot>(tabPageEinstellungenAng, "tabPrintLvAngebot");
                     tabPrintLvAngebot.FormValueUpdated += TabPrintLvValueForFormatUpdated;
@@ -370,7 +370,7 @@ namespace AVAUI.Print
 
             await loading.RunUiStepAsync(LoadingText("CreatingFormat"), () =>
             {
-                if (_currentPrintOp == PrintEnums.PrintAuftrag)
+                if (_currentPrintOp == PrintEnums.LvAuftrag)
                 {
                     tabFormatAuftragsLv = AttachTab<TabFormatLvAuftragsLv>(tabPageFormatAuftragsLv, "tabFormatAuftragsLv");
                     return;
@@ -384,7 +384,7 @@ namespace AVAUI.Print
                 tabFormat.ButtonSeitenumbruchClicked += OnButtonSeitenumbruchClicked;
             });
 
-            if (_currentPrintOp != PrintEnums.PrintAuftrag)
+            if (_currentPrintOp != PrintEnums.LvAuftrag)
             {
                 await loading.RunUiStepAsync(LoadingText("CreatingPreisleisten"), () =>
                 {
@@ -458,16 +458,16 @@ namespace AVAUI.Print
             // step it is set after SetForm.
             yield return (LoadingText("LoadingSettings"), () =>
             {
-                if (_currentPrintOp == PrintEnums.PrintAngebot)
+                if (_currentPrintOp == PrintEnums.LvAngebot)
                 {
                     tabPrintLvAngebot.CurrentBieter = _bieter;
                     tabPrintLvAngebot.SetForm(Dc, _dp, _ae);
                 }
-                else if (_currentPrintOp == PrintEnums.PrintAusschreibung)
+                else if (_currentPrintOp == PrintEnums.LvAusschreibung)
                 {
                     tabPrintLvAusschreibung.SetForm(Dc, _dp, _ae);
                 }
-                else if (_currentPrintOp == PrintEnums.PrintAuftrag)
+                else if (_currentPrintOp == PrintEnums.LvAuftrag)
                 {
                     tabPrintAuftragsLv.CurrentBieter = _bieter;
                     tabPrintAuftragsLv.SetForm(Dc, _dp, _ae);
@@ -476,7 +476,7 @@ namespace AVAUI.Print
 
             yield return (LoadingText("LoadingFormat"), () =>
             {
-                if (_currentPrintOp == PrintEnums.PrintAuftrag)
+                if (_currentPrintOp == PrintEnums.LvAuftrag)
                     tabFormatAuftragsLv.SetForm(Dc, _dp, _ae);
                 else
                     tabFormat.SetForm(Dc, _dp, _ae);
@@ -484,11 +484,11 @@ namespace AVAUI.Print
 
             yield return (LoadingText("LoadingPreisleisten"), () =>
             {
-                if (_currentPrintOp == PrintEnums.PrintAuftrag)
+                if (_currentPrintOp == PrintEnums.LvAuftrag)
                     return;
 
                 tabPreisleisten.SetForm(Dc, _dp, _ae);
-                if (_currentPrintOp == PrintEnums.PrintAngebot)
+                if (_currentPrintOp == PrintEnums.LvAngebot)
                     tabPreisleisten.CurrentBieter = _bieter;
             });
 
@@ -496,7 +496,7 @@ namespace AVAUI.Print
             {
                 // The flag is false only for Ausschreibung.
                 tabKopfFusszeile.SetForm(Dc, _dp.HeaderFooter,
-                                         _currentPrintOp != PrintEnums.PrintAusschreibung, _ae);
+                                         _currentPrintOp != PrintEnums.LvAusschreibung, _ae);
             });
 
             yield return (LoadingText("LoadingPage"), () =>
@@ -608,11 +608,11 @@ namespace AVAUI.Print
             }
             catch (Exception ex)
             {
-                ae.OnError("Ausdruck LV", ErrorType.Exc, ex.Message);
+                ae.OnError("Ausdruck LV", ErrorType.Error, ex.Message);
             }
 
             if (!_dp.IsPageFormatValid())
-                ae.OnError("Ausdruck LV", ErrorType.Incomplete, "Ungültiges Seitenformat!");
+                ae.OnError("Ausdruck LV", ErrorType.Error, "Ungültiges Seitenformat!");
 
             return AvaError.ShowReportWhenError(Dc, "Fehler bei den Druckeinstellungen", ae, true);
         }
@@ -626,15 +626,15 @@ namespace AVAUI.Print
             // Each cast matches the parameter type loaded for that print type in InitConfigObject.
             switch (printOp)
             {
-                case PrintEnums.PrintAusschreibung:
+                case PrintEnums.LvAusschreibung:
                     _reportHandler.PrintAusschreibungsLv(Dc.Project, Dc.Config, _clv, _currentVg,
                                                          (DruckParamsPositionLvAusschreibung)_dp, _ae);
                     break;
-                case PrintEnums.PrintAngebot:
+                case PrintEnums.LvAngebot:
                     _reportHandler.PrintAngebotsLv(Dc.Project, Dc.Config, _bieter, _clv, _currentVg,
                                                    (DruckParamsPositionLvAngebot)_dp, _ae);
                     break;
-                case PrintEnums.PrintAuftrag:
+                case PrintEnums.LvAuftrag:
                     _reportHandler.PrintAuftragsLv(Dc.Project, Dc.Config, _bieter, _clv, _currentVg,
                         (DruckParamsPositionLvAuftrag)_dp, _ae);
                     break;
@@ -647,7 +647,7 @@ namespace AVAUI.Print
         /// </summary>
         private static string FormModeToHelpIndex(ProgramModule module, PrintEnums outputType, BieterClass? bieter)
         {
-            if (outputType == PrintEnums.PrintAuftrag)
+            if (outputType == PrintEnums.LvAuftrag)
                 return "144";
 
             if (bieter == null)
@@ -927,7 +927,7 @@ namespace AVAUI.Print
         {
             //NOTE: Druck nach Kostengruppen deaktivieren, wenn es keine gültigen Kostengruppen in den Positionen gibt
 
-            var isByKgAvaileble = _currentPrintOp != PrintEnums.PrintAuftrag
+            var isByKgAvaileble = _currentPrintOp != PrintEnums.LvAuftrag
                 && KostengruppenManager.SelectedKgFile != null
                 && Dc.Project.Positions.Any(pos => pos is LeistungsPosition lp && !string.IsNullOrEmpty(lp.Kostengruppe));
 

@@ -31,7 +31,7 @@ namespace AVAUI.Print
 
 
         public FormPrintPreistabelle(DataControl dc, DruckParamsPositionPreistabelle dp, Preistabelle.Type type, PreisIndex preisIndex) 
-            : base(dc, type == Preistabelle.Type.LV ? "6154" : "4520", false)
+            : base(dc, type == Preistabelle.Type.KalkuliertePreise ? "6154" : "4520", false)
         {
             InitializeComponent();
             _ae = new AvaError("Druckoptionen - Preistabelle");
@@ -53,7 +53,7 @@ namespace AVAUI.Print
             // Value is always passed to the report.
             preisIndexControl.InitPreisIndexEingabe(Dc.Config.PreisanteilNames, _preisIndex, Dc.Config.Preisanteile);
             
-            if (_dp.Type == Preistabelle.Type.LV) // Leistungsverzeichnis Preisindex
+            if (_dp.Type == Preistabelle.Type.KalkuliertePreise) // Leistungsverzeichnis Preisindex
                 tableLayoutPanelTopBar.Controls.Remove(preisIndexControl);
 
             preistabelleSelector.InitControl(Dc, _dp.Type, Dc.Prt.GetSelectedPreistabelle(_dp.Type));

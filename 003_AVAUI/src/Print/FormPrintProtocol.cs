@@ -135,7 +135,7 @@ namespace AVAUI.Print
         {
             switch (pp)
             {
-                case PrintProtokoll.PrintProtokollFehlerprotokoll:
+                case PrintProtokoll.Fehlerprotokoll:
                     if (tabPrintFehlerprotokoll.CurrentBieter == null)
                     {
                         _ae.OnError(@"Ausdruck Fehlerprotokoll", ErrorType.Error, @"Kein Bieter ausgewählt!");
@@ -146,18 +146,18 @@ namespace AVAUI.Print
                     AvaError ae = new AvaError($@"{Resources.FormMain_SpiegelInputErrors}: Bieter {(tabPrintFehlerprotokoll.CurrentBieter as BieterSpiegel)?.BieterNumber} - {tabPrintFehlerprotokoll.CurrentBieter.Name}");
                     _report = ReportHandler.PrintBieterErrorProtocol(Dc, new BieterProtocol(Dc, Dc.Project, tabPrintFehlerprotokoll.CurrentBieter, tabPrintFehlerprotokoll.CurrentVg, _dp), Dc.Config, _dp, ae);
                     break;
-                case PrintProtokoll.PrintProtokollLuecken:
+                case PrintProtokoll.Lueckenprotokoll:
                     // A bidder that is not a BieterSpiegel is passed on as null.
                     _report = ReportHandler.PrintLueckenProtokoll(Dc, Dc.Project, tabPrintLueckenProtokoll.CurrentVg, tabPrintLueckenProtokoll.CurrentBieter as BieterSpiegel, _clv, _dp, _ae);
                     break;
-                case PrintProtokoll.PrintProtokollVarianten:
+                case PrintProtokoll.Variantenvergleich:
                     _report = ReportHandler.PrintVariantenprotokoll(Dc, Dc.Project, _clv, tabPrintVariantenprotokoll.OriginalVariantengruppe, tabPrintVariantenprotokoll.CurrentVariantengruppe, _dp, _ae);
                     break;
                 // The three calculation protocols share one report call. They are told apart only
                 // by the flags that SaveForm sets in _dp.
-                case PrintProtokoll.PrintProtokollAngebotKalk:
-                case PrintProtokoll.PrintProtokollAngebotNurKalk:
-                case PrintProtokoll.PrintProtokollRegieRahmenkalk:
+                case PrintProtokoll.WesentlichePositionen:
+                case PrintProtokoll.GarntiemengenPositionen:
+                case PrintProtokoll.Regiepositionen:
                     _report = ReportHandler.PrintProtokoll(Dc, Dc.Project, _clv, Dc.Project.CurrentVariantengruppe, _dp, _ae);
                     break;
             }
@@ -259,18 +259,18 @@ namespace AVAUI.Print
             TabPage actualTab;
             switch (pp)
             {
-                case PrintProtokoll.PrintProtokollFehlerprotokoll:
+                case PrintProtokoll.Fehlerprotokoll:
                     actualTab = tabPageError;
                     break;
-                case PrintProtokoll.PrintProtokollLuecken:
+                case PrintProtokoll.Lueckenprotokoll:
                     actualTab = tabPageLuecken;
                     break;
-                case PrintProtokoll.PrintProtokollVarianten:
+                case PrintProtokoll.Variantenvergleich:
                     actualTab = tabPageVarianten;
                     break;
-                case PrintProtokoll.PrintProtokollAngebotKalk:
-                case PrintProtokoll.PrintProtokollAngebotNurKalk:
-                case PrintProtokoll.PrintProtokollRegieRahmenkalk:
+                case PrintProtokoll.WesentlichePositionen:
+                case PrintProtokoll.GarntiemengenPositionen:
+                case PrintProtokoll.Regiepositionen:
                     actualTab = tabPageProtocol;
                     break;
                 default:
@@ -301,13 +301,13 @@ namespace AVAUI.Print
                 }
 
                 // The error protocol has no Format tab.
-                if (pp == PrintProtokoll.PrintProtokollFehlerprotokoll)
+                if (pp == PrintProtokoll.Fehlerprotokoll)
                 {
                     tabControlPrintOptions.TabPages.Remove(tabPageFormat);
                 }
                 else
                 {
-                    if (pp == PrintProtokoll.PrintProtokollLuecken)
+                    if (pp == PrintProtokoll.Lueckenprotokoll)
                     {
                         tabFormatProtokolle.ShowLuecken();
                     }
@@ -345,29 +345,29 @@ namespace AVAUI.Print
             _dp.PrintProtokollWesentlich = _dp.PrintProtokollGarantie = _dp.PrintProtokollRegie = false;
             switch (pm)
             {
-                case PrintProtokoll.PrintProtokollFehlerprotokoll:
+                case PrintProtokoll.Fehlerprotokoll:
                     tabPrintFehlerprotokoll.SaveForm(_dp, _ae);
                     _bieter = tabPrintFehlerprotokoll.CurrentBieter;
                     break;
-                case PrintProtokoll.PrintProtokollLuecken:
+                case PrintProtokoll.Lueckenprotokoll:
                     tabPrintLueckenProtokoll.SaveForm(_dp, _ae);
                     _bieter = tabPrintLueckenProtokoll.CurrentBieter;
                     break;
-                case PrintProtokoll.PrintProtokollVarianten:
+                case PrintProtokoll.Variantenvergleich:
                     tabPrintVariantenprotokoll.SaveForm(_dp, _ae);
                     // The variant protocol has no bidder, so _bieter falls back to LocalBieter
                     // below. For the three calculation modes _bieter keeps its previous value.
                     _bieter = null;
                     break;
-                case PrintProtokoll.PrintProtokollAngebotKalk:
+                case PrintProtokoll.WesentlichePositionen:
                     _dp.PrintProtokollWesentlich = true;
                     tabPrintProtokolle.SaveForm(_dp, _ae);
                     break;
-                case PrintProtokoll.PrintProtokollAngebotNurKalk:
+                case PrintProtokoll.GarntiemengenPositionen:
                     _dp.PrintProtokollGarantie = true;
                     tabPrintProtokolle.SaveForm(_dp, _ae);
                     break;
-                case PrintProtokoll.PrintProtokollRegieRahmenkalk:
+                case PrintProtokoll.Regiepositionen:
                     _dp.PrintProtokollRegie = true;
                     tabPrintProtokolle.SaveForm(_dp, _ae);
                     break;
@@ -492,17 +492,17 @@ namespace AVAUI.Print
         {
             switch (pp)
             {
-                case PrintProtokoll.PrintProtokollFehlerprotokoll:
+                case PrintProtokoll.Fehlerprotokoll:
                     return @"104";
-                case PrintProtokoll.PrintProtokollLuecken:
+                case PrintProtokoll.Lueckenprotokoll:
                     return @"98";
-                case PrintProtokoll.PrintProtokollVarianten:
+                case PrintProtokoll.Variantenvergleich:
                     return @"99";
-                case PrintProtokoll.PrintProtokollAngebotKalk:
+                case PrintProtokoll.WesentlichePositionen:
                     return @"102";
-                case PrintProtokoll.PrintProtokollAngebotNurKalk:
+                case PrintProtokoll.GarntiemengenPositionen:
                     return @"101";
-                case PrintProtokoll.PrintProtokollRegieRahmenkalk:
+                case PrintProtokoll.Regiepositionen:
                     return @"103";
                 default:
                     return @"97";

@@ -36,8 +36,8 @@ public partial class FormPrintPunktebewertung : AvaForm
         // module or when the project has no Spiegel. Every other case prints bidder results
         // (Abgabe).
         _printMode = Dc.CurrentModule == LanbeVio.ProgramModule.Ausschreibung || Dc.Project.Spiegel == null
-            ? PunkteKriterienMode.Vergabe
-            : PunkteKriterienMode.Abgabe;
+            ? PunkteKriterienMode.Vergabekriterien
+            : PunkteKriterienMode.PunkteAuswertung;
         InitializeComponent();
     }
 
@@ -75,7 +75,7 @@ public partial class FormPrintPunktebewertung : AvaForm
 
     private void FormPrintZeitplan_Load(object sender, EventArgs e)
     {
-        if (_printMode == PunkteKriterienMode.Vergabe)
+        if (_printMode == PunkteKriterienMode.Vergabekriterien)
         {
             Text = "Vergabekriterien drucken";
         }
@@ -150,7 +150,7 @@ public partial class FormPrintPunktebewertung : AvaForm
         }
         catch (Exception e)
         {
-            ae.OnError("Ausdruck Punktebewertung", ErrorType.Exception, e.Message);
+            ae.OnError("Ausdruck Punktebewertung", ErrorType.Error, e.Message);
         }
 
         if (!_dp.IsPageFormatValid())
@@ -168,7 +168,7 @@ public partial class FormPrintPunktebewertung : AvaForm
             ae.OnError("Ausdruck Punktebewertung", ErrorType.Warning, "Es wurden keine Zuschlagskriterien definiert!");
         }
 
-        if (_printMode == PunkteKriterienMode.Abgabe)
+        if (_printMode == PunkteKriterienMode.PunkteAuswertung)
         {
             // Abgabe needs a Spiegel. If there is none, return false without showing a report.
             if (Dc.Project.Spiegel == null)
@@ -210,7 +210,7 @@ public partial class FormPrintPunktebewertung : AvaForm
     private void PrintPunktebewertung()
     {
         CalculatedSpiegel cs = new(Dc.Project.Varianten);
-        if (_printMode == PunkteKriterienMode.Abgabe)
+        if (_printMode == PunkteKriterienMode.PunkteAuswertung)
         {
             cs.CalculateSpiegel(Dc, Dc.Project, new LanbeVio.Config.Settings.SettingsCalculation(_dp, Dc.Config), _ae);
         }

@@ -280,7 +280,7 @@ public partial class FormPrintSpiegel : AvaForm
         return Task.Run(() =>
         {
             CalculateSpiegelDisplay(ae);
-            var hd = new HeaderData(Dc, LanbeVio.Config.Datatypes.PrintEnums.PrintOutputType.SpiegelPosition, Dc.Config, _dp, ae);
+            var hd = new HeaderData(Dc, LanbeVio.Config.Datatypes.PrintEnums.PrintOutputType.Spiegel, Dc.Config, _dp, ae);
             PrintLayoutData data = new PrintLayoutData(Dc.Project, Dc.Config, _csDisplay!.Positions, _csDisplay.GetMaxPreisReportValue());
             return LayoutParamsPositionSpiegel.GetMaxBieterRowCount(_csDisplay.Positions, data, _dp, hd.Resource);
         });

@@ -194,7 +194,7 @@ namespace AVAUI.Print
                 case SpiegelSonderauswertungType.Preisbereich:
                     _report = ReportHandler.PrintPreisbereich(Dc, Dc.Project, Dc.Config, _currentVg, _cs, _dp, ae);
                     break;
-                case SpiegelSonderauswertungType.Pauschalpositionen:
+                case SpiegelSonderauswertungType.EinheitFilter:
                     _report = ReportHandler.PrintEinheitsFilter(Dc, Dc.Project, Dc.Config, _currentVg, _cs, _dp, ae);
                     break;
                 case SpiegelSonderauswertungType.AbcAnalyse:
@@ -313,7 +313,7 @@ namespace AVAUI.Print
                     Text = Resources.FormPrintSpiegelSonderauswertung_TitlePreisbereichsanalyse;
                     tabPrintSpiegelSonderauswertungPreisbereich.SetForm(Dc, _dp, ae);
                     break;
-                case SpiegelSonderauswertungType.Pauschalpositionen:
+                case SpiegelSonderauswertungType.EinheitFilter:
                     selectPage = tabPagePauschalpositionen;
                     Text = Resources.FormPrintSpiegelSonderauswertung_TitlePauschalpositionen;
                     tabPrintSpiegelSonderauswertungEinheitFilter.SetForm(Dc, _dp, ae);
@@ -382,7 +382,7 @@ namespace AVAUI.Print
                     tabPrintSpiegelSonderauswertungPreisbereich.SaveForm(_dp, ae);
                     _currentVg = tabPrintSpiegelSonderauswertungPreisbereich.CurrentVg;
                     break;
-                case SpiegelSonderauswertungType.Pauschalpositionen:
+                case SpiegelSonderauswertungType.EinheitFilter:
                     tabPrintSpiegelSonderauswertungEinheitFilter.SaveForm(_dp, ae);
                     _currentVg = tabPrintSpiegelSonderauswertungEinheitFilter.CurrentVg;
                     break;
@@ -453,7 +453,7 @@ namespace AVAUI.Print
             if (!_dp.IsPageFormatValid())
             { ae.OnError("Ausdruck Spiegel-Sonderauswertung", ErrorType.Warning, "Ungültiges Seitenformat!"); }
             if (_dp.PrintPreisbasisDate && !Dc.Project.Kenndaten.PreisbasisDate.IsValid())
-            { ae.OnError("Ausdruck LV", ErrorType.Hint, "Die Preisbasis soll gedruckt werden, wurde aber noch nicht angegeben!"); }
+            { ae.OnError("Ausdruck LV", ErrorType.Information, "Die Preisbasis soll gedruckt werden, wurde aber noch nicht angegeben!"); }
 
             // A new calculation on every validation, so settings changed since the last run take
             // effect.
@@ -501,7 +501,7 @@ namespace AVAUI.Print
                 SpiegelSonderauswertungType.Abweichungsanalyse => "640",
                 SpiegelSonderauswertungType.Summenanteile => "304",
                 SpiegelSonderauswertungType.Preisbereich => "312",
-                SpiegelSonderauswertungType.Pauschalpositionen => "313",
+                SpiegelSonderauswertungType.EinheitFilter => "313",
                 SpiegelSonderauswertungType.AbcAnalyse => "314",
                 _ => "631"
             };

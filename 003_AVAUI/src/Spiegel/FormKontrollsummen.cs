@@ -50,10 +50,10 @@ namespace AVAUI.Spiegel
 
 
             InitializeComponent();
-            groupSelector.InitControl(dc.Project, GroupSelector.Mode.StandardCollection, false, true);
+            groupSelector.InitControl(dc.Project, GroupSelector.Mode.PreisGroupsAndMeta, false, true);
             groupSelector.SelectedPosChanged += GroupSelectorSelectedPosChanged;
 
-            comboBoxVariante.InitializeComboBox(Variantengruppe.GetVariantenItems(Dc.Project, VarType.Vergabe, true), false, dc.Project.CurrentVariantengruppe);
+            comboBoxVariante.InitializeComboBox(Variantengruppe.GetVariantenItems(Dc.Project, VarType.Spiegel, true), false, dc.Project.CurrentVariantengruppe);
             comboBoxVariante.ValueChanged += UpdateVg;
             // The rate is shown only when a single tax is defined. Otherwise the label has no rate
             // prefix.
@@ -120,11 +120,11 @@ namespace AVAUI.Spiegel
             textBoxCalcSumWithTax.DecimalValue = cZs.AngebotspreisBrutto.Gesamtpreis;
             textBoxCalcSumWithSkonto.DecimalValue = cZs.AngebotspreisBruttoAfterSkonto.Gesamtpreis;
 
-            textBoxSumWithoutDiscount.DecimalValue = _checkSumCol.GetValue(Kontrollpreis.SumType.KpSumWithoutDiscount, null, _currentVg);
-            textBoxSumWithDiscount.DecimalValue = _checkSumCol.GetValue(Kontrollpreis.SumType.KpSumWithDiscount, null, _currentVg);
+            textBoxSumWithoutDiscount.DecimalValue = _checkSumCol.GetValue(Kontrollpreis.SumType.TotalSumWithOutDiscount, null, _currentVg);
+            textBoxSumWithDiscount.DecimalValue = _checkSumCol.GetValue(Kontrollpreis.SumType.TotalSumWithDiscount, null, _currentVg);
             textBoxTax.DecimalValue = _checkSumCol.GetValue(Kontrollpreis.SumType.Tax, null, _currentVg);
-            textBoxSumWithTax.DecimalValue = _checkSumCol.GetValue(Kontrollpreis.SumType.KpSum, null, _currentVg);
-            textBoxSumWithSkonto.DecimalValue = _checkSumCol.GetValue(Kontrollpreis.SumType.KpSumWithSkonto, null, _currentVg);
+            textBoxSumWithTax.DecimalValue = _checkSumCol.GetValue(Kontrollpreis.SumType.TotalSumWithTax, null, _currentVg);
+            textBoxSumWithSkonto.DecimalValue = _checkSumCol.GetValue(Kontrollpreis.SumType.TotalSumWithSkonto, null, _currentVg);
         }
 
         private void InitDataGrid()
@@ -251,11 +251,11 @@ namespace AVAUI.Spiegel
         private void SaveValues()
         {
             FormKontrollsummenData.CommitKontrollpreise(_data, _checkSumCol, _currentVg);
-            _checkSumCol.UpdateValue(Kontrollpreis.SumType.KpSumWithoutDiscount, null, _currentVg, textBoxSumWithoutDiscount.DecimalValue);
-            _checkSumCol.UpdateValue(Kontrollpreis.SumType.KpSumWithDiscount, null, _currentVg, textBoxSumWithDiscount.DecimalValue);
+            _checkSumCol.UpdateValue(Kontrollpreis.SumType.TotalSumWithOutDiscount, null, _currentVg, textBoxSumWithoutDiscount.DecimalValue);
+            _checkSumCol.UpdateValue(Kontrollpreis.SumType.TotalSumWithDiscount, null, _currentVg, textBoxSumWithDiscount.DecimalValue);
             _checkSumCol.UpdateValue(Kontrollpreis.SumType.Tax, null, _currentVg, textBoxTax.DecimalValue);
-            _checkSumCol.UpdateValue(Kontrollpreis.SumType.KpSum, null, _currentVg, textBoxSumWithTax.DecimalValue);
-            _checkSumCol.UpdateValue(Kontrollpreis.SumType.KpSumWithSkonto, null, _currentVg, textBoxSumWithSkonto.DecimalValue);
+            _checkSumCol.UpdateValue(Kontrollpreis.SumType.TotalSumWithTax, null, _currentVg, textBoxSumWithTax.DecimalValue);
+            _checkSumCol.UpdateValue(Kontrollpreis.SumType.TotalSumWithSkonto, null, _currentVg, textBoxSumWithSkonto.DecimalValue);
         }
 
 
@@ -300,7 +300,7 @@ namespace AVAUI.Spiegel
 
             // The new value replaces the entry in _data only. It reaches _checkSumCol when
             // SaveValues runs.
-            kp.Kp = new Kontrollpreis(kp.Pos, Kontrollpreis.SumType.KpPos, dataGridView.GetDecimalValue(dataGridView.GetColumn("Kontrollpreis")!.Index, e.RowIndex), _currentVg);
+            kp.Kp = new Kontrollpreis(kp.Pos, Kontrollpreis.SumType.GroupSum, dataGridView.GetDecimalValue(dataGridView.GetColumn("Kontrollpreis")!.Index, e.RowIndex), _currentVg);
         }
 
         private void GroupSelectorSelectedPosChanged(object sender, EventArgs e)

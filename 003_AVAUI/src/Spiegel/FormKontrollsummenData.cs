@@ -81,7 +81,7 @@ public class FormKontrollsummenData
         {
             // Only manual check sums of the given variant are removed; other sum types and other
             // variants' entries stay.
-            if (kontrollpreis.Type != Kontrollpreis.SumType.Manual) continue;
+            if (kontrollpreis.Type != Kontrollpreis.SumType.GroupSum) continue;
             if (!ReferenceEquals(kontrollpreis.Variante, vg)) continue;
             kontrollpreise.Remove(kontrollpreis);
         }

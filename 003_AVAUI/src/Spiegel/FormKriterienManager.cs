@@ -74,7 +74,7 @@ namespace AVAUI.Spiegel
             // When the Vergabebestimmungen tab is shown it is selected first, but
             // SelectedIndexChanged does not fire for that initial selection. The buttons that
             // depend on _mode stay hidden there until the user switches tabs.
-            _mode = Vergabebestimmungen.KriteriumType.Eignungskriterium;
+            _mode = Vergabebestimmungen.KriteriumType.Eignung;
             _vergabeWork = new Vergabebestimmungen(dc.Project.Vergabe);
             _angebotsfristWork = new AvaDateTime(dc.Project.Kenndaten.AngebotsfristDate);
 
@@ -167,18 +167,18 @@ namespace AVAUI.Spiegel
         {
             if (tabControl.SelectedTab == tabPageEignungskriterien)
             {
-                _mode = Vergabebestimmungen.KriteriumType.Eignungskriterium;
+                _mode = Vergabebestimmungen.KriteriumType.Eignung;
                 // Points the long-text window at the selection of the newly shown grid.
                 UpdateLangtext(dataGridViewEignung);
             }
             else if (tabControl.SelectedTab == tabPageZuschlagskriterien)
             {
-                _mode = Vergabebestimmungen.KriteriumType.Zuschlagskriterium;
+                _mode = Vergabebestimmungen.KriteriumType.Zuschlag;
                 UpdateLangtext(dataGridViewZuschlag);
             }
             else
             {
-                _mode = Vergabebestimmungen.KriteriumType.Vergabe;
+                _mode = Vergabebestimmungen.KriteriumType.Vergabebestimmung;
             }
 
             SetFormToTab();
@@ -187,9 +187,9 @@ namespace AVAUI.Spiegel
         private void buttonNeu_Click(object sender, EventArgs e)
         {
             Form frm;
-            if (_mode == Vergabebestimmungen.KriteriumType.Eignungskriterium)
+            if (_mode == Vergabebestimmungen.KriteriumType.Eignung)
                 frm = new FormKriterienNewEignung(Dc, _vergabeWork);
-            else if (_mode == Vergabebestimmungen.KriteriumType.Zuschlagskriterium)
+            else if (_mode == Vergabebestimmungen.KriteriumType.Zuschlag)
                 frm = new FormKriterienNewZuschlag(Dc, _ps, _vergabeWork);
             else
                 return;
@@ -202,7 +202,7 @@ namespace AVAUI.Spiegel
 
         private void RefreshDataGridView()
         {
-            if (_mode == Vergabebestimmungen.KriteriumType.Eignungskriterium)
+            if (_mode == Vergabebestimmungen.KriteriumType.Eignung)
             {
                 // Keeps the user's column order across the rebuild, which clears and refills the
                 // table.
@@ -210,7 +210,7 @@ namespace AVAUI.Spiegel
                 SetDataGridEignung();
                 dataGridViewEignung.RestoreUserState(userState);
             }
-            else if (_mode == Vergabebestimmungen.KriteriumType.Zuschlagskriterium)
+            else if (_mode == Vergabebestimmungen.KriteriumType.Zuschlag)
             {
                 var userState = dataGridViewZuschlag.StoreUserState(AvaDataGridUserState.RMode.DisplayIndex);
                 SetDataGridZuschlag();
@@ -223,7 +223,7 @@ namespace AVAUI.Spiegel
             // The column holding the criterion name, used for the confirmation text.
             var filterString = "Eignungskriterium";
             var dataGrid = dataGridViewEignung;
-            if (_mode == Vergabebestimmungen.KriteriumType.Zuschlagskriterium)
+            if (_mode == Vergabebestimmungen.KriteriumType.Zuschlag)
             {
                 filterString = "Zuschlagskriterium";
                 dataGrid = dataGridViewZuschlag;
@@ -232,7 +232,7 @@ namespace AVAUI.Spiegel
             var nummer = GetSelectedDataGridValue(dataGrid, "Nr");
             var bezeichnung = GetSelectedDataGridValue(dataGrid, filterString);
 
-            if (_mode == Vergabebestimmungen.KriteriumType.Eignungskriterium)
+            if (_mode == Vergabebestimmungen.KriteriumType.Eignung)
             {
                 if (AvaMessageBox.Show(string.Format(Resources.FormKriterienManager_ConfirmDeletionOfEignungskriterium, bezeichnung), ProductConfig.Instance.ProgramName, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                     LogicSpiegel.RemoveEignungskriterium(_ps, _vergabeWork, nummer);
@@ -250,7 +250,7 @@ namespace AVAUI.Spiegel
         {
             Form frm;
             var dataGrid = dataGridViewEignung;
-            if (_mode == Vergabebestimmungen.KriteriumType.Zuschlagskriterium)
+            if (_mode == Vergabebestimmungen.KriteriumType.Zuschlag)
                 dataGrid = dataGridViewZuschlag;
 
             var eignungsNumber = GetSelectedDataGridValue(dataGrid, "Nr");
@@ -258,12 +258,12 @@ namespace AVAUI.Spiegel
             if (string.IsNullOrEmpty(eignungsNumber))
                 return;
 
-            if (_mode == Vergabebestimmungen.KriteriumType.Eignungskriterium)
+            if (_mode == Vergabebestimmungen.KriteriumType.Eignung)
             {
                 var eignung = (Eignungskriterium)_vergabeWork.Eignungskriterien[eignungsNumber];
                 frm = new FormKriterienNewEignung(Dc, _vergabeWork, eignung);
             }
-            else if (_mode == Vergabebestimmungen.KriteriumType.Zuschlagskriterium)
+            else if (_mode == Vergabebestimmungen.KriteriumType.Zuschlag)
             {
                 var zuschlag = (ZuschlagsKriterium)_vergabeWork.Zuschlagskriterien[eignungsNumber];
                 frm = new FormKriterienNewZuschlag(Dc, _ps, _vergabeWork, zuschlag);
@@ -277,7 +277,7 @@ namespace AVAUI.Spiegel
 
         private void buttonLangtext_Click(object sender, EventArgs e)
         {
-            var currentDataGridView = (_mode == Vergabebestimmungen.KriteriumType.Eignungskriterium) ? dataGridViewEignung : dataGridViewZuschlag;
+            var currentDataGridView = (_mode == Vergabebestimmungen.KriteriumType.Eignung) ? dataGridViewEignung : dataGridViewZuschlag;
 
             // This button is visible only on the criteria tabs, so _mode is one of the two
             // criteria kinds here.

@@ -129,11 +129,11 @@ namespace AVAUI.Spiegel {
 
             avaTextControl.SetText(Dc, _zk.Langtext, ((ParamsUi)Dc.ConfigPrg.UiP).FLangtext, true, _ae, new IRefItem("Kriterium"));
 
-            if (_zk.PointSource.Type == PunkteSource.PunkteSourceType.CustomValue) {
+            if (_zk.PointSource.Type == PunkteSource.PunkteSourceType.Custom) {
                 radioButtonWertCustom.Checked = true;
                 textBoxBezeichnungWert.Text = _zk.PointSource.CustomValueName;
             }
-            else if (_zk.PointSource.Type == PunkteSource.PunkteSourceType.Price) {
+            else if (_zk.PointSource.Type == PunkteSource.PunkteSourceType.Preis) {
                 radioButtonWertPreis.Checked = true;
             }
 
@@ -155,10 +155,10 @@ namespace AVAUI.Spiegel {
 
             // If neither button is checked, the previous type stays.
             if (radioButtonWertCustom.Checked) {
-                _zk.PointSource.Type = PunkteSource.PunkteSourceType.CustomValue;
+                _zk.PointSource.Type = PunkteSource.PunkteSourceType.Custom;
             }
             else if (radioButtonWertPreis.Checked) {
-                _zk.PointSource.Type = PunkteSource.PunkteSourceType.Price;
+                _zk.PointSource.Type = PunkteSource.PunkteSourceType.Preis;
             }
 
 

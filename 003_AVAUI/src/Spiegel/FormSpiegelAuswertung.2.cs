@@ -260,12 +260,12 @@ namespace AVAUI.Spiegel
                         break;
                     case StatisticalValueType.PercentOfPa:
                         dtr[b.BieterNumber.ToString()] =
-                            Encoding.Unicode.GetBytes(_cs.GetPreis(csp, b, CalculatedSpiegel.SumType.Standard,
+                            Encoding.Unicode.GetBytes(_cs.GetPreis(csp, b, CalculatedSpiegel.SumType.Discounted,
                                 _ssa.Sap.CalculatePosWise).GetPreisanteilPercentageString(preisanteil, Dc.ConfigPrg.UiP));
                         break;
                     case StatisticalValueType.AbsolutPa:
                         dtr[b.BieterNumber.ToString()] =
-                            Encoding.Unicode.GetBytes(_cs.GetPreis(csp, b, CalculatedSpiegel.SumType.Standard,
+                            Encoding.Unicode.GetBytes(_cs.GetPreis(csp, b, CalculatedSpiegel.SumType.Discounted,
                                 _ssa.Sap.CalculatePosWise).GetPreisanteilString(preisanteil, Dc.ConfigPrg.UiP, 1));
                         break;
                     case StatisticalValueType.DeviationOnReference:

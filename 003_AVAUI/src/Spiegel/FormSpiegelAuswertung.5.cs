@@ -248,7 +248,7 @@ namespace AVAUI.Spiegel
 
         private void InitGroupSelector(GroupSelector gs)
         {
-            gs.InitControl(_project, GroupSelector.Mode.UseUnited,
+            gs.InitControl(_project, GroupSelector.Mode.AllGroups,
                 Dc.Project.GetUnitedOg());
         }
 

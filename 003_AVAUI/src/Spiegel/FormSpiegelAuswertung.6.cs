@@ -50,7 +50,7 @@ namespace AVAUI.Spiegel {
             _formLt.SendNavKey += FormLtOnSendNavKey;
             _formLt.Show();
             // The view is loaded after Show so the window exists when its content is set.
-            _formLt.SetLangtextView(_currentBieterluecke, true, null, _currentBieterluecke.ContentId, ContentOrigin.Pos, null);
+            _formLt.SetLangtextView(_currentBieterluecke, true, null, _currentBieterluecke.ContentId, ContentOrigin.Position, null);
             _formLt.BringToFront();
         }
 
@@ -85,7 +85,7 @@ namespace AVAUI.Spiegel {
             // The long text view is updated only while it is open; a closed window stays disposed
             // and is not reused. A missing item is passed with content id 0.
             if (_formLt is {IsDisposed: false}) {
-                _formLt.SetLangtextView(_currentBieterluecke, true, null, _currentBieterluecke?.ContentId ?? 0, ContentOrigin.Pos, null);
+                _formLt.SetLangtextView(_currentBieterluecke, true, null, _currentBieterluecke?.ContentId ?? 0, ContentOrigin.Position, null);
             }
         }
 

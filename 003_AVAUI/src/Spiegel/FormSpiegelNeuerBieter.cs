@@ -330,9 +330,9 @@ namespace AVAUI.Spiegel
 		{
 			Text = Resources.FormSpiegelNeuerBieter_FormTitleNew;
 
-			priceTableSelector.InitControl(Dc, Preistabelle.Type.Est, Dc.Prt.GetSelectedPreistabelle(Preistabelle.Type.Est));
+			priceTableSelector.InitControl(Dc, Preistabelle.Type.Schaetzpreise, Dc.Prt.GetSelectedPreistabelle(Preistabelle.Type.Schaetzpreise));
 			preisIndexControl.InitPreisIndexEingabe(Dc.Config.PreisanteilNames, Dc.Config.PreisIndexes, Dc.Config.Preisanteile);
-			comboBoxDataExchangeFormat.InitializeComboBox(DataExchangeFileFormat.All, false);
+			comboBoxDataExchangeFormat.InitializeComboBox(DataExchangeFileFormat.None, false);
 
 			#region fülle Combobox "comboBoxOption"
 
@@ -386,7 +386,7 @@ namespace AVAUI.Spiegel
 			textBoxFile.Text = _bieter.SourceFileName;
 
 			if (!string.IsNullOrEmpty(_bieter.SourcePriceTableName))
-				priceTableSelector.Value = Dc.Prt.GetPreistabelle(_bieter.SourcePriceTableName, Preistabelle.Type.Est, false);
+				priceTableSelector.Value = Dc.Prt.GetPreistabelle(_bieter.SourcePriceTableName, Preistabelle.Type.Schaetzpreise, false);
 
 			textBoxBieterName.Text = FormUtils.GetShortContact(_bieter.Company, _bieter.Person);
 		}
@@ -698,7 +698,7 @@ namespace AVAUI.Spiegel
 			comboBoxDataExchangeFormat.ReadOnly = false;
 			comboBoxDataExchangeFormat.Size = new System.Drawing.Size(101, 23);
 			comboBoxDataExchangeFormat.TabIndex = 71;
-			comboBoxDataExchangeFormat.Value = DataExchangeFileFormat.All;
+			comboBoxDataExchangeFormat.Value = DataExchangeFileFormat.None;
 			// 
 			// buttonBrowseFile
 			// 

@@ -124,7 +124,7 @@ namespace AVAUI.Spiegel
             checkBoxPositionsPreis.Checked = Dc.Config.DpPosSpiegel.EnterPositionspreise;
             // Enabled only if at least one position has gaps open to calculation access.
             buttonLueckentext.Enabled =
-                0 < LogicLuecken.PositionsWithAvailableLuecken(Dc.Project, Positionsluecke.Access.Calculation, new PositionsLueckenDictionary(Dc.Project.Positions, false),
+                0 < LogicLuecken.PositionsWithAvailableLuecken(Dc.Project, Positionsluecke.Access.Bieterluecken, new PositionsLueckenDictionary(Dc.Project.Positions, false),
                     Dc.Project.Positions).Count;
         }
 
@@ -142,7 +142,7 @@ namespace AVAUI.Spiegel
         private void CallContactBieter()
         {
             using (FormContactDetailsBieter f = new FormContactDetailsBieter(Dc, _bieter, textBoxBieterName.Text,
-                FormContactDetailsBieter.FormMode.FromPreisspiegel, ValidatorType.WZeProjekt, Dc.Config.ContactDbFile))
+                FormContactDetailsBieter.FormMode.SpiegelBieterEdit, ValidatorType.WZeProjekt, Dc.Config.ContactDbFile))
             {
                 f.UpdateEntry += HandleContactChange;
                 f.ShowDialog();

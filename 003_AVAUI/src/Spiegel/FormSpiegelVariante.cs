@@ -151,7 +151,7 @@ namespace AVAUI.Spiegel
 			// The filtered collection replaces the one passed in and is used by every later lookup
 			// and by SaveToProject.
 			_projectPositions = _projectPositions.RemoveNoMengenGroupsFromPosCollection(new MengenSelectParams(null), true);
-			groupSelector.InitControl(Dc.Project, AVALibrary.Selectors.GroupSelector.Mode.Und, false, false);
+			groupSelector.InitControl(Dc.Project, AVALibrary.Selectors.GroupSelector.Mode.PreisGroupsAndMeta, false, false);
 			_suspendGroupSelector = false;
 
 			textBoxZeichen.Text = _currentVg.Nummer;
@@ -440,11 +440,11 @@ namespace AVAUI.Spiegel
 				if (!dataGridView.EditCanceled)
 				{
 					var menge = dataGridView.GetDecimalValue(e.ColumnIndex, e.RowIndex);
-					_currentDataSet[_currentData.PosIndex].Menge.SetMenge(MType.Soll, menge, vg);
+					_currentDataSet[_currentData.PosIndex].Menge.SetMenge(MType.Input, menge, vg);
 				}
 				else
 				{
-					_currentDataSet[_currentData.PosIndex].Menge.SetMenge(MType.Soll, _mengeOldValue, vg);
+					_currentDataSet[_currentData.PosIndex].Menge.SetMenge(MType.Input, _mengeOldValue, vg);
 				}
 
 				var dr = dataGridView.GetDataRow(e.RowIndex);

@@ -209,7 +209,7 @@ namespace AVAUI.Spiegel
                 {
                     // The new quantity replaces the old one as a single total for the current
                     // group, not as separate entries.
-                    lp.SetMenge(MType.Summe, v2, currentVg);
+                    lp.SetMenge(MType.Input, v2, currentVg);
                     changesMade = true;
                 }
             }

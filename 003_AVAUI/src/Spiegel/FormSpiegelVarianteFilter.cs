@@ -41,9 +41,9 @@ namespace AVAUI.Spiegel
 			// Only active bidders can be chosen as the deviation reference.
 			comboBoxPercentReference.InitializeComboBox(Dc.Project.Spiegel.BieterDictionary.Values.Where(bs => bs.IsActive).ToList());
 
-			comboBoxVariante.InitializeComboBox(Variantengruppe.GetVariantenItems(Dc.Project, VarType.SpiegelgenauerVarianten, true, false), false, _fs.CurrentVg);
+			comboBoxVariante.InitializeComboBox(Variantengruppe.GetVariantenItems(Dc.Project, VarType.Spiegel, true, false), false, _fs.CurrentVg);
 
-            groupSelector.InitControl(Dc.Project, GroupSelector.Mode.LpOnly, false, true);
+            groupSelector.InitControl(Dc.Project, GroupSelector.Mode.PreisGroups, false, true);
 
 			// Must run after the combos and the group selector are filled. SetValue and
 			// SelectPosition pick from the items loaded above.

@@ -52,7 +52,7 @@ namespace AVAUI.Spiegel {
             // The factor is 1 + percent/100, so 20 turns a quantity of 50 into 60 and -10 turns it
             // into 45. The result replaces the original quantity.
             var neuMenge = v.Menge.GetSumNotRounded(new MengenSelectParams(null)) * (decimal.One + textBoxPercentualChange.DecimalValue / 100);
-            v.Menge.SetMenge(MType.Original, neuMenge, _currentVg, null);
+            v.Menge.SetMenge(MType.Input, neuMenge, _currentVg, null);
          }
    
          var abrkritName = "";
@@ -81,8 +81,8 @@ namespace AVAUI.Spiegel {
          var filterPositions = _filter.GetFilteredPositions(Dc, new AvaError("silent"));
          // Items without a unit are never changed, and piece counts are changed only while the
          // checkbox is ticked.
-         return _data.Values.Where(svd => svd.Einheit.IsSet() && svd.Einheit.ToEinheitTyp() != EinheitTyp.PositionenOhneEinheit &&
-                                          (checkBoxStk.Checked || svd.Einheit.ToEinheitTyp() != EinheitTyp.Stueck) &&
+         return _data.Values.Where(svd => svd.Einheit.IsSet() && svd.Einheit.ToEinheitTyp() != EinheitTyp.None &&
+                                          (checkBoxStk.Checked || svd.Einheit.ToEinheitTyp() != EinheitTyp.Stk) &&
                                           (!radioButtonActivePositions.Checked || svd.AktivSpiegel.GetValueOrDefault()) &&
                                           (!radioButtonWesentlich.Checked || svd.Wesentlich) &&
                                           (!radioButtonSonderauswertung.Checked || filterPositions.Contains(svd.PosIndex))).ToList();
