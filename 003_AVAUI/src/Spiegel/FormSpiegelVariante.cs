@@ -13,7 +13,7 @@ using LanbeVio.DataTypes.Pos.Enums;
 using LanbeVio.DataTypes.Pos.Menge;
 using LanbeVio.DataTypes.Pos.Text;
 using LanbeVio.DataTypes.Project.Spiegel;
-using LanbeVio.Logics.Calculations.CalcEnums;
+using static LanbeVio.Logics.Calculations.CalcEnums;
 using LanbeVio.Logics.Validator;
 using LanbeVio.UiControls;
 using LanbeVio.UiControls.DataGrid;
@@ -151,7 +151,7 @@ namespace AVAUI.Spiegel
 			// The filtered collection replaces the one passed in and is used by every later lookup
 			// and by SaveToProject.
 			_projectPositions = _projectPositions.RemoveNoMengenGroupsFromPosCollection(new MengenSelectParams(null), true);
-			groupSelector.InitControl(Dc.Project, AVALibrary.Selectors.GroupSelector.Mode.Und, false, false);
+			groupSelector.InitControl(Dc.Project, AVALibrary.Selectors.GroupSelector.Mode.PreisGroupsAndMeta, false, false);
 			_suspendGroupSelector = false;
 
 			textBoxZeichen.Text = _currentVg.Nummer;
@@ -440,11 +440,11 @@ namespace AVAUI.Spiegel
 				if (!dataGridView.EditCanceled)
 				{
 					var menge = dataGridView.GetDecimalValue(e.ColumnIndex, e.RowIndex);
-					_currentDataSet[_currentData.PosIndex].Menge.SetMenge(MType.Soll, menge, vg);
+					_currentDataSet[_currentData.PosIndex].Menge.SetMenge(MType.Input, menge, vg);
 				}
 				else
 				{
-					_currentDataSet[_currentData.PosIndex].Menge.SetMenge(MType.Soll, _mengeOldValue, vg);
+					_currentDataSet[_currentData.PosIndex].Menge.SetMenge(MType.Input, _mengeOldValue, vg);
 				}
 
 				var dr = dataGridView.GetDataRow(e.RowIndex);
