@@ -12,7 +12,7 @@ using LanbeVio.DataTypes.Pos;
 using LanbeVio.DataTypes.Pos.Attributes;
 using LanbeVio.DataTypes.Pos.Structure;
 using LanbeVio.DataTypes.Pos.Text;
-using LanbeVio.DataTypes.Pos.Text.Kommentar;
+using static LanbeVio.DataTypes.Pos.Text.Kommentar;
 using LanbeVio.DataTypes.Pos.Text.Luecke;
 using LanbeVio.DataTypes.Project.Enums;
 using LanbeVio.Logics;

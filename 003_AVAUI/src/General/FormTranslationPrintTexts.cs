@@ -1,5 +1,5 @@
 using LanbeVio;
-using LanbeVio.Config.Datatypes.PrintEnums;
+using static LanbeVio.Config.Datatypes.PrintEnums;
 using LanbeVio.DataTypes.Error;
 using LanbeVio.Logics;
 using LanbeVio.UiControls;

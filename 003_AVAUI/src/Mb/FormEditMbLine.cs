@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
 using LanbeVio;
-using LanbeVio.CompareUis;
 using LanbeVio.Config;
 using LanbeVio.DataTypes;
 using LanbeVio.DataTypes.Error;
@@ -11,9 +10,9 @@ using LanbeVio.DataTypes.Mb;
 using LanbeVio.DataTypes.Pos.Attributes;
 using LanbeVio.DataTypes.Preis;
 using LanbeVio.DataTypes.Project;
-using LanbeVio.HelpAttributes;
 using LanbeVio.UiControls;
 using AVALibrary.MbUi;
+using AVAAbrechnung.AmBl;
 
 namespace AVAUI.Mb;
 
@@ -167,7 +166,7 @@ public partial class FormEditMbLine : AvaForm
     else if (_mblOrg.LType == MbLineType.Zwischensumme)
     {
       Text = Properties.Resources.FormEditMbline_FormTitlePartResult;
-      _mblControl = new MblControlZwischensumme();
+      _mblControl = new MblControlAbreZwischensumme();
     }
   }
 

@@ -13,7 +13,7 @@ using LanbeVio.DataTypes.Pos.Attributes;
 using LanbeVio.DataTypes.Pos.Enums;
 using LanbeVio.DataTypes.Pos.Text;
 using LanbeVio.DataTypes.Project;
-using LanbeVio.Logics.LogicPos;
+using static LanbeVio.Logics.LogicPos;
 using LanbeVio.UiControls;
 using LanbeVio.UiControls.DataGrid;
 using static LanbeVio.VersionSpecific;

@@ -19,6 +19,7 @@ using LanbeVio.UiControls;
 using LanbeVio.UiControls.DataGrid;
 using AVALibrary.GroupUi;
 using AVALibrary.MbUi;
+using AVAAbrechnung.AmBl;
 using AVAUI.Properties;
 using DevExpress.Data.Extensions;
 
@@ -68,7 +69,7 @@ public class FormMbPos : AvaForm
 
     private readonly MblControlKommentar _mblControlKommentar;
     private readonly MblControlFormel _mblControlFormel;
-    private readonly MblControlZwischensumme _mblControlZwischensumme;
+    private readonly MblControlAbreZwischensumme _mblControlZwischensumme;
     private readonly MblControlElementFormel _mblControlElementFormel;
 
     private string _currentAkz;
@@ -152,7 +153,7 @@ public class FormMbPos : AvaForm
         _mblControlKommentar.InitControl(dc, Dc.Project, _mbWork, line, false);
         _mblControlFormel = new MblControlFormel { Dock = DockStyle.Fill };
         _mblControlFormel.InitControlWithToggle(dc, Dc.Project, _mbWork, line, checkBoxFormelkatalog, false, false, _variables, null);
-        _mblControlZwischensumme = new MblControlZwischensumme { Dock = DockStyle.Fill };
+        _mblControlZwischensumme = new MblControlAbreZwischensumme { Dock = DockStyle.Fill };
         _mblControlZwischensumme.InitControl(dc, Dc.Project, _mbWork, line, false);
         _mblControlElementFormel = new MblControlElementFormel { Dock = DockStyle.Fill };
         _mblControlElementFormel.InitControl(dc, Dc.Project, _mbWork, line, false);

@@ -1,7 +1,7 @@
 using LanbeVio;
 using LanbeVio.DataTypes.Error;
 using LanbeVio.DataTypes.Mb;
-using LanbeVio.DataTypes.Mb.Mengenberechnung;
+using static LanbeVio.DataTypes.Mb.Mengenberechnung;
 using LanbeVio.DataTypes.Pos.Attributes;
 using LanbeVio.UiControls;
 using AVALibrary.MbUi;

@@ -1,10 +1,5 @@
 using LanbeVio.Config;
-using LanbeVio.Databinding;
-using LanbeVio.DataSources;
-using LanbeVio.Logging;
 using LanbeVio.UiControls;
-using AVAUI.Dialogs;
-using AVAUI.Kontakte;
 using System.Drawing;
 using System.Threading.Tasks;
 

@@ -5,16 +5,12 @@ using System.Linq;
 using System.Windows.Forms;
 using LanbeVio;
 using LanbeVio.Config.Datatypes;
+using LanbeVio.Config.Datatypes.ImportedFile;
 using LanbeVio.Config.Output;
-using LanbeVio.Config.SpiegelAuswertung;
-using LanbeVio.ConfigExtensions;
 using LanbeVio.DataTypes.Error;
-using LanbeVio.DataTypes.Types;
-using LanbeVio.Logics.PlutusApi.Contracts.DataCollections;
 using LanbeVio.UiControls;
 using LanbeVio.UiControls.FontDialog;
 using AVALibrary.Eurobau;
-using AVALibrary.ExceptionHandling;
 using AVALibrary.PreisspiegelUi;
 using AVALibrary.PreistabelleUi;
 using AVALibrary.PrintUi.TabFormat.Components;
@@ -32,7 +28,7 @@ namespace AVAUI.Misc
         #region Attributes
 
         private readonly AvaError _ae;
-        private readonly ImportedFile.ImportedFileCollection _importedPreisDateien;
+        private readonly ImportedFileCollection _importedPreisDateien;
         private readonly ProgramModule _selectedMode;
         private readonly AvaFontDialog _fontDialog;
         private readonly LanbeVio.Config.SystemConfig _sysConfig;
