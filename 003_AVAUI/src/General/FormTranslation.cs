@@ -78,7 +78,7 @@ public class FormTranslation : AvaForm
 
     private void InitBrowser()
     {
-        leistungsbuchBrowser.InitializeBrowser(Dc, LbBrowserMode.Tc, lbSelector, textBoxCount, filterControl, checkBoxNotTranslated, comboBoxSprache, buttonSearch);
+        leistungsbuchBrowser.InitializeBrowser(Dc, LbBrowserMode.PosTranslation, lbSelector, textBoxCount, filterControl, checkBoxNotTranslated, comboBoxSprache, buttonSearch);
 
         leistungsbuchBrowser.EnableLbSelection = true;
         leistungsbuchBrowser.UpdateSelectedLb(this, new EventArgsTyped<Leistungsbuch>(Dc.Project.SelectedLb));

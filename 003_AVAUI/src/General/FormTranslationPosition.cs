@@ -175,9 +175,9 @@ namespace AVAUI.General
             textBoxEinheitTranslation.Text = EinheitClass.ToString(_currentTranslation.Einheit, Norm.A2063);
             List<LueckenPosition> fundLueckenInfo = [];
             if (lueckenErstanlage)
-                fundLueckenInfo = LogicLuecken.InitLuecken(Dc, _posCol, null,null, Positionsluecke.Access.Edit, _ae);
+                fundLueckenInfo = LogicLuecken.InitLuecken(Dc, _posCol, null,null, Positionsluecke.Access.All, _ae);
             else if (lueckenAvailable)
-                fundLueckenInfo = LogicLuecken.InitLuecken(Dc, _ptCurrent);
+                fundLueckenInfo = LogicLuecken.InitLuecken(Dc, _ptCurrent, 0);
 
             lueckenSelector.SetControl(fundLueckenInfo, _plDic);
             lueckenSelector.LueckeValueChanged += LueckenSelectorOnLueckeValueChanged;
@@ -188,14 +188,14 @@ namespace AVAUI.General
             _suspendRadioButton = true;
             radioButtonBeforeLt.Checked = true;
             radioButtonAfterLt.Checked = false;
-            _currentCommentMode = Mode.PreLangtext;
+            _currentCommentMode = Mode.Pre;
             // The post-Langtext comment is shown first only when the pre-Langtext one is empty and
             // the post one is not.
-            if (_ptc.Kommentar.IsEmpty(Mode.PreLangtext) && !_ptc.Kommentar.IsEmpty(Mode.PostLangtext))
+            if (_ptc.Kommentar.IsEmpty(Mode.Pre) && !_ptc.Kommentar.IsEmpty(Mode.Post))
             {
                 radioButtonAfterLt.Checked = true;
                 radioButtonBeforeLt.Checked = false;
-                _currentCommentMode = Mode.PostLangtext;
+                _currentCommentMode = Mode.Post;
             }
             SetKommentar();
             _suspendRadioButton = false;
@@ -281,7 +281,7 @@ namespace AVAUI.General
 
             // Only radioButtonBeforeLt is wired to the handler, so one toggle of the pair saves
             // once.
-            _currentCommentMode = radioButtonBeforeLt.Checked ? Mode.PreLangtext : Mode.PostLangtext;
+            _currentCommentMode = radioButtonBeforeLt.Checked ? Mode.Pre : Mode.Post;
             SetKommentar();
         }
 
@@ -342,7 +342,7 @@ namespace AVAUI.General
             bool result = lueckenNumbersTranslation.Count == 0 ||
                           devXEditorLangtextOriginal.GetLueckenNumber().SequenceEqual(lueckenNumbersTranslation);
             if(!result)
-                _ae.OnError("Position übersetzen", ErrorType.Abbruch,
+                _ae.OnError("Position übersetzen", ErrorType.Fatal,
                     "Die Anzahl der Positionslücken müssen im Übersetzungstext und im Originaltext gleich sein!");
             return result;
         }

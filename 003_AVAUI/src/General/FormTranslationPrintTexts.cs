@@ -18,21 +18,21 @@ public partial class FormTranslationPrintTexts : AvaForm
 
     private readonly Dictionary<PrintOutputType, string> _listBoxMap = new()
     {
-        { PrintOutputType.TraPrintAll, "Alle" },
-        { PrintOutputType.TraPrintGeneral, "Allgemein" },
-        { PrintOutputType.TraPrintBzpl, "Bauzeitplan" },
-        { PrintOutputType.TraPrintEntry, "Ausschreibung" },
-        { PrintOutputType.TraPrintReplyEntry, "Angebot" },
-        { PrintOutputType.TraPrintCostCalculation, "Kostenschätzung" },
-        { PrintOutputType.TraPrintPriceLevel, "Preisspiegel" },
-        { PrintOutputType.TraPrintOrderEntryContractor, "Auftrags-LV" },
-        { PrintOutputType.TraPrintMedianPriceDeviation, "Mittelpreisabweichung" },
-        { PrintOutputType.TraPrintKeyword, "Stichwortliste" },
-        { PrintOutputType.TraPrintBidderGapComparison, "Bieterlückenvergleich" },
-        { PrintOutputType.TraPrintMasterData, "Stammdaten" },
-        { PrintOutputType.TraPrintLogs, "Protokolle" },
-        { PrintOutputType.TraPrintPriceTable, "Preistabelle" },
-        { PrintOutputType.TraPrintUnit, "Einheiten" },
+        { PrintOutputType.All, "Alle" },
+        { PrintOutputType.Common, "Allgemein" },
+        { PrintOutputType.Bauzeitplan, "Bauzeitplan" },
+        { PrintOutputType.LvAusschreibung, "Ausschreibung" },
+        { PrintOutputType.LvAngebot, "Angebot" },
+        { PrintOutputType.Kostenschaetzung, "Kostenschätzung" },
+        { PrintOutputType.Spiegel, "Preisspiegel" },
+        { PrintOutputType.LvAuftrag, "Auftrags-LV" },
+        { PrintOutputType.SpiegelSonderauswertung, "Mittelpreisabweichung" },
+        { PrintOutputType.Stichwortliste, "Stichwortliste" },
+        { PrintOutputType.Bieterlueckenvergleich, "Bieterlückenvergleich" },
+        { PrintOutputType.Stammdaten, "Stammdaten" },
+        { PrintOutputType.Protokolle, "Protokolle" },
+        { PrintOutputType.Preistabelle, "Preistabelle" },
+        { PrintOutputType.Einheit, "Einheiten" },
     };
 
     public FormTranslationPrintTexts(DataControl dc) : base(dc, "WsFormTranslationPrintTexts", "", false)
@@ -47,7 +47,7 @@ public partial class FormTranslationPrintTexts : AvaForm
     {
         // Falls back to the entry keyed "" when no resource file is selected.
         _editPrintTranslations.SetControl(Dc, LocalizationManager.SelectedResourceFile ??
-            LocalizationManager.ResFiles[""], PrintOutputType.TraPrintAll, threeDigitIndex: false, false, _ae);
+            LocalizationManager.ResFiles[""], PrintOutputType.All, showCommon: false, false, _ae);
 
         InitListBoxFilter();
 
@@ -79,7 +79,7 @@ public partial class FormTranslationPrintTexts : AvaForm
             if (_listBoxMap.TryGetValue(name, out var filter)) listBoxFilter.Items.Add(filter);
         }
 
-        // Load has already set up the control with TraPrintAll, so the handler is suppressed for
+        // Load has already set up the control with All, so the handler is suppressed for
         // this first selection.
         _suspendFilterChanged = true;
         listBoxFilter.SelectedIndex = 0;

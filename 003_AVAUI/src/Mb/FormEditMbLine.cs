@@ -291,14 +291,14 @@ public partial class FormEditMbLine : AvaForm
     // an empty id.
     if (CurrentHelpComponent == _mblControl)
     {
-      HelpContext = HelpContext.Topic;
+      HelpContext = HelpContext.Formel;
       SetHelpIndex("1");
 
       if (_mblControl is MblControlFormel formel)
         return formel.GetFormelHelpId;
     }
 
-    HelpContext = HelpContext.Index;
+    HelpContext = HelpContext.Main;
     SetHelpIndex("1");
 
     return "";

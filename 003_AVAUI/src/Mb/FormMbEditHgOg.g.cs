@@ -118,7 +118,7 @@ namespace AVAUI.Mb
             this.dataGridView.Name = "dataGridView";
             this.dataGridView.RowHeadersVisible = false;
             this.dataGridView.SelectedIndex = "";
-            this.dataGridView.SelectionMode = LanbeVio.UiControls.DataGrid.AvaSelectionMode.One;
+            this.dataGridView.SelectionMode = LanbeVio.UiControls.DataGrid.AvaSelectionMode.SingleSelection;
             this.dataGridView.ShowCellToolTips = false;
             this.dataGridView.Size = new System.Drawing.Size(601, 214);
             this.dataGridView.TabIndex = 4;

@@ -30,6 +30,7 @@ using AVALibrary.GroupUi;
 using AVALibrary.MbUi;
 using AVALibrary.Misc;
 using Baukoordination;
+using AVAAbrechnung.AmBl;
 using DevExpress.Charts.Native;
 using DevExpress.Utils;
 using DevExpress.Utils.Extensions;
@@ -178,7 +179,7 @@ namespace AVAUI.Mb
 
 		public event EventHandler<CancelEventArgs> SaveProjectAndCallOldMb;
 		public FormMbMain(DataControl dc, Variantengruppe vg = null)
-			: base(dc, "WsFormMbMain", "6141", useInUi: true)
+			: base(dc, "WsFormMbMain", "6141")
 		{
 			InitializeComponent();
 			EnableDoubleBuffer(tableLayoutPanelInsert);
@@ -270,8 +271,8 @@ namespace AVAUI.Mb
 		{
 			if (_currentDgv != dgv || force)
 			{
-				_currentDgv.ActiveSt = ActiveState.NotActive;
-				dgv.ActiveSt = checkButtonSecondWindow.Checked ? ActiveState.Active : ActiveState.None;
+				_currentDgv.ActiveSt = ActiveState.Inactive;
+				dgv.ActiveSt = checkButtonSecondWindow.Checked ? ActiveState.Active : ActiveState.NotSet;
 				_currentDgv = dgv;
 			}
 		}
@@ -954,7 +955,7 @@ namespace AVAUI.Mb
 			{
 				if (_formLt == null || _formLt.IsDisposed)
 				{
-					_formLt = new FormLangtextView(Dc, Dc.Project, this, FormLangtextView.FormMode.BrowseOrEdit);
+					_formLt = new FormLangtextView(Dc, Dc.Project, this, FormLangtextView.FormMode.EnablePosEdit);
 					_formLt.SendNavKey += FormLtOnSendNavKey;
 				}
 			}
@@ -970,10 +971,10 @@ namespace AVAUI.Mb
 				Position pos = null;
 				if (line.LType == MbLineType.Position)
 				{
-					pos = line.ToMblPosition().GetPosRef();
+					pos = ((MblPosition)line).GetPosRef();
 				}
 
-				_formLt.SetLangtextView(pos, true, null, pos?.ContentId ?? 0);
+				_formLt.SetLangtextView(pos, true, null, pos?.ContentId ?? 0, ContentOrigin.Normal);
 				if (!_currentDgv.IsCurrentCellInEditMode)
 				{
 					_formLt.BringToFront();
@@ -1091,7 +1092,7 @@ namespace AVAUI.Mb
 
 		private void FormMengenberechnungMain_FormClosing(object sender, FormClosingEventArgs e)
 		{
-			MachineConfig.SaveSplitterLocation(splitContainer, ref Dc.ConfigMch.SlFormMbMain);
+			MachineConfig.SaveSplitterLocation(splitContainer, out Dc.ConfigMch.SlFormMbMain);
 
 			if (_silentClose)
 			{
@@ -1196,7 +1197,7 @@ namespace AVAUI.Mb
 
 		private void menuBearbeitenAkz_Click(object sender, EventArgs e)
 		{
-			using var f = new FormAkz(Dc, _akzColWork, [_mbWork]);
+			using var f = new FormAkz(Dc, _akzColWork, [_mbWork], null, "");
 			f.ValueChanged += FormAkzOnValueChanged;
 			f.ShowDialog();
 		}
@@ -1266,7 +1267,7 @@ namespace AVAUI.Mb
 			}
 
 			var ae = new AvaError(Properties.Resources.FormMbMain_ManipulateQuantityCalculation);
-			LogicMb.ReplaceInvalidVariablesWhileSorting(_mbWork, ae);
+			LogicMb.ReplaceInvalidVariablesWhileSorting(_mbWork, ae, false);
 			SetDataGrid(false, ae);
 			ae.ShowReportConfirmationOrError(Dc, Properties.Resources.FormMbMain_QuantityCalculationSuccessfullyReordered, Properties.Resources.FormMbMain_QuantityCalculationUpdateError);
 		}
@@ -1279,7 +1280,7 @@ namespace AVAUI.Mb
 
 		private void menuDatenaustauschDatentraegerErstellenOeNormA2063_Click(object sender, EventArgs e)
 		{
-			using var f = new FormLvExport(Dc, Dc.Project, DataExchangeFileFormat.Oenorm2063);
+			using var f = new FormLvExport(Dc, Dc.Project, DataExchangeFileFormat.A2063);
 			f.ShowDialog();
 		}
 

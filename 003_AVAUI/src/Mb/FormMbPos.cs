@@ -131,14 +131,14 @@ public class FormMbPos : AvaForm
         var ae = new AvaError(Resources.FormMbPos_RefreshQuantityCalculation);
         _mbWork.ReAssemble(ae);
 
-        // Fills _currentAkz by ref with the code the position's lines start under and returns the
+        // Fills _currentAkz with the code the position's lines start under and returns the
         // position's lines split by code.
-        _mbPosAkzCol = _mbWork.GetMengenberechnungOfPosition(pos!, MbType.LvAb, ref _currentAkz);
+        _mbPosAkzCol = _mbWork.GetMengenberechnungOfPosition(pos!, MbType.Ausschreibung, out _currentAkz);
         // If the position has no lines yet, the lookup falls back to the last line of the
         // calculation. When that line belongs to another position, the editors start one line past
         // it.
-        var line = _mbPosAkzCol[_currentAkz].GetFirstMbLine(_mbWork.GetLastMbLine(MbType.LvAb));
-        if (line == _mbWork.GetLastMbLine(MbType.LvAb))
+        var line = _mbPosAkzCol[_currentAkz].GetFirstMbLine(_mbWork.GetLastMbLine());
+        if (line == _mbWork.GetLastMbLine())
         {
             var lastPos = _mbWork.GetPositionOfLine(line)?.GetPosRef(false);
             if (lastPos != pos)
@@ -259,7 +259,7 @@ public class FormMbPos : AvaForm
             return;
 
         var mb = _mbPosAkzCol[_currentAkz];
-        var index = mb.FindIndex(item => item.Index == _currentItem.Index);
+        var index = mb.ToList().FindIndex(item => item.Index == _currentItem.Index);
         if (index < 0)
             return;
 
@@ -287,7 +287,7 @@ public class FormMbPos : AvaForm
         // The formula catalogue toggle and the help context apply only to formula lines and are
         // re-added below just for them.
         tableLayoutPanelActionBar.Controls.Remove(checkBoxFormelkatalog);
-        HelpContext = HelpContext.Blank;
+        HelpContext = HelpContext.Main;
         CurrentHelpComponent = null;
         if (ReferenceEquals(typeButton, buttonKommentar))
         {
@@ -297,7 +297,7 @@ public class FormMbPos : AvaForm
         {
             _currentControl = _mblControlFormel;
             tableLayoutPanelActionBar.Controls.Add(checkBoxFormelkatalog, 2, 0);
-            HelpContext = HelpContext.Mb;
+            HelpContext = HelpContext.Formel;
             CurrentHelpComponent = _mblControlFormel;
         }
         else if (ReferenceEquals(typeButton, buttonZwischensumme))
@@ -373,7 +373,7 @@ public class FormMbPos : AvaForm
     private void TakeNextPos()
     {
         var mb = _mbPosAkzCol[_currentAkz];
-        var currentIndex = _currentItem != null ? mb.FindIndex(mbl => mbl.Index == _currentItem.Index) : -1;
+        var currentIndex = _currentItem != null ? mb.ToList().FindIndex(mbl => mbl.Index == _currentItem.Index) : -1;
 
         // The variable defined by the line being left becomes usable by the lines after it.
         AddCurrentLineVarToCollection();
@@ -408,14 +408,14 @@ public class FormMbPos : AvaForm
         {
             var varForVariables = _currentItem.GetVar(false);
             if (!string.IsNullOrEmpty(varForVariables))
-                _variables[varForVariables] = new FormulaVariable(varForVariables, _currentItem);
+                _variables[varForVariables] = new FormulaVariable(varForVariables, _currentItem, _mbWork.IgnoreUpdatedValues, false);
         }
     }
 
     private bool TakePreviousPos()
     {
         var mb = _mbPosAkzCol[_currentAkz];
-        var currentIndex = _currentItem != null ? mb.FindIndex(mbl => mbl.Index == _currentItem.Index) : -1;
+        var currentIndex = _currentItem != null ? mb.ToList().FindIndex(mbl => mbl.Index == _currentItem.Index) : -1;
         if (currentIndex > 0)
         {
             _currentItem = mb[currentIndex - 1];
@@ -447,10 +447,10 @@ public class FormMbPos : AvaForm
     {
         // A code chosen in the grid may have no lines yet, so its list is created on demand.
         if (!_mbPosAkzCol.ContainsKey(_currentAkz))
-            _mbPosAkzCol.Add(_currentAkz, new Mengenberechnung(MbType.LvAb));
+            _mbPosAkzCol.Add(_currentAkz, new Mengenberechnung(MbType.Ausschreibung));
 
         var mb = _mbPosAkzCol[_currentAkz];
-        var currentIndex = _currentItem != null ? mb.FindIndex(item => item.Index == _currentItem.Index) : -1;
+        var currentIndex = _currentItem != null ? mb.ToList().FindIndex(item => item.Index == _currentItem.Index) : -1;
 
         int newLineNumber;
         // Inserting before the current line shifts it and all later lines down by one. For line
@@ -490,7 +490,7 @@ public class FormMbPos : AvaForm
         );
 
         if (itemOfCurrentPos == null)
-            return _mbWork.GetLastMbLine(MbType.LvAb) + 1;
+            return _mbWork.GetLastMbLine() + 1;
 
         return itemOfCurrentPos.LineNumber + 1;
 
@@ -580,7 +580,7 @@ public class FormMbPos : AvaForm
             // checked against the count after it.
             if (newItem.IsEmpty())
             {
-                var index = mb.FindIndex(mbl => mbl.Index == newItem.Index);
+                var index = mb.ToList().FindIndex(mbl => mbl.Index == newItem.Index);
                 mb.Remove(newItem);
                 if (index > 0 && index <= mb.Count)
                 {
@@ -603,7 +603,7 @@ public class FormMbPos : AvaForm
             if (!_currentControl.ValidateContent(false))
                 return false;
 
-            var itemIndex = mb.FindIndex(mbl => mbl.Index == _currentItem.Index);
+            var itemIndex = mb.ToList().FindIndex(mbl => mbl.Index == _currentItem.Index);
             // The editor may return a new instance, so the list slot is replaced by it.
             if (itemIndex >= 0)
                 mb[itemIndex] = newItem;

@@ -5,6 +5,7 @@ using static LanbeVio.DataTypes.Mb.Mengenberechnung;
 using LanbeVio.DataTypes.Pos.Attributes;
 using LanbeVio.UiControls;
 using AVALibrary.MbUi;
+using AVAAbrechnung.AmBl;
 using AVAUI.Properties;
 using System;
 using System.Collections.Generic;
@@ -146,7 +147,7 @@ public partial class FormNewMbLine : AvaForm
         else if (_insertParams.LineType == MbLineType.Zwischensumme)
         {
             Text = Resources.FormNewMbline_FormTitlePartResult;
-            _mblControl = new MblControlZwischensumme();
+            _mblControl = new MblControlAbreZwischensumme();
 
             m = new MblZwischensumme();
         }
@@ -159,7 +160,7 @@ public partial class FormNewMbLine : AvaForm
             _mblControl.Dock = DockStyle.Fill;
             if (_insertParams.LineType == MbLineType.Formel)
             {
-                ((MblControlFormel)_mblControl).InitControl(Dc, Dc.Project, _insertParams.Mb, _insertParams.CurrentLineNumber, checkBoxFormelKatalog);
+                ((MblControlFormel)_mblControl).InitControl(Dc, Dc.Project, _insertParams.Mb, _insertParams.CurrentLineNumber, checkBoxFormelKatalog, false);
                 ((MblControlFormel)_mblControl).UpdateControl(true); //initial sorgt dafür dass es beim ersten Aufruf korrekt gesetzt ist
             }
             else
@@ -296,7 +297,7 @@ public partial class FormNewMbLine : AvaForm
         // same shift of one when inserting before.
         if (_insertParams.LineType == MbLineType.Zwischensumme)
         {
-            ((MblControlZwischensumme)_mblControl!).SetAssignedLines(_insertParams.Mb.GetLinesForZwischenergebnis(_insertParams.CurrentLineNumber - (radioButtonInsertBefore.Checked ? 1 : 0)), _insertParams.Mb, ae);
+            ((MblControlAbreZwischensumme)_mblControl!).SetAssignedLines(_insertParams.Mb.GetLinesForZwischenergebnis(_insertParams.CurrentLineNumber - (radioButtonInsertBefore.Checked ? 1 : 0)), _insertParams.Mb, ae);
         }
     }
 
@@ -320,14 +321,14 @@ public partial class FormNewMbLine : AvaForm
         // The formula help ID is used only while the line control is the current help component.
         if (CurrentHelpComponent == _mblControl)
         {
-            HelpContext = HelpContext.CadWork;
+            HelpContext = HelpContext.Formel;
             SetHelpIndex("1");
 
             if (_mblControl is MblControlFormel formel)
                 return formel.GetFormelHelpId;
         }
 
-        HelpContext = HelpContext.Avacad;
+        HelpContext = HelpContext.Main;
         SetHelpIndex("1");
         return "";
     }

@@ -75,7 +75,7 @@ namespace AVAUI.Misc
             else if (tabControl.SelectedTab == tabPagePaths)
             {
                 // Vertical: standard shrink/restore the same as all
-                EnsureControlContentFits(tableLayoutPanel1, growVertical: true);
+                EnsureControlContentFits(tableLayoutPanel1, fitWidth: false);
 
                 // Horizontal: measure the panel's width at its minimum height so it is unaffected by
                 // the wrapping that occurs when the parent TableLayoutPanel clamps the panel height.
@@ -265,9 +265,9 @@ namespace AVAUI.Misc
         {
             SetConfigTextBox();
 
-            priceTableSelectorCalc.InitControl(Dc, Preistabelle.Type.Calc, Dc.Prt.SelectedPreistabelleCalc);
+            priceTableSelectorCalc.InitControl(Dc, Preistabelle.Type.KalkuliertePreise, Dc.Prt.SelectedPreistabelleCalc);
             Dc.AccessControl.GetLicenseCount(ProgramModule.Calc);
-            priceTableSelectorEst.InitControl(Dc, Preistabelle.Type.Est, Dc.Prt.SelectedPreistabelleEst);
+            priceTableSelectorEst.InitControl(Dc, Preistabelle.Type.Schaetzpreise, Dc.Prt.SelectedPreistabelleEst);
 
             preisIndexControl.InitPreisIndexEingabe(_projectConfig.PreisanteilNames, _projectConfig.PreisIndexes, _projectConfig.Preisanteile);
 
@@ -387,13 +387,13 @@ namespace AVAUI.Misc
         /// </summary>
         private void LoadProjectConfig()
         {
-            _projectConfig = FileLoader.LoadProjectConfig(Path.ChangeExtension(openFileDialogConfig.FileName, ".cpt"), _ae, sanitize: true);
+            _projectConfig = FileLoader.LoadProjectConfig(Path.ChangeExtension(openFileDialogConfig.FileName, ".cpt"), _ae);
             // When loading fails, the price table selectors keep their previous values.
             if (!_ae.IsSuccessful(false)) return;
             // The "as" casts give null when the named table is missing or of another type, which
             // clears the selector.
-            priceTableSelectorCalc.Value = Dc.Prt.GetPreistabelle(_projectConfig.LastSelectedKalkPreistabelle, Preistabelle.Type.Calc) as PreistabelleCalc;
-            priceTableSelectorEst.Value = Dc.Prt.GetPreistabelle(_projectConfig.LastSelectedSchaetzpreistabelle, Preistabelle.Type.Est) as PreistabelleEst;
+            priceTableSelectorCalc.Value = Dc.Prt.GetPreistabelle(_projectConfig.LastSelectedKalkPreistabelle, Preistabelle.Type.KalkuliertePreise) as PreistabelleCalc;
+            priceTableSelectorEst.Value = Dc.Prt.GetPreistabelle(_projectConfig.LastSelectedSchaetzpreistabelle, Preistabelle.Type.Schaetzpreise) as PreistabelleEst;
         }
 
         private void LoadViewOptions()
@@ -486,7 +486,7 @@ namespace AVAUI.Misc
             {
                 // Reads Dc.Config, the committed configuration, not the working copy
                 // _projectConfig, so an unsaved price share change has no effect here.
-                checkBoxPreisanteile.Enabled = Dc.Config.Preisanteile != PreisanteileMode.Ignore;
+                checkBoxPreisanteile.Enabled = Dc.Config.Preisanteile != PreisanteileMode.KeinePreisanteile;
                 checkBoxPreisanteile.Checked = _prgConfig.FMainShowPreisanteile.IsShown(_selectedMode);
                 checkBoxEinheitspreis.Checked = _prgConfig.FMainShowEinheitspreis.IsShown(_selectedMode);
                 checkBoxPositionspreis.Checked = _prgConfig.FMainShowPositionspreis.IsShown(_selectedMode);
@@ -504,16 +504,16 @@ namespace AVAUI.Misc
 
             if (Dc.AccessControl.IsAnyModuleOwned(ProgramModule.Calc))
             {
-                checkBoxPreisanteileLb.Checked = _prgConfig.FLbBrowserShowPreisanteile.IsShown(LbBrowserMode.Default);
-                checkBoxEinheitspreisLb.Checked = _prgConfig.FLbBrowserShowEinheitspreis.IsShown(LbBrowserMode.Default);
+                checkBoxPreisanteileLb.Checked = _prgConfig.FLbBrowserShowPreisanteile.IsShown(LbBrowserMode.PosSelection);
+                checkBoxEinheitspreisLb.Checked = _prgConfig.FLbBrowserShowEinheitspreis.IsShown(LbBrowserMode.PosSelection);
             }
 
             if (Dc.AccessControl.IsAnyModuleOwned(ProgramModule.Est))
             {
-                checkBoxSchaetzpreisPreisanteileLb.Checked = _prgConfig.FLbBrowserShowPreisanteileKs.IsShown(LbBrowserMode.Default);
-                checkBoxMittelpreisLb.Checked = _prgConfig.FLbBrowserShowMittelpreis.IsShown(LbBrowserMode.Default);
-                checkBoxPreisstreuungLb.Checked = _prgConfig.FLbBrowserShowPreisstreuung.IsShown(LbBrowserMode.Default);
-                checkBoxMindestpreisLb.Checked = _prgConfig.FLbBrowserShowMinPreis.IsShown(LbBrowserMode.Default);
+                checkBoxSchaetzpreisPreisanteileLb.Checked = _prgConfig.FLbBrowserShowPreisanteileKs.IsShown(LbBrowserMode.PosSelection);
+                checkBoxMittelpreisLb.Checked = _prgConfig.FLbBrowserShowMittelpreis.IsShown(LbBrowserMode.PosSelection);
+                checkBoxPreisstreuungLb.Checked = _prgConfig.FLbBrowserShowPreisstreuung.IsShown(LbBrowserMode.PosSelection);
+                checkBoxMindestpreisLb.Checked = _prgConfig.FLbBrowserShowMinPreis.IsShown(LbBrowserMode.PosSelection);
             }
 
             if (Dc.AccessControl.IsAnyModuleOwned(ProgramModule.Comparison))

@@ -44,7 +44,7 @@ public partial class FormAdvancedOptions : AvaForm
         // Modes after Lv have no per-mode column flags, so this returns early. Everything below is
         // then skipped for them, including the LV browser columns and the Spiegel totals, which do
         // not depend on the mode.
-        if (_selectedMode > VarZzColMode.Lv) return;
+        if ((int)_selectedMode > 7) return;
         _prgConfig.FMainShowStichwort.SetValue(_selectedMode, checkBoxStichwort.Checked);
         _prgConfig.FMainShowEinheit.SetValue(_selectedMode, checkBoxEinheit.Checked);
         _prgConfig.FMainShowMenge.SetValue(_selectedMode, checkBoxMenge.Checked);
@@ -86,17 +86,17 @@ public partial class FormAdvancedOptions : AvaForm
         }
         if (Dc.AccessControl.IsAnyModuleOwned(ProgramModule.Kalkulation))
         {
-            _prgConfig.FLbBrowserShowPreisanteile.SetValue(LbBrowserMode.Kalkulation, checkBoxPreisanteileLb.Checked);
-            _prgConfig.FLbBrowserShowEinheitspreis.SetValue(LbBrowserMode.Kalkulation, checkBoxEinheitspreisLb.Checked);
+            _prgConfig.FLbBrowserShowPreisanteile.SetValue(LbBrowserMode.PosSelection, checkBoxPreisanteileLb.Checked);
+            _prgConfig.FLbBrowserShowEinheitspreis.SetValue(LbBrowserMode.PosSelection, checkBoxEinheitspreisLb.Checked);
         }
 
         if (Dc.AccessControl.IsAnyModuleOwned(ProgramModule.Kostenkontrolle))
         {
-            _prgConfig.FLbBrowserShowPreisanteileKs.SetValue(LbBrowserMode.Kalkulation,
+            _prgConfig.FLbBrowserShowPreisanteileKs.SetValue(LbBrowserMode.PosSelection,
                 checkBoxSchaetzpreisPreisanteileLb.Checked);
-            _prgConfig.FLbBrowserShowMittelpreis.SetValue(LbBrowserMode.Kalkulation, checkBoxMittelpreisLb.Checked);
-            _prgConfig.FLbBrowserShowPreisstreuung.SetValue(LbBrowserMode.Kalkulation, checkBoxPreisstreuungLb.Checked);
-            _prgConfig.FLbBrowserShowMinPreis.SetValue(LbBrowserMode.Kalkulation, checkBoxMindestpreisLb.Checked);
+            _prgConfig.FLbBrowserShowMittelpreis.SetValue(LbBrowserMode.PosSelection, checkBoxMittelpreisLb.Checked);
+            _prgConfig.FLbBrowserShowPreisstreuung.SetValue(LbBrowserMode.PosSelection, checkBoxPreisstreuungLb.Checked);
+            _prgConfig.FLbBrowserShowMinPreis.SetValue(LbBrowserMode.PosSelection, checkBoxMindestpreisLb.Checked);
         }
 
         if (Dc.AccessControl.IsAnyModuleOwned(ProgramModule.Anbieterinformation))
@@ -114,7 +114,7 @@ public partial class FormAdvancedOptions : AvaForm
     {
         // The advanced flag selects a font dialog for all tabs instead of the global tab only.
         return PrintFormatObject.HandleFontSelection(_fontDialog, fpo,
-            advanced ? PrintFormatObject.FontType.AllTabsAdvanced : PrintFormatObject.FontType.GlobalTab);
+            advanced ? PrintFormatObject.FontType.Richtext : PrintFormatObject.FontType.Normal);
     }
 
     /// <summary>
@@ -145,7 +145,7 @@ public partial class FormAdvancedOptions : AvaForm
         // A value outside the three cases leaves all three radio buttons as they were.
         switch (_prgConfig.A2063PositionOverriding)
         {
-            case A2063PosOverride.Disabled:
+            case A2063PosOverride.Deactivated:
                 radioButtonOverrideZPosDisabled.Checked = true;
                 break;
             case A2063PosOverride.Enabled:
@@ -176,10 +176,10 @@ public partial class FormAdvancedOptions : AvaForm
             : _prgConfig.StandardPrintOutputLocation;
         switch (effectivePrintDestination)
         {
-            case PrintEnums.StandardOutputPath.ProjectsFolder:
+            case PrintEnums.StandardOutputPath.ProjectFolder:
                 radioButtonOutputPathPrintProject.Checked = true;
                 break;
-            case PrintEnums.StandardOutputPath.Documents:
+            case PrintEnums.StandardOutputPath.Dokumente:
                 radioButtonOutputPathPrintDocuments.Checked = true;
                 break;
             case PrintEnums.StandardOutputPath.Custom:
@@ -195,10 +195,10 @@ public partial class FormAdvancedOptions : AvaForm
             : _prgConfig.StandardDtrOutputLocation;
         switch (effectiveDtrDestination)
         {
-            case PrintEnums.StandardOutputPath.ProjectsFolder:
+            case PrintEnums.StandardOutputPath.ProjectFolder:
                 radioButtonOutputPathDtrProject.Checked = true;
                 break;
-            case PrintEnums.StandardOutputPath.Documents:
+            case PrintEnums.StandardOutputPath.Dokumente:
                 radioButtonOutputPathDtrDocuments.Checked = true;
                 break;
             case PrintEnums.StandardOutputPath.Custom:
@@ -237,7 +237,7 @@ public partial class FormAdvancedOptions : AvaForm
         _prgConfig.NewPosSuggestsEinheit = checkBoxSuggestEinheit.Checked;
         // If no radio button is checked, the previous setting is kept.
         if (radioButtonOverrideZPosDisabled.Checked)
-            _prgConfig.A2063PositionOverriding = A2063PosOverride.Disabled;
+            _prgConfig.A2063PositionOverriding = A2063PosOverride.Deactivated;
         else if (radioButtonOverrideZPosEnabled.Checked)
             _prgConfig.A2063PositionOverriding = A2063PosOverride.Enabled;
         else if (radioButtonOverrideZPosAlways.Checked)
@@ -260,25 +260,25 @@ public partial class FormAdvancedOptions : AvaForm
         //Projektoptionen
         _projectConfig.OutputPathsDefinedInProjectConfig = true;
         if (radioButtonOutputPathPrintProject.Checked)
-            _projectConfig.StandardPrintOutputLocation = PrintEnums.StandardOutputPath.ProjectsFolder;
+            _projectConfig.StandardPrintOutputLocation = PrintEnums.StandardOutputPath.ProjectFolder;
         else if (radioButtonOutputPathPrintDocuments.Checked)
-            _projectConfig.StandardPrintOutputLocation = PrintEnums.StandardOutputPath.Documents;
+            _projectConfig.StandardPrintOutputLocation = PrintEnums.StandardOutputPath.Dokumente;
         else if (radioButtonOutputPathPrintCustom.Checked)
             _projectConfig.StandardPrintOutputLocation = PrintEnums.StandardOutputPath.Custom;
         // The custom path text is stored even when "Custom" is not selected, so a path typed
         // earlier survives a switch to another option.
         _projectConfig.CustomPrintOutputPath = textBoxOutputPathPrintCustom.Text;
         if (radioButtonOutputPathDtrProject.Checked)
-            _projectConfig.StandardDtrOutputLocation = PrintEnums.StandardOutputPath.ProjectsFolder;
+            _projectConfig.StandardDtrOutputLocation = PrintEnums.StandardOutputPath.ProjectFolder;
         else if (radioButtonOutputPathDtrDocuments.Checked)
-            _projectConfig.StandardDtrOutputLocation = PrintEnums.StandardOutputPath.Documents;
+            _projectConfig.StandardDtrOutputLocation = PrintEnums.StandardOutputPath.Dokumente;
         else if (radioButtonOutputPathDtrCustom.Checked)
             _projectConfig.StandardDtrOutputLocation = PrintEnums.StandardOutputPath.Custom;
         _projectConfig.CustomDtrOutputPath = textBoxOutputPathDtrCustom.Text;
         _prgConfig.ShowEnterpriseConfig = checkBoxShowEnterpriseConfig.Checked;
         // Anbieterinformation
-        abcControl.SaveControl(ref _projectConfig.DpSpiegelSonderauswertung.AbcAValue,
-            ref _projectConfig.DpSpiegelSonderauswertung.AbcBValue);
+        abcControl.SaveControl(out _projectConfig.DpSpiegelSonderauswertung.AbcAValue,
+            out _projectConfig.DpSpiegelSonderauswertung.AbcBValue);
         //Ordnungszahlen Formatierung
         _prgConfig.PosNumberFormatting.DotAfterSuper2 = checkBoxDotAfterSuper2.Checked;
         _prgConfig.PosNumberFormatting.DotAfterSuper1 = checkBoxDotAfterSuper1.Checked;
@@ -535,7 +535,7 @@ public partial class FormAdvancedOptions : AvaForm
             }
             catch (Exception ex)
             {
-                _ae.OnErrorFile(openFileDialogConfig.FileName, ErrorType.Abort, ex.Message);
+                _ae.OnErrorFile(openFileDialogConfig.FileName, ErrorType.Fatal, ex.Message);
             }
 
             // The form is refreshed only when loading had no errors. The report below is shown in

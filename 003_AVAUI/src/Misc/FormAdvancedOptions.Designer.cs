@@ -963,7 +963,7 @@ namespace AVAUI.Misc
             // numberSeparatorControlPreise
             // 
             resources.ApplyResources(this.numberSeparatorControlPreise, "numberSeparatorControlPreise");
-            this.numberSeparatorControlPreise.Mode = AVALibrary.PrintUi.TabFormat.Components.NumberSeparatorMode.Currency;
+            this.numberSeparatorControlPreise.Mode = AVALibrary.PrintUi.TabFormat.Components.NumberSeparatorMode.Preise;
             this.numberSeparatorControlPreise.Name = "numberSeparatorControlPreise";
             // 
             // groupBoxTextfelddarstellung

@@ -69,7 +69,7 @@ namespace AVAUI.Misc
         private GroupBox groupBoxKos;
         private TabControl tabControl;
         private GroupBox groupBoxOutputPath;
-        private AbisTextBox textBoxOutputPathPrintCustom;
+        private SydanixTextBox textBoxOutputPathPrintCustom;
         private RadioButton radioButtonOutputPathPrintCustom;
         private RadioButton radioButtonOutputPathPrintDocuments;
         private RadioButton radioButtonOutputPathPrintProject;
@@ -77,7 +77,7 @@ namespace AVAUI.Misc
         private FolderBrowserDialog folderBrowserDialogOutputPathSelect;
         private GroupBox groupBox4;
         private AvaButton buttonOutputPathDtrSelect;
-        private AbisTextBox textBoxOutputPathDtrCustom;
+        private SydanixTextBox textBoxOutputPathDtrCustom;
         private RadioButton radioButtonOutputPathDtrCustom;
         private RadioButton radioButtonOutputPathDtrDocuments;
         private RadioButton radioButtonOutputPathDtrProject;
@@ -236,10 +236,10 @@ namespace AVAUI.Misc
         private GroupBox groupBoxLbCreation;
         private TableLayoutPanel tableLayoutPanel3;
         private GroupBox groupBox3;
-        private AbisTextBox textBoxConfigAll;
-        private AbisPercentTextBox textBoxRoundAufschlag;
-        private AbisTextBox textBoxContactDb;
-        private AbisMengenTextBox textBoxRoundMultiplier;
+        private SydanixTextBox textBoxConfigAll;
+        private SydanixPercentTextBox textBoxRoundAufschlag;
+        private SydanixTextBox textBoxContactDb;
+        private SydanixMengenTextBox textBoxRoundMultiplier;
         private TableLayoutPanel tableLayoutPanelPositionserstellung;
         private CheckBox checkBoxAbrechnungPreiseEnableEdit;
         private NumericUpDown numericUpDownLastProjects;

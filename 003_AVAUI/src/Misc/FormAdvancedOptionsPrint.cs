@@ -168,7 +168,7 @@ namespace AVAUI.Misc
         /// <summary>
         /// Wraps the 18 program-default fonts for fontControl, numbered 1–18 in list order. The
         /// names come from the form's resources; ResourceManager returns null for a missing key.
-        /// Only the long text and comment fonts are created with FontType.AttLangtextUni.
+        /// Only the long text and comment fonts are created with FontType.RichtextInternal.
         /// </summary>
         private void InitFonts()
         {
@@ -193,12 +193,12 @@ namespace AVAUI.Misc
                     Name = resmanLab.GetString("FontNameFMengeEinheit")
                 },
                 new(5, _prgConfig.DefaultFontSettings.FLangtext,
-                    FontType.AttLangtextUni)
+                    FontType.RichtextInternal)
                 {
                     Name = resmanLab.GetString("FontNameFLangtext")
                 },
                 new(6, _prgConfig.DefaultFontSettings.FKommentar,
-                    FontType.AttLangtextUni)
+                    FontType.RichtextInternal)
                 {
                     Name = resmanLab.GetString("FontNameFKommentar")
                 },
@@ -261,7 +261,7 @@ namespace AVAUI.Misc
 
         private void ApplyFonts()
         {
-            // Used as a change log. Every entry is ErrorType.Info, and each one is titled with the
+            // Used as a change log. Every entry is ErrorType.Information, and each one is titled with the
             // checkbox text of the printout it belongs to.
             var ae = new AvaError("Font-Änderungsprotokoll");
 
@@ -719,7 +719,7 @@ namespace AVAUI.Misc
             else
                 ae.ShowReportMessages(Dc,
                     string.Format(Properties.Resources.FormAdvancedOptionsPrint_XFontsSuccessfullyApplied,
-                        ae.ErrorList.Count), "", fixedWidthMessage: true);
+                        ae.ErrorList.Count), "");
         }
 
         /// <summary>
@@ -735,7 +735,7 @@ namespace AVAUI.Misc
                 // dpStore.Name; after the assignment dpStore holds newFont. Values that are
                 // already equal produce no entry, so the total shown at the end counts real
                 // changes only.
-                ae.OnError(title, ErrorType.Info, "Schriftart '{0}' auf {1} gesetzt", dpStore.Name, newFont.ToString());
+                ae.OnError(title, ErrorType.Information, "Schriftart '{0}' auf {1} gesetzt", dpStore.Name, newFont.ToString());
                 dpStore = newFont;
             }
         }
@@ -757,21 +757,21 @@ namespace AVAUI.Misc
             // log entry.
             if (dpNfp.GroupSeparator != newNfp.GroupSeparator)
             {
-                ae.OnError(title, ErrorType.Info, "Tausendertrennzeichen von '{0}' auf '{1}' gesetzt",
+                ae.OnError(title, ErrorType.Information, "Tausendertrennzeichen von '{0}' auf '{1}' gesetzt",
                     dpNfp.GroupSeparator, newNfp.GroupSeparator);
                 dpNfp.GroupSeparator = newNfp.GroupSeparator;
             }
 
             if (dpNfp.DecimalSeparator != newNfp.DecimalSeparator)
             {
-                ae.OnError(title, ErrorType.Info, "Dezimaltrennzeichen von '{0}' auf '{1}' gesetzt",
+                ae.OnError(title, ErrorType.Information, "Dezimaltrennzeichen von '{0}' auf '{1}' gesetzt",
                     dpNfp.DecimalSeparator, newNfp.DecimalSeparator);
                 dpNfp.DecimalSeparator = newNfp.DecimalSeparator;
             }
 
             if (dpNfp.DecimalDigits != newNfp.DecimalDigits)
             {
-                ae.OnError(title, ErrorType.Info, "Dezimalstellen von '{0}' auf '{1}' gesetzt", dpNfp.DecimalDigits,
+                ae.OnError(title, ErrorType.Information, "Dezimalstellen von '{0}' auf '{1}' gesetzt", dpNfp.DecimalDigits,
                     newNfp.DecimalDigits);
                 dpNfp.DecimalDigits = newNfp.DecimalDigits;
             }
@@ -780,7 +780,7 @@ namespace AVAUI.Misc
             // true before means the dash is being switched off.
             if (dpNfp.GlatteSummeAuslassungsstrich != newNfp.GlatteSummeAuslassungsstrich)
             {
-                ae.OnError(title, ErrorType.Info,
+                ae.OnError(title, ErrorType.Information,
                     dpNfp.GlatteSummeAuslassungsstrich
                         ? "Auslassungsstrich deaktiviert!"
                         : "Auslassungsstrich aktiviert!");
@@ -799,7 +799,7 @@ namespace AVAUI.Misc
             {
                 // As in ApplyChange, LType is read from the old value before it is replaced. Equal
                 // settings are skipped and leave no entry.
-                ae.OnError(title, ErrorType.Info, "Lücken '{0}' auf {1} gesetzt", dpLuecken.LType, newLuecken.ToString());
+                ae.OnError(title, ErrorType.Information, "Lücken '{0}' auf {1} gesetzt", dpLuecken.LType, newLuecken.ToString());
                 dpLuecken = newLuecken;
             }
         }
@@ -842,6 +842,27 @@ namespace AVAUI.Misc
                 return;
 
             ApplyFonts();
+        }
+
+        /// <summary>
+        /// Shows the program-wide defaults: the fonts, the gap settings and the two number formats.
+        /// </summary>
+        private void FormAdvancedOptionsPrint_Load(object sender, EventArgs e)
+        {
+            InitFonts();
+
+            var defaults = _prgConfig.DefaultFontSettings;
+            _lueckenFormatControl.InitFormats(new LueckenFormatControl.LueckenFormatObjectUiCollection
+            {
+                new LueckenFormatControl.LueckenFormatObjectUi(1, defaults.LueckenAB),
+                new LueckenFormatControl.LueckenFormatObjectUi(2, defaults.LueckenAL),
+                new LueckenFormatControl.LueckenFormatObjectUi(3, defaults.LueckenBL),
+                new LueckenFormatControl.LueckenFormatObjectUi(4, defaults.LueckenBO)
+            });
+            _lueckenFormatControl.SetControl(Dc, Dc.ConfigPrg.UiP);
+
+            numberSeparatorControlMengen.SetControl(_printMengen);
+            numberSeparatorControlPreise.SetControl(_printPreise);
         }
 
         private void buttonClose_Click(object sender, EventArgs e)

@@ -103,7 +103,7 @@ public class FormServerConfig : AvaForm
         // and the error is reported afterwards.
         SetControl(serverConfig ?? new());
 
-        nError.ShowReportWhenError(this.Dc, "Fehler beim Laden der ServerConfig", proposalWriteToLog: true);
+        nError.ShowReportWhenError(this.Dc, "Fehler beim Laden der ServerConfig");
     }
 
     private void buttonOkay_Click(object sender, EventArgs e)
@@ -212,8 +212,8 @@ public class FormServerConfig : AvaForm
 
             AlwaysOldAbrechnung = radioButtonAbreNotSet.Checked ? null :
                 radioButtonAbrePreferOldAbre.Checked ? true : false,
-            DisableImportLtAdaptation = ConvertUtils.CheckStateToBool(checkBoxDisableLtAdapationFromOnre.CheckState),
-            HideSimilarLbWarning = ConvertUtils.CheckStateToBool(checkBoxHideLbSimilarWarnings.CheckState),
+            DisableImportLtAdaptation = checkBoxDisableLtAdapationFromOnre.CheckState == CheckState.Indeterminate ? null : ConvertUtils.CheckStateToBool(checkBoxDisableLtAdapationFromOnre.CheckState),
+            HideSimilarLbWarning = checkBoxHideLbSimilarWarnings.CheckState == CheckState.Indeterminate ? null : ConvertUtils.CheckStateToBool(checkBoxHideLbSimilarWarnings.CheckState),
         };
 
         return config;
@@ -262,7 +262,7 @@ public class FormServerConfig : AvaForm
         buttonRemoteBkIndexPath = new AvaButton();
         buttonOkay = new AvaButton();
         buttonCancel = new AvaButton();
-        folderBrowserDialog = new FolderBrowserDialog() { UseDescriptionForTitle = true };
+        folderBrowserDialog = new FolderBrowserDialog();
         resources.ApplyResources(folderBrowserDialog, "folderBrowserDialog");
         toolTip = new ToolTip(components);
         tableLayoutPanel1.SuspendLayout();

@@ -314,6 +314,9 @@ public static class ConvertUtils
 
     public static CheckState BoolToCheckState(bool b) => b ? CheckState.Checked : CheckState.Unchecked;
 
+    /// <summary>An unset value shows as Indeterminate.</summary>
+    public static CheckState BoolToCheckState(bool? b) => b.HasValue ? BoolToCheckState(b.Value) : CheckState.Indeterminate;
+
     public static bool CheckStateToBool(CheckState cs) => cs == CheckState.Checked;
 
     #endregion

@@ -29,15 +29,21 @@ public static class FormUtils
     /// A disabled control shows no tooltip; the tooltip is shown while the mouse is over the
     /// disabled control's place in its container.
     /// </summary>
-    public static void ShowTooltipOnDisabledControl(Control container, Control control, ToolTip toolTip, string text)
+    public static void ShowTooltipOnDisabledControl(Control container, Control control, ToolTip toolTip, string text) =>
+        ShowTooltipOnDisabledControl(container, control, toolTip, () => text);
+
+    /// <summary>
+    /// As above; the text is asked for each time the tooltip would show, and an empty text shows none.
+    /// </summary>
+    public static void ShowTooltipOnDisabledControl(Control container, Control control, ToolTip toolTip, Func<string> text)
     {
         Control shownOn = null;
         container.MouseMove += (_, e) =>
         {
             var over = !control.Enabled && control.Visible && control.Bounds.Contains(e.Location);
-            if (over && shownOn == null)
+            if (over && shownOn == null && !string.IsNullOrEmpty(text()))
             {
-                toolTip.Show(text, container, control.Left, control.Bottom);
+                toolTip.Show(text(), container, control.Left, control.Bottom);
                 shownOn = control;
             }
             else if (!over && shownOn != null)
