@@ -5,6 +5,7 @@ using LanbeVio.DataTypes.Pos;
 using LanbeVio.DataTypes.Pos.Attributes;
 using LanbeVio.DataTypes.Pos.Menge;
 using LanbeVio.DataTypes.Pos.Structure;
+using LanbeVio.DataTypes.Preis;
 using LanbeVio.DataTypes.Project;
 using LanbeVio.DataTypes.Project.Export;
 using LanbeVio.Config.Settings;
@@ -30,6 +31,9 @@ namespace AVA.Tests.LanbeVio.Exchange
         public RoundTripTests()
         {
             Directory.CreateDirectory(_dir);
+            // The names of the norm (the two price shares among them), which the start sets after
+            // loading the configuration.
+            VersionSpecific.InitOenormValues();
             // The text store of the program, where the groups' texts are looked up.
             Globals.PathTexts = _dir;
         }
@@ -55,8 +59,6 @@ namespace AVA.Tests.LanbeVio.Exchange
             dc.Project = new LvProjectData((LeistungsbuchCollection)null, true);
             dc.Project.Kenndaten.LvCode = "LV1";
             dc.Project.Kenndaten.LvBezeichnung = "Rohbau";
-            dc.Config.PreisanteilNames[0] = "Lohn";
-            dc.Config.PreisanteilNames[1] = "Sonstiges";
             var lb = new Leistungsbuch(string.Empty) { Nummer = "FF" };
             lb.InitFreiFormuliert();
             var pt = new Positionstext(lb, "01", "01", null, null, null, "01", null, true);
@@ -86,9 +88,9 @@ namespace AVA.Tests.LanbeVio.Exchange
             return path;
         }
 
-        private (DataControl, LvProjectData, AvaError) Import(DataExchangeFileFormat format, string path)
+        private (DataControl, LvProjectData, AvaError) Import(DataExchangeFileFormat format, string path, DataControl dc = null)
         {
-            var dc = NewDataControl();
+            dc ??= NewDataControl();
             var ip = ImportParams.InitImportParams(dc, dc.Project.Positions, format);
             ip.FilePath = path;
             var ae = new AvaError("LV-Import");
@@ -185,6 +187,34 @@ namespace AVA.Tests.LanbeVio.Exchange
             Assert.Contains("\"Kurztext\":\"Beton liefern\"", line);
             Assert.Contains("\"MengeSoll\":12.5", line);
             Assert.Contains("Beton C25/30 liefern", line);
+        }
+    
+        /// <summary>
+        /// The bidder gets the LV as the program's Excel file, with its prices, and the file comes
+        /// back into the open LV as the bidder's offer: through the spreadsheet engine of the
+        /// program's default setting and through ClosedXML.
+        /// </summary>
+        [Theory]
+        [InlineData(false, Skip = "the spreadsheet stand-in saves no formulas, so the unit price (Lohn + Sonstiges) is lost")]
+        [InlineData(true)]
+        public void ExcelOfferBringsTheBiddersPriceBack(bool closedXml)
+        {
+            var dc = MakeLv();
+            dc.CurrentModule = ProgramModule.Anbotlegung;
+            dc.ConfigPrg.UseClosedXmlApi = closedXml;
+            var lp = TheOnlyPosition(dc.Project);
+            var preis = new PositionPreis(lp);
+            preis.SetPreisanteil(1, 30m);
+            preis.SetPreisanteil(2, 50m);
+            dc.Project.LocalBieter.ProjectPreise.Add(preis);
+            var path = Export(dc, DataExchangeFileFormat.AbisExcel, "lv.xlsx");
+
+            var (_, project, ae) = Import(DataExchangeFileFormat.AbisExcel, path, dc);
+
+            Assert.True(ae.IsSuccessful(true), ae.PrintToString());
+            var back = project.LocalBieter.ProjectPreise[lp.PosIndex];
+            Assert.Equal(30m, back.GetPreisanteil(1));
+            Assert.Equal(50m, back.GetPreisanteil(2));
         }
     }
 }
