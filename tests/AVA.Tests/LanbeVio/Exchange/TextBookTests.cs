@@ -5,6 +5,7 @@ using LanbeVio.DataTypes.Lb;
 using LanbeVio.DataTypes.Pos;
 using LanbeVio.DataTypes.Pos.Attributes;
 using LanbeVio.DataTypes.Pos.Text;
+using LanbeVio.DataTypes.Project.Export;
 using LanbeVio.FileOperations.Dtr;
 using LanbeVio.FileOperations.Dtr.A2063;
 using LanbeVio.Licensing;
@@ -13,8 +14,9 @@ using Xunit;
 namespace AVA.Tests.LanbeVio.Exchange
 {
     /// <summary>
-    /// Text books (LB) come into the program's text store as the text-book import form brings
-    /// them: a new book with its number, the format's importer, Run and FinalizeImport.
+    /// Catalogues come into the program as its import forms bring them: text books (LB) as a new
+    /// book with its number, the format's importer, Run and FinalizeImport; parameter lists and
+    /// classification systems (ÖNORM A2063 BGS) into the import parameters the form shows.
     /// </summary>
     public class TextBookTests : IDisposable
     {
@@ -86,6 +88,81 @@ namespace AVA.Tests.LanbeVio.Exchange
             Assert.Equal("<p>Beton <b>C25/30</b> liefern</p>", back.GetLangtext(0));
             Assert.Equal("m³", EinheitClass.ToString(back.GetEinheit(), false));
             Assert.Same(target, Globals.LbDictionary["TB"]);
+        }
+    
+        [Fact]
+        public void A2063ParameterListIsReadWithItsParameter()
+        {
+            var path = Path.Combine(_dir, "pl.onbgs");
+            File.WriteAllText(path,
+                "<?xml version=\"1.0\" encoding=\"utf-8\"?>" +
+                "<onbgs xmlns=\"http://www.oenorm.at/schema/A2063/2021-03-01\">" +
+                "<metadaten><erstelltam>2024-01-02T10:00:00</erstelltam><dateiname>pl.onbgs</dateiname>" +
+                "<programmsystem>Katalog</programmsystem><programmversion>2.1</programmversion></metadaten>" +
+                "<parameterlisten><parameterliste>" +
+                "<kenndaten><bezeichnung>Betonbau</bezeichnung><kennung>PL_BETON</kennung>" +
+                "<versionsnummer>3</versionsnummer><versionsdatum>2024-01-01</versionsdatum><status>freigegeben</status></kenndaten>" +
+                "<parameterset><bezeichnung>Allgemein</bezeichnung><eintraege>" +
+                "<parameter><parameterkennung>Festigkeit</parameterkennung><bezeichnung>Festigkeitsklasse</bezeichnung>" +
+                "<typ><text-einzeilig/></typ></parameter>" +
+                "</eintraege></parameterset>" +
+                "</parameterliste></parameterlisten></onbgs>");
+            var dc = NewDataControl();
+            var ip = ImportParams.InitImportParams(dc, dc.Project.Positions, DataExchangeFileFormat.A2063);
+            ip.FilePath = path;
+            var ae = new AvaError("Parameterlisten");
+
+            new ParGldImportA2063(ip, ae).DoImport();
+
+            Assert.True(ae.IsSuccessful(false), ae.PrintToString());
+            Assert.Equal("Katalog 2.1", ip.ShortInfo.ProgramSystem);
+            Assert.Equal(1, ip.ShortInfo.ParameterlistenCount);
+            var pl = Assert.Single(ip.ImportedParameterLists.Cast<global::LanbeVio.DataTypes.Pos.Text.KennwertParameter.ParameterList>());
+            Assert.Equal("PL_BETON", pl.Kennung);
+            Assert.Equal(3, pl.Version);
+            var par = Assert.Single(pl.Parameters.Cast<global::LanbeVio.DataTypes.Pos.Text.KennwertParameter.ParameterDef>());
+            Assert.Equal("Festigkeit", par.Kennung);
+            Assert.Equal("Allgemein", par.Set.Bezeichnung);
+        }
+    
+        /// <summary>
+        /// One line of a ÖNORM B2062 text book: the index (service group from column 4), the set
+        /// letter in column 12, the text from column 19 and the set's fields from column 62.
+        /// </summary>
+        private static string B2062Line(string index, char set, string text, string fields = "") =>
+            (index.PadRight(12) + set).PadRight(19) + text.PadRight(43) + fields;
+
+        /// <summary>
+        /// A text book in ÖNORM B2062 (code page 437): identification with the number's digit
+        /// split, a service group, a subgroup and a position with unit and long text.
+        /// </summary>
+        [Fact]
+        public void B2062TextBookIsReadInCodePage437()
+        {
+            var path = Path.Combine(_dir, "tb.dtn");
+            File.WriteAllLines(path, new[]
+            {
+                B2062Line("", 'B', "Testbuch B2062", "TB01202401" + "2021G"),
+                B2062Line("    01", 'F', "Betonarbeiten", "  01202401"),
+                B2062Line("    0101", 'H', "Ortbeton"),
+                B2062Line("    010101A", 'N', "Beton für Decken", "           m3 "),
+                B2062Line("    010101A", 'O', "Beton C25/30 für Decken liefern"),
+                B2062Line("", 'Z', "000000000006"),
+            }, System.Text.Encoding.GetEncoding(437));
+            var dc = NewDataControl();
+            var lb = new Leistungsbuch(_dir) { Nummer = "TB" };
+            var ip = new ImportParamsLb { FilePath = path, IsNewLb = true };
+
+            var (importer, ae) = Import(new global::LanbeVio.FileOperations.Dtr.B2062.LbImportB2062(dc, lb, ip, new AvaError("LB-Import")));
+
+            Assert.True(ae.IsSuccessful(false), ae.PrintToString());
+            Assert.Equal("Testbuch B2062", lb.Kenndaten.Bezeichnung);
+            Assert.Equal("TB", lb.Kenndaten.LbKennung);
+            var pos = Assert.Single(importer.LbTexte.Cast<Positionstext>(), t => t.Folgepositionsnummer == "A");
+            Assert.Equal(("01", "01", "01"), (pos.Leistungsgruppe, pos.Unterleistungsgruppe, pos.Grundpositionsnummer));
+            Assert.Equal("Beton für Decken", pos.GetKurztext());
+            Assert.Contains("Beton C25/30 für Decken liefern", pos.GetLangtext(0));
+            Assert.Equal("m³", EinheitClass.ToString(pos.GetEinheit(), false));
         }
     }
 }
