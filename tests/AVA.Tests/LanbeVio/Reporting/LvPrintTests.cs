@@ -40,6 +40,9 @@ namespace AVA.Tests.LanbeVio.Reporting
             Directory.CreateDirectory(Globals.PathWork);
             _dc.ConfigSys.PathHome = _root;
             var ae = new AvaError("Programmstart");
+            // The start loads the config first, which sets the region's group labels (Austrian for a
+            // new config); the print texts take them over when the localization starts.
+            VersionSpecific.InitOenormValues();
             // The protection stand-in refuses, so the program runs as the demo version.
             _dc.AccessControl = new AccessControlClass(_dc, ae);
             _dc.ConfigSys.PathResources = Path.Combine(_root, "Resources");
@@ -131,10 +134,10 @@ namespace AVA.Tests.LanbeVio.Reporting
             Assert.True(ae.IsSuccessful(false), ae.PrintToString());
             var text = ExportText(h.Report);
             AssertInOrder(text,
-                "01\t.\t01\tZ\t 01.01",
+                "01\t.\t01\tZ\tULG 01.01",
                 "01\t.\t01\t01\tZ\tBeton liefern", "Beton liefern nach Plan", "12,50\tm³",
                 "01\t.\t01\t02\tZ\tSchalung stellen", "Schalung stellen nach Plan", "4,00\tm²",
-                "Summe\t 01\tEUR");
+                "Summe\tULG 01\tEUR");
             // A tender leaves the prices for the bidder to fill in.
             Assert.DoesNotContain("80,00", text);
             Assert.DoesNotContain("1.102,00", text);
@@ -157,8 +160,8 @@ namespace AVA.Tests.LanbeVio.Reporting
             AssertInOrder(text,
                 "Beton liefern", "12,50\tm³", "L\t80,00\tS\t0,00\tEP\t80,00\tPP\t1.000,00",
                 "Schalung stellen", "4,00\tm²", "L\t25,50\tS\t0,00\tEP\t25,50\tPP\t102,00",
-                " 01.01", "Summe\t 01\tEUR\t1.102,00",
-                " 01", "Summe\t 01\tEUR\t1.102,00");
+                "ULG 01.01", "Summe\tULG 01\tEUR\t1.102,00",
+                "LG 01", "Summe\tLG 01\tEUR\t1.102,00");
         }
 
         /// <summary>A bidder's offer with the unit prices of the two positions, inserted into the price comparison as the import inserts it.</summary>
