@@ -1,12 +1,10 @@
 using LanbeVio;
 using LanbeVio.Config.Datatypes;
-using LanbeVio.Config.Fonts;
 using LanbeVio.Config.Output;
 using LanbeVio.Config.Settings;
 using LanbeVio.DataTypes.Error;
-using LanbeVio.FileUtils;
 using LanbeVio.Logics.Calculations;
-using LanbeVio.Logics.Calculations.CalcEnums;
+using static LanbeVio.Logics.Calculations.CalcEnums;
 using LanbeVio.Reporting;
 using LanbeVio.Reporting.DataTypes;
 using LanbeVio.Reporting.Layout;
@@ -14,7 +12,6 @@ using LanbeVio.UiControls;
 using LanbeVio.UiControls.ChartControl;
 using AVALibrary.PrintUi;
 using AVAUI;
-using AVAUI.LogicUi;
 using AVAUI.Properties;
 using System.ComponentModel;
 using LanbeVio.DataTypes;
@@ -283,7 +280,7 @@ public partial class FormPrintSpiegel : AvaForm
         return Task.Run(() =>
         {
             CalculateSpiegelDisplay(ae);
-            var hd = new HeaderData(Dc, LanbeVio.Config.Datatypes.PrintEnums.PrintOutputType.SpiegelPosition, Dc.Config, _dp, ae);
+            var hd = new HeaderData(Dc, LanbeVio.Config.Datatypes.PrintEnums.PrintOutputType.Spiegel, Dc.Config, _dp, ae);
             PrintLayoutData data = new PrintLayoutData(Dc.Project, Dc.Config, _csDisplay!.Positions, _csDisplay.GetMaxPreisReportValue());
             return LayoutParamsPositionSpiegel.GetMaxBieterRowCount(_csDisplay.Positions, data, _dp, hd.Resource);
         });

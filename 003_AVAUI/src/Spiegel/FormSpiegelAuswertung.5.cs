@@ -2,42 +2,22 @@ using System.Collections.Concurrent;
 using System.Data;
 using System.Diagnostics.CodeAnalysis;
 using System.Runtime.CompilerServices;
-using AutoUpdaterDotNET;
 using LanbeVio;
-using LanbeVio.BindingLists;
 using LanbeVio.Config.Output;
-using LanbeVio.Data;
-using LanbeVio.DataTypes.Constants;
-using LanbeVio.DataTypes.Document;
 using LanbeVio.DataTypes.Error;
-using LanbeVio.DataTypes.Expressions;
 using LanbeVio.DataTypes.Pos;
 using LanbeVio.DataTypes.Pos.Attributes;
 using LanbeVio.DataTypes.Pos.Enums;
 using LanbeVio.DataTypes.Pos.Text.Luecke;
 using LanbeVio.DataTypes.Project;
-using LanbeVio.DataTypes.Project.Beteiligter;
 using LanbeVio.DataTypes.Project.Spiegel;
-using LanbeVio.DataTypes.Result;
-using LanbeVio.DataTypes.Timaro;
-using LanbeVio.Debug;
-using LanbeVio.Files;
 using LanbeVio.Logics;
 using LanbeVio.Logics.Calculations;
 using LanbeVio.UiControls;
-using LanbeVio.UiControls.ChartControls;
-using LanbeVio.UiControls.Controller;
 using LanbeVio.UiControls.DataGrid;
-using LanbeVio.UiControls.Markup.Helper;
 using AVALibrary.Selectors;
-using AVAUI.Export;
-using AVAUI.Help;
-using AVAUI.LogicUi;
 using AVAUI.Print;
-using AVAUI.ProjectBrowser;
 using AVAUI.Spiegel;
-using AVAUI.Timaro;
-using AVAUI.XmlWrapper;
 using DevExpress.Utils.Menu;
 using DevExpress.XtraCharts;
 using DevExpress.XtraCharts.Designer.Native;
@@ -268,7 +248,7 @@ namespace AVAUI.Spiegel
 
         private void InitGroupSelector(GroupSelector gs)
         {
-            gs.InitControl(_project, GroupSelector.Mode.UseUnited,
+            gs.InitControl(_project, GroupSelector.Mode.AllGroups,
                 Dc.Project.GetUnitedOg());
         }
 

@@ -4,16 +4,13 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using LanbeVio;
-using LanbeVio.Config.Layout;
 using LanbeVio.Config.Output;
 using LanbeVio.Config.Settings;
 using LanbeVio.DataTypes;
-using LanbeVio.DataTypes.Enums;
 using LanbeVio.DataTypes.Error;
 using LanbeVio.DataTypes.Pos;
 using LanbeVio.DataTypes.Pos.Enums;
 using LanbeVio.DataTypes.Project;
-using LanbeVio.InterAppCommunication;
 using LanbeVio.Logics.Calculations;
 using LanbeVio.UiControls;
 using LanbeVio.UiControls.DataGrid;
@@ -53,7 +50,7 @@ namespace AVAUI.Spiegel {
             _formLt.SendNavKey += FormLtOnSendNavKey;
             _formLt.Show();
             // The view is loaded after Show so the window exists when its content is set.
-            _formLt.SetLangtextView(_currentBieterluecke, true, null, _currentBieterluecke.ContentId, ContentOrigin.Pos, null);
+            _formLt.SetLangtextView(_currentBieterluecke, true, null, _currentBieterluecke.ContentId, ContentOrigin.Position, null);
             _formLt.BringToFront();
         }
 
@@ -88,7 +85,7 @@ namespace AVAUI.Spiegel {
             // The long text view is updated only while it is open; a closed window stays disposed
             // and is not reused. A missing item is passed with content id 0.
             if (_formLt is {IsDisposed: false}) {
-                _formLt.SetLangtextView(_currentBieterluecke, true, null, _currentBieterluecke?.ContentId ?? 0, ContentOrigin.Pos, null);
+                _formLt.SetLangtextView(_currentBieterluecke, true, null, _currentBieterluecke?.ContentId ?? 0, ContentOrigin.Position, null);
             }
         }
 
