@@ -37,7 +37,7 @@ public class FormDatenuebergabeAbrechnungOld : AvaForm
     {
         _comboBoxNormAbr.InitializeComboBox(Norm.A2063, false);
         _selectedBieter = comboBoxSpiegelBieter.InitializeComboBox(Dc.Project, _fromSpiegel);
-        _selectedVariante = comboBoxVariante.InitializeComboBox(Variantengruppe.GetVariantenItems(Dc.Project, VarType.Spiegel), false, _selectedVariante);
+        _selectedVariante = comboBoxVariante.InitializeComboBox(Variantengruppe.GetVariantenItems(Dc.Project, VarType.Spiegel, true, false), false, _selectedVariante);
         // Subscribed after initialisation, so the initial variant comes from the return value
         // above rather than from this event.
         comboBoxVariante.ValueChanged += ComboBoxVarianteOnValueChanged;

@@ -96,7 +96,8 @@ public class FormLbExcelImport : AvaForm
     private void FormLbExcelImport_Shown(object sender, EventArgs e)
     {
         // Errors gathered while loading are reported only once the form is visible.
-        _ae.Report();
+        _ae.ShowReportWhenError(Dc, "", false);
+
     }
 
     /// <summary>

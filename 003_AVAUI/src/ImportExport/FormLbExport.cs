@@ -229,7 +229,8 @@ namespace AVAUI.ImportExport
                 ? new PositionstextCollection(Dc.Project.Zusatzpositionen.Where(pos => pos.Leistungsbuch == lb).ToList())
                 : Dc.Ptm.LoadFullLeistungsbuch(lb, _ae);
 
-            foreach (var error in validator.CheckLeistungsbuch(lb, _lbTexte, ValidatorMode.Export, true))
+            foreach (var error in validator.CheckLeistungsbuch(lb, _lbTexte, ValidatorMode.Export))
+
                 _ae.ErrorList.Add(error);
 
             // The export step checks this to decide whether the 2009 conversion is needed.

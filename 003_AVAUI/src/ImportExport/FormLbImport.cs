@@ -42,7 +42,7 @@ public class FormLbImport : AvaForm
         Finished
     }
 
-    public FormLbImport(DataControl dc, ILvManagement lvm, string? file = null) : base(dc, "1130", singleInstance: false)
+    public FormLbImport(DataControl dc, ILvManagement lvm, string? file = null) : base(dc, "1130")
     {
         this.InitializeComponent();
         checkBoxAnbotslegung!.Text = new ComponentResourceManager(typeof(FormLbImport)).GetString("TenderPriceTable");
@@ -101,10 +101,10 @@ public class FormLbImport : AvaForm
 
         SetLayout();
         preisIndexControl.InitPreisIndexEingabe(Dc.Config.PreisanteilNames, Dc.Config.PreisIndexes, Dc.Config.Preisanteile);
-        preistabelleSelectorCalc.InitControl(Dc, Preistabelle.Type.KalkuliertePreise);
+        preistabelleSelectorCalc.InitControl(Dc, Preistabelle.Type.KalkuliertePreise, Dc.Prt.SelectedPreistabelleCalc);
         preistabelleSelectorCalc.AllowCreateNew = true;
         checkBoxAnbotslegung.Enabled = Dc.AccessControl.IsAnyModuleOwned(ProgramModule.AngebotslegungAbrechnung);
-        preistabelleSelectorEst.InitControl(Dc, Preistabelle.Type.Schaetzpreise);
+        preistabelleSelectorEst.InitControl(Dc, Preistabelle.Type.Schaetzpreise, Dc.Prt.SelectedPreistabelleEst);
         preistabelleSelectorEst.AllowCreateNew = true;
         checkBoxKostenschaetzung.Enabled = Dc.AccessControl.IsAnyModuleOwned(ProgramModule.Kostenschaetzung);
     }
@@ -569,7 +569,8 @@ public class FormLbImport : AvaForm
             preisFileImport.Eib.ImportData.InitBozenKdFromFileName(lbExcelImporter.Ip.FilePath, ae);
             preisFileImport.PopulatePreistabelleEst(lb, _importEst, preisIndexControl.Value);
             var save = _importEst.PreisDictionary.IsEqual(preisFileImport.EstPreise);
-            if (!(save || Dc.Prt.SavePreisTable(_importEst, preisFileImport.EstPreise)))
+            if (!(save || Dc.Prt.SavePreisTable(_importEst, preisFileImport.EstPreise, null)
+))
             {
                 ae.InsertErrorsFromAe(Dc.Prt.Ae);
                 ae.OnError(_importEst.FilePath, ErrorType.Error,

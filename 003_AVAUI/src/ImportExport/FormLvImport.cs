@@ -100,7 +100,7 @@ namespace AVAUI.ImportExport
                     SetLayoutInternalImport();
                 }
 
-                shortInfoDisplay.InitControl(Dc);
+                shortInfoDisplay.InitControl(Dc, null, ShortInfoDtr.Mode.Lv);
             });
 
             // An empty UI step only switches the loading caption. OpenFile runs outside a UI step
@@ -115,7 +115,7 @@ namespace AVAUI.ImportExport
 
             await loading.RunUiStepAsync(FormText("LoadingPreview"), () =>
             {
-                shortInfoDisplay.InitControl(Dc, _lvImporter?.Project);
+                shortInfoDisplay.InitControl(Dc, _lvImporter?.Project, ShortInfoDtr.Mode.Lv);
                 // LV data import is disabled in the Preisspiegel module when the configuration
                 // locks it and the project already has positions.
                 checkBoxImportProject.Enabled = !Dc.ConfigPrg.LockPreisspiegelLvDatenImport || Dc.Project.Positions.Count == 0 || 
@@ -672,7 +672,8 @@ namespace AVAUI.ImportExport
                             sdpJemals.SetPreis(pp, Dc.Config.PreisIndexes);
                             // When completing, an existing non-empty estimate is kept and only
                             // empty ones are filled.
-                            if(!_importParams.InsertInBieter || Dc.Prt.GetSchaetzDatenPreis(Dc.Project, pos).IsEmpty())
+                            if(!_importParams.InsertInBieter || Dc.Prt.GetSchaetzDatenPreis(Dc.Project, pos, Dc.Ptm.GetPositionstextStamm(pos, _ae) != null).IsEmpty()
+)
                                 Dc.Project.ProjektSchaetzpreise[pp.Index] = sdpJemals;
                         }
                     }
@@ -716,12 +717,12 @@ namespace AVAUI.ImportExport
                                                     + @"------------------------------------------------" + Environment.NewLine);
                     textBoxErrorProtocol.Update();
                 }
-                else if(progress.Value.Id is AeMessage.ErrorNoImportPossible or AeMessage.ErrorFileNotReadable or AeMessage.ErrorImportCancelled)
+                else if(progress.Value.Id is MsgTypeId.Fatal or MsgTypeId.Error or MsgTypeId.Warning)
                 {
                     textBoxErrorProtocol.AppendText(progress.Value.DisplayMessage + Environment.NewLine);
                     textBoxErrorProtocol.Update();
                 }
-                else if(progress.Value.Id != AeMessage.VeryCommon)
+                else if(progress.Value.Id != MsgTypeId.DebugWarning)
                 {
                     // A negative percentage updates only the status text and leaves the bar as it
                     // is.
@@ -780,10 +781,10 @@ namespace AVAUI.ImportExport
                 if(_importParams.InsertInBieter)
                     _importParams.SelectedBieter = _importParams.SelectedBieter is BieterSpiegel spiegelBieter ? Dc.Project.Spiegel.BieterDictionary[spiegelBieter.BieterNumber] : Dc.Project.LocalBieter;
 
-                if(_importParams.ImportLv && _importParams.InsertInProject && !ExternalFormCalls.PerformPreisanteilRestriction(Dc, ref Dc.Config.Preisanteile))
+                if(_importParams.ImportLv && _importParams.InsertInProject && !ExternalFormCalls.PerformPreisanteilRestriction(Dc, ref Dc.Config.Preisanteile, null))
                     return ReportConversionCancelled(ae);
 
-                if(_importParams.ImportBieter && !ExternalFormCalls.DoPriceConversion(Dc, ref _lvImporter.PrjConfig.Preisanteile, Dc.Config.Preisanteile, null, _lvImporter.Project.LocalBieter.ProjectPreise, _lvImporter.Project.LocalBieter.Discounts))
+                if(_importParams.ImportBieter && !ExternalFormCalls.DoPriceConversion(Dc, ref _lvImporter.PrjConfig.Preisanteile, Dc.Config.Preisanteile, null, _lvImporter.Project.LocalBieter.ProjectPreise, _lvImporter.Project.LocalBieter.Discounts, null))
                     return ReportConversionCancelled(ae);
 
                 CommitImportData(ae);

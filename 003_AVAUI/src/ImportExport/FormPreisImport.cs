@@ -81,8 +81,9 @@ namespace AVAUI.ImportExport
             //DataGridView neu bestücken mit den Daten aus der Excel Datei
             dataGridView.InitDataTable(Dc.ConfigPrg.UiP);
 
+            DataTable dt = null;
             AvaDataGridView.InitDataTableFromExcel(dataGridView,
-                out var dt, Dc.ConfigPrg.UseClosedXmlApi, openFileDialog.FileName, _ae);
+                ref dt, Dc.ConfigPrg.UseClosedXmlApi, openFileDialog.FileName, _ae);
 
             dataGridView.SetNewDataSource(dt);
             // The importer gets the new table even when loading reported errors. In that case the

@@ -35,7 +35,7 @@ public class GaebUiItem : IAvaCollectionItem, IAvaSortOrder
     /// Positions are placed at the given maximum level, while other entries are one level deeper
     /// than their number of parents, so a section with no parents is level 1.
     /// </summary>
-    public int GetLevel(bool position, int maxlevel)
+    public int GetLevel(bool position, int maxlevel = 0)
     {
         if (position)
             return maxlevel;

@@ -169,8 +169,8 @@ public partial class FormPreistabellenReplaceLocalPreise : AvaForm
         var epd = GetEstPreisDiff(sdpp, _preisTable, ae);
         // Positions without master text or without a price in the chosen table are never listed,
         // so only positions that have a table price can be replaced.
-        if (epd.In(EstPreisDiff.NotInStamm, EstPreisDiff.NoPreisStammEqual, 
-                EstPreisDiff.NoPreisStammDiff))
+        if (epd is EstPreisDiff.NotInStamm or EstPreisDiff.NoPreisStammEqual
+                or EstPreisDiff.NoPreisStammDiff)
             return;
         var row = dataGridView.DataTable.NewRow();
         
@@ -203,8 +203,9 @@ public partial class FormPreistabellenReplaceLocalPreise : AvaForm
     /// </summary>
     private static bool GetActiveFromEpd(EstPreisDiff epd)
     {
-        if (epd.In(EstPreisDiff.NotInStamm, EstPreisDiff.PreisEqualStammDiff, 
-                EstPreisDiff.PreisEqualStammEqual, EstPreisDiff.PreisDiffStammDiff))
+        if (epd is EstPreisDiff.NotInStamm or EstPreisDiff.PreisEqualStammDiff
+                or EstPreisDiff.PreisEqualStammEqual or EstPreisDiff.PreisDiffStammDiff)
+
             return false;
         return true;
     }

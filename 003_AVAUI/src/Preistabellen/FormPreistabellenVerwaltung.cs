@@ -151,7 +151,7 @@ namespace AVAUI.Preistabellen
 
 		private void ApplyCalcPreistabelle(Preistabelle prt)
 		{
-			LogicPreistabelle.SetLocalPreisFromPreistabelle(Dc.Project, Dc.Config, prt as PreistabelleCalc);
+			LogicPreistabelle.SetLocalPreisFromPreistabelle(Dc.Project, Dc.Config, prt as PreistabelleCalc, false);
 			// Update Grid Leistungsbuch im Formular FormMain
 			UpdateDataGridView?.Invoke(this, EventArgs.Empty);
 			// Update Formular Baukosten
@@ -247,7 +247,8 @@ namespace AVAUI.Preistabellen
 					break;
 			}
 			_positionstextBrowser.InitPreisEditControls(radioButtonPreisanteile, radioButtonEinheitspreise, preisIndexControl);
-			_positionstextBrowser.InitFilterAndInfoControls(null, textBoxCount, filterControl, buttonSearch);
+			_positionstextBrowser.InitFilterAndInfoControls(null, textBoxCount, filterControl, buttonSearch, null);
+
 			_positionstextBrowser.UpdateSelectedLb(this, new EventArgsTyped<Leistungsbuch>(Dc.Project.SelectedLb));
 			_positionstextBrowser.MultiSelect = false;
 		}

@@ -319,7 +319,7 @@ namespace AVAUI.Print
             // The preview opens only when no error was collected.
             if (_ae.ShowReportWhenError(Dc, "Fehler beim Drucken der Kostenschätzung"))
             {
-                _reportHandler.LaunchReportPreview();
+                _reportHandler.LaunchReportPreview("Kostenschaetzung");
             }
         }
 

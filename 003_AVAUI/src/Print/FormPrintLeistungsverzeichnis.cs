@@ -565,7 +565,7 @@ namespace AVAUI.Print
             _lengthyOp = null;
 
             if (_ae.ShowReportWhenError(Dc, "Fehler beim Drucken des LVs", true))
-                _reportHandler!.LaunchReportPreview();
+                _reportHandler!.LaunchReportPreview("LV");
         }
 
         private bool SaveAndValidate()

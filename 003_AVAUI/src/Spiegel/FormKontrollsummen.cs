@@ -53,7 +53,7 @@ namespace AVAUI.Spiegel
             groupSelector.InitControl(dc.Project, GroupSelector.Mode.PreisGroupsAndMeta, false, true);
             groupSelector.SelectedPosChanged += GroupSelectorSelectedPosChanged;
 
-            comboBoxVariante.InitializeComboBox(Variantengruppe.GetVariantenItems(Dc.Project, VarType.Spiegel, true), false, dc.Project.CurrentVariantengruppe);
+            comboBoxVariante.InitializeComboBox(Variantengruppe.GetVariantenItems(Dc.Project, VarType.Spiegel, true, false), false, dc.Project.CurrentVariantengruppe);
             comboBoxVariante.ValueChanged += UpdateVg;
             // The rate is shown only when a single tax is defined. Otherwise the label has no rate
             // prefix.

@@ -146,7 +146,7 @@ namespace AVAUI.Spiegel
 			{
 				// The configured price shares are ignored here. A unit price table gets one share,
 				// otherwise two.
-				prozentTypen = _prtEinheitspreis ? CalcTypen.Einheitspreis : CalcTypen.Zwischenbetrag1;
+				prozentTypen = _prtEinheitspreis ? PreisanteileMode.KeinePreisanteile : PreisanteileMode.ZweiPreisanteile;
 			}
 			else if (_mode == Mode.Bieter)
 			{
@@ -156,12 +156,12 @@ namespace AVAUI.Spiegel
 
 			// Named labels only in Bieter mode. A price table with two shares keeps the designer
 			// texts.
-			if (prozentTypen == CalcTypen.Zwischenbetrag1 && _mode == Mode.Bieter)
+			if (prozentTypen == PreisanteileMode.ZweiPreisanteile && _mode == Mode.Bieter)
 			{
 				labelPa1.Text = Dc.Config.PreisanteilNames[0];
 				labelPa2.Text = Dc.Config.PreisanteilNames[1];
 			}
-			else if (prozentTypen < CalcTypen.Zwischenbetrag1)
+			else if (prozentTypen < PreisanteileMode.ZweiPreisanteile)
 			{
 				// With one share the second input row and both share columns are removed. The
 				// outer top row shrinks by one input row height, scaled for DPI.
@@ -343,11 +343,11 @@ namespace AVAUI.Spiegel
 		{
 			if (_mode == Mode.Bieter)
 			{
-				return new PreisSnapshot(_bieter!.ProjectPreise.ItemCopy());
+				return new PreisSnapshot((PositionPreisCollection)_bieter!.ProjectPreise.ItemCopy());
 			}
 			else if (_mode == Mode.PreistabelleKalk)
 			{
-				return new PreisSnapshot(_preistabelle!.PreisDictionary.ItemCopy());
+				return new PreisSnapshot((KalkulierterPreisCollection)_preistabelle!.PreisDictionary.ItemCopy());
 			}
 			return null;
 		}
@@ -376,11 +376,11 @@ namespace AVAUI.Spiegel
 			var newSn = _snapshots.AddRestoration(psn);
 			if (_mode == Mode.Bieter)
 			{
-				_bieter!.ProjectPreise = newSn.DataBieter.ItemCopy();
+				_bieter!.ProjectPreise = (PositionPreisCollection)newSn.DataBieter.ItemCopy();
 			}
 			else if (_mode == Mode.PreistabelleKalk)
 			{
-				_preistabelle!.PreisDictionary = newSn.DataPrt.ItemCopy();
+				_preistabelle!.PreisDictionary = (KalkulierterPreisCollection)newSn.DataPrt.ItemCopy();
 			}
 
 			SetListBox();

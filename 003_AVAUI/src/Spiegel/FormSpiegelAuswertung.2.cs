@@ -73,7 +73,7 @@ namespace AVAUI.Spiegel
             // The price row is always first, so it takes _basicRowIndex 0 and shows the Stichwort.
             SetValueRowSpiegel(csp, SumType.Positionspreis);
             if (_ssa.Sap.PrintPreisanteileRelative || _ssa.Sap.PrintPreisanteileAbsolut)
-                for (var i = 0; i < Dc.Config.Preisanteile; i++)
+                for (var i = 0; i < (int)Dc.Config.Preisanteile; i++)
                     SetPreisanteilRowSpiegel(csp, i + 1);
             if (_ssa.Sap.PrintEinheitspreis)
                 SetValueRowSpiegel(csp, SumType.Einheitspreis);
@@ -107,10 +107,10 @@ namespace AVAUI.Spiegel
             // Unlike the position section, groups get separate relative and absolute rows for each
             // share when both options are on.
             if (_ssa.Sap.PrintPreisanteileRelative)
-                for (var i = 0; i < Dc.Config.Preisanteile; i++)
+                for (var i = 0; i < (int)Dc.Config.Preisanteile; i++)
                     SetStatisticalRowSpiegel(csp, StatisticalValueType.PercentOfPa, i + 1);
             if (_ssa.Sap.PrintPreisanteileAbsolut)
-                for (var i = 0; i < Dc.Config.Preisanteile; i++)
+                for (var i = 0; i < (int)Dc.Config.Preisanteile; i++)
                     SetStatisticalRowSpiegel(csp, StatisticalValueType.AbsolutPa, i + 1);
             if (_ssa.Sap.PrintPositionDeviationAbsolut) SetValueRowSpiegel(csp, SumType.DeviationOnReference);
             if (_ssa.Sap.PrintPositionDeviationRelative)
@@ -162,7 +162,7 @@ namespace AVAUI.Spiegel
                 // building. They therefore appear above it.
                 case SumType.Preisanteile:
                 {
-                    for (var i = 0; i < Dc.Config.Preisanteile; i++)
+                    for (var i = 0; i < (int)Dc.Config.Preisanteile; i++)
                         SetStatisticalRowSpiegel(csp, StatisticalValueType.PercentOfPa, i + 1);
                     break;
                 }

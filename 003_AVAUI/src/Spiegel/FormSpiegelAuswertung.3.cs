@@ -69,7 +69,7 @@ public partial class FormSpiegelAuswertung : AvaForm
         // Per-bidder column names are the base name plus BieterNumber, for example "Ep" + 4 gives
         // "Ep4". Bidder numbers must therefore be unique among the displayed bidders, or
         // InitDataColumns receives duplicate names.
-        List<BieterSpiegel> spiegelBieter = GetDisplayBieter();
+        List<BieterSpiegel> spiegelBieter = GetDisplayBieter().ToList();
         foreach (BieterSpiegel spiegelBidder in spiegelBieter)
         {
             columns.Add(("Ep" + spiegelBidder.BieterNumber).AsDecimal());
@@ -211,8 +211,8 @@ public partial class FormSpiegelAuswertung : AvaForm
 
             // The bidder list is fetched again on each of the three passes. It must list the same
             // bidders that the columns were created for, or the lookups by name find no column.
-            List<BieterSpiegel> spiegelBieter = GetDisplayBieter();
-            foreach (BieterSpiegel spiegelBidder in spiegelBieter)
+            List<BieterSpiegel> spiegelBieterPass = GetDisplayBieter().ToList();
+            foreach (BieterSpiegel spiegelBidder in spiegelBieterPass)
             {
                 dataGridViewProjectedTable.SetColumnVisibility("Pa" + (i + 1) + spiegelBidder.BieterNumber, Dc.Config.ShowPreisanteil(((DruckParamsPositionSpiegel)_ssa.Sap).PrintPreisanteileRelative || ((DruckParamsPositionSpiegel)_ssa.Sap).PrintPreisanteileAbsolut, i + 1));
             }
@@ -225,7 +225,7 @@ public partial class FormSpiegelAuswertung : AvaForm
         dataGridViewProjectedTable.SetColumnVisibility("MaxEp", ((DruckParamsPositionSpiegel)_ssa.Sap).PrintMittelMinMax && ((DruckParamsPositionSpiegel)_ssa.Sap).PrintEinheitspreis);
         dataGridViewProjectedTable.SetColumnVisibility("MaxPp", ((DruckParamsPositionSpiegel)_ssa.Sap).PrintMittelMinMax);
 
-        List<BieterSpiegel> spiegelBieter = GetDisplayBieter();
+        List<BieterSpiegel> spiegelBieter = GetDisplayBieter().ToList();
         foreach (BieterSpiegel spiegelBidder in spiegelBieter)
         {
             dataGridViewProjectedTable.SetColumnVisibility("Ep" + spiegelBidder.BieterNumber, ((DruckParamsPositionSpiegel)_ssa.Sap).PrintEinheitspreis);
@@ -322,7 +322,7 @@ public partial class FormSpiegelAuswertung : AvaForm
             dr["MittelPp"] = csp.AveragePreis.GetGesamtpreis(1);
             dr["MaxPp"] = csp.MaxPreis.GetGesamtpreis(1);
 
-            List<BieterSpiegel> spiegelBieter = GetDisplayBieter();
+            List<BieterSpiegel> spiegelBieter = GetDisplayBieter().ToList();
             foreach (BieterSpiegel spiegelBidder in spiegelBieter)
             {
                 for (int i = 0; i < 3; i++)
@@ -381,7 +381,7 @@ public partial class FormSpiegelAuswertung : AvaForm
 
         dr["MaxEp"] = csp.MaxPreis.GetGesamtpreis(1);
         dr["MaxPp"] = csp.MaxPreis.GetGesamtpreis(csp.Menge);
-        List<BieterSpiegel> spiegelBieter = GetDisplayBieter();
+        List<BieterSpiegel> spiegelBieter = GetDisplayBieter().ToList();
         foreach (BieterSpiegel spiegelBidder in spiegelBieter)
         {
             for (int i = 0; i < 3; i++)

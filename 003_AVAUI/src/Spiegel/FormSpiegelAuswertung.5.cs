@@ -318,7 +318,7 @@ namespace AVAUI.Spiegel
                     _cs.CalculatedLvs,
                     _bieterCollection.Values.ToList(), lp,
                     pos.GetSum(_msp),
-                    isPealimportOrPseudoPos: true,
+                    notUsed: true,
                     _ssa.Sap.CalculatePosWise);
             }
 
@@ -350,7 +350,7 @@ namespace AVAUI.Spiegel
 
         private decimal? GetValuePercentage(CalculatedSpiegelPosition csp, BieterSpiegel bs)
         {
-            var bieterPreis = _cs.GetPreis(csp, bs, bestimmenderPreis: _ssa.Sap.CalculatePosWise);
+            var bieterPreis = _cs.GetPreis(csp, bs, CalculatedSpiegel.SumType.Discounted, _ssa.Sap.CalculatePosWise);
 
             return csp.GetPricePercentageOrNull(
                 _ssa.Sap.PositionspreisPercentReference,
@@ -370,38 +370,38 @@ namespace AVAUI.Spiegel
             // quantity. For example, a quantity of 3 at 10 gives 30 only when a unit is set.
             var multiplier = EinheitClass.IsSet(csp.ParentLp.Einheit) ? csp.Menge : 1;
 
-            return _cs.GetPreis(csp, bs, bestimmenderPreis: _ssa.Sap.CalculatePosWise)
+            return _cs.GetPreis(csp, bs, CalculatedSpiegel.SumType.Discounted, _ssa.Sap.CalculatePosWise)
                 .GetGesamtpreis(multiplier);
         }
 
         private decimal GetValueAbsolutEinheitspreis(CalculatedSpiegelPosition csp, BieterSpiegel bs)
         {
-            return _cs.GetPreis(csp, bs, bestimmenderPreis: _ssa.Sap.CalculatePosWise)
+            return _cs.GetPreis(csp, bs, CalculatedSpiegel.SumType.Discounted, _ssa.Sap.CalculatePosWise)
                 .GetGesamtpreis(1);
         }
 
         private decimal GetValueAbsolutPreisanteil(CalculatedSpiegelPosition csp, BieterSpiegel bs, int preisanteil)
         {
-            return _cs.GetPreis(csp, bs, bestimmenderPreis: _ssa.Sap.CalculatePosWise)
+            return _cs.GetPreis(csp, bs, CalculatedSpiegel.SumType.Discounted, _ssa.Sap.CalculatePosWise)
                 .GetPreisanteil(preisanteil, 2);
         }
 
         private decimal GetValueRelativePreisanteil(CalculatedSpiegelPosition csp, BieterSpiegel bs, int preisanteil)
         {
-            return _cs.GetPreis(csp, bs, bestimmenderPreis: _ssa.Sap.CalculatePosWise)
+            return _cs.GetPreis(csp, bs, CalculatedSpiegel.SumType.Discounted, _ssa.Sap.CalculatePosWise)
                 .GetPreisanteilPercentage(preisanteil);
         }
 
         private Image GetValueGraphic(CalculatedSpiegelPosition csp, BieterSpiegel bs, int bestBieter)
         {
-            return LogicSpiegel.SetSmallChart(_cs.GetPreis(csp, bs, bestimmenderPreis: _ssa.Sap.CalculatePosWise).Gesamtpreis,
+            return LogicSpiegel.SetSmallChart(_cs.GetPreis(csp, bs, CalculatedSpiegel.SumType.Discounted, _ssa.Sap.CalculatePosWise).Gesamtpreis,
                 csp, _ssa.Sap, bestBieter);
         }
 
         private decimal? GetDeviationPercentage(CalculatedSpiegelPosition csp, BieterSpiegel bs)
         {
             const int baseOne = 100;
-            var bieterPreis = _cs.GetPreis(csp, bs, bestimmenderPreis: _ssa.Sap.CalculatePosWise);
+            var bieterPreis = _cs.GetPreis(csp, bs, CalculatedSpiegel.SumType.Discounted, _ssa.Sap.CalculatePosWise);
             var bestBieter = _cs.GetCalculatedSpiegelVariante(_msp.CalcGroup, _ssa.Sap.CalculatePosWise).BestBieter;
 
             var devAb = csp.GetPricePercentageOrNull(
@@ -419,7 +419,7 @@ namespace AVAUI.Spiegel
 
         private decimal? GetDeviationAbsolut(CalculatedSpiegelPosition csp, BieterSpiegel bs)
         {
-            var bieterPreis = _cs.GetPreis(csp, bs, bestimmenderPreis: _ssa.Sap.CalculatePosWise);
+            var bieterPreis = _cs.GetPreis(csp, bs, CalculatedSpiegel.SumType.Discounted, _ssa.Sap.CalculatePosWise);
             var bestBieter = _cs.GetCalculatedSpiegelVariante(_msp.CalcGroup, _ssa.Sap.CalculatePosWise).BestBieter;
 
             return csp.GetPriceDifferenceOrNull(
@@ -503,7 +503,7 @@ namespace AVAUI.Spiegel
                 // through ReDraw.
                 if (dataGridViewSpiegel.RowCount == 0)
                 {
-                    ReDraw(redrawPosTable: false);
+                    ReDraw(false);
                 }
             }
 
@@ -519,7 +519,7 @@ namespace AVAUI.Spiegel
                 tableLayoutPanelProjectedTable.Controls.Add(groupSelectorPreisspiegel, 0, 1);
                 if (dataGridViewProjectedTable.RowCount == 0)
                 {
-                    ReDraw(redrawPosTable: false);
+                    ReDraw(false);
                 }
             }
 
@@ -536,7 +536,7 @@ namespace AVAUI.Spiegel
                 tableLayoutPanelSingle.Controls.Add(groupSelectorPreisspiegel, 0, 1);
                 if (dataGridViewEinzelauswertung.RowCount == 0)
                 {
-                    ReDraw(redrawPosTable: false);
+                    ReDraw(false);
                 }
             }
 
@@ -569,7 +569,7 @@ namespace AVAUI.Spiegel
                 if (!_formIsLoading)
                 {
                     dataGridViewBieterluecken.StoreUserState(AvaDataGridUserState.RMode.RowOnly)
-                        .ToSave(ref _ssa.BieterlueckenLastSelectedRowIndex, ref _ssa.BieterlueckenScrollingRowIndex);
+                        .ToSave(out _ssa.BieterlueckenLastSelectedRowIndex, out _ssa.BieterlueckenScrollingRowIndex);
                 }
                 SetDataContentBieterLuecken();
                 dataGridViewBieterluecken.RestoreUserState(new AvaDataGridUserState(
@@ -583,7 +583,7 @@ namespace AVAUI.Spiegel
                 if (!_formIsLoading)
                 {
                     dataGridViewSpiegel.StoreUserState(AvaDataGridUserState.RMode.RowColumn)
-                        .ToSave(ref _ssa.PreisSpiegelLastSelectedRowIndex, ref _ssa.PreisSpiegelLastSelectedColIndex, ref _ssa.PreisSpiegelScrollingRowIndex);
+                        .ToSave(out _ssa.PreisSpiegelLastSelectedRowIndex, out _ssa.PreisSpiegelLastSelectedColIndex, out _ssa.PreisSpiegelScrollingRowIndex);
                 }
                 // Position tables may need rebuilding before they are filled, for example after
                 // column settings change. The pending flags are cleared only at the end, after the
@@ -602,7 +602,7 @@ namespace AVAUI.Spiegel
                 if (!_formIsLoading)
                 {
                     dataGridViewProjectedTable.StoreUserState(AvaDataGridUserState.RMode.RowOnly)
-                        .ToSave(ref _ssa.ProjectedTableLastSelectedRowIndex, ref _ssa.ProjectedTableScrollingRowIndex);
+                        .ToSave(out _ssa.ProjectedTableLastSelectedRowIndex, out _ssa.ProjectedTableScrollingRowIndex);
                 }
                 PotentiallyReInitPositionTables();
                 SetDataContentProjectedTable();
@@ -617,7 +617,7 @@ namespace AVAUI.Spiegel
                 if (!_formIsLoading)
                 {
                     dataGridViewEinzelauswertung.StoreUserState(AvaDataGridUserState.RMode.RowOnly)
-                        .ToSave(ref _ssa.SingleLastSelectedRowIndex, ref _ssa.SingleScrollingRowIndex);
+                        .ToSave(out _ssa.SingleLastSelectedRowIndex, out _ssa.SingleScrollingRowIndex);
                 }
                 PotentiallyReInitPositionTables();
                 SetDataContentSingle();

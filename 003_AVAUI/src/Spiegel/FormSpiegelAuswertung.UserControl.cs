@@ -9,6 +9,10 @@ using LanbeVio.Logics.Calculations;
 using LanbeVio.UiControls.DataGrid;
 using LanbeVio.Config.Datatypes;
 using LanbeVio.UiControls;
+using LanbeVio.DataTypes.Pos;
+using LanbeVio.DataTypes.Pos.Attributes;
+using LanbeVio.DataTypes.Pos.Structure;
+using static LanbeVio.Config.Datatypes.PrintEnums;
 
 namespace AVAUI.Spiegel;
 
@@ -25,7 +29,7 @@ public partial class FormSpiegelAuswertung
         textBoxGraphYellow.UserInputChanged += UpdateMainChart;
         textBoxGraphRed.UserInputChanged += UpdateMainChart;
 
-        comboBoxVariante.InitializeComboBox(Variantengruppe.GetVariantenItems(_project, VarType.Spiegel), false, _msp.CalcGroup as Variantengruppe);
+        comboBoxVariante.InitializeComboBox(Variantengruppe.GetVariantenItems(_project, VarType.Spiegel, true, false), false, _msp.CalcGroup as Variantengruppe);
         comboBoxVariante.ValueChanged += ComboBoxVarianteOnValueChanged;
 
         comboBoxSelectedBieter.InitializeComboBox(Dc.Project, true, false, null);
@@ -54,7 +58,7 @@ public partial class FormSpiegelAuswertung
     {
         // Writes the new A and B limits into the settings first, so the save and redraw that
         // follows uses them and not the previous ones.
-        abcControl.SaveControl(ref _ssa.Sap.AbcAValue, ref _ssa.Sap.AbcBValue);
+        abcControl.SaveControl(out _ssa.Sap.AbcAValue, out _ssa.Sap.AbcBValue);
         Control_SaveAndRedraw(sender, e);
     }
 
@@ -231,13 +235,13 @@ public partial class FormSpiegelAuswertung
         _ssa.Sap.PrintPositionspreisAbsolut = checkBoxValueAbsolut.Checked;
         _ssa.Sap.PrintPositionspreisGraphical = checkBoxValueGraphic.Checked;
         _ssa.Sap.PrintPositionspreisRelative = checkBoxValuePercentage.Checked;
-        comboBoxPercentReferenceValue.SaveValue(ref _ssa.Sap.PositionspreisPercentReference, ref _ssa.Sap.PositionspreisPercentReferenceBieterNumber);
+        comboBoxPercentReferenceValue.SaveValue(out _ssa.Sap.PositionspreisPercentReference, out _ssa.Sap.PositionspreisPercentReferenceBieterNumber);
         _ssa.Sap.PrintEinheitspreis = checkBoxEinheitspreis.Checked;
         // A position discount is only stored as printed while that checkbox is enabled.
         _ssa.Sap.PrintPositionNachlass = checkBoxPositionDiscount.Checked && checkBoxPositionDiscount.Enabled;
         _ssa.Sap.PrintPositionDeviationAbsolut = checkBoxDeviationAbsolut.Checked;
         _ssa.Sap.PrintPositionDeviationRelative = checkBoxDeviationRelative.Checked;
-        comboBoxPercentReferenceDeviation.SaveValue(ref _ssa.Sap.DeviationPercentReference, ref _ssa.Sap.DeviationPercentReferenceBieterNumber);
+        comboBoxPercentReferenceDeviation.SaveValue(out _ssa.Sap.DeviationPercentReference, out _ssa.Sap.DeviationPercentReferenceBieterNumber);
         _ssa.Sap.PrintMittelMinMax = checkBoxMeanMinMax.Checked;
         _ssa.Sap.PrintMenge = checkBoxMenge.Checked;
         _ssa.Sap.PrintTheoreticalMinPreis = checkBoxTheoreticalMinimum.Checked;
@@ -248,7 +252,7 @@ public partial class FormSpiegelAuswertung
         _ssa.Sap.DeviationFilterAnd = radioButtonAnd.Checked;
         _ssa.Sap.DeviationFilterAbsolute = checkBoxDeviationFilterAbsolute.Checked && checkBoxDeviationFilter.Checked;
         _ssa.Sap.DeviationFilterAbsoluteValue = textBoxDeviationFilterAbsolute.DecimalValue;
-        comboBoxPercentReferenceDeviationFilter.SaveValue(ref _ssa.Sap.DeviationFilterReference, ref _ssa.Sap.DeviationFilterReferenceBieterNumber);
+        comboBoxPercentReferenceDeviationFilter.SaveValue(out _ssa.Sap.DeviationFilterReference, out _ssa.Sap.DeviationFilterReferenceBieterNumber);
 
         // Preisbereich
         _ssa.Sap.PreisbereichFilterMinPreis = checkBoxPreisbereich.Checked ? checkTextBoxDeviationFilterMinPreis.DecimalValue : 0;
@@ -265,7 +269,7 @@ public partial class FormSpiegelAuswertung
 
         // ABC Filter
         _ssa.Sap.DoAbcAnalysis = checkBoxAbcGroup.Checked;
-        abcControl.SaveControl(ref _ssa.Sap.AbcAValue, ref _ssa.Sap.AbcBValue);
+        abcControl.SaveControl(out _ssa.Sap.AbcAValue, out _ssa.Sap.AbcBValue);
         _ssa.Sap.PrintAbcWeight = checkBoxAbcWeight.Checked;
         _ssa.Sap.FilterAbcOnlyA = checkBoxAbcFilterOnlyA.Checked;
 
@@ -292,10 +296,10 @@ public partial class FormSpiegelAuswertung
         // restored during load are not overwritten by the grid's initial state.
         if (!_formIsLoading)
         {
-            dataGridViewBieterluecken.StoreUserState().ToSave(ref _ssa.BieterlueckenLastSelectedRowIndex, ref _ssa.BieterlueckenScrollingRowIndex);
-            dataGridViewSpiegel.StoreUserState().ToSave(ref _ssa.PreisSpiegelLastSelectedRowIndex, ref _ssa.PreisSpiegelLastSelectedColIndex, ref _ssa.PreisSpiegelScrollingRowIndex);
-            dataGridViewProjectedTable.StoreUserState().ToSave(ref _ssa.ProjectedTableLastSelectedRowIndex, ref _ssa.ProjectedTableScrollingRowIndex);
-            dataGridViewEinzelauswertung.StoreUserState().ToSave(ref _ssa.SingleLastSelectedRowIndex, ref _ssa.SingleScrollingRowIndex);
+            dataGridViewBieterluecken.StoreUserState().ToSave(out _ssa.BieterlueckenLastSelectedRowIndex, out _ssa.BieterlueckenScrollingRowIndex);
+            dataGridViewSpiegel.StoreUserState().ToSave(out _ssa.PreisSpiegelLastSelectedRowIndex, out _ssa.PreisSpiegelLastSelectedColIndex, out _ssa.PreisSpiegelScrollingRowIndex);
+            dataGridViewProjectedTable.StoreUserState().ToSave(out _ssa.ProjectedTableLastSelectedRowIndex, out _ssa.ProjectedTableScrollingRowIndex);
+            dataGridViewEinzelauswertung.StoreUserState().ToSave(out _ssa.SingleLastSelectedRowIndex, out _ssa.SingleScrollingRowIndex);
         }
     }
 

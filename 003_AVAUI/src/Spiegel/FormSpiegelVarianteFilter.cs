@@ -99,10 +99,10 @@ namespace AVAUI.Spiegel
 
 			// These settings members are passed by ref, so they must stay fields. The combo writes
 			// the reference kind and the bidder number straight into the shared settings object.
-			comboBoxPercentReference.SaveValue(ref _fs.DeviationReference, ref _fs.ReferencedBieterNumber);
+			comboBoxPercentReference.SaveValue(out _fs.DeviationReference, out _fs.ReferencedBieterNumber);
 
 			_fs.OnlyAPositions = checkBoxAbcFilterOnlyA.Checked;
-			abcControl.SaveControl(ref _fs.AbcAValue, ref _fs.AbcBValue);
+			abcControl.SaveControl(out _fs.AbcAValue, out _fs.AbcBValue);
 
 
 			_fs.RestrictionPos = null;
