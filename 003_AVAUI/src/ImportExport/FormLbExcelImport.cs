@@ -9,6 +9,7 @@ using LanbeVio.FileOperations.Dtr.Excel;
 using LanbeVio.Logics;
 using LanbeVio.UiControls;
 using LanbeVio.UiControls.DataGrid;
+using AVALibrary.ExchangeUi;
 using AVALibrary.LbUi;
 using AVALibrary.Localization.LangUi;
 using System.ComponentModel;
@@ -304,7 +305,7 @@ public class FormLbExcelImport : AvaForm
         _excelImporter.PopulateImportItems(dataGridView.DataTable.Rows);
 
         // The structure is derived from the position numbers of the items sorted by sort id.
-        var structure = _excelImporter.SetLbPosStructureFromNumberInput(_excelImporter.ImportItemCollection.GetListBySortId());
+        var structure = _excelImporter.SetLbPosStructureFromNumberInput(_excelImporter.ImportItemCollection.GetListBySortId(), null);
 
         // The derived structure reaches the control only when the report is confirmed.
         if (AvaError.ShowReportConfirmationOrError(Dc, "Strukturermittlung durchgeführt!", "Fehler bei der Strukturermittlung", _ae))

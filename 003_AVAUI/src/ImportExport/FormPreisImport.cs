@@ -1,4 +1,5 @@
 using LanbeVio;
+using AVALibrary.ExchangeUi;
 using LanbeVio.DataTypes;
 using LanbeVio.DataTypes.Error;
 using LanbeVio.DataTypes.Project;

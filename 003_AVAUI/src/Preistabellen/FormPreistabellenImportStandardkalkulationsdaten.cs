@@ -140,7 +140,7 @@ namespace AVAUI.Preistabellen
                 lbSelector.InitializeLbSelector(Dc, Dc.Project, _lb);
                 // Limits the book selector to the books in the project's current collection that
                 // the service can supply.
-                LeistungsbuchRestriction restriction = _eh.GetEurobauRestrictionFromLbCol(LogicItemLoad.GetCurrentLeistungsbuchCol(Dc.Project, true));
+                List<string> restriction = _eh.GetEurobauRestrictionFromLbCol(LogicItemLoad.GetCurrentLeistungsbuchCol(Dc.Project, true));
                 lbSelector.SetRestriction(restriction);
                 lbSelector.ValueChanged += LbSelectorOnValueChanged;
 

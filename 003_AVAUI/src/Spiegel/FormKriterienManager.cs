@@ -190,7 +190,7 @@ namespace AVAUI.Spiegel
             if (_mode == Vergabebestimmungen.KriteriumType.Eignung)
                 frm = new FormKriterienNewEignung(Dc, _vergabeWork);
             else if (_mode == Vergabebestimmungen.KriteriumType.Zuschlag)
-                frm = new FormKriterienNewZuschlag(Dc, _ps, _vergabeWork);
+                frm = new FormKriterienNewZuschlag(Dc, _ps, _vergabeWork, null);
             else
                 return;
 
