@@ -277,7 +277,7 @@ namespace AVAUI.ImportExport
             }
             else if (_type == Preistabelle.Type.Schaetzpreise)
             {
-                if (!Dc.Prt.SavePreisTable((PreistabelleEst)preistabelleSelector.Value, _excelImporter.EstPreise))
+                if (!Dc.Prt.SavePreisTable((PreistabelleEst)preistabelleSelector.Value, _excelImporter.EstPreise, null))
                 {
                     Dc.Prt.Ae.ShowReportWhenError(Dc, "Fehler beim Speichern der Preise");
                     return;

@@ -173,12 +173,12 @@ public partial class FormSpiegelAuswertung
         }
 
         // Einheit Filter 
-        checkBoxEinheitFilter.Checked = _ssa.Sap.EhFilter != EinheitFilter.Alle;
-        if (_ssa.Sap.EhFilter == EinheitFilter.OnlyPa)
+        checkBoxEinheitFilter.Checked = _ssa.Sap.EhFilter != EinheitFilter.None;
+        if (_ssa.Sap.EhFilter == EinheitFilter.Pa)
         {
             radioButtonOnlyPa.Checked = true;
         }
-        if (_ssa.Sap.EhFilter == EinheitFilter.OnlyStk)
+        if (_ssa.Sap.EhFilter == EinheitFilter.Stk)
         {
             radioButtonOnlyStk.Checked = true;
         }
@@ -260,11 +260,11 @@ public partial class FormSpiegelAuswertung
 
         // Einheit Filter
         if (!checkBoxEinheitFilter.Checked)
-            _ssa.Sap.EhFilter = EinheitFilter.Alle;
+            _ssa.Sap.EhFilter = EinheitFilter.None;
         else if (radioButtonOnlyPa.Checked)
-            _ssa.Sap.EhFilter = EinheitFilter.OnlyPa;
+            _ssa.Sap.EhFilter = EinheitFilter.Pa;
         else if (radioButtonOnlyStk.Checked)
-            _ssa.Sap.EhFilter = EinheitFilter.OnlyStk;
+            _ssa.Sap.EhFilter = EinheitFilter.Stk;
         _ssa.Sap.PrintOnlyWesentliche = checkBoxOnlyWesentlich.Checked;
 
         // ABC Filter
@@ -379,7 +379,7 @@ public partial class FormSpiegelAuswertung
             new ("Mittelpreis"),
             new ("MinPreis"),
             new ("MaxPreis")]);
-        dataGridViewSpiegel.SetCrossHairSelect();
+        dataGridViewSpiegel.SelectionMode = AvaSelectionMode.CrossHairSelection;
         dataGridViewSpiegel.SetDgvFormatRules("BG", Dc.ConfigPrg.UiP.GridFormattingHeadline);
 
         // Stored widths are applied before layout resumes, so the grid is laid out only once with

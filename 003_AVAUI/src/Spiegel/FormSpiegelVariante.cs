@@ -89,8 +89,8 @@ namespace AVAUI.Spiegel
 			// Both sets are built from the same input so that IsDirty starts out false. They run
 			// after SetForm so that groups without quantities are already removed from
 			// _projectPositions.
-			FormSpiegelVarianteData.InitDataList(_newVg, _projectPositions, _originalDataSet, _currentVg);
-			FormSpiegelVarianteData.InitDataList(_newVg, _projectPositions, _currentDataSet, _currentVg);
+			FormSpiegelVarianteData.InitDataList(_newVg, _projectPositions, _originalDataSet, _currentVg, null);
+			FormSpiegelVarianteData.InitDataList(_newVg, _projectPositions, _currentDataSet, _currentVg, null);
 
 			dataGridView.SetDataGridView(SetDataGridContent);
 
@@ -359,7 +359,7 @@ namespace AVAUI.Spiegel
 
 			dr["ChangeMenge"] = data.IsMengeChanged(_currentVg) ? "C" : "N";
 
-			dr["EH"] = data.Einheit.ToString(Dc.ConfigPrg.EhAntiSuperscript);
+			dr["EH"] = EinheitClass.ToString(data.Einheit, Dc.ConfigPrg.EhAntiSuperscript);
 			dr["W"] = data.W;
 			dr["G"] = data.G;
 			dr["R"] = data.R;
@@ -705,8 +705,8 @@ namespace AVAUI.Spiegel
 				{
 					var lp = _projectPositions[lpId];
 					// The Aktiv cell is highlighted when the grid flag differs from
-					// lp.IsPosInCalcGroup(null). An unreadable flag is never highlighted.
-					if (aktiv != null && lp.IsPosInCalcGroup(null) != aktiv.Value)
+					// lp.IsPosInCalcGroup((ICalcGroup)null). An unreadable flag is never highlighted.
+					if (aktiv != null && lp.IsPosInCalcGroup((ICalcGroup)null) != aktiv.Value)
 					{
 						e.CellStyle.BackColor = Color.DarkViolet;
 					}

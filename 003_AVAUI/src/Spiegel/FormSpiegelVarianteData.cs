@@ -194,7 +194,7 @@ namespace AVAUI.Spiegel
                 // The activation is written if the item is outside the base group, is disabled in
                 // the current group, or is not ticked; only an item already in both with a tick is
                 // left alone.
-                if (!lp.IsPosInCalcGroup(null) || !lp.GetEnabled(currentVg) || kvp.Value.AktivSpiegel != true)
+                if (!lp.IsPosInCalcGroup((ICalcGroup)null) || !lp.GetEnabled(currentVg) || kvp.Value.AktivSpiegel != true)
                 {
                     // An undecided (null) tick is saved as inactive.
                     lp.SetEnabled(currentVg, kvp.Value.AktivSpiegel ?? false);
