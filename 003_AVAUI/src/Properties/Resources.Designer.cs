@@ -3397,5 +3397,26 @@ namespace AVAUI.Properties {
                 return ResourceManager.GetString("ZKriterium_Preisbewertung", resourceCulture);
             }
         }
+        // issue 15
+        internal static string Okay {
+            get {
+                return ResourceManager.GetString("Okay", resourceCulture);
+            }
+        }
+        internal static string Cancel {
+            get {
+                return ResourceManager.GetString("Cancel", resourceCulture);
+            }
+        }
+        internal static string FormTitleStandardCalculationHousebuilding {
+            get {
+                return ResourceManager.GetString("FormTitleStandardCalculationHousebuilding", resourceCulture);
+            }
+        }
+        internal static string ExcelInitializationFailed {
+            get {
+                return ResourceManager.GetString("ExcelInitializationFailed", resourceCulture);
+            }
+        }
     }
 }
