@@ -616,7 +616,7 @@ public class LvContainerKoko : LvContainer
                         Config.Taxes,
                         Config.Currency)
                     {
-                        UrCl = UmrechnungsprozentCalcMode.Pos
+                        UrCl = UmrechnungsprozentCalcMode.AzSums
                     }, ae);
             CalculatedSchlussrechnungIndexed =
                 LogicAbreProject.CalculateAbreRechnung(
@@ -723,6 +723,8 @@ public class LvContainerKoko : LvContainer
                 new SettingsCalculation(
                     Config.Taxes, Config.Mro,
                     Config.Currency), ae);
+        // Without the cost-estimate module the estimate has no summary: the sums are then empty.
+        var kosZusammenstellung = CalculatedKostenschaetzung.GetCalculatedZusammenstellung(null);
         foreach (var pos in Positions)
         {
             if (!EinheitClass.IsSet(pos.Einheit))
@@ -730,10 +732,8 @@ public class LvContainerKoko : LvContainer
                 EstimatedPreisCollectionProject.Add(
                     new PositionPreis(
                         new PreisClass(
-                            CalculatedKostenschaetzung
-                                .GetSum(CalculatedKostenschaetzung
-                                    .GetCalculatedZusammenstellung(
-                                        null), pos)
+                            (kosZusammenstellung == null ? null : CalculatedKostenschaetzung
+                                .GetSum(kosZusammenstellung, pos))
                                 ?.MittelPreis ?? new PreisClass()),
                         pos));
             }

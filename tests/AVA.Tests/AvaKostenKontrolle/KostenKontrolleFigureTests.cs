@@ -1,18 +1,15 @@
 using AVA.Tests.LanbeVio.Core;
 using AVAKostenKontrolle;
+using AVALibrary.Abrechnung;
 using LanbeVio;
 using LanbeVio.DataTypes.Abre;
 using LanbeVio.DataTypes.Error;
 using LanbeVio.DataTypes.Lb;
 using LanbeVio.DataTypes.Pos;
 using LanbeVio.DataTypes.Pos.Attributes;
-using LanbeVio.DataTypes.Pos.Menge;
-using LanbeVio.DataTypes.Pos.Structure;
-using LanbeVio.DataTypes.Pos.Text;
-using LanbeVio.DataTypes.Preis;
 using LanbeVio.DataTypes.Project;
 using LanbeVio.DataTypes.Project.Kenndaten;
-using LanbeVio.Logics;
+using LanbeVio.FileOperations;
 using Xunit;
 
 namespace AVA.Tests.AvaKostenKontrolle
@@ -28,78 +25,173 @@ namespace AVA.Tests.AvaKostenKontrolle
 
         public void Dispose() => _f.Dispose();
 
-        private LvContainerKoko MakeBilledLv(params (string pos, decimal preis)[] estimates)
-        {
-            var dc = _f.Dc;
-            Globals.PathTexts = dc.ConfigSys.PathTexts = Path.Combine(_f.Root, "Texte");
-            Directory.CreateDirectory(Globals.PathTexts);
-            dc.Project = new LvProjectData((LeistungsbuchCollection)null, true);
-            var lb = new Leistungsbuch(string.Empty) { Nummer = "FF" };
-            lb.InitFreiFormuliert();
-            foreach (var (nr, menge, ep) in new[] { ("01", 10m, 20m), ("02", 4m, 50m) })
-            {
-                var pt = new Positionstext(lb, "01", nr, null, null, null, "01", null, true);
-                pt.SetKurztext("Position " + nr);
-                pt.SetEinheit(new EinheitClass("m3"));
-                dc.Project.Zusatzpositionen.Add(pt);
-                var lp = new LeistungsPosition(new PositionsIndexClass(pt));
-                lp.UpdatePositionPerPositionstext(pt, 0);
-                var ae = new AvaError("LV");
-                new LogicPos.PosInserter(dc, dc.Project, ae, null).InsertPositionByPosition(dc.Project, lp, true);
-                Assert.True(ae.IsSuccessful(false), ae.PrintToString());
-                var inserted = (LeistungsPosition)dc.Project.Positions[lp.PosIndex];
-                inserted.Menge.SetMenge(MType.Input, menge);
-                var preis = new PositionPreis(inserted);
-                preis.SetPreisanteil(1, ep);
-                dc.Project.LocalBieter.ProjectPreise.Add(preis);
-            }
+        /// <summary>The i-th position with a unit (the LV's positions hold its groups too).</summary>
+        private static Position Pos(LvProjectData p, int i) => p.Positions.Cast<Position>().Where(x => EinheitClass.IsSet(x.Einheit)).ElementAt(i);
 
+        /// <summary>
+        /// The LV in billing with one period; each measured position gets a sheet line with its
+        /// quantity in that period, as the billing module enters it.
+        /// </summary>
+        private LvContainerKoko MakeBilledLv(Dictionary<int, decimal> estimates, params (int pos, decimal menge)[] measured)
+        {
+            var p = CalculationTests.MakeLv(_f);
             var abre = new AbreProjectData();
             var az = new AuswertungsZeitraum(1, new DateTime(2024, 3, 1));
             abre.AzCol.Add(az);
             abre.SetCurrentAz(az);
+            var entries = new AzMengenEntryCol { Az = az, AmBlNumber = "1" };
+            foreach (var (i, menge) in measured)
+            {
+                var pos = Pos(p, i);
+                var abrePos = new AbrePosition(pos, null);
+                abre.Positions.Add(abrePos);
+                entries.Add(new AzMengenEntry { PosRef = abrePos, IstMenge = menge });
+            }
+            var ae = new AvaError("Aufmaß");
+            entries.UpdateAmBlCollection(abre, abre.AmBlCol, ae);
+            Assert.True(ae.IsSuccessful(false), ae.PrintToString());
 
-            var lv = new LvContainerKoko(dc.Project.Id) { ProjectData = dc.Project, AbreData = abre, Config = dc.Config };
-            foreach (var (pos, preis) in estimates)
-                lv.SchaetzpreiseInput[Pos(dc.Project, pos).Index] = preis;
+            var lv = new LvContainerKoko(p.Id) { ProjectData = p, AbreData = abre, Config = _f.Dc.Config };
+            foreach (var e in estimates)
+                lv.SchaetzpreiseInput[Pos(p, e.Key).Index] = e.Value;
             return lv;
         }
 
-        private static Position Pos(LvProjectData p, string nr) =>
-            p.Positions.Cast<Position>().Single(pos => pos.Index.EndsWith(nr));
+        private LvContainerKoko Initialized(LvContainerKoko lv)
+        {
+            var ae = new AvaError("Kostenkontrolle");
+            Assert.True(lv.Initialize(_f.Dc, ae), ae.PrintToString());
+            return lv;
+        }
+
+        [Fact]
+        public void ContractValueAndForecastWithoutEstimates()
+        {
+            var lv = Initialized(MakeBilledLv(new()));
+
+            Assert.Equal(400m, lv.GetContractPreis(null, false, false, 0, 0).Gesamtpreis);
+            Assert.Equal(400m, lv.GetPrognoseSum(false));
+            // no conversion percentages: the indexed forecast is the plain one
+            Assert.Equal(400m, lv.GetPrognoseSum(true));
+        }
 
         [Fact]
         public void UserEstimateOverridesAndEntersTheForecast()
         {
-            var lv = MakeBilledLv(("01", 25m));
-            var ae = new AvaError("Kostenkontrolle");
+            var lv = Initialized(MakeBilledLv(new() { [0] = 25m }));
 
-            Assert.True(lv.Initialize(_f.Dc, ae), ae.PrintToString());
-
-            var pos01 = lv.Positions.Cast<Position>().Single(p => p.Index.EndsWith("01"));
-            Assert.Equal(400m, lv.GetContractPreis(null, false, false, 0, 0).Gesamtpreis);
-            Assert.Equal(25m, lv.GetEstimatedPreis(pos01).Gesamtpreis);
+            Assert.Equal(25m, lv.GetEstimatedPreis(Pos(lv.ProjectData, 0)).Gesamtpreis);
             // 10 m3 at the estimate of 25 and 4 m3 at 50
             Assert.Equal(450m, lv.GetPrognoseSum(false));
-            // no conversion percentages: the indexed forecast is the plain one
-            Assert.Equal(450m, lv.GetPrognoseSum(true));
-            // nothing measured yet: nothing billed
-            Assert.Equal(0m, lv.GetDifference(null, false));
+            // the contract value stays
+            Assert.Equal(400m, lv.GetContractPreis(null, false, false, 0, 0).Gesamtpreis);
         }
 
         [Fact]
-        public void CollectionForecastCountsOnlyInitializedLvs()
+        public void PlannedAndActualQuantitiesOfAMeasuredPosition()
         {
-            var lv = MakeBilledLv(("01", 25m));
+            var lv = Initialized(MakeBilledLv(new(), (0, 5m)));
+            var pos01 = lv.Positions.Cast<Position>().Single(p => p.Index == Pos(lv.ProjectData, 0).Index);
+            var pos02 = lv.Positions.Cast<Position>().Single(p => p.Index == Pos(lv.ProjectData, 1).Index);
+
+            Assert.Equal(10m, lv.GetSollMenge(pos01));
+            Assert.Equal(5m, lv.GetIstMenge(pos01));
+            Assert.Equal(4m, lv.GetSollMenge(pos02));
+            Assert.Equal(0m, lv.GetIstMenge(pos02));
+        }
+
+        [Fact]
+        public void BilledShareOfContractAndOfForecast()
+        {
+            // 5 of 10 m3 of position 01 measured; its estimate is 25
+            var lv = Initialized(MakeBilledLv(new() { [0] = 25m }, (0, 5m)));
+            var pos01 = Pos(lv.ProjectData, 0);
+
+            // billed 5 m3 at 20 = 100: half of the position, a quarter of the LV
+            Assert.Equal(100m, lv.GetAbrePreis(null, false).Gesamtpreis);
+            Assert.Equal(50m, lv.GetDifference(pos01, false));
+            Assert.Equal(25m, lv.GetDifference(null, false));
+            // against the forecast of 10 m3 at 25 = 250
+            Assert.Equal(40m, lv.GetDifference(pos01, true));
+        }
+
+        [Fact]
+        public void TotalForecastCountsTheInitializedLvs()
+        {
+            var lv = MakeBilledLv(new() { [0] = 25m });
             var data = new KokoData();
             data.LvCol.Add(lv);
             data.LvCol.Add(new LvContainerKoko(new ProjectName { Name = "P", LeistungsverzeichnisName = "andere" }));
 
             Assert.Equal(0m, data.LvCol.GetPrognoseSum(false));
-            var ae = new AvaError("Kostenkontrolle");
-            lv.Initialize(_f.Dc, ae);
+            Initialized(lv);
 
             Assert.Equal(450m, data.LvCol.GetPrognoseSum(false));
+        }
+    }
+
+    /// <summary>
+    /// The tab's list commands on a project "Halle" with the LVs "Dach" (open) and "Keller".
+    /// </summary>
+    [Collection(CoreFixture.Collection)]
+    public class KostenKontrolleCommandTests : IDisposable
+    {
+        private readonly CoreFixture _f = new();
+        private readonly string _xdg = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
+
+        public KostenKontrolleCommandTests()
+        {
+            // saving keeps a backup in the user's settings folder: here one of the test's own
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(_f.Root, "config"));
+            Directory.CreateDirectory(Globals.PathBackup);
+            _f.Dc.ConfigSys.PathProjects = Path.Combine(_f.Root, "Projekte");
+        }
+
+        public void Dispose()
+        {
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", _xdg);
+            _f.Dispose();
+        }
+
+        private async Task<LvProjectData> SaveLv(string lvName)
+        {
+            var p = CalculationTests.MakeLv(_f);
+            p.Id = new ProjectName { Name = "Halle", LeistungsverzeichnisName = lvName, AvaProjectPath = _f.Dc.ConfigSys.PathProjects };
+            var ae = new AvaError("Projekt speichern");
+            await FileHandler.SaveProject(_f.Dc, p, null, ae);
+            Assert.True(ae.IsSuccessful(true), ae.PrintToString());
+            return p;
+        }
+
+        [Fact]
+        public async Task AddAllTheProjectsLvsAndRemoveOne()
+        {
+            await SaveLv("Keller");
+            var dach = await SaveLv("Dach");
+            _f.Dc.Project = dach;
+            using var form = new Form();
+            var kk = new KostenKontrolleControl { Dock = DockStyle.Fill };
+            form.Controls.Add(kk);
+            form.Show();
+            kk.InitControl(_f.Dc, new KkControlContainer { Parent = null });
+
+            kk.PerformKkCommand(KostenKontrolleControl.KkCommands.Init);
+            Assert.Equal(new[] { "Halle/Dach" }, kk.Data.LvCol.Select(lv => lv.Index.Replace('\\', '/')));
+
+            kk.PerformKkCommand(KostenKontrolleControl.KkCommands.LvItemAddAll);
+            Assert.Equal(new[] { "Halle/Dach", "Halle/Keller" }, kk.Data.LvCol.Select(lv => lv.Index.Replace('\\', '/')).OrderBy(x => x));
+            Assert.Equal("Keller", Assert.Single(dach.Kostenkontrolle.WeitereLvs).Id.LeistungsverzeichnisName);
+            // both LVs computed: 400 each
+            Assert.Equal(800m, kk.Data.LvCol.GetPrognoseSum(false));
+
+            // the user selects the row of "Keller" and removes it
+            var grid = kk.Controls.OfType<DataGridView>().Single(g => g.Dock == DockStyle.Top);
+            var row = grid.Rows.Cast<DataGridViewRow>().Single(r => ((LvContainerKoko)r.Tag).Id.LeistungsverzeichnisName == "Keller");
+            grid.CurrentCell = row.Cells[0];
+            kk.PerformKkCommand(KostenKontrolleControl.KkCommands.LvItemRemove);
+
+            Assert.Equal(new[] { "Halle/Dach" }, kk.Data.LvCol.Select(lv => lv.Index.Replace('\\', '/')));
+            Assert.Empty(dach.Kostenkontrolle.WeitereLvs);
         }
     }
 }
