@@ -8,6 +8,8 @@ using LanbeVio.DataTypes.Pos.Structure;
 using LanbeVio.DataTypes.Preis;
 using LanbeVio.DataTypes.Project;
 using LanbeVio.DataTypes.Project.Export;
+using LanbeVio.DataTypes.Project.Kenndaten;
+using LanbeVio.FileOperations;
 using LanbeVio.Config.Settings;
 using LanbeVio.FileOperations.Dtr;
 using LanbeVio.FileOperations.Dtr.Gaeb.Def;
@@ -215,6 +217,42 @@ namespace AVA.Tests.LanbeVio.Exchange
             var back = project.LocalBieter.ProjectPreise[lp.PosIndex];
             Assert.Equal(30m, back.GetPreisanteil(1));
             Assert.Equal(50m, back.GetPreisanteil(2));
+        }
+    
+        /// <summary>
+        /// Another project of the program (.ATX with its settings .cpt) is imported as a new
+        /// project, as the import form does it for the program's own files.
+        /// </summary>
+        [Fact]
+        public void ProgramProjectImportKeepsTheLv()
+        {
+            var dc = MakeLv();
+            dc.Project.Id = new ProjectName { Name = "Schule", LeistungsverzeichnisName = "LV1", AvaProjectPath = _dir };
+            var aeSave = new AvaError("Projekt speichern");
+            FileHandler.SaveXmlProject(dc, dc.Project, aeSave, true, null);
+            Assert.True(aeSave.IsSuccessful(true), aeSave.PrintToString());
+            var source = Directory.CreateDirectory(Path.Combine(_dir, "Quelle")).FullName;
+            var atx = Path.Combine(source, "LV1.ATX");
+            File.Copy(Path.ChangeExtension(dc.Project.ProjektFilePathWork, ".ATX"), atx);
+            File.Copy(Path.ChangeExtension(dc.Project.ProjektFilePathWork, ".cpt"), Path.ChangeExtension(atx, ".cpt"));
+
+            var target = NewDataControl();
+            var ip = (ImportParamsInternal)ImportParams.InitImportParams(target, target.Project.Positions, DataExchangeFileFormat.AbisInternal);
+            // the form always imports the LV of a project file
+            ip.ImportLv = true;
+            ip.FilePath = atx;
+            ip.ConfigPath = Path.ChangeExtension(atx, ".cpt");
+            var ae = new AvaError("LV-Import");
+            var importer = LvImporter.InitialiseLvImporter(target, ip, ae);
+            importer.RunPreImport();
+            importer.Run();
+
+            Assert.True(ae.IsSuccessful(true), ae.PrintToString());
+            Assert.Equal("Rohbau", importer.Project.Kenndaten.LvBezeichnung);
+            var lp = TheOnlyPosition(importer.Project);
+            Assert.Equal("01.0101", lp.PrintPosNumber(false, "", false).Trim());
+            Assert.Equal(12.5m, lp.Menge.GetSum(lp.Einheit, target.Config.Mro));
+            Assert.Equal("<p>Beton <b>C25/30</b> liefern</p>", target.Ptm.GetPositionstext(importer.Project, lp, ae, false).GetLangtext(lp.ContentId, ""));
         }
     }
 }

@@ -145,7 +145,7 @@ public class ProjectLoader : XmlLoader
         var calcGroups = _p.Varianten.ToDictionary();
         var priceGroups = new Dictionary<string, IPriceGroup>();
         foreach (var lp in _p.Positions.OfType<LeistungsPosition>())
-            lp.Menge.ResolveGroupReferences(calcGroups, priceGroups, Ae);
+            lp.Menge?.ResolveGroupReferences(calcGroups, priceGroups, Ae);
 
         if (!string.IsNullOrEmpty(_selectedVariantengruppe))
             _p.CurrentVariantengruppe = _p.Varianten.FirstOrDefault(vg => vg.Nummer == _selectedVariantengruppe);
