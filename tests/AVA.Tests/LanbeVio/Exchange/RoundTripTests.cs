@@ -159,14 +159,22 @@ namespace AVA.Tests.LanbeVio.Exchange
             Assert.Equal("m3", item.Element(gaeb + "QU").Value);
         }
 
+        /// <summary>
+        /// The tender goes out as GAEB 2000 with the position's texts and the project's additional
+        /// text, which the writer gives as formatted text only (the outline text of its choice
+        /// stays empty).
+        /// </summary>
         [Fact]
-        public void Gaeb2000TenderCarriesTheText()
+        public void Gaeb2000TenderCarriesTheTexts()
         {
-            var path = Export(MakeLv(), DataExchangeFileFormat.Gaeb2000, "lv.p83");
+            var dc = MakeLv();
+            dc.Project.Kenndaten.GaebData.ZusatzText = "<p>Zufahrt nur werktags</p>";
+            var path = Export(dc, DataExchangeFileFormat.Gaeb2000, "lv.p83");
 
             var text = File.ReadAllText(path, Encoding.GetEncoding(1252));
             Assert.Contains("Beton liefern", text);
             Assert.Contains("C25/30", text);
+            Assert.Contains("Zufahrt nur werktags", text);
         }
 
         [Fact]

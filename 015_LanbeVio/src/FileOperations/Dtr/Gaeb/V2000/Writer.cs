@@ -265,9 +265,11 @@ namespace LanbeVio.FileOperations.Dtr.Gaeb.V2000
         public override bool DoChoice(GChoice gc, bool required)
         {
             // The first alternative that reports done wins, and later alternatives are not tried.
+            // An alternative left empty is no fault: as in the reader, only the choice as a whole
+            // reports when none of them is written.
             foreach (GBase gb in gc.choices)
             {
-                if (gb.Do(this, required))
+                if (gb.Do(this, false))
                 {
                     gc.done = true;
                     break;
