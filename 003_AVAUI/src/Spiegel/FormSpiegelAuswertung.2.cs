@@ -12,13 +12,7 @@ using LanbeVio.DataTypes.Pos.Text;
 using LanbeVio.DataTypes.Project.Spiegel;
 using LanbeVio.Logics;
 using LanbeVio.Logics.Calculations;
-using LanbeVio.Logics.Excel.Import;
-using LanbeVio.Logics.Geb;
-using LanbeVio.Logics.Geb.Defaults;
 using LanbeVio.UiControls;
-using LanbeVio.UiControls.Elements;
-using AVAUI.Classes;
-using AVAUI.Forms.Elements;
 using PosTyp = LanbeVio.DataTypes.Pos.Enums.PosTyp;
 using Size = System.Drawing.Size;
 
@@ -266,12 +260,12 @@ namespace AVAUI.Spiegel
                         break;
                     case StatisticalValueType.PercentOfPa:
                         dtr[b.BieterNumber.ToString()] =
-                            Encoding.Unicode.GetBytes(_cs.GetPreis(csp, b, CalculatedSpiegel.SumType.Standard,
+                            Encoding.Unicode.GetBytes(_cs.GetPreis(csp, b, CalculatedSpiegel.SumType.Discounted,
                                 _ssa.Sap.CalculatePosWise).GetPreisanteilPercentageString(preisanteil, Dc.ConfigPrg.UiP));
                         break;
                     case StatisticalValueType.AbsolutPa:
                         dtr[b.BieterNumber.ToString()] =
-                            Encoding.Unicode.GetBytes(_cs.GetPreis(csp, b, CalculatedSpiegel.SumType.Standard,
+                            Encoding.Unicode.GetBytes(_cs.GetPreis(csp, b, CalculatedSpiegel.SumType.Discounted,
                                 _ssa.Sap.CalculatePosWise).GetPreisanteilString(preisanteil, Dc.ConfigPrg.UiP, 1));
                         break;
                     case StatisticalValueType.DeviationOnReference:

@@ -10,7 +10,7 @@ using LanbeVio.DataTypes.Pos.Enums;
 using LanbeVio.DataTypes.Pos.Menge;
 using LanbeVio.DataTypes.Pos.Structure;
 using LanbeVio.DataTypes.Project.Spiegel;
-using LanbeVio.Logics.Calculations.CalcEnums;
+using static LanbeVio.Logics.Calculations.CalcEnums;
 
 namespace AVAUI.Spiegel
 {
@@ -209,7 +209,7 @@ namespace AVAUI.Spiegel
                 {
                     // The new quantity replaces the old one as a single total for the current
                     // group, not as separate entries.
-                    lp.SetMenge(MType.Summe, v2, currentVg);
+                    lp.SetMenge(MType.Input, v2, currentVg);
                     changesMade = true;
                 }
             }
