@@ -57,10 +57,12 @@ namespace DevExpress.XtraReports.UI
 	{
 		readonly XRControl _owner;
 		public XRControlCollection(XRControl owner) { _owner = owner; }
-		public new void Add(XRControl c) { if (c == null) return; c.Parent = _owner; base.Add(c); }
+		/// <summary>A control stands in one container: adding it elsewhere takes it out of the one before.</summary>
+		public new void Add(XRControl c) { if (c == null) return; Detach(c); c.Parent = _owner; base.Add(c); }
 		public new void AddRange(IEnumerable<XRControl> controls) { foreach (var c in controls.ToList()) Add(c); }
 		public void AddRange(params XRControl[] controls) => AddRange((IEnumerable<XRControl>)controls);
-		public new void Insert(int index, XRControl c) { c.Parent = _owner; base.Insert(index, c); }
+		public new void Insert(int index, XRControl c) { Detach(c); c.Parent = _owner; base.Insert(index, c); }
+		void Detach(XRControl c) { if (c.Parent != null && c.Parent != _owner) c.Parent.Controls.Remove(c); }
 		public XRControl this[string name] => this.FirstOrDefault(c => c.Name == name);
 		public new bool Remove(XRControl c) { if (c != null && c.Parent == _owner) c.Parent = null; return base.Remove(c); }
 	}
@@ -543,7 +545,14 @@ namespace DevExpress.XtraReports.UI
 		public int RowCount => Count;
 
 		public new object GetCurrentRow() => CurrentRow;
-		public new object GetCurrentColumnValue(string columnName) => DataValue.Get(CurrentRow, columnName);
+		/// <summary>A member of the current row, or the value of the report's calculated field of that name.</summary>
+		public new object GetCurrentColumnValue(string columnName)
+		{
+			for (XRControl c = this; c != null; c = c.Parent)
+				if (c is XtraReport r && r.CalculatedFields.FirstOrDefault(f => f.Name == columnName) is CalculatedField field)
+					return field.Evaluate(CurrentRow);
+			return DataValue.Get(CurrentRow, columnName);
+		}
 		public new T GetCurrentColumnValue<T>(string columnName) => GetCurrentColumnValue(columnName) is T t ? t : default;
 
 		public void FillDataSource() { }

@@ -88,7 +88,7 @@ namespace LanbeVio.Reporting.ReportData
             var cv = cs.GetCalculatedSpiegelVariante(cg, dp.CalculatePosWise);
             MinValue = ConvertUtils.DecimalToString(cv.GetMinPreisPercentageOrNull(cv.BestBieter,true), dp.NfpMengen, 2);
             MaxValue = ConvertUtils.DecimalToString(cv.GetMaxPreisPercentageOrNull(cv.BestBieter, true), dp.NfpMengen, 2);
-            AverageValue = ConvertUtils.DecimalToString(cv.GetAverage(true), dp.NfpMengen, 2);
+            AverageValue = ConvertUtils.DecimalToString(cv.GetAverage(true), dp.NfpPreise, 2);
             TheoreticalMinimum = ToTheoreticalMinimumString(cv.TheoreticalMinPreis,dp);
         }
         /// <summary>

@@ -182,8 +182,9 @@ namespace AVA.Tests.LanbeVio.Reporting
 
         /// <summary>
         /// Two offers, 1,102.00 and 1,205.00 (12.5 × 90 + 4 × 20): the comparison names both
-        /// bidders and its summary sheet gives the mean 1,153.50 and the lowest and highest offer
-        /// as 95.54 % and 104.46 % of it.
+        /// bidders, gives each position with both bidders' total and unit prices, and its summary
+        /// sheet gives both offer sums, the mean 1,153.50 and the lowest and highest offer as
+        /// 95.54 % and 104.46 % of it.
         /// </summary>
         [Fact]
         public void PriceComparisonNamesTheBiddersAndSumsUpTheOffers()
@@ -205,7 +206,10 @@ namespace AVA.Tests.LanbeVio.Reporting
 
             Assert.True(ae.IsSuccessful(false), ae.PrintToString());
             var text = ExportText(h.Report);
-            AssertInOrder(text, "Mittel\tMin\tMax\tBau GmbH\tHoch AG", "ZUSAMMENSTELLUNG", "1.153,50\t95,54\t%\t104,46\t%", "GESAMTSUMME");
+            AssertInOrder(text, "Mittel\tMin\tMax\tBau GmbH\tHoch AG",
+                "01\t.\t01\t01\tZ\tBeton liefern", "1.000,00\t1.125,00", "80,00\t90,00",
+                "01\t.\t01\t02\tZ\tSchalung stellen", "102,00\t80,00", "25,50\t20,00",
+                "ZUSAMMENSTELLUNG", "1.102,00\t1.205,00", "GESAMTSUMME", "1.153,50\t95,54\t%\t104,46\t%");
         }
     }
 }
