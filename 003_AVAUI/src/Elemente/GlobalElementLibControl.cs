@@ -15,12 +15,9 @@ using LanbeVio.DataTypes.Pos.Text;
 using LanbeVio.FileOperations.Access;
 using LanbeVio.Logics;
 using LanbeVio.Logics.Parser;
-using LanbeVio.Scripts;
 using LanbeVio.UiControls;
 using LanbeVio.UiControls.DataGrid;
 using AVALibrary;
-using AVALibrary.DataTypes;
-using AVALibrary.Elements;
 using AVALibrary.General;
 using AVALibrary.Ifc;
 using AVALibrary.LbUi;
@@ -104,15 +101,15 @@ public partial class GlobalElementLibControl : AvaUserControl
                 return new[]
                 {
                     new ResourceTarget(Element.GetElementPath(_dc.ConfigSys.PathElements, element),
-                        ResourceOperation.Write),
+                        ResourceOperation.Modify),
                     new ResourceTarget(Path.Combine(_dc.ConfigSys.PathElements, Path.ChangeExtension("Element", "DEF")),
-                        ResourceOperation.Write),
-                    new ResourceTarget(_dc.ConfigSys.PathElements, ResourceOperation.CreateChild, true)
+                        ResourceOperation.Modify),
+                    new ResourceTarget(_dc.ConfigSys.PathElements, ResourceOperation.Create, true)
                 };
 
             return new[]
             {
-                new ResourceTarget(_dc.ConfigSys.PathElements, ResourceOperation.CreateChild, true)
+                new ResourceTarget(_dc.ConfigSys.PathElements, ResourceOperation.Create, true)
             };
         }, allowed =>
         {

@@ -88,7 +88,7 @@ namespace AVAUI.ImportExport
             await loading.RunUiStepAsync(FormText("LoadingOptions"), () =>
             {
                 _ae.Clear();
-                if(_importParams.FileFormat != DataExchangeFileFormat.Native)
+                if(_importParams.FileFormat != DataExchangeFileFormat.AbisInternal)
                 {
                     // Non-native formats have no extra project files. Row 1 is collapsed and its
                     // group removed.
@@ -100,7 +100,7 @@ namespace AVAUI.ImportExport
                     SetLayoutInternalImport();
                 }
 
-                shortInfoDisplay.InitControl(Dc);
+                shortInfoDisplay.InitControl(Dc, null, ShortInfoDtr.Mode.Lv);
             });
 
             // An empty UI step only switches the loading caption. OpenFile runs outside a UI step
@@ -115,7 +115,7 @@ namespace AVAUI.ImportExport
 
             await loading.RunUiStepAsync(FormText("LoadingPreview"), () =>
             {
-                shortInfoDisplay.InitControl(Dc, _lvImporter?.Project);
+                shortInfoDisplay.InitControl(Dc, _lvImporter?.Project, ShortInfoDtr.Mode.Lv);
                 // LV data import is disabled in the Preisspiegel module when the configuration
                 // locks it and the project already has positions.
                 checkBoxImportProject.Enabled = !Dc.ConfigPrg.LockPreisspiegelLvDatenImport || Dc.Project.Positions.Count == 0 || 
@@ -180,7 +180,7 @@ namespace AVAUI.ImportExport
                 }
                 catch(Exception ex)
                 {
-                    ae.OnError(_importParams.FilePath, ErrorType.Exception, ex.Message);
+                    ae.OnError(_importParams.FilePath, ErrorType.Error, ex.Message);
                 }
                 finally
                 {
@@ -264,7 +264,7 @@ namespace AVAUI.ImportExport
             }
             catch(Exception exception)
             {
-                errors.OnError(_importParams.FilePath, ErrorType.Exception, exception.Message);
+                errors.OnError(_importParams.FilePath, ErrorType.Error, exception.Message);
                 errors.PrintErrorToCustomTextBoxAll(Dc, textBoxErrorProtocol);
                 // A read error keeps the dialog open with the error log shown. Only a cancellation
                 // returns false.
@@ -325,7 +325,7 @@ namespace AVAUI.ImportExport
             Text += @" " + _importParams.FilePath;
             SetShortInfoDisplay(_importParams.SetShortInfo);
 
-            if(_importParams.FileFormat == DataExchangeFileFormat.Native && !string.IsNullOrEmpty(_importParams.FilePath))
+            if(_importParams.FileFormat == DataExchangeFileFormat.AbisInternal && !string.IsNullOrEmpty(_importParams.FilePath))
             {
                 // Vollständigerer Import
                 HandleInternalFileNames();
@@ -396,7 +396,7 @@ namespace AVAUI.ImportExport
         private void SaveForm()
         {
             // A native import always imports LV data, whatever the check box shows.
-            _importParams.ImportLv = checkBoxImportProject.Checked && checkBoxImportProject.Visible || _importParams.FileFormat == DataExchangeFileFormat.Native;
+            _importParams.ImportLv = checkBoxImportProject.Checked && checkBoxImportProject.Visible || _importParams.FileFormat == DataExchangeFileFormat.AbisInternal;
             // Each option counts only when its control is visible and enabled, so hidden options
             // never reach _importParams.
             _importParams.InsertInProject = radioButtonInsertInExistingProject.Checked && groupBoxProject.Visible && groupBoxProject.Enabled;
@@ -483,7 +483,7 @@ namespace AVAUI.ImportExport
             }
             catch(Exception exception)
             {
-                _ae.OnError(@"Initialisierung Importer", ErrorType.Exception, exception.Message);
+                _ae.OnError(@"Initialisierung Importer", ErrorType.Error, exception.Message);
             }
 
             toolStripProgressBar.Style = ProgressBarStyle.Continuous;
@@ -573,7 +573,7 @@ namespace AVAUI.ImportExport
             }
             catch(OperationCanceledException oce)
             {
-                ae.OnError(@"LV-Import", ErrorType.Exception, oce.Message);
+                ae.OnError(@"LV-Import", ErrorType.Error, oce.Message);
             }
         }
 
@@ -595,7 +595,7 @@ namespace AVAUI.ImportExport
             }
             catch(OperationCanceledException oce)
             {
-                ae.OnError(@"LV-Import", ErrorType.Exception, oce.Message);
+                ae.OnError(@"LV-Import", ErrorType.Error, oce.Message);
             }
         }
 
@@ -622,7 +622,7 @@ namespace AVAUI.ImportExport
                     {
                         lvmadCalc.MergeProjects(mergeParams, LogicLvmMerge.Mode.Merge);
                         if(ae.IsSuccessful())
-                            lvmadCalc.MergeProjects(mergeParams, LogicLvmMerge.Mode.VariantNumbers);
+                            lvmadCalc.MergeProjects(mergeParams, LogicLvmMerge.Mode.Merge);
                     }
                 }
                 else
@@ -672,7 +672,8 @@ namespace AVAUI.ImportExport
                             sdpJemals.SetPreis(pp, Dc.Config.PreisIndexes);
                             // When completing, an existing non-empty estimate is kept and only
                             // empty ones are filled.
-                            if(!_importParams.InsertInBieter || Dc.Prt.GetSchaetzDatenPreis(Dc.Project, pos).IsEmpty())
+                            if(!_importParams.InsertInBieter || Dc.Prt.GetSchaetzDatenPreis(Dc.Project, pos, Dc.Ptm.GetPositionstextStamm(pos, _ae) != null).IsEmpty()
+)
                                 Dc.Project.ProjektSchaetzpreise[pp.Index] = sdpJemals;
                         }
                     }
@@ -716,12 +717,12 @@ namespace AVAUI.ImportExport
                                                     + @"------------------------------------------------" + Environment.NewLine);
                     textBoxErrorProtocol.Update();
                 }
-                else if(progress.Value.Id is AeMessage.ErrorNoImportPossible or AeMessage.ErrorFileNotReadable or AeMessage.ErrorImportCancelled)
+                else if(progress.Value.Id is MsgTypeId.Fatal or MsgTypeId.Error or MsgTypeId.Warning)
                 {
                     textBoxErrorProtocol.AppendText(progress.Value.DisplayMessage + Environment.NewLine);
                     textBoxErrorProtocol.Update();
                 }
-                else if(progress.Value.Id != AeMessage.VeryCommon)
+                else if(progress.Value.Id != MsgTypeId.DebugWarning)
                 {
                     // A negative percentage updates only the status text and leaves the bar as it
                     // is.
@@ -780,10 +781,10 @@ namespace AVAUI.ImportExport
                 if(_importParams.InsertInBieter)
                     _importParams.SelectedBieter = _importParams.SelectedBieter is BieterSpiegel spiegelBieter ? Dc.Project.Spiegel.BieterDictionary[spiegelBieter.BieterNumber] : Dc.Project.LocalBieter;
 
-                if(_importParams.ImportLv && _importParams.InsertInProject && !ExternalFormCalls.PerformPreisanteilRestriction(Dc, ref Dc.Config.Preisanteile))
+                if(_importParams.ImportLv && _importParams.InsertInProject && !ExternalFormCalls.PerformPreisanteilRestriction(Dc, ref Dc.Config.Preisanteile, null))
                     return ReportConversionCancelled(ae);
 
-                if(_importParams.ImportBieter && !ExternalFormCalls.DoPriceConversion(Dc, ref _lvImporter.PrjConfig.Preisanteile, Dc.Config.Preisanteile, null, _lvImporter.Project.LocalBieter.ProjectPreise, _lvImporter.Project.LocalBieter.Discounts))
+                if(_importParams.ImportBieter && !ExternalFormCalls.DoPriceConversion(Dc, ref _lvImporter.PrjConfig.Preisanteile, Dc.Config.Preisanteile, null, _lvImporter.Project.LocalBieter.ProjectPreise, _lvImporter.Project.LocalBieter.Discounts, null))
                     return ReportConversionCancelled(ae);
 
                 CommitImportData(ae);
@@ -966,7 +967,7 @@ namespace AVAUI.ImportExport
         {
             // Compatibility mode is offered only for GAEB formats, and only when bidder data is
             // imported without LV data.
-            checkBoxCompatibilityMode.Visible = checkBoxImportBieter.Checked && (!checkBoxImportProject.Checked|| !checkBoxImportProject.Visible) && _importParams.FileFormat is DataExchangeFileFormat.GaebXml or DataExchangeFileFormat.GaebDa81 or DataExchangeFileFormat.GaebDa83;
+            checkBoxCompatibilityMode.Visible = checkBoxImportBieter.Checked && (!checkBoxImportProject.Checked|| !checkBoxImportProject.Visible) && _importParams.FileFormat is DataExchangeFileFormat.GaebXml or DataExchangeFileFormat.GaebXml or DataExchangeFileFormat.GaebXml;
 
             radioButtonNewBieter.Enabled = ((CheckBox)sender).Checked;
             radioButtonInsertInBieter.Enabled = checkBoxImportBieter.Checked && (!checkBoxImportProject.Checked || !checkBoxImportProject.Visible || radioButtonInsertInExistingProject.Checked && radioButtonInsertInExistingProject.Enabled);
@@ -1108,7 +1109,7 @@ namespace AVAUI.ImportExport
         private void ButtonFileProject_Click(object sender, EventArgs e)
         {
             // Open ATX-File (only complete project)
-            openFileDialog.Filter = $"{Resources.SydanixInternal_ATX}(*.atx)| *.atx; *.ATX";
+            openFileDialog.Filter = $"{Resources.AbisInternal_ATX}(*.atx)| *.atx; *.ATX";
             openFileDialog.FileName = textBoxFileProjectFile.Text;
             if(openFileDialog.ShowDialog() == DialogResult.OK)
             {
@@ -1125,7 +1126,7 @@ namespace AVAUI.ImportExport
         private void ButtonFileCfg_Click(object sender, EventArgs e)
         {
             // select a configuration file (*.cfg or *.cpt)
-            openFileDialog.Filter = $"{Resources.SydanixInternal_Cfg}(*.cpt)| *.cpt; *.CPT|{Resources.SydanixInternal_CfgOld}(*.cfg)| *.cfg; *.CFG";
+            openFileDialog.Filter = $"{Resources.AbisInternal_Cfg}(*.cpt)| *.cpt; *.CPT|{Resources.AbisInternal_CfgOld}(*.cfg)| *.cfg; *.CFG";
             openFileDialog.FileName = textBoxFileProjectConfig.Text;
             if(openFileDialog.ShowDialog() == DialogResult.OK)
             {
@@ -1142,7 +1143,7 @@ namespace AVAUI.ImportExport
         private void buttonFileMengenberechnung_Click(object sender, EventArgs e)
         {
             // Open MBX-File
-            openFileDialog.Filter = $"{Resources.SydanixInternal_Mbx}(*.mbx)| *.mbx; *.MBX";
+            openFileDialog.Filter = $"{Resources.AbisInternal_Mbx}(*.mbx)| *.mbx; *.MBX";
             openFileDialog.FileName = textBoxFileMengenberechnung.Text;
             if(openFileDialog.ShowDialog() == DialogResult.OK)
             {
@@ -1179,7 +1180,7 @@ namespace AVAUI.ImportExport
         private void buttonFileAbrechnung_Click(object sender, EventArgs e)
         {
             // Open ABX-File
-            openFileDialog.Filter = $"{Resources.SydanixInternal_ABX}(*.abx)| *.abx; *.ABX";
+            openFileDialog.Filter = $"{Resources.AbisInternal_ABX}(*.abx)| *.abx; *.ABX";
             openFileDialog.FileName = textBoxFileAbrechnung.Text;
             if(openFileDialog.ShowDialog() == DialogResult.OK)
             {

@@ -1,17 +1,8 @@
 using LanbeVio;
-using LanbeVio.Config.ExceptionHandling;
-using LanbeVio.Controls.ContextMenu;
-using LanbeVio.DataAccess;
-using LanbeVio.DataTypes.Globals;
 using LanbeVio.DataTypes.Pos.Attributes;
 using LanbeVio.DataTypes.Pos.Structure;
 using LanbeVio.DataTypes.Project;
 using LanbeVio.DataTypes.Project.Spiegel;
-using LanbeVio.DataTypes.Structure;
-using LanbeVio.DataTypes.Structure.Helper;
-using LanbeVio.DataTypes.Structure.Project;
-using LanbeVio.Helper;
-using LanbeVio.Interfaces;
 using LanbeVio.Logics;
 using LanbeVio.UiControls;
 using AVALibrary.Selectors;
@@ -50,9 +41,9 @@ namespace AVAUI.Spiegel
 			// Only active bidders can be chosen as the deviation reference.
 			comboBoxPercentReference.InitializeComboBox(Dc.Project.Spiegel.BieterDictionary.Values.Where(bs => bs.IsActive).ToList());
 
-			comboBoxVariante.InitializeComboBox(Variantengruppe.GetVariantenItems(Dc.Project, VarType.SpiegelgenauerVarianten, true, false), false, _fs.CurrentVg);
+			comboBoxVariante.InitializeComboBox(Variantengruppe.GetVariantenItems(Dc.Project, VarType.Spiegel, true, false), false, _fs.CurrentVg);
 
-            groupSelector.InitControl(Dc.Project, GroupSelector.Mode.LpOnly, false, true);
+            groupSelector.InitControl(Dc.Project, GroupSelector.Mode.PreisGroups, false, true);
 
 			// Must run after the combos and the group selector are filled. SetValue and
 			// SelectPosition pick from the items loaded above.
@@ -108,10 +99,10 @@ namespace AVAUI.Spiegel
 
 			// These settings members are passed by ref, so they must stay fields. The combo writes
 			// the reference kind and the bidder number straight into the shared settings object.
-			comboBoxPercentReference.SaveValue(ref _fs.DeviationReference, ref _fs.ReferencedBieterNumber);
+			comboBoxPercentReference.SaveValue(out _fs.DeviationReference, out _fs.ReferencedBieterNumber);
 
 			_fs.OnlyAPositions = checkBoxAbcFilterOnlyA.Checked;
-			abcControl.SaveControl(ref _fs.AbcAValue, ref _fs.AbcBValue);
+			abcControl.SaveControl(out _fs.AbcAValue, out _fs.AbcBValue);
 
 
 			_fs.RestrictionPos = null;
