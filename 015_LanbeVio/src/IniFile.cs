@@ -28,16 +28,8 @@ public class IniFile
         return "";
     }
 
-    public bool KeyExists(string key, string section)
-    {
-        var lines = ReadLines();
-        var (start, end) = FindSection(lines, section);
-        if (start < 0) return false;
-        for (var i = start + 1; i < end; i++)
-            if (TryKey(lines[i], out var k, out _) && k.Equals(key, StringComparison.OrdinalIgnoreCase))
-                return true;
-        return false;
-    }
+    /// <summary>True when the key holds a value; an empty value counts as not set, as the callers read it.</summary>
+    public bool KeyExists(string key, string section) => Read(key, section).Length > 0;
 
     public void Write(string key, string value, string section)
     {

@@ -372,7 +372,11 @@ public static class ConvertUtils
             pos.UngeteiltePosition = true;
             changed = true;
         }
-        if (changed) project.Positions.UpdateIndex();
+        if (!changed) return;
+        // the prices are kept under the positions' numbers
+        project.Positions.UpdateIndex();
+        project.LocalBieter.ProjectPreise.UpdateIndex();
+        project.ProjektSchaetzpreise.UpdateIndex();
     }
 
     #endregion

@@ -1,4 +1,5 @@
 using LanbeVio;
+using LanbeVio.Config;
 using LanbeVio.Config.Settings;
 using LanbeVio.DataTypes.Error;
 using LanbeVio.DataTypes.Lb;
@@ -132,6 +133,57 @@ namespace AVA.Tests.LanbeVio.Core
             var gap = Assert.Single(loadedLp.Positionsluecken);
             Assert.Equal("Hochlochziegel", (string)gap.Text);
             Assert.Equal("Wände", Assert.Single(loaded.LocalParameterLists).Bezeichnung);
+        }
+
+        /// <summary>
+        /// A project of the older versions (.AT0 positions, .AT1 selection, .AT2 texts, as the
+        /// program still writes them for the old modules) opens through the old reader.
+        /// </summary>
+        [Fact]
+        public async Task ProjectInTheOldFormatOpens()
+        {
+            var xdg = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(_f.Root, "config"));
+            try
+            {
+                var dc = _f.Dc;
+                var cs = dc.ConfigSys;
+                cs.PathProjects = Path.Combine(_f.Root, "Projekte");
+                cs.PathCompanies = Path.Combine(_f.Root, "Firmen");
+                cs.PathCalculation = Path.Combine(_f.Root, "Kalkulation");
+                cs.PathPrices = Path.Combine(_f.Root, "Preise");
+                Directory.CreateDirectory(cs.PathPrices);
+                cs.InitGlobalPaths();
+                Directory.CreateDirectory(Globals.PathBackup);
+                // what the start sets up: contacts and price tables
+                dc.ContactMgr.InitContactManager(new AvaError("Kontakte"));
+                dc.Prt.InitPreistabellenManager(dc, new AvaError("Preise"), new AvaError("Preise laden"));
+                var p = CalculationTests.MakeLv(_f);
+                p.Id = new ProjectName { Name = "Altbau", LeistungsverzeichnisName = "LV3", AvaProjectPath = cs.PathProjects };
+                var lp = p.Positions.OfType<LeistungsPosition>().First(x => x.Typ == PosTyp.UngeteiltePosition);
+                // the old format keeps the Leistungsbuch of the positions as the selected one
+                p.SelectedLb = lp.Leistungsbuch;
+                Directory.CreateDirectory(p.ProjektDirectoryPath);
+                var ae = new AvaError("Projekt speichern");
+                await new FileSaver(dc, ae).WriteOemProject(p);
+                Assert.True(ae.IsSuccessful(true), ae.PrintToString());
+
+                var loaded = new LvProjectData((LeistungsbuchCollection)null, false) { Id = new ProjectName(p.Id) };
+                var cfg = new ProjectConfig();
+                var aeOpen = new AvaError("Projekt öffnen");
+                var opened = new FileLoader(dc, aeOpen).OpenProject(loaded, ref cfg, aeOpen, false, Path.ChangeExtension(p.ProjektFilePath, ".AT0"));
+
+                Assert.True(opened, aeOpen.PrintToString());
+                Assert.Equal(p.Positions.Count, loaded.Positions.Count);
+                var loadedLp = (LeistungsPosition)loaded.Positions[lp.PosIndex];
+                Assert.Equal(10m, loadedLp.GetSum(SettingsMengenRounding.DefaultCalcRounding));
+                Assert.Equal(lp.Einheit.ToString(), loadedLp.Einheit.ToString());
+                Assert.Equal(20m, loaded.LocalBieter.ProjectPreise[lp.PosIndex].GetPreisanteil(1));
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", xdg);
+            }
         }
     }
 }
