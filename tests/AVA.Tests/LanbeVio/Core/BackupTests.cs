@@ -3,7 +3,9 @@ using LanbeVio.DataTypes.Error;
 using LanbeVio.DataTypes.Lb;
 using LanbeVio.DataTypes.Project;
 using LanbeVio.DataTypes.Project.Kenndaten;
+using System.IO.Compression;
 using LanbeVio.FileOperations;
+using LanbeVio.FileOperations.Access;
 using LanbeVio.FileOperations.Backup;
 using LanbeVio.FileOperations.Backup.BackupRestoreLogic;
 using LanbeVio.FileOperations.Internal;
@@ -68,6 +70,40 @@ namespace AVA.Tests.LanbeVio.Core
             new FileLoader(_f.Dc, aeOpen).OpenXmlProject(loaded, _f.Dc.Config, atx, out _);
             Assert.True(aeOpen.IsSuccessful(true), aeOpen.PrintToString());
             Assert.Equal("Sanierung Turnhalle", loaded.Kenndaten.Vorhaben);
+        }
+
+        /// <summary>
+        /// Saving under a new name rebuilds the project folder and keeps a recovery draft of the
+        /// files it wrote in the private recovery folder; the list of drafts shows it and its
+        /// export holds the saved project.
+        /// </summary>
+        [Fact]
+        public async Task SaveAsKeepsARecoveryDraftThatExportsTheSavedProject()
+        {
+            var root = RecoveryWorkspace.RootProvider;
+            RecoveryWorkspace.RootProvider = () => Path.Combine(_f.Root, "SaveRecovery");
+            try
+            {
+                var p = new LvProjectData((LeistungsbuchCollection)null, false)
+                {
+                    Id = new ProjectName { Name = "Halle", LeistungsverzeichnisName = "Boden", AvaProjectPath = _f.Dc.ConfigSys.PathProjects }
+                };
+                var ae = new AvaError("Projekt speichern");
+                await FileHandler.SaveProject(_f.Dc, p, null, ae, replaceTarget: true);
+                Assert.True(ae.IsSuccessful(true), ae.PrintToString());
+
+                var draft = Assert.Single(BackupHandler.FailedSaves.List(),
+                    d => string.Equals(Path.GetFullPath(d.ResourceDirectory), Path.GetFullPath(p.ProjektDirectoryPath), StringComparison.OrdinalIgnoreCase));
+                var zip = Path.Combine(_f.Root, "Entwurf.zip");
+                BackupHandler.FailedSaves.Export(draft.Directory, zip);
+
+                using var archive = ZipFile.OpenRead(zip);
+                Assert.Contains(archive.Entries, e => e.FullName == "Boden.ATX");
+            }
+            finally
+            {
+                RecoveryWorkspace.RootProvider = root;
+            }
         }
     }
 }
