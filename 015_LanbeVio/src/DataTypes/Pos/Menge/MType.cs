@@ -23,7 +23,7 @@ public enum MType
 
 	// Names the billing module (010) uses.
 	Abgerechnet = 6,
-	All = 7,
+	All = None,
 	Estimated = 8,
 	MeasuredResultValue = 9,
 }

@@ -384,8 +384,9 @@ public class ErgebnisPreis : PositionPreis
 		/// </summary>
 		Reverse = 2,
 
-		// Names the billing module (010) uses.
-		Brutto = 3,
-		Netto = 4,
+		// Names the billing module (010) uses: the tax of a gross amount is taken backwards, the
+		// tax of a net amount as is.
+		Brutto = Reverse,
+		Netto = Normal,
 	}
 }

@@ -67,7 +67,7 @@ public class Positionsluecke : IAvaCollectionItem {
     All = 3,
 
       // Names the billing module (010) uses.
-      Open = 4,
+      Open = All,
   }
 
   /// <summary>
