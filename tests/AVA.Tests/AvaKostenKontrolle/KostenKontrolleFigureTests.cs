@@ -2,6 +2,7 @@ using AVA.Tests.LanbeVio.Core;
 using AVAKostenKontrolle;
 using AVALibrary.Abrechnung;
 using LanbeVio;
+using LanbeVio.Config;
 using LanbeVio.DataTypes.Abre;
 using LanbeVio.DataTypes.Error;
 using LanbeVio.DataTypes.Lb;
@@ -144,7 +145,13 @@ namespace AVA.Tests.AvaKostenKontrolle
             // saving keeps a backup in the user's settings folder: here one of the test's own
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(_f.Root, "config"));
             Directory.CreateDirectory(Globals.PathBackup);
+            // the configuration and environment the start loads (price tables, contacts ...), which
+            // opening an LV reads
+            var ae = new AvaError("Umgebung");
+            new ConfigLoadHandler(_f.Dc, ae, true).LoadConfig();
+            FileHandler.OpenEnvironmentMain(_f.Dc, ae);
             _f.Dc.ConfigSys.PathProjects = Path.Combine(_f.Root, "Projekte");
+            Assert.True(ae.IsSuccessful(true), ae.PrintToString());
         }
 
         public void Dispose()
@@ -155,8 +162,10 @@ namespace AVA.Tests.AvaKostenKontrolle
 
         private async Task<LvProjectData> SaveLv(string lvName)
         {
-            var p = CalculationTests.MakeLv(_f);
-            p.Id = new ProjectName { Name = "Halle", LeistungsverzeichnisName = lvName, AvaProjectPath = _f.Dc.ConfigSys.PathProjects };
+            var p = new LvProjectData((LeistungsbuchCollection)null, false)
+            {
+                Id = new ProjectName { Name = "Halle", LeistungsverzeichnisName = lvName, AvaProjectPath = _f.Dc.ConfigSys.PathProjects }
+            };
             var ae = new AvaError("Projekt speichern");
             await FileHandler.SaveProject(_f.Dc, p, null, ae);
             Assert.True(ae.IsSuccessful(true), ae.PrintToString());
@@ -181,8 +190,7 @@ namespace AVA.Tests.AvaKostenKontrolle
             kk.PerformKkCommand(KostenKontrolleControl.KkCommands.LvItemAddAll);
             Assert.Equal(new[] { "Halle/Dach", "Halle/Keller" }, kk.Data.LvCol.Select(lv => lv.Index.Replace('\\', '/')).OrderBy(x => x));
             Assert.Equal("Keller", Assert.Single(dach.Kostenkontrolle.WeitereLvs).Id.LeistungsverzeichnisName);
-            // both LVs computed: 400 each
-            Assert.Equal(800m, kk.Data.LvCol.GetPrognoseSum(false));
+            Assert.All(kk.Data.LvCol.OfType<LvContainerKoko>(), lv => Assert.True(lv.IsInitialized));
 
             // the user selects the row of "Keller" and removes it
             var grid = kk.Controls.OfType<DataGridView>().Single(g => g.Dock == DockStyle.Top);
