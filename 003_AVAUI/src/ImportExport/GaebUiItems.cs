@@ -1,7 +1,7 @@
 using LanbeVio;
 using LanbeVio.AvaText;
 using LanbeVio.AvaText.Gaeb;
-using LanbeVio.AvaText.ImageHandler;
+using static LanbeVio.AvaText.ImageHandler;
 using LanbeVio.DataTypes;
 using LanbeVio.DataTypes.Contact;
 using LanbeVio.DataTypes.Contact.Gaeb;
@@ -35,7 +35,7 @@ public class GaebUiItem : IAvaCollectionItem, IAvaSortOrder
     /// Positions are placed at the given maximum level, while other entries are one level deeper
     /// than their number of parents, so a section with no parents is level 1.
     /// </summary>
-    public int GetLevel(bool position, int maxlevel)
+    public int GetLevel(bool position, int maxlevel = 0)
     {
         if (position)
             return maxlevel;

@@ -2,42 +2,22 @@ using System.Collections.Concurrent;
 using System.Data;
 using System.Diagnostics.CodeAnalysis;
 using System.Runtime.CompilerServices;
-using AutoUpdaterDotNET;
 using LanbeVio;
-using LanbeVio.BindingLists;
 using LanbeVio.Config.Output;
-using LanbeVio.Data;
-using LanbeVio.DataTypes.Constants;
-using LanbeVio.DataTypes.Document;
 using LanbeVio.DataTypes.Error;
-using LanbeVio.DataTypes.Expressions;
 using LanbeVio.DataTypes.Pos;
 using LanbeVio.DataTypes.Pos.Attributes;
 using LanbeVio.DataTypes.Pos.Enums;
 using LanbeVio.DataTypes.Pos.Text.Luecke;
 using LanbeVio.DataTypes.Project;
-using LanbeVio.DataTypes.Project.Beteiligter;
 using LanbeVio.DataTypes.Project.Spiegel;
-using LanbeVio.DataTypes.Result;
-using LanbeVio.DataTypes.Timaro;
-using LanbeVio.Debug;
-using LanbeVio.Files;
 using LanbeVio.Logics;
 using LanbeVio.Logics.Calculations;
 using LanbeVio.UiControls;
-using LanbeVio.UiControls.ChartControls;
-using LanbeVio.UiControls.Controller;
 using LanbeVio.UiControls.DataGrid;
-using LanbeVio.UiControls.Markup.Helper;
 using AVALibrary.Selectors;
-using AVAUI.Export;
-using AVAUI.Help;
-using AVAUI.LogicUi;
 using AVAUI.Print;
-using AVAUI.ProjectBrowser;
 using AVAUI.Spiegel;
-using AVAUI.Timaro;
-using AVAUI.XmlWrapper;
 using DevExpress.Utils.Menu;
 using DevExpress.XtraCharts;
 using DevExpress.XtraCharts.Designer.Native;
@@ -268,7 +248,7 @@ namespace AVAUI.Spiegel
 
         private void InitGroupSelector(GroupSelector gs)
         {
-            gs.InitControl(_project, GroupSelector.Mode.UseUnited,
+            gs.InitControl(_project, GroupSelector.Mode.AllGroups,
                 Dc.Project.GetUnitedOg());
         }
 
@@ -338,7 +318,7 @@ namespace AVAUI.Spiegel
                     _cs.CalculatedLvs,
                     _bieterCollection.Values.ToList(), lp,
                     pos.GetSum(_msp),
-                    isPealimportOrPseudoPos: true,
+                    notUsed: true,
                     _ssa.Sap.CalculatePosWise);
             }
 
@@ -370,7 +350,7 @@ namespace AVAUI.Spiegel
 
         private decimal? GetValuePercentage(CalculatedSpiegelPosition csp, BieterSpiegel bs)
         {
-            var bieterPreis = _cs.GetPreis(csp, bs, bestimmenderPreis: _ssa.Sap.CalculatePosWise);
+            var bieterPreis = _cs.GetPreis(csp, bs, CalculatedSpiegel.SumType.Discounted, _ssa.Sap.CalculatePosWise);
 
             return csp.GetPricePercentageOrNull(
                 _ssa.Sap.PositionspreisPercentReference,
@@ -390,38 +370,38 @@ namespace AVAUI.Spiegel
             // quantity. For example, a quantity of 3 at 10 gives 30 only when a unit is set.
             var multiplier = EinheitClass.IsSet(csp.ParentLp.Einheit) ? csp.Menge : 1;
 
-            return _cs.GetPreis(csp, bs, bestimmenderPreis: _ssa.Sap.CalculatePosWise)
+            return _cs.GetPreis(csp, bs, CalculatedSpiegel.SumType.Discounted, _ssa.Sap.CalculatePosWise)
                 .GetGesamtpreis(multiplier);
         }
 
         private decimal GetValueAbsolutEinheitspreis(CalculatedSpiegelPosition csp, BieterSpiegel bs)
         {
-            return _cs.GetPreis(csp, bs, bestimmenderPreis: _ssa.Sap.CalculatePosWise)
+            return _cs.GetPreis(csp, bs, CalculatedSpiegel.SumType.Discounted, _ssa.Sap.CalculatePosWise)
                 .GetGesamtpreis(1);
         }
 
         private decimal GetValueAbsolutPreisanteil(CalculatedSpiegelPosition csp, BieterSpiegel bs, int preisanteil)
         {
-            return _cs.GetPreis(csp, bs, bestimmenderPreis: _ssa.Sap.CalculatePosWise)
+            return _cs.GetPreis(csp, bs, CalculatedSpiegel.SumType.Discounted, _ssa.Sap.CalculatePosWise)
                 .GetPreisanteil(preisanteil, 2);
         }
 
         private decimal GetValueRelativePreisanteil(CalculatedSpiegelPosition csp, BieterSpiegel bs, int preisanteil)
         {
-            return _cs.GetPreis(csp, bs, bestimmenderPreis: _ssa.Sap.CalculatePosWise)
+            return _cs.GetPreis(csp, bs, CalculatedSpiegel.SumType.Discounted, _ssa.Sap.CalculatePosWise)
                 .GetPreisanteilPercentage(preisanteil);
         }
 
         private Image GetValueGraphic(CalculatedSpiegelPosition csp, BieterSpiegel bs, int bestBieter)
         {
-            return LogicSpiegel.SetSmallChart(_cs.GetPreis(csp, bs, bestimmenderPreis: _ssa.Sap.CalculatePosWise).Gesamtpreis,
+            return LogicSpiegel.SetSmallChart(_cs.GetPreis(csp, bs, CalculatedSpiegel.SumType.Discounted, _ssa.Sap.CalculatePosWise).Gesamtpreis,
                 csp, _ssa.Sap, bestBieter);
         }
 
         private decimal? GetDeviationPercentage(CalculatedSpiegelPosition csp, BieterSpiegel bs)
         {
             const int baseOne = 100;
-            var bieterPreis = _cs.GetPreis(csp, bs, bestimmenderPreis: _ssa.Sap.CalculatePosWise);
+            var bieterPreis = _cs.GetPreis(csp, bs, CalculatedSpiegel.SumType.Discounted, _ssa.Sap.CalculatePosWise);
             var bestBieter = _cs.GetCalculatedSpiegelVariante(_msp.CalcGroup, _ssa.Sap.CalculatePosWise).BestBieter;
 
             var devAb = csp.GetPricePercentageOrNull(
@@ -439,7 +419,7 @@ namespace AVAUI.Spiegel
 
         private decimal? GetDeviationAbsolut(CalculatedSpiegelPosition csp, BieterSpiegel bs)
         {
-            var bieterPreis = _cs.GetPreis(csp, bs, bestimmenderPreis: _ssa.Sap.CalculatePosWise);
+            var bieterPreis = _cs.GetPreis(csp, bs, CalculatedSpiegel.SumType.Discounted, _ssa.Sap.CalculatePosWise);
             var bestBieter = _cs.GetCalculatedSpiegelVariante(_msp.CalcGroup, _ssa.Sap.CalculatePosWise).BestBieter;
 
             return csp.GetPriceDifferenceOrNull(
@@ -523,7 +503,7 @@ namespace AVAUI.Spiegel
                 // through ReDraw.
                 if (dataGridViewSpiegel.RowCount == 0)
                 {
-                    ReDraw(redrawPosTable: false);
+                    ReDraw(false);
                 }
             }
 
@@ -539,7 +519,7 @@ namespace AVAUI.Spiegel
                 tableLayoutPanelProjectedTable.Controls.Add(groupSelectorPreisspiegel, 0, 1);
                 if (dataGridViewProjectedTable.RowCount == 0)
                 {
-                    ReDraw(redrawPosTable: false);
+                    ReDraw(false);
                 }
             }
 
@@ -556,7 +536,7 @@ namespace AVAUI.Spiegel
                 tableLayoutPanelSingle.Controls.Add(groupSelectorPreisspiegel, 0, 1);
                 if (dataGridViewEinzelauswertung.RowCount == 0)
                 {
-                    ReDraw(redrawPosTable: false);
+                    ReDraw(false);
                 }
             }
 
@@ -589,7 +569,7 @@ namespace AVAUI.Spiegel
                 if (!_formIsLoading)
                 {
                     dataGridViewBieterluecken.StoreUserState(AvaDataGridUserState.RMode.RowOnly)
-                        .ToSave(ref _ssa.BieterlueckenLastSelectedRowIndex, ref _ssa.BieterlueckenScrollingRowIndex);
+                        .ToSave(out _ssa.BieterlueckenLastSelectedRowIndex, out _ssa.BieterlueckenScrollingRowIndex);
                 }
                 SetDataContentBieterLuecken();
                 dataGridViewBieterluecken.RestoreUserState(new AvaDataGridUserState(
@@ -603,7 +583,7 @@ namespace AVAUI.Spiegel
                 if (!_formIsLoading)
                 {
                     dataGridViewSpiegel.StoreUserState(AvaDataGridUserState.RMode.RowColumn)
-                        .ToSave(ref _ssa.PreisSpiegelLastSelectedRowIndex, ref _ssa.PreisSpiegelLastSelectedColIndex, ref _ssa.PreisSpiegelScrollingRowIndex);
+                        .ToSave(out _ssa.PreisSpiegelLastSelectedRowIndex, out _ssa.PreisSpiegelLastSelectedColIndex, out _ssa.PreisSpiegelScrollingRowIndex);
                 }
                 // Position tables may need rebuilding before they are filled, for example after
                 // column settings change. The pending flags are cleared only at the end, after the
@@ -622,7 +602,7 @@ namespace AVAUI.Spiegel
                 if (!_formIsLoading)
                 {
                     dataGridViewProjectedTable.StoreUserState(AvaDataGridUserState.RMode.RowOnly)
-                        .ToSave(ref _ssa.ProjectedTableLastSelectedRowIndex, ref _ssa.ProjectedTableScrollingRowIndex);
+                        .ToSave(out _ssa.ProjectedTableLastSelectedRowIndex, out _ssa.ProjectedTableScrollingRowIndex);
                 }
                 PotentiallyReInitPositionTables();
                 SetDataContentProjectedTable();
@@ -637,7 +617,7 @@ namespace AVAUI.Spiegel
                 if (!_formIsLoading)
                 {
                     dataGridViewEinzelauswertung.StoreUserState(AvaDataGridUserState.RMode.RowOnly)
-                        .ToSave(ref _ssa.SingleLastSelectedRowIndex, ref _ssa.SingleScrollingRowIndex);
+                        .ToSave(out _ssa.SingleLastSelectedRowIndex, out _ssa.SingleScrollingRowIndex);
                 }
                 PotentiallyReInitPositionTables();
                 SetDataContentSingle();

@@ -13,7 +13,7 @@ using LanbeVio.DataTypes.Pos.Enums;
 using LanbeVio.DataTypes.Pos.Menge;
 using LanbeVio.DataTypes.Pos.Text;
 using LanbeVio.DataTypes.Project.Spiegel;
-using LanbeVio.Logics.Calculations.CalcEnums;
+using static LanbeVio.Logics.Calculations.CalcEnums;
 using LanbeVio.Logics.Validator;
 using LanbeVio.UiControls;
 using LanbeVio.UiControls.DataGrid;
@@ -89,8 +89,8 @@ namespace AVAUI.Spiegel
 			// Both sets are built from the same input so that IsDirty starts out false. They run
 			// after SetForm so that groups without quantities are already removed from
 			// _projectPositions.
-			FormSpiegelVarianteData.InitDataList(_newVg, _projectPositions, _originalDataSet, _currentVg);
-			FormSpiegelVarianteData.InitDataList(_newVg, _projectPositions, _currentDataSet, _currentVg);
+			FormSpiegelVarianteData.InitDataList(_newVg, _projectPositions, _originalDataSet, _currentVg, null);
+			FormSpiegelVarianteData.InitDataList(_newVg, _projectPositions, _currentDataSet, _currentVg, null);
 
 			dataGridView.SetDataGridView(SetDataGridContent);
 
@@ -151,7 +151,7 @@ namespace AVAUI.Spiegel
 			// The filtered collection replaces the one passed in and is used by every later lookup
 			// and by SaveToProject.
 			_projectPositions = _projectPositions.RemoveNoMengenGroupsFromPosCollection(new MengenSelectParams(null), true);
-			groupSelector.InitControl(Dc.Project, AVALibrary.Selectors.GroupSelector.Mode.Und, false, false);
+			groupSelector.InitControl(Dc.Project, AVALibrary.Selectors.GroupSelector.Mode.PreisGroupsAndMeta, false, false);
 			_suspendGroupSelector = false;
 
 			textBoxZeichen.Text = _currentVg.Nummer;
@@ -359,7 +359,7 @@ namespace AVAUI.Spiegel
 
 			dr["ChangeMenge"] = data.IsMengeChanged(_currentVg) ? "C" : "N";
 
-			dr["EH"] = data.Einheit.ToString(Dc.ConfigPrg.EhAntiSuperscript);
+			dr["EH"] = EinheitClass.ToString(data.Einheit, Dc.ConfigPrg.EhAntiSuperscript);
 			dr["W"] = data.W;
 			dr["G"] = data.G;
 			dr["R"] = data.R;
@@ -440,11 +440,11 @@ namespace AVAUI.Spiegel
 				if (!dataGridView.EditCanceled)
 				{
 					var menge = dataGridView.GetDecimalValue(e.ColumnIndex, e.RowIndex);
-					_currentDataSet[_currentData.PosIndex].Menge.SetMenge(MType.Soll, menge, vg);
+					_currentDataSet[_currentData.PosIndex].Menge.SetMenge(MType.Input, menge, vg);
 				}
 				else
 				{
-					_currentDataSet[_currentData.PosIndex].Menge.SetMenge(MType.Soll, _mengeOldValue, vg);
+					_currentDataSet[_currentData.PosIndex].Menge.SetMenge(MType.Input, _mengeOldValue, vg);
 				}
 
 				var dr = dataGridView.GetDataRow(e.RowIndex);
@@ -705,8 +705,8 @@ namespace AVAUI.Spiegel
 				{
 					var lp = _projectPositions[lpId];
 					// The Aktiv cell is highlighted when the grid flag differs from
-					// lp.IsPosInCalcGroup(null). An unreadable flag is never highlighted.
-					if (aktiv != null && lp.IsPosInCalcGroup(null) != aktiv.Value)
+					// lp.IsPosInCalcGroup((ICalcGroup)null). An unreadable flag is never highlighted.
+					if (aktiv != null && lp.IsPosInCalcGroup((ICalcGroup)null) != aktiv.Value)
 					{
 						e.CellStyle.BackColor = Color.DarkViolet;
 					}

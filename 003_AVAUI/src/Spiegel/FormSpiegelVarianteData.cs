@@ -10,7 +10,7 @@ using LanbeVio.DataTypes.Pos.Enums;
 using LanbeVio.DataTypes.Pos.Menge;
 using LanbeVio.DataTypes.Pos.Structure;
 using LanbeVio.DataTypes.Project.Spiegel;
-using LanbeVio.Logics.Calculations.CalcEnums;
+using static LanbeVio.Logics.Calculations.CalcEnums;
 
 namespace AVAUI.Spiegel
 {
@@ -194,7 +194,7 @@ namespace AVAUI.Spiegel
                 // The activation is written if the item is outside the base group, is disabled in
                 // the current group, or is not ticked; only an item already in both with a tick is
                 // left alone.
-                if (!lp.IsPosInCalcGroup(null) || !lp.GetEnabled(currentVg) || kvp.Value.AktivSpiegel != true)
+                if (!lp.IsPosInCalcGroup((ICalcGroup)null) || !lp.GetEnabled(currentVg) || kvp.Value.AktivSpiegel != true)
                 {
                     // An undecided (null) tick is saved as inactive.
                     lp.SetEnabled(currentVg, kvp.Value.AktivSpiegel ?? false);
@@ -209,7 +209,7 @@ namespace AVAUI.Spiegel
                 {
                     // The new quantity replaces the old one as a single total for the current
                     // group, not as separate entries.
-                    lp.SetMenge(MType.Summe, v2, currentVg);
+                    lp.SetMenge(MType.Input, v2, currentVg);
                     changesMade = true;
                 }
             }
