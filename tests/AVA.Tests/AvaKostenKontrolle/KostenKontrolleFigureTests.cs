@@ -3,6 +3,7 @@ using AVAKostenKontrolle;
 using AVALibrary.Abrechnung;
 using LanbeVio;
 using LanbeVio.Config;
+using LanbeVio.DataTypes;
 using LanbeVio.DataTypes.Abre;
 using LanbeVio.DataTypes.Error;
 using LanbeVio.DataTypes.Lb;
@@ -33,20 +34,41 @@ namespace AVA.Tests.AvaKostenKontrolle
         /// The LV in billing with one period; each measured position gets a sheet line with its
         /// quantity in that period, as the billing module enters it.
         /// </summary>
-        private LvContainerKoko MakeBilledLv(Dictionary<int, decimal> estimates, params (int pos, decimal menge)[] measured)
+        private LvContainerKoko MakeBilledLv(Dictionary<int, decimal> estimates, params (int pos, decimal menge)[] measured) =>
+            MakeBilledLv(estimates, null, measured);
+
+        /// <summary>
+        /// With a conversion percentage, the positions belong to service part 01, measured in March
+        /// 2024, whose wage share rises by that percentage from March on (price basis January).
+        /// </summary>
+        private LvContainerKoko MakeBilledLv(Dictionary<int, decimal> estimates, decimal? conversion, params (int pos, decimal menge)[] measured)
         {
             var p = CalculationTests.MakeLv(_f);
             var abre = new AbreProjectData();
             var az = new AuswertungsZeitraum(1, new DateTime(2024, 3, 1));
             abre.AzCol.Add(az);
             abre.SetCurrentAz(az);
+            LeistungsZeitraum lz = null;
+            if (conversion is { } percent)
+            {
+                var lt = new Leistungsteil(1, "Baumeister");
+                abre.Leistungsteile.Add(lt);
+                foreach (var pos in p.Positions.Cast<Position>())
+                    pos.Leistungsteil = lt.Index;
+                abre.Kenndaten.PreisbasisDate = new AvaDateTime(2024, 1, 1);
+                lz = new LeistungsZeitraum(2024, 3);
+                abre.LzCol.Add(lz);
+                var ur = new UmrechnungsprozenteEntry { StartDate = new AvaDateTime(2024, 3, 1), ReferenceLt = lt };
+                ur.SetUrProzent(1, percent);
+                abre.Umrechnungsprozente.Add(ur);
+            }
             var entries = new AzMengenEntryCol { Az = az, AmBlNumber = "1" };
             foreach (var (i, menge) in measured)
             {
                 var pos = Pos(p, i);
                 var abrePos = new AbrePosition(pos, null);
                 abre.Positions.Add(abrePos);
-                entries.Add(new AzMengenEntry { PosRef = abrePos, IstMenge = menge });
+                entries.Add(new AzMengenEntry { PosRef = abrePos, IstMenge = menge, Lz = lz });
             }
             var ae = new AvaError("Aufmaß");
             entries.UpdateAmBlCollection(abre, abre.AmBlCol, ae);
@@ -66,17 +88,6 @@ namespace AVA.Tests.AvaKostenKontrolle
         }
 
         [Fact]
-        public void ContractValueAndForecastWithoutEstimates()
-        {
-            var lv = Initialized(MakeBilledLv(new()));
-
-            Assert.Equal(400m, lv.GetContractPreis(null, false, false, 0, 0).Gesamtpreis);
-            Assert.Equal(400m, lv.GetPrognoseSum(false));
-            // no conversion percentages: the indexed forecast is the plain one
-            Assert.Equal(400m, lv.GetPrognoseSum(true));
-        }
-
-        [Fact]
         public void UserEstimateOverridesAndEntersTheForecast()
         {
             var lv = Initialized(MakeBilledLv(new() { [0] = 25m }));
@@ -84,6 +95,8 @@ namespace AVA.Tests.AvaKostenKontrolle
             Assert.Equal(25m, lv.GetEstimatedPreis(Pos(lv.ProjectData, 0)).Gesamtpreis);
             // 10 m3 at the estimate of 25 and 4 m3 at 50
             Assert.Equal(450m, lv.GetPrognoseSum(false));
+            // no conversion percentages: the indexed forecast is the plain one
+            Assert.Equal(450m, lv.GetPrognoseSum(true));
             // the contract value stays
             Assert.Equal(400m, lv.GetContractPreis(null, false, false, 0, 0).Gesamtpreis);
         }
@@ -114,6 +127,20 @@ namespace AVA.Tests.AvaKostenKontrolle
             Assert.Equal(25m, lv.GetDifference(null, false));
             // against the forecast of 10 m3 at 25 = 250
             Assert.Equal(40m, lv.GetDifference(pos01, true));
+        }
+
+        [Fact]
+        public void ConversionPercentagesRaiseOnlyTheIndexedFigures()
+        {
+            // 5 m3 of position 01 measured in March, wages +10 % from March on
+            var lv = Initialized(MakeBilledLv(new(), 10m, (0, 5m)));
+
+            Assert.Equal(100m, lv.GetAbrePreis(null, false).Gesamtpreis);
+            Assert.Equal(110m, lv.GetAbrePreis(null, true).Gesamtpreis);
+            Assert.Equal(400m, lv.GetPrognoseSum(false));
+            Assert.Equal(440m, lv.GetPrognoseSum(true));
+            // the billed share compares the plain amounts
+            Assert.Equal(25m, lv.GetDifference(null, false));
         }
 
         [Fact]
