@@ -166,9 +166,13 @@ namespace AVA.Tests.AvaKostenKontrolle
     {
         private readonly CoreFixture _f = new();
         private readonly string _xdg = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
+        private readonly string _cwd = Environment.CurrentDirectory;
 
         public KostenKontrolleCommandTests()
         {
+            // a fresh configuration puts its data folders into the current folder
+            Directory.CreateDirectory(_f.Root);
+            Environment.CurrentDirectory = _f.Root;
             // saving keeps a backup in the user's settings folder: here one of the test's own
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(_f.Root, "config"));
             Directory.CreateDirectory(Globals.PathBackup);
@@ -184,6 +188,7 @@ namespace AVA.Tests.AvaKostenKontrolle
         public void Dispose()
         {
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", _xdg);
+            Environment.CurrentDirectory = _cwd;
             _f.Dispose();
         }
 
