@@ -6,7 +6,6 @@ using LanbeVio.Config;
 using LanbeVio.DataTypes;
 using LanbeVio.DataTypes.Abre;
 using LanbeVio.DataTypes.Error;
-using LanbeVio.DataTypes.Lb;
 using LanbeVio.DataTypes.Pos;
 using LanbeVio.DataTypes.Pos.Attributes;
 using LanbeVio.DataTypes.Project;
@@ -194,10 +193,8 @@ namespace AVA.Tests.AvaKostenKontrolle
 
         private async Task<LvProjectData> SaveLv(string lvName)
         {
-            var p = new LvProjectData((LeistungsbuchCollection)null, false)
-            {
-                Id = new ProjectName { Name = "Halle", LeistungsverzeichnisName = lvName, AvaProjectPath = _f.Dc.ConfigSys.PathProjects }
-            };
+            var p = CalculationTests.MakeLv(_f);
+            p.Id = new ProjectName { Name = "Halle", LeistungsverzeichnisName = lvName, AvaProjectPath = _f.Dc.ConfigSys.PathProjects };
             var ae = new AvaError("Projekt speichern");
             await FileHandler.SaveProject(_f.Dc, p, null, ae);
             Assert.True(ae.IsSuccessful(true), ae.PrintToString());
@@ -222,7 +219,8 @@ namespace AVA.Tests.AvaKostenKontrolle
             kk.PerformKkCommand(KostenKontrolleControl.KkCommands.LvItemAddAll);
             Assert.Equal(new[] { "Halle/Dach", "Halle/Keller" }, kk.Data.LvCol.Select(lv => lv.Index.Replace('\\', '/')).OrderBy(x => x));
             Assert.Equal("Keller", Assert.Single(dach.Kostenkontrolle.WeitereLvs).Id.LeistungsverzeichnisName);
-            Assert.All(kk.Data.LvCol.OfType<LvContainerKoko>(), lv => Assert.True(lv.IsInitialized));
+            // each LV computed from its file: 400 each
+            Assert.Equal(800m, kk.Data.LvCol.GetPrognoseSum(false));
 
             // the user selects the row of "Keller" and removes it
             var grid = kk.Controls.OfType<DataGridView>().Single(g => g.Dock == DockStyle.Top);
