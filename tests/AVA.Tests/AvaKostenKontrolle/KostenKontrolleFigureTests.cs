@@ -143,6 +143,29 @@ namespace AVA.Tests.AvaKostenKontrolle
         }
 
         [Fact]
+        public void EstimateEnteredInTheTabIsKeptWithTheProjectAndEntersTheForecast()
+        {
+            var p = CalculationTests.MakeLv(_f);
+            using var form = new Form();
+            var kk = new KostenKontrolleControl { Dock = DockStyle.Fill };
+            form.Controls.Add(kk);
+            form.Show();
+            kk.InitControl(_f.Dc, new KkControlContainer());
+            kk.PerformKkCommand(KostenKontrolleControl.KkCommands.Init);
+
+            // the user types 25 into the estimate cell of position 01
+            var grid = kk.Controls.OfType<DataGridView>().Single(g => g.Dock == DockStyle.Fill);
+            grid.CurrentCell = grid.Rows.Cast<DataGridViewRow>().Single(r => ((Position)r.Tag).Index == Pos(p, 0).Index).Cells["schaetzung"];
+            grid.BeginEdit(false);
+            grid.EditingControl.Text = "25";
+            Assert.True(kk.CommitEdit());
+            Application.DoEvents();
+
+            Assert.Equal(25m, p.Kostenkontrolle.Schaetzpreise[Pos(p, 0).Index]);
+            Assert.Equal(450m, kk.Data.LvCol.GetPrognoseSum(false));
+        }
+
+        [Fact]
         public void TotalForecastCountsTheInitializedLvs()
         {
             var lv = MakeBilledLv(new() { [0] = 25m });
