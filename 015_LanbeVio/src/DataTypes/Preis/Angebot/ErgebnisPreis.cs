@@ -384,8 +384,8 @@ public class ErgebnisPreis : PositionPreis
 		/// </summary>
 		Reverse = 2,
 
-		// Names the billing module (010) uses.
-		Brutto = 3,
-		Netto = 4,
+		// Names the billing module (010) uses: the tax within a gross amount, the tax on a net amount.
+		Brutto = Reverse,
+		Netto = Normal,
 	}
 }

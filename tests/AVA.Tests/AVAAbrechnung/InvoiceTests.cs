@@ -1,0 +1,81 @@
+using AVA.Tests.LanbeVio.Core;
+using AVAAbrechnung.Logics;
+using LanbeVio.DataTypes;
+using LanbeVio.DataTypes.Abre;
+using LanbeVio.DataTypes.Preis.Discount;
+using Xunit;
+using static LanbeVio.Logics.Calculations.CalcEnums;
+
+namespace AVA.Tests.AVAAbrechnung
+{
+    /// <summary>
+    /// Invoices over measured quantities: the LV has a discount of 10 % and 20 % tax, every invoice
+    /// keeps a retention of 5 % of the net amount.
+    /// </summary>
+    [Collection(CoreFixture.Collection)]
+    public class InvoiceTests : IDisposable
+    {
+        private readonly CoreFixture _f = new();
+
+        public void Dispose() => _f.Dispose();
+
+        private static T WithRetention<T>(T r) where T : Rechnung
+        {
+            r.Settings.Ruecklass = RuecklassCalculation.VonNetto;
+            r.Settings.RuecklassValue = 5m;
+            return r;
+        }
+
+        /// <summary>Two partial invoices: 01 5 m3 and 02 2 m3 in March, 01 3 m3 more in April.</summary>
+        private static BilledProject TwoPartialInvoices(CoreFixture f, out Abschlagsrechnung ar1, out Abschlagsrechnung ar2)
+        {
+            var p = new BilledProject(f);
+            p.Abre.Discounts.Add(new Nachlass(null, -0.1m));
+            p.Measure(p.Az, "1", ("01", "5"), ("02", "2*1"));
+            ar1 = p.Add(WithRetention(new Abschlagsrechnung(p.Az, p.Dc.Config.Srs, p.Abre.PreviousAbschlagsrechnung)));
+            p.Calculate(ar1);
+
+            var april = p.NextAz(new AvaDateTime(2024, 4, 1));
+            p.Measure(april, "2", ("01", "3"));
+            ar2 = p.Add(WithRetention(new Abschlagsrechnung(april, p.Dc.Config.Srs, p.Abre.PreviousAbschlagsrechnung)));
+            return p;
+        }
+
+        [Fact]
+        public void PartialInvoiceBillsTheSumSoFarLessDiscountRetentionAndWhatWasPaid()
+        {
+            var p = TwoPartialInvoices(_f, out var ar1, out var ar2);
+
+            // March: 5 x 20 + 2 x 50 = 200, less 10 % = 180; retention 9; 171 net, 205.20 gross
+            Assert.Equal(205.20m, ar1.Rechnungsbetrag);
+
+            var s = p.Calculate(ar2).Summen;
+            // up to April: 8 x 20 + 2 x 50 = 260, less 10 % = 234
+            Assert.Equal(234.00m, s.RechnungGesamtanspruchNetto.Gesamtpreis);
+            Assert.Equal(-11.70m, s.Ruecklass.Gesamtpreis);
+            Assert.Equal(266.76m, s.RechnungssummeDirektanspruchBrutto.Gesamtpreis);
+            Assert.Equal(-205.20m, s.RechnungssummeBereitsAngewiesen.Gesamtpreis);
+            Assert.Equal(61.56m, s.RechnungsbetragBrutto.Gesamtpreis);
+            Assert.Equal(51.30m, s.RechnungsbetragNetto.Gesamtpreis);
+        }
+
+        [Fact]
+        public void FinalInvoiceDeductsEveryPartialInvoice()
+        {
+            var p = TwoPartialInvoices(_f, out _, out var ar2);
+            p.Calculate(ar2);
+            var may = p.NextAz(new AvaDateTime(2024, 5, 1));
+            p.Measure(may, "3", ("02", "2"));
+            var sr = p.Add(WithRetention((Abschlagsrechnung)LogicRechnung.CreateSchlussrechnung(may, p.Dc.Config.Srs, p.Abre.PreviousAbschlagsrechnung)));
+
+            var s = p.Calculate(sr).Summen;
+
+            // everything: 8 x 20 + 4 x 50 = 360, less 10 % = 324; retention 16.20; 369.36 gross
+            Assert.Equal(324.00m, s.RechnungGesamtanspruchNetto.Gesamtpreis);
+            Assert.Equal(369.36m, s.RechnungssummeDirektanspruchBrutto.Gesamtpreis);
+            // both partial invoices: 205.20 + 61.56
+            Assert.Equal(-266.76m, s.RechnungssummeBereitsAngewiesen.Gesamtpreis);
+            Assert.Equal(102.60m, s.RechnungsbetragBrutto.Gesamtpreis);
+        }
+    }
+}
