@@ -22,7 +22,7 @@ public class FormKennwerteFill : AvaForm
     private void FormKennwerteFill_Load(object sender, EventArgs e)
     {
 
-        var list = FileOperations.Dtr.A2063.Helper.CompileListOfKennwerte(Dc.Project, Dc.Project.Spiegel?.CurrentBieter);
+        var list = LanbeVio.FileOperations.Dtr.A2063.Helper.CompileListOfKennwerte(Dc.Project, Dc.Project.Spiegel?.CurrentBieter);
         // An entry that comes before its section in the list ends up at the top level.
         foreach (var item in list)
         {

@@ -51,7 +51,7 @@ public partial class FormMain : AvaForm, IPosInsertCallback, ISearchControlPosit
 
         // Checkbox column that marks a bidder as active. Its value is read back into the bidder
         // objects by UpdateBieterSelection.
-        dataGridViewSpiegel.SetCheckboxColumn("Cb", true, AvaDataType.TypeBool, false, null, "", 40);
+        dataGridViewSpiegel.SetCheckboxColumn("Cb", true, 0, false, null, "", 40);
 
         dataGridViewSpiegel.SetColumnNumber("Nr", Properties.Resources.FormMain_SpiegelColNr, AvaDataType.TypeInt, 5, true, DataGridViewContentAlignment.MiddleCenter, true);
         dataGridViewSpiegel.SetColumn("Bezeichnung", Properties.Resources.FormMain_SpiegelColBezeichnung, AvaDataType.TypeString, 30, true, true, true);
@@ -80,7 +80,7 @@ public partial class FormMain : AvaForm, IPosInsertCallback, ISearchControlPosit
 
         // Only these columns can be hidden through the context menu. The number, name, final total
         // and score columns always stay visible.
-        dataGridViewSpiegel.ContextMenuItems = [];
+        dataGridViewSpiegel.ContextMenuItems = new();
         dataGridViewSpiegel.ContextMenuItems.Add("LvSumme", Properties.Resources.FormMain_SpiegelColEndsumme);
         dataGridViewSpiegel.ContextMenuItems.Add("Endnachlass%", Properties.Resources.FormMain_SpiegelColEndNachlassPercent);
         dataGridViewSpiegel.ContextMenuItems.Add("Endnachlass", Properties.Resources.FormMain_SpiegelColEndNachlass);

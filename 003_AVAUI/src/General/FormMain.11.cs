@@ -553,7 +553,7 @@ public partial class FormMain : FormPositionSelection.IPosInsertCallback, ISearc
     {
 
         
-        int posIndex = pos.PosIndex;
+        string posIndex = pos.PosIndex;
             
         if (!EinheitClass.IsSet(pos.Einheit))
         {

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
+using LanbeVio;
 using LanbeVio.DataTypes;
 using LanbeVio.DataTypes.Elements;
 using LanbeVio.DataTypes.Error;
@@ -72,7 +73,7 @@ public partial class FormMain : AvaForm, IPosInsertCallback, ISearchControlPosit
     {
         foreach (var pos in Dc.Project.Positions)
         {
-            AppendDebugLine($"{pos.PosIndex} EH: {pos.Einheit.ToString(Dc.ConfigPrg.EhAntiSuperscript)}  Herkunft: {pos.Herkunft.FullDisplay}");
+            AppendDebugLine($"{pos.PosIndex} EH: {EinheitClass.ToString(pos.Einheit, Dc.ConfigPrg.EhAntiSuperscript)}  Herkunft: {pos.Herkunft.FullDisplay}");
         }
     }
 

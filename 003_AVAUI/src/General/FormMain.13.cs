@@ -62,7 +62,7 @@ namespace AVAUI.General
             {
                 if (Dc.CurrentModule == ProgramModule.Spiegel)
                 {
-                    MachineConfig.SaveSplitterLocation(splitContainerSpiegel, ref Dc.ConfigMch.SlFormMainSpiegel);
+                    MachineConfig.SaveSplitterLocation(splitContainerSpiegel, out Dc.ConfigMch.SlFormMainSpiegel);
                 }
 
                 // important to close all subforms, like onlineContent, PositionFrom etc.
@@ -154,7 +154,7 @@ namespace AVAUI.General
             switch (lo)
             {
                 case FileOperation.LoadProject:
-                    _projectLoadNewFormat = FileLoader.ShouldLoadLvCurrentFormat(_proMain, ae, out loadAborted);
+                    _projectLoadNewFormat = FileLoader.ShouldLoadLvCurrentFormat(_proMain, ae, ref loadAborted);
                     // Later checks are skipped once one fails, so the licence test runs only after
                     // the format check has neither aborted nor reported errors.
                     _projectLoadFailed = loadAborted || !ae.IsSuccessful() ||
@@ -163,7 +163,7 @@ namespace AVAUI.General
                     break;
                 case FileOperation.ImportProject:
                     _projectLoadNewFormat =
-                        FileLoader.ShouldLoadLvCurrentFormat(Dc.ProjectMerge.Id, ae, out loadAborted);
+                        FileLoader.ShouldLoadLvCurrentFormat(Dc.ProjectMerge.Id, ae, ref loadAborted);
                     _projectLoadFailed = loadAborted || !ae.IsSuccessful() ||
                                          !FileHandler.TestProjectLicense(Dc, _proMerge, !_projectLoadNewFormat, ae);
                     statusLabelMain.Text = Res.FormMain_OperationLoadProjectStatusText;
@@ -220,7 +220,7 @@ namespace AVAUI.General
                 {
                     // A false result with no logged error counts as a quiet abort and is not
                     // flagged as a failed load.
-                    _projectLoadFailed = !ae.IsSuccessful(logErrors: false);
+                    _projectLoadFailed = !ae.IsSuccessful();
                     ae.ShowReportWhenError(Dc, Res.FormMain_ErrorProjectLoaded);
                     return;
                 }
@@ -264,7 +264,7 @@ namespace AVAUI.General
             }
 
             // OR-ed so an earlier failure flag is never cleared by a later successful check.
-            _projectLoadFailed = _projectLoadFailed | !ae.IsSuccessful(logErrors: false);
+            _projectLoadFailed = _projectLoadFailed | !ae.IsSuccessful();
             ae.ShowReportWhenError(Dc, Res.FormMain_ErrorProjectLoaded);
         }
 

@@ -154,7 +154,7 @@ public partial class FormMain : AvaForm,
                or ProgramModule.Anbotlegung
                or ProgramModule.Angebotspruefung
                or ProgramModule.Kostenschaetzung)
-            RefreshMainGrid();
+            RefreshMainGrid(AvaDataGridViewMain.DataGridInsertMode.ProjectLoad, GridRefreshViewMode.PreserveIndex);
     }
 
     private void PageTab_DrawItem(object? sender, DrawItemEventArgs e)
@@ -300,7 +300,7 @@ public partial class FormMain : AvaForm,
     {
         // Save Preisspiegel column layout when leaving the Preisspiegel tab
         if (Dc.CurrentModule == ProgramModule.Angebotspruefung && nextModule != ProgramModule.Angebotspruefung)
-            MachineConfig.SaveSplitterLocation(splitContainerSpiegel, ref Dc.ConfigMch.SlFormMainSpiegel);
+            MachineConfig.SaveSplitterLocation(splitContainerSpiegel, out Dc.ConfigMch.SlFormMainSpiegel);
 
         // Determine new module
         if (nextModule == ProgramModule.None)

@@ -73,8 +73,7 @@ public partial class FormMain : AvaForm, FormPositionSelection.IPosInsertCallbac
             aePosDel.ShowReportConfirmationInStatusOrError(Dc,
               statusLabelMain,
               AVAUI.Properties.Resources.FormMain_DeletePositionsSuccess,
-              AVAUI.Properties.Resources.FormMain_DeletePositionsFail,
-              logConfirmation: true);
+              AVAUI.Properties.Resources.FormMain_DeletePositionsFail);
         }
 
         // The long-text view is refreshed after deletion so it no longer shows text of a removed

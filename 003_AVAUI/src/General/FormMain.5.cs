@@ -153,7 +153,7 @@ namespace AVAUI.General
                 return;
             }
 
-            using var fz = new FormZuordnungszeichen(Dc);
+            using var fz = new FormZuordnungszeichen(Dc, "");
             fz.UpdateItem += RefreshDataGrid;
             fz.ShowDialog();
 
@@ -201,7 +201,7 @@ namespace AVAUI.General
                 return;
             }
 
-            using var fa = new FormAkz(Dc, Dc.Project.AkzCol, Dc.Project.GetAllMb());
+            using var fa = new FormAkz(Dc, Dc.Project.AkzCol, Dc.Project.GetAllMb(), null, "");
             fa.ShowDialog();
         }
 
@@ -381,7 +381,7 @@ namespace AVAUI.General
         {
             try
             {
-                await RunLengthyOperationAsync(PrintStichwortliste, _aePrint, closeAeWhenSuccess: true);
+                await RunLengthyOperationAsync(PrintStichwortliste, _aePrint);
                 // The preview opens only when ShowReportWhenError returns true after the lengthy
                 // operation, which depends on the collected print errors.
                 if (_aePrint.ShowReportWhenError(Dc, Properties.Resources.FormMain_PrintErrorHeadlineList, true))

@@ -215,7 +215,7 @@ public partial class FormMain : AvaForm, IPosInsertCallback, ISearchControlPosit
 
         // The two booleans choose which quantities are reset. Together with the two handlers
         // below, the handlers differ only in these flags and in the confirmation texts.
-        LogicProject.SetAllMengenToZero(Dc.Project, hg, og, true, true);
+        LogicProject.SetAllMengenToZero(Dc.Project, hg, og, true, true, Dc.Project.CurrentVariantengruppe);
 
         ae.ShowReportConfirmationInStatusOrError(Dc, statusLabelMain,
             Resources.FormMain_ResetMengenSuccess, Resources.FormMain_ResetMengenError, false);
@@ -229,7 +229,7 @@ public partial class FormMain : AvaForm, IPosInsertCallback, ISearchControlPosit
                 Resources.Q_SetGroupXMengenberechnungToZero, out var hg, out var og)) return;
          var ae = new AvaError(Resources.FormMain_ResetMengenTitle);
 
-        LogicProject.SetAllMengenToZero(Dc.Project, hg, og, false, true);
+        LogicProject.SetAllMengenToZero(Dc.Project, hg, og, false, true, Dc.Project.CurrentVariantengruppe);
 
         ae.ShowReportConfirmationInStatusOrError(Dc, statusLabelMain,
             Resources.FormMain_ResetMengenSuccess, Resources.FormMain_ResetMengenError, false);
@@ -243,7 +243,7 @@ public partial class FormMain : AvaForm, IPosInsertCallback, ISearchControlPosit
                 Resources.Q_SetGroupXInputMengenToZero, out var hg, out var og)) return;
          var ae = new AvaError(Resources.FormMain_ResetMengenTitle);
 
-        LogicProject.SetAllMengenToZero(Dc.Project, hg, og, true, false);
+        LogicProject.SetAllMengenToZero(Dc.Project, hg, og, true, false, Dc.Project.CurrentVariantengruppe);
 
         ae.ShowReportConfirmationInStatusOrError(Dc, statusLabelMain,
             Resources.FormMain_ResetMengenSuccess, Resources.FormMain_ResetMengenError, false);
@@ -421,17 +421,17 @@ public partial class FormMain : AvaForm, IPosInsertCallback, ISearchControlPosit
         var backupTargetFilepath = "";
         var backupCreationTime = DateTime.Now;
 
-        res.Add(new BackupFileProject(backupTargetFilepath, backupCreationTime));
-        res.Add(new BackupFileLeistungsbuch(backupTargetFilepath, backupCreationTime));
-        res.Add(new BackupFileTextFile(backupTargetFilepath, backupCreationTime));
+        res.Add(new BackupFileProject(backupTargetFilepath, backupCreationTime, null));
+        res.Add(new BackupFileLeistungsbuch(backupTargetFilepath, backupCreationTime, null));
+        res.Add(new BackupFileTextFile(backupTargetFilepath, backupCreationTime, null));
 
         if (Dc.AccessControl.IsAnyModuleOwned(ProgramModule.Calc))
-            res.Add(new BackupFilePriceTableCalc(backupTargetFilepath, backupCreationTime));
+            res.Add(new BackupFilePriceTableCalc(backupTargetFilepath, backupCreationTime, null));
         if (Dc.AccessControl.IsAnyModuleOwned(ProgramModule.Est))
-            res.Add(new BackupFilePriceTableEst(backupTargetFilepath, backupCreationTime));
-        res.Add(new BackupFileContactDb(backupTargetFilepath, backupCreationTime));
-        res.Add(new BackupFileAvaAltImp(backupTargetFilepath, backupCreationTime));
-        res.Add(new BackupFileElement(backupTargetFilepath, backupCreationTime));
+            res.Add(new BackupFilePriceTableEst(backupTargetFilepath, backupCreationTime, null));
+        res.Add(new BackupFileContactDb(backupTargetFilepath, backupCreationTime, null));
+        res.Add(new BackupFileAvaAltImp(backupTargetFilepath, backupCreationTime, null));
+        res.Add(new BackupFileElement(backupTargetFilepath, backupCreationTime, null));
 
         return res;
     }

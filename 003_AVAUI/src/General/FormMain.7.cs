@@ -83,7 +83,7 @@ namespace AVAUI.General
       {
         if (!MbHandler.CanCallOldMengenberechnung(Dc)) return;
         if (!SaveBeforeAvaAlt(ae)) return;
-        LvProjectData lpd = new LvProjectData(Dc.Project);
+        LvProjectData lpd = new LvProjectData(Dc.Project, true);
         MbHandler.CallMengenberechnungOld(Dc, lpd, ae);
         e.Cancel = !ae.IsSuccessful();
         if (!e.Cancel)
@@ -620,7 +620,7 @@ namespace AVAUI.General
     /// <returns><see cref="bool"/> - Gelingen der Ausführung</returns>
     private async Task<bool> SaveAutosave(AvaError ae)
     {
-      FileHandler.SaveXmlProject(Dc, new LvProjectData(Dc.Project), ae, false, _abreControl);
+      FileHandler.SaveXmlProject(Dc, new LvProjectData(Dc.Project, true), ae, false, _abreControl);
 
       // The backup is only made when the XML save reported nothing, and success requires ae to
       // stay empty, so warnings count as failure here.

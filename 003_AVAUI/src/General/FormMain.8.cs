@@ -475,7 +475,7 @@ namespace AVAUI.General
         private void CallFormVariantenDefinition(VarType vt)
         {
             using (var varOptions =
-                   new FormVariantenDefinition(Dc, Dc.Project.Varianten, vt, Dc.Project.CurrentVariantengruppe?.Nummer ?? ""))
+                   new FormVariantenDefinition(Dc, Dc.Project.Varianten, vt, Dc.Project.CurrentVariantengruppe?.Nummer ?? "", false))
             {
                 varOptions.ListUpdated += UpdateVarianten;
                 varOptions.UpdatePositions += RefreshDataGrid;
@@ -726,7 +726,7 @@ namespace AVAUI.General
         private void UpdatePreisIndexes(object sender, EventArgs e)
         {
             preisIndexEingabe.InitPreisIndexEingabe(Dc.Config.PreisanteilNames, Dc.Config.PreisIndexes,
-                PreisanteileMode.IsValueUsedForNextFormula);
+                Dc.Config.Preisanteile);
 
             // Only project estimates are repriced: each is reset to its mean price, scaled by the
             // current indexes.

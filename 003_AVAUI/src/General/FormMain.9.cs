@@ -671,7 +671,7 @@ public partial class FormMain : LanbeVio.UiControls.AvaForm, AVALibrary.TextBrow
 
         UpdateStatusString();
 
-        RefreshMainGrid(AvaDataGridViewMain.DataGridInsertMode.ProjectLoad);
+        RefreshMainGrid(AvaDataGridViewMain.DataGridInsertMode.ProjectLoad, GridRefreshViewMode.PreserveIndex);
     }
 
     /// <summary>

@@ -628,7 +628,7 @@ namespace AVAUI.General
 			this.dataGridViewSpiegel.RowHeadersVisible = false;
 			this.dataGridViewSpiegel.RowTemplate.Height = 18;
 			this.dataGridViewSpiegel.SelectedIndex = "";
-			this.dataGridViewSpiegel.SelectionMode = LanbeVio.UiControls.DataGrid.AvaSelectionMode.Enabled;
+			this.dataGridViewSpiegel.SelectionMode = LanbeVio.UiControls.DataGrid.AvaSelectionMode.MultiSelection;
 			this.dataGridViewSpiegel.ShowCellToolTips = false;
 			this.dataGridViewSpiegel.VirtualMode = true;
 			this.dataGridViewSpiegel.DeleteKeyPressed += new System.EventHandler(this.GridViewDeleteKeyPressed);
@@ -824,7 +824,7 @@ namespace AVAUI.General
 			this.dataGridViewMain.RowHeadersVisible = false;
 			this.dataGridViewMain.RowTemplate.Height = 18;
 			this.dataGridViewMain.SelectedIndex = "";
-			this.dataGridViewMain.SelectionMode = LanbeVio.UiControls.DataGrid.AvaSelectionMode.Enabled;
+			this.dataGridViewMain.SelectionMode = LanbeVio.UiControls.DataGrid.AvaSelectionMode.MultiSelection;
 			this.dataGridViewMain.ShowCellToolTips = false;
 			this.dataGridViewMain.VirtualMode = true;
 			this.dataGridViewMain.DeleteKeyPressed += new System.EventHandler(this.GridViewDeleteKeyPressed);

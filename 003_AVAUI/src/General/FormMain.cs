@@ -106,7 +106,7 @@ public partial class FormMain : AvaForm, FormPositionSelection.IPosInsertCallbac
     private string _currentKostenschaetzungString;
 
     // Module state
-    private ProgramModule? _lastModule;
+    private ProgramModule _lastModule;
 
     // Merge source project paths
     private ProjectName _proMain;

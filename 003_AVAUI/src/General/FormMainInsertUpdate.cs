@@ -172,7 +172,7 @@ namespace AVAUI.General
             NormalizeVarZzSelection();
             Dc.Project.CurrentVariantengruppe = comboBoxVariante.InitializeComboBox(
                 LanbeVio.DataTypes.Project.Spiegel.Variantengruppe.GetVariantenItems(Dc.Project,
-                LanbeVio.DataTypes.Project.Spiegel.Variantengruppe.GetVarTypeFromModule(Dc.CurrentModule), true),
+                LanbeVio.DataTypes.Project.Spiegel.Variantengruppe.GetVarTypeFromModule(Dc.CurrentModule), true, false),
                 false, Dc.Project.CurrentVariantengruppe);
         }
 
@@ -354,7 +354,7 @@ namespace AVAUI.General
                 {
                     if (LanbeVio.External.MbHandler.CallMengenberechnung(Dc, Dc.Project, ae))
                     {
-                        RefreshMainGrid(AVALibrary.Main.AvaDataGridViewMain.DataGridInsertMode.ProjectLoad);
+                        RefreshMainGrid(AVALibrary.Main.AvaDataGridViewMain.DataGridInsertMode.ProjectLoad, GridRefreshViewMode.PreserveIndex);
                     }
                 }
 
@@ -416,7 +416,7 @@ namespace AVAUI.General
             // autosave with pending work.
             if (successful)
             {
-                ResetAutosaveBaseline();
+                ResetAutosaveBaseline(false);
             }
         }
 
@@ -430,7 +430,7 @@ namespace AVAUI.General
                 menuProjektSeparator2,
                 OnLastProjectClick,
                 Dc.ConfigPrg.RecentProjectCount,
-                LanbeVio.Logics.LogicProjectIndex.FileType.AvaDatenbankMch);
+                LanbeVio.Logics.LogicProjectIndex.FileType.ProjectFile);
         }
 
         private void UpdateFormTitle(object sender, EventArgs e)
@@ -609,7 +609,7 @@ namespace AVAUI.General
                     // The merged project's configuration is loaded into a local value that is
                     // thrown away; only the main project's configuration applies.
                     LanbeVio.Config.ProjectConfig config = default;
-                    LanbeVio.FileOperations.FileHandler.LoadLvData(Dc, ref Dc.ProjectMerge, _proMerge, ae, false, _projectLoadNewFormat, ref config, LanbeVio.FileOperations.ProjectType.Lv);
+                    LanbeVio.FileOperations.FileHandler.LoadLvData(Dc, ref Dc.ProjectMerge, _proMerge, ae, false, _projectLoadNewFormat, out config, LanbeVio.FileOperations.ProjectType.Lv);
 
                     LanbeVio.Logics.LogicLvmMerge lvm = new LanbeVio.Logics.LogicLvmMerge(ae, Dc.Project, Dc.ProjectMerge);
                     LanbeVio.Logics.MergeParams mergeParams = new LanbeVio.Logics.MergeParams(_proMergeAddMengen);
@@ -618,9 +618,9 @@ namespace AVAUI.General
                     // cancels the import and StartFileOperationAsync reports it.
                     if (LanbeVio.Logics.LogicLvmMerge.CheckProjectMergePossibility(Dc.Project, Dc.ProjectMerge, ae))
                     {
-                        // The delete pass runs first and must succeed before the merge pass
+                        // The check pass runs first and must succeed before the merge pass
                         // starts; if it fails, the merge is skipped.
-                        lvm.MergeProjects(mergeParams, LanbeVio.Logics.LogicLvmMerge.Mode.Delete);
+                        lvm.MergeProjects(mergeParams, LanbeVio.Logics.LogicLvmMerge.Mode.Check);
 
                         if (!ae.IsSuccessful())
                         {
@@ -653,7 +653,7 @@ namespace AVAUI.General
                 }
                 case LanbeVio.FileOperations.FileOperation.RestoreProject:
                 {
-                    return LanbeVio.FileOperations.FileHandler.RestoreProject(Dc, ref Dc.Project, _projectLoadNewFormat, ae);
+                    return LanbeVio.FileOperations.FileHandler.RestoreProject(Dc, out Dc.Project, _projectLoadNewFormat, ae);
                 }
                 case LanbeVio.FileOperations.FileOperation.NewProject:
                 {

@@ -219,7 +219,7 @@ namespace AVAUI.General
 
         private void menuLokalisierungWaehrungenVerwalten_Click(object sender, EventArgs e)
         {
-            using (var form = new FormCurrencyEdit(Dc))
+            using (var form = new FormCurrencyEdit(Dc, null))
             {
                 form.ShowDialog();
             }

@@ -238,7 +238,7 @@ namespace AVAUI.General
 
             // required: true makes a currency selection mandatory. SaveForm relies on this when it
             // reads Value!.
-            currencySelector.InitializeComboBox(LocalizationManager.Currencies, required: true, LocalizationManager.GetCurrencyById(_projectConfig.Currency));
+            currencySelector.InitializeComboBox(LocalizationManager.Currencies, true, LocalizationManager.GetCurrencyById(_projectConfig.Currency));
 
             // Tax
             SetTaxValue();
@@ -417,7 +417,7 @@ namespace AVAUI.General
             var currentPreisanteilMode = newPreisanteilMode;
             // May change newPreisanteilMode through ref. If the conversion fails, the dialog stays
             // open and nothing is committed.
-            if (!ExternalFormCalls.DoPriceConversion(Dc, ref newPreisanteilMode, _projectConfig.Preisanteile, Dc.Project.Spiegel, _localBieter.ProjectPreise, _localBieter.Discounts))
+            if (!ExternalFormCalls.DoPriceConversion(Dc, ref newPreisanteilMode, _projectConfig.Preisanteile, Dc.Project.Spiegel, _localBieter.ProjectPreise, _localBieter.Discounts, null))
             {
                 e.Cancel = true;
                 return;

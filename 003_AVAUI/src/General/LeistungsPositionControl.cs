@@ -527,7 +527,7 @@ namespace AVAUI.General
             {
                 // Stays true only when a reference position exists and every selected position has
                 // its unit. One mismatch makes the quantities "not determined".
-                enabled = enabled && pos != null && position.Einheit.IsEqual(pos.Einheit);
+                enabled = enabled && pos != null && EinheitClass.IsEqual(position.Einheit, pos.Einheit);
             }
 
             // The second argument says whether a unit exists. The loop result is passed as

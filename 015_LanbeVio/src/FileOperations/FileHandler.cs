@@ -29,6 +29,24 @@ namespace LanbeVio.FileOperations
 {
     public static class FileHandler
     {
+        /// <summary>Project files the main program opens by their extension.</summary>
+        public enum FileFormat
+        {
+            ATX,
+            OnlvDataZip
+        }
+
+        /// <summary>Extensions of the project files as the file dialogs give them.</summary>
+        public static class FileTypes
+        {
+            public static string GetFileDialogExtension(FileFormat format) => format switch
+            {
+                FileFormat.ATX => ".atx",
+                FileFormat.OnlvDataZip => ".onlv",
+                _ => ""
+            };
+        }
+
         //environment and projects
         public static void OpenEnvironmentMain(DataControl dc, AvaError ae)
         {

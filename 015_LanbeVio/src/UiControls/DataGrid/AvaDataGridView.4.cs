@@ -678,6 +678,31 @@ public partial class AvaDataGridView
         SelectionMode = AvaSelectionMode.MultiSelection;
     }
 
+    /// <summary>
+    /// Selects the rows whose index column holds one of <paramref name="indexes"/> and makes the
+    /// first of them active.
+    /// </summary>
+    public void SelectIndexes(List<string> indexes)
+    {
+        if (string.IsNullOrEmpty(SelectedIndexColumn))
+            return;
+        var rows = Rows.Cast<DataGridViewRow>()
+            .Where(r => indexes.Contains(r.Cells[SelectedIndexColumn].Value?.ToString())).ToList();
+        if (rows.Count == 0)
+            return;
+        if (SelectionMode == AvaSelectionMode.MultiSelection)
+            ClearRowSelectionMulti();
+        else
+            ClearSelection();
+        SetCurrentCellToVisibleColumn(rows[0].Index);
+        foreach (var row in rows)
+        {
+            SelectRowInternal(row.Index);
+            PerformFormat(row);
+        }
+        SetActiveRow(rows[0].Index);
+    }
+
     /// <summary>Makes the first row active; false when the grid has no rows.</summary>
     public bool SelectFirstRow() => SelectRowAt(0);
 
