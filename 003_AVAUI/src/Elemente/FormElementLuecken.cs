@@ -117,7 +117,7 @@ namespace AVAUI.Elemente
         private void SetForm()
         {
             SetDataGridProperties();
-            lueckenSelector.SetControl(_lic);
+            lueckenSelector.SetControl(_lic, new PositionsLueckenDictionary());
             lueckenSelector.SetPosition();
             SetRightPanel();
         }

@@ -129,7 +129,7 @@ public class FormElementNew : AvaForm
             new ResourceTarget(Path.Combine(Dc.ConfigSys.PathElements, "Element.DEF"),
                 ResourceOperation.Modify),
             new ResourceTarget(Dc.ConfigSys.PathElements, ResourceOperation.Delete,
-                recursive: true)
+                isFolder: true)
         ], allowed =>
         {
             _canSaveShared = allowed;
@@ -255,13 +255,13 @@ public class FormElementNew : AvaForm
 
         ExternalFormCalls.CloseLangtextForm(this, _formLt);
 
-        MachineConfig.SaveSplitterLocation(splitContainer, ref Dc.ConfigMch.SlFormElementNew);
+        MachineConfig.SaveSplitterLocation(splitContainer, out Dc.ConfigMch.SlFormElementNew);
     }
 
     private void InitDataGridPositions()
     {
         dataGridViewPositions.InitDataTable(Dc.ConfigPrg.UiP);
-        dataGridViewPositions.InitDataColumns("TextIndex", "Position", "T", "Stichwort", "EH", nameof(Element.Faktor).AsDecimal(), "M-Code");
+        dataGridViewPositions.InitDataColumns("TextIndex", "Position", "T", "Stichwort", "EH", nameof(ElementPosition.Faktor).AsDecimal(), "M-Code");
         dataGridViewPositions.SetHiddenColumn("TextIndex");
         dataGridViewPositions.SetColumn("Position", Resources.FormElementNew_ColPosition,
             AvaDataType.String, 120, false);
@@ -271,16 +271,16 @@ public class FormElementNew : AvaForm
             AvaDataType.String, 40, false);
         dataGridViewPositions.SetHiddenColumn("T");
         dataGridViewPositions.SetColumnNumber("Faktor", Resources.FormElementNew_ColFaktor,
-            AvaDataType.Decimal, 5, horizontalAlignment: DataGridViewContentAlignment.MiddleRight);
+            AvaDataType.Decimal, 5, columnAlignment: DataGridViewContentAlignment.MiddleRight);
         dataGridViewPositions.SetColumn("M-Code", Resources.FormElementNew_ColMCode,
             AvaDataType.String, 50, false);
-        dataGridViewPositions.SetColumnWidth("M-Code", 50, GetMCodeEntries());
+        dataGridViewPositions.SetColumnWidth("M-Code", 50, GetMCodeEntries(), false);
         dataGridViewPositions.SetComboboxColumn("M-Code", _currentMassencodes, "EH");
         dataGridViewPositions.SetSingleSelect("TextIndex");
 
         dataGridViewPositions.CellJumpInfo = new Dictionary<string, EditCellJumpInfo>
         {
-            {nameof(Element.Faktor), new EditCellJumpInfo(nameof(Element.Faktor), "EH")}
+            {nameof(ElementPosition.Faktor), new EditCellJumpInfo(nameof(ElementPosition.Faktor), "EH")}
         };
         dataGridViewPositions.ContextMenuItems = new ContextMenuMapContainer();
         dataGridViewPositions.InitExportOutput(Dc, "Elementpositionen");
@@ -291,7 +291,7 @@ public class FormElementNew : AvaForm
     private void InitDataGridDynamicPart()
     {
         dataGridViewPositions.SetColumnWidth("Position",
-            _currentElement.Positions.GetPosNumberDisplayLength(Dc.ConfigPrg.UiP.FMainWindow.Font));
+            _currentElement.Positions.GetPosNumberDisplayLength(Dc.ConfigPrg.UiP.FMainWindow.Font, PosTyp.Folgeposition));
         dataGridViewPositions.SetColumnWidth("EH",
             _currentElement.Positions.GetEinheitDisplayLength(Dc.ConfigPrg.UiP.FMainWindow.Font,
                 Dc.ConfigPrg.EhAntiSuperscript));
@@ -338,7 +338,7 @@ public class FormElementNew : AvaForm
         }
 
         dataGridViewPositions.RestoreUserState(state);
-        dataGridViewPositions.SetColumnWidth("M-Code", 50, GetMCodeEntries());
+        dataGridViewPositions.SetColumnWidth("M-Code", 50, GetMCodeEntries(), false);
         dataGridViewPositions.SetComboboxColumn("M-Code", _currentMassencodes, "EH");
 
         _suspendSelectionChanged = false;
@@ -363,7 +363,7 @@ public class FormElementNew : AvaForm
     private void SetRow(DataRow dr, ElementPosition ep)
     {
         dr["TextIndex"] = ep.ParentPt.TextIndex;
-        dr["Position"] = ep.ParentPt.PositionstextToDgvPosition(true);
+        dr["Position"] = ConvertUtils.PositionstextToDgvPosition(ep.ParentPt, true);
         dr["Stichwort"] = ep.ParentPt.GetKurztext(ep.ContentId);
         dr["M-Code"] = ep.Reference;
         // "z" marks project additions and is read back when the grid is saved.
@@ -456,7 +456,7 @@ public class FormElementNew : AvaForm
             }
 
             _currentElement.IfcContent = null;
-            _currentElement.MRatios = [];
+            _currentElement.MRatios = new MRatioCollection();
         }
 
         var ae = new AvaError("Elementtyp ändern");
@@ -497,7 +497,7 @@ public class FormElementNew : AvaForm
     {
         if (category == ElementCategory.None || category == ElementCategory.All)
         {
-            PlaceNewMassenControl(new MassenFreiesElement(), ae);
+            PlaceNewMassenControl(new MassenMisc(), ae);
         }
         else if (category == ElementCategory.Wall)
         {
@@ -698,7 +698,7 @@ public class FormElementNew : AvaForm
     {
         var machineConfig = Dc.ConfigMch;
         machineConfig.LbElementPosBrowserState ??= new LbBrowserState();
-        Dc.ConfigMch.LbElementPosBrowserState.SelectLb(lbSelector.CurrentLbNumber, lbSelector.CurrentLbNumber);
+        Dc.ConfigMch.LbElementPosBrowserState.SelectLb(lbSelector.CurrentLbNumber, lbSelector.CurrentLbNumber, false);
 
         // An open selection window is reused instead of opening a second one.
         if (_posSelectionForm is not { IsDisposed: false })
@@ -754,7 +754,7 @@ public class FormElementNew : AvaForm
                 return false;
             }
 
-            return !Dc.Project.IsElementInserted(_originalElement ?? _currentElement);
+            return !Dc.Project.InsertedElementCol.Any(ie => ie.BaseElement == (_originalElement ?? _currentElement));
         }
     }
 
@@ -902,7 +902,7 @@ public class FormElementNew : AvaForm
                 _currentElement.Positions.Contains(textIndex)
                     ? _currentElement.Positions[textIndex]
                     : null;
-            var idx = dataGridViewPositions.GetColumn(nameof(Element.Faktor)).Index;
+            var idx = dataGridViewPositions.GetColumn(nameof(ElementPosition.Faktor)).Index;
             var faktor = dataGridViewPositions.GetDecimalValue(idx, i);
             var EH = dataGridViewPositions.Rows[i].Cells["EH"].Value.ToString() ?? "";
             var mCode = dataGridViewPositions.Rows[i].Cells["M-Code"].Value.ToString() ?? "";
@@ -950,7 +950,7 @@ public class FormElementNew : AvaForm
                     ptProject = ptCompanion;
                 }
                 else if (ptCompanion != null && ptProject != null
-                    && ptProject.IsPositionstextEqual(ptCompanion, false, true) != PosCompareType.Unequal)
+                    && ptProject.IsPositionstextEqual(ptCompanion, false, true) != -1)
                 {
                     // PreferStamm is set when the project text compares as anything but Unequal to
                     // the master text.
@@ -1174,7 +1174,8 @@ public class FormElementNew : AvaForm
                     // Texts held by the element are shown through temporary project data that
                     // contains only the element's own position texts.
                     var ptList = new PositionstextCollection();
-                    ptList.AddRange(_currentElement.Positions.Select(pos => pos.ParentPt));
+                    foreach (var pos in _currentElement.Positions)
+                        ptList.Add(pos.ParentPt);
 
                     LvProjectData projectData = new LvProjectData(null)
                     {
@@ -1256,7 +1257,7 @@ public class FormElementNew : AvaForm
         fm.ListUpdated += FmOnListUpdated;
         fm.ShowDialog();
         UpdateFreeFormulaDisplay();
-        dataGridViewPositions.SetColumnWidth("M-Code", 50, GetMCodeEntries());
+        dataGridViewPositions.SetColumnWidth("M-Code", 50, GetMCodeEntries(), false);
         dataGridViewPositions.SetComboboxColumn("M-Code", _currentMassencodes, "EH");
     }
 

@@ -327,7 +327,7 @@ public partial class GlobalElementLibControl : AvaUserControl
             // those cells stay empty.
             if (eh.IsSet())
             {
-                r["EH"] = eh.ToString(_dc.ConfigPrg.EhAntiSuperscript);
+                r["EH"] = EinheitClass.ToString(eh, _dc.ConfigPrg.EhAntiSuperscript);
                 r["M-Code"] = pos.Reference;
                 r["Faktor"] = pos.Faktor;
             }
@@ -701,7 +701,7 @@ public partial class GlobalElementLibControl : AvaUserControl
         // An empty SelectedIndex means no position row is selected, so no long text is opened.
         if (string.IsNullOrEmpty(dataGridViewElementPositionen.SelectedIndex)) return;
         if (!ExternalFormCalls.CallLangtextForm(_dc, this, ref _formLt,
-                new TextIndexClass(dataGridViewElementPositionen.SelectedIndex, true, el.Leistungsbuch, ae))) return;
+                new TextIndexClass(dataGridViewElementPositionen.SelectedIndex, true, el.Leistungsbuch, ae), 0, ContentOrigin.Normal, false)) return;
         _formLt.SendNavKey += FormLtOnSendNavKey;
     }
 

@@ -208,7 +208,7 @@ public class ProjectElementListControl : UserControl
         // Multi-select is keyed on the hidden Index column, which GetSelectedProjectElements reads
         // back.
         dataGridViewProjectElements.SetMultiSelect("Index", false);
-        dataGridViewProjectElements.ContextMenuItems = [];
+        dataGridViewProjectElements.ContextMenuItems = new();
         dataGridViewProjectElements.InitExportOutput(_dc, "Projektelemente");
         var ruleCollection = new AvaDgvCellFormattingSettingsCollection();
         ruleCollection.Add(new AvaDgvCellFormattingSettings("R", Color.Red));
@@ -326,7 +326,7 @@ public class ProjectElementListControl : UserControl
         dataGridViewInsertedElemente.SetColumnNumber("Menge", Properties.Resources.ProjectElementListControl_ColMenge, AvaDataType.Double, 11, false, 
             DataGridViewContentAlignment.MiddleRight, false, false, "");
 
-        dataGridViewInsertedElemente.ContextMenuItems = [];
+        dataGridViewInsertedElemente.ContextMenuItems = new();
         dataGridViewInsertedElemente.InitExportOutput(_dc, "Eingefügte Elemente");
         // Single selection is keyed on the hidden Index column, which GetSelectedInsertedElement
         // resolves.
@@ -647,9 +647,9 @@ public class ProjectElementListControl : UserControl
         {
             foreach (Element element in selectedElements)
             {
-                InsertedElement insertedElement = _dc.Em.InsertElement(element, _dc.Project, ogSelector.Value, hgSelector.Value,
-                    _dc.Project.GetUnitedOg(hgSelector.Value), error);
-                if (insertedElement != null)
+                var insertedElements = _dc.Em.InsertElement(element, _dc.Project, ogSelector.Value, hgSelector.Value,
+                    _dc.Project.GetUnitedOg(hgSelector.Value), error)?.Item1;
+                if (insertedElements is { Count: > 0 })
                 {
                     // Raised once for each element that was actually inserted. Failed inserts only
                     // add to the error report.
@@ -906,7 +906,7 @@ public class ProjectElementListControl : UserControl
         lbSelector.Dock = DockStyle.Fill;
         lbSelector.Location = new System.Drawing.Point(3, 3);
         lbSelector.Name = "lbSelector";
-        lbSelector.SelectorMode = LbSelector.LbSelectorMode.ExcludeOgOskCatalogs;
+        lbSelector.SelectorMode = LbSelector.LbSelectorMode.Default;
         lbSelector.Size = new System.Drawing.Size(378, 24);
         lbSelector.TabIndex = 25;
         // 

@@ -50,14 +50,14 @@ namespace AVAUI.Groups
             _vgColSource = vgColSource;
 
             _vgColVarZus = [];
-            foreach (Variantengruppe vg in Variantengruppe.GetVariantenItems(dc.Project, VarType.VarZusammenstellung))
+            foreach (Variantengruppe vg in Variantengruppe.GetVariantenItems(dc.Project, VarType.VarZusammenstellung, false, true))
             {
                 var localVg = vg;
                 _vgColVarZus.Add(localVg);
             }
 
             _vgColSpiegel = [];
-            foreach (Variantengruppe vg in Variantengruppe.GetVariantenItems(dc.Project, VarType.Spiegel))
+            foreach (Variantengruppe vg in Variantengruppe.GetVariantenItems(dc.Project, VarType.Spiegel, false, true))
             {
                 var localVg = vg;
                 _vgColSpiegel.Add(localVg);
@@ -65,7 +65,7 @@ namespace AVAUI.Groups
 
             var validator = Validator.InitializeValidator(Dc, Ae);
 
-            FormGenericListManagerData<Variantengruppe> managerData = new(Variantengruppe.GetVariantenItems(dc.Project, _vt, showEmptyKey),
+            FormGenericListManagerData<Variantengruppe> managerData = new(Variantengruppe.GetVariantenItems(dc.Project, _vt, showEmptyKey, true),
                 "Variantengruppen",
                 "Zeichen",
                 "Bezeichnung")

@@ -59,7 +59,7 @@ namespace AVAUI.Groups
         private readonly bool _suspendDataBindingCompleted;
         private bool _suspendVarianteChanged;
 
-        public FormVariantengruppenZusammenstellung(DataControl dc) : base(dc, "WsFormVarZus", "60", AssistentSchritt: false)
+        public FormVariantengruppenZusammenstellung(DataControl dc) : base(dc, "WsFormVarZus", "60")
         {
             InitializeComponent();
             _suspendDataBindingCompleted = false;
@@ -67,13 +67,13 @@ namespace AVAUI.Groups
             _formIsLoading = false;
 
             _varSpiegel = [];
-            foreach (var item in Variantengruppe.GetVariantenItems(Dc.Project, VarType.Spiegel, @fill: true))
+            foreach (var item in Variantengruppe.GetVariantenItems(Dc.Project, VarType.Spiegel, false, true))
             {
                 _varSpiegel.Add(item);
             }
 
             _variantengruppen = [];
-            foreach (var item in Variantengruppe.GetVariantenItems(Dc.Project, VarType.VarZusammenstellung, @fill: true))
+            foreach (var item in Variantengruppe.GetVariantenItems(Dc.Project, VarType.VarZusammenstellung, false, true))
             {
                 _variantengruppen.Add(item);
             }
@@ -88,7 +88,7 @@ namespace AVAUI.Groups
             
             _originalVg = Dc.Project.CurrentVariantengruppe;
 
-            _formVarDef = new FormVariantenDefinition(Dc, [.. _variantengruppen], VarType.VarZusammenstellung);
+            _formVarDef = new FormVariantenDefinition(Dc, [.. _variantengruppen], VarType.VarZusammenstellung, null, false);
             comboBoxVariante.ValueChanged += UpdateVariante;
             comboBoxVariante.ListUpdated += UpdateVarianten;
             comboBoxVariante.EditButtonBeforeClick += ComboBoxVarianteOnEditButtonBeforeClick;
@@ -216,7 +216,7 @@ namespace AVAUI.Groups
             var clickedRow = dataGridView.Rows[e.RowIndex];
             var zz = clickedRow.Cells["ZZ"].Value.ToString();
             var v = clickedRow.Cells["Var"].Value.ToString();
-            var clickedOnChecked = clickedRow.Cells[e.ColumnIndex].Value.CellValueToBool() == true;
+            var clickedOnChecked = AvaDataGridView.CellValueToBool(clickedRow.Cells[e.ColumnIndex].Value) == true;
 
             // Within one assignment sign a combination may mark at most one variant. Rows with the
             // same ZZ get true only if their Var equals the clicked row's Var and the clicked cell
@@ -268,7 +268,7 @@ namespace AVAUI.Groups
                         var dgvCell = dataGridView[indexCol, i];
                         if (dgvCell is DataGridViewCheckBoxCell)
                         {
-                            if (dgvCell.Value.CellValueToBool() == true)
+                            if (AvaDataGridView.CellValueToBool(dgvCell.Value) == true)
                             {
                                 // If two rows with the same ZZ are checked in one column, the
                                 // later row wins. The checkbox handler normally keeps this from
@@ -408,7 +408,7 @@ namespace AVAUI.Groups
             dataGridView.SetColumn("Position", Properties.Resources.FormVariantengruppenZusammenstellung_Col, AvaDataType.String, 90, 
                 isReadOnly: true);
             dataGridView.SetColumn("Stichwort", Properties.Resources.FormVariantengruppenZusammenstellung_ColStichwort, AvaDataType.String, 70, 
-                wrapMode: true,
+                wrap: true,
                 isReadOnly: true);
             dataGridView.SetColumn("Var", Properties.Resources.FormVariantengruppenZusammenstellung_ColVariante, AvaDataType.String, 35, 
                 isReadOnly: true);
@@ -417,13 +417,10 @@ namespace AVAUI.Groups
             for (var i = 'A'; i <= 'Z'; i++)
             {
                 var buchstabe = i.ToString();
-                dataGridView.SetCheckboxColumn(buchstabe, 
-                    threeState: false, 
-                    readOnlyCriterion: ReadOnlyColCriterion.ColumnValue,
-                    readOnlyColumn: "Var",
-                    readOnlyValue: buchstabe, 
-                    columnWidth: 35, 
-                    isReadOnly: true);
+                dataGridView.SetCheckboxColumn(buchstabe,
+                    triState: false,
+                    headerText: buchstabe,
+                    width: 35);
             }
 
             dataGridView.CellCheckBoxCheckChanged += dataGridView_CellCheckBoxCheckChanged;

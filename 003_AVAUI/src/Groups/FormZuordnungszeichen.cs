@@ -81,7 +81,7 @@ public class FormZuordnungszeichen : FormAvaItemListManager<ZuordnungsZeichen>
     protected override void InitAdditionalDvgItems(AvaDataGridView dataGridView)
     {
         dataGridView.SetColumn("UsedCount", Resources.FormZuordnungszeichen_ColUsedCount,
-            AvaDataType.TypeUpDown, readOnly: true, set0Visible: false);
+            AvaDataType.TypeUpDown, readOnly: true);
         dataGridView.ContextMenuItems = new ContextMenuMapContainer();
         dataGridView.ContextMenuItems.Add("UsedCount",
             Resources.FormZuordnungszeichen_ColUsedCountContextMenuEntry);
