@@ -10,6 +10,7 @@ using LanbeVio.DataTypes.Elements;
 using LanbeVio.DataTypes.Error;
 using LanbeVio.DataTypes.Ifc;
 using LanbeVio.DataTypes.Lb;
+using LanbeVio.DataTypes.Pos.Attributes;
 using LanbeVio.DataTypes.Pos.Enums;
 using LanbeVio.DataTypes.Pos.Text;
 using LanbeVio.FileOperations.Access;

@@ -73,6 +73,8 @@ namespace AVAUI.General
                     MenuAmBlOptions = menuEinstellungenAmBl
                 };
                 _abreControl.InitControl(Dc, container);
+                // The billing module prints its LV through the main window's print dialog.
+                _abreControl.ShowPrintLeistungsverzeichnis = printOp => ShowPrintLeistungsverzeichnis(printOp, GetBieterForPrint());
                 _abreControl.Dock = DockStyle.Fill;
                 _abreControl.UpdateFormMain += UpdateAfterLvImport;
                 _abreControl.PrepareGaebImport = (project, gaeb) =>

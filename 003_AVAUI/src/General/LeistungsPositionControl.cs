@@ -14,6 +14,7 @@ using LanbeVio.DataTypes.Pos.Structure;
 using LanbeVio.DataTypes.Preis.Kostengruppe;
 using LanbeVio.DataTypes.Project;
 using LanbeVio.DataTypes.Project.Spiegel;
+using LanbeVio.External;
 using static LanbeVio.External.CadAvaMailSlot;
 using LanbeVio.Logics;
 using static LanbeVio.Logics.Calculations.CalcEnums;
