@@ -1,4 +1,5 @@
 using LanbeVio;
+using AVALibrary.ExchangeUi;
 using LanbeVio.DataTypes;
 using LanbeVio.DataTypes.Error;
 using LanbeVio.DataTypes.Project;
@@ -81,8 +82,9 @@ namespace AVAUI.ImportExport
             //DataGridView neu bestücken mit den Daten aus der Excel Datei
             dataGridView.InitDataTable(Dc.ConfigPrg.UiP);
 
+            DataTable dt = null;
             AvaDataGridView.InitDataTableFromExcel(dataGridView,
-                out var dt, Dc.ConfigPrg.UseClosedXmlApi, openFileDialog.FileName, _ae);
+                ref dt, Dc.ConfigPrg.UseClosedXmlApi, openFileDialog.FileName, _ae);
 
             dataGridView.SetNewDataSource(dt);
             // The importer gets the new table even when loading reported errors. In that case the
@@ -275,7 +277,7 @@ namespace AVAUI.ImportExport
             }
             else if (_type == Preistabelle.Type.Schaetzpreise)
             {
-                if (!Dc.Prt.SavePreisTable((PreistabelleEst)preistabelleSelector.Value, _excelImporter.EstPreise))
+                if (!Dc.Prt.SavePreisTable((PreistabelleEst)preistabelleSelector.Value, _excelImporter.EstPreise, null))
                 {
                     Dc.Prt.Ae.ShowReportWhenError(Dc, "Fehler beim Speichern der Preise");
                     return;
