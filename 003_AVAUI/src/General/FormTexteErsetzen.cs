@@ -72,8 +72,7 @@ namespace AVAUI.General
                 width: _lvm.Positions.GetPosNumberDisplayLength(Dc.ConfigPrg.UiP, PosTyp.Folgeposition, Resources.FormTexteErsetzen_ColPosition));
             dataGridViewPositions.SetColumn(nameof(PosTextReplaceView.Type), Resources.FormTexteErsetzen_ColType,
                 width: 30,
-                visible: true,
-                addToFilter: false);
+                visible: true);
             dataGridViewPositions.SetHiddenColumn(nameof(PosTextReplaceView.Editable));
             dataGridViewPositions.SetHiddenColumn(nameof(PosTextReplaceView.PosIndex));
             dataGridViewPositions.SetColumn(nameof(PosTextReplaceView.Stichwort), Resources.FormTexteErsetzen_ColStichwort, default, 100, true, true, true, false);
