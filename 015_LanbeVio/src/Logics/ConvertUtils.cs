@@ -414,4 +414,31 @@ public static class ConvertUtils
     /// <summary>Rounds commercially: halves go away from zero (2.345 becomes 2.35, -2.345 becomes -2.35).</summary>
     public static decimal RoundAwayFromZero(this decimal value, int digits) =>
         Math.Round(value, digits, MidpointRounding.AwayFromZero);
+    /// <summary>
+    /// A text book's texts for the ÖNORM A2063 schema of 2009, which knows no parameters: copies
+    /// of the texts whose long-text gaps (al, bl, ab) no longer name a parameter ("kennung"); the
+    /// gaps themselves stay.
+    /// </summary>
+    public static PositionstextCollection ConvertA2063LbContentInto2009Schema(PositionstextCollection texts)
+    {
+        var result = new PositionstextCollection();
+        foreach (Positionstext pt in texts)
+        {
+            var copy = new Positionstext(pt);
+            foreach (var ptc in new[] { copy.GetContentObject(0) }.Concat(copy.GetContentAlternatives()))
+                ptc.Langtext = RemoveParameterReferences(ptc.Langtext);
+            result.Add(copy);
+        }
+        return result;
+    }
+
+    private static string RemoveParameterReferences(string langtext)
+    {
+        if (string.IsNullOrEmpty(langtext) || !langtext.Contains("kennung"))
+            return langtext;
+        var doc = System.Xml.Linq.XElement.Parse("<lt>" + langtext + "</lt>", System.Xml.Linq.LoadOptions.PreserveWhitespace);
+        foreach (var gap in doc.Descendants().Where(x => x.Name.LocalName is "al" or "bl" or "ab"))
+            gap.Attribute("kennung")?.Remove();
+        return string.Concat(doc.Nodes().Select(n => n.ToString(System.Xml.Linq.SaveOptions.DisableFormatting)));
+    }
 }
