@@ -62,7 +62,7 @@ public static class ConvertUtils
         success = false;
         if (string.IsNullOrWhiteSpace(s)) return 0;
         var t = s.Trim().Replace("\u00A0", "").Replace(" ", "").Replace("'", "");
-        if (nfp != null && !string.IsNullOrEmpty(nfp.GroupSeparator) && nfp.GroupSeparator != nfp.DecimalSeparator)
+        if (nfp != null && !string.IsNullOrWhiteSpace(nfp.GroupSeparator) && nfp.GroupSeparator != nfp.DecimalSeparator)
             t = t.Replace(nfp.GroupSeparator.Trim(), "");
         var lastComma = t.LastIndexOf(',');
         var lastDot = t.LastIndexOf('.');
