@@ -996,6 +996,7 @@ namespace DevExpress.XtraReports.UI
 			foreach (var (_, b) in placed) height = Math.Max(height, b.Rect.Bottom);
 			if (breakable && !_inPageFrame && _y + height > Bottom && _y > _top + 1f && height <= Bottom - _top) NewPage();
 			float bandTop = _y;
+			Page bandPage = _page;
 			float left = _left + x;
 			foreach (var (control, brick) in placed) Offset(brick, left, bandTop);
 			float end = bandTop + height;
@@ -1003,11 +1004,21 @@ namespace DevExpress.XtraReports.UI
 				end = PlaceOverPages(placed.Select(p => p.brick).ToList(), end);
 			else
 				foreach (var (control, brick) in placed) AddToPage(brick);
+			// subreports side by side start at the same height; one below another that grew moves down with it
+			Page endPage = _page;
+			var done = new List<(XRSubreport sr, float end, Page page)>();
 			foreach (XRSubreport sr in subreports.OrderBy(s => s.TopF))
 			{
-				_y = Math.Max(_y, bandTop + Scale(sr, sr.TopF) + subShift[sr]);
+				float top = Scale(sr, sr.TopF), start = bandTop + top + subShift[sr];
+				foreach (var (prev, prevEnd, page) in done)
+					if (page == bandPage && Scale(prev, prev.BottomF) <= top + 0.5f && Scale(prev, prev.LeftF) < Scale(sr, sr.RightF) && Scale(prev, prev.RightF) > Scale(sr, sr.LeftF))
+						start = Math.Max(start, prevEnd + top - Scale(prev, prev.BottomF));
+				// after a subreport that went on to a new page, the next one follows it there
+				_y = _page == bandPage ? start : Math.Max(_y, start);
 				RenderSubreport(sr, owner, x + Scale(sr, sr.LeftF));
-				end = Math.Max(end, _y);
+				done.Add((sr, _y, _page));
+				if (_page != endPage) { end = _y; endPage = _page; }
+				else end = Math.Max(end, _y);
 				sr.RaiseAfterPrint();
 			}
 			_y = end;
