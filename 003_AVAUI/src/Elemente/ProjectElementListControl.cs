@@ -8,22 +8,16 @@ using LanbeVio;
 using LanbeVio.DataTypes.Elements;
 using LanbeVio.DataTypes.Error;
 using LanbeVio.DataTypes.Pos.Structure;
-using LanbeVio.External.CadAvaMailSlot;
+using static LanbeVio.External.CadAvaMailSlot;
 using LanbeVio.UiControls;
 using LanbeVio.UiControls.DataGrid;
 using AVALibrary.Ifc;
 using AVALibrary.LbUi;
 using AVALibrary.GroupUi;
 using AVALibrary.General;
-using AVAUI.Elemente.Forms;
 using System.Windows.Forms;
 using LanbeVio.DataTypes.Lb;
 using LanbeVio.Logics;
-using CodeDescription = AVALibrary.LbUi.CodeDescription;
-using MessageBox = LanbeVio.UiControls.Forms.MessageBox;
-using MessageBoxButtons = LanbeVio.UiControls.Forms.MessageBoxButtons;
-using MessageBoxIcon = LanbeVio.UiControls.Forms.MessageBoxIcon;
-using MessageBoxDefaultButton = LanbeVio.UiControls.Forms.MessageBoxDefaultButton;
 using UserControl = LanbeVio.UiControls.AvaUserControl;
 using Control = System.Windows.Forms.Control;
 
@@ -642,12 +636,12 @@ public class ProjectElementListControl : UserControl
         // target group.
         if (lbSelector.Value != lb)
         {
-            error.OnError("Element einfügen", ErrorType.Critical, 
+            error.OnError("Element einfügen", ErrorType.Fatal, 
                 "Das Leistungsbuch der verfügbaren Projektelemente passt nicht zur Zielgruppe.");
         }
         else if (selectedElements.Count == 0)
         {
-            error.OnError("Element einfügen", ErrorType.Critical, "Kein Element zum Einfügen ausgewählt");
+            error.OnError("Element einfügen", ErrorType.Fatal, "Kein Element zum Einfügen ausgewählt");
         }
         else
         {

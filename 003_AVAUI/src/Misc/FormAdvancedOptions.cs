@@ -5,16 +5,12 @@ using System.Linq;
 using System.Windows.Forms;
 using LanbeVio;
 using LanbeVio.Config.Datatypes;
+using LanbeVio.Config.Datatypes.ImportedFile;
 using LanbeVio.Config.Output;
-using LanbeVio.Config.SpiegelAuswertung;
-using LanbeVio.ConfigExtensions;
 using LanbeVio.DataTypes.Error;
-using LanbeVio.DataTypes.Types;
-using LanbeVio.Logics.PlutusApi.Contracts.DataCollections;
 using LanbeVio.UiControls;
 using LanbeVio.UiControls.FontDialog;
 using AVALibrary.Eurobau;
-using AVALibrary.ExceptionHandling;
 using AVALibrary.PreisspiegelUi;
 using AVALibrary.PreistabelleUi;
 using AVALibrary.PrintUi.TabFormat.Components;
@@ -32,7 +28,7 @@ namespace AVAUI.Misc
         #region Attributes
 
         private readonly AvaError _ae;
-        private readonly ImportedFile.ImportedFileCollection _importedPreisDateien;
+        private readonly ImportedFileCollection _importedPreisDateien;
         private readonly ProgramModule _selectedMode;
         private readonly AvaFontDialog _fontDialog;
         private readonly LanbeVio.Config.SystemConfig _sysConfig;
@@ -73,7 +69,7 @@ namespace AVAUI.Misc
         private GroupBox groupBoxKos;
         private TabControl tabControl;
         private GroupBox groupBoxOutputPath;
-        private AbisTextBox textBoxOutputPathPrintCustom;
+        private SydanixTextBox textBoxOutputPathPrintCustom;
         private RadioButton radioButtonOutputPathPrintCustom;
         private RadioButton radioButtonOutputPathPrintDocuments;
         private RadioButton radioButtonOutputPathPrintProject;
@@ -81,7 +77,7 @@ namespace AVAUI.Misc
         private FolderBrowserDialog folderBrowserDialogOutputPathSelect;
         private GroupBox groupBox4;
         private AvaButton buttonOutputPathDtrSelect;
-        private AbisTextBox textBoxOutputPathDtrCustom;
+        private SydanixTextBox textBoxOutputPathDtrCustom;
         private RadioButton radioButtonOutputPathDtrCustom;
         private RadioButton radioButtonOutputPathDtrDocuments;
         private RadioButton radioButtonOutputPathDtrProject;
@@ -240,10 +236,10 @@ namespace AVAUI.Misc
         private GroupBox groupBoxLbCreation;
         private TableLayoutPanel tableLayoutPanel3;
         private GroupBox groupBox3;
-        private AbisTextBox textBoxConfigAll;
-        private AbisPercentTextBox textBoxRoundAufschlag;
-        private AbisTextBox textBoxContactDb;
-        private AbisMengenTextBox textBoxRoundMultiplier;
+        private SydanixTextBox textBoxConfigAll;
+        private SydanixPercentTextBox textBoxRoundAufschlag;
+        private SydanixTextBox textBoxContactDb;
+        private SydanixMengenTextBox textBoxRoundMultiplier;
         private TableLayoutPanel tableLayoutPanelPositionserstellung;
         private CheckBox checkBoxAbrechnungPreiseEnableEdit;
         private NumericUpDown numericUpDownLastProjects;

@@ -13,8 +13,9 @@ using LanbeVio.DataTypes.Pos.Attributes;
 using LanbeVio.DataTypes.Pos.Menge;
 using LanbeVio.DataTypes.Pos.Text;
 using LanbeVio.DataTypes.Preis.Kostenschaetzung;
-using LanbeVio.DataTypes.Preis.Preistabelle;
-using LanbeVio.Logics.Calculations.CalcEnums;
+using LanbeVio.DataTypes.Preis;
+using static LanbeVio.DataTypes.Preis.Preistabelle;
+using static LanbeVio.Logics.Calculations.CalcEnums;
 using LanbeVio.UiControls;
 using LanbeVio.UiControls.DataGrid;
 using AVALibrary.PreistabelleUi;
@@ -65,8 +66,8 @@ public partial class FormPreistabellenReplaceLocalPreise : AvaForm
         // Columns must exist before SetForm fills rows into them.
         InitDataGridPosition();
         _preisTable =
-            Dc.Prt.GetSelectedPreistabelle(Preistabelle.Type.Kostenschaetzung) as PreistabelleEst;
-        priceTableSelector.InitControl(Dc, Preistabelle.Type.Kostenschaetzung, _preisTable );
+            Dc.Prt.GetSelectedPreistabelle(Preistabelle.Type.Schaetzpreise) as PreistabelleEst;
+        priceTableSelector.InitControl(Dc, Preistabelle.Type.Schaetzpreise, _preisTable );
         priceTableSelector.UpdatePreistabelle += PriceTableSelectorOnUpdatePreistabelle;
         this.SetForm(ae);
         ae.ShowReportWhenError(Dc, "Fehler beim Laden der Schätzpreise");
@@ -168,8 +169,8 @@ public partial class FormPreistabellenReplaceLocalPreise : AvaForm
         var epd = GetEstPreisDiff(sdpp, _preisTable, ae);
         // Positions without master text or without a price in the chosen table are never listed,
         // so only positions that have a table price can be replaced.
-        if (epd.In(EstPreisDiff.NotInStamm, EstPreisDiff.NoPreisStammEqual, 
-                EstPreisDiff.NoPreisStammDiff))
+        if (epd is EstPreisDiff.NotInStamm or EstPreisDiff.NoPreisStammEqual
+                or EstPreisDiff.NoPreisStammDiff)
             return;
         var row = dataGridView.DataTable.NewRow();
         
@@ -202,8 +203,9 @@ public partial class FormPreistabellenReplaceLocalPreise : AvaForm
     /// </summary>
     private static bool GetActiveFromEpd(EstPreisDiff epd)
     {
-        if (epd.In(EstPreisDiff.NotInStamm, EstPreisDiff.PreisEqualStammDiff, 
-                EstPreisDiff.PreisEqualStammEqual, EstPreisDiff.PreisDiffStammDiff))
+        if (epd is EstPreisDiff.NotInStamm or EstPreisDiff.PreisEqualStammDiff
+                or EstPreisDiff.PreisEqualStammEqual or EstPreisDiff.PreisDiffStammDiff)
+
             return false;
         return true;
     }

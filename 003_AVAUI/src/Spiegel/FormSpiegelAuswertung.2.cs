@@ -12,13 +12,7 @@ using LanbeVio.DataTypes.Pos.Text;
 using LanbeVio.DataTypes.Project.Spiegel;
 using LanbeVio.Logics;
 using LanbeVio.Logics.Calculations;
-using LanbeVio.Logics.Excel.Import;
-using LanbeVio.Logics.Geb;
-using LanbeVio.Logics.Geb.Defaults;
 using LanbeVio.UiControls;
-using LanbeVio.UiControls.Elements;
-using AVAUI.Classes;
-using AVAUI.Forms.Elements;
 using PosTyp = LanbeVio.DataTypes.Pos.Enums.PosTyp;
 using Size = System.Drawing.Size;
 
@@ -79,7 +73,7 @@ namespace AVAUI.Spiegel
             // The price row is always first, so it takes _basicRowIndex 0 and shows the Stichwort.
             SetValueRowSpiegel(csp, SumType.Positionspreis);
             if (_ssa.Sap.PrintPreisanteileRelative || _ssa.Sap.PrintPreisanteileAbsolut)
-                for (var i = 0; i < Dc.Config.Preisanteile; i++)
+                for (var i = 0; i < (int)Dc.Config.Preisanteile; i++)
                     SetPreisanteilRowSpiegel(csp, i + 1);
             if (_ssa.Sap.PrintEinheitspreis)
                 SetValueRowSpiegel(csp, SumType.Einheitspreis);
@@ -113,10 +107,10 @@ namespace AVAUI.Spiegel
             // Unlike the position section, groups get separate relative and absolute rows for each
             // share when both options are on.
             if (_ssa.Sap.PrintPreisanteileRelative)
-                for (var i = 0; i < Dc.Config.Preisanteile; i++)
+                for (var i = 0; i < (int)Dc.Config.Preisanteile; i++)
                     SetStatisticalRowSpiegel(csp, StatisticalValueType.PercentOfPa, i + 1);
             if (_ssa.Sap.PrintPreisanteileAbsolut)
-                for (var i = 0; i < Dc.Config.Preisanteile; i++)
+                for (var i = 0; i < (int)Dc.Config.Preisanteile; i++)
                     SetStatisticalRowSpiegel(csp, StatisticalValueType.AbsolutPa, i + 1);
             if (_ssa.Sap.PrintPositionDeviationAbsolut) SetValueRowSpiegel(csp, SumType.DeviationOnReference);
             if (_ssa.Sap.PrintPositionDeviationRelative)
@@ -168,7 +162,7 @@ namespace AVAUI.Spiegel
                 // building. They therefore appear above it.
                 case SumType.Preisanteile:
                 {
-                    for (var i = 0; i < Dc.Config.Preisanteile; i++)
+                    for (var i = 0; i < (int)Dc.Config.Preisanteile; i++)
                         SetStatisticalRowSpiegel(csp, StatisticalValueType.PercentOfPa, i + 1);
                     break;
                 }
@@ -266,12 +260,12 @@ namespace AVAUI.Spiegel
                         break;
                     case StatisticalValueType.PercentOfPa:
                         dtr[b.BieterNumber.ToString()] =
-                            Encoding.Unicode.GetBytes(_cs.GetPreis(csp, b, CalculatedSpiegel.SumType.Standard,
+                            Encoding.Unicode.GetBytes(_cs.GetPreis(csp, b, CalculatedSpiegel.SumType.Discounted,
                                 _ssa.Sap.CalculatePosWise).GetPreisanteilPercentageString(preisanteil, Dc.ConfigPrg.UiP));
                         break;
                     case StatisticalValueType.AbsolutPa:
                         dtr[b.BieterNumber.ToString()] =
-                            Encoding.Unicode.GetBytes(_cs.GetPreis(csp, b, CalculatedSpiegel.SumType.Standard,
+                            Encoding.Unicode.GetBytes(_cs.GetPreis(csp, b, CalculatedSpiegel.SumType.Discounted,
                                 _ssa.Sap.CalculatePosWise).GetPreisanteilString(preisanteil, Dc.ConfigPrg.UiP, 1));
                         break;
                     case StatisticalValueType.DeviationOnReference:
