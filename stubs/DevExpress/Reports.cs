@@ -346,13 +346,50 @@ namespace DevExpress.XtraReports.UI
 		internal override string PrintText => "";
 	}
 
-	/// <summary>Pages of a PDF file placed into the report; the stand-in prints its source name.</summary>
+	/// <summary>
+	/// Pages of a PDF file placed into the report: each page of the file becomes a page of its own
+	/// after the one the control stands on, with the texts of the file's lines where they stand.
+	/// </summary>
 	public class XRPdfContent : XRControl
 	{
 		public object Source { get; set; }
 		public string SourceUrl { get; set; }
-		public bool GenerateOwnPages { get; set; }
-		internal override string PrintText => SourceUrl ?? "";
+		public bool GenerateOwnPages { get; set; } = true;
+		internal override string PrintText => "";
+
+		internal List<Page> ReadPages()
+		{
+			var pages = new List<Page>();
+			byte[] data = Source as byte[] ?? (File.Exists(SourceUrl ?? "") ? File.ReadAllBytes(SourceUrl) : null);
+			if (data == null) return pages;
+			const float s = 100f / 72f;
+			using var doc = UglyToad.PdfPig.PdfDocument.Open(data);
+			foreach (var p in doc.GetPages())
+			{
+				var page = new Page(new SizeF((float)p.Width * s, (float)p.Height * s));
+				// the words of about one baseline make a line
+				var words = p.GetWords().OrderByDescending(w => w.BoundingBox.Bottom).ThenBy(w => w.BoundingBox.Left).ToList();
+				while (words.Count > 0)
+				{
+					double baseline = words[0].BoundingBox.Bottom;
+					var line = words.TakeWhile(w => Math.Abs(w.BoundingBox.Bottom - baseline) < 2).OrderBy(w => w.BoundingBox.Left).ToList();
+					words.RemoveRange(0, line.Count);
+					double left = line.Min(w => w.BoundingBox.Left), right = line.Max(w => w.BoundingBox.Right);
+					double top = line.Max(w => w.BoundingBox.Top), bottom = line.Min(w => w.BoundingBox.Bottom);
+					double size = line[0].Letters.Count > 0 ? line[0].Letters[0].PointSize : 10;
+					page.InnerBricks.Add(new TextBrick
+					{
+						Text = string.Join(" ", line.Select(w => w.Text)),
+						Font = new DXFont("Arial", (float)Math.Max(1, size)),
+						ForeColor = Color.Black,
+						WordWrap = false,
+						Rect = new RectangleF((float)left * s, (float)(p.Height - top) * s, (float)(right - left) * s, (float)(top - bottom) * s)
+					});
+				}
+				pages.Add(page);
+			}
+			return pages;
+		}
 	}
 
 	public class XRTable : XRControl
@@ -785,6 +822,7 @@ namespace DevExpress.XtraReports.UI
 		readonly SizeF _pageSize;
 		readonly float _left, _right, _top, _bottom;
 		readonly List<(Band band, XtraReportBase owner)> _repeat = new List<(Band, XtraReportBase)>();
+		readonly List<Page> _ownPages = new List<Page>();
 		Page _page;
 		float _y, _footerHeight;
 		bool _inPageFrame;
@@ -840,6 +878,9 @@ namespace DevExpress.XtraReports.UI
 			var bottom = _root.Bands.OfType<BottomMarginBand>().FirstOrDefault();
 			if (bottom != null) { _y = _bottom; RenderBand(bottom, _root, 0, false); }
 			_inPageFrame = false;
+			// pages of their own (a PDF's) follow the page they were placed on
+			_pages.AddRange(_ownPages);
+			_ownPages.Clear();
 		}
 
 		static float Scale(XRControl c, float v) => v * 100f / c.Dpi;
@@ -976,6 +1017,7 @@ namespace DevExpress.XtraReports.UI
 			foreach (XRControl c in band.Controls.ToList())
 			{
 				if (c is XRSubreport sr) { c.ApplyBindings(owner); if (c.RaiseBeforePrint() && c.Visible) subreports.Add(sr); continue; }
+				if (c is XRPdfContent pdf && pdf.GenerateOwnPages) { c.ApplyBindings(owner); if (c.RaiseBeforePrint() && c.Visible) _ownPages.AddRange(pdf.ReadPages()); c.RaiseAfterPrint(); continue; }
 				Brick b = Build(c, owner, 0, 0);
 				if (b == null) continue;
 				placed.Add((c, b));

@@ -1,4 +1,5 @@
 using LanbeVio;
+using LanbeVio.AvaText.Documents;
 using LanbeVio.Config.Output;
 using LanbeVio.Config.Settings;
 using LanbeVio.DataTypes.Error;
@@ -142,6 +143,36 @@ namespace AVA.Tests.LanbeVio.Reporting
             Assert.DoesNotContain("80,00", text);
             Assert.DoesNotContain("1.102,00", text);
             Assert.Contains("EP\t...", text);
+        }
+
+        /// <summary>
+        /// The tender's cover page is the .docx kept for tenders: with the cover switched on it
+        /// comes first, its fields filled with the LV's values, and the LV follows on its own pages.
+        /// </summary>
+        [Fact]
+        public void TenderLvStartsWithTheCoverPageFromItsDocx()
+        {
+            MakeLv();
+            var cover = RichTextDocumentHandler.GetDeckblattPath(RichTextDocumentTarget.Ausschreibung);
+            Directory.CreateDirectory(Path.GetDirectoryName(cover));
+            using (var server = new DevExpress.XtraRichEdit.RichEditDocumentServer())
+            {
+                server.Text = "Ausschreibung {LV-Bezeichnung}";
+                server.SaveDocument(cover, DevExpress.XtraRichEdit.DocumentFormat.OpenXml);
+            }
+            var dp = (DruckParamsPositionLvAusschreibung)_dc.Config.DpAusschreibung.Copy();
+            dp.PrintDeckblatt = true;
+            var clv = Calculate(dp);
+            var h = new Handler(_dc);
+            var ae = new AvaError("Druck");
+
+            h.PrintAusschreibungsLv(_dc.Project, _dc.Config, clv, _dc.Project.CurrentVariantengruppe, dp, ae);
+
+            Assert.True(ae.IsSuccessful(false), ae.PrintToString());
+            var pages = ExportText(h.Report).Split('\f');
+            Assert.Contains("Ausschreibung Rohbau", pages[0]);
+            Assert.DoesNotContain("Beton liefern", pages[0]);
+            Assert.Contains("Beton liefern", string.Join("", pages.Skip(1)));
         }
 
         [Fact]
