@@ -384,8 +384,7 @@ public class ErgebnisPreis : PositionPreis
 		/// </summary>
 		Reverse = 2,
 
-		// Names the billing module (010) uses: the tax of a gross amount is taken backwards, the
-		// tax of a net amount as is.
+		// Names the billing module (010) uses: the tax within a gross amount, the tax on a net amount.
 		Brutto = Reverse,
 		Netto = Normal,
 	}
