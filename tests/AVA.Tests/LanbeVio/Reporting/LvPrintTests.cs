@@ -23,7 +23,7 @@ namespace AVA.Tests.LanbeVio.Reporting
     /// dialog prints it (calculation first, then the print job with a copy of the saved print
     /// parameters) and written to a text file as the preview's export writes it.
     /// </summary>
-    public class LvPrintTests : IDisposable
+    public partial class LvPrintTests : IDisposable
     {
         private readonly string _root = Path.Combine(Path.GetTempPath(), "reports-lv-" + Guid.NewGuid().ToString("N"));
         private readonly DataControl _dc = new();
