@@ -2,9 +2,10 @@ using AVA.Tests.LanbeVio.Core;
 using AVAKostenKontrolle;
 using AVALibrary.Abrechnung;
 using LanbeVio;
+using LanbeVio.Config;
+using LanbeVio.DataTypes;
 using LanbeVio.DataTypes.Abre;
 using LanbeVio.DataTypes.Error;
-using LanbeVio.DataTypes.Lb;
 using LanbeVio.DataTypes.Pos;
 using LanbeVio.DataTypes.Pos.Attributes;
 using LanbeVio.DataTypes.Project;
@@ -32,20 +33,41 @@ namespace AVA.Tests.AvaKostenKontrolle
         /// The LV in billing with one period; each measured position gets a sheet line with its
         /// quantity in that period, as the billing module enters it.
         /// </summary>
-        private LvContainerKoko MakeBilledLv(Dictionary<int, decimal> estimates, params (int pos, decimal menge)[] measured)
+        private LvContainerKoko MakeBilledLv(Dictionary<int, decimal> estimates, params (int pos, decimal menge)[] measured) =>
+            MakeBilledLv(estimates, null, measured);
+
+        /// <summary>
+        /// With a conversion percentage, the positions belong to service part 01, measured in March
+        /// 2024, whose wage share rises by that percentage from March on (price basis January).
+        /// </summary>
+        private LvContainerKoko MakeBilledLv(Dictionary<int, decimal> estimates, decimal? conversion, params (int pos, decimal menge)[] measured)
         {
             var p = CalculationTests.MakeLv(_f);
             var abre = new AbreProjectData();
             var az = new AuswertungsZeitraum(1, new DateTime(2024, 3, 1));
             abre.AzCol.Add(az);
             abre.SetCurrentAz(az);
+            LeistungsZeitraum lz = null;
+            if (conversion is { } percent)
+            {
+                var lt = new Leistungsteil(1, "Baumeister");
+                abre.Leistungsteile.Add(lt);
+                foreach (var pos in p.Positions.Cast<Position>())
+                    pos.Leistungsteil = lt.Index;
+                abre.Kenndaten.PreisbasisDate = new AvaDateTime(2024, 1, 1);
+                lz = new LeistungsZeitraum(2024, 3);
+                abre.LzCol.Add(lz);
+                var ur = new UmrechnungsprozenteEntry { StartDate = new AvaDateTime(2024, 3, 1), ReferenceLt = lt };
+                ur.SetUrProzent(1, percent);
+                abre.Umrechnungsprozente.Add(ur);
+            }
             var entries = new AzMengenEntryCol { Az = az, AmBlNumber = "1" };
             foreach (var (i, menge) in measured)
             {
                 var pos = Pos(p, i);
                 var abrePos = new AbrePosition(pos, null);
                 abre.Positions.Add(abrePos);
-                entries.Add(new AzMengenEntry { PosRef = abrePos, IstMenge = menge });
+                entries.Add(new AzMengenEntry { PosRef = abrePos, IstMenge = menge, Lz = lz });
             }
             var ae = new AvaError("Aufmaß");
             entries.UpdateAmBlCollection(abre, abre.AmBlCol, ae);
@@ -65,17 +87,6 @@ namespace AVA.Tests.AvaKostenKontrolle
         }
 
         [Fact]
-        public void ContractValueAndForecastWithoutEstimates()
-        {
-            var lv = Initialized(MakeBilledLv(new()));
-
-            Assert.Equal(400m, lv.GetContractPreis(null, false, false, 0, 0).Gesamtpreis);
-            Assert.Equal(400m, lv.GetPrognoseSum(false));
-            // no conversion percentages: the indexed forecast is the plain one
-            Assert.Equal(400m, lv.GetPrognoseSum(true));
-        }
-
-        [Fact]
         public void UserEstimateOverridesAndEntersTheForecast()
         {
             var lv = Initialized(MakeBilledLv(new() { [0] = 25m }));
@@ -83,6 +94,8 @@ namespace AVA.Tests.AvaKostenKontrolle
             Assert.Equal(25m, lv.GetEstimatedPreis(Pos(lv.ProjectData, 0)).Gesamtpreis);
             // 10 m3 at the estimate of 25 and 4 m3 at 50
             Assert.Equal(450m, lv.GetPrognoseSum(false));
+            // no conversion percentages: the indexed forecast is the plain one
+            Assert.Equal(450m, lv.GetPrognoseSum(true));
             // the contract value stays
             Assert.Equal(400m, lv.GetContractPreis(null, false, false, 0, 0).Gesamtpreis);
         }
@@ -116,6 +129,43 @@ namespace AVA.Tests.AvaKostenKontrolle
         }
 
         [Fact]
+        public void ConversionPercentagesRaiseOnlyTheIndexedFigures()
+        {
+            // 5 m3 of position 01 measured in March, wages +10 % from March on
+            var lv = Initialized(MakeBilledLv(new(), 10m, (0, 5m)));
+
+            Assert.Equal(100m, lv.GetAbrePreis(null, false).Gesamtpreis);
+            Assert.Equal(110m, lv.GetAbrePreis(null, true).Gesamtpreis);
+            Assert.Equal(400m, lv.GetPrognoseSum(false));
+            Assert.Equal(440m, lv.GetPrognoseSum(true));
+            // the billed share compares the plain amounts
+            Assert.Equal(25m, lv.GetDifference(null, false));
+        }
+
+        [Fact]
+        public void EstimateEnteredInTheTabIsKeptWithTheProjectAndEntersTheForecast()
+        {
+            var p = CalculationTests.MakeLv(_f);
+            using var form = new Form();
+            var kk = new KostenKontrolleControl { Dock = DockStyle.Fill };
+            form.Controls.Add(kk);
+            form.Show();
+            kk.InitControl(_f.Dc, new KkControlContainer());
+            kk.PerformKkCommand(KostenKontrolleControl.KkCommands.Init);
+
+            // the user types 25 into the estimate cell of position 01
+            var grid = kk.Controls.OfType<DataGridView>().Single(g => g.Dock == DockStyle.Fill);
+            grid.CurrentCell = grid.Rows.Cast<DataGridViewRow>().Single(r => ((Position)r.Tag).Index == Pos(p, 0).Index).Cells["schaetzung"];
+            grid.BeginEdit(false);
+            grid.EditingControl.Text = "25";
+            Assert.True(kk.CommitEdit());
+            Application.DoEvents();
+
+            Assert.Equal(25m, p.Kostenkontrolle.Schaetzpreise[Pos(p, 0).Index]);
+            Assert.Equal(450m, kk.Data.LvCol.GetPrognoseSum(false));
+        }
+
+        [Fact]
         public void TotalForecastCountsTheInitializedLvs()
         {
             var lv = MakeBilledLv(new() { [0] = 25m });
@@ -138,18 +188,29 @@ namespace AVA.Tests.AvaKostenKontrolle
     {
         private readonly CoreFixture _f = new();
         private readonly string _xdg = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
+        private readonly string _cwd = Environment.CurrentDirectory;
 
         public KostenKontrolleCommandTests()
         {
+            // a fresh configuration puts its data folders into the current folder
+            Directory.CreateDirectory(_f.Root);
+            Environment.CurrentDirectory = _f.Root;
             // saving keeps a backup in the user's settings folder: here one of the test's own
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(_f.Root, "config"));
             Directory.CreateDirectory(Globals.PathBackup);
+            // the configuration and environment the start loads (price tables, contacts ...), which
+            // opening an LV reads
+            var ae = new AvaError("Umgebung");
+            new ConfigLoadHandler(_f.Dc, ae, true).LoadConfig();
+            FileHandler.OpenEnvironmentMain(_f.Dc, ae);
             _f.Dc.ConfigSys.PathProjects = Path.Combine(_f.Root, "Projekte");
+            Assert.True(ae.IsSuccessful(true), ae.PrintToString());
         }
 
         public void Dispose()
         {
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", _xdg);
+            Environment.CurrentDirectory = _cwd;
             _f.Dispose();
         }
 
@@ -181,7 +242,7 @@ namespace AVA.Tests.AvaKostenKontrolle
             kk.PerformKkCommand(KostenKontrolleControl.KkCommands.LvItemAddAll);
             Assert.Equal(new[] { "Halle/Dach", "Halle/Keller" }, kk.Data.LvCol.Select(lv => lv.Index.Replace('\\', '/')).OrderBy(x => x));
             Assert.Equal("Keller", Assert.Single(dach.Kostenkontrolle.WeitereLvs).Id.LeistungsverzeichnisName);
-            // both LVs computed: 400 each
+            // each LV computed from its file: 400 each
             Assert.Equal(800m, kk.Data.LvCol.GetPrognoseSum(false));
 
             // the user selects the row of "Keller" and removes it

@@ -1,0 +1,109 @@
+using System.Reflection;
+using System.Windows.Forms;
+using AVAUI.Mb;
+using LanbeVio;
+using LanbeVio.DataTypes.Mb;
+using LanbeVio.DataTypes.Pos;
+using LanbeVio.UiControls.DataGrid;
+using Xunit;
+using static AVA.Tests.AVAUI.Mb.FormDriver;
+
+namespace AVA.Tests.AVAUI.Mb
+{
+    /// <summary>
+    /// The quantity calculation as the main window opens it (FormMbMain): lines are entered through
+    /// the new-line dialog its buttons open, and the quantities go to the LV when the window is
+    /// left with OK.
+    /// </summary>
+    public class MengenberechnungTests : IDisposable
+    {
+        private readonly FormDriver _driver = new();
+
+        public void Dispose() => _driver.Dispose();
+
+        private void AddLine(FormMbMain form, string button, Action<FormNewMbLine> fill) =>
+            _driver.Answer<FormNewMbLine>(() => Find<Button>(form, button).PerformClick(), d =>
+            {
+                fill(d);
+                Find<Button>(d, "buttonOkay").PerformClick();
+            });
+
+        private static void ChoosePosition(FormNewMbLine dialog, LeistungsPosition pos)
+        {
+            var grid = Find<AvaDataGridView>(dialog, "dataGridView");
+            grid.SelectRow(grid.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells["PosIndex"].Value == pos.PosIndex).Index);
+        }
+
+        private static void EnterFormula(FormNewMbLine dialog, string formula) =>
+            Find<TextBox>(dialog, "textBoxFormulaContent").Text = formula;
+
+        /// <summary>Opens the calculation and enters a position line with two formula lines under it.</summary>
+        private FormMbMain EnterCalculation(DataControl dc, LeistungsPosition pos)
+        {
+            var form = new FormMbMain(dc);
+            form.Show();
+            AddLine(form, "buttonPosition", d => ChoosePosition(d, pos));
+            AddLine(form, "buttonFormel", d => EnterFormula(d, "2*3,5"));
+            AddLine(form, "buttonFormel", d => EnterFormula(d, "4+0,5"));
+            return form;
+        }
+
+        private static Mengenberechnung Work(FormMbMain form) =>
+            (Mengenberechnung)typeof(FormMbMain).GetField("_mbWork", BindingFlags.Instance | BindingFlags.NonPublic)!.GetValue(form);
+
+        [Fact]
+        public void FormulaLinesUnderAPositionGiveItsQuantityInTheLv()
+        {
+            var dc = _driver.MakeLv();
+            var mauerwerk = Position(dc, "Mauerwerk");
+            using var form = EnterCalculation(dc, mauerwerk);
+
+            form.DialogResult = DialogResult.OK;
+            form.Close();
+
+            Assert.Empty(_driver.Messages);
+            Assert.Equal(3, dc.Project.MbCol[""].Count);
+            Assert.Equal(11.5m, mauerwerk.Menge.GetSum(mauerwerk.Einheit, dc.Config.Mro));
+            Assert.Equal(0m, Position(dc, "Putz").Menge.GetSum(mauerwerk.Einheit, dc.Config.Mro));
+        }
+
+        [Fact]
+        public void EmptyFormulaIsQuestionedBeforeItIsInserted()
+        {
+            var dc = _driver.MakeLv();
+            using var form = new FormMbMain(dc);
+            form.Show();
+
+            AddLine(form, "buttonFormel", d => EnterFormula(d, ""));
+
+            Assert.Contains(_driver.Messages, m => m.Contains("Die Zeile ist leer"));
+        }
+
+        [Fact]
+        public void GroupChangeMovesTheLinesToThePositionInTheOtherMainGroup()
+        {
+            var dc = _driver.MakeLv();
+            var mauerwerk = Position(dc, "Mauerwerk", "01");
+            using var form = EnterCalculation(dc, mauerwerk);
+            var mb = Work(form);
+            var positionLine = mb.Cast<MbLine>().Single(l => l.LType == MbLineType.Position);
+
+            // As the menu Bearbeiten / Hauptgruppe-Obergruppe tauschen opens it, with the position line chosen.
+            using (var f = new FormMbEditHgOg(dc, mb, [positionLine], "Tauschen ..."))
+            {
+                f.Show();
+                Find<TextBox>(f, "textBoxHgNumber").Text = "02";
+                Find<Button>(f, "buttonOkay").PerformClick();
+                Assert.Contains(_driver.Messages, m => m.Contains(mauerwerk.PrintPosNumber(false, "Z").Substring(3)));
+                Assert.Single(f.NewlyAddedPositionsToLv);
+            }
+            form.DialogResult = DialogResult.OK;
+            form.Close();
+
+            var moved = Position(dc, "Mauerwerk", "02");
+            Assert.Same(moved, positionLine.GetPosRef());
+            Assert.Equal(11.5m, moved.Menge.GetSum(moved.Einheit, dc.Config.Mro));
+            Assert.Equal(0m, mauerwerk.Menge.GetSum(mauerwerk.Einheit, dc.Config.Mro));
+        }
+    }
+}
