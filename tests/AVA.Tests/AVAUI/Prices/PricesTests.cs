@@ -1,0 +1,124 @@
+using System.Windows.Forms;
+using LanbeVio;
+using LanbeVio.DataTypes.Error;
+using LanbeVio.DataTypes.Lb;
+using LanbeVio.DataTypes.Pos;
+using LanbeVio.DataTypes.Pos.Structure;
+using LanbeVio.DataTypes.Preis.Spiegel;
+using LanbeVio.DataTypes.Project;
+using LanbeVio.FileOperations.Dtr.Gaeb.Def;
+using LanbeVio.Licensing;
+using LanbeVio.Logics;
+using LanbeVio.UiControls;
+using AVAUI.ImportExport;
+using AVAUI.Spiegel;
+using Xunit;
+
+namespace AVA.Tests.AVAUI.Prices
+{
+    /// <summary>
+    /// Jobs of the price, price-comparison and exchange menus, through the forms' own code.
+    /// </summary>
+    public class PricesTests
+    {
+        private static DataControl NewDataControl()
+        {
+            var dc = new DataControl();
+            // The protection stand-in refuses, so the program runs as the demo version.
+            dc.AccessControl = new AccessControlClass(dc, new AvaError("Lizenz"));
+            return dc;
+        }
+
+        private static Positionstext FreeText(string lg, string pos, string langtext)
+        {
+            var lb = new Leistungsbuch(string.Empty) { Nummer = "FF" };
+            lb.InitFreiFormuliert();
+            var pt = new Positionstext(lb, lg, "01", null, null, null, pos, null, true);
+            pt.SetKurztext("Text " + pos);
+            pt.SetLangtext(langtext);
+            return pt;
+        }
+
+        private static Position NewPosition(string lg, string pos) =>
+            new LeistungsPosition(new PositionsIndexClass(FreeText(lg, pos, "")));
+
+        /// <summary>
+        /// Check sums: committing the form's rows replaces the variant's group sums, a row set to
+        /// zero drops its sum, and the totals of the LV stay.
+        /// </summary>
+        [Fact]
+        public void CheckSumsCommitReplacesGroupSumsAndKeepsTotals()
+        {
+            var posA = NewPosition("01", "01");
+            var posB = NewPosition("02", "01");
+            var kontrollpreise = new KontrollpreisCollection
+            {
+                new Kontrollpreis(posA, Kontrollpreis.SumType.GroupSum, 100m),
+                new Kontrollpreis(posB, Kontrollpreis.SumType.GroupSum, 50m),
+                new Kontrollpreis(null, Kontrollpreis.SumType.TotalSumWithTax, 500m)
+            };
+            var rows = new SortedDictionary<string, FormKontrollsummenData>
+            {
+                [posA.PosIndex] = new(posA, null, null, new Kontrollpreis(posA, Kontrollpreis.SumType.GroupSum, 120m)),
+                [posB.PosIndex] = new(posB, null, null, new Kontrollpreis(posB, Kontrollpreis.SumType.GroupSum, 0m))
+            };
+
+            FormKontrollsummenData.CommitKontrollpreise(rows, kontrollpreise, null);
+
+            var groupSums = kontrollpreise.Where(kp => kp.Type == Kontrollpreis.SumType.GroupSum).ToList();
+            Assert.Single(groupSums);
+            Assert.Same(posA, groupSums[0].ParentPos);
+            Assert.Equal(120m, groupSums[0].Value);
+            Assert.Equal(500m, kontrollpreise.Single(kp => kp.Type == Kontrollpreis.SumType.TotalSumWithTax).Value);
+        }
+
+        /// <summary>
+        /// GAEB import: the structure step's OK drops from the document every entry that was not
+        /// chosen, nested ones included, so the import reads only the chosen ones.
+        /// </summary>
+        [Fact]
+        public void GaebStructureStepDropsEntriesNotChosen()
+        {
+            var item1 = new Item { id = "I1", rnopart = "01" };
+            var item2 = new Item { id = "I2", rnopart = "02" };
+            var item3 = new Item { id = "I3", rnopart = "03" };
+            var ctgy = new BoQCtgy { id = "C1", rnopart = "01", boqbody = new BoQBody { listObj = [item1, item2] } };
+            var gaeb = new GAEB { award = new Award { boq = new BoQ { boqinfo = new BoQInfo(), boqbody = new BoQBody { listObj = [ctgy, item3] } } } };
+            var chosen = new GaebUiItemCollection([
+                new GaebUiItem { HexId = "C1", SortOrder = 1, Type = UiItemType.BoQCtgy },
+                new GaebUiItem { HexId = "I1", SortOrder = 2, Type = UiItemType.Item }
+            ]);
+            var dc = NewDataControl();
+
+            using var form = new FormGaebImportStructure(dc, new LvProjectData((LeistungsbuchCollection)null, true), chosen, gaeb, false);
+            form.Show();
+            var ok = AllControls(form).OfType<AvaButton>().Single(b => b.DialogResult == DialogResult.None);
+            ok.PerformClick();
+
+            Assert.Equal(DialogResult.OK, form.DialogResult);
+            Assert.Equal([ctgy], gaeb.award.boq.boqbody.listObj);
+            Assert.Equal([item1], ctgy.boqbody.listObj);
+        }
+
+        /// <summary>
+        /// Text-book export to the A2063 schema of 2009: the texts handed to the export name no
+        /// parameter in their gaps, while the book's own texts keep them.
+        /// </summary>
+        [Fact]
+        public void TextBookExport2009DropsParameterReferences()
+        {
+            var pt = FreeText("01", "01", "<p>Dicke <al kennung=\"D1\">20</al> cm</p>");
+            var texts = new PositionstextCollection { pt };
+
+            var converted = ConvertUtils.ConvertA2063LbContentInto2009Schema(texts);
+
+            string langtext = converted.Single().GetLangtext();
+            Assert.DoesNotContain("kennung", langtext);
+            Assert.Contains("<al>20</al>", langtext);
+            Assert.Contains("kennung=\"D1\"", pt.GetLangtext());
+        }
+
+        private static IEnumerable<Control> AllControls(Control parent) =>
+            parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(AllControls(c)));
+    }
+}
