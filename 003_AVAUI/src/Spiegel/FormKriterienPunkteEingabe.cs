@@ -14,8 +14,9 @@ using AVAUI.Properties;
 namespace AVAUI.Spiegel;
 
 /// <summary>
-/// Entry of the bidders' points: per active bidder whether it meets each suitability criterion,
-/// and its score for each award criterion whose points are entered (not taken from the price).
+/// Entry of the bidders' points: per active, not virtual bidder whether it meets each suitability
+/// criterion, and its score for each award criterion whose points are entered (not taken from the
+/// price).
 /// OK writes the entries into the bidders' criteria points and refreshes the price comparison.
 /// </summary>
 public class FormKriterienPunkteEingabe : AvaForm
@@ -35,7 +36,7 @@ public class FormKriterienPunkteEingabe : AvaForm
     {
         _ps = ps;
         _vb = vb;
-        _bieter = ps.BieterDictionary.Values.Where(bs => bs.IsActive).ToList();
+        _bieter = ps.BieterDictionary.Values.Where(bs => bs.IsActive && !bs.IsVirtualBieter).ToList();
         _zuschlagCustom = vb.Zuschlagskriterien
             .Where(k => k is ZuschlagsKriterium zk && zk.PointSource.Type == PunkteSource.PunkteSourceType.Custom).ToList();
         Text = "Punktebewertung";

@@ -6,6 +6,9 @@ using LanbeVio.DataTypes.Pos;
 using LanbeVio.DataTypes.Pos.Structure;
 using LanbeVio.DataTypes.Preis.Spiegel;
 using LanbeVio.DataTypes.Project;
+using LanbeVio.DataTypes.Project.Kenndaten;
+using LanbeVio.DataTypes.Project.Spiegel;
+using LanbeVio.DataTypes.Project.Spiegel.Punktebewertung;
 using LanbeVio.FileOperations.Dtr.Gaeb.Def;
 using LanbeVio.Licensing;
 using LanbeVio.Logics;
@@ -116,6 +119,47 @@ namespace AVA.Tests.AVAUI.Prices
             Assert.DoesNotContain("kennung", langtext);
             Assert.Contains("<al>20</al>", langtext);
             Assert.Contains("kennung=\"D1\"", pt.GetLangtext());
+        }
+
+        /// <summary>
+        /// Points entry: the active bidders get their suitability and the scores of the entered
+        /// award criteria; a price criterion is not entered, and neither inactive nor virtual
+        /// bidders are listed.
+        /// </summary>
+        [Fact]
+        public void PointsEntryWritesActiveBiddersPoints()
+        {
+            var vb = new Vergabebestimmungen();
+            var eignung = new Eignungskriterium("01", "Referenzen");
+            var preis = new ZuschlagsKriterium("01", "Preis", 60m, 0m, 100m);
+            preis.PointSource.Type = PunkteSource.PunkteSourceType.Preis;
+            var qualitaet = new ZuschlagsKriterium("02", "Qualität", 40m, 0m, 10m);
+            qualitaet.PointSource.Type = PunkteSource.PunkteSourceType.Custom;
+            vb.Eignungskriterien.Add(eignung);
+            vb.Zuschlagskriterien.Add(preis);
+            vb.Zuschlagskriterien.Add(qualitaet);
+            var dc = NewDataControl();
+            dc.Project = new LvProjectData((LeistungsbuchCollection)null, true);
+            var ps = new PreisSpiegel(dc.Project);
+            var active = new BieterSpiegel { BieterNumber = 1, IsActive = true };
+            var inactive = new BieterSpiegel { BieterNumber = 2, IsActive = false };
+            ps.BieterDictionary.Add(1, active);
+            ps.BieterDictionary.Add(2, inactive);
+            ps.EnsureVirtualBieters(true, false);
+
+            using var form = new FormKriterienPunkteEingabe(dc, ps, vb);
+            var grids = AllControls(form).OfType<DataGridView>().ToList();
+            Assert.Equal(1, grids[0].Rows.Count);
+            Assert.Equal(2, grids[1].Columns.Count);
+            grids[0].Rows[0].Cells[1].Value = true;
+            grids[1].Rows[0].Cells[1].Value = 7.5m;
+            form.SaveForm();
+
+            Assert.True(((KriteriumPunkteEignung)active.Eignungskriterien["01"]).Value);
+            Assert.Equal(7.5m, ((KriteriumPunkteZuschlag)active.Zuschlagskriterien["02"]).ScoreValue);
+            Assert.False(active.Zuschlagskriterien.Contains("01"));
+            Assert.Equal(0, inactive.Eignungskriterien.Count);
+            Assert.Equal(0, ps.BieterDictionary[BieterSpiegel.VirtualMinNumber].Zuschlagskriterien.Count);
         }
 
         private static IEnumerable<Control> AllControls(Control parent) =>
