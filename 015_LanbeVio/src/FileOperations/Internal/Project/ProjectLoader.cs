@@ -145,8 +145,9 @@ public class ProjectLoader : XmlLoader
     {
         var calcGroups = _p.Varianten.ToDictionary();
         var priceGroups = new Dictionary<string, IPriceGroup>();
+        // Group entries carry no quantity (Menge null).
         foreach (var lp in _p.Positions.OfType<LeistungsPosition>())
-            lp.Menge.ResolveGroupReferences(calcGroups, priceGroups, Ae);
+            lp.Menge?.ResolveGroupReferences(calcGroups, priceGroups, Ae);
 
         if (!string.IsNullOrEmpty(_selectedVariantengruppe))
             _p.CurrentVariantengruppe = _p.Varianten.FirstOrDefault(vg => vg.Nummer == _selectedVariantengruppe);

@@ -1,0 +1,87 @@
+using System.Windows.Forms;
+using AVAUI.General;
+using LanbeVio;
+using LanbeVio.DataTypes.Error;
+using LanbeVio.DataTypes.Lb;
+using LanbeVio.DataTypes.Localization.PosTranslation;
+using LanbeVio.DataTypes.Pos;
+using LanbeVio.DataTypes.Project;
+using LanbeVio.DataTypes.Project.Kenndaten;
+using LanbeVio.FileOperations;
+using LanbeVio.FileOperations.Internal;
+using LanbeVio.Logics;
+using Xunit;
+using static AVA.Tests.AVAUI.Mb.FormDriver;
+
+namespace AVA.Tests.AVAUI.Mb
+{
+    /// <summary>
+    /// Localisation as the main window's menu opens it: a position's text translated into another
+    /// language, kept when the project is saved and opened again.
+    /// </summary>
+    public class TranslationTests : IDisposable
+    {
+        private readonly FormDriver _driver = new();
+
+        public void Dispose() => _driver.Dispose();
+
+        private DataControl MakeLv(bool withLanguage = true)
+        {
+            var dc = _driver.MakeLv();
+            // the work folder and the norm's values, as the start sets them
+            ProductConfig.Instance.TmpFolderName = Path.Combine(Path.GetFileName(_driver.Dir), "work");
+            Directory.CreateDirectory(Globals.PathWork);
+            VersionSpecific.InitOenormValues();
+            dc.ConfigSys.PathHome = _driver.Dir;
+            dc.ConfigSys.PathResources = Path.Combine(_driver.Dir, "Resources");
+            Directory.CreateDirectory(dc.ConfigSys.PathResources);
+            var ae = new AvaError("Sprachen");
+            LocalizationManager.InitLocalizationManager(dc, ae);
+            if (withLanguage)
+                LocalizationManager.AddLanguage("en");
+            Assert.True(ae.IsSuccessful(true), ae.PrintToString());
+            return dc;
+        }
+
+        [Fact]
+        public void TranslatedPositionTextIsKeptWithTheProject()
+        {
+            var dc = MakeLv();
+            var pos = Position(dc, "Mauerwerk");
+            var pt = dc.Project.Zusatzpositionen[pos.TextIndex];
+            var translations = new TranslationUiData(dc.Project.Translations, null);
+
+            // As FormTranslation opens it for the chosen position and language.
+            using (var f = new FormTranslationPosition(dc, pt, "en", new PositionCollection([pos]), translations.ProjTranslations))
+            {
+                f.Show();
+                Find<TextBox>(f, "textBoxStichwortTranslation").Text = "Masonry";
+                Find<Button>(f, "buttonOkay").PerformClick();
+            }
+            dc.Project.Translations = translations.ProjTranslations;
+
+            dc.Project.Id = new ProjectName { Name = "Schule", LeistungsverzeichnisName = "LV1", AvaProjectPath = _driver.Dir };
+            var ae = new AvaError("Projekt");
+            FileHandler.SaveXmlProject(dc, dc.Project, ae, true, null);
+            Assert.True(ae.IsSuccessful(true), ae.PrintToString());
+            var loaded = new LvProjectData((LeistungsbuchCollection)null, true) { Id = new ProjectName(dc.Project.Id) };
+            new FileLoader(dc, ae).OpenXmlProject(loaded, dc.Config, Path.ChangeExtension(dc.Project.ProjektFilePathWork, ".ATX"), out _);
+
+            Assert.True(ae.IsSuccessful(true), ae.PrintToString());
+            var content = loaded.Zusatzpositionen[pos.TextIndex].GetContentObject(0);
+            Assert.Equal("Masonry", ((TranslationPostext)content.Translations["en"]).Kurztext);
+        }
+
+        [Fact]
+        public void TranslatingWithoutALanguageGetsTheFormsWarning()
+        {
+            var dc = MakeLv(withLanguage: false);
+            using var f = new FormTranslation(dc, new AvaError("Übersetzung"));
+            f.Show();
+
+            Find<Button>(f, "buttonPositionTranslate").PerformClick();
+
+            Assert.Contains(_driver.Messages, m => m.Contains("Bitte Sprache auswählen"));
+        }
+    }
+}
