@@ -163,6 +163,9 @@ public class FormReImport : AvaForm
             ae.OnError(Resources.FormReImport_Aufmaßblatt, ErrorType.Information, string.Format(Resources.FormReImport_InfoAmblX, amBl.AmBlNumber));
         }
 
+        // The file brings the formulas, not their results: the sheets are calculated before the
+        // invoices, as the sheet view does when it takes them.
+        ae.ErrorList.AddRange(target.ReCalcAll().ErrorList);
         if (rechnung == null)
             ae.OnError(Resources.FormReImport_PrefixDtr, ErrorType.Information, Resources.FormReImport_DtrOnlyContainsCalcLinesRechnungNeedsToBeCreatedManually);
         LogicRechnung.ReNumberRechnungen(abreData);

@@ -45,6 +45,7 @@ namespace AVA.Tests.AVAAbrechnung
             Dc.Project = new LvProjectData((LeistungsbuchCollection)null, true);
             var lb = new Leistungsbuch(string.Empty) { Nummer = "FF" };
             lb.InitFreiFormuliert();
+            Dc.Project.SelectedLb = lb;
             foreach (var (nr, menge, ep) in new[] { ("01", 10m, 20m), ("02", 4m, 50m) })
             {
                 var pt = new Positionstext(lb, "01", nr, null, null, null, "01", null, true);
@@ -106,16 +107,20 @@ namespace AVA.Tests.AVAAbrechnung
             Abre.Positions.OfType<AbrePosition>().Single(p => EinheitClass.IsSet(p.Einheit) && p.Index.EndsWith(nr + "01"));
 
         /// <summary>
-        /// A measurement sheet of the given period: per position one position line followed by
-        /// its formula line, calculated as the sheet editor does.
+        /// A measurement sheet of the given period: per position one position line in the period's
+        /// first month, followed by its formula line, calculated as the sheet editor does.
         /// </summary>
         public AbreAmBl Measure(AuswertungsZeitraum az, string number, params (string pos, string ansatz)[] lines)
         {
-            var amBl = new AbreAmBl(number, az);
+            var amBl = new AbreAmBl(number, az) { AmBlName = "Blatt " + number };
+            var lz = new LeistungsZeitraum(az.StartDate.Year, az.StartDate.Month);
+            if (!Abre.LzCol.Contains(lz.Index)) Abre.LzCol.Add(lz);
             foreach (var (pos, ansatz) in lines)
             {
-                amBl.AmBr.AddLine(new MblAbrePosition(Pos(pos), null), amBl.AmBr.Count + 1);
-                amBl.AmBr.AddLine(new MblFormel(true) { Formula = new FormelFrei(ansatz) }, amBl.AmBr.Count + 1);
+                var line = new MblAbrePosition(Pos(pos), null);
+                line.SetLz(lz.Index);
+                amBl.AmBr.AddLine(line, amBl.AmBr.Count + 1);
+                amBl.AmBr.AddLine(new MblAbreFormel(true) { Formula = new FormelFrei(ansatz) }, amBl.AmBr.Count + 1);
             }
 
             var ae = new AvaError("Aufmaßblatt");

@@ -919,8 +919,8 @@ namespace LanbeVio.FileOperations.Dtr.A2063.Def
 		Preisangebotsverfahren,							   // Position Grundposition
 		Preisaufschlagsverfahren,							   // Position Fremdposition
 
-		// Names the billing module (010) uses.
-		P2006Ohne,
+		// Names the billing module (010) uses: the plain price offer procedure, as the LV export writes it.
+		P2006Ohne = Preisangebotsverfahren,
 	}
 	#endregion
 	////////////////////////////////////////////////////////////////////////////////

@@ -1,0 +1,70 @@
+using AVA.Tests.LanbeVio.Core;
+using AVAAbrechnung.FileOperations;
+using AVAAbrechnung.ImportExport;
+using AVAAbrechnung.Logics;
+using AVAAbrechnung.Logics.Validation;
+using LanbeVio.Config.Settings;
+using LanbeVio.DataTypes.Abre;
+using LanbeVio.DataTypes.Abre.Mb;
+using LanbeVio.DataTypes.Error;
+using LanbeVio.DataTypes.Project.Export;
+using Xunit;
+
+namespace AVA.Tests.AVAAbrechnung
+{
+    /// <summary>
+    /// An invoice written as ÖNORM A2063 invoice file (OnRe) and read into another billing of the
+    /// same LV, as the export and import dialogs run them.
+    /// </summary>
+    [Collection(CoreFixture.Collection)]
+    public class InvoiceExchangeTests : IDisposable
+    {
+        private readonly CoreFixture _f = new();
+
+        public void Dispose() => _f.Dispose();
+
+        [Fact]
+        public void ExportedInvoiceReadsBackWithItsSheetAndAmount()
+        {
+            var p = new BilledProject(_f);
+            // the project data the invoice file needs
+            p.Abre.Kenndaten.AuftragCode = "AC2024";
+            p.Abre.Kenndaten.LvCode = "LV1";
+            p.Abre.Kenndaten.Vorhaben = "Neubau";
+            p.Abre.Kenndaten.AuftragsKenndaten.LvBezeichnung = "Baumeisterarbeiten";
+            p.Abre.Kenndaten.AuftraggeberFirma.FirmenName = "Gemeinde";
+            p.Abre.Kenndaten.AuftragnehmerFirma.FirmenName = "Bau GmbH";
+            p.Measure(p.Az, "1", ("01", "5"), ("02", "2*1"));
+            var ar = p.Add(new Abschlagsrechnung(p.Az, p.Dc.Config.Srs, null));
+            p.Calculate(ar);
+            var path = Path.Combine(_f.Root, "rechnung.onre");
+            var ep = new ExportParamsAbrechnung(p.Abre, p.Dc.ConfigPrg, p.Dc.Config)
+            {
+                RechnungsTyp = ar.RechnungsTyp,
+                FilePath = path,
+                UsedVariables = p.Abre.AmBlCol.GetNamedVariables()
+            };
+            var ae = new AvaError("OnRe");
+
+            var exportData = LogicAbreProject.ArrangeProjectForExport(p.Dc.AccessControl.ProgramMode, p.Abre, p.Az, p.Abre.AmBlCol, p.Dc.Config, ep, ae);
+            FileHandlerOnRe.ValidateExportRechnung(new A2063ValidatorAbre(), exportData, ep, ae, false);
+            Assert.True(ae.IsSuccessful(false), ae.PrintToString());
+            var co = new SettingsCalculationRechnung(p.Dc.Config.Taxes, p.Dc.Config.Currency);
+            var cre = LogicAbreProject.CalculateAbreRechnung(p.Abre, ar, co, ae, null);
+            Assert.True(FileHandlerOnRe.ExportOnRe(p.Dc, exportData, ar, cre, ep, ae) == 0, ae.PrintToString());
+
+            // a new billing of the same LV takes the file into its first period
+            var q = new BilledProject(_f);
+            var aeImport = new AvaError("OnRe lesen");
+            var ip = new ImportParamsRechnung(q.Dc, DataExchangeFileFormat.A2063) { FilePath = path, SelectedAz = q.Az };
+            Assert.True(FormReImport.Import(q.Dc, q.Abre, ip, aeImport, _ => true), aeImport.PrintToString());
+
+            var amBl = Assert.Single(q.Abre.AmBlCol);
+            Assert.Equal("1", amBl.AmBlNumber);
+            Assert.Equal(new[] { 5m, 2m }, amBl.AmBr.OfType<MblAbrePosition>().Select(l => l.GetResult()));
+            Assert.NotNull(q.Az.Abschlagsrechnung);
+            // 5 x 20 + 2 x 50 = 200 net, 240 gross, less the standard retention
+            Assert.Equal(ar.Rechnungsbetrag, q.Az.Abschlagsrechnung.Rechnungsbetrag);
+        }
+    }
+}
