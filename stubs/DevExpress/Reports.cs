@@ -57,10 +57,12 @@ namespace DevExpress.XtraReports.UI
 	{
 		readonly XRControl _owner;
 		public XRControlCollection(XRControl owner) { _owner = owner; }
-		public new void Add(XRControl c) { if (c == null) return; c.Parent = _owner; base.Add(c); }
+		/// <summary>A control stands in one container: adding it elsewhere takes it out of the one before.</summary>
+		public new void Add(XRControl c) { if (c == null) return; Detach(c); c.Parent = _owner; base.Add(c); }
 		public new void AddRange(IEnumerable<XRControl> controls) { foreach (var c in controls.ToList()) Add(c); }
 		public void AddRange(params XRControl[] controls) => AddRange((IEnumerable<XRControl>)controls);
-		public new void Insert(int index, XRControl c) { c.Parent = _owner; base.Insert(index, c); }
+		public new void Insert(int index, XRControl c) { Detach(c); c.Parent = _owner; base.Insert(index, c); }
+		void Detach(XRControl c) { if (c.Parent != null && c.Parent != _owner) c.Parent.Controls.Remove(c); }
 		public XRControl this[string name] => this.FirstOrDefault(c => c.Name == name);
 		public new bool Remove(XRControl c) { if (c != null && c.Parent == _owner) c.Parent = null; return base.Remove(c); }
 	}
@@ -344,13 +346,50 @@ namespace DevExpress.XtraReports.UI
 		internal override string PrintText => "";
 	}
 
-	/// <summary>Pages of a PDF file placed into the report; the stand-in prints its source name.</summary>
+	/// <summary>
+	/// Pages of a PDF file placed into the report: each page of the file becomes a page of its own
+	/// after the one the control stands on, with the texts of the file's lines where they stand.
+	/// </summary>
 	public class XRPdfContent : XRControl
 	{
 		public object Source { get; set; }
 		public string SourceUrl { get; set; }
-		public bool GenerateOwnPages { get; set; }
-		internal override string PrintText => SourceUrl ?? "";
+		public bool GenerateOwnPages { get; set; } = true;
+		internal override string PrintText => "";
+
+		internal List<Page> ReadPages()
+		{
+			var pages = new List<Page>();
+			byte[] data = Source as byte[] ?? (File.Exists(SourceUrl ?? "") ? File.ReadAllBytes(SourceUrl) : null);
+			if (data == null) return pages;
+			const float s = 100f / 72f;
+			using var doc = UglyToad.PdfPig.PdfDocument.Open(data);
+			foreach (var p in doc.GetPages())
+			{
+				var page = new Page(new SizeF((float)p.Width * s, (float)p.Height * s));
+				// the words of about one baseline make a line
+				var words = p.GetWords().OrderByDescending(w => w.BoundingBox.Bottom).ThenBy(w => w.BoundingBox.Left).ToList();
+				while (words.Count > 0)
+				{
+					double baseline = words[0].BoundingBox.Bottom;
+					var line = words.TakeWhile(w => Math.Abs(w.BoundingBox.Bottom - baseline) < 2).OrderBy(w => w.BoundingBox.Left).ToList();
+					words.RemoveRange(0, line.Count);
+					double left = line.Min(w => w.BoundingBox.Left), right = line.Max(w => w.BoundingBox.Right);
+					double top = line.Max(w => w.BoundingBox.Top), bottom = line.Min(w => w.BoundingBox.Bottom);
+					double size = line[0].Letters.Count > 0 ? line[0].Letters[0].PointSize : 10;
+					page.InnerBricks.Add(new TextBrick
+					{
+						Text = string.Join(" ", line.Select(w => w.Text)),
+						Font = new DXFont("Arial", (float)Math.Max(1, size)),
+						ForeColor = Color.Black,
+						WordWrap = false,
+						Rect = new RectangleF((float)left * s, (float)(p.Height - top) * s, (float)(right - left) * s, (float)(top - bottom) * s)
+					});
+				}
+				pages.Add(page);
+			}
+			return pages;
+		}
 	}
 
 	public class XRTable : XRControl
@@ -543,7 +582,14 @@ namespace DevExpress.XtraReports.UI
 		public int RowCount => Count;
 
 		public new object GetCurrentRow() => CurrentRow;
-		public new object GetCurrentColumnValue(string columnName) => DataValue.Get(CurrentRow, columnName);
+		/// <summary>A member of the current row, or the value of the report's calculated field of that name.</summary>
+		public new object GetCurrentColumnValue(string columnName)
+		{
+			for (XRControl c = this; c != null; c = c.Parent)
+				if (c is XtraReport r && r.CalculatedFields.FirstOrDefault(f => f.Name == columnName) is CalculatedField field)
+					return field.Evaluate(CurrentRow);
+			return DataValue.Get(CurrentRow, columnName);
+		}
 		public new T GetCurrentColumnValue<T>(string columnName) => GetCurrentColumnValue(columnName) is T t ? t : default;
 
 		public void FillDataSource() { }
@@ -776,6 +822,7 @@ namespace DevExpress.XtraReports.UI
 		readonly SizeF _pageSize;
 		readonly float _left, _right, _top, _bottom;
 		readonly List<(Band band, XtraReportBase owner)> _repeat = new List<(Band, XtraReportBase)>();
+		readonly List<Page> _ownPages = new List<Page>();
 		Page _page;
 		float _y, _footerHeight;
 		bool _inPageFrame;
@@ -831,6 +878,9 @@ namespace DevExpress.XtraReports.UI
 			var bottom = _root.Bands.OfType<BottomMarginBand>().FirstOrDefault();
 			if (bottom != null) { _y = _bottom; RenderBand(bottom, _root, 0, false); }
 			_inPageFrame = false;
+			// pages of their own (a PDF's) follow the page they were placed on
+			_pages.AddRange(_ownPages);
+			_ownPages.Clear();
 		}
 
 		static float Scale(XRControl c, float v) => v * 100f / c.Dpi;
@@ -967,6 +1017,7 @@ namespace DevExpress.XtraReports.UI
 			foreach (XRControl c in band.Controls.ToList())
 			{
 				if (c is XRSubreport sr) { c.ApplyBindings(owner); if (c.RaiseBeforePrint() && c.Visible) subreports.Add(sr); continue; }
+				if (c is XRPdfContent pdf && pdf.GenerateOwnPages) { c.ApplyBindings(owner); if (c.RaiseBeforePrint() && c.Visible) _ownPages.AddRange(pdf.ReadPages()); c.RaiseAfterPrint(); continue; }
 				Brick b = Build(c, owner, 0, 0);
 				if (b == null) continue;
 				placed.Add((c, b));
@@ -987,6 +1038,7 @@ namespace DevExpress.XtraReports.UI
 			foreach (var (_, b) in placed) height = Math.Max(height, b.Rect.Bottom);
 			if (breakable && !_inPageFrame && _y + height > Bottom && _y > _top + 1f && height <= Bottom - _top) NewPage();
 			float bandTop = _y;
+			Page bandPage = _page;
 			float left = _left + x;
 			foreach (var (control, brick) in placed) Offset(brick, left, bandTop);
 			float end = bandTop + height;
@@ -994,11 +1046,21 @@ namespace DevExpress.XtraReports.UI
 				end = PlaceOverPages(placed.Select(p => p.brick).ToList(), end);
 			else
 				foreach (var (control, brick) in placed) AddToPage(brick);
+			// subreports side by side start at the same height; one below another that grew moves down with it
+			Page endPage = _page;
+			var done = new List<(XRSubreport sr, float end, Page page)>();
 			foreach (XRSubreport sr in subreports.OrderBy(s => s.TopF))
 			{
-				_y = Math.Max(_y, bandTop + Scale(sr, sr.TopF) + subShift[sr]);
+				float top = Scale(sr, sr.TopF), start = bandTop + top + subShift[sr];
+				foreach (var (prev, prevEnd, page) in done)
+					if (page == bandPage && Scale(prev, prev.BottomF) <= top + 0.5f && Scale(prev, prev.LeftF) < Scale(sr, sr.RightF) && Scale(prev, prev.RightF) > Scale(sr, sr.LeftF))
+						start = Math.Max(start, prevEnd + top - Scale(prev, prev.BottomF));
+				// after a subreport that went on to a new page, the next one follows it there
+				_y = _page == bandPage ? start : Math.Max(_y, start);
 				RenderSubreport(sr, owner, x + Scale(sr, sr.LeftF));
-				end = Math.Max(end, _y);
+				done.Add((sr, _y, _page));
+				if (_page != endPage) { end = _y; endPage = _page; }
+				else end = Math.Max(end, _y);
 				sr.RaiseAfterPrint();
 			}
 			_y = end;

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
+using LanbeVio;
 using LanbeVio.DataTypes;
 using LanbeVio.DataTypes.Elements;
 using LanbeVio.DataTypes.Error;
@@ -53,7 +54,7 @@ public partial class FormMain : AvaForm, IPosInsertCallback, ISearchControlPosit
         }
         else
         {
-            foreach (var pos in LogicLuecken.PositionsWithAvailableLuecken(Dc.Project, Positionsluecke.Access.ReadWrite, null, Dc.Project.Positions))
+            foreach (var pos in LogicLuecken.PositionsWithAvailableLuecken(Dc.Project, Positionsluecke.Access.All, null, Dc.Project.Positions))
             {
                 // Only LeistungsPosition carries Positionsluecken, so other position kinds are
                 // skipped.
@@ -72,7 +73,7 @@ public partial class FormMain : AvaForm, IPosInsertCallback, ISearchControlPosit
     {
         foreach (var pos in Dc.Project.Positions)
         {
-            AppendDebugLine($"{pos.PosIndex} EH: {pos.Einheit.ToString(Dc.ConfigPrg.EhAntiSuperscript)}  Herkunft: {pos.Herkunft.FullDisplay}");
+            AppendDebugLine($"{pos.PosIndex} EH: {EinheitClass.ToString(pos.Einheit, Dc.ConfigPrg.EhAntiSuperscript)}  Herkunft: {pos.Herkunft.FullDisplay}");
         }
     }
 
@@ -201,7 +202,7 @@ public partial class FormMain : AvaForm, IPosInsertCallback, ISearchControlPosit
     private void DebugCommandShowSchaetzPreisePreisDictionary()
     {
         AppendDebugLine(@"ALL PREISTABELLEN SCHÄTZPREIS : \r\n");
-        foreach (PreistabelleEst pt in Dc.Prt.GetPreistabellen(Preistabelle.Type.Est))
+        foreach (PreistabelleEst pt in Dc.Prt.GetPreistabellen(Preistabelle.Type.Schaetzpreise))
         {
             AppendDebugLine($" ------- PREISTABELLE {pt.Name} ----------");
             foreach (var preis in pt.PreisDictionary)
@@ -222,7 +223,7 @@ public partial class FormMain : AvaForm, IPosInsertCallback, ISearchControlPosit
     /// </summary>
     private void DebugCommandShowDcPreisDictionary()
     {
-        foreach (PreistabelleCalc pt in Dc.Prt.GetPreistabellen(Preistabelle.Type.Calc))
+        foreach (PreistabelleCalc pt in Dc.Prt.GetPreistabellen(Preistabelle.Type.KalkuliertePreise))
         {
             AppendDebugLine($"Preistabelle: {pt.Name}:");
             foreach (var preis in pt.PreisDictionary)

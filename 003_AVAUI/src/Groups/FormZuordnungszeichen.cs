@@ -1,4 +1,5 @@
 using System.Data;
+using LanbeVio;
 using LanbeVio.DataTypes.Error;
 using LanbeVio.DataTypes.Pos.Attributes;
 using LanbeVio.Logics;
@@ -67,7 +68,7 @@ public class FormZuordnungszeichen : FormAvaItemListManager<ZuordnungsZeichen>
     protected override bool ValidateRemoveItem()
     {
         if (LogicProject.GetCountOfZzUsage(Dc.Project, GetOriginalItem()) > 0)
-            Ae.OnError("Zuordnungszeichen löschen", ErrorType.ErrIllegalCount,
+            Ae.OnError("Zuordnungszeichen löschen", ErrorType.Error,
                 "Das Zuordnungszeichen kann nicht gelöscht werden, da es verwendet wird!");
         return true;
     }
@@ -80,7 +81,7 @@ public class FormZuordnungszeichen : FormAvaItemListManager<ZuordnungsZeichen>
     protected override void InitAdditionalDvgItems(AvaDataGridView dataGridView)
     {
         dataGridView.SetColumn("UsedCount", Resources.FormZuordnungszeichen_ColUsedCount,
-            AvaDataType.TypeUpDown, readOnly: true, set0Visible: false);
+            AvaDataType.TypeUpDown, readOnly: true);
         dataGridView.ContextMenuItems = new ContextMenuMapContainer();
         dataGridView.ContextMenuItems.Add("UsedCount",
             Resources.FormZuordnungszeichen_ColUsedCountContextMenuEntry);

@@ -5,8 +5,11 @@ using LanbeVio.DataTypes.Pos;
 using LanbeVio.DataTypes.Pos.Attributes;
 using LanbeVio.DataTypes.Pos.Menge;
 using LanbeVio.DataTypes.Pos.Structure;
+using LanbeVio.DataTypes.Preis;
 using LanbeVio.DataTypes.Project;
 using LanbeVio.DataTypes.Project.Export;
+using LanbeVio.DataTypes.Project.Kenndaten;
+using LanbeVio.FileOperations;
 using LanbeVio.Config.Settings;
 using LanbeVio.FileOperations.Dtr;
 using LanbeVio.FileOperations.Dtr.Gaeb.Def;
@@ -30,6 +33,9 @@ namespace AVA.Tests.LanbeVio.Exchange
         public RoundTripTests()
         {
             Directory.CreateDirectory(_dir);
+            // The names of the norm (the two price shares among them), which the start sets after
+            // loading the configuration.
+            VersionSpecific.InitOenormValues();
             // The text store of the program, where the groups' texts are looked up.
             Globals.PathTexts = _dir;
         }
@@ -55,8 +61,6 @@ namespace AVA.Tests.LanbeVio.Exchange
             dc.Project = new LvProjectData((LeistungsbuchCollection)null, true);
             dc.Project.Kenndaten.LvCode = "LV1";
             dc.Project.Kenndaten.LvBezeichnung = "Rohbau";
-            dc.Config.PreisanteilNames[0] = "Lohn";
-            dc.Config.PreisanteilNames[1] = "Sonstiges";
             var lb = new Leistungsbuch(string.Empty) { Nummer = "FF" };
             lb.InitFreiFormuliert();
             var pt = new Positionstext(lb, "01", "01", null, null, null, "01", null, true);
@@ -86,9 +90,9 @@ namespace AVA.Tests.LanbeVio.Exchange
             return path;
         }
 
-        private (DataControl, LvProjectData, AvaError) Import(DataExchangeFileFormat format, string path)
+        private (DataControl, LvProjectData, AvaError) Import(DataExchangeFileFormat format, string path, DataControl dc = null)
         {
-            var dc = NewDataControl();
+            dc ??= NewDataControl();
             var ip = ImportParams.InitImportParams(dc, dc.Project.Positions, format);
             ip.FilePath = path;
             var ae = new AvaError("LV-Import");
@@ -155,14 +159,22 @@ namespace AVA.Tests.LanbeVio.Exchange
             Assert.Equal("m3", item.Element(gaeb + "QU").Value);
         }
 
+        /// <summary>
+        /// The tender goes out as GAEB 2000 with the position's texts and the project's additional
+        /// text, which the writer gives as formatted text only (the outline text of its choice
+        /// stays empty).
+        /// </summary>
         [Fact]
-        public void Gaeb2000TenderCarriesTheText()
+        public void Gaeb2000TenderCarriesTheTexts()
         {
-            var path = Export(MakeLv(), DataExchangeFileFormat.Gaeb2000, "lv.p83");
+            var dc = MakeLv();
+            dc.Project.Kenndaten.GaebData.ZusatzText = "<p>Zufahrt nur werktags</p>";
+            var path = Export(dc, DataExchangeFileFormat.Gaeb2000, "lv.p83");
 
             var text = File.ReadAllText(path, Encoding.GetEncoding(1252));
             Assert.Contains("Beton liefern", text);
             Assert.Contains("C25/30", text);
+            Assert.Contains("Zufahrt nur werktags", text);
         }
 
         [Fact]
@@ -185,6 +197,70 @@ namespace AVA.Tests.LanbeVio.Exchange
             Assert.Contains("\"Kurztext\":\"Beton liefern\"", line);
             Assert.Contains("\"MengeSoll\":12.5", line);
             Assert.Contains("Beton C25/30 liefern", line);
+        }
+    
+        /// <summary>
+        /// The bidder gets the LV as the program's Excel file, with its prices, and the file comes
+        /// back into the open LV as the bidder's offer: through the spreadsheet engine of the
+        /// program's default setting and through ClosedXML.
+        /// </summary>
+        [Theory]
+        [InlineData(false, Skip = "the spreadsheet stand-in saves no formulas, so the unit price (Lohn + Sonstiges) is lost")]
+        [InlineData(true)]
+        public void ExcelOfferBringsTheBiddersPriceBack(bool closedXml)
+        {
+            var dc = MakeLv();
+            dc.CurrentModule = ProgramModule.Anbotlegung;
+            dc.ConfigPrg.UseClosedXmlApi = closedXml;
+            var lp = TheOnlyPosition(dc.Project);
+            var preis = new PositionPreis(lp);
+            preis.SetPreisanteil(1, 30m);
+            preis.SetPreisanteil(2, 50m);
+            dc.Project.LocalBieter.ProjectPreise.Add(preis);
+            var path = Export(dc, DataExchangeFileFormat.AbisExcel, "lv.xlsx");
+
+            var (_, project, ae) = Import(DataExchangeFileFormat.AbisExcel, path, dc);
+
+            Assert.True(ae.IsSuccessful(true), ae.PrintToString());
+            var back = project.LocalBieter.ProjectPreise[lp.PosIndex];
+            Assert.Equal(30m, back.GetPreisanteil(1));
+            Assert.Equal(50m, back.GetPreisanteil(2));
+        }
+    
+        /// <summary>
+        /// Another project of the program (.ATX with its settings .cpt) is imported as a new
+        /// project, as the import form does it for the program's own files.
+        /// </summary>
+        [Fact]
+        public void ProgramProjectImportKeepsTheLv()
+        {
+            var dc = MakeLv();
+            dc.Project.Id = new ProjectName { Name = "Schule", LeistungsverzeichnisName = "LV1", AvaProjectPath = _dir };
+            var aeSave = new AvaError("Projekt speichern");
+            FileHandler.SaveXmlProject(dc, dc.Project, aeSave, true, null);
+            Assert.True(aeSave.IsSuccessful(true), aeSave.PrintToString());
+            var source = Directory.CreateDirectory(Path.Combine(_dir, "Quelle")).FullName;
+            var atx = Path.Combine(source, "LV1.ATX");
+            File.Copy(Path.ChangeExtension(dc.Project.ProjektFilePathWork, ".ATX"), atx);
+            File.Copy(Path.ChangeExtension(dc.Project.ProjektFilePathWork, ".cpt"), Path.ChangeExtension(atx, ".cpt"));
+
+            var target = NewDataControl();
+            var ip = (ImportParamsInternal)ImportParams.InitImportParams(target, target.Project.Positions, DataExchangeFileFormat.AbisInternal);
+            // the form always imports the LV of a project file
+            ip.ImportLv = true;
+            ip.FilePath = atx;
+            ip.ConfigPath = Path.ChangeExtension(atx, ".cpt");
+            var ae = new AvaError("LV-Import");
+            var importer = LvImporter.InitialiseLvImporter(target, ip, ae);
+            importer.RunPreImport();
+            importer.Run();
+
+            Assert.True(ae.IsSuccessful(true), ae.PrintToString());
+            Assert.Equal("Rohbau", importer.Project.Kenndaten.LvBezeichnung);
+            var lp = TheOnlyPosition(importer.Project);
+            Assert.Equal("01.0101", lp.PrintPosNumber(false, "", false).Trim());
+            Assert.Equal(12.5m, lp.Menge.GetSum(lp.Einheit, target.Config.Mro));
+            Assert.Equal("<p>Beton <b>C25/30</b> liefern</p>", target.Ptm.GetPositionstext(importer.Project, lp, ae, false).GetLangtext(lp.ContentId, ""));
         }
     }
 }
