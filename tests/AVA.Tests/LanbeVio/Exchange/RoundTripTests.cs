@@ -68,6 +68,8 @@ namespace AVA.Tests.LanbeVio.Exchange
             pt.SetLangtext("<p>Beton <b>C25/30</b> liefern</p>");
             pt.SetEinheit(new EinheitClass("m3"));
             dc.Project.Zusatzpositionen.Add(pt);
+            // the book the position was taken from, as the text browser leaves it selected
+            dc.Project.SelectedLb = lb;
             var lp = new LeistungsPosition(new PositionsIndexClass(pt));
             lp.UpdatePositionPerPositionstext(pt, 0);
             var ae = new AvaError("LV");
@@ -86,7 +88,7 @@ namespace AVA.Tests.LanbeVio.Exchange
                 ep.GaebVersion = gaebVersion;
             var project = LvExporter.ArrangeProjectForExport(dc.AccessControl.ProgramMode, dc.Project, dc.Config, ep, ae);
             LvExporter.ExportLv(dc, project, ep, ae);
-            Assert.True(ae.IsSuccessful(false));
+            Assert.True(ae.IsSuccessful(false), ae.PrintToString());
             return path;
         }
 
@@ -261,6 +263,35 @@ namespace AVA.Tests.LanbeVio.Exchange
             Assert.Equal("01.0101", lp.PrintPosNumber(false, "", false).Trim());
             Assert.Equal(12.5m, lp.Menge.GetSum(lp.Einheit, target.Config.Mro));
             Assert.Equal("<p>Beton <b>C25/30</b> liefern</p>", target.Ptm.GetPositionstext(importer.Project, lp, ae, false).GetLangtext(lp.ContentId, ""));
+        }
+
+        /// <summary>
+        /// The bidder's offer as GAEB 90 (D84, code page 850): the bidder line, the position's
+        /// unit price and total (ZA 23, a line the phase requires) with its price shares (ZA 30).
+        /// </summary>
+        [Fact]
+        public void Gaeb90OfferCarriesTheBidderAndThePrices()
+        {
+            var dc = MakeLv();
+            dc.CurrentModule = ProgramModule.Anbotlegung;
+            var lp = TheOnlyPosition(dc.Project);
+            var preis = new PositionPreis(lp);
+            preis.SetPreisanteil(1, 30m);
+            preis.SetPreisanteil(2, 50m);
+            dc.Project.LocalBieter.ProjectPreise.Add(preis);
+            // the bidder's data of the GAEB offer
+            var bieter = dc.Project.Kenndaten.GaebData.Bieter;
+            bieter.FirmenName = "Müller Bau GmbH";
+            (bieter.Adressdaten.Strasse, bieter.Adressdaten.Postleitzahl, bieter.Adressdaten.Ort) = ("Hauptstraße 1", "1010", "Wien");
+
+            var path = Export(dc, DataExchangeFileFormat.Gaeb90, "angebot.d84");
+
+            var lines = File.ReadAllLines(path, Encoding.GetEncoding(850));
+            Assert.Contains(lines, l => l.StartsWith("04Müller Bau GmbH"));
+            var za23 = Assert.Single(lines, l => l.StartsWith("23"));
+            Assert.Equal("0101010", za23.Substring(2, 9).Trim());
+            Assert.Contains("0000008000", za23);
+            Assert.Contains(lines, l => l.StartsWith("30") && l.Contains("00000030000000005000"));
         }
     }
 }

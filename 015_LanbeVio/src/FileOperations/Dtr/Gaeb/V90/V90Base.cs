@@ -52,9 +52,10 @@ namespace LanbeVio.FileOperations.Dtr.Gaeb.V90
         /// <summary>
         /// Table of line types with one flag per data exchange phase (D81 to D86)
         /// Line types: 0; 1; 2; 3; 4; 6; 7; 8; 10; 11; 12; 20; 21; 22; 23; 24; 25; 26; 27; 28; 30; 31; 32; 33; 34; 35; 41; 42; 45; 46; 47; 79; 99; T0; T1; T9
-        /// Flags: 0 = Invalid; 1 = Muss; 2 = Kann; 3 = Entfaellt; 4 = Kann Preise
+        /// Flags: 0 = Invalid; 1 = Muss; 2 = Kann; 3 = Entfaellt; 4 = Kann Preise.
+        /// The writer asks for the lines it may write as "darf": the required ones.
         /// </summary>
-        protected enum ZA_Flag { invalid, muss, kann, entfaellt, kann_preise, darf = kann }
+        protected enum ZA_Flag { invalid, muss, kann, entfaellt, kann_preise, darf = muss }
         /// <summary>
         /// Each array must hold exactly six entries, one per phase in the order D81, D82, D83, D84,
         /// D85, D86, because ZeileErlaubt indexes them 0 to 5. Keys 1000 to 1002 are the values of
