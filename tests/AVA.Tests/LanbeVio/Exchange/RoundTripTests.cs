@@ -293,5 +293,23 @@ namespace AVA.Tests.LanbeVio.Exchange
             Assert.Contains("0000008000", za23);
             Assert.Contains(lines, l => l.StartsWith("30") && l.Contains("00000030000000005000"));
         }
+    
+        /// <summary>
+        /// Before an ÖNORM A2063 export the export form checks the LV: an LV without the project
+        /// (Vorhaben) the format requires gets the validator's finding, not a file.
+        /// </summary>
+        [Fact]
+        public void A2063ExportCheckNamesTheMissingProject()
+        {
+            var dc = MakeLv();
+            var ep = new ExportParamsLv(dc, dc.Project, dc.Config, DataExchangeFileFormat.A2063, dc.Project.LocalBieter);
+            var ae = new AvaError("LV-Export");
+            var validator = global::LanbeVio.Logics.Validator.Validator.InitializeValidator(dc, ep.ValType, ae);
+
+            LvExporter.ValidateLv(validator, dc.Project, ep, ae, false);
+
+            Assert.False(ae.IsSuccessful(false));
+            Assert.Contains(ae.ErrorList, e => e.Type == ErrorType.Error && e.Message == "Vorhaben muss zwischen 1 und 60 Zeichen lang sein");
+        }
     }
 }
