@@ -14,6 +14,7 @@ using LanbeVio.DataTypes.Pos.Structure;
 using LanbeVio.DataTypes.Preis.Kostengruppe;
 using LanbeVio.DataTypes.Project;
 using LanbeVio.DataTypes.Project.Spiegel;
+using LanbeVio.External;
 using static LanbeVio.External.CadAvaMailSlot;
 using LanbeVio.Logics;
 using static LanbeVio.Logics.Calculations.CalcEnums;
@@ -527,7 +528,7 @@ namespace AVAUI.General
             {
                 // Stays true only when a reference position exists and every selected position has
                 // its unit. One mismatch makes the quantities "not determined".
-                enabled = enabled && pos != null && position.Einheit.IsEqual(pos.Einheit);
+                enabled = enabled && pos != null && EinheitClass.IsEqual(position.Einheit, pos.Einheit);
             }
 
             // The second argument says whether a unit exists. The loop result is passed as
