@@ -4,6 +4,8 @@ using LanbeVio.DataTypes.Project.Kenndaten;
 using LanbeVio.FileOperations;
 using LanbeVio.FileOperations.Internal.Project;
 using LanbeVio.Licensing;
+using LanbeVio.Reporting;
+using System.Reflection;
 using Xunit;
 
 namespace AVA.Tests.Licence
@@ -42,6 +44,18 @@ namespace AVA.Tests.Licence
             Assert.Equal(ProgramModule.Undefined, ac.SetStartModule());
             Assert.False(ac.ReserveLicForModule(ProgramModule.Ausschreibung));
             Assert.False(Directory.Exists(SeatFolder));
+        }
+
+        [Fact]
+        public void RefusalDialogListsTheReason()
+        {
+            new AccessControlClass(_dc, _ae);
+
+            // the protocol the start shows on a refusal (AvaError.ShowReportWhenError)
+            using var form = new FormErrorProtocol(_dc, "", "Fehler bei der Lizenzprüfung", _ae, true);
+            form.Show();
+            var grid = (DataGridView)typeof(FormErrorProtocol).GetField("dataGridViewError", BindingFlags.NonPublic | BindingFlags.Instance)!.GetValue(form);
+            Assert.Contains(grid.Rows.Cast<DataGridViewRow>(), r => (string)r.Cells["Ort"].Value == "Lizenzprüfung");
         }
 
         [Fact]

@@ -116,9 +116,17 @@ public partial class AvaDataGridView
                 continue;
             DataTable.Columns.Add(name, type);
         }
-        // The grid generates its columns from the table's new schema. Before it has a window (on
-        // Mono) it generates none yet, so the missing ones are added bound by name, and the grid
-        // stops generating, which would later replace them and their settings.
+        AddMissingBoundColumns();
+        return DataTable;
+    }
+
+    /// <summary>
+    /// The grid generates its columns from the table's new schema. On Mono it generates none, so
+    /// the missing ones are added bound by name, and the grid stops generating, which would later
+    /// replace them and their settings.
+    /// </summary>
+    private void AddMissingBoundColumns()
+    {
         BindingSource?.ResetBindings(true);
         foreach (DataColumn dataColumn in DataTable.Columns)
         {
@@ -127,7 +135,6 @@ public partial class AvaDataGridView
             AutoGenerateColumns = false;
             Columns.Add(CreateBoundColumn(dataColumn));
         }
-        return DataTable;
     }
 
     private static DataGridViewColumn CreateBoundColumn(DataColumn dataColumn)
@@ -180,6 +187,9 @@ public partial class AvaDataGridView
         bool? readonlyColum = null, bool isKeyCol = false, int minWidth = 0, bool fillweight = false,
         bool isFilled = false, bool noSortWhenFloat = false, int maxChar = 0, string suffix = null)
     {
+        // a column the screen added to the table itself
+        if (GetColumn(name) == null && DataTable != null && DataTable.Columns.Contains(name))
+            AddMissingBoundColumns();
         var column = GetColumn(name);
         if (column == null)
             return null;
