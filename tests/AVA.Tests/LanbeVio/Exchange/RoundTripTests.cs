@@ -140,8 +140,8 @@ namespace AVA.Tests.LanbeVio.Exchange
 
         /// <summary>
         /// The tender goes out as GAEB DA XML 3.1 (checked against the 3.1 schema), 3.2 and 3.3,
-        /// each with the position's quantity and unit under the version's namespace. (The GAEB
-        /// importers read a bidder's offer into the open LV.)
+        /// each with the position's quantity and unit and the project's additional text under the
+        /// version's namespace. (The GAEB importers read a bidder's offer into the open LV.)
         /// </summary>
         [Theory]
         [InlineData("3.1", "http://www.gaeb.de/GAEB_DA_XML/200407")]
@@ -150,7 +150,9 @@ namespace AVA.Tests.LanbeVio.Exchange
         public void GaebXmlTenderCarriesTheItem(string version, string ns)
         {
             var schema = version switch { "3.1" => GAEB.Schema.Version.E3_1, "3.2" => GAEB.Schema.Version.E3_2, _ => GAEB.Schema.Version.E3_3 };
-            var path = Export(MakeLv(), DataExchangeFileFormat.GaebXml, "lv.x83", schema);
+            var dc = MakeLv();
+            dc.Project.Kenndaten.GaebData.ZusatzText = "<p>Zufahrt nur werktags</p>";
+            var path = Export(dc, DataExchangeFileFormat.GaebXml, "lv.x83", schema);
 
             var doc = XDocument.Load(path);
             XNamespace gaeb = ns;
@@ -159,6 +161,7 @@ namespace AVA.Tests.LanbeVio.Exchange
             var item = Assert.Single(doc.Descendants(gaeb + "Item"));
             Assert.Equal(12.5m, decimal.Parse(item.Element(gaeb + "Qty").Value, System.Globalization.CultureInfo.InvariantCulture));
             Assert.Equal("m3", item.Element(gaeb + "QU").Value);
+            Assert.Contains("Zufahrt nur werktags", doc.Root.Element(gaeb + "PrjInfo").Element(gaeb + "AddText").Value);
         }
 
         /// <summary>
