@@ -1,5 +1,10 @@
 using System.Windows.Forms;
 using LanbeVio;
+using AVALibrary.General;
+using LanbeVio.FileOperations.Dtr;
+using LanbeVio.Config.Settings;
+using LanbeVio.DataTypes.Project.Export;
+using LanbeVio.DataTypes.Pos.Attributes;
 using LanbeVio.DataTypes.Error;
 using LanbeVio.DataTypes.Lb;
 using LanbeVio.DataTypes.Pos;
@@ -14,6 +19,7 @@ using LanbeVio.Licensing;
 using LanbeVio.Logics;
 using LanbeVio.UiControls;
 using AVAUI.ImportExport;
+using AVALibrary.ExchangeUi;
 using AVAUI.Spiegel;
 using Xunit;
 
@@ -160,6 +166,88 @@ namespace AVA.Tests.AVAUI.Prices
             Assert.False(active.Zuschlagskriterien.Contains("01"));
             Assert.Equal(0, inactive.Eignungskriterien.Count);
             Assert.Equal(0, ps.BieterDictionary[BieterSpiegel.VirtualMinNumber].Zuschlagskriterien.Count);
+        }
+
+        /// <summary>
+        /// LV import through FormLvImport: an ÖNORM A2063 LV is read into an empty project as
+        /// the form does it (loading, analysis, OK), checked by the export form and written again.
+        /// </summary>
+        [Fact]
+        public void LvImportThenExport()
+        {
+            var dir = Path.Combine(Path.GetTempPath(), "prices-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            try
+            {
+                VersionSpecific.InitOenormValues();
+                Globals.PathTexts = dir;
+                var source = NewDataControl();
+                source.ConfigSys.PathTexts = dir;
+                source.Project = new LvProjectData((LeistungsbuchCollection)null, true);
+                source.Project.Kenndaten.LvCode = "LV1";
+                source.Project.Kenndaten.LvBezeichnung = "Rohbau";
+                source.Project.Kenndaten.Vorhaben = "Neubau";
+                var pt = FreeText("01", "01", "<p>Beton liefern</p>");
+                pt.SetKurztext("Beton liefern");
+                pt.SetEinheit(new EinheitClass("m3"));
+                source.Project.Zusatzpositionen.Add(pt);
+                var lp = new LeistungsPosition(new PositionsIndexClass(pt));
+                lp.UpdatePositionPerPositionstext(pt, 0);
+                var ae = new AvaError("LV");
+                new LogicPos.PosInserter(source, source.Project, ae, null).InsertPositionByPosition(source.Project, lp, true);
+                var file = Path.Combine(dir, "lv.onlv");
+                var ep = new ExportParamsLv(source, source.Project, source.Config, DataExchangeFileFormat.A2063, source.Project.LocalBieter) { FilePath = file };
+                LvExporter.ExportLv(source, LvExporter.ArrangeProjectForExport(source.AccessControl.ProgramMode, source.Project, source.Config, ep, ae), ep, ae);
+                Assert.True(ae.IsSuccessful(false));
+
+                var dc = NewDataControl();
+                dc.ConfigSys.PathTexts = dir;
+                dc.ConfigSys.PathPrices = Path.Combine(dir, "Preise");
+                Directory.CreateDirectory(dc.ConfigSys.PathPrices);
+                // The start reads the price tables before a project is opened.
+                dc.Prt.InitPreistabellenManager(dc, new AvaError("Preise"), new AvaError("Preise laden"));
+                dc.Project = new LvProjectData((LeistungsbuchCollection)null, true);
+                FormLangtextView lt = null;
+                var done = false;
+                using var form = new FormLvImport(dc, ref lt, DataExchangeFileFormat.A2063, file);
+                form.UpdateFormMain += (_, _) => done = true;
+                form.Show();
+                Pump(() => !form.IsLoading);
+                ((AvaButton)form.Controls.Find("buttonOK", true).Single()).PerformClick();
+                Pump(() => done);
+
+                var imported = Assert.Single(dc.Project.Positions.Cast<Position>().OfType<LeistungsPosition>().Where(p => EinheitClass.IsSet(p.Einheit)));
+                Assert.Equal("Beton liefern", imported.Stichwort);
+
+                // The export form checks the imported LV first (its first button press), then
+                // writes it as its export step does.
+                using var export = new FormLvExport(dc, dc.Project, DataExchangeFileFormat.A2063);
+                export.Show();
+                var buttonExport = AllControls(export).OfType<AvaButton>().Single(b => b.Text == "Prüfen");
+                buttonExport.PerformClick();
+                Pump(() => buttonExport.Text == "Exportieren...");
+                var again = Path.Combine(dir, "again.onlv");
+                var epAgain = new ExportParamsLv(dc, dc.Project, dc.Config, DataExchangeFileFormat.A2063, dc.Project.LocalBieter) { FilePath = again };
+                var aeAgain = new AvaError("LV-Export");
+                LvExporter.ExportLv(dc, LvExporter.ArrangeProjectForExport(dc.AccessControl.ProgramMode, dc.Project, dc.Config, epAgain, aeAgain), epAgain, aeAgain);
+                Assert.True(aeAgain.IsSuccessful(true));
+                Assert.Contains("<stichwort>Beton liefern</stichwort>", File.ReadAllText(again));
+            }
+            finally
+            {
+                Directory.Delete(dir, true);
+            }
+        }
+
+        private static void Pump(Func<bool> until)
+        {
+            var end = DateTime.Now.AddSeconds(30);
+            while (!until() && DateTime.Now < end)
+            {
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
+            Assert.True(until());
         }
 
         private static IEnumerable<Control> AllControls(Control parent) =>
