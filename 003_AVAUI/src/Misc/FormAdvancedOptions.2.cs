@@ -279,11 +279,15 @@ namespace AVAUI.Misc
             }
 
             comboBoxValidate.Items.Clear();
-            foreach (ValidatorType item in Enum.GetValues(typeof(ValidatorType)))
+            var resources = new ComponentResourceManager(typeof(FormAdvancedOptions));
+            foreach (int item in Enum.GetValues(typeof(ValidatorType)).Cast<int>().Distinct())
             {
                 // Items are added in enum order, so SelectedIndex equals the ValidatorType value;
-                // the cast below and the one in SaveGeneralOptions depend on that order.
-                comboBoxValidate.Items.Add(new ComponentResourceManager(typeof(FormAdvancedOptions)).GetString("Validator." + item.ToString()));
+                // the cast below and the one in SaveGeneralOptions depend on that order. A value
+                // has several names; the one with a text in the resources is shown.
+                comboBoxValidate.Items.Add(Enum.GetNames(typeof(ValidatorType))
+                    .Where(name => (int)Enum.Parse(typeof(ValidatorType), name) == item)
+                    .Select(name => resources.GetString("Validator." + name)).First(text => text != null));
             }
 
             comboBoxValidate.SelectedIndex = (int)_projectConfig.Validator;

@@ -196,11 +196,21 @@ namespace LanbeVio.UiControls
             return LoadHeight( GetTableLayoutRowKey( panel, row ) );
         }
 
+        /// <summary>
+        /// Mono's table has no cell map before its first layout (GetPositionFromControl then fails);
+        /// the cell set on the control stands in for it.
+        /// </summary>
+        private static TableLayoutPanelCellPosition PositionOf( TableLayoutPanel panel, Control control )
+        {
+            try { return panel.GetPositionFromControl( control ); }
+            catch ( NullReferenceException ) { return panel.GetCellPosition( control ); }
+        }
+
         public int GetTableLayoutRowBaselineHeight( TableLayoutPanel panel, Control control )
         {
             if ( panel == null || control == null ) return 0;
 
-            TableLayoutPanelCellPosition position = panel.GetPositionFromControl( control );
+            TableLayoutPanelCellPosition position = PositionOf( panel, control );
             // A hidden or removed control reports row -1, so the cell captured at baseline time is
             // used instead.
             if ( position.Row < 0 && _tableCells.TryGetValue( ( panel, control ), out TableLayoutPanelCellPosition captured ) )
@@ -295,7 +305,7 @@ namespace LanbeVio.UiControls
             foreach ( Control control in controls )
                 control.Visible = visible;
 
-            int row = panel.GetPositionFromControl( controls[ 0 ] ).Row;
+            int row = PositionOf( panel, controls[ 0 ] ).Row;
             if ( row < 0 && _tableCells.TryGetValue( ( panel, controls[ 0 ] ), out TableLayoutPanelCellPosition captured ) )
                 row = captured.Row;
 
@@ -610,7 +620,7 @@ namespace LanbeVio.UiControls
                 {
                     foreach ( Control child in tlp.Controls )
                     {
-                        TableLayoutPanelCellPosition position = tlp.GetPositionFromControl( child );
+                        TableLayoutPanelCellPosition position = PositionOf( tlp, child );
                         if ( position.Row >= 0 && position.Column >= 0 )
                             _tableCells[ ( tlp, child ) ] = position;
                     }
