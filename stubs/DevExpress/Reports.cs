@@ -57,8 +57,8 @@ namespace DevExpress.XtraReports.UI
 	{
 		readonly XRControl _owner;
 		public XRControlCollection(XRControl owner) { _owner = owner; }
-		/// <summary>A control stands in one container: adding it elsewhere takes it out of the one before.</summary>
-		public new void Add(XRControl c) { if (c == null) return; Detach(c); c.Parent = _owner; base.Add(c); }
+		/// <summary>A control stands in one container, once: adding it elsewhere takes it out of the one before.</summary>
+		public new void Add(XRControl c) { if (c == null || (c.Parent == _owner && Contains(c))) return; Detach(c); c.Parent = _owner; base.Add(c); }
 		public new void AddRange(IEnumerable<XRControl> controls) { foreach (var c in controls.ToList()) Add(c); }
 		public void AddRange(params XRControl[] controls) => AddRange((IEnumerable<XRControl>)controls);
 		public new void Insert(int index, XRControl c) { Detach(c); c.Parent = _owner; base.Insert(index, c); }

@@ -102,7 +102,7 @@ public class ReportHandlerExtend(DataControl dc) : ReportHandler(dc)
             showQuantityPrecisionWarning();
         }
 
-        var reportMain = new ReportRechnung(reportData, (LayoutParamsPositionRechnung)reportData.Layout);
+        var reportMain = new ReportRechnung(reportData);
         reportMain.InitializeReport();
         // The main document is created before summary sheets are merged, because PrintSummenblatt
         // inserts or appends pages into its page list.

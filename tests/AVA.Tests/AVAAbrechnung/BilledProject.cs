@@ -1,6 +1,7 @@
 using AVA.Tests.LanbeVio.Core;
 using AVAAbrechnung.Logics;
 using AVAAbrechnung.Logics.Calculation;
+using AVAAbrechnung.Reporting;
 using AVAAbrechnung.UiControls;
 using LanbeVio.Config.Settings;
 using LanbeVio;
@@ -19,6 +20,7 @@ using LanbeVio.DataTypes.Preis;
 using LanbeVio.DataTypes.Preis.Tax;
 using LanbeVio.DataTypes.Project;
 using LanbeVio.Logics;
+using LanbeVio.Reporting;
 using Xunit;
 
 namespace AVA.Tests.AVAAbrechnung
@@ -71,6 +73,16 @@ namespace AVA.Tests.AVAAbrechnung
             Az = AzSelector.CreateNextAz(Dc, Abre, new AvaDateTime(2024, 3, 1), PreisBasis);
             Abre.AzCol.Add(Az);
             Dc.AbreData = Abre;
+        }
+
+        /// <summary>The print texts, as the start loads them.</summary>
+        public void LoadPrintTexts(CoreFixture f)
+        {
+            Dc.ConfigSys.PathResources = Path.Combine(f.Root, "Resources");
+            Directory.CreateDirectory(Dc.ConfigSys.PathResources);
+            var ae = new AvaError("Drucktexte");
+            LocalizationManager.InitLocalizationManager(Dc, ae);
+            Assert.True(ae.IsSuccessful(false), ae.PrintToString());
         }
 
         /// <summary>Ends the current billing period and starts the next, as its button does.</summary>
@@ -128,6 +140,18 @@ namespace AVA.Tests.AVAAbrechnung
             Assert.True(ae.IsSuccessful(false), ae.PrintToString());
             Abre.AmBlCol.Add(amBl);
             return amBl;
+        }
+    }
+
+    /// <summary>Gives the tests the report the handler built, which the preview would show.</summary>
+    internal sealed class PrintHandler(DataControl dc) : ReportHandlerExtend(dc)
+    {
+        public AvaReport Report => CurrentReport;
+
+        public string ExportText(string path)
+        {
+            Report.ExportToText(path);
+            return File.ReadAllText(path);
         }
     }
 }

@@ -2,7 +2,10 @@ using AVA.Tests.LanbeVio.Core;
 using AVAAbrechnung.Logics;
 using LanbeVio.DataTypes;
 using LanbeVio.DataTypes.Abre;
+using LanbeVio.DataTypes.Error;
+using static LanbeVio.Config.Datatypes.PrintEnums;
 using LanbeVio.DataTypes.Preis.Discount;
+using System.Text.RegularExpressions;
 using Xunit;
 using static LanbeVio.Logics.Calculations.CalcEnums;
 
@@ -76,6 +79,31 @@ namespace AVA.Tests.AVAAbrechnung
             // both partial invoices: 205.20 + 61.56
             Assert.Equal(-266.76m, s.RechnungssummeBereitsAngewiesen.Gesamtpreis);
             Assert.Equal(102.60m, s.RechnungsbetragBrutto.Gesamtpreis);
+        }
+
+        [Fact]
+        public void InvoicePrintoutListsTheBilledPositionsOnceAndTheSummarySheetItsAmount()
+        {
+            var p = TwoPartialInvoices(_f, out _, out var ar2);
+            p.Calculate(ar2);
+            p.LoadPrintTexts(_f);
+            var ae = new AvaError("Rechnung drucken");
+            var dp = p.Dc.Config.DpAbreAbschlagsrechnung;
+
+            var (lv, invoice, convert) = RechnungPrintCalculation.Calculate(p.Abre, p.Dc.Config, ar2, dp, null, false, ae);
+            var handler = new PrintHandler(p.Dc);
+            handler.PrintRechnung(p.Abre, p.Dc.Config, ar2, lv, invoice, convert, PrintOutputType.Abschlagsrechnung, dp, ae);
+
+            Assert.True(ae.IsSuccessful(false), ae.PrintToString());
+            var text = handler.ExportText(Path.Combine(_f.Root, "rechnung.txt"));
+            // each position once, with its unit price and the quantity billed so far
+            Assert.Single(Regex.Matches(text, "Position 01"));
+            Assert.Contains("20,00\nPP 000\t8,00 m³\t160,00", text.Replace("\r\n", "\n"));
+            Assert.Contains("50,00\nPP 000\t2,00 m³\t100,00", text.Replace("\r\n", "\n"));
+            // the summary sheet after the positions
+            Assert.Contains("Summe inkl. Nachlass\tEUR\t234,00", text);
+            Assert.Contains("abzüglich bisher angewiesen\tEUR\t-205,20", text);
+            Assert.Contains("Brutto-Summe  neu anweisbar\tEUR\t61,56", text);
         }
     }
 }

@@ -1,9 +1,6 @@
 using AVA.Tests.LanbeVio.Core;
 using AVAAbrechnung.Print;
 using AVAAbrechnung.Reporting;
-using LanbeVio;
-using LanbeVio.Logics;
-using LanbeVio.Reporting;
 using LanbeVio.Config.Output;
 using LanbeVio.DataTypes.Abre;
 using LanbeVio.DataTypes.Error;
@@ -44,23 +41,14 @@ namespace AVA.Tests.AVAAbrechnung
             Assert.Equal(-12.5m, csi.DifferenzbetragPercent);
         }
 
-        /// <summary>Gives the test the report the handler built.</summary>
-        private sealed class PrintHandler(DataControl dc) : ReportHandlerExtend(dc)
-        {
-            public AvaReport Report => CurrentReport;
-        }
-
         [Fact]
         public void ComparisonPrintoutListsEveryPositionWithItsDifference()
         {
             var p = new BilledProject(_f);
             p.Measure(p.Az, "1", ("01", "5"), ("02", "5"));
             p.Add(new Abschlagsrechnung(p.Az, p.Dc.Config.Srs, null));
+            p.LoadPrintTexts(_f);
             var ae = new AvaError("Soll-Ist");
-            // the print texts, as the start loads them
-            p.Dc.ConfigSys.PathResources = Path.Combine(_f.Root, "Resources");
-            Directory.CreateDirectory(p.Dc.ConfigSys.PathResources);
-            LocalizationManager.InitLocalizationManager(p.Dc, ae);
             var dp = new DruckParamsPositionSollIst();
             var csi = FormPrintSollIstVergleich.CalculateSollIst(p.Dc, dp, ae);
 
@@ -68,9 +56,7 @@ namespace AVA.Tests.AVAAbrechnung
             handler.PrintSollIstVergleich(csi, dp, ae);
 
             Assert.True(ae.IsSuccessful(false), ae.PrintToString());
-            var path = Path.Combine(_f.Root, "siv.txt");
-            handler.Report.ExportToText(path);
-            var text = File.ReadAllText(path);
+            var text = handler.ExportText(Path.Combine(_f.Root, "siv.txt"));
             // keyword, planned and actual quantity, unit, percentage, actual amount, difference
             Assert.Contains("Position 01\t10,00\t5,00\tm³\t50,00%\t100,00\t-100,00", text);
             Assert.Contains("Position 02\t4,00\t5,00\tm³\t125,00%\t250,00\t50,00", text);

@@ -44,6 +44,16 @@ public class ReportRechnung: ReportPositionsBase
 
         InitializeReport();
     }
+
+    /// <summary>
+    /// The invoice with the layout its data built; the caller initializes it.
+    /// </summary>
+    public ReportRechnung(PositionReportDataRechnung data) : base(data)
+    {
+        iu = data;
+        _layout = (LayoutParamsPositionRechnung)Layout;
+        _resource = data.Resource;
+    }
     #endregion Konstruktor
 
 
