@@ -18,8 +18,8 @@ namespace AVAAbrechnung.Reporting.ReportData;
 /// </summary>
 public class PositionReportDataKma(PositionReportParamsKma ir) : PositionReportData(ir)
 {
-    public KmaSettings? Ks;
-    private readonly DruckParamsPositionKmA _dp;
+    public KmaSettings? Ks = ir.Ks;
+    private readonly DruckParamsPositionKmA _dp = (DruckParamsPositionKmA)ir.Dp;
     public string? Gesamtpreis { get; set; }
 
     protected override SortedDictionary<int, MengeEinheitData> InitMengeEinheitData()
