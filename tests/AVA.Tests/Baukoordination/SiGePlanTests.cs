@@ -1,0 +1,145 @@
+using System.Globalization;
+using System.Reflection;
+using System.Text;
+using AVALibrary;
+using Baukoordination;
+using Baukoordination.DataTypes;
+using Baukoordination.FileOperations;
+using LanbeVio;
+using LanbeVio.DataTypes;
+using LanbeVio.DataTypes.Error;
+using LanbeVio.UiControls;
+using Xunit;
+
+namespace AVA.Tests.Baukoordination
+{
+    /// <summary>
+    /// The coordination plan's jobs: saving and opening a .sgx plan, reading the old text format, and moving
+    /// and copying measures, each through the classes the program's window uses for them.
+    /// </summary>
+    [Collection(SiGeFixture.Collection)]
+    public class SiGePlanTests(SiGeFixture f)
+    {
+        private static string Idx(string l, string g = "", string m = "") =>
+            SiGeItemProjekt.GetIndexProject(new SiGeBauteil("01", "Keller"), l, g, m);
+
+        /// <summary>Opens a plan as the window does for a path given at start or picked from the recent list.</summary>
+        private SiGeClass Open(string path)
+        {
+            var loaded = new SiGeClass();
+            f.Dc.SiGe = loaded;
+            var ae = new AvaError("SiGe laden");
+            var lop = new LoadFilePathSiGe(f.Dc, f.Dc.Project, loaded.SelectedLb, path, new AvaStatusLabel(), new ToolStripProgressBar());
+            Assert.True(new FileHandlerSiGe(f.Dc, loaded).LoadSiGeFile(lop, null, ae), ae.PrintToString());
+            return loaded;
+        }
+
+        [Fact]
+        public async Task PlanSavedAsSgxLoadsBackWithMeasuresPartsAndSchedule()
+        {
+            var data = f.NewPlan("Wohnhaus");
+            var ae = new AvaError("SiGe speichern");
+            // an existing plan is saved to its own path, as "Save" does
+            var path = data.GetProjectFilePath(false);
+            Assert.True(await new FileHandlerSiGe(f.Dc, data).SaveProject(new SaveFilePath(Globals.PathProjects, path), ae), ae.PrintToString());
+            Assert.True(File.Exists(path));
+
+            var loaded = Open(path);
+
+            Assert.Equal("Wohnhaus", loaded.Id.Name);
+            Assert.Equal("Wohnhaus Wohnhaus", loaded.Kenndaten.Bauvorhaben);
+            var bt = Assert.Single(loaded.Bauteile);
+            Assert.Equal(("01", "Keller"), (bt.Nummer, bt.Bezeichnung));
+            Assert.Equal(["Aushub", "Absturz", "Geländer", "Netz"], loaded.ProjectItems.GetListBySortId().Select(s => s.Text));
+            var gelaender = (SiGeItemProjektMain)loaded.ProjectItems[Idx("Aushub", "Absturz", "Geländer")];
+            Assert.Same(bt, gelaender.Bauteil);
+            var bz = Assert.Single(gelaender.Bauzeit);
+            Assert.Equal(new DateTime(2025, 3, 3), bz.StartDate.ToDateTime());
+            Assert.Equal(new DateTime(2025, 3, 7), bz.EndDate.ToDateTime());
+            Assert.Equal("Wartung Dach", Assert.Single(loaded.ProjectItemsFuture).Text);
+            Assert.False(loaded.IsDirty);
+        }
+
+        [Fact]
+        public void OldTextFormatIsRead()
+        {
+            // the old export: a header line, then one tab-separated line per work (L), hazard (G) and measure
+            // (M); lower case marks shared items; fields: kind, keyword, sources, LV positions, documents,
+            // notes, schedule starts, schedule days, long text
+            var path = Path.Combine(f.Root, "Alt.sg");
+            File.WriteAllText(path, string.Join("\r\n",
+                "SiGe-Plan",
+                "L\tAushub\tErdbau GmbH\t\t\t\t\t\tErdarbeiten",
+                "G\tAbsturz\tSturz in die Baugrube\t\t\t\t\t\t",
+                "M\tGeländer\tBauV §7\n§8\t\tPlan A\tvor Beginn\t03.03.2025\t5\tGeländer aufstellen",
+                "m\tGemeinsam\t\t\t\t\t\t\t"), Encoding.GetEncoding(1252));
+            var culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("de-AT");
+            SiGeItemCollection items;
+            var ae = new AvaError("SiGe laden");
+            try
+            {
+                items = ReadOldSiGe.ReadSiGeFile(f.Dc, path, false, null, out _, ae);
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
+
+            Assert.True(ae.IsSuccessful(false), ae.PrintToString());
+            Assert.Equal(["Aushub", "Absturz", "Geländer"], items.GetListBySortId().Select(s => s.Text));
+            var m = (SiGeItemProjektMain)items.GetListBySortId()[2];
+            Assert.Equal(("Aushub", "Absturz"), (m.Leistung.Stichwort, m.Gefaehrdung.Stichwort));
+            Assert.Equal(["BauV §7", "§8"], m.PrimaryDataList.Select(r => r.Name).OrderBy(n => n, StringComparer.Ordinal));
+            Assert.Equal("Plan A", Assert.Single(m.Unterlagen).Name);
+            var bz = Assert.Single(m.Bauzeit);
+            Assert.Equal((new DateTime(2025, 3, 3), new DateTime(2025, 3, 7)), (bz.StartDate.ToDateTime(), bz.EndDate.ToDateTime()));
+        }
+
+        /// <summary>The copy/move dialog's choice, carried out by the window as after its OK button.</summary>
+        private static void MoveCopy(DataControl dc, SiGeItemProjekt source, SiGeItemProjekt target, string mode)
+        {
+            using var window = new FormSiGe(dc);
+            using var dialog = new FormSiGeVerschiebenKopieren(dc, source, 1);
+            ((RadioButton)dialog.Controls.Find(mode, true).Single()).Checked = true;
+            dialog.ClickedItem = target;
+            var done = typeof(FormSiGe).GetMethod("ProcessMoveCopy", BindingFlags.Instance | BindingFlags.NonPublic)!
+                .Invoke(window, [dialog.ClickedItem, new List<string> { source.Index }, dialog.Action]);
+            Assert.True((bool)done);
+        }
+
+        [Fact]
+        public void MovedMeasureTakesItsPlaceBeforeTheTargetAbove()
+        {
+            var data = f.NewPlan("Verschieben");
+            var netz = data.ProjectItems[Idx("Aushub", "Absturz", "Netz")];
+
+            MoveCopy(f.Dc, netz, data.ProjectItems[Idx("Aushub", "Absturz", "Geländer")], "radioButtonMove");
+
+            var items = data.ProjectItems.GetListBySortId();
+            Assert.Equal(["Aushub", "Absturz", "Netz", "Geländer"], items.Select(s => s.Text));
+            Assert.Same(netz, items[2]);
+            Assert.Equal(["01", "01.01", "01.01.01", "01.01.02"], items.Select(s => s.HierachicalNumber.ToString()));
+        }
+
+        [Fact]
+        public void CopiedMeasureGoesAfterTheTargetBelowAndKeepsTheOriginal()
+        {
+            var data = f.NewPlan("Kopieren");
+            var gelaender = (SiGeItemProjektMain)data.ProjectItems[Idx("Aushub", "Absturz", "Geländer")];
+
+            MoveCopy(f.Dc, gelaender, data.ProjectItems[Idx("Aushub", "Absturz", "Netz")], "radioButtonCopy");
+
+            var items = data.ProjectItems.GetListBySortId();
+            Assert.Equal(["Aushub", "Absturz", "Geländer", "Netz", "Geländer"], items.Select(s => s.Text));
+            Assert.Same(gelaender, items[2]);
+            var copy = (SiGeItemProjektMain)items[4];
+            Assert.NotSame(gelaender, copy);
+            // the copy stands under its own key and has its own schedule
+            Assert.Equal("001", copy.Mfv);
+            Assert.True(data.ProjectItems.Contains(copy.Index));
+            copy.Bauzeit.Single().Anmerkung = "verlängert";
+            Assert.Equal("", gelaender.Bauzeit.Single().Anmerkung);
+        }
+    }
+}
