@@ -147,7 +147,7 @@ public class FileHandlerSiGe(LanbeVio.DataControl dc, DataTypes.SiGeClass data)
                 // "LV1"; a file one level deep gives a name and no LV name.
                 var strPartial = Path.GetDirectoryName(lOpFilePath[(projectPath.Length + 1)..])!;
                 lvName = Path.GetFileNameWithoutExtension(strPartial);
-                if (string.IsNullOrEmpty(lvName)) name = Path.GetDirectoryName(strPartial)!;
+                if (!string.IsNullOrEmpty(lvName)) name = Path.GetDirectoryName(strPartial)!;
 
                 if (string.IsNullOrEmpty(name))
                 {
@@ -201,9 +201,7 @@ public class FileHandlerSiGe(LanbeVio.DataControl dc, DataTypes.SiGeClass data)
                         break;
                     }
 
-                    // This passes only the file name, not the full path, so it resolves against
-                    // the current directory rather than the work folder.
-                    ClearRestoreFiles(fi.Name, ae);
+                    ClearRestoreFiles(fi.FullName, ae);
                 }
         }
         catch (Exception ex)

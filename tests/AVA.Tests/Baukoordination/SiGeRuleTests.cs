@@ -42,6 +42,27 @@ namespace AVA.Tests.Baukoordination
         }
 
         [Fact]
+        public async Task PlanWithoutNameTakesProjectAndLvNameFromItsFolder()
+        {
+            var data = f.NewPlan("Ohne");
+            var ae = new AvaError("SiGe speichern");
+            var saved = data.GetProjectFilePath(false);
+            Assert.True(await new FileHandlerSiGe(f.Dc, data).SaveProject(new SaveFilePath(Globals.PathProjects, saved), ae), ae.PrintToString());
+            // a plan file that names no project, filed under project "Alpha", LV "LV1"
+            var path = Path.Combine(Globals.PathProjects, "Alpha", "LV1", "LV1.sgx");
+            Directory.CreateDirectory(Path.GetDirectoryName(path)!);
+            File.WriteAllText(path, System.Text.RegularExpressions.Regex.Replace(File.ReadAllText(saved), "<ProjectName>[^<]*</ProjectName>", "<ProjectName />"));
+
+            var loaded = new SiGeClass();
+            f.Dc.SiGe = loaded;
+            var lae = new AvaError("SiGe laden");
+            Assert.True(new FileHandlerSiGe(f.Dc, loaded).LoadSiGeFile(
+                new LoadFilePathSiGe(f.Dc, f.Dc.Project, null, path, new AvaStatusLabel(), new ToolStripProgressBar()), null, lae), lae.PrintToString());
+
+            Assert.Equal(("Alpha", "LV1"), (loaded.Id.Name, loaded.Id.LeistungsverzeichnisName));
+        }
+
+        [Fact]
         public async Task AutosaveWritesTheWorkingCopyOnly()
         {
             var data = f.NewPlan("Autosave");
