@@ -145,6 +145,7 @@ public class ProjectLoader : XmlLoader
     {
         var calcGroups = _p.Varianten.ToDictionary();
         var priceGroups = new Dictionary<string, IPriceGroup>();
+        // Group entries carry no quantity (Menge null).
         foreach (var lp in _p.Positions.OfType<LeistungsPosition>())
             lp.Menge?.ResolveGroupReferences(calcGroups, priceGroups, Ae);
 
