@@ -120,7 +120,7 @@ namespace DevExpress.Spreadsheet
 		public PictureCollection Pictures { get; } = new PictureCollection();
 		public Cell this[int row, int col] => _cells.TryGetValue((row, col), out Cell c) ? c : _cells[(row, col)] = new Cell(this, row, col);
 		internal void Remove(int row, int col) => _cells.Remove((row, col));
-		internal IEnumerable<Cell> Used => _cells.Values.Where(c => !c.Value.IsEmpty);
+		internal IEnumerable<Cell> Used => _cells.Values.Where(c => !c.Value.IsEmpty || c.Formula.Length > 0);
 		public CellRange GetUsedRange()
 		{
 			var used = Used.ToList();
@@ -171,10 +171,14 @@ namespace DevExpress.Spreadsheet
 				{
 					Worksheet target = Worksheets.Add(sheet.Name);
 					foreach (var cell in sheet.CellsUsed())
+					{
+						// a formula cell keeps its formula; its value is the one ClosedXML calculates
+						if (cell.HasFormula) target[cell.Address.RowNumber - 1, cell.Address.ColumnNumber - 1].Formula = "=" + cell.FormulaA1;
 						target[cell.Address.RowNumber - 1, cell.Address.ColumnNumber - 1].Value = CellValue.FromObject(
 							cell.DataType == ClosedXML.Excel.XLDataType.Number ? cell.GetDouble()
 							: cell.DataType == ClosedXML.Excel.XLDataType.DateTime ? cell.GetDateTime()
 							: cell.DataType == ClosedXML.Excel.XLDataType.Boolean ? cell.GetBoolean() : cell.GetString());
+					}
 				}
 				Worksheets.ActiveWorksheet = Worksheets.FirstOrDefault();
 				return true;
@@ -206,7 +210,8 @@ namespace DevExpress.Spreadsheet
 					{
 						var value = cell.Value;
 						var xc = target.Cell(cell.RowIndex + 1, cell.ColumnIndex + 1);
-						if (value.IsNumeric) xc.Value = value.NumericValue;
+						if (cell.Formula.Length > 0) xc.FormulaA1 = cell.Formula;
+						else if (value.IsNumeric) xc.Value = value.NumericValue;
 						else if (value.IsDateTime) xc.Value = value.DateTimeValue;
 						else if (value.IsBoolean) xc.Value = value.BooleanValue;
 						else xc.Value = value.ToString();

@@ -210,7 +210,7 @@ namespace AVA.Tests.LanbeVio.Exchange
         /// program's default setting and through ClosedXML.
         /// </summary>
         [Theory]
-        [InlineData(false, Skip = "the spreadsheet stand-in saves no formulas, so the unit price (Lohn + Sonstiges) is lost")]
+        [InlineData(false)]
         [InlineData(true)]
         public void ExcelOfferBringsTheBiddersPriceBack(bool closedXml)
         {
