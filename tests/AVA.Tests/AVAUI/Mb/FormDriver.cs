@@ -100,7 +100,9 @@ namespace AVA.Tests.AVAUI.Mb
                 {
                     // A message box is answered with its first button; any other window is closed.
                     var all = All(form).ToList();
-                    Messages.Add(form.GetType().Name + ": " + string.Join(" ", all.OfType<Label>().Select(l => l.Text)));
+                    Messages.Add(form.GetType().Name + ": " + string.Join(" ", all.OfType<Label>().Select(l => l.Text)
+                        .Concat(all.OfType<DataGridView>().SelectMany(g => g.Rows.Cast<DataGridViewRow>())
+                            .SelectMany(r => r.Cells.Cast<DataGridViewCell>()).Select(c => c.Value?.ToString()))));
                     if (form.GetType().Name == "AvaMessageBoxDialog")
                         form.BeginInvoke(new Action(() => all.OfType<Button>().First().PerformClick()));
                     else

@@ -38,7 +38,8 @@ namespace AVA.Tests.AVAUI.Mb
         public void AdvancedOptionIsSavedAndBackAfterARestart()
         {
             var dc = _driver.MakeLv();
-            // the price tables, as the start reads them
+            // the program's folders and price tables, as the start reads them
+            dc.ConfigSys.PathHome = _driver.Dir;
             dc.ConfigSys.PathPrices = Path.Combine(_driver.Dir, "Preise");
             Directory.CreateDirectory(dc.ConfigSys.PathPrices);
             dc.Prt.InitPreistabellenManager(dc, new AvaError("Preise"), new AvaError("Preise"));
