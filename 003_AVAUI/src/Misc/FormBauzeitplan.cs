@@ -35,6 +35,7 @@ public class FormBauzeitplan : AvaForm
 
         dataGridView = new DataGridView
         {
+            Name = "dataGridView",
             Dock = DockStyle.Fill,
             AllowUserToAddRows = false,
             AllowUserToDeleteRows = false,
@@ -48,9 +49,9 @@ public class FormBauzeitplan : AvaForm
         dataGridView.Columns["Position"].ReadOnly = true;
         dataGridView.Columns["Stichwort"].ReadOnly = true;
 
-        var buttonPrint = new AvaButton { Text = "Drucken...", AutoSize = true };
-        var buttonOkay = new AvaButton { Text = "OK", AutoSize = true };
-        var buttonCancel = new AvaButton { Text = "Abbrechen", AutoSize = true, DialogResult = DialogResult.Cancel };
+        var buttonPrint = new AvaButton { Name = "buttonPrint", Text = "Drucken...", AutoSize = true };
+        var buttonOkay = new AvaButton { Name = "buttonOkay", Text = "OK", AutoSize = true };
+        var buttonCancel = new AvaButton { Name = "buttonCancel", Text = "Abbrechen", AutoSize = true, DialogResult = DialogResult.Cancel };
         buttonPrint.Click += buttonPrint_Click;
         buttonOkay.Click += buttonOkay_Click;
         var buttons = new FlowLayoutPanel { Dock = DockStyle.Bottom, AutoSize = true, FlowDirection = FlowDirection.RightToLeft };
