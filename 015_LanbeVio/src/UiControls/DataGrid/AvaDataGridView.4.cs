@@ -116,9 +116,17 @@ public partial class AvaDataGridView
                 continue;
             DataTable.Columns.Add(name, type);
         }
-        // The grid generates its columns from the table's new schema. Before it has a window (on
-        // Mono) it generates none yet, so the missing ones are added bound by name, and the grid
-        // stops generating, which would later replace them and their settings.
+        AddMissingBoundColumns();
+        return DataTable;
+    }
+
+    /// <summary>
+    /// The grid generates its columns from the table's new schema. On Mono it generates none, so
+    /// the missing ones are added bound by name, and the grid stops generating, which would later
+    /// replace them and their settings.
+    /// </summary>
+    private void AddMissingBoundColumns()
+    {
         BindingSource?.ResetBindings(true);
         foreach (DataColumn dataColumn in DataTable.Columns)
         {
@@ -127,7 +135,6 @@ public partial class AvaDataGridView
             AutoGenerateColumns = false;
             Columns.Add(CreateBoundColumn(dataColumn));
         }
-        return DataTable;
     }
 
     private static DataGridViewColumn CreateBoundColumn(DataColumn dataColumn)
@@ -180,6 +187,9 @@ public partial class AvaDataGridView
         bool? readonlyColum = null, bool isKeyCol = false, int minWidth = 0, bool fillweight = false,
         bool isFilled = false, bool noSortWhenFloat = false, int maxChar = 0, string suffix = null)
     {
+        // a column the screen added to the table itself
+        if (GetColumn(name) == null && DataTable != null && DataTable.Columns.Contains(name))
+            AddMissingBoundColumns();
         var column = GetColumn(name);
         if (column == null)
             return null;
@@ -676,6 +686,31 @@ public partial class AvaDataGridView
         _pressControlForMultiSelect = pressControl;
         MultiSelect = false;
         SelectionMode = AvaSelectionMode.MultiSelection;
+    }
+
+    /// <summary>
+    /// Selects the rows whose index column holds one of <paramref name="indexes"/> and makes the
+    /// first of them active.
+    /// </summary>
+    public void SelectIndexes(List<string> indexes)
+    {
+        if (string.IsNullOrEmpty(SelectedIndexColumn))
+            return;
+        var rows = Rows.Cast<DataGridViewRow>()
+            .Where(r => indexes.Contains(r.Cells[SelectedIndexColumn].Value?.ToString())).ToList();
+        if (rows.Count == 0)
+            return;
+        if (SelectionMode == AvaSelectionMode.MultiSelection)
+            ClearRowSelectionMulti();
+        else
+            ClearSelection();
+        SetCurrentCellToVisibleColumn(rows[0].Index);
+        foreach (var row in rows)
+        {
+            SelectRowInternal(row.Index);
+            PerformFormat(row);
+        }
+        SetActiveRow(rows[0].Index);
     }
 
     /// <summary>Makes the first row active; false when the grid has no rows.</summary>

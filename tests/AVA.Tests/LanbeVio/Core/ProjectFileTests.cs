@@ -1,7 +1,13 @@
 using LanbeVio;
+using LanbeVio.Config;
+using LanbeVio.Config.Settings;
 using LanbeVio.DataTypes.Error;
 using LanbeVio.DataTypes.Lb;
+using LanbeVio.DataTypes.Pos;
+using LanbeVio.DataTypes.Pos.Enums;
 using LanbeVio.DataTypes.Pos.Attributes;
+using LanbeVio.DataTypes.Pos.Text.KennwertParameter;
+using LanbeVio.DataTypes.Pos.Text.Luecke;
 using LanbeVio.DataTypes.Pos.Structure;
 using LanbeVio.DataTypes.Project;
 using LanbeVio.DataTypes.Project.Kenndaten;
@@ -101,6 +107,83 @@ namespace AVA.Tests.LanbeVio.Core
 
             Assert.True(ae.IsSuccessful(true), ae.PrintToString());
             Assert.Equal("Umbau", loaded.Kenndaten.Vorhaben);
+        }
+
+        /// <summary>The gaps filled in a position's text and the project's own parameter lists are saved with it.</summary>
+        [Fact]
+        public void PositionGapsAndLocalParameterListsComeBackWithTheProject()
+        {
+            var p = CalculationTests.MakeLv(_f);
+            p.Id = new ProjectName { Name = "Schule", LeistungsverzeichnisName = "LV2", AvaProjectPath = _f.Root };
+            var lp = p.Positions.OfType<LeistungsPosition>().First(x => x.Typ == PosTyp.UngeteiltePosition);
+            lp.Positionsluecken.Add(new Positionsluecke(LueckenType.Al, 1) { Text = "Hochlochziegel" });
+            p.LocalParameterLists.Add(new ParameterList { Kennung = "PL-W", Bezeichnung = "Wände" });
+            var ae = new AvaError("Projekt speichern");
+            FileHandler.SaveXmlProject(_f.Dc, p, ae, true, null);
+            Assert.True(ae.IsSuccessful(true), ae.PrintToString());
+
+            var loaded = new LvProjectData((LeistungsbuchCollection)null, false) { Id = new ProjectName(p.Id) };
+            var aeOpen = new AvaError("Projekt öffnen");
+            new FileLoader(_f.Dc, aeOpen).OpenXmlProject(loaded, _f.Dc.Config, Path.ChangeExtension(p.ProjektFilePathWork, ".ATX"), out _);
+
+            Assert.True(aeOpen.IsSuccessful(true), aeOpen.PrintToString());
+            var loadedLp = (LeistungsPosition)loaded.Positions[lp.PosIndex];
+            Assert.Equal(10m, loadedLp.GetSum(SettingsMengenRounding.DefaultCalcRounding));
+            Assert.Equal(20m, loaded.LocalBieter.ProjectPreise[lp.PosIndex].GetPreisanteil(1));
+            var gap = Assert.Single(loadedLp.Positionsluecken);
+            Assert.Equal("Hochlochziegel", (string)gap.Text);
+            Assert.Equal("Wände", Assert.Single(loaded.LocalParameterLists).Bezeichnung);
+        }
+
+        /// <summary>
+        /// A project of the older versions (.AT0 positions, .AT1 selection, .AT2 texts, as the
+        /// program still writes them for the old modules) opens through the old reader.
+        /// </summary>
+        [Fact]
+        public async Task ProjectInTheOldFormatOpens()
+        {
+            var xdg = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(_f.Root, "config"));
+            try
+            {
+                var dc = _f.Dc;
+                var cs = dc.ConfigSys;
+                cs.PathProjects = Path.Combine(_f.Root, "Projekte");
+                cs.PathCompanies = Path.Combine(_f.Root, "Firmen");
+                cs.PathCalculation = Path.Combine(_f.Root, "Kalkulation");
+                cs.PathPrices = Path.Combine(_f.Root, "Preise");
+                Directory.CreateDirectory(cs.PathPrices);
+                cs.InitGlobalPaths();
+                Directory.CreateDirectory(Globals.PathBackup);
+                // what the start sets up: contacts and price tables
+                dc.ContactMgr.InitContactManager(new AvaError("Kontakte"));
+                dc.Prt.InitPreistabellenManager(dc, new AvaError("Preise"), new AvaError("Preise laden"));
+                var p = CalculationTests.MakeLv(_f);
+                p.Id = new ProjectName { Name = "Altbau", LeistungsverzeichnisName = "LV3", AvaProjectPath = cs.PathProjects };
+                var lp = p.Positions.OfType<LeistungsPosition>().First(x => x.Typ == PosTyp.UngeteiltePosition);
+                // the old format keeps the Leistungsbuch of the positions as the selected one
+                p.SelectedLb = lp.Leistungsbuch;
+                Directory.CreateDirectory(p.ProjektDirectoryPath);
+                var ae = new AvaError("Projekt speichern");
+                await new FileSaver(dc, ae).WriteOemProject(p);
+                Assert.True(ae.IsSuccessful(true), ae.PrintToString());
+
+                var loaded = new LvProjectData((LeistungsbuchCollection)null, false) { Id = new ProjectName(p.Id) };
+                var cfg = new ProjectConfig();
+                var aeOpen = new AvaError("Projekt öffnen");
+                var opened = new FileLoader(dc, aeOpen).OpenProject(loaded, ref cfg, aeOpen, false, Path.ChangeExtension(p.ProjektFilePath, ".AT0"));
+
+                Assert.True(opened, aeOpen.PrintToString());
+                Assert.Equal(p.Positions.Count, loaded.Positions.Count);
+                var loadedLp = (LeistungsPosition)loaded.Positions[lp.PosIndex];
+                Assert.Equal(10m, loadedLp.GetSum(SettingsMengenRounding.DefaultCalcRounding));
+                Assert.Equal(lp.Einheit.ToString(), loadedLp.Einheit.ToString());
+                Assert.Equal(20m, loaded.LocalBieter.ProjectPreise[lp.PosIndex].GetPreisanteil(1));
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", xdg);
+            }
         }
     }
 }

@@ -8,6 +8,8 @@ using LanbeVio.DataTypes.Pos.Structure;
 using LanbeVio.DataTypes.Preis;
 using LanbeVio.DataTypes.Project;
 using LanbeVio.DataTypes.Project.Export;
+using LanbeVio.DataTypes.Project.Kenndaten;
+using LanbeVio.FileOperations;
 using LanbeVio.Config.Settings;
 using LanbeVio.FileOperations.Dtr;
 using LanbeVio.FileOperations.Dtr.Gaeb.Def;
@@ -66,6 +68,8 @@ namespace AVA.Tests.LanbeVio.Exchange
             pt.SetLangtext("<p>Beton <b>C25/30</b> liefern</p>");
             pt.SetEinheit(new EinheitClass("m3"));
             dc.Project.Zusatzpositionen.Add(pt);
+            // the book the position was taken from, as the text browser leaves it selected
+            dc.Project.SelectedLb = lb;
             var lp = new LeistungsPosition(new PositionsIndexClass(pt));
             lp.UpdatePositionPerPositionstext(pt, 0);
             var ae = new AvaError("LV");
@@ -84,7 +88,7 @@ namespace AVA.Tests.LanbeVio.Exchange
                 ep.GaebVersion = gaebVersion;
             var project = LvExporter.ArrangeProjectForExport(dc.AccessControl.ProgramMode, dc.Project, dc.Config, ep, ae);
             LvExporter.ExportLv(dc, project, ep, ae);
-            Assert.True(ae.IsSuccessful(false));
+            Assert.True(ae.IsSuccessful(false), ae.PrintToString());
             return path;
         }
 
@@ -136,8 +140,8 @@ namespace AVA.Tests.LanbeVio.Exchange
 
         /// <summary>
         /// The tender goes out as GAEB DA XML 3.1 (checked against the 3.1 schema), 3.2 and 3.3,
-        /// each with the position's quantity and unit under the version's namespace. (The GAEB
-        /// importers read a bidder's offer into the open LV.)
+        /// each with the position's quantity and unit and the project's additional text under the
+        /// version's namespace. (The GAEB importers read a bidder's offer into the open LV.)
         /// </summary>
         [Theory]
         [InlineData("3.1", "http://www.gaeb.de/GAEB_DA_XML/200407")]
@@ -146,7 +150,9 @@ namespace AVA.Tests.LanbeVio.Exchange
         public void GaebXmlTenderCarriesTheItem(string version, string ns)
         {
             var schema = version switch { "3.1" => GAEB.Schema.Version.E3_1, "3.2" => GAEB.Schema.Version.E3_2, _ => GAEB.Schema.Version.E3_3 };
-            var path = Export(MakeLv(), DataExchangeFileFormat.GaebXml, "lv.x83", schema);
+            var dc = MakeLv();
+            dc.Project.Kenndaten.GaebData.ZusatzText = "<p>Zufahrt nur werktags</p>";
+            var path = Export(dc, DataExchangeFileFormat.GaebXml, "lv.x83", schema);
 
             var doc = XDocument.Load(path);
             XNamespace gaeb = ns;
@@ -155,16 +161,25 @@ namespace AVA.Tests.LanbeVio.Exchange
             var item = Assert.Single(doc.Descendants(gaeb + "Item"));
             Assert.Equal(12.5m, decimal.Parse(item.Element(gaeb + "Qty").Value, System.Globalization.CultureInfo.InvariantCulture));
             Assert.Equal("m3", item.Element(gaeb + "QU").Value);
+            Assert.Contains("Zufahrt nur werktags", doc.Root.Element(gaeb + "PrjInfo").Element(gaeb + "AddText").Value);
         }
 
+        /// <summary>
+        /// The tender goes out as GAEB 2000 with the position's texts and the project's additional
+        /// text, which the writer gives as formatted text only (the outline text of its choice
+        /// stays empty).
+        /// </summary>
         [Fact]
-        public void Gaeb2000TenderCarriesTheText()
+        public void Gaeb2000TenderCarriesTheTexts()
         {
-            var path = Export(MakeLv(), DataExchangeFileFormat.Gaeb2000, "lv.p83");
+            var dc = MakeLv();
+            dc.Project.Kenndaten.GaebData.ZusatzText = "<p>Zufahrt nur werktags</p>";
+            var path = Export(dc, DataExchangeFileFormat.Gaeb2000, "lv.p83");
 
             var text = File.ReadAllText(path, Encoding.GetEncoding(1252));
             Assert.Contains("Beton liefern", text);
             Assert.Contains("C25/30", text);
+            Assert.Contains("Zufahrt nur werktags", text);
         }
 
         [Fact]
@@ -215,6 +230,89 @@ namespace AVA.Tests.LanbeVio.Exchange
             var back = project.LocalBieter.ProjectPreise[lp.PosIndex];
             Assert.Equal(30m, back.GetPreisanteil(1));
             Assert.Equal(50m, back.GetPreisanteil(2));
+        }
+    
+        /// <summary>
+        /// Another project of the program (.ATX with its settings .cpt) is imported as a new
+        /// project, as the import form does it for the program's own files.
+        /// </summary>
+        [Fact]
+        public void ProgramProjectImportKeepsTheLv()
+        {
+            var dc = MakeLv();
+            dc.Project.Id = new ProjectName { Name = "Schule", LeistungsverzeichnisName = "LV1", AvaProjectPath = _dir };
+            var aeSave = new AvaError("Projekt speichern");
+            FileHandler.SaveXmlProject(dc, dc.Project, aeSave, true, null);
+            Assert.True(aeSave.IsSuccessful(true), aeSave.PrintToString());
+            var source = Directory.CreateDirectory(Path.Combine(_dir, "Quelle")).FullName;
+            var atx = Path.Combine(source, "LV1.ATX");
+            File.Copy(Path.ChangeExtension(dc.Project.ProjektFilePathWork, ".ATX"), atx);
+            File.Copy(Path.ChangeExtension(dc.Project.ProjektFilePathWork, ".cpt"), Path.ChangeExtension(atx, ".cpt"));
+
+            var target = NewDataControl();
+            var ip = (ImportParamsInternal)ImportParams.InitImportParams(target, target.Project.Positions, DataExchangeFileFormat.AbisInternal);
+            // the form always imports the LV of a project file
+            ip.ImportLv = true;
+            ip.FilePath = atx;
+            ip.ConfigPath = Path.ChangeExtension(atx, ".cpt");
+            var ae = new AvaError("LV-Import");
+            var importer = LvImporter.InitialiseLvImporter(target, ip, ae);
+            importer.RunPreImport();
+            importer.Run();
+
+            Assert.True(ae.IsSuccessful(true), ae.PrintToString());
+            Assert.Equal("Rohbau", importer.Project.Kenndaten.LvBezeichnung);
+            var lp = TheOnlyPosition(importer.Project);
+            Assert.Equal("01.0101", lp.PrintPosNumber(false, "", false).Trim());
+            Assert.Equal(12.5m, lp.Menge.GetSum(lp.Einheit, target.Config.Mro));
+            Assert.Equal("<p>Beton <b>C25/30</b> liefern</p>", target.Ptm.GetPositionstext(importer.Project, lp, ae, false).GetLangtext(lp.ContentId, ""));
+        }
+
+        /// <summary>
+        /// The bidder's offer as GAEB 90 (D84, code page 850): the bidder line, the position's
+        /// unit price and total (ZA 23, a line the phase requires) with its price shares (ZA 30).
+        /// </summary>
+        [Fact]
+        public void Gaeb90OfferCarriesTheBidderAndThePrices()
+        {
+            var dc = MakeLv();
+            dc.CurrentModule = ProgramModule.Anbotlegung;
+            var lp = TheOnlyPosition(dc.Project);
+            var preis = new PositionPreis(lp);
+            preis.SetPreisanteil(1, 30m);
+            preis.SetPreisanteil(2, 50m);
+            dc.Project.LocalBieter.ProjectPreise.Add(preis);
+            // the bidder's data of the GAEB offer
+            var bieter = dc.Project.Kenndaten.GaebData.Bieter;
+            bieter.FirmenName = "Müller Bau GmbH";
+            (bieter.Adressdaten.Strasse, bieter.Adressdaten.Postleitzahl, bieter.Adressdaten.Ort) = ("Hauptstraße 1", "1010", "Wien");
+
+            var path = Export(dc, DataExchangeFileFormat.Gaeb90, "angebot.d84");
+
+            var lines = File.ReadAllLines(path, Encoding.GetEncoding(850));
+            Assert.Contains(lines, l => l.StartsWith("04Müller Bau GmbH"));
+            var za23 = Assert.Single(lines, l => l.StartsWith("23"));
+            Assert.Equal("0101010", za23.Substring(2, 9).Trim());
+            Assert.Contains("0000008000", za23);
+            Assert.Contains(lines, l => l.StartsWith("30") && l.Contains("00000030000000005000"));
+        }
+    
+        /// <summary>
+        /// Before an ÖNORM A2063 export the export form checks the LV: an LV without the project
+        /// (Vorhaben) the format requires gets the validator's finding, not a file.
+        /// </summary>
+        [Fact]
+        public void A2063ExportCheckNamesTheMissingProject()
+        {
+            var dc = MakeLv();
+            var ep = new ExportParamsLv(dc, dc.Project, dc.Config, DataExchangeFileFormat.A2063, dc.Project.LocalBieter);
+            var ae = new AvaError("LV-Export");
+            var validator = global::LanbeVio.Logics.Validator.Validator.InitializeValidator(dc, ep.ValType, ae);
+
+            LvExporter.ValidateLv(validator, dc.Project, ep, ae, false);
+
+            Assert.False(ae.IsSuccessful(false));
+            Assert.Contains(ae.ErrorList, e => e.Type == ErrorType.Error && e.Message == "Vorhaben muss zwischen 1 und 60 Zeichen lang sein");
         }
     }
 }

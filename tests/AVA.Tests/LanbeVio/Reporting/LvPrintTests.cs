@@ -1,4 +1,5 @@
 using LanbeVio;
+using LanbeVio.AvaText.Documents;
 using LanbeVio.Config.Output;
 using LanbeVio.Config.Settings;
 using LanbeVio.DataTypes.Error;
@@ -22,7 +23,7 @@ namespace AVA.Tests.LanbeVio.Reporting
     /// dialog prints it (calculation first, then the print job with a copy of the saved print
     /// parameters) and written to a text file as the preview's export writes it.
     /// </summary>
-    public class LvPrintTests : IDisposable
+    public partial class LvPrintTests : IDisposable
     {
         private readonly string _root = Path.Combine(Path.GetTempPath(), "reports-lv-" + Guid.NewGuid().ToString("N"));
         private readonly DataControl _dc = new();
@@ -144,6 +145,36 @@ namespace AVA.Tests.LanbeVio.Reporting
             Assert.Contains("EP\t...", text);
         }
 
+        /// <summary>
+        /// The tender's cover page is the .docx kept for tenders: with the cover switched on it
+        /// comes first, its fields filled with the LV's values, and the LV follows on its own pages.
+        /// </summary>
+        [Fact]
+        public void TenderLvStartsWithTheCoverPageFromItsDocx()
+        {
+            MakeLv();
+            var cover = RichTextDocumentHandler.GetDeckblattPath(RichTextDocumentTarget.Ausschreibung);
+            Directory.CreateDirectory(Path.GetDirectoryName(cover));
+            using (var server = new DevExpress.XtraRichEdit.RichEditDocumentServer())
+            {
+                server.Text = "Ausschreibung {LV-Bezeichnung}";
+                server.SaveDocument(cover, DevExpress.XtraRichEdit.DocumentFormat.OpenXml);
+            }
+            var dp = (DruckParamsPositionLvAusschreibung)_dc.Config.DpAusschreibung.Copy();
+            dp.PrintDeckblatt = true;
+            var clv = Calculate(dp);
+            var h = new Handler(_dc);
+            var ae = new AvaError("Druck");
+
+            h.PrintAusschreibungsLv(_dc.Project, _dc.Config, clv, _dc.Project.CurrentVariantengruppe, dp, ae);
+
+            Assert.True(ae.IsSuccessful(false), ae.PrintToString());
+            var pages = ExportText(h.Report).Split('\f');
+            Assert.Contains("Ausschreibung Rohbau", pages[0]);
+            Assert.DoesNotContain("Beton liefern", pages[0]);
+            Assert.Contains("Beton liefern", string.Join("", pages.Skip(1)));
+        }
+
         [Fact]
         public void OfferLvPrintsUnitAndTotalPricesAndTheGroupSum()
         {
@@ -182,8 +213,9 @@ namespace AVA.Tests.LanbeVio.Reporting
 
         /// <summary>
         /// Two offers, 1,102.00 and 1,205.00 (12.5 × 90 + 4 × 20): the comparison names both
-        /// bidders and its summary sheet gives the mean 1,153.50 and the lowest and highest offer
-        /// as 95.54 % and 104.46 % of it.
+        /// bidders, gives each position with both bidders' total and unit prices, and its summary
+        /// sheet gives both offer sums, the mean 1,153.50 and the lowest and highest offer as
+        /// 95.54 % and 104.46 % of it.
         /// </summary>
         [Fact]
         public void PriceComparisonNamesTheBiddersAndSumsUpTheOffers()
@@ -205,7 +237,10 @@ namespace AVA.Tests.LanbeVio.Reporting
 
             Assert.True(ae.IsSuccessful(false), ae.PrintToString());
             var text = ExportText(h.Report);
-            AssertInOrder(text, "Mittel\tMin\tMax\tBau GmbH\tHoch AG", "ZUSAMMENSTELLUNG", "1.153,50\t95,54\t%\t104,46\t%", "GESAMTSUMME");
+            AssertInOrder(text, "Mittel\tMin\tMax\tBau GmbH\tHoch AG",
+                "01\t.\t01\t01\tZ\tBeton liefern", "1.000,00\t1.125,00", "80,00\t90,00",
+                "01\t.\t01\t02\tZ\tSchalung stellen", "102,00\t80,00", "25,50\t20,00",
+                "ZUSAMMENSTELLUNG", "1.102,00\t1.205,00", "GESAMTSUMME", "1.153,50\t95,54\t%\t104,46\t%");
         }
     }
 }

@@ -1,0 +1,256 @@
+using System.Windows.Forms;
+using LanbeVio;
+using AVALibrary.General;
+using LanbeVio.FileOperations.Dtr;
+using LanbeVio.Config.Settings;
+using LanbeVio.DataTypes.Project.Export;
+using LanbeVio.DataTypes.Pos.Attributes;
+using LanbeVio.DataTypes.Error;
+using LanbeVio.DataTypes.Lb;
+using LanbeVio.DataTypes.Pos;
+using LanbeVio.DataTypes.Pos.Structure;
+using LanbeVio.DataTypes.Preis.Spiegel;
+using LanbeVio.DataTypes.Project;
+using LanbeVio.DataTypes.Project.Kenndaten;
+using LanbeVio.DataTypes.Project.Spiegel;
+using LanbeVio.DataTypes.Project.Spiegel.Punktebewertung;
+using LanbeVio.FileOperations.Dtr.Gaeb.Def;
+using LanbeVio.Licensing;
+using LanbeVio.Logics;
+using LanbeVio.UiControls;
+using AVAUI.ImportExport;
+using AVALibrary.ExchangeUi;
+using AVAUI.Spiegel;
+using Xunit;
+
+namespace AVA.Tests.AVAUI.Prices
+{
+    /// <summary>
+    /// Jobs of the price, price-comparison and exchange menus, through the forms' own code.
+    /// </summary>
+    public class PricesTests
+    {
+        private static DataControl NewDataControl()
+        {
+            var dc = new DataControl();
+            // The protection stand-in refuses, so the program runs as the demo version.
+            dc.AccessControl = new AccessControlClass(dc, new AvaError("Lizenz"));
+            return dc;
+        }
+
+        private static Positionstext FreeText(string lg, string pos, string langtext)
+        {
+            var lb = new Leistungsbuch(string.Empty) { Nummer = "FF" };
+            lb.InitFreiFormuliert();
+            var pt = new Positionstext(lb, lg, "01", null, null, null, pos, null, true);
+            pt.SetKurztext("Text " + pos);
+            pt.SetLangtext(langtext);
+            return pt;
+        }
+
+        private static Position NewPosition(string lg, string pos) =>
+            new LeistungsPosition(new PositionsIndexClass(FreeText(lg, pos, "")));
+
+        /// <summary>
+        /// Check sums: committing the form's rows replaces the variant's group sums, a row set to
+        /// zero drops its sum, and the totals of the LV stay.
+        /// </summary>
+        [Fact]
+        public void CheckSumsCommitReplacesGroupSumsAndKeepsTotals()
+        {
+            var posA = NewPosition("01", "01");
+            var posB = NewPosition("02", "01");
+            var kontrollpreise = new KontrollpreisCollection
+            {
+                new Kontrollpreis(posA, Kontrollpreis.SumType.GroupSum, 100m),
+                new Kontrollpreis(posB, Kontrollpreis.SumType.GroupSum, 50m),
+                new Kontrollpreis(null, Kontrollpreis.SumType.TotalSumWithTax, 500m)
+            };
+            var rows = new SortedDictionary<string, FormKontrollsummenData>
+            {
+                [posA.PosIndex] = new(posA, null, null, new Kontrollpreis(posA, Kontrollpreis.SumType.GroupSum, 120m)),
+                [posB.PosIndex] = new(posB, null, null, new Kontrollpreis(posB, Kontrollpreis.SumType.GroupSum, 0m))
+            };
+
+            FormKontrollsummenData.CommitKontrollpreise(rows, kontrollpreise, null);
+
+            var groupSums = kontrollpreise.Where(kp => kp.Type == Kontrollpreis.SumType.GroupSum).ToList();
+            Assert.Single(groupSums);
+            Assert.Same(posA, groupSums[0].ParentPos);
+            Assert.Equal(120m, groupSums[0].Value);
+            Assert.Equal(500m, kontrollpreise.Single(kp => kp.Type == Kontrollpreis.SumType.TotalSumWithTax).Value);
+        }
+
+        /// <summary>
+        /// GAEB import: the structure step's OK drops from the document every entry that was not
+        /// chosen, nested ones included, so the import reads only the chosen ones.
+        /// </summary>
+        [Fact]
+        public void GaebStructureStepDropsEntriesNotChosen()
+        {
+            var item1 = new Item { id = "I1", rnopart = "01" };
+            var item2 = new Item { id = "I2", rnopart = "02" };
+            var item3 = new Item { id = "I3", rnopart = "03" };
+            var ctgy = new BoQCtgy { id = "C1", rnopart = "01", boqbody = new BoQBody { listObj = [item1, item2] } };
+            var gaeb = new GAEB { award = new Award { boq = new BoQ { boqinfo = new BoQInfo(), boqbody = new BoQBody { listObj = [ctgy, item3] } } } };
+            var chosen = new GaebUiItemCollection([
+                new GaebUiItem { HexId = "C1", SortOrder = 1, Type = UiItemType.BoQCtgy },
+                new GaebUiItem { HexId = "I1", SortOrder = 2, Type = UiItemType.Item }
+            ]);
+            var dc = NewDataControl();
+
+            using var form = new FormGaebImportStructure(dc, new LvProjectData((LeistungsbuchCollection)null, true), chosen, gaeb, false);
+            form.Show();
+            var ok = AllControls(form).OfType<AvaButton>().Single(b => b.DialogResult == DialogResult.None);
+            ok.PerformClick();
+
+            Assert.Equal(DialogResult.OK, form.DialogResult);
+            Assert.Equal([ctgy], gaeb.award.boq.boqbody.listObj);
+            Assert.Equal([item1], ctgy.boqbody.listObj);
+        }
+
+        /// <summary>
+        /// Text-book export to the A2063 schema of 2009: the texts handed to the export name no
+        /// parameter in their gaps, while the book's own texts keep them.
+        /// </summary>
+        [Fact]
+        public void TextBookExport2009DropsParameterReferences()
+        {
+            var pt = FreeText("01", "01", "<p>Dicke <al kennung=\"D1\">20</al> cm</p>");
+            var texts = new PositionstextCollection { pt };
+
+            var converted = ConvertUtils.ConvertA2063LbContentInto2009Schema(texts);
+
+            string langtext = converted.Single().GetLangtext();
+            Assert.DoesNotContain("kennung", langtext);
+            Assert.Contains("<al>20</al>", langtext);
+            Assert.Contains("kennung=\"D1\"", pt.GetLangtext());
+        }
+
+        /// <summary>
+        /// Points entry: the active bidders get their suitability and the scores of the entered
+        /// award criteria; a price criterion is not entered, and neither inactive nor virtual
+        /// bidders are listed.
+        /// </summary>
+        [Fact]
+        public void PointsEntryWritesActiveBiddersPoints()
+        {
+            var vb = new Vergabebestimmungen();
+            var eignung = new Eignungskriterium("01", "Referenzen");
+            var preis = new ZuschlagsKriterium("01", "Preis", 60m, 0m, 100m);
+            preis.PointSource.Type = PunkteSource.PunkteSourceType.Preis;
+            var qualitaet = new ZuschlagsKriterium("02", "Qualität", 40m, 0m, 10m);
+            qualitaet.PointSource.Type = PunkteSource.PunkteSourceType.Custom;
+            vb.Eignungskriterien.Add(eignung);
+            vb.Zuschlagskriterien.Add(preis);
+            vb.Zuschlagskriterien.Add(qualitaet);
+            var dc = NewDataControl();
+            dc.Project = new LvProjectData((LeistungsbuchCollection)null, true);
+            var ps = new PreisSpiegel(dc.Project);
+            var active = new BieterSpiegel { BieterNumber = 1, IsActive = true };
+            var inactive = new BieterSpiegel { BieterNumber = 2, IsActive = false };
+            ps.BieterDictionary.Add(1, active);
+            ps.BieterDictionary.Add(2, inactive);
+            ps.EnsureVirtualBieters(true, false);
+
+            using var form = new FormKriterienPunkteEingabe(dc, ps, vb);
+            var grids = AllControls(form).OfType<DataGridView>().ToList();
+            Assert.Equal(1, grids[0].Rows.Count);
+            Assert.Equal(2, grids[1].Columns.Count);
+            grids[0].Rows[0].Cells[1].Value = true;
+            grids[1].Rows[0].Cells[1].Value = 7.5m;
+            form.SaveForm();
+
+            Assert.True(((KriteriumPunkteEignung)active.Eignungskriterien["01"]).Value);
+            Assert.Equal(7.5m, ((KriteriumPunkteZuschlag)active.Zuschlagskriterien["02"]).ScoreValue);
+            Assert.False(active.Zuschlagskriterien.Contains("01"));
+            Assert.Equal(0, inactive.Eignungskriterien.Count);
+            Assert.Equal(0, ps.BieterDictionary[BieterSpiegel.VirtualMinNumber].Zuschlagskriterien.Count);
+        }
+
+        /// <summary>
+        /// LV import through FormLvImport: an ÖNORM A2063 LV is read into an empty project as
+        /// the form does it (loading, analysis, OK), checked by the export form and written again.
+        /// </summary>
+        [Fact]
+        public void LvImportThenExport()
+        {
+            var dir = Path.Combine(Path.GetTempPath(), "prices-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            try
+            {
+                VersionSpecific.InitOenormValues();
+                Globals.PathTexts = dir;
+                var source = NewDataControl();
+                source.ConfigSys.PathTexts = dir;
+                source.Project = new LvProjectData((LeistungsbuchCollection)null, true);
+                source.Project.Kenndaten.LvCode = "LV1";
+                source.Project.Kenndaten.LvBezeichnung = "Rohbau";
+                source.Project.Kenndaten.Vorhaben = "Neubau";
+                var pt = FreeText("01", "01", "<p>Beton liefern</p>");
+                pt.SetKurztext("Beton liefern");
+                pt.SetEinheit(new EinheitClass("m3"));
+                source.Project.Zusatzpositionen.Add(pt);
+                var lp = new LeistungsPosition(new PositionsIndexClass(pt));
+                lp.UpdatePositionPerPositionstext(pt, 0);
+                var ae = new AvaError("LV");
+                new LogicPos.PosInserter(source, source.Project, ae, null).InsertPositionByPosition(source.Project, lp, true);
+                var file = Path.Combine(dir, "lv.onlv");
+                var ep = new ExportParamsLv(source, source.Project, source.Config, DataExchangeFileFormat.A2063, source.Project.LocalBieter) { FilePath = file };
+                LvExporter.ExportLv(source, LvExporter.ArrangeProjectForExport(source.AccessControl.ProgramMode, source.Project, source.Config, ep, ae), ep, ae);
+                Assert.True(ae.IsSuccessful(false));
+
+                var dc = NewDataControl();
+                dc.ConfigSys.PathTexts = dir;
+                dc.ConfigSys.PathPrices = Path.Combine(dir, "Preise");
+                Directory.CreateDirectory(dc.ConfigSys.PathPrices);
+                // The start reads the price tables before a project is opened.
+                dc.Prt.InitPreistabellenManager(dc, new AvaError("Preise"), new AvaError("Preise laden"));
+                dc.Project = new LvProjectData((LeistungsbuchCollection)null, true);
+                FormLangtextView lt = null;
+                var done = false;
+                using var form = new FormLvImport(dc, ref lt, DataExchangeFileFormat.A2063, file);
+                form.UpdateFormMain += (_, _) => done = true;
+                form.Show();
+                Pump(() => !form.IsLoading);
+                ((AvaButton)form.Controls.Find("buttonOK", true).Single()).PerformClick();
+                Pump(() => done);
+
+                var imported = Assert.Single(dc.Project.Positions.Cast<Position>().OfType<LeistungsPosition>().Where(p => EinheitClass.IsSet(p.Einheit)));
+                Assert.Equal("Beton liefern", imported.Stichwort);
+
+                // The export form checks the imported LV first (its first button press), then
+                // writes it as its export step does.
+                using var export = new FormLvExport(dc, dc.Project, DataExchangeFileFormat.A2063);
+                export.Show();
+                var buttonExport = AllControls(export).OfType<AvaButton>().Single(b => b.Text == "Prüfen");
+                buttonExport.PerformClick();
+                Pump(() => buttonExport.Text == "Exportieren...");
+                var again = Path.Combine(dir, "again.onlv");
+                var epAgain = new ExportParamsLv(dc, dc.Project, dc.Config, DataExchangeFileFormat.A2063, dc.Project.LocalBieter) { FilePath = again };
+                var aeAgain = new AvaError("LV-Export");
+                LvExporter.ExportLv(dc, LvExporter.ArrangeProjectForExport(dc.AccessControl.ProgramMode, dc.Project, dc.Config, epAgain, aeAgain), epAgain, aeAgain);
+                Assert.True(aeAgain.IsSuccessful(true));
+                Assert.Contains("<stichwort>Beton liefern</stichwort>", File.ReadAllText(again));
+            }
+            finally
+            {
+                Directory.Delete(dir, true);
+            }
+        }
+
+        private static void Pump(Func<bool> until)
+        {
+            var end = DateTime.Now.AddSeconds(30);
+            while (!until() && DateTime.Now < end)
+            {
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
+            Assert.True(until());
+        }
+
+        private static IEnumerable<Control> AllControls(Control parent) =>
+            parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(AllControls(c)));
+    }
+}
