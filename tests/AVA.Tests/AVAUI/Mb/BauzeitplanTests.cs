@@ -26,7 +26,7 @@ namespace AVA.Tests.AVAUI.Mb
             row.Cells["End"].Value = "31.02.2025";
             Find<Button>(form, "buttonOkay").PerformClick();
             Assert.Contains(_driver.Messages, m => m.StartsWith("FormErrorProtocol"));
-            Assert.False(LanbeVio.DataTypes.AvaDateTime.IsValid(mauerwerk.BzpStartDate));
+            Assert.False(global::LanbeVio.DataTypes.AvaDateTime.IsValid(mauerwerk.BzpStartDate));
 
             row.Cells["End"].Value = "28.03.2025";
             Find<Button>(form, "buttonOkay").PerformClick();
