@@ -175,6 +175,8 @@ namespace AVA.Tests.AVAUI.Prices
         [Fact]
         public void LvImportThenExport()
         {
+            // the forms' awaits continue on this thread, as on the program's UI thread
+            SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
             var dir = Path.Combine(Path.GetTempPath(), "prices-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dir);
             try
