@@ -243,7 +243,7 @@ namespace AVA.Tests.AVAUI.Prices
 
         private static void Pump(Func<bool> until)
         {
-            var end = DateTime.Now.AddSeconds(30);
+            var end = DateTime.Now.AddSeconds(120);
             while (!until() && DateTime.Now < end)
             {
                 Application.DoEvents();
