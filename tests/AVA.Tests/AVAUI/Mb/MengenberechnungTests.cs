@@ -4,6 +4,7 @@ using AVAUI.Mb;
 using LanbeVio;
 using LanbeVio.DataTypes.Mb;
 using LanbeVio.DataTypes.Pos;
+using LanbeVio.Reporting;
 using LanbeVio.UiControls.DataGrid;
 using Xunit;
 using static AVA.Tests.AVAUI.Mb.FormDriver;
@@ -104,6 +105,41 @@ namespace AVA.Tests.AVAUI.Mb
             Assert.Same(moved, positionLine.GetPosRef());
             Assert.Equal(11.5m, moved.Menge.GetSum(moved.Einheit, dc.Config.Mro));
             Assert.Equal(0m, mauerwerk.Menge.GetSum(mauerwerk.Einheit, dc.Config.Mro));
+        }
+
+        // The PDF button commits the settings, and the format tab fills its font grid again: under
+        // Mono the grid then still holds rows that left it (a removed row keeps its index there) and
+        // rows without values, and 015 AvaDataGridView.CleanSelection/SetActiveRow break on them.
+        [Fact(Skip = "waits for 015 AvaDataGridView: re-filled bound grid under Mono (CleanSelection, SetActiveRow)")]
+        public void QuantityProtocolIsPrintedThroughItsDialog()
+        {
+            var dc = _driver.MakeLv();
+            using var form = EnterCalculation(dc, Position(dc, "Mauerwerk"));
+            // the print texts' languages are read from the program's resources folder, as the start sets it
+            dc.ConfigSys.PathResources = Directory.CreateDirectory(Path.Combine(_driver.Dir, "Resources")).FullName;
+            FormReporting preview = null;
+
+            // Drucken opens the print dialog; its PDF button builds the protocol and shows the preview.
+            _driver.Answer<FormPrintMbProtokoll>(() => Find<MenuStrip>(form, "menuStrip").Items["menuDrucken"].PerformClick(), d =>
+            {
+                Find<Button>(d, "buttonPdf").PerformClick();
+                for (var wait = DateTime.Now.AddSeconds(60); preview == null && DateTime.Now < wait; Thread.Sleep(20))
+                {
+                    Application.DoEvents();
+                    preview = Application.OpenForms.OfType<FormReporting>().FirstOrDefault();
+                }
+                d.Close();
+            });
+
+            Assert.True(preview != null, string.Join(" / ", _driver.Messages));
+            var pdf = Path.Combine(_driver.Dir, "mb.pdf");
+            ((AvaReport)typeof(FormReporting).GetField("_report", BindingFlags.Instance | BindingFlags.NonPublic)!.GetValue(preview)).ExportToPdf(pdf);
+            preview.Close();
+            using var doc = UglyToad.PdfPig.PdfDocument.Open(pdf);
+            var text = string.Join(" ", doc.GetPages().SelectMany(p => p.GetWords()).Select(w => w.Text));
+            Assert.Contains("Mauerwerk", text);
+            Assert.Contains("2*3,5", text);
+            Assert.Contains("11,50", text);
         }
     }
 }
