@@ -938,7 +938,7 @@ namespace AVAUI.Mb
 			var selectedLines = mode == FormMbVerschiebenKopieren.Mode.VerschiebenDrag ? _selectedLinesForDrag : _selectedLinesForCopyMove;
 			if (selectedLines != null)
 			{
-				LogicMb.MoveCopyMbLines(_mbWork, targetLineNumber, selectedLines, (mode == FormMbVerschiebenKopieren.Mode.KopierenSammelposition || mode == FormMbVerschiebenKopieren.Mode.VerschiebenSammelposition), ae);
+				LogicMb.MoveCopyMbLines(_mbWork, targetLineNumber, selectedLines, mode is FormMbVerschiebenKopieren.Mode.Verschieben or FormMbVerschiebenKopieren.Mode.VerschiebenDrag or FormMbVerschiebenKopieren.Mode.VerschiebenSammelposition, ae);
 				RefreshMb("", Properties.Resources.FormMbMain_RowMovedCopied, Properties.Resources.FormMbMain_ErrorMovingCopyingRows, ae);
 			}
 		}

@@ -141,5 +141,28 @@ namespace AVA.Tests.AVAUI.Mb
             Assert.Contains("2*3,5", text);
             Assert.Contains("11,50", text);
         }
+
+        [Fact]
+        public void MovedLineLeavesItsPlace()
+        {
+            var dc = _driver.MakeLv();
+            using var form = EnterCalculation(dc, Position(dc, "Mauerwerk"));
+            var mb = Work(form);
+            var last = mb.Cast<MbLine>().Last();
+            var grid = Find<AvaDataGridView>(form, "dataGridView1");
+            grid.SelectRow(grid.Rows.Count - 1);
+
+            // Kopieren opens the copy/move dialog; Verschieben chosen, inserted after the position line.
+            _driver.Answer<FormMbVerschiebenKopieren>(() => Find<Button>(form, "buttonCopy").PerformClick(), d =>
+            {
+                All(d).OfType<RadioButton>().Single(r => r.Text == "Verschieben").Checked = true;
+                All(d).OfType<NumericUpDown>().Single().Value = mb.Cast<MbLine>().First().LineNumber;
+                d.AcceptButton.PerformClick();
+            });
+
+            Assert.Empty(_driver.Messages);
+            Assert.Equal(new[] { "", "4+0.5", "2*3.5" }, mb.Cast<MbLine>().Select(l => (l as MblFormel)?.FormulaContent ?? ""));
+            Assert.Same(last, mb.Cast<MbLine>().ElementAt(1));
+        }
     }
 }
