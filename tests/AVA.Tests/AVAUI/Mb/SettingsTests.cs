@@ -17,20 +17,25 @@ namespace AVA.Tests.AVAUI.Mb
     {
         private readonly FormDriver _driver = new();
         private readonly string _prgConfigPath = Path.Combine(ConfigLoadHandler.GetConfigPath(), ProductConfig.Instance.ProgramCfgFileName);
-        private readonly byte[] _savedPrgConfig;
+        private readonly string _sysConfigPath = Path.Combine(ConfigLoadHandler.GetConfigPath(), ProductConfig.Instance.SystemCfgFileName);
+        // the server configuration is kept in the program folder
+        private readonly string _serverConfigPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "AvaServer.scfg");
+        private readonly Dictionary<string, byte[]> _saved = [];
 
         public SettingsTests()
         {
             Directory.CreateDirectory(ConfigLoadHandler.GetConfigPath());
-            _savedPrgConfig = File.Exists(_prgConfigPath) ? File.ReadAllBytes(_prgConfigPath) : null;
+            foreach (var path in new[] { _prgConfigPath, _sysConfigPath, _serverConfigPath })
+                _saved[path] = File.Exists(path) ? File.ReadAllBytes(path) : null;
         }
 
         public void Dispose()
         {
-            if (_savedPrgConfig != null)
-                File.WriteAllBytes(_prgConfigPath, _savedPrgConfig);
-            else
-                File.Delete(_prgConfigPath);
+            foreach (var saved in _saved)
+                if (saved.Value != null)
+                    File.WriteAllBytes(saved.Key, saved.Value);
+                else
+                    File.Delete(saved.Key);
             _driver.Dispose();
         }
 
@@ -63,6 +68,63 @@ namespace AVA.Tests.AVAUI.Mb
 
             Assert.True(ae.IsSuccessful(true), ae.PrintToString());
             Assert.Equal(autosave, loaded.AutoSaveMin);
+        }
+
+        [Fact]
+        public void EnterpriseSettingsAreSavedAndBackAfterARestart()
+        {
+            var dc = _driver.MakeLv();
+            var ignoreOldIni = !dc.ConfigSys.IgnoreOldIni;
+            var hideLbWarning = !dc.ConfigPrg.HideSimilarLbWarning;
+
+            // As the menu Einstellungen / Enterprise opens it.
+            using (var f = new FormEnterprise(dc))
+            {
+                _driver.Answer<FormEnterprise>(() => f.ShowDialog(), d =>
+                {
+                    Find<CheckBox>(d, "checkBoxIgnoreOldIni").Checked = ignoreOldIni;
+                    Find<CheckBox>(d, "checkBoxHideLbSimilarWarnings").Checked = hideLbWarning;
+                    Find<Button>(d, "buttonOK").PerformClick();
+                });
+                Assert.True(f.DialogResult == DialogResult.OK, string.Join(" / ", _driver.Messages));
+            }
+
+            var ae = new AvaError("Einstellungen");
+            new FileSaver(dc, ae).WriteSysConfig();
+            new FileSaver(dc, ae).WritePrgConfig();
+            var sys = FileLoader.LoadSystemConfig(_sysConfigPath, ae);
+            var prg = FileLoader.LoadProgramConfig(_prgConfigPath, ae);
+
+            Assert.True(ae.IsSuccessful(true), ae.PrintToString());
+            Assert.Equal(ignoreOldIni, sys.IgnoreOldIni);
+            Assert.Equal(hideLbWarning, prg.HideSimilarLbWarning);
+        }
+
+        [Fact]
+        public void ServerConfigurationIsSavedInTheProgramFolderAndShownAgain()
+        {
+            var dc = _driver.MakeLv();
+            File.Delete(_serverConfigPath);
+
+            // As the menu Einstellungen / Server-Konfiguration erstellen opens it; OK asks for the folder.
+            using (var f = new FormServerConfig(dc))
+                _driver.Answer<FormServerConfig>(() => f.ShowDialog(), d =>
+                {
+                    Find<CheckBox>(d, "checkBoxSerialNumber").Checked = true;
+                    Find<TextBox>(d, "textBoxSerialnumber").Text = "4711";
+                    _driver.Answer<Form>(() => Find<Button>(d, "buttonOkay").PerformClick(),
+                        folder => All(folder).OfType<Button>().Single(b => b.Text.Replace("&", "") == "OK").PerformClick());
+                    if (d.Visible)
+                        d.Close();
+                });
+
+            Assert.True(File.Exists(_serverConfigPath), string.Join(" / ", _driver.Messages));
+            using (var f = new FormServerConfig(dc))
+            {
+                f.Show();
+                Assert.True(Find<CheckBox>(f, "checkBoxSerialNumber").Checked);
+                Assert.Equal("4711", Find<TextBox>(f, "textBoxSerialnumber").Text);
+            }
         }
     }
 }
