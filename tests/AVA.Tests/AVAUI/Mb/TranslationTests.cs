@@ -5,11 +5,13 @@ using LanbeVio.DataTypes.Error;
 using LanbeVio.DataTypes.Lb;
 using LanbeVio.DataTypes.Localization.PosTranslation;
 using LanbeVio.DataTypes.Pos;
+using LanbeVio.DataTypes.Pos.Enums;
 using LanbeVio.DataTypes.Project;
 using LanbeVio.DataTypes.Project.Kenndaten;
 using LanbeVio.FileOperations;
 using LanbeVio.FileOperations.Internal;
 using LanbeVio.Logics;
+using LanbeVio.UiControls.DataGrid;
 using Xunit;
 using static AVA.Tests.AVAUI.Mb.FormDriver;
 
@@ -82,6 +84,30 @@ namespace AVA.Tests.AVAUI.Mb
             Find<Button>(f, "buttonPositionTranslate").PerformClick();
 
             Assert.Contains(_driver.Messages, m => m.Contains("Bitte Sprache auswählen"));
+        }
+
+        [Fact]
+        public void MainGroupTitleTranslationGoesToTheProject()
+        {
+            var dc = MakeLv();
+            LocalizationManager.SelectedTranslationLanguage = LocalizationManager.GetLangById("en");
+            var hg = dc.Project.Positions.Cast<Position>().First(p => p.Typ == PosTyp.Hg);
+
+            // As the menu Lokalisierung / Hauptgruppen-Obergruppen übersetzen opens it; the title typed into its grid.
+            using (var f = new FormTranslationHgOg(dc, dc.Project.Positions, LocalizationManager.SelectedTranslationLanguage.Index, dc.Project.Translations))
+                _driver.Answer<FormTranslationHgOg>(() => f.ShowDialog(), d =>
+                {
+                    var grid = Find<AvaDataGridView>(d, "dataGridView");
+                    var row = grid.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells["PosIndex"].Value == hg.PosIndex);
+                    grid.SelectRow(row.Index);
+                    grid.CurrentCell = row.Cells["Übersetzung"];
+                    grid.BeginEdit(true);
+                    grid.EditingControl.Text = "Masonry work";
+                    grid.EndEdit();
+                    Find<Button>(d, "buttonOk").PerformClick();
+                });
+
+            Assert.Equal("Masonry work", dc.Project.Translations.GetGroupTranslation(hg, "en"));
         }
     }
 }
