@@ -59,9 +59,7 @@ public class EditPrintTranslations : AvaUserControl
         _suspend = false;
 
         dataGridView.InitDataTable(dc.ConfigPrg.UiP);
-        dataGridView.DataTable.Columns.Add(ColKey);
-        dataGridView.DataTable.Columns.Add(ColStandard);
-        dataGridView.DataTable.Columns.Add(ColValue);
+        dataGridView.InitDataColumns(ColKey, ColStandard, ColValue);
         LoadTable();
     }
 

@@ -78,9 +78,22 @@ namespace AVA.Tests.AVAUI.Mb
         public void Answer<T>(Action open, Action<T> handle) where T : Form
         {
             var handled = false;
-            _expected.Add((typeof(T), f => { handled = true; handle((T)f); }));
+            Exception error = null;
+            _expected.Add((typeof(T), f =>
+            {
+                handled = true;
+                try { handle((T)f); }
+                catch (Exception e)
+                {
+                    // A failing handler closes its dialog, so that the test ends with the failure.
+                    error = e;
+                    f.Close();
+                }
+            }));
             open();
             Assert.True(handled, typeof(T).Name + " did not open");
+            if (error != null)
+                throw new Exception(typeof(T).Name + ": " + error.Message, error);
         }
 
         private void Handle()

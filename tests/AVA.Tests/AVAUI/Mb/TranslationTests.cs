@@ -3,6 +3,7 @@ using AVAUI.General;
 using LanbeVio;
 using LanbeVio.DataTypes.Error;
 using LanbeVio.DataTypes.Lb;
+using LanbeVio.DataTypes.Localization;
 using LanbeVio.DataTypes.Localization.PosTranslation;
 using LanbeVio.DataTypes.Pos;
 using LanbeVio.DataTypes.Pos.Enums;
@@ -108,6 +109,38 @@ namespace AVA.Tests.AVAUI.Mb
                 });
 
             Assert.Equal("Masonry work", dc.Project.Translations.GetGroupTranslation(hg, "en"));
+        }
+
+        [Fact]
+        public void PrintTextTranslationIsSavedWithTheResourceFile()
+        {
+            var dc = MakeLv();
+            // a resource file for English, as the resource file dialog adds it
+            var rf = LocalizationManager.AddResourceFile("Englisch");
+            rf.LangId = "en";
+            rf.Content = (PrintTranslationCollection)LocalizationManager.ResFiles[""].Content.ItemCopy();
+            rf.IsLoaded = true;
+            LocalizationManager.SelectedResourceFile = rf;
+            string key = null;
+
+            // As the menu Lokalisierung / Drucktexte übersetzen opens it; a translation typed into its grid.
+            using (var f = new FormTranslationPrintTexts(dc))
+                _driver.Answer<FormTranslationPrintTexts>(() => f.ShowDialog(), d =>
+                {
+                    var grid = Find<AvaDataGridView>(d, "dataGridView");
+                    key = (string)grid.Rows[0].Cells["Key"].Value;
+                    grid.CurrentCell = grid.Rows[0].Cells["Value"];
+                    grid.BeginEdit(true);
+                    grid.EditingControl.Text = "Page";
+                    grid.EndEdit();
+                    Find<Button>(d, "buttonOkay").PerformClick();
+                });
+
+            // a restart reads the resource files again
+            var ae = new AvaError("Sprachen");
+            LocalizationManager.InitLocalizationManager(dc, ae);
+            Assert.True(ae.IsSuccessful(true), ae.PrintToString() + string.Join(" / ", _driver.Messages));
+            Assert.Equal("Page", LocalizationManager.LoadResourceFile("Englisch").Content[key].Value);
         }
     }
 }
