@@ -29,6 +29,7 @@ namespace AVA.Tests.AutoUpdate
             public Version StoredVersion;
             public bool Answer = true;
             public readonly List<int> Prompts = new();
+            public readonly List<object[]> PromptTexts = new();
             public bool Deleted;
 
             public TestUpdate(string ini) : base(ini, "", "") { }
@@ -36,6 +37,7 @@ namespace AVA.Tests.AutoUpdate
             public override bool Prompt(bool janein, int id, params object[] list)
             {
                 Prompts.Add(id);
+                PromptTexts.Add(list);
                 return Answer;
             }
 
@@ -137,6 +139,35 @@ namespace AVA.Tests.AutoUpdate
             var au = new TestUpdate(_ini) { StoredVersion = new Version(3, 7, 0, 0) };
             Assert.Equal(0, au.TestUpdateVorhanden("upd.exe", new Version(3, 7, 0, 0)));
             Assert.True(au.Deleted);
+        }
+
+        [Fact]
+        public void ManualSearchAsksTheUpdaterWhichFindsTheNewerVersionOnTheUpdateServer()
+        {
+            var root = Path.Combine(_dir, "server");
+            Directory.CreateDirectory(root);
+            File.WriteAllText(Path.Combine(root, "AVA_370.txt"), "AVA;1.0.0.0\nSIGE;99.1.0.0\n");
+            var address = global::AutoUpdate.AutoUpdate.UpdateServerAddress;
+            var updater = global::AutoUpdate.AutoUpdate.MCsAutoUpdApplication;
+            using var server = new AVALibrary.LocalServer(root);
+            // the updater stand-in, where the program's installation puts the updater
+            global::AutoUpdate.AutoUpdate.UpdateServerAddress = server.Address;
+            global::AutoUpdate.AutoUpdate.MCsAutoUpdApplication = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "AutoUpd.exe");
+            try
+            {
+                var au = new TestUpdate(_ini) { Answer = false };
+
+                Assert.False(au.TestUpdate_Manuell());
+
+                Assert.Equal(new[] { 2 }, au.Prompts); // download the new version?
+                Assert.Equal("99.1.0.0", au.PromptTexts[0][0]);
+                Assert.StartsWith("AutoUpdateTime=" + DateTime.UtcNow.Year + ".", File.ReadAllLines(_ini).Single(l => l.StartsWith("AutoUpdateTime")));
+            }
+            finally
+            {
+                global::AutoUpdate.AutoUpdate.UpdateServerAddress = address;
+                global::AutoUpdate.AutoUpdate.MCsAutoUpdApplication = updater;
+            }
         }
 
         [Theory]
