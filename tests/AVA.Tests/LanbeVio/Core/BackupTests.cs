@@ -105,5 +105,45 @@ namespace AVA.Tests.LanbeVio.Core
                 RecoveryWorkspace.RootProvider = root;
             }
         }
+            /// <summary>
+        /// A save that fails while it publishes its files puts the files already published back,
+        /// reports the failure and keeps both versions as a draft.
+        /// </summary>
+        [Fact]
+        public void SaveFailingMidwayPutsTheOldFilesBackAndKeepsADraft()
+        {
+            var root = RecoveryWorkspace.RootProvider;
+            RecoveryWorkspace.RootProvider = () => Path.Combine(_f.Root, "SaveRecovery");
+            try
+            {
+                var folder = Path.Combine(_f.Root, "Projekte", "Halle");
+                Directory.CreateDirectory(folder);
+                var atx = Path.Combine(folder, "Wand.ATX");
+                var mbx = Path.Combine(folder, "Wand.MBX");
+                File.WriteAllText(atx, "alt");
+                File.WriteAllText(mbx, "alt");
+                var published = 0;
+                var transaction = new SharedFileTransaction(folder, replace: (staged, target) =>
+                {
+                    if (published++ == 1) throw new IOException("Datenträger voll");
+                    File.Copy(staged, target, true);
+                });
+                transaction.Stage(atx, staged => File.WriteAllText(staged, "neu"));
+                transaction.Stage(mbx, staged => File.WriteAllText(staged, "neu"));
+
+                var failure = Assert.Throws<SharedPersistenceException>(() => transaction.Commit());
+                transaction.Dispose();
+
+                Assert.Equal("alt", File.ReadAllText(atx));
+                Assert.Equal("alt", File.ReadAllText(mbx));
+                var draft = Assert.Single(BackupHandler.FailedSaves.List(), d => d.Directory == failure.RecoveryPath);
+                Assert.Equal(RecoverySetState.RolledBack, draft.State);
+                Assert.Empty(Directory.GetFiles(folder, "~$ava-*"));
+            }
+            finally
+            {
+                RecoveryWorkspace.RootProvider = root;
+            }
+        }
     }
 }
