@@ -69,7 +69,7 @@ namespace AVALibrary.Ifc
             }
             // The default IfcElementStatus.NotDefined matches the Value set on this combo box in
             // InitializeComponent.
-            this.comboBoxIfcElementStatus.InitializeComboBox(IfcElementStatus.UNSET, true);
+            this.comboBoxIfcElementStatus.InitializeComboBox(IfcElementStatus.None, true);
 
             // Called last, after both combo boxes are filled, and passes massenReferenceControl so
             // the base class also sets up the reference row at the top of the panel.
@@ -683,7 +683,7 @@ namespace AVALibrary.Ifc
             this.comboBoxIfcElementStatus.ReadOnly = true;
             this.comboBoxIfcElementStatus.Size = new System.Drawing.Size(152, 22);
             this.comboBoxIfcElementStatus.TabIndex = 7;
-            this.comboBoxIfcElementStatus.Value = IfcElementStatus.UNSET;
+            this.comboBoxIfcElementStatus.Value = IfcElementStatus.None;
             // 
             // labelThermalTransmittance
             // 

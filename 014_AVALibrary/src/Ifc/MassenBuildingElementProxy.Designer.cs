@@ -297,7 +297,7 @@ namespace AVALibrary.Ifc
             this.comboBoxIfcElementStatus.ReadOnly = true;
             this.comboBoxIfcElementStatus.Size = new System.Drawing.Size(158, 22);
             this.comboBoxIfcElementStatus.TabIndex = 7;
-            this.comboBoxIfcElementStatus.Value = LanbeVio.DataTypes.Ifc.IfcElementStatus.UNSET;
+            this.comboBoxIfcElementStatus.Value = LanbeVio.DataTypes.Ifc.IfcElementStatus.None;
             // 
             // checkBoxIsExternal
             // 

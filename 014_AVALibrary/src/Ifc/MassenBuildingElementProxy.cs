@@ -51,7 +51,7 @@ public partial class MassenBuildingElementProxy : MassenControl
         {
             comboBoxIfcElementStatus.InitTranslation();
         }
-        comboBoxIfcElementStatus.InitializeComboBox(IfcElementStatus.UNSET, true);
+        comboBoxIfcElementStatus.InitializeComboBox(IfcElementStatus.None, true);
 
         // Runs after both combo boxes are set up, so the shared initialisation sees their item
         // lists already filled.

@@ -133,7 +133,7 @@ public partial class MassenColumn : MassenControl
             comboBoxIfcElementStatus.InitTranslation();
         }
         // NOTDEFINED is the starting value here, matching the designer setting.
-        comboBoxIfcElementStatus.InitializeComboBox(IfcElementStatus.UNSET, true);
+        comboBoxIfcElementStatus.InitializeComboBox(IfcElementStatus.None, true);
 
         // Runs only after both combo boxes are filled, so the base overload sees valid selections
         // when it loads the element's values into the bound controls.
@@ -617,7 +617,7 @@ public partial class MassenColumn : MassenControl
             this.comboBoxIfcElementStatus.ReadOnly = true;
             this.comboBoxIfcElementStatus.Size = new System.Drawing.Size(152, 22);
             this.comboBoxIfcElementStatus.TabIndex = 7;
-            this.comboBoxIfcElementStatus.Value = LanbeVio.DataTypes.Ifc.IfcElementStatus.UNSET;
+            this.comboBoxIfcElementStatus.Value = LanbeVio.DataTypes.Ifc.IfcElementStatus.None;
             // 
             // labelThermalTransmittance
             // 

@@ -108,7 +108,7 @@ public partial class MassenFooting : MassenControl
         }
 
         // NotDefined is the starting value for the status selection.
-        this.comboBoxIfcElementStatus.InitializeComboBox(DalneTraCnc.IfcElementStatus.UNSET, true);
+        this.comboBoxIfcElementStatus.InitializeComboBox(DalneTraCnc.IfcElementStatus.None, true);
         // The base setup runs last, once both combo boxes hold their items. It also receives this
         // panel's reference control.
         base.InitControl(dc, currentElement, this.massenReferenceControl, ae);

@@ -85,7 +85,7 @@ public class MassenOpeningElement : MassenControl
         comboBoxIfcOpeningElementType.InitializeComboBox(IfcOpeningElementType.OPENING, true);
 
         if (dc.ConfigPrg.ShowGermanIfcTranslations) comboBoxIfcElementStatus.InitTranslation();
-        comboBoxIfcElementStatus.InitializeComboBox(IfcElementStatus.UNSET, true);
+        comboBoxIfcElementStatus.InitializeComboBox(IfcElementStatus.None, true);
 
         // Runs after both combo boxes are filled, so the base can set their values from the
         // element.
@@ -426,7 +426,7 @@ public class MassenOpeningElement : MassenControl
         comboBoxIfcElementStatus.ReadOnly = true;
         comboBoxIfcElementStatus.Size = new Size(152, 22);
         comboBoxIfcElementStatus.TabIndex = 7;
-        comboBoxIfcElementStatus.Value = IfcElementStatus.UNSET;
+        comboBoxIfcElementStatus.Value = IfcElementStatus.None;
         // 
         // labelPurpose
         // 

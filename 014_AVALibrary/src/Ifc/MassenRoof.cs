@@ -55,7 +55,7 @@ namespace AVALibrary.Ifc
                 this.comboBoxIfcElementStatus.InitTranslation();
             }
             // UNDEFINED is the starting status, matching the designer's initial value.
-            this.comboBoxIfcElementStatus.InitializeComboBox(IfcElementStatus.UNSET, true);
+            this.comboBoxIfcElementStatus.InitializeComboBox(IfcElementStatus.None, true);
             // Both combo boxes are filled before the base class takes over. The base class
             // receives the reference control placed in the main table's first row.
             base.InitControl(dc, currentElement, this.massenReferenceControl, ae);
@@ -390,7 +390,7 @@ namespace AVALibrary.Ifc
             this.comboBoxIfcElementStatus.ReadOnly = true;
             this.comboBoxIfcElementStatus.Size = new System.Drawing.Size(158, 22);
             this.comboBoxIfcElementStatus.TabIndex = 7;
-            this.comboBoxIfcElementStatus.Value = LanbeVio.DataTypes.Ifc.IfcElementStatus.UNSET;
+            this.comboBoxIfcElementStatus.Value = LanbeVio.DataTypes.Ifc.IfcElementStatus.None;
             // 
             // labelAcousticRating
             // 

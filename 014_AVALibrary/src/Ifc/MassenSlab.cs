@@ -68,7 +68,7 @@ namespace AVALibrary.Ifc
             if (dc.ConfigPrg.ShowGermanIfcTranslations)
                 comboBoxIfcElementStatus.InitTranslation();
 
-            comboBoxIfcElementStatus.InitializeComboBox(IfcElementStatus.UNSET, true);
+            comboBoxIfcElementStatus.InitializeComboBox(IfcElementStatus.None, true);
 
             // Hands over to the base overload together with the reference control; the combo boxes
             // must already be filled by then so loaded values can be selected.

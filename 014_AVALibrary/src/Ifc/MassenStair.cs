@@ -287,7 +287,7 @@ public class MassenStair : MassenControl
 	        _status.InitTranslation();
         }
 
-		_status.InitializeComboBox(IfcElementStatus.UNSET, true);
+		_status.InitializeComboBox(IfcElementStatus.None, true);
         
         // The base class gets the reference control so it can fill the reference selector along
         // with the fields.

@@ -80,7 +80,7 @@ public partial class MassenWall : MassenControl
             this.comboBoxIfcElementStatus.InitTranslation();
         }
 
-        this.comboBoxIfcElementStatus.InitializeComboBox(IfcElementStatus.UNSET, true);
+        this.comboBoxIfcElementStatus.InitializeComboBox(IfcElementStatus.None, true);
 
         // Delegates to the base overload with this control's own reference selector; the wall type
         // and status combo boxes are filled above first, so they hold their items before the base

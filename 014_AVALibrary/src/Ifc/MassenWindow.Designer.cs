@@ -110,7 +110,7 @@ namespace AVALibrary.Ifc
       if (dc.ConfigPrg.ShowGermanIfcTranslations) this.comboBoxIfcWindowPartitioningType.InitTranslation();
       comboBoxIfcWindowPartitioningType.InitializeComboBox(LanbeVio.DataTypes.Ifc.Window.IfcWindowPartitioningType.None, true);
       if (dc.ConfigPrg.ShowGermanIfcTranslations) this.comboBoxIfcElementStatus.InitTranslation();
-      comboBoxIfcElementStatus.InitializeComboBox(LanbeVio.DataTypes.Ifc.IfcElementStatus.UNSET, true);
+      comboBoxIfcElementStatus.InitializeComboBox(LanbeVio.DataTypes.Ifc.IfcElementStatus.None, true);
       InitControl(dc, currentElement, massenReferenceControl, ae);
     }
 
@@ -539,7 +539,7 @@ namespace AVALibrary.Ifc
       this.comboBoxIfcElementStatus.ReadOnly = true;
       this.comboBoxIfcElementStatus.Size = new System.Drawing.Size(158, 22);
       this.comboBoxIfcElementStatus.TabIndex = 7;
-      this.comboBoxIfcElementStatus.Value = LanbeVio.DataTypes.Ifc.IfcElementStatus.UNSET;
+      this.comboBoxIfcElementStatus.Value = LanbeVio.DataTypes.Ifc.IfcElementStatus.None;
       // 
       // checkBoxHasDrive
       // 

@@ -735,7 +735,7 @@ namespace AVALibrary.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Unbestimmt.
+        ///   Looks up a localized string similar to Beschränkte Ausschreibung.
         /// </summary>
         internal static string ComboBoxVergabeArt_ComboBoxVergabeArt {
             get {

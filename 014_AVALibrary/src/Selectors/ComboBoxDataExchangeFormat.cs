@@ -20,8 +20,8 @@ public class ComboBoxDataExchangeFormat : AvaComboBox<DataExchangeFileFormat>
     {
       { DataExchangeFileFormat.A2063       , "ÖNORM A2063" },
       { DataExchangeFileFormat.B2063       , "ÖNORM B2063" },
-      { DataExchangeFileFormat.AbisInternal       , "Abis Excel-Datei" },
-      { DataExchangeFileFormat.None     , "Allgemeine Excel-Datei" },
+      { DataExchangeFileFormat.AbisExcel       , "Abis Excel-Datei" },
+      { DataExchangeFileFormat.Excel     , "Allgemeine Excel-Datei" },
     };
   }
 }

@@ -62,7 +62,7 @@ public class ComboBoxLvType : AvaComboBox<LvType>
         VocMap.Add(LvType.Abrechnung, "Abrechnung");
         break;
 
-      case DataExchangeFileFormat.AbisInternal:
+      case DataExchangeFileFormat.AbisExcel:
         VocMap = new Dictionary<LvType, string>
         {
           { LvType.Ausschreibung, "Ausschreibung" },

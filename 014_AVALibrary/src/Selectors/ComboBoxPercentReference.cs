@@ -38,7 +38,7 @@ public class ComboBoxPercentReference : ComboBox
       SelectedIndex = 1;
     else if (reference == CalculatedSpiegelPosition.PercentReference.Bestbieter)
       SelectedIndex = 2;
-    else if (reference == CalculatedSpiegelPosition.PercentReference.Bestbieter)
+    else if (reference == CalculatedSpiegelPosition.PercentReference.Custom)
     {
       for (int i = 3; i < Items.Count; i++)
       {
@@ -78,7 +78,7 @@ public class ComboBoxPercentReference : ComboBox
         {
           if (Items[SelectedIndex] is BieterSpiegel bs)
           {
-            reference = CalculatedSpiegelPosition.PercentReference.Bestbieter;
+            reference = CalculatedSpiegelPosition.PercentReference.Custom;
             customBieterNumber = bs.BieterNumber;
           }
         }

@@ -22,7 +22,7 @@ public class ComboBoxVergabeArtGaeb : AvaComboBox<Vergabeart>
       { Vergabeart.NichtoffenesVerfahren, Properties.Resources.ComboBoxVergabeArt_NichtoffenesVerfahren },
       { Vergabeart.Verhandlungsverfahren, Properties.Resources.ComboBoxVergabeArt_Verhandlungsverfahren },
       { Vergabeart.OeffentlicheAusschreibung, Properties.Resources.ComboBoxVergabeArt_OeffentlicheAusschreibung },
-      { Vergabeart.None, Properties.Resources.ComboBoxVergabeArt_ComboBoxVergabeArt },
+      { Vergabeart.BeschraenkteAusschreibung, Properties.Resources.ComboBoxVergabeArt_ComboBoxVergabeArt },
       { Vergabeart.FreihaendigeVergabe, Properties.Resources.ComboBoxVergabeArt_FreihaendigeVergabe },
       { Vergabeart.InternationaleNatoAusschreibung, Properties.Resources.ComboBoxVergabeArt_InternationaleNatoAusschreibung},
       { Vergabeart.BeschraenkteAusschreibungNachOeffentlichenTeilnahmewettbewerb, Properties.Resources.ComboBoxVergabeArt_BeschraenkteAusschreibungNachOeffentlichenTeilnahmewettbewerb },

@@ -14,8 +14,8 @@ public class ComboBoxVergabeArtSpezial : AvaComboBox<VergabeArtSpezial>
     {
       { VergabeArtSpezial.None, Properties.Resources.ComboBoxVergabeArtSpezial_None},
       { VergabeArtSpezial.Instandhaltung, Properties.Resources.ComboBoxVergabeArtSpezial_Instandhaltung},
-      { VergabeArtSpezial.RahmenvertragfuerInstandhaltung, Properties.Resources.ComboBoxVergabeArtSpezial_Rahmenvertrag },
-      { VergabeArtSpezial.Rahmenvertrag, Properties.Resources.ComboBoxVergabeArtSpezial_RahmenvertragfuerInstandhaltung }
+      { VergabeArtSpezial.RahmenvertragfuerInstandhaltung, Properties.Resources.ComboBoxVergabeArtSpezial_RahmenvertragfuerInstandhaltung },
+      { VergabeArtSpezial.Rahmenvertrag, Properties.Resources.ComboBoxVergabeArtSpezial_Rahmenvertrag }
 
     };
   }

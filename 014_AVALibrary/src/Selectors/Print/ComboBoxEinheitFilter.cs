@@ -17,7 +17,7 @@ public class ComboBoxEinheitFilter : AvaComboBox<EinheitFilter>
         // this map.
         VocMap = new Dictionary<EinheitFilter, string>
         {
-            { EinheitFilter.None, "Pauschalpositionen" },
+            { EinheitFilter.Pa, "Pauschalpositionen" },
             { EinheitFilter.Stk, "Stückzahl" }
         };
     }
