@@ -15,9 +15,13 @@ namespace AVA.Tests.AVALibrary
     {
         private readonly string _dir = Path.Combine(Path.GetTempPath(), "ava-extras-" + Guid.NewGuid().ToString("N"));
         private readonly string _package = SystemConfig.GetResSourcePath(LogicExtras.SourceTemplates);
-        private readonly bool _resourcesCreated = !Directory.Exists(Path.GetDirectoryName(SystemConfig.GetResSourcePath("")));
+        private readonly bool _resourcesCreated;
 
-        public ExtrasInstallTests() => Directory.CreateDirectory(_dir);
+        public ExtrasInstallTests()
+        {
+            Directory.CreateDirectory(_dir);
+            _resourcesCreated = !Directory.Exists(Path.GetDirectoryName(_package));
+        }
 
         public void Dispose()
         {
