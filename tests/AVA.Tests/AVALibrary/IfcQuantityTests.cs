@@ -5,6 +5,7 @@ using LanbeVio.DataTypes.Ifc;
 using LanbeVio.DataTypes.Ifc.Wall;
 using LanbeVio.Logics;
 using LanbeVio.Logics.Ifc;
+using LanbeVio.Logics.Ifc.Ids;
 using Xunit;
 
 namespace AVA.Tests.AVALibrary
@@ -39,16 +40,22 @@ namespace AVA.Tests.AVALibrary
             return path;
         }
 
-        [Fact]
-        public void WallQuantitiesOfAnIfcFileBecomeTheElementAmounts()
+        private IfcFile Load(AvaError ae)
         {
             var dc = new DataControl();
-            var ae = new AvaError("IFC");
             dc.Em.InitElementManager(dc, new AvaError("Elemente"));
             var file = new IfcFile();
             file.LoadFile(dc, new IfcFileImportParams(TwoWalls(), dc.Em.GetAvaRuleFile("", ae)), out var protocol, ae);
             Assert.True(ae.IsSuccessful(), ae.PrintToString());
             Assert.NotNull(protocol);
+            return file;
+        }
+
+        [Fact]
+        public void WallQuantitiesOfAnIfcFileBecomeTheElementAmounts()
+        {
+            var ae = new AvaError("IFC");
+            var file = Load(ae);
 
             var content = new MassenberechnungContent();
             content.AddIfcFile(file, ae);
@@ -66,6 +73,28 @@ namespace AVA.Tests.AVALibrary
             Assert.Equal(12.5m, united.Properties["NetSideArea"].Value.StringToDecimalInternal());
             element.MRatios.InitFromIfc(united);
             Assert.Equal(5m, element.MRatios.GetValue(united.Properties["NetVolume"].Code.ShortDisplay).Result);
+        }
+    
+
+        /// <summary>The IDS filter of the element list: only the walls the rule of the IDS file applies to.</summary>
+        [Fact]
+        public void IdsRuleSelectsTheExternalWalls()
+        {
+            var ae = new AvaError("IFC");
+            var walls = Load(ae).FileContent.Where(c => c.Category == ElementCategory.Wall).ToList();
+            var path = Path.Combine(_dir, "aussenwand.ids");
+            File.WriteAllText(path,
+                "<ids xmlns=\"http://standards.buildingsmart.org/IDS\"><info><title>Außenwände</title><version>1.0.0</version></info>" +
+                "<specifications><specification name=\"Außenwände\" ifcVersion=\"IFC4\"><applicability maxOccurs=\"unbounded\">" +
+                "<entity><name><simpleValue>IFCWALL</simpleValue></name></entity>" +
+                "<property><propertySet><simpleValue>Pset_WallCommon</simpleValue></propertySet>" +
+                "<baseName><simpleValue>IsExternal</simpleValue></baseName><value><simpleValue>true</simpleValue></value></property>" +
+                "</applicability><requirements /></specification></specifications></ids>");
+
+            var spec = Assert.Single(IdsXmlHandler.Load(path, ae).Specifications.SpecificationList);
+
+            Assert.True(ae.IsSuccessful(), ae.PrintToString());
+            Assert.Equal(new[] { "Wand 1" }, walls.Where(w => IdsPartFilter.Matches(spec, w, null)).Select(w => w.Name));
         }
     }
 }
