@@ -17,6 +17,11 @@ using LanbeVio.DataTypes.Project.Spiegel.Punktebewertung;
 using LanbeVio.FileOperations.Dtr.Gaeb.Def;
 using LanbeVio.Licensing;
 using LanbeVio.Logics;
+using LanbeVio.Logics.Calculations;
+using LanbeVio.DataTypes.Preis;
+using LanbeVio.DataTypes.Preis.Angebot;
+using LanbeVio.DataTypes.Pos.Enums;
+using AVA.Tests.LanbeVio.Core;
 using LanbeVio.UiControls;
 using AVAUI.ImportExport;
 using AVALibrary.ExchangeUi;
@@ -26,10 +31,17 @@ using Xunit;
 namespace AVA.Tests.AVAUI.Prices
 {
     /// <summary>
-    /// Jobs of the price, price-comparison and exchange menus, through the forms' own code.
+    /// Jobs of the price, price-comparison and exchange menus, through the forms' own code. The
+    /// import and the price comparison use the program's process-wide folders, so these tests
+    /// run with the others that do, one after another.
     /// </summary>
-    public class PricesTests
+    [Collection(CoreFixture.Collection)]
+    public class PricesTests : IDisposable
     {
+        private readonly CoreFixture _f = new();
+
+        public void Dispose() => _f.Dispose();
+
         private static DataControl NewDataControl()
         {
             var dc = new DataControl();
@@ -172,16 +184,23 @@ namespace AVA.Tests.AVAUI.Prices
         /// LV import through FormLvImport: an ÖNORM A2063 LV is read into an empty project as
         /// the form does it (loading, analysis, OK), checked by the export form and written again.
         /// </summary>
-        [Fact(Skip = "issue 15: on the first run in a fresh clone the import form's load never finishes (later runs pass); cause not found yet")]
+        [Fact]
         public void LvImportThenExport()
         {
-            // the forms' awaits continue on this thread, as on the program's UI thread
-            SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
-            var dir = Path.Combine(Path.GetTempPath(), "prices-" + Guid.NewGuid().ToString("N"));
+            // The forms' awaits continue on this thread, as on the program's UI thread. Mono's
+            // WindowsFormsSynchronizationContext posts to the thread that made the process's
+            // first control, which in a test run is any test's thread, so this thread gets its
+            // own context, and controls made here don't replace it (AutoInstall is process-wide
+            // under Mono; this class's collection runs alone).
+            var autoInstall = WindowsFormsSynchronizationContext.AutoInstall;
+            var previousContext = SynchronizationContext.Current;
+            WindowsFormsSynchronizationContext.AutoInstall = false;
+            var context = new ThreadContext();
+            SynchronizationContext.SetSynchronizationContext(context);
+            var dir = Path.Combine(_f.Root, "lv");
             Directory.CreateDirectory(dir);
             try
             {
-                VersionSpecific.InitOenormValues();
                 Globals.PathTexts = dir;
                 var source = NewDataControl();
                 source.ConfigSys.PathTexts = dir;
@@ -237,8 +256,81 @@ namespace AVA.Tests.AVAUI.Prices
             }
             finally
             {
-                Directory.Delete(dir, true);
+                SynchronizationContext.SetSynchronizationContext(previousContext);
+                WindowsFormsSynchronizationContext.AutoInstall = autoInstall;
+                context.Dispose();
             }
+        }
+
+        /// <summary>Posts to the thread that made it, through a control of that thread.</summary>
+        private sealed class ThreadContext : SynchronizationContext, IDisposable
+        {
+            private readonly Control _control = new();
+
+            public ThreadContext() => _control.CreateControl();
+
+            public override SynchronizationContext CreateCopy() => this;
+            public override void Post(SendOrPostCallback d, object state) => _control.BeginInvoke(d, state);
+            public override void Send(SendOrPostCallback d, object state) => _control.Invoke(d, state);
+            public void Dispose() => _control.Dispose();
+        }
+
+        /// <summary>
+        /// Merging price tables: a price the target table lacks is added, one it has stays unless
+        /// replacing was chosen, and then the source's price takes its place.
+        /// </summary>
+        [Fact]
+        public void PriceTableMergeAddsMissingPricesAndReplacesOnlyWhenChosen()
+        {
+            var ptA = FreeText("01", "01", "");
+            var ptB = FreeText("01", "02", "");
+            KalkulierterPreis Preis(Positionstext pt, decimal value) => new(new PreisClass(value), pt);
+            var target = new PreistabelleCalc(_f.Root, "Ziel");
+            target.PreisDictionary.Add(Preis(ptA, 10m));
+            var source = new PreistabelleCalc(_f.Root, "Quelle");
+            source.PreisDictionary.Add(Preis(ptA, 12m));
+            source.PreisDictionary.Add(Preis(ptB, 5m));
+            var ae = new AvaError("Preistabellen zusammenführen");
+            var merge = new LogicMergePreistabelle(target, source, ae);
+
+            Assert.Equal(1, merge.MergePreistabelleKalk(target.PreisDictionary, false));
+            Assert.Equal(10m, target.PreisDictionary[ptA.Index].Gesamtpreis);
+            Assert.Equal(5m, target.PreisDictionary[ptB.Index].Gesamtpreis);
+
+            Assert.Equal(2, merge.MergePreistabelleKalk(target.PreisDictionary, true));
+            Assert.Equal(12m, target.PreisDictionary[ptA.Index].Gesamtpreis);
+            Assert.NotSame(source.PreisDictionary[ptA.Index], target.PreisDictionary[ptA.Index]);
+            Assert.True(ae.IsSuccessful(true));
+        }
+
+        /// <summary>
+        /// Price comparison with the virtual minimum-price bidder: it offers each position at the
+        /// lowest price any bidder gave and so ranks first, while the best bidder stays the
+        /// cheapest real one.
+        /// </summary>
+        [Fact]
+        public void RankingPutsTheVirtualMinimumBidderBeforeTheRealOnes()
+        {
+            var p = CalculationTests.MakeLv(_f);
+            var lps = p.Positions.OfType<LeistungsPosition>().Where(lp => lp.Typ == PosTyp.UngeteiltePosition).ToList();
+            var b1 = new BieterSpiegel(p.LocalBieter, 1, p.Positions, false);   // 10 m3 at 20, 4 m3 at 50: 400
+            var b2 = new BieterSpiegel(p.LocalBieter, 2, p.Positions, false);
+            b2.ProjectPreise[lps[0].PosIndex].SetPreisanteil(1, 15m);
+            b2.ProjectPreise[lps[1].PosIndex].SetPreisanteil(1, 60m);            // 150 + 240: 390
+            p.Spiegel = new PreisSpiegel(p);
+            p.Spiegel.BieterDictionary[1] = b1;
+            p.Spiegel.BieterDictionary[2] = b2;
+            p.Spiegel.EnsureVirtualBieters(true, false);
+            var ae = new AvaError("Preisspiegel");
+
+            var cs = new CalculatedSpiegel(p.Varianten);
+            cs.CalculateSpiegel(_f.Dc, p, new SettingsCalculation(_f.Dc.Config.Taxes, _f.Dc.Config.Mro, _f.Dc.Config.Currency), ae);
+
+            Assert.True(ae.IsSuccessful(true), ae.PrintToString());
+            Assert.Equal([BieterSpiegel.VirtualMinNumber, 2, 1], cs.GetListOfActiveBieter(null, 10).Select(b => b.BieterNumber));
+            var csv = cs.GetCalculatedSpiegelVariante(null);
+            Assert.Equal(350m, csv.Zusammenstellung[BieterSpiegel.VirtualMinNumber].AngebotspreisNetto.Gesamtpreis);
+            Assert.Equal(2, csv.BestBieter);
         }
 
         private static void Pump(Func<bool> until)
