@@ -40,6 +40,7 @@ namespace AVALibrary.ExchangeUi
         private ComboBox? _cbLv;
         private string _selectedProject = "";
         private string _selectedLv = "";
+        private TreeNode? _selectedNodeOfClosedDialog;
         private bool _suspendCbChange;
         private bool _formIsLoading;
         private IContainer? components = null;
@@ -61,26 +62,31 @@ namespace AVALibrary.ExchangeUi
         public string DirectoryPath => Path.Combine(SelectedProjectPath, ProjectName, LvName);
 
         /// <summary>
+        /// Mono drops a TreeView's selection when its handle goes with the closed dialog; the
+        /// selection is read afterwards, so it is kept from then on.
+        /// </summary>
+        private TreeNode? SelectedTreeNode => ProjectTreeView.IsHandleCreated ? ProjectTreeView.SelectedNode : _selectedNodeOfClosedDialog ?? ProjectTreeView.SelectedNode;
+
+        /// <summary>
         /// Linked combo boxes take precedence over the tree. A tree path "Bau1\LV2" gives "Bau1";
-        /// splitting on DirectorySeparatorChar matches the TreeView's default backslash separator
-        /// on Windows.
+        /// the path is split on the TreeView's own separator.
         /// </summary>
         public string ProjectName => _cbProject != null 
             ? _cbProject.Text
-            : ProjectTreeView.SelectedNode == null 
+            : SelectedTreeNode == null 
                 ? ""
-                : ProjectTreeView.SelectedNode.FullPath.Split(Path.DirectorySeparatorChar)[0];
+                : SelectedTreeNode.FullPath.Split(ProjectTreeView.PathSeparator[0])[0];
 
         /// <summary>
         /// A project-only node such as "Bau1" has one path segment, so the LV name is "".
         /// </summary>
         public string LvName => _cbLv != null 
             ? _cbLv.Text
-            : ProjectTreeView.SelectedNode == null
+            : SelectedTreeNode == null
                 ? ""
-                : ProjectTreeView.SelectedNode.FullPath.Split(Path.DirectorySeparatorChar).Length <= 1 
+                : SelectedTreeNode.FullPath.Split(ProjectTreeView.PathSeparator[0]).Length <= 1 
                     ? ""
-                    : ProjectTreeView.SelectedNode.FullPath.Split(Path.DirectorySeparatorChar)[1];
+                    : SelectedTreeNode.FullPath.Split(ProjectTreeView.PathSeparator[0])[1];
 
         /// <summary>
         /// The first entry of the current user's recent list, or null when the list is empty.
@@ -98,6 +104,7 @@ namespace AVALibrary.ExchangeUi
         public ProjectTreeBrowser()
         {
             InitializeComponent();
+            ProjectTreeView.HandleDestroyed += (_, _) => _selectedNodeOfClosedDialog = ProjectTreeView.SelectedNode;
             // Register buttonRefresh image for DPI-ScaleDown
             DpiLayout.RegisterDpiAwareButtonImage(buttonRefresh, new Size(16, 16));
             
@@ -410,7 +417,7 @@ namespace AVALibrary.ExchangeUi
             if (item == null)
             {
                 _selectedLv = "";
-                _selectedProject = node.FullPath.Split(Path.DirectorySeparatorChar)[0];
+                _selectedProject = node.FullPath.Split(ProjectTreeView.PathSeparator[0])[0];
             }
             else
             {

@@ -254,5 +254,37 @@ namespace AVA.Tests.AvaKostenKontrolle
             Assert.Equal(new[] { "Halle/Dach" }, kk.Data.LvCol.Select(lv => lv.Index.Replace('\\', '/')));
             Assert.Empty(dach.Kostenkontrolle.WeitereLvs);
         }
+        [Fact]
+        public async Task AddOneLvPickedInTheOpenDialog()
+        {
+            await SaveLv("Keller");
+            var dach = await SaveLv("Dach");
+            _f.Dc.Project = dach;
+            using var form = new Form();
+            var kk = new KostenKontrolleControl { Dock = DockStyle.Fill };
+            form.Controls.Add(kk);
+            form.Show();
+            kk.InitControl(_f.Dc, new KkControlContainer { Parent = null });
+            kk.PerformKkCommand(KostenKontrolleControl.KkCommands.Init);
+
+            // the user types the LV's name into the dialog's search box and presses OK
+            var timer = new System.Windows.Forms.Timer { Interval = 200 };
+            timer.Tick += (_, _) =>
+            {
+                var dialog = Application.OpenForms.OfType<global::AVALibrary.ExchangeUi.FormProjectOpenDialog>().FirstOrDefault();
+                // the dialog builds its project tree while it loads
+                if (dialog == null || dialog.Controls.Find("ProjectTreeView", true).OfType<TreeView>().Single().Nodes.Count == 0) return;
+                timer.Stop();
+                dialog.Controls.Find("textboxSearch", true).Single().Text = "Keller";
+                ((Button)dialog.Controls.Find("buttonOK", true).Single()).PerformClick();
+                if (dialog.Visible) dialog.Close();
+            };
+            timer.Start();
+            kk.PerformKkCommand(KostenKontrolleControl.KkCommands.LvItemAdd);
+            timer.Dispose();
+
+            Assert.Equal(new[] { "Halle/Dach", "Halle/Keller" }, kk.Data.LvCol.Select(lv => lv.Index.Replace('\\', '/')).OrderBy(x => x));
+            Assert.Equal(800m, kk.Data.LvCol.GetPrognoseSum(false));
+        }
     }
 }
