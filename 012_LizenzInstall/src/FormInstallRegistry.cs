@@ -74,12 +74,13 @@ public partial class FormInstallRegistry : AvaForm
     }
 
     /// <summary>
-    /// Saving happens here, not in the OK click. Any result other than Cancel must pass validation,
-    /// or the form stays open. Cancel only asks for confirmation and never saves.
+    /// Saving happens here, not in the OK click. OK must pass validation, or the form stays open.
+    /// Any other close (the title bar button leaves DialogResult None under Mono) only asks for
+    /// confirmation and never saves.
     /// </summary>
     private void FormNoRegistry_FormClosing(object sender, FormClosingEventArgs e)
     {
-        if (DialogResult == DialogResult.Cancel)
+        if (DialogResult != DialogResult.OK)
         {
             if (AvaMessageBox.Show(
                 string.Format(Properties.Resources.FormInstallRegistry_ConfirmAbortionOfSetup, ProductConfig.Instance.ProgramName), ProductConfig.Instance.ProgramName,
@@ -97,7 +98,8 @@ public partial class FormInstallRegistry : AvaForm
 
     private void buttonOk_Click(object sender, EventArgs e)
     {
+        // Setting the result closes the modal dialog; a Close() after it would close it a second
+        // time under Mono, where a refused close resets the result to None.
         DialogResult = DialogResult.OK;
-        Close();
     }
 }

@@ -50,10 +50,10 @@ namespace AVALibrary.Launcher
         }
         private void FormInstall_FormClosing(object sender, FormClosingEventArgs e)
         {
-            // Any close without OK counts as cancel, including the title bar close button.
-            // Answering No keeps the dialog open, and the return skips validation so a confirmed
-            // cancel always closes.
-            if (DialogResult == DialogResult.Cancel)
+            // Any close without OK counts as cancel, including the title bar close button (which
+            // leaves DialogResult None under Mono). Answering No keeps the dialog open, and the
+            // return skips validation so a confirmed cancel always closes.
+            if (DialogResult != DialogResult.OK)
             {
                 if (AvaMessageBox.Show(string.Format(Resources.FormInstall_FirstLaunch_ConfirmCancel, ProductConfig.Instance.ProgramName), ProductConfig.Instance.ProgramName, MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == DialogResult.No)
                 {
@@ -85,9 +85,9 @@ namespace AVALibrary.Launcher
         private void buttonOk_Click(object sender, EventArgs e)
         {
             // Validation runs in FormClosing, not here, so every route that closes the form meets
-            // the same check.
+            // the same check. Setting the result closes the modal dialog; a Close() after it would
+            // close it a second time under Mono, where a refused close resets the result to None.
             DialogResult = DialogResult.OK;
-            Close();
         }
 
         protected override void Dispose(bool disposing)
@@ -304,8 +304,9 @@ namespace AVALibrary.Launcher
 
         private void FormNoRegistry_FormClosing(object sender, FormClosingEventArgs e)
         {
-            // Cancel only asks for confirmation. Nothing is saved on this path.
-            if (DialogResult == DialogResult.Cancel)
+            // Cancel, and the title bar close button (DialogResult None under Mono), only ask for
+            // confirmation. Nothing is saved on this path.
+            if (DialogResult != DialogResult.OK)
             {
                 if (AvaMessageBox.Show(string.Format(Resources.FormInstall_FirstLaunch_ConfirmCancel, ProductConfig.Instance.ProgramName), ProductConfig.Instance.ProgramName, MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == DialogResult.No)
                 {
@@ -329,8 +330,8 @@ namespace AVALibrary.Launcher
 
         private void buttonOk_Click(object sender, EventArgs e)
         {
+            // closes the modal dialog through FormClosing (see FormInstallPaths.buttonOk_Click)
             DialogResult = DialogResult.OK;
-            Close();
         }
 
         protected override void Dispose(bool disposing)

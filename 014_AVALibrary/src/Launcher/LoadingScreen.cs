@@ -185,13 +185,15 @@ namespace AVALibrary.Launcher
 
         protected virtual bool InitSchutz(DataControl dc)
         {
-            // On failure the system config is still written, and false makes StartProgram stop
-            // before the environment is opened.
+            // On failure the system config is still written, with the machine config, without
+            // which the next start would discard it and ask for the paths again; false makes
+            // StartProgram stop before the environment is opened.
             Dc.AccessControl = new LanbeVio.Licensing.AccessControlClass(Dc, Ae);
             if (!Ae.IsSuccessful())
             {
                 var fs = new FileSaver(dc, Ae);
                 fs.WriteSysConfig();
+                fs.WriteMchConfig();
                 return false;
             }
             return true;
