@@ -47,6 +47,9 @@ namespace AVA.Tests.AVAAbrechnung
             Assert.Contains("001\t2024-03\tPosition 01\t5,00\tm³\t100,00", text);
             Assert.Contains("002\t2024-04\tPosition 01\t3,00\tm³\t60,00", text);
             Assert.Contains("001\t2024-03\tPosition 02\t2,00\tm³\t100,00", text);
+            // the title once in the page header, the grand total in the report footer
+            Assert.DoesNotContain("MENGENAUSWERTUNG\tKOSTEN", text);
+            Assert.Contains("Gesamtpreis\t260,00", text);
         }
     }
 }

@@ -5,6 +5,7 @@ using AVAAbrechnung.Reporting.Layout;
 using LanbeVio.Config.Output;
 using LanbeVio.DataTypes;
 using LanbeVio.DataTypes.Pos;
+using LanbeVio.Logics;
 using LanbeVio.Reporting;
 using LanbeVio.Reporting.DataTypes;
 using LanbeVio.Reporting.Layout;
@@ -20,7 +21,8 @@ public class PositionReportDataKma(PositionReportParamsKma ir) : PositionReportD
 {
     public KmaSettings? Ks = ir.Ks;
     private readonly DruckParamsPositionKmA _dp = (DruckParamsPositionKmA)ir.Dp;
-    public string? Gesamtpreis { get; set; }
+    // The grand total the report footer prints, in the price format of the rows.
+    public string? Gesamtpreis { get; set; } = ConvertUtils.DecimalToString(ir.KmData.GetGesamtpreis(), ir.Dp.NfpPreise, 2);
 
     protected override SortedDictionary<int, MengeEinheitData> InitMengeEinheitData()
     {

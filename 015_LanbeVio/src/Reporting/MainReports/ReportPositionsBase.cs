@@ -160,12 +160,6 @@ namespace LanbeVio.Reporting.MainReports
 
             DetailReportBand rbPositionContent;
             DetailBand positionBand = InitReportBandContents(rbPosition, out rbPositionContent, currentLevel);
-            // The column header group is added only once, for the top level, and not for each
-            // nested level.
-            if (currentLevel == 1)
-            {
-                InitHeader(AvaReport.InitGroupHeader());
-            }
             // At the deepest level no further nested band is created, so the recursion ends at
             // MaxLevel.
             if (currentLevel < _data.Structure.MaxLevel)
