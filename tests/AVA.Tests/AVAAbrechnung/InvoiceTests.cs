@@ -102,6 +102,10 @@ namespace AVA.Tests.AVAAbrechnung
             Assert.Contains("50,00\nPP 000\t2,00 m³\t100,00", text.Replace("\r\n", "\n"));
             // the summary sheet after the positions
             Assert.Contains("Summe inkl. Nachlass\tEUR\t234,00", text);
+            // retention on net: 234 less 11.70 is 222.30, with 20 % tax 266.76
+            Assert.Contains("Netto-Summe abzüglich Rücklass\tEUR\t222,30", text);
+            Assert.Contains("Umsatzsteuer\tEUR\t44,46", text);
+            Assert.Contains("Brutto-Summe\tEUR\t266,76", text);
             Assert.Contains("abzüglich bisher angewiesen\tEUR\t-205,20", text);
             Assert.Contains("Brutto-Summe  neu anweisbar\tEUR\t61,56", text);
         }

@@ -69,10 +69,10 @@ public class ReportDataSummenblatt : HeaderData
     {
         get
         {
-            // Unless retention is computed from the tax-inclusive amount, the gross total before
-            // retention is shown; in that mode the directly claimable gross amount is shown
-            // instead.
-            if (Rechnung.Settings.Ruecklass != RuecklassCalculation.VonBrutto)
+            // Unless retention is taken from the net amount, the gross total before retention is
+            // shown; with retention on net the tax above this line is that of the net after
+            // retention, so the directly claimable gross amount is shown instead.
+            if (Rechnung.Settings.Ruecklass != RuecklassCalculation.VonNetto)
             {
                 return Summen.RechnungGesamtanspruchBrutto.GetGesamtpreisString(Layout);
             }
