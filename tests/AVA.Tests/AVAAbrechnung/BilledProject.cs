@@ -37,6 +37,9 @@ namespace AVA.Tests.AVAAbrechnung
         public AbreProjectData Abre { get; }
         public AuswertungsZeitraum Az { get; }
 
+        /// <summary>The evaluation code the next measured lines get (none when null).</summary>
+        public AuswertungsKennZeichen Akz { get; set; }
+
         public BilledProject(CoreFixture f)
         {
             Dc = f.Dc;
@@ -129,7 +132,7 @@ namespace AVA.Tests.AVAAbrechnung
             if (!Abre.LzCol.Contains(lz.Index)) Abre.LzCol.Add(lz);
             foreach (var (pos, ansatz) in lines)
             {
-                var line = new MblAbrePosition(Pos(pos), null);
+                var line = new MblAbrePosition(Pos(pos), Akz);
                 line.SetLz(lz.Index);
                 amBl.AmBr.AddLine(line, amBl.AmBr.Count + 1);
                 amBl.AmBr.AddLine(new MblAbreFormel(true) { Formula = new FormelFrei(ansatz) }, amBl.AmBr.Count + 1);
