@@ -395,6 +395,9 @@ public partial class FormSiGe : AvaForm
                         // Copy mode works on duplicates so that the originals stay at their
                         // places. Move mode passes the existing objects themselves.
                         SiGeItemProjekt toCopy = SiGeItemProjekt.Copy(selMn);
+                        // The copied schedule entries belong to the copy, as in CopyToNewBauteil;
+                        // their keys follow its index once it is added.
+                        if (toCopy is SiGeItemProjektMain copyMain) foreach (var bz in copyMain.Bauzeit) bz.Parent = copyMain;
                         toCopyMove.Add(toCopy);
                     }
                     else if (mode == FormSiGeVerschiebenKopieren.Mode.Verschieben)

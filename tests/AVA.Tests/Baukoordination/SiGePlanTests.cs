@@ -5,10 +5,12 @@ using AVALibrary;
 using Baukoordination;
 using Baukoordination.DataTypes;
 using Baukoordination.FileOperations;
+using Baukoordination.UiControls;
 using LanbeVio;
 using LanbeVio.DataTypes;
 using LanbeVio.DataTypes.Error;
 using LanbeVio.UiControls;
+using LanbeVio.UiControls.DataGrid;
 using Xunit;
 
 namespace AVA.Tests.Baukoordination
@@ -140,6 +142,32 @@ namespace AVA.Tests.Baukoordination
             Assert.True(data.ProjectItems.Contains(copy.Index));
             copy.Bauzeit.Single().Anmerkung = "verlängert";
             Assert.Equal("", gelaender.Bauzeit.Single().Anmerkung);
+            // its schedule entry belongs to it, so the schedule shows it as a bar of its own
+            Assert.Same(copy, copy.Bauzeit.Single().Parent);
+            Assert.NotEqual(gelaender.Bauzeit.Single().Index, copy.Bauzeit.Single().Index);
+            Assert.True(copy.Bauzeit.Contains(copy.Bauzeit.Single().Index));
+        }
+
+        [Fact]
+        public void HazardDraggedAboveItsWorkJoinsTheWorkBeforeAndIsFoundUnderItsNewKey()
+        {
+            var data = f.NewPlan("Ziehen");
+            data.ProjectItems.Add(SiGeFixture.Item(5, data.SelectedBauteil, "Dach"));
+            var sturz = SiGeFixture.Item(6, data.SelectedBauteil, "Dach", "Sturz");
+            data.ProjectItems.Add(sturz);
+            using var window = new FormSiGe(f.Dc);
+            var call = (string name, object[] args) => typeof(FormSiGe).GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic)!.Invoke(window, args);
+            call("InitDataGridViewMassnahmenplan", []);
+            call("SetCurrentUiSection", [true, null]);
+            var grid = (AvaDataGridViewBauzeit)typeof(FormSiGe).GetField("dataGridViewMassnahmenSiGe", BindingFlags.Instance | BindingFlags.NonPublic)!.GetValue(window);
+            int row = Enumerable.Range(0, grid.RowCount).Single(r => grid.GetIndex(r) == sturz.Index);
+
+            // the hazard's row dropped on the row above it, as the grid reports a drag upwards
+            call("AvaDataGridViewMassnahmenOnDragOperation", [grid, new DragHandlerEventArgs([row], -1)]);
+
+            Assert.Equal(["Aushub", "Absturz", "Geländer", "Netz", "Sturz", "Dach"], data.ProjectItems.GetListBySortId().Select(s => s.Text));
+            Assert.Equal("Aushub", sturz.Leistung.Stichwort);
+            Assert.Same(sturz, data.ProjectItems[sturz.Index]);
         }
     }
 }
