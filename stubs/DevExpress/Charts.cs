@@ -186,6 +186,29 @@ namespace DevExpress.XtraCharts
 			bmp.Save(path, format);
 		}
 
+		SeriesPoint _hovered;
+
+		/// <summary>With tooltips on, the bar under the mouse gets its point's hint (set while drawing) through the tooltip controller.</summary>
+		protected override void OnMouseMove(MouseEventArgs e)
+		{
+			base.OnMouseMove(e);
+			var points = Series.SelectMany(s => s.Points).Where(p => p.Values.Length > 0).ToList();
+			Rectangle area = Rectangle.Inflate(ClientRectangle, -8, -8);
+			int i = points.Count == 0 || !area.Contains(e.Location) ? -1 : (e.Y - area.Top) * points.Count / area.Height;
+			SeriesPoint hit = ToolTipEnabled == DefaultBoolean.True && i >= 0 && i < points.Count ? points[i] : null;
+			if (hit == _hovered) return;
+			_hovered = hit;
+			(ToolTipController ?? DevExpress.Utils.ToolTipController.DefaultController).ShowHintFor(this, hit, hit?.ToolTipHint, e.Location);
+		}
+
+		protected override void OnMouseLeave(EventArgs e)
+		{
+			base.OnMouseLeave(e);
+			if (_hovered == null) return;
+			_hovered = null;
+			(ToolTipController ?? DevExpress.Utils.ToolTipController.DefaultController).ShowHintFor(this, null, null, Point.Empty);
+		}
+
 		protected override void OnPaint(PaintEventArgs e)
 		{
 			base.OnPaint(e);

@@ -86,6 +86,20 @@ namespace DevExpress.Utils
 		public ToolTipController(IContainer container) { container?.Add(this); }
 		/// <summary>The object under the mouse that the hint is shown for; the control showing it sets it.</summary>
 		public object ActiveObject { get; set; }
+
+		/// <summary>
+		/// Called by a control when the mouse comes onto another of its objects: that object becomes
+		/// ActiveObject, BeforeShow may change the control's text, and the hint shows beside the mouse;
+		/// no object, or no text left, hides it.
+		/// </summary>
+		internal void ShowHintFor(Control control, object activeObject, string text, Point location)
+		{
+			ActiveObject = activeObject;
+			var e = new ToolTipControllerShowEventArgs { ToolTip = text, SelectedControl = control, SelectedObject = activeObject, ToolTipType = ToolTipType, ToolTipLocation = ToolTipLocation, AllowHtmlText = AllowHtmlText };
+			if (activeObject != null) BeforeShow?.Invoke(this, e);
+			if (activeObject == null || string.IsNullOrEmpty(e.ToolTip)) _tip.Hide(control);
+			else _tip.Show(e.ToolTip, control, location.X + 12, location.Y + 18, AutoPopDelay);
+		}
 	}
 
 	public class ToolTipControllerShowEventArgs : EventArgs

@@ -1,6 +1,6 @@
 // Stands in for DevExpress (DevExpress.XtraScheduler and its sub-namespaces): a plain time line
-// that keeps the appointments of its storage, raises the storage's events and draws each
-// appointment as a bar across the days shown.
+// that keeps the appointments of its storage, raises the storage's events, draws each
+// appointment as a bar across the days shown and gives the one under the mouse its hint.
 using System.ComponentModel;
 using DevExpress.Utils;
 using DevExpress.XtraScheduler.Drawing;
@@ -237,6 +237,31 @@ namespace DevExpress.XtraScheduler
 			SelectionChanged?.Invoke(this, EventArgs.Empty);
 			Invalidate();
 			base.OnMouseDown(e);
+		}
+
+		Appointment _hovered;
+
+		/// <summary>The appointment under the mouse gets its hint through the tooltip controller: its subject and days.</summary>
+		protected override void OnMouseMove(MouseEventArgs e)
+		{
+			base.OnMouseMove(e);
+			var list = Visible();
+			int i = list.Count - 1;
+			while (i >= 0 && !BoundsOf(list[i], i).Contains(e.Location)) i--;
+			Appointment hit = i < 0 || OptionsView.ToolTipVisibility == ToolTipVisibility.Never ? null : list[i];
+			if (hit == _hovered) return;
+			_hovered = hit;
+			var info = hit == null ? null : new AppointmentViewInfo(hit, SelectedAppointments.Contains(hit), Appearance.Appointment, BoundsOf(hit, i));
+			(ToolTipController ?? ToolTipController.DefaultController).ShowHintFor(this, info,
+				hit == null ? null : $"{hit.Subject}\n{hit.Start:d} - {(hit.AllDay ? hit.End.AddDays(-1) : hit.End):d}", e.Location);
+		}
+
+		protected override void OnMouseLeave(EventArgs e)
+		{
+			base.OnMouseLeave(e);
+			if (_hovered == null) return;
+			_hovered = null;
+			(ToolTipController ?? ToolTipController.DefaultController).ShowHintFor(this, null, null, Point.Empty);
 		}
 
 		protected override void OnPaint(PaintEventArgs e)
