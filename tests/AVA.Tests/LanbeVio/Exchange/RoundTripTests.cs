@@ -298,6 +298,65 @@ namespace AVA.Tests.LanbeVio.Exchange
         }
     
         /// <summary>
+        /// The LV with the bidder's price (shares 30 and 50) and the bidder's data of a GAEB offer.
+        /// </summary>
+        private DataControl MakeOffer()
+        {
+            var dc = MakeLv();
+            dc.CurrentModule = ProgramModule.Anbotlegung;
+            var preis = new PositionPreis(TheOnlyPosition(dc.Project));
+            preis.SetPreisanteil(1, 30m);
+            preis.SetPreisanteil(2, 50m);
+            dc.Project.LocalBieter.ProjectPreise.Add(preis);
+            var bieter = dc.Project.Kenndaten.GaebData.Bieter;
+            bieter.FirmenName = "Müller Bau GmbH";
+            (bieter.Adressdaten.Strasse, bieter.Adressdaten.Postleitzahl, bieter.Adressdaten.Ort) = ("Hauptstraße 1", "1010", "Wien");
+            return dc;
+        }
+
+        /// <summary>
+        /// The bidder's offer goes out as GAEB (X84, P84, D84) and comes back into the open LV as
+        /// that bidder's price, found under the position's number (the item number "010" of
+        /// position 01 without follow-up). GAEB 2000 and 90 declare the price shares; an X84 offer
+        /// declares none, so its unit price comes back as one share.
+        /// </summary>
+        [Theory]
+        [InlineData(DataExchangeFileFormat.GaebXml, "angebot.x84", 80, 0)]
+        [InlineData(DataExchangeFileFormat.Gaeb2000, "angebot.p84", 30, 50)]
+        [InlineData(DataExchangeFileFormat.Gaeb90, "angebot.d84", 30, 50)]
+        public void GaebOfferBringsTheBiddersPriceBack(DataExchangeFileFormat format, string fileName, int share1, int share2)
+        {
+            var dc = MakeOffer();
+            var lp = TheOnlyPosition(dc.Project);
+            var path = Export(dc, format, fileName);
+
+            var (_, project, ae) = Import(format, path, dc);
+
+            Assert.True(ae.IsSuccessful(false), ae.PrintToString());
+            var back = project.LocalBieter.ProjectPreise[lp.PosIndex];
+            Assert.Equal((decimal)share1, back.GetPreisanteil(1));
+            Assert.Equal((decimal)share2, back.GetPreisanteil(2));
+        }
+
+        /// <summary>
+        /// An offer comes into an open LV in which no text book is selected: the price goes to the
+        /// position by the structure of the positions' book.
+        /// </summary>
+        [Fact]
+        public void GaebOfferWithoutSelectedBookBringsThePriceBack()
+        {
+            var dc = MakeOffer();
+            var lp = TheOnlyPosition(dc.Project);
+            var path = Export(dc, DataExchangeFileFormat.Gaeb90, "angebot.d84");
+            dc.Project.SelectedLb = null;
+
+            var (_, project, ae) = Import(DataExchangeFileFormat.Gaeb90, path, dc);
+
+            Assert.True(ae.IsSuccessful(false), ae.PrintToString());
+            Assert.Equal(30m, project.LocalBieter.ProjectPreise[lp.PosIndex].GetPreisanteil(1));
+        }
+
+        /// <summary>
         /// Before an ÖNORM A2063 export the export form checks the LV: an LV without the project
         /// (Vorhaben) the format requires gets the validator's finding, not a file.
         /// </summary>

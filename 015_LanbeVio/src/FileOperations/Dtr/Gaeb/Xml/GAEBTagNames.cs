@@ -790,8 +790,9 @@ public class GAEBTagNames : ITokenTable
         // A null name is checked before the lookup because SortedDictionary throws
         // ArgumentNullException on a null key. Names are matched ordinally and case-sensitively,
         // so "Height" and "height" resolve to different tags, and any name not in the table,
-        // including an empty string, yields GAEBTag.Unknown rather than an exception.
-        return tokenName == null || !_nameToEnum.TryGetValue(tokenName, out var tag) ? GAEBTag.Unknown : tag;
+        // including an empty string, yields GAEBTag.unknown (the unset value, not the tag named
+        // "Unknown") rather than an exception.
+        return tokenName == null || !_nameToEnum.TryGetValue(tokenName, out var tag) ? GAEBTag.unknown : tag;
     }
 
     ///<summary> Return name for a given Tokenvalue</summary>

@@ -41,7 +41,8 @@ namespace LanbeVio.FileOperations.Dtr.Gaeb.Xml
         {
         }
 
-        private Leistungsbuch CurrentLb => _currentOg != null ? _currentOg.Leistungsbuch : Project.SelectedLb;
+        // Without a selected book, the book of the project's positions, as SetPosNumber assigns it.
+        private Leistungsbuch CurrentLb => (_currentOg != null ? _currentOg.Leistungsbuch : Project.SelectedLb) ?? Project.Positions.GetUsedLBs().First();
 
         public override void RunPreImport()
         {
@@ -225,7 +226,7 @@ namespace LanbeVio.FileOperations.Dtr.Gaeb.Xml
                 // overwrite these slots by position.
                 if (Dc.Project.Hauptgruppen.Count > 0) _levelTyp.Add(PosTyp.Hg);
                 if (Dc.Project.Obergruppen.Count > 0) _levelTyp.Add(PosTyp.Og);
-                _levelTyp.AddRange(Dc.Project.SelectedLb.Structure.GetPopulatedPosTypes());
+                _levelTyp.AddRange(CurrentLb.Structure.GetPopulatedPosTypes());
 
                 // One empty prefix per level. The prefixes are filled while walking the categories
                 // and are read again when building item numbers.
@@ -423,21 +424,26 @@ namespace LanbeVio.FileOperations.Dtr.Gaeb.Xml
         /// <param name="einheit">Einheit-Attribute. Wird gesetzt, wenn einheit bereits desekt</param>
         private void SetPosNumber(LeistungsPosition lp, string rnoPart, string rnoIndex, int level, bool einheit)
         {
-            // Der Wert von rnoPart ist zu Beginn frei von Leading Zeros
             rnoPart = rnoPart.Replace(" ", "");
+            // An item number that fills the base and the follow-up number, as the LV export writes
+            // it ("010" for position 01 without follow-up, "01A" for its follow-up A), is split as
+            // it stands.
+            var undivided = level < _levelTyp.Count && (Equals(_levelTyp[level], PosTyp.UngeteiltePosition) || Equals(_levelTyp[level], PosTyp.Grundposition) && einheit)
+                            && rnoPart.Length == CurrentLb.Structure.GetStructureLength(PosTyp.Grundposition) + CurrentLb.Structure.GetStructureLength(PosTyp.Folgeposition);
             var length = CurrentLb.Structure.GetStructureLength(level + 1, Dc.Project.Hauptgruppen.Count > 0, Dc.Project.Obergruppen.Count > 0);
-            rnoPart = NumToLength(rnoPart, length);
+            if (!undivided)
+                rnoPart = NumToLength(rnoPart, length);
 
             // Setze Hirarchieebenen in der PosNummer abhängig vom type
             for (var i = 0; i < level; i++) SetPosNumberBase(lp, _prefix[i], i);
 
             lp.Leistungsbuch = _currentOg?.Leistungsbuch ?? Project.Positions.GetUsedLBs().First();
             //5.3.02: irgendwann einmal gab es eine abweichende Behandlung der hier genannten Positionstypen
-            if (level >= 5 || Equals(_levelTyp[level], PosTyp.None) || Equals(_levelTyp[level], PosTyp.Folgeposition))
+            if (level >= 5 || undivided || Equals(_levelTyp[level], PosTyp.None) || Equals(_levelTyp[level], PosTyp.Folgeposition))
             {
                 var followLength = lp.Leistungsbuch.Structure.GetStructureLength(PosTyp.Folgeposition);
                 // Wenn die Projektposition schon Folgepositionsnummern enthält, bzw. es eine United Position gibt, dann macht führende 0 den Key kaputt
-                if (!Project.Positions.Contains(lp.PosIndex + rnoPart + rnoIndex) && !OgUnitedRelationMap.ContainsKey(lp.UnitedPosIndex + rnoPart + rnoIndex) && followLength > 0)
+                if (!undivided && !Project.Positions.Contains(lp.PosIndex + rnoPart + rnoIndex) && !OgUnitedRelationMap.ContainsKey(lp.UnitedPosIndex + rnoPart + rnoIndex) && followLength > 0)
                 {
                     rnoPart = new string('0', followLength) + rnoPart;
                 }

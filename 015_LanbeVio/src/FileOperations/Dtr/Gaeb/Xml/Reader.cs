@@ -110,12 +110,13 @@ namespace LanbeVio.FileOperations.Dtr.Gaeb.Xml
 
         /// <summary>
         /// Any element still pending at the end of a complex type was not consumed by the walker,
-        /// so it is reported as unexpected, but only as a non-fatal error.
+        /// so it is reported as unexpected, but only as a non-fatal error. At the end no element is
+        /// left, which reads as unknown.
         /// </summary>
         public override void ComplexType_End()
         {
             var tag = GetTag();
-            if (tag != GAEBTag.Empty) Error(tag.ToString(), false, "Tag unerwartet!", tag);
+            if (tag != GAEBTag.unknown) Error(tag.ToString(), false, "Tag unerwartet!", tag);
             xsrd.ComplexType_End();
         }
 
