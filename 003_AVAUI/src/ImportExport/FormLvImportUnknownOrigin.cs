@@ -32,7 +32,7 @@ public class FormLvImportUnknownOrigin : AvaForm
         _list.Columns.Add("Leistungsbuch", 150);
         _list.Columns.Add("Kurztext", 350);
         foreach (var pt in positions.Where(pt => pt.Leistungsbuch != null && !pt.Leistungsbuch.IsLocalLb()))
-            _list.Items.Add(new ListViewItem(new[] { pt.PrintPosNumber(), pt.Leistungsbuch.ToString(), pt.GetKurztext() }) { Tag = pt });
+            _list.Items.Add(new ListViewItem(new[] { pt.PrintPosNumber(), pt.Leistungsbuch.Nummer, pt.GetKurztext() }) { Tag = pt });
         _list.DoubleClick += (_, _) =>
         {
             if (_list.SelectedItems.Count == 0)
