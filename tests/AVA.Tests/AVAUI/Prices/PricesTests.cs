@@ -199,6 +199,10 @@ namespace AVA.Tests.AVAUI.Prices
             SynchronizationContext.SetSynchronizationContext(context);
             var dir = Path.Combine(_f.Root, "lv");
             Directory.CreateDirectory(dir);
+            // The start reads the text books of the text folder, an empty one here; books other
+            // tests' imports left behind would make the import ask where the texts go.
+            var lbs = Globals.LbDictionary;
+            Globals.LbDictionary = new LeistungsbuchCollection();
             try
             {
                 Globals.PathTexts = dir;
@@ -256,6 +260,7 @@ namespace AVA.Tests.AVAUI.Prices
             }
             finally
             {
+                Globals.LbDictionary = lbs;
                 SynchronizationContext.SetSynchronizationContext(previousContext);
                 WindowsFormsSynchronizationContext.AutoInstall = autoInstall;
                 context.Dispose();
