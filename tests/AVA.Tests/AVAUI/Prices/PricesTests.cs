@@ -238,10 +238,6 @@ namespace AVA.Tests.AVAUI.Prices
                 form.UpdateFormMain += (_, _) => done = true;
                 form.Show();
                 Pump(() => !form.IsLoading);
-                // where the imported positions name a book the program doesn't hold, the import
-                // lists them; the user closes that list
-                using var closeList = new System.Windows.Forms.Timer { Interval = 200, Enabled = true };
-                closeList.Tick += (_, _) => Application.OpenForms.OfType<FormLvImportUnknownOrigin>().FirstOrDefault()?.Close();
                 ((AvaButton)form.Controls.Find("buttonOK", true).Single()).PerformClick();
                 Pump(() => done);
 
