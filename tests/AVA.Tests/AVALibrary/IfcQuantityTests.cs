@@ -1,0 +1,100 @@
+using LanbeVio;
+using LanbeVio.DataTypes.Elements;
+using LanbeVio.DataTypes.Error;
+using LanbeVio.DataTypes.Ifc;
+using LanbeVio.DataTypes.Ifc.Wall;
+using LanbeVio.Logics;
+using LanbeVio.Logics.Ifc;
+using LanbeVio.Logics.Ifc.Ids;
+using Xunit;
+
+namespace AVA.Tests.AVALibrary
+{
+    /// <summary>
+    /// The IFC quantity takeoff as the element forms run it: a file read through DalneTra with the
+    /// standard rules, its walls joined into one element, whose quantities become the element's
+    /// amounts per quantity code.
+    /// </summary>
+    public class IfcQuantityTests : IDisposable
+    {
+        private readonly string _dir = Path.Combine(Path.GetTempPath(), "ava-ifc-" + Guid.NewGuid().ToString("N"));
+
+        public IfcQuantityTests() => Directory.CreateDirectory(_dir);
+
+        public void Dispose() => Directory.Delete(_dir, true);
+
+        /// <summary>The DalneTra test wall, with its quantities under the IFC4 set name, and a second wall.</summary>
+        private string TwoWalls()
+        {
+            var lines = File.ReadAllLines(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DalneTra", "Data", "Wall4.ifc"))
+                .Select(l => l.Replace("'BaseQuantities'", "'Qto_WallBaseQuantities'")).ToList();
+            lines.InsertRange(lines.IndexOf("ENDSEC;", lines.IndexOf("DATA;")), new[]
+            {
+                "#20=IFCWALL('1kTvXnbbzCWw8lcMd1dR4o',#5,'Wand 2',$,$,$,$,$,.SOLIDWALL.);",
+                "#21=IFCQUANTITYVOLUME('NetVolume',$,$,1.25,$);",
+                "#22=IFCELEMENTQUANTITY('3b1XjlxpX0nwn1R3_CmJ9u',#5,'Qto_WallBaseQuantities',$,$,(#21));",
+                "#23=IFCRELDEFINESBYPROPERTIES('0u4wgLe6n5nPXT0YBqvnrs',#5,$,$,(#20),#22);",
+            });
+            var path = Path.Combine(_dir, "walls.ifc");
+            File.WriteAllLines(path, lines);
+            return path;
+        }
+
+        private IfcFile Load(AvaError ae)
+        {
+            var dc = new DataControl();
+            dc.Em.InitElementManager(dc, new AvaError("Elemente"));
+            var file = new IfcFile();
+            file.LoadFile(dc, new IfcFileImportParams(TwoWalls(), dc.Em.GetAvaRuleFile("", ae)), out var protocol, ae);
+            Assert.True(ae.IsSuccessful(), ae.PrintToString());
+            Assert.NotNull(protocol);
+            return file;
+        }
+
+        [Fact]
+        public void WallQuantitiesOfAnIfcFileBecomeTheElementAmounts()
+        {
+            var ae = new AvaError("IFC");
+            var file = Load(ae);
+
+            var content = new MassenberechnungContent();
+            content.AddIfcFile(file, ae);
+            var walls = file.FileContent.Where(c => c.Category == ElementCategory.Wall).ToList();
+            Assert.Equal(2, walls.Count);
+            var element = new Element { Category = ElementCategory.Wall, IfcContent = new WallUnitedIfcContent() };
+            element.IfcContent.ElementIds.AddRange(walls.Select(w => w.ElementId));
+
+            var united = content.SetContentFromExistingIds(element, ae);
+
+            Assert.True(ae.IsSuccessful(), ae.PrintToString());
+            Assert.Equal(new[] { "Wand 1", "Wand 2" }, united.ReferenceDisplay.Split(',').OrderBy(r => r));
+            Assert.Equal(5m, united.Properties["NetVolume"].Value.StringToDecimalInternal());
+            Assert.Equal(2m, united.Properties[AvaElementPropertyWallConst.Count.Name].Value.StringToDecimalInternal());
+            Assert.Equal(12.5m, united.Properties["NetSideArea"].Value.StringToDecimalInternal());
+            element.MRatios.InitFromIfc(united);
+            Assert.Equal(5m, element.MRatios.GetValue(united.Properties["NetVolume"].Code.ShortDisplay).Result);
+        }
+    
+
+        /// <summary>The IDS filter of the element list: only the walls the rule of the IDS file applies to.</summary>
+        [Fact]
+        public void IdsRuleSelectsTheExternalWalls()
+        {
+            var ae = new AvaError("IFC");
+            var walls = Load(ae).FileContent.Where(c => c.Category == ElementCategory.Wall).ToList();
+            var path = Path.Combine(_dir, "aussenwand.ids");
+            File.WriteAllText(path,
+                "<ids xmlns=\"http://standards.buildingsmart.org/IDS\"><info><title>Außenwände</title><version>1.0.0</version></info>" +
+                "<specifications><specification name=\"Außenwände\" ifcVersion=\"IFC4\"><applicability maxOccurs=\"unbounded\">" +
+                "<entity><name><simpleValue>IFCWALL</simpleValue></name></entity>" +
+                "<property><propertySet><simpleValue>Pset_WallCommon</simpleValue></propertySet>" +
+                "<baseName><simpleValue>IsExternal</simpleValue></baseName><value><simpleValue>true</simpleValue></value></property>" +
+                "</applicability><requirements /></specification></specifications></ids>");
+
+            var spec = Assert.Single(IdsXmlHandler.Load(path, ae).Specifications.SpecificationList);
+
+            Assert.True(ae.IsSuccessful(), ae.PrintToString());
+            Assert.Equal(new[] { "Wand 1" }, walls.Where(w => IdsPartFilter.Matches(spec, w, null)).Select(w => w.Name));
+        }
+    }
+}
