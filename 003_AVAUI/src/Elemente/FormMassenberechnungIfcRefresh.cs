@@ -66,6 +66,7 @@ namespace AVAUI.Elemente
             lbSelector.InitializeLbSelector(Dc, Dc.Project, Dc.Project.SelectedLb);
             lbSelector.ValueChanged += LbSelectorOnValueChanged;
 
+            elementParamFilterControl.InitControl(Dc);
             ifcContentBrowser.InitControl(Dc, null);
             ifcContentBrowser.InitLbSelector(lbSelector);
             // The browser is wired to the catalogue selector and the element filter before it

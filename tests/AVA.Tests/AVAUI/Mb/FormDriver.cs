@@ -91,7 +91,7 @@ namespace AVA.Tests.AVAUI.Mb
                 }
             }));
             open();
-            Assert.True(handled, typeof(T).Name + " did not open");
+            Assert.True(handled, typeof(T).Name + " did not open: " + string.Join(" / ", Messages));
             if (error != null)
                 throw new Exception(typeof(T).Name + ": " + error.Message, error);
         }
