@@ -27,6 +27,21 @@ namespace AVAAbrechnung.Properties
             ["posauswahl_uebernehmen"] = new Size(1200, 120),
         };
 
+        /// <summary>Background pictures read as PNG file contents, by name, with their size.</summary>
+        private static readonly Dictionary<string, Size> PngPictures = new()
+        {
+            ["ava_5_abrechnung_BG2025_A"] = new Size(1200, 130),
+            ["ava_5_abrechnung_BG2025_B"] = new Size(1200, 130),
+        };
+
+        private static byte[] Png(Size size)
+        {
+            using var bitmap = new Bitmap(size.Width, size.Height, PixelFormat.Format32bppArgb);
+            using var stream = new MemoryStream();
+            bitmap.Save(stream, ImageFormat.Png);
+            return stream.ToArray();
+        }
+
         /// <summary>Serves the pictures by name, as the texts are served from the resx file.</summary>
         private sealed class PictureResourceManager : ResourceManager
         {
@@ -39,7 +54,7 @@ namespace AVAAbrechnung.Properties
             public override object GetObject(string name, CultureInfo culture) =>
                 Pictures.TryGetValue(name, out var size)
                     ? new Bitmap(size.Width, size.Height, PixelFormat.Format32bppArgb)
-                    : base.GetObject(name, culture);
+                    : PngPictures.TryGetValue(name, out size) ? Png(size) : base.GetObject(name, culture);
         }
     }
 }

@@ -1,0 +1,144 @@
+using System.Globalization;
+using System.Windows.Forms;
+using AVAUI.General;
+using LanbeVio;
+using LanbeVio.Config;
+using LanbeVio.DataTypes.Error;
+using LanbeVio.FileOperations;
+using LanbeVio.Licensing;
+using Xunit;
+
+namespace AVA.Tests.AVAUI
+{
+    /// <summary>
+    /// The main window as the main program opens it after its start screen (Launcher's Program):
+    /// the configuration loaded from the user's settings folder (here one of the test's own), the
+    /// licence check done and the environment opened, then FormMain shown and its content loaded
+    /// with a new project. The licence stand-in refuses, so the state a passed check leaves is
+    /// built here: the install paths' home folder and this client's seat in a module.
+    /// </summary>
+    public sealed class MainWindow : IDisposable
+    {
+        private readonly string _xdg = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
+        private readonly string _cwd = Environment.CurrentDirectory;
+        private readonly System.Windows.Forms.Timer _timer = new() { Interval = 50 };
+        private readonly HashSet<Form> _seen = [];
+        private readonly List<(Type type, Action<Form> handle)> _expected = [];
+
+        public string Root { get; } = Path.Combine(Path.GetTempPath(), "ava-main-" + Guid.NewGuid().ToString("N"));
+        public DataControl Dc { get; }
+        public FormMain Form { get; private set; }
+
+        /// <summary>The message boxes and other dialogs that showed unasked; each was answered with its first button or closed.</summary>
+        public List<string> Messages { get; } = [];
+
+        public MainWindow(ProgramModule seat = ProgramModule.Ausschreibung)
+        {
+            // the window's awaits continue on this thread, as on the program's UI thread
+            SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+            // a fresh configuration puts its data folders into the current folder
+            Directory.CreateDirectory(Root);
+            Environment.CurrentDirectory = Root;
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(Root, "config"));
+            ProductConfig.Instance.TmpFolderName = Path.Combine(Path.GetFileName(Root), "work");
+            Directory.CreateDirectory(Globals.PathWork);
+
+            // Launcher's Program, then the start screen's steps
+            ControlLibraryDispatcher.HookOnCurrentAppDomain();
+            Dc = new DataControl { StartFile = "" };
+            Globals.InitGlobalStatic();
+            Thread.CurrentThread.CurrentUICulture = new CultureInfo("de");
+            Globals.InitVariables(Dc.ConfigPrg);
+            var ae = new AvaError("Programmstart");
+            new ConfigLoadHandler(Dc, ae, true).LoadConfig();
+            // the home folder the install-paths dialog asks for on a first start
+            Dc.ConfigSys.PathHome = Root;
+            Dc.AccessControl = new AccessControlClass(Dc, new AvaError("Lizenz"));
+            HoldSeat(seat);
+            FileHandler.OpenEnvironmentMain(Dc, ae);
+            Assert.True(ae.IsSuccessful(true), ae.PrintToString());
+
+            _timer.Tick += (_, _) => HandleDialogs();
+            _timer.Start();
+        }
+
+        /// <summary>
+        /// This client's seat in a module, as a passed licence check lets AccessControlClass reserve
+        /// it (its seat file in the data folder); the module can then be entered.
+        /// </summary>
+        public void HoldSeat(ProgramModule module)
+        {
+            var seat = Path.Combine(Dc.ConfigSys.PathHome, "Lizenzen", $"{Environment.MachineName}_{Environment.UserName}.seat");
+            Directory.CreateDirectory(Path.GetDirectoryName(seat));
+            File.WriteAllLines(seat, [((int)module).ToString(), Environment.UserName]);
+        }
+
+        /// <summary>Shows the window as Application.Run does and waits until its content has loaded.</summary>
+        public FormMain Show()
+        {
+            Form = new FormMain(Dc, null);
+            Form.Show();
+            WaitFor(() => !Form.IsLoading || Form.IsDisposed, 120);
+            Assert.False(Form.IsDisposed, "the main window closed while loading: " + string.Join("; ", Messages));
+            return Form;
+        }
+
+        /// <summary>Runs <paramref name="open"/>; the dialog of type T that it shows is handled by <paramref name="handle"/>.</summary>
+        public void Answer<T>(Action open, Action<T> handle) where T : Form
+        {
+            var handled = false;
+            _expected.Add((typeof(T), f => { handled = true; handle((T)f); }));
+            open();
+            Assert.True(handled, typeof(T).Name + " did not open; " + string.Join("; ", Messages));
+        }
+
+        /// <summary>Clicks a menu item of the main window by its name.</summary>
+        public void Click(string menuItem) =>
+            ((ToolStripItem)typeof(FormMain).GetField(menuItem, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)!
+                .GetValue(Form)).PerformClick();
+
+        public static void WaitFor(Func<bool> done, int seconds)
+        {
+            var end = DateTime.Now.AddSeconds(seconds);
+            while (!done() && DateTime.Now < end)
+            {
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
+            Assert.True(done(), "timed out");
+        }
+
+        private void HandleDialogs()
+        {
+            foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.Modal && !_seen.Contains(f)).ToList())
+            {
+                _seen.Add(form);
+                var i = _expected.FindIndex(e => e.type.IsInstanceOfType(form));
+                if (i >= 0)
+                {
+                    var handle = _expected[i].handle;
+                    _expected.RemoveAt(i);
+                    // later, so that this tick ends before a dialog the handler opens runs its loop
+                    form.BeginInvoke(new Action(() => handle(form)));
+                    continue;
+                }
+                var all = Mb.FormDriver.All(form).ToList();
+                Messages.Add(form.GetType().Name + ": " + string.Join(" ", all.OfType<Label>().Select(l => l.Text)));
+                if (form.GetType().Name == "AvaMessageBoxDialog")
+                    form.BeginInvoke(new Action(() => all.OfType<Button>().First().PerformClick()));
+                else
+                    form.BeginInvoke(new Action(form.Close));
+            }
+        }
+
+        public void Dispose()
+        {
+            _timer.Dispose();
+            Form?.Dispose();
+            Dc.Dispose();
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", _xdg);
+            Environment.CurrentDirectory = _cwd;
+            try { Directory.Delete(Root, true); } catch (IOException) { }
+        }
+    }
+}
