@@ -108,7 +108,7 @@ public partial class FormMain : AvaForm, IPosInsertCallback, ISearchControlPosit
 
 
         var kh = new LanbeVio.External.KalkulationHandler(Dc, ae);
-        var kf = new AVAKalkulation.FormCalcMain(Dc, true);
+        using var kf = new AVAKalkulation.FormCalcMain(Dc, true);
 
         // The calculated values are taken over and the project is marked dirty only when the
         // calculation reports success; errors are still reported afterwards either way.

@@ -359,12 +359,13 @@ public partial class K2Control : AvaUserControl
     }
 
     /// <summary>
-    /// The cell gets the raw text, and the model gets the parsed decimal.
+    /// The cell (a decimal column) and the model both get the parsed decimal.
     /// </summary>
     private decimal NumberFromTextbox(int rowIndex, string column, SydanixPercentTextBox tb)
     {
-        dataGridView.Rows[rowIndex].Cells[column].Value = tb.Text;
-        return tb.DecimalValue;
+        var value = tb.DecimalValue;
+        dataGridView.Rows[rowIndex].Cells[column].Value = value;
+        return value;
     }
 
     /// <summary>

@@ -92,10 +92,12 @@ namespace AVA.Tests.AVAUI
             Assert.True(handled, typeof(T).Name + " did not open; " + string.Join("; ", Messages));
         }
 
+        /// <summary>A menu item of the main window by its name.</summary>
+        public ToolStripItem Item(string menuItem) =>
+            (ToolStripItem)typeof(FormMain).GetField(menuItem, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)!.GetValue(Form);
+
         /// <summary>Clicks a menu item of the main window by its name.</summary>
-        public void Click(string menuItem) =>
-            ((ToolStripItem)typeof(FormMain).GetField(menuItem, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)!
-                .GetValue(Form)).PerformClick();
+        public void Click(string menuItem) => Item(menuItem).PerformClick();
 
         public static void WaitFor(Func<bool> done, int seconds)
         {
@@ -110,7 +112,8 @@ namespace AVA.Tests.AVAUI
 
         private void HandleDialogs()
         {
-            foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.Modal && !_seen.Contains(f)).ToList())
+            // the newest dialog first, one a tick: it is the one whose loop runs
+            foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.Modal && !_seen.Contains(f)).Reverse().Take(1).ToList())
             {
                 _seen.Add(form);
                 var i = _expected.FindIndex(e => e.type.IsInstanceOfType(form));
@@ -123,7 +126,9 @@ namespace AVA.Tests.AVAUI
                     continue;
                 }
                 var all = Mb.FormDriver.All(form).ToList();
-                Messages.Add(form.GetType().Name + ": " + string.Join(" ", all.OfType<Label>().Select(l => l.Text)));
+                Messages.Add(form.GetType().Name + ": " + string.Join(" ", all.OfType<Label>().Select(l => l.Text)
+                    .Concat(all.OfType<DataGridView>().SelectMany(g => g.Rows.Cast<DataGridViewRow>())
+                        .SelectMany(r => r.Cells.Cast<DataGridViewCell>()).Select(c => c.Value?.ToString()))));
                 if (form.GetType().Name == "AvaMessageBoxDialog")
                     form.BeginInvoke(new Action(() => all.OfType<Button>().First().PerformClick()));
                 else

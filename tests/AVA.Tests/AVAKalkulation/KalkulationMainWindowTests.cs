@@ -1,0 +1,95 @@
+using System.Reflection;
+using System.Windows.Forms;
+using AVA.Tests.AVAUI;
+using AVAKalkulation;
+using AVAKalkulation.Misc;
+using LanbeVio;
+using LanbeVio.DataTypes.Error;
+using LanbeVio.DataTypes.Kalkulation;
+using LanbeVio.DataTypes.Kalkulation.K7Calc;
+using LanbeVio.DataTypes.Lb;
+using LanbeVio.DataTypes.Pos;
+using LanbeVio.DataTypes.Pos.Attributes;
+using LanbeVio.DataTypes.Pos.Menge;
+using LanbeVio.DataTypes.Pos.Structure;
+using LanbeVio.Logics;
+using Xunit;
+
+namespace AVA.Tests.AVAKalkulation
+{
+    /// <summary>
+    /// The calculation module as the main window opens it (Zusätze > Kalkulation): a position's K7
+    /// sheet is calculated in the module, and leaving it with "save and transfer" hands the unit
+    /// price to the project's LV.
+    /// </summary>
+    public class KalkulationMainWindowTests : IDisposable
+    {
+        private readonly MainWindow _mw = new();
+
+        public void Dispose() => _mw.Dispose();
+
+        /// <summary>One position "Mauerwerk", 10 m2, in the main window's project.</summary>
+        private LeistungsPosition AddPosition()
+        {
+            var dc = _mw.Dc;
+            var lb = new Leistungsbuch(string.Empty) { Nummer = "FF" };
+            lb.InitFreiFormuliert();
+            var pt = new Positionstext(lb, "01", "01", null, null, null, "01", null, true);
+            pt.SetKurztext("Mauerwerk");
+            pt.SetEinheit(new EinheitClass("m2"));
+            dc.Project.Zusatzpositionen.Add(pt);
+            var lp = new LeistungsPosition(new PositionsIndexClass(pt));
+            lp.UpdatePositionPerPositionstext(pt, 0);
+            var ae = new AvaError("LV");
+            new LogicPos.PosInserter(dc, dc.Project, ae, null).InsertPositionByPosition(dc.Project, lp, true);
+            Assert.True(ae.IsSuccessful(false), ae.PrintToString());
+            var pos = (LeistungsPosition)dc.Project.Positions[lp.PosIndex];
+            pos.Menge.SetMenge(MType.Input, 10m);
+            return pos;
+        }
+
+        /// <summary>A wage of 40.00 per hour and a material of 12.50 with 20 %: 0.75 hours and 2 pieces per m2.</summary>
+        private void Calculate(FormCalcMain form, Position pos)
+        {
+            var cd = (KalkulationData)typeof(FormCalcMain).GetField("_kalkulationData", BindingFlags.Instance | BindingFlags.NonPublic)!.GetValue(form);
+            var lohn = new BmLohn { Name = "L1", Bezeichnung = "Facharbeiter", Einheit = "h", KostenLohn = 40m };
+            var stein = new BmMaterial { Name = "M1", Bezeichnung = "Stein", Einheit = "St", KostenSonstiges = 12.5m, ZuschlagSonstiges = 20 };
+            cd.Bm.AddItem(lohn);
+            cd.Bm.AddItem(stein);
+            var k7 = new K7Data();
+            k7.InitPosInfo(pos, _mw.Dc.Config.Mro);
+            k7.Calc.InsertLine(new CalcLineRechenzeile { FormelAnsatz = "3/4", BmRef = lohn }, 1);
+            k7.Calc.InsertLine(new CalcLineRechenzeile { FormelAnsatz = "2", BmRef = stein }, 2);
+            var ae = new AvaError("K7");
+            k7.Calc.ReAssemble(ae);
+            k7.Calc.ReCalculate(ae);
+            Assert.True(ae.IsSuccessful(false), ae.PrintToString());
+            cd.K7Col[k7.Index] = k7;
+            cd.Cp.UpdateFromCalcData(cd, ae);
+            cd.IsDirty = true;
+        }
+
+        [Fact]
+        public void CalculationOpenedFromTheMenuHandsItsUnitPriceToTheLv()
+        {
+            _mw.Show();
+            var pos = AddPosition();
+            // the seat a passed licence check gives this client in the calculation module
+            _mw.HoldSeat(ProgramModule.Kalkulation);
+            // the menu as SetModuleAccess leaves it when the licence owns the module
+            _mw.Item("menuZusaetzeKalkulation").Enabled = true;
+
+            _mw.Answer<FormCalcMain>(() => _mw.Click("menuZusaetzeKalkulation"), form =>
+            {
+                Calculate(form, pos);
+                _mw.Answer<FormCalcExit>(form.Close, exit => AVA.Tests.AVAUI.Mb.FormDriver.All(exit).OfType<Button>().Single(b => b.DialogResult == DialogResult.Yes).PerformClick());
+            });
+
+            var price = _mw.Dc.Project.LocalBieter.ProjectPreise[pos.PosIndex];
+            // wage 0.75 h x 40.00 and material 2 x 12.50 + 20 %
+            Assert.Equal(30m, price.GetPreisanteil(1));
+            Assert.Equal(30m, price.GetPreisanteil(2));
+            Assert.True(_mw.Dc.Project.IsDirty);
+        }
+    }
+}
