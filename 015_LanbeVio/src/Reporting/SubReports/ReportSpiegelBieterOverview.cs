@@ -81,7 +81,8 @@ namespace LanbeVio.Reporting.SubReports
             if (_layout.PrintOverviewGraphic)
             {
                 SubBand saGraphic = AvaReport.InitTextSubBand();
-                XRChart graphic = new XRChart { Dpi = 254f, Width = _layout.WorkspaceWidth, Height = _layout.HeightChart };
+                // Tagged as content so that the empty-page cleanup keeps the overview's page.
+                XRChart graphic = new XRChart { Dpi = 254f, Width = _layout.WorkspaceWidth, Height = _layout.HeightChart, Tag = "Content" };
                 graphic.BeforePrint += XrChartOnBeforePrint;
 
                 saGraphic.Controls.Add(graphic);
@@ -223,6 +224,8 @@ namespace LanbeVio.Reporting.SubReports
         private XRTable InitTableContent()
         {
             XRTable table = InitTable(1);
+            // Tagged as content so that the empty-page cleanup keeps the overview's page.
+            table.Tag = "Content";
             table.BeginInit();
             table.Rows.Add(InitContentRow());
             table.EndInit();

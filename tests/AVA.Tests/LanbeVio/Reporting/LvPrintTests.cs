@@ -26,7 +26,7 @@ namespace AVA.Tests.LanbeVio.Reporting
     public partial class LvPrintTests : IDisposable
     {
         private readonly string _root = Path.Combine(Path.GetTempPath(), "reports-lv-" + Guid.NewGuid().ToString("N"));
-        private readonly DataControl _dc = new();
+        private readonly DataControl _dc;
 
         /// <summary>The print jobs keep their report to themselves until the preview shows it.</summary>
         private sealed class Handler : ReportHandler
@@ -37,13 +37,15 @@ namespace AVA.Tests.LanbeVio.Reporting
 
         public LvPrintTests()
         {
+            // The start loads the config first, which sets the region's group labels and default
+            // tax (Austrian for a new config); the print texts take them over when the localization
+            // starts, and a project's config made after that carries the region's tax rate.
+            VersionSpecific.InitOenormValues();
+            _dc = new DataControl();
             ProductConfig.Instance.TmpFolderName = Path.Combine(Path.GetFileName(_root), "work");
             Directory.CreateDirectory(Globals.PathWork);
             _dc.ConfigSys.PathHome = _root;
             var ae = new AvaError("Programmstart");
-            // The start loads the config first, which sets the region's group labels (Austrian for a
-            // new config); the print texts take them over when the localization starts.
-            VersionSpecific.InitOenormValues();
             // The protection stand-in refuses, so the program runs as the demo version.
             _dc.AccessControl = new AccessControlClass(_dc, ae);
             _dc.ConfigSys.PathResources = Path.Combine(_root, "Resources");
@@ -175,6 +177,10 @@ namespace AVA.Tests.LanbeVio.Reporting
             Assert.Contains("Beton liefern", string.Join("", pages.Skip(1)));
         }
 
+        /// <summary>
+        /// The offer gives each position's unit and total price, the group sums and the end summary
+        /// with the tax on the sum.
+        /// </summary>
         [Fact]
         public void OfferLvPrintsUnitAndTotalPricesAndTheGroupSum()
         {
@@ -192,7 +198,9 @@ namespace AVA.Tests.LanbeVio.Reporting
                 "Beton liefern", "12,50\tm³", "L\t80,00\tS\t0,00\tEP\t80,00\tPP\t1.000,00",
                 "Schalung stellen", "4,00\tm²", "L\t25,50\tS\t0,00\tEP\t25,50\tPP\t102,00",
                 "ULG 01.01", "Summe\tULG 01\tEUR\t1.102,00",
-                "LG 01", "Summe\tLG 01\tEUR\t1.102,00");
+                "LG 01", "Summe\tLG 01\tEUR\t1.102,00",
+                // the end summary adds the project's tax (20 % by the region's default)
+                "ZUSAMMENSTELLUNG", "Summe\tEUR\t1.102,00", "+ 20,00% Umsatzsteuer\tEUR\t220,40", "Angebotssumme\tEUR\t1.322,40");
         }
 
         /// <summary>A bidder's offer with the unit prices of the two positions, inserted into the price comparison as the import inserts it.</summary>
@@ -212,8 +220,8 @@ namespace AVA.Tests.LanbeVio.Reporting
         }
 
         /// <summary>
-        /// Two offers, 1,102.00 and 1,205.00 (12.5 × 90 + 4 × 20): the comparison names both
-        /// bidders, gives each position with both bidders' total and unit prices, and its summary
+        /// Two offers, 1,102.00 and 1,205.00 (12.5 × 90 + 4 × 20): the comparison opens with the
+        /// overview of both offers (net and with 20 % tax), names both bidders, gives each position with both bidders' total and unit prices, and its summary
         /// sheet gives both offer sums, the mean 1,153.50 and the lowest and highest offer as
         /// 95.54 % and 104.46 % of it.
         /// </summary>
@@ -237,6 +245,11 @@ namespace AVA.Tests.LanbeVio.Reporting
 
             Assert.True(ae.IsSuccessful(false), ae.PrintToString());
             var text = ExportText(h.Report);
+            // the overview of the bidders' offers leads, on a page of its own
+            var overview = text.Split('\f')[0];
+            AssertInOrder(overview, "Preisspiegel - Übersicht",
+                "01\tBau GmbH\t1.102,00", "1.322,40", "02\tHoch AG\t1.205,00", "1.446,00");
+            Assert.DoesNotContain("Beton liefern", overview);
             AssertInOrder(text, "Mittel\tMin\tMax\tBau GmbH\tHoch AG",
                 "01\t.\t01\t01\tZ\tBeton liefern", "1.000,00\t1.125,00", "80,00\t90,00",
                 "01\t.\t01\t02\tZ\tSchalung stellen", "102,00\t80,00", "25,50\t20,00",
