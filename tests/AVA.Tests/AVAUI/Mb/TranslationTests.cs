@@ -3,13 +3,16 @@ using AVAUI.General;
 using LanbeVio;
 using LanbeVio.DataTypes.Error;
 using LanbeVio.DataTypes.Lb;
+using LanbeVio.DataTypes.Localization;
 using LanbeVio.DataTypes.Localization.PosTranslation;
 using LanbeVio.DataTypes.Pos;
+using LanbeVio.DataTypes.Pos.Enums;
 using LanbeVio.DataTypes.Project;
 using LanbeVio.DataTypes.Project.Kenndaten;
 using LanbeVio.FileOperations;
 using LanbeVio.FileOperations.Internal;
 using LanbeVio.Logics;
+using LanbeVio.UiControls.DataGrid;
 using Xunit;
 using static AVA.Tests.AVAUI.Mb.FormDriver;
 
@@ -82,6 +85,62 @@ namespace AVA.Tests.AVAUI.Mb
             Find<Button>(f, "buttonPositionTranslate").PerformClick();
 
             Assert.Contains(_driver.Messages, m => m.Contains("Bitte Sprache auswählen"));
+        }
+
+        [Fact]
+        public void MainGroupTitleTranslationGoesToTheProject()
+        {
+            var dc = MakeLv();
+            LocalizationManager.SelectedTranslationLanguage = LocalizationManager.GetLangById("en");
+            var hg = dc.Project.Positions.Cast<Position>().First(p => p.Typ == PosTyp.Hg);
+
+            // As the menu Lokalisierung / Hauptgruppen-Obergruppen übersetzen opens it; the title typed into its grid.
+            using (var f = new FormTranslationHgOg(dc, dc.Project.Positions, LocalizationManager.SelectedTranslationLanguage.Index, dc.Project.Translations))
+                _driver.Answer<FormTranslationHgOg>(() => f.ShowDialog(), d =>
+                {
+                    var grid = Find<AvaDataGridView>(d, "dataGridView");
+                    var row = grid.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells["PosIndex"].Value == hg.PosIndex);
+                    grid.SelectRow(row.Index);
+                    grid.CurrentCell = row.Cells["Übersetzung"];
+                    grid.BeginEdit(true);
+                    grid.EditingControl.Text = "Masonry work";
+                    grid.EndEdit();
+                    Find<Button>(d, "buttonOk").PerformClick();
+                });
+
+            Assert.Equal("Masonry work", dc.Project.Translations.GetGroupTranslation(hg, "en"));
+        }
+
+        [Fact]
+        public void PrintTextTranslationIsSavedWithTheResourceFile()
+        {
+            var dc = MakeLv();
+            // a resource file for English, as the resource file dialog adds it
+            var rf = LocalizationManager.AddResourceFile("Englisch");
+            rf.LangId = "en";
+            rf.Content = (PrintTranslationCollection)LocalizationManager.ResFiles[""].Content.ItemCopy();
+            rf.IsLoaded = true;
+            LocalizationManager.SelectedResourceFile = rf;
+            string key = null;
+
+            // As the menu Lokalisierung / Drucktexte übersetzen opens it; a translation typed into its grid.
+            using (var f = new FormTranslationPrintTexts(dc))
+                _driver.Answer<FormTranslationPrintTexts>(() => f.ShowDialog(), d =>
+                {
+                    var grid = Find<AvaDataGridView>(d, "dataGridView");
+                    key = (string)grid.Rows[0].Cells["Key"].Value;
+                    grid.CurrentCell = grid.Rows[0].Cells["Value"];
+                    grid.BeginEdit(true);
+                    grid.EditingControl.Text = "Page";
+                    grid.EndEdit();
+                    Find<Button>(d, "buttonOkay").PerformClick();
+                });
+
+            // a restart reads the resource files again
+            var ae = new AvaError("Sprachen");
+            LocalizationManager.InitLocalizationManager(dc, ae);
+            Assert.True(ae.IsSuccessful(true), ae.PrintToString() + string.Join(" / ", _driver.Messages));
+            Assert.Equal("Page", LocalizationManager.LoadResourceFile("Englisch").Content[key].Value);
         }
     }
 }
