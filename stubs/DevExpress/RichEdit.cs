@@ -1450,9 +1450,9 @@ namespace DevExpress.XtraRichEdit.API.Native
 	public class DocumentEndnoteCustomMark : DocumentElementBase { public override void Accept(IDocumentVisitor v) => v.Visit(this); }
 
 	/// <summary>
-	/// Walks a document element by element: for each paragraph its start, a cell border where a
-	/// table cell begins, texts of one format, pictures, field code starts and ends and result ends,
-	/// then its end.
+	/// Walks a document element by element: for each paragraph its start, the cell borders where
+	/// table cells begin and tables end, texts of one format, pictures, field code starts and ends
+	/// and result ends, then its end.
 	/// </summary>
 	public class DocumentIterator
 	{
@@ -1462,24 +1462,28 @@ namespace DevExpress.XtraRichEdit.API.Native
 		public DocumentIterator(SubDocument document, bool visitFieldResults)
 		{
 			RichModel m = document.Model;
-			var cellStarts = new Dictionary<int, ReadOnlyTableCellBorderProperties>();
+			// after the start of a paragraph, a border where each cell starts and one where its table
+			// ends (IsLastInTable); at one place the ends of inner tables come first, then the starts
+			// of outer cells
+			var borders = new List<(int pos, int order, ReadOnlyTableCellBorderProperties p)>();
 			foreach (TableModel t in m.Tables)
 			{
 				int nesting = m.Tables.Count(o => o != t && o.Start <= t.Start && o.End >= t.End);
 				for (int r = 0; r < t.Rows.Count; r++)
 					for (int c = 0; c < t.Rows[r].Count; c++)
-						cellStarts[t.Rows[r][c].Start] = new ReadOnlyTableCellBorderProperties
+						borders.Add((t.Rows[r][c].Start, nesting, new ReadOnlyTableCellBorderProperties
 						{
-							IsFirstInTable = r == 0 && c == 0, IsLastInTable = r == t.Rows.Count - 1 && c == t.Rows[r].Count - 1,
-							IsFirstInRow = c == 0, IsLastInRow = c == t.Rows[r].Count - 1, NestingLevel = nesting, ColumnIndex = c, RowIndex = r,
+							IsFirstInTable = r == 0 && c == 0, IsFirstInRow = c == 0, IsLastInRow = c == t.Rows[r].Count - 1, NestingLevel = nesting, ColumnIndex = c, RowIndex = r,
 							PreferredWidth = t.Rows[r][c].PreferredWidth, PreferredWidthType = (WidthType)t.Rows[r][c].PreferredWidthType, VerticalAlignment = (TableCellVerticalAlignment)t.Rows[r][c].VerticalAlignment
-						};
+						}));
+				borders.Add((t.End, -1 - nesting, new ReadOnlyTableCellBorderProperties { IsLastInTable = true, NestingLevel = nesting, RowIndex = t.Rows.Count - 1 }));
 			}
+			var cellBorders = borders.OrderBy(b => b.order).ToLookup(b => b.pos, b => b.p);
 			int para = 0, i = 0;
 			while (i < m.Length)
 			{
-				if (cellStarts.TryGetValue(i, out var cb)) _elements.Add(new DocumentTableCellBorder { Position = i, TableCellBorderProperties = cb });
 				_elements.Add(new DocumentParagraphStart { Position = i, ParagraphIndex = para, ParagraphProperties = new ReadOnlyParagraphProperties(m.Paras[Math.Min(para, m.Paras.Count - 1)]) });
+				foreach (var cb in cellBorders[i]) _elements.Add(new DocumentTableCellBorder { Position = i, TableCellBorderProperties = cb });
 				while (i < m.Length && m.Text[i] != RichModel.ParagraphMark)
 				{
 					foreach (FieldModel f in m.Fields.Where(f => f.CodeStart == i)) _elements.Add(new DocumentFieldCodeStart { Position = i });

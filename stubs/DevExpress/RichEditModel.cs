@@ -152,6 +152,9 @@ namespace DevExpress.XtraRichEdit.Internal
 		{
 			start = Math.Max(0, start);
 			int end = Math.Min(Length, start + Math.Max(0, length));
+			// the mark that ends a cell stays unless the whole cell goes
+			foreach (CellModel c in Tables.SelectMany(t => t.Rows.SelectMany(r => r)))
+				if (start > c.Start && start <= c.Mark && end > c.Mark) end = c.Mark;
 			if (end <= start) return;
 			int firstPara = ParagraphAt(start);
 			bool wholeFirst = start == 0 || Text[start - 1] == ParagraphMark;
@@ -259,13 +262,18 @@ namespace DevExpress.XtraRichEdit.Internal
 			OnChanged();
 		}
 
-		/// <summary>A table of rows × cols empty cells before the paragraph that holds pos.</summary>
+		/// <summary>
+		/// A table of rows × cols empty cells before the paragraph that holds pos; at the end of a
+		/// paragraph with text (the document's or a cell's last one) a new empty paragraph follows it
+		/// and the table goes before that, so a table in a cell nests there.
+		/// </summary>
 		internal TableModel CreateTable(int pos, int rows, int cols)
 		{
 			var t = new TableModel();
-			if (pos >= Length - 1 && ParagraphBounds(Paras.Count - 1).start < Length - 1)
-				Insert(Length - 1, ParagraphMark.ToString());
-			int start = pos >= Length - 1 ? Length - 1 : ParagraphBounds(ParagraphAt(pos)).start;
+			pos = Math.Max(0, Math.Min(pos, Length - 1));
+			if (Text[pos] == ParagraphMark && ParagraphBounds(ParagraphAt(pos)).start < pos)
+				Insert(pos++, ParagraphMark.ToString());
+			int start = ParagraphBounds(ParagraphAt(pos)).start;
 			Insert(start, new string(ParagraphMark, rows * cols), DefaultChar.Clone());
 			for (int r = 0, p = start; r < rows; r++)
 			{
