@@ -73,6 +73,14 @@ namespace DevExpress.XtraRichEdit.Internal
 		public bool Borders = true;
 		public int Start => Rows[0][0].Start;
 		public int End => Rows[Rows.Count - 1][Rows[Rows.Count - 1].Count - 1].Mark + 1;
+
+		/// <summary>A copy whose cells lie by places further on.</summary>
+		public TableModel Shifted(int by)
+		{
+			var t = new TableModel { PreferredWidth = PreferredWidth, PreferredWidthType = PreferredWidthType, Borders = Borders };
+			foreach (var row in Rows) t.Rows.Add(row.Select(c => new CellModel { Start = c.Start + by, Mark = c.Mark + by, PreferredWidth = c.PreferredWidth, PreferredWidthType = c.PreferredWidthType, VerticalAlignment = c.VerticalAlignment, BackgroundColor = c.BackgroundColor }).ToList());
+			return t;
+		}
 	}
 
 	/// <summary>
@@ -222,7 +230,7 @@ namespace DevExpress.XtraRichEdit.Internal
 			Insert(0, s, DefaultChar.Clone());
 		}
 
-		/// <summary>Copies a part of this model into a new one (for GetRtfText of a range and inserting documents).</summary>
+		/// <summary>Copies a part of this model, with the tables wholly in it, into a new one (for GetRtfText of a range and inserting documents).</summary>
 		internal RichModel Slice(int start, int length)
 		{
 			var m = new RichModel { DefaultChar = DefaultChar, DefaultPara = DefaultPara };
@@ -234,10 +242,11 @@ namespace DevExpress.XtraRichEdit.Internal
 			while (m.Paras.Count > m.Text.ToString().Count(c => c == ParagraphMark)) m.Paras.RemoveAt(m.Paras.Count - 1);
 			foreach (FieldModel f in Fields.Where(f => f.CodeStart >= start && f.ResultEnd <= end))
 				m.Fields.Add(new FieldModel { CodeStart = f.CodeStart - start, CodeEnd = f.CodeEnd - start, ResultEnd = f.ResultEnd - start });
+			m.Tables.AddRange(Tables.Where(t => t.Start >= start && t.End <= end).Select(t => t.Shifted(-start)));
 			return m;
 		}
 
-		/// <summary>Inserts another model at pos with its formatting; its last paragraph mark is dropped.</summary>
+		/// <summary>Inserts another model at pos with its formatting and tables; its last paragraph mark is dropped.</summary>
 		internal int InsertModel(int pos, RichModel other)
 		{
 			int len = other.Length - 1;
@@ -247,6 +256,7 @@ namespace DevExpress.XtraRichEdit.Internal
 			for (int i = 0; i < len; i++) Chars[pos + i] = other.Chars[i];
 			for (int i = 0; i < other.Paras.Count - 1 && para + i < Paras.Count; i++) Paras[para + i] = other.Paras[i].Clone();
 			foreach (FieldModel f in other.Fields) Fields.Add(new FieldModel { CodeStart = f.CodeStart + pos, CodeEnd = f.CodeEnd + pos, ResultEnd = f.ResultEnd + pos });
+			Tables.AddRange(other.Tables.Where(t => t.End <= len).Select(t => t.Shifted(pos)));
 			OnChanged();
 			return len;
 		}
@@ -320,9 +330,12 @@ namespace DevExpress.XtraRichEdit.Internal
 			Delete(c.Start, c.Mark - c.Start + 1);
 		}
 
-		internal (TableModel table, List<CellModel> row, CellModel cell) CellAt(int pos) =>
+		internal (TableModel table, List<CellModel> row, CellModel cell) CellAt(int pos) => CellsAt(pos).LastOrDefault();
+
+		/// <summary>The cells that hold pos, the outermost first.</summary>
+		internal List<(TableModel table, List<CellModel> row, CellModel cell)> CellsAt(int pos) =>
 			Tables.SelectMany(t => t.Rows.SelectMany(r => r.Select(c => (t, r, c)))).Where(x => pos >= x.c.Start && pos <= x.c.Mark)
-				.OrderBy(x => x.c.Mark - x.c.Start).FirstOrDefault();
+				.OrderByDescending(x => x.c.Mark - x.c.Start).ToList();
 	}
 
 	/// <summary>Reads and writes the model as RTF.</summary>
@@ -348,19 +361,25 @@ namespace DevExpress.XtraRichEdit.Internal
 			int para = 0;
 			bool paraOpen = false;
 			CharFormat last = null;
+			string RowDefinition((TableModel table, List<CellModel> row, CellModel cell) cell)
+			{
+				var rd = new StringBuilder("\\trowd");
+				float x = 0;
+				foreach (CellModel c in cell.row) { x += c.PreferredWidth > 0 && c.PreferredWidthType == 3 ? ToTwips(c.PreferredWidth) : 9000f / cell.row.Count; if (cell.table.Borders) rd.Append("\\clbrdrt\\brdrs\\clbrdrl\\brdrs\\clbrdrb\\brdrs\\clbrdrr\\brdrs"); rd.Append("\\cellx").Append((int)x); }
+				return rd.ToString();
+			}
 			for (int i = 0; i < m.Length; i++)
 			{
-				var cell = m.CellAt(i);
+				// a table in a cell is written as a nested table: \itap gives the depth of its
+				// paragraphs, \nestcell ends its cells and \nesttableprops holds its rows
+				var cells = m.CellsAt(i);
+				var cell = cells.LastOrDefault();
 				if (!paraOpen)
 				{
 					ParaFormat pf = m.Paras[Math.Min(para, m.Paras.Count - 1)];
-					if (cell.cell != null && cell.row[0] == cell.cell && cell.cell.Start == i)
-					{
-						sb.Append("\\trowd");
-						float x = 0;
-						foreach (CellModel c in cell.row) { x += c.PreferredWidth > 0 && c.PreferredWidthType == 3 ? ToTwips(c.PreferredWidth) : 9000f / cell.row.Count; if (cell.table.Borders) sb.Append("\\clbrdrt\\brdrs\\clbrdrl\\brdrs\\clbrdrb\\brdrs\\clbrdrr\\brdrs"); sb.Append("\\cellx").Append((int)x); }
-					}
-					sb.Append("\\pard").Append(cell.cell != null ? "\\intbl" : "").Append(new[] { "\\ql", "\\qr", "\\qc", "\\qj" }[Math.Max(0, Math.Min(3, pf.Alignment))]);
+					var outer = cells.FirstOrDefault();
+					if (outer.cell != null && outer.row[0] == outer.cell && outer.cell.Start == i) sb.Append(RowDefinition(outer));
+					sb.Append("\\pard").Append(cells.Count > 0 ? "\\intbl" : "").Append(cells.Count > 1 ? "\\itap" + cells.Count : "").Append(new[] { "\\ql", "\\qr", "\\qc", "\\qj" }[Math.Max(0, Math.Min(3, pf.Alignment))]);
 					float first = pf.FirstLineIndentType == 2 ? -pf.FirstLineIndent : pf.FirstLineIndentType == 1 ? pf.FirstLineIndent : 0;
 					sb.AppendFormat(CultureInfo.InvariantCulture, "\\li{0}\\ri{1}\\fi{2}\\sb{3}\\sa{4}", (int)ToTwips(pf.LeftIndent), (int)ToTwips(pf.RightIndent), (int)ToTwips(first), (int)ToTwips(pf.SpacingBefore), (int)ToTwips(pf.SpacingAfter));
 					if (pf.OutlineLevel > 0) sb.Append("\\outlinelevel").Append(pf.OutlineLevel - 1);
@@ -387,7 +406,10 @@ namespace DevExpress.XtraRichEdit.Internal
 				{
 					case RichModel.ParagraphMark:
 						// the document's own last mark ends the text without a \par of its own
-						sb.Append(cell.cell != null && cell.cell.Mark == i ? (cell.row[cell.row.Count - 1] == cell.cell ? "\\cell\\row\n" : "\\cell ") : i == m.Length - 1 ? "\n" : "\\par\n");
+						bool rowEnd = cell.cell != null && cell.row[cell.row.Count - 1] == cell.cell;
+						if (cell.cell == null || cell.cell.Mark != i) sb.Append(i == m.Length - 1 ? "\n" : "\\par\n");
+						else if (cells.Count == 1) sb.Append(rowEnd ? "\\cell\\row\n" : "\\cell ");
+						else sb.Append(rowEnd ? "\\nestcell{\\*\\nesttableprops" + RowDefinition(cell) + "\\nestrow}{\\nonesttables\\par}\n" : "\\nestcell ");
 						para++; paraOpen = false;
 						break;
 					case RichModel.LineBreak: sb.Append("\\line "); break;
@@ -427,7 +449,7 @@ namespace DevExpress.XtraRichEdit.Internal
 			public State Copy() => new State { Char = Char.Clone(), Skip = Skip, Destination = Destination, UcSkip = UcSkip };
 		}
 
-		/// <summary>Reads RTF into the model: text, fonts, sizes, styles, colours, paragraphs, pictures, fields and simple tables.</summary>
+		/// <summary>Reads RTF into the model: text, fonts, sizes, styles, colours, paragraphs, pictures, fields and tables, nested ones too.</summary>
 		internal static void Read(RichModel m, string rtf)
 		{
 			m.Clear();
@@ -442,12 +464,13 @@ namespace DevExpress.XtraRichEdit.Internal
 			var chars = new List<CharFormat>();
 			var paras = new List<ParaFormat>();
 			var fields = new List<FieldModel>();
-			var cells = new List<(int start, int mark)>();
-			var rows = new List<List<(int start, int mark)>>();
+			// per table depth (\itap; 1 for \intbl): where the open cell starts, the cells of the open row, the rows of the open table
+			var cellStart = new List<int>();
+			var cells = new List<List<(int start, int mark)>>();
+			var rows = new List<List<List<(int start, int mark)>>>();
 			var tables = new List<List<List<(int, int)>>>();
 			var pf = m.DefaultPara.Clone();
-			int fontNo = 0, cellStart = -1, red = 0, green = 0, blue = 0;
-			bool inTable = false;
+			int fontNo = 0, depth = 0, red = 0, green = 0, blue = 0;
 			var fontName = new StringBuilder();
 			var pict = new StringBuilder();
 			SizeF pictGoal = SizeF.Empty;
@@ -471,13 +494,31 @@ namespace DevExpress.XtraRichEdit.Internal
 					case "colortbl": return;
 					case "pict": pict.Append(c); return;
 				}
-				if (inTable && cellStart < 0) cellStart = text.Length;
+				CloseTables(depth);
+				for (int d = 0; d < depth; d++) if (cellStart[d] < 0) cellStart[d] = text.Length;
 				text.Append(c);
 				chars.Add(st.Char);
 				if (c == RichModel.ParagraphMark) { paras.Add(pf.Clone()); }
 			}
 
-			void EndParagraph() { FlushBytes(); if (inTable && cellStart < 0) cellStart = text.Length; Put(RichModel.ParagraphMark); }
+			void EndParagraph() { FlushBytes(); Put(RichModel.ParagraphMark); }
+
+			void Depth(int d)
+			{
+				depth = d;
+				while (cellStart.Count < d) { cellStart.Add(-1); cells.Add(new List<(int, int)>()); rows.Add(new List<List<(int, int)>>()); }
+			}
+
+			// a paragraph less deep than a table's ends that table
+			void CloseTables(int d)
+			{
+				for (int k = rows.Count - 1; k >= d; k--)
+				{
+					if (cells[k].Count > 0) { rows[k].Add(new List<(int, int)>(cells[k])); cells[k].Clear(); }
+					if (rows[k].Count > 0) { tables.Add(new List<List<(int, int)>>(rows[k])); rows[k].Clear(); }
+					cellStart[k] = -1;
+				}
+			}
 
 			int i = 0;
 			while (i < rtf.Length)
@@ -599,8 +640,11 @@ namespace DevExpress.XtraRichEdit.Internal
 							if (rtf[i] == '\\' && i + 1 < rtf.Length && rtf[i + 1] == '\'') i += 4; else i++;
 						}
 						break;
-					case "pard": pf = m.DefaultPara.Clone(); inTable = false; break;
-					case "intbl": inTable = true; break;
+					case "pard": pf = m.DefaultPara.Clone(); depth = 0; break;
+					case "intbl": Depth(Math.Max(depth, 1)); break;
+					case "itap": Depth(p); break;
+					case "nesttableprops": st.Skip = false; break;
+					case "nonesttables": st.Skip = true; break;
 					case "ql": pf.Alignment = 0; break;
 					case "qr": pf.Alignment = 1; break;
 					case "qc": pf.Alignment = 2; break;
@@ -614,15 +658,20 @@ namespace DevExpress.XtraRichEdit.Internal
 					case "ls": pf.ListIndex = p - 1; break;
 					case "ilvl": pf.ListLevel = p; break;
 					case "cell": case "nestcell":
-						FlushBytes();
-						if (cellStart < 0) cellStart = text.Length;
-						int start = cellStart;
-						Put(RichModel.ParagraphMark);
-						cells.Add((start, text.Length - 1));
-						cellStart = -1;
+						{
+							int d = word == "cell" ? 1 : Math.Max(depth, 2);
+							Depth(Math.Max(depth, d));
+							Put(RichModel.ParagraphMark);
+							cells[d - 1].Add((cellStart[d - 1], text.Length - 1));
+							cellStart[d - 1] = -1;
+						}
 						break;
 					case "row": case "nestrow":
-						if (cells.Count > 0) { rows.Add(new List<(int, int)>(cells)); cells.Clear(); }
+						{
+							int d = word == "row" ? 1 : Math.Max(depth, 2);
+							Depth(Math.Max(depth, d));
+							if (cells[d - 1].Count > 0) { rows[d - 1].Add(new List<(int, int)>(cells[d - 1])); cells[d - 1].Clear(); }
+						}
 						break;
 					case "plain": { var cf = m.DefaultChar.Clone(); cf.FontName = fonts.TryGetValue(0, out string f0) ? f0 : cf.FontName; st.Char = cf; } break;
 					default:
@@ -652,7 +701,7 @@ namespace DevExpress.XtraRichEdit.Internal
 				}
 			}
 			FlushBytes();
-			if (rows.Count > 0) tables.Add(rows);
+			CloseTables(0);
 			// the document's own last mark follows the text; a \par at the end leaves an empty last paragraph
 			text.Append(RichModel.ParagraphMark); chars.Add(st.Char); paras.Add(pf.Clone());
 			m.Text.Clear().Append(text);
@@ -676,7 +725,7 @@ namespace DevExpress.XtraRichEdit.Internal
 			return b >= 0 && rtf[b] == '{' && !Known.Contains(new string(rtf.Skip(wordStart).TakeWhile(char.IsLetter).ToArray()));
 		}
 
-		static readonly HashSet<string> Known = new HashSet<string> { "rtf", "ansi", "deff", "pard", "plain", "lang", "langfe", "langnp", "ltrch", "rtlch", "loch", "hich", "dbch", "cs", "s", "sl", "slmult", "insrsid", "charrsid", "ql", "qc", "qr", "qj", "fcs", "af", "ab", "ai", "afs", "kerning", "expnd", "expndtw", "nowidctlpar", "widctlpar", "noproof", "cgrid", "faauto", "adjustright", "rin", "lin", "itap", "aspalpha", "aspnum", "wrapdefault", "fet", "viewkind", "uc", "lnbrkrule", "jclisttab", "tx", "tqr", "tqc", "tldot", "animtext", "shad", "outl", "scaps", "dn", "up", "ltrpar", "rtlpar", "trowd", "cellx", "clvertalt", "clvertalc", "clvertalb", "clbrdrt", "clbrdrl", "clbrdrb", "clbrdrr", "brdrs", "brdrw", "brdrcf", "trgaph", "trleft", "trql", "trqc", "clftsWidth", "clwWidth", "trftsWidth", "trwWidth", "tblind", "tblindtype", "trpaddl", "trpaddr", "trpaddfl", "trpaddfr", "clpadl", "clpadr", "clpadfl", "clpadfr", "nestcell", "nestrow", "nesttableprops", "nonesttables" };
+		static readonly HashSet<string> Known = new HashSet<string> { "rtf", "ansi", "deff", "pard", "plain", "lang", "langfe", "langnp", "ltrch", "rtlch", "loch", "hich", "dbch", "cs", "s", "sl", "slmult", "insrsid", "charrsid", "ql", "qc", "qr", "qj", "fcs", "af", "ab", "ai", "afs", "kerning", "expnd", "expndtw", "nowidctlpar", "widctlpar", "noproof", "cgrid", "faauto", "adjustright", "rin", "lin", "itap", "aspalpha", "aspnum", "wrapdefault", "fet", "viewkind", "uc", "lnbrkrule", "jclisttab", "tx", "tqr", "tqc", "tldot", "animtext", "shad", "outl", "scaps", "dn", "up", "ltrpar", "rtlpar", "trowd", "cellx", "clvertalt", "clvertalc", "clvertalb", "clbrdrt", "clbrdrl", "clbrdrb", "clbrdrr", "brdrs", "brdrw", "brdrcf", "trgaph", "trleft", "trql", "trqc", "clftsWidth", "clwWidth", "trftsWidth", "trwWidth", "tblind", "tblindtype", "trpaddl", "trpaddr", "trpaddfl", "trpaddfr", "clpadl", "clpadr", "clpadfl", "clpadfr", "nestcell", "nestrow" };
 
 		static Image PictureFromHex(string hex)
 		{
