@@ -199,6 +199,10 @@ namespace AVA.Tests.AVAUI.Prices
             SynchronizationContext.SetSynchronizationContext(context);
             var dir = Path.Combine(_f.Root, "lv");
             Directory.CreateDirectory(dir);
+            // The start reads the text books of the text folder, an empty one here; books other
+            // tests' imports left behind would make the import ask where the texts go.
+            var lbs = Globals.LbDictionary;
+            Globals.LbDictionary = new LeistungsbuchCollection();
             try
             {
                 Globals.PathTexts = dir;
@@ -234,10 +238,6 @@ namespace AVA.Tests.AVAUI.Prices
                 form.UpdateFormMain += (_, _) => done = true;
                 form.Show();
                 Pump(() => !form.IsLoading);
-                // where the imported positions name a book the program doesn't hold, the import
-                // lists them; the user closes that list
-                using var closeList = new System.Windows.Forms.Timer { Interval = 200, Enabled = true };
-                closeList.Tick += (_, _) => Application.OpenForms.OfType<FormLvImportUnknownOrigin>().FirstOrDefault()?.Close();
                 ((AvaButton)form.Controls.Find("buttonOK", true).Single()).PerformClick();
                 Pump(() => done);
 
@@ -260,6 +260,7 @@ namespace AVA.Tests.AVAUI.Prices
             }
             finally
             {
+                Globals.LbDictionary = lbs;
                 SynchronizationContext.SetSynchronizationContext(previousContext);
                 WindowsFormsSynchronizationContext.AutoInstall = autoInstall;
                 context.Dispose();
