@@ -42,7 +42,8 @@ namespace AVALibrary.Launcher
 
         private void FormInstallFirstLaunch_FormClosing(object sender, FormClosingEventArgs e)
         {
-            if (DialogResult == DialogResult.Cancel &&
+            // Cancel and the title bar's close button (DialogResult None under Mono) ask first.
+            if (DialogResult != DialogResult.OK &&
                 AvaMessageBox.Show(string.Format(Resources.FormInstall_FirstLaunch_ConfirmCancel, ProductConfig.Instance.ProgramName),
                     ProductConfig.Instance.ProgramName, MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == DialogResult.No)
                 e.Cancel = true;
