@@ -113,7 +113,7 @@ namespace AVAUI.Spiegel
                 LocalizationManager.GetCurrencyById(_bieter.Currency));
 
             // In Einheitspreis mode the price-share option is hidden.
-            if (Dc.Config.Preisanteile == PreisanteileMode.Einheitspreis)
+            if (Dc.Config.Preisanteile == PreisanteileMode.KeinePreisanteile)
             {
                 checkBoxPreisanteile.Checked = false;
                 checkBoxPreisanteile.Visible = false;

@@ -314,13 +314,13 @@ public class BkIndexAssignControl : AvaUserControl {
 
         // In unit price mode there is only one share, so PA2 is hidden and PA1 is relabelled. In
         // wage mode the edit jumps between PA1 and PA2.
-        if (_dc.Config.Preisanteile == PreisanteileMode.Einheitspreis) {
+        if (_dc.Config.Preisanteile == PreisanteileMode.KeinePreisanteile) {
             dataGridViewUmrechnungsprozente.SetColumnVisibility("PA2", false);
             dataGridViewUmrechnungsprozente.SetColumnHeaderText("PA1", "EH %");
             dataGridViewUmrechnungsprozente.CellJumpInfo = new Dictionary<string, EditCellJumpInfo> {
                 { "PA1", new EditCellJumpInfo("PA1", "LT") }
             };
-        } else if (_dc.Config.Preisanteile == PreisanteileMode.LohnArbeit) {
+        } else if (_dc.Config.Preisanteile == PreisanteileMode.ZweiPreisanteile) {
             dataGridViewUmrechnungsprozente.CellJumpInfo = new Dictionary<string, EditCellJumpInfo> {
                 { "PA1", new EditCellJumpInfo("PA1", "PA2", false, "LT") },
                 { "PA2", new EditCellJumpInfo("PA2", "PA1", true, "LT") }

@@ -763,8 +763,8 @@ public class ReExportA2063 {
         kenndatenLvA2063.Preisanteilmodell = new PreisanteilModellA2063();
         // Custom mode writes two price share names and reads indexes 0 and 1 of PreisanteilNames,
         // so that list must have at least two entries.
-        if (ep.Preisanteile == PreisanteileMode.MitPreisanteil) kenndatenLvA2063.Preisanteilmodell.AnzahlPreisanteil = 1;
-        else if (ep.Preisanteile == PreisanteileMode.Custom) {
+        if (ep.Preisanteile == PreisanteileMode.KeinePreisanteile) kenndatenLvA2063.Preisanteilmodell.AnzahlPreisanteil = 1;
+        else if (ep.Preisanteile == PreisanteileMode.ZweiPreisanteile) {
             kenndatenLvA2063.Preisanteilmodell.AnzahlPreisanteil = 2;
             kenndatenLvA2063.Preisanteilmodell.Bezeichnung[0] = ep.PreisanteilNames[0];
             kenndatenLvA2063.Preisanteilmodell.Bezeichnung[1] = ep.PreisanteilNames[1];

@@ -938,11 +938,11 @@ namespace AVAAbrechnung.FileOperations
             // price parts". This changes the passed-in config, not only the returned data.
             if (lvk.Preisanteilmodell.AnzahlPreisanteil == 0)
             {
-                prjConfig.Preisanteile = PreisanteileMode.ohne;
+                prjConfig.Preisanteile = PreisanteileMode.KeinePreisanteile;
             }
             else
             {
-                prjConfig.Preisanteile = PreisanteileMode.mitPreisanteilen;
+                prjConfig.Preisanteile = PreisanteileMode.ZweiPreisanteile;
                 // When the first price-part name is empty, both names fall back to the standard
                 // names; otherwise both are taken from the file.
                 if (string.IsNullOrEmpty(lvk.Preisanteilmodell.Bezeichnung[0]))

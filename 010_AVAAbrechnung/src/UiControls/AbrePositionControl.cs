@@ -218,7 +218,7 @@ namespace AVAAbrechnung.UiControls
             radioButtonEventual.Enabled = radioButtonNormal.Enabled = checkBoxGarantie.Enabled =
                 checkBoxRegie.Enabled = zusatzauftragSelector.Enabled = enabled;
 
-            if (_dc.Config.Preisanteile == PreisanteileMode.KeineAnteile)
+            if (_dc.Config.Preisanteile == PreisanteileMode.KeinePreisanteile)
             {
                 preisInputControl.SetSinglePricePart();
             }

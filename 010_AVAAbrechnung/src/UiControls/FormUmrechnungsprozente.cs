@@ -59,7 +59,7 @@ public partial class FormUmrechnungsprozente : AvaForm
         leistungsteilSelector.InitData(_abreData, _abreData.SelectedLt);
 
         // True when two price shares are used; otherwise only the unit price percent is edited.
-        var pa2 = Dc.Config.Preisanteile == PreisanteileMode.Preisanteile;
+        var pa2 = Dc.Config.Preisanteile == PreisanteileMode.ZweiPreisanteile;
         
         labelPa1.Text = pa2 ? Dc.Config.PreisanteilNames[0] + " %" : UiText("UnitPricePercent");
         labelPa2.Text = Dc.Config.PreisanteilNames[1] + " %";
@@ -106,7 +106,7 @@ public partial class FormUmrechnungsprozente : AvaForm
 
         switch (Dc.Config.Preisanteile)
         {
-            case PreisanteileMode.NoPreisanteile:
+            case PreisanteileMode.KeinePreisanteile:
                 dataGridView.SetColumnVisibility("PA2", false);
                 dataGridView.SetColumnHeaderText("PA1", Properties.Resources.FormUmrechnungsprozente_ColEinheitspreis + " %");
                 dataGridView.CellJumpInfo = new Dictionary<string, EditCellJumpInfo>
@@ -114,7 +114,7 @@ public partial class FormUmrechnungsprozente : AvaForm
                     { "PA1", new EditCellJumpInfo("PA1", "LT") }
                 };
                 break;
-            case PreisanteileMode.Preisanteile:
+            case PreisanteileMode.ZweiPreisanteile:
                 dataGridView.CellJumpInfo = new Dictionary<string, EditCellJumpInfo>
                 {
                     { "PA1", new EditCellJumpInfo("PA1", "PA2", false, "LT") },

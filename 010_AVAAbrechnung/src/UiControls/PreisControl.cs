@@ -121,10 +121,10 @@ namespace AVAAbrechnung.UiControls
             List<string> removeCols = new List<string>();
             // These checks rely on the enum order: every mode from PreisanteilePro2 upward shows
             // the price share columns.
-            dataGridView.SetColumnVisibility("PA1", _mode >= PreisanteileMode.PreisanteilePro2);
-            dataGridView.SetColumnVisibility("PA2", _mode >= PreisanteileMode.PreisanteilePro2);
+            dataGridView.SetColumnVisibility("PA1", _mode >= PreisanteileMode.ZweiPreisanteile);
+            dataGridView.SetColumnVisibility("PA2", _mode >= PreisanteileMode.ZweiPreisanteile);
             dataGridView.SetColumnVisibility("AuftragspreisOriginal", false);
-            if (_mode >= PreisanteileMode.PreisanteilePro2)
+            if (_mode >= PreisanteileMode.ZweiPreisanteile)
             {
                 // Edit navigation covers only the editable price columns. PA1 and PA2 take part
                 // only when they are visible.
@@ -247,7 +247,7 @@ namespace AVAAbrechnung.UiControls
 
             // The share cells are filled only in exactly PreisanteilePro2 mode. In any other mode
             // they stay DBNull.
-            if (_mode == PreisanteileMode.PreisanteilePro2)
+            if (_mode == PreisanteileMode.ZweiPreisanteile)
             {
                 dr["PA1"] = ppi.GetPreisanteil(1);
                 dr["PA2"] = ppi.GetPreisanteil(2);
@@ -293,7 +293,7 @@ namespace AVAAbrechnung.UiControls
             }
             foreach (var lz in _abreData.GetUsedLzList())
             {
-                if (_mode >= PreisanteileMode.PreisanteilePro2)
+                if (_mode >= PreisanteileMode.ZweiPreisanteile)
                 {
                     l.Add(lz + "_PA1");
                     l.Add(lz + "_PA2");
@@ -349,7 +349,7 @@ namespace AVAAbrechnung.UiControls
                 }
                 ppi.SetPreisanteil(pa, preis);
                 // Setting a single share switches the price to share mode.
-                ppi.Mode = PreisanteileMode.PreisanteilePro2;
+                ppi.Mode = PreisanteileMode.ZweiPreisanteile;
             }
         }
         #endregion

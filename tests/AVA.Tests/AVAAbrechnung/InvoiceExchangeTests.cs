@@ -7,6 +7,7 @@ using LanbeVio.Config.Settings;
 using LanbeVio.DataTypes.Abre;
 using LanbeVio.DataTypes.Abre.Mb;
 using LanbeVio.DataTypes.Error;
+using LanbeVio.DataTypes.Preis;
 using LanbeVio.DataTypes.Project.Export;
 using Xunit;
 
@@ -34,6 +35,7 @@ namespace AVA.Tests.AVAAbrechnung
             p.Abre.Kenndaten.AuftragsKenndaten.LvBezeichnung = "Baumeisterarbeiten";
             p.Abre.Kenndaten.AuftraggeberFirma.FirmenName = "Gemeinde";
             p.Abre.Kenndaten.AuftragnehmerFirma.FirmenName = "Bau GmbH";
+            p.Dc.Config.Preisanteile = PreisanteileMode.ZweiPreisanteile;
             p.Measure(p.Az, "1", ("01", "5"), ("02", "2*1"));
             var ar = p.Add(new Abschlagsrechnung(p.Az, p.Dc.Config.Srs, null));
             p.Calculate(ar);
@@ -52,6 +54,8 @@ namespace AVA.Tests.AVAAbrechnung
             var co = new SettingsCalculationRechnung(p.Dc.Config.Taxes, p.Dc.Config.Currency);
             var cre = LogicAbreProject.CalculateAbreRechnung(p.Abre, ar, co, ae, null);
             Assert.True(FileHandlerOnRe.ExportOnRe(p.Dc, exportData, ar, cre, ep, ae) == 0, ae.PrintToString());
+            // the LV's two price shares stand in the file's price-share model
+            Assert.DoesNotContain("keinepreisanteile", File.ReadAllText(path));
 
             // a new billing of the same LV takes the file into its first period
             var q = new BilledProject(_f);

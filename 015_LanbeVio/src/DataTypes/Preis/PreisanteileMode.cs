@@ -11,17 +11,5 @@ public enum PreisanteileMode
     DreiPreisanteile,
     VierPreisanteile,
     FuenfPreisanteile,
-    SechsPreisanteile,
-
-    // Names the billing module (010) uses.
-    Custom,
-    Einheitspreis,
-    LohnArbeit,
-    MitPreisanteil,
-    Preisanteile,
-    PreisanteilePro2,
-    mitPreisanteilen,
-    KeineAnteile = KeinePreisanteile,
-    NoPreisanteile = KeinePreisanteile,
-    ohne = KeinePreisanteile,
+    SechsPreisanteile
 }
