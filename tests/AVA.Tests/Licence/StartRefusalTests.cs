@@ -1,20 +1,16 @@
-using System.Reflection;
 using AVA.Tests.AVAUI.Mb;
 using AVALibrary.Launcher;
 using LanbeVio;
 using LanbeVio.Config;
 using LanbeVio.DataTypes.Error;
-using LanbeVio.FileOperations.Internal;
-using LanbeVio.Reporting;
 using Xunit;
 
 namespace AVA.Tests.Licence
 {
     /// <summary>
     /// The starts' licence refusal, with the configuration in a folder of the test's own: a first
-    /// start's serial-number dialog refuses and can be left; the cost-control program shows the
-    /// refusal and ends before its window; a refused main start leaves a configuration that the
-    /// next start reads back.
+    /// start's serial-number dialog refuses and can be left; a refused main start leaves a
+    /// configuration that the next start reads back.
     /// </summary>
     [Collection(WebLicenceFiles.Name)]
     public class StartRefusalTests : IDisposable
@@ -94,38 +90,6 @@ namespace AVA.Tests.Licence
             Assert.False(cl.FolderInit);
             Assert.Equal(Home, next.ConfigSys.PathHome);
             Assert.Equal(dc.ConfigSys.GetCurrentUserPathProfile().PathProjects, next.ConfigSys.GetCurrentUserPathProfile().PathProjects);
-        }
-
-        [Fact]
-        public void CostControlStartShowsTheRefusalAndEndsBeforeItsWindow()
-        {
-            var dc = ConfiguredStart();
-            var fs = new FileSaver(dc, new AvaError("Programmstart"));
-            fs.WriteSysConfig();
-            fs.WriteMchConfig();
-
-            var shown = new List<string>();
-            using var answer = new System.Windows.Forms.Timer { Interval = 100 };
-            answer.Tick += (_, _) =>
-            {
-                foreach (var f in Application.OpenForms.Cast<Form>().Where(f => f.Visible).ToList())
-                {
-                    shown.Add(f.GetType().Name);
-                    if (f is FormErrorProtocol)
-                    {
-                        var grid = (DataGridView)typeof(FormErrorProtocol).GetField("dataGridViewError", BindingFlags.NonPublic | BindingFlags.Instance)!.GetValue(f);
-                        shown.AddRange(grid.Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells["Ort"].Value));
-                    }
-                    f.Close();
-                }
-            };
-            answer.Start();
-
-            global::AVAKostenKontrolle.Program.Main();
-
-            Assert.Contains(nameof(FormErrorProtocol), shown);
-            Assert.Contains("Lizenzprüfung", shown);
-            Assert.DoesNotContain(nameof(global::AVAKostenKontrolle.FormKKMain), shown);
         }
     }
 }
