@@ -7,12 +7,7 @@ using LanbeVio;
 using LanbeVio.DataTypes.Error;
 using LanbeVio.DataTypes.Kalkulation;
 using LanbeVio.DataTypes.Kalkulation.K7Calc;
-using LanbeVio.DataTypes.Lb;
 using LanbeVio.DataTypes.Pos;
-using LanbeVio.DataTypes.Pos.Attributes;
-using LanbeVio.DataTypes.Pos.Menge;
-using LanbeVio.DataTypes.Pos.Structure;
-using LanbeVio.Logics;
 using Xunit;
 
 namespace AVA.Tests.AVAKalkulation
@@ -27,26 +22,6 @@ namespace AVA.Tests.AVAKalkulation
         private readonly MainWindow _mw = new();
 
         public void Dispose() => _mw.Dispose();
-
-        /// <summary>One position "Mauerwerk", 10 m2, in the main window's project.</summary>
-        private LeistungsPosition AddPosition()
-        {
-            var dc = _mw.Dc;
-            var lb = new Leistungsbuch(string.Empty) { Nummer = "FF" };
-            lb.InitFreiFormuliert();
-            var pt = new Positionstext(lb, "01", "01", null, null, null, "01", null, true);
-            pt.SetKurztext("Mauerwerk");
-            pt.SetEinheit(new EinheitClass("m2"));
-            dc.Project.Zusatzpositionen.Add(pt);
-            var lp = new LeistungsPosition(new PositionsIndexClass(pt));
-            lp.UpdatePositionPerPositionstext(pt, 0);
-            var ae = new AvaError("LV");
-            new LogicPos.PosInserter(dc, dc.Project, ae, null).InsertPositionByPosition(dc.Project, lp, true);
-            Assert.True(ae.IsSuccessful(false), ae.PrintToString());
-            var pos = (LeistungsPosition)dc.Project.Positions[lp.PosIndex];
-            pos.Menge.SetMenge(MType.Input, 10m);
-            return pos;
-        }
 
         /// <summary>A wage of 40.00 per hour and a material of 12.50 with 20 %: 0.75 hours and 2 pieces per m2.</summary>
         private void Calculate(FormCalcMain form, Position pos)
@@ -73,7 +48,7 @@ namespace AVA.Tests.AVAKalkulation
         public void CalculationOpenedFromTheMenuHandsItsUnitPriceToTheLv()
         {
             _mw.Show();
-            var pos = AddPosition();
+            var pos = _mw.AddPosition("Mauerwerk", 10m);
             // the seat a passed licence check gives this client in the calculation module
             _mw.HoldSeat(ProgramModule.Kalkulation);
             // the menu as SetModuleAccess leaves it when the licence owns the module

@@ -4,6 +4,12 @@ using AVAUI.General;
 using LanbeVio;
 using LanbeVio.Config;
 using LanbeVio.DataTypes.Error;
+using LanbeVio.DataTypes.Lb;
+using LanbeVio.DataTypes.Pos;
+using LanbeVio.DataTypes.Pos.Attributes;
+using LanbeVio.DataTypes.Pos.Menge;
+using LanbeVio.DataTypes.Pos.Structure;
+using LanbeVio.Logics;
 using LanbeVio.FileOperations;
 using LanbeVio.Licensing;
 using Xunit;
@@ -23,6 +29,9 @@ namespace AVA.Tests.AVAUI
         private readonly string _cwd = Environment.CurrentDirectory;
         private readonly System.Windows.Forms.Timer _timer = new() { Interval = 50 };
         private readonly HashSet<Form> _seen = [];
+        private readonly SynchronizationContext _previousContext = SynchronizationContext.Current;
+        private readonly bool _autoInstall = WindowsFormsSynchronizationContext.AutoInstall;
+        private readonly ThreadContext _context = new();
         private readonly List<(Type type, Action<Form> handle)> _expected = [];
 
         public string Root { get; } = Path.Combine(Path.GetTempPath(), "ava-main-" + Guid.NewGuid().ToString("N"));
@@ -34,8 +43,11 @@ namespace AVA.Tests.AVAUI
 
         public MainWindow(ProgramModule seat = ProgramModule.Ausschreibung)
         {
-            // the window's awaits continue on this thread, as on the program's UI thread
-            SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+            // The window's awaits continue on this thread, as on the program's UI thread. Mono's
+            // WindowsFormsSynchronizationContext posts to the thread that made the process's first
+            // control (any test's thread), so this thread gets a context of its own.
+            WindowsFormsSynchronizationContext.AutoInstall = false;
+            SynchronizationContext.SetSynchronizationContext(_context);
             // a fresh configuration puts its data folders into the current folder
             Directory.CreateDirectory(Root);
             Environment.CurrentDirectory = Root;
@@ -83,6 +95,25 @@ namespace AVA.Tests.AVAUI
             return Form;
         }
 
+        /// <summary>A free-text position in m2 with its quantity, inserted into the window's project.</summary>
+        public LeistungsPosition AddPosition(string text, decimal quantity)
+        {
+            var lb = new Leistungsbuch(string.Empty) { Nummer = "FF" };
+            lb.InitFreiFormuliert();
+            var pt = new Positionstext(lb, "01", "01", null, null, null, "01", null, true);
+            pt.SetKurztext(text);
+            pt.SetEinheit(new EinheitClass("m2"));
+            Dc.Project.Zusatzpositionen.Add(pt);
+            var lp = new LeistungsPosition(new PositionsIndexClass(pt));
+            lp.UpdatePositionPerPositionstext(pt, 0);
+            var ae = new AvaError("LV");
+            new LogicPos.PosInserter(Dc, Dc.Project, ae, null).InsertPositionByPosition(Dc.Project, lp, true);
+            Assert.True(ae.IsSuccessful(false), ae.PrintToString());
+            var pos = (LeistungsPosition)Dc.Project.Positions[lp.PosIndex];
+            pos.Menge.SetMenge(MType.Input, quantity);
+            return pos;
+        }
+
         /// <summary>Runs <paramref name="open"/>; the dialog of type T that it shows is handled by <paramref name="handle"/>.</summary>
         public void Answer<T>(Action open, Action<T> handle) where T : Form
         {
@@ -99,7 +130,7 @@ namespace AVA.Tests.AVAUI
         /// <summary>Clicks a menu item of the main window by its name.</summary>
         public void Click(string menuItem) => Item(menuItem).PerformClick();
 
-        public static void WaitFor(Func<bool> done, int seconds)
+        public static void WaitFor(Func<bool> done, int seconds, string what = "")
         {
             var end = DateTime.Now.AddSeconds(seconds);
             while (!done() && DateTime.Now < end)
@@ -107,7 +138,7 @@ namespace AVA.Tests.AVAUI
                 Application.DoEvents();
                 Thread.Sleep(10);
             }
-            Assert.True(done(), "timed out");
+            Assert.True(done(), "timed out " + what);
         }
 
         private void HandleDialogs()
@@ -140,10 +171,28 @@ namespace AVA.Tests.AVAUI
         {
             _timer.Dispose();
             Form?.Dispose();
+            foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
+                form.Dispose();
             Dc.Dispose();
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", _xdg);
             Environment.CurrentDirectory = _cwd;
+            SynchronizationContext.SetSynchronizationContext(_previousContext);
+            WindowsFormsSynchronizationContext.AutoInstall = _autoInstall;
+            _context.Dispose();
             try { Directory.Delete(Root, true); } catch (IOException) { }
+        }
+
+        /// <summary>Posts to the thread that made it, through a control of that thread.</summary>
+        private sealed class ThreadContext : SynchronizationContext, IDisposable
+        {
+            private readonly Control _control = new();
+
+            public ThreadContext() => _control.CreateControl();
+
+            public override SynchronizationContext CreateCopy() => this;
+            public override void Post(SendOrPostCallback d, object state) => _control.BeginInvoke(d, state);
+            public override void Send(SendOrPostCallback d, object state) => _control.Invoke(d, state);
+            public void Dispose() => _control.Dispose();
         }
     }
 }
