@@ -131,7 +131,17 @@ public partial class AvaDataGridView
         foreach (DataColumn dataColumn in DataTable.Columns)
         {
             if (Columns.Contains(dataColumn.ColumnName))
+            {
+                // A column kept from an earlier table is added again, so that Mono binds it to this one.
+                var kept = Columns[dataColumn.ColumnName];
+                if (_columnsOfEarlierTable.Remove(kept))
+                {
+                    var index = kept.Index;
+                    Columns.Remove(kept);
+                    Columns.Insert(index, kept);
+                }
                 continue;
+            }
             AutoGenerateColumns = false;
             Columns.Add(CreateBoundColumn(dataColumn));
         }

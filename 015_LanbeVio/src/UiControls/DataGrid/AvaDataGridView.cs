@@ -129,6 +129,7 @@ namespace LanbeVio.UiControls.DataGrid
         private Label _noDataLabel;
         private string _rawEditingValue;
         private bool _customFormatAlreadyInitialized;
+        private HashSet<DataGridViewColumn> _columnsOfEarlierTable = [];
         private FilterControl _filterControl;
         private Dictionary<string, DataRow> _filterSearchMap;
         private int _filterLastSearchResult;
@@ -522,6 +523,10 @@ namespace LanbeVio.UiControls.DataGrid
             _nfpPreise = up.NfpPreise;
             AutoGenerateColumns = true;
 
+            // The rows and columns of an earlier table leave its binding: on Mono a removed row keeps
+            // its index, and a column stays bound to the table it was added under.
+            _selectedRows.Clear();
+            _columnsOfEarlierTable = [.. Columns.Cast<DataGridViewColumn>()];
             DataTable = new DataTable();
             BindingSource = new GridBindingSource(this) { DataSource = DataTable };
             AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.None;

@@ -107,10 +107,9 @@ namespace AVA.Tests.AVAUI.Mb
             Assert.Equal(0m, mauerwerk.Menge.GetSum(mauerwerk.Einheit, dc.Config.Mro));
         }
 
-        // The PDF button commits the settings, and the format tab fills its font grid again: under
-        // Mono the grid then still holds rows that left it (a removed row keeps its index there) and
-        // rows without values, and 015 AvaDataGridView.CleanSelection/SetActiveRow break on them.
-        [Fact(Skip = "waits for 015 AvaDataGridView: re-filled bound grid under Mono (CleanSelection, SetActiveRow)")]
+        // The PDF button commits the settings, and the format tab fills its font grid again with a
+        // new table: the grid must drop the old table's rows and bind its columns to the new one.
+        [Fact]
         public void QuantityProtocolIsPrintedThroughItsDialog()
         {
             var dc = _driver.MakeLv();
@@ -138,7 +137,7 @@ namespace AVA.Tests.AVAUI.Mb
             using var doc = UglyToad.PdfPig.PdfDocument.Open(pdf);
             var text = string.Join(" ", doc.GetPages().SelectMany(p => p.GetWords()).Select(w => w.Text));
             Assert.Contains("Mauerwerk", text);
-            Assert.Contains("2*3,5", text);
+            Assert.Contains("2*3.5", text); // the formula as it is stored
             Assert.Contains("11,50", text);
         }
 
