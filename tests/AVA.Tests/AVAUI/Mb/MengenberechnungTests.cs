@@ -109,7 +109,7 @@ namespace AVA.Tests.AVAUI.Mb
 
         // The PDF button commits the settings, and the format tab fills its font grid again with a
         // new table: the grid must drop the old table's rows and bind its columns to the new one.
-        [Fact(Skip = "issue 16: passes, but the next test's dialog then doesn't open in the same run")]
+        [Fact]
         public void QuantityProtocolIsPrintedThroughItsDialog()
         {
             var dc = _driver.MakeLv();
