@@ -183,7 +183,7 @@ namespace AVA.Tests.AVAUI
         }
 
         /// <summary>Posts to the thread that made it, through a control of that thread.</summary>
-        private sealed class ThreadContext : SynchronizationContext, IDisposable
+        internal sealed class ThreadContext : SynchronizationContext, IDisposable
         {
             private readonly Control _control = new();
 

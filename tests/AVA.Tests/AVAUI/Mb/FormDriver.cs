@@ -22,12 +22,19 @@ namespace AVA.Tests.AVAUI.Mb
         private readonly System.Windows.Forms.Timer _timer = new() { Interval = 50 };
         private readonly List<(Type type, Action<Form> handle)> _expected = [];
         private readonly HashSet<Form> _seen = [];
+        private readonly SynchronizationContext _previousContext = SynchronizationContext.Current;
+        private readonly bool _autoInstall = WindowsFormsSynchronizationContext.AutoInstall;
+        private readonly MainWindow.ThreadContext _context;
 
         public readonly string Dir = Path.Combine(Path.GetTempPath(), "avaui-" + Guid.NewGuid().ToString("N"));
         public readonly List<string> Messages = [];
 
         public FormDriver()
         {
+            // the dialogs' awaits continue on this thread (see MainWindow)
+            WindowsFormsSynchronizationContext.AutoInstall = false;
+            _context = new MainWindow.ThreadContext();
+            SynchronizationContext.SetSynchronizationContext(_context);
             Directory.CreateDirectory(Dir);
             Globals.PathTexts = Dir;
             _timer.Tick += (_, _) => Handle();
@@ -39,6 +46,9 @@ namespace AVA.Tests.AVAUI.Mb
             _timer.Dispose();
             foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
                 form.Dispose();
+            SynchronizationContext.SetSynchronizationContext(_previousContext);
+            WindowsFormsSynchronizationContext.AutoInstall = _autoInstall;
+            _context.Dispose();
             Directory.Delete(Dir, true);
         }
 

@@ -195,7 +195,7 @@ namespace AVA.Tests.AVAUI.Prices
             var autoInstall = WindowsFormsSynchronizationContext.AutoInstall;
             var previousContext = SynchronizationContext.Current;
             WindowsFormsSynchronizationContext.AutoInstall = false;
-            var context = new ThreadContext();
+            var context = new MainWindow.ThreadContext();
             SynchronizationContext.SetSynchronizationContext(context);
             var dir = Path.Combine(_f.Root, "lv");
             Directory.CreateDirectory(dir);
@@ -265,19 +265,6 @@ namespace AVA.Tests.AVAUI.Prices
                 WindowsFormsSynchronizationContext.AutoInstall = autoInstall;
                 context.Dispose();
             }
-        }
-
-        /// <summary>Posts to the thread that made it, through a control of that thread.</summary>
-        private sealed class ThreadContext : SynchronizationContext, IDisposable
-        {
-            private readonly Control _control = new();
-
-            public ThreadContext() => _control.CreateControl();
-
-            public override SynchronizationContext CreateCopy() => this;
-            public override void Post(SendOrPostCallback d, object state) => _control.BeginInvoke(d, state);
-            public override void Send(SendOrPostCallback d, object state) => _control.Invoke(d, state);
-            public void Dispose() => _control.Dispose();
         }
 
         /// <summary>
