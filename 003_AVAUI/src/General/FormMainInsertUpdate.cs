@@ -400,6 +400,7 @@ namespace AVAUI.General
             bool successful = ae.IsSuccessful();
 
             Dc.ConfigMch.AddOrUpdateRecentProject(Dc.Project.Id, null);
+            UpdateRecentProjectsMenu(this, EventArgs.Empty);
             UpdateFormTitle(this, EventArgs.Empty);
 
             if (!silent)

@@ -115,6 +115,8 @@ namespace AVALibrary.ExchangeUi
                     return;
 
                 UpdateRecentProjects?.Invoke(this, EventArgs.Empty);
+                // Mono asks FormClosing at once when the result is set, so the guard ends first
+                _saving = false;
                 DialogResult = DialogResult.OK;
                 Close();
             }

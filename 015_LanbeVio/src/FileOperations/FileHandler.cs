@@ -245,7 +245,7 @@ namespace LanbeVio.FileOperations
             InitializeProjectConfiguration(dc, true);
 
             dc.Project = prj;
-            dc.Project.DocumentTrack.Init(Globals.PathWork, ae);
+            dc.Project.DocumentTrack.Init(Globals.PathWorkDocuments, ae);
             dc.Project.IsDirty = false;
             dc.AbreData = new AbreProjectData();
             return true;
@@ -653,6 +653,7 @@ namespace LanbeVio.FileOperations
                             return;
                     }
                     project.IsDirty = false;
+                    project.DocumentTrack.Init(Globals.PathWorkDocuments, ae);
                     dc.Config = new ProjectConfig(dc.Config) { IsDirty = false };
                     if (abre != null && dc.AbreData != null && !abre.IsEmpty()) dc.AbreData.IsDirty = false;
 
@@ -825,7 +826,7 @@ namespace LanbeVio.FileOperations
 
                     // The save runs on the thread pool and is waited for synchronously, which
                     // keeps the dialog caller blocking.
-                    Task.Run(() => SaveProject(dc, project, abre, ae, dc.ConfigSys.PathProjects)).Wait();
+                    Task.Run(() => SaveProject(dc, project, abre, ae)).Wait();
 
                     if (!ae.IsSuccessful())
                         return null;

@@ -255,7 +255,7 @@ public static class FormUtils
         var i = 1;
         foreach (var entry in entries)
         {
-            var item = new ToolStripMenuItem($"&{i} {entry.Id.ProjektFilePath}") { Tag = entry };
+            var item = new ToolStripMenuItem(entry.Id.ToString()) { Tag = entry };
             item.Click += onClick;
             menu.DropDownItems.Insert(start + i, item);
             i++;

@@ -28,7 +28,8 @@ public class TreeViewPosNavigation : AvaTreeView
     {
         // Turns on the native tree view's double buffering to reduce flicker while nodes are
         // redrawn.
-        SendMessage(Handle, TvmSetExtendedStyle, TvsExDoubleBuffer, TvsExDoubleBuffer);
+        try { SendMessage(Handle, TvmSetExtendedStyle, TvsExDoubleBuffer, TvsExDoubleBuffer); }
+        catch (Exception exception) when (exception is DllNotFoundException or EntryPointNotFoundException) { }
         base.OnHandleCreated(e);
         Font = new Font(Font, FontStyle.Regular);
     }

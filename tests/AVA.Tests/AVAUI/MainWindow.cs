@@ -130,6 +130,11 @@ namespace AVA.Tests.AVAUI
         /// <summary>Clicks a menu item of the main window by its name.</summary>
         public void Click(string menuItem) => Item(menuItem).PerformClick();
 
+        /// <summary>Waits until the file operation or close check that a menu click started has ended.</summary>
+        public void WaitIdle(int seconds = 60) =>
+            WaitFor(() => !new[] { "_fileOperationInProgress", "_checkingProjectClose" }.Any(f => (bool)typeof(FormMain)
+                .GetField(f, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)!.GetValue(Form)), seconds, "for the file operation");
+
         public static void WaitFor(Func<bool> done, int seconds, string what = "")
         {
             var end = DateTime.Now.AddSeconds(seconds);

@@ -84,11 +84,6 @@ public class FileLoader
             }
 
             prjConfig = LoadProjectConfig(Path.ChangeExtension(mainFilePath, ".cpt")!, _ae);
-            if (type == ProjectType.ProjectMain)
-            {
-                project.DocumentTrack.Init(Globals.PathWork, ae1);
-            }
-
             // The license mode read from the decrypted file later decides whether a student
             // installation may edit this project.
             OpenXmlProject(project, prjConfig, mainFilePath, out lizenzMode);
@@ -168,6 +163,11 @@ public class FileLoader
             // Project files are copied into the work folder only on a first open; opening from the
             // work path already works on those copies.
             CopyFilesToWork(project);
+        }
+        if (type == ProjectType.ProjectMain)
+        {
+            // after the copy into the work folder, so the project's own documents count as unchanged
+            project.DocumentTrack.Init(Globals.PathWorkDocuments, ae1);
         }
 
         if (type != ProjectType.ProjectTemplate)
@@ -514,7 +514,7 @@ public class FileLoader
         // The Lv marker in the menu text is turned back into a path separator, giving
         // "Project<sep>Lv": the folder part becomes the project name and the last part the Lv
         // name.
-        if (text.Contains(Resources.IndentifierLv)) text = text.Replace(Resources.IndentifierLv, @"\");
+        if (text.Contains(Resources.IndentifierLv)) text = text.Replace(Resources.IndentifierLv, Path.DirectorySeparatorChar.ToString());
         if (string.IsNullOrEmpty(text)) return null;
 
         try

@@ -825,7 +825,7 @@ namespace LanbeVio.UiControls.DataGrid
 
         public void CleanSelection()
         {
-            List<DataGridViewRow> tempRowList = _selectedRows.ToList();
+            List<DataGridViewRow> tempRowList = SelectedRowsMulti.ToList();
 
             _selectedRows.Clear();
             ClearSelection();

@@ -173,7 +173,8 @@ namespace LanbeVio.UiControls.DataGrid
         {
             get
             {
-                _selectedRows = _selectedRows.Where(i => i.Index != -1).OrderBy(i => i.Index).ToList();
+                // a row that the grid dropped on a refill keeps its index under Mono, but no longer its grid
+                _selectedRows = _selectedRows.Where(i => i.Index != -1 && i.DataGridView == this).OrderBy(i => i.Index).ToList();
                 return _selectedRows;
             }
         }
