@@ -298,7 +298,7 @@ namespace DevExpress.XtraReports.UI
 
 	public enum ImageAlignment { Default, TopLeft, TopCenter, TopRight, MiddleLeft, MiddleCenter, MiddleRight, BottomLeft, BottomCenter, BottomRight }
 
-	/// <summary>A rich text control: holds RTF and prints its plain text.</summary>
+	/// <summary>A rich text control: holds RTF and prints its text; its tables go into HTML and DOCX exports.</summary>
 	public class XRRichText : XRControl
 	{
 		readonly DevExpress.XtraRichEdit.RichEditDocumentServer _server = new DevExpress.XtraRichEdit.RichEditDocumentServer();
@@ -330,7 +330,7 @@ namespace DevExpress.XtraReports.UI
 				runs.Add(new TextRun { Text = sb.ToString(), Font = new DXFont(cf.FontName, cf.Superscript || cf.Subscript ? cf.FontSize * 0.65f : cf.FontSize, style), Color = cf.ForeColor.IsEmpty ? ForeColor : cf.ForeColor });
 				i = j;
 			}
-			return new TextBrick { Runs = runs };
+			return new TextBrick { Runs = runs, Rich = m.Tables.Count > 0 ? m.Slice(0, m.Length) : null };
 		}
 	}
 

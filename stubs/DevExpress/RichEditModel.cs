@@ -1,10 +1,11 @@
 // Stands in for DevExpress (rich text engine behind DevExpress.XtraRichEdit): the document model
 // that keeps the text, the character and paragraph formatting, pictures, fields and tables the code
-// sets, and reads and writes it as RTF, plain text, HTML and OpenXml (docx).
+// sets, and reads and writes it as RTF, plain text, HTML and OpenXml (docx, through the Open XML SDK).
 using System.Globalization;
-using System.IO.Compression;
 using System.Text;
-using System.Xml.Linq;
+using DocumentFormat.OpenXml;
+using DocumentFormat.OpenXml.Packaging;
+using Wp = DocumentFormat.OpenXml.Wordprocessing;
 
 namespace DevExpress.XtraRichEdit.Internal
 {
@@ -755,15 +756,41 @@ namespace DevExpress.XtraRichEdit.Internal
 			}
 		}
 
+		/// <summary>
+		/// The paragraphs and tables of [start, end) in order: para gets a paragraph's index, start
+		/// and mark; table gets each table that begins there and lies wholly in the range.
+		/// </summary>
+		static void Blocks(RichModel m, int start, int end, Action<int, int, int> para, Action<TableModel> table)
+		{
+			var paras = new List<(int start, int mark)>();
+			for (int i = 0, s = 0; i < m.Length; i++) if (m.Text[i] == RichModel.ParagraphMark) { paras.Add((s, i)); s = i + 1; }
+			int pos = start;
+			while (pos < end)
+			{
+				TableModel t = m.Tables.Where(x => x.Start == pos && x.End <= end).OrderByDescending(x => x.End).FirstOrDefault();
+				if (t != null) { table(t); pos = t.End; continue; }
+				int p = paras.FindIndex(x => x.mark >= pos);
+				if (p < 0) break;
+				para(p, paras[p].start, paras[p].mark);
+				pos = paras[p].mark + 1;
+			}
+		}
+
 		internal static string Html(RichModel m)
 		{
 			var sb = new StringBuilder("<html><head><meta charset=\"utf-8\"></head><body>\n");
-			for (int p = 0; p < m.Paras.Count; p++)
+			HtmlBlocks(m, 0, m.Length, sb);
+			return sb.Append("</body></html>").ToString();
+		}
+
+		/// <summary>The paragraphs and tables of [start, end) as HTML; a cell holds its own paragraphs and tables.</summary>
+		internal static void HtmlBlocks(RichModel m, int start, int end, StringBuilder sb)
+		{
+			Blocks(m, start, end, (p, ps, mark) =>
 			{
-				var (start, mark) = m.ParagraphBounds(p);
 				string align = new[] { "left", "right", "center", "justify" }[Math.Max(0, Math.Min(3, m.Paras[p].Alignment))];
 				sb.Append("<p style=\"margin:0;text-align:").Append(align).Append("\">");
-				foreach (var (text, f) in Runs(m, start, mark))
+				foreach (var (text, f) in Runs(m, ps, mark))
 				{
 					if (text == RichModel.Picture.ToString()) continue;
 					string enc = System.Net.WebUtility.HtmlEncode(text).Replace("\v", "<br>").Replace("\t", "&#9;");
@@ -774,8 +801,24 @@ namespace DevExpress.XtraRichEdit.Internal
 					sb.Append(enc).Append("</span>");
 				}
 				sb.Append("</p>\n");
-			}
-			return sb.Append("</body></html>").ToString();
+			}, t =>
+			{
+				sb.Append(t.Borders ? "<table border=\"1\" style=\"border-collapse:collapse\">\n" : "<table style=\"border-collapse:collapse\">\n");
+				foreach (var row in t.Rows)
+				{
+					sb.Append("<tr>");
+					foreach (CellModel c in row)
+					{
+						sb.Append("<td style=\"vertical-align:").Append(new[] { "top", "middle", "bottom" }[Math.Max(0, Math.Min(2, c.VerticalAlignment))]);
+						if (!c.BackgroundColor.IsEmpty) sb.Append(";background-color:").Append(ColorTranslator.ToHtml(c.BackgroundColor));
+						sb.Append("\">");
+						HtmlBlocks(m, c.Start, c.Mark + 1, sb);
+						sb.Append("</td>");
+					}
+					sb.Append("</tr>\n");
+				}
+				sb.Append("</table>\n");
+			});
 		}
 
 		/// <summary>Reads HTML: block ends make paragraphs, &lt;br&gt; line breaks, b/i/u/sup/sub set the format.</summary>
@@ -823,90 +866,162 @@ namespace DevExpress.XtraRichEdit.Internal
 			for (int i = 0; i < s.Length && i < m.Chars.Count; i++) m.Chars[i] = fmts[i];
 		}
 
-		static readonly XNamespace W = "http://schemas.openxmlformats.org/wordprocessingml/2006/main";
-
 		internal static byte[] Docx(RichModel m)
 		{
-			var body = new XElement(W + "body");
-			for (int p = 0; p < m.Paras.Count; p++)
-			{
-				var (start, mark) = m.ParagraphBounds(p);
-				var para = new XElement(W + "p", new XElement(W + "pPr", new XElement(W + "jc", new XAttribute(W + "val", new[] { "left", "right", "center", "both" }[Math.Max(0, Math.Min(3, m.Paras[p].Alignment))]))));
-				foreach (var (text, f) in Runs(m, start, mark))
-				{
-					if (text == RichModel.Picture.ToString()) continue;
-					var rPr = new XElement(W + "rPr", new XElement(W + "rFonts", new XAttribute(W + "ascii", f.FontName), new XAttribute(W + "hAnsi", f.FontName)));
-					if (f.Bold) rPr.Add(new XElement(W + "b"));
-					if (f.Italic) rPr.Add(new XElement(W + "i"));
-					if (f.Strikeout) rPr.Add(new XElement(W + "strike"));
-					if (!f.ForeColor.IsEmpty) rPr.Add(new XElement(W + "color", new XAttribute(W + "val", (f.ForeColor.ToArgb() & 0xFFFFFF).ToString("X6"))));
-					rPr.Add(new XElement(W + "sz", new XAttribute(W + "val", (int)Math.Round(f.FontSize * 2))));
-					if (f.Underline) rPr.Add(new XElement(W + "u", new XAttribute(W + "val", "single")));
-					if (f.Superscript || f.Subscript) rPr.Add(new XElement(W + "vertAlign", new XAttribute(W + "val", f.Superscript ? "superscript" : "subscript")));
-					var run = new XElement(W + "r", rPr);
-					string[] lines = text.Split(RichModel.LineBreak);
-					for (int l = 0; l < lines.Length; l++)
-					{
-						if (l > 0) run.Add(new XElement(W + "br"));
-						string[] tabs = lines[l].Split('\t');
-						for (int t = 0; t < tabs.Length; t++)
-						{
-							if (t > 0) run.Add(new XElement(W + "tab"));
-							if (tabs[t].Length > 0) run.Add(new XElement(W + "t", new XAttribute(XNamespace.Xml + "space", "preserve"), tabs[t]));
-						}
-					}
-					para.Add(run);
-				}
-				body.Add(para);
-			}
-			var doc = new XDocument(new XElement(W + "document", new XAttribute(XNamespace.Xmlns + "w", W), body));
 			using var ms = new MemoryStream();
-			using (var zip = new ZipArchive(ms, ZipArchiveMode.Create, true))
-			{
-				void Entry(string name, string content) { using var w = new StreamWriter(zip.CreateEntry(name).Open(), new UTF8Encoding(false)); w.Write(content); }
-				Entry("[Content_Types].xml", "<?xml version=\"1.0\" encoding=\"UTF-8\"?><Types xmlns=\"http://schemas.openxmlformats.org/package/2006/content-types\"><Default Extension=\"rels\" ContentType=\"application/vnd.openxmlformats-package.relationships+xml\"/><Default Extension=\"xml\" ContentType=\"application/xml\"/><Override PartName=\"/word/document.xml\" ContentType=\"application/vnd.openxmlformats-officedocument.wordprocessingml.document.main+xml\"/></Types>");
-				Entry("_rels/.rels", "<?xml version=\"1.0\" encoding=\"UTF-8\"?><Relationships xmlns=\"http://schemas.openxmlformats.org/package/2006/relationships\"><Relationship Id=\"rId1\" Type=\"http://schemas.openxmlformats.org/officeDocument/2006/relationships/officeDocument\" Target=\"word/document.xml\"/></Relationships>");
-				Entry("word/document.xml", doc.Declaration + doc.ToString(SaveOptions.DisableFormatting));
-			}
+			using (var doc = WordprocessingDocument.Create(ms, WordprocessingDocumentType.Document))
+				doc.AddMainDocumentPart().Document = new Wp.Document(new Wp.Body(DocxBlocks(m, 0, m.Length)));
 			return ms.ToArray();
 		}
 
+		static float ToTwips(float doc) => doc * 1440f / 300f;
+
+		/// <summary>The paragraphs and tables of [start, end) as OpenXml body elements; a cell holds its own paragraphs and tables.</summary>
+		internal static List<OpenXmlElement> DocxBlocks(RichModel m, int start, int end)
+		{
+			var list = new List<OpenXmlElement>();
+			Blocks(m, start, end, (p, ps, mark) =>
+			{
+				var jc = new[] { Wp.JustificationValues.Left, Wp.JustificationValues.Right, Wp.JustificationValues.Center, Wp.JustificationValues.Both }[Math.Max(0, Math.Min(3, m.Paras[p].Alignment))];
+				var para = new Wp.Paragraph(new Wp.ParagraphProperties(new Wp.Justification { Val = jc }));
+				foreach (var (text, f) in Runs(m, ps, mark))
+				{
+					if (text == RichModel.Picture.ToString()) continue;
+					var rPr = new Wp.RunProperties(new Wp.RunFonts { Ascii = f.FontName, HighAnsi = f.FontName });
+					if (f.Bold) rPr.Append(new Wp.Bold());
+					if (f.Italic) rPr.Append(new Wp.Italic());
+					if (f.Strikeout) rPr.Append(new Wp.Strike());
+					if (!f.ForeColor.IsEmpty) rPr.Append(new Wp.Color { Val = (f.ForeColor.ToArgb() & 0xFFFFFF).ToString("X6") });
+					rPr.Append(new Wp.FontSize { Val = ((int)Math.Round(f.FontSize * 2)).ToString(CultureInfo.InvariantCulture) });
+					if (f.Underline) rPr.Append(new Wp.Underline { Val = Wp.UnderlineValues.Single });
+					if (f.Superscript || f.Subscript) rPr.Append(new Wp.VerticalTextAlignment { Val = f.Superscript ? Wp.VerticalPositionValues.Superscript : Wp.VerticalPositionValues.Subscript });
+					var run = new Wp.Run(rPr);
+					string[] lines = text.Split(RichModel.LineBreak);
+					for (int l = 0; l < lines.Length; l++)
+					{
+						if (l > 0) run.Append(new Wp.Break());
+						string[] tabs = lines[l].Split('\t');
+						for (int t = 0; t < tabs.Length; t++)
+						{
+							if (t > 0) run.Append(new Wp.TabChar());
+							if (tabs[t].Length > 0) run.Append(new Wp.Text(tabs[t]) { Space = SpaceProcessingModeValues.Preserve });
+						}
+					}
+					para.Append(run);
+				}
+				list.Add(para);
+			}, t =>
+			{
+				var tblPr = new Wp.TableProperties(new Wp.TableWidth { Width = "0", Type = Wp.TableWidthUnitValues.Auto });
+				if (t.Borders)
+					tblPr.Append(new Wp.TableBorders(new Wp.TopBorder { Val = Wp.BorderValues.Single, Size = 4 }, new Wp.LeftBorder { Val = Wp.BorderValues.Single, Size = 4 },
+						new Wp.BottomBorder { Val = Wp.BorderValues.Single, Size = 4 }, new Wp.RightBorder { Val = Wp.BorderValues.Single, Size = 4 },
+						new Wp.InsideHorizontalBorder { Val = Wp.BorderValues.Single, Size = 4 }, new Wp.InsideVerticalBorder { Val = Wp.BorderValues.Single, Size = 4 }));
+				int Width(CellModel c, int count) => (int)(c.PreferredWidth > 0 && c.PreferredWidthType == 3 ? ToTwips(c.PreferredWidth) : 9000f / count);
+				var widest = t.Rows.OrderByDescending(r => r.Count).First();
+				var table = new Wp.Table(tblPr, new Wp.TableGrid(widest.Select(c => new Wp.GridColumn { Width = Width(c, widest.Count).ToString(CultureInfo.InvariantCulture) })));
+				foreach (var row in t.Rows)
+				{
+					var tr = new Wp.TableRow();
+					foreach (CellModel c in row)
+					{
+						var tcPr = new Wp.TableCellProperties(new Wp.TableCellWidth { Width = Width(c, row.Count).ToString(CultureInfo.InvariantCulture), Type = Wp.TableWidthUnitValues.Dxa });
+						if (!c.BackgroundColor.IsEmpty) tcPr.Append(new Wp.Shading { Val = Wp.ShadingPatternValues.Clear, Fill = (c.BackgroundColor.ToArgb() & 0xFFFFFF).ToString("X6") });
+						tcPr.Append(new Wp.TableCellVerticalAlignment { Val = new[] { Wp.TableVerticalAlignmentValues.Top, Wp.TableVerticalAlignmentValues.Center, Wp.TableVerticalAlignmentValues.Bottom }[Math.Max(0, Math.Min(2, c.VerticalAlignment))] });
+						tr.Append(new Wp.TableCell(new OpenXmlElement[] { tcPr }.Concat(DocxBlocks(m, c.Start, c.Mark + 1))));
+					}
+					table.Append(tr);
+				}
+				list.Add(table);
+			});
+			return list;
+		}
+
+		/// <summary>Reads a .docx body: paragraphs with their runs' formats, and tables, nested ones too.</summary>
 		internal static void ReadDocx(RichModel m, byte[] data)
 		{
 			m.Clear();
-			using var zip = new ZipArchive(new MemoryStream(data), ZipArchiveMode.Read);
-			var entry = zip.GetEntry("word/document.xml");
-			if (entry == null) return;
-			XDocument doc;
-			using (var s = entry.Open()) doc = XDocument.Load(s);
-			bool first = true;
-			foreach (XElement p in doc.Descendants(W + "p"))
+			using var doc = WordprocessingDocument.Open(new MemoryStream(data), false);
+			Wp.Body body = doc.MainDocumentPart?.Document?.Body;
+			if (body == null) return;
+			var text = new StringBuilder();
+			var chars = new List<CharFormat>();
+			var paras = new List<ParaFormat>();
+			var tables = new List<TableModel>();
+			var cellMarks = new HashSet<int>();
+			CharFormat last = m.DefaultChar.Clone();
+			void Mark(ParaFormat pf) { text.Append(RichModel.ParagraphMark); chars.Add(last); paras.Add(pf); }
+			bool On(Wp.OnOffType x) => x != null && (x.Val == null || x.Val.Value);
+
+			void Read(IEnumerable<OpenXmlElement> blocks)
 			{
-				int pos = m.Length - 1;
-				if (!first) { m.Insert(pos, "\n"); pos = m.Length - 1; }
-				first = false;
-				string jc = p.Element(W + "pPr")?.Element(W + "jc")?.Attribute(W + "val")?.Value;
-				m.Paras[m.Paras.Count - 1].Alignment = jc == "right" ? 1 : jc == "center" ? 2 : jc == "both" ? 3 : 0;
-				foreach (XElement r in p.Elements(W + "r"))
+				foreach (OpenXmlElement e in blocks)
 				{
-					var cf = m.DefaultChar.Clone();
-					XElement rPr = r.Element(W + "rPr");
-					if (rPr != null)
+					if (e is Wp.Paragraph p)
 					{
-						cf.Bold = rPr.Element(W + "b") != null; cf.Italic = rPr.Element(W + "i") != null; cf.Underline = rPr.Element(W + "u") != null; cf.Strikeout = rPr.Element(W + "strike") != null;
-						if (float.TryParse(rPr.Element(W + "sz")?.Attribute(W + "val")?.Value, NumberStyles.Any, CultureInfo.InvariantCulture, out float sz)) cf.FontSize = sz / 2f;
-						cf.FontName = rPr.Element(W + "rFonts")?.Attribute(W + "ascii")?.Value ?? cf.FontName;
-						string col = rPr.Element(W + "color")?.Attribute(W + "val")?.Value;
-						if (col != null && col != "auto" && int.TryParse(col, NumberStyles.HexNumber, null, out int rgb)) cf.ForeColor = Color.FromArgb(255, Color.FromArgb(rgb));
-						string va = rPr.Element(W + "vertAlign")?.Attribute(W + "val")?.Value;
-						cf.Superscript = va == "superscript"; cf.Subscript = va == "subscript";
+						var pf = m.DefaultPara.Clone();
+						string jc = p.ParagraphProperties?.Justification?.Val?.InnerText;
+						pf.Alignment = jc == "right" || jc == "end" ? 1 : jc == "center" ? 2 : jc == "both" ? 3 : 0;
+						foreach (Wp.Run r in p.Descendants<Wp.Run>().Where(r => r.Ancestors<Wp.Paragraph>().First() == p))
+						{
+							var cf = m.DefaultChar.Clone();
+							Wp.RunProperties rPr = r.RunProperties;
+							if (rPr != null)
+							{
+								cf.Bold = On(rPr.Bold); cf.Italic = On(rPr.Italic); cf.Strikeout = On(rPr.Strike);
+								cf.Underline = rPr.Underline != null && rPr.Underline.Val?.InnerText != "none";
+								if (float.TryParse(rPr.FontSize?.Val?.Value, NumberStyles.Any, CultureInfo.InvariantCulture, out float sz)) cf.FontSize = sz / 2f;
+								cf.FontName = rPr.RunFonts?.Ascii?.Value ?? cf.FontName;
+								string col = rPr.Color?.Val?.Value;
+								if (col != null && col != "auto" && int.TryParse(col, NumberStyles.HexNumber, null, out int rgb)) cf.ForeColor = Color.FromArgb(255, Color.FromArgb(rgb));
+								string va = rPr.VerticalTextAlignment?.Val?.InnerText;
+								cf.Superscript = va == "superscript"; cf.Subscript = va == "subscript";
+							}
+							foreach (OpenXmlElement x in r.Elements())
+							{
+								string s = x is Wp.Text t ? t.Text : x is Wp.TabChar ? "\t" : x is Wp.Break || x is Wp.CarriageReturn ? RichModel.LineBreak.ToString() : "";
+								foreach (char c in s) { text.Append(c); chars.Add(cf); }
+							}
+							last = cf;
+						}
+						Mark(pf);
 					}
-					var sb = new StringBuilder();
-					foreach (XElement e in r.Elements())
-						sb.Append(e.Name == W + "t" ? e.Value : e.Name == W + "tab" ? "\t" : e.Name == W + "br" ? RichModel.LineBreak.ToString() : "");
-					m.Insert(m.Length - 1, sb.ToString(), cf);
+					else if (e is Wp.Table tbl)
+					{
+						var tm = new TableModel();
+						var borders = tbl.GetFirstChild<Wp.TableProperties>()?.TableBorders;
+						if (borders != null) tm.Borders = borders.ChildElements.OfType<Wp.BorderType>().Any(b => b.Val != null && b.Val.InnerText != "none" && b.Val.InnerText != "nil");
+						foreach (Wp.TableRow tr in tbl.Elements<Wp.TableRow>())
+						{
+							var row = new List<CellModel>();
+							foreach (Wp.TableCell tc in tr.Elements<Wp.TableCell>())
+							{
+								int start = text.Length;
+								Read(tc.Elements());
+								// a cell ends with a paragraph of its own, also after a table in it
+								if (text.Length == start || cellMarks.Contains(text.Length - 1)) Mark(m.DefaultPara.Clone());
+								cellMarks.Add(text.Length - 1);
+								string va = tc.TableCellProperties?.TableCellVerticalAlignment?.Val?.InnerText;
+								string fill = tc.TableCellProperties?.Shading?.Fill?.Value;
+								var cell = new CellModel { Start = start, Mark = text.Length - 1, VerticalAlignment = va == "center" ? 1 : va == "bottom" ? 2 : 0 };
+								if (fill != null && fill != "auto" && int.TryParse(fill, NumberStyles.HexNumber, null, out int bg)) cell.BackgroundColor = Color.FromArgb(255, Color.FromArgb(bg));
+								row.Add(cell);
+							}
+							if (row.Count > 0) tm.Rows.Add(row);
+						}
+						if (tm.Rows.Count > 0) tables.Add(tm);
+					}
 				}
 			}
+
+			Read(body.Elements());
+			// the document ends with a paragraph outside any table
+			if (text.Length == 0 || cellMarks.Contains(text.Length - 1)) Mark(m.DefaultPara.Clone());
+			m.Text.Clear().Append(text);
+			m.Chars.Clear(); m.Chars.AddRange(chars);
+			m.Paras.Clear(); m.Paras.AddRange(paras);
+			m.Tables.AddRange(tables);
+			m.OnChanged();
 		}
 	}
 }
