@@ -304,6 +304,8 @@ namespace DevExpress.XtraRichEdit
 		}
 
 		internal void EndUpdateFromDocument() { if (_modelDirty) QueuePush(); }
+		/// <summary>Shows a change of the document that is still waiting to be shown (the box is what the spell check reads).</summary>
+		internal void PushPending() => PushToView();
 
 		void PushToView()
 		{

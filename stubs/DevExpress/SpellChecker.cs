@@ -310,6 +310,7 @@ namespace DevExpress.XtraSpellChecker
 		public void Check(object control)
 		{
 			var box = control as TextBoxBase;
+			(control as DevExpress.XtraRichEdit.RichEditControl)?.PushPending();
 			string Text() => box?.Text ?? (control as Control)?.Text ?? control as string ?? "";
 			var skipped = new HashSet<int>();
 			IsChecking = true;
