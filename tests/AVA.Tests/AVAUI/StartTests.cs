@@ -16,10 +16,23 @@ namespace AVA.Tests.AVAUI
     public class StartTests : IDisposable
     {
         private readonly string _home = Path.Combine(Path.GetTempPath(), "start-" + Guid.NewGuid().ToString("N"));
+        private readonly string _xdg = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
+        private readonly string _cwd = Environment.CurrentDirectory;
 
-        public StartTests() => Directory.CreateDirectory(_home);
+        public StartTests()
+        {
+            // the refused start writes its configuration into the settings folder: the test's own
+            Directory.CreateDirectory(_home);
+            Environment.CurrentDirectory = _home;
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(_home, "config"));
+        }
 
-        public void Dispose() => Directory.Delete(_home, true);
+        public void Dispose()
+        {
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", _xdg);
+            Environment.CurrentDirectory = _cwd;
+            Directory.Delete(_home, true);
+        }
 
         /// <summary>The start screen's licence step, as the screen's worker runs it first.</summary>
         private sealed class StartScreen : LoadingScreen
