@@ -544,18 +544,14 @@ public partial class FormNachlass : AvaForm
                 }
                 else if ( position.Typ < lastPosition.Typ )
                 {
-                    // Each group level is 10 apart in PosTyp, so one node is popped per level
-                    // climbed. GetLastStackItem then pops the previous sibling and returns its
-                    // parent.
-                    var i = position.Typ.Value;
-
-                    while ( i != lastPosition.Typ.Value ) // parent group
+                    // The groups down to this level are left; a level the LV leaves out (e.g. no
+                    // Og under a Hg) was never pushed. The parent is the group left on top.
+                    while ( nodeStack.Count > 0 && (int)nodeStack.Peek().Tag >= position.Typ.Value )
                     {
-                        i += 10;
                         nodeStack.Pop();
                     }
 
-                    currentParentNode = GetLastStackItem( nodeStack );
+                    currentParentNode = nodeStack.Count > 0 ? nodeStack.Peek() : null;
 
                     if ( currentUnitedOgParentNode is not null && position.Typ == PosTyp.Og )
                     {
@@ -702,7 +698,7 @@ public partial class FormNachlass : AvaForm
         Position pos // Hg, Og, Lg
     )
     {
-        var textGroupNode = new TreeNode();
+        var textGroupNode = new TreeNode { Tag = pos.Typ.Value }; // its group level
 
         if ( pos.Typ == PosTyp.Hg ) // Hg
         {
