@@ -1008,6 +1008,11 @@ public class AvaForm : Form
 		var loadingOwner = Modal || Owner is not { Enabled: true } ? null : Owner;
 		if (loadingOwner != null)
 			loadingOwner.Enabled = false;
+		// Under Mono an exception in a handler that a window message runs goes to
+		// Application.ThreadException, not to the awaiting load; it is kept and fails the load.
+		Exception messageError = null;
+		ThreadExceptionEventHandler keep = (_, e) => messageError ??= e.Exception;
+		Application.ThreadException += keep;
 		try
 		{
 			_loadingSurface.Update();
@@ -1020,6 +1025,8 @@ public class AvaForm : Form
 				_loadingSurface.Update();
 			}, token);
 			await LoadContentAsync(loading);
+			if (messageError != null)
+				System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(messageError).Throw();
 			// Cancellation comes from closing or disposal. Returning here skips the reveal, and
 			// the finally block then closes the form.
 			if (token.IsCancellationRequested)
@@ -1063,6 +1070,7 @@ public class AvaForm : Form
 		}
 		finally
 		{
+			Application.ThreadException -= keep;
 			// The owner is re-enabled on every exit path, including cancellation and failure.
 			if (loadingOwner is { IsDisposed: false })
 				loadingOwner.Enabled = true;

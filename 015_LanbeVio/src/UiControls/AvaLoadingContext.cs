@@ -2,6 +2,8 @@ using System;
 using System.Diagnostics;
 using System.Threading;
 using System.Threading.Tasks;
+using System.Runtime.ExceptionServices;
+using System.Windows.Forms;
 
 namespace LanbeVio.UiControls;
 
@@ -40,15 +42,24 @@ public sealed class AvaLoadingContext
         CancellationToken.ThrowIfCancellationRequested();
 
         var timer = Stopwatch.StartNew();
+        // An exception in a handler that a window message runs (handle created, resize, ...) does
+        // not reach the step under Mono: its message loop hands it to Application.ThreadException.
+        // It is kept here and thrown after the action, so that the load fails as for any other.
+        Exception? messageError = null;
+        ThreadExceptionEventHandler keep = (_, e) => messageError ??= e.Exception;
+        Application.ThreadException += keep;
         try
         {
             action();
         }
         finally
         {
+            Application.ThreadException -= keep;
             // Timing is logged even when the action throws.
             Trace.WriteLine($"AVA loading: {message} ({timer.ElapsedMilliseconds} ms)");
         }
+        if (messageError != null)
+            ExceptionDispatchInfo.Capture(messageError).Throw();
 
         CancellationToken.ThrowIfCancellationRequested();
     }

@@ -26,6 +26,18 @@ public class SydanixTextBox : TextBox
         _userInputLogic.UserInputChanged += (_, e) => OnUserInputChanged(e);
     }
 
+    /// <summary>Text set by code starts no idle time, so it is not reported as the user's input.</summary>
+    public override string Text
+    {
+        get => base.Text;
+        set
+        {
+            if ((value ?? "") != base.Text)
+                _userInputLogic?.SuspendNextTextChange();
+            base.Text = value;
+        }
+    }
+
     /// <summary>Characters the box accepts; None accepts any.</summary>
     [DefaultValue(TextBoxInputMask.None)]
     public TextBoxInputMask InputMask { get; set; }
