@@ -173,7 +173,7 @@ namespace LanbeVio.UiControls.DataGrid
         {
             get
             {
-                _selectedRows = _selectedRows.Where(i => i.Index != -1).OrderBy(i => i.Index).ToList();
+                _selectedRows = _selectedRows.Where(i => i.Index != -1 && i.DataGridView == this).OrderBy(i => i.Index).ToList();
                 return _selectedRows;
             }
         }
