@@ -48,6 +48,7 @@ namespace AVA.Tests.AVAUI
             // control (any test's thread), so this thread gets a context of its own.
             WindowsFormsSynchronizationContext.AutoInstall = false;
             SynchronizationContext.SetSynchronizationContext(_context);
+            Application.DoEvents(); // takes a quit left in this thread's queue (see FormDriver)
             // a fresh configuration puts its data folders into the current folder
             Directory.CreateDirectory(Root);
             Environment.CurrentDirectory = Root;

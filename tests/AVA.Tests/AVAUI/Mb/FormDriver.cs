@@ -31,6 +31,9 @@ namespace AVA.Tests.AVAUI.Mb
 
         public FormDriver()
         {
+            // A quit that an earlier test's window left in this thread's queue (FormMain's close
+            // exits the thread's loop) would end the next dialog at once: it is taken here.
+            Application.DoEvents();
             // the dialogs' awaits continue on this thread (see MainWindow)
             WindowsFormsSynchronizationContext.AutoInstall = false;
             _context = new MainWindow.ThreadContext();

@@ -2,6 +2,8 @@ using System.Windows.Forms;
 using AVA.Tests.AVAUI.Mb;
 using AVA.Tests.LanbeVio.Core;
 using AVALibrary.PreisUi;
+using LanbeVio.DataTypes.Pos;
+using LanbeVio.DataTypes.Pos.Enums;
 using Xunit;
 
 namespace AVA.Tests.AVAUI.Prices
@@ -32,7 +34,8 @@ namespace AVA.Tests.AVAUI.Prices
             });
 
             // each main group with its Lg, under the grand total's line
-            Assert.Equal(new[] { "Keine Nachlässe oder Aufschläge/", "01 HG 01/01  01", "02 HG 02/01  01" }, groups);
+            var lg = dc.Project.Positions.Cast<Position>().First(p => p.Typ == PosTyp.Lg).Stichwort;
+            Assert.Equal(new[] { "Keine Nachlässe oder Aufschläge/", $"01 HG 01/01 {lg}", $"02 HG 02/01 {lg}" }, groups);
         }
     }
 }
