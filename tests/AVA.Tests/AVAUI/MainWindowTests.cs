@@ -1,4 +1,18 @@
+using System.Reflection;
+using AVAUI.General;
 using LanbeVio;
+using LanbeVio.DataTypes.Error;
+using LanbeVio.DataTypes.Pos;
+using LanbeVio.DataTypes.Pos.Structure;
+using LanbeVio.DataTypes.Pos.Menge;
+using LanbeVio.Logics;
+using LanbeVio.UiControls;
+using LanbeVio.UiControls.DataGrid;
+using LanbeVio.DataTypes.Lb;
+using LanbeVio.DataTypes.Pos.Attributes;
+using LanbeVio.DataTypes.Pos.Text;
+using LanbeVio.Logics.Calculations;
+using AVALibrary.Misc;
 using Xunit;
 
 namespace AVA.Tests.AVAUI
@@ -23,5 +37,150 @@ namespace AVA.Tests.AVAUI
             Assert.Empty(_mw.Dc.Project.Positions);
             Assert.False(_mw.Dc.Project.IsDirty);
         }
+
+        [Fact]
+        public void ATabOfAModuleWithoutLicenceStaysClosed()
+        {
+            _mw.Show();
+            var tabs = Field<TabControl>("tabControlMain");
+
+            tabs.SelectedTab = Field<TabPage>("tabPageAnbotlegung");
+            Pump(500);
+
+            Assert.Same(Field<TabPage>("tabPageAusschreibung"), tabs.SelectedTab);
+            Assert.Equal(ProgramModule.Ausschreibung, _mw.Dc.CurrentModule);
+        }
+
+        [Fact]
+        public void AModuleWhoseSeatIsTakenOpensTheLicenceDialogAndClosingItLeavesTheProgram()
+        {
+            // A project loaded with the offer module as its last one switches there; this client's
+            // seat is in the tender module and the offer module has no free seat, so the licence
+            // dialog opens. Closing it leaves the program rather than entering the module.
+            _mw.Show();
+            _mw.Dc.Config.LastSelectedModul = ProgramModule.Anbotlegung;
+
+            _mw.Answer<FormLicense>(() => Invoke("ProjectLoaded", LoadMode("Normal"), new AvaError("Laden")), f => f.Close());
+            MainWindow.WaitFor(() => _mw.Messages.Count > 0, 10, "for the program's leave");
+
+            Assert.Equal(ProgramModule.Ausschreibung, _mw.Dc.CurrentModule);
+            Assert.StartsWith("AvaMessageBoxDialog: Sollen die Änderungen", _mw.Messages[0]);
+        }
+
+        [Fact]
+        public void CopyPositionsAddsACopyOfTheSelectedPositionToTheChosenGroup()
+        {
+            _mw.Show();
+            var beton = AddPosition("01", "Beton", 5);
+            AddPosition("02", "Putz", 7);
+            _mw.Form.RefreshDataGrid(this, EventArgs.Empty);
+            var grid = Field<AvaDataGridView>("dataGridViewMain");
+            grid.SelectRow(grid.Rows.Cast<DataGridViewRow>().Single(r => r.Cells["PosIndex"].Value.ToString() == beton.PosIndex).Index);
+
+            _mw.Answer<FormCopyPositionNew>(() => Field<Button>("buttonCopy").PerformClick(), f =>
+            {
+                try
+                {
+                    Find<RadioButton>(f, "radioButtonCopy").Checked = true;
+                    Find<TextBox>(f, "textBoxHgNumber").Text = "02";
+                    Find<Button>(f, "buttonOkay").PerformClick();
+                }
+                finally
+                {
+                    if (!f.IsDisposed && f.Visible) f.Close();
+                }
+            });
+
+            var copies = _mw.Dc.Project.Positions.Cast<Position>().Where(p => p.Stichwort == "Beton").ToList();
+            Assert.Equal(2, copies.Count);
+            Assert.Equal(new[] { "01", "02" }, copies.Select(p => p.Hauptgruppe.Nummer).OrderBy(n => n));
+            Assert.Equal(new[] { "AvaMessageBoxDialog: 1 Positionen eingefügt!" }, _mw.Messages);
+        }
+
+        [Fact]
+        public void SettingTheQuantitiesOfTheSelectedGroupToZeroLeavesTheOtherGroups()
+        {
+            _mw.Show();
+            var beton = AddPosition("01", "Beton", 5);
+            var putz = AddPosition("02", "Putz", 7);
+            _mw.Dc.Project.SelectedHg = _mw.Dc.Project.Hauptgruppen["02"];
+            var menu = (ToolStripMenuItem)_mw.Item("menuZusaetzeMengenNullSetzen");
+
+            // the sub-menu is built when it opens; its group entry asks first (answered yes)
+            menu.ShowDropDown();
+            var group = ((ToolStripMenuItem)_mw.Item("menuZusaetzeMengenNullSetzenMengen")).DropDownItems
+                .Cast<ToolStripItem>().Single(i => i.Text.StartsWith(VersionSpecific.Hg));
+            menu.HideDropDown();
+            group.PerformClick();
+
+            Assert.Equal(5m, Input(beton));
+            Assert.Equal(0m, Input(putz));
+            Assert.Single(_mw.Messages);
+        }
+
+        [Fact]
+        public void TextSetByCodeIsNotReportedAsTheUsersInput()
+        {
+            // the code sets the text (as a form fills its boxes from the selected row); only typing
+            // is reported, after the idle time
+            var box = new SydanixTextBox { DelayedTextChangedTimeout = 50 };
+            var reported = new List<string>();
+            box.UserInputChanged += (_, _) => reported.Add(box.Text);
+
+            box.Text = "Beton";
+            Pump(500);
+            box.SelectedText = "C25 ";
+            MainWindow.WaitFor(() => reported.Count > 0, 5);
+
+            Assert.Equal(new[] { "C25 Beton" }, reported);
+            box.Dispose();
+        }
+
+        /// <summary>A free-text position in m2 with its quantity, inserted into main group <paramref name="hg"/> (made if missing).</summary>
+        private LeistungsPosition AddPosition(string hg, string text, decimal quantity)
+        {
+            var project = _mw.Dc.Project;
+            if (!project.Hauptgruppen.Contains(hg))
+                project.Hauptgruppen.Add(new Hauptgruppe(hg, "HG " + hg, false));
+            var lb = new Leistungsbuch(string.Empty) { Nummer = "FF" };
+            lb.InitFreiFormuliert();
+            var pt = new Positionstext(lb, "01", "01", null, null, null, hg, null, true);
+            pt.SetKurztext(text);
+            pt.SetEinheit(new EinheitClass("m2"));
+            project.Zusatzpositionen.Add(pt);
+            var lp = new LeistungsPosition(new PositionsIndexClass(pt)) { Hauptgruppe = project.Hauptgruppen[hg] };
+            lp.UpdatePositionPerPositionstext(pt, 0);
+            var ae = new AvaError("LV");
+            new LogicPos.PosInserter(_mw.Dc, project, ae, null).InsertPositionByPosition(project, lp, true);
+            Assert.True(ae.IsSuccessful(false), ae.PrintToString());
+            var pos = (LeistungsPosition)project.Positions[lp.PosIndex];
+            pos.Menge.SetMenge(MType.Input, quantity);
+            return pos;
+        }
+
+        private static decimal Input(Position pos) => pos.Menge.GetSum([null], null, null, MType.Input);
+
+        /// <summary>A value of FormMain's private ProjectLoadMode.</summary>
+        private static object LoadMode(string name) =>
+            Enum.Parse(typeof(FormMain).GetNestedType("ProjectLoadMode", BindingFlags.NonPublic)!, name);
+
+        private static void Pump(int milliseconds)
+        {
+            var end = DateTime.Now.AddMilliseconds(milliseconds);
+            while (DateTime.Now < end)
+            {
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
+        }
+
+        private T Field<T>(string name) =>
+            (T)typeof(FormMain).GetField(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)!.GetValue(_mw.Form);
+
+        private void Invoke(string method, params object[] args) =>
+            typeof(FormMain).GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic)!.Invoke(_mw.Form, args);
+
+        private static T Find<T>(Control parent, string name) where T : Control =>
+            parent.Controls.Find(name, true).OfType<T>().Single();
     }
 }
