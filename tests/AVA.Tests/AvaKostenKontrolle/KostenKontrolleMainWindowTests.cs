@@ -1,0 +1,143 @@
+using System.Globalization;
+using System.Reflection;
+using AVA.Tests.AVAUI;
+using AVAKostenKontrolle;
+using AVALibrary.ExchangeUi;
+using AVAUI.General;
+using LanbeVio;
+using LanbeVio.DataTypes.Abre;
+using LanbeVio.DataTypes.Error;
+using LanbeVio.DataTypes.Lb;
+using LanbeVio.DataTypes.Pos;
+using LanbeVio.DataTypes.Pos.Attributes;
+using LanbeVio.DataTypes.Preis;
+using LanbeVio.DataTypes.Project;
+using LanbeVio.DataTypes.Project.Kenndaten;
+using LanbeVio.FileOperations;
+using LanbeVio.FileOperations.Internal.Abre;
+using Xunit;
+
+namespace AVA.Tests.AvaKostenKontrolle
+{
+    /// <summary>
+    /// The main window's cost-control tab, with this client's seat in cost control (see MainWindow),
+    /// on the project "Halle": the LVs "Dach", "Keller" (5 of its 10 m2 billed) and "Rohbau", each
+    /// one position of 10 m2 at 20.
+    /// </summary>
+    public class KostenKontrolleMainWindowTests : IDisposable
+    {
+        private readonly MainWindow _mw = new(ProgramModule.Kostenkontrolle);
+
+        public void Dispose() => _mw.Dispose();
+
+        private T Field<T>(string name) => (T)typeof(FormMain).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic)!.GetValue(_mw.Form);
+
+        private void SaveLv(string lvName, decimal billed = 0)
+        {
+            var dc = _mw.Dc;
+            dc.Project = new LvProjectData((LeistungsbuchCollection)null, true);
+            var pos = _mw.AddPosition("Aushub", 10m);
+            var preis = new PositionPreis(pos);
+            preis.SetPreisanteil(1, 20m);
+            dc.Project.LocalBieter.ProjectPreise.Add(preis);
+            dc.Project.Id = new ProjectName { Name = "Halle", LeistungsverzeichnisName = lvName, AvaProjectPath = dc.ConfigSys.PathProjects };
+            var ae = new AvaError("Projekt speichern");
+            var save = FileHandler.SaveProject(dc, dc.Project, null, ae);
+            MainWindow.WaitFor(() => save.IsCompleted, 60, "saving " + lvName);
+            if (billed > 0)
+            {
+                // the billing module's sheet line of the quantity measured in one period
+                dc.AbreData = new AbreProjectData();
+                var az = new AuswertungsZeitraum(1, new DateTime(2024, 3, 1));
+                dc.AbreData.AzCol.Add(az);
+                dc.AbreData.SetCurrentAz(az);
+                var abrePos = new AbrePosition(pos, null);
+                dc.AbreData.Positions.Add(abrePos);
+                var entries = new AzMengenEntryCol { Az = az, AmBlNumber = "1" };
+                entries.Add(new AzMengenEntry { PosRef = abrePos, IstMenge = billed });
+                entries.UpdateAmBlCollection(dc.AbreData, dc.AbreData.AmBlCol, ae);
+                dc.AbreData.Id = new ProjectName(dc.Project.Id);
+                // the billing file as FileHandlerAbre.SaveAbreFile writes it before encrypting it
+                // (which fails: its saver names the root element otherwise than the encryption)
+                new AbreSaver(AbreProjectData.GetFilePath(dc.Project.Id, false), null).Run(dc.AbreData);
+            }
+            // the LV closed, as the program closes a project: its work copy is cleared
+            var work = dc.Project.ProjektFilePathWork;
+            FileHandler.ClearRestoreFiles(Path.Combine(Path.GetDirectoryName(work), Path.GetFileNameWithoutExtension(work)), ae, false);
+            Assert.True(ae.IsSuccessful(true), ae.PrintToString());
+        }
+
+        /// <summary>
+        /// The LV dialog: once it has built its project tree (it may still be loading), the user
+        /// searches the LV's name and presses OK.
+        /// </summary>
+        private static void PickLv(FormProjectOpenDialog dialog, string lvName)
+        {
+            var timer = new System.Windows.Forms.Timer { Interval = 100 };
+            timer.Tick += (_, _) =>
+            {
+                if (dialog.Controls.Find("ProjectTreeView", true).OfType<TreeView>().Single().Nodes.Count == 0) return;
+                timer.Dispose();
+                dialog.Controls.Find("textboxSearch", true).Single().Text = lvName;
+                ((Button)dialog.Controls.Find("buttonOK", true).Single()).PerformClick();
+            };
+            timer.Start();
+        }
+
+        private static decimal Number(object value) => decimal.Parse((string)value, NumberStyles.Number, CultureInfo.CurrentCulture);
+
+        [Fact]
+        public void AddRemoveAndEstimateLvsInTheCostControlTab()
+        {
+            SaveLv("Keller", 5m);
+            SaveLv("Rohbau");
+            SaveLv("Dach");
+            _mw.Show();
+            // the user opens Dach and does not save the new project's work folder, which the window
+            // has written to since it started (the question counts it as changed documents)
+            _mw.Answer<FormProjectOpenDialog>(() => _mw.Answer<Form>(() => _mw.Click("menuProjektOpen"),
+                box => AVA.Tests.AVAUI.Mb.FormDriver.All(box).OfType<Button>().Single(b => b.DialogResult == DialogResult.No).PerformClick()),
+                d => PickLv(d, "Dach"));
+            MainWindow.WaitFor(() => _mw.Dc.Project.Id.LeistungsverzeichnisName == "Dach" && !_mw.Form.IsLoading, 30, "opening Dach: " + _mw.Dc.Project.Id + " " + _mw.Form.IsLoading + " " + string.Join("; ", _mw.Messages));
+
+            // the tabs as IsTabPageEnabled leaves them when the licence owns cost control (the
+            // refusing stand-in owns no module); the user switches to the cost-control tab
+            var tabs = Field<TabControl>("tabControlMain");
+            tabs.Selecting -= (TabControlCancelEventHandler)Delegate.CreateDelegate(typeof(TabControlCancelEventHandler), _mw.Form, "PageTab_Selecting");
+            tabs.SelectedTab = Field<TabPage>("tabPageKostenkontrolle");
+            var kk = Field<KostenKontrolleControl>("_kkControl");
+            var lvGrid = kk.Controls.OfType<DataGridView>().Single(g => g.Dock == DockStyle.Top);
+            string[] Lvs() => lvGrid.Rows.Cast<DataGridViewRow>().Select(r => ((LvContainerKoko)r.Tag).Id.LeistungsverzeichnisName).ToArray();
+            Assert.Equal(new[] { "Dach" }, Lvs());
+
+            _mw.Answer<FormProjectOpenDialog>(() => _mw.Click("menuDateiLvAdd"), d => PickLv(d, "Keller"));
+            Assert.Equal(new[] { "Dach", "Keller" }, Lvs());
+            _mw.Click("menuDateiLvAddAll");
+            Assert.Equal(new[] { "Dach", "Keller", "Rohbau" }, Lvs().OrderBy(x => x));
+            lvGrid.CurrentCell = lvGrid.Rows.Cast<DataGridViewRow>().Single(r => ((LvContainerKoko)r.Tag).Id.LeistungsverzeichnisName == "Rohbau").Cells[0];
+            _mw.Click("menuDateiLvRemove");
+            Assert.Equal(new[] { "Dach", "Keller" }, Lvs().OrderBy(x => x));
+
+            // an estimate of 25 for Dach's position, typed and confirmed with Enter
+            lvGrid.CurrentCell = lvGrid.Rows.Cast<DataGridViewRow>().Single(r => ((LvContainerKoko)r.Tag).Id.LeistungsverzeichnisName == "Dach").Cells[0];
+            var posGrid = kk.Controls.OfType<DataGridView>().Single(g => g.Dock == DockStyle.Fill);
+            posGrid.CurrentCell = posGrid.Rows.Cast<DataGridViewRow>().Single(r => EinheitClass.IsSet(((Position)r.Tag).Einheit)).Cells["schaetzung"];
+            posGrid.BeginEdit(false);
+            posGrid.EditingControl.Text = "25";
+            posGrid.EndEdit();
+            var sum = Field<ToolStripItem>("statusLabelPreis");
+            MainWindow.WaitFor(() => sum.Text.EndsWith(450m.ToString("N2", CultureInfo.CurrentCulture)), 10, "total forecast: " + sum.Text);
+
+            var rows = lvGrid.Rows.Cast<DataGridViewRow>().ToDictionary(r => ((LvContainerKoko)r.Tag).Id.LeistungsverzeichnisName);
+            // Dach: 10 m2 at the estimate of 25, nothing billed
+            Assert.Equal(200m, Number(rows["Dach"].Cells["auftrag"].Value));
+            Assert.Equal(250m, Number(rows["Dach"].Cells["prognose"].Value));
+            Assert.Equal(0m, Number(rows["Dach"].Cells["sr"].Value));
+            // Keller: 5 m2 billed at 20, half of its contract
+            Assert.Equal(200m, Number(rows["Keller"].Cells["prognose"].Value));
+            Assert.Equal(100m, Number(rows["Keller"].Cells["sr"].Value));
+            Assert.Equal(50m, Number(rows["Keller"].Cells["anteil"].Value));
+            Assert.Empty(_mw.Messages);
+        }
+    }
+}
