@@ -6,6 +6,8 @@ using AVALibrary.ExchangeUi;
 using AVAUI.General;
 using LanbeVio;
 using LanbeVio.DataTypes.Abre;
+using LanbeVio.DataTypes.Abre.Mb;
+using LanbeVio.DataTypes.Mb;
 using LanbeVio.DataTypes.Error;
 using LanbeVio.DataTypes.Lb;
 using LanbeVio.DataTypes.Pos;
@@ -46,16 +48,22 @@ namespace AVA.Tests.AvaKostenKontrolle
             MainWindow.WaitFor(() => save.IsCompleted, 60, "saving " + lvName);
             if (billed > 0)
             {
-                // the billing module's sheet line of the quantity measured in one period
+                // a measurement sheet of the first billing period: the position's line and its quantity
                 dc.AbreData = new AbreProjectData();
                 var az = new AuswertungsZeitraum(1, new DateTime(2024, 3, 1));
                 dc.AbreData.AzCol.Add(az);
                 dc.AbreData.SetCurrentAz(az);
+                var lz = new LeistungsZeitraum(2024, 3);
+                dc.AbreData.LzCol.Add(lz);
                 var abrePos = new AbrePosition(pos, null);
                 dc.AbreData.Positions.Add(abrePos);
-                var entries = new AzMengenEntryCol { Az = az, AmBlNumber = "1" };
-                entries.Add(new AzMengenEntry { PosRef = abrePos, IstMenge = billed });
-                entries.UpdateAmBlCollection(dc.AbreData, dc.AbreData.AmBlCol, ae);
+                var amBl = new AbreAmBl("1", az) { AmBlName = "Blatt 1" };
+                var line = new MblAbrePosition(abrePos, null);
+                line.SetLz(lz.Index);
+                amBl.AmBr.AddLine(line, 1);
+                amBl.AmBr.AddLine(new MblAbreFormel(true) { Formula = new FormelFrei(billed.ToString(CultureInfo.InvariantCulture)) }, 2);
+                amBl.ReAssembleCalculate(MbType.Abrechnung, ae);
+                dc.AbreData.AmBlCol.Add(amBl);
                 dc.AbreData.Id = new ProjectName(dc.Project.Id);
                 // the billing file as FileHandlerAbre.SaveAbreFile writes it before encrypting it
                 // (which fails: its saver names the root element otherwise than the encryption)
@@ -93,33 +101,38 @@ namespace AVA.Tests.AvaKostenKontrolle
             SaveLv("Rohbau");
             SaveLv("Dach");
             _mw.Show();
+            // the window starts in the module of the seat: the tab holds the LV of its new project
+            var kk = Field<KostenKontrolleControl>("_kkControl");
+            Assert.Single(kk.Data.LvCol);
+
             // the user opens Dach and does not save the new project's work folder, which the window
             // has written to since it started (the question counts it as changed documents)
             _mw.Answer<FormProjectOpenDialog>(() => _mw.Answer<Form>(() => _mw.Click("menuProjektOpen"),
                 box => AVA.Tests.AVAUI.Mb.FormDriver.All(box).OfType<Button>().Single(b => b.DialogResult == DialogResult.No).PerformClick()),
                 d => PickLv(d, "Dach"));
-            MainWindow.WaitFor(() => _mw.Dc.Project.Id.LeistungsverzeichnisName == "Dach" && !_mw.Form.IsLoading, 30, "opening Dach: " + _mw.Dc.Project.Id + " " + _mw.Form.IsLoading + " " + string.Join("; ", _mw.Messages));
+            MainWindow.WaitFor(() => _mw.Dc.Project.Id.LeistungsverzeichnisName == "Dach" && !_mw.Form.IsLoading, 30, "opening Dach");
 
             // the tabs as IsTabPageEnabled leaves them when the licence owns cost control (the
             // refusing stand-in owns no module); the user switches to the cost-control tab
             var tabs = Field<TabControl>("tabControlMain");
             tabs.Selecting -= (TabControlCancelEventHandler)Delegate.CreateDelegate(typeof(TabControlCancelEventHandler), _mw.Form, "PageTab_Selecting");
             tabs.SelectedTab = Field<TabPage>("tabPageKostenkontrolle");
-            var kk = Field<KostenKontrolleControl>("_kkControl");
             var lvGrid = kk.Controls.OfType<DataGridView>().Single(g => g.Dock == DockStyle.Top);
-            string[] Lvs() => lvGrid.Rows.Cast<DataGridViewRow>().Select(r => ((LvContainerKoko)r.Tag).Id.LeistungsverzeichnisName).ToArray();
+            string Name(DataGridViewRow r) => ((LvContainerKoko)r.Tag).Id.LeistungsverzeichnisName;
+            string[] Lvs() => lvGrid.Rows.Cast<DataGridViewRow>().Select(Name).ToArray();
+            DataGridViewRow Row(string lv) => lvGrid.Rows.Cast<DataGridViewRow>().Single(r => Name(r) == lv);
             Assert.Equal(new[] { "Dach" }, Lvs());
 
             _mw.Answer<FormProjectOpenDialog>(() => _mw.Click("menuDateiLvAdd"), d => PickLv(d, "Keller"));
             Assert.Equal(new[] { "Dach", "Keller" }, Lvs());
             _mw.Click("menuDateiLvAddAll");
             Assert.Equal(new[] { "Dach", "Keller", "Rohbau" }, Lvs().OrderBy(x => x));
-            lvGrid.CurrentCell = lvGrid.Rows.Cast<DataGridViewRow>().Single(r => ((LvContainerKoko)r.Tag).Id.LeistungsverzeichnisName == "Rohbau").Cells[0];
+            lvGrid.CurrentCell = Row("Rohbau").Cells[0];
             _mw.Click("menuDateiLvRemove");
             Assert.Equal(new[] { "Dach", "Keller" }, Lvs().OrderBy(x => x));
 
             // an estimate of 25 for Dach's position, typed and confirmed with Enter
-            lvGrid.CurrentCell = lvGrid.Rows.Cast<DataGridViewRow>().Single(r => ((LvContainerKoko)r.Tag).Id.LeistungsverzeichnisName == "Dach").Cells[0];
+            lvGrid.CurrentCell = Row("Dach").Cells[0];
             var posGrid = kk.Controls.OfType<DataGridView>().Single(g => g.Dock == DockStyle.Fill);
             posGrid.CurrentCell = posGrid.Rows.Cast<DataGridViewRow>().Single(r => EinheitClass.IsSet(((Position)r.Tag).Einheit)).Cells["schaetzung"];
             posGrid.BeginEdit(false);
@@ -128,15 +141,14 @@ namespace AVA.Tests.AvaKostenKontrolle
             var sum = Field<ToolStripItem>("statusLabelPreis");
             MainWindow.WaitFor(() => sum.Text.EndsWith(450m.ToString("N2", CultureInfo.CurrentCulture)), 10, "total forecast: " + sum.Text);
 
-            var rows = lvGrid.Rows.Cast<DataGridViewRow>().ToDictionary(r => ((LvContainerKoko)r.Tag).Id.LeistungsverzeichnisName);
             // Dach: 10 m2 at the estimate of 25, nothing billed
-            Assert.Equal(200m, Number(rows["Dach"].Cells["auftrag"].Value));
-            Assert.Equal(250m, Number(rows["Dach"].Cells["prognose"].Value));
-            Assert.Equal(0m, Number(rows["Dach"].Cells["sr"].Value));
+            Assert.Equal(200m, Number(Row("Dach").Cells["auftrag"].Value));
+            Assert.Equal(250m, Number(Row("Dach").Cells["prognose"].Value));
+            Assert.Equal(0m, Number(Row("Dach").Cells["sr"].Value));
             // Keller: 5 m2 billed at 20, half of its contract
-            Assert.Equal(200m, Number(rows["Keller"].Cells["prognose"].Value));
-            Assert.Equal(100m, Number(rows["Keller"].Cells["sr"].Value));
-            Assert.Equal(50m, Number(rows["Keller"].Cells["anteil"].Value));
+            Assert.Equal(200m, Number(Row("Keller").Cells["prognose"].Value));
+            Assert.Equal(100m, Number(Row("Keller").Cells["sr"].Value));
+            Assert.Equal(50m, Number(Row("Keller").Cells["anteil"].Value));
             Assert.Empty(_mw.Messages);
         }
     }
