@@ -422,7 +422,10 @@ public partial class AvaDataGridView
                     cell.Style = null;
     }
 
-    /// <summary>Forgets the columns, their settings and the active map, so the grid can be set up anew.</summary>
+    /// <summary>
+    /// Forgets the columns' settings and the active map, so the grid can be set up anew; the table's
+    /// columns stay (the screens call it between InitDataColumns and SetColumn).
+    /// </summary>
     public void ResetSettings()
     {
         foreach (var checkBoxColumn in _checkBoxColumns.Values)
@@ -438,8 +441,6 @@ public partial class AvaDataGridView
         ColActive = null;
         _selectedRows.Clear();
         _selectedIndex = null;
-        DataTable?.Rows.Clear();
-        DataTable?.Columns.Clear();
     }
 
     /// <summary>
