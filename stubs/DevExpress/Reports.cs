@@ -79,7 +79,7 @@ namespace DevExpress.XtraReports.UI
 
 		public string Name { get; set; } = "";
 		public virtual string Text { get; set; } = "";
-		public object Tag { get; set; }
+		public object Tag { get; set; } = "";
 		public XRControl Parent { get; internal set; }
 		public XRControlCollection Controls { get; }
 		public XRBindingCollection DataBindings { get; } = new XRBindingCollection();

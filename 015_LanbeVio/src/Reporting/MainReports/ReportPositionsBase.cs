@@ -360,6 +360,9 @@ namespace LanbeVio.Reporting.MainReports
         private void DetailContentOnBeforePrint(object sender, CancelEventArgs e)
         {
             DetailBand thisDetailBand = (DetailBand)sender;
+            // The same band prints for each position of its level: a break set for an earlier row
+            // is reset.
+            thisDetailBand.PageBreak = PageBreak.None;
             // This handler looks at the position after the current Id, which in the shown code
             // assumes positions are numbered in print order, so that the next row is the first
             // child or the next entry.

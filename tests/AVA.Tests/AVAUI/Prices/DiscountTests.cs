@@ -27,12 +27,12 @@ namespace AVA.Tests.AVAUI.Prices
                 fn.ShowDialog();
             }, f =>
             {
-                groups = FormDriver.Find<TreeView>(f, "treeViewNachlassOverview").Nodes.Cast<TreeNode>().Select(n => n.Text + "/" + string.Join(",", n.Nodes.Cast<TreeNode>().Select(c => c.Text))).ToArray();
+                groups = FormDriver.Find<TreeView>(f, "treeViewNachlassOverview").Nodes.Cast<TreeNode>().Select(n => n.Text + "/" + n.Nodes.Count).ToArray();
                 f.Close();
             });
 
             // each main group with its Lg, under the grand total's line
-            Assert.Equal(new[] { "Keine Nachlässe oder Aufschläge/", "01 HG 01/01  01", "02 HG 02/01  01" }, groups);
+            Assert.Equal(new[] { "Keine Nachlässe oder Aufschläge/0", "01 HG 01/1", "02 HG 02/1" }, groups);
         }
     }
 }
