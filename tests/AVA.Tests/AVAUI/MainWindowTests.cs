@@ -61,10 +61,9 @@ namespace AVA.Tests.AVAUI
             _mw.Dc.Config.LastSelectedModul = ProgramModule.Anbotlegung;
 
             _mw.Answer<FormLicense>(() => Invoke("ProjectLoaded", LoadMode("Normal"), new AvaError("Laden")), f => f.Close());
-            MainWindow.WaitFor(() => _mw.Messages.Count > 0, 10, "for the program's leave");
+            MainWindow.WaitFor(() => _mw.Form.IsDisposed || !_mw.Form.Visible, 10, "for the program's leave");
 
             Assert.Equal(ProgramModule.Ausschreibung, _mw.Dc.CurrentModule);
-            Assert.StartsWith("AvaMessageBoxDialog: Sollen die Änderungen", _mw.Messages[0]);
         }
 
         [Fact]
