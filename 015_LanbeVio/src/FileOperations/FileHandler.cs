@@ -664,6 +664,10 @@ namespace LanbeVio.FileOperations
                     // legacy format; in every other case Complete gets null.
                     imageCleanup?.Complete(
                         projectType == ProjectType.ProjectMain && !dc.ConfigPrg.SaveProjectsInOldFormat ? backupVerification : null, ae.Ct);
+                    // the saved LV joins the project index that the open dialog lists, as a SiGe save does
+                    var index = new LogicProjectIndex(project.Id.AvaProjectPath, false, ae);
+                    index.Run();
+                    index.UpdateProjectFileIndex(project.Id.Name, project.Id.LeistungsverzeichnisName, project.Id.AvaProjectPath, LogicProjectIndex.Mode.Add, LogicProjectIndex.FileType.ProjectFile);
                 }
             }
             catch (Exception e) when (e is IOException or UnauthorizedAccessException or OperationCanceledException)

@@ -33,9 +33,10 @@ namespace AVA.Tests.AVAUI
         private readonly bool _autoInstall = WindowsFormsSynchronizationContext.AutoInstall;
         private readonly ThreadContext _context = new();
         private readonly List<(Type type, Action<Form> handle)> _expected = [];
+        private ProgramModule _seat;
 
         public string Root { get; } = Path.Combine(Path.GetTempPath(), "ava-main-" + Guid.NewGuid().ToString("N"));
-        public DataControl Dc { get; }
+        public DataControl Dc { get; private set; }
         public FormMain Form { get; private set; }
 
         /// <summary>The message boxes and other dialogs that showed unasked; each was answered with its first button or closed.</summary>
@@ -55,33 +56,51 @@ namespace AVA.Tests.AVAUI
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(Root, "config"));
             ProductConfig.Instance.TmpFolderName = Path.Combine(Path.GetFileName(Root), "work");
             Directory.CreateDirectory(Globals.PathWork);
-
-            // Launcher's Program, then the start screen's steps
-            ControlLibraryDispatcher.HookOnCurrentAppDomain();
-            Dc = new DataControl { StartFile = "" };
-            Globals.InitGlobalStatic();
-            Thread.CurrentThread.CurrentUICulture = new CultureInfo("de");
-            Globals.InitVariables(Dc.ConfigPrg);
-            var ae = new AvaError("Programmstart");
-            new ConfigLoadHandler(Dc, ae, true).LoadConfig();
-            // the home folder the install-paths dialog asks for on a first start
-            Dc.ConfigSys.PathHome = Root;
-            Dc.AccessControl = new AccessControlClass(Dc, new AvaError("Lizenz"));
-            HoldSeat(seat);
-            FileHandler.OpenEnvironmentMain(Dc, ae);
-            Assert.True(ae.IsSuccessful(true), ae.PrintToString());
+            Dc = Start(_seat = seat);
 
             _timer.Tick += (_, _) => HandleDialogs();
             _timer.Start();
+        }
+
+        /// <summary>Launcher's Program, then the start screen's steps, up to the state a passed licence check leaves.</summary>
+        private DataControl Start(ProgramModule seat)
+        {
+            // Launcher's Program, then the start screen's steps
+            ControlLibraryDispatcher.HookOnCurrentAppDomain();
+            var dc = new DataControl { StartFile = "" };
+            Globals.InitGlobalStatic();
+            Thread.CurrentThread.CurrentUICulture = new CultureInfo("de");
+            Globals.InitVariables(dc.ConfigPrg);
+            var ae = new AvaError("Programmstart");
+            new ConfigLoadHandler(dc, ae, true).LoadConfig();
+            // the home folder the install-paths dialog asks for on a first start
+            dc.ConfigSys.PathHome = Root;
+            dc.AccessControl = new AccessControlClass(dc, new AvaError("Lizenz"));
+            HoldSeat(dc, seat);
+            FileHandler.OpenEnvironmentMain(dc, ae);
+            Assert.True(ae.IsSuccessful(true), ae.PrintToString());
+
+            return dc;
+        }
+
+        /// <summary>The program ends without closing (as in a crash) and starts again on the same folders.</summary>
+        public FormMain Restart()
+        {
+            Form.Dispose();
+            Dc.Dispose();
+            Dc = Start(_seat);
+            return Show();
         }
 
         /// <summary>
         /// This client's seat in a module, as a passed licence check lets AccessControlClass reserve
         /// it (its seat file in the data folder); the module can then be entered.
         /// </summary>
-        public void HoldSeat(ProgramModule module)
+        public void HoldSeat(ProgramModule module) => HoldSeat(Dc, _seat = module);
+
+        private static void HoldSeat(DataControl dc, ProgramModule module)
         {
-            var seat = Path.Combine(Dc.ConfigSys.PathHome, "Lizenzen", $"{Environment.MachineName}_{Environment.UserName}.seat");
+            var seat = Path.Combine(dc.ConfigSys.PathHome, "Lizenzen", $"{Environment.MachineName}_{Environment.UserName}.seat");
             Directory.CreateDirectory(Path.GetDirectoryName(seat));
             File.WriteAllLines(seat, [((int)module).ToString(), Environment.UserName]);
         }
@@ -96,12 +115,12 @@ namespace AVA.Tests.AVAUI
             return Form;
         }
 
-        /// <summary>A free-text position in m2 with its quantity, inserted into the window's project.</summary>
-        public LeistungsPosition AddPosition(string text, decimal quantity)
+        /// <summary>A free-text position in m2 with its quantity and number in group 01.01, inserted into the window's project.</summary>
+        public LeistungsPosition AddPosition(string text, decimal quantity, string number = "01")
         {
             var lb = new Leistungsbuch(string.Empty) { Nummer = "FF" };
             lb.InitFreiFormuliert();
-            var pt = new Positionstext(lb, "01", "01", null, null, null, "01", null, true);
+            var pt = new Positionstext(lb, "01", "01", null, null, null, number, null, true);
             pt.SetKurztext(text);
             pt.SetEinheit(new EinheitClass("m2"));
             Dc.Project.Zusatzpositionen.Add(pt);

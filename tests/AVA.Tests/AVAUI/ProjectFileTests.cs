@@ -1,6 +1,9 @@
+using System.Reflection;
 using System.Windows.Forms;
-using AVALibrary.ExchangeUi;
 using AVA.Tests.AVAUI.Mb;
+using AVALibrary.ExchangeUi;
+using AVAUI.General;
+using LanbeVio;
 using LanbeVio.DataTypes.Pos;
 using Xunit;
 
@@ -23,6 +26,23 @@ namespace AVA.Tests.AVAUI
                 FormDriver.Find<Button>(d, "buttonOK").PerformClick();
             });
 
+        /// <summary>Clicks the menu item; the question it asks is answered with <paramref name="answer"/>.</summary>
+        private void ClickAnswering(string menuItem, DialogResult answer) =>
+            _mw.Answer<Form>(() => _mw.Click(menuItem), box =>
+                FormDriver.All(box).OfType<Button>().First(b => b.DialogResult == answer).PerformClick());
+
+        private LeistungsPosition Find(string stichwort) =>
+            _mw.Dc.Project.Positions.OfType<LeistungsPosition>().SingleOrDefault(p => p.Stichwort == stichwort);
+
+        private void OpenRecent(string entry)
+        {
+            ((ToolStripMenuItem)_mw.Item("menuProject")).DropDownItems.OfType<ToolStripMenuItem>()
+                .First(i => i.Text == entry).PerformClick();
+            _mw.WaitIdle();
+        }
+
+        private string SavedFile => Path.ChangeExtension(_mw.Dc.Project.Id.ProjektFilePath, ".ATX");
+
         [Fact]
         public void SavedProjectOpensAgainFromTheRecentList()
         {
@@ -36,14 +56,69 @@ namespace AVA.Tests.AVAUI
             _mw.WaitIdle();
             Assert.Empty(_mw.Dc.Project.Positions);
 
-            ((ToolStripMenuItem)_mw.Item("menuProject")).DropDownItems.OfType<ToolStripMenuItem>()
-                .First(i => i.Text == "Schule | LV: Rohbau").PerformClick();
-            _mw.WaitIdle();
+            OpenRecent("Schule | LV: Rohbau");
 
             Assert.Empty(_mw.Messages);
             Assert.Equal(rows, _mw.Dc.Project.Positions.Count);
-            var pos = _mw.Dc.Project.Positions.OfType<LeistungsPosition>().Single(p => p.Stichwort == "Estrich");
+            var pos = Find("Estrich");
             Assert.Equal(12.5m, pos.Menge.GetSum(pos.Einheit, _mw.Dc.Config.Mro));
+            Assert.False(_mw.Dc.Project.IsDirty);
+        }
+
+        [Fact]
+        public void NewAfterAChangeSavesItWhenAsked()
+        {
+            _mw.Show();
+            _mw.AddPosition("Estrich", 12.5m);
+            SaveAs("Schule", "Rohbau");
+            _mw.AddPosition("Putz", 3m, "02");
+
+            ClickAnswering("menuProjektNew", DialogResult.Yes);
+            _mw.WaitIdle();
+            Assert.Empty(_mw.Dc.Project.Positions);
+
+            OpenRecent("Schule | LV: Rohbau");
+
+            Assert.Empty(_mw.Messages);
+            Assert.NotNull(Find("Estrich"));
+            Assert.NotNull(Find("Putz"));
+        }
+
+        [Fact]
+        public void CloseAsksToSaveAChangeCancelKeepsTheWindowNoLeavesTheFileAsSaved()
+        {
+            _mw.Show();
+            _mw.AddPosition("Estrich", 12.5m);
+            SaveAs("Schule", "Rohbau");
+            var saved = File.ReadAllBytes(SavedFile);
+            _mw.AddPosition("Putz", 3m, "02");
+
+            ClickAnswering("menuProjektClose", DialogResult.Cancel);
+            Assert.False(_mw.Form.IsDisposed);
+            Assert.True(_mw.Dc.Project.IsDirty);
+
+            ClickAnswering("menuProjektClose", DialogResult.No);
+            MainWindow.WaitFor(() => _mw.Form.IsDisposed, 30, "for the window to close");
+
+            Assert.Empty(_mw.Messages);
+            Assert.Equal(saved, File.ReadAllBytes(SavedFile));
+        }
+
+        [Fact]
+        public void AutosavedProjectIsRestoredAtTheNextStart()
+        {
+            _mw.Show();
+            _mw.AddPosition("Estrich", 12.5m);
+            typeof(FormMain).GetMethod("timerAutosave_Tick", BindingFlags.Instance | BindingFlags.NonPublic)!
+                .Invoke(_mw.Form, [null, EventArgs.Empty]);
+            MainWindow.WaitFor(() => Directory.GetFiles(Globals.PathWork, "*.ATX").Length > 0, 30, "for the autosave");
+
+            _mw.Restart();
+
+            Assert.Contains(_mw.Messages, m => m.StartsWith("AvaMessageBoxDialog"));
+            var pos = Find("Estrich");
+            Assert.Equal(12.5m, pos.Menge.GetSum(pos.Einheit, _mw.Dc.Config.Mro));
+            Assert.True(_mw.Dc.Project.IsDirty);
         }
     }
 }
