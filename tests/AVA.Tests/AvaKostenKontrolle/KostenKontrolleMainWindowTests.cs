@@ -105,11 +105,8 @@ namespace AVA.Tests.AvaKostenKontrolle
             var kk = Field<KostenKontrolleControl>("_kkControl");
             Assert.Single(kk.Data.LvCol);
 
-            // the user opens Dach and does not save the new project's work folder, which the window
-            // has written to since it started (the question counts it as changed documents)
-            _mw.Answer<FormProjectOpenDialog>(() => _mw.Answer<Form>(() => _mw.Click("menuProjektOpen"),
-                box => AVA.Tests.AVAUI.Mb.FormDriver.All(box).OfType<Button>().Single(b => b.DialogResult == DialogResult.No).PerformClick()),
-                d => PickLv(d, "Dach"));
+            // the user opens Dach
+            _mw.Answer<FormProjectOpenDialog>(() => _mw.Click("menuProjektOpen"), d => PickLv(d, "Dach"));
             MainWindow.WaitFor(() => _mw.Dc.Project.Id.LeistungsverzeichnisName == "Dach" && !_mw.Form.IsLoading, 30, "opening Dach");
 
             // the tabs as IsTabPageEnabled leaves them when the licence owns cost control (the
