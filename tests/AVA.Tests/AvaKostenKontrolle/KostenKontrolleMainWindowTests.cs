@@ -105,7 +105,7 @@ namespace AVA.Tests.AvaKostenKontrolle
             var kk = Field<KostenKontrolleControl>("_kkControl");
             Assert.Single(kk.Data.LvCol);
 
-            // the user opens Dach
+            // the user opens Dach (the unchanged new project asks nothing)
             _mw.Answer<FormProjectOpenDialog>(() => _mw.Click("menuProjektOpen"), d => PickLv(d, "Dach"));
             MainWindow.WaitFor(() => _mw.Dc.Project.Id.LeistungsverzeichnisName == "Dach" && !_mw.Form.IsLoading, 30, "opening Dach");
 
