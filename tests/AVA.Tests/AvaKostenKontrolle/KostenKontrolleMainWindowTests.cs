@@ -16,7 +16,6 @@ using LanbeVio.DataTypes.Preis;
 using LanbeVio.DataTypes.Project;
 using LanbeVio.DataTypes.Project.Kenndaten;
 using LanbeVio.FileOperations;
-using LanbeVio.FileOperations.Internal.Abre;
 using Xunit;
 
 namespace AVA.Tests.AvaKostenKontrolle
@@ -65,9 +64,8 @@ namespace AVA.Tests.AvaKostenKontrolle
                 amBl.ReAssembleCalculate(MbType.Abrechnung, ae);
                 dc.AbreData.AmBlCol.Add(amBl);
                 dc.AbreData.Id = new ProjectName(dc.Project.Id);
-                // the billing file as FileHandlerAbre.SaveAbreFile writes it before encrypting it
-                // (which fails: its saver names the root element otherwise than the encryption)
-                new AbreSaver(AbreProjectData.GetFilePath(dc.Project.Id, false), null).Run(dc.AbreData);
+                // the billing saved as the billing module saves it (encrypted, as this is no full version)
+                global::AVAAbrechnung.FileOperations.FileHandlerAbre.SaveAbreFile(dc, true, ae);
             }
             // the LV closed, as the program closes a project: its work copy is cleared
             var work = dc.Project.ProjektFilePathWork;

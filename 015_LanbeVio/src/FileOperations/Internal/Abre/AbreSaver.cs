@@ -41,7 +41,7 @@ namespace LanbeVio.FileOperations.Internal.Abre
         /// </summary>
         internal void WriteAbreElements(AbreProjectData abreData)
         {
-            WriteStartElementWithProgramVersion("ABIS-AVA-Abrechnung", "Version", "1.9");
+            WriteStartElementWithProgramVersion("SYDANIX-AVA-Abrechnung", "Version", "1.9");
             WriteString("ProjectName", abreData.Id.Name, false);
             WriteString("LVName", abreData.Id.LeistungsverzeichnisName, false);
 
