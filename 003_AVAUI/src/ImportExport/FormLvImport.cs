@@ -795,7 +795,7 @@ namespace AVAUI.ImportExport
                 if(insertImportIntoCurrentProject)
                 {
                     FileHandler.InitializeProjectConfiguration(Dc, _lvImporter is not InternalLvImporter);
-                    Dc.Project.DocumentTrack.Init(Globals.PathWork, ae);
+                    Dc.Project.DocumentTrack.Init(Globals.PathWorkDocuments, ae);
                     // committed is set only inside the completion callback. If that callback is
                     // not run, the finally block puts the previous project and configuration back
                     // even though this method returns true.

@@ -719,7 +719,7 @@ namespace AVAAbrechnung.ImportExport
 				FileHandler.InitializeProjectConfiguration(Dc, true);
 
 				var newProject = new LvProjectData((LanbeVio.DataTypes.Lb.LeistungsbuchCollection)null, true);
-				newProject.DocumentTrack.Init(Globals.PathWork, ae);
+				newProject.DocumentTrack.Init(Globals.PathWorkDocuments, ae);
 				newProject.IsDirty = false;
 
 				var published = false;
