@@ -322,6 +322,13 @@ namespace Baukoordination
       });
     }
 
+    /// <summary>The loading that EnableLoading defers the first display for: the controls are made, then filled.</summary>
+    protected override async Task LoadContentAsync(AvaLoadingContext loading)
+    {
+      await CreateContentControlsAsync(loading);
+      await InitializeContentControlsAsync(loading);
+    }
+
     private async Task ProcessFileFromExternalPathAsync(AvaError ae)
     {
       // Only a start file that lies under the configured projects path is taken up. Both paths are
