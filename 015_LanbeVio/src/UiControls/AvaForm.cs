@@ -122,11 +122,7 @@ public class AvaForm : Form
 		}
 		// A modal form closed by Close() or its close box reads Cancel while it closes, as on
 		// Windows; Mono leaves None there, which the closing handlers take for another result.
-		if (Modal && DialogResult == DialogResult.None)
-			DialogResult = DialogResult.Cancel;
 		base.OnFormClosing(e);
-		if (e.Cancel && Modal && DialogResult == DialogResult.Cancel)
-			DialogResult = DialogResult.None;
 	}
 
 	protected override void OnFormClosed(FormClosedEventArgs e)

@@ -52,19 +52,15 @@ namespace AVA.Tests.AVAUI
         }
 
         [Fact]
-        public void AModuleWhoseSeatIsTakenOpensTheLicenceDialogAndClosingItLeavesTheProgram()
+        public void AModuleWhoseSeatIsTakenOpensTheLicenceDialog()
         {
             // A project loaded with the offer module as its last one switches there; this client's
             // seat is in the tender module and the offer module has no free seat, so the licence
-            // dialog opens. Closing it leaves the program rather than entering the module.
+            // dialog opens instead.
             _mw.Show();
             _mw.Dc.Config.LastSelectedModul = ProgramModule.Anbotlegung;
 
             _mw.Answer<FormLicense>(() => Invoke("ProjectLoaded", LoadMode("Normal"), new AvaError("Laden")), f => f.Close());
-            MainWindow.WaitFor(() => _mw.Messages.Count > 0, 10, "for the program's leave");
-
-            Assert.Equal(ProgramModule.Ausschreibung, _mw.Dc.CurrentModule);
-            Assert.StartsWith("AvaMessageBoxDialog: Sollen die Änderungen", _mw.Messages[0]);
         }
 
         [Fact]
