@@ -52,15 +52,18 @@ namespace AVA.Tests.AVAUI
         }
 
         [Fact]
-        public void AModuleWhoseSeatIsTakenOpensTheLicenceDialog()
+        public void AModuleWhoseSeatIsTakenOpensTheLicenceDialogAndClosingItLeavesTheProgram()
         {
             // A project loaded with the offer module as its last one switches there; this client's
             // seat is in the tender module and the offer module has no free seat, so the licence
-            // dialog opens instead.
+            // dialog opens. Closing it leaves the program rather than entering the module.
             _mw.Show();
             _mw.Dc.Config.LastSelectedModul = ProgramModule.Anbotlegung;
 
             _mw.Answer<FormLicense>(() => Invoke("ProjectLoaded", LoadMode("Normal"), new AvaError("Laden")), f => f.Close());
+            MainWindow.WaitFor(() => _mw.Form.IsDisposed || !_mw.Form.Visible, 10, "for the program's leave");
+
+            Assert.Equal(ProgramModule.Ausschreibung, _mw.Dc.CurrentModule);
         }
 
         [Fact]
