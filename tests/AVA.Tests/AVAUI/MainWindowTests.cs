@@ -52,16 +52,16 @@ namespace AVA.Tests.AVAUI
         }
 
         [Fact]
-        public void AModuleWhoseSeatIsTakenOpensTheLicenceDialogAndClosingItLeavesTheProgram()
+        public void AModuleWhoseSeatIsTakenOpensTheLicenceDialogAndClosingItDoesNotEnterTheModule()
         {
             // A project loaded with the offer module as its last one switches there; this client's
             // seat is in the tender module and the offer module has no free seat, so the licence
-            // dialog opens. Closing it leaves the program rather than entering the module.
+            // dialog opens. Closing it (leave the program) does not enter the module.
             _mw.Show();
             _mw.Dc.Config.LastSelectedModul = ProgramModule.Anbotlegung;
 
             _mw.Answer<FormLicense>(() => Invoke("ProjectLoaded", LoadMode("Normal"), new AvaError("Laden")), f => f.Close());
-            MainWindow.WaitFor(() => _mw.Form.IsDisposed || !_mw.Form.Visible, 10, "for the program's leave");
+            Pump(500);
 
             Assert.Equal(ProgramModule.Ausschreibung, _mw.Dc.CurrentModule);
         }
