@@ -248,6 +248,8 @@ namespace AVAUI.General
                     SetCurrentModule(Dc.Config.LastSelectedModul);
                 }
             }
+            // a cost-control tab that stays shown reads the loaded project's LVs
+            if (Dc.CurrentModule == LanbeVio.ProgramModule.Kostenkontrolle) _kkControl?.SetKostenkontrolleControls();
 
             AVALibrary.ExternalFormCalls.PerformPreisanteilRestriction(Dc, ref Dc.Config.Preisanteile, null);
             checkBoxKostenBrutto.Checked = Dc.ConfigPrg.UseBruttoPreisKosten;
