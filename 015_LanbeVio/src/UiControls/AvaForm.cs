@@ -1014,11 +1014,8 @@ public class AvaForm : Form
 		var loadingOwner = Modal || Owner is not { Enabled: true } ? null : Owner;
 		if (loadingOwner != null)
 			loadingOwner.Enabled = false;
-		// Under Mono an exception in a handler that a window message runs goes to
-		// Application.ThreadException, not to the awaiting load; it is kept and fails the load.
-		Exception messageError = null;
-		ThreadExceptionEventHandler keep = (_, e) => messageError ??= e.Exception;
-		Application.ThreadException += keep;
+		// An exception from a window message's handler is kept and fails the load.
+		var messageErrors = new MessageErrorCapture();
 		try
 		{
 			_loadingSurface.Update();
@@ -1031,8 +1028,7 @@ public class AvaForm : Form
 				_loadingSurface.Update();
 			}, token);
 			await LoadContentAsync(loading);
-			if (messageError != null)
-				System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(messageError).Throw();
+			messageErrors.ThrowIfCaught();
 			// Cancellation comes from closing or disposal. Returning here skips the reveal, and
 			// the finally block then closes the form.
 			if (token.IsCancellationRequested)
@@ -1076,7 +1072,7 @@ public class AvaForm : Form
 		}
 		finally
 		{
-			Application.ThreadException -= keep;
+			messageErrors.Dispose();
 			// The owner is re-enabled on every exit path, including cancellation and failure.
 			if (loadingOwner is { IsDisposed: false })
 				loadingOwner.Enabled = true;

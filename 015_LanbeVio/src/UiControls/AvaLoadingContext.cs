@@ -42,25 +42,44 @@ public sealed class AvaLoadingContext
         CancellationToken.ThrowIfCancellationRequested();
 
         var timer = Stopwatch.StartNew();
-        // An exception in a handler that a window message runs (handle created, resize, ...) does
-        // not reach the step under Mono: its message loop hands it to Application.ThreadException.
-        // It is kept here and thrown after the action, so that the load fails as for any other.
-        Exception? messageError = null;
-        ThreadExceptionEventHandler keep = (_, e) => messageError ??= e.Exception;
-        Application.ThreadException += keep;
-        try
+        // An exception from a window message's handler is thrown after the action, so that the load
+        // fails as for any other.
+        using (var messageErrors = new MessageErrorCapture())
         {
-            action();
+            try
+            {
+                action();
+            }
+            finally
+            {
+                // Timing is logged even when the action throws.
+                Trace.WriteLine($"AVA loading: {message} ({timer.ElapsedMilliseconds} ms)");
+            }
+            messageErrors.ThrowIfCaught();
         }
-        finally
-        {
-            Application.ThreadException -= keep;
-            // Timing is logged even when the action throws.
-            Trace.WriteLine($"AVA loading: {message} ({timer.ElapsedMilliseconds} ms)");
-        }
-        if (messageError != null)
-            ExceptionDispatchInfo.Capture(messageError).Throw();
 
         CancellationToken.ThrowIfCancellationRequested();
     }
+}
+
+/// <summary>
+/// An exception in a handler that a window message runs (handle created, resize, ...) does not
+/// reach the code that caused the message under Mono: its message loop hands it to
+/// Application.ThreadException. This keeps the first one while it is alive.
+/// </summary>
+internal sealed class MessageErrorCapture : IDisposable
+{
+    private Exception? _error;
+
+    public MessageErrorCapture() => Application.ThreadException += Keep;
+
+    private void Keep(object sender, ThreadExceptionEventArgs e) => _error ??= e.Exception;
+
+    public void ThrowIfCaught()
+    {
+        if (_error != null)
+            ExceptionDispatchInfo.Capture(_error).Throw();
+    }
+
+    public void Dispose() => Application.ThreadException -= Keep;
 }
