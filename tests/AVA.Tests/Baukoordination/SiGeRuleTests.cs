@@ -68,6 +68,7 @@ namespace AVA.Tests.Baukoordination
             var data = f.NewPlan("Autosave");
             var fh = new FileHandlerSiGe(f.Dc, data);
             var ae = new AvaError("SiGe-Autosave");
+            data.DocumentTrack.Init(SiGeClass.SiGePathWork, ae);
 
             await data.DoAutosave(fh, new SaveFilePath(Globals.PathProjects, data.GetProjectFilePath(false)), ae);
 
@@ -75,6 +76,8 @@ namespace AVA.Tests.Baukoordination
             Assert.True(File.Exists(data.GetProjectFilePath(true)));
             Assert.False(File.Exists(data.GetProjectFilePath(false)));
             Assert.False(string.IsNullOrEmpty(fh.Md5Hash));
+            // the working copy and its config changed, no document: closing asks nothing for it
+            Assert.True(data.DocumentTrack.DocInfoEqual(ae));
         }
 
         [Fact]

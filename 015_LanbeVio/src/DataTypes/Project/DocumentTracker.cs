@@ -3,9 +3,9 @@ using LanbeVio.DataTypes.Error;
 namespace LanbeVio.DataTypes.Project;
 
 /// <summary>
-/// Remembers the documents in a project's work folder (name, size, time of change) when the
-/// project is opened or saved, so that a document changed outside the program makes the project
-/// count as changed.
+/// Remembers the documents (.docx) in a project's work folder (name, size, time of change) when
+/// the project is opened or saved, so that a changed document makes the project count as changed;
+/// the project's data files an autosave writes beside them don't count.
 /// </summary>
 public class DocumentTracker
 {
@@ -32,7 +32,7 @@ public class DocumentTracker
         try
         {
             if (string.IsNullOrEmpty(_folder) || !Directory.Exists(_folder)) return result;
-            foreach (var file in Directory.GetFiles(_folder, "*", SearchOption.AllDirectories))
+            foreach (var file in Directory.GetFiles(_folder, "*.docx", SearchOption.AllDirectories))
             {
                 var fi = new FileInfo(file);
                 result[file] = (fi.Length, fi.LastWriteTimeUtc);
