@@ -52,16 +52,15 @@ namespace AVA.Tests.AVAUI
         }
 
         [Fact]
-        public void AModuleWhoseSeatIsTakenOpensTheLicenceDialogAndClosingItDoesNotEnterTheModule()
+        public void AModuleWhoseSeatIsTakenOpensTheLicenceDialogAndClosingItLeavesTheProgram()
         {
-            // A project loaded with the offer module as its last one switches there; this client's
-            // seat is in the tender module and the offer module has no free seat, so the licence
-            // dialog opens. Closing it (leave the program) does not enter the module.
+            // The switch to the offer module that its tab asks for: this client's seat is in the
+            // tender module and the offer module has no free seat, so the licence dialog opens.
+            // Closing it leaves the program rather than entering the module.
             _mw.Show();
-            _mw.Dc.Config.LastSelectedModul = ProgramModule.Anbotlegung;
 
-            _mw.Answer<FormLicense>(() => Invoke("ProjectLoaded", LoadMode("Normal"), new AvaError("Laden")), f => f.Close());
-            Pump(500);
+            _mw.Answer<FormLicense>(() => Invoke("SetCurrentModule", ProgramModule.Anbotlegung), f => f.Close());
+            MainWindow.WaitFor(() => _mw.Form.IsDisposed, 10, "for the program's leave");
 
             Assert.Equal(ProgramModule.Ausschreibung, _mw.Dc.CurrentModule);
         }
@@ -158,10 +157,6 @@ namespace AVA.Tests.AVAUI
         }
 
         private static decimal Input(Position pos) => pos.Menge.GetSum([null], null, null, MType.Input);
-
-        /// <summary>A value of FormMain's private ProjectLoadMode.</summary>
-        private static object LoadMode(string name) =>
-            Enum.Parse(typeof(FormMain).GetNestedType("ProjectLoadMode", BindingFlags.NonPublic)!, name);
 
         private static void Pump(int milliseconds)
         {
