@@ -66,6 +66,67 @@ namespace AVA.Tests.AVAUI
         }
 
         [Fact]
+        public void QuantityCalculationOpensFromTheMenuInItsModuleAndReturnsToTheTender()
+        {
+            _mw.Show();
+            _mw.AddPosition("Mauerwerk", 10m);
+            // this client's seat in the module, and the menu as SetModuleAccess leaves it when the licence owns it
+            _mw.HoldSeat(ProgramModule.Mengenberechnung);
+            _mw.Item("menuZusaetzeMengenberechnung").Enabled = true;
+            var module = ProgramModule.None;
+
+            _mw.Answer<global::AVAUI.Mb.FormMbMain>(() => _mw.Click("menuZusaetzeMengenberechnung"), f =>
+            {
+                module = _mw.Dc.CurrentModule;
+                // the tender module has a free seat again, as under a passed check
+                _mw.HoldSeat(ProgramModule.Ausschreibung);
+                f.Close();
+            });
+
+            Assert.Equal(ProgramModule.Mengenberechnung, module);
+            Assert.Equal(ProgramModule.Ausschreibung, _mw.Dc.CurrentModule);
+            Assert.Empty(_mw.Messages);
+        }
+
+        [Fact]
+        public void CoordinationOpensFromTheMenuOnTheProjectsPlanAndReturnsToTheTender()
+        {
+            _mw.Show();
+            _mw.AddPosition("Mauerwerk", 10m);
+            _mw.HoldSeat(ProgramModule.Baukoordination);
+            _mw.Item("menuZusaetzeBaukoordination").Enabled = true;
+            var module = ProgramModule.None;
+            string plan = null;
+
+            _mw.Answer<global::Baukoordination.FormSiGe>(() => _mw.Click("menuZusaetzeBaukoordination"), f =>
+            {
+                (module, plan) = (_mw.Dc.CurrentModule, _mw.Dc.StartFile);
+                f.Close();
+            });
+
+            Assert.Equal(ProgramModule.Baukoordination, module);
+            Assert.Equal(Path.ChangeExtension(_mw.Dc.Project.ProjektFilePath, ".sgx"), plan);
+            Assert.Equal(ProgramModule.Ausschreibung, _mw.Dc.CurrentModule);
+            Assert.Empty(_mw.Messages);
+        }
+
+        [Fact]
+        public void BillingTakesOverTheLvFromTheMenuAndEntersItsModule()
+        {
+            _mw.Show();
+            var pos = _mw.AddPosition("Mauerwerk", 10m);
+            _mw.HoldSeat(ProgramModule.Abrechnung);
+
+            _mw.Answer<global::AVAAbrechnung.UiControls.FormDatenuebergabeAbrechnung>(() => _mw.Click("menuZusaetzeDatenuebergabeAbrechnung"),
+                f => Find<Button>(f, "buttonOkay").PerformClick());
+            Pump(500);
+
+            Assert.Equal(ProgramModule.Abrechnung, _mw.Dc.CurrentModule);
+            Assert.Contains(_mw.Dc.AbreData.Positions.Cast<Position>(), p => p.PosIndex == pos.PosIndex);
+            Assert.StartsWith("AvaMessageBoxDialog: Die Abrechnung wird nach", Assert.Single(_mw.Messages));
+        }
+
+        [Fact]
         public void CopyPositionsAddsACopyOfTheSelectedPositionToTheChosenGroup()
         {
             _mw.Show();
