@@ -52,18 +52,78 @@ namespace AVA.Tests.AVAUI
         }
 
         [Fact]
-        public void AModuleWhoseSeatIsTakenOpensTheLicenceDialogAndClosingItDoesNotEnterTheModule()
+        public void AModuleWhoseSeatIsTakenOpensTheLicenceDialogAndClosingItLeavesTheProgram()
         {
-            // A project loaded with the offer module as its last one switches there; this client's
-            // seat is in the tender module and the offer module has no free seat, so the licence
-            // dialog opens. Closing it (leave the program) does not enter the module.
+            // The switch to the offer module that its tab asks for: this client's seat is in the
+            // tender module and the offer module has no free seat, so the licence dialog opens.
+            // Closing it leaves the program rather than entering the module.
             _mw.Show();
-            _mw.Dc.Config.LastSelectedModul = ProgramModule.Anbotlegung;
 
-            _mw.Answer<FormLicense>(() => Invoke("ProjectLoaded", LoadMode("Normal"), new AvaError("Laden")), f => f.Close());
-            Pump(500);
+            _mw.Answer<FormLicense>(() => Invoke("SetCurrentModule", ProgramModule.Anbotlegung), f => f.Close());
+            MainWindow.WaitFor(() => _mw.Form.IsDisposed, 10, "for the program's leave");
 
             Assert.Equal(ProgramModule.Ausschreibung, _mw.Dc.CurrentModule);
+        }
+
+        [Fact]
+        public void QuantityCalculationOpensFromTheMenuInItsModuleAndReturnsToTheTender()
+        {
+            _mw.Show();
+            _mw.AddPosition("Mauerwerk", 10m);
+            // this client's seat in the module, and the menu as SetModuleAccess leaves it when the licence owns it
+            _mw.HoldSeat(ProgramModule.Mengenberechnung);
+            _mw.Item("menuZusaetzeMengenberechnung").Enabled = true;
+            var module = ProgramModule.None;
+
+            _mw.Answer<global::AVAUI.Mb.FormMbMain>(() => _mw.Click("menuZusaetzeMengenberechnung"), f =>
+            {
+                module = _mw.Dc.CurrentModule;
+                // the tender module has a free seat again, as under a passed check
+                _mw.HoldSeat(ProgramModule.Ausschreibung);
+                f.Close();
+            });
+
+            Assert.Equal(ProgramModule.Mengenberechnung, module);
+            Assert.Equal(ProgramModule.Ausschreibung, _mw.Dc.CurrentModule);
+            Assert.Empty(_mw.Messages);
+        }
+
+        [Fact]
+        public void CoordinationOpensFromTheMenuOnTheProjectsPlanAndReturnsToTheTender()
+        {
+            _mw.Show();
+            _mw.AddPosition("Mauerwerk", 10m);
+            _mw.HoldSeat(ProgramModule.Baukoordination);
+            _mw.Item("menuZusaetzeBaukoordination").Enabled = true;
+            var module = ProgramModule.None;
+            string plan = null;
+
+            _mw.Answer<global::Baukoordination.FormSiGe>(() => _mw.Click("menuZusaetzeBaukoordination"), f =>
+            {
+                (module, plan) = (_mw.Dc.CurrentModule, _mw.Dc.StartFile);
+                f.Close();
+            });
+
+            Assert.Equal(ProgramModule.Baukoordination, module);
+            Assert.Equal(Path.ChangeExtension(_mw.Dc.Project.ProjektFilePath, ".sgx"), plan);
+            Assert.Equal(ProgramModule.Ausschreibung, _mw.Dc.CurrentModule);
+            Assert.Empty(_mw.Messages);
+        }
+
+        [Fact]
+        public void BillingTakesOverTheLvFromTheMenuAndEntersItsModule()
+        {
+            _mw.Show();
+            var pos = _mw.AddPosition("Mauerwerk", 10m);
+            _mw.HoldSeat(ProgramModule.Abrechnung);
+
+            _mw.Answer<global::AVAAbrechnung.UiControls.FormDatenuebergabeAbrechnung>(() => _mw.Click("menuZusaetzeDatenuebergabeAbrechnung"),
+                f => Find<Button>(f, "buttonOkay").PerformClick());
+            Pump(500);
+
+            Assert.Equal(ProgramModule.Abrechnung, _mw.Dc.CurrentModule);
+            Assert.Contains(_mw.Dc.AbreData.Positions.Cast<Position>(), p => p.PosIndex == pos.PosIndex);
+            Assert.StartsWith("AvaMessageBoxDialog: Die Abrechnung wird nach", Assert.Single(_mw.Messages));
         }
 
         [Fact]
@@ -158,10 +218,6 @@ namespace AVA.Tests.AVAUI
         }
 
         private static decimal Input(Position pos) => pos.Menge.GetSum([null], null, null, MType.Input);
-
-        /// <summary>A value of FormMain's private ProjectLoadMode.</summary>
-        private static object LoadMode(string name) =>
-            Enum.Parse(typeof(FormMain).GetNestedType("ProjectLoadMode", BindingFlags.NonPublic)!, name);
 
         private static void Pump(int milliseconds)
         {
