@@ -118,33 +118,45 @@ namespace DevExpress.XtraCharts
 	public delegate void CustomDrawSeriesPointEventHandler(object sender, CustomDrawSeriesPointEventArgs e);
 	public delegate void CustomDrawAxisLabelEventHandler(object sender, CustomDrawAxisLabelEventArgs e);
 
-	/// <summary>Draws series as bars into a rectangle: labels from the draw events, constant lines across.</summary>
+	/// <summary>
+	/// Draws series as bars into a rectangle: labels from the draw events, constant lines across.
+	/// The bars lie across (the rotated view the callers set), the first point nearest the axis
+	/// origin, i.e. at the bottom; the constant lines' titles stand one a text line above the bars.
+	/// </summary>
 	static class ChartPainter
 	{
-		internal static void Paint(Graphics g, Rectangle area, object sender, SeriesCollection series, XYDiagram diagram, CustomDrawSeriesPointEventHandler pointHandler, CustomDrawAxisLabelEventHandler labelHandler, Font font)
+		/// <summary>Each drawn point with the row it takes in the rectangle.</summary>
+		internal static List<(Series s, SeriesPoint p, RectangleF row)> Rows(Rectangle area, SeriesCollection series, XYDiagram diagram, Font font)
 		{
 			var points = series.SelectMany(s => s.Points.Select(p => (s, p))).Where(x => x.p.Values.Length > 0).ToList();
-			if (points.Count == 0) return;
+			int titles = diagram.AxisY.ConstantLines.Count(c => c.AxisValue != null && c.Title.Visible);
+			float top = area.Top + titles * font.Height, rowH = (area.Bottom - top) / Math.Max(1, points.Count);
+			return points.Select((x, i) => (x.s, x.p, new RectangleF(area.Left, top + (points.Count - 1 - i) * rowH, area.Width, rowH))).ToList();
+		}
+
+		internal static void Paint(Graphics g, Rectangle area, object sender, SeriesCollection series, XYDiagram diagram, CustomDrawSeriesPointEventHandler pointHandler, CustomDrawAxisLabelEventHandler labelHandler, Font font)
+		{
+			var rows = Rows(area, series, diagram, font);
+			if (rows.Count == 0) return;
 			var lines = diagram.AxisY.ConstantLines.Where(c => c.AxisValue != null).Select(c => (c, v: Convert.ToDouble(c.AxisValue))).ToList();
-			double max = Math.Max(0, points.Max(x => x.p.Values[0])), min = Math.Min(0, points.Min(x => x.p.Values[0]));
+			double max = Math.Max(0, rows.Max(x => x.p.Values[0])), min = Math.Min(0, rows.Min(x => x.p.Values[0]));
 			foreach (var l in lines) { max = Math.Max(max, l.v); min = Math.Min(min, l.v); }
 			if (max - min <= 0) max = min + 1;
 			int labelWidth = area.Width / 4, barArea = area.Width - labelWidth;
-			float rowH = (float)area.Height / points.Count;
 			float X(double v) => area.Left + labelWidth + (float)((v - min) / (max - min) * Math.Max(10, barArea - 70));
-			for (int i = 0; i < points.Count; i++)
+			foreach (var (s, p, row) in rows)
 			{
-				var (s, p) = points[i];
 				var pe = new CustomDrawSeriesPointEventArgs { Series = s, SeriesPoint = p, LabelText = p.Values[0].ToString("N2") };
 				pointHandler?.Invoke(sender, pe);
 				var le = new CustomDrawAxisLabelEventArgs { Item = new AxisLabelItem { Axis = diagram.AxisX, Text = Convert.ToString(p.Argument), AxisValue = p.Argument } };
 				labelHandler?.Invoke(sender, le);
-				float y = area.Top + i * rowH;
+				float y = row.Top, rowH = row.Height;
 				Color c = !p.Color.IsEmpty ? p.Color : !s.View.Color.IsEmpty ? s.View.Color : Color.SteelBlue;
 				using (var b = new SolidBrush(c)) g.FillRectangle(b, Math.Min(X(0), X(p.Values[0])), y + rowH * 0.2f, Math.Abs(X(p.Values[0]) - X(0)), rowH * 0.6f);
 				g.DrawString(s.Name + " " + le.Item.Text, font, Brushes.Black, new RectangleF(area.Left, y, labelWidth, rowH));
 				g.DrawString(pe.LabelText, font, Brushes.Black, X(Math.Max(0, p.Values[0])) + 2, y + rowH * 0.25f);
 			}
+			float titleY = area.Top, barsTop = rows.Min(r => r.row.Top);
 			foreach (var (cl, v) in lines)
 			{
 				using var pen = new Pen(cl.Color, Math.Max(1, cl.LineStyle.Thickness));
@@ -156,8 +168,12 @@ namespace DevExpress.XtraCharts
 					DashStyle.DashDotDot => System.Drawing.Drawing2D.DashStyle.DashDotDot,
 					_ => System.Drawing.Drawing2D.DashStyle.Solid
 				};
-				g.DrawLine(pen, X(v), area.Top, X(v), area.Bottom);
-				if (cl.Title.Visible) g.DrawString(cl.Title.Text, font, Brushes.Black, X(v) + 2, area.Top);
+				if (!cl.Title.Visible) { g.DrawLine(pen, X(v), barsTop, X(v), area.Bottom); continue; }
+				// the title on its own text line, beside the line's top (left of it where the right edge is near)
+				float w = g.MeasureString(cl.Title.Text, font).Width;
+				g.DrawString(cl.Title.Text, font, Brushes.Black, X(v) + 2 + w > area.Right ? X(v) - 2 - w : X(v) + 2, titleY);
+				g.DrawLine(pen, X(v), titleY, X(v), area.Bottom);
+				titleY += font.Height;
 			}
 		}
 	}
@@ -192,10 +208,9 @@ namespace DevExpress.XtraCharts
 		protected override void OnMouseMove(MouseEventArgs e)
 		{
 			base.OnMouseMove(e);
-			var points = Series.SelectMany(s => s.Points).Where(p => p.Values.Length > 0).ToList();
-			Rectangle area = Rectangle.Inflate(ClientRectangle, -8, -8);
-			int i = points.Count == 0 || !area.Contains(e.Location) ? -1 : (e.Y - area.Top) * points.Count / area.Height;
-			SeriesPoint hit = ToolTipEnabled == DefaultBoolean.True && i >= 0 && i < points.Count ? points[i] : null;
+			SeriesPoint hit = ToolTipEnabled == DefaultBoolean.True && Diagram is XYDiagram d
+				? ChartPainter.Rows(Rectangle.Inflate(ClientRectangle, -8, -8), Series, d, Font).FirstOrDefault(r => r.row.Contains(e.Location)).p
+				: null;
 			if (hit == _hovered) return;
 			_hovered = hit;
 			(ToolTipController ?? DevExpress.Utils.ToolTipController.DefaultController).ShowHintFor(this, hit, hit?.ToolTipHint, e.Location);
