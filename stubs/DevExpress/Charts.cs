@@ -40,7 +40,15 @@ namespace DevExpress.XtraCharts
 		public ScaleType ArgumentScaleType { get; set; }
 	}
 
-	public class SeriesCollection : List<Series> { }
+	/// <summary>The chart's series; a change lets the chart that holds them draw anew.</summary>
+	public class SeriesCollection : System.Collections.ObjectModel.Collection<Series>
+	{
+		internal Action Changed;
+		protected override void InsertItem(int index, Series item) { base.InsertItem(index, item); Changed?.Invoke(); }
+		protected override void SetItem(int index, Series item) { base.SetItem(index, item); Changed?.Invoke(); }
+		protected override void RemoveItem(int index) { base.RemoveItem(index); Changed?.Invoke(); }
+		protected override void ClearItems() { base.ClearItems(); Changed?.Invoke(); }
+	}
 
 	public class ChartTitle : ChartElement
 	{
@@ -181,7 +189,7 @@ namespace DevExpress.XtraCharts
 	/// <summary>A chart control that draws its bar series.</summary>
 	public class ChartControl : Control, System.ComponentModel.ISupportInitialize
 	{
-		public ChartControl() { DoubleBuffered = true; BackColor = Color.White; }
+		public ChartControl() { DoubleBuffered = true; BackColor = Color.White; Series.Changed = Invalidate; }
 		public SeriesCollection Series { get; } = new SeriesCollection();
 		public Diagram Diagram { get; set; } = new XYDiagram();
 		public Legend Legend { get; } = new Legend();
