@@ -4,9 +4,8 @@ using DevExpress.Utils;
 
 namespace DevExpress.XtraCharts
 {
-	public enum ViewType { Bar, SideBySideBar, StackedBar, Line, Pie, Point, Area }
-	public enum LegendDirection { TopToBottom, BottomToTop, LeftToRight, RightToLeft }
-	public enum ScaleType { Auto, Qualitative, Numerical, DateTime }
+	public enum ViewType { Bar }
+	public enum LegendDirection { TopToBottom, BottomToTop }
 	public enum DashStyle { Empty, Solid, Dash, Dot, DashDot, DashDotDot }
 
 	public abstract class ChartElement { public object Tag { get; set; } }
@@ -14,30 +13,23 @@ namespace DevExpress.XtraCharts
 
 	public class SeriesPoint : ChartElement
 	{
-		public SeriesPoint() { }
 		public SeriesPoint(object argument, params double[] values) { Argument = argument; Values = values; }
-		public object Argument { get; set; }
-		public double[] Values { get; set; } = new double[0];
+		public object Argument { get; }
+		public double[] Values { get; }
 		public string ToolTipHint { get; set; }
 		public Color Color { get; set; } = Color.Empty;
 	}
 
 	public class SeriesPointCollection : List<SeriesPoint> { }
 
-	public class SeriesViewBase { public Color Color { get; set; } = Color.Empty; public double BarWidth { get; set; } = 0.6; }
-	public class SideBySideBarSeriesView : SeriesViewBase { }
-	public class BarSeriesView : SeriesViewBase { }
+	public class SeriesViewBase { public Color Color { get; set; } = Color.Empty; }
 
 	public class Series : ChartElementNamed
 	{
-		public Series() { }
-		public Series(string name, ViewType viewType) { Name = name; ViewType = viewType; }
+		/// <summary>Every series is drawn as bars, the one view the code asks for.</summary>
+		public Series(string name, ViewType viewType) { Name = name; }
 		public SeriesPointCollection Points { get; } = new SeriesPointCollection();
-		public ViewType ViewType { get; set; }
-		public SeriesViewBase View { get; set; } = new SideBySideBarSeriesView();
-		public bool ShowInLegend { get; set; } = true;
-		public DefaultBoolean LabelsVisibility { get; set; }
-		public ScaleType ArgumentScaleType { get; set; }
+		public SeriesViewBase View { get; } = new SeriesViewBase();
 	}
 
 	/// <summary>The chart's series; a change lets the chart that holds them draw anew.</summary>
@@ -57,7 +49,6 @@ namespace DevExpress.XtraCharts
 		public DefaultBoolean Visibility { get; set; }
 		public StringAlignment Alignment { get; set; }
 		public Font Font { get; set; } = new Font("Tahoma", 10f);
-		public Color TextColor { get; set; } = Color.Black;
 	}
 
 	public class ChartTitleCollection : List<ChartTitle> { }
@@ -66,9 +57,7 @@ namespace DevExpress.XtraCharts
 
 	public class ConstantLine : ChartElementNamed
 	{
-		public ConstantLine() { }
 		public ConstantLine(string name) { Name = name; }
-		public ConstantLine(string name, object axisValue) { Name = name; AxisValue = axisValue; }
 		public object AxisValue { get; set; }
 		public bool ShowBehind { get; set; }
 		public Color Color { get; set; } = Color.Black;
@@ -79,17 +68,15 @@ namespace DevExpress.XtraCharts
 
 	public class ConstantLineCollection : List<ConstantLine> { }
 	public class Tickmarks { public bool Visible { get; set; } = true; public bool MinorVisible { get; set; } = true; }
-	public class WholeAxisRange { public double SideMarginsValue { get; set; } public object MinValue { get; set; } public object MaxValue { get; set; } public bool Auto { get; set; } = true; }
+	public class WholeAxisRange { public double SideMarginsValue { get; set; } }
 
 	public class Axis : ChartElement
 	{
 		public ConstantLineCollection ConstantLines { get; } = new ConstantLineCollection();
 		public Tickmarks Tickmarks { get; } = new Tickmarks();
 		public WholeAxisRange WholeRange { get; } = new WholeAxisRange();
-		public WholeAxisRange VisualRange { get; } = new WholeAxisRange();
 		public ChartTitle Title { get; } = new ChartTitle();
 		public DefaultBoolean Visibility { get; set; }
-		public bool Visible { get => Visibility != DefaultBoolean.False; set => Visibility = value ? DefaultBoolean.True : DefaultBoolean.False; }
 	}
 
 	public class AxisX : Axis { }
@@ -107,13 +94,10 @@ namespace DevExpress.XtraCharts
 	public class Legend : ChartElementNamed
 	{
 		public double MaxHorizontalPercentage { get; set; } = 100;
-		public double MaxVerticalPercentage { get; set; } = 100;
 		public LegendDirection Direction { get; set; }
-		public bool Visible { get; set; } = true;
-		public DefaultBoolean Visibility { get; set; }
 	}
 
-	public class AxisLabelItem { public Axis Axis { get; internal set; } public string Text { get; set; } public object AxisValue { get; internal set; } }
+	public class AxisLabelItem { public Axis Axis { get; internal set; } public string Text { get; set; } }
 
 	public class CustomDrawSeriesPointEventArgs : EventArgs
 	{
@@ -129,7 +113,7 @@ namespace DevExpress.XtraCharts
 	/// <summary>
 	/// Draws series as bars into a rectangle: labels from the draw events, constant lines across.
 	/// The bars lie across (the rotated view the callers set), the first point nearest the axis
-	/// origin, i.e. at the bottom; the constant lines' titles stand one a text line above the bars.
+	/// origin, i.e. at the bottom; the constant lines' titles stand each on a text line of its own above the bars.
 	/// </summary>
 	static class ChartPainter
 	{
@@ -156,7 +140,7 @@ namespace DevExpress.XtraCharts
 			{
 				var pe = new CustomDrawSeriesPointEventArgs { Series = s, SeriesPoint = p, LabelText = p.Values[0].ToString("N2") };
 				pointHandler?.Invoke(sender, pe);
-				var le = new CustomDrawAxisLabelEventArgs { Item = new AxisLabelItem { Axis = diagram.AxisX, Text = Convert.ToString(p.Argument), AxisValue = p.Argument } };
+				var le = new CustomDrawAxisLabelEventArgs { Item = new AxisLabelItem { Axis = diagram.AxisX, Text = Convert.ToString(p.Argument) } };
 				labelHandler?.Invoke(sender, le);
 				float y = row.Top, rowH = row.Height;
 				Color c = !p.Color.IsEmpty ? p.Color : !s.View.Color.IsEmpty ? s.View.Color : Color.SteelBlue;
@@ -187,28 +171,16 @@ namespace DevExpress.XtraCharts
 	}
 
 	/// <summary>A chart control that draws its bar series.</summary>
-	public class ChartControl : Control, System.ComponentModel.ISupportInitialize
+	public class ChartControl : Control
 	{
 		public ChartControl() { DoubleBuffered = true; BackColor = Color.White; Series.Changed = Invalidate; }
 		public SeriesCollection Series { get; } = new SeriesCollection();
-		public Diagram Diagram { get; set; } = new XYDiagram();
+		public Diagram Diagram { get; } = new XYDiagram();
 		public Legend Legend { get; } = new Legend();
-		public ChartTitleCollection Titles { get; } = new ChartTitleCollection();
-		public object DataSource { get; set; }
 		public DevExpress.Utils.ToolTipController ToolTipController { get; set; }
 		public DevExpress.Utils.DefaultBoolean ToolTipEnabled { get; set; }
-		public DevExpress.LookAndFeel.UserLookAndFeel LookAndFeel { get; } = new DevExpress.LookAndFeel.UserLookAndFeel();
 		public event CustomDrawSeriesPointEventHandler CustomDrawSeriesPoint;
 		public event CustomDrawAxisLabelEventHandler CustomDrawAxisLabel;
-		public void RefreshData() => Invalidate();
-		public void BeginInit() { }
-		public void EndInit() { Invalidate(); }
-		public void ExportToImage(string path, System.Drawing.Imaging.ImageFormat format)
-		{
-			using var bmp = new Bitmap(Math.Max(1, Width), Math.Max(1, Height));
-			DrawToBitmap(bmp, new Rectangle(0, 0, bmp.Width, bmp.Height));
-			bmp.Save(path, format);
-		}
 
 		SeriesPoint _hovered;
 
