@@ -4,9 +4,8 @@ using DevExpress.Utils;
 
 namespace DevExpress.XtraCharts
 {
-	public enum ViewType { Bar, SideBySideBar, StackedBar, Line, Pie, Point, Area }
-	public enum LegendDirection { TopToBottom, BottomToTop, LeftToRight, RightToLeft }
-	public enum ScaleType { Auto, Qualitative, Numerical, DateTime }
+	public enum ViewType { Bar }
+	public enum LegendDirection { TopToBottom, BottomToTop }
 	public enum DashStyle { Empty, Solid, Dash, Dot, DashDot, DashDotDot }
 
 	public abstract class ChartElement { public object Tag { get; set; } }
@@ -14,33 +13,34 @@ namespace DevExpress.XtraCharts
 
 	public class SeriesPoint : ChartElement
 	{
-		public SeriesPoint() { }
 		public SeriesPoint(object argument, params double[] values) { Argument = argument; Values = values; }
-		public object Argument { get; set; }
-		public double[] Values { get; set; } = new double[0];
+		public object Argument { get; }
+		public double[] Values { get; }
 		public string ToolTipHint { get; set; }
 		public Color Color { get; set; } = Color.Empty;
 	}
 
 	public class SeriesPointCollection : List<SeriesPoint> { }
 
-	public class SeriesViewBase { public Color Color { get; set; } = Color.Empty; public double BarWidth { get; set; } = 0.6; }
-	public class SideBySideBarSeriesView : SeriesViewBase { }
-	public class BarSeriesView : SeriesViewBase { }
+	public class SeriesViewBase { public Color Color { get; set; } = Color.Empty; }
 
 	public class Series : ChartElementNamed
 	{
-		public Series() { }
-		public Series(string name, ViewType viewType) { Name = name; ViewType = viewType; }
+		/// <summary>Every series is drawn as bars, the one view the code asks for.</summary>
+		public Series(string name, ViewType viewType) { Name = name; }
 		public SeriesPointCollection Points { get; } = new SeriesPointCollection();
-		public ViewType ViewType { get; set; }
-		public SeriesViewBase View { get; set; } = new SideBySideBarSeriesView();
-		public bool ShowInLegend { get; set; } = true;
-		public DefaultBoolean LabelsVisibility { get; set; }
-		public ScaleType ArgumentScaleType { get; set; }
+		public SeriesViewBase View { get; } = new SeriesViewBase();
 	}
 
-	public class SeriesCollection : List<Series> { }
+	/// <summary>The chart's series; a change lets the chart that holds them draw anew.</summary>
+	public class SeriesCollection : System.Collections.ObjectModel.Collection<Series>
+	{
+		internal Action Changed;
+		protected override void InsertItem(int index, Series item) { base.InsertItem(index, item); Changed?.Invoke(); }
+		protected override void SetItem(int index, Series item) { base.SetItem(index, item); Changed?.Invoke(); }
+		protected override void RemoveItem(int index) { base.RemoveItem(index); Changed?.Invoke(); }
+		protected override void ClearItems() { base.ClearItems(); Changed?.Invoke(); }
+	}
 
 	public class ChartTitle : ChartElement
 	{
@@ -49,7 +49,6 @@ namespace DevExpress.XtraCharts
 		public DefaultBoolean Visibility { get; set; }
 		public StringAlignment Alignment { get; set; }
 		public Font Font { get; set; } = new Font("Tahoma", 10f);
-		public Color TextColor { get; set; } = Color.Black;
 	}
 
 	public class ChartTitleCollection : List<ChartTitle> { }
@@ -58,9 +57,7 @@ namespace DevExpress.XtraCharts
 
 	public class ConstantLine : ChartElementNamed
 	{
-		public ConstantLine() { }
 		public ConstantLine(string name) { Name = name; }
-		public ConstantLine(string name, object axisValue) { Name = name; AxisValue = axisValue; }
 		public object AxisValue { get; set; }
 		public bool ShowBehind { get; set; }
 		public Color Color { get; set; } = Color.Black;
@@ -71,17 +68,15 @@ namespace DevExpress.XtraCharts
 
 	public class ConstantLineCollection : List<ConstantLine> { }
 	public class Tickmarks { public bool Visible { get; set; } = true; public bool MinorVisible { get; set; } = true; }
-	public class WholeAxisRange { public double SideMarginsValue { get; set; } public object MinValue { get; set; } public object MaxValue { get; set; } public bool Auto { get; set; } = true; }
+	public class WholeAxisRange { public double SideMarginsValue { get; set; } }
 
 	public class Axis : ChartElement
 	{
 		public ConstantLineCollection ConstantLines { get; } = new ConstantLineCollection();
 		public Tickmarks Tickmarks { get; } = new Tickmarks();
 		public WholeAxisRange WholeRange { get; } = new WholeAxisRange();
-		public WholeAxisRange VisualRange { get; } = new WholeAxisRange();
 		public ChartTitle Title { get; } = new ChartTitle();
 		public DefaultBoolean Visibility { get; set; }
-		public bool Visible { get => Visibility != DefaultBoolean.False; set => Visibility = value ? DefaultBoolean.True : DefaultBoolean.False; }
 	}
 
 	public class AxisX : Axis { }
@@ -99,13 +94,10 @@ namespace DevExpress.XtraCharts
 	public class Legend : ChartElementNamed
 	{
 		public double MaxHorizontalPercentage { get; set; } = 100;
-		public double MaxVerticalPercentage { get; set; } = 100;
 		public LegendDirection Direction { get; set; }
-		public bool Visible { get; set; } = true;
-		public DefaultBoolean Visibility { get; set; }
 	}
 
-	public class AxisLabelItem { public Axis Axis { get; internal set; } public string Text { get; set; } public object AxisValue { get; internal set; } }
+	public class AxisLabelItem { public Axis Axis { get; internal set; } public string Text { get; set; } }
 
 	public class CustomDrawSeriesPointEventArgs : EventArgs
 	{
@@ -118,33 +110,45 @@ namespace DevExpress.XtraCharts
 	public delegate void CustomDrawSeriesPointEventHandler(object sender, CustomDrawSeriesPointEventArgs e);
 	public delegate void CustomDrawAxisLabelEventHandler(object sender, CustomDrawAxisLabelEventArgs e);
 
-	/// <summary>Draws series as bars into a rectangle: labels from the draw events, constant lines across.</summary>
+	/// <summary>
+	/// Draws series as bars into a rectangle: labels from the draw events, constant lines across.
+	/// The bars lie across (the rotated view the callers set), the first point nearest the axis
+	/// origin, i.e. at the bottom; the constant lines' titles stand each on a text line of its own above the bars.
+	/// </summary>
 	static class ChartPainter
 	{
-		internal static void Paint(Graphics g, Rectangle area, object sender, SeriesCollection series, XYDiagram diagram, CustomDrawSeriesPointEventHandler pointHandler, CustomDrawAxisLabelEventHandler labelHandler, Font font)
+		/// <summary>Each drawn point with the row it takes in the rectangle.</summary>
+		internal static List<(Series s, SeriesPoint p, RectangleF row)> Rows(Rectangle area, SeriesCollection series, XYDiagram diagram, Font font)
 		{
 			var points = series.SelectMany(s => s.Points.Select(p => (s, p))).Where(x => x.p.Values.Length > 0).ToList();
-			if (points.Count == 0) return;
+			int titles = diagram.AxisY.ConstantLines.Count(c => c.AxisValue != null && c.Title.Visible);
+			float top = area.Top + titles * font.Height, rowH = (area.Bottom - top) / Math.Max(1, points.Count);
+			return points.Select((x, i) => (x.s, x.p, new RectangleF(area.Left, top + (points.Count - 1 - i) * rowH, area.Width, rowH))).ToList();
+		}
+
+		internal static void Paint(Graphics g, Rectangle area, object sender, SeriesCollection series, XYDiagram diagram, CustomDrawSeriesPointEventHandler pointHandler, CustomDrawAxisLabelEventHandler labelHandler, Font font)
+		{
+			var rows = Rows(area, series, diagram, font);
+			if (rows.Count == 0) return;
 			var lines = diagram.AxisY.ConstantLines.Where(c => c.AxisValue != null).Select(c => (c, v: Convert.ToDouble(c.AxisValue))).ToList();
-			double max = Math.Max(0, points.Max(x => x.p.Values[0])), min = Math.Min(0, points.Min(x => x.p.Values[0]));
+			double max = Math.Max(0, rows.Max(x => x.p.Values[0])), min = Math.Min(0, rows.Min(x => x.p.Values[0]));
 			foreach (var l in lines) { max = Math.Max(max, l.v); min = Math.Min(min, l.v); }
 			if (max - min <= 0) max = min + 1;
 			int labelWidth = area.Width / 4, barArea = area.Width - labelWidth;
-			float rowH = (float)area.Height / points.Count;
 			float X(double v) => area.Left + labelWidth + (float)((v - min) / (max - min) * Math.Max(10, barArea - 70));
-			for (int i = 0; i < points.Count; i++)
+			foreach (var (s, p, row) in rows)
 			{
-				var (s, p) = points[i];
 				var pe = new CustomDrawSeriesPointEventArgs { Series = s, SeriesPoint = p, LabelText = p.Values[0].ToString("N2") };
 				pointHandler?.Invoke(sender, pe);
-				var le = new CustomDrawAxisLabelEventArgs { Item = new AxisLabelItem { Axis = diagram.AxisX, Text = Convert.ToString(p.Argument), AxisValue = p.Argument } };
+				var le = new CustomDrawAxisLabelEventArgs { Item = new AxisLabelItem { Axis = diagram.AxisX, Text = Convert.ToString(p.Argument) } };
 				labelHandler?.Invoke(sender, le);
-				float y = area.Top + i * rowH;
+				float y = row.Top, rowH = row.Height;
 				Color c = !p.Color.IsEmpty ? p.Color : !s.View.Color.IsEmpty ? s.View.Color : Color.SteelBlue;
 				using (var b = new SolidBrush(c)) g.FillRectangle(b, Math.Min(X(0), X(p.Values[0])), y + rowH * 0.2f, Math.Abs(X(p.Values[0]) - X(0)), rowH * 0.6f);
 				g.DrawString(s.Name + " " + le.Item.Text, font, Brushes.Black, new RectangleF(area.Left, y, labelWidth, rowH));
 				g.DrawString(pe.LabelText, font, Brushes.Black, X(Math.Max(0, p.Values[0])) + 2, y + rowH * 0.25f);
 			}
+			float titleY = area.Top, barsTop = rows.Min(r => r.row.Top);
 			foreach (var (cl, v) in lines)
 			{
 				using var pen = new Pen(cl.Color, Math.Max(1, cl.LineStyle.Thickness));
@@ -156,35 +160,27 @@ namespace DevExpress.XtraCharts
 					DashStyle.DashDotDot => System.Drawing.Drawing2D.DashStyle.DashDotDot,
 					_ => System.Drawing.Drawing2D.DashStyle.Solid
 				};
-				g.DrawLine(pen, X(v), area.Top, X(v), area.Bottom);
-				if (cl.Title.Visible) g.DrawString(cl.Title.Text, font, Brushes.Black, X(v) + 2, area.Top);
+				if (!cl.Title.Visible) { g.DrawLine(pen, X(v), barsTop, X(v), area.Bottom); continue; }
+				// the title on its own text line, beside the line's top (left of it where the right edge is near)
+				float w = g.MeasureString(cl.Title.Text, font).Width;
+				g.DrawString(cl.Title.Text, font, Brushes.Black, X(v) + 2 + w > area.Right ? X(v) - 2 - w : X(v) + 2, titleY);
+				g.DrawLine(pen, X(v), titleY, X(v), area.Bottom);
+				titleY += font.Height;
 			}
 		}
 	}
 
 	/// <summary>A chart control that draws its bar series.</summary>
-	public class ChartControl : Control, System.ComponentModel.ISupportInitialize
+	public class ChartControl : Control
 	{
-		public ChartControl() { DoubleBuffered = true; BackColor = Color.White; }
+		public ChartControl() { DoubleBuffered = true; BackColor = Color.White; Series.Changed = Invalidate; }
 		public SeriesCollection Series { get; } = new SeriesCollection();
-		public Diagram Diagram { get; set; } = new XYDiagram();
+		public Diagram Diagram { get; } = new XYDiagram();
 		public Legend Legend { get; } = new Legend();
-		public ChartTitleCollection Titles { get; } = new ChartTitleCollection();
-		public object DataSource { get; set; }
 		public DevExpress.Utils.ToolTipController ToolTipController { get; set; }
 		public DevExpress.Utils.DefaultBoolean ToolTipEnabled { get; set; }
-		public DevExpress.LookAndFeel.UserLookAndFeel LookAndFeel { get; } = new DevExpress.LookAndFeel.UserLookAndFeel();
 		public event CustomDrawSeriesPointEventHandler CustomDrawSeriesPoint;
 		public event CustomDrawAxisLabelEventHandler CustomDrawAxisLabel;
-		public void RefreshData() => Invalidate();
-		public void BeginInit() { }
-		public void EndInit() { Invalidate(); }
-		public void ExportToImage(string path, System.Drawing.Imaging.ImageFormat format)
-		{
-			using var bmp = new Bitmap(Math.Max(1, Width), Math.Max(1, Height));
-			DrawToBitmap(bmp, new Rectangle(0, 0, bmp.Width, bmp.Height));
-			bmp.Save(path, format);
-		}
 
 		SeriesPoint _hovered;
 
@@ -192,10 +188,9 @@ namespace DevExpress.XtraCharts
 		protected override void OnMouseMove(MouseEventArgs e)
 		{
 			base.OnMouseMove(e);
-			var points = Series.SelectMany(s => s.Points).Where(p => p.Values.Length > 0).ToList();
-			Rectangle area = Rectangle.Inflate(ClientRectangle, -8, -8);
-			int i = points.Count == 0 || !area.Contains(e.Location) ? -1 : (e.Y - area.Top) * points.Count / area.Height;
-			SeriesPoint hit = ToolTipEnabled == DefaultBoolean.True && i >= 0 && i < points.Count ? points[i] : null;
+			SeriesPoint hit = ToolTipEnabled == DefaultBoolean.True && Diagram is XYDiagram d
+				? ChartPainter.Rows(Rectangle.Inflate(ClientRectangle, -8, -8), Series, d, Font).FirstOrDefault(r => r.row.Contains(e.Location)).p
+				: null;
 			if (hit == _hovered) return;
 			_hovered = hit;
 			(ToolTipController ?? DevExpress.Utils.ToolTipController.DefaultController).ShowHintFor(this, hit, hit?.ToolTipHint, e.Location);
