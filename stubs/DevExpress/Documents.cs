@@ -1,14 +1,20 @@
 // Stands in for DevExpress (DevExpress.Spreadsheet, DevExpress.Pdf, DevExpress.XtraPdfViewer,
-// DevExpress.XtraPrintingLinks, DevExpress.XtraRichEdit.Drawing): plain stand-ins that let the code
-// run. The workbook keeps cell values in memory (CSV in and out); the PDF processor reads the page
-// sizes of a file and gives blank pictures of them (no PDF renderer); a printable link lays out the
-// text of a document server into report pages.
+// DevExpress.XtraPrintingLinks, DevExpress.XtraRichEdit.Drawing).
+// Spreadsheet: the workbook hands its work on to ClosedXML (cells, formulas and their results,
+// formats, hidden columns, merged cells, pictures; Excel workbooks in and out); CSV files in and
+// out are read and written here.
+// PDF: the processor reads a file with PdfPig (pages, sizes); a page's picture is a plain stand-in
+// for a renderer: the page's words and pictures drawn where they stand, lines and shapes left out.
+// XtraPdfViewer: only named in a using. A printable link lays out the text of a document server
+// into report pages.
 using System.Globalization;
 using System.Text;
 using System.Text.RegularExpressions;
 
 namespace DevExpress.Spreadsheet
 {
+	using ClosedXML.Excel;
+
 	public enum DocumentFormat { Undefined, OpenXml, Xlsx = OpenXml, Xls, Csv, Text, Xlsm }
 	public enum SpreadsheetHorizontalAlignment { General, Left, Center, Right, Fill, Justify, CenterContinuous, Distributed }
 	public enum UnderlineType { None, Single, Double, SingleAccounting, DoubleAccounting }
@@ -45,14 +51,60 @@ namespace DevExpress.Spreadsheet
 		public static implicit operator CellValue(int i) => FromObject(i);
 		public static implicit operator CellValue(DateTime d) => FromObject(d);
 		public static implicit operator CellValue(bool b) => FromObject(b);
+
+		internal static CellValue From(XLCellValue v) => v.Type switch
+		{
+			XLDataType.Blank => Empty,
+			XLDataType.Number => new CellValue(v.GetNumber()),
+			XLDataType.Boolean => new CellValue(v.GetBoolean()),
+			XLDataType.DateTime => new CellValue(v.GetDateTime()),
+			XLDataType.TimeSpan => new CellValue(v.GetTimeSpan().TotalDays),
+			_ => new CellValue(v.ToString())
+		};
+		internal XLCellValue ToXl() => _v switch
+		{
+			null => Blank.Value,
+			double d => d,
+			bool b => b,
+			DateTime t => t,
+			_ => (string)_v
+		};
 	}
 
-	public class SpreadsheetFont { public bool Bold { get; set; } public bool Italic { get; set; } public UnderlineType UnderlineType { get; set; } public Color Color { get; set; } public string Name { get; set; } public double Size { get; set; } }
-	public class Alignment { public SpreadsheetHorizontalAlignment Horizontal { get; set; } public bool WrapText { get; set; } }
+	/// <summary>The font of a block of cells.</summary>
+	public class SpreadsheetFont
+	{
+		readonly IXLFont _f;
+		internal SpreadsheetFont(IXLFont f) { _f = f; }
+		public bool Bold { get => _f.Bold; set => _f.Bold = value; }
+		public bool Italic { get => _f.Italic; set => _f.Italic = value; }
+		public UnderlineType UnderlineType
+		{
+			get => _f.Underline == XLFontUnderlineValues.None ? UnderlineType.None : _f.Underline == XLFontUnderlineValues.Double ? UnderlineType.Double : UnderlineType.Single;
+			set => _f.Underline = value == UnderlineType.None ? XLFontUnderlineValues.None : value == UnderlineType.Double ? XLFontUnderlineValues.Double : XLFontUnderlineValues.Single;
+		}
+		public Color Color { get => _f.FontColor.Color; set => _f.FontColor = XLColor.FromColor(value); }
+		public string Name { get => _f.FontName; set => _f.FontName = value; }
+		public double Size { get => _f.FontSize; set => _f.FontSize = value; }
+	}
 
-	/// <summary>A block of cells of a sheet.</summary>
+	/// <summary>The alignment of a block of cells.</summary>
+	public class Alignment
+	{
+		readonly IXLAlignment _a;
+		internal Alignment(IXLAlignment a) { _a = a; }
+		public SpreadsheetHorizontalAlignment Horizontal
+		{
+			get => _a.Horizontal switch { XLAlignmentHorizontalValues.Left => SpreadsheetHorizontalAlignment.Left, XLAlignmentHorizontalValues.Center => SpreadsheetHorizontalAlignment.Center, XLAlignmentHorizontalValues.Right => SpreadsheetHorizontalAlignment.Right, XLAlignmentHorizontalValues.Justify => SpreadsheetHorizontalAlignment.Justify, _ => SpreadsheetHorizontalAlignment.General };
+			set => _a.Horizontal = value switch { SpreadsheetHorizontalAlignment.Left => XLAlignmentHorizontalValues.Left, SpreadsheetHorizontalAlignment.Center => XLAlignmentHorizontalValues.Center, SpreadsheetHorizontalAlignment.Right => XLAlignmentHorizontalValues.Right, SpreadsheetHorizontalAlignment.Justify => XLAlignmentHorizontalValues.Justify, _ => XLAlignmentHorizontalValues.General };
+		}
+		public bool WrapText { get => _a.WrapText; set => _a.WrapText = value; }
+	}
+
+	/// <summary>A block of cells of a sheet (rows and columns counted from 0): a whole row, a whole column, the whole sheet or a rectangle.</summary>
 	public class CellRange
 	{
+		internal const int LastRow = 1048575, LastColumn = 16383;
 		internal readonly Worksheet Sheet;
 		internal CellRange(Worksheet sheet, int top, int left, int bottom, int right) { Sheet = sheet; TopRowIndex = top; LeftColumnIndex = left; BottomRowIndex = bottom; RightColumnIndex = right; }
 		public int TopRowIndex { get; }
@@ -61,70 +113,85 @@ namespace DevExpress.Spreadsheet
 		public int RightColumnIndex { get; }
 		public int RowCount => BottomRowIndex - TopRowIndex + 1;
 		public int ColumnCount => RightColumnIndex - LeftColumnIndex + 1;
-		IEnumerable<Cell> All() { for (int r = TopRowIndex; r <= BottomRowIndex; r++) for (int c = LeftColumnIndex; c <= RightColumnIndex; c++) yield return Sheet[r, c]; }
-		public CellValue Value { get => Sheet[TopRowIndex, LeftColumnIndex].Value; set { foreach (Cell c in All()) c.Value = value; } }
-		public string NumberFormat { get => Sheet[TopRowIndex, LeftColumnIndex].NumberFormat; set { Sheet.DefaultFormats[(TopRowIndex, LeftColumnIndex, BottomRowIndex, RightColumnIndex)] = value; } }
-		public SpreadsheetFont Font => Sheet[TopRowIndex, LeftColumnIndex].Font;
-		public Alignment Alignment => Sheet[TopRowIndex, LeftColumnIndex].Alignment;
-		public Color FillColor { get; set; }
-		public bool Visible { get; set; } = true;
-		public double ColumnWidthInCharacters { get; set; }
+		bool WholeRows => LeftColumnIndex == 0 && RightColumnIndex == LastColumn;
+		bool WholeColumns => TopRowIndex == 0 && BottomRowIndex == LastRow;
+
+		/// <summary>The ClosedXML object of the block: whole sheet, row, column or range.</summary>
+		internal virtual IXLRangeBase Xl => WholeRows && WholeColumns ? Sheet.Xl.Range(1, 1, LastRow + 1, LastColumn + 1)
+			: WholeColumns && LeftColumnIndex == RightColumnIndex ? Sheet.Xl.Column(LeftColumnIndex + 1)
+			: WholeRows && TopRowIndex == BottomRowIndex ? Sheet.Xl.Row(TopRowIndex + 1)
+			: Sheet.Xl.Range(TopRowIndex + 1, LeftColumnIndex + 1, BottomRowIndex + 1, RightColumnIndex + 1);
+		IXLStyle Style => WholeRows && WholeColumns ? Sheet.Xl.Style : Xl.Style;
+
+		public CellValue Value { get => Sheet[TopRowIndex, LeftColumnIndex].Value; set => Xl.Value = value.ToXl(); }
+		public string NumberFormat { get => Style.NumberFormat.Format; set => Style.NumberFormat.Format = value; }
+		public SpreadsheetFont Font => new SpreadsheetFont(Style.Font);
+		public Alignment Alignment => new Alignment(Style.Alignment);
+		public Color FillColor { get => Style.Fill.BackgroundColor.Color; set => Style.Fill.BackgroundColor = XLColor.FromColor(value); }
+		public bool Visible
+		{
+			get => Xl is IXLColumn c ? !c.IsHidden : Xl is IXLRow r ? !r.IsHidden : true;
+			set { if (Xl is IXLColumn c) { if (value) c.Unhide(); else c.Hide(); } else if (Xl is IXLRow r) { if (value) r.Unhide(); else r.Hide(); } }
+		}
+		public double ColumnWidthInCharacters { get => Xl is IXLColumn c ? c.Width : 0; set { if (Xl is IXLColumn c) c.Width = value; } }
 		public Cell this[int row, int column] => Sheet[TopRowIndex + row, LeftColumnIndex + column];
-		public void Clear() { foreach (Cell c in All().ToList()) Sheet.Remove(c.RowIndex, c.ColumnIndex); }
-		public void Merge() { }
+		public void Clear() => Xl.Clear();
+		public void Merge() => Sheet.Xl.Range(TopRowIndex + 1, LeftColumnIndex + 1, BottomRowIndex + 1, RightColumnIndex + 1).Merge();
 		public CellRange FromLTRB(int left, int top, int right, int bottom) => new CellRange(Sheet, top, left, bottom, right);
 	}
 
 	public class Cell : CellRange
 	{
-		CellValue _value = CellValue.Empty;
-		internal Cell(Worksheet sheet, int row, int col) : base(sheet, row, col, row, col) { }
+		readonly IXLCell _c;
+		internal Cell(Worksheet sheet, int row, int col) : base(sheet, row, col, row, col) { _c = sheet.Xl.Cell(row + 1, col + 1); }
+		internal override IXLRangeBase Xl => _c.AsRange();
+		internal IXLCell XlCell => _c;
 		public int RowIndex => TopRowIndex;
 		public int ColumnIndex => LeftColumnIndex;
 		/// <summary>The cell's name, such as "B3".</summary>
-		public string GetReferenceA1()
-		{
-			string col = "";
-			for (int c = ColumnIndex + 1; c > 0; c = (c - 1) / 26) col = (char)('A' + (c - 1) % 26) + col;
-			return col + (RowIndex + 1);
-		}
-		public new CellValue Value { get => _value; set => _value = value ?? CellValue.Empty; }
-		public string Formula { get; set; } = "";
-		public new string NumberFormat { get; set; } = "";
-		public new SpreadsheetFont Font { get; } = new SpreadsheetFont();
-		public new Alignment Alignment { get; } = new Alignment();
-		public new Color FillColor { get; set; }
+		public string GetReferenceA1() => _c.Address.ToStringRelative();
+		/// <summary>A formula cell gives the value ClosedXML calculates.</summary>
+		public new CellValue Value { get => CellValue.From(_c.Value); set => _c.Value = (value ?? CellValue.Empty).ToXl(); }
+		public string Formula { get => _c.HasFormula ? "=" + _c.FormulaA1 : ""; set => _c.FormulaA1 = value; }
 		public void Calculate() { }
 	}
 
-	public class RowCollection { readonly Worksheet _s; internal RowCollection(Worksheet s) { _s = s; } public CellRange this[int row] => new CellRange(_s, row, 0, row, 16383); }
-	public class ColumnCollection { readonly Worksheet _s; internal ColumnCollection(Worksheet s) { _s = s; } public CellRange this[int col] => new CellRange(_s, 0, col, 1048575, col); }
+	public class RowCollection { readonly Worksheet _s; internal RowCollection(Worksheet s) { _s = s; } public CellRange this[int row] => new CellRange(_s, row, 0, row, CellRange.LastColumn); }
+	public class ColumnCollection { readonly Worksheet _s; internal ColumnCollection(Worksheet s) { _s = s; } public CellRange this[int col] => new CellRange(_s, 0, col, CellRange.LastRow, col); }
 
-	public class Picture { public Image Image { get; internal set; } public int Row { get; internal set; } public int Column { get; internal set; } }
-	public class PictureCollection : List<Picture>
+	/// <summary>Pictures placed on a sheet, their top left corner at a cell.</summary>
+	public class PictureCollection
 	{
-		public Picture AddPicture(Image image, int row, int column) { var p = new Picture { Image = image, Row = row, Column = column }; Add(p); return p; }
-		public Picture AddPicture(string file, Cell cell) => AddPicture(Image.FromFile(file), cell.RowIndex, cell.ColumnIndex);
+		readonly Worksheet _s;
+		internal PictureCollection(Worksheet s) { _s = s; }
+		public void AddPicture(Image image, int row, int column)
+		{
+			var ms = new MemoryStream();
+			image.Save(ms, System.Drawing.Imaging.ImageFormat.Png);
+			ms.Position = 0;
+			_s.Xl.AddPicture(ms).MoveTo(_s.Xl.Cell(row + 1, column + 1));
+		}
+		public void AddPicture(string file, Cell cell) => _s.Xl.AddPicture(file).MoveTo(cell.XlCell);
 	}
 
+	/// <summary>A sheet: the ClosedXML sheet with rows and columns counted from 0.</summary>
 	public class Worksheet
 	{
-		readonly Dictionary<(int, int), Cell> _cells = new Dictionary<(int, int), Cell>();
-		internal readonly Dictionary<(int, int, int, int), string> DefaultFormats = new Dictionary<(int, int, int, int), string>();
-		internal Worksheet(string name) { Name = name; Cells = new CellRange(this, 0, 0, 1048575, 16383); Rows = new RowCollection(this); Columns = new ColumnCollection(this); Range = new RangeProvider(this); }
-		public string Name { get; set; }
+		internal readonly IXLWorksheet Xl;
+		internal Worksheet(IXLWorksheet xl) { Xl = xl; Cells = new CellRange(this, 0, 0, CellRange.LastRow, CellRange.LastColumn); Rows = new RowCollection(this); Columns = new ColumnCollection(this); Range = new RangeProvider(this); Pictures = new PictureCollection(this); }
+		public string Name { get => Xl.Name; set => Xl.Name = value; }
 		public CellRange Cells { get; }
 		public RowCollection Rows { get; }
 		public ColumnCollection Columns { get; }
 		public RangeProvider Range { get; }
-		public PictureCollection Pictures { get; } = new PictureCollection();
-		public Cell this[int row, int col] => _cells.TryGetValue((row, col), out Cell c) ? c : _cells[(row, col)] = new Cell(this, row, col);
-		internal void Remove(int row, int col) => _cells.Remove((row, col));
-		internal IEnumerable<Cell> Used => _cells.Values.Where(c => !c.Value.IsEmpty || c.Formula.Length > 0);
+		public PictureCollection Pictures { get; }
+		public Cell this[int row, int col] => new Cell(this, row, col);
+
+		/// <summary>From the first cell (A1) to the last cell that holds a value or formula.</summary>
 		public CellRange GetUsedRange()
 		{
-			var used = Used.ToList();
-			return used.Count == 0 ? new CellRange(this, 0, 0, 0, 0) : new CellRange(this, 0, 0, used.Max(c => c.RowIndex), used.Max(c => c.ColumnIndex));
+			IXLCell last = Xl.LastCellUsed(XLCellsUsedOptions.Contents);
+			return last == null ? new CellRange(this, 0, 0, 0, 0) : new CellRange(this, 0, 0, Xl.LastRowUsed(XLCellsUsedOptions.Contents).RowNumber() - 1, Xl.LastColumnUsed(XLCellsUsedOptions.Contents).ColumnNumber() - 1);
 		}
 
 		/// <summary>A table with one column a sheet column, the first row as captions when asked.</summary>
@@ -136,62 +203,64 @@ namespace DevExpress.Spreadsheet
 			return dt;
 		}
 
-		public Export.DataTableExporter CreateDataTableExporter(CellRange range, System.Data.DataTable table, bool rangeHasHeaders) => new Export.DataTableExporter(range, table, rangeHasHeaders);
+		public DevExpress.Spreadsheet.Export.DataTableExporter CreateDataTableExporter(CellRange range, System.Data.DataTable table, bool rangeHasHeaders) => new DevExpress.Spreadsheet.Export.DataTableExporter(range, table, rangeHasHeaders);
 	}
 
 	public class RangeProvider { readonly Worksheet _s; internal RangeProvider(Worksheet s) { _s = s; } public CellRange FromLTRB(int left, int top, int right, int bottom) => new CellRange(_s, top, left, bottom, right); }
 
 	public class WorksheetCollection : List<Worksheet>
 	{
+		readonly Workbook _book;
+		internal WorksheetCollection(Workbook book) { _book = book; }
 		public Worksheet ActiveWorksheet { get; set; }
-		public Worksheet Add(string name) { var w = new Worksheet(name); Add(w); return w; }
+		public Worksheet Add(string name) { var w = new Worksheet(_book.Xl.Worksheets.Add(name)); Add(w); return w; }
 		public Worksheet this[string name] => this.FirstOrDefault(w => w.Name == name);
 	}
 
 	public class WorkbookOptions { public CultureInfo Culture { get; set; } = CultureInfo.CurrentCulture; }
 
-	/// <summary>Sheets of cells in memory; CSV files in and out, Excel workbooks through ClosedXML.</summary>
+	/// <summary>
+	/// A workbook held by ClosedXML (values, formulas, formats, merged cells, pictures): Excel
+	/// workbooks are read and written by it, CSV files by this class.
+	/// </summary>
 	public class Workbook : IDisposable
 	{
-		public Workbook() { Worksheets.ActiveWorksheet = Worksheets.Add("Sheet1"); }
-		public WorksheetCollection Worksheets { get; } = new WorksheetCollection();
+		internal XLWorkbook Xl = new XLWorkbook();
+		public Workbook() { Worksheets = new WorksheetCollection(this); Worksheets.ActiveWorksheet = Worksheets.Add("Sheet1"); }
+		public WorksheetCollection Worksheets { get; }
 		public WorksheetCollection Sheets => Worksheets;
 		public WorkbookOptions Options { get; } = new WorkbookOptions();
 		public void BeginUpdate() { }
 		public void EndUpdate() { }
-		public void Calculate() { }
+		public void Calculate() => Xl.RecalculateAllFormulas();
+
+		void Replace(XLWorkbook xl)
+		{
+			Xl.Dispose();
+			Xl = xl;
+			Worksheets.Clear();
+			foreach (IXLWorksheet sheet in xl.Worksheets) Worksheets.Add(new Worksheet(sheet));
+			Worksheets.ActiveWorksheet = Worksheets.FirstOrDefault();
+		}
 
 		public bool LoadDocument(string fileName, DocumentFormat format)
 		{
-			Worksheets.Clear();
 			if (format != DocumentFormat.Csv && format != DocumentFormat.Text)
 			{
-				using var xlsx = new ClosedXML.Excel.XLWorkbook(fileName);
-				foreach (var sheet in xlsx.Worksheets)
-				{
-					Worksheet target = Worksheets.Add(sheet.Name);
-					foreach (var cell in sheet.CellsUsed())
-					{
-						// a formula cell keeps its formula; its value is the one ClosedXML calculates
-						if (cell.HasFormula) target[cell.Address.RowNumber - 1, cell.Address.ColumnNumber - 1].Formula = "=" + cell.FormulaA1;
-						target[cell.Address.RowNumber - 1, cell.Address.ColumnNumber - 1].Value = CellValue.FromObject(
-							cell.DataType == ClosedXML.Excel.XLDataType.Number ? cell.GetDouble()
-							: cell.DataType == ClosedXML.Excel.XLDataType.DateTime ? cell.GetDateTime()
-							: cell.DataType == ClosedXML.Excel.XLDataType.Boolean ? cell.GetBoolean() : cell.GetString());
-					}
-				}
-				Worksheets.ActiveWorksheet = Worksheets.FirstOrDefault();
+				Replace(new XLWorkbook(fileName));
 				return true;
 			}
-			Worksheet ws = Worksheets.Add(Path.GetFileNameWithoutExtension(fileName));
-			Worksheets.ActiveWorksheet = ws;
 			string[] lines = File.ReadAllLines(fileName, Encoding.UTF8);
+			var xl = new XLWorkbook();
+			string name = new string(Path.GetFileNameWithoutExtension(fileName).Where(ch => "[]:*?/\\".IndexOf(ch) < 0).Take(31).ToArray());
+			IXLWorksheet ws = xl.Worksheets.Add(name.Length > 0 ? name : "Sheet1");
 			char sep = lines.Length > 0 && lines[0].Count(c => c == ';') >= lines[0].Count(c => c == ',') ? ';' : ',';
 			for (int r = 0; r < lines.Length; r++)
 			{
 				string[] parts = lines[r].Split(sep);
-				for (int c = 0; c < parts.Length; c++) if (parts[c].Length > 0) ws[r, c].Value = parts[c].Trim('"');
+				for (int c = 0; c < parts.Length; c++) if (parts[c].Length > 0) ws.Cell(r + 1, c + 1).Value = parts[c].Trim('"');
 			}
+			Replace(xl);
 			return true;
 		}
 
@@ -202,27 +271,12 @@ namespace DevExpress.Spreadsheet
 		{
 			if (format != DocumentFormat.Csv && format != DocumentFormat.Text)
 			{
-				using var xlsx = new ClosedXML.Excel.XLWorkbook();
-				foreach (Worksheet sheet in Worksheets)
-				{
-					var target = xlsx.Worksheets.Add(sheet.Name);
-					foreach (Cell cell in sheet.Used)
-					{
-						var value = cell.Value;
-						var xc = target.Cell(cell.RowIndex + 1, cell.ColumnIndex + 1);
-						if (cell.Formula.Length > 0) xc.FormulaA1 = cell.Formula;
-						else if (value.IsNumeric) xc.Value = value.NumericValue;
-						else if (value.IsDateTime) xc.Value = value.DateTimeValue;
-						else if (value.IsBoolean) xc.Value = value.BooleanValue;
-						else xc.Value = value.ToString();
-					}
-				}
-				xlsx.SaveAs(fileName);
+				Xl.SaveAs(fileName);
 				return;
 			}
 			Worksheet ws = Worksheets.ActiveWorksheet ?? Worksheets.FirstOrDefault();
 			var sb = new StringBuilder();
-			if (ws != null)
+			if (ws != null && ws.Xl.LastCellUsed() != null)
 			{
 				CellRange used = ws.GetUsedRange();
 				for (int r = 0; r <= used.BottomRowIndex; r++)
@@ -231,7 +285,7 @@ namespace DevExpress.Spreadsheet
 			File.WriteAllText(fileName, sb.ToString(), Encoding.UTF8);
 		}
 
-		public void Dispose() { }
+		public void Dispose() => Xl.Dispose();
 	}
 }
 
@@ -280,9 +334,13 @@ namespace DevExpress.Pdf
 	public class PdfPage { public PdfRectangle MediaBox { get; internal set; } public PdfRectangle CropBox => MediaBox; public int Rotate { get; internal set; } }
 	public class PdfDocument { public List<PdfPage> Pages { get; } = new List<PdfPage>(); }
 
-	/// <summary>Reads the pages and their sizes from a PDF file; the pictures of the pages are blank (no renderer).</summary>
+	/// <summary>
+	/// Reads a PDF file with PdfPig: its pages and their sizes; a page's picture shows the page's
+	/// texts and pictures where they stand (no renderer: lines, shapes and fills are left out).
+	/// </summary>
 	public class PdfDocumentProcessor : IDisposable
 	{
+		UglyToad.PdfPig.PdfDocument _pdf;
 		public PdfDocument Document { get; private set; } = new PdfDocument();
 		public int ImageCacheSize { get; set; }
 
@@ -291,52 +349,58 @@ namespace DevExpress.Pdf
 
 		void LoadDocument(byte[] data)
 		{
-			string text = Encoding.GetEncoding(28591).GetString(data);
+			_pdf?.Dispose();
+			_pdf = UglyToad.PdfPig.PdfDocument.Open(data);
 			Document = new PdfDocument();
-			var pages = Regex.Matches(text, @"/Type\s*/Page(?!s)");
-			var boxes = Regex.Matches(text, @"/MediaBox\s*\[\s*([-\d.]+)\s+([-\d.]+)\s+([-\d.]+)\s+([-\d.]+)\s*\]");
-			PdfRectangle fallback = new PdfRectangle(0, 0, 595.28, 841.89);
-			for (int i = 0; i < pages.Count; i++)
+			for (int i = 1; i <= _pdf.NumberOfPages; i++)
 			{
-				Match b = boxes.Cast<Match>().LastOrDefault(m => m.Index < pages[i].Index + 400 && m.Index > (i > 0 ? pages[i - 1].Index : -1)) ?? (boxes.Count > 0 ? boxes[boxes.Count - 1] : null);
-				PdfRectangle r = b == null ? fallback : new PdfRectangle(D(b.Groups[1].Value), D(b.Groups[2].Value), D(b.Groups[3].Value), D(b.Groups[4].Value));
-				Document.Pages.Add(new PdfPage { MediaBox = r });
+				var page = _pdf.GetPage(i);
+				var box = page.MediaBox.Bounds;
+				Document.Pages.Add(new PdfPage { MediaBox = new PdfRectangle(box.Left, box.Bottom, box.Right, box.Top), Rotate = page.Rotation.Value });
 			}
 		}
 
-		static double D(string s) => double.Parse(s, CultureInfo.InvariantCulture);
-
-		/// <summary>A white picture of the page, its larger edge as given.</summary>
+		/// <summary>A picture of the page, its larger edge as given: white, with the page's words and pictures drawn on it.</summary>
 		public Bitmap CreateBitmap(int pageNumber, int largestEdgeLength)
 		{
-			if (pageNumber < 1 || pageNumber > Document.Pages.Count) return null;
+			if (_pdf == null || pageNumber < 1 || pageNumber > Document.Pages.Count) return null;
 			PdfRectangle box = Document.Pages[pageNumber - 1].MediaBox;
-			double scale = largestEdgeLength / Math.Max(box.Width, box.Height);
+			float scale = (float)(largestEdgeLength / Math.Max(box.Width, box.Height));
 			var bmp = new Bitmap(Math.Max(1, (int)(box.Width * scale)), Math.Max(1, (int)(box.Height * scale)));
-			using (Graphics g = Graphics.FromImage(bmp)) g.Clear(Color.White);
+			var page = _pdf.GetPage(pageNumber);
+			// page space (points, from the bottom left) to picture space (pixels, from the top left)
+			RectangleF Place(UglyToad.PdfPig.Core.PdfRectangle r) => new RectangleF((float)(r.Left - box.Left) * scale, (float)(box.Top - r.Top) * scale, (float)r.Width * scale, (float)r.Height * scale);
+			using (Graphics g = Graphics.FromImage(bmp))
+			{
+				g.Clear(Color.White);
+				g.TextRenderingHint = System.Drawing.Text.TextRenderingHint.AntiAlias;
+				foreach (var image in page.GetImages())
+				{
+					byte[] bytes = image.TryGetPng(out byte[] png) ? png : image.RawMemory.ToArray();
+					try { using var ms = new MemoryStream(bytes); using var picture = Image.FromStream(ms); g.DrawImage(picture, Place(image.Bounds)); }
+					catch (ArgumentException) { }
+				}
+				foreach (var word in page.GetWords())
+				{
+					if (word.Letters.Count == 0) continue;
+					var letter = word.Letters[0];
+					float size = (float)Math.Max(1, letter.PointSize) * scale;
+					var color = letter.Color?.ToRGBValues();
+					using var font = new Font(letter.FontName?.Contains("Times") == true ? "Times New Roman" : "Arial", size, (letter.FontName ?? "").Contains("Bold") ? FontStyle.Bold : FontStyle.Regular, GraphicsUnit.Pixel);
+					using var brush = new SolidBrush(color == null ? Color.Black : Color.FromArgb((int)(color.Value.r * 255), (int)(color.Value.g * 255), (int)(color.Value.b * 255)));
+					// the word stands on its baseline
+					float baseline = (float)(box.Top - letter.StartBaseLine.Y) * scale;
+					g.DrawString(word.Text, font, brush, (float)(word.BoundingBox.Left - box.Left) * scale, baseline - font.GetHeight(g) * 0.8f, StringFormat.GenericTypographic);
+				}
+			}
 			return bmp;
 		}
 
-		public void Dispose() { }
+		public void Dispose() { _pdf?.Dispose(); _pdf = null; }
 	}
 }
 
-namespace DevExpress.XtraPdfViewer
-{
-	/// <summary>Shows the name and page count of a PDF file (no renderer).</summary>
-	public class PdfViewer : Label
-	{
-		public void LoadDocument(string path)
-		{
-			using var p = new DevExpress.Pdf.PdfDocumentProcessor();
-			p.LoadDocument(path);
-			Text = Path.GetFileName(path) + " (" + p.Document.Pages.Count + ")";
-			DocumentFilePath = path;
-		}
-		public string DocumentFilePath { get; private set; }
-		public void CloseDocument() { Text = ""; DocumentFilePath = null; }
-	}
-}
+namespace DevExpress.XtraPdfViewer { internal sealed class NamespaceMarker { } }
 
 namespace DevExpress.XtraRichEdit.Drawing
 {
