@@ -1,0 +1,91 @@
+using ClosedXML.Excel;
+using LanbeVio;
+using LanbeVio.DataTypes.Error;
+using LanbeVio.DataTypes.Lb;
+using LanbeVio.DataTypes.Pos;
+using LanbeVio.DataTypes.Pos.Attributes;
+using LanbeVio.DataTypes.Project.Export;
+using LanbeVio.FileOperations.Dtr;
+using LanbeVio.FileOperations.Dtr.Excel;
+using LanbeVio.Licensing;
+using LanbeVio.Logics;
+using LanbeVio.UiControls.DataGrid;
+using Xunit;
+
+namespace AVA.Tests.LanbeVio.Excel
+{
+    /// <summary>
+    /// The jobs that read or write Excel files, through the spreadsheet engine of the program's
+    /// default setting (UseClosedXmlApi off) and through ClosedXML.
+    /// </summary>
+    public class ExcelJobTests : IDisposable
+    {
+        private readonly string _dir = Path.Combine(Path.GetTempPath(), "exceljobs-" + Guid.NewGuid().ToString("N"));
+
+        public ExcelJobTests()
+        {
+            Directory.CreateDirectory(_dir);
+            VersionSpecific.InitOenormValues();
+            Globals.PathTexts = _dir;
+        }
+
+        public void Dispose() => Directory.Delete(_dir, true);
+
+        private DataControl NewDataControl(bool closedXml)
+        {
+            var dc = new DataControl();
+            // The protection stand-in refuses, so the program runs as the demo version.
+            dc.AccessControl = new AccessControlClass(dc, new AvaError("Lizenz"));
+            dc.ConfigSys.PathTexts = _dir;
+            dc.ConfigPrg.UseClosedXmlApi = closedXml;
+            return dc;
+        }
+
+        /// <summary>
+        /// A bill of quantities from another program (a header row, then number, short text, unit
+        /// and quantity) becomes a new LV, as the LV import form runs it: the sheet is read into
+        /// the form's table, the columns are assigned, a book "#E" is made from the numbers, and
+        /// the importer inserts the positions.
+        /// </summary>
+        [Theory]
+        [InlineData(false)]
+        [InlineData(true)]
+        public void LvExcelImportMakesPositionsWithTextUnitAndQuantity(bool closedXml)
+        {
+            var path = Path.Combine(_dir, "lv.xlsx");
+            using (var wb = new XLWorkbook())
+            {
+                var ws = wb.Worksheets.Add("LV");
+                ws.Cell(1, 1).Value = "Pos."; ws.Cell(1, 2).Value = "Kurztext"; ws.Cell(1, 3).Value = "Einheit"; ws.Cell(1, 4).Value = "Menge";
+                ws.Cell(2, 1).Value = "01.0101"; ws.Cell(2, 2).Value = "Beton liefern"; ws.Cell(2, 3).Value = "m3"; ws.Cell(2, 4).Value = 12.5;
+                ws.Cell(3, 1).Value = "01.0102"; ws.Cell(3, 2).Value = "Schalung"; ws.Cell(3, 3).Value = "m2"; ws.Cell(3, 4).Value = 40;
+                wb.SaveAs(path);
+            }
+            var dc = NewDataControl(closedXml);
+            var ip = ImportParams.InitImportParams(dc, dc.Project.Positions, DataExchangeFileFormat.Excel);
+            ip.FilePath = path;
+            var ae = new AvaError("LV-Import");
+            var importer = (LvExcelImport)LvImporter.InitialiseLvImporter(dc, ip, ae);
+            var dt = new System.Data.DataTable();
+            AvaDataGridView.InitDataTableFromExcel(null, ref dt, closedXml, path, ae);
+            var eib = importer.Eib;
+            eib.ImportData.Map[ExcelImportIndexes.Positionsnummer] = 0;
+            eib.ImportData.Map[ExcelImportIndexes.Kurztext] = 1;
+            eib.ImportData.Map[ExcelImportIndexes.Einheit] = 2;
+            eib.ImportData.Map[ExcelImportIndexes.Menge] = 3;
+            eib.ImportData.CreateLv = true;
+            eib.PopulateImportItems(dt.Rows);
+            var lb = new Leistungsbuch(Globals.PathTexts) { Nummer = "#E", Structure = eib.SetLbPosStructureFromNumberInput(eib.ImportItemCollection.GetListBySortId(), null) };
+            importer.Project.LocalLBs.Add(lb);
+            eib.ImportData.SelectedLbNumber = "#E";
+            importer.RunPreImport();
+            importer.Run();
+
+            Assert.True(ae.IsSuccessful(true), ae.PrintToString());
+            var positions = importer.Project.Positions.Cast<Position>().OfType<LeistungsPosition>().Where(p => EinheitClass.IsSet(p.Einheit)).ToList();
+            Assert.Equal(new[] { "Beton liefern", "Schalung" }, positions.Select(p => p.Stichwort));
+            Assert.Equal(12.5m, positions[0].Menge.GetSum(positions[0].Einheit, importer.PrjConfig.Mro));
+            Assert.Equal(new EinheitClass("m2").ToString(), positions[1].Einheit.ToString());
+        }
+    }
+}
