@@ -1,6 +1,8 @@
 using ClosedXML.Excel;
 using LanbeVio;
+using LanbeVio.DataTypes.Elements;
 using LanbeVio.DataTypes.Error;
+using LanbeVio.DataTypes.Ifc;
 using LanbeVio.DataTypes.Lb;
 using LanbeVio.DataTypes.Pos;
 using LanbeVio.DataTypes.Pos.Attributes;
@@ -86,6 +88,37 @@ namespace AVA.Tests.LanbeVio.Excel
             Assert.Equal(new[] { "Beton liefern", "Schalung" }, positions.Select(p => p.Stichwort));
             Assert.Equal(12.5m, positions[0].Menge.GetSum(positions[0].Einheit, importer.PrjConfig.Mro));
             Assert.Equal(new EinheitClass("m2").ToString(), positions[1].Einheit.ToString());
+        }
+
+        /// <summary>
+        /// The properties of the elements of a model go into a sheet, as the IFC content browser
+        /// exports them: one row an element, one column a property name.
+        /// </summary>
+        [Theory]
+        [InlineData(false)]
+        [InlineData(true)]
+        public void IfcPropertiesExportWritesOneRowAnElement(bool closedXml)
+        {
+            var file = new IfcFileLink("haus.ifc", _dir, ElementCategory.None, true);
+            var lines = new IfcExcelLineCollection();
+            IfcElementLink Element(string name, string material) => new IfcElementLink(Guid.Empty, Guid.NewGuid(), "IfcWall", new IfcElementPropertyCollection
+            {
+                new IfcElementProperty(1, "Name", "Name", "Pset", "Name", "Name", name, "IfcLabel"),
+                new IfcElementProperty(2, "Material", "Material", "Pset", "Material", "Material", material, "IfcLabel")
+            }, "haus.ifc") { Name = name };
+            lines.AddItems(file, Element("Wand 1", "Beton"));
+            lines.AddItems(file, Element("Wand 2", "Ziegel"));
+            var path = Path.Combine(_dir, "ifc.xlsx");
+            var ae = new AvaError("IFC-Export");
+
+            new IfcFileExcelExport(NewDataControl(closedXml), path, lines, ae).Run(CancellationToken.None);
+
+            Assert.True(ae.IsSuccessful(true), ae.PrintToString());
+            using var wb = new XLWorkbook(path);
+            var ws = wb.Worksheet("IFC-Properties");
+            Assert.Equal(new[] { "Kategorie", "Reference", "Name", "Guid", "Material" }, Enumerable.Range(1, 5).Select(c => ws.Cell(1, c).GetString()));
+            Assert.True(ws.Cell(1, 1).Style.Font.Bold);
+            Assert.Equal(new[] { "Wand 1|Beton", "Wand 2|Ziegel" }, new[] { 2, 3 }.Select(r => ws.Cell(r, 3).GetString() + "|" + ws.Cell(r, 5).GetString()));
         }
     }
 }
