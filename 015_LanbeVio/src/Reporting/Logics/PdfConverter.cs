@@ -26,8 +26,6 @@ public class PdfConverter
         // number, hence page + 1.
         processor.LoadDocument(filePath);
 
-        PageFormat bmpFormat = new();
-
         // Generates a bitmap for each document page
         List<PdfImageObject> returnObjects = [];
         // A cache size of 0 keeps the processor from holding decoded images across pages.
@@ -35,6 +33,7 @@ public class PdfConverter
         for (int page = 0; page < processor.Document.Pages.Count; page++)
         {
             PdfPage pdfpage = processor.Document.Pages[page];
+            PageFormat bmpFormat = new();
             // 0.3528 converts points to millimetres, and the factor 10 gives 10 pixels per
             // millimetre; e.g. a 842 pt page becomes about 2970 px high.
             Bitmap bmp = processor.CreateBitmap(page + 1, (int)(pdfpage.MediaBox.Height * 0.35280001163482666 * 10));
@@ -48,8 +47,7 @@ public class PdfConverter
                         bmp.Height - (int)((bmpFormat.MarginTop + bmpFormat.MarginBottom) * 10)),
                     PixelFormat.DontCare);
 
-                // Every page object shares the single bmpFormat instance, so all entries end up
-                // with the size of the last page.
+                // Each page keeps its own size.
                 bmpFormat.PageWidth = (decimal)(pdfpage.MediaBox.Width * 0.35280001163482666);
                 bmpFormat.PageHeight = (decimal)(pdfpage.MediaBox.Height * 0.35280001163482666);
 
