@@ -292,8 +292,6 @@ public class ExcelEngineClosedXml(AvaError ae) : ExcelEngine(ae)
 	{
 		try
 		{
-			// This only builds a temporary .png path next to the Word file's name; the picture is
-			// then loaded from that path.
 			var pngFile = ConvertWordToImage(filePath);
 			_worksheet!.AddPicture(pngFile).MoveTo(_worksheet.Cell(CurrentRow, CurrentColumn));
 
@@ -308,9 +306,22 @@ public class ExcelEngineClosedXml(AvaError ae) : ExcelEngine(ae)
 		}
 	}
 
+	/// <summary>
+	/// Lays the Word file out as the DevExpress engine does (variables filled in) and writes its
+	/// picture to a temporary .png named after the file.
+	/// </summary>
 	private static string ConvertWordToImage(string filePath)
 	{
-		return Path.Combine(Path.GetTempPath(), Path.GetFileNameWithoutExtension(filePath) + ".png");
+		var pngFile = Path.Combine(Path.GetTempPath(), Path.GetFileNameWithoutExtension(filePath) + ".png");
+		using var docServer = new DevExpress.XtraRichEdit.RichEditDocumentServer();
+		docServer.LoadDocument(filePath, DevExpress.XtraRichEdit.DocumentFormat.OpenXml);
+		ExcelEngineDevX.ReplaceVariableFields(docServer);
+		using var printSystem = new DevExpress.XtraPrinting.PrintingSystem();
+		var link = new DevExpress.XtraPrinting.PrintableComponentLink(printSystem) { Component = docServer };
+		link.CreateDocument(printSystem);
+		using (var stream = File.Create(pngFile))
+			link.ExportToImage(stream);
+		return pngFile;
 	}
 
 	/**

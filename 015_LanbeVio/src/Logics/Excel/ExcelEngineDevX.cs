@@ -342,7 +342,7 @@ public class ExcelEngineDevX : ExcelEngine
 	/// Walks every public property of Globals.Tv, replacing single VariableItems and every item of
 	/// a VariableCollection by their cleaned key, case sensitive.
 	/// </summary>
-	private static void ReplaceVariableFields(RichEditDocumentServer server)
+	internal static void ReplaceVariableFields(RichEditDocumentServer server)
 	{
 		var t = Globals.Tv.GetType();
 		var properties = t.GetProperties();

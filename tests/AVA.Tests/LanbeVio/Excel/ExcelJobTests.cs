@@ -6,7 +6,10 @@ using LanbeVio.DataTypes.Ifc;
 using LanbeVio.DataTypes.Lb;
 using LanbeVio.DataTypes.Pos;
 using LanbeVio.DataTypes.Pos.Attributes;
+using LanbeVio.DataTypes.Pos.Structure;
+using LanbeVio.DataTypes.Project;
 using LanbeVio.DataTypes.Project.Export;
+using LanbeVio.Config.Settings;
 using LanbeVio.FileOperations.Dtr;
 using LanbeVio.FileOperations.Dtr.Excel;
 using LanbeVio.Licensing;
@@ -119,6 +122,51 @@ namespace AVA.Tests.LanbeVio.Excel
             Assert.Equal(new[] { "Kategorie", "Reference", "Name", "Guid", "Material" }, Enumerable.Range(1, 5).Select(c => ws.Cell(1, c).GetString()));
             Assert.True(ws.Cell(1, 1).Style.Font.Bold);
             Assert.Equal(new[] { "Wand 1|Beton", "Wand 2|Ziegel" }, new[] { 2, 3 }.Select(r => ws.Cell(r, 3).GetString() + "|" + ws.Cell(r, 5).GetString()));
+        }
+
+        /// <summary>
+        /// The LV goes out as the program's Excel file with the tender's cover page (a Word file of
+        /// the work folder) as a picture on a first sheet of its own.
+        /// </summary>
+        [Theory]
+        [InlineData(false)]
+        [InlineData(true)]
+        public void LvExcelExportPutsTheCoverPageOnItsOwnSheet(bool closedXml)
+        {
+            var dc = NewDataControl(closedXml);
+            dc.Project = new LvProjectData((LeistungsbuchCollection)null, true);
+            var lb = new Leistungsbuch(string.Empty) { Nummer = "FF" };
+            lb.InitFreiFormuliert();
+            var pt = new Positionstext(lb, "01", "01", null, null, null, "01", null, true);
+            pt.SetKurztext("Beton liefern");
+            pt.SetEinheit(new EinheitClass("m3"));
+            dc.Project.Zusatzpositionen.Add(pt);
+            dc.Project.SelectedLb = lb;
+            var lp = new LeistungsPosition(new PositionsIndexClass(pt));
+            lp.UpdatePositionPerPositionstext(pt, 0);
+            new LogicPos.PosInserter(dc, dc.Project, new AvaError("LV"), null).InsertPositionByPosition(dc.Project, lp, true);
+            var cover = global::LanbeVio.AvaText.Documents.RichTextDocumentHandler.GetDeckblattPath(global::LanbeVio.AvaText.Documents.RichTextDocumentTarget.Ausschreibung);
+            Directory.CreateDirectory(Path.GetDirectoryName(cover));
+            using (var doc = new DevExpress.XtraRichEdit.RichEditDocumentServer { Text = "Ausschreibung Rohbau" })
+                doc.SaveDocument(cover, DevExpress.XtraRichEdit.DocumentFormat.OpenXml);
+            var path = Path.Combine(_dir, "lv.xlsx");
+            var ae = new AvaError("LV-Export");
+            try
+            {
+                var ep = new ExportParamsLv(dc, dc.Project, dc.Config, DataExchangeFileFormat.AbisExcel, dc.Project.LocalBieter) { FilePath = path, ExcelExportDeckblatt = true };
+                var project = LvExporter.ArrangeProjectForExport(dc.AccessControl.ProgramMode, dc.Project, dc.Config, ep, ae);
+                LvExporter.ExportLv(dc, project, ep, ae);
+            }
+            finally
+            {
+                File.Delete(cover);
+            }
+
+            Assert.True(ae.IsSuccessful(false), ae.PrintToString());
+            using var wb = new XLWorkbook(path);
+            Assert.Equal("Deckblatt", wb.Worksheet(1).Name);
+            Assert.Single(wb.Worksheet(1).Pictures);
+            Assert.Contains(wb.Worksheets, w => w.CellsUsed().Any(c => c.GetString() == "Beton liefern"));
         }
     }
 }
