@@ -1,8 +1,8 @@
 // Stands in for DevExpress (DevExpress.Spreadsheet, DevExpress.Pdf, DevExpress.XtraPdfViewer,
 // DevExpress.XtraPrintingLinks, DevExpress.XtraRichEdit.Drawing).
 // Spreadsheet: the workbook hands its work on to ClosedXML (cells, formulas and their results,
-// formats, hidden columns, merged cells, pictures; Excel workbooks in and out); CSV files in and
-// out are read and written here.
+// formats, hidden columns, merged cells, pictures; Excel workbooks in and out); binary .xls
+// workbooks are read with ExcelDataReader; CSV files in and out are read and written here.
 // PDF: the processor reads a file with PdfPig (pages, sizes); a page's picture is a plain stand-in
 // for a renderer: the page's words and pictures drawn where they stand, lines and shapes left out.
 // XtraPdfViewer: only named in a using. A printable link lays out the text of a document server
@@ -247,7 +247,10 @@ namespace DevExpress.Spreadsheet
 		{
 			if (format != DocumentFormat.Csv && format != DocumentFormat.Text)
 			{
-				Replace(new XLWorkbook(fileName));
+				// a binary workbook (no zip package) is read with ExcelDataReader, the others by ClosedXML
+				bool zip;
+				using (var f = File.OpenRead(fileName)) zip = f.ReadByte() == 'P' && f.ReadByte() == 'K';
+				Replace(format == DocumentFormat.Xls && !zip ? ReadXls(fileName) : new XLWorkbook(fileName));
 				return true;
 			}
 			string[] lines = File.ReadAllLines(fileName, Encoding.UTF8);
@@ -262,6 +265,25 @@ namespace DevExpress.Spreadsheet
 			}
 			Replace(xl);
 			return true;
+		}
+
+		/// <summary>The sheets of a binary Excel workbook (.xls) with the values of their cells.</summary>
+		static XLWorkbook ReadXls(string fileName)
+		{
+			var xl = new XLWorkbook();
+			using var stream = File.OpenRead(fileName);
+			using var reader = ExcelDataReader.ExcelReaderFactory.CreateBinaryReader(stream);
+			do
+			{
+				IXLWorksheet ws = xl.Worksheets.Add(reader.Name);
+				for (int r = 1; reader.Read(); r++)
+					for (int c = 0; c < reader.FieldCount; c++)
+					{
+						object v = reader.GetValue(c);
+						if (v != null) ws.Cell(r, c + 1).Value = CellValue.FromObject(v).ToXl();
+					}
+			} while (reader.NextResult());
+			return xl;
 		}
 
 		public bool LoadDocument(string fileName) => LoadDocument(fileName, Path.GetExtension(fileName).ToLowerInvariant() == ".csv" ? DocumentFormat.Csv : DocumentFormat.OpenXml);
