@@ -1,0 +1,172 @@
+using ClosedXML.Excel;
+using LanbeVio;
+using LanbeVio.DataTypes.Elements;
+using LanbeVio.DataTypes.Error;
+using LanbeVio.DataTypes.Ifc;
+using LanbeVio.DataTypes.Lb;
+using LanbeVio.DataTypes.Pos;
+using LanbeVio.DataTypes.Pos.Attributes;
+using LanbeVio.DataTypes.Pos.Structure;
+using LanbeVio.DataTypes.Project;
+using LanbeVio.DataTypes.Project.Export;
+using LanbeVio.Config.Settings;
+using LanbeVio.FileOperations.Dtr;
+using LanbeVio.FileOperations.Dtr.Excel;
+using LanbeVio.Licensing;
+using LanbeVio.Logics;
+using LanbeVio.UiControls.DataGrid;
+using Xunit;
+
+namespace AVA.Tests.LanbeVio.Excel
+{
+    /// <summary>
+    /// The jobs that read or write Excel files, through the spreadsheet engine of the program's
+    /// default setting (UseClosedXmlApi off) and through ClosedXML.
+    /// </summary>
+    public class ExcelJobTests : IDisposable
+    {
+        private readonly string _dir = Path.Combine(Path.GetTempPath(), "exceljobs-" + Guid.NewGuid().ToString("N"));
+
+        public ExcelJobTests()
+        {
+            Directory.CreateDirectory(_dir);
+            VersionSpecific.InitOenormValues();
+            Globals.PathTexts = _dir;
+        }
+
+        public void Dispose() => Directory.Delete(_dir, true);
+
+        private DataControl NewDataControl(bool closedXml)
+        {
+            var dc = new DataControl();
+            // The protection stand-in refuses, so the program runs as the demo version.
+            dc.AccessControl = new AccessControlClass(dc, new AvaError("Lizenz"));
+            dc.ConfigSys.PathTexts = _dir;
+            dc.ConfigPrg.UseClosedXmlApi = closedXml;
+            return dc;
+        }
+
+        /// <summary>
+        /// A bill of quantities from another program (a header row, then number, short text, unit
+        /// and quantity) becomes a new LV, as the LV import form runs it: the sheet is read into
+        /// the form's table, the columns are assigned, a book "#E" is made from the numbers, and
+        /// the importer inserts the positions.
+        /// </summary>
+        [Theory]
+        [InlineData(false)]
+        [InlineData(true)]
+        public void LvExcelImportMakesPositionsWithTextUnitAndQuantity(bool closedXml)
+        {
+            var path = Path.Combine(_dir, "lv.xlsx");
+            using (var wb = new XLWorkbook())
+            {
+                var ws = wb.Worksheets.Add("LV");
+                ws.Cell(1, 1).Value = "Pos."; ws.Cell(1, 2).Value = "Kurztext"; ws.Cell(1, 3).Value = "Einheit"; ws.Cell(1, 4).Value = "Menge";
+                ws.Cell(2, 1).Value = "01.0101"; ws.Cell(2, 2).Value = "Beton liefern"; ws.Cell(2, 3).Value = "m3"; ws.Cell(2, 4).Value = 12.5;
+                ws.Cell(3, 1).Value = "01.0102"; ws.Cell(3, 2).Value = "Schalung"; ws.Cell(3, 3).Value = "m2"; ws.Cell(3, 4).Value = 40;
+                wb.SaveAs(path);
+            }
+            var dc = NewDataControl(closedXml);
+            var ip = ImportParams.InitImportParams(dc, dc.Project.Positions, DataExchangeFileFormat.Excel);
+            ip.FilePath = path;
+            var ae = new AvaError("LV-Import");
+            var importer = (LvExcelImport)LvImporter.InitialiseLvImporter(dc, ip, ae);
+            var dt = new System.Data.DataTable();
+            AvaDataGridView.InitDataTableFromExcel(null, ref dt, closedXml, path, ae);
+            var eib = importer.Eib;
+            eib.ImportData.Map[ExcelImportIndexes.Positionsnummer] = 0;
+            eib.ImportData.Map[ExcelImportIndexes.Kurztext] = 1;
+            eib.ImportData.Map[ExcelImportIndexes.Einheit] = 2;
+            eib.ImportData.Map[ExcelImportIndexes.Menge] = 3;
+            eib.ImportData.CreateLv = true;
+            eib.PopulateImportItems(dt.Rows);
+            var lb = new Leistungsbuch(Globals.PathTexts) { Nummer = "#E", Structure = eib.SetLbPosStructureFromNumberInput(eib.ImportItemCollection.GetListBySortId(), null) };
+            importer.Project.LocalLBs.Add(lb);
+            eib.ImportData.SelectedLbNumber = "#E";
+            importer.RunPreImport();
+            importer.Run();
+
+            Assert.True(ae.IsSuccessful(true), ae.PrintToString());
+            var positions = importer.Project.Positions.Cast<Position>().OfType<LeistungsPosition>().Where(p => EinheitClass.IsSet(p.Einheit)).ToList();
+            Assert.Equal(new[] { "Beton liefern", "Schalung" }, positions.Select(p => p.Stichwort));
+            Assert.Equal(12.5m, positions[0].Menge.GetSum(positions[0].Einheit, importer.PrjConfig.Mro));
+            Assert.Equal(new EinheitClass("m2").ToString(), positions[1].Einheit.ToString());
+        }
+
+        /// <summary>
+        /// The properties of the elements of a model go into a sheet, as the IFC content browser
+        /// exports them: one row an element, one column a property name.
+        /// </summary>
+        [Theory]
+        [InlineData(false)]
+        [InlineData(true)]
+        public void IfcPropertiesExportWritesOneRowAnElement(bool closedXml)
+        {
+            var file = new IfcFileLink("haus.ifc", _dir, ElementCategory.None, true);
+            var lines = new IfcExcelLineCollection();
+            IfcElementLink Element(string name, string material) => new IfcElementLink(Guid.Empty, Guid.NewGuid(), "IfcWall", new IfcElementPropertyCollection
+            {
+                new IfcElementProperty(1, "Name", "Name", "Pset", "Name", "Name", name, "IfcLabel"),
+                new IfcElementProperty(2, "Material", "Material", "Pset", "Material", "Material", material, "IfcLabel")
+            }, "haus.ifc") { Name = name };
+            lines.AddItems(file, Element("Wand 1", "Beton"));
+            lines.AddItems(file, Element("Wand 2", "Ziegel"));
+            var path = Path.Combine(_dir, "ifc.xlsx");
+            var ae = new AvaError("IFC-Export");
+
+            new IfcFileExcelExport(NewDataControl(closedXml), path, lines, ae).Run(CancellationToken.None);
+
+            Assert.True(ae.IsSuccessful(true), ae.PrintToString());
+            using var wb = new XLWorkbook(path);
+            var ws = wb.Worksheet("IFC-Properties");
+            Assert.Equal(new[] { "Kategorie", "Reference", "Name", "Guid", "Material" }, Enumerable.Range(1, 5).Select(c => ws.Cell(1, c).GetString()));
+            Assert.True(ws.Cell(1, 1).Style.Font.Bold);
+            Assert.Equal(new[] { "Wand 1|Beton", "Wand 2|Ziegel" }, new[] { 2, 3 }.Select(r => ws.Cell(r, 3).GetString() + "|" + ws.Cell(r, 5).GetString()));
+        }
+
+        /// <summary>
+        /// The LV goes out as the program's Excel file with the tender's cover page (a Word file of
+        /// the work folder) as a picture on a first sheet of its own.
+        /// </summary>
+        [Theory]
+        [InlineData(false)]
+        [InlineData(true)]
+        public void LvExcelExportPutsTheCoverPageOnItsOwnSheet(bool closedXml)
+        {
+            var dc = NewDataControl(closedXml);
+            dc.Project = new LvProjectData((LeistungsbuchCollection)null, true);
+            var lb = new Leistungsbuch(string.Empty) { Nummer = "FF" };
+            lb.InitFreiFormuliert();
+            var pt = new Positionstext(lb, "01", "01", null, null, null, "01", null, true);
+            pt.SetKurztext("Beton liefern");
+            pt.SetEinheit(new EinheitClass("m3"));
+            dc.Project.Zusatzpositionen.Add(pt);
+            dc.Project.SelectedLb = lb;
+            var lp = new LeistungsPosition(new PositionsIndexClass(pt));
+            lp.UpdatePositionPerPositionstext(pt, 0);
+            new LogicPos.PosInserter(dc, dc.Project, new AvaError("LV"), null).InsertPositionByPosition(dc.Project, lp, true);
+            var cover = global::LanbeVio.AvaText.Documents.RichTextDocumentHandler.GetDeckblattPath(global::LanbeVio.AvaText.Documents.RichTextDocumentTarget.Ausschreibung);
+            Directory.CreateDirectory(Path.GetDirectoryName(cover));
+            using (var doc = new DevExpress.XtraRichEdit.RichEditDocumentServer { Text = "Ausschreibung Rohbau" })
+                doc.SaveDocument(cover, DevExpress.XtraRichEdit.DocumentFormat.OpenXml);
+            var path = Path.Combine(_dir, "lv.xlsx");
+            var ae = new AvaError("LV-Export");
+            try
+            {
+                var ep = new ExportParamsLv(dc, dc.Project, dc.Config, DataExchangeFileFormat.AbisExcel, dc.Project.LocalBieter) { FilePath = path, ExcelExportDeckblatt = true };
+                var project = LvExporter.ArrangeProjectForExport(dc.AccessControl.ProgramMode, dc.Project, dc.Config, ep, ae);
+                LvExporter.ExportLv(dc, project, ep, ae);
+            }
+            finally
+            {
+                File.Delete(cover);
+            }
+
+            Assert.True(ae.IsSuccessful(false), ae.PrintToString());
+            using var wb = new XLWorkbook(path);
+            Assert.Equal("Deckblatt", wb.Worksheet(1).Name);
+            Assert.Single(wb.Worksheet(1).Pictures);
+            Assert.Contains(wb.Worksheets, w => w.CellsUsed().Any(c => c.GetString() == "Beton liefern"));
+        }
+    }
+}
