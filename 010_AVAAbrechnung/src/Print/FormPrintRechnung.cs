@@ -3,7 +3,6 @@ using LanbeVio.Config;
 using LanbeVio.Config.Output;
 using LanbeVio.DataTypes.Abre;
 using LanbeVio.DataTypes.Error;
-using LanbeVio.UiControls;
 using AVALibrary.PrintUi;
 using AVAAbrechnung.Logics;
 using AVAAbrechnung.Print.Components;
@@ -19,7 +18,7 @@ namespace AVAAbrechnung.Print;
 /// and final invoices, single invoices) in the project settings. "Drucken" calculates the invoice
 /// (<see cref="RechnungPrintCalculation"/>) and opens the report's preview.
 /// </summary>
-public class FormPrintRechnung : AvaForm
+public class FormPrintRechnung : FormPrintOptions
 {
     private readonly Rechnung _rechnung;
     private DruckParamsPositionAbrechnung _dp;
@@ -29,14 +28,14 @@ public class FormPrintRechnung : AvaForm
     private readonly TabSeitenformat _tabSeitenformat;
     private readonly TabKopfFusszeile _tabKopfFusszeile;
     private readonly TabDrucktexte _tabDrucktexte;
-    private bool _busy;
 
     /// <summary>Raised when the invoice was edited from the print dialog, as its sheets may have changed.</summary>
     public event EventHandler UpdateAmBlControl;
 
     private bool IsEinzelrechnung => _rechnung is Einzelrechnung;
 
-    public FormPrintRechnung(DataControl dc, Rechnung rechnung) : base(dc, null, false)
+    public FormPrintRechnung(DataControl dc, Rechnung rechnung)
+        : base(dc, Resources.FormPrintRechnung_AlreadyCreatingPrintPreview, Resources.FormPrintRechnung_ErrorOpPrintRechnung)
     {
         _rechnung = rechnung;
         _dp = new DruckParamsPositionAbrechnung(IsEinzelrechnung ? dc.Config.DpAbreEinzelrechnung : dc.Config.DpAbreAbschlagsrechnung);
@@ -50,39 +49,21 @@ public class FormPrintRechnung : AvaForm
             _ => Resources.FormPrintRechnung_TitleAbschlagsrechnung
         };
         Text = title + " - " + rechnung.Title;
-        StartPosition = FormStartPosition.CenterParent;
         ClientSize = new Size(860, 680);
 
-        var tabs = new TabControl { Dock = DockStyle.Fill };
-        _tabRechnung = AddTab(tabs, "Rechnung", new TabPrintRechnung { CurrentRechnung = rechnung });
+        _tabRechnung = AddTab("Rechnung", new TabPrintRechnung { CurrentRechnung = rechnung });
         _tabRechnung.UpdateAmBlControl += (s, e) => UpdateAmBlControl?.Invoke(s, e);
-        _tabSeitenformat = AddTab(tabs, "Seitenformat", new TabSeitenformat());
-        _tabKopfFusszeile = AddTab(tabs, "Kopf-/Fußzeile", new TabKopfFusszeile());
-        _tabDrucktexte = AddTab(tabs, "Drucktexte", new TabDrucktexte());
-
-        var buttons = new FlowLayoutPanel { Dock = DockStyle.Bottom, Height = 36, FlowDirection = FlowDirection.RightToLeft };
-        var buttonCancel = new AvaButton { Text = "Abbrechen", DialogResult = DialogResult.Cancel, Size = new Size(75, 25) };
-        var buttonOk = new AvaButton { Text = "Drucken", Size = new Size(75, 25) };
-        buttonOk.Click += ButtonOkOnClick;
-        buttons.Controls.AddRange([buttonCancel, buttonOk]);
-        Controls.Add(tabs);
-        Controls.Add(buttons);
-        CancelButton = buttonCancel;
+        _tabSeitenformat = AddTab("Seitenformat", new TabSeitenformat());
+        _tabKopfFusszeile = AddTab("Kopf-/Fußzeile", new TabKopfFusszeile());
+        _tabDrucktexte = AddTab("Drucktexte", new TabDrucktexte());
         Load += OnLoad;
     }
 
-    private static T AddTab<T>(TabControl tabs, string caption, T control) where T : Control
-    {
-        var page = new TabPage(caption);
-        control.Dock = DockStyle.Fill;
-        page.Controls.Add(control);
-        tabs.TabPages.Add(page);
-        return control;
-    }
+    protected override string PrintTitle => string.Format(Resources.FormPrintRechnung_PrintX, _rechnung.Title);
 
     private void OnLoad(object sender, EventArgs e)
     {
-        var ae = new AvaError(string.Format(Resources.FormPrintRechnung_PrintX, _rechnung.Title));
+        var ae = new AvaError(PrintTitle);
         _tabRechnung.FormIsLoading = true;
         _tabRechnung.SetForm(Dc, _dp, ae);
         _tabRechnung.FormIsLoading = false;
@@ -92,7 +73,7 @@ public class FormPrintRechnung : AvaForm
         ae.ShowReportWhenError(Dc, Resources.FormPrintRechnung_ErrorOpPrintRechnung, true);
     }
 
-    private bool StoreChanges(AvaError ae)
+    protected override bool StoreChanges(AvaError ae)
     {
         _tabRechnung.SaveForm(_dp, ae);
         _tabSeitenformat.SaveForm(_dp, ae);
@@ -118,43 +99,19 @@ public class FormPrintRechnung : AvaForm
         _ => PrintOutputType.Abschlagsrechnung
     };
 
-    private void ButtonOkOnClick(object sender, EventArgs e)
+    protected override void Print(AvaError ae)
     {
-        if (_busy)
-        {
-            FormUtils.ShowMessageBoxError(Resources.FormPrintRechnung_AlreadyCreatingPrintPreview);
+        var dp = IsEinzelrechnung ? Dc.Config.DpAbreEinzelrechnung : Dc.Config.DpAbreAbschlagsrechnung;
+        var data = Dc.AbreData;
+        var (lv, invoice, convert) = RechnungPrintCalculation.Calculate(data, Dc.Config, _rechnung, dp,
+            _tabRechnung.Rr, _tabRechnung.RrEnabled, ae);
+        if (!ae.ShowReportWhenError(Dc, Resources.FormPrintRechnung_ErrorOpPrintRechnung, true))
             return;
-        }
-        var ae = new AvaError(string.Format(Resources.FormPrintRechnung_PrintX, _rechnung.Title));
-        if (!StoreChanges(ae))
-        {
-            ae.ShowReportWhenError(Dc, Resources.FormPrintRechnung_ErrorOpPrintRechnung, false);
-            return;
-        }
 
-        _busy = true;
-        try
-        {
-            var dp = IsEinzelrechnung ? Dc.Config.DpAbreEinzelrechnung : Dc.Config.DpAbreAbschlagsrechnung;
-            var data = Dc.AbreData;
-            var (lv, invoice, convert) = RechnungPrintCalculation.Calculate(data, Dc.Config, _rechnung, dp,
-                _tabRechnung.Rr, _tabRechnung.RrEnabled, ae);
-            if (!ae.ShowReportWhenError(Dc, Resources.FormPrintRechnung_ErrorOpPrintRechnung, true))
-                return;
-
-            // The preview keeps showing the report, so the handler that holds it is not disposed here.
-            var handler = new ReportHandlerExtend(Dc);
-            handler.PrintRechnung(data, Dc.Config, _rechnung, lv, invoice, convert, GetOutputType(_rechnung), dp, ae);
-            if (ae.ShowReportWhenError(Dc, Resources.FormPrintRechnung_ErrorOpPrintRechnung, true) && handler.HasReport)
-                handler.LaunchReportPreview("RE");
-        }
-        catch (Exception ex)
-        {
-            FormUtils.ShowMessageBoxError(ex.Message);
-        }
-        finally
-        {
-            _busy = false;
-        }
+        // The preview keeps showing the report, so the handler that holds it is not disposed here.
+        var handler = new ReportHandlerExtend(Dc);
+        handler.PrintRechnung(data, Dc.Config, _rechnung, lv, invoice, convert, GetOutputType(_rechnung), dp, ae);
+        if (ae.ShowReportWhenError(Dc, Resources.FormPrintRechnung_ErrorOpPrintRechnung, true) && handler.HasReport)
+            handler.LaunchReportPreview("RE");
     }
 }

@@ -2,7 +2,6 @@ using LanbeVio;
 using LanbeVio.Config.Output;
 using LanbeVio.DataTypes.Abre;
 using LanbeVio.DataTypes.Error;
-using LanbeVio.UiControls;
 using AVALibrary.PrintUi;
 using AVAAbrechnung.Logics.Calculation;
 using AVAAbrechnung.Print.Components;
@@ -16,46 +15,28 @@ namespace AVAAbrechnung.Print;
 /// content and format, page format and print texts. OK stores the options in the project
 /// settings, calculates the comparison and opens the report's preview.
 /// </summary>
-public class FormPrintSollIstVergleich : AvaForm
+public class FormPrintSollIstVergleich : FormPrintOptions
 {
     private DruckParamsPositionSollIst _dp;
     private readonly TabFormatSollIst _tabFormat;
     private readonly TabSeitenformat _tabSeitenformat;
     private readonly TabDrucktexte _tabDrucktexte;
-    private bool _busy;
 
-    public FormPrintSollIstVergleich(DataControl dc) : base(dc, null, false)
+    public FormPrintSollIstVergleich(DataControl dc)
+        : base(dc, Resources.FormPrintSollIstVergleich_PrintPreviewAlreadyBusy, Resources.FormPrintSollIstVergleich_ErrorPrintSettings)
     {
         // The dialog edits a copy; the project settings get it on OK.
         _dp = new DruckParamsPositionSollIst(dc.Config.DpSollIst);
         Text = Resources.FormPrintSollIstVergleich_PrintTitle;
-        StartPosition = FormStartPosition.CenterParent;
         ClientSize = new Size(760, 600);
 
-        var tabs = new TabControl { Dock = DockStyle.Fill };
-        _tabFormat = AddTab(tabs, "Inhalt und Format", new TabFormatSollIst());
-        _tabSeitenformat = AddTab(tabs, "Seitenformat", new TabSeitenformat());
-        _tabDrucktexte = AddTab(tabs, "Drucktexte", new TabDrucktexte());
-
-        var buttons = new FlowLayoutPanel { Dock = DockStyle.Bottom, Height = 36, FlowDirection = FlowDirection.RightToLeft };
-        var buttonCancel = new AvaButton { Text = "Abbrechen", DialogResult = DialogResult.Cancel, Size = new Size(75, 25) };
-        var buttonOk = new AvaButton { Text = "Drucken", Size = new Size(75, 25) };
-        buttonOk.Click += ButtonOkOnClick;
-        buttons.Controls.AddRange([buttonCancel, buttonOk]);
-        Controls.Add(tabs);
-        Controls.Add(buttons);
-        CancelButton = buttonCancel;
+        _tabFormat = AddTab("Inhalt und Format", new TabFormatSollIst());
+        _tabSeitenformat = AddTab("Seitenformat", new TabSeitenformat());
+        _tabDrucktexte = AddTab("Drucktexte", new TabDrucktexte());
         Load += OnLoad;
     }
 
-    private static T AddTab<T>(TabControl tabs, string caption, T control) where T : Control
-    {
-        var page = new TabPage(caption);
-        control.Dock = DockStyle.Fill;
-        page.Controls.Add(control);
-        tabs.TabPages.Add(page);
-        return control;
-    }
+    protected override string PrintTitle => Resources.FormPrintSollIstVergleich_PrintTitle;
 
     private void OnLoad(object sender, EventArgs e)
     {
@@ -66,7 +47,7 @@ public class FormPrintSollIstVergleich : AvaForm
         ae.ShowReportWhenError(Dc, Resources.FormPrintSollIstVergleich_ErrorPrintSettings, true);
     }
 
-    private bool StoreChanges(AvaError ae)
+    protected override bool StoreChanges(AvaError ae)
     {
         _tabFormat.SaveForm(_dp, ae);
         _tabSeitenformat.SaveForm(_dp, ae);
@@ -88,40 +69,15 @@ public class FormPrintSollIstVergleich : AvaForm
         return csi;
     }
 
-    private void ButtonOkOnClick(object sender, EventArgs e)
+    protected override void Print(AvaError ae)
     {
-        // A second click while a report is built is turned away.
-        if (_busy)
-        {
-            FormUtils.ShowMessageBoxError(Resources.FormPrintSollIstVergleich_PrintPreviewAlreadyBusy);
+        var csi = CalculateSollIst(Dc, Dc.Config.DpSollIst, ae);
+        if (!ae.ShowReportWhenError(Dc, Resources.FormPrintSollIstVergleich_ErrorCalculatingSollIst, true))
             return;
-        }
-        var ae = new AvaError(Resources.FormPrintSollIstVergleich_PrintTitle);
-        if (!StoreChanges(ae))
-        {
-            ae.ShowReportWhenError(Dc, Resources.FormPrintSollIstVergleich_ErrorPrintSettings, false);
-            return;
-        }
-
-        _busy = true;
-        try
-        {
-            var csi = CalculateSollIst(Dc, Dc.Config.DpSollIst, ae);
-            if (!ae.ShowReportWhenError(Dc, Resources.FormPrintSollIstVergleich_ErrorCalculatingSollIst, true))
-                return;
-            // The preview keeps showing the report, so the handler that holds it is not disposed here.
-            var handler = new ReportHandlerExtend(Dc);
-            handler.PrintSollIstVergleich(csi, Dc.Config.DpSollIst, ae);
-            if (ae.ShowReportWhenError(Dc, Resources.FormPrintSollIstVergleich_ErrorPrintingSollIst, true) && handler.HasReport)
-                handler.LaunchReportPreview("SIV");
-        }
-        catch (Exception ex)
-        {
-            FormUtils.ShowMessageBoxError(ex.Message);
-        }
-        finally
-        {
-            _busy = false;
-        }
+        // The preview keeps showing the report, so the handler that holds it is not disposed here.
+        var handler = new ReportHandlerExtend(Dc);
+        handler.PrintSollIstVergleich(csi, Dc.Config.DpSollIst, ae);
+        if (ae.ShowReportWhenError(Dc, Resources.FormPrintSollIstVergleich_ErrorPrintingSollIst, true) && handler.HasReport)
+            handler.LaunchReportPreview("SIV");
     }
 }

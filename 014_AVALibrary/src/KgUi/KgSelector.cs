@@ -17,7 +17,6 @@ namespace AVALibrary.KgUi
         private bool _suspendTextChanged;
         private bool _enabled = true;
 
-        private TableLayoutPanel tableLayoutPanel;
         private TextBox textBoxKgNumber;
         private TextBox textBoxKgBezeichnung;
         private Button buttonKg;
@@ -133,48 +132,9 @@ namespace AVALibrary.KgUi
 
         private void InitializeComponent()
         {
-            tableLayoutPanel = new TableLayoutPanel();
-            textBoxKgNumber = new TextBox();
-            textBoxKgBezeichnung = new TextBox();
-            buttonKg = new Button();
-            tableLayoutPanel.SuspendLayout();
-            SuspendLayout();
-
-            tableLayoutPanel.ColumnCount = 3;
-            tableLayoutPanel.ColumnStyles.Add(new ColumnStyle(SizeType.Absolute, 40F));
-            tableLayoutPanel.ColumnStyles.Add(new ColumnStyle(SizeType.Absolute, 60F));
-            tableLayoutPanel.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 100F));
-            tableLayoutPanel.RowCount = 1;
-            tableLayoutPanel.RowStyles.Add(new RowStyle(SizeType.Absolute, 24F));
-            tableLayoutPanel.Dock = DockStyle.Fill;
-            tableLayoutPanel.Margin = new Padding(0);
-            tableLayoutPanel.Controls.Add(buttonKg, 0, 0);
-            tableLayoutPanel.Controls.Add(textBoxKgNumber, 1, 0);
-            tableLayoutPanel.Controls.Add(textBoxKgBezeichnung, 2, 0);
-
-            buttonKg.Dock = DockStyle.Fill;
-            buttonKg.Margin = new Padding(0);
-            buttonKg.Name = "buttonKg";
-            buttonKg.Text = "KG";
+            NumberSelectorLayout.Build(this, "Kg", 60F, out buttonKg, out textBoxKgNumber, out textBoxKgBezeichnung);
             buttonKg.Click += buttonKg_Click;
-
-            textBoxKgNumber.Dock = DockStyle.Fill;
-            textBoxKgNumber.Margin = new Padding(2, 0, 2, 0);
-            textBoxKgNumber.Name = "textBoxKgNumber";
             textBoxKgNumber.Leave += textBoxKgNumber_Leave;
-
-            textBoxKgBezeichnung.Dock = DockStyle.Fill;
-            textBoxKgBezeichnung.Margin = new Padding(0);
-            textBoxKgBezeichnung.Name = "textBoxKgBezeichnung";
-            textBoxKgBezeichnung.ReadOnly = true;
-            textBoxKgBezeichnung.TabStop = false;
-
-            Controls.Add(tableLayoutPanel);
-            Name = "KgSelector";
-            Size = new Size(300, 24);
-            tableLayoutPanel.ResumeLayout(false);
-            tableLayoutPanel.PerformLayout();
-            ResumeLayout(false);
         }
     }
 }

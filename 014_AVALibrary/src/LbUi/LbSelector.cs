@@ -46,7 +46,6 @@ namespace AVALibrary.LbUi
         private bool _suspendTextChanged;
         private bool _enabled = true;
 
-        private TableLayoutPanel tableLayoutPanel;
         private TextBox textBoxLbNumber;
         private TextBox textBoxLbBezeichnung;
         private Button buttonLb;
@@ -194,48 +193,9 @@ namespace AVALibrary.LbUi
 
         private void InitializeComponent()
         {
-            tableLayoutPanel = new TableLayoutPanel();
-            textBoxLbNumber = new TextBox();
-            textBoxLbBezeichnung = new TextBox();
-            buttonLb = new Button();
-            tableLayoutPanel.SuspendLayout();
-            SuspendLayout();
-
-            tableLayoutPanel.ColumnCount = 3;
-            tableLayoutPanel.ColumnStyles.Add(new ColumnStyle(SizeType.Absolute, 40F));
-            tableLayoutPanel.ColumnStyles.Add(new ColumnStyle(SizeType.Absolute, 50F));
-            tableLayoutPanel.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 100F));
-            tableLayoutPanel.RowCount = 1;
-            tableLayoutPanel.RowStyles.Add(new RowStyle(SizeType.Absolute, 24F));
-            tableLayoutPanel.Dock = DockStyle.Fill;
-            tableLayoutPanel.Margin = new Padding(0);
-            tableLayoutPanel.Controls.Add(buttonLb, 0, 0);
-            tableLayoutPanel.Controls.Add(textBoxLbNumber, 1, 0);
-            tableLayoutPanel.Controls.Add(textBoxLbBezeichnung, 2, 0);
-
-            buttonLb.Dock = DockStyle.Fill;
-            buttonLb.Margin = new Padding(0);
-            buttonLb.Name = "buttonLb";
-            buttonLb.Text = "LB";
+            NumberSelectorLayout.Build(this, "Lb", 50F, out buttonLb, out textBoxLbNumber, out textBoxLbBezeichnung);
             buttonLb.Click += buttonLb_Click;
-
-            textBoxLbNumber.Dock = DockStyle.Fill;
-            textBoxLbNumber.Margin = new Padding(2, 0, 2, 0);
-            textBoxLbNumber.Name = "textBoxLbNumber";
             textBoxLbNumber.Leave += textBoxLbNumber_Leave;
-
-            textBoxLbBezeichnung.Dock = DockStyle.Fill;
-            textBoxLbBezeichnung.Margin = new Padding(0);
-            textBoxLbBezeichnung.Name = "textBoxLbBezeichnung";
-            textBoxLbBezeichnung.ReadOnly = true;
-            textBoxLbBezeichnung.TabStop = false;
-
-            Controls.Add(tableLayoutPanel);
-            Name = "LbSelector";
-            Size = new Size(300, 24);
-            tableLayoutPanel.ResumeLayout(false);
-            tableLayoutPanel.PerformLayout();
-            ResumeLayout(false);
         }
     }
 }
