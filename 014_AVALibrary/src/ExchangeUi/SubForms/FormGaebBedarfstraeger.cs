@@ -33,11 +33,12 @@ namespace AVALibrary.ExchangeUi.SubForms
             set => (Current.BedarfstraegerId, Current.BedarfstraegerName) = (value[0], value[1]);
         }
 
+        // The collection is keyed by the requisitioner's ID (it takes no Insert): the edited copy
+        // takes the place of the first one under its own ID.
         protected override void Store()
         {
-            var first = ProInfo.Bedarfstraeger.First();
-            ProInfo.Bedarfstraeger.Remove(first);
-            ProInfo.Bedarfstraeger.Insert(0, Current);
+            ProInfo.Bedarfstraeger.Remove(ProInfo.Bedarfstraeger.First());
+            ProInfo.Bedarfstraeger.Add(Current);
         }
     }
 }

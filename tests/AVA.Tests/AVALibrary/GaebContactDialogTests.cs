@@ -1,0 +1,34 @@
+using AVA.Tests.LanbeVio.Core;
+using AVALibrary.ExchangeUi.SubForms;
+using LanbeVio.DataTypes.Project.Kenndaten;
+using LanbeVio.DataTypes.Project.Kenndaten.Gaeb;
+using Xunit;
+
+namespace AVA.Tests.AVALibrary
+{
+    /// <summary>The GAEB requisitioner dialog of the project data: OK writes the edited requisitioner back.</summary>
+    [Collection(CoreFixture.Collection)]
+    public class GaebContactDialogTests : IDisposable
+    {
+        private readonly CoreFixture _f = new();
+
+        public void Dispose() => _f.Dispose();
+
+        [Fact]
+        public void AcceptedRequisitionerTakesThePlaceOfTheFirst()
+        {
+            var info = new ProjektInfoGaeb((LvKenndaten)null);
+            using var form = new FormGaebBedarfstraeger(_f.Dc, info);
+            form.Show();
+            var fields = form.Controls[0].Controls.OfType<TextBox>().ToList();
+            fields[0].Text = "B-7";
+            fields[1].Text = "Stadtwerke";
+
+            form.DialogResult = DialogResult.OK;
+            form.Close();
+
+            var stored = Assert.Single(info.Bedarfstraeger);
+            Assert.Equal(("B-7", "Stadtwerke"), (stored.BedarfstraegerId, stored.BedarfstraegerName));
+        }
+    }
+}
