@@ -169,7 +169,7 @@ namespace AVA.Tests.AVAUI
         private void HandleDialogs()
         {
             // the newest dialog first, one a tick: it is the one whose loop runs
-            foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.Modal && !_seen.Contains(f)).Reverse().Take(1).ToList())
+            foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.Modal && !_seen.Contains(f) && Shown(f)).Reverse().Take(1).ToList())
             {
                 _seen.Add(form);
                 var i = _expected.FindIndex(e => e.type.IsInstanceOfType(form));
@@ -191,6 +191,13 @@ namespace AVA.Tests.AVAUI
                     form.BeginInvoke(new Action(form.Close));
             }
         }
+
+        /// <summary>
+        /// Mono makes a dialog visible before its Load runs and shows it on screen only after; a Load
+        /// that pumps messages (the open dialog's project index) is not answered before it ends.
+        /// </summary>
+        private static bool Shown(Form form) =>
+            typeof(Form).GetField("shown_raised", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)?.GetValue(form) as bool? != false;
 
         public void Dispose()
         {

@@ -41,6 +41,18 @@ namespace AVA.Tests.AVAUI
             _mw.WaitIdle();
         }
 
+        /// <summary>Clicks the menu item; in the open dialog it shows, the LV is picked in the tree of the projects folder's index.</summary>
+        private void PickInOpenDialog(string menuItem, string project, string lv)
+        {
+            _mw.Answer<FormProjectOpenDialog>(() => _mw.Click(menuItem), d =>
+            {
+                var tree = FormDriver.Find<TreeView>(d, "ProjectTreeView");
+                tree.SelectedNode = tree.Nodes[project].Nodes[lv];
+                FormDriver.Find<Button>(d, "buttonOK").PerformClick();
+            });
+            _mw.WaitIdle();
+        }
+
         private string SavedFile => Path.ChangeExtension(_mw.Dc.Project.Id.ProjektFilePath, ".ATX");
 
         [Fact]
@@ -119,6 +131,43 @@ namespace AVA.Tests.AVAUI
             var pos = Find("Estrich");
             Assert.Equal(12.5m, pos.Menge.GetSum(pos.Einheit, _mw.Dc.Config.Mro));
             Assert.True(_mw.Dc.Project.IsDirty);
+        }
+
+        [Fact]
+        public void SavedProjectOpensThroughTheOpenDialog()
+        {
+            _mw.Show();
+            _mw.AddPosition("Estrich", 12.5m);
+            SaveAs("Schule", "Rohbau");
+            _mw.Click("menuProjektNew");
+            _mw.WaitIdle();
+
+            PickInOpenDialog("menuProjektOpen", "Schule", "Rohbau");
+
+            Assert.Empty(_mw.Messages);
+            Assert.Equal("Rohbau", _mw.Dc.Project.Id.LeistungsverzeichnisName);
+            var pos = Find("Estrich");
+            Assert.Equal(12.5m, pos.Menge.GetSum(pos.Einheit, _mw.Dc.Config.Mro));
+        }
+
+        [Fact]
+        public void AppendedProjectAddsItsPositionsAndQuantities()
+        {
+            _mw.Show();
+            _mw.AddPosition("Estrich", 12.5m);
+            SaveAs("Schule", "Rohbau");
+            _mw.Click("menuProjektNew");
+            _mw.WaitIdle();
+            _mw.AddPosition("Estrich", 2m);
+            _mw.AddPosition("Putz", 3m, "02");
+
+            // appended with the dialog's preset "Addieren": the same position's quantities are summed
+            PickInOpenDialog("menuProjectAppend", "Schule", "Rohbau");
+
+            Assert.Empty(_mw.Messages);
+            var estrich = Find("Estrich");
+            Assert.Equal(14.5m, estrich.Menge.GetSum(estrich.Einheit, _mw.Dc.Config.Mro));
+            Assert.NotNull(Find("Putz"));
         }
     }
 }
