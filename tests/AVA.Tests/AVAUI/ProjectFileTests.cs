@@ -2,9 +2,11 @@ using System.Reflection;
 using System.Windows.Forms;
 using AVA.Tests.AVAUI.Mb;
 using AVALibrary.ExchangeUi;
+using AVALibrary.Misc;
 using AVAUI.General;
 using LanbeVio;
 using LanbeVio.DataTypes.Pos;
+using LanbeVio.UiControls.DataGrid;
 using Xunit;
 
 namespace AVA.Tests.AVAUI
@@ -18,8 +20,8 @@ namespace AVA.Tests.AVAUI
 
         public void Dispose() => _mw.Dispose();
 
-        private void SaveAs(string project, string lv) =>
-            _mw.Answer<FormProjectSaveDialog>(() => _mw.Click("menuProjektSaveAs"), d =>
+        private void SaveAs(string project, string lv, string menuItem = "menuProjektSaveAs") =>
+            _mw.Answer<FormProjectSaveDialog>(() => _mw.Click(menuItem), d =>
             {
                 FormDriver.Find<ComboBox>(d, "comboBoxProject").Text = project;
                 FormDriver.Find<ComboBox>(d, "comboBoxLv").Text = lv;
@@ -168,6 +170,38 @@ namespace AVA.Tests.AVAUI
             var estrich = Find("Estrich");
             Assert.Equal(14.5m, estrich.Menge.GetSum(estrich.Einheit, _mw.Dc.Config.Mro));
             Assert.NotNull(Find("Putz"));
+        }
+
+        [Fact]
+        public void SaveAsksANewProjectsNameThenSavesInPlaceAndRestoreBringsBackTheStateBefore()
+        {
+            _mw.Show();
+            _mw.AddPosition("Estrich", 12.5m);
+            // a new project has no name yet: Save asks for it as Save as does
+            SaveAs("Schule", "Rohbau", "menuProjektSave");
+            var saved = File.ReadAllBytes(SavedFile);
+            _mw.AddPosition("Putz", 3m, "02");
+
+            // the named project is saved into its file without a dialog; the save keeps a backup of what the folder held
+            _mw.Click("menuProjektSave");
+            Assert.Empty(_mw.Messages);
+            Assert.False(_mw.Dc.Project.IsDirty);
+            Assert.NotEqual(saved, File.ReadAllBytes(SavedFile));
+
+            // Zusätze > Sicherung wiederherstellen: the project backup listed, restored over the folder and opened again
+            _mw.Answer<FormBackupRestore>(() => _mw.Click("menuZusaetzeBackupRestore"), d =>
+            {
+                FormDriver.Find<Button>(d, "buttonShowResults").PerformClick();
+                var grid = FormDriver.Find<AvaDataGridView>(d, "dataGridViewBackupResults");
+                grid.SelectedIndex = Assert.Single(grid.Rows.Cast<DataGridViewRow>()).Cells["Id"].Value.ToString();
+                FormDriver.Find<Button>(d, "buttonRestore").PerformClick();
+            });
+            _mw.WaitIdle();
+
+            Assert.Equal("AvaMessageBoxDialog: Der Ordner existiert bereits. Überschreiben?", Assert.Single(_mw.Messages));
+            Assert.Equal("Rohbau", _mw.Dc.Project.Id.LeistungsverzeichnisName);
+            Assert.NotNull(Find("Estrich"));
+            Assert.Null(Find("Putz"));
         }
     }
 }
