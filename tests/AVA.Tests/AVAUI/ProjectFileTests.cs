@@ -203,5 +203,29 @@ namespace AVA.Tests.AVAUI
             Assert.NotNull(Find("Estrich"));
             Assert.Null(Find("Putz"));
         }
+
+        [Fact]
+        public void ProjectInTheOldFormatOnlyOpensFromItsAt0()
+        {
+            _mw.Show();
+            // Einstellungen: projects are also saved in the old format (.AT0/.AT1 and the files beside them)
+            _mw.Dc.ConfigPrg.SaveProjectsInOldFormat = true;
+            var pos = _mw.AddPosition("Estrich", 12.5m);
+            // the book the window shows while its positions are inserted; the old format records it
+            _mw.Dc.Project.SelectedLb = pos.Leistungsbuch;
+            SaveAs("Schule", "Rohbau");
+            Assert.True(File.Exists(Path.ChangeExtension(SavedFile, ".AT0")) && File.Exists(Path.ChangeExtension(SavedFile, ".AT1")));
+            // an LV as the old program left it: no .ATX
+            File.Delete(SavedFile);
+            _mw.Click("menuProjektNew");
+            _mw.WaitIdle();
+
+            PickInOpenDialog("menuProjektOpen", "Schule", "Rohbau");
+
+            Assert.Empty(_mw.Messages);
+            Assert.Equal("Rohbau", _mw.Dc.Project.Id.LeistungsverzeichnisName);
+            pos = Find("Estrich");
+            Assert.Equal(12.5m, pos.Menge.GetSum(pos.Einheit, _mw.Dc.Config.Mro));
+        }
     }
 }
