@@ -97,9 +97,9 @@ namespace AVALibrary.ExchangeUi
 
         /// <summary>
         /// Index entries are keyed by relative path, "Project\Lv" or just "Project" when LvName is
-        /// empty.
+        /// empty. Without an index (its first load failed) nothing is selected.
         /// </summary>
-        public bool SelectedItemExists => _lps != null && _lps.FileIndex!.ProjectItems.Contains(Path.Combine(ProjectName, LvName));
+        public bool SelectedItemExists => _lps?.FileIndex != null && _lps.FileIndex.ProjectItems.Contains(Path.Combine(ProjectName, LvName));
 
         public ProjectTreeBrowser()
         {

@@ -227,5 +227,25 @@ namespace AVA.Tests.AVAUI
             pos = Find("Estrich");
             Assert.Equal(12.5m, pos.Menge.GetSum(pos.Einheit, _mw.Dc.Config.Mro));
         }
+
+        [Fact]
+        public void OpenDialogReportsAProjectsFolderItCannotReadAndOkKeepsItOpen()
+        {
+            _mw.Show();
+            // the projects folder on a network drive that is not there
+            _mw.Dc.ConfigSys.PathProjects = Path.Combine(_mw.Root, "Netzlaufwerk", "Projekte");
+            var stayed = false;
+            _mw.Answer<FormProjectOpenDialog>(() => _mw.Click("menuProjektOpen"), d =>
+            {
+                FormDriver.Find<Button>(d, "buttonOK").PerformClick();
+                stayed = d.Visible;
+                FormDriver.Find<Button>(d, "buttonAbbrechen").PerformClick();
+            });
+            _mw.WaitIdle();
+
+            Assert.True(stayed);
+            Assert.StartsWith("FormErrorProtocol", Assert.Single(_mw.Messages));
+            Assert.Empty(_mw.Dc.Project.Positions);
+        }
     }
 }
