@@ -404,9 +404,32 @@ namespace DevExpress.XtraRichEdit
 			base.OnTextChanged(e);
 		}
 
-		/// <summary>Copy, cut and paste keys run the commands of the command factory service, as replaced by the code.</summary>
+		/// <summary>
+		/// Copy, cut and paste keys run the commands of the command factory service, as replaced by the
+		/// code; Ctrl+B, Ctrl+I and Ctrl+U switch bold, italic and underline of the selected text.
+		/// </summary>
 		protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
 		{
+			Action<CharacterProperties> toggle = keyData switch
+			{
+				Keys.Control | Keys.B => p => p.Bold = !(p.Bold ?? false),
+				Keys.Control | Keys.I => p => p.Italic = !(p.Italic ?? false),
+				Keys.Control | Keys.U => p => p.Underline = p.Underline == UnderlineType.Single ? UnderlineType.None : UnderlineType.Single,
+				_ => null
+			};
+			if (toggle != null)
+			{
+				if (ReadOnly) return true;
+				Document d = Document;
+				DocumentRange sel = d.Selection;
+				CharacterProperties cp = d.BeginUpdateCharacters(sel);
+				toggle(cp);
+				d.EndUpdateCharacters(cp);
+				// the box shows the document anew; the selection stays where it was
+				Flush();
+				d.Selection = sel;
+				return true;
+			}
 			Commands.RichEditCommandId? id = keyData switch
 			{
 				Keys.Control | Keys.C => Commands.RichEditCommandId.CopySelection,
