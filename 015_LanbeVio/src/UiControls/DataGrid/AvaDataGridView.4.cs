@@ -1230,6 +1230,7 @@ public partial class AvaDataGridView
     {
         var ee = LanbeVio.Logics.Excel.ExcelEngine.InitExcelEngine(useClosedXml, ae);
         ee.InitEngine();
+        dt ??= new DataTable();
         dt.BeginLoadData();
         ee.ConvertFileToDataTable(ref dt, filePath);
         dt.EndLoadData();

@@ -59,7 +59,7 @@ public class ExcelExport : DataGridViewExporter {
                 colWidth = 255;
             }
 
-            _ee.SetColumnWidth(colWidth, i);
+            _ee.SetColumnWidth(colWidth, _ee.StartColumn + i);
         }
 
         //Mapping ColumnName -> Index im exportData.Headers/ColumnNames
