@@ -1,0 +1,118 @@
+using System.Data;
+using System.Reflection;
+using System.Windows.Forms;
+using AVAUI.ImportExport;
+using ClosedXML.Excel;
+using LanbeVio;
+using LanbeVio.DataTypes.Error;
+using LanbeVio.DataTypes.Lb;
+using LanbeVio.DataTypes.Preis;
+using LanbeVio.DataTypes.Project;
+using LanbeVio.FileOperations.Dtr.Excel;
+using LanbeVio.Licensing;
+using LanbeVio.UiControls.DataGrid;
+using AVA.Tests.LanbeVio.Core;
+using Xunit;
+
+namespace AVA.Tests.AVAUI.Prices
+{
+    /// <summary>The price-table import from an Excel sheet, as the main window opens it.</summary>
+    [Collection(CoreFixture.Collection)]
+    public class PreisExcelImportTests : IDisposable
+    {
+        private readonly CoreFixture _f = new();
+
+        public void Dispose() => _f.Dispose();
+
+        /// <summary>
+        /// The dialog asks for the sheet, reads it in the background and shows it in its grid; the
+        /// importer that turns the assigned columns into prices gets the same table.
+        /// </summary>
+        [Theory]
+        [InlineData(false)]
+        [InlineData(true)]
+        public void SheetReachesGridAndImporter(bool closedXml)
+        {
+            var path = Path.Combine(_f.Root, "preise.xlsx");
+            using (var wb = new XLWorkbook())
+            {
+                var ws = wb.Worksheets.Add("Preise");
+                ws.Cell(1, 1).Value = "Pos."; ws.Cell(1, 2).Value = "Kurztext"; ws.Cell(1, 3).Value = "EP";
+                ws.Cell(2, 1).Value = "01.0101"; ws.Cell(2, 2).Value = "Beton liefern"; ws.Cell(2, 3).Value = 12.5;
+                ws.Cell(3, 1).Value = "01.0102"; ws.Cell(3, 2).Value = "Schalung"; ws.Cell(3, 3).Value = 40;
+                wb.SaveAs(path);
+            }
+            var autoInstall = WindowsFormsSynchronizationContext.AutoInstall;
+            var previousContext = SynchronizationContext.Current;
+            WindowsFormsSynchronizationContext.AutoInstall = false;
+            var context = new MainWindow.ThreadContext();
+            SynchronizationContext.SetSynchronizationContext(context);
+            var messages = new List<string>();
+            try
+            {
+                var dc = new DataControl();
+                dc.AccessControl = new AccessControlClass(dc, new AvaError("Lizenz"));
+                dc.ConfigPrg.UseClosedXmlApi = closedXml;
+                dc.ConfigSys.PathPrices = Path.Combine(_f.Root, "Preise");
+                Directory.CreateDirectory(dc.ConfigSys.PathPrices);
+                dc.Prt.InitPreistabellenManager(dc, new AvaError("Preise"), new AvaError("Preise laden"));
+                dc.Project = new LvProjectData((LeistungsbuchCollection)null, true);
+
+                using var form = new FormPreisImport(dc, Preistabelle.Type.KalkuliertePreise);
+                T Field<T>(string name) => (T)typeof(FormPreisImport).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic)!.GetValue(form);
+                var answered = new HashSet<Form>();
+                using var timer = new System.Windows.Forms.Timer { Interval = 50 };
+                timer.Tick += (_, _) =>
+                {
+                    foreach (var dialog in Application.OpenForms.Cast<Form>().Where(d => d != form && d.Visible && d.Modal && answered.Add(d)).ToList())
+                    {
+                        if (FileDialogOf(dialog) is FileDialog fd)
+                            dialog.BeginInvoke(new Action(() => Choose(fd, path)));
+                        else
+                        {
+                            messages.Add(dialog.GetType().Name + ": " + string.Join(" ", AllControls(dialog).Select(c => c.Text)));
+                            dialog.BeginInvoke(new Action(dialog.Close));
+                        }
+                    }
+                    if (answered.Count > 0 && form.Visible && !Field<System.ComponentModel.BackgroundWorker>("backgroundWorkerPreisImport").IsBusy
+                        && Field<PreisExcelImport>("_excelImporter").Dt?.Rows.Count > 0)
+                        form.Close();
+                };
+                timer.Start();
+                form.ShowDialog();
+
+                Assert.Empty(messages);
+                var dt = Field<PreisExcelImport>("_excelImporter").Dt;
+                Assert.Same(Field<AvaDataGridView>("dataGridView").DataTable, dt);
+                var rows = dt.Rows.Cast<DataRow>().Select(r => string.Join("|", r.ItemArray)).ToList();
+                Assert.Contains(rows, r => r.StartsWith("01.0101|Beton liefern|12") && r.Contains("5"));
+                Assert.Contains(rows, r => r.StartsWith("01.0102|Schalung|40"));
+            }
+            finally
+            {
+                SynchronizationContext.SetSynchronizationContext(previousContext);
+                WindowsFormsSynchronizationContext.AutoInstall = autoInstall;
+                context.Dispose();
+            }
+        }
+
+        /// <summary>The file dialog whose window this is (Mono shows a file dialog as a form of its own).</summary>
+        internal static FileDialog FileDialogOf(Form dialog)
+        {
+            for (var t = dialog.GetType(); t != null; t = t.BaseType)
+                if (t.GetField("owner", BindingFlags.Instance | BindingFlags.NonPublic)?.GetValue(dialog) is FileDialog fd)
+                    return fd;
+            return null;
+        }
+
+        /// <summary>Types the file name into the dialog and presses its open/save button.</summary>
+        internal static void Choose(FileDialog fd, string path)
+        {
+            ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", BindingFlags.Instance | BindingFlags.NonPublic)!.GetValue(fd)).Text = path;
+            ((Button)typeof(FileDialog).GetField("openSaveButton", BindingFlags.Instance | BindingFlags.NonPublic)!.GetValue(fd)).PerformClick();
+        }
+
+        private static IEnumerable<Control> AllControls(Control parent) =>
+            parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(AllControls(c)));
+    }
+}
