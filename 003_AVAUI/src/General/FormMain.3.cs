@@ -400,8 +400,6 @@ public partial class FormMain : AvaForm,
         f.LeaveApplication += LeaveApplication;
         f.ModuleSwitch += UpdateCurrentModule;
         f.ShowDialog();
-        // a leave approved while the dialog closed ends here, as Mono ignores Close on a form behind a modal one
-        if (_leaveApproved && !IsDisposed) Close();
     }
 
     /// <summary>
