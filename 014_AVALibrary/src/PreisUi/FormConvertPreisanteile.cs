@@ -32,15 +32,8 @@ public class FormConvertPreisanteile : AvaForm
     private void InitializeComponent()
     {
         preisConversionUi = new PreisConversionUi { Dock = DockStyle.Fill, Name = "preisConversionUi" };
-        var buttons = new FlowLayoutPanel { Dock = DockStyle.Bottom, FlowDirection = FlowDirection.RightToLeft, Height = 34 };
-        var ok = new Button { Text = "Umrechnen" };
-        var cancel = new Button { Text = "Abbrechen", DialogResult = DialogResult.Cancel };
-        ok.Click += buttonOk_Click;
-        buttons.Controls.Add(cancel);
-        buttons.Controls.Add(ok);
+        var buttons = DialogButtonBar.Create(this, "Umrechnen", buttonOk_Click);
         SuspendLayout();
-        AcceptButton = ok;
-        CancelButton = cancel;
         ClientSize = new Size(520, 360);
         Controls.Add(preisConversionUi);
         Controls.Add(buttons);

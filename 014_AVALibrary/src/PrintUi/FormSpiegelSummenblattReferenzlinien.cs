@@ -91,15 +91,8 @@ namespace AVALibrary.PrintUi
                 table.Controls.Add(row.Color, 6, i + 1);
             }
 
-            var buttons = new FlowLayoutPanel { Dock = DockStyle.Bottom, FlowDirection = FlowDirection.RightToLeft, Height = 34 };
-            var ok = new Button { Text = "OK" };
-            var cancel = new Button { Text = "Abbrechen", DialogResult = DialogResult.Cancel };
-            ok.Click += buttonOk_Click;
-            buttons.Controls.Add(cancel);
-            buttons.Controls.Add(ok);
+            var buttons = DialogButtonBar.Create(this, "OK", buttonOk_Click);
             SuspendLayout();
-            AcceptButton = ok;
-            CancelButton = cancel;
             ClientSize = new Size(620, 170);
             Controls.Add(table);
             Controls.Add(buttons);

@@ -34,15 +34,8 @@ namespace AVALibrary.PrintUi
         {
             checkBoxCatalogue = new CheckBox { Text = "Bestandteile der Katalogformeln drucken", AutoSize = true, Dock = DockStyle.Top };
             checkBoxElement = new CheckBox { Text = "Bestandteile der Elementformeln drucken", AutoSize = true, Dock = DockStyle.Top };
-            var buttons = new FlowLayoutPanel { Dock = DockStyle.Bottom, FlowDirection = FlowDirection.RightToLeft, Height = 34 };
-            var ok = new Button { Text = "OK" };
-            var cancel = new Button { Text = "Abbrechen", DialogResult = DialogResult.Cancel };
-            ok.Click += buttonOk_Click;
-            buttons.Controls.Add(cancel);
-            buttons.Controls.Add(ok);
+            var buttons = DialogButtonBar.Create(this, "OK", buttonOk_Click);
             SuspendLayout();
-            AcceptButton = ok;
-            CancelButton = cancel;
             ClientSize = new Size(340, 110);
             Controls.Add(checkBoxElement);
             Controls.Add(checkBoxCatalogue);

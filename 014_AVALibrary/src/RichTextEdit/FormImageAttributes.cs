@@ -12,8 +12,6 @@ namespace AVALibrary.RichTextEdit
     public class FormImageAttributes : AvaForm
     {
         private ImageAttributeControl imageAttributeControl;
-        private Button buttonOk;
-        private Button buttonCancel;
 
         public event ImageAttributeEventHandler UpdateImageAttributes;
 
@@ -36,15 +34,8 @@ namespace AVALibrary.RichTextEdit
         private void InitializeComponent()
         {
             imageAttributeControl = new ImageAttributeControl { Dock = DockStyle.Fill, Name = "imageAttributeControl" };
-            var buttons = new FlowLayoutPanel { Dock = DockStyle.Bottom, FlowDirection = FlowDirection.RightToLeft, Height = 34 };
-            buttonOk = new Button { Text = "OK", Name = "buttonOk" };
-            buttonCancel = new Button { Text = "Abbrechen", DialogResult = DialogResult.Cancel, Name = "buttonCancel" };
-            buttonOk.Click += buttonOk_Click;
-            buttons.Controls.Add(buttonCancel);
-            buttons.Controls.Add(buttonOk);
+            var buttons = DialogButtonBar.Create(this, "OK", buttonOk_Click);
             SuspendLayout();
-            AcceptButton = buttonOk;
-            CancelButton = buttonCancel;
             ClientSize = new Size(460, 420);
             Controls.Add(imageAttributeControl);
             Controls.Add(buttons);
