@@ -2,9 +2,11 @@ using System.Reflection;
 using System.Windows.Forms;
 using AVA.Tests.AVAUI.Mb;
 using AVALibrary.ExchangeUi;
+using AVALibrary.Misc;
 using AVAUI.General;
 using LanbeVio;
 using LanbeVio.DataTypes.Pos;
+using LanbeVio.UiControls.DataGrid;
 using Xunit;
 
 namespace AVA.Tests.AVAUI
@@ -18,8 +20,8 @@ namespace AVA.Tests.AVAUI
 
         public void Dispose() => _mw.Dispose();
 
-        private void SaveAs(string project, string lv) =>
-            _mw.Answer<FormProjectSaveDialog>(() => _mw.Click("menuProjektSaveAs"), d =>
+        private void SaveAs(string project, string lv, string menuItem = "menuProjektSaveAs") =>
+            _mw.Answer<FormProjectSaveDialog>(() => _mw.Click(menuItem), d =>
             {
                 FormDriver.Find<ComboBox>(d, "comboBoxProject").Text = project;
                 FormDriver.Find<ComboBox>(d, "comboBoxLv").Text = lv;
@@ -38,6 +40,18 @@ namespace AVA.Tests.AVAUI
         {
             ((ToolStripMenuItem)_mw.Item("menuProject")).DropDownItems.OfType<ToolStripMenuItem>()
                 .First(i => i.Text == entry).PerformClick();
+            _mw.WaitIdle();
+        }
+
+        /// <summary>Clicks the menu item; in the open dialog it shows, the LV is picked in the tree of the projects folder's index.</summary>
+        private void PickInOpenDialog(string menuItem, string project, string lv)
+        {
+            _mw.Answer<FormProjectOpenDialog>(() => _mw.Click(menuItem), d =>
+            {
+                var tree = FormDriver.Find<TreeView>(d, "ProjectTreeView");
+                tree.SelectedNode = tree.Nodes[project].Nodes[lv];
+                FormDriver.Find<Button>(d, "buttonOK").PerformClick();
+            });
             _mw.WaitIdle();
         }
 
@@ -119,6 +133,119 @@ namespace AVA.Tests.AVAUI
             var pos = Find("Estrich");
             Assert.Equal(12.5m, pos.Menge.GetSum(pos.Einheit, _mw.Dc.Config.Mro));
             Assert.True(_mw.Dc.Project.IsDirty);
+        }
+
+        [Fact]
+        public void SavedProjectOpensThroughTheOpenDialog()
+        {
+            _mw.Show();
+            _mw.AddPosition("Estrich", 12.5m);
+            SaveAs("Schule", "Rohbau");
+            _mw.Click("menuProjektNew");
+            _mw.WaitIdle();
+
+            PickInOpenDialog("menuProjektOpen", "Schule", "Rohbau");
+
+            Assert.Empty(_mw.Messages);
+            Assert.Equal("Rohbau", _mw.Dc.Project.Id.LeistungsverzeichnisName);
+            var pos = Find("Estrich");
+            Assert.Equal(12.5m, pos.Menge.GetSum(pos.Einheit, _mw.Dc.Config.Mro));
+        }
+
+        [Fact]
+        public void AppendedProjectAddsItsPositionsAndQuantities()
+        {
+            _mw.Show();
+            _mw.AddPosition("Estrich", 12.5m);
+            SaveAs("Schule", "Rohbau");
+            _mw.Click("menuProjektNew");
+            _mw.WaitIdle();
+            _mw.AddPosition("Estrich", 2m);
+            _mw.AddPosition("Putz", 3m, "02");
+
+            // appended with the dialog's preset "Addieren": the same position's quantities are summed
+            PickInOpenDialog("menuProjectAppend", "Schule", "Rohbau");
+
+            Assert.Empty(_mw.Messages);
+            var estrich = Find("Estrich");
+            Assert.Equal(14.5m, estrich.Menge.GetSum(estrich.Einheit, _mw.Dc.Config.Mro));
+            Assert.NotNull(Find("Putz"));
+        }
+
+        [Fact]
+        public void SaveAsksANewProjectsNameThenSavesInPlaceAndRestoreBringsBackTheStateBefore()
+        {
+            _mw.Show();
+            _mw.AddPosition("Estrich", 12.5m);
+            // a new project has no name yet: Save asks for it as Save as does
+            SaveAs("Schule", "Rohbau", "menuProjektSave");
+            var saved = File.ReadAllBytes(SavedFile);
+            _mw.AddPosition("Putz", 3m, "02");
+
+            // the named project is saved into its file without a dialog; the save keeps a backup of what the folder held
+            _mw.Click("menuProjektSave");
+            Assert.Empty(_mw.Messages);
+            Assert.False(_mw.Dc.Project.IsDirty);
+            Assert.NotEqual(saved, File.ReadAllBytes(SavedFile));
+
+            // Zusätze > Sicherung wiederherstellen: the project backup listed, restored over the folder and opened again
+            _mw.Answer<FormBackupRestore>(() => _mw.Click("menuZusaetzeBackupRestore"), d =>
+            {
+                FormDriver.Find<Button>(d, "buttonShowResults").PerformClick();
+                var grid = FormDriver.Find<AvaDataGridView>(d, "dataGridViewBackupResults");
+                grid.SelectedIndex = Assert.Single(grid.Rows.Cast<DataGridViewRow>()).Cells["Id"].Value.ToString();
+                FormDriver.Find<Button>(d, "buttonRestore").PerformClick();
+            });
+            _mw.WaitIdle();
+
+            Assert.Equal("AvaMessageBoxDialog: Der Ordner existiert bereits. Überschreiben?", Assert.Single(_mw.Messages));
+            Assert.Equal("Rohbau", _mw.Dc.Project.Id.LeistungsverzeichnisName);
+            Assert.NotNull(Find("Estrich"));
+            Assert.Null(Find("Putz"));
+        }
+
+        [Fact]
+        public void ProjectInTheOldFormatOnlyOpensFromItsAt0()
+        {
+            _mw.Show();
+            // Einstellungen: projects are also saved in the old format (.AT0/.AT1 and the files beside them)
+            _mw.Dc.ConfigPrg.SaveProjectsInOldFormat = true;
+            var pos = _mw.AddPosition("Estrich", 12.5m);
+            // the book the window shows while its positions are inserted; the old format records it
+            _mw.Dc.Project.SelectedLb = pos.Leistungsbuch;
+            SaveAs("Schule", "Rohbau");
+            Assert.True(File.Exists(Path.ChangeExtension(SavedFile, ".AT0")) && File.Exists(Path.ChangeExtension(SavedFile, ".AT1")));
+            // an LV as the old program left it: no .ATX
+            File.Delete(SavedFile);
+            _mw.Click("menuProjektNew");
+            _mw.WaitIdle();
+
+            PickInOpenDialog("menuProjektOpen", "Schule", "Rohbau");
+
+            Assert.Empty(_mw.Messages);
+            Assert.Equal("Rohbau", _mw.Dc.Project.Id.LeistungsverzeichnisName);
+            pos = Find("Estrich");
+            Assert.Equal(12.5m, pos.Menge.GetSum(pos.Einheit, _mw.Dc.Config.Mro));
+        }
+
+        [Fact]
+        public void OpenDialogReportsAProjectsFolderItCannotReadAndOkKeepsItOpen()
+        {
+            _mw.Show();
+            // the projects folder on a network drive that is not there
+            _mw.Dc.ConfigSys.PathProjects = Path.Combine(_mw.Root, "Netzlaufwerk", "Projekte");
+            var stayed = false;
+            _mw.Answer<FormProjectOpenDialog>(() => _mw.Click("menuProjektOpen"), d =>
+            {
+                FormDriver.Find<Button>(d, "buttonOK").PerformClick();
+                stayed = d.Visible;
+                FormDriver.Find<Button>(d, "buttonAbbrechen").PerformClick();
+            });
+            _mw.WaitIdle();
+
+            Assert.True(stayed);
+            Assert.StartsWith("FormErrorProtocol", Assert.Single(_mw.Messages));
+            Assert.Empty(_mw.Dc.Project.Positions);
         }
     }
 }
