@@ -156,7 +156,16 @@ public partial class ControlSpellCheckLogic:IDisposable
             Mask=CFM_UNDERLINE,
             Effects=(uint)(underline?CFE_UNDERLINE:0)
         };
-        SendMessage(_control.Handle,EM_SETCHARFORMAT,(IntPtr)SCF_SELECTION,ref format);
+        try
+        {
+            SendMessage(_control.Handle,EM_SETCHARFORMAT,(IntPtr)SCF_SELECTION,ref format);
+        }
+        catch(Exception exception) when (exception is DllNotFoundException or EntryPointNotFoundException)
+        {
+            // Mono's user32 has no SendMessageW: the selection's font takes the underline.
+            var font=_control.SelectionFont;
+            if(font!=null)_control.SelectionFont=new Font(font,underline?font.Style|FontStyle.Underline:font.Style&~FontStyle.Underline);
+        }
     }
 
     private static readonly Regex WordPattern=new(@"\b\w+\b",RegexOptions.Compiled);
