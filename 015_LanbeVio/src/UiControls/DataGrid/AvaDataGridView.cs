@@ -506,6 +506,8 @@ namespace LanbeVio.UiControls.DataGrid
             }
 
             BindingSource.DataSource = dt;
+            if (dt != null)
+                AddMissingBoundColumns();
             if (selectionFormReloaded)
             {
                 for (var col = 0; col < Columns.Count; col++)
