@@ -196,7 +196,7 @@ namespace AVA.Tests.AVAUI
         /// Mono makes a dialog visible before its Load runs and shows it on screen only after; a Load
         /// that pumps messages (the open dialog's project index) is not answered before it ends.
         /// </summary>
-        private static bool Shown(Form form) =>
+        internal static bool Shown(Form form) =>
             typeof(Form).GetField("shown_raised", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)?.GetValue(form) as bool? != false;
 
         public void Dispose()

@@ -60,17 +60,29 @@ namespace AVA.Tests.AVAUI.Prices
 
                 using var form = new FormPreisImport(dc, Preistabelle.Type.KalkuliertePreise);
                 T Field<T>(string name) => (T)typeof(FormPreisImport).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic)!.GetValue(form);
+                // Mono's file dialog opens in the last folder it saw, else on a Desktop that may not exist (a message box then)
+                Field<OpenFileDialog>("openFileDialog").InitialDirectory = _f.Root;
                 var answered = new HashSet<Form>();
+                var end = DateTime.Now.AddMinutes(1);
                 using var timer = new System.Windows.Forms.Timer { Interval = 50 };
                 timer.Tick += (_, _) =>
                 {
-                    foreach (var dialog in Application.OpenForms.Cast<Form>().Where(d => d != form && d.Visible && d.Modal && answered.Add(d)).ToList())
+                    if (DateTime.Now > end)
+                    {
+                        timer.Stop();
+                        messages.Add("timed out");
+                        foreach (var open in Application.OpenForms.Cast<Form>().Where(d => d.Modal).Reverse().ToList())
+                            open.Close();
+                        return;
+                    }
+                    // a dialog's buttons take a click only once Mono has shown it
+                    foreach (var dialog in Application.OpenForms.Cast<Form>().Where(d => d != form && d.Visible && d.Modal && MainWindow.Shown(d) && answered.Add(d)).ToList())
                     {
                         if (FileDialogOf(dialog) is FileDialog fd)
                             dialog.BeginInvoke(new Action(() => Choose(fd, path)));
                         else
                         {
-                            messages.Add(dialog.GetType().Name + ": " + string.Join(" ", AllControls(dialog).Select(c => c.Text)));
+                            messages.Add(dialog.GetType().Name + ": " + dialog.Text + " " + typeof(Form).Assembly.GetType("System.Windows.Forms.MessageBox+MessageBoxForm")?.GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic)?.GetValue(dialog) + string.Join(" ", AllControls(dialog).Select(c => c.Text)));
                             dialog.BeginInvoke(new Action(dialog.Close));
                         }
                     }
