@@ -313,14 +313,8 @@ public class ExcelEngineClosedXml(AvaError ae) : ExcelEngine(ae)
 	private static string ConvertWordToImage(string filePath)
 	{
 		var pngFile = Path.Combine(Path.GetTempPath(), Path.GetFileNameWithoutExtension(filePath) + ".png");
-		using var docServer = new DevExpress.XtraRichEdit.RichEditDocumentServer();
-		docServer.LoadDocument(filePath, DevExpress.XtraRichEdit.DocumentFormat.OpenXml);
-		ExcelEngineDevX.ReplaceVariableFields(docServer);
-		using var printSystem = new DevExpress.XtraPrinting.PrintingSystem();
-		var link = new DevExpress.XtraPrinting.PrintableComponentLink(printSystem) { Component = docServer };
-		link.CreateDocument(printSystem);
 		using (var stream = File.Create(pngFile))
-			link.ExportToImage(stream);
+			ExcelEngineDevX.WriteWordImage(filePath, stream);
 		return pngFile;
 	}
 

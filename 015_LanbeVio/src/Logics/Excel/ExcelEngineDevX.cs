@@ -311,6 +311,20 @@ public class ExcelEngineDevX : ExcelEngine
 
 	public override void ImportWord(string filePath)
 	{
+		using var stream = new MemoryStream();
+		WriteWordImage(filePath, stream);
+		var image = Image.FromStream(stream);
+
+		_workbook!.BeginUpdate();
+		// The rendered page always goes to the top-left cell, whatever CurrentRow and
+		// CurrentColumn are.
+		_worksheet!.Pictures.AddPicture(image, 0, 0);
+		_workbook!.EndUpdate();
+	}
+
+	/// <summary>Lays the Word file out with its variables filled in and writes its picture to the stream.</summary>
+	internal static void WriteWordImage(string filePath, Stream stream)
+	{
 		using var docServer = new RichEditDocumentServer();
 
 		docServer.LoadDocument(filePath, DevExpress.XtraRichEdit.DocumentFormat.OpenXml);
@@ -327,22 +341,13 @@ public class ExcelEngineDevX : ExcelEngine
 
 		link.CreateDocument(printSystem);
 
-		using var stream = new MemoryStream();
-		
 		link.ExportToImage(stream);
-		var image = Image.FromStream(stream);
-
-		_workbook!.BeginUpdate();
-		// The rendered page always goes to the top-left cell, whatever CurrentRow and
-		// CurrentColumn are.
-		_worksheet!.Pictures.AddPicture(image, 0, 0);
-		_workbook!.EndUpdate();
 	}
 	/// <summary>
 	/// Walks every public property of Globals.Tv, replacing single VariableItems and every item of
 	/// a VariableCollection by their cleaned key, case sensitive.
 	/// </summary>
-	internal static void ReplaceVariableFields(RichEditDocumentServer server)
+	private static void ReplaceVariableFields(RichEditDocumentServer server)
 	{
 		var t = Globals.Tv.GetType();
 		var properties = t.GetProperties();
