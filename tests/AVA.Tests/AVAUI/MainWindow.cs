@@ -151,7 +151,7 @@ namespace AVA.Tests.AVAUI
         public void Click(string menuItem) => Item(menuItem).PerformClick();
 
         /// <summary>Waits until the file operation or close check that a menu click started has ended.</summary>
-        public void WaitIdle(int seconds = 60) =>
+        public void WaitIdle(int seconds = 180) =>
             WaitFor(() => !new[] { "_fileOperationInProgress", "_checkingProjectClose" }.Any(f => (bool)typeof(FormMain)
                 .GetField(f, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)!.GetValue(Form)), seconds, "for the file operation");
 

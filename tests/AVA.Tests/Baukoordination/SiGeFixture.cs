@@ -22,6 +22,8 @@ namespace AVA.Tests.Baukoordination
         {
             ProductConfig.Instance.TmpFolderName = Path.Combine(Path.GetFileName(Root), "work");
             Directory.CreateDirectory(Globals.PathWork);
+            // the backup folder, which the first start's system configuration makes
+            Directory.CreateDirectory(Globals.PathBackup);
             Dc.ConfigSys.PathHome = Root;
             Globals.PathProjects = Path.Combine(Root, "Projekte");
             Globals.PathSiGe = Path.Combine(Root, "SiGe");

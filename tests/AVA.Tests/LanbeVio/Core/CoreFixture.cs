@@ -21,6 +21,8 @@ namespace AVA.Tests.LanbeVio.Core
         {
             ProductConfig.Instance.TmpFolderName = Path.Combine(Path.GetFileName(Root), "work");
             Directory.CreateDirectory(Globals.PathWork);
+            // the backup folder, which the first start's system configuration makes
+            Directory.CreateDirectory(Globals.PathBackup);
             Dc.ConfigSys.PathHome = Root;
             // the values of the norm, which the start sets after loading the configuration
             VersionSpecific.InitOenormValues();
