@@ -206,6 +206,9 @@ public abstract class DataGridViewExporter : IDisposable {
             while (!task.IsCompleted) {
                 Application.DoEvents();
             }
+
+            // A failed export throws its own exception here, into the report below.
+            task.GetAwaiter().GetResult();
         } catch (Exception ex) {
             Ae.OnError("Export Excel", ErrorType.Fatal, $"Vorgang abgebrochen!\r\n{ex.Message}");
         }
