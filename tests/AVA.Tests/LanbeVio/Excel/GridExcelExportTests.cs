@@ -55,8 +55,13 @@ namespace AVA.Tests.LanbeVio.Excel
                     seen.AddRange(dialogs.Select(d => "deadline: " + d.GetType().Name));
                     dialogs.ForEach(d => d.Close());
                 }
-                else if (fileDialog != null && dialogs.Count == 1 && answered.Add(fileDialog))
+                else if (fileDialog != null)
                 {
+                    // on a fresh home Mono's file dialog opens on a missing Desktop folder and says so
+                    foreach (var box in dialogs.Where(d => d.GetType().Name == "MessageBoxForm" && answered.Add(d)))
+                        box.BeginInvoke(new Action(box.Close));
+                    if (dialogs.Count > 1 || !AVAUI.MainWindow.Shown(fileDialog) || !answered.Add(fileDialog))
+                        return;
                     // Mono's save dialog checks its current folder even for a full path, and starts
                     // in the user's Desktop folder, which is missing here.
                     var fd = PreisExcelImportTests.FileDialogOf(fileDialog);
