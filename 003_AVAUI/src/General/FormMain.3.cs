@@ -400,6 +400,8 @@ public partial class FormMain : AvaForm,
         f.LeaveApplication += LeaveApplication;
         f.ModuleSwitch += UpdateCurrentModule;
         f.ShowDialog();
+        // Mono drops a Close behind a modal dialog: a leave approved while the dialog was up closes now.
+        if (_leaveApproved && !IsDisposed) Close();
     }
 
     /// <summary>

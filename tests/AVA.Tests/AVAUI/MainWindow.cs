@@ -205,6 +205,9 @@ namespace AVA.Tests.AVAUI
             Form?.Dispose();
             foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
                 form.Dispose();
+            // A window that really closed exited this thread's loop (FormMain_FormClosed): the quit
+            // it left in the thread's queue is taken here, before another test's dialog gets it.
+            Application.DoEvents();
             Dc.Dispose();
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", _xdg);
             Environment.CurrentDirectory = _cwd;

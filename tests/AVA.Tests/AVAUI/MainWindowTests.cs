@@ -52,15 +52,15 @@ namespace AVA.Tests.AVAUI
         }
 
         [Fact]
-        public void AModuleWhoseSeatIsTakenOpensTheLicenceDialogAndClosingItDoesNotEnterTheModule()
+        public void AModuleWhoseSeatIsTakenOpensTheLicenceDialogAndClosingItLeavesTheProgram()
         {
             // The switch to the offer module that its tab asks for: this client's seat is in the
             // tender module and the offer module has no free seat, so the licence dialog opens.
-            // Closing it (leave the program) does not enter the module.
+            // Closing it leaves the program rather than entering the module.
             _mw.Show();
 
             _mw.Answer<FormLicense>(() => Invoke("SetCurrentModule", ProgramModule.Anbotlegung), f => f.Close());
-            Pump(500);
+            MainWindow.WaitFor(() => _mw.Form.IsDisposed, 10, "for the program's leave");
 
             Assert.Equal(ProgramModule.Ausschreibung, _mw.Dc.CurrentModule);
         }

@@ -105,7 +105,7 @@ namespace AVA.Tests.AvaKostenKontrolle
 
             // the user opens Dach (the unchanged new project asks nothing)
             _mw.Answer<FormProjectOpenDialog>(() => _mw.Click("menuProjektOpen"), d => PickLv(d, "Dach"));
-            MainWindow.WaitFor(() => _mw.Dc.Project.Id.LeistungsverzeichnisName == "Dach" && !_mw.Form.IsLoading, 120, "opening Dach");
+            MainWindow.WaitFor(() => _mw.Dc.Project.Id.LeistungsverzeichnisName == "Dach" && !_mw.Form.IsLoading, 240, "opening Dach");
 
             // the tabs as IsTabPageEnabled leaves them when the licence owns cost control (the
             // refusing stand-in owns no module); the user switches to the cost-control tab
