@@ -80,6 +80,11 @@ namespace AVALibrary.Misc
         public FormBackupRestore(DataControl dc, List<BackupFile> availableFiles) : base(dc, "WsFormBackupRestore")
         {
             InitializeComponent();
+            // Mono sizes the auto-size column under this spanning panel from the panel's own width,
+            // which auto-scaling took from the first layout, and leaves the percent column next to
+            // nothing; without a width of its own the panel leaves that column to the restore
+            // button, as on Windows.
+            tableLayoutPanelReferenceTime.Width = 0;
             // Liste der verfügbaren Backup-Dateien für den Dropdown-Filter
             _availableFiles = availableFiles ?? new List<BackupFile>();
 
@@ -931,6 +936,7 @@ namespace AVALibrary.Misc
             // buttonShowResults
             // 
             this.buttonShowResults.Anchor = AnchorStyles.None;
+            this.buttonShowResults.AutoSize = true;
             this.buttonShowResults.Location = new System.Drawing.Point(481, 3);
             this.buttonShowResults.Margin = new Padding(3);
             this.buttonShowResults.Name = "buttonShowResults";
@@ -1039,6 +1045,7 @@ namespace AVALibrary.Misc
             // 
             // buttonRestore
             // 
+            this.buttonRestore.AutoSize = true;
             this.buttonRestore.Enabled = false;
             this.buttonRestore.Location = new System.Drawing.Point(675, 589);
             this.buttonRestore.Name = "buttonRestore";

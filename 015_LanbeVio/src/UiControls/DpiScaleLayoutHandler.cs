@@ -32,8 +32,16 @@ namespace LanbeVio.UiControls
         private Func<SizeF> _scaleProvider;
         private readonly Dictionary<string, DpiEntry> _entries = new Dictionary<string, DpiEntry>();
 
-        private void SaveWidth( string key, int value ) => _entries[ key ] = new DpiEntry( value, EffectiveScale );
-        private void SaveHeight( string key, int value ) => _entries[ key ] = new DpiEntry( value, EffectiveScale );
+        private void SaveWidth( string key, int value, SizeF? scale = null ) => _entries[ key ] = new DpiEntry( value, scale ?? EffectiveScale );
+        private void SaveHeight( string key, int value, SizeF? scale = null ) => _entries[ key ] = new DpiEntry( value, scale ?? EffectiveScale );
+
+        /// <summary>
+        /// The scale a table's absolute row and column styles carry. The .NET table scales them
+        /// with the form's auto-scaling; Mono's leaves them at their designed size, so there they
+        /// are logical pixels and a restore must not divide them by the applied scale again.
+        /// </summary>
+        private SizeF TableStyleScale => TableStylesFollowAutoScale ? EffectiveScale : new SizeF( 1f, 1f );
+        private static readonly bool TableStylesFollowAutoScale = Type.GetType( "Mono.Runtime" ) == null;
 
         /// <summary>
         /// Sums every matching key, so several keys give their combined width; null, empty and
@@ -634,7 +642,7 @@ namespace LanbeVio.UiControls
                         string key = GetTableLayoutColumnKey( tlp, i );
                         if ( capture )
                         {
-                            SaveWidth( key, (int)( cs.Width + 0.5f ) );
+                            SaveWidth( key, (int)( cs.Width + 0.5f ), TableStyleScale );
                         }
                         else if ( cs.Width > 0f )
                         {
@@ -655,7 +663,7 @@ namespace LanbeVio.UiControls
                         string key = GetTableLayoutRowKey( tlp, i );
                         if ( capture )
                         {
-                            SaveHeight( key, (int)( rs.Height + 0.5f ) );
+                            SaveHeight( key, (int)( rs.Height + 0.5f ), TableStyleScale );
                         }
                         else if ( rs.Height > 0f )
                         {
