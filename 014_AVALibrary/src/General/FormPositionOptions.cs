@@ -674,8 +674,6 @@ namespace AVALibrary.General
             var g = e.Graphics;
             var tabPage = tabControl.TabPages[e.Index];
 
-            // The guard satisfies the Windows-only platform check for System.Drawing.
-            if (OperatingSystem.IsWindows())
             {
                 Font font = tabControl.Font;
                 var format = new StringFormat
