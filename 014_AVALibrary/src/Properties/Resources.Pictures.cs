@@ -65,7 +65,14 @@ namespace AVALibrary.Properties
             ["sydanix_ava2016_icon50x50"] = new Size(50, 50),
         };
 
-        private static Bitmap BlankBitmap(Size size) => new(size.Width, size.Height, PixelFormat.Format32bppArgb);
+        private static Bitmap BlankBitmap(Size size)
+        {
+            // A picture file carries its resolution; under Mono a bitmap made in code has none (0),
+            // which the screens that copy it (SetResolution) are refused with "Parameter is not valid".
+            var bitmap = new Bitmap(size.Width, size.Height, PixelFormat.Format32bppArgb);
+            bitmap.SetResolution(96, 96);
+            return bitmap;
+        }
 
         private static byte[] BlankPng(Size size)
         {
