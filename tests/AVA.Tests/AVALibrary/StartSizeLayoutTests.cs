@@ -29,12 +29,12 @@ namespace AVA.Tests.AVALibrary
             return form;
         }
 
-        private static void AssertWhollyShown(Form form, string name, bool wholeCaption = true)
+        private static void AssertWhollyShown(Form form, string name)
         {
             var control = form.Controls.Find(name, true).Single();
             for (var c = control; c != form; c = c.Parent)
                 Assert.True(c.Parent.ClientRectangle.Contains(c.Bounds), $"{name}: {c.Name} {c.Bounds} lies outside {c.Parent.Name} {c.Parent.ClientRectangle}");
-            if (wholeCaption && control is Button button)
+            if (control is Button button)
                 Assert.True(TextRenderer.MeasureText(button.Text, button.Font).Width < button.Width,
                     $"{name}: caption \"{button.Text}\" is wider than the button ({button.Width})");
         }
@@ -46,9 +46,7 @@ namespace AVA.Tests.AVALibrary
             dc.Project = new LvProjectData((LeistungsbuchCollection)null, true);
             dc.Project.Spiegel = new PreisSpiegel(dc.Project);
             using var form = Shown(new FormSpiegelSummenBlatt(dc, new DruckParamsPositionSpiegel(dc.Config.DpPosSpiegel)));
-            // Its caption needs the wide button its 146-pixel column is made for, which its role
-            // CloseOkayNext does not give yet; here only its place is checked.
-            AssertWhollyShown(form, "buttonStatReferenzlinien", wholeCaption: false);
+            AssertWhollyShown(form, "buttonStatReferenzlinien");
             AssertWhollyShown(form, "buttonOkay");
         }
 

@@ -82,7 +82,7 @@ namespace AVA.Tests.AVAUI.Prices
                             dialog.BeginInvoke(new Action(() => Choose(fd, path)));
                         else
                         {
-                            messages.Add(dialog.GetType().Name + ": " + dialog.Text + " " + typeof(Form).Assembly.GetType("System.Windows.Forms.MessageBox+MessageBoxForm")?.GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic)?.GetValue(dialog) + string.Join(" ", AllControls(dialog).Select(c => c.Text)));
+                            messages.Add(dialog.GetType().Name + ": " + dialog.Text + " " + typeof(Form).Assembly.GetType("System.Windows.Forms.MessageBox+MessageBoxForm")?.GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic)?.GetValue(dialog) + string.Join(" ", Mb.FormDriver.All(dialog).Select(c => c.Text)));
                             dialog.BeginInvoke(new Action(dialog.Close));
                         }
                     }
@@ -123,8 +123,5 @@ namespace AVA.Tests.AVAUI.Prices
             ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", BindingFlags.Instance | BindingFlags.NonPublic)!.GetValue(fd)).Text = path;
             ((Button)typeof(FileDialog).GetField("openSaveButton", BindingFlags.Instance | BindingFlags.NonPublic)!.GetValue(fd)).PerformClick();
         }
-
-        private static IEnumerable<Control> AllControls(Control parent) =>
-            parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(AllControls(c)));
     }
 }

@@ -68,13 +68,13 @@ namespace AVA.Tests.LanbeVio.Excel
                     fd.CheckPathExists = false;
                     fileDialog.BeginInvoke(new Action(() => PreisExcelImportTests.Choose(fd, path)));
                 }
-                else if (fileDialog == null)
+                else
                 {
                     // the question whether to open the written file: "Nein"
                     foreach (var dialog in dialogs.Where(answered.Add))
                     {
                         seen.Add(dialog.GetType().Name);
-                        var no = AllControls(dialog).OfType<Button>().FirstOrDefault(b => b.DialogResult == DialogResult.No);
+                        var no = AVAUI.Mb.FormDriver.All(dialog).OfType<Button>().FirstOrDefault(b => b.DialogResult == DialogResult.No);
                         dialog.BeginInvoke(new Action(() => { if (no != null) no.PerformClick(); else dialog.Close(); }));
                     }
                 }
@@ -94,8 +94,5 @@ namespace AVA.Tests.LanbeVio.Excel
             Assert.Equal(new[] { "Nummer", "Kurztext" }, new[] { 1, 2 }.Select(c => ws.Cell(1, c).GetString()));
             Assert.Equal(new[] { "01.0101|Beton liefern", "01.0102|Schalung" }, new[] { 2, 3 }.Select(r => ws.Cell(r, 1).GetString() + "|" + ws.Cell(r, 2).GetString()));
         }
-
-        private static IEnumerable<Control> AllControls(Control parent) =>
-            parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(AllControls(c)));
     }
 }
