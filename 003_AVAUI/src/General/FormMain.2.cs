@@ -142,7 +142,7 @@ namespace AVAUI.General
                 ogSelector.UnitedOgChanged += OnUnitedOgChanged;
                 ogSelector.OgSelectionDialogOpening += StopAutosave;
                 ogSelector.OgSelectionDialogClosed += ResumeAutosave;
-                posAddControl.InitControl(Dc, PosAddControl.Mode.Dynamic);
+                posAddControl.InitControl(Dc, PosAddControl.Mode.InsertLeistungsposition);
                 posAddControl.LpPositionAdded += PosAddControlOnLpPositionAdded;
                 posAddControl.CallFormPosSelection += PosAddControlOnCallFormPosSelection;
                 lbSelector.InitializeLbSelector(Dc, Dc.Project, (Leistungsbuch)null);

@@ -1,0 +1,112 @@
+using System.Reflection;
+using AVA.Tests.AVAUI.Mb;
+using AVALibrary.LbUi;
+using AVALibrary.Main;
+using AVAUI.General;
+using AVAUI.Misc;
+using LanbeVio;
+using LanbeVio.DataTypes.Error;
+using LanbeVio.DataTypes.Lb;
+using LanbeVio.DataTypes.Pos;
+using LanbeVio.DataTypes.Pos.Attributes;
+using Xunit;
+
+namespace AVA.Tests.AVAUI
+{
+    /// <summary>
+    /// The main window's text-book jobs (Leistungsbuch): positions inserted from a book, and a book
+    /// swapped for another in the LV.
+    /// </summary>
+    public class TextBookTests : IDisposable
+    {
+        private readonly MainWindow _mw = new();
+
+        public void Dispose() => _mw.Dispose();
+
+        [Fact]
+        public void APositionNumberTypedUnderTheChosenTextBookInsertsItsText()
+        {
+            _mw.Show();
+            TextBook("77", "Mauerwerk 25 cm");
+
+            Insert("77", "01", "0203");
+
+            Assert.Empty(_mw.Messages);
+            Assert.Equal(new[] { "7701. LG 01", "7701.02 ULG 01.02", "7701.0203 Mauerwerk 25 cm" }, Lv());
+            Assert.Equal(3, _mw.Form.dataGridViewMain.Rows.Count);
+        }
+
+        [Fact]
+        public void SwappingTheTextBookMovesTheLvsPositionsToTheNewBook()
+        {
+            _mw.Show();
+            TextBook("77", "Mauerwerk 25 cm");
+            TextBook("78", "Mauerwerk 25 cm");
+            Insert("77", "01", "0203");
+
+            _mw.Answer<FormLeistungsbuchManipulate>(() => _mw.Click("menuZusaetzeLeistungsbuchAustauschen"), d =>
+            {
+                var box = FormDriver.Find<TextBox>((Control)typeof(FormLeistungsbuchManipulate)
+                    .GetField("_lbSelectorNew", BindingFlags.Instance | BindingFlags.NonPublic)!.GetValue(d), "textBoxLbNumber");
+                var ok = FormDriver.All(d).OfType<Button>().Single(b => b.Text == "OK");
+                box.Focus();
+                box.Text = "78";
+                ok.Focus();
+                ok.PerformClick();
+                // a dialog still open after the deadline is closed, and the test fails below
+                MainWindow.WaitFor(() => !d.Visible, 20, "for the swap; " + string.Join("; ", _mw.Messages));
+            });
+
+            Assert.Equal(new[] { "7801. LG 01", "7801.02 ULG 01.02", "7801.0203 Mauerwerk 25 cm" }, Lv());
+            Assert.Equal("78", _mw.Dc.Project.SelectedLb?.Nummer);
+            Assert.True(_mw.Dc.Project.IsDirty);
+        }
+
+        /// <summary>The LV's positions: number and short text.</summary>
+        private string[] Lv() =>
+            _mw.Dc.Project.Positions.Cast<Position>().Select(p => p.PosIndex + " " + p.Stichwort).ToArray();
+
+        /// <summary>Chooses the book in the main window, types group and number into its position box and adds.</summary>
+        private void Insert(string book, string lg, string number)
+        {
+            ChooseTextBook(book);
+            var add = Field<PosAddControl>("posAddControl");
+            FormDriver.Find<TextBox>(add, "textBoxLg").Text = lg;
+            FormDriver.Find<TextBox>(add, "textBoxPos").Text = number;
+            var count = _mw.Dc.Project.Positions.Count;
+            FormDriver.Find<Button>(add, "buttonAddPosition").PerformClick();
+            MainWindow.WaitFor(() => _mw.Dc.Project.Positions.Count > count || _mw.Messages.Count > 0, 10, "for the position");
+        }
+
+        /// <summary>A text book of the user's texts folder, with one text 01.02.03, as the program keeps one.</summary>
+        private Leistungsbuch TextBook(string number, string kurztext)
+        {
+            var dc = _mw.Dc;
+            var lb = new Leistungsbuch(dc.ConfigSys.PathTexts) { Nummer = number };
+            lb.Kenndaten.Bezeichnung = "Eigene Texte " + number;
+            var pt = new Positionstext(lb, "01", "02", null, null, null, "03", null, true);
+            pt.SetKurztext(kurztext);
+            pt.SetEinheit(new EinheitClass("m2"));
+            dc.Ptm.AddPosToStash(pt);
+            var ae = new AvaError("Leistungsbuch");
+            Task.Run(() => dc.Ptm.CommitNewLb(lb, ae)).GetAwaiter().GetResult();
+            Assert.True(ae.IsSuccessful(true), ae.PrintToString());
+            Globals.LbDictionary[lb.Nummer] = lb;
+            return lb;
+        }
+
+        /// <summary>Types the book's number into the main window's text-book box and leaves it.</summary>
+        private void ChooseTextBook(string number)
+        {
+            var selector = Field<LbSelector>("lbSelector");
+            var box = FormDriver.Find<TextBox>(selector, "textBoxLbNumber");
+            box.Focus();
+            box.Text = number;
+            _mw.Form.dataGridViewMain.Focus();
+            MainWindow.WaitFor(() => _mw.Dc.Project.SelectedLb?.Nummer == number, 5, "for the text book " + number);
+        }
+
+        private T Field<T>(string name) =>
+            (T)typeof(FormMain).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic)!.GetValue(_mw.Form);
+    }
+}
