@@ -649,6 +649,8 @@ namespace AVALibrary.TextBrowser
             InitDataTable();
             InitDataGridView();
             lbSelector.InitializeLbSelector(dc, lvm, initialLb);
+            // the selector shows the book without announcing it: the browser opens on it here
+            if (initialLb != null) OnSelectedLbChanged(this, new EventArgsTyped<Leistungsbuch?>(initialLb));
             _priceAccess.RefreshAsync();
         }
 

@@ -2,6 +2,7 @@ using System.Reflection;
 using AVA.Tests.AVAUI.Mb;
 using AVALibrary.LbUi;
 using AVALibrary.Main;
+using AVALibrary.TextBrowser;
 using AVAUI.General;
 using AVAUI.Misc;
 using LanbeVio;
@@ -10,6 +11,7 @@ using LanbeVio.DataTypes.Lb;
 using LanbeVio.DataTypes.Pos;
 using LanbeVio.DataTypes.Pos.Attributes;
 using Xunit;
+using AvaDataGridView = LanbeVio.UiControls.DataGrid.AvaDataGridView;
 
 namespace AVA.Tests.AVAUI
 {
@@ -32,9 +34,36 @@ namespace AVA.Tests.AVAUI
             Insert("77", "01", "0203");
 
             Assert.Empty(_mw.Messages);
-            Assert.Equal(new[] { "7701. LG 01", "7701.02 ULG 01.02", "7701.0203 Mauerwerk 25 cm" }, Lv());
+            Assert.Equal(new[] { "7701. Mauerarbeiten", "7701.02 Ziegelmauerwerk", "7701.0203 Mauerwerk 25 cm" }, Lv());
             Assert.Equal(3, _mw.Form.dataGridViewMain.Rows.Count);
         }
+
+        [Fact]
+        public void APositionChosenInTheTextBookBrowserIsInserted()
+        {
+            _mw.Show();
+            TextBook("77", "Mauerwerk 25 cm");
+            ChooseTextBook("77");
+
+            // the button beside the position box opens the book's browser
+            FormDriver.Find<Button>(Field<PosAddControl>("posAddControl"), "buttonPos").PerformClick();
+            FormPositionSelection browser = null;
+            MainWindow.WaitFor(() => (browser = Application.OpenForms.OfType<FormPositionSelection>().FirstOrDefault()) is { IsLoading: false }, 20, "for the text-book browser");
+            var tree = FormDriver.All(browser).OfType<TreeView>().Single();
+            tree.SelectedNode = Nodes(tree.Nodes).Single(n => n.Text == "02 Ziegelmauerwerk");
+            var grid = FormDriver.All(browser).OfType<AvaDataGridView>().Single();
+            MainWindow.WaitFor(() => grid.Rows.Count == 2, 5, "for the book's texts");
+            grid.SelectRow(grid.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells["Stichwort"].Value == "Mauerwerk 25 cm").Index);
+            FormDriver.Find<Button>(browser, "buttonInsert").PerformClick();
+            MainWindow.WaitFor(() => _mw.Dc.Project.Positions.Count == 3 || _mw.Messages.Count > 0, 10, "for the position");
+            browser.Close();
+
+            Assert.Empty(_mw.Messages);
+            Assert.Equal(new[] { "7701. Mauerarbeiten", "7701.02 Ziegelmauerwerk", "7701.0203 Mauerwerk 25 cm" }, Lv());
+            Assert.Equal(3, _mw.Form.dataGridViewMain.Rows.Count);
+        }
+
+        private static IEnumerable<TreeNode> Nodes(TreeNodeCollection nodes) => nodes.Cast<TreeNode>().SelectMany(n => new[] { n }.Concat(Nodes(n.Nodes)));
 
         [Fact]
         public void SwappingTheTextBookMovesTheLvsPositionsToTheNewBook()
@@ -57,7 +86,7 @@ namespace AVA.Tests.AVAUI
                 MainWindow.WaitFor(() => !d.Visible, 20, "for the swap; " + string.Join("; ", _mw.Messages));
             });
 
-            Assert.Equal(new[] { "7801. LG 01", "7801.02 ULG 01.02", "7801.0203 Mauerwerk 25 cm" }, Lv());
+            Assert.Equal(new[] { "7801. Mauerarbeiten", "7801.02 Ziegelmauerwerk", "7801.0203 Mauerwerk 25 cm" }, Lv());
             Assert.Equal("78", _mw.Dc.Project.SelectedLb?.Nummer);
             Assert.True(_mw.Dc.Project.IsDirty);
         }
@@ -84,10 +113,15 @@ namespace AVA.Tests.AVAUI
             var dc = _mw.Dc;
             var lb = new Leistungsbuch(dc.ConfigSys.PathTexts) { Nummer = number };
             lb.Kenndaten.Bezeichnung = "Eigene Texte " + number;
+            var lg = new Positionstext(lb, "01", null, null, null, null, null, null);
+            lg.SetKurztext("Mauerarbeiten");
+            var ulg = new Positionstext(lb, "01", "02", null, null, null, null, null);
+            ulg.SetKurztext("Ziegelmauerwerk");
             var pt = new Positionstext(lb, "01", "02", null, null, null, "03", null, true);
             pt.SetKurztext(kurztext);
             pt.SetEinheit(new EinheitClass("m2"));
-            dc.Ptm.AddPosToStash(pt);
+            foreach (var text in new[] { lg, ulg, pt })
+                dc.Ptm.AddPosToStash(text);
             var ae = new AvaError("Leistungsbuch");
             Task.Run(() => dc.Ptm.CommitNewLb(lb, ae)).GetAwaiter().GetResult();
             Assert.True(ae.IsSuccessful(true), ae.PrintToString());
