@@ -81,13 +81,17 @@ namespace AVA.Tests.AVAUI
                 box.Focus();
                 box.Text = "78";
                 ok.Focus();
+                // the question and the report that follow are answered by the window's driver
                 ok.PerformClick();
-                // a dialog still open after the deadline is closed, and the test fails below
-                MainWindow.WaitFor(() => !d.Visible, 20, "for the swap; " + string.Join("; ", _mw.Messages));
+                // a swap that was refused leaves the dialog open: it is closed, and the test fails below
+                if (d.Visible)
+                    d.Close();
             });
 
+            Assert.StartsWith("AvaMessageBoxDialog: Soll das Leistungsbuch ausgetauscht werden?; FormErrorProtocol", string.Join("; ", _mw.Messages));
             Assert.Equal(new[] { "7801. Mauerarbeiten", "7801.02 Ziegelmauerwerk", "7801.0203 Mauerwerk 25 cm" }, Lv());
             Assert.Equal("78", _mw.Dc.Project.SelectedLb?.Nummer);
+            Assert.Equal("78", FormDriver.Find<TextBox>(Field<LbSelector>("lbSelector"), "textBoxLbNumber").Text);
             Assert.True(_mw.Dc.Project.IsDirty);
         }
 
@@ -107,8 +111,8 @@ namespace AVA.Tests.AVAUI
             MainWindow.WaitFor(() => _mw.Dc.Project.Positions.Count > count || _mw.Messages.Count > 0, 10, "for the position");
         }
 
-        /// <summary>A text book of the user's texts folder, with one text 01.02.03, as the program keeps one.</summary>
-        private Leistungsbuch TextBook(string number, string kurztext)
+        /// <summary>A text book in the user's texts folder, as the program keeps one: group 01, its subgroup 02 and there the text 03.</summary>
+        private void TextBook(string number, string kurztext)
         {
             var dc = _mw.Dc;
             var lb = new Leistungsbuch(dc.ConfigSys.PathTexts) { Nummer = number };
@@ -126,7 +130,6 @@ namespace AVA.Tests.AVAUI
             Task.Run(() => dc.Ptm.CommitNewLb(lb, ae)).GetAwaiter().GetResult();
             Assert.True(ae.IsSuccessful(true), ae.PrintToString());
             Globals.LbDictionary[lb.Nummer] = lb;
-            return lb;
         }
 
         /// <summary>Types the book's number into the main window's text-book box and leaves it.</summary>
