@@ -3290,8 +3290,6 @@ namespace AVALibrary.TextBrowser
             treeViewPosition.Size = new Size(300, 199);
             treeViewPosition.TabIndex = 28;
             treeViewPosition.AfterSelect += treeViewPosition_AfterSelect;
-            // the node texts are drawn as by default, in the colours FormatTreeView gives them
-            treeViewPosition.DrawNode += (_, e) => e.DrawDefault = true;
             // 
             // dataGridView
             // 
