@@ -730,19 +730,8 @@ public partial class FormMain : AvaForm, IPosInsertCallback, ISearchControlPosit
 
     private void buttonCopy_Click(object sender, EventArgs e)
     {
-        PositionCollection positions = new();
-
-        foreach (var row in dataGridViewMain.SelectedRowsMulti)
-        {
-            var index = row.Cells["PosIndex"].Value.ToString();
-            // Only selected rows whose index still exists in the project are copied. Stale rows
-            // are skipped.
-            if (Dc.Project.Positions.Contains(index))
-            {
-                var pos = Dc.Project.Positions[index];
-                positions.Add(pos);
-            }
-        }
+        // the grid keys a row of united Obergruppen by its united index; it gives the row's position
+        PositionCollection positions = dataGridViewMain.GetLeistungsPositionsMulti();
 
         FormCopyPositionNew formCopyPos = new(Dc, Dc.Project, positions);
         formCopyPos.HgChanged += UpdateSelectedHg;

@@ -256,9 +256,9 @@ public partial class FormMain : AvaForm, IPosInsertCallback, ISearchControlPosit
         if (AvaMessageBox.Show(Resources.Q_SetAllPricesToZero, ProductConfig.Instance.ProgramName,
                 MessageBoxButtons.YesNo) == DialogResult.Yes)
         {
-            // Which price tables are cleared follows the active module: the Calc flag is set only
-            // in Calc and the Est flag only in Est, so in any other module both flags are false.
-            LogicProject.SetAllPricesToZero(Dc.Project, Dc.CurrentModule == ProgramModule.Calc,
+            // Which price tables are cleared follows the active module: the offer's prices in the
+            // offer module (whose prices are the calculated ones), the estimate's in Est.
+            LogicProject.SetAllPricesToZero(Dc.Project, Dc.CurrentModule is ProgramModule.Calc or ProgramModule.Anbotlegung,
                 Dc.CurrentModule == ProgramModule.Est);
             RefreshDataGrid(this, EventArgs.Empty);
         }
