@@ -101,7 +101,7 @@ namespace AVA.Tests.AVAUI
         {
             _mw = new MainWindow();
             _mw.Show();
-            var beton = AddPosition("01", "01", "Beton");
+            AddPosition("01", "01", "Beton");
             AddPosition("01", "02", "Putz", "02");
 
             // the menu offers the level it would remove
@@ -138,8 +138,14 @@ namespace AVA.Tests.AVAUI
 
             _mw.Answer<FormCopyPositionNew>(() => Field<Button>("buttonCopy").PerformClick(), f =>
             {
-                shown = f.Controls.Find("textBoxStichwort", true).Single().Text;
-                f.Close();
+                try
+                {
+                    shown = f.Controls.Find("textBoxStichwort", true).Single().Text;
+                }
+                finally
+                {
+                    f.Close();
+                }
             });
 
             Assert.Equal("Beton", shown);
