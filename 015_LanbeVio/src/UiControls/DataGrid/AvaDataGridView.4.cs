@@ -452,6 +452,9 @@ public partial class AvaDataGridView
         string rowKey = null, string headerText = "", int width = 40, bool header = false, bool labelledHeader = false,
         bool enabled = true, bool allowSort = false)
     {
+        // a column the screen added to the table itself (as in SetColumn)
+        if (GetColumn(name) == null && DataTable != null && DataTable.Columns.Contains(name))
+            AddMissingBoundColumns();
         var column = GetColumn(name);
         if (column == null)
             return;

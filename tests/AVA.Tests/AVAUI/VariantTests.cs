@@ -1,0 +1,140 @@
+using System.Windows.Forms;
+using AVA.Tests.AVAUI.Mb;
+using AVAUI.Groups;
+using LanbeVio;
+using LanbeVio.UiControls;
+using LanbeVio.UiControls.DataGrid;
+using Xunit;
+
+namespace AVA.Tests.AVAUI
+{
+    /// <summary>
+    /// Variants, variant groups and assignment marks (menu Bearbeiten), made in their dialogs as the
+    /// main window opens them, behind the licence check (see MainWindow).
+    /// </summary>
+    public class VariantTests : IDisposable
+    {
+        private MainWindow _mw;
+
+        private readonly System.Windows.Forms.Timer _deadline = new() { Interval = 20_000 };
+        private readonly List<string> _timedOut = [];
+
+        public VariantTests()
+        {
+            // A dialog still open after a minute is noted and closed, so that the test fails with what it saw.
+            _deadline.Tick += (_, _) =>
+            {
+                _deadline.Stop();
+                foreach (var f in Application.OpenForms.Cast<Form>().Where(f => f.Modal).Reverse().ToList())
+                {
+                    _timedOut.Add(f.GetType().Name + " " + f.Visible + " " + MainWindow.Shown(f) + ": " + string.Join(" ", FormDriver.All(f).Select(c => c.Text)));
+                    f.Close();
+                }
+            };
+            _deadline.Start();
+        }
+
+        public void Dispose()
+        {
+            _deadline.Dispose();
+            _mw?.Dispose();
+        }
+
+        [Fact]
+        public void AnAssignmentMarkMadeInItsDialogIsInTheLv()
+        {
+            _mw = new MainWindow();
+            _mw.Show();
+            ShowVarZzControls();
+
+            _mw.Answer<FormZuordnungszeichen>(() => _mw.Click("menuBearbeitenZuordungszeichen"), f =>
+            {
+                try
+                {
+                    FormDriver.Find<SydanixTextBox>(f, "TextBoxIdentifier").Text = "FE";
+                    FormDriver.Find<SydanixTextBox>(f, "TextBoxData").Text = "Fenster";
+                    FormDriver.Find<Button>(f, "ButtonInsert").PerformClick();
+                    FormDriver.Find<Button>(f, "ButtonOk").PerformClick();
+                }
+                finally
+                {
+                    if (!f.IsDisposed && f.Visible) f.Close();
+                }
+            });
+
+            Assert.Empty(_timedOut);
+            Assert.Empty(_mw.Messages);
+            Assert.Equal("Fenster", Assert.Single(_mw.Dc.Project.Zuordnungszeichen).Bezeichnung);
+        }
+
+        [Fact]
+        public void AComparisonVariantMadeInItsDialogLeavesOutThePositionsClearedThere()
+        {
+            var mw = _mw = new MainWindow(ProgramModule.Angebotspruefung);
+            mw.Show();
+            var beton = mw.AddPosition("Beton", 10m);
+            var putz = mw.AddPosition("Putz", 5m, "02");
+            mw.Form.RefreshDataGrid(this, EventArgs.Empty);
+            Assert.Equal(ProgramModule.Angebotspruefung, mw.Dc.CurrentModule);
+
+            mw.Answer<FormVariantenDefinition>(() => mw.Click("menuBearbeitenVarianten"), f =>
+            {
+                try
+                {
+                    FormDriver.Find<SydanixTextBox>(f, "TextBoxData").Text = "Ohne Putz";
+                    mw.Answer<global::AVAUI.Spiegel.FormSpiegelVariante>(() => FormDriver.Find<Button>(f, "ButtonInsert").PerformClick(), v =>
+                    {
+                        try
+                        {
+                            var grid = FormDriver.Find<AvaDataGridView>(v, "dataGridView");
+                            var row = grid.Rows.Cast<DataGridViewRow>().Single(r => r.Cells["PosIndex"].Value.ToString() == putz.PosIndex);
+                            ClickCell(grid, row.Cells["AktivSpiegel"]);
+                            FormDriver.Find<Button>(v, "buttonOK").PerformClick();
+                        }
+                        finally
+                        {
+                            if (!v.IsDisposed && v.Visible) v.Close();
+                        }
+                    });
+                    FormDriver.Find<Button>(f, "ButtonOk").PerformClick();
+                }
+                finally
+                {
+                    if (!f.IsDisposed && f.Visible) f.Close();
+                }
+            });
+
+            Assert.Empty(_timedOut);
+            Assert.Empty(mw.Messages);
+            var variant = Assert.Single(mw.Dc.Project.Varianten, v => v.Bezeichnung == "Ohne Putz");
+            Assert.True(beton.GetEnabled(variant));
+            Assert.False(putz.GetEnabled(variant));
+        }
+
+        /// <summary>A click on a grid cell's content, as on a check box.</summary>
+        private static void ClickCell(DataGridView grid, DataGridViewCell cell)
+        {
+            grid.CurrentCell = cell;
+            typeof(DataGridView).GetMethod("OnCellContentClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)!
+                .Invoke(grid, [new DataGridViewCellEventArgs(cell.ColumnIndex, cell.RowIndex)]);
+        }
+
+        /// <summary>
+        /// Einstellungen > Erweiterte Einstellungen: a new project hides the variant and mark
+        /// entries of the tender until this option is cleared.
+        /// </summary>
+        private void ShowVarZzControls() =>
+            _mw.Answer<global::AVAUI.Misc.FormAdvancedOptions>(() => _mw.Click("menuEinstellungenErweiterteEinstellungen"), f =>
+            {
+                try
+                {
+                    FormDriver.Find<CheckBox>(f, "checkBoxHideVarZZControls").Checked = false;
+                    FormDriver.Find<Button>(f, "buttonOK").PerformClick();
+                }
+                finally
+                {
+                    if (!f.IsDisposed && f.Visible) f.Close();
+                }
+            });
+    }
+}
