@@ -1,7 +1,11 @@
 using System.Windows.Forms;
 using AVA.Tests.AVAUI.Mb;
 using AVAUI.Groups;
+using AVALibrary.ExchangeUi;
 using LanbeVio;
+using LanbeVio.DataTypes.Pos;
+using LanbeVio.DataTypes.Pos.Attributes;
+using LanbeVio.DataTypes.Pos.Enums;
 using LanbeVio.UiControls;
 using LanbeVio.UiControls.DataGrid;
 using Xunit;
@@ -63,8 +67,11 @@ namespace AVA.Tests.AVAUI
             });
 
             Assert.Empty(_timedOut);
-            Assert.Empty(_mw.Messages);
             Assert.Equal("Fenster", Assert.Single(_mw.Dc.Project.Zuordnungszeichen).Bezeichnung);
+            SaveAndReopen(_mw);
+            Assert.Empty(_mw.Messages);
+            var mark = Assert.Single(_mw.Dc.Project.Zuordnungszeichen);
+            Assert.Equal(("FE", "Fenster"), (mark.Zeichen, mark.Bezeichnung));
         }
 
         [Fact]
@@ -105,10 +112,72 @@ namespace AVA.Tests.AVAUI
             });
 
             Assert.Empty(_timedOut);
+            SaveAndReopen(mw);
             Assert.Empty(mw.Messages);
             var variant = Assert.Single(mw.Dc.Project.Varianten, v => v.Bezeichnung == "Ohne Putz");
-            Assert.True(beton.GetEnabled(variant));
-            Assert.False(putz.GetEnabled(variant));
+            Assert.Equal(VarType.Spiegel, variant.VarType);
+            Assert.True(Find(mw, "Beton").GetEnabled(variant));
+            Assert.False(Find(mw, "Putz").GetEnabled(variant));
+        }
+
+        [Fact]
+        public void AVariantGroupMadeInItsDialogKeepsTheVariantChosenForTheMark()
+        {
+            _mw = new MainWindow();
+            _mw.Show();
+            ShowVarZzControls();
+            // the mark FE with its two alternatives, as the position window sets them
+            _mw.Dc.Project.Zuordnungszeichen.Add(new ZuordnungsZeichen("FE", "Fenster"));
+            _mw.Dc.Project.Zuordnungszeichen.UpdateIndex();
+            var holz = _mw.AddPosition("Holzfenster", 4m);
+            var kunststoff = _mw.AddPosition("Kunststofffenster", 4m, "02");
+            (holz.Zuordnungszeichen, holz.Variante, holz.Art) = ("FE", "1", PosArt.Wahlposition);
+            (kunststoff.Zuordnungszeichen, kunststoff.Variante, kunststoff.Art) = ("FE", "2", PosArt.Wahlposition);
+
+            _mw.Answer<FormVariantengruppenZusammenstellung>(() => _mw.Click("menuBearbeitenVariantenzusammenstellungen"), f =>
+            {
+                try
+                {
+                    // Hinzufügen makes the group A, whose column then shows; in it the second window is chosen
+                    FormDriver.Find<Button>(f, "buttonAdd").PerformClick();
+                    var grid = FormDriver.Find<AvaDataGridView>(f, "dataGridView");
+                    var row = grid.Rows.Cast<DataGridViewRow>().Single(r => r.Cells["Var"].Value.ToString() == "2");
+                    ClickCell(grid, row.Cells["A"]);
+                    FormDriver.Find<Button>(f, "buttonOK").PerformClick();
+                }
+                finally
+                {
+                    if (!f.IsDisposed && f.Visible) f.Close();
+                }
+            });
+
+            Assert.Empty(_timedOut);
+            SaveAndReopen(_mw);
+            Assert.Empty(_mw.Messages);
+            var group = Assert.Single(_mw.Dc.Project.Varianten);
+            Assert.Equal(("A", VarType.VarZusammenstellung, "2"), (group.Nummer, group.VarType, group.ZzVarDictionary["FE"]));
+            Assert.False(Find(_mw, "Holzfenster").GetEnabled(group));
+            Assert.True(Find(_mw, "Kunststofffenster").GetEnabled(group));
+        }
+
+        private static LeistungsPosition Find(MainWindow mw, string stichwort) =>
+            mw.Dc.Project.Positions.OfType<LeistungsPosition>().Single(p => p.Stichwort == stichwort);
+
+        /// <summary>Projekt > Speichern unter, Neu, then the saved LV opened again from the recent list.</summary>
+        private static void SaveAndReopen(MainWindow mw)
+        {
+            mw.Answer<FormProjectSaveDialog>(() => mw.Click("menuProjektSaveAs"), d =>
+            {
+                FormDriver.Find<ComboBox>(d, "comboBoxProject").Text = "Schule";
+                FormDriver.Find<ComboBox>(d, "comboBoxLv").Text = "Fenster";
+                FormDriver.Find<Button>(d, "buttonOK").PerformClick();
+            });
+            mw.Click("menuProjektNew");
+            mw.WaitIdle();
+            Assert.Empty(mw.Dc.Project.Positions);
+            ((ToolStripMenuItem)mw.Item("menuProject")).DropDownItems.OfType<ToolStripMenuItem>()
+                .First(i => i.Text == "Schule | LV: Fenster").PerformClick();
+            mw.WaitIdle();
         }
 
         /// <summary>A click on a grid cell's content, as on a check box.</summary>
