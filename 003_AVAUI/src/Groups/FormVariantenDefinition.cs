@@ -256,11 +256,12 @@ namespace AVAUI.Groups
         }
 
         /// <summary>
-        /// Returns null when the given collection has no variant with the current item's number.
+        /// Returns null when no item is current (an empty list) or the given collection has no
+        /// variant with the current item's number.
         /// </summary>
         public Variantengruppe GetVariante(VariantengruppeCollection vg)
         {
-            if (vg.Contains(CurrentItem.Nummer))
+            if (CurrentItem != null && vg.Contains(CurrentItem.Nummer))
             {
                 return vg[CurrentItem.Nummer];
             }

@@ -121,6 +121,21 @@ namespace AVA.Tests.AVAUI
         }
 
         [Fact]
+        public void TheVariantsDialogClosedOnAnEmptyListLeavesTheComparisonWithoutAVariant()
+        {
+            _mw = new MainWindow(ProgramModule.Angebotspruefung);
+            _mw.Show();
+            _mw.AddPosition("Beton", 10m);
+
+            _mw.Answer<FormVariantenDefinition>(() => _mw.Click("menuBearbeitenVarianten"), f => f.Close());
+
+            Assert.Empty(_timedOut);
+            Assert.Empty(_mw.Messages);
+            Assert.False(_mw.Form.IsDisposed);
+            Assert.Null(_mw.Dc.Project.CurrentVariantengruppe);
+        }
+
+        [Fact]
         public void AVariantGroupMadeInItsDialogKeepsTheVariantChosenForTheMark()
         {
             _mw = new MainWindow();
