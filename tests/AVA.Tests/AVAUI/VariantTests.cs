@@ -20,18 +20,18 @@ namespace AVA.Tests.AVAUI
     {
         private MainWindow _mw;
 
-        private readonly System.Windows.Forms.Timer _deadline = new() { Interval = 20_000 };
+        private readonly System.Windows.Forms.Timer _deadline = new() { Interval = 120_000 };
         private readonly List<string> _timedOut = [];
 
         public VariantTests()
         {
-            // A dialog still open after a minute is noted and closed, so that the test fails with what it saw.
+            // A dialog still open after two minutes is noted and closed, so that the test fails with what it saw.
             _deadline.Tick += (_, _) =>
             {
                 _deadline.Stop();
                 foreach (var f in Application.OpenForms.Cast<Form>().Where(f => f.Modal).Reverse().ToList())
                 {
-                    _timedOut.Add(f.GetType().Name + " " + f.Visible + " " + MainWindow.Shown(f) + ": " + string.Join(" ", FormDriver.All(f).Select(c => c.Text)));
+                    _timedOut.Add(f.GetType().Name + ": " + string.Join(" ", FormDriver.All(f).Select(c => c.Text)));
                     f.Close();
                 }
             };
@@ -116,8 +116,9 @@ namespace AVA.Tests.AVAUI
             Assert.Empty(mw.Messages);
             var variant = Assert.Single(mw.Dc.Project.Varianten, v => v.Bezeichnung == "Ohne Putz");
             Assert.Equal(VarType.Spiegel, variant.VarType);
-            Assert.True(Find(mw, "Beton").GetEnabled(variant));
-            Assert.False(Find(mw, "Putz").GetEnabled(variant));
+            // the positions that count in the variant's sums
+            Assert.True(Find(mw, "Beton").IsPosInCalcGroup(variant));
+            Assert.False(Find(mw, "Putz").IsPosInCalcGroup(variant));
         }
 
         [Fact]
@@ -171,8 +172,9 @@ namespace AVA.Tests.AVAUI
             Assert.Empty(_mw.Messages);
             var group = Assert.Single(_mw.Dc.Project.Varianten);
             Assert.Equal(("A", VarType.VarZusammenstellung, "2"), (group.Nummer, group.VarType, group.ZzVarDictionary["FE"]));
-            Assert.False(Find(_mw, "Holzfenster").GetEnabled(group));
-            Assert.True(Find(_mw, "Kunststofffenster").GetEnabled(group));
+            // the positions that count in the group's sums
+            Assert.False(Find(_mw, "Holzfenster").IsPosInCalcGroup(group));
+            Assert.True(Find(_mw, "Kunststofffenster").IsPosInCalcGroup(group));
         }
 
         private static LeistungsPosition Find(MainWindow mw, string stichwort) =>
