@@ -70,7 +70,7 @@ public class MassenControl : AvaUserControl
         
         foreach (var controlRow in UiInfoCollection)
         {
-            if (controlRow.InputControl is AbisTextBox abisTb)
+            if (controlRow.InputControl is SydanixTextBox abisTb)
             {
                 abisTb.UserInputChanged += TbOnUserInputChanged;
                 abisTb.GotFocus += ControlOnGotFocus;
@@ -107,7 +107,7 @@ public class MassenControl : AvaUserControl
 
     private void TbOnUserInputChanged(object sender, EventArgs e)
     {
-        if (sender is not AbisTextBox tb)
+        if (sender is not SydanixTextBox tb)
         {
             return;
         }
@@ -221,11 +221,11 @@ public class MassenControl : AvaUserControl
 
     private static void SetValueControls(MassenControlUiInfo mcUi, decimal mRatio)
     {
-        if (mcUi.InputControl is AbisMengenTextBox amTb)
+        if (mcUi.InputControl is SydanixMengenTextBox amTb)
         {
             amTb.DecimalValue = mRatio;
         }
-        if (mcUi.InputControl is AbisCheckTextBox acheckTb)
+        if (mcUi.InputControl is SydanixCheckTextBox acheckTb)
         {
             // Values within 0.00005 of zero count as zero: 0.00004 leaves the box unchecked, while
             // -0.0001 checks it.
@@ -274,7 +274,7 @@ public class MassenControl : AvaUserControl
     {
         foreach (MassenControlUiInfo ctrlRow in UiInfoCollection)
         {
-            AbisTextBox? textBox = ctrlRow.InputControl as AbisTextBox;
+            SydanixTextBox? textBox = ctrlRow.InputControl as SydanixTextBox;
             CheckBox? tristate = ctrlRow.InputControl as AvaTriStateCheckBox;
             IAvaComboBox? combo = ctrlRow.InputControl as IAvaComboBox;
             // A missing property resets the control: empty text, indeterminate tri-state, first
@@ -351,7 +351,7 @@ public class MassenControl : AvaUserControl
                     val = triCb.Checked.ToString();
                 }
             }
-            else if (ctrlRow.InputControl is AbisTextBox && ctrlRow.InputControl as AbisTextBox is { } tb)
+            else if (ctrlRow.InputControl is SydanixTextBox && ctrlRow.InputControl as SydanixTextBox is { } tb)
             {
                 val = tb.Text;
             }
@@ -455,7 +455,7 @@ public class MassenControl : AvaUserControl
                 row.Label.Enabled = inColl;
             }
 
-            AbisTextBox? tb = row.InputControl as AbisTextBox;
+            SydanixTextBox? tb = row.InputControl as SydanixTextBox;
             if (tb != null)
             {
                 tb.ReadOnly = !set;
