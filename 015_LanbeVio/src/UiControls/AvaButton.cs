@@ -41,8 +41,12 @@ public class AvaButton : Button
     /// <summary>Size at 96 DPI; by default the standard size of the role.</summary>
     protected virtual Size GetLogicalRoleSize() => AvaLayout.GetButtonSize(_role);
 
-    /// <summary>Margin at 96 DPI; <see cref="ApplyDpiLayout"/> scales it.</summary>
-    protected virtual Padding GetLogicalMargin() => AvaLayout.StandardMargin;
+    /// <summary>
+    /// Margin at 96 DPI; <see cref="ApplyDpiLayout"/> scales it. A selector's button fills its
+    /// cell (the selectors lay out a column of the selector button's width), so it has none.
+    /// </summary>
+    protected virtual Padding GetLogicalMargin() =>
+        _role == ButtonRole.Selector ? Padding.Empty : AvaLayout.StandardMargin;
 
     /// <summary>Gives the button the standard size of its role at the current DPI.</summary>
     public void ResetSize()

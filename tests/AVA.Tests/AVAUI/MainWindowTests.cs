@@ -39,6 +39,25 @@ namespace AVA.Tests.AVAUI
         }
 
         [Fact]
+        public void TheGroupSelectorsButtonsFillTheirCellsAndShowTheirCaptions()
+        {
+            // the selectors lay out a cell of the selector button's size; a margin there shrank the
+            // buttons under Mono until their captions (HG, OG, LT) no longer fitted
+            var form = _mw.Show();
+            Pump(1000);
+
+            var buttons = Mb.FormDriver.All(form).OfType<Button>().Where(b => b.Name is "buttonHg" or "buttonOg" or "buttonLT").ToList();
+
+            Assert.Equal(new[] { "buttonHg", "buttonLT", "buttonOg" }, buttons.Select(b => b.Name).Distinct().OrderBy(n => n));
+            foreach (var button in buttons)
+            {
+                Assert.NotEmpty(button.Text);
+                Assert.Equal(Padding.Empty, button.Margin);
+                Assert.True(button.Height >= button.Font.Height + 8, $"{button.Name}: {button.Size}");
+            }
+        }
+
+        [Fact]
         public void ATabOfAModuleWithoutLicenceStaysClosed()
         {
             _mw.Show();
