@@ -42,13 +42,13 @@ namespace AVA.Tests.AVAUI
         public void TheGroupSelectorsButtonsFillTheirCellsAndShowTheirCaptions()
         {
             // the selectors lay out a cell of the selector button's size; a margin there shrank the
-            // buttons under Mono until their captions (HG, OG, LT) no longer fitted
+            // buttons under Mono until their captions (HG, OG, LT, Pos) no longer fitted
             var form = _mw.Show();
             Pump(1000);
 
-            var buttons = Mb.FormDriver.All(form).OfType<Button>().Where(b => b.Name is "buttonHg" or "buttonOg" or "buttonLT").ToList();
+            var buttons = Mb.FormDriver.All(form).OfType<Button>().Where(b => b.Name is "buttonHg" or "buttonOg" or "buttonLT" or "buttonPos").ToList();
 
-            Assert.Equal(new[] { "buttonHg", "buttonLT", "buttonOg" }, buttons.Select(b => b.Name).Distinct().OrderBy(n => n));
+            Assert.Equal(new[] { "buttonHg", "buttonLT", "buttonOg", "buttonPos" }, buttons.Select(b => b.Name).Distinct().OrderBy(n => n));
             foreach (var button in buttons)
             {
                 Assert.NotEmpty(button.Text);
