@@ -121,6 +121,17 @@ public partial class AvaDataGridView
     }
 
     /// <summary>
+    /// The grid's column <paramref name="name"/>; a column the screen added to the table itself is
+    /// bound first (Mono's grid generates none for it).
+    /// </summary>
+    private DataGridViewColumn GetBoundColumn(string name)
+    {
+        if (GetColumn(name) == null && DataTable != null && DataTable.Columns.Contains(name))
+            AddMissingBoundColumns();
+        return GetColumn(name);
+    }
+
+    /// <summary>
     /// The grid generates its columns from the table's new schema. On Mono it generates none, so
     /// the missing ones are added bound by name, and the grid stops generating, which would later
     /// replace them and their settings.
@@ -197,10 +208,7 @@ public partial class AvaDataGridView
         bool? readonlyColum = null, bool isKeyCol = false, int minWidth = 0, bool fillweight = false,
         bool isFilled = false, bool noSortWhenFloat = false, int maxChar = 0, string suffix = null)
     {
-        // a column the screen added to the table itself
-        if (GetColumn(name) == null && DataTable != null && DataTable.Columns.Contains(name))
-            AddMissingBoundColumns();
-        var column = GetColumn(name);
+        var column = GetBoundColumn(name);
         if (column == null)
             return null;
 
@@ -452,10 +460,7 @@ public partial class AvaDataGridView
         string rowKey = null, string headerText = "", int width = 40, bool header = false, bool labelledHeader = false,
         bool enabled = true, bool allowSort = false)
     {
-        // a column the screen added to the table itself (as in SetColumn)
-        if (GetColumn(name) == null && DataTable != null && DataTable.Columns.Contains(name))
-            AddMissingBoundColumns();
-        var column = GetColumn(name);
+        var column = GetBoundColumn(name);
         if (column == null)
             return;
         DataTypes[name] = AvaDataType.Bool;
