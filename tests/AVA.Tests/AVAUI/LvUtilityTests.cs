@@ -1,4 +1,3 @@
-using System.Reflection;
 using AVAUI.General;
 using LanbeVio;
 using LanbeVio.DataTypes.Error;
@@ -51,7 +50,7 @@ namespace AVA.Tests.AVAUI
 
             // it counts and asks first (answered OK)
             _mw.Click("menuZusaetzeOverridenPositionenErsetzen");
-            var status = Field<ToolStripItem>("statusLabelMain");
+            var status = _mw.Field<ToolStripItem>("statusLabelMain");
             MainWindow.WaitFor(() => status.Text.StartsWith("1 Projekt-Zusatzpositionen wurden"), 30, "for the reset; " + status.Text);
 
             Assert.Equal("Beton", _mw.Dc.Project.ZusatzpositionenTrashBin[beton.TextIndex].GetKurztext(0, ""));
@@ -67,10 +66,10 @@ namespace AVA.Tests.AVAUI
             var beton = _mw.AddPosition("Beton", 5m);
             _mw.AddPosition("Putz", 7m, "02");
             _mw.Form.RefreshDataGrid(this, EventArgs.Empty);
-            var grid = Field<AvaDataGridView>("dataGridViewMain");
+            var grid = _mw.Field<AvaDataGridView>("dataGridViewMain");
             grid.SelectIndexes([beton.PosIndex]);
 
-            Field<Button>("buttonDelete").PerformClick();
+            _mw.Field<Button>("buttonDelete").PerformClick();
             var trashed = _mw.Dc.Project.ZusatzpositionenTrashBin.Cast<Positionstext>().Select(pt => pt.GetKurztext(0, "")).ToList();
             _mw.Click("menuZusaetzePositionspapierkorbLeeren");
 
@@ -131,12 +130,12 @@ namespace AVA.Tests.AVAUI
             var ae = new AvaError("LV");
             _mw.Dc.Project.OgZusammenfassen(_mw.Dc, _mw.Dc.Project.Hauptgruppen["01"], true, ae);
             _mw.Form.RefreshDataGrid(this, EventArgs.Empty);
-            var grid = Field<AvaDataGridView>("dataGridViewMain");
+            var grid = _mw.Field<AvaDataGridView>("dataGridViewMain");
             var row = grid.Rows.Cast<DataGridViewRow>().Single(r => r.Cells["Typ"].Value.ToString() == PosTyp.UngeteiltePosition.Name);
             grid.SelectIndexes([row.Cells["PosIndex"].Value.ToString()]);
             string shown = null;
 
-            _mw.Answer<FormCopyPositionNew>(() => Field<Button>("buttonCopy").PerformClick(), f =>
+            _mw.Answer<FormCopyPositionNew>(() => _mw.Field<Button>("buttonCopy").PerformClick(), f =>
             {
                 try
                 {
@@ -178,8 +177,5 @@ namespace AVA.Tests.AVAUI
             Assert.True(ae.IsSuccessful(false), ae.PrintToString());
             return project.Positions[lp.PosIndex];
         }
-
-        private T Field<T>(string name) =>
-            (T)typeof(FormMain).GetField(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)!.GetValue(_mw.Form);
     }
 }

@@ -1,3 +1,4 @@
+using System.Reflection;
 using System.Globalization;
 using System.Windows.Forms;
 using AVAUI.General;
@@ -114,6 +115,10 @@ namespace AVA.Tests.AVAUI
             Assert.False(Form.IsDisposed, "the main window closed while loading: " + string.Join("; ", Messages));
             return Form;
         }
+
+        /// <summary>The main window's field <paramref name="name"/> (a control or a member of its state).</summary>
+        public T Field<T>(string name) =>
+            (T)typeof(FormMain).GetField(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)!.GetValue(Form);
 
         /// <summary>A free-text position in m2 with its quantity and number in group 01.01, inserted into the window's project.</summary>
         public LeistungsPosition AddPosition(string text, decimal quantity, string number = "01")

@@ -61,12 +61,12 @@ namespace AVA.Tests.AVAUI
         public void ATabOfAModuleWithoutLicenceStaysClosed()
         {
             _mw.Show();
-            var tabs = Field<TabControl>("tabControlMain");
+            var tabs = _mw.Field<TabControl>("tabControlMain");
 
-            tabs.SelectedTab = Field<TabPage>("tabPageAnbotlegung");
+            tabs.SelectedTab = _mw.Field<TabPage>("tabPageAnbotlegung");
             Pump(500);
 
-            Assert.Same(Field<TabPage>("tabPageAusschreibung"), tabs.SelectedTab);
+            Assert.Same(_mw.Field<TabPage>("tabPageAusschreibung"), tabs.SelectedTab);
             Assert.Equal(ProgramModule.Ausschreibung, _mw.Dc.CurrentModule);
         }
 
@@ -152,10 +152,10 @@ namespace AVA.Tests.AVAUI
             var beton = AddPosition("01", "Beton", 5);
             AddPosition("02", "Putz", 7);
             _mw.Form.RefreshDataGrid(this, EventArgs.Empty);
-            var grid = Field<AvaDataGridView>("dataGridViewMain");
+            var grid = _mw.Field<AvaDataGridView>("dataGridViewMain");
             grid.SelectRow(grid.Rows.Cast<DataGridViewRow>().Single(r => r.Cells["PosIndex"].Value.ToString() == beton.PosIndex).Index);
 
-            _mw.Answer<FormCopyPositionNew>(() => Field<Button>("buttonCopy").PerformClick(), f =>
+            _mw.Answer<FormCopyPositionNew>(() => _mw.Field<Button>("buttonCopy").PerformClick(), f =>
             {
                 try
                 {
@@ -248,8 +248,6 @@ namespace AVA.Tests.AVAUI
             }
         }
 
-        private T Field<T>(string name) =>
-            (T)typeof(FormMain).GetField(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)!.GetValue(_mw.Form);
 
         private void Invoke(string method, params object[] args) =>
             typeof(FormMain).GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic)!.Invoke(_mw.Form, args);

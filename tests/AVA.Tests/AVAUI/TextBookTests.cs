@@ -46,7 +46,7 @@ namespace AVA.Tests.AVAUI
             ChooseTextBook("77");
 
             // the button beside the position box opens the book's browser
-            FormDriver.Find<Button>(Field<PosAddControl>("posAddControl"), "buttonPos").PerformClick();
+            FormDriver.Find<Button>(_mw.Field<PosAddControl>("posAddControl"), "buttonPos").PerformClick();
             FormPositionSelection browser = null;
             MainWindow.WaitFor(() => (browser = Application.OpenForms.OfType<FormPositionSelection>().FirstOrDefault()) is { IsLoading: false }, 20, "for the text-book browser");
             var tree = FormDriver.All(browser).OfType<TreeView>().Single();
@@ -91,7 +91,7 @@ namespace AVA.Tests.AVAUI
             Assert.StartsWith("AvaMessageBoxDialog: Soll das Leistungsbuch ausgetauscht werden?; FormErrorProtocol", string.Join("; ", _mw.Messages));
             Assert.Equal(new[] { "7801. Mauerarbeiten", "7801.02 Ziegelmauerwerk", "7801.0203 Mauerwerk 25 cm" }, Lv());
             Assert.Equal("78", _mw.Dc.Project.SelectedLb?.Nummer);
-            Assert.Equal("78", FormDriver.Find<TextBox>(Field<LbSelector>("lbSelector"), "textBoxLbNumber").Text);
+            Assert.Equal("78", FormDriver.Find<TextBox>(_mw.Field<LbSelector>("lbSelector"), "textBoxLbNumber").Text);
             Assert.True(_mw.Dc.Project.IsDirty);
         }
 
@@ -103,7 +103,7 @@ namespace AVA.Tests.AVAUI
         private void Insert(string book, string lg, string number)
         {
             ChooseTextBook(book);
-            var add = Field<PosAddControl>("posAddControl");
+            var add = _mw.Field<PosAddControl>("posAddControl");
             FormDriver.Find<TextBox>(add, "textBoxLg").Text = lg;
             FormDriver.Find<TextBox>(add, "textBoxPos").Text = number;
             var count = _mw.Dc.Project.Positions.Count;
@@ -135,15 +135,12 @@ namespace AVA.Tests.AVAUI
         /// <summary>Types the book's number into the main window's text-book box and leaves it.</summary>
         private void ChooseTextBook(string number)
         {
-            var selector = Field<LbSelector>("lbSelector");
+            var selector = _mw.Field<LbSelector>("lbSelector");
             var box = FormDriver.Find<TextBox>(selector, "textBoxLbNumber");
             box.Focus();
             box.Text = number;
             _mw.Form.dataGridViewMain.Focus();
             MainWindow.WaitFor(() => _mw.Dc.Project.SelectedLb?.Nummer == number, 5, "for the text book " + number);
         }
-
-        private T Field<T>(string name) =>
-            (T)typeof(FormMain).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic)!.GetValue(_mw.Form);
     }
 }

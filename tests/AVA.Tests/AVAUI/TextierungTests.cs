@@ -1,4 +1,3 @@
-using System.Reflection;
 using AVALibrary.General;
 using AVALibrary.TextBrowser;
 using AVAUI.General;
@@ -29,8 +28,8 @@ namespace AVA.Tests.AVAUI
             _mw.Show();
             var pos = AddProjectText("Beton");
             _mw.Form.RefreshDataGrid(this, EventArgs.Empty);
-            Field<AvaDataGridView>("dataGridViewMain").SelectIndexes([pos.PosIndex]);
-            Field<Button>("buttonEdit").PerformClick();
+            _mw.Field<AvaDataGridView>("dataGridViewMain").SelectIndexes([pos.PosIndex]);
+            _mw.Field<Button>("buttonEdit").PerformClick();
             var textierung = Application.OpenForms.OfType<FormPositionOptions>().Single()
                 .Controls.Find("buttonTextierung", true).OfType<Button>().Single();
             Assert.True(textierung.Enabled);
@@ -82,8 +81,5 @@ namespace AVA.Tests.AVAUI
             Assert.True(ae.IsSuccessful(false), ae.PrintToString());
             return (LeistungsPosition)_mw.Dc.Project.Positions[lp.PosIndex];
         }
-
-        private T Field<T>(string name) =>
-            (T)typeof(FormMain).GetField(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)!.GetValue(_mw.Form);
     }
 }

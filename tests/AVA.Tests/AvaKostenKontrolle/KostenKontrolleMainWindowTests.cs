@@ -1,5 +1,4 @@
 using System.Globalization;
-using System.Reflection;
 using AVA.Tests.AVAUI;
 using AVAKostenKontrolle;
 using AVALibrary.ExchangeUi;
@@ -31,7 +30,6 @@ namespace AVA.Tests.AvaKostenKontrolle
 
         public void Dispose() => _mw.Dispose();
 
-        private T Field<T>(string name) => (T)typeof(FormMain).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic)!.GetValue(_mw.Form);
 
         private void SaveLv(string lvName, decimal billed = 0)
         {
@@ -100,7 +98,7 @@ namespace AVA.Tests.AvaKostenKontrolle
             SaveLv("Dach");
             _mw.Show();
             // the window starts in the module of the seat: the tab holds the LV of its new project
-            var kk = Field<KostenKontrolleControl>("_kkControl");
+            var kk = _mw.Field<KostenKontrolleControl>("_kkControl");
             Assert.Single(kk.Data.LvCol);
 
             // the user opens Dach (the unchanged new project asks nothing)
@@ -109,9 +107,9 @@ namespace AVA.Tests.AvaKostenKontrolle
 
             // the tabs as IsTabPageEnabled leaves them when the licence owns cost control (the
             // refusing stand-in owns no module); the user switches to the cost-control tab
-            var tabs = Field<TabControl>("tabControlMain");
+            var tabs = _mw.Field<TabControl>("tabControlMain");
             tabs.Selecting -= (TabControlCancelEventHandler)Delegate.CreateDelegate(typeof(TabControlCancelEventHandler), _mw.Form, "PageTab_Selecting");
-            tabs.SelectedTab = Field<TabPage>("tabPageKostenkontrolle");
+            tabs.SelectedTab = _mw.Field<TabPage>("tabPageKostenkontrolle");
             var lvGrid = kk.Controls.OfType<DataGridView>().Single(g => g.Dock == DockStyle.Top);
             string Name(DataGridViewRow r) => ((LvContainerKoko)r.Tag).Id.LeistungsverzeichnisName;
             string[] Lvs() => lvGrid.Rows.Cast<DataGridViewRow>().Select(Name).ToArray();
@@ -133,7 +131,7 @@ namespace AVA.Tests.AvaKostenKontrolle
             posGrid.BeginEdit(false);
             posGrid.EditingControl.Text = "25";
             posGrid.EndEdit();
-            var sum = Field<ToolStripItem>("statusLabelPreis");
+            var sum = _mw.Field<ToolStripItem>("statusLabelPreis");
             MainWindow.WaitFor(() => sum.Text.EndsWith(450m.ToString("N2", CultureInfo.CurrentCulture)), 10, "total forecast: " + sum.Text);
 
             // Dach: 10 m2 at the estimate of 25, nothing billed
