@@ -2304,7 +2304,7 @@ namespace AVAKalkulation
 			tableLayoutPanelK7.RowStyles.Add(new RowStyle(SizeType.Absolute, 30F));
 			tableLayoutPanelK7.RowStyles.Add(new RowStyle(SizeType.Absolute, 30F));
 			tableLayoutPanelK7.RowStyles.Add(new RowStyle(SizeType.Absolute, 3F));
-			tableLayoutPanelK7.RowStyles.Add(new RowStyle(SizeType.Absolute, 0F));
+			tableLayoutPanelK7.RowStyles.Add(new RowStyle(SizeType.Absolute, 30F));
 			tableLayoutPanelK7.RowStyles.Add(new RowStyle(SizeType.Percent, 100F));
 			tableLayoutPanelK7.Size = new Size(987, 331);
 			tableLayoutPanelK7.TabIndex = 1;

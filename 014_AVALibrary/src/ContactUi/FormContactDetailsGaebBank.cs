@@ -272,7 +272,7 @@ namespace AVALibrary.ContactUi
             tableLayoutPanel1.RowStyles.Add(new RowStyle(SizeType.Absolute, 30f));
             tableLayoutPanel1.RowStyles.Add(new RowStyle(SizeType.Absolute, 30f));
             tableLayoutPanel1.RowStyles.Add(new RowStyle(SizeType.Percent, 100f));
-            tableLayoutPanel1.RowStyles.Add(new RowStyle(SizeType.Absolute, 0f));
+            tableLayoutPanel1.RowStyles.Add(new RowStyle(SizeType.Absolute, 30f));
             tableLayoutPanel1.Size = new Size(531, 133);
             tableLayoutPanel1.TabIndex = 16;
 

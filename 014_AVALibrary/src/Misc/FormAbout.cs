@@ -7,9 +7,9 @@ using LanbeVio.UiControls;
 namespace AVALibrary.Misc;
 
 /// <summary>
-/// The info dialog of the help menu: program name, version, customer number and licence kind. In
-/// the main program its licence button opens the licence dialog, whose leave and module-switch
-/// requests are handed on to the caller; a single program (Einzelprogramm) only shows the counts.
+/// The info dialog of the help menu: program name, version, customer number and licence kind. Its
+/// licence button shows the licence dialog for information: the seat this client holds stays
+/// and closing it returns to the program.
 /// </summary>
 public class FormAbout : AvaForm
 {
@@ -58,8 +58,7 @@ public class FormAbout : AvaForm
 
     private void buttonLicence_Click(object sender, EventArgs e)
     {
-        // A single program has no modules to switch, so the licence dialog only shows the counts there.
-        using var form = new FormLicense(Dc, Dc.CurrentModule, _mode == FormMode.Einzelprogramm);
+        using var form = new FormLicense(Dc, Dc.CurrentModule, true);
         form.LeaveApplication += (s, args) => LeaveApplication?.Invoke(this, args);
         form.ModuleSwitch += (s, args) => ModuleSwitch?.Invoke(this, args);
         form.ShowDialog(this);

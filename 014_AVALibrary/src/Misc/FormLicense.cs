@@ -497,7 +497,7 @@ public class FormLicense : AvaForm
         // 
         buttonLeaveProgram.Location = new Point(297, 3);
         buttonLeaveProgram.Name = "buttonLeaveProgram";
-        buttonLeaveProgram.Role = ButtonRole.Secondary;
+        buttonLeaveProgram.Role = ButtonRole.CommandWide;
         buttonLeaveProgram.TabIndex = 11;
         buttonLeaveProgram.Text = "Programm verlassen";
         buttonLeaveProgram.UseVisualStyleBackColor = true;
@@ -612,7 +612,7 @@ public class FormLicense : AvaForm
         tableLayoutPanel.RowStyles.Add(new RowStyle(SizeType.Absolute, 30F));
         tableLayoutPanel.RowStyles.Add(new RowStyle(SizeType.Absolute, 30F));
         tableLayoutPanel.RowStyles.Add(new RowStyle(SizeType.Percent, 100F));
-        tableLayoutPanel.RowStyles.Add(new RowStyle(SizeType.Absolute, 0F));
+        tableLayoutPanel.RowStyles.Add(new RowStyle(SizeType.Absolute, 30F));
         tableLayoutPanel.Size = new Size(420, 273);
         tableLayoutPanel.TabIndex = 17;
         // 

@@ -416,14 +416,14 @@ namespace AVALibrary.ExchangeUi.SubForms
             tableLayoutPanel1.Location = new System.Drawing.Point(0, 0);
             tableLayoutPanel1.Name = "tableLayoutPanel1";
             tableLayoutPanel1.RowCount = 7;
-            tableLayoutPanel1.RowStyles.Add(new RowStyle(SizeType.Absolute, 219F));
+            tableLayoutPanel1.RowStyles.Add(new RowStyle(SizeType.Absolute, 240F));
             tableLayoutPanel1.RowStyles.Add(new RowStyle(SizeType.Absolute, 30F));
             tableLayoutPanel1.RowStyles.Add(new RowStyle(SizeType.Absolute, 30F));
             tableLayoutPanel1.RowStyles.Add(new RowStyle(SizeType.Absolute, 30F));
             tableLayoutPanel1.RowStyles.Add(new RowStyle(SizeType.Absolute, 30F));
             tableLayoutPanel1.RowStyles.Add(new RowStyle(SizeType.Percent, 100F));
-            tableLayoutPanel1.RowStyles.Add(new RowStyle(SizeType.Absolute, 0F));
-            tableLayoutPanel1.Size = new System.Drawing.Size(534, 361);
+            tableLayoutPanel1.RowStyles.Add(new RowStyle(SizeType.Absolute, 30F));
+            tableLayoutPanel1.Size = new System.Drawing.Size(534, 390);
             tableLayoutPanel1.TabIndex = 60;
             // 
             // textBoxVergabeNumber
@@ -509,7 +509,7 @@ namespace AVALibrary.ExchangeUi.SubForms
             AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             AutoScaleMode = AutoScaleMode.Font;
             CancelButton = buttonCancel;
-            ClientSize = new System.Drawing.Size(534, 361);
+            ClientSize = new System.Drawing.Size(534, 390);
             Controls.Add(tableLayoutPanel1);
             MinimizeBox = false;
             MinimumSize = new System.Drawing.Size(0, 0);
