@@ -1,3 +1,4 @@
+using AVA.Tests.AVAUI.Mb;
 using AVA.Tests.LanbeVio.Core;
 using AVALibrary.ExchangeUi.SubForms;
 using LanbeVio.DataTypes.Project.Kenndaten;
@@ -6,7 +7,7 @@ using Xunit;
 
 namespace AVA.Tests.AVALibrary
 {
-    /// <summary>The GAEB requisitioner dialog of the project data: OK writes the edited requisitioner back.</summary>
+    /// <summary>The GAEB requisitioner and bidder dialogs of the project data: OK writes the edited contact back.</summary>
     [Collection(CoreFixture.Collection)]
     public class GaebContactDialogTests : IDisposable
     {
@@ -29,6 +30,24 @@ namespace AVA.Tests.AVALibrary
 
             var stored = Assert.Single(info.Bedarfstraeger);
             Assert.Equal(("B-7", "Stadtwerke"), (stored.BedarfstraegerId, stored.BedarfstraegerName));
+        }
+
+        [Fact]
+        public void TheBidderIsEnteredThroughTheOkayButtonOnScreen()
+        {
+            // the action bar's row was 0 px high: Okay and Abbrechen were never on screen
+            var info = new ProjektInfoGaeb((LvKenndaten)null);
+            using var form = new FormGaebBieter(_f.Dc, info);
+            form.Show();
+            Application.DoEvents();
+            var ok = FormDriver.Find<Button>(form, "buttonOk");
+            Assert.True(FormDriver.OnScreen(ok));
+            FormDriver.Find<TextBox>(form, "textBoxName").Text = "Bau GmbH";
+
+            ok.PerformClick();
+
+            Assert.True(form.IsDisposed || !form.Visible);
+            Assert.Equal("Bau GmbH", info.Bieter.FirmenName);
         }
     }
 }

@@ -71,16 +71,23 @@ namespace AVA.Tests.AVAUI
         }
 
         [Fact]
-        public void AModuleWhoseSeatIsTakenOpensTheLicenceDialogAndClosingItLeavesTheProgram()
+        public void AModuleWhoseSeatIsTakenOpensTheLicenceDialogWhoseLeaveButtonLeavesTheProgram()
         {
             // The switch to the offer module that its tab asks for: this client's seat is in the
             // tender module and the offer module has no free seat, so the licence dialog opens.
-            // Closing it leaves the program rather than entering the module.
+            // Its 'Programm verlassen' on screen leaves the program rather than entering the module.
             _mw.Show();
+            var onScreen = false;
 
-            _mw.Answer<FormLicense>(() => Invoke("SetCurrentModule", ProgramModule.Anbotlegung), f => f.Close());
+            _mw.Answer<FormLicense>(() => Invoke("SetCurrentModule", ProgramModule.Anbotlegung), f =>
+            {
+                var leave = Mb.FormDriver.Find<Button>(f, "buttonLeaveProgram");
+                onScreen = Mb.FormDriver.OnScreen(leave);
+                leave.PerformClick();
+            });
             MainWindow.WaitFor(() => _mw.Form.IsDisposed, 10, "for the program's leave");
 
+            Assert.True(onScreen);
             Assert.Equal(ProgramModule.Ausschreibung, _mw.Dc.CurrentModule);
         }
 

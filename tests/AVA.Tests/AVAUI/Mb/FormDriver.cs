@@ -138,5 +138,14 @@ namespace AVA.Tests.AVAUI.Mb
         }
 
         public static IEnumerable<Control> All(Control c) => c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(All(x)));
+
+        /// <summary>True when the control and each of its containers lie inside their parents, so the user sees it.</summary>
+        public static bool OnScreen(Control c)
+        {
+            for (; c.Parent != null; c = c.Parent)
+                if (c.Height <= 0 || !c.Parent.ClientRectangle.Contains(c.Bounds))
+                    return false;
+            return true;
+        }
     }
 }
