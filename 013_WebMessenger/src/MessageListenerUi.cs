@@ -141,8 +141,12 @@ namespace WebMessenger
             splitContainer.SuspendLayout();
             SuspendLayout();
 
+            // The list keeps its width when the view grows; the distance is set once the
+            // container has the view's size, or it would be cut down to the default size first.
             splitContainer.Dock = DockStyle.Fill;
+            splitContainer.FixedPanel = FixedPanel.Panel1;
             splitContainer.Name = "splitContainer";
+            splitContainer.Size = new Size(600, 400);
             splitContainer.Panel1.Controls.Add(listBoxMessages);
             splitContainer.Panel2.Controls.Add(textBoxMessage);
             splitContainer.Panel2.Controls.Add(checkBoxIgnore);

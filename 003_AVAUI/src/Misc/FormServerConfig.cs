@@ -73,12 +73,13 @@ public class FormServerConfig : AvaForm
 
     protected override void ApplyCustomDpiLayout()
     {
-        // The first five rows hold the option lines; row 5 auto-sizes for the billing group, and
-        // row 8 takes the remaining space.
+        // The first five rows hold the option lines; row 5 holds the billing group (its three 26
+        // pixel rows, the group's frame and its cell margin), and row 8 takes the remaining space.
         for (int i = 0; i < 5; i++)
             tableLayoutPanel1.RowStyles[i].Height = DpiLayout.ScaleHeight(30);
         foreach (RowStyle rowStyle in tableLayoutAbrechnung.RowStyles)
             rowStyle.Height = DpiLayout.ScaleHeight(26);
+        tableLayoutPanel1.RowStyles[5].Height = DpiLayout.ScaleHeight(3 * 26 + AvaLayout.GroupBoxVerticalChromeHeight + AvaLayout.GroupBoxCellMargin.Vertical);
         tableLayoutPanel1.ColumnStyles[2].Width = DpiLayout.ScaleWidth(
             AvaLayout.GetButtonCellWidth(ButtonRole.CompactLeadingAction));
         // Rows 6 and 7 hold the two three-state check boxes and match the 26 pixel rows of the
@@ -285,7 +286,7 @@ public class FormServerConfig : AvaForm
         tableLayoutPanel1.RowStyles.Add(new RowStyle(SizeType.Absolute, 30F));
         tableLayoutPanel1.RowStyles.Add(new RowStyle(SizeType.Absolute, 30F));
         tableLayoutPanel1.RowStyles.Add(new RowStyle(SizeType.Absolute, 30F));
-        tableLayoutPanel1.RowStyles.Add(new RowStyle(SizeType.AutoSize));
+        tableLayoutPanel1.RowStyles.Add(new RowStyle(SizeType.Absolute, 108F));
         tableLayoutPanel1.RowStyles.Add(new RowStyle(SizeType.Absolute, 26F));
         tableLayoutPanel1.RowStyles.Add(new RowStyle(SizeType.Absolute, 26F));
         tableLayoutPanel1.RowStyles.Add(new RowStyle(SizeType.Percent, 100F));

@@ -1,4 +1,6 @@
 using System.ComponentModel;
+using AVALibrary.Launcher;
+using LanbeVio;
 using WebMessenger;
 using Xunit;
 
@@ -66,6 +68,19 @@ namespace AVA.Tests.AVALibrary
             Assert.Equal(new[] { 90001 }, listener.Messages.Select(m => m.Id).ToArray());
             Assert.True(SydanixWebMessenger.ContentExists(listener.Messages[0]));
             Assert.Equal("<p>Text 90001</p>", File.ReadAllText(Path.Combine(SydanixWebMessenger.LocalTempDirectory, "90001.html")));
+        }
+
+        [Fact]
+        public void TheNewsWindowGivesTheMessageTextTheRoomBesideTheList()
+        {
+            // the list took about 650 of 850 px and squeezed the text into the rest
+            using var form = new FormNews(new DataControl()) { ClientSize = new Size(850, 500) };
+            form.Show();
+            Application.DoEvents();
+            var split = form.Controls.Find("splitContainer", true).OfType<SplitContainer>().Single();
+
+            Assert.InRange(split.Panel1.Width, 150, 250);
+            Assert.True(split.Panel2.Width > 550, $"{split.Panel1.Width} | {split.Panel2.Width}");
         }
 
         [Fact]

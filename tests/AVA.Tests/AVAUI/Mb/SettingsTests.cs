@@ -107,9 +107,12 @@ namespace AVA.Tests.AVAUI.Mb
             File.Delete(_serverConfigPath);
 
             // As the menu Einstellungen / Server-Konfiguration erstellen opens it; OK asks for the folder.
+            var onScreen = false;
             using (var f = new FormServerConfig(dc))
                 _driver.Answer<FormServerConfig>(() => f.ShowDialog(), d =>
                 {
+                    // the billing group filled the form under Mono, and what follows it lay below the edge
+                    onScreen = new[] { "radioButtonAbreUseNewAbre", "checkBoxHideLbSimilarWarnings", "labelSaveInfo", "buttonOkay" }.All(n => OnScreen(Find<Control>(d, n)));
                     Find<CheckBox>(d, "checkBoxSerialNumber").Checked = true;
                     Find<TextBox>(d, "textBoxSerialnumber").Text = "4711";
                     _driver.Answer<Form>(() => Find<Button>(d, "buttonOkay").PerformClick(),
@@ -118,6 +121,7 @@ namespace AVA.Tests.AVAUI.Mb
                         d.Close();
                 });
 
+            Assert.True(onScreen);
             Assert.True(File.Exists(_serverConfigPath), string.Join(" / ", _driver.Messages));
             using (var f = new FormServerConfig(dc))
             {
