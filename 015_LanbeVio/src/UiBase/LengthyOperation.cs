@@ -62,6 +62,13 @@ public class LengthyOperation : Form
         _message.Refresh();
     }
 
+    /// <summary>
+    /// Closes the window as Close closes a modeless window on Windows. Mono ignores that Close
+    /// while a modal dialog is the active window (the dialog the operation runs from, once the
+    /// window manager gives it the focus back), and the window stayed up after the operation.
+    /// </summary>
+    public new void Close() => Dispose();
+
     protected override void OnShown(EventArgs e)
     {
         base.OnShown(e);

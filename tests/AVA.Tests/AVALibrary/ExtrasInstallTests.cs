@@ -1,61 +1,103 @@
-using System.IO.Compression;
+using AVA.Tests.AVAUI;
+using AVA.Tests.AVAUI.Mb;
+using AVA.Tests.Baukoordination;
+using AVALibrary;
+using AVALibrary.ExchangeUi;
+using AVALibrary.Misc;
+using Baukoordination.DataTypes;
+using Baukoordination.FileOperations;
+using DevExpress.XtraRichEdit;
 using LanbeVio;
-using LanbeVio.Config;
 using LanbeVio.DataTypes.Error;
+using LanbeVio.DataTypes.Pos;
+using LanbeVio.DataTypes.Pos.Enums;
+using LanbeVio.DataTypes.Pos.Text;
 using LanbeVio.Logics;
+using LanbeVio.UiControls;
 using Xunit;
 
 namespace AVA.Tests.AVALibrary
 {
     /// <summary>
-    /// The extras install as its dialog runs it: the install package beside the program is checked
-    /// against the target folder and unpacked into it.
+    /// The extras of Hilfe → "Extras installieren", as the main window opens the dialog: each
+    /// installs the archive the program ships beside it, and what it brings opens in the program.
     /// </summary>
     public class ExtrasInstallTests : IDisposable
     {
-        private readonly string _dir = Path.Combine(Path.GetTempPath(), "ava-extras-" + Guid.NewGuid().ToString("N"));
-        private readonly string _package = SystemConfig.GetResSourcePath(LogicExtras.SourceTemplates);
-        private readonly bool _resourcesCreated;
+        private readonly MainWindow _mw = new();
 
-        public ExtrasInstallTests()
-        {
-            Directory.CreateDirectory(_dir);
-            _resourcesCreated = !Directory.Exists(Path.GetDirectoryName(_package));
-        }
-
-        public void Dispose()
-        {
-            File.Delete(_package);
-            if (_resourcesCreated)
-                Directory.Delete(Path.GetDirectoryName(_package), true);
-            Directory.Delete(_dir, true);
-        }
+        public void Dispose() => _mw.Dispose();
 
         [Fact]
-        public void TemplatesPackageIsUnpackedIntoTheTemplatesFolderOnce()
+        public void EachExtraInstallsAndItsContentOpensInTheProgram()
         {
-            Directory.CreateDirectory(Path.GetDirectoryName(_package));
-            using (var zip = ZipFile.Open(_package, ZipArchiveMode.Create))
+            // the archives did not ship: the first button ended in a DirectoryNotFoundException
+            _mw.Show();
+            var buttons = new[] { "buttonTemplatesDeckblattSchlusstext", "buttonLbHt", "buttonLbHb", "buttonKostengruppen", "buttonExampleProjects" };
+
+            _mw.Answer<FormExtrasInstall>(() => _mw.Click("menuHilfeExtrasInstallieren"), d =>
             {
-                using (var w = new StreamWriter(zip.CreateEntry("Deckblatt/Deckblatt.rtf").Open()))
-                    w.Write("{\\rtf1 Deckblatt}");
-                using (var w = new StreamWriter(zip.CreateEntry("Schlusstext.rtf").Open()))
-                    w.Write("{\\rtf1 Schluss}");
+                foreach (var button in buttons)
+                    FormDriver.Find<Button>(d, button).PerformClick();
+                d.Close();
+            });
+
+            Assert.Empty(_mw.Messages);
+            Assert.Empty(Application.OpenForms.OfType<LengthyOperation>());
+            var sys = _mw.Dc.ConfigSys;
+            using (var cover = new RichEditDocumentServer())
+            {
+                cover.LoadDocument(Path.Combine(sys.PathTemplates, "Deckblatt.docx"), DevExpress.XtraRichEdit.DocumentFormat.OpenXml);
+                Assert.StartsWith("Deckblatt", cover.Text);
             }
-            var dc = new DataControl();
-            dc.ConfigSys.PathTemplates = Path.Combine(_dir, "Vorlagen");
-            Directory.CreateDirectory(dc.ConfigSys.PathTemplates);
-            var extras = new LogicExtras(dc);
-            var ae = new AvaError("Extras");
+            foreach (var (number, text) in new[] { (LogicExtras.HtNumber, "Kupferrohr verlegen"), (LogicExtras.HbNumber, "Innenwand mauern") })
+            {
+                var index = new TextIndexClass(Globals.LbDictionary[number], "01", "01", PosHerkunft.Standard, gPos: "01", ungeteiltePosition: true);
+                Assert.Equal(text, _mw.Dc.Ptm.GetPositionstextStamm(index, new AvaError("LB"))?.GetKurztext());
+            }
+            KostengruppenManager.InitKostengruppenManager(_mw.Dc, new AvaError("KG"));
+            Assert.True(KostengruppenManager.SetKostengruppenFile("Bauwerk", new AvaError("KG")));
+            Assert.Equal("Mauerwerk", KostengruppenManager.SelectedKgFile.KgDictionary["12"].Bezeichnung);
 
-            Assert.True(extras.ValidateExtraInstall(LogicExtras.Action.InstallTemplates, true));
-            extras.CopyTemplates(ae);
+            // the sample project, in the open dialog's tree of the projects folder
+            _mw.Answer<FormProjectOpenDialog>(() => _mw.Click("menuProjektOpen"), d =>
+            {
+                var tree = FormDriver.Find<TreeView>(d, "ProjectTreeView");
+                tree.SelectedNode = tree.Nodes[LogicExtras.MusterProjektName].Nodes["Baumeister"];
+                FormDriver.Find<Button>(d, "buttonOK").PerformClick();
+            });
+            _mw.WaitIdle();
 
-            Assert.True(ae.IsSuccessful(), ae.PrintToString());
-            Assert.Equal("{\\rtf1 Deckblatt}", File.ReadAllText(Path.Combine(dc.ConfigSys.PathTemplates, "Deckblatt", "Deckblatt.rtf")));
-            Assert.Equal("{\\rtf1 Schluss}", File.ReadAllText(Path.Combine(dc.ConfigSys.PathTemplates, "Schlusstext.rtf")));
-            // everything is there now: a silent install has nothing left to do
-            Assert.False(extras.ValidateExtraInstall(LogicExtras.Action.InstallTemplates, true));
+            Assert.Empty(_mw.Messages);
+            Assert.Equal(new[] { "Baumeisterarbeiten", "Mauer- und Putzarbeiten", "Innenputz", "Mauerwerk Außenwand" }, _mw.Dc.Project.Positions.OfType<LeistungsPosition>().Select(p => p.Stichwort));
+        }
+    }
+
+    /// <summary>The coordination program's extras dialog (Hilfe → Vorlagen aktualisieren): its templates.</summary>
+    [Collection(SiGeFixture.Collection)]
+    public class SiGeExtrasInstallTests(SiGeFixture f) : IDisposable
+    {
+        private readonly FormDriver _driver = new();
+
+        public void Dispose() => _driver.Dispose();
+
+        [Fact]
+        public void TheCoordinationTemplateInstallsAndOpensAsTemplate()
+        {
+            f.Dc.ConfigSys.PathSiGe = Globals.PathSiGe;
+            using (var dialog = new FormExtrasInstall(f.Dc, FormExtrasInstall.FormMode.Einzelprogramm))
+                _driver.Answer<FormExtrasInstall>(() => dialog.ShowDialog(), d =>
+                {
+                    FormDriver.Find<Button>(d, "buttonSiGeTemplates").PerformClick();
+                    d.Close();
+                });
+
+            var template = new SiGeTemplate();
+            var ae = new AvaError("SiGePlan-Vorlage laden");
+            Assert.True(new FileHandlerSiGe(f.Dc, f.NewPlan("Vorlagen")).LoadSiGeFile(new LoadFilePathSiGe(f.Dc, f.Dc.Project, null,
+                Path.Combine(Globals.PathSiGe, "Vorlage.sgx"), new AvaStatusLabel(), new ToolStripProgressBar()), template, ae), ae.PrintToString());
+            Assert.Empty(_driver.Messages);
+            Assert.Equal(["Dacharbeiten", "Absturz", "Seitenschutz"], template.Positions.GetListBySortId().Select(s => s.Text));
         }
     }
 }
