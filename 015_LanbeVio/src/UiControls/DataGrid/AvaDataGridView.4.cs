@@ -164,7 +164,9 @@ public partial class AvaDataGridView
             ? new DataGridViewCheckBoxColumn()
             : dataColumn.DataType == typeof(byte[]) || typeof(Image).IsAssignableFrom(dataColumn.DataType)
                 ? new DataGridViewImageColumn()
-                : new DataGridViewTextBoxColumn();
+                : dataColumn.DataType == typeof(decimal)
+                    ? new DataGridViewTextBoxColumn { CellTemplate = new DataGridViewDecimalTextBoxCell() }
+                    : new DataGridViewTextBoxColumn();
         column.Name = column.DataPropertyName = column.HeaderText = dataColumn.ColumnName;
         column.ValueType = dataColumn.DataType;
         return column;
