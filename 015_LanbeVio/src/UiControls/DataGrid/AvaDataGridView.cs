@@ -493,6 +493,29 @@ namespace LanbeVio.UiControls.DataGrid
             BeginInvoke((System.Windows.Forms.MethodInvoker)ApplyDpiLayout);
         }
 
+        private bool _cellChangeInRow;
+
+        protected override bool SetCurrentCellAddressCore(int columnIndex, int rowIndex, bool setAnchorCellAddress, bool validateCurrentCell, bool throughMouseClick)
+        {
+            // Mono raises RowLeave on every change of the current cell, also within the row.
+            _cellChangeInRow = CurrentCell != null && CurrentCell.RowIndex == rowIndex;
+            try
+            {
+                return base.SetCurrentCellAddressCore(columnIndex, rowIndex, setAnchorCellAddress, validateCurrentCell, throughMouseClick);
+            }
+            finally
+            {
+                _cellChangeInRow = false;
+            }
+        }
+
+        protected override void OnRowLeave(DataGridViewCellEventArgs e)
+        {
+            if (SuspendRowLeaveWhenCellChanged && _cellChangeInRow)
+                return;
+            base.OnRowLeave(e);
+        }
+
         public void SetNewDataSource(DataTable dt)
         {
             DataTable = dt;
