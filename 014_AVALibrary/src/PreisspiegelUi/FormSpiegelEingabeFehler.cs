@@ -25,6 +25,8 @@ namespace AVALibrary.PreisspiegelUi
 
         private decimal _positionspreisCurrent = 0;
         private decimal _einheitspreisCurrent = 0;
+        private PreisClass _typedPreisanteile;
+        private bool _updatingBoxes;
 
         public FormSpiegelEingabeFehler(DataControl dc, InputPreis inputPreis, PreisanteileMode paMode, ErrorDataCollection priceInputErrors) : base(dc)
         {
@@ -33,6 +35,7 @@ namespace AVALibrary.PreisspiegelUi
             _paMode = paMode;
             _inputPreis = inputPreis;
             CorrectedPreis = new PreisClass(_inputPreis);
+            _typedPreisanteile = new PreisClass(_inputPreis);
             _priceInputErrors = priceInputErrors;
 
             textBoxEinheitpreis.Enabled = _inputPreis.EditEinheitspreis;
@@ -55,16 +58,18 @@ namespace AVALibrary.PreisspiegelUi
         private void FormPromptPreisError_Load(object sender, EventArgs e)
         {
             SetLayout();
+            _updatingBoxes = true;
             SetData();
+            _updatingBoxes = false;
             UpdateChangeLabels();
             SystemSounds.Exclamation.Play();
         }
 
         private void SetLayout()
         {
-            // This relies on the order of the PreisanteileMode values; modes below three-part show
-            // only the third part, and modes below four-part also drop it.
-            if (_paMode < PreisanteileMode.DreiPreisanteile)
+            // This relies on the order of the PreisanteileMode values: a mode below two parts shows
+            // no part, a mode below three parts no third part.
+            if (_paMode < PreisanteileMode.ZweiPreisanteile)
             {
                 flowLayoutPanel1.Controls.Remove(textBoxPa1);
                 flowLayoutPanel1.Controls.Remove(labelPa1);
@@ -74,7 +79,7 @@ namespace AVALibrary.PreisspiegelUi
                 flowLayoutPanel1.Controls.Remove(labelWasPa2);
             }
 
-            if (_paMode < PreisanteileMode.VierPreisanteile)
+            if (_paMode < PreisanteileMode.DreiPreisanteile)
             {
                 flowLayoutPanel1.Controls.Remove(textBoxPa3);
                 flowLayoutPanel1.Controls.Remove(labelPa3);
@@ -122,26 +127,50 @@ namespace AVALibrary.PreisspiegelUi
         /// </summary>
         private void textBoxPreis_TextChanged(object sender, EventArgs e)
         {
-            if (sender == textBoxPositionspreis)
+            // The boxes set here raise TextChanged again.
+            if (_updatingBoxes)
             {
-                _positionspreisCurrent = textBoxPositionspreis.DecimalValue;
+                return;
             }
-            else if (sender == textBoxEinheitpreis)
+
+            _updatingBoxes = true;
+            if (sender == textBoxPositionspreis || sender == textBoxEinheitpreis)
             {
-                _einheitspreisCurrent = textBoxEinheitpreis.DecimalValue;
+                // The parts follow a typed unit or position price in the proportions last typed.
+                for (var i = 1; i <= 3; i++)
+                {
+                    CorrectedPreis.SetPreisanteil(i, _typedPreisanteile.GetPreisanteil(i));
+                }
+
+                if (sender == textBoxPositionspreis)
+                {
+                    LogicSpiegel.AdeptPreisanteileToPositionspreis(CorrectedPreis, textBoxPositionspreis.DecimalValue, _inputPreis.Menge);
+                    textBoxEinheitpreis.DecimalValue = CorrectedPreis.GetGesamtpreis();
+                }
+                else
+                {
+                    LogicSpiegel.AdeptPreisanteileToEinheitspreis(CorrectedPreis, textBoxEinheitpreis.DecimalValue);
+                    textBoxPositionspreis.DecimalValue = CorrectedPreis.GetGesamtpreis(_inputPreis.Menge);
+                }
+
+                textBoxPa1.DecimalValue = CorrectedPreis.GetPreisanteil(1);
+                textBoxPa2.DecimalValue = CorrectedPreis.GetPreisanteil(2);
+                textBoxPa3.DecimalValue = CorrectedPreis.GetPreisanteil(3);
             }
             else
             {
                 CorrectedPreis.SetPreisanteil(1, textBoxPa1.DecimalValue);
                 CorrectedPreis.SetPreisanteil(2, textBoxPa2.DecimalValue);
                 CorrectedPreis.SetPreisanteil(3, textBoxPa3.DecimalValue);
+                _typedPreisanteile = new PreisClass(CorrectedPreis);
                 textBoxEinheitpreis.DecimalValue = CorrectedPreis.GetGesamtpreis();
                 textBoxPositionspreis.DecimalValue = CorrectedPreis.GetGesamtpreis(_inputPreis.Menge);
-
-                // These are read back from the boxes so the stored values equal what is displayed.
-                _einheitspreisCurrent = textBoxEinheitpreis.DecimalValue;
-                _positionspreisCurrent = textBoxPositionspreis.DecimalValue;
             }
+
+            // These are read back from the boxes so the stored values equal what is displayed.
+            _einheitspreisCurrent = textBoxEinheitpreis.DecimalValue;
+            _positionspreisCurrent = textBoxPositionspreis.DecimalValue;
+            _updatingBoxes = false;
 
             UpdateChangeLabels();
         }

@@ -1728,7 +1728,7 @@ namespace AVALibrary.TextBrowser
                     }
                 };
                 // With three price parts, Tab cycles Pa1 → Pa2 → Pa3 → Pa1 instead of Pa1 ↔ Pa2.
-                if (PriceTable.Preisanteile == PreisanteileMode.VierPreisanteile)
+                if (PriceTable.Preisanteile == PreisanteileMode.DreiPreisanteile)
                 {
                     dataGridView.CellJumpInfo[GetColPa(1)] =
                         new EditCellJumpInfo(GetColPa(1), GetColPa(2), false, "Einheit");
@@ -1756,7 +1756,7 @@ namespace AVALibrary.TextBrowser
                         GetColPaKos(1), new EditCellJumpInfo(GetColPaKos(1), GetColPaKos(0), true, "Einheit")
                     }
                 };
-                if (PriceTable.Preisanteile == PreisanteileMode.VierPreisanteile)
+                if (PriceTable.Preisanteile == PreisanteileMode.DreiPreisanteile)
                 {
                     dataGridView.CellJumpInfo[GetColPaKos(1)] =
                         new EditCellJumpInfo(GetColPaKos(1), GetColPaKos(2), false, "Einheit");
@@ -1884,7 +1884,7 @@ namespace AVALibrary.TextBrowser
                         Resources.PositionstextBrowser_ColContextMenuPreisanteile,
                         new[] { GetColPa(0), GetColPa(1) });
                 }
-                else if (Dc.Config.Preisanteile == PreisanteileMode.VierPreisanteile)
+                else if (Dc.Config.Preisanteile == PreisanteileMode.DreiPreisanteile)
                 {
                     dataGridView.ContextMenuItems.Add("Preisanteile",
                         Resources.PositionstextBrowser_ColContextMenuPreisanteile,
@@ -1901,7 +1901,7 @@ namespace AVALibrary.TextBrowser
                         Resources.PositionstextBrowser_ColContextMenuPreisanteileEst,
                         new[] { GetColPaKos(0), GetColPaKos(1) });
                 }
-                else if (pamode == PreisanteileMode.VierPreisanteile)
+                else if (pamode == PreisanteileMode.DreiPreisanteile)
                 {
                     dataGridView.ContextMenuItems.Add("Preisanteile - Schaetzpreise",
                         Resources.PositionstextBrowser_ColContextMenuPreisanteileEst,
@@ -1920,7 +1920,7 @@ namespace AVALibrary.TextBrowser
                         new[] { GetColPi(0), GetColPi(1) });
                 }
 
-                if (pamode == PreisanteileMode.VierPreisanteile)
+                if (pamode == PreisanteileMode.DreiPreisanteile)
                 {
                     dataGridView.ContextMenuItems.Add("Preisindices", Resources.PositionstextBrowser_ColContextMenuPreisindexes,
                         new[] { GetColPi(0), GetColPi(1), GetColPi(2) });
