@@ -60,7 +60,7 @@ namespace AVALibrary.RichTextEdit
         public AvaRichEditControl RichEditControl => _richEdit;
 
         /// <summary>
-        /// The editing mode; the view and read-only modes do not allow changes. The first mode set
+        /// The editing mode; the read-only modes do not allow changes. The first mode set
         /// is the one ResetFormMode returns to.
         /// </summary>
         public RichEditMode Mode
@@ -79,7 +79,7 @@ namespace AVALibrary.RichTextEdit
             }
         }
 
-        private static bool IsViewMode(RichEditMode mode) => mode.ToString() is "ReadOnly" or "ViewText" or "View";
+        private static bool IsViewMode(RichEditMode mode) => mode == RichEditMode.ReadOnly;
 
         public void ResetFormMode() => Mode = _initialMode;
 

@@ -1,5 +1,10 @@
 using System.Reflection;
+using AVALibrary.RichTextEdit;
 using Baukoordination;
+using Baukoordination.FileOperations;
+using AVALibrary;
+using LanbeVio;
+using LanbeVio.DataTypes.Error;
 using DevExpress.XtraScheduler;
 using LanbeVio.UiControls.DataGrid;
 using Xunit;
@@ -43,11 +48,10 @@ namespace AVA.Tests.Baukoordination
 
         private static T Field<T>(FormSiGe window, string name) => (T)typeof(FormSiGe).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic)!.GetValue(window);
 
-        [Fact]
-        public void OpenedWindowShowsThePlanAndItsSchedule()
+        /// <summary>The window shown as the start shows it, once its content has loaded.</summary>
+        private static FormSiGe Show(DataControl dc)
         {
-            f.NewPlan("Fenster");
-            using var window = new FormSiGe(f.Dc);
+            var window = new FormSiGe(dc);
             window.Show();
             var end = DateTime.Now.AddSeconds(60);
             while ((Field<SchedulerControl>(window, "schedulerControl") == null || window.IsLoading) && !window.IsDisposed && DateTime.Now < end)
@@ -57,6 +61,14 @@ namespace AVA.Tests.Baukoordination
             }
 
             Assert.False(window.IsLoading);
+            return window;
+        }
+
+        [Fact]
+        public void OpenedWindowShowsThePlanAndItsSchedule()
+        {
+            f.NewPlan("Fenster");
+            using var window = Show(f.Dc);
             var grid = Field<AvaDataGridView>(window, "dataGridViewMassnahmenSiGe");
             Assert.Equal(["Aushub", "Absturz", "Geländer", "Netz"], grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["Text"].Value?.ToString()));
             var storage = Field<SchedulerDataStorage>(window, "_dataStorage");
@@ -72,6 +84,46 @@ namespace AVA.Tests.Baukoordination
             };
             answer.Start();
             window.Close();
+        }
+
+        [Fact]
+        public void MeasureTypedInItsDetailsIsSavedWithThePlan()
+        {
+            var data = f.NewPlan("Eingabe");
+            using var window = Show(f.Dc);
+            Field<AvaDataGridView>(window, "dataGridViewMassnahmenSiGe").SelectedIndex = data.ProjectItems.GetListBySortId().Single(s => s.Text == "Netz").Index;
+
+            // "Neu" on the measure "Netz": the user types a measure and its long text, then "Okay"
+            FormSiGeDetails details = null;
+            using var answer = new System.Windows.Forms.Timer { Interval = 100 };
+            answer.Tick += (_, _) =>
+            {
+                if (Application.OpenForms.OfType<FormSiGeDetails>().FirstOrDefault(d => d.Visible && AVAUI.MainWindow.Shown(d)) is not { } d || d == details) return;
+                details = d;
+                d.BeginInvoke(new Action(() =>
+                {
+                    d.Controls.Find("textBoxText", true).Single().Text = "Absperrung";
+                    var box = ((DevXEditor)d.Controls.Find("devXEditorLText", true).Single()).RichEditControl;
+                    if (!box.ReadOnly) box.AppendText("Baugrube absperren");
+                    ((Button)d.Controls.Find("buttonOkay", true).Single()).PerformClick();
+                    // a refused Okay leaves the window open: it is closed so the test ends
+                    if (!d.IsDisposed) d.Close();
+                }));
+            };
+            answer.Start();
+            Field<Button>(window, "buttonNew").PerformClick();
+
+            var absperrung = data.ProjectItems.GetListBySortId().Single(s => s.Text == "Absperrung");
+            Assert.Equal(("Aushub", "Absturz"), (absperrung.Leistung.Stichwort, absperrung.Gefaehrdung.Stichwort));
+            var ae = new AvaError("SiGe speichern");
+            var path = data.GetProjectFilePath(false);
+            // saved as "Speichern" does, the window's thread going on meanwhile
+            var save = new FileHandlerSiGe(f.Dc, data).SaveProject(new SaveFilePath(Globals.PathProjects, path), ae);
+            AVAUI.MainWindow.WaitFor(() => save.IsCompleted, 60, "saving");
+            Assert.True(save.Result, ae.PrintToString());
+            var saved = File.ReadAllText(path);
+            Assert.Contains("<Stichwort>Absperrung</Stichwort>", saved);
+            Assert.Contains("Baugrube absperren", saved);
         }
     }
 }

@@ -25,9 +25,10 @@ namespace LanbeVio.UiControls.RichEdit {
         Edit = FullFunctionality, EditOnly = FullFunctionality, FullEdit = FullFunctionality, Full = FullFunctionality,
         FullContent = FullFunctionality, Design = FullFunctionality, Document = FullFunctionality, BOQ = FullFunctionality,
         HplWpf = FullFunctionality, NoGaeb = FullFunctionality, EditNoAttachmentLine = FullFunctionality,
+        View = FullFunctionality,
         EditText = TextMemoEdit, EditTextExt = TextMemoEdit, SimpleEditor = TextMemoEdit, Memo = TextMemoEdit,
         LangtextOnly = TextMemoEdit, HideLuecken = TranslationLangtext, ShowLueckenTextOnly = TranslationLangtext,
-        View = ReadOnly, ViewOnly = ReadOnly, ViewText = ReadOnly, ReadOnlyNumbers = ReadOnly,
+        ViewOnly = ReadOnly, ViewText = ReadOnly, ReadOnlyNumbers = ReadOnly,
         ReadonlyWhenControlTagSet = ReadOnly
     }
 }
