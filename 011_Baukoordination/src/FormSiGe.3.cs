@@ -640,7 +640,8 @@ namespace Baukoordination
                     break;
 
                 case SiGeOperation.LoadProject:
-                    if (await OpenProjectFile(lop, ae, restored))
+                    // A load that failed has already emptied the plan, so the window shows it empty.
+                    if (await OpenProjectFile(lop, ae, restored) || !ae.IsSuccessful())
                     {
                         ProjectLoaded();
                     }

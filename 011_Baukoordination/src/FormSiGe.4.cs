@@ -685,6 +685,7 @@ public partial class FormSiGe : AvaForm
     {
         AvaError? ae = new(Properties.Resources.FormSiGe_ProjectOpenTitle);
         await DoFileOperationAsync(SiGeOperation.Load, ae, null);
+        ae.ShowReportConfirmationInStatusOrWarning(Dc, statusLabel, Properties.Resources.FormSiGe_ProjectOpenSuccess, Properties.Resources.FormSiGe_ProjectOpenError);
     }
 
     /// <summary>
