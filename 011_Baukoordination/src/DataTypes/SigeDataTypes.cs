@@ -147,7 +147,10 @@ namespace Baukoordination.DataTypes
             TemplateActivated = false;
             SelectedBauteil = null;
 
-            // Document tracking is reset to the work folder before the content is marked clean.
+            // The work folder's documents belong to the plan that is left; the tracker then starts
+            // on the emptied folder before the content is marked clean.
+            FileHandler.FullFolderDelete(SiGePathWork, ["*"], ["*"], [], ae);
+            FileHandler.FullFolderDelete(DocumentPathWork, ["*"], ["*"], [], ae);
             DocumentTrack.Init(SiGePathWork, ae);
 
             IsDirty = false;

@@ -216,6 +216,7 @@ public class FileHandlerSiGe(LanbeVio.DataControl dc, DataTypes.SiGeClass data)
     {
         FileHandler.DeleteFile(filePath, ae);
         FileHandler.FullFolderDelete(Path.Combine(Path.GetDirectoryName(filePath) ?? "", "SiGe"), ["*"], ["*"], [], ae);
+        FileHandler.FullFolderDelete(Path.Combine(Path.GetDirectoryName(filePath) ?? "", "Dokumente"), ["*"], ["*"], [], ae);
     }
 
     private static void LoadSiGeTemplate(LanbeVio.DataControl dc, string filePath, DataTypes.SiGeTemplate template,
