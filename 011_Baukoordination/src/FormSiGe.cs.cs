@@ -413,8 +413,9 @@ public partial class FormSiGe : AvaForm
             }
 
             // The offset is measured from the first selected item only. With a target Id of 12 and
-            // a first item Id of 5, iDiff is 7.
-            int iDiff = targetPos.Id - toCopyMove.First().Id;
+            // a first item Id of 5, iDiff is 7. Items of a lower level than the target (a measure
+            // onto a hazard) go under it, after the target, so they never lose their parent.
+            int iDiff = toCopyMove.First().CTyp > targetPos.CTyp ? 1 : targetPos.Id - toCopyMove.First().Id;
 
             if (Modul == Module.MassnahmenSiGe)
             {
