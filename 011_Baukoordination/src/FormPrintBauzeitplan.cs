@@ -151,6 +151,9 @@ namespace Baukoordination
             if (_currentModule == ProgramModule.Prj264)
             {
                 // Only the content tab for the current module stays; SetForm fills just that one.
+                // It is chosen before the first tab goes, so it shows (Mono shows no page in place
+                // of a removed selected one).
+                tabControlPrintOptions.SelectedTab = tabPageContentSiGe;
                 tabControlPrintOptions.TabPages.Remove(tabPageContentAva);
             }
             else
