@@ -97,9 +97,9 @@ namespace AVA.Tests.AvaKostenKontrolle
             SaveLv("Rohbau");
             SaveLv("Dach");
             _mw.Show();
-            // the window starts in the module of the seat: the tab holds the LV of its new project
+            // the window starts in the module of the seat: its new, nameless project is no LV
             var kk = _mw.Field<KostenKontrolleControl>("_kkControl");
-            Assert.Single(kk.Data.LvCol);
+            Assert.Empty(kk.Data.LvCol);
 
             // the user opens Dach (the unchanged new project asks nothing)
             _mw.Answer<FormProjectOpenDialog>(() => _mw.Click("menuProjektOpen"), d => PickLv(d, "Dach"));
@@ -142,6 +142,33 @@ namespace AVA.Tests.AvaKostenKontrolle
             Assert.Equal(200m, Number(Row("Keller").Cells["prognose"].Value));
             Assert.Equal(100m, Number(Row("Keller").Cells["sr"].Value));
             Assert.Equal(50m, Number(Row("Keller").Cells["anteil"].Value));
+            Assert.Empty(_mw.Messages);
+        }
+
+        [Fact]
+        public void CostControlProgramAddsAllLvsOfTheProjectOfAnAddedOneAndKeepsItsTotal()
+        {
+            SaveLv("Keller", 5m);
+            SaveLv("Rohbau");
+            SaveLv("Dach");
+            // the cost-control program's window, which starts without a project
+            _mw.Dc.Project = null;
+            using var form = new FormKKMain(_mw.Dc);
+            form.Show();
+            var lvGrid = form.Controls.OfType<KostenKontrolleControl>().Single().Controls.OfType<DataGridView>().Single(g => g.Dock == DockStyle.Top);
+            string[] Lvs() => lvGrid.Rows.Cast<DataGridViewRow>().Select(r => ((LvContainerKoko)r.Tag).Id.LeistungsverzeichnisName).OrderBy(x => x).ToArray();
+            ToolStripItem Menu(string text) => ((ToolStripMenuItem)form.MainMenuStrip.Items[0]).DropDownItems.Cast<ToolStripItem>().Single(i => i.Text.StartsWith(text));
+            Assert.Empty(Lvs());
+
+            _mw.Answer<FormProjectOpenDialog>(() => Menu("LV hinzufügen").PerformClick(), d => PickLv(d, "Keller"));
+            Menu("Alle LVs").PerformClick();
+            Assert.Equal(new[] { "Dach", "Keller", "Rohbau" }, Lvs());
+
+            // the total forecast of the three LVs (200 each) stays in the status bar
+            var sum = form.Controls.OfType<StatusStrip>().Single().Items[1];
+            var shown = DateTime.Now;
+            MainWindow.WaitFor(() => DateTime.Now > shown.AddSeconds(5), 10);
+            Assert.Equal("Prognose gesamt: " + 600m.ToString("N2", CultureInfo.CurrentCulture), sum.Text);
             Assert.Empty(_mw.Messages);
         }
     }
