@@ -63,6 +63,30 @@ namespace AVA.Tests.Baukoordination
         }
 
         [Fact]
+        public async Task NewAndOpenedPlansHaveOnlyTheirOwnDocuments()
+        {
+            var data = f.NewPlan("MitDokument");
+            Directory.CreateDirectory(SiGeClass.DocumentPathWork);
+            File.WriteAllText(Path.Combine(SiGeClass.DocumentPathWork, "Baustelle.docx"), "Dokument");
+            var ae = new AvaError("SiGe speichern");
+            var path = data.GetProjectFilePath(false);
+            Assert.True(await new FileHandlerSiGe(f.Dc, data).SaveProject(new SaveFilePath(Globals.PathProjects, path), ae), ae.PrintToString());
+
+            // "Neu", as the window makes a new plan, saved under its own name
+            data.ResetContent(ae);
+            data.Id.Name = "OhneDokument";
+            var pathNew = data.GetProjectFilePath(false);
+            Assert.True(await new FileHandlerSiGe(f.Dc, data).SaveProject(new SaveFilePath(Globals.PathProjects, pathNew), ae), ae.PrintToString());
+            string[] Documents(string dir) => Directory.Exists(dir) ? Directory.GetFiles(dir).Select(Path.GetFileName).ToArray() : [];
+            Assert.Empty(Documents(Path.Combine(data.Path, "Dokumente")));
+
+            Open(path);
+            Assert.Equal(["Baustelle.docx"], Documents(SiGeClass.DocumentPathWork));
+            Open(pathNew);
+            Assert.Empty(Documents(SiGeClass.DocumentPathWork));
+        }
+
+        [Fact]
         public void OldTextFormatIsRead()
         {
             // the old export: a header line, then one tab-separated line per work (L), hazard (G) and measure
@@ -146,6 +170,23 @@ namespace AVA.Tests.Baukoordination
             Assert.Same(copy, copy.Bauzeit.Single().Parent);
             Assert.NotEqual(gelaender.Bauzeit.Single().Index, copy.Bauzeit.Single().Index);
             Assert.True(copy.Bauzeit.Contains(copy.Bauzeit.Single().Index));
+        }
+
+        [Fact]
+        public void MeasureCopiedOntoItsHazardGoesUnderItAndStaysThereOverSaveAndOpen()
+        {
+            var data = f.NewPlan("KopieGefahr");
+
+            MoveCopy(f.Dc, data.ProjectItems[Idx("Aushub", "Absturz", "Netz")], data.ProjectItems[Idx("Aushub", "Absturz")], "radioButtonCopy");
+
+            string[] Lines(SiGeClass plan) => plan.ProjectItems.GetListBySortId().Select(s => $"{s.HierachicalNumber} {s.Text}").ToArray();
+            string[] expected = ["01 Aushub", "01.01 Absturz", "01.01.01 Netz", "01.01.02 Geländer", "01.01.03 Netz"];
+            Assert.Equal(expected, Lines(data));
+            var ae = new AvaError("SiGe speichern");
+            var path = data.GetProjectFilePath(false);
+            // saved apart from this thread, which the window took for its own
+            Assert.True(Task.Run(() => new FileHandlerSiGe(f.Dc, data).SaveProject(new SaveFilePath(Globals.PathProjects, path), ae)).Result, ae.PrintToString());
+            Assert.Equal(expected, Lines(Open(path)));
         }
 
         [Fact]
