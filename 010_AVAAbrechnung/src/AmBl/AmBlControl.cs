@@ -136,7 +136,8 @@ public class AmBlControl : AvaUserControl
 	{
 		InitializeComponent();
 
-		// Insert buttons: the descriptive text from the resources serves as tooltip and accessible name.
+		// Insert buttons: the descriptive text from the resources serves as caption, tooltip and
+		// accessible name (their pictures are blank placeholders).
 		var insertTips = new (Control Button, string Text)[]
 		{
 			(buttonHilfsergebnis, "InsertHelper"),
@@ -147,7 +148,7 @@ public class AmBlControl : AvaUserControl
 		};
 		foreach (var (button, key) in insertTips)
 		{
-			button.AccessibleName = UiText(key);
+			button.Text = button.AccessibleName = UiText(key);
 			_insertToolTip.SetToolTip(button, UiText(key));
 		}
 		// Dispose releases only the designer components, so the tool tip and the strikeout font
@@ -525,6 +526,9 @@ public class AmBlControl : AvaUserControl
 		}
 
 		dataGridView.ResumeLayout(performLayout: true);
+		// Mono lays out on resume only when a layout is pending; the layout lets the grid's
+		// no-data label follow the refilled rows (it covered them after every rebuild).
+		dataGridView.PerformLayout();
 
 		StopProgress("Aufmaßblatt geladen!");
 

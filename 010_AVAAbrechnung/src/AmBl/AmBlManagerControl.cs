@@ -137,8 +137,9 @@ public class AmBlManagerControl : AvaUserControl
         UpdateFormMain?.Invoke(sender, new EventArgsTyped<string?>(newamBl));
 
         // Runs after SetDataCol so that the grid already holds the new row when its name goes into
-        // edit mode.
-        amBlSelectionGridControl.SetEditBezeichnung(newamBl);
+        // edit mode, and after the sheet view's rebuild that UpdateFormMain queued (which ended
+        // the edit before a name could be typed).
+        BeginInvoke(new Action(() => amBlSelectionGridControl.SetEditBezeichnung(newamBl)));
     }
 
     private void buttonCopy_Click(object? sender, EventArgs e)

@@ -696,6 +696,9 @@ namespace AVAAbrechnung.AmBl
         public void SetEditBezeichnung(string amBlNumberNew)
         {
             dataGridView.SelectedIndex = amBlNumberNew;
+            // The grid raises no row change when the new sheet's row is the one already active, so
+            // the name typed is stored for this sheet (CellValidated) through _currentIndex.
+            _currentIndex = amBlNumberNew;
             // If no row has that number, CurrentCell becomes null.
             dataGridView.CurrentCell = dataGridView.GetRowPerColumnValue("AmBl", amBlNumberNew)?.Cells["Bezeichnung"];
             dataGridView.BeginEdit(true);

@@ -27,9 +27,14 @@ namespace AVAAbrechnung.Properties
             ["posauswahl_uebernehmen"] = new Size(1200, 120),
         };
 
-        /// <summary>Background pictures read as PNG file contents, by name, with their size.</summary>
+        /// <summary>Background and button pictures read as PNG file contents, by name, with their size.</summary>
         private static readonly Dictionary<string, Size> PngPictures = new()
         {
+            ["mb_MT_80_formel"] = new Size(80, 80),
+            ["mb_MT_80_kommentar"] = new Size(80, 80),
+            ["mb_MT_80_position"] = new Size(80, 80),
+            ["mb_MT_80_referenz"] = new Size(80, 80),
+            ["mb_MT_80_summe"] = new Size(80, 80),
             ["ava_5_abrechnung_BG2025_A"] = new Size(1200, 130),
             ["ava_5_abrechnung_BG2025_B"] = new Size(1200, 130),
         };

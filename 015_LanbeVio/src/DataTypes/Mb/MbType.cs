@@ -46,14 +46,14 @@ namespace LanbeVio.DataTypes.Mb
 		[EnumMember(Value = "5")] AbrechnungGlobaleHilfsberechnung = 5,
 
 		// Names the billing module (010) uses.
-		AbrNurTh = AbrechnungHilfsberechnung,
+		AbrNurTh = Abrechnung,
 		Mb = Ausschreibung,
 		Kommentar = Abrechnung,
 		Abrechnungspositionen = Abrechnung,
 		AuflistungOhneRest = Abrechnung,
 		Zusammenfassung = AbrechnungHilfsberechnung,
 		ZusammenstellungAbrechnungsmengen = Abrechnung,
-		AusmassBerechnung = AbrechnungHilfsberechnung,
+		AusmassBerechnung = AbrechnungGlobaleHilfsberechnung,
 		Kt = Abrechnung,
 	}
 }

@@ -452,7 +452,8 @@ public partial class AvaDataGridView
     }
 
     /// <summary>
-    /// A check-box column: <paramref name="level"/> above 0 makes it the active column of a
+    /// A check-box column: the first one is the active column whose rows SetRowActive sets (each row
+    /// on its own); <paramref name="level"/> above 0 makes it the active column of a
     /// hierarchy that deep (children follow their parent, parents show whether all children agree);
     /// <paramref name="header"/> puts a check box into the header that sets all rows.
     /// </summary>
@@ -472,11 +473,11 @@ public partial class AvaDataGridView
         column.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
         if (column is DataGridViewCheckBoxColumn checkBoxColumn)
             checkBoxColumn.ThreeState = triState;
-        if (level > 0)
+        if (level > 0 || ColActive == null)
         {
             ColActive = name;
             MaxActiveLevel = level;
-            ActiveMapHierarchical = true;
+            ActiveMapHierarchical = level > 0;
         }
         RememberColumnLogicalWidth(column);
 

@@ -1,0 +1,97 @@
+using System.Windows.Forms;
+using AVA.Tests.AVAUI;
+using AVAAbrechnung;
+using AVAAbrechnung.AmBl;
+using LanbeVio;
+using LanbeVio.DataTypes.Abre;
+using LanbeVio.DataTypes.Abre.Mb;
+using LanbeVio.UiControls.DataGrid;
+using Xunit;
+using static AVA.Tests.AVAUI.Mb.FormDriver;
+
+namespace AVA.Tests.AVAAbrechnung
+{
+    /// <summary>
+    /// Measurement sheets (Aufmaß) of a billing taken over from the main window's LV: a new sheet
+    /// and the lines entered through the insert buttons' dialog.
+    /// </summary>
+    public class MeasurementSheetTests : IDisposable
+    {
+        private readonly MainWindow _mw = new();
+
+        public void Dispose() => _mw.Dispose();
+
+        private static void Pump(int milliseconds)
+        {
+            var end = DateTime.Now.AddMilliseconds(milliseconds);
+            while (DateTime.Now < end)
+            {
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
+        }
+
+        private static AvaDataGridView Lines(AmBlControl sheets) => Find<AvaDataGridView>(Find<TableLayoutPanel>(sheets, "tableLayoutPanelMb"), "dataGridView");
+
+        /// <summary>Selects the line grid's last row whose text holds <paramref name="text"/>, then opens the insert dialog of <paramref name="button"/>.</summary>
+        private void Insert(AmBlControl sheets, string text, string button, Action<FormNewAmBlLine> fill)
+        {
+            Pump(500);
+            var lines = Lines(sheets);
+            lines.SelectedIndex = lines.Rows.Cast<DataGridViewRow>().Last(r => r.Cells["Text"].Value.ToString().Contains(text)).Cells["Index"].Value.ToString();
+            _mw.Answer<FormNewAmBlLine>(() => Find<Button>(sheets, button).PerformClick(), d =>
+            {
+                fill(d);
+                Find<Button>(d, "buttonOkay").PerformClick();
+            });
+            Pump(500);
+        }
+
+        [Fact]
+        public void FormulaUnderAPositionLineOfANewSheetBillsItsQuantity()
+        {
+            _mw.Show();
+            var pos = _mw.AddPosition("Mauerwerk", 20m);
+            _mw.HoldSeat(ProgramModule.Abrechnung);
+            _mw.Answer<global::AVAAbrechnung.UiControls.FormDatenuebergabeAbrechnung>(() => _mw.Click("menuZusaetzeDatenuebergabeAbrechnung"),
+                f => Find<Button>(f, "buttonOkay").PerformClick());
+            Pump(500);
+            // the tabs as IsTabPageEnabled leaves them when the licence owns billing (the refusing
+            // stand-in owns no module); the user is on the billing tab's measurement sheets
+            var tabs = _mw.Field<TabControl>("tabControlMain");
+            tabs.Selecting -= (TabControlCancelEventHandler)Delegate.CreateDelegate(typeof(TabControlCancelEventHandler), _mw.Form, "PageTab_Selecting");
+            tabs.SelectedTab = _mw.Field<TabPage>("tabPageAbrechnung");
+            var billing = _mw.Field<AbreControl>("_abreControl");
+            Find<TabControl>(billing, "tabControl").SelectedIndex = 1;
+            Pump(500);
+            var sheets = Find<AmBlControl>(billing, "amBlControl");
+            var insertButtons = new[] { "buttonPosition", "buttonFormel", "buttonKommentar", "buttonHilfsergebnis", "buttonZwischensumme" };
+            Assert.All(insertButtons, b => Assert.Contains("einfügen", Find<Button>(sheets, b).Text));
+
+            Find<Button>(sheets, "buttonAdd").PerformClick();
+            Pump(500);
+            var amBl = Assert.Single(_mw.Dc.AbreData.AmBlCol);
+            Insert(sheets, amBl.AmBlNumber + " - ", "buttonPosition", d =>
+            {
+                var grid = Find<AvaDataGridView>(d, "dataGridView");
+                grid.SelectRow(grid.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells["PosIndex"].Value == pos.PosIndex).Index);
+            });
+            Insert(sheets, "Mauerwerk", "buttonFormel", d => Find<TextBox>(d, "textBoxFormulaContent").Text = "2,5*4+1,5*2");
+
+            // the formula stands under the position line, not in the sheet's helper calculation
+            Assert.Empty(amBl.Hilfsberechnung);
+            Assert.Equal(13m, Assert.Single(amBl.AmBr.OfType<MblAbrePosition>()).GetResult());
+            // the sheet stays ticked and its lines shown, not covered by the grid's no-data label
+            var sheetRow = Find<AvaDataGridView>(Find<AmBlManagerControl>(sheets, "amBlManagerControl"), "dataGridView").Rows[0];
+            Assert.Equal(true, sheetRow.Cells["Cb"].Value);
+            Assert.Contains(Lines(sheets).Rows.Cast<DataGridViewRow>(), r => r.Visible && r.Cells["Text"].Value.ToString() == "2.5*4+1.5*2");
+            Assert.DoesNotContain(Lines(sheets).Controls.OfType<Label>(), l => l.Visible);
+            // back on the LV tab the position shows the billed quantity
+            Find<TabControl>(billing, "tabControl").SelectedIndex = 0;
+            Pump(500);
+            var lv = Find<AvaDataGridView>(billing, "dataGridViewPositions");
+            Assert.Equal(13m, lv.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells["PosIndex"].Value == pos.PosIndex).Cells["IST-Menge"].Value);
+            Assert.Empty(_mw.Messages.Skip(1));
+        }
+    }
+}
