@@ -680,13 +680,15 @@ namespace AVAUI.General
 
         private async Task LoadAbreAsync(LanbeVio.DataTypes.Error.AvaError ae)
         {
-            if (!Dc.AccessControl.IsAnyModuleOwned(LanbeVio.ProgramModule.Abrechnung))
+            if (Dc.AccessControl.IsAnyModuleOwned(LanbeVio.ProgramModule.Abrechnung))
             {
-                return;
+                _abreControl.ResetAbre();
+                await _abreControl.LoadAbreAsync(ae);
             }
 
-            _abreControl.ResetAbre();
-            await _abreControl.LoadAbreAsync(ae);
+            // The billing view shows the billing the opened project holds, as the billing window
+            // does after its load (it kept the periods and invoices of the project before).
+            _abreControl.AfterUpdateAbreProject(this, EventArgs.Empty);
         }
 
         /// <summary>
