@@ -334,13 +334,14 @@ public static class FormUtils
     #region inline banner
 
     public const int InlineBannerLogicalHeight = 28;
+    private const string InlineBannerName = "panelInlineBanner";
 
     /// <summary>
     /// A yellow strip with a text and a link that runs <paramref name="onClick"/>; hidden until shown.
     /// </summary>
     public static Panel CreateInlineBanner(string linkText, EventHandler onClick)
     {
-        var panel = new Panel { Dock = DockStyle.Top, Height = ScaleLogical(InlineBannerLogicalHeight), BackColor = Color.LightYellow, Visible = false };
+        var panel = new Panel { Name = InlineBannerName, Dock = DockStyle.Top, Height = ScaleLogical(InlineBannerLogicalHeight), BackColor = Color.LightYellow, Visible = false };
         var link = new LinkLabel { Text = linkText, AutoSize = true, Dock = DockStyle.Right, Padding = new Padding(4) };
         link.LinkClicked += (s, e) => onClick?.Invoke(s, e);
         var label = new Label { AutoSize = false, Dock = DockStyle.Fill, TextAlign = ContentAlignment.MiddleLeft, Padding = new Padding(4, 0, 0, 0) };
@@ -358,8 +359,9 @@ public static class FormUtils
 
     public static void SetInlineBannerHeightAfterDpiScale(Panel banner, int height) => banner.Height = height;
 
-    /// <summary>Height the form grows by when the banner is shown.</summary>
-    public static int GetInlineBannerFormExpansionHeight(Form form) => ScaleLogical(InlineBannerLogicalHeight);
+    /// <summary>Height the form grows by while it shows a banner; 0 for a form that shows none.</summary>
+    public static int GetInlineBannerFormExpansionHeight(Form form) =>
+        form.Controls.Find(InlineBannerName, true).FirstOrDefault(c => c.Visible)?.Height ?? 0;
 
     #endregion
 
