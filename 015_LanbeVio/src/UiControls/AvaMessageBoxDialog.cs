@@ -115,17 +115,10 @@ namespace LanbeVio.UiControls
                 }, 0, 0);
             }
 
-            if (icon == MessageBoxIcon.None)
-            {
-                // Without an icon the label spans both columns, so it is centered across the full
-                // width.
-                layout.SetColumnSpan(label, 2);
-                layout.Controls.Add(label, 0, 0);
-            }
-            else
-            {
-                layout.Controls.Add(label, 1, 0);
-            }
+            // The label and the buttons sit in column 1, also without an icon (column 0 is then
+            // empty and narrow): Mono gives an auto-sized column no width for a control that
+            // spans it, and the text and buttons of a dialog collapsed to nothing.
+            layout.Controls.Add(label, 1, 0);
 
             var buttonsPanel = new FlowLayoutPanel
             {
@@ -166,8 +159,7 @@ namespace LanbeVio.UiControls
             // Giving the default button tab index 0 makes it first in the tab order as well as the
             // Enter target.
             _messageButtons[defaultButtonIndex].TabIndex = 0;
-            layout.SetColumnSpan(buttonsPanel, 2);
-            layout.Controls.Add(buttonsPanel, 0, 1);
+            layout.Controls.Add(buttonsPanel, 1, 1);
             return layout;
         }
 
