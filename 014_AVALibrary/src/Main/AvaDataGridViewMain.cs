@@ -564,6 +564,8 @@ public class AvaDataGridViewMain : AvaDataGridView
             }
         }
         UpdateLabelPosCount();
+        // Mono adds the bulk-loaded rows without RowsAdded, so the no-data label is checked here.
+        UpdateNoDataLabelBounds();
         SuspendOnSelectionChanged = false;
         PerformFormat();
         // Filter-triggered refreshes give focus back to the filter box so typing can continue.
@@ -673,6 +675,7 @@ public class AvaDataGridViewMain : AvaDataGridView
                 }
             }
         }
+        UpdateLabelPosCount();
     }
 
     /// <summary>

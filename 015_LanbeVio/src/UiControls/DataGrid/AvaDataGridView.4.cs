@@ -988,7 +988,7 @@ public partial class AvaDataGridView
             _noDataLabel.Font = Font;
     }
 
-    private void UpdateNoDataLabelBounds()
+    protected void UpdateNoDataLabelBounds()
     {
         if (_noDataLabel == null)
             return;
