@@ -16,6 +16,7 @@ namespace LanbeVio.UiControls;
 public class SydanixTextBox : TextBox
 {
     private readonly UserInputChangedLogic _userInputLogic;
+    private bool _keyDown;
 
     /// <summary>Raised when the user changed the text, after the idle time or on leaving.</summary>
     public event EventHandler? UserInputChanged;
@@ -52,8 +53,8 @@ public class SydanixTextBox : TextBox
     }
 
     /// <summary>
-    /// Raised for every text change (trigger TextChanged), after a pause and on leaving; only the
-    /// last two reach <see cref="UserInputChanged"/>.
+    /// Raised for a text change that no typed key made (trigger TextChanged), after a pause and on
+    /// leaving; only the last two reach <see cref="UserInputChanged"/>.
     /// </summary>
     protected virtual void OnUserInputChanged(UserInputChangedEventArgs e)
     {
@@ -64,7 +65,22 @@ public class SydanixTextBox : TextBox
     protected override void OnTextChanged(EventArgs e)
     {
         base.OnTextChanged(e);
-        OnUserInputChanged(new UserInputChangedEventArgs(Text, UserInputChangedTrigger.TextChanged));
+        // A typed key changes the text between its key-down and key-up. The number box rewrites
+        // its text and selects it all on this trigger, so each typed key replaced the one before.
+        if (!_keyDown)
+            OnUserInputChanged(new UserInputChangedEventArgs(Text, UserInputChangedTrigger.TextChanged));
+    }
+
+    protected override void OnKeyDown(KeyEventArgs e)
+    {
+        _keyDown = true;
+        base.OnKeyDown(e);
+    }
+
+    protected override void OnKeyUp(KeyEventArgs e)
+    {
+        _keyDown = false;
+        base.OnKeyUp(e);
     }
 
     protected override void OnKeyPress(KeyPressEventArgs e)
