@@ -333,7 +333,7 @@ public partial class AvaDataGridView
 
     public void SetColumnVisibility(string name, bool visible = true)
     {
-        var column = GetColumn(name);
+        var column = GetBoundColumn(name);
         if (column == null || _hiddenColumns.Contains(name) && visible)
             return;
         column.Visible = visible;
