@@ -223,6 +223,10 @@ public partial class AvaDataGridView
             column.MinimumWidth = AvaLayout.Scale(minWidth, this);
         var logicalWidth = Width ?? defaultWidth ?? (minWidth > 0 && width == 100 ? minWidth : width);
         column.Width = Math.Max(column.MinimumWidth, AvaLayout.Scale(logicalWidth, this));
+        // A fill column keeps its width as the least it shrinks to, so it stays readable when the
+        // other columns take the grid's whole width (the grid scrolls sideways then).
+        if ((fill || fillweight || isFilled) && minWidth <= 0)
+            column.MinimumWidth = column.Width;
         column.AutoSizeMode = fill || fillweight || isFilled
             ? DataGridViewAutoSizeColumnMode.Fill
             : DataGridViewAutoSizeColumnMode.None;
@@ -306,8 +310,9 @@ public partial class AvaDataGridView
         Math.Max(20, (int)Math.Ceiling((samples ?? []).Select(x => TextRenderer.MeasureText(x ?? "", Font).Width).DefaultIfEmpty(0).Max()
             / Math.Max(0.01f, GetCurrentDpiScale())) + 8);
 
-    private int CharsToLogicalWidth(int chars) =>
-        Math.Max(20, (int)Math.Ceiling(chars * TextRenderer.MeasureText("0", Font).Width / Math.Max(0.01f, GetCurrentDpiScale())) + 8);
+    // The digits are measured as one text: the text's padding counts once, not once a digit (that
+    // made number columns about twice as wide under Mono, and the fill column had no room left).
+    private int CharsToLogicalWidth(int chars) => SamplesToLogicalWidth([new string('0', Math.Max(0, chars))]);
 
     private static bool IsNumberType(AvaDataType type) =>
         type is AvaDataType.Number0Digits or AvaDataType.Number2Digits or AvaDataType.Number3Digits
