@@ -1,0 +1,154 @@
+using System.Drawing;
+using System.Reflection;
+using AVA.Tests.AVAUI.Mb;
+using AVALibrary.General;
+using AVALibrary.GroupUi;
+using LanbeVio;
+using LanbeVio.DataTypes.Pos;
+using LanbeVio.Reporting;
+using LanbeVio.UiControls.DataGrid;
+using Xunit;
+
+namespace AVA.Tests.AVAUI
+{
+    /// <summary>
+    /// The shared controls as the main window uses them under Mono (see MainWindow): saved window
+    /// sizes, message boxes, the main grid and its columns, the number boxes.
+    /// </summary>
+    public class SharedControlTests : IDisposable
+    {
+        private MainWindow _mw;
+
+        public void Dispose() => _mw?.Dispose();
+
+        private AvaDataGridView Grid => _mw.Field<AvaDataGridView>("dataGridViewMain");
+
+        private MainWindow ShowWithPositions(ProgramModule seat = ProgramModule.Ausschreibung)
+        {
+            _mw = new MainWindow(seat);
+            _mw.Show();
+            _mw.AddPosition("Beton", 5m);
+            _mw.AddPosition("Putz", 7m, "02");
+            _mw.Form.RefreshDataGrid(this, EventArgs.Empty);
+            return _mw;
+        }
+
+        private void SelectPosition(string stichwort) =>
+            Grid.SelectIndexes([_mw.Dc.Project.Positions.OfType<LeistungsPosition>().Single(p => p.Stichwort == stichwort).PosIndex]);
+
+        [Fact]
+        public void AReportOpensAgainAtTheSizeItWasClosedWith()
+        {
+            ShowWithPositions();
+            int CheckLv()
+            {
+                var height = 0;
+                _mw.Answer<FormErrorProtocol>(() => _mw.Click("menuZusaetzeLvUeberpruefen"), f =>
+                {
+                    height = f.Height;
+                    f.Close();
+                });
+                return height;
+            }
+
+            var first = CheckLv();
+
+            Assert.True(first > 100, "height " + first);
+            Assert.Equal(first, CheckLv());
+            Assert.Equal(first, CheckLv());
+        }
+
+        /// <summary>The question has no icon; its text and buttons lie inside the box.</summary>
+        [Fact]
+        public void DeletingAPositionAsksAReadableQuestionAndTheCounterFollows()
+        {
+            ShowWithPositions();
+            var rows = Grid.RowCount;
+            SelectPosition("Beton");
+            var parts = new List<Control>();
+
+            _mw.Answer<Form>(() => _mw.Field<Button>("buttonDelete").PerformClick(), box =>
+            {
+                try
+                {
+                    parts.AddRange(FormDriver.All(box).Where(c => c is Label or Button)
+                        .Where(c => c.Width == 0 || !box.ClientRectangle.Contains(new Rectangle(box.PointToClient(c.Parent.PointToScreen(c.Location)), c.Size))));
+                    FormDriver.All(box).OfType<Button>().Single(b => b.DialogResult == DialogResult.Yes).PerformClick();
+                }
+                finally
+                {
+                    if (!box.IsDisposed && box.Visible) box.Close();
+                }
+            });
+
+            Assert.Empty(parts.Select(c => $"{c.Text} {c.Bounds}"));
+            Assert.DoesNotContain(_mw.Dc.Project.Positions.Cast<Position>(), p => p.Stichwort == "Beton");
+            Assert.Equal(rows - 1, Grid.RowCount);
+            Assert.Equal($"Positionen: {Grid.RowCount}", _mw.Field<Label>("labelLVPositonenCounter").Text.Trim());
+        }
+
+        /// <summary>Open, append and insert end by refilling the grid that already shows rows.</summary>
+        [Fact]
+        public void TheRefilledMainGridShowsItsRowsWithoutTheNoDataLabel()
+        {
+            ShowWithPositions();
+
+            _mw.Form.RefreshDataGrid(this, EventArgs.Empty);
+
+            Assert.NotEqual(0, Grid.RowCount);
+            Assert.DoesNotContain(Grid.Controls.OfType<Label>(), l => l.Visible);
+        }
+
+        /// <summary>Typed key by key into the position's quantity, as the number box gets the keys.</summary>
+        [Fact]
+        public void AQuantityTypedKeyByKeyArrivesWhole()
+        {
+            ShowWithPositions();
+            SelectPosition("Putz");
+            _mw.Field<Button>("buttonEdit").PerformClick();
+            var form = Application.OpenForms.OfType<FormPositionOptions>().Single();
+            var menge = FormDriver.Find<TextBox>(form, "textBoxMenge");
+
+            menge.Focus();
+            foreach (var c in "125,5")
+            {
+                var key = c == ',' ? Keys.Oemcomma : Keys.D0 + (c - '0');
+                foreach (var (message, value) in new[] { (0x100, (int)key), (0x102, c), (0x101, (int)key) })
+                    typeof(Control).GetMethod("WndProc", BindingFlags.Instance | BindingFlags.NonPublic)!
+                        .Invoke(menge, [Message.Create(menge.Handle, message, (IntPtr)value, IntPtr.Zero)]);
+            }
+            FormDriver.Find<TextBox>(form, "textBoxStichwort").Focus();
+            Application.DoEvents();
+
+            var putz = _mw.Dc.Project.Positions.OfType<LeistungsPosition>().Single(p => p.Stichwort == "Putz");
+            Assert.Equal(125.5m, putz.Menge.GetSum(putz.Einheit, _mw.Dc.Config.Mro));
+        }
+
+        [Fact]
+        public void LeistungsteileListsNoInternalColumns()
+        {
+            ShowWithPositions();
+            var shown = new List<string>();
+
+            _mw.Answer<FormLeistungsteile>(() => _mw.Click("menuBearbeitenLeistungsteile"), f =>
+            {
+                shown.AddRange(FormDriver.All(f).OfType<AvaDataGridView>().Single().Columns.Cast<DataGridViewColumn>().Where(c => c.Visible).Select(c => c.Name));
+                f.Close();
+            });
+
+            Assert.Contains("PricePart", shown);
+            Assert.DoesNotContain("RowKey", shown);
+            Assert.DoesNotContain("PricePartIndex", shown);
+        }
+
+        /// <summary>The estimate's price columns take more than the window's width.</summary>
+        [Fact]
+        public void TheStichwortColumnStaysReadableBesideTheEstimatePrices()
+        {
+            ShowWithPositions(ProgramModule.Kostenschaetzung);
+
+            Assert.Equal(ProgramModule.Kostenschaetzung, _mw.Dc.CurrentModule);
+            Assert.True(Grid.Columns["Stichwort"].Width >= 100, "width " + Grid.Columns["Stichwort"].Width);
+        }
+    }
+}
