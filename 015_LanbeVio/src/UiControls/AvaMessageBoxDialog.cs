@@ -115,9 +115,9 @@ namespace LanbeVio.UiControls
                 }, 0, 0);
             }
 
-            // The label and the buttons sit in column 1, also without an icon (column 0 is then
-            // empty and narrow): Mono gives an auto-sized column no width for a control that
-            // spans it, and the text and buttons of a dialog collapsed to nothing.
+            // The label and the buttons sit in column 1, with no span: Mono's table sizes its
+            // auto-size columns without spanning controls, which left an icon-less box 28 pixels
+            // wide. Without an icon column 0 is empty, so the label is centered across the width.
             layout.Controls.Add(label, 1, 0);
 
             var buttonsPanel = new FlowLayoutPanel
