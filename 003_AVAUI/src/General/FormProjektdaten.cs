@@ -170,6 +170,12 @@ namespace AVAUI.General
             await loading.RunUiStepAsync(ComponentResources.GetString("LoadingGaeb")!, () =>
             {
                 SetFormProjektdatenGaeb(_ae);
+
+                // The GAEB tab's Projektbezeichnung is the Vorhaben of the Daten tab (one field):
+                // each box shows what is typed into the other, so SaveForm keeps the value typed last.
+                var projektbezeichnung = projektdatenGaebControl.Controls.Find("textBoxProjektbezeichnung", true).Single();
+                textBoxLVVorhaben.TextChanged += (_, _) => projektbezeichnung.Text = textBoxLVVorhaben.Text;
+                projektbezeichnung.TextChanged += (_, _) => textBoxLVVorhaben.Text = projektbezeichnung.Text;
             });
 
             await loading.RunUiStepAsync(ComponentResources.GetString("LoadingStatistics")!, () =>
