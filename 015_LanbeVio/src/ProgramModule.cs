@@ -21,7 +21,6 @@ public enum ProgramModule
     // Modules that the callers name and that take free numbers of the gap.
     Elemente = 8,
     Positionstext = 9,
-    Projektverwaltung = 10,
     PlugIn = 11,
     Composer = 12,
 
@@ -30,6 +29,7 @@ public enum ProgramModule
     Unknown = None,
     Main = None,
     FileManager = None,
+    Projektverwaltung = None,
     AVA = Ausschreibung,
     Ava = Ausschreibung,
     AusschreibungErstellen = Ausschreibung,
@@ -39,7 +39,6 @@ public enum ProgramModule
     Boq = Ausschreibung,
     BVA = Ausschreibung,
     Lvao = Ausschreibung,
-    ANB = Anbotlegung,
     ANBOTLEGUNG = Anbotlegung,
     AnbotLegung = Anbotlegung,
     Angebot = Anbotlegung,
@@ -54,6 +53,7 @@ public enum ProgramModule
     ProgramModuleKalkulation = Kalkulation,
     ModModul = Kalkulation,
     Spiegel = Angebotspruefung,
+    ANB = Angebotspruefung,
     Preisspiegel = Angebotspruefung,
     Comparison = Angebotspruefung,
     Vergabe = Angebotspruefung,
