@@ -216,8 +216,6 @@ partial class FormPositionNew
         // 
         // groupBoxTyp
         // 
-        this.groupBoxTyp.AutoSize = true;
-        this.groupBoxTyp.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
         this.groupBoxTyp.Controls.Add(this.flowLayoutPanel3);
         this.groupBoxTyp.Location = new System.Drawing.Point(3, 3);
         this.groupBoxTyp.Name = "groupBoxTyp";

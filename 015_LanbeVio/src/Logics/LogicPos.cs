@@ -1996,7 +1996,7 @@ public static class LogicPos
             }
 
             // prüfen ob Privileg auch für neuen TextIndex Stufe vorliegt
-            var herkunftStamm = GetHerkunftOfPos(dc, p.Positions, ti, ae);
+            var herkunftStamm = GetHerkunftOfPos(dc, p, ti, ae);
             if (!ValidateHerkunft(herkunftStamm, herkunft))
             {
                 return string.Format(Properties.Resources.LogicPos_UnderlyingPosForXYIsZ, TextIndexClass.PrintTextIndex(ti.TextIndex),
@@ -2852,23 +2852,24 @@ public static class LogicPos
     /// (über TextIndex, nicht über Folgepositionen).
     /// </summary>
     /// <param name="dc"></param>
-    /// <param name="positions"></param>
+    /// <param name="p"></param>
     /// <param name="ti"></param>
     /// <param name="ae"></param>
     /// <returns></returns>
-    private static PosHerkunft GetHerkunftOfPos(DataControl dc, PositionCollection positions,
+    private static PosHerkunft GetHerkunftOfPos(DataControl dc, ILvManagement p,
         TextIndexClass ti, AvaError ae)
     {
         // The catalogue text decides first, then the first project position with this index.
-        // Standard is used when neither exists.
+        // Standard is used when neither exists, or when the project holds only the default text
+        // that an insert made for a group no book holds (as before that insert).
         Positionstext pt = dc.Ptm.GetPositionstextStamm(ti, ae);
         if (pt != null)
         {
             return pt.Herkunft;
         }
 
-        var posIndex = positions.FirstOrDefault(x => x.TextIndex == ti.TextIndex);
-        if (posIndex != null)
+        var posIndex = p.Positions.FirstOrDefault(x => x.TextIndex == ti.TextIndex);
+        if (posIndex != null && !(p.Zusatzpositionen.Contains(ti.TextIndex) && p.Zusatzpositionen[ti.TextIndex].IsDefaultPosition))
         {
             return posIndex.Herkunft;
         }

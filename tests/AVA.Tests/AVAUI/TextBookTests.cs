@@ -1,5 +1,6 @@
 using System.Reflection;
 using AVA.Tests.AVAUI.Mb;
+using AVALibrary.General;
 using AVALibrary.LbUi;
 using AVALibrary.Main;
 using AVALibrary.TextBrowser;
@@ -61,6 +62,57 @@ namespace AVA.Tests.AVAUI
             Assert.Empty(_mw.Messages);
             Assert.Equal(new[] { "7701. Mauerarbeiten", "7701.02 Ziegelmauerwerk", "7701.0203 Mauerwerk 25 cm" }, Lv());
             Assert.Equal(3, _mw.Form.dataGridViewMain.Rows.Count);
+        }
+
+        [Fact]
+        public void TwoNewFreeTextsInOneGroupGoIntoTheLvWithoutWarning()
+        {
+            _mw.Show();
+            ChooseTextBook("FF");
+            var optionsShown = false;
+
+            NewText("01", "0101", "Aushub", f =>
+            {
+                // the dialog's options beside the text, from the origin down to "Druckansicht", fit their column
+                var preview = FormDriver.Find<Button>(f, "buttonPrintPreview");
+                optionsShown = preview.Bottom <= preview.Parent.ClientSize.Height;
+            });
+            NewText("01", "0102", "Humus");
+
+            Assert.True(optionsShown);
+            Assert.Empty(_mw.Messages);
+            Assert.Equal(2, Lv().Count(p => p.EndsWith(" Aushub") || p.EndsWith(" Humus")));
+        }
+
+        /// <summary>
+        /// Types group and number of a text the chosen book lacks into the main window's position box and
+        /// adds: the new text's dialog (beside the book's browser) gets the short text and is saved.
+        /// </summary>
+        private void NewText(string lg, string number, string kurztext, Action<FormPositionNew> look = null)
+        {
+            var add = _mw.Field<PosAddControl>("posAddControl");
+            FormDriver.Find<TextBox>(add, "textBoxLg").Text = lg;
+            FormDriver.Find<TextBox>(add, "textBoxPos").Text = number;
+            var saved = false;
+            _mw.Answer<FormPositionNew>(() =>
+            {
+                FormDriver.Find<Button>(add, "buttonAddPosition").PerformClick();
+                MainWindow.WaitFor(() => saved, 60, "for the new text");
+            }, f =>
+            {
+                try
+                {
+                    MainWindow.WaitFor(() => !f.IsLoading, 30, "for the text dialog");
+                    look?.Invoke(f);
+                    f.Controls.Find("textBoxKurztext", true).Single().Text = kurztext;
+                    FormDriver.Find<Button>(f, "buttonOK").PerformClick();
+                }
+                finally
+                {
+                    saved = true;
+                    if (!f.IsDisposed && f.Visible) f.Close();
+                }
+            });
         }
 
         private static IEnumerable<TreeNode> Nodes(TreeNodeCollection nodes) => nodes.Cast<TreeNode>().SelectMany(n => new[] { n }.Concat(Nodes(n.Nodes)));
