@@ -233,6 +233,11 @@ namespace AVAUI.General
                 // the tag-aware variant. Both fields are updated in place through ref.
                 num += ReplacePlainText(ref content.Kurztext, searchText, replaceText, caseSensitive, onlyWholeWord);
                 num += ReplaceHtmlText(ref content.Langtext, searchText, replaceText, caseSensitive, onlyWholeWord);
+                // The positions show the text's Kurztext as their Stichwort, taken only on load.
+                foreach (var same in _lvm.Positions.Where(p => p.TextIndex == pos.TextIndex && p.ContentId == pos.ContentId))
+                {
+                    same.Stichwort = content.Kurztext;
+                }
             }
 
             return num;
