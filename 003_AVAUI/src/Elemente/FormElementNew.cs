@@ -846,7 +846,7 @@ public class FormElementNew : AvaForm
         }
 
         // Runs after Close as well, so the success confirmation still appears.
-        ae.ShowReportConfirmationOrError(Dc, "Element erfolgreich gespeichert", "Speichern des Elements abgebrochen");
+        ae.ShowReportConfirmationOrError(Dc, "Element erfolgreich gespeichert", "Speichern des Elements abgebrochen", false);
     }
 
     private bool SaveFormContents(bool validateMassencodes = false)

@@ -311,7 +311,7 @@ public partial class FormMain : AvaForm, IPosInsertCallback, ISearchControlPosit
             ae.ErrorList.AddRange(posErrorList);
         }
 
-        ae.ShowReportConfirmationOrError(Dc, Resources.FormMain_ValidaitionOfProjectSuccessful, Resources.FormMain_ValidaitionOfProjectNotSuccessful, true);
+        ae.ShowReportConfirmationOrError(Dc, Resources.FormMain_ValidaitionOfProjectSuccessful, Resources.FormMain_ValidaitionOfProjectNotSuccessful, false);
     }
 
     private void menuZusaetzePositionsPapierkorbLeeren_Click(object sender, EventArgs e)

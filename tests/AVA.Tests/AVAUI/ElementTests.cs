@@ -11,6 +11,7 @@ using LanbeVio.DataTypes.Pos.Enums;
 using LanbeVio.DataTypes.Pos.Structure;
 using LanbeVio.DataTypes.Pos.Text;
 using LanbeVio.Logics;
+using LanbeVio.Reporting;
 using LanbeVio.UiControls.DataGrid;
 using Xunit;
 
@@ -102,6 +103,36 @@ namespace AVA.Tests.AVAUI
             Assert.Empty(_mw.Dc.Project.InsertedElementCol);
             Assert.DoesNotContain(_mw.Dc.Project.Positions, p => p.TextIndex == pos.TextIndex);
             Assert.Empty(_mw.Messages);
+        }
+
+        [Fact]
+        public void AnElementWithoutNameIsReportedAsNotSaved()
+        {
+            _mw.Show();
+            var list = OpenElements();
+
+            string heading = null;
+            _mw.Answer<FormElementNew>(() => Click(list, "buttonNew"), f =>
+            {
+                try
+                {
+                    MainWindow.WaitFor(() => !f.IsLoading, 30, "for the element dialog");
+                    // an element of the project only: OK needs no check of the shared catalogue's folder
+                    FormDriver.Find<CheckBox>(f, "checkBoxGlobalElement").Checked = false;
+                    _mw.Answer<FormErrorProtocol>(() => FormDriver.Find<Button>(f, "buttonOK").PerformClick(), p =>
+                    {
+                        heading = p.Controls.Find("textBoxError", true).Single().Text;
+                        p.Close();
+                    });
+                }
+                finally
+                {
+                    if (!f.IsDisposed && f.Visible) f.Close();
+                }
+            });
+
+            Assert.Empty(_mw.Dc.Project.ElementCol);
+            Assert.Equal("Speichern des Elements abgebrochen", heading);
         }
 
         private ProjectElementListControl OpenElements()

@@ -7,6 +7,7 @@ using LanbeVio.DataTypes.Pos.Attributes;
 using LanbeVio.DataTypes.Pos.Enums;
 using LanbeVio.DataTypes.Pos.Structure;
 using LanbeVio.DataTypes.Preis;
+using LanbeVio.Reporting;
 using LanbeVio.UiControls.DataGrid;
 using Xunit;
 
@@ -88,11 +89,18 @@ namespace AVA.Tests.AVAUI
             _mw.AddPosition("Beton", 5m);
             _mw.AddPosition("Beton", 7m, "02");
 
-            _mw.Click("menuZusaetzeLvUeberpruefen");
+            string heading = null, findings = null;
+            _mw.Answer<FormErrorProtocol>(() => _mw.Click("menuZusaetzeLvUeberpruefen"), p =>
+            {
+                heading = p.Controls.Find("textBoxError", true).Single().Text;
+                findings = string.Join(" ", p.Controls.Find("dataGridViewError", true).OfType<DataGridView>().Single().Rows
+                    .Cast<DataGridViewRow>().SelectMany(r => r.Cells.Cast<DataGridViewCell>()).Select(c => c.Value));
+                p.Close();
+            });
 
-            var protocol = Assert.Single(_mw.Messages);
-            Assert.StartsWith("FormErrorProtocol:", protocol);
-            Assert.Contains("Stichwort Beton in Leistungsgruppe 01 mehrfach vorhanden!", protocol);
+            Assert.Contains("Stichwort Beton in Leistungsgruppe 01 mehrfach vorhanden!", findings);
+            // the new LV lacks its data (LV-Code, Vorhaben ...): errors, which the heading reports
+            Assert.Equal("Die Prüfung des Projekts hat Fehler ergeben.", heading);
         }
 
         [Fact]
