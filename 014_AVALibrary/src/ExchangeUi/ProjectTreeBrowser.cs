@@ -398,10 +398,10 @@ namespace AVALibrary.ExchangeUi
             if (_fileType == FileType.All)
                 return true;
             if (_fileType == FileType.ProjectFile)
-                return item.Types.Contains(FileType.ProjectFile) || item.Types.Contains(FileType.ProjectFile);
-            if (_fileType == FileType.ProjectFile)
-                return item.Types.Contains(FileType.ProjectFile) || item.Types.Contains(FileType.ProjectFile);
-            return _fileType == FileType.ProjectFile && (item.Types.Contains(FileType.ProjectFile) || item.Types.Contains(FileType.ProjectFile));
+                return item.Types.Contains(FileType.ProjectFile) || item.Types.Contains(FileType.OldProjectFile);
+            if (_fileType == FileType.AbreFile)
+                return item.Types.Contains(FileType.AbreFile) || item.Types.Contains(FileType.OldAbreFile);
+            return _fileType == FileType.SigeFile && (item.Types.Contains(FileType.SigeFile) || item.Types.Contains(FileType.OldSigeFile));
         }
 
         private void SelectNode(TreeNode? node)

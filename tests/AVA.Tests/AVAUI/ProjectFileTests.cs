@@ -44,10 +44,12 @@ namespace AVA.Tests.AVAUI
         }
 
         /// <summary>Clicks the menu item; in the open dialog it shows, the LV is picked in the tree of the projects folder's index.</summary>
-        private void PickInOpenDialog(string menuItem, string project, string lv)
+        private void PickInOpenDialog(string menuItem, string project, string lv, bool rebuildIndex = false)
         {
             _mw.Answer<FormProjectOpenDialog>(() => _mw.Click(menuItem), d =>
             {
+                if (rebuildIndex)
+                    FormDriver.Find<Button>(d, "buttonRefreshProjects").PerformClick();
                 var tree = FormDriver.Find<TreeView>(d, "ProjectTreeView");
                 tree.SelectedNode = tree.Nodes[project].Nodes[lv];
                 FormDriver.Find<Button>(d, "buttonOK").PerformClick();
@@ -220,7 +222,8 @@ namespace AVA.Tests.AVAUI
             _mw.Click("menuProjektNew");
             _mw.WaitIdle();
 
-            PickInOpenDialog("menuProjektOpen", "Schule", "Rohbau");
+            // the dialog's index is rebuilt from the folder, where the LV stands only in the old format
+            PickInOpenDialog("menuProjektOpen", "Schule", "Rohbau", true);
 
             Assert.Empty(_mw.Messages);
             Assert.Equal("Rohbau", _mw.Dc.Project.Id.LeistungsverzeichnisName);
