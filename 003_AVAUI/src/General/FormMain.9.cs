@@ -344,6 +344,9 @@ public partial class FormMain : LanbeVio.UiControls.AvaForm, AVALibrary.TextBrow
         // The user state (sorting, scroll, selection) is stored before rows are cleared and
         // restored after reloading, so the rebuild is invisible to the user.
         dataGridViewSpiegel.StoreUserState(AvaDataGridUserState.RMode.UseHoldState);
+        // The selection leaves the check box cell in edit (EditOnEnter); on Mono, clearing the rows
+        // commits it into its removed row and the grid loses its rows, so the edit ends first.
+        dataGridViewSpiegel.EndEdit();
         dataGridViewSpiegel.DataTable.Rows.Clear();
         // BeginLoadData/EndLoadData suspend notifications and constraints while all rows are
         // added.

@@ -1,0 +1,84 @@
+using AVA.Tests.AVAUI.Mb;
+using AVALibrary.General;
+using AVAUI.Spiegel;
+using LanbeVio;
+using LanbeVio.DataTypes.Pos;
+using LanbeVio.UiControls.DataGrid;
+using Xunit;
+
+namespace AVA.Tests.AVAUI
+{
+    /// <summary>
+    /// The main window's offer (Anbotlegung) and price comparison (Angebotsprüfung) tabs, entered as
+    /// a licence owning the module lets the user enter them (see MainWindow).
+    /// </summary>
+    public class OfferTests : IDisposable
+    {
+        private MainWindow _mw;
+
+        public void Dispose() => _mw?.Dispose();
+
+        /// <summary>A window whose seat is in the module; the user switches to the module's tab.</summary>
+        private void Enter(ProgramModule module, string tabPage)
+        {
+            _mw = new MainWindow(module);
+            _mw.Show();
+            // the tabs as IsTabPageEnabled leaves them when the licence owns the module (the refusing stand-in owns none)
+            var tabs = _mw.Field<TabControl>("tabControlMain");
+            tabs.Selecting -= (TabControlCancelEventHandler)Delegate.CreateDelegate(typeof(TabControlCancelEventHandler), _mw.Form, "PageTab_Selecting");
+            tabs.SelectedTab = _mw.Field<TabPage>(tabPage);
+            MainWindow.WaitFor(() => _mw.Dc.CurrentModule == module && !_mw.Form.IsLoading, 60, "for the module");
+        }
+
+        private decimal Quantity(Position pos) => pos.Menge.GetSum(pos.Einheit, _mw.Dc.Config.Mro);
+
+        [Fact]
+        public void TheOfferTakesAQuantityTypedIntoThePositionProperties()
+        {
+            Enter(ProgramModule.Anbotlegung, "tabPageAnbotlegung");
+            var beton = _mw.AddPosition("Beton", 5m);
+            _mw.Form.RefreshDataGrid(this, EventArgs.Empty);
+            _mw.Field<AvaDataGridView>("dataGridViewMain").SelectIndexes([beton.PosIndex]);
+            _mw.Field<Button>("buttonEdit").PerformClick();
+            var options = Application.OpenForms.OfType<FormPositionOptions>().Single();
+            var menge = options.Controls.Find("textBoxMenge", true).Single();
+
+            menge.Focus();
+            menge.Text = "8";
+            options.Controls.Find("textBoxStichwort", true).Single().Focus();
+
+            Assert.Equal(8m, Quantity(beton));
+            Assert.Empty(_mw.Messages);
+        }
+
+        [Fact]
+        public void TheBiddersGridListsEachNewBidderWithItsSum()
+        {
+            Enter(ProgramModule.Angebotspruefung, "tabPageAngebotspruefung");
+            var beton = _mw.AddPosition("Beton", 5m);
+
+            NewBidder("Bau GmbH");
+            _mw.Dc.Project.Spiegel.BieterDictionary[1].ProjectPreise[beton.PosIndex].SetPreisanteil(1, 20m);
+            NewBidder("Hoch AG");
+
+            var grid = _mw.Field<AvaDataGridView>("dataGridViewSpiegel");
+            // a refresh asked for within two seconds of the last one follows on the window's timer
+            MainWindow.WaitFor(() => grid.Rows.Count == 2 && Convert.ToDecimal(grid.Rows[0].Cells["Nettosumme"].Value) == 100m, 30, "for both bidders");
+            Assert.Equal(new[] { "Bau GmbH", "Hoch AG" }, grid.Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells["Bezeichnung"].Value));
+            Assert.Empty(_mw.Messages);
+        }
+
+        /// <summary>"Neuer Bieter": the bidder's name, then its price entry closed with OK.</summary>
+        private void NewBidder(string name) =>
+            _mw.Answer<FormSpiegelNeuerBieter>(() =>
+                _mw.Answer<FormSpiegelPreiseingabe>(() => _mw.Field<Button>("buttonNeuBieter").PerformClick(), p =>
+                {
+                    MainWindow.WaitFor(() => !p.IsLoading, 30, "for the price entry");
+                    FormDriver.Find<Button>(p, "buttonOkay").PerformClick();
+                }), f =>
+            {
+                FormDriver.Find<TextBox>(f, "textBoxBieterName").Text = name;
+                FormDriver.Find<Button>(f, "buttonOK").PerformClick();
+            });
+    }
+}
