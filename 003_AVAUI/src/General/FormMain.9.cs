@@ -406,15 +406,15 @@ public partial class FormMain : LanbeVio.UiControls.AvaForm, AVALibrary.TextBrow
 
     private void UpdateStatusString()
     {
-        // The label is cleared first, so modules other than Kostenschaetzung and Kalkulation end
-        // up with an empty price status.
+        // The label is cleared first, so modules other than Kostenschaetzung, Kalkulation and the
+        // offer (Anbotlegung, whose net total UpdateAngebotsSum reckons) end up with an empty price status.
         statusLabelPreis.SendNonDecayMessage("");
 
         if (Dc.CurrentModule == LanbeVio.ProgramModule.Kostenschaetzung)
         {
             statusLabelPreis.SendNonDecayMessage(_currentKostenschaetzungString);
         }
-        else if (Dc.CurrentModule == LanbeVio.ProgramModule.Kalkulation)
+        else if (Dc.CurrentModule is LanbeVio.ProgramModule.Kalkulation or LanbeVio.ProgramModule.Anbotlegung)
         {
             statusLabelPreis.SendNonDecayMessage(_currentAngebotStatusString);
         }

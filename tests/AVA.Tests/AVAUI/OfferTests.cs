@@ -3,6 +3,7 @@ using AVALibrary.General;
 using AVAUI.Spiegel;
 using LanbeVio;
 using LanbeVio.DataTypes.Pos;
+using LanbeVio.DataTypes.Preis;
 using LanbeVio.UiControls.DataGrid;
 using Xunit;
 
@@ -49,6 +50,30 @@ namespace AVA.Tests.AVAUI
 
             Assert.Equal(8m, Quantity(beton));
             Assert.Empty(_mw.Messages);
+        }
+
+        [Fact]
+        public void TheOffersPricePartsMakeItsPricesAndTheNetTotalInTheStatusBar()
+        {
+            Enter(ProgramModule.Anbotlegung, "tabPageAnbotlegung");
+            var beton = _mw.AddPosition("Beton", 5m);
+            var kies = _mw.AddPosition("Kies", 3m, "02");
+            // the offer's price parts Lohn and Sonstiges
+            foreach (var (pos, lohn, sonstiges) in new[] { (beton, 12m, 8m), (kies, 2.5m, 5m) })
+            {
+                var preis = new PositionPreis(pos);
+                preis.SetPreisanteil(1, lohn);
+                preis.SetPreisanteil(2, sonstiges);
+                _mw.Dc.Project.LocalBieter.ProjectPreise.Add(preis);
+            }
+
+            _mw.Form.RefreshDataGrid(this, EventArgs.Empty);
+
+            // by hand: 5 m2 at 20,00 and 3 m2 at 7,50
+            var prices = _mw.Form.dataGridViewMain.Rows.Cast<DataGridViewRow>().Where(r => r.Cells["EH"].Value is string { Length: > 0 })
+                .Select(r => (Convert.ToDecimal(r.Cells["Einheitspreis"].Value), Convert.ToDecimal(r.Cells["Positionspreis"].Value)));
+            Assert.Equal(new[] { (20m, 100m), (7.5m, 22.5m) }, prices);
+            Assert.Equal("LV-Summe netto: 122,50 EUR", _mw.Field<ToolStripItem>("statusLabelPreis").Text);
         }
 
         [Fact]
