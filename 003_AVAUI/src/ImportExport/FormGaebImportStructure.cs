@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using LanbeVio;
 using LanbeVio.DataTypes.Project;
 using LanbeVio.FileOperations.Dtr.Gaeb.Def;
+using LanbeVio.FileOperations.Dtr.Gaeb.Xml;
 using LanbeVio.UiControls;
 using AVAUI.Properties;
 
@@ -12,8 +13,8 @@ namespace AVAUI.ImportExport;
 
 /// <summary>
 /// Second step of the GAEB import: shows the breakdown levels of the LV and how many entries
-/// were chosen. OK drops every entry that was not chosen from the GAEB document, so the import
-/// that follows reads only the chosen ones.
+/// were chosen. OK drops every entry that was not chosen from the GAEB document and builds the
+/// chosen ones into the project as its LV.
 /// </summary>
 public class FormGaebImportStructure : AvaForm
 {
@@ -54,6 +55,10 @@ public class FormGaebImportStructure : AvaForm
         {
             var keep = new HashSet<string>(_selected.Where(i => i.HexId != null).Select(i => i.HexId));
             RemoveUnselected(_g.award?.boq.boqbody, keep);
+            var ae = new LanbeVio.DataTypes.Error.AvaError("GAEB-Import");
+            LvGaebXmlImport.ImportLv(Dc, p, _g, importBieter, ae);
+            if (!ae.ShowReportWhenError(Dc, "Fehler beim Einlesen des LV"))
+                return;
             DialogResult = DialogResult.OK;
             Close();
         };

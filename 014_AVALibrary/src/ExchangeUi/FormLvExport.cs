@@ -105,6 +105,8 @@ public class FormLvExport : AvaForm
         var ep = new ExportParamsLv(Dc, _project, Dc.Config, Format, _project.Spiegel?.CurrentBieter ?? _project.LocalBieter)
         {
             LvType = _comboBoxLvType.Value,
+            // the GAEB writers take the exchange phase from GaebType
+            GaebType = LvTypeHelper.LvTypeToGaeb(_comboBoxLvType.Value),
             ZusatzInfoCol = _zaInfo
         };
         return ep;
@@ -123,7 +125,7 @@ public class FormLvExport : AvaForm
                 var validator = Validator.InitializeValidator(Dc, ep.ValType, _ae);
                 await Task.Run(() => LvExporter.ValidateLv(validator, _project, ep, _ae, _checkBoxAutoCorrection.Checked));
                 _ae.PrintErrorToCustomTextBoxAll(Dc, _textBoxProtocol, false);
-                _validated = _ae.IsSuccessful(true);
+                _validated = _ae.IsSuccessful();
                 _textBoxProtocol.AppendText((_validated ? "Die Prüfung war erfolgreich." : "Die Prüfung ist fehlgeschlagen.") + Environment.NewLine);
                 if (_validated) _buttonExport.Text = "Exportieren...";
                 if (_checkBoxAutoCorrection.Checked) UpdateFormMain?.Invoke(this, EventArgs.Empty);

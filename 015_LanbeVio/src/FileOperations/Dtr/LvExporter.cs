@@ -284,7 +284,7 @@ namespace LanbeVio.FileOperations.Dtr
             {
                 DataExchangeFileFormat.A2063 => new LvExportA2063(dc, project, clv, exportParamsLv, ae),
                 DataExchangeFileFormat.B2063 => new LvExportB2063(dc, project, clv, exportParamsLv, ae),
-                DataExchangeFileFormat.AbisExcel => new LvAbisExcelExport(dc, project, clv, exportParamsLv, ae),
+                DataExchangeFileFormat.AbisExcel or DataExchangeFileFormat.Excel => new LvAbisExcelExport(dc, project, clv, exportParamsLv, ae),
                 DataExchangeFileFormat.GaebXml => new LvExportGaebXml32(dc, project, clv, exportParamsLv, ae),
                 DataExchangeFileFormat.Gaeb2000 => new LvExportGaeb2000(dc, project, clv, exportParamsLv, ae),
                 DataExchangeFileFormat.Gaeb90 => new LvExportGaeb90(dc, project, clv, exportParamsLv, ae),

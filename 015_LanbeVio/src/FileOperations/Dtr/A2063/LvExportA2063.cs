@@ -525,7 +525,9 @@ namespace LanbeVio.FileOperations.Dtr.A2063
                     }
                 }
 
-                lvPos.Leistungsteil = new LeistungsteilNummerA2063(Convert.ToInt16(lp.Leistungsteil));
+                // A position inserted while no service part was chosen has none; it counts to the
+                // project's first part, or 01, as the loader repairs such positions.
+                lvPos.Leistungsteil = new LeistungsteilNummerA2063(Convert.ToInt16(string.IsNullOrEmpty(lp.Leistungsteil) ? Project.Leistungsteile.FirstOrDefault()?.Index ?? "01" : lp.Leistungsteil));
                 lvPos.Pzzv = SetPvZz(lp);
 
                 // Tenders and drafts never carry prices, even when the bidder has prices stored

@@ -6,11 +6,14 @@ using LanbeVio.DataTypes.Pos;
 using LanbeVio.DataTypes.Pos.Attributes;
 using LanbeVio.DataTypes.Pos.Enums;
 using LanbeVio.DataTypes.Pos.Structure;
+using LanbeVio.DataTypes.Pos.Menge;
+using LanbeVio.DataTypes.Pos.Text;
 using LanbeVio.DataTypes.Pos.Text.Luecke;
 using LanbeVio.DataTypes.Preis;
 using LanbeVio.DataTypes.Preis.Discount;
 using LanbeVio.DataTypes.Preis.Spiegel;
 using LanbeVio.DataTypes.Project;
+using LanbeVio.DataTypes.Project.Export;
 using LanbeVio.FileOperations.Dtr.Gaeb.Def;
 using LanbeVio.Logics;
 using static LanbeVio.Logics.Calculations.CalcEnums;
@@ -75,6 +78,95 @@ namespace LanbeVio.FileOperations.Dtr.Gaeb.Xml
                     SetLvSum(Gaeb.award.boq.boqinfo.totals);
                 }
             }
+        }
+
+        /// <summary>
+        /// Builds the LV of the GAEB document (the entries chosen in the GAEB dialog) into the
+        /// project: each category as a group and each item as a position with its texts, unit and
+        /// quantity, numbered as the price import finds them (SetPosNumber). The texts become the
+        /// project's own texts; with the bidder, his prices follow.
+        /// </summary>
+        public static void ImportLv(DataControl dc, LvProjectData project, GAEB gaeb, bool importBieter, AvaError ae)
+        {
+            var ip = ImportParams.InitImportParams(dc, project.Positions, DataExchangeFileFormat.GaebXml);
+            ip.ImportLv = true;
+            ip.ImportBieter = importBieter;
+            new LvGaebXmlImport(dc, project, ip, ae) { Gaeb = gaeb, _gaebType = gaeb.award?.dp ?? GaebDef.DP.Unknown }.InsertLv();
+        }
+
+        private void InsertLv()
+        {
+            _prefix = new List<string>();
+            _levelTyp = new List<PosTyp>();
+            // A new LV has no book yet: its positions are free positions, as typed ones are.
+            Project.SelectedLb ??= Project.Positions.GetUsedLBs().FirstOrDefault() ?? FreeTextBook();
+            if (Gaeb?.award?.boq?.boqinfo == null)
+            {
+                Ae.OnError("Kenndaten", ErrorType.Error, "Keine LV-Daten!");
+                return;
+            }
+            if (!TestGliederung(Gaeb.award.boq.boqinfo.boqbkdn) || !TestPreisanteile(Gaeb.award.boq.boqinfo.noupcomps))
+                return;
+            InsertBoqBody(Gaeb.award.boq.boqbody, 0);
+            if (ImportParams.ImportBieter && SetzeBieter())
+            {
+                SetzePreise_BoqBody(Gaeb.award.boq.boqbody, 0);
+                SetLvSum(Gaeb.award.boq.boqinfo.totals);
+            }
+        }
+
+        private Leistungsbuch FreeTextBook()
+        {
+            var lb = LogicItemLoad.GetLeistungsbuch("FF", Project, false);
+            if (!lb.IsNotExisting)
+                return lb;
+            lb = new Leistungsbuch(Dc.ConfigSys.PathTexts) { Nummer = "FF" };
+            lb.InitFreiFormuliert();
+            return lb;
+        }
+
+        /// <summary>
+        /// The categories and items of the body, at the levels SetzePreise_BoqBody reads them.
+        /// </summary>
+        private void InsertBoqBody(BoQBody boqBody, int level)
+        {
+            foreach (var obj in boqBody?.listObj ?? new List<object>())
+            {
+                if (obj is BoQCtgy boqCtgy && _levelTyp.Count > level)
+                {
+                    boqCtgy.rnopart = NumToLength(boqCtgy.rnopart, CurrentLb.Structure.GetStructureLength(level + 1, Project.Hauptgruppen.Count > 0, Project.Obergruppen.Count > 0));
+                    _prefix[level] = boqCtgy.rnopart;
+                    InsertPosition(boqCtgy.rnopart, null, level, null, boqCtgy.lbltx == null ? null : AvaText.Gaeb.Import.ToInternal(boqCtgy.lbltx, ParseParams), null, null);
+                    InsertBoqBody(boqCtgy.boqbody, level + 1);
+                }
+                else if (obj is Item item)
+                {
+                    var text = item.description?.completetext;
+                    InsertPosition(item.rnopart, item.rnoindex, level, item.qu,
+                        text?.outlinetext?.outltxt == null ? null : AvaText.Gaeb.Import.ToInternal(text.outlinetext.outltxt, ParseParams, null, out _),
+                        text?.detailtxt == null ? null : AvaText.Gaeb.Import.ToInternal(text.detailtxt, ParseParams, null, out _), item.qty);
+                }
+            }
+        }
+
+        private void InsertPosition(string rnoPart, string rnoIndex, int level, string qu, LargeString kurztext, LargeString langtext, decimal? qty)
+        {
+            var lp = new LeistungsPosition();
+            SetPosNumber(lp, rnoPart, rnoIndex, level, !string.IsNullOrEmpty(qu));
+            var pt = new Positionstext(lp) { Herkunft = PosHerkunft.Projektzusatz };
+            pt.SetKurztext(kurztext == null ? "" : AvaText.Global.InternalToPlainText(kurztext, ParseParams).Trim());
+            pt.SetLangtext(langtext ?? "");
+            pt.SetEinheit(new EinheitClass(qu ?? ""));
+            // A base position with a unit stands alone, as in the Excel import.
+            if (Equals(pt.Typ, PosTyp.Grundposition) && EinheitClass.IsSet(pt.GetEinheit()))
+                pt.UngeteiltePosition = true;
+            if (!Project.Zusatzpositionen.Contains(pt.TextIndex))
+                Project.Zusatzpositionen.Add(pt);
+            lp.UpdatePositionPerPositionstext(Project.Zusatzpositionen[pt.TextIndex], 0);
+            if (lp.Menge != null && qty.HasValue)
+                lp.Menge.SetMenge(MType.Input, qty.Value);
+            if (!Project.Positions.Contains(lp.PosIndex))
+                Project.Positions.Add(lp);
         }
 
         protected virtual void LoadFile(string path)
@@ -224,8 +316,8 @@ namespace LanbeVio.FileOperations.Dtr.Gaeb.Xml
                 // The starting level list mirrors the project: main group, then upper group when
                 // present, then the populated types of the selected service book. File labels then
                 // overwrite these slots by position.
-                if (Dc.Project.Hauptgruppen.Count > 0) _levelTyp.Add(PosTyp.Hg);
-                if (Dc.Project.Obergruppen.Count > 0) _levelTyp.Add(PosTyp.Og);
+                if (Project.Hauptgruppen.Count > 0) _levelTyp.Add(PosTyp.Hg);
+                if (Project.Obergruppen.Count > 0) _levelTyp.Add(PosTyp.Og);
                 _levelTyp.AddRange(CurrentLb.Structure.GetPopulatedPosTypes());
 
                 // One empty prefix per level. The prefixes are filled while walking the categories
@@ -331,7 +423,7 @@ namespace LanbeVio.FileOperations.Dtr.Gaeb.Xml
                         // Category numbers are brought to the project's structure length for this
                         // level before they are stored as prefixes, so later lookups build the
                         // same keys the project uses.
-                        var length = CurrentLb.Structure.GetStructureLength(level + 1, Dc.Project.Hauptgruppen.Count > 0, Dc.Project.Obergruppen.Count > 0);
+                        var length = CurrentLb.Structure.GetStructureLength(level + 1, Project.Hauptgruppen.Count > 0, Project.Obergruppen.Count > 0);
                         boqCtgy.rnopart = NumToLength(boqCtgy.rnopart, length);
                         // Aktuelle Hierarchieebene setzen
                         if (_levelTyp.Count > level)
@@ -430,14 +522,14 @@ namespace LanbeVio.FileOperations.Dtr.Gaeb.Xml
             // it stands.
             var undivided = level < _levelTyp.Count && (Equals(_levelTyp[level], PosTyp.UngeteiltePosition) || Equals(_levelTyp[level], PosTyp.Grundposition) && einheit)
                             && rnoPart.Length == CurrentLb.Structure.GetStructureLength(PosTyp.Grundposition) + CurrentLb.Structure.GetStructureLength(PosTyp.Folgeposition);
-            var length = CurrentLb.Structure.GetStructureLength(level + 1, Dc.Project.Hauptgruppen.Count > 0, Dc.Project.Obergruppen.Count > 0);
+            var length = CurrentLb.Structure.GetStructureLength(level + 1, Project.Hauptgruppen.Count > 0, Project.Obergruppen.Count > 0);
             if (!undivided)
                 rnoPart = NumToLength(rnoPart, length);
 
             // Setze Hirarchieebenen in der PosNummer abhängig vom type
             for (var i = 0; i < level; i++) SetPosNumberBase(lp, _prefix[i], i);
 
-            lp.Leistungsbuch = _currentOg?.Leistungsbuch ?? Project.Positions.GetUsedLBs().First();
+            lp.Leistungsbuch = _currentOg?.Leistungsbuch ?? Project.Positions.GetUsedLBs().FirstOrDefault() ?? CurrentLb;
             //5.3.02: irgendwann einmal gab es eine abweichende Behandlung der hier genannten Positionstypen
             if (level >= 5 || undivided || Equals(_levelTyp[level], PosTyp.None) || Equals(_levelTyp[level], PosTyp.Folgeposition))
             {
