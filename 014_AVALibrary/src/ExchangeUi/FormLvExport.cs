@@ -13,6 +13,7 @@ using LanbeVio.DataTypes.Project.Export;
 using LanbeVio.FileOperations.Dtr;
 using LanbeVio.Logics.Validator;
 using LanbeVio.UiControls;
+using AVALibrary.ExchangeUi.Options;
 using AVALibrary.Selectors;
 
 namespace AVALibrary.ExchangeUi;
@@ -30,11 +31,13 @@ public class FormLvExport : AvaForm
     private readonly AvaError _ae = new("LV-Export");
     private readonly ComboBox _comboBoxFormat = new() { DropDownStyle = ComboBoxStyle.DropDownList, Dock = DockStyle.Fill };
     private readonly ComboBoxLvType _comboBoxLvType = new() { Dock = DockStyle.Fill };
+    private readonly AvaExportOptions _options = new() { Dock = DockStyle.Top };
     private readonly CheckBox _checkBoxAutoCorrection = new() { Text = "Automatische Korrektur", AutoSize = true, Dock = DockStyle.Fill };
     private readonly TextBox _textBoxProtocol = new() { Multiline = true, ReadOnly = true, ScrollBars = ScrollBars.Vertical, Dock = DockStyle.Fill };
     private readonly AvaButton _buttonExport = new() { Text = "Prüfen", Width = 130, Dock = DockStyle.Right };
-    private readonly SaveFileDialog _saveFileDialog = new() { Title = "LV exportieren" };
+    private readonly SaveFileDialog _saveFileDialog = new();
     private bool _validated;
+    private ExportParamsLv _ep;
 
     private static readonly DataExchangeFileFormat[] Formats =
     [
@@ -72,6 +75,7 @@ public class FormLvExport : AvaForm
         bar.Controls.Add(_buttonExport);
         bar.Controls.Add(buttonClose);
         Controls.Add(_textBoxProtocol);
+        Controls.Add(_options);
         Controls.Add(table);
         Controls.Add(bar);
         CancelButton = buttonClose;
@@ -79,7 +83,7 @@ public class FormLvExport : AvaForm
         foreach (var f in Formats) _comboBoxFormat.Items.Add(f);
         _comboBoxFormat.SelectedItem = Array.IndexOf(Formats, format) >= 0 ? format : DataExchangeFileFormat.A2063;
         _comboBoxFormat.SelectedIndexChanged += (_, _) => InitLvType();
-        _comboBoxLvType.SelectedIndexChanged += (_, _) => ResetValidation();
+        _comboBoxLvType.SelectedIndexChanged += (_, _) => InitOptions();
         _checkBoxAutoCorrection.CheckedChanged += (_, _) => ResetValidation();
         _buttonExport.Click += buttonExport_Click;
         InitLvType();
@@ -91,6 +95,16 @@ public class FormLvExport : AvaForm
     {
         _comboBoxLvType.InitControl(Format);
         _comboBoxLvType.InitializeComboBox(LvTypeHelper.ProgramModulToLvTypeExport(Dc.CurrentModule, Format));
+        InitOptions();
+    }
+
+    /// <summary>The export options of the format and LV-Art (for GAEB XML its version), kept in the parameters the export takes.</summary>
+    private void InitOptions()
+    {
+        _ep = CreateExportParams();
+        _options.SetForm(Dc, _ep);
+        _options.Visible = _options.IsAvailable;
+        _options.Height = _options.HeightPixel;
         ResetValidation();
     }
 
@@ -116,7 +130,8 @@ public class FormLvExport : AvaForm
     {
         _ae.Clear();
         _textBoxProtocol.Clear();
-        var ep = CreateExportParams();
+        if (_options.IsAvailable) _options.SaveForm();
+        var ep = _ep;
         _buttonExport.Enabled = false;
         try
         {
@@ -132,7 +147,7 @@ public class FormLvExport : AvaForm
                 return;
             }
 
-            _saveFileDialog.Filter = FileDialogFilter(Format);
+            FormUtils.SetFileDialogReToNorm(_saveFileDialog, "LV exportieren", ep);
             _saveFileDialog.InitialDirectory = ConfigLoadHandler.GetStandardDtrOutputPath(_project.ProjektDirectoryPath, Dc.ConfigPrg, Dc.Config);
             if (_saveFileDialog.ShowDialog(this) != DialogResult.OK) return;
             ep.FilePath = _saveFileDialog.FileName;
@@ -164,14 +179,4 @@ public class FormLvExport : AvaForm
             _buttonExport.Enabled = true;
         }
     }
-
-    private static string FileDialogFilter(DataExchangeFileFormat format) => format switch
-    {
-        DataExchangeFileFormat.A2063 => "ÖNORM A 2063 (*.onlv)|*.onlv",
-        DataExchangeFileFormat.Excel => "Excel (*.xlsx)|*.xlsx",
-        DataExchangeFileFormat.GaebXml => "GAEB XML (*.x8*)|*.x8*",
-        DataExchangeFileFormat.Gaeb2000 => "GAEB 2000 (*.p8*)|*.p8*",
-        DataExchangeFileFormat.Gaeb90 => "GAEB 90 (*.d8*)|*.d8*",
-        _ => "Alle Dateien (*.*)|*.*"
-    };
 }

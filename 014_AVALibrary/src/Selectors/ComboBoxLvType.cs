@@ -62,7 +62,9 @@ public class ComboBoxLvType : AvaComboBox<LvType>
         VocMap.Add(LvType.Abrechnung, "Abrechnung");
         break;
 
+      // the general Excel file is written by the same exporter
       case DataExchangeFileFormat.AbisExcel:
+      case DataExchangeFileFormat.Excel:
         VocMap = new Dictionary<LvType, string>
         {
           { LvType.Ausschreibung, "Ausschreibung" },

@@ -193,6 +193,16 @@ namespace AVA.Tests.LanbeVio.Exchange
             Assert.StartsWith("99", lines[lines.Length - 1]);
         }
 
+        /// <summary>The export menu's Excel file: the program's Excel LV with the position.</summary>
+        [Fact]
+        public void ExcelExportWritesThePositions()
+        {
+            var path = Export(MakeLv(), DataExchangeFileFormat.Excel, "lv.xlsx");
+
+            using var wb = new ClosedXML.Excel.XLWorkbook(path);
+            Assert.Contains(wb.Worksheets.SelectMany(ws => ws.CellsUsed()), c => c.GetString() == "Beton liefern");
+        }
+
         [Fact]
         public void RecordItLinesCarryThePositionsQuantityAndText()
         {

@@ -1,6 +1,10 @@
+using System.Reflection;
 using System.Windows.Forms;
+using System.Xml.Linq;
 using AVA.Tests.AVAUI.Mb;
 using AVA.Tests.LanbeVio.Core;
+using AVALibrary.ExchangeUi;
+using AVALibrary.Selectors;
 using AVAUI.ImportExport;
 using LanbeVio;
 using AVALibrary.General;
@@ -11,9 +15,11 @@ using LanbeVio.DataTypes.Pos.Attributes;
 using LanbeVio.DataTypes.Pos.Menge;
 using LanbeVio.DataTypes.Pos.Structure;
 using LanbeVio.DataTypes.Project;
+using LanbeVio.DataTypes.Project.Enums;
 using LanbeVio.DataTypes.Project.Export;
 using LanbeVio.Config.Settings;
 using LanbeVio.FileOperations.Dtr;
+using GAEB = LanbeVio.FileOperations.Dtr.Gaeb.Def.GAEB;
 using LanbeVio.Licensing;
 using LanbeVio.Logics;
 using LanbeVio.UiControls;
@@ -22,11 +28,12 @@ using Xunit;
 namespace AVA.Tests.LanbeVio.Exchange
 {
     /// <summary>
-    /// A GAEB LV read into a new project as the import form does it: the file's preview, OK, the
-    /// GAEB dialog with all entries chosen and its structure step, then the project takes the LV.
+    /// GAEB XML through the exchange forms: the LV written as the export form sets it up, and read
+    /// into a new project as the import form does it (the file's preview, OK, the GAEB dialog with
+    /// all entries chosen and its structure step).
     /// </summary>
     [Collection(CoreFixture.Collection)]
-    public class GaebImportTests : IDisposable
+    public class GaebFormTests : IDisposable
     {
         private readonly CoreFixture _f = new();
         private readonly FormDriver _driver = new();
@@ -48,12 +55,16 @@ namespace AVA.Tests.LanbeVio.Exchange
             return dc;
         }
 
-        /// <summary>Two free positions of group 01.01 with long text, unit and quantity.</summary>
+        /// <summary>Two free positions of group 01.01 with long text, unit and quantity, and the GAEB bidder.</summary>
         private DataControl MakeLv()
         {
             var dc = NewDataControl();
             dc.Project.Kenndaten.LvCode = "LV1";
             dc.Project.Kenndaten.LvBezeichnung = "Rohbau";
+            // the bidder, whom offer (X84) and contract (X86) name
+            var bieter = dc.Project.Kenndaten.GaebData.Bieter;
+            bieter.FirmenName = "Müller Bau GmbH";
+            (bieter.Adressdaten.Strasse, bieter.Adressdaten.Postleitzahl, bieter.Adressdaten.Ort) = ("Hauptstraße 1", "1010", "Wien");
             var lb = new Leistungsbuch(string.Empty) { Nummer = "FF" };
             lb.InitFreiFormuliert();
             dc.Project.SelectedLb = lb;
@@ -77,15 +88,48 @@ namespace AVA.Tests.LanbeVio.Exchange
         private static IEnumerable<LeistungsPosition> Items(DataControl dc) =>
             dc.Project.Positions.Cast<Position>().OfType<LeistungsPosition>().Where(p => EinheitClass.IsSet(p.Einheit));
 
+        /// <summary>
+        /// The export form's choices as its check takes them over: LV-Art and the GAEB XML version
+        /// of its options; the file is written with them as the form writes it.
+        /// </summary>
+        private string Export(DataControl source, LvType lvType, string version, string fileName)
+        {
+            using var form = new FormLvExport(source, source.Project, DataExchangeFileFormat.GaebXml);
+            form.Show();
+            FormDriver.All(form).OfType<ComboBoxLvType>().Single().Value = lvType;
+            var schema = FormDriver.Find<AvaComboBox>(form, "comboBoxSchema");
+            schema.SelectedItem = schema.Items.Cast<GAEB.Schema.Version>().Single(v => v.ShortDisplay == version);
+            var check = FormDriver.All(form).OfType<AvaButton>().Single(b => b.Text == "Prüfen");
+            check.PerformClick();
+            MainWindowWait(() => check.Enabled);
+            var ep = (ExportParamsLv)typeof(FormLvExport).GetField("_ep", BindingFlags.Instance | BindingFlags.NonPublic)!.GetValue(form);
+            ep.FilePath = Path.Combine(_driver.Dir, fileName);
+            var ae = new AvaError("LV-Export");
+            LvExporter.ExportLv(source, LvExporter.ArrangeProjectForExport(source.AccessControl.ProgramMode, source.Project, source.Config, ep, ae), ep, ae);
+            Assert.True(ae.IsSuccessful(false), ae.PrintToString());
+            return ep.FilePath;
+        }
+
+        [Theory]
+        [InlineData(LvType.Entwurf, "81")]
+        [InlineData(LvType.Ausschreibung, "83")]
+        [InlineData(LvType.Angebot, "84")]
+        [InlineData(LvType.Vertrag, "86")]
+        public void GaebXmlExportWritesThePhaseOfTheLvArtInTheChosenVersion(LvType lvType, string phase)
+        {
+            var path = Export(MakeLv(), lvType, "3.2", "lv.x" + phase);
+
+            var root = XDocument.Load(path).Root;
+            XNamespace gaeb = $"http://www.gaeb.de/GAEB_DA_XML/DA{phase}/3.2";
+            Assert.Equal(gaeb + "GAEB", root.Name);
+            Assert.Equal(phase, root.Element(gaeb + "Award").Element(gaeb + "DP").Value);
+        }
+
         [Fact]
         public void GaebXmlLvComesIntoANewProjectWithItsPositions()
         {
-            var source = MakeLv();
-            var path = Path.Combine(_driver.Dir, "lv.x83");
-            var ae = new AvaError("LV-Export");
-            var ep = new ExportParamsLv(source, source.Project, source.Config, DataExchangeFileFormat.GaebXml, source.Project.LocalBieter) { FilePath = path };
-            LvExporter.ExportLv(source, LvExporter.ArrangeProjectForExport(source.AccessControl.ProgramMode, source.Project, source.Config, ep, ae), ep, ae);
-            Assert.True(ae.IsSuccessful(false), ae.PrintToString());
+            var path = Export(MakeLv(), LvType.Ausschreibung, "3.3", "lv.x83");
+            var ae = new AvaError("LV-Import");
 
             var dc = NewDataControl();
             dc.ConfigSys.PathPrices = Directory.CreateDirectory(Path.Combine(_driver.Dir, "Preise")).FullName;
