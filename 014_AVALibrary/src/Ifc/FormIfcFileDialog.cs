@@ -58,7 +58,12 @@ namespace AVALibrary.Ifc
                 };
                 var (file, _) = await _browser.LoadFileAsync(Dc, _project, p, _ae);
                 _buttonOk.Enabled = true;
-                if (file == null) return;
+                // A file that could not be read leaves the dialog open, with the reader's report.
+                if (file == null)
+                {
+                    _ae.ShowReportWhenError(Dc, "Fehler beim Laden der IFC-Datei", false);
+                    return;
+                }
                 FileLoaded?.Invoke(this, EventArgs.Empty);
                 DialogResult = DialogResult.OK;
                 Close();

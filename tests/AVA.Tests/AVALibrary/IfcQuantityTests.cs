@@ -1,3 +1,4 @@
+using AVALibrary.Ifc;
 using LanbeVio;
 using LanbeVio.DataTypes.Elements;
 using LanbeVio.DataTypes.Error;
@@ -75,6 +76,32 @@ namespace AVA.Tests.AVALibrary
             Assert.Equal(5m, element.MRatios.GetValue(united.Properties["NetVolume"].Code.ShortDisplay).Result);
         }
     
+        /// <summary>
+        /// An IFC2X3 file in the 3D quantity takeoff: its wall (IFCWALLSTANDARDCASE, quantities in
+        /// "BaseQuantities") checked in the tree gives the element to create
+        /// its quantities.
+        /// </summary>
+        [Fact]
+        public void Ifc2x3WallCheckedInTheTreeGivesTheElementItsQuantities()
+        {
+            var ae = new AvaError("IFC");
+            var dc = new DataControl();
+            dc.Em.InitElementManager(dc, new AvaError("Elemente"));
+            using var browser = new IfcContentBrowser();
+            browser.InitControl(dc);
+            var path = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DalneTra", "Data", "Wall2x3.ifc");
+            // off this thread, whose window context the load's await would wait for
+            var (file, _) = Task.Run(() => browser.LoadFileAsync(dc, dc.Project, new IfcFileImportParams(path, dc.Em.GetAvaRuleFile("", ae)), ae)).GetAwaiter().GetResult();
+            browser.CheckIds([file.FileContent.Single(c => c.Category == ElementCategory.Wall).ElementId], true);
+
+            var united = browser.ReadSelectedTreeContent(ae);
+
+            Assert.True(ae.IsSuccessful(), ae.PrintToString());
+            Assert.Equal(3.75m, united.Properties["NetVolume"].Value.StringToDecimalInternal());
+            var element = new Element { Category = ElementCategory.Wall, IfcContent = united };
+            element.MRatios.InitFromIfc(united);
+            Assert.Equal(3.75m, element.MRatios.GetValue(united.Properties["NetVolume"].Code.ShortDisplay).Result);
+        }
 
         /// <summary>The IDS filter of the element list: only the walls the rule of the IDS file applies to.</summary>
         [Fact]

@@ -53,8 +53,11 @@ public class DalneTraTransfer : IfcTransfer
         // Content is created before the support check; a rejected entity is neither added nor
         // pushed, so EntityEnd must not be called for it.
         _currentContent = IfcContent.GetContentOfType(ifcType, _bem.ProjectId, InTransferOpenings,  InTransferFillings, _avaRule, _ben);
+        // An alternative name of an entity (IFCWALLSTANDARDCASE of IFCWALL) is read by that
+        // entity's mapping, as GetContentOfType gives it that entity's category.
+        var entity = _avaRule.Map.FirstOrDefault(m => m.Value.AlternativeEntityNames.Contains(ifcType)).Key ?? ifcType;
 
-        if (!_avaRule.Map.ContainsKey(ifcType) && !_avaRule.EntityIsProjectData(ifcType) && !_avaRule.ReadUnknownEntities)
+        if (!_avaRule.Map.ContainsKey(entity) && !_avaRule.EntityIsProjectData(ifcType) && !_avaRule.ReadUnknownEntities)
         {
             Protocol.AddNotSupportedEnity(ifcType);
             return false;
@@ -62,7 +65,7 @@ public class DalneTraTransfer : IfcTransfer
 
         // Entities without a rule mapping take their IFC type as name (project data excepted) and
         // as reference.
-        if (!_avaRule.Map.ContainsKey(ifcType))
+        if (!_avaRule.Map.ContainsKey(entity))
         {
             if (!_avaRule.EntityIsProjectData(ifcType)) _currentContent.Properties["Name"].SetValue(ifcT, "", Guid.Empty, true, true, 1m);
             _currentContent.Properties["Reference"].SetValue(ifcT, "", Guid.Empty, true, false, 1m);
@@ -72,7 +75,7 @@ public class DalneTraTransfer : IfcTransfer
         _currentContentEntity.Push(_currentContent);
 
         if (_currentContent is UnknownIfcContent) _currentContent.IfcEntity = ifcType;
-        _currentEntityName = ifcType;
+        _currentEntityName = entity;
 
         return true;
     }
@@ -266,7 +269,7 @@ public class DalneTraTransfer : IfcTransfer
             }
 
             if (_avaRule.Map.TryGetValue(_currentEntityName, out var em) &&
-                em.PropertyMaps.TryGetValue(_currentPropertySetName, out var pms) &&
+                em.PropertyMaps.TryGetValue(QuantitySetName(em, _currentPropertySetName), out var pms) &&
                 pms.FirstOrDefault(p => p.PropertyName == name) is { } property)
             {
                 pm = property;
@@ -285,6 +288,13 @@ public class DalneTraTransfer : IfcTransfer
 
         return pm;
     }
+
+    /// <summary>
+    /// IFC2X3 names an entity's quantity set "BaseQuantities", IFC4 "Qto_...BaseQuantities" (as
+    /// the rules do): the IFC2X3 set is read by the IFC4 set's mapping.
+    /// </summary>
+    private static string QuantitySetName(EntityMapping em, string propertySetName) =>
+        propertySetName == "BaseQuantities" ? em.PropertyMaps.Keys.FirstOrDefault(k => k.StartsWith("Qto_") && k.EndsWith("BaseQuantities")) ?? propertySetName : propertySetName;
 
     private void HandleComponentEntity(PropertyMapping pm, string entity, string pSet, string valueName, string wert, string typeString)
     {
