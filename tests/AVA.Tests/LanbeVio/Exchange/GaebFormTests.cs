@@ -21,14 +21,16 @@ using LanbeVio.Config.Settings;
 using LanbeVio.FileOperations.Dtr;
 using GAEB = LanbeVio.FileOperations.Dtr.Gaeb.Def.GAEB;
 using LanbeVio.Licensing;
+using LanbeVio.AvaText;
 using LanbeVio.Logics;
+using LanbeVio.Logics.Parser;
 using LanbeVio.UiControls;
 using Xunit;
 
 namespace AVA.Tests.LanbeVio.Exchange
 {
     /// <summary>
-    /// GAEB XML through the exchange forms: the LV written as the export form sets it up, and read
+    /// GAEB through the exchange forms: the LV written as the export form sets it up, and read
     /// into a new project as the import form does it (the file's preview, OK, the GAEB dialog with
     /// all entries chosen and its structure step).
     /// </summary>
@@ -92,13 +94,16 @@ namespace AVA.Tests.LanbeVio.Exchange
         /// The export form's choices as its check takes them over: LV-Art and the GAEB XML version
         /// of its options; the file is written with them as the form writes it.
         /// </summary>
-        private string Export(DataControl source, LvType lvType, string version, string fileName)
+        private string Export(DataControl source, LvType lvType, string version, string fileName, DataExchangeFileFormat format = DataExchangeFileFormat.GaebXml)
         {
-            using var form = new FormLvExport(source, source.Project, DataExchangeFileFormat.GaebXml);
+            using var form = new FormLvExport(source, source.Project, format);
             form.Show();
             FormDriver.All(form).OfType<ComboBoxLvType>().Single().Value = lvType;
-            var schema = FormDriver.Find<AvaComboBox>(form, "comboBoxSchema");
-            schema.SelectedItem = schema.Items.Cast<GAEB.Schema.Version>().Single(v => v.ShortDisplay == version);
+            if (version != null)
+            {
+                var schema = FormDriver.Find<AvaComboBox>(form, "comboBoxSchema");
+                schema.SelectedItem = schema.Items.Cast<GAEB.Schema.Version>().Single(v => v.ShortDisplay == version);
+            }
             var check = FormDriver.All(form).OfType<AvaButton>().Single(b => b.Text == "Prüfen");
             check.PerformClick();
             MainWindowWait(() => check.Enabled);
@@ -125,10 +130,14 @@ namespace AVA.Tests.LanbeVio.Exchange
             Assert.Equal(phase, root.Element(gaeb + "Award").Element(gaeb + "DP").Value);
         }
 
-        [Fact]
-        public void GaebXmlLvComesIntoANewProjectWithItsPositions()
+        /// <summary>The three GAEB readers: XML, GAEB 2000 and GAEB 90.</summary>
+        [Theory]
+        [InlineData(DataExchangeFileFormat.GaebXml, "3.3", "lv.x83")]
+        [InlineData(DataExchangeFileFormat.Gaeb2000, null, "lv.p83")]
+        [InlineData(DataExchangeFileFormat.Gaeb90, null, "lv.d83")]
+        public void GaebLvComesIntoANewProjectWithItsPositions(DataExchangeFileFormat format, string version, string fileName)
         {
-            var path = Export(MakeLv(), LvType.Ausschreibung, "3.3", "lv.x83");
+            var path = Export(MakeLv(), LvType.Ausschreibung, version, fileName, format);
             var ae = new AvaError("LV-Import");
 
             var dc = NewDataControl();
@@ -137,7 +146,7 @@ namespace AVA.Tests.LanbeVio.Exchange
             Globals.LbDictionary = new LeistungsbuchCollection();
             FormLangtextView lt = null;
             var done = false;
-            using var form = new FormLvImport(dc, ref lt, DataExchangeFileFormat.GaebXml, path);
+            using var form = new FormLvImport(dc, ref lt, format, path);
             form.UpdateFormMain += (_, _) => done = true;
             form.Show();
             MainWindowWait(() => !form.IsLoading);
@@ -154,7 +163,8 @@ namespace AVA.Tests.LanbeVio.Exchange
             Assert.Equal(new[] { "m³", "m²" }, Items(dc).Select(p => EinheitClass.ToString(p.Einheit, false)));
             Assert.Equal(new[] { 12.5m, 40m }, Items(dc).Select(p => p.Menge.GetSum(p.Einheit, dc.Config.Mro)));
             var first = Items(dc).First();
-            Assert.Equal("<p>Beton <b>C25/30</b> liefern</p>", dc.Ptm.GetPositionstext(dc.Project, first, ae, false).GetLangtext(first.ContentId, ""));
+            // GAEB 90 carries plain text only
+            Assert.Equal("Beton C25/30 liefern", Global.InternalToPlainText(dc.Ptm.GetPositionstext(dc.Project, first, ae, false).GetLangtext(first.ContentId, ""), new ParseParams(null, ae)).Trim());
         }
 
         private static void MainWindowWait(Func<bool> until) => AVAUI.MainWindow.WaitFor(until, 60);

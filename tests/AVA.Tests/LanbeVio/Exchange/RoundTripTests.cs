@@ -107,14 +107,17 @@ namespace AVA.Tests.LanbeVio.Exchange
         private static LeistungsPosition TheOnlyPosition(LvProjectData project) =>
             Assert.Single(project.Positions.Cast<Position>().OfType<LeistungsPosition>().Where(p => EinheitClass.IsSet(p.Einheit)));
 
+        /// <summary>An LV with its project (Vorhaben) comes back from its .onlv without a finding.</summary>
         [Fact]
         public void A2063KeepsNumberTextUnitAndQuantity()
         {
-            var path = Export(MakeLv(), DataExchangeFileFormat.A2063, "lv.onlv");
+            var lv = MakeLv();
+            lv.Project.Kenndaten.Vorhaben = "Neubau";
+            var path = Export(lv, DataExchangeFileFormat.A2063, "lv.onlv");
 
             var (dc, project, ae) = Import(DataExchangeFileFormat.A2063, path);
 
-            Assert.True(ae.IsSuccessful(true));
+            Assert.True(ae.IsSuccessful(), ae.PrintToString());
             var lp = TheOnlyPosition(project);
             Assert.Equal("01.0101", lp.PrintPosNumber(false, "", false).Trim());
             Assert.Equal("Beton liefern", lp.Stichwort);
