@@ -13,6 +13,7 @@ using LanbeVio.FileOperations;
 using LanbeVio.Config.Settings;
 using LanbeVio.FileOperations.Dtr;
 using LanbeVio.FileOperations.Dtr.Gaeb.Def;
+using LanbeVio.FileOperations.Dtr.Gaeb.Xml;
 using System.Text;
 using System.Xml.Linq;
 using LanbeVio.Licensing;
@@ -79,13 +80,14 @@ namespace AVA.Tests.LanbeVio.Exchange
             return dc;
         }
 
-        private string Export(DataControl dc, DataExchangeFileFormat format, string fileName, GAEB.Schema.Version gaebVersion = null)
+        private string Export(DataControl dc, DataExchangeFileFormat format, string fileName, GAEB.Schema.Version gaebVersion = null, DP? gaebPhase = null)
         {
             var path = Path.Combine(_dir, fileName);
             var ae = new AvaError("LV-Export");
             var ep = new ExportParamsLv(dc, dc.Project, dc.Config, format, dc.Project.LocalBieter) { FilePath = path };
             if (gaebVersion != null)
                 ep.GaebVersion = gaebVersion;
+            ep.GaebType = gaebPhase ?? ep.GaebType;
             var project = LvExporter.ArrangeProjectForExport(dc.AccessControl.ProgramMode, dc.Project, dc.Config, ep, ae);
             LvExporter.ExportLv(dc, project, ep, ae);
             Assert.True(ae.IsSuccessful(false), ae.PrintToString());
@@ -349,6 +351,31 @@ namespace AVA.Tests.LanbeVio.Exchange
             var back = project.LocalBieter.ProjectPreise[lp.PosIndex];
             Assert.Equal((decimal)share1, back.GetPreisanteil(1));
             Assert.Equal((decimal)share2, back.GetPreisanteil(2));
+        }
+
+        /// <summary>
+        /// The contract (X86, with texts and the bidder's prices) read as LV with the bidder into a
+        /// new project, as the GAEB dialog's structure step builds it: the position and the price.
+        /// </summary>
+        [Fact]
+        public void GaebContractAsNewLvBringsThePositionAndThePrice()
+        {
+            var path = Export(MakeOffer(), DataExchangeFileFormat.GaebXml, "auftrag.x86", null, DP.D86);
+            var dc = NewDataControl();
+            var ip = ImportParams.InitImportParams(dc, dc.Project.Positions, DataExchangeFileFormat.GaebXml);
+            (ip.FilePath, ip.ImportLv, ip.ImportBieter) = (path, true, true);
+            var ae = new AvaError("LV-Import");
+            var importer = (LvGaebXmlImport)LvImporter.InitialiseLvImporter(dc, ip, ae);
+            importer.RunPreImport();
+            importer.Run();
+
+            LvGaebXmlImport.ImportLv(dc, importer.Project, importer.Gaeb, true, ae);
+
+            Assert.True(ae.IsSuccessful(), ae.PrintToString());
+            var lp = TheOnlyPosition(importer.Project);
+            Assert.Equal("01.0101", lp.PrintPosNumber(false, "", false).Trim());
+            Assert.Equal(80m, importer.Project.LocalBieter.ProjectPreise[lp.PosIndex].Gesamtpreis);
+            Assert.Equal("Müller Bau GmbH", importer.Project.LocalBieter.Company.FirmenName.Trim());
         }
 
         /// <summary>
