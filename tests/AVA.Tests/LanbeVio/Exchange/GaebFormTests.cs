@@ -8,6 +8,7 @@ using AVALibrary.Selectors;
 using AVAUI.ImportExport;
 using LanbeVio;
 using AVALibrary.General;
+using LanbeVio.DataTypes.Contact.Gaeb;
 using LanbeVio.DataTypes.Error;
 using LanbeVio.DataTypes.Lb;
 using LanbeVio.DataTypes.Pos;
@@ -67,6 +68,13 @@ namespace AVA.Tests.LanbeVio.Exchange
             var bieter = dc.Project.Kenndaten.GaebData.Bieter;
             bieter.FirmenName = "Müller Bau GmbH";
             (bieter.Adressdaten.Strasse, bieter.Adressdaten.Postleitzahl, bieter.Adressdaten.Ort) = ("Hauptstraße 1", "1010", "Wien");
+            // the client and the requisitioner of the GAEB contact dialogs
+            var auftraggeber = dc.Project.Kenndaten.GaebData.Auftraggeber;
+            auftraggeber.FirmenName = "Stadtwerke";
+            (auftraggeber.Adressdaten.Strasse, auftraggeber.Adressdaten.Postleitzahl, auftraggeber.Adressdaten.Ort) = ("Ring 2", "1010", "Wien");
+            var bedarfstraeger = new BedarfstraegerGaeb { BedarfstraegerId = "B-7", BedarfstraegerName = "Bauamt", FirmenName = "Stadt Wien" };
+            (bedarfstraeger.Adressdaten.Strasse, bedarfstraeger.Adressdaten.Postleitzahl, bedarfstraeger.Adressdaten.Ort) = ("Ring 3", "1010", "Wien");
+            dc.Project.Kenndaten.GaebData.Bedarfstraeger.Add(bedarfstraeger);
             var lb = new Leistungsbuch(string.Empty) { Nummer = "FF" };
             lb.InitFreiFormuliert();
             dc.Project.SelectedLb = lb;
@@ -130,12 +138,15 @@ namespace AVA.Tests.LanbeVio.Exchange
             Assert.Equal(phase, root.Element(gaeb + "Award").Element(gaeb + "DP").Value);
         }
 
-        /// <summary>The three GAEB readers: XML, GAEB 2000 and GAEB 90.</summary>
+        /// <summary>
+        /// The three GAEB readers: XML, GAEB 2000 and GAEB 90, with the client of the GAEB contact
+        /// dialogs, and the requisitioner where the format has one (GAEB 90 has none).
+        /// </summary>
         [Theory]
-        [InlineData(DataExchangeFileFormat.GaebXml, "3.3", "lv.x83")]
-        [InlineData(DataExchangeFileFormat.Gaeb2000, null, "lv.p83")]
-        [InlineData(DataExchangeFileFormat.Gaeb90, null, "lv.d83")]
-        public void GaebLvComesIntoANewProjectWithItsPositions(DataExchangeFileFormat format, string version, string fileName)
+        [InlineData(DataExchangeFileFormat.GaebXml, "3.3", "lv.x83", true)]
+        [InlineData(DataExchangeFileFormat.Gaeb2000, null, "lv.p83", true)]
+        [InlineData(DataExchangeFileFormat.Gaeb90, null, "lv.d83", false)]
+        public void GaebLvComesIntoANewProjectWithItsPositions(DataExchangeFileFormat format, string version, string fileName, bool requisitioner)
         {
             var path = Export(MakeLv(), LvType.Ausschreibung, version, fileName, format);
             var ae = new AvaError("LV-Import");
@@ -162,6 +173,9 @@ namespace AVA.Tests.LanbeVio.Exchange
             Assert.Equal(new[] { "Beton liefern", "Schalung" }, Items(dc).Select(p => p.Stichwort));
             Assert.Equal(new[] { "m³", "m²" }, Items(dc).Select(p => EinheitClass.ToString(p.Einheit, false)));
             Assert.Equal(new[] { 12.5m, 40m }, Items(dc).Select(p => p.Menge.GetSum(p.Einheit, dc.Config.Mro)));
+            var gaebData = dc.Project.Kenndaten.GaebData;
+            Assert.Equal("Stadtwerke", gaebData.Auftraggeber.FirmenName);
+            Assert.Equal(requisitioner ? ["B-7 Bauamt"] : [], gaebData.Bedarfstraeger.Select(b => b.BedarfstraegerId + " " + b.BedarfstraegerName));
             var first = Items(dc).First();
             // GAEB 90 carries plain text only
             Assert.Equal("Beton C25/30 liefern", Global.InternalToPlainText(dc.Ptm.GetPositionstext(dc.Project, first, ae, false).GetLangtext(first.ContentId, ""), new ParseParams(null, ae)).Trim());
