@@ -84,10 +84,12 @@ namespace AVALibrary.ExchangeUi
             buttonEditLbDef.Visible = ip.ImportLv && ip.FileFormat != DataExchangeFileFormat.Excel;
 
             bool isExcel = ip.FileFormat == DataExchangeFileFormat.Excel;
-            textBoxContent.Multiline = isExcel;
-            textBoxContent.ScrollBars = isExcel ? ScrollBars.Vertical : ScrollBars.None;
-            textBoxContent.Dock = isExcel ? DockStyle.Fill : DockStyle.None;
-            textBoxContent.WordWrap = isExcel;
+            // the GAEB content is written line by line, into the height its layout gives row 3
+            var multiline = isExcel || ip.GaebPreImportInfo != null;
+            textBoxContent.Multiline = multiline;
+            textBoxContent.ScrollBars = multiline ? ScrollBars.Vertical : ScrollBars.None;
+            textBoxContent.Dock = multiline ? DockStyle.Fill : DockStyle.None;
+            textBoxContent.WordWrap = multiline;
 
             tableLayoutPanel.RowStyles[3].SizeType = isExcel ? SizeType.Percent : SizeType.Absolute;
             // Row 3 holds textBoxContent and row 4 is a spacer. For Excel, row 3 takes all
