@@ -1,6 +1,8 @@
 using LanbeVio;
 using LanbeVio.DataTypes.Kalkulation;
 using LanbeVio.UiControls;
+using LanbeVio.UiControls.DataGrid;
+using AVAKalkulation.Properties;
 
 namespace AVAKalkulation.KControls;
 
@@ -13,8 +15,8 @@ public class K3Control : AvaUserControl
     private DataControl? _dc;
     private KalkulationData? _cd;
     private K3Data? _k3;
-    private readonly DataGridView gridLohn;
-    private readonly DataGridView gridArbeitszeit;
+    private readonly KLineGrid<K3LohnLine> gridLohn;
+    private readonly KLineGrid<K3ArbeitszeitLine> gridArbeitszeit;
     private readonly PropertyGrid propertyGrid;
     private readonly Button buttonDpnk;
 
@@ -25,8 +27,22 @@ public class K3Control : AvaUserControl
 
     public K3Control()
     {
-        gridLohn = NewGrid();
-        gridArbeitszeit = NewGrid();
+        AvaDataType price = AvaDataGridView.DigitsToDataType(KalkGlobals.DigitsK3Preis, true);
+        gridLohn = new KLineGrid<K3LohnLine>("gridLohn",
+            (nameof(K3LohnLine.Nr), Resources.K3Control_ColNr, AvaDataType.Number0Digits, false),
+            (nameof(K3LohnLine.Gruppe), Resources.K3Control_ColGruppe, AvaDataType.Text, true),
+            (nameof(K3LohnLine.Bezeichnung), Resources.K3Control_ColBezeichnung, AvaDataType.Text, true),
+            (nameof(K3LohnLine.KvEntgelt), Resources.K3Control_ColKvEntgelt, price, true),
+            (nameof(K3LohnLine.Anzahl), Resources.K3Control_ColAnzahl, AvaDataType.Number2Digits, true),
+            (nameof(K3LohnLine.Anteil), Resources.K3Control_ColAnteil, AvaDataType.Number3Digits, true),
+            (nameof(K3LohnLine.GewichtWert), Resources.K3Control_ColWert, price, false));
+        gridArbeitszeit = new KLineGrid<K3ArbeitszeitLine>("gridArbeitszeit",
+            (nameof(K3ArbeitszeitLine.Nr), Resources.K3Control_ArbeitszeitColNr, AvaDataType.Number0Digits, false),
+            (nameof(K3ArbeitszeitLine.Bezeichnung), Resources.K3Control_ArbeitszeitColBezeichnung, AvaDataType.Text, true),
+            (nameof(K3ArbeitszeitLine.Zuschlag), Resources.K3Control_ArbeitszeitColZuschlag, AvaDataType.Percent2Digits, true),
+            (nameof(K3ArbeitszeitLine.Stunden), Resources.K3Control_ArbeitszeitColStunden, AvaDataType.Number2Digits, true));
+        gridLohn.LineChanged += (_, property) => LohnChanged(property == nameof(K3LohnLine.Anzahl));
+        gridArbeitszeit.LineChanged += (_, _) => Changed();
         propertyGrid = new PropertyGrid { Dock = DockStyle.Fill, ToolbarVisible = false, HelpVisible = false };
         propertyGrid.PropertyValueChanged += (_, _) => Changed();
         buttonDpnk = new Button { Text = "Direkte Personalnebenkosten...", AutoSize = true, Dock = DockStyle.Top };
@@ -36,32 +52,23 @@ public class K3Control : AvaUserControl
         right.Controls.Add(propertyGrid);
         right.Controls.Add(buttonDpnk);
         var left = new SplitContainer { Dock = DockStyle.Fill, Orientation = Orientation.Horizontal };
-        left.Panel1.Controls.Add(gridLohn);
-        left.Panel2.Controls.Add(gridArbeitszeit);
+        gridLohn.AddTo(left.Panel1, "Lohn",
+            () => new K3LohnLine { Nr = K3LohnLine.GetNextFreeNumber(_k3!.LohnCol), Bezeichnung = Resources.BmLohnDefaultName + K3LohnLine.GetNextFreeNumber(_k3.LohnCol) },
+            () => LohnChanged(true));
+        gridArbeitszeit.AddTo(left.Panel2, "Arbeitszeit",
+            () => new K3ArbeitszeitLine { Nr = _k3!.ArbeitszeitCol.GetNextFreeNumber() }, Changed);
         var split = new SplitContainer { Dock = DockStyle.Fill };
         split.Panel1.Controls.Add(left);
         split.Panel2.Controls.Add(right);
         Controls.Add(split);
     }
 
-    private DataGridView NewGrid()
-    {
-        var grid = new DataGridView
-        {
-            Dock = DockStyle.Fill,
-            AutoGenerateColumns = true,
-            AllowUserToAddRows = false,
-            AllowUserToDeleteRows = false
-        };
-        grid.CellValueChanged += (_, _) => Changed();
-        grid.DataError += (_, e) => e.ThrowException = false;
-        return grid;
-    }
-
     public void InitControl(DataControl dc, KalkulationData cd)
     {
         _dc = dc;
         _cd = cd;
+        gridLohn.InitColumns(dc.ConfigPrg.UiP);
+        gridArbeitszeit.InitColumns(dc.ConfigPrg.UiP);
     }
 
     /// <summary>
@@ -70,15 +77,27 @@ public class K3Control : AvaUserControl
     public void SetData(K3Data? k3)
     {
         _k3 = k3;
+        UpdateControl();
         IsDirty = false;
     }
 
     public void UpdateControl()
     {
-        gridLohn.DataSource = _k3?.LohnCol?.ToList();
-        gridArbeitszeit.DataSource = _k3?.ArbeitszeitCol?.ToList();
+        gridLohn.SetLines(_k3?.LohnCol);
+        gridArbeitszeit.SetLines(_k3?.ArbeitszeitCol);
         propertyGrid.SelectedObject = _k3;
         buttonDpnk.Enabled = _k3 != null && _dc != null;
+    }
+
+    /// <summary>
+    /// A wage line changed; unless the sheet is weighted by hand, the shares follow the counts.
+    /// </summary>
+    private void LohnChanged(bool counts)
+    {
+        if (counts && _k3 is { GewichtungManuell: false })
+            _k3.LohnCol.ReCalcAnteil();
+        gridLohn.ShowValues();
+        Changed();
     }
 
     private void Changed()

@@ -1,78 +1,80 @@
 using LanbeVio;
+using LanbeVio.DataTypes.Error;
 using LanbeVio.DataTypes.Kalkulation;
 using LanbeVio.UiControls;
+using LanbeVio.UiControls.DataGrid;
 
 namespace AVAKalkulation.KControls;
 
 /// <summary>
-/// K4 sheet: the material lines of the calculation with their prices and surcharges.
+/// K4 sheet: the material lines of the calculation with their prices and surcharges, one row a
+/// line, the columns lettered as on the printed sheet. Name, unit, prices and percentages are
+/// entered; the amounts are worked out from them.
 /// </summary>
 public class K4Control : AvaUserControl
 {
     private DataControl? _dc;
     private KalkulationData? _cd;
-    private readonly DataGridView dataGridView;
-    private readonly BindingSource bindingSource = new();
-    private readonly Button buttonNew;
-    private readonly Button buttonDelete;
+    private readonly KLineGrid<K4Line> dataGridView;
 
     public K4Control()
     {
-        dataGridView = new DataGridView
+        AvaDataType price = AvaDataGridView.DigitsToDataType(KalkGlobals.DigitsK4Preis, true);
+        AvaDataType percent = AvaDataType.Percent2Digits;
+        dataGridView = new KLineGrid<K4Line>("dataGridView",
+            (nameof(K4Line.ZaNr), "Nr [A]", AvaDataType.Number0Digits, false),
+            (nameof(K4Line.ZbName), "Materialbezeichnung [B]", AvaDataType.Text, true),
+            (nameof(K4Line.ZcEinheit), "Einheit [C]", AvaDataType.Text, true),
+            (nameof(K4Line.ZdPreisAbLieferer), "Preis ab Lieferer [D]", price, true),
+            (nameof(K4Line.ZeTransportkosten), "Transportkosten [E]", price, true),
+            (nameof(K4Line.ZfMaterialkostenFreiBau), "Materialkosten frei Bau [F]", price, false),
+            (nameof(K4Line.ZgZuschlagMaterialgemeinkosten), "Materialgemeinkosten [G]", percent, true),
+            (nameof(K4Line.ZhZuschlagMaterialgemeinkostenOnBase), "Materialgemeinkosten [H]", price, false),
+            (nameof(K4Line.ZiZuschlagLadearbeitManipulation), "Ladearbeit und Manipulation [I]", percent, true),
+            (nameof(K4Line.ZjZuschlagLadearbeitManipulationOnBase), "Ladearbeit und Manipulation [J]", price, false),
+            (nameof(K4Line.ZkZuschlagNebenmaterial), "Nebenmaterial [K]", percent, true),
+            (nameof(K4Line.ZlZuschlagNebenmaterialOnBase), "Nebenmaterial [L]", price, false),
+            (nameof(K4Line.ZmZuschlagVerlust), "Verlust [M]", percent, true),
+            (nameof(K4Line.ZnZuschlagVerlustOnBase), "Verlust [N]", price, false),
+            (nameof(K4Line.ZoMaterialkosten), "Materialkosten [O]", price, false),
+            (nameof(K4Line.ZpZuschlag), "Gesamtzuschlag [P]", percent, true),
+            (nameof(K4Line.ZqMaterialpreis), "Materialpreis [Q]", price, false));
+        dataGridView.AddTo(this, "", NewLine, () =>
         {
-            Dock = DockStyle.Fill,
-            AutoGenerateColumns = true,
-            AllowUserToAddRows = false,
-            AllowUserToDeleteRows = false,
-            SelectionMode = DataGridViewSelectionMode.FullRowSelect,
-            DataSource = bindingSource
-        };
-        buttonNew = new Button { Text = "Neu", AutoSize = true };
-        buttonDelete = new Button { Text = "Löschen", AutoSize = true };
-        buttonNew.Click += (_, _) => AddLine();
-        buttonDelete.Click += (_, _) => RemoveLine();
-        var buttons = new FlowLayoutPanel { Dock = DockStyle.Top, AutoSize = true };
-        buttons.Controls.Add(buttonNew);
-        buttons.Controls.Add(buttonDelete);
-        Controls.Add(dataGridView);
-        Controls.Add(buttons);
-        dataGridView.CellValueChanged += (_, _) => { if (_cd != null) _cd.IsDirty = true; dataGridView.Invalidate(); };
-        dataGridView.DataError += (_, e) => e.ThrowException = false;
+            _cd!.IsDirty = true;
+            // resources that took their price from a deleted line
+            var err = new AvaError("Verknüpfungen aktualisieren");
+            _cd.Bm.RefreshAllRefs(_cd, err);
+            err.ShowReportWhenError(_dc!, "Verknüpfungen aktualisieren");
+            UpdateContent();
+        });
+        dataGridView.LineChanged += (_, _) => _cd!.IsDirty = true;
     }
 
     public void InitControl(DataControl dc, KalkulationData cd)
     {
         _dc = dc;
         _cd = cd;
+        dataGridView.InitColumns(dc.ConfigPrg.UiP);
         UpdateContent();
     }
 
     public void UpdateContent()
     {
-        bindingSource.DataSource = _cd == null ? new List<K4Line>() : _cd.K4.Lines.ToList();
-        bindingSource.ResetBindings(true);
+        dataGridView.SetLines(_cd?.K4.Lines);
+        // a surcharge linked to a K2 line comes from there
+        foreach (DataGridViewRow row in dataGridView.Rows)
+            row.Cells[nameof(K4Line.ZpZuschlag)].ReadOnly = dataGridView.LineAt(row.Index)?.K2Ref != null;
     }
 
-    private void AddLine()
+    private K4Line? NewLine()
     {
-        if (_cd == null)
-            return;
         var line = new K4Line
         {
-            ZaNr = K4Line.GetNextFreeNumber(_cd.K4.Lines),
+            ZaNr = K4Line.GetNextFreeNumber(_cd!.K4.Lines),
             ZbName = K4Line.GetDefaultName(_cd.K4.Lines)
         };
-        _cd.K4.Lines.Add(line);
-        _cd.IsDirty = true;
-        UpdateContent();
-    }
-
-    private void RemoveLine()
-    {
-        if (_cd == null || bindingSource.Current is not K4Line line)
-            return;
-        _cd.K4.Lines.Remove(line);
-        _cd.IsDirty = true;
-        UpdateContent();
+        // none when all numbers or names are taken
+        return line.ZaNr == 0 || line.ZbName == null ? null : line;
     }
 }
