@@ -259,6 +259,10 @@ public class ZusatzauftragSelector : AvaUserControl
 	{
 		tableLayoutPanel.RowStyles[0].Height = DpiLayout.ScaleHeight(AddRemoveTopRowBaseHeight);
 		tableLayoutPanel.RowStyles[1].Height = DpiLayout.ScaleHeight(30);
+		// The buttons keep their designed margins, the top one none above, so it fills the lower top
+		// row; with the standard button margin Mono shrank it below the height its caption needs.
+		buttonZaNew.Margin = AvaLayout.Scale(new Padding(3, 0, 0, 3), this);
+		buttonZaDelete.Margin = AvaLayout.Scale(new Padding(3, 3, 0, 3), this);
 		// The button column is rescaled only while it is visible. A hidden column keeps width 0.
 		if (_enableAddRemove)
 		{
