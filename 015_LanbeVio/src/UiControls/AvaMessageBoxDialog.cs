@@ -115,17 +115,10 @@ namespace LanbeVio.UiControls
                 }, 0, 0);
             }
 
-            if (icon == MessageBoxIcon.None)
-            {
-                // Without an icon the label spans both columns, so it is centered across the full
-                // width.
-                layout.SetColumnSpan(label, 2);
-                layout.Controls.Add(label, 0, 0);
-            }
-            else
-            {
-                layout.Controls.Add(label, 1, 0);
-            }
+            // The label and the buttons sit in column 1, with no span: Mono's table sizes its
+            // auto-size columns without spanning controls, which left an icon-less box 28 pixels
+            // wide. Without an icon column 0 is empty, so the label is centered across the width.
+            layout.Controls.Add(label, 1, 0);
 
             var buttonsPanel = new FlowLayoutPanel
             {
@@ -166,8 +159,7 @@ namespace LanbeVio.UiControls
             // Giving the default button tab index 0 makes it first in the tab order as well as the
             // Enter target.
             _messageButtons[defaultButtonIndex].TabIndex = 0;
-            layout.SetColumnSpan(buttonsPanel, 2);
-            layout.Controls.Add(buttonsPanel, 0, 1);
+            layout.Controls.Add(buttonsPanel, 1, 1);
             return layout;
         }
 
