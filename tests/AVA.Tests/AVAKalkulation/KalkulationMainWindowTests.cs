@@ -54,11 +54,23 @@ namespace AVA.Tests.AVAKalkulation
             // the menu as SetModuleAccess leaves it when the licence owns the module
             _mw.Item("menuZusaetzeKalkulation").Enabled = true;
 
+            string message = null;
+            string[] choices = null;
             _mw.Answer<FormCalcMain>(() => _mw.Click("menuZusaetzeKalkulation"), form =>
             {
                 Calculate(form, pos);
-                _mw.Answer<FormCalcExit>(form.Close, exit => AVA.Tests.AVAUI.Mb.FormDriver.All(exit).OfType<Button>().Single(b => b.DialogResult == DialogResult.Yes).PerformClick());
+                _mw.Answer<FormCalcExit>(form.Close, exit =>
+                {
+                    var all = AVA.Tests.AVAUI.Mb.FormDriver.All(exit).ToList();
+                    message = all.OfType<Label>().Single().Text;
+                    choices = all.OfType<Button>().Select(b => b.Text).ToArray();
+                    all.OfType<Button>().Single(b => b.DialogResult == DialogResult.Yes).PerformClick();
+                });
             });
+
+            // the question and its three choices, told apart by their texts
+            Assert.Contains("Preise", message);
+            Assert.Equal(3, choices.Where(t => !string.IsNullOrEmpty(t)).Distinct().Count());
 
             var price = _mw.Dc.Project.LocalBieter.ProjectPreise[pos.PosIndex];
             // wage 0.75 h x 40.00 and material 2 x 12.50 + 20 %
