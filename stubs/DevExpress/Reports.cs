@@ -1118,6 +1118,8 @@ namespace DevExpress.XtraReports.UI
 				first.Bricks.AddRange(keep);
 				rest.Bricks.AddRange(move);
 				first.Rect = RectangleF.FromLTRB(b.Rect.Left, b.Rect.Top, b.Rect.Right, keep.Max(r => r.Rect.Bottom));
+				// every row above the cut: only the table's own height below it, nothing to move
+				if (move.Count == 0) return (first, null);
 				rest.Rect = RectangleF.FromLTRB(b.Rect.Left, move.Min(r => r.Rect.Top), b.Rect.Right, b.Rect.Bottom);
 				return (first, rest);
 			}

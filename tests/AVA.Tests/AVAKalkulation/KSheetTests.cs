@@ -1,15 +1,25 @@
+using System.Reflection;
 using System.Windows.Forms;
+using AVA.Tests.AVAUI;
 using AVA.Tests.AVAUI.Mb;
 using AVAKalkulation;
+using AVAKalkulation.K7;
 using AVAKalkulation.KControls;
+using AVAKalkulation.Misc;
 using LanbeVio;
+using LanbeVio.DataTypes.Error;
+using LanbeVio.DataTypes.Kalkulation;
+using LanbeVio.DataTypes.Kalkulation.K7Calc;
+using LanbeVio.Reporting;
+using LanbeVio.UiControls.DataGrid;
 using Xunit;
 
 namespace AVA.Tests.AVAKalkulation
 {
     /// <summary>
     /// The K sheets of the calculation window (material K4, personnel K3): their lines are entered
-    /// in grids under the sheets' headings, and the amounts follow from what is entered.
+    /// in grids under the sheets' headings, and the amounts follow from what is entered; the
+    /// Drucken menu previews each sheet.
     /// </summary>
     public sealed class KSheetTests : IDisposable
     {
@@ -38,6 +48,73 @@ namespace AVA.Tests.AVAKalkulation
         }
 
         private static object Value(DataGridView grid, int row, string column) => grid.Rows[row].Cells[column].Value;
+
+        private T Field<T>(string name) =>
+            (T)typeof(FormCalcMain).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic)!.GetValue(_form);
+
+        /// <summary>The text of the preview that <paramref name="print"/> opened.</summary>
+        private string PreviewText(Action print)
+        {
+            var before = Application.OpenForms.OfType<FormReporting>().ToList();
+            print();
+            var preview = Application.OpenForms.OfType<FormReporting>().Except(before).Single();
+            var path = Path.Combine(_driver.Dir, preview.Text + before.Count + ".txt");
+            ((AvaReport)typeof(FormReporting).GetField("_report", BindingFlags.Instance | BindingFlags.NonPublic)!.GetValue(preview)).ExportToText(path);
+            preview.Close();
+            return File.ReadAllText(path);
+        }
+
+        /// <summary>The sheet's preview, from the Drucken menu and the options' "Vorschau".</summary>
+        private string SheetPreview(string menuItem) => PreviewText(() =>
+            _driver.Answer<FormPrintOptions>(() => Field<ToolStripMenuItem>(menuItem).PerformClick(), options =>
+            {
+                FormDriver.All(options).OfType<Button>().Single(b => b.Text == "Vorschau").PerformClick();
+                options.Close();
+            }));
+
+        [Fact]
+        public void SheetPrintsShowTheSheetsLines()
+        {
+            var cd = Field<KalkulationData>("_kalkulationData");
+            cd.SelectedK3.LohnCol.Add(new K3LohnLine { Nr = 1, Bezeichnung = "Facharbeiter", KvEntgelt = 20m, Anteil = 100m });
+            cd.K4.Lines.Add(new K4Line { ZaNr = 1, ZbName = "Ziegel", ZdPreisAbLieferer = 100m, ZeTransportkosten = 20m });
+            cd.K6.Lines.Add(new K6Line { ZaNr = 1, ZbBezeichnung = "Bagger" });
+
+            Assert.Contains(cd.K2.Lines.First().BName, SheetPreview("k2ToolStripMenuItem"));
+            Assert.Contains("Facharbeiter", SheetPreview("k3ToolStripMenuItem"));
+            var k4 = SheetPreview("k4ToolStripMenuItem");
+            Assert.Contains("Ziegel", k4);
+            Assert.Contains("120,00", k4);
+            Assert.Contains("Bagger", SheetPreview("k6ToolStripMenuItem"));
+        }
+
+        [Fact]
+        public void K7PrintOfTheSelectedRowShowsItsSheet()
+        {
+            var cd = Field<KalkulationData>("_kalkulationData");
+            var pos = FormDriver.Position(_form.Dc, "Putz");
+            var k7 = new K7Data();
+            k7.InitPosInfo(pos, _form.Dc.Config.Mro);
+            var lohn = new BmLohn { Name = "L1", Bezeichnung = "Putz auftragen", Einheit = "h", KostenLohn = 40m };
+            cd.Bm.AddItem(lohn);
+            k7.Calc.InsertLine(new CalcLineRechenzeile { FormelAnsatz = "3/4", BmRef = lohn }, 1);
+            var ae = new AvaError("K7");
+            k7.Calc.ReAssemble(ae);
+            k7.Calc.ReCalculate(ae);
+            cd.K7Col[k7.Index] = k7;
+            var grid = Field<AvaDataGridView>("dataGridViewPositions");
+            grid.SelectRow(grid.Rows.Cast<DataGridViewRow>().Single(r => r.Cells["PosIndex"].Value?.ToString() == pos.PosIndex).Index);
+
+            var text = PreviewText(() => _driver.Answer<FormK7PrintProtokoll>(() => Field<ToolStripMenuItem>("menuDruckenK7Selected").PerformClick(), options =>
+            {
+                FormDriver.Find<Button>(options, "buttonPdf").PerformClick();
+                MainWindow.WaitFor(() => Application.OpenForms.OfType<FormReporting>().Any(), 60, "for the K7 preview");
+                options.Close();
+            }));
+
+            Assert.Contains("Putz auftragen", text);
+            Assert.DoesNotContain("Mauerwerk", text);
+        }
 
         [Fact]
         public void MaterialSheetWorksOutTheMaterialPriceOfANewLine()
