@@ -88,10 +88,9 @@ namespace AVA.Tests.AVAKalkulation
             Assert.Contains("Bagger", SheetPreview("k6ToolStripMenuItem"));
         }
 
-        [Fact]
-        public void K7PrintOfTheSelectedRowShowsItsSheet()
+        /// <summary>A K7 sheet for "Putz": 0.75 hours of a wage of 40.00 named "Putz auftragen".</summary>
+        private void PutzSheet(KalkulationData cd)
         {
-            var cd = Field<KalkulationData>("_kalkulationData");
             var pos = FormDriver.Position(_form.Dc, "Putz");
             var k7 = new K7Data();
             k7.InitPosInfo(pos, _form.Dc.Config.Mro);
@@ -102,6 +101,34 @@ namespace AVA.Tests.AVAKalkulation
             k7.Calc.ReAssemble(ae);
             k7.Calc.ReCalculate(ae);
             cd.K7Col[k7.Index] = k7;
+        }
+
+        [Fact]
+        public void CalculationSavedAndOpenedAgainKeepsItsSheets()
+        {
+            // a file of its own in the work folder
+            _form.Dc.Project.Id.LeistungsverzeichnisName = "Kalk-" + Guid.NewGuid().ToString("N");
+            var cd = Field<KalkulationData>("_kalkulationData");
+            PutzSheet(cd);
+            cd.K4.Lines.Add(new K4Line { ZaNr = 1, ZbName = "Ziegel", ZdPreisAbLieferer = 100m });
+            Field<ToolStripMenuItem>("menuDateiCalcSave").PerformClick();
+            Field<ToolStripMenuItem>("menuDateiCalcNew").PerformClick();
+            Assert.Empty(Field<KalkulationData>("_kalkulationData").K4.Lines);
+
+            Field<ToolStripMenuItem>("menuDateiCalcLoad").PerformClick();
+
+            var loaded = Field<KalkulationData>("_kalkulationData");
+            Assert.Equal(30m, loaded.K7Col[FormDriver.Position(_form.Dc, "Putz").PosIndex].GetPreis(false));
+            FormDriver.Find<TabControl>(_form, "tabControl").SelectedTab = FormDriver.Find<TabPage>(_form, "tabPageK4");
+            Assert.Equal("Ziegel", Value(FormDriver.Find<DataGridView>(FormDriver.Find<K4Control>(_form, "k4Control"), "dataGridView"), 0, "ZbName"));
+            File.Delete(KalkulationData.GetFilePath(_form.Dc.Project, false));
+        }
+
+        [Fact]
+        public void K7PrintOfTheSelectedRowShowsItsSheet()
+        {
+            var pos = FormDriver.Position(_form.Dc, "Putz");
+            PutzSheet(Field<KalkulationData>("_kalkulationData"));
             var grid = Field<AvaDataGridView>("dataGridViewPositions");
             grid.SelectRow(grid.Rows.Cast<DataGridViewRow>().Single(r => r.Cells["PosIndex"].Value?.ToString() == pos.PosIndex).Index);
 
