@@ -328,11 +328,12 @@ public static class PrintEnums
         Project = Number,
         Summenblatt = Sum,
 
-        // Names the billing module (010) uses.
+        // Names the billing module (010) uses. Its print dialog sets the three listings by the
+        // names above and its report reads them by these.
         AmBlSorted,
-        Collection,
-        CompactAmBl,
-        Detail,
+        Collection = Sum,
+        CompactAmBl = Position,
+        Detail = Number,
         Mengenermittlung,
         OnlyFrom,
         OzNrAmBlNr,
