@@ -1,0 +1,202 @@
+using System.Reflection;
+using System.Windows.Forms;
+using AVA.Tests.AVAUI;
+using AVA.Tests.AVAUI.Mb;
+using AVAKalkulation;
+using AVAKalkulation.K7;
+using AVAKalkulation.KControls;
+using AVAKalkulation.Misc;
+using LanbeVio;
+using LanbeVio.DataTypes.Error;
+using LanbeVio.DataTypes.Kalkulation;
+using LanbeVio.DataTypes.Kalkulation.K7Calc;
+using LanbeVio.Reporting;
+using LanbeVio.UiControls.DataGrid;
+using Xunit;
+
+namespace AVA.Tests.AVAKalkulation
+{
+    /// <summary>
+    /// The K sheets of the calculation window (material K4, personnel K3): their lines are entered
+    /// in grids under the sheets' headings, and the amounts follow from what is entered; the
+    /// Drucken menu previews each sheet.
+    /// </summary>
+    public sealed class KSheetTests : IDisposable
+    {
+        private readonly FormDriver _driver = new();
+        private readonly FormCalcMain _form;
+
+        public KSheetTests()
+        {
+            _form = new FormCalcMain(_driver.MakeLv(), true);
+            _form.Show();
+        }
+
+        public void Dispose()
+        {
+            _form.Dispose();
+            _driver.Dispose();
+        }
+
+        /// <summary>Types the value into the cell and ends the edit, as a user does.</summary>
+        private static void Enter(DataGridView grid, int row, string column, string value)
+        {
+            grid.CurrentCell = grid.Rows[row].Cells[column];
+            grid.BeginEdit(true);
+            grid.EditingControl.Text = value;
+            grid.EndEdit();
+        }
+
+        private static object Value(DataGridView grid, int row, string column) => grid.Rows[row].Cells[column].Value;
+
+        private T Field<T>(string name) =>
+            (T)typeof(FormCalcMain).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic)!.GetValue(_form);
+
+        /// <summary>The text of the preview that <paramref name="print"/> opened.</summary>
+        private string PreviewText(Action print)
+        {
+            var before = Application.OpenForms.OfType<FormReporting>().ToList();
+            print();
+            var preview = Application.OpenForms.OfType<FormReporting>().Except(before).Single();
+            var path = Path.Combine(_driver.Dir, preview.Text + before.Count + ".txt");
+            ((AvaReport)typeof(FormReporting).GetField("_report", BindingFlags.Instance | BindingFlags.NonPublic)!.GetValue(preview)).ExportToText(path);
+            preview.Close();
+            return File.ReadAllText(path);
+        }
+
+        /// <summary>The sheet's preview, from the Drucken menu and the options' "Vorschau".</summary>
+        private string SheetPreview(string menuItem) => PreviewText(() =>
+            _driver.Answer<FormPrintOptions>(() => Field<ToolStripMenuItem>(menuItem).PerformClick(), options =>
+            {
+                FormDriver.All(options).OfType<Button>().Single(b => b.Text == "Vorschau").PerformClick();
+                options.Close();
+            }));
+
+        [Fact]
+        public void SheetPrintsShowTheSheetsLines()
+        {
+            var cd = Field<KalkulationData>("_kalkulationData");
+            cd.SelectedK3.LohnCol.Add(new K3LohnLine { Nr = 1, Bezeichnung = "Facharbeiter", KvEntgelt = 20m, Anteil = 100m });
+            cd.K4.Lines.Add(new K4Line { ZaNr = 1, ZbName = "Ziegel", ZdPreisAbLieferer = 100m, ZeTransportkosten = 20m });
+            cd.K6.Lines.Add(new K6Line { ZaNr = 1, ZbBezeichnung = "Bagger" });
+
+            Assert.Contains(cd.K2.Lines.First().BName, SheetPreview("k2ToolStripMenuItem"));
+            Assert.Contains("Facharbeiter", SheetPreview("k3ToolStripMenuItem"));
+            var k4 = SheetPreview("k4ToolStripMenuItem");
+            Assert.Contains("Ziegel", k4);
+            Assert.Contains("120,00", k4);
+            Assert.Contains("Bagger", SheetPreview("k6ToolStripMenuItem"));
+        }
+
+        /// <summary>A K7 sheet for "Putz": 0.75 hours of a wage of 40.00 named "Putz auftragen".</summary>
+        private void PutzSheet(KalkulationData cd)
+        {
+            var pos = FormDriver.Position(_form.Dc, "Putz");
+            var k7 = new K7Data();
+            k7.InitPosInfo(pos, _form.Dc.Config.Mro);
+            var lohn = new BmLohn { Name = "L1", Bezeichnung = "Putz auftragen", Einheit = "h", KostenLohn = 40m };
+            cd.Bm.AddItem(lohn);
+            k7.Calc.InsertLine(new CalcLineRechenzeile { FormelAnsatz = "3/4", BmRef = lohn }, 1);
+            var ae = new AvaError("K7");
+            k7.Calc.ReAssemble(ae);
+            k7.Calc.ReCalculate(ae);
+            cd.K7Col[k7.Index] = k7;
+        }
+
+        [Fact]
+        public void CalculationSavedAndOpenedAgainKeepsItsSheets()
+        {
+            // a file of its own in the work folder
+            _form.Dc.Project.Id.LeistungsverzeichnisName = "Kalk-" + Guid.NewGuid().ToString("N");
+            var cd = Field<KalkulationData>("_kalkulationData");
+            PutzSheet(cd);
+            cd.K4.Lines.Add(new K4Line { ZaNr = 1, ZbName = "Ziegel", ZdPreisAbLieferer = 100m });
+            Field<ToolStripMenuItem>("menuDateiCalcSave").PerformClick();
+            Field<ToolStripMenuItem>("menuDateiCalcNew").PerformClick();
+            Assert.Empty(Field<KalkulationData>("_kalkulationData").K4.Lines);
+
+            Field<ToolStripMenuItem>("menuDateiCalcLoad").PerformClick();
+
+            var loaded = Field<KalkulationData>("_kalkulationData");
+            Assert.Equal(30m, loaded.K7Col[FormDriver.Position(_form.Dc, "Putz").PosIndex].GetPreis(false));
+            FormDriver.Find<TabControl>(_form, "tabControl").SelectedTab = FormDriver.Find<TabPage>(_form, "tabPageK4");
+            Assert.Equal("Ziegel", Value(FormDriver.Find<DataGridView>(FormDriver.Find<K4Control>(_form, "k4Control"), "dataGridView"), 0, "ZbName"));
+            File.Delete(KalkulationData.GetFilePath(_form.Dc.Project, false));
+        }
+
+        [Fact]
+        public void K7PrintOfTheSelectedRowShowsItsSheet()
+        {
+            var pos = FormDriver.Position(_form.Dc, "Putz");
+            PutzSheet(Field<KalkulationData>("_kalkulationData"));
+            var grid = Field<AvaDataGridView>("dataGridViewPositions");
+            grid.SelectRow(grid.Rows.Cast<DataGridViewRow>().Single(r => r.Cells["PosIndex"].Value?.ToString() == pos.PosIndex).Index);
+
+            var text = PreviewText(() => _driver.Answer<FormK7PrintProtokoll>(() => Field<ToolStripMenuItem>("menuDruckenK7Selected").PerformClick(), options =>
+            {
+                FormDriver.Find<Button>(options, "buttonPdf").PerformClick();
+                MainWindow.WaitFor(() => Application.OpenForms.OfType<FormReporting>().Any(), 60, "for the K7 preview");
+                options.Close();
+            }));
+
+            Assert.Contains("Putz auftragen", text);
+            Assert.DoesNotContain("Mauerwerk", text);
+        }
+
+        [Fact]
+        public void MaterialSheetWorksOutTheMaterialPriceOfANewLine()
+        {
+            FormDriver.Find<TabControl>(_form, "tabControl").SelectedTab = FormDriver.Find<TabPage>(_form, "tabPageK4");
+            var k4 = FormDriver.Find<K4Control>(_form, "k4Control");
+            var grid = FormDriver.Find<DataGridView>(k4, "dataGridView");
+            FormDriver.Find<Button>(k4, "buttonNew").PerformClick();
+            FormDriver.Find<Button>(k4, "buttonNew").PerformClick();
+
+            // the printed sheet's headings, no property of the line
+            Assert.Equal("Materialbezeichnung [B]", grid.Columns["ZbName"].HeaderText);
+            Assert.DoesNotContain(grid.Columns.Cast<DataGridViewColumn>(), c => c.Visible && c.HeaderText == c.Name);
+            // 100 from the supplier and 20 transport, 5 % overhead and 10 % overall surcharge
+            Enter(grid, 0, "ZbName", "Stein");
+            Enter(grid, 0, "ZdPreisAbLieferer", "100");
+            Enter(grid, 0, "ZeTransportkosten", "20");
+            Enter(grid, 0, "ZgZuschlagMaterialgemeinkosten", "5");
+            Enter(grid, 0, "ZpZuschlag", "10");
+
+            Assert.Equal(120m, Value(grid, 0, "ZfMaterialkostenFreiBau"));
+            Assert.Equal(6m, Value(grid, 0, "ZhZuschlagMaterialgemeinkostenOnBase"));
+            Assert.Equal(138.6m, Value(grid, 0, "ZqMaterialpreis"));
+            var cd = (global::LanbeVio.DataTypes.Kalkulation.KalkulationData)typeof(FormCalcMain).GetField("_kalkulationData", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)!.GetValue(_form);
+            Assert.Equal(138.6m, cd.K4.Lines["Stein"].ZqMaterialpreis);
+
+            // the lines are found by their names, so a second "Stein" is refused
+            Enter(grid, 1, "ZbName", "Stein");
+            Assert.NotEqual("Stein", Value(grid, 1, "ZbName"));
+            Assert.Equal(2, cd.K4.Lines.Count);
+            Assert.Contains(_driver.Messages, m => m.Contains("bereits vorhanden"));
+        }
+
+        [Fact]
+        public void PersonnelSheetSharesTheWagesByTheirCounts()
+        {
+            FormDriver.Find<TabControl>(_form, "tabControl").SelectedTab = FormDriver.Find<TabPage>(_form, "tabPageK3");
+            var k3 = FormDriver.Find<K3Control>(_form, "k3Control");
+            var grid = FormDriver.Find<DataGridView>(k3, "gridLohn");
+            Assert.Equal(new[] { "Nr.", "Gruppe", "Bezeichnung", "KV-Entgelt", "Anzahl", "Anteil %", "Wert" },
+                grid.Columns.Cast<DataGridViewColumn>().Where(c => c.Visible).Select(c => c.HeaderText));
+            Assert.NotEmpty(FormDriver.Find<DataGridView>(k3, "gridArbeitszeit").Columns);
+
+            // three workers at 20.00 and one at 30.00: shares 75 % and 25 %
+            FormDriver.Find<Button>(k3, "buttonLohnNew").PerformClick();
+            FormDriver.Find<Button>(k3, "buttonLohnNew").PerformClick();
+            Enter(grid, 0, "KvEntgelt", "20");
+            Enter(grid, 0, "Anzahl", "3");
+            Enter(grid, 1, "KvEntgelt", "30");
+            Enter(grid, 1, "Anzahl", "1");
+
+            Assert.Equal(75m, Value(grid, 0, "Anteil"));
+            Assert.Equal(25m, Value(grid, 1, "Anteil"));
+            Assert.Equal(7.5m, Value(grid, 1, "GewichtWert"));
+            Assert.True(k3.IsDirty);
+        }
+    }
+}
