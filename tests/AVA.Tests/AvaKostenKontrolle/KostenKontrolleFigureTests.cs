@@ -146,6 +146,7 @@ namespace AVA.Tests.AvaKostenKontrolle
         public void EstimateEnteredInTheTabIsKeptWithTheProjectAndEntersTheForecast()
         {
             var p = CalculationTests.MakeLv(_f);
+            p.Id.Name = "Halle"; // a saved project: the nameless one a window starts on is no LV
             using var form = new Form();
             var kk = new KostenKontrolleControl { Dock = DockStyle.Fill };
             form.Controls.Add(kk);
