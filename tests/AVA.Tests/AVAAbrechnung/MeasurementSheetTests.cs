@@ -71,6 +71,9 @@ namespace AVA.Tests.AVAAbrechnung
             Find<Button>(sheets, "buttonAdd").PerformClick();
             Pump(500);
             var amBl = Assert.Single(_mw.Dc.AbreData.AmBlCol);
+            // the user names the new sheet in the name editor it opens
+            Find<AvaDataGridView>(Find<AmBlManagerControl>(sheets, "amBlManagerControl"), "dataGridView").EditingControl.Text = "Keller";
+            Lines(sheets).Focus();
             Insert(sheets, amBl.AmBlNumber + " - ", "buttonPosition", d =>
             {
                 var grid = Find<AvaDataGridView>(d, "dataGridView");
@@ -92,6 +95,8 @@ namespace AVA.Tests.AVAAbrechnung
             var lv = Find<AvaDataGridView>(billing, "dataGridViewPositions");
             Assert.Equal(13m, lv.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells["PosIndex"].Value == pos.PosIndex).Cells["IST-Menge"].Value);
             Assert.Empty(_mw.Messages.Skip(1));
+            // the name typed for the sheet outlasts its inserted lines
+            Assert.Equal("Keller", amBl.AmBlName);
         }
     }
 }

@@ -605,6 +605,15 @@ namespace LanbeVio.UiControls.DataGrid
             return map;
         }
 
+        protected override void OnCellValidated(DataGridViewCellEventArgs e)
+        {
+            // Mono's CommitEdit raises CellValidated before it sets the parsed value (.NET after), so
+            // the value is set first for handlers that read the cell.
+            if (IsCurrentCellInEditMode && CurrentCell.ColumnIndex == e.ColumnIndex && CurrentCell.RowIndex == e.RowIndex)
+                CurrentCell.Value = CurrentCell.ParseFormattedValue(CurrentCell.EditedFormattedValue, CurrentCell.InheritedStyle, null, null);
+            base.OnCellValidated(e);
+        }
+
         protected override void OnDataError(bool displayErrorDialogIfNoHandler, DataGridViewDataErrorEventArgs e)
         {
             if (e.Exception != null)
@@ -674,7 +683,8 @@ namespace LanbeVio.UiControls.DataGrid
                 int visibleRows = DisplayedRowCount(true);
                 // lastVisibleRow counts partial rows, for example first row 10 with 5 shown gives
                 // 14.
-                int firstVisibleRow = FirstDisplayedCell.RowIndex;
+                // Mono leaves FirstDisplayedCell null; its first scrolled row is the same row.
+                int firstVisibleRow = FirstDisplayedCell?.RowIndex ?? FirstDisplayedScrollingRowIndex;
                 int lastVisibleRow = firstVisibleRow + visibleRows - 1;
 
                 if (CurrentCell.RowIndex < firstVisibleRow || CurrentCell.RowIndex > lastVisibleRow)
