@@ -39,6 +39,7 @@ public partial class AvaDataGridView : DataGridView
             finally
             {
                 owner._bindingItemChangedIndex = previousIndex;
+                owner.UpdateNoDataLabelBounds();
             }
         }
     }
