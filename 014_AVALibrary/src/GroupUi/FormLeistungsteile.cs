@@ -302,7 +302,7 @@ namespace AVALibrary.GroupUi
             if (ShouldShowUnusedBanner(CurrentItems.Count, unusedCount))
                 FormUtils.ShowInlineBanner(_panelUnusedLeistungsteile, $"{unusedCount} nicht verwendete Leistungsteil(e) gefunden.");
             else
-                _panelUnusedLeistungsteile.Visible = false;
+                FormUtils.ShowInlineBanner(_panelUnusedLeistungsteile, "");
         }
 
         /// <summary>

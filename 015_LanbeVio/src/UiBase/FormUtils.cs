@@ -354,7 +354,10 @@ public static class FormUtils
     {
         var label = banner.Controls.OfType<Label>().FirstOrDefault(l => l is not LinkLabel);
         if (label != null) label.Text = text;
-        banner.Visible = !string.IsNullOrEmpty(text);
+        var show = !string.IsNullOrEmpty(text);
+        // The form grows by the banner's height while it shows it, so its content keeps its area.
+        if (show != banner.Visible && banner.FindForm() is { } form) form.Height += show ? banner.Height : -banner.Height;
+        banner.Visible = show;
     }
 
     public static void SetInlineBannerHeightAfterDpiScale(Panel banner, int height) => banner.Height = height;

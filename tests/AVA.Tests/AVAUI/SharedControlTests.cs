@@ -5,6 +5,7 @@ using AVALibrary.General;
 using AVALibrary.GroupUi;
 using LanbeVio;
 using LanbeVio.DataTypes.Pos;
+using LanbeVio.DataTypes.Pos.Attributes;
 using LanbeVio.Reporting;
 using LanbeVio.UiControls.DataGrid;
 using Xunit;
@@ -139,6 +140,31 @@ namespace AVA.Tests.AVAUI
             Assert.Contains("PricePart", shown);
             Assert.DoesNotContain("RowKey", shown);
             Assert.DoesNotContain("PricePartIndex", shown);
+        }
+
+        /// <summary>Two Leistungsteile no position uses: the window shows its clean-up banner.</summary>
+        [Fact]
+        public void LeistungsteileWithTheirBannerOpenAgainAtTheSizeTheyWereClosedWith()
+        {
+            ShowWithPositions();
+            _mw.Dc.Project.Leistungsteile.Add(new Leistungsteil(1, "Rohbau"));
+            _mw.Dc.Project.Leistungsteile.Add(new Leistungsteil(2, "Ausbau"));
+            _mw.Dc.ConfigMch.WsFormLeistungsteile = "0,20,900,20,700,96";
+            int Open()
+            {
+                var height = 0;
+                _mw.Answer<FormLeistungsteile>(() => _mw.Click("menuBearbeitenLeistungsteile"), f =>
+                {
+                    height = f.Height;
+                    f.Close();
+                });
+                return height;
+            }
+
+            var first = Open();
+
+            Assert.Equal(first, Open());
+            Assert.Equal(first, Open());
         }
 
         /// <summary>The estimate's price columns take more than the window's width.</summary>
