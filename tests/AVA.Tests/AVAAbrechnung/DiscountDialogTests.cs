@@ -1,7 +1,6 @@
 using System.Windows.Forms;
 using AVA.Tests.AVAUI;
 using AVALibrary.PreisUi;
-using LanbeVio;
 using LanbeVio.DataTypes.Preis.Discount;
 using LanbeVio.UiControls.DataGrid;
 using Xunit;
@@ -19,15 +18,7 @@ namespace AVA.Tests.AVAAbrechnung
         [Fact]
         public void DiscountTypedIntoTheGridIsKeptForTheBilling()
         {
-            _mw.Show();
-            _mw.AddPosition("Mauerwerk", 20m);
-            _mw.HoldSeat(ProgramModule.Abrechnung);
-            _mw.Answer<global::AVAAbrechnung.UiControls.FormDatenuebergabeAbrechnung>(() => _mw.Click("menuZusaetzeDatenuebergabeAbrechnung"),
-                f => Find<Button>(f, "buttonOkay").PerformClick());
-            // the tabs as IsTabPageEnabled leaves them when the licence owns billing
-            var tabs = _mw.Field<TabControl>("tabControlMain");
-            tabs.Selecting -= (TabControlCancelEventHandler)Delegate.CreateDelegate(typeof(TabControlCancelEventHandler), _mw.Form, "PageTab_Selecting");
-            tabs.SelectedTab = _mw.Field<TabPage>("tabPageAbrechnung");
+            MeasurementSheetTests.TakeOverIntoBilling(_mw);
 
             // a new line, 5 typed into its value cell, then OK
             Exception error = null;

@@ -5,6 +5,7 @@ using AVAAbrechnung.AmBl;
 using LanbeVio;
 using LanbeVio.DataTypes.Abre;
 using LanbeVio.DataTypes.Abre.Mb;
+using LanbeVio.DataTypes.Pos;
 using LanbeVio.UiControls.DataGrid;
 using Xunit;
 using static AVA.Tests.AVAUI.Mb.FormDriver;
@@ -47,20 +48,28 @@ namespace AVA.Tests.AVAAbrechnung
             Pump(500);
         }
 
-        [Fact]
-        public void FormulaUnderAPositionLineOfANewSheetBillsItsQuantity()
+        /// <summary>An LV of one position taken over into billing; the user is on the billing tab.</summary>
+        internal static LeistungsPosition TakeOverIntoBilling(MainWindow mw)
         {
-            _mw.Show();
-            var pos = _mw.AddPosition("Mauerwerk", 20m);
-            _mw.HoldSeat(ProgramModule.Abrechnung);
-            _mw.Answer<global::AVAAbrechnung.UiControls.FormDatenuebergabeAbrechnung>(() => _mw.Click("menuZusaetzeDatenuebergabeAbrechnung"),
+            mw.Show();
+            var pos = mw.AddPosition("Mauerwerk", 20m);
+            mw.HoldSeat(ProgramModule.Abrechnung);
+            mw.Answer<global::AVAAbrechnung.UiControls.FormDatenuebergabeAbrechnung>(() => mw.Click("menuZusaetzeDatenuebergabeAbrechnung"),
                 f => Find<Button>(f, "buttonOkay").PerformClick());
             Pump(500);
             // the tabs as IsTabPageEnabled leaves them when the licence owns billing (the refusing
-            // stand-in owns no module); the user is on the billing tab's measurement sheets
-            var tabs = _mw.Field<TabControl>("tabControlMain");
-            tabs.Selecting -= (TabControlCancelEventHandler)Delegate.CreateDelegate(typeof(TabControlCancelEventHandler), _mw.Form, "PageTab_Selecting");
-            tabs.SelectedTab = _mw.Field<TabPage>("tabPageAbrechnung");
+            // stand-in owns no module)
+            var tabs = mw.Field<TabControl>("tabControlMain");
+            tabs.Selecting -= (TabControlCancelEventHandler)Delegate.CreateDelegate(typeof(TabControlCancelEventHandler), mw.Form, "PageTab_Selecting");
+            tabs.SelectedTab = mw.Field<TabPage>("tabPageAbrechnung");
+            return pos;
+        }
+
+        [Fact]
+        public void FormulaUnderAPositionLineOfANewSheetBillsItsQuantity()
+        {
+            // the user is on the billing tab's measurement sheets
+            var pos = TakeOverIntoBilling(_mw);
             var billing = _mw.Field<AbreControl>("_abreControl");
             Find<TabControl>(billing, "tabControl").SelectedIndex = 1;
             Pump(500);

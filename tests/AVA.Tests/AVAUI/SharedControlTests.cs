@@ -37,26 +37,27 @@ namespace AVA.Tests.AVAUI
         private void SelectPosition(string stichwort) =>
             Grid.SelectIndexes([_mw.Dc.Project.Positions.OfType<LeistungsPosition>().Single(p => p.Stichwort == stichwort).PosIndex]);
 
+        /// <summary>The height of the window a menu item opens; the window is then closed.</summary>
+        private int OpenedHeight<T>(string menuItem) where T : Form
+        {
+            var height = 0;
+            _mw.Answer<T>(() => _mw.Click(menuItem), f =>
+            {
+                height = f.Height;
+                f.Close();
+            });
+            return height;
+        }
+
         [Fact]
         public void AReportOpensAgainAtTheSizeItWasClosedWith()
         {
             ShowWithPositions();
-            int CheckLv()
-            {
-                var height = 0;
-                _mw.Answer<FormErrorProtocol>(() => _mw.Click("menuZusaetzeLvUeberpruefen"), f =>
-                {
-                    height = f.Height;
-                    f.Close();
-                });
-                return height;
-            }
-
-            var first = CheckLv();
+            var first = OpenedHeight<FormErrorProtocol>("menuZusaetzeLvUeberpruefen");
 
             Assert.True(first > 100, "height " + first);
-            Assert.Equal(first, CheckLv());
-            Assert.Equal(first, CheckLv());
+            Assert.Equal(first, OpenedHeight<FormErrorProtocol>("menuZusaetzeLvUeberpruefen"));
+            Assert.Equal(first, OpenedHeight<FormErrorProtocol>("menuZusaetzeLvUeberpruefen"));
         }
 
         /// <summary>The question has no icon; its text and buttons lie inside the box.</summary>
@@ -150,21 +151,10 @@ namespace AVA.Tests.AVAUI
             _mw.Dc.Project.Leistungsteile.Add(new Leistungsteil(1, "Rohbau"));
             _mw.Dc.Project.Leistungsteile.Add(new Leistungsteil(2, "Ausbau"));
             _mw.Dc.ConfigMch.WsFormLeistungsteile = "0,20,900,20,700,96";
-            int Open()
-            {
-                var height = 0;
-                _mw.Answer<FormLeistungsteile>(() => _mw.Click("menuBearbeitenLeistungsteile"), f =>
-                {
-                    height = f.Height;
-                    f.Close();
-                });
-                return height;
-            }
+            var first = OpenedHeight<FormLeistungsteile>("menuBearbeitenLeistungsteile");
 
-            var first = Open();
-
-            Assert.Equal(first, Open());
-            Assert.Equal(first, Open());
+            Assert.Equal(first, OpenedHeight<FormLeistungsteile>("menuBearbeitenLeistungsteile"));
+            Assert.Equal(first, OpenedHeight<FormLeistungsteile>("menuBearbeitenLeistungsteile"));
         }
 
         /// <summary>The estimate's price columns take more than the window's width.</summary>
