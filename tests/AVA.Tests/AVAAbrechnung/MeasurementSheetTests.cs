@@ -5,6 +5,7 @@ using AVAAbrechnung.AmBl;
 using LanbeVio;
 using LanbeVio.DataTypes.Abre;
 using LanbeVio.DataTypes.Abre.Mb;
+using LanbeVio.DataTypes.Pos;
 using LanbeVio.UiControls.DataGrid;
 using Xunit;
 using static AVA.Tests.AVAUI.Mb.FormDriver;
@@ -47,20 +48,28 @@ namespace AVA.Tests.AVAAbrechnung
             Pump(500);
         }
 
-        [Fact]
-        public void FormulaUnderAPositionLineOfANewSheetBillsItsQuantity()
+        /// <summary>An LV of one position taken over into billing; the user is on the billing tab.</summary>
+        internal static LeistungsPosition TakeOverIntoBilling(MainWindow mw)
         {
-            _mw.Show();
-            var pos = _mw.AddPosition("Mauerwerk", 20m);
-            _mw.HoldSeat(ProgramModule.Abrechnung);
-            _mw.Answer<global::AVAAbrechnung.UiControls.FormDatenuebergabeAbrechnung>(() => _mw.Click("menuZusaetzeDatenuebergabeAbrechnung"),
+            mw.Show();
+            var pos = mw.AddPosition("Mauerwerk", 20m);
+            mw.HoldSeat(ProgramModule.Abrechnung);
+            mw.Answer<global::AVAAbrechnung.UiControls.FormDatenuebergabeAbrechnung>(() => mw.Click("menuZusaetzeDatenuebergabeAbrechnung"),
                 f => Find<Button>(f, "buttonOkay").PerformClick());
             Pump(500);
             // the tabs as IsTabPageEnabled leaves them when the licence owns billing (the refusing
-            // stand-in owns no module); the user is on the billing tab's measurement sheets
-            var tabs = _mw.Field<TabControl>("tabControlMain");
-            tabs.Selecting -= (TabControlCancelEventHandler)Delegate.CreateDelegate(typeof(TabControlCancelEventHandler), _mw.Form, "PageTab_Selecting");
-            tabs.SelectedTab = _mw.Field<TabPage>("tabPageAbrechnung");
+            // stand-in owns no module)
+            var tabs = mw.Field<TabControl>("tabControlMain");
+            tabs.Selecting -= (TabControlCancelEventHandler)Delegate.CreateDelegate(typeof(TabControlCancelEventHandler), mw.Form, "PageTab_Selecting");
+            tabs.SelectedTab = mw.Field<TabPage>("tabPageAbrechnung");
+            return pos;
+        }
+
+        [Fact]
+        public void FormulaUnderAPositionLineOfANewSheetBillsItsQuantity()
+        {
+            // the user is on the billing tab's measurement sheets
+            var pos = TakeOverIntoBilling(_mw);
             var billing = _mw.Field<AbreControl>("_abreControl");
             Find<TabControl>(billing, "tabControl").SelectedIndex = 1;
             Pump(500);
@@ -71,6 +80,9 @@ namespace AVA.Tests.AVAAbrechnung
             Find<Button>(sheets, "buttonAdd").PerformClick();
             Pump(500);
             var amBl = Assert.Single(_mw.Dc.AbreData.AmBlCol);
+            // the user names the new sheet in the name editor it opens
+            Find<AvaDataGridView>(Find<AmBlManagerControl>(sheets, "amBlManagerControl"), "dataGridView").EditingControl.Text = "Keller";
+            Lines(sheets).Focus();
             Insert(sheets, amBl.AmBlNumber + " - ", "buttonPosition", d =>
             {
                 var grid = Find<AvaDataGridView>(d, "dataGridView");
@@ -92,6 +104,8 @@ namespace AVA.Tests.AVAAbrechnung
             var lv = Find<AvaDataGridView>(billing, "dataGridViewPositions");
             Assert.Equal(13m, lv.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells["PosIndex"].Value == pos.PosIndex).Cells["IST-Menge"].Value);
             Assert.Empty(_mw.Messages.Skip(1));
+            // the name typed for the sheet outlasts its inserted lines
+            Assert.Equal("Keller", amBl.AmBlName);
         }
     }
 }
