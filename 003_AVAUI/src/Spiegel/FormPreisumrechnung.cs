@@ -940,10 +940,10 @@ namespace AVAUI.Spiegel
 			tableLayoutPanelProcentualPriceCorrection.Margin = new Padding(3);
 			tableLayoutPanelProcentualPriceCorrection.Name = "tableLayoutPanelProcentualPriceCorrection";
 			tableLayoutPanelProcentualPriceCorrection.RowCount = 4;
-			tableLayoutPanelProcentualPriceCorrection.RowStyles.Add(new RowStyle(SizeType.Percent, 30F));
-			tableLayoutPanelProcentualPriceCorrection.RowStyles.Add(new RowStyle(SizeType.Percent, 30F));
+			tableLayoutPanelProcentualPriceCorrection.RowStyles.Add(new RowStyle(SizeType.Absolute, 30F));
+			tableLayoutPanelProcentualPriceCorrection.RowStyles.Add(new RowStyle(SizeType.Absolute, 30F));
 			tableLayoutPanelProcentualPriceCorrection.RowStyles.Add(new RowStyle(SizeType.Percent, 100F));
-			tableLayoutPanelProcentualPriceCorrection.RowStyles.Add(new RowStyle(SizeType.Percent, 30F));
+			tableLayoutPanelProcentualPriceCorrection.RowStyles.Add(new RowStyle(SizeType.Absolute, 30F));
 			tableLayoutPanelProcentualPriceCorrection.Size = new Size(230, 94);
 			tableLayoutPanelProcentualPriceCorrection.TabIndex = 61;
 			// 

@@ -39,6 +39,8 @@ public partial class AvaDataGridView : DataGridView
             finally
             {
                 owner._bindingItemChangedIndex = previousIndex;
+                // Mono adds the rows of a bulk load (EndLoadData) without RowsAdded.
+                owner.UpdateNoDataLabelBounds();
             }
         }
     }

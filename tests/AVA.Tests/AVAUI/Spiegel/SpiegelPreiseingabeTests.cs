@@ -1,6 +1,7 @@
 using System.Windows.Forms;
 using AVA.Tests.AVAUI.Mb;
 using AVALibrary.PreisspiegelUi;
+using AVALibrary.PreisUi;
 using AVAUI.Spiegel;
 using LanbeVio;
 using LanbeVio.UiControls.DataGrid;
@@ -26,6 +27,55 @@ namespace AVA.Tests.AVAUI.Spiegel
                 form.Dispose();
         }
 
+        /// <summary>The module's tab, as IsTabPageEnabled leaves it when the licence owns the module, with this client's seat.</summary>
+        private void ShowPriceComparison()
+        {
+            _mw.HoldSeat(ProgramModule.Angebotspruefung);
+            var tabs = _mw.Field<TabControl>("tabControlMain");
+            tabs.Selecting -= (TabControlCancelEventHandler)Delegate.CreateDelegate(typeof(TabControlCancelEventHandler), _mw.Form, "PageTab_Selecting");
+            tabs.SelectedTab = _mw.Field<TabPage>("tabPageAngebotspruefung");
+        }
+
+        /// <summary>"Neuer Bieter" with its name; the price window that opens is handled by <paramref name="handle"/>, then closed with Okay.</summary>
+        private void NewBidder(string name, Action<FormSpiegelPreiseingabe> handle)
+        {
+            Exception error = null;
+            _mw.Answer<FormSpiegelPreiseingabe>(() => _mw.Answer<FormSpiegelNeuerBieter>(() => _mw.Field<Button>("buttonNeuBieter").PerformClick(), d =>
+            {
+                FormDriver.Find<TextBox>(d, "textBoxBieterName").Text = name;
+                FormDriver.Find<Button>(d, "buttonOK").PerformClick();
+            }), pe =>
+            {
+                try
+                {
+                    handle(pe);
+                }
+                catch (Exception e)
+                {
+                    error = e;
+                }
+                Close(pe, "buttonOkay");
+            });
+            Assert.Null(error);
+        }
+
+        /// <summary>Types <paramref name="text"/> into the cell, as the grid's editing control gets it.</summary>
+        private static void Type(AvaDataGridView grid, string column, int row, string text)
+        {
+            grid.CurrentCell = grid[column, row];
+            grid.BeginEdit(true);
+            grid.EditingControl.Text = text;
+        }
+
+        /// <summary>Clicks the button as a user does: the focus moves to it first, which ends a cell's edit.</summary>
+        private static void Click(Form form, string button)
+        {
+            var b = FormDriver.Find<Button>(form, button);
+            b.Focus();
+            Application.DoEvents();
+            b.PerformClick();
+        }
+
         /// <summary>
         /// Lohn, Sonstiges and a unit price that doesn't match them are typed in one row: the check
         /// comes once the row is left, and the unit price typed in its correction dialog carries the
@@ -37,61 +87,125 @@ namespace AVA.Tests.AVAUI.Spiegel
             _mw.Show();
             var aushub = _mw.AddPosition("Aushub", 4m);
             _mw.AddPosition("Beton", 10m, "02");
-            // this client's seat in the module, and the tabs as IsTabPageEnabled leaves them when the licence owns it
-            _mw.HoldSeat(ProgramModule.Angebotspruefung);
-            var tabs = _mw.Field<TabControl>("tabControlMain");
-            tabs.Selecting -= (TabControlCancelEventHandler)Delegate.CreateDelegate(typeof(TabControlCancelEventHandler), _mw.Form, "PageTab_Selecting");
-            tabs.SelectedTab = _mw.Field<TabPage>("tabPageAngebotspruefung");
+            ShowPriceComparison();
             var corrections = 0;
             var shareBoxes = false;
             string positionspreis = null;
-            Exception error = null;
 
-            _mw.Answer<FormSpiegelPreiseingabe>(() => _mw.Answer<FormSpiegelNeuerBieter>(() => _mw.Field<Button>("buttonNeuBieter").PerformClick(), d =>
-            {
-                FormDriver.Find<TextBox>(d, "textBoxBieterName").Text = "Bau-Maier";
-                FormDriver.Find<Button>(d, "buttonOK").PerformClick();
-            }), pe =>
+            NewBidder("Bau-Maier", pe =>
             {
                 var grid = FormDriver.Find<AvaDataGridView>(pe, "dataGridView");
-                void Type(string column, int row, string text)
+                // the check of the row's prices (RowLeave) opens the correction dialog
+                _mw.Answer<FormSpiegelEingabeFehler>(() =>
                 {
-                    grid.CurrentCell = grid[column, row];
-                    grid.BeginEdit(true);
-                    grid.EditingControl.Text = text;
-                }
-                try
+                    Type(grid, "Preisanteil1", 0, "20");
+                    Type(grid, "Preisanteil2", 0, "5");
+                    Type(grid, "Einheitspreis", 0, "30");
+                    grid.CurrentCell = grid["Preisanteil1", 1];
+                }, f =>
                 {
-                    // the check of the row's prices (RowLeave) opens the correction dialog
-                    _mw.Answer<FormSpiegelEingabeFehler>(() =>
-                    {
-                        Type("Preisanteil1", 0, "20");
-                        Type("Preisanteil2", 0, "5");
-                        Type("Einheitspreis", 0, "30");
-                        grid.CurrentCell = grid["Preisanteil1", 1];
-                    }, f =>
-                    {
-                        corrections++;
-                        var shares = FormDriver.Find<FlowLayoutPanel>(f, "flowLayoutPanel1").Controls;
-                        shareBoxes = shares.ContainsKey("textBoxPa2") && !shares.ContainsKey("textBoxPa3");
-                        FormDriver.Find<TextBox>(f, "textBoxEinheitpreis").Text = "25";
-                        positionspreis = FormDriver.Find<TextBox>(f, "textBoxPositionspreis").Text;
-                        Close(f, "buttonOK");
-                    });
-                }
-                catch (Exception e)
-                {
-                    error = e;
-                }
-                Close(pe, "buttonOkay");
+                    corrections++;
+                    var shares = FormDriver.Find<FlowLayoutPanel>(f, "flowLayoutPanel1").Controls;
+                    shareBoxes = shares.ContainsKey("textBoxPa2") && !shares.ContainsKey("textBoxPa3");
+                    FormDriver.Find<TextBox>(f, "textBoxEinheitpreis").Text = "25";
+                    positionspreis = FormDriver.Find<TextBox>(f, "textBoxPositionspreis").Text;
+                    Close(f, "buttonOK");
+                });
             });
 
-            Assert.Null(error);
             Assert.True(shareBoxes, "the dialog shows the two share boxes of the LV");
             Assert.Equal("100,00 €", positionspreis);
             Assert.Equal(1, corrections);
             var preis = _mw.Dc.Project.Spiegel.BieterDictionary.Values.Single(b => b.Name == "Bau-Maier").ProjectPreise[aushub.PosIndex];
             Assert.Equal([20m, 5m, 25m], new[] { preis.GetPreisanteil(1), preis.GetPreisanteil(2), preis.GetGesamtpreis() });
+            Assert.Empty(_mw.Messages);
+        }
+
+        /// <summary>
+        /// Lohn and Sonstiges typed for two positions (the unit price follows them), then 10 % on
+        /// Lohn in Preisumrechnung: the window lists its positions
+        /// with the new prices.
+        /// </summary>
+        [Fact]
+        public void PriceConversionRaisesTheLohnOfEveryPosition()
+        {
+            _mw.Show();
+            var putz = _mw.AddPosition("Putz", 120m);
+            var estrich = _mw.AddPosition("Estrich", 10m, "02");
+            ShowPriceComparison();
+            var onScreen = false;
+            var rows = 0;
+
+            NewBidder("Bau-Maier", pe =>
+            {
+                FormDriver.Find<CheckBox>(pe, "checkBoxEinheitspreis").Checked = false;
+                var grid = FormDriver.Find<AvaDataGridView>(pe, "dataGridView");
+                Type(grid, "Preisanteil1", 0, "10");
+                Type(grid, "Preisanteil2", 0, "5");
+                Type(grid, "Preisanteil1", 1, "8");
+                Type(grid, "Preisanteil2", 1, "4");
+                Type(grid, "Preisanteil1", 0, "10");
+                _mw.Answer<FormPreisumrechnung>(() => Click(pe, "buttonPreisumrechnung"), f =>
+                {
+                    var umrechnen = FormDriver.Find<Button>(f, "buttonUmrechnen");
+                    var label = FormDriver.Find<Label>(f, "labelPa1");
+                    onScreen = FormDriver.OnScreen(umrechnen) && umrechnen.Height >= 20 && label.Height >= label.Font.Height;
+                    FormDriver.Find<TextBox>(f, "textBoxPa1").Text = "10";
+                    umrechnen.PerformClick();
+                    Close(f, "buttonOkay");
+                });
+                rows = grid.RowCount;
+            });
+
+            Assert.True(onScreen, "Umrechnen and the share labels are on screen");
+            Assert.Equal(2, rows);
+            var preise = _mw.Dc.Project.Spiegel.BieterDictionary.Values.Single(b => b.Name == "Bau-Maier").ProjectPreise;
+            // Lohn 10 and 8 raised by 10 %, Sonstiges 5 and 4 kept
+            Assert.Equal([11m, 16m, 8.8m, 12.8m], new[] { preise[putz.PosIndex].GetPreisanteil(1), preise[putz.PosIndex].GetGesamtpreis(),
+                preise[estrich.PosIndex].GetPreisanteil(1), preise[estrich.PosIndex].GetGesamtpreis() });
+            Assert.Empty(_mw.Messages);
+        }
+
+        /// <summary>
+        /// A discount of 3 % on the whole LV, made in the bidder's Nachlässe: the discount's row is
+        /// listed in its grid, and the main window's bidder grid shows the net sum after it.
+        /// </summary>
+        [Fact]
+        public void DiscountOnTheWholeLvLowersTheBiddersNetSum()
+        {
+            _mw.Show();
+            _mw.AddPosition("Putz", 120m);
+            ShowPriceComparison();
+            var listed = false;
+
+            NewBidder("Huber", pe =>
+            {
+                FormDriver.Find<CheckBox>(pe, "checkBoxEinheitspreis").Checked = false;
+                var grid = FormDriver.Find<AvaDataGridView>(pe, "dataGridView");
+                Type(grid, "Preisanteil1", 0, "10");
+                Type(grid, "Preisanteil2", 0, "5");
+                _mw.Answer<FormNachlass>(() => Click(pe, "buttonDiscount"), f =>
+                {
+                    try
+                    {
+                        FormDriver.Find<Button>(f, "buttonAdd").PerformClick();
+                        var discounts = FormDriver.Find<AvaDataGridView>(f, "dataGridView");
+                        listed = discounts.RowCount == 1 && !discounts.Controls.OfType<Label>().Any(l => l.Visible);
+                        discounts["Wert", 0].Value = -3m;
+                    }
+                    finally
+                    {
+                        Close(f, "buttonOK");
+                    }
+                });
+            });
+            MainWindow.WaitFor(() => _mw.Field<AvaDataGridView>("dataGridViewSpiegel").RowCount == 1, 30, "for the bidder's row");
+
+            Assert.True(listed, "the new discount is listed");
+            var bidders = _mw.Field<AvaDataGridView>("dataGridViewSpiegel");
+            Assert.DoesNotContain(bidders.Controls.OfType<Label>(), l => l.Visible);
+            // 120 m2 at 15, less 3 %
+            Assert.Equal(1746m, (decimal)bidders.DataTable.Rows[0]["Nettosumme"]);
             Assert.Empty(_mw.Messages);
         }
     }
