@@ -227,6 +227,7 @@ namespace AVAUI.Spiegel
         {
             using (FormKontrollsummen f = new FormKontrollsummen(Dc, _bieter))
             {
+                avaProjektPreiseingabe.ForceLeaveRow();
                 f.ShowDialog();
             }
         }

@@ -208,5 +208,38 @@ namespace AVA.Tests.AVAUI.Spiegel
             Assert.Equal(1746m, (decimal)bidders.DataTable.Rows[0]["Nettosumme"]);
             Assert.Empty(_mw.Messages);
         }
+
+        /// <summary>
+        /// Lohn and Sonstiges typed for two positions, then Kontrollsummen opened from the row still
+        /// being typed: the computed offer sum counts that row too (120 m2 at 15 and 10 m2 at 12).
+        /// </summary>
+        [Fact]
+        public void ControlSumsCountTheRowBeingTyped()
+        {
+            _mw.Show();
+            _mw.AddPosition("Putz", 120m);
+            _mw.AddPosition("Estrich", 10m, "02");
+            ShowPriceComparison();
+            string netto = null, tax = null;
+
+            NewBidder("Bau-Maier", pe =>
+            {
+                FormDriver.Find<CheckBox>(pe, "checkBoxEinheitspreis").Checked = false;
+                var grid = FormDriver.Find<AvaDataGridView>(pe, "dataGridView");
+                Type(grid, "Preisanteil1", 0, "10");
+                Type(grid, "Preisanteil2", 0, "5");
+                Type(grid, "Preisanteil1", 1, "8");
+                Type(grid, "Preisanteil2", 1, "4");
+                _mw.Answer<FormKontrollsummen>(() => Click(pe, "buttonCheckPreis"), f =>
+                {
+                    netto = FormDriver.Find<TextBox>(f, "textBoxCalcSumWithoutDiscount").Text;
+                    tax = FormDriver.Find<TextBox>(f, "textBoxCalcTax").Text;
+                    Close(f, "buttonCancel");
+                });
+            });
+
+            Assert.Equal(["1.920,00 €", "384,00 €"], new[] { netto, tax });
+            Assert.Empty(_mw.Messages);
+        }
     }
 }
