@@ -39,8 +39,9 @@ public partial class AvaDataGridView : DataGridView
             finally
             {
                 owner._bindingItemChangedIndex = previousIndex;
-                // Mono adds the rows of a bulk load (EndLoadData) without RowsAdded.
-                owner.UpdateNoDataLabelBounds();
+                // Mono adds the rows of a bulk load (EndLoadData, a reset) without RowsAdded.
+                if (e.ListChangedType == ListChangedType.Reset)
+                    owner.UpdateNoDataLabelBounds();
             }
         }
     }
