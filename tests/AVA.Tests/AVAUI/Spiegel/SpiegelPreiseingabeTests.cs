@@ -19,6 +19,15 @@ namespace AVA.Tests.AVAUI.Spiegel
 
         public void Dispose() => _mw.Dispose();
 
+        /// <summary>Lohn and Sonstiges typed row by row, the unit price following them.</summary>
+        private static void TypeShares(FormSpiegelPreiseingabe pe, params string[] shares)
+        {
+            FormDriver.Find<CheckBox>(pe, "checkBoxEinheitspreis").Checked = false;
+            var grid = FormDriver.Find<AvaDataGridView>(pe, "dataGridView");
+            for (var i = 0; i < shares.Length; i++)
+                Type(grid, "Preisanteil" + (i % 2 + 1), i / 2, shares[i]);
+        }
+
         /// <summary>Clicks the button; a window that refuses to close then ends anyway, so that the test goes on.</summary>
         private static void Close(Form form, string button)
         {
@@ -138,12 +147,8 @@ namespace AVA.Tests.AVAUI.Spiegel
 
             NewBidder("Bau-Maier", pe =>
             {
-                FormDriver.Find<CheckBox>(pe, "checkBoxEinheitspreis").Checked = false;
+                TypeShares(pe, "10", "5", "8", "4");
                 var grid = FormDriver.Find<AvaDataGridView>(pe, "dataGridView");
-                Type(grid, "Preisanteil1", 0, "10");
-                Type(grid, "Preisanteil2", 0, "5");
-                Type(grid, "Preisanteil1", 1, "8");
-                Type(grid, "Preisanteil2", 1, "4");
                 Type(grid, "Preisanteil1", 0, "10");
                 _mw.Answer<FormPreisumrechnung>(() => Click(pe, "buttonPreisumrechnung"), f =>
                 {
@@ -180,10 +185,7 @@ namespace AVA.Tests.AVAUI.Spiegel
 
             NewBidder("Huber", pe =>
             {
-                FormDriver.Find<CheckBox>(pe, "checkBoxEinheitspreis").Checked = false;
-                var grid = FormDriver.Find<AvaDataGridView>(pe, "dataGridView");
-                Type(grid, "Preisanteil1", 0, "10");
-                Type(grid, "Preisanteil2", 0, "5");
+                TypeShares(pe, "10", "5");
                 _mw.Answer<FormNachlass>(() => Click(pe, "buttonDiscount"), f =>
                 {
                     try
@@ -224,12 +226,7 @@ namespace AVA.Tests.AVAUI.Spiegel
 
             NewBidder("Bau-Maier", pe =>
             {
-                FormDriver.Find<CheckBox>(pe, "checkBoxEinheitspreis").Checked = false;
-                var grid = FormDriver.Find<AvaDataGridView>(pe, "dataGridView");
-                Type(grid, "Preisanteil1", 0, "10");
-                Type(grid, "Preisanteil2", 0, "5");
-                Type(grid, "Preisanteil1", 1, "8");
-                Type(grid, "Preisanteil2", 1, "4");
+                TypeShares(pe, "10", "5", "8", "4");
                 _mw.Answer<FormKontrollsummen>(() => Click(pe, "buttonCheckPreis"), f =>
                 {
                     netto = FormDriver.Find<TextBox>(f, "textBoxCalcSumWithoutDiscount").Text;
