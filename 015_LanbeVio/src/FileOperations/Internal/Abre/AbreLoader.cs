@@ -698,6 +698,9 @@ namespace LanbeVio.FileOperations.Internal.Abre
                                 case "Applied":
                                     at.Applied = this.ReadBool(childEl);
                                     break;
+                                case "LockZusatzauftragMengen":
+                                    at.LockZusatzauftragMengen = this.ReadBool(childEl);
+                                    break;
                                 case "AuftragsKenndaten":
                                 case "Kenndaten":
                                     at.Kenndaten = this.ReadAuftragskenndaten(childEl);

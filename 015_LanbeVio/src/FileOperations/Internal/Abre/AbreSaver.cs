@@ -124,6 +124,7 @@ namespace LanbeVio.FileOperations.Internal.Abre
                 WriteInt("Number", zusatzauftrag.Number, false);
                 WriteString("Title", zusatzauftrag.Title, false);
                 WriteBool("Applied", zusatzauftrag.Applied, false);
+                WriteBool("LockZusatzauftragMengen", zusatzauftrag.LockZusatzauftragMengen, false);
                 WriteAuftragsKenndaten(zusatzauftrag.Kenndaten, "Kenndaten");
                 WriteEnum("ZaTyp", zusatzauftrag.ZaTyp, false);
 
