@@ -253,7 +253,7 @@ public class AmBlManagerControl : AvaUserControl
         tableLayoutPanel.Margin = new Padding(3, 3, 3, 3);
         tableLayoutPanel.Name = "tableLayoutPanel";
         tableLayoutPanel.RowCount = 2;
-        tableLayoutPanel.RowStyles.Add(new RowStyle(SizeType.Absolute, 30F));
+        tableLayoutPanel.RowStyles.Add(new RowStyle(SizeType.Absolute, 48F));
         tableLayoutPanel.RowStyles.Add(new RowStyle(SizeType.Percent, 100F));
         tableLayoutPanel.Size = new Size(836, 301);
         tableLayoutPanel.TabIndex = 0;
@@ -262,6 +262,7 @@ public class AmBlManagerControl : AvaUserControl
         //
         buttonAdd.Location = new Point(3, 3);
         buttonAdd.Name = "buttonAdd";
+        buttonAdd.Size = new Size(100, 42);
         buttonAdd.Anchor = AnchorStyles.Left;
         buttonAdd.TabIndex = 1;
         buttonAdd.Text = "Neues AMBL";
@@ -286,6 +287,7 @@ public class AmBlManagerControl : AvaUserControl
         //
         buttonCopy.Location = new Point(109, 3);
         buttonCopy.Name = "buttonCopy";
+        buttonCopy.Size = new Size(100, 42);
         buttonCopy.Anchor = AnchorStyles.Left;
         buttonCopy.TabIndex = 4;
         buttonCopy.Text = "AMBL kopieren";
@@ -296,6 +298,7 @@ public class AmBlManagerControl : AvaUserControl
         //
         buttonDelete.Location = new Point(215, 3);
         buttonDelete.Name = "buttonDelete";
+        buttonDelete.Size = new Size(100, 42);
         buttonDelete.Anchor = AnchorStyles.Left;
         buttonDelete.TabIndex = 2;
         buttonDelete.Text = "AMBL löschen";
