@@ -19,16 +19,6 @@ namespace AVA.Tests.AVAAbrechnung
 
         public void Dispose() => _mw.Dispose();
 
-        private static void Pump(int milliseconds)
-        {
-            var end = DateTime.Now.AddMilliseconds(milliseconds);
-            while (DateTime.Now < end)
-            {
-                Application.DoEvents();
-                Thread.Sleep(10);
-            }
-        }
-
         private static IEnumerable<string> Keys(DataGridView grid, string column) =>
             grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[column].Value?.ToString());
 
@@ -40,7 +30,7 @@ namespace AVA.Tests.AVAAbrechnung
             _mw.HoldSeat(ProgramModule.Abrechnung);
             _mw.Answer<FormDatenuebergabeAbrechnung>(() => _mw.Click("menuZusaetzeDatenuebergabeAbrechnung"),
                 f => Find<Button>(f, "buttonOkay").PerformClick());
-            Pump(500);
+            MainWindow.WaitFor(() => _mw.Dc.AbreData.Positions.Count > 0, 60, "for the take-over");
 
             _mw.Answer<FormZusatzauftrag>(() => _mw.Click("menuBearbeitenAuftraege"), d =>
             {
