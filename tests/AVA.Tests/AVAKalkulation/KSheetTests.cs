@@ -30,6 +30,9 @@ namespace AVA.Tests.AVAKalkulation
         {
             _form = new FormCalcMain(_driver.MakeLv(), true);
             _form.Show();
+            // The load ends with the report of the online price service, which no server answers here.
+            MainWindow.WaitFor(() => _driver.Messages.Count > 0, 60, "for the calculation window's load");
+            _driver.Messages.Clear();
         }
 
         public void Dispose()
@@ -135,7 +138,8 @@ namespace AVA.Tests.AVAKalkulation
             var text = PreviewText(() => _driver.Answer<FormK7PrintProtokoll>(() => Field<ToolStripMenuItem>("menuDruckenK7Selected").PerformClick(), options =>
             {
                 FormDriver.Find<Button>(options, "buttonPdf").PerformClick();
-                MainWindow.WaitFor(() => Application.OpenForms.OfType<FormReporting>().Any(), 60, "for the K7 preview");
+                MainWindow.WaitFor(() => Application.OpenForms.OfType<FormReporting>().Any() || _driver.Messages.Count > 0, 60, "for the K7 preview");
+                Assert.True(_driver.Messages.Count == 0, string.Join(" / ", _driver.Messages));
                 options.Close();
             }));
 
