@@ -34,7 +34,10 @@ namespace AVAUI.Spiegel
             // Groups without quantities are removed before rows are built. Whether unused
             // positions stay depends on the print setting.
             var pc = _cs.Positions.RemoveNoMengenGroupsFromPosCollection(_msp, _ssa.Sap.PrintUnusedPositions);
-            dataGridViewSpiegel.SetNoDataLabel(Properties.Resources.FormSpiegelAuswertung_dataGridSpeigelNoData);
+            // Mono paints the grid at once when its no-data label hides, before
+            // FinalizeDataGridSpiegel has put the bidders' text bytes into text cells (drawn as
+            // images they fail), so the label has no text until the rows are final.
+            dataGridViewSpiegel.SetNoDataLabel("");
             // Index and constraint updates are suspended during the bulk add and restored by
             // EndLoadData below.
             dataGridViewSpiegel.DataTable.BeginLoadData();
@@ -65,6 +68,7 @@ namespace AVAUI.Spiegel
             dataGridViewSpiegel.SetColumnVisibility("Art", wgrFound);
             dataGridViewSpiegel.PerformFormat();
             FinalizeDataGridSpiegel();
+            dataGridViewSpiegel.SetNoDataLabel(Properties.Resources.FormSpiegelAuswertung_dataGridSpeigelNoData);
         }
 
         private void SetPosPreisSectionSpiegel(CalculatedSpiegelPosition csp)

@@ -329,7 +329,7 @@ namespace AVAUI.Spiegel
                         // Replacing the cell object keeps the existing value; a null value becomes
                         // an empty byte array so the cast in the check above does not fail on a
                         // later pass.
-                        r.Cells[bieterNumber.BieterNumber.ToString()] = new DataGridViewByteTextBoxCell{Value = c.Value ?? Array.Empty<byte>()};
+                        ReplaceCell(r, bieterNumber.BieterNumber.ToString(), new DataGridViewByteTextBoxCell{Value = c.Value ?? Array.Empty<byte>()});
                     }
                 }
                 else
@@ -340,7 +340,7 @@ namespace AVAUI.Spiegel
                     foreach (BieterSpiegel bs in _bieterCollection.Values)
                     {
                         if (r.Cells[bs.BieterNumber.ToString()].Value is not byte[] gb || gb.Length == 0)
-                            r.Cells[bs.BieterNumber.ToString()] = new DataGridViewByteTextBoxCell { Value = "" };
+                            ReplaceCell(r, bs.BieterNumber.ToString(), new DataGridViewByteTextBoxCell { Value = "" });
                     }
                 }
 
@@ -350,6 +350,18 @@ namespace AVAUI.Spiegel
                     r.DefaultCellStyle.ForeColor = SystemColors.GrayText;
                 }
             }
+        }
+
+        /// <summary>
+        /// Mono's cell setter inserts the new cell before the old one instead of replacing it, so
+        /// the old cell is removed where it is still in the row.
+        /// </summary>
+        private static void ReplaceCell(DataGridViewRow r, string column, DataGridViewCell cell)
+        {
+            var old = r.Cells[column];
+            r.Cells[column] = cell;
+            if (r.Cells.Contains(old))
+                r.Cells.Remove(old);
         }
 
         private void Control_SaveAndRedraw(object sender, EventArgs e)

@@ -46,8 +46,8 @@ namespace AVA.Tests.AVAUI.Spiegel
             _f.Dispose();
         }
 
-        [Fact]
-        public void OverviewListsTheSumOfEachBidder()
+        /// <summary>The window over a project with two bidders, shown and loaded.</summary>
+        private FormSpiegelAuswertung OpenWithTwoBidders()
         {
             var p = CalculationTests.MakeLv(_f);
             _f.Dc.Project = p;
@@ -60,20 +60,49 @@ namespace AVA.Tests.AVAUI.Spiegel
             p.Spiegel.BieterDictionary[1] = b1;
             p.Spiegel.BieterDictionary[2] = b2;
 
-            using var form = new FormSpiegelAuswertung(_f.Dc, p);
+            var form = new FormSpiegelAuswertung(_f.Dc, p);
             form.Show();
-            var end = DateTime.Now.AddSeconds(60);
-            while (form.IsLoading && !form.IsDisposed && DateTime.Now < end)
+            Pump(form, () => form.IsLoading, 60);
+            Assert.False(form.IsDisposed, "the window closed while loading");
+            return form;
+        }
+
+        private static void Pump(Form form, Func<bool> busy, int seconds)
+        {
+            var end = DateTime.Now.AddSeconds(seconds);
+            while (busy() && !form.IsDisposed && DateTime.Now < end)
             {
                 Application.DoEvents();
                 Thread.Sleep(10);
             }
+        }
 
-            Assert.False(form.IsDisposed, "the window closed while loading");
-            var summary = (AvaDataGridView)typeof(FormSpiegelAuswertung).GetField("dataGridViewSummary", BindingFlags.Instance | BindingFlags.NonPublic)!.GetValue(form);
+        private static T Field<T>(FormSpiegelAuswertung form, string name) =>
+            (T)typeof(FormSpiegelAuswertung).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic)!.GetValue(form);
+
+        [Fact]
+        public void OverviewListsTheSumOfEachBidder()
+        {
+            using var form = OpenWithTwoBidders();
+            var summary = Field<AvaDataGridView>(form, "dataGridViewSummary");
             var sums = summary.DataTable.Rows.Cast<System.Data.DataRow>().ToDictionary(r => Convert.ToInt32(r["Nr"]), r => (decimal)r["NETTO"]);
             Assert.Equal(400m, sums[1]);
             Assert.Equal(390m, sums[2]);
+            form.Close();
+        }
+
+        [Fact]
+        public void PriceComparisonTabShowsTheBiddersPrices()
+        {
+            using var form = OpenWithTwoBidders();
+            Field<TabControl>(form, "tabControl").SelectedTab = Field<TabPage>(form, "tabPageSpiegel");
+            var grid = Field<AvaDataGridView>(form, "dataGridViewSpiegel");
+            var painted = DateTime.Now.AddSeconds(3);
+            Pump(form, () => form.IsLoading || DateTime.Now < painted, 60);
+
+            Assert.False(form.IsDisposed, "the window closed on its Preisspiegel tab");
+            var prices = grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["2"].FormattedValue?.ToString()).ToList();
+            Assert.Contains("150,00", prices);
             form.Close();
         }
     }
