@@ -12,6 +12,7 @@ using LanbeVio.DataTypes.Error;
 using LanbeVio.DataTypes.Pos;
 using LanbeVio.DataTypes.Pos.Enums;
 using LanbeVio.DataTypes.Pos.Text;
+using LanbeVio.DataTypes.Preis.Kostengruppe;
 using LanbeVio.Logics;
 using LanbeVio.UiControls;
 using Xunit;
@@ -25,8 +26,14 @@ namespace AVA.Tests.AVALibrary
     public class ExtrasInstallTests : IDisposable
     {
         private readonly MainWindow _mw = new();
+        // the cost-group file chosen process-wide; a later test's project would record this one's
+        private readonly KostengruppenFile _kgFile = KostengruppenManager.SelectedKgFile;
 
-        public void Dispose() => _mw.Dispose();
+        public void Dispose()
+        {
+            _mw.Dispose();
+            KostengruppenManager.RestoreKostengruppenFileSelection(_kgFile);
+        }
 
         [Fact]
         public void EachExtraInstallsAndItsContentOpensInTheProgram()

@@ -225,6 +225,7 @@ namespace AVA.Tests.AVAUI
             // the dialog's index is rebuilt from the folder, where the LV stands only in the old format
             PickInOpenDialog("menuProjektOpen", "Schule", "Rohbau", true);
 
+            Assert.Empty(_mw.Messages);
             Assert.Equal("Rohbau", _mw.Dc.Project.Id.LeistungsverzeichnisName);
             pos = Find("Estrich");
             Assert.Equal(12.5m, pos.Menge.GetSum(pos.Einheit, _mw.Dc.Config.Mro));

@@ -99,7 +99,7 @@ namespace LanbeVio.FileOperations.Dtr.Gaeb.Xml
             _prefix = new List<string>();
             _levelTyp = new List<PosTyp>();
             // A new LV has no book yet: its positions are free positions, as typed ones are.
-            Project.SelectedLb ??= Project.Positions.GetUsedLBs().FirstOrDefault() ?? FreeTextBook();
+            Project.SelectedLb ??= Project.Positions.GetUsedLBs().FirstOrDefault() ?? LogicItemLoad.GetLeistungsbuch("FF", Project, false);
             if (Gaeb?.award?.boq?.boqinfo == null)
             {
                 Ae.OnError("Kenndaten", ErrorType.Error, "Keine LV-Daten!");
@@ -113,16 +113,6 @@ namespace LanbeVio.FileOperations.Dtr.Gaeb.Xml
                 SetzePreise_BoqBody(Gaeb.award.boq.boqbody, 0);
                 SetLvSum(Gaeb.award.boq.boqinfo.totals);
             }
-        }
-
-        private Leistungsbuch FreeTextBook()
-        {
-            var lb = LogicItemLoad.GetLeistungsbuch("FF", Project, false);
-            if (!lb.IsNotExisting)
-                return lb;
-            lb = new Leistungsbuch(Dc.ConfigSys.PathTexts) { Nummer = "FF" };
-            lb.InitFreiFormuliert();
-            return lb;
         }
 
         /// <summary>
