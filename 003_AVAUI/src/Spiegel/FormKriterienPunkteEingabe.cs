@@ -111,6 +111,8 @@ public class FormKriterienPunkteEingabe : AvaForm
         for (var row = 0; row < _bieter.Count; row++)
         {
             var bs = _bieter[row];
+            // every award criterion gets its entry, the price criterion too, whose points are computed
+            bs.Zuschlagskriterien.InitZuschlagsKriterien(_vb.Zuschlagskriterien);
             for (var col = 1; col < dataGridViewEignung.Columns.Count; col++)
             {
                 var k = (Eignungskriterium)dataGridViewEignung.Columns[col].Tag;

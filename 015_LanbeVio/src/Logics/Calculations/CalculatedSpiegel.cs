@@ -209,6 +209,8 @@ namespace LanbeVio.Logics.Calculations
             try
             {
                 _activeBieter = activeBieter;
+                EignungsKriterien = project.Vergabe.Eignungskriterien;
+                ZuschlagsKriterien = project.Vergabe.Zuschlagskriterien;
 
                 // With no real bidders, the earlier results are left as they were; CalculatedLvs
                 // and the position dictionaries are not cleared.

@@ -141,7 +141,7 @@ namespace AVA.Tests.AVAUI.Prices
 
         /// <summary>
         /// Points entry: the active bidders get their suitability and the scores of the entered
-        /// award criteria; a price criterion is not entered, and neither inactive nor virtual
+        /// award criteria, and an entry for the price criterion; neither inactive nor virtual
         /// bidders are listed.
         /// </summary>
         [Fact]
@@ -175,7 +175,7 @@ namespace AVA.Tests.AVAUI.Prices
 
             Assert.True(((KriteriumPunkteEignung)active.Eignungskriterien["01"]).Value);
             Assert.Equal(7.5m, ((KriteriumPunkteZuschlag)active.Zuschlagskriterien["02"]).ScoreValue);
-            Assert.False(active.Zuschlagskriterien.Contains("01"));
+            Assert.True(active.Zuschlagskriterien.Contains("01"));
             Assert.Equal(0, inactive.Eignungskriterien.Count);
             Assert.Equal(0, ps.BieterDictionary[BieterSpiegel.VirtualMinNumber].Zuschlagskriterien.Count);
         }
