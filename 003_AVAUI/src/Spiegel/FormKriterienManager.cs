@@ -457,7 +457,16 @@ namespace AVAUI.Spiegel
 
                 SetDataGridZuschlag();
             }
-                
+            else
+            {
+                // The bidders' entries are re-pointed to the edited criterion, as the criterion
+                // dialog does, so their points use its new weight and range.
+                foreach (var bs in _ps.BieterDictionary.Values)
+                {
+                    if (bs.Zuschlagskriterien.Contains(kriterium.Index))
+                        bs.Zuschlagskriterien[kriterium.Index].Kriterium = kriterium;
+                }
+            }
         }
         #endregion
 

@@ -177,6 +177,36 @@ namespace AVA.Tests.AVAUI.Spiegel
             Assert.Empty(_mw.Messages);
         }
 
+        /// <summary>
+        /// The weights changed in Kriterien festlegen's grid after the points were entered (price
+        /// 50 %, quality 50 %): the sum follows them (Bau-Maier 50 + 25, Huber 40 + 50).
+        /// </summary>
+        [Fact]
+        public void WeightsChangedInTheGridCountInTheSum()
+        {
+            PricedProject();
+            DefineCriteria();
+            EnterPoints();
+
+            _mw.Answer<FormKriterienManager>(() => _mw.Click("menuPunktebewertungKriterienFestlegen"), m =>
+            {
+                FormDriver.Find<TabControl>(m, "tabControl").SelectedIndex = 1;
+                var grid = FormDriver.Find<AvaDataGridView>(m, "dataGridViewZuschlag");
+                foreach (var row in new[] { 0, 1 })
+                {
+                    grid.CurrentCell = grid["Gewichtung", row];
+                    grid.BeginEdit(true);
+                    grid.EditingControl.Text = "50";
+                    grid.EndEdit();
+                }
+                FormDriver.Find<Button>(m, "buttonOK").PerformClick();
+            });
+
+            Assert.Equal(50m, ((ZuschlagsKriterium)_mw.Dc.Project.Vergabe.Zuschlagskriterien["01"]).Weighting);
+            Assert.Equal(new Dictionary<string, decimal> { ["Bau-Maier"] = 75m, ["Huber"] = 90m }, PointsColumn());
+            Assert.Empty(_mw.Messages);
+        }
+
         /// <summary>Drucken > Punktebewertung: the preview's PDF holds the bidders' points.</summary>
         [Fact]
         public void PrintedEvaluationHoldsThePoints()
