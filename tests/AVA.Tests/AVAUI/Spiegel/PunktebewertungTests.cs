@@ -128,14 +128,17 @@ namespace AVA.Tests.AVAUI.Spiegel
         }
 
         /// <summary>
-        /// The criteria set in Kriterien festlegen are kept after OK and over saving and opening
-        /// the project, the long text of the suitability criterion with them.
+        /// The criteria set in Kriterien festlegen and the points entered are kept after OK and over
+        /// saving and opening the project, the long text of the suitability criterion with them;
+        /// once saved, "Neu" does not ask to save the points again.
         /// </summary>
         [Fact]
-        public void CriteriaAreKeptOverSaveAndOpen()
+        public void CriteriaAndPointsAreKeptOverSaveAndOpen()
         {
             PricedProject();
             DefineCriteria();
+            EnterPoints();
+            PointsColumn();
             Assert.Empty(_mw.Messages);
 
             _mw.Answer<FormProjectSaveDialog>(() => _mw.Click("menuProjektSaveAs"), d =>
@@ -159,6 +162,10 @@ namespace AVA.Tests.AVAUI.Spiegel
             Assert.Equal(("Preis", 60m, PunkteSource.PunkteSourceType.Preis, PunkteBerechnung.VerhaeltnisBestwert.Name),
                 (preis.Bezeichnung, preis.Weighting, preis.PointSource.Type, preis.ScoreCalc.Name));
             Assert.Equal(("Qualität", 40m, 10m), (qualitaet.Bezeichnung, qualitaet.Weighting, qualitaet.MaxPoints));
+            var maier = _mw.Dc.Project.Spiegel.BieterDictionary.Values.Single(b => b.Name == "Bau-Maier");
+            Assert.True(((KriteriumPunkteEignung)maier.Eignungskriterien["01"]).Value);
+            Assert.Equal(5m, ((KriteriumPunkteZuschlag)maier.Zuschlagskriterien["02"]).ScoreValue);
+            Assert.Same(preis, maier.Zuschlagskriterien["01"].Kriterium);
             Assert.Empty(_mw.Messages);
         }
 

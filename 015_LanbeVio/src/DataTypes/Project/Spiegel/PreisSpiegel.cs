@@ -108,6 +108,13 @@ namespace LanbeVio.DataTypes.Project.Spiegel
 			set
 			{
 				CleanHash = value == true ? "dirty" : GetHash();
+				// A saved sheet's bidders are clean too, else a bidder changed in place (its
+				// points) keeps the project dirty after saving.
+				if (!value)
+				{
+					foreach (var b in BieterDictionary.Values)
+						b.SetDirty(false, Globals.PathWorkSpiegel);
+				}
 			}
 		}
 
