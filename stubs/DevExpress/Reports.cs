@@ -936,7 +936,8 @@ namespace DevExpress.XtraReports.UI
 				}
 				else if (detail != null) RenderBand(detail, report, x, true);
 				if (detailReports.Count > 0) EndColumnRow();
-				foreach (var dr in detailReports) RenderReport(dr, x, false);
+				// a detail report's BeforePrint comes before its rows are taken (it may set its source)
+				foreach (var dr in detailReports) if (dr.RaiseBeforePrint()) RenderReport(dr, x, false);
 				foreach (var gf in footers)
 				{
 					var gh = headers.FirstOrDefault(h => h.Level == gf.Level);

@@ -214,7 +214,10 @@ namespace AVA.Tests.AVAUI.Spiegel
             Assert.Empty(_mw.Messages);
         }
 
-        /// <summary>Drucken > Punktebewertung: the preview's PDF holds the bidders' points.</summary>
+        /// <summary>
+        /// Drucken > Punktebewertung with the award criteria's single points: the preview's PDF
+        /// holds the bidders' points in the overview, its columns side by side, and in the details.
+        /// </summary>
         [Fact]
         public void PrintedEvaluationHoldsThePoints()
         {
@@ -225,6 +228,7 @@ namespace AVA.Tests.AVAUI.Spiegel
 
             _mw.Answer<FormPrintPunktebewertung>(() => _mw.Click("menuDruckenPunktebewertung"), d =>
             {
+                FormDriver.Find<CheckBox>(d, "checkBoxZuschlagDetail").Checked = true;
                 FormDriver.Find<Button>(d, "buttonPdf").PerformClick();
                 for (var wait = DateTime.Now.AddSeconds(60); preview == null && DateTime.Now < wait; Thread.Sleep(20))
                 {
@@ -239,8 +243,11 @@ namespace AVA.Tests.AVAUI.Spiegel
             ((AvaReport)typeof(FormReporting).GetField("_report", BindingFlags.Instance | BindingFlags.NonPublic)!.GetValue(preview)).ExportToPdf(pdf);
             preview.Close();
             using var doc = UglyToad.PdfPig.PdfDocument.Open(pdf);
-            var text = string.Join(" ", doc.GetPages().SelectMany(p => p.GetWords()).Select(w => w.Text));
-            Assert.True(text.Contains("Huber") && text.Contains("88,00") && text.Contains("80,00"), text);
+            var words = doc.GetPages().SelectMany(p => p.GetWords()).Select(w => w.Text).ToList();
+            var text = string.Join(" ", words);
+            Assert.True(text.Contains("88,00") && text.Contains("80,00") && text.Contains("5,00"), text);
+            // Huber in the two overviews and in the details of both criteria and of the sum
+            Assert.Equal(5, words.Count(w => w == "Huber"));
         }
     }
 }
