@@ -2,7 +2,6 @@ using System.Reflection;
 using System.Windows.Forms;
 using AVA.Tests.AVAUI.Mb;
 using AVALibrary.ExchangeUi;
-using AVALibrary.Misc;
 using AVAUI.Print;
 using AVAUI.Spiegel;
 using LanbeVio;
