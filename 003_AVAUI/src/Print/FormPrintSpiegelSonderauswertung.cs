@@ -334,6 +334,9 @@ namespace AVAUI.Print
                 if (!tabControlPrintOptions.TabPages.Contains(selectPage))
                 {
                     tabControlPrintOptions.TabPages.Insert(0, selectPage);
+                    // Mono keeps the selected index on an insert, so selecting index 0 again would
+                    // leave the page put in front hidden; without a selection the next line shows it.
+                    tabControlPrintOptions.SelectedIndex = -1;
                 }
 
                 tabControlPrintOptions.SelectedTab = selectPage;
@@ -691,7 +694,6 @@ namespace AVAUI.Print
             // comboBoxSpiegelSonderauswertungType
             // 
             this.comboBoxSpiegelSonderauswertungType.BackColor = System.Drawing.SystemColors.Control;
-            this.comboBoxSpiegelSonderauswertungType.DrawMode = System.Windows.Forms.DrawMode.OwnerDrawFixed;
             this.comboBoxSpiegelSonderauswertungType.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.comboBoxSpiegelSonderauswertungType.HideArrowOnReadonly = true;
             this.comboBoxSpiegelSonderauswertungType.ItemHeight = 18;

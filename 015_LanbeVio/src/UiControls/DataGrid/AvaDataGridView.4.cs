@@ -153,7 +153,12 @@ public partial class AvaDataGridView
                 }
                 continue;
             }
+            // A screen that turned generating off before any column came binds its own columns, as
+            // the grid then generates none.
+            if (!AutoGenerateColumns && !_boundColumnsGenerated)
+                continue;
             AutoGenerateColumns = false;
+            _boundColumnsGenerated = true;
             Columns.Add(CreateBoundColumn(dataColumn));
         }
     }

@@ -130,6 +130,8 @@ namespace LanbeVio.UiControls.DataGrid
         private string _rawEditingValue;
         private bool _customFormatAlreadyInitialized;
         private HashSet<DataGridViewColumn> _columnsOfEarlierTable = [];
+        /// <summary>Set once the grid has generated a column for its table (see AddMissingBoundColumns).</summary>
+        private bool _boundColumnsGenerated;
         private FilterControl _filterControl;
         private Dictionary<string, DataRow> _filterSearchMap;
         private int _filterLastSearchResult;
@@ -547,6 +549,7 @@ namespace LanbeVio.UiControls.DataGrid
             _nfpMengen = up.NfpMengen;
             _nfpPreise = up.NfpPreise;
             AutoGenerateColumns = true;
+            _boundColumnsGenerated = false;
 
             // The rows and columns of an earlier table leave its binding: on Mono a removed row keeps
             // its index, and a column stays bound to the table it was added under.
