@@ -919,7 +919,8 @@ namespace DevExpress.XtraReports.UI
 					if (i == 0 || GroupChanged(report, headers, gh, list[i - 1], list[i]))
 					{
 						EndColumnRow();
-						_repeat.RemoveAll(r => r.band is GroupHeaderBand g && r.owner == report && g.Level <= gh.Level);
+						// inner groups start anew; another header of the same level is a group of its own (DevExpress gives each band its level)
+						_repeat.RemoveAll(r => r.band is GroupHeaderBand g && r.owner == report && (g.Level < gh.Level || g == gh));
 						RenderBand(gh, report, x, true);
 						if (gh.RepeatEveryPage && isRoot) _repeat.Add((gh, report));
 					}
