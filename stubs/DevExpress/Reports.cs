@@ -843,6 +843,8 @@ namespace DevExpress.XtraReports.UI
 		internal void Run()
 		{
 			if (!_root.RaiseBeforePrint()) return;
+			// the first page's header shows the first row's values, as the later pages' do
+			if (RowsOf(_root) is IList<object> rows && rows.Count > 0) _root.CurrentRow = rows[0];
 			NewPage();
 			RenderReport(_root, 0f, true);
 			FinishPage();

@@ -150,7 +150,8 @@ namespace AVA.Tests.AVAUI.Spiegel
 
         /// <summary>
         /// The sum sheet's options (Optionen beside Summenblatt): the overview table shows the
-        /// tax instead of the net sum when so chosen.
+        /// tax instead of the net sum when so chosen; its page's header has the print date (the
+        /// first page of a report had its header's values left empty).
         /// </summary>
         [Fact]
         public void SumSheetOverviewShowsTheColumnsChosenInItsOptions()
@@ -173,6 +174,7 @@ namespace AVA.Tests.AVAUI.Spiegel
             Assert.Contains("78,00", overview);
             Assert.Contains("80,00", overview);
             Assert.DoesNotContain("Netto", overview);
+            Assert.Contains(overview, t => t.StartsWith("Ausdruck vom "));
             Assert.Empty(_mw.Messages);
         }
     }
