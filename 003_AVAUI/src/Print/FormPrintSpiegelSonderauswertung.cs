@@ -694,6 +694,7 @@ namespace AVAUI.Print
             // comboBoxSpiegelSonderauswertungType
             // 
             this.comboBoxSpiegelSonderauswertungType.BackColor = System.Drawing.SystemColors.Control;
+            this.comboBoxSpiegelSonderauswertungType.DrawMode = System.Windows.Forms.DrawMode.OwnerDrawFixed;
             this.comboBoxSpiegelSonderauswertungType.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.comboBoxSpiegelSonderauswertungType.HideArrowOnReadonly = true;
             this.comboBoxSpiegelSonderauswertungType.ItemHeight = 18;

@@ -49,6 +49,20 @@ public class AvaComboBox : ComboBox, IAvaComboBox
         base.OnKeyDown(e);
     }
 
+    /// <summary>
+    /// Screens set owner drawing and leave the entries to the box: each one's text is drawn here,
+    /// then a screen's own DrawItem handler may draw over it.
+    /// </summary>
+    protected override void OnDrawItem(DrawItemEventArgs e)
+    {
+        e.DrawBackground();
+        if (e.Index >= 0 && e.Index < Items.Count)
+            TextRenderer.DrawText(e.Graphics, GetItemText(Items[e.Index]), e.Font, e.Bounds, e.ForeColor,
+                TextFormatFlags.Left | TextFormatFlags.VerticalCenter | TextFormatFlags.EndEllipsis);
+        e.DrawFocusRectangle();
+        base.OnDrawItem(e);
+    }
+
     /// <summary>Gives the box the standard control height at the current DPI.</summary>
     public void ResetSize()
     {
