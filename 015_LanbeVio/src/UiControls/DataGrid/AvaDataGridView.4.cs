@@ -700,12 +700,17 @@ public partial class AvaDataGridView
 
     #region Selection and user state
 
-    /// <summary>Single selection of whole rows; <paramref name="column"/> holds each row's index.</summary>
+    /// <summary>
+    /// Single selection of a row, <paramref name="column"/> holding each row's index; a click makes
+    /// the row current (SetActiveRow). Without <paramref name="fullRowSelect"/> only the cell shows selected.
+    /// </summary>
     public void SetSingleSelect(string column, bool fullRowSelect = true)
     {
         SelectedIndexColumn = column;
         MultiSelect = false;
-        SelectionMode = fullRowSelect ? AvaSelectionMode.SingleSelection : AvaSelectionMode.NoSelection;
+        SelectionMode = AvaSelectionMode.SingleSelection;
+        if (!fullRowSelect)
+            base.SelectionMode = DataGridViewSelectionMode.CellSelect;
     }
 
     /// <summary>

@@ -238,5 +238,34 @@ namespace AVA.Tests.AVAUI.Spiegel
             Assert.Equal(["1.920,00 €", "384,00 €"], new[] { netto, tax });
             Assert.Empty(_mw.Messages);
         }
+
+        /// <summary>
+        /// Two bidders, the first one's row clicked in the bidder grid: "Bieter bearbeiten" opens
+        /// that bidder's prices, not the one added last.
+        /// </summary>
+        [Fact]
+        public void EditBidderOpensTheBidderWhoseRowWasClicked()
+        {
+            _mw.Show();
+            _mw.AddPosition("Putz", 120m);
+            ShowPriceComparison();
+            NewBidder("Huber", _ => { });
+            NewBidder("Maier", _ => { });
+            var bidders = _mw.Field<AvaDataGridView>("dataGridViewSpiegel");
+            MainWindow.WaitFor(() => bidders.RowCount == 2, 30, "for the bidders' rows");
+            string opened = null;
+
+            // the click as the grid gets it from the mouse
+            var click = typeof(DataGridView).GetMethod("OnCellClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+            bidders.CurrentCell = bidders["Bezeichnung", 0];
+            click!.Invoke(bidders, [new DataGridViewCellEventArgs(bidders.Columns["Bezeichnung"].Index, 0)]);
+            _mw.Answer<FormSpiegelPreiseingabe>(() => _mw.Field<Button>("buttonEditBieter").PerformClick(), pe =>
+            {
+                opened = FormDriver.Find<TextBox>(pe, "textBoxBieterName").Text;
+                Close(pe, "buttonOkay");
+            });
+
+            Assert.Equal("Huber", opened);
+        }
     }
 }
