@@ -59,9 +59,7 @@ namespace AVA.Tests.AVAAbrechnung
             Pump(500);
             // the tabs as IsTabPageEnabled leaves them when the licence owns billing (the refusing
             // stand-in owns no module)
-            var tabs = mw.Field<TabControl>("tabControlMain");
-            tabs.Selecting -= (TabControlCancelEventHandler)Delegate.CreateDelegate(typeof(TabControlCancelEventHandler), mw.Form, "PageTab_Selecting");
-            tabs.SelectedTab = mw.Field<TabPage>("tabPageAbrechnung");
+            mw.ShowTab("tabPageAbrechnung");
             return pos;
         }
 

@@ -116,6 +116,14 @@ namespace AVA.Tests.AVAUI
             return Form;
         }
 
+        /// <summary>Switches to the module's tab as IsTabPageEnabled lets it when the licence owns the module (the refusing stand-in owns none).</summary>
+        public void ShowTab(string tabPage)
+        {
+            var tabs = Field<TabControl>("tabControlMain");
+            tabs.Selecting -= (TabControlCancelEventHandler)Delegate.CreateDelegate(typeof(TabControlCancelEventHandler), Form, "PageTab_Selecting");
+            tabs.SelectedTab = Field<TabPage>(tabPage);
+        }
+
         /// <summary>The main window's field <paramref name="name"/> (a control or a member of its state).</summary>
         public T Field<T>(string name) =>
             (T)typeof(FormMain).GetField(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)!.GetValue(Form);

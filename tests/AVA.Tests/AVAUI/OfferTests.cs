@@ -25,9 +25,7 @@ namespace AVA.Tests.AVAUI
             _mw = new MainWindow(module);
             _mw.Show();
             // the tabs as IsTabPageEnabled leaves them when the licence owns the module (the refusing stand-in owns none)
-            var tabs = _mw.Field<TabControl>("tabControlMain");
-            tabs.Selecting -= (TabControlCancelEventHandler)Delegate.CreateDelegate(typeof(TabControlCancelEventHandler), _mw.Form, "PageTab_Selecting");
-            tabs.SelectedTab = _mw.Field<TabPage>(tabPage);
+            _mw.ShowTab(tabPage);
             MainWindow.WaitFor(() => _mw.Dc.CurrentModule == module && !_mw.Form.IsLoading, 60, "for the module");
         }
 

@@ -107,9 +107,7 @@ namespace AVA.Tests.AvaKostenKontrolle
 
             // the tabs as IsTabPageEnabled leaves them when the licence owns cost control (the
             // refusing stand-in owns no module); the user switches to the cost-control tab
-            var tabs = _mw.Field<TabControl>("tabControlMain");
-            tabs.Selecting -= (TabControlCancelEventHandler)Delegate.CreateDelegate(typeof(TabControlCancelEventHandler), _mw.Form, "PageTab_Selecting");
-            tabs.SelectedTab = _mw.Field<TabPage>("tabPageKostenkontrolle");
+            _mw.ShowTab("tabPageKostenkontrolle");
             var lvGrid = kk.Controls.OfType<DataGridView>().Single(g => g.Dock == DockStyle.Top);
             string Name(DataGridViewRow r) => ((LvContainerKoko)r.Tag).Id.LeistungsverzeichnisName;
             string[] Lvs() => lvGrid.Rows.Cast<DataGridViewRow>().Select(Name).ToArray();

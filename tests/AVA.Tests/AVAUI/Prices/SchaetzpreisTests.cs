@@ -22,9 +22,7 @@ namespace AVA.Tests.AVAUI.Prices
             var pos = _mw.AddPosition("Estrich", 10m);
             // this client's seat in the module, and the tabs as IsTabPageEnabled leaves them when the licence owns it
             _mw.HoldSeat(ProgramModule.Kostenschaetzung);
-            var tabs = _mw.Field<TabControl>("tabControlMain");
-            tabs.Selecting -= (TabControlCancelEventHandler)Delegate.CreateDelegate(typeof(TabControlCancelEventHandler), _mw.Form, "PageTab_Selecting");
-            tabs.SelectedTab = _mw.Field<TabPage>("tabPageKostenschaetzung");
+            _mw.ShowTab("tabPageKostenschaetzung");
             _mw.Form.RefreshDataGrid(this, EventArgs.Empty);
             var grid = _mw.Field<AvaDataGridView>("dataGridViewMain");
             var row = grid.Rows.Cast<DataGridViewRow>().Single(r => r.Cells["Stichwort"].Value as string == "Estrich");

@@ -32,9 +32,7 @@ namespace AVA.Tests.AVAUI.Spiegel
             _mw.AddPosition("Putz", 100m);
             _mw.AddPosition("Estrich", 10m, "02");
             _mw.HoldSeat(ProgramModule.Angebotspruefung);
-            var tabs = _mw.Field<TabControl>("tabControlMain");
-            tabs.Selecting -= (TabControlCancelEventHandler)Delegate.CreateDelegate(typeof(TabControlCancelEventHandler), _mw.Form, "PageTab_Selecting");
-            tabs.SelectedTab = _mw.Field<TabPage>("tabPageAngebotspruefung");
+            _mw.ShowTab("tabPageAngebotspruefung");
             NewBidder("Bau-Maier", "6", "4", "12", "8");
             NewBidder("Huber", "7", "5", "20", "10");
         }

@@ -40,9 +40,7 @@ namespace AVA.Tests.AVAUI.Spiegel
         private void ShowPriceComparison()
         {
             _mw.HoldSeat(ProgramModule.Angebotspruefung);
-            var tabs = _mw.Field<TabControl>("tabControlMain");
-            tabs.Selecting -= (TabControlCancelEventHandler)Delegate.CreateDelegate(typeof(TabControlCancelEventHandler), _mw.Form, "PageTab_Selecting");
-            tabs.SelectedTab = _mw.Field<TabPage>("tabPageAngebotspruefung");
+            _mw.ShowTab("tabPageAngebotspruefung");
         }
 
         /// <summary>"Neuer Bieter" with its name; the price window that opens is handled by <paramref name="handle"/>, then closed with Okay.</summary>

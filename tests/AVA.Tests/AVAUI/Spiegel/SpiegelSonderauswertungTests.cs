@@ -48,9 +48,7 @@ namespace AVA.Tests.AVAUI.Spiegel
                 p.Spiegel.BieterDictionary[nr] = b;
             }
             _mw.HoldSeat(ProgramModule.Angebotspruefung);
-            var tabs = _mw.Field<TabControl>("tabControlMain");
-            tabs.Selecting -= (TabControlCancelEventHandler)Delegate.CreateDelegate(typeof(TabControlCancelEventHandler), _mw.Form, "PageTab_Selecting");
-            tabs.SelectedTab = _mw.Field<TabPage>("tabPageAngebotspruefung");
+            _mw.ShowTab("tabPageAngebotspruefung");
         }
 
         /// <summary>The menu item's print dialog, loaded, handed to <paramref name="handle"/> and then cancelled.</summary>
