@@ -223,13 +223,17 @@ namespace DevExpress.XtraReports.UI
 		internal override DevExpress.XtraPrinting.Brick CreateBrick()
 		{
 			int w = Math.Max(1, (int)(WidthF * 96f / Dpi)), h = Math.Max(1, (int)(HeightF * 96f / Dpi));
-			var bmp = new Bitmap(w, h);
-			using (Graphics g = Graphics.FromImage(bmp))
+			var bmp = DevExpress.XtraPrinting.UiThread.Run(() =>
 			{
-				g.Clear(Color.White);
-				if (Diagram is DevExpress.XtraCharts.XYDiagram d)
-					DevExpress.XtraCharts.ChartPainter.Paint(g, new Rectangle(4, 4, w - 8, h - 8), this, Series, d, CustomDrawSeriesPoint, CustomDrawAxisLabel, SystemFonts.DefaultFont);
-			}
+				var image = new Bitmap(w, h);
+				using (Graphics g = Graphics.FromImage(image))
+				{
+					g.Clear(Color.White);
+					if (Diagram is DevExpress.XtraCharts.XYDiagram d)
+						DevExpress.XtraCharts.ChartPainter.Paint(g, new Rectangle(4, 4, w - 8, h - 8), this, Series, d, CustomDrawSeriesPoint, CustomDrawAxisLabel, SystemFonts.DefaultFont);
+				}
+				return image;
+			});
 			return new DevExpress.XtraPrinting.ImageBrick { Image = bmp };
 		}
 	}

@@ -20,6 +20,12 @@ namespace LanbeVio.Logics
         /// </summary>
         public static Size GetStringSize(string text, Font font, GraphicsUnit gu, Int32 horizontalPadding = 12, Int32 verticalPadding = 4)
         {
+            // Under Mono text is measured by pango, which is not thread-safe: a report laid out on a
+            // worker thread measures on the UI thread, beside the windows' own drawing.
+            var ui = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.IsHandleCreated && !f.IsDisposed);
+            if (ui is { InvokeRequired: true })
+                return (Size)ui.Invoke(new Func<Size>(() => GetStringSize(text, font, gu, horizontalPadding, verticalPadding)));
+
             Size measures;
 
             // For millimeter output the font is first scaled by 254/dpi, so measuring at screen
