@@ -66,11 +66,16 @@ public class FormAbrechnungsmengen : AvaForm
     private void FillGrid()
     {
         var existing = _abreData.AbrechnungsMengen.Contains(_az.Index) ? _abreData.AbrechnungsMengen[_az.Index] : null;
+        // A new row takes the service period a new sheet line starts with: the last one chosen,
+        // else the current month.
+        var lz = new LeistungsZeitraum(_abreData.LastSelectedLz);
+        if (!lz.IsSet) lz = new LeistungsZeitraum();
+        if (_abreData.LzCol.Contains(lz.Index)) lz = _abreData.LzCol[lz.Index];
         foreach (var pos in _abreData.Positions.OfType<AbrePosition>().Where(p => EinheitClass.IsSet(p.Einheit)))
         {
             var entries = existing?.Where(e => e.PosRef == pos).ToList() ?? new List<AzMengenEntry>();
             if (entries.Count == 0)
-                entries.Add(new AzMengenEntry { PosRef = pos, AzIndex = _az.Index });
+                entries.Add(new AzMengenEntry { PosRef = pos, AzIndex = _az.Index, Lz = lz });
             foreach (var entry in entries)
             {
                 _rowEntries.Add(entry);
@@ -122,6 +127,12 @@ public class FormAbrechnungsmengen : AvaForm
             entry.IstMenge = menge;
             entry.AzIndex = _az.Index;
             col.Add(entry);
+            // The sheet's lines find their period in the project's periods, as a sheet line's does.
+            if (entry.Lz is LeistungsZeitraum lz && !_abreData.LzCol.Contains(lz.Index))
+            {
+                _abreData.LzCol.Add(lz);
+                _abreData.LzCol.UpdateIndex();
+            }
         }
 
         col.UpdateAmBlCollection(_abreData, _amBlCol, ae);

@@ -1,11 +1,13 @@
 using AVA.Tests.LanbeVio.Core;
 using AVAAbrechnung.Logics;
+using AVAAbrechnung.UiControls;
 using LanbeVio.DataTypes;
 using LanbeVio.DataTypes.Abre;
 using LanbeVio.DataTypes.Error;
 using static LanbeVio.Config.Datatypes.PrintEnums;
 using LanbeVio.DataTypes.Preis.Discount;
 using System.Text.RegularExpressions;
+using System.Windows.Forms;
 using Xunit;
 using static LanbeVio.Logics.Calculations.CalcEnums;
 
@@ -79,6 +81,30 @@ namespace AVA.Tests.AVAAbrechnung
             // both partial invoices: 205.20 + 61.56
             Assert.Equal(-266.76m, s.RechnungssummeBereitsAngewiesen.Gesamtpreis);
             Assert.Equal(102.60m, s.RechnungsbetragBrutto.Gesamtpreis);
+        }
+
+        [Fact]
+        public void InvoiceBillsTheQuantitiesOfTheQuantityDialogBesideThoseOfASheet()
+        {
+            var p = new BilledProject(_f);
+            // Bearbeiten → Abrechnungsmengen: 6 m3 of 01 and 3 m3 of 02
+            using (var dialog = new FormAbrechnungsmengen(p.Dc, p.Az, p.Abre.AmBlCol))
+            {
+                dialog.Show();
+                var grid = dialog.Controls.OfType<DataGridView>().Single();
+                foreach (var (row, menge) in new[] { (0, "6"), (1, "3") })
+                    grid.Rows[row].Cells["IstMenge"].Value = menge;
+                dialog.Controls.OfType<FlowLayoutPanel>().Single().Controls.OfType<Button>().Single(b => b.Text == "OK").PerformClick();
+                Assert.Equal(DialogResult.OK, dialog.DialogResult);
+            }
+            // a sheet of its own: 13 m3 more of 01
+            p.Measure(p.Az, "002", ("01", "13"));
+            var ar = p.Add(new Abschlagsrechnung(p.Az, p.Dc.Config.Srs, null));
+
+            var s = p.Calculate(ar).Summen;
+
+            // 19 x 20 + 3 x 50 = 530
+            Assert.Equal(530.00m, s.RechnungGesamtanspruchNetto.Gesamtpreis);
         }
 
         [Fact]
