@@ -313,14 +313,15 @@ namespace AVAAbrechnung.ImportExport
         }
 
         /// <summary>
-        /// Removes only the first pass's warnings flagged as autocorrectable, then appends the
-        /// second pass's findings, so corrected items are not listed twice. ToList takes a snapshot
-        /// of the matches, because removing from the list while enumerating it would throw.
+        /// Removes the first pass's findings flagged as autocorrectable (errors the correction pass
+        /// has mended, and warnings), then appends the second pass's findings, so corrected items
+        /// are not listed twice and no longer fail the export. ToList takes a snapshot of the
+        /// matches, because removing from the list while enumerating it would throw.
         /// </summary>
         private void ReplaceAutoCorrectableValidationErrors()
         {
             // Remove existing autocorrectable items and add autocorrected items
-            foreach (var item in _ae.ErrorList.Where(x => x.Type == ErrorType.Warning && x.IsAutoCorrectable).ToList())
+            foreach (var item in _ae.ErrorList.Where(x => x.IsAutoCorrectable).ToList())
             {
                 _ae.ErrorList.Remove(item);
             }

@@ -1,3 +1,7 @@
+using System.Reflection;
+using System.Windows.Forms;
+using AVA.Tests.AVAUI;
+using AVA.Tests.AVAUI.Mb;
 using AVA.Tests.LanbeVio.Core;
 using AVAAbrechnung.FileOperations;
 using AVAAbrechnung.ImportExport;
@@ -9,6 +13,7 @@ using LanbeVio.DataTypes.Abre.Mb;
 using LanbeVio.DataTypes.Error;
 using LanbeVio.DataTypes.Preis;
 using LanbeVio.DataTypes.Project.Export;
+using LanbeVio.FileOperations.Dtr;
 using Xunit;
 
 namespace AVA.Tests.AVAAbrechnung
@@ -23,6 +28,16 @@ namespace AVA.Tests.AVAAbrechnung
         private readonly CoreFixture _f = new();
 
         public void Dispose() => _f.Dispose();
+
+        /// <summary>A new billing of the same LV takes the file into its first period.</summary>
+        private BilledProject ReadBack(string path)
+        {
+            var q = new BilledProject(_f);
+            var aeImport = new AvaError("OnRe lesen");
+            var ip = new ImportParamsRechnung(q.Dc, DataExchangeFileFormat.A2063) { FilePath = path, SelectedAz = q.Az };
+            Assert.True(FormReImport.Import(q.Dc, q.Abre, ip, aeImport, _ => true), aeImport.PrintToString());
+            return q;
+        }
 
         [Fact]
         public void ExportedInvoiceReadsBackWithItsSheetAndAmount()
@@ -57,11 +72,7 @@ namespace AVA.Tests.AVAAbrechnung
             // the LV's two price shares stand in the file's price-share model
             Assert.DoesNotContain("keinepreisanteile", File.ReadAllText(path));
 
-            // a new billing of the same LV takes the file into its first period
-            var q = new BilledProject(_f);
-            var aeImport = new AvaError("OnRe lesen");
-            var ip = new ImportParamsRechnung(q.Dc, DataExchangeFileFormat.A2063) { FilePath = path, SelectedAz = q.Az };
-            Assert.True(FormReImport.Import(q.Dc, q.Abre, ip, aeImport, _ => true), aeImport.PrintToString());
+            var q = ReadBack(path);
 
             var amBl = Assert.Single(q.Abre.AmBlCol);
             Assert.Equal("1", amBl.AmBlNumber);
@@ -70,5 +81,53 @@ namespace AVA.Tests.AVAAbrechnung
             // 5 x 20 + 2 x 50 = 200 net, 240 gross, less the standard retention
             Assert.Equal(ar.Rechnungsbetrag, q.Az.Abschlagsrechnung.Rechnungsbetrag);
         }
+
+        [Fact]
+        public void ExportDialogCorrectsMissingProjectDataAndWritesTheFile()
+        {
+            // no LV code, order code, client or contractor: the export offers to correct them
+            var p = new BilledProject(_f);
+            // a billing saved in its project folder
+            p.Abre.Id.AvaProjectPath = _f.Root;
+            p.Abre.Id.Name = "Schule";
+            p.Abre.Id.LeistungsverzeichnisName = "Rohbau";
+            Directory.CreateDirectory(p.Abre.ProjektDirectoryPath);
+            p.Measure(p.Az, "1", ("01", "5"), ("02", "2"));
+            var ar = p.Add(new Abschlagsrechnung(p.Az, p.Dc.Config.Srs, null));
+            p.Calculate(ar);
+            var path = Path.Combine(_f.Root, "rechnung.onlv");
+            using var driver = new FormDriver();
+            using var form = new FormReExport(p.Dc, ar);
+            form.Show();
+
+            var corrected = false;
+            var export = FormDriver.Find<Button>(form, "buttonOkay");
+            driver.Answer<FormExportAutoCorrection>(() =>
+            {
+                driver.Answer<Form>(export.PerformClick, dialog =>
+                {
+                    // Mono's save dialog: the file name box and its save button
+                    var save = Field<SaveFileDialog>(form, "saveFileDialog");
+                    Assert.Same(Field<Form>(save, "form", typeof(FileDialog)), dialog);
+                    Field<ComboBox>(save, "fileNameComboBox", typeof(FileDialog)).Text = path;
+                    Field<Button>(save, "openSaveButton", typeof(FileDialog)).PerformClick();
+                });
+                MainWindow.WaitFor(() => corrected && export.Enabled, 120, "for the export");
+            }, dialog =>
+            {
+                corrected = true;
+                // "Korrigieren"
+                FormDriver.Find<Button>(dialog, "buttonOk").PerformClick();
+            });
+
+            // the corrections are notes; the file is written and the dialog says so
+            Assert.Equal("Datei rechnung.onlv gespeichert.", Field<ToolStripItem>(form, "toolStripStatusLabel").Text);
+            Assert.Contains("Information: RE 2063: Auftragscode wurde auf - gesetzt", FormDriver.Find<TextBox>(form, "textBoxErrorProtocol").Text);
+            var q = ReadBack(path);
+            Assert.Equal(ar.Rechnungsbetrag, q.Az.Abschlagsrechnung.Rechnungsbetrag);
+        }
+
+        private static T Field<T>(object o, string name, Type type = null) =>
+            (T)(type ?? o.GetType()).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic)!.GetValue(o);
     }
 }

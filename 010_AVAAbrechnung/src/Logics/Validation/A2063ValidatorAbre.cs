@@ -94,7 +94,7 @@ namespace AVAAbrechnung.Logics.Validation
                 }
 
                 // The original error is replaced by a message that names the value now in use.
-                err0 = new ValidationError($"LV - Code wurde auf {aKd.LvCode} gesetzt ", prefix);
+                err0 = new ValidationError($"LV - Code wurde auf {aKd.LvCode} gesetzt ", prefix, ErrorType.Information);
             }
 
             AppendError(ret, err0);
@@ -118,7 +118,7 @@ namespace AVAAbrechnung.Logics.Validation
                     aKd.Vorhaben = aKd.Vorhaben[..60];
                 }
 
-                err = new ValidationError($"Vorhaben wurde auf {aKd.Vorhaben} gesetzt ", prefix);
+                err = new ValidationError($"Vorhaben wurde auf {aKd.Vorhaben} gesetzt ", prefix, ErrorType.Information);
             }
 
             AppendError(ret, err);
@@ -142,7 +142,7 @@ namespace AVAAbrechnung.Logics.Validation
                     aKd.AuftragsKenndaten.LvBezeichnung = aKd.AuftragsKenndaten.LvBezeichnung[..60];
                 }
 
-                err2 = new ValidationError($"LV - Bezeichnung wurde auf {aKd.AuftragsKenndaten.LvBezeichnung} gesetzt ", prefix);
+                err2 = new ValidationError($"LV - Bezeichnung wurde auf {aKd.AuftragsKenndaten.LvBezeichnung} gesetzt ", prefix, ErrorType.Information);
             }
             AppendError(ret, err2);
 
@@ -154,7 +154,7 @@ namespace AVAAbrechnung.Logics.Validation
                 // contact checks below then see the changed company.
                 aKd.AuftraggeberFirma.FirmenName = "Keine Angabe";
 
-                err3 = new ValidationError($"LV - Auftraggeber Firma wurde auf {aKd.AuftraggeberFirma.FirmenName} gesetzt ", prefix);
+                err3 = new ValidationError($"LV - Auftraggeber Firma wurde auf {aKd.AuftraggeberFirma.FirmenName} gesetzt ", prefix, ErrorType.Information);
             }
 
             AppendError(ret, err3);
@@ -165,7 +165,7 @@ namespace AVAAbrechnung.Logics.Validation
             {
                 aKd.AuftragnehmerFirma.FirmenName = "Keine Angabe";
 
-                err4 = new ValidationError($"LV - Auftragnehmer Firma wurde auf {aKd.AuftragnehmerFirma.FirmenName} gesetzt ", prefix);
+                err4 = new ValidationError($"LV - Auftragnehmer Firma wurde auf {aKd.AuftragnehmerFirma.FirmenName} gesetzt ", prefix, ErrorType.Information);
             }
 
 
@@ -190,7 +190,7 @@ namespace AVAAbrechnung.Logics.Validation
             if (!err5.IsEmpty() && Mode == ValidatorMode.Export)
             {
                 aKd.AuftragCode = "-";
-                err5 = new ValidationError("Auftragscode wurde auf - gesetzt", prefix);
+                err5 = new ValidationError("Auftragscode wurde auf - gesetzt", prefix, ErrorType.Information);
             }
             AppendError(ret, err5);
             return ret;
