@@ -14,6 +14,7 @@ public class UserInputChangedLogic
     readonly Timer _idleTimer;
     string? _previousValue;
     private bool _suspendNextTextChange;
+    private bool _baselineFollowsSuspendedChange;
 
     /// <summary>
     /// Zeit. Nachdem sie ohne Eingabe abgelaufen ist, feuert <see cref="UserInputChanged"/> 
@@ -56,6 +57,8 @@ public class UserInputChangedLogic
         if (_suspendNextTextChange)
         {
             _suspendNextTextChange = false;
+            if (_baselineFollowsSuspendedChange)
+                _previousValue = GetText();
             return;
         }
         // Restarting the timer on each change means the event fires only after IdleTimeout ms with
@@ -84,6 +87,10 @@ public class UserInputChangedLogic
     {
         // Used for programmatic text changes; only the very next TextChanged is skipped.
         _suspendNextTextChange = true;
+        // Text that code shows while the user is neither in the control nor has a change still to
+        // report becomes the value compared with, so that typing the earlier value again is
+        // reported. Text reworked while the user edits (a number box's formatting) stays input.
+        _baselineFollowsSuspendedChange = !_control.Focused && GetText() == _previousValue;
     }
 
     /// <summary>

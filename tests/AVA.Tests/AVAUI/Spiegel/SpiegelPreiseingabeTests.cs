@@ -74,6 +74,23 @@ namespace AVA.Tests.AVAUI.Spiegel
             grid.EditingControl.Text = text;
         }
 
+        /// <summary>
+        /// Lohn 20, Sonstiges 5 and a unit price of 30 typed in the first row, then the next row
+        /// entered: the check of the row's prices (RowLeave) opens the correction dialog, handled by
+        /// <paramref name="handle"/>.
+        /// </summary>
+        private void CorrectFirstRow(FormSpiegelPreiseingabe pe, Action<FormSpiegelEingabeFehler> handle)
+        {
+            var grid = FormDriver.Find<AvaDataGridView>(pe, "dataGridView");
+            _mw.Answer(() =>
+            {
+                Type(grid, "Preisanteil1", 0, "20");
+                Type(grid, "Preisanteil2", 0, "5");
+                Type(grid, "Einheitspreis", 0, "30");
+                grid.CurrentCell = grid["Preisanteil1", 1];
+            }, handle);
+        }
+
         /// <summary>Clicks the button as a user does: the focus moves to it first, which ends a cell's edit.</summary>
         private static void Click(Form form, string button)
         {
@@ -101,15 +118,7 @@ namespace AVA.Tests.AVAUI.Spiegel
 
             NewBidder("Bau-Maier", pe =>
             {
-                var grid = FormDriver.Find<AvaDataGridView>(pe, "dataGridView");
-                // the check of the row's prices (RowLeave) opens the correction dialog
-                _mw.Answer<FormSpiegelEingabeFehler>(() =>
-                {
-                    Type(grid, "Preisanteil1", 0, "20");
-                    Type(grid, "Preisanteil2", 0, "5");
-                    Type(grid, "Einheitspreis", 0, "30");
-                    grid.CurrentCell = grid["Preisanteil1", 1];
-                }, f =>
+                CorrectFirstRow(pe, f =>
                 {
                     corrections++;
                     var shares = FormDriver.Find<FlowLayoutPanel>(f, "flowLayoutPanel1").Controls;
@@ -125,6 +134,47 @@ namespace AVA.Tests.AVAUI.Spiegel
             Assert.Equal(1, corrections);
             var preis = _mw.Dc.Project.Spiegel.BieterDictionary.Values.Single(b => b.Name == "Bau-Maier").ProjectPreise[aushub.PosIndex];
             Assert.Equal([20m, 5m, 25m], new[] { preis.GetPreisanteil(1), preis.GetPreisanteil(2), preis.GetGesamtpreis() });
+            Assert.Empty(_mw.Messages);
+        }
+
+        /// <summary>
+        /// In the correction dialog Lohn 20 is typed, then a unit price of 30 spreads the shares,
+        /// then Lohn 20 is typed again: the unit price follows it, and Ja stores what the dialog
+        /// shows (the retyped share equalled the share last typed and was not taken).
+        /// </summary>
+        [Fact]
+        public void ShareTypedAgainInTheCorrectionDialogIsStored()
+        {
+            _mw.Show();
+            var aushub = _mw.AddPosition("Aushub", 4m);
+            _mw.AddPosition("Beton", 10m, "02");
+            ShowPriceComparison();
+            var shown = new List<string>();
+
+            NewBidder("Bau-Maier", pe =>
+            {
+                CorrectFirstRow(pe, f =>
+                {
+                    // typed as a user types: into the box, then on to the next one
+                    void TypeInto(string box, string text)
+                    {
+                        FormDriver.Find<TextBox>(f, box).Focus();
+                        FormDriver.Find<TextBox>(f, box).Text = text;
+                        FormDriver.Find<Button>(f, "buttonNo").Focus();
+                        Application.DoEvents();
+                    }
+                    TypeInto("textBoxPa1", "20");
+                    TypeInto("textBoxEinheitpreis", "30");
+                    TypeInto("textBoxPa1", "20");
+                    shown.AddRange(new[] { "textBoxPa1", "textBoxPa2", "textBoxEinheitpreis" }.Select(b => FormDriver.Find<TextBox>(f, b).Text));
+                    Close(f, "buttonOK");
+                });
+            });
+
+            var preis = _mw.Dc.Project.Spiegel.BieterDictionary.Values.Single(b => b.Name == "Bau-Maier").ProjectPreise[aushub.PosIndex];
+            // 30 spread 20 : 6 gives Sonstiges 6,92
+            Assert.Equal(["20,00 €", "6,92 €", "26,92 €"], shown);
+            Assert.Equal([20m, 6.92m, 26.92m], new[] { preis.GetPreisanteil(1), preis.GetPreisanteil(2), preis.GetGesamtpreis() });
             Assert.Empty(_mw.Messages);
         }
 
