@@ -119,6 +119,13 @@ namespace LanbeVio.UiControls
                 root.Font = GetStandardTextFont(root.Font?.Style ?? FontStyle.Regular, sizeInPoints);
             }
 
+            // A label of fixed size keeps room for a line of its font: Mono draws a label's
+            // lines only whole, so a label lower than its font showed nothing.
+            if (root is Label { AutoSize: false } label && label.Height < label.Font.Height)
+            {
+                label.Height = label.Font.Height;
+            }
+
             foreach (Control child in root.Controls)
             {
                 ApplyStandardTextFonts(child, sizeInPoints);

@@ -102,8 +102,8 @@ namespace AVA.Tests.AVAUI.Spiegel
 
         /// <summary>
         /// Lohn, Sonstiges and a unit price that doesn't match them are typed in one row: the check
-        /// comes once the row is left, and the unit price typed in its correction dialog carries the
-        /// two shares, so Ja stores them.
+        /// comes once the row is left, its correction dialog shows its captions, and the unit price
+        /// typed there carries the two shares, so Ja stores them.
         /// </summary>
         [Fact]
         public void TypedPricesAreCheckedWhenTheRowIsLeftAndCorrectedInTheDialog()
@@ -114,6 +114,7 @@ namespace AVA.Tests.AVAUI.Spiegel
             ShowPriceComparison();
             var corrections = 0;
             var shareBoxes = false;
+            var captions = false;
             string positionspreis = null;
 
             NewBidder("Bau-Maier", pe =>
@@ -123,6 +124,8 @@ namespace AVA.Tests.AVAUI.Spiegel
                     corrections++;
                     var shares = FormDriver.Find<FlowLayoutPanel>(f, "flowLayoutPanel1").Controls;
                     shareBoxes = shares.ContainsKey("textBoxPa2") && !shares.ContainsKey("textBoxPa3");
+                    // Mono draws a label's lines only whole
+                    captions = new[] { "labelPa1", "labelPa2", "label4", "label5" }.Select(l => FormDriver.Find<Label>(f, l)).All(l => l.Height >= l.Font.Height);
                     FormDriver.Find<TextBox>(f, "textBoxEinheitpreis").Text = "25";
                     positionspreis = FormDriver.Find<TextBox>(f, "textBoxPositionspreis").Text;
                     Close(f, "buttonOK");
@@ -130,6 +133,7 @@ namespace AVA.Tests.AVAUI.Spiegel
             });
 
             Assert.True(shareBoxes, "the dialog shows the two share boxes of the LV");
+            Assert.True(captions, "the captions have room for their line");
             Assert.Equal("100,00 €", positionspreis);
             Assert.Equal(1, corrections);
             var preis = _mw.Dc.Project.Spiegel.BieterDictionary.Values.Single(b => b.Name == "Bau-Maier").ProjectPreise[aushub.PosIndex];
