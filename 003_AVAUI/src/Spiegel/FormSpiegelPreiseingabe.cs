@@ -60,15 +60,15 @@ namespace AVAUI.Spiegel
 
             ToolTip toolTip = new ToolTip(components);
             ComponentResourceManager resources = new ComponentResourceManager(typeof(FormSpiegelPreiseingabe));
-            buttonKontaktdaten.AccessibleName = resources.GetString("buttonKontaktdatenAction");
+            buttonKontaktdaten.Text = buttonKontaktdaten.AccessibleName = resources.GetString("buttonKontaktdatenAction");
             toolTip.SetToolTip(buttonKontaktdaten, buttonKontaktdaten.AccessibleName);
-            buttonLueckentext.AccessibleName = resources.GetString("buttonLueckentextAction");
+            buttonLueckentext.Text = buttonLueckentext.AccessibleName = resources.GetString("buttonLueckentextAction");
             toolTip.SetToolTip(buttonLueckentext, buttonLueckentext.AccessibleName);
-            buttonDiscount.AccessibleName = resources.GetString("buttonDiscountAction");
+            buttonDiscount.Text = buttonDiscount.AccessibleName = resources.GetString("buttonDiscountAction");
             toolTip.SetToolTip(buttonDiscount, buttonDiscount.AccessibleName);
-            buttonPreisumrechnung.AccessibleName = resources.GetString("buttonPreisumrechnungAction");
+            buttonPreisumrechnung.Text = buttonPreisumrechnung.AccessibleName = resources.GetString("buttonPreisumrechnungAction");
             toolTip.SetToolTip(buttonPreisumrechnung, buttonPreisumrechnung.AccessibleName);
-            buttonCheckPreis.AccessibleName = resources.GetString("buttonCheckPreisAction");
+            buttonCheckPreis.Text = buttonCheckPreis.AccessibleName = resources.GetString("buttonCheckPreisAction");
             toolTip.SetToolTip(buttonCheckPreis, buttonCheckPreis.AccessibleName);
 
             _bieterOriginal = b;

@@ -184,8 +184,8 @@ namespace AVA.Tests.AVAUI.Spiegel
 
         /// <summary>
         /// Lohn and Sonstiges typed for two positions (the unit price follows them), then 10 % on
-        /// Lohn in Preisumrechnung: the window lists its positions
-        /// with the new prices.
+        /// Lohn in Preisumrechnung (its button, like the other tools, shows its name): the window
+        /// lists its positions with the new prices.
         /// </summary>
         [Fact]
         public void PriceConversionRaisesTheLohnOfEveryPosition()
@@ -196,9 +196,12 @@ namespace AVA.Tests.AVAUI.Spiegel
             ShowPriceComparison();
             var onScreen = false;
             var rows = 0;
+            string[] tools = null;
 
             NewBidder("Bau-Maier", pe =>
             {
+                tools = new[] { "buttonKontaktdaten", "buttonLueckentext", "buttonDiscount", "buttonPreisumrechnung", "buttonCheckPreis" }
+                    .Select(b => FormDriver.Find<Button>(pe, b).Text).ToArray();
                 TypeShares(pe, "10", "5", "8", "4");
                 var grid = FormDriver.Find<AvaDataGridView>(pe, "dataGridView");
                 Type(grid, "Preisanteil1", 0, "10");
@@ -214,6 +217,8 @@ namespace AVA.Tests.AVAUI.Spiegel
                 rows = grid.RowCount;
             });
 
+            // the tool buttons' pictures are blank placeholders: the buttons show their names
+            Assert.Equal(["Kontaktdaten", "Lückentexte", "Nachlässe", "Preisumrechnung", "Kontrollsummen"], tools);
             Assert.True(onScreen, "Umrechnen and the share labels are on screen");
             Assert.Equal(2, rows);
             var preise = _mw.Dc.Project.Spiegel.BieterDictionary.Values.Single(b => b.Name == "Bau-Maier").ProjectPreise;
