@@ -74,6 +74,23 @@ namespace AVA.Tests.AVAUI.Spiegel
             grid.EditingControl.Text = text;
         }
 
+        /// <summary>
+        /// Lohn 20, Sonstiges 5 and a unit price of 30 typed in the first row, then the next row
+        /// entered: the check of the row's prices (RowLeave) opens the correction dialog, handled by
+        /// <paramref name="handle"/>.
+        /// </summary>
+        private void CorrectFirstRow(FormSpiegelPreiseingabe pe, Action<FormSpiegelEingabeFehler> handle)
+        {
+            var grid = FormDriver.Find<AvaDataGridView>(pe, "dataGridView");
+            _mw.Answer(() =>
+            {
+                Type(grid, "Preisanteil1", 0, "20");
+                Type(grid, "Preisanteil2", 0, "5");
+                Type(grid, "Einheitspreis", 0, "30");
+                grid.CurrentCell = grid["Preisanteil1", 1];
+            }, handle);
+        }
+
         /// <summary>Clicks the button as a user does: the focus moves to it first, which ends a cell's edit.</summary>
         private static void Click(Form form, string button)
         {
@@ -85,8 +102,8 @@ namespace AVA.Tests.AVAUI.Spiegel
 
         /// <summary>
         /// Lohn, Sonstiges and a unit price that doesn't match them are typed in one row: the check
-        /// comes once the row is left, and the unit price typed in its correction dialog carries the
-        /// two shares, so Ja stores them.
+        /// comes once the row is left, its correction dialog shows its captions, and the unit price
+        /// typed there carries the two shares, so Ja stores them.
         /// </summary>
         [Fact]
         public void TypedPricesAreCheckedWhenTheRowIsLeftAndCorrectedInTheDialog()
@@ -97,23 +114,18 @@ namespace AVA.Tests.AVAUI.Spiegel
             ShowPriceComparison();
             var corrections = 0;
             var shareBoxes = false;
+            var captions = false;
             string positionspreis = null;
 
             NewBidder("Bau-Maier", pe =>
             {
-                var grid = FormDriver.Find<AvaDataGridView>(pe, "dataGridView");
-                // the check of the row's prices (RowLeave) opens the correction dialog
-                _mw.Answer<FormSpiegelEingabeFehler>(() =>
-                {
-                    Type(grid, "Preisanteil1", 0, "20");
-                    Type(grid, "Preisanteil2", 0, "5");
-                    Type(grid, "Einheitspreis", 0, "30");
-                    grid.CurrentCell = grid["Preisanteil1", 1];
-                }, f =>
+                CorrectFirstRow(pe, f =>
                 {
                     corrections++;
                     var shares = FormDriver.Find<FlowLayoutPanel>(f, "flowLayoutPanel1").Controls;
                     shareBoxes = shares.ContainsKey("textBoxPa2") && !shares.ContainsKey("textBoxPa3");
+                    // Mono draws a label's lines only whole
+                    captions = new[] { "labelPa1", "labelPa2", "label4", "label5" }.Select(l => FormDriver.Find<Label>(f, l)).All(l => l.Height >= l.Font.Height);
                     FormDriver.Find<TextBox>(f, "textBoxEinheitpreis").Text = "25";
                     positionspreis = FormDriver.Find<TextBox>(f, "textBoxPositionspreis").Text;
                     Close(f, "buttonOK");
@@ -121,6 +133,7 @@ namespace AVA.Tests.AVAUI.Spiegel
             });
 
             Assert.True(shareBoxes, "the dialog shows the two share boxes of the LV");
+            Assert.True(captions, "the captions have room for their line");
             Assert.Equal("100,00 €", positionspreis);
             Assert.Equal(1, corrections);
             var preis = _mw.Dc.Project.Spiegel.BieterDictionary.Values.Single(b => b.Name == "Bau-Maier").ProjectPreise[aushub.PosIndex];
@@ -129,9 +142,50 @@ namespace AVA.Tests.AVAUI.Spiegel
         }
 
         /// <summary>
+        /// In the correction dialog Lohn 20 is typed, then a unit price of 30 spreads the shares,
+        /// then Lohn 20 is typed again: the unit price follows it, and Ja stores what the dialog
+        /// shows (the retyped share equalled the share last typed and was not taken).
+        /// </summary>
+        [Fact]
+        public void ShareTypedAgainInTheCorrectionDialogIsStored()
+        {
+            _mw.Show();
+            var aushub = _mw.AddPosition("Aushub", 4m);
+            _mw.AddPosition("Beton", 10m, "02");
+            ShowPriceComparison();
+            var shown = new List<string>();
+
+            NewBidder("Bau-Maier", pe =>
+            {
+                CorrectFirstRow(pe, f =>
+                {
+                    // typed as a user types: into the box, then on to the next one
+                    void TypeInto(string box, string text)
+                    {
+                        FormDriver.Find<TextBox>(f, box).Focus();
+                        FormDriver.Find<TextBox>(f, box).Text = text;
+                        FormDriver.Find<Button>(f, "buttonNo").Focus();
+                        Application.DoEvents();
+                    }
+                    TypeInto("textBoxPa1", "20");
+                    TypeInto("textBoxEinheitpreis", "30");
+                    TypeInto("textBoxPa1", "20");
+                    shown.AddRange(new[] { "textBoxPa1", "textBoxPa2", "textBoxEinheitpreis" }.Select(b => FormDriver.Find<TextBox>(f, b).Text));
+                    Close(f, "buttonOK");
+                });
+            });
+
+            var preis = _mw.Dc.Project.Spiegel.BieterDictionary.Values.Single(b => b.Name == "Bau-Maier").ProjectPreise[aushub.PosIndex];
+            // 30 spread 20 : 6 gives Sonstiges 6,92
+            Assert.Equal(["20,00 €", "6,92 €", "26,92 €"], shown);
+            Assert.Equal([20m, 6.92m, 26.92m], new[] { preis.GetPreisanteil(1), preis.GetPreisanteil(2), preis.GetGesamtpreis() });
+            Assert.Empty(_mw.Messages);
+        }
+
+        /// <summary>
         /// Lohn and Sonstiges typed for two positions (the unit price follows them), then 10 % on
-        /// Lohn in Preisumrechnung: the window lists its positions
-        /// with the new prices.
+        /// Lohn in Preisumrechnung (its button, like the other tools, shows its name): the window
+        /// lists its positions with the new prices.
         /// </summary>
         [Fact]
         public void PriceConversionRaisesTheLohnOfEveryPosition()
@@ -142,9 +196,12 @@ namespace AVA.Tests.AVAUI.Spiegel
             ShowPriceComparison();
             var onScreen = false;
             var rows = 0;
+            string[] tools = null;
 
             NewBidder("Bau-Maier", pe =>
             {
+                tools = new[] { "buttonKontaktdaten", "buttonLueckentext", "buttonDiscount", "buttonPreisumrechnung", "buttonCheckPreis" }
+                    .Select(b => FormDriver.Find<Button>(pe, b).Text).ToArray();
                 TypeShares(pe, "10", "5", "8", "4");
                 var grid = FormDriver.Find<AvaDataGridView>(pe, "dataGridView");
                 Type(grid, "Preisanteil1", 0, "10");
@@ -160,6 +217,8 @@ namespace AVA.Tests.AVAUI.Spiegel
                 rows = grid.RowCount;
             });
 
+            // the tool buttons' pictures are blank placeholders: the buttons show their names
+            Assert.Equal(["Kontaktdaten", "Lückentexte", "Nachlässe", "Preisumrechnung", "Kontrollsummen"], tools);
             Assert.True(onScreen, "Umrechnen and the share labels are on screen");
             Assert.Equal(2, rows);
             var preise = _mw.Dc.Project.Spiegel.BieterDictionary.Values.Single(b => b.Name == "Bau-Maier").ProjectPreise;
