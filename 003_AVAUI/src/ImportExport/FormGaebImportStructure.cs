@@ -56,7 +56,14 @@ public class FormGaebImportStructure : AvaForm
             var keep = new HashSet<string>(_selected.Where(i => i.HexId != null).Select(i => i.HexId));
             RemoveUnselected(_g.award?.boq.boqbody, keep);
             var ae = new LanbeVio.DataTypes.Error.AvaError("GAEB-Import");
-            LvGaebXmlImport.ImportLv(Dc, p, _g, importBieter, ae);
+            try
+            {
+                LvGaebXmlImport.ImportLv(Dc, p, _g, importBieter, ae);
+            }
+            catch (Exception ex)
+            {
+                ae.OnError(ex);
+            }
             if (!ae.ShowReportWhenError(Dc, "Fehler beim Einlesen des LV"))
                 return;
             DialogResult = DialogResult.OK;

@@ -95,6 +95,45 @@ namespace AVA.Tests.LanbeVio.Exchange
             return dc;
         }
 
+        /// <summary>The issue's LV: main group 01 Rohbau with the upper groups 01 Erdarbeiten and 02 Beton.</summary>
+        private static readonly (string hg, string hgText, string og, string ogText, string nr, string text, string unit, decimal qty)[] Rohbau =
+        [
+            ("01", "Rohbau", "01", "Erdarbeiten", "01", "Aushub", "m3", 120.5m), ("01", "Rohbau", "01", "Erdarbeiten", "02", "Hinterfüllung", "m3", 45m),
+            ("01", "Rohbau", "02", "Beton", "03", "Bodenplatte", "m3", 18.75m), ("01", "Rohbau", "02", "Beton", "04", "Wand", "m2", 64m)
+        ];
+
+        /// <summary>An LV of main and upper groups, each position a free position of group 01.01 with long text, unit and quantity.</summary>
+        private DataControl MakeGroupedLv(params (string hg, string hgText, string og, string ogText, string nr, string text, string unit, decimal qty)[] rows)
+        {
+            var dc = NewDataControl();
+            dc.Project.Kenndaten.LvCode = "LV2";
+            dc.Project.Kenndaten.LvBezeichnung = "Rohbau";
+            var lb = new Leistungsbuch(string.Empty) { Nummer = "FF" };
+            lb.InitFreiFormuliert();
+            dc.Project.SelectedLb = lb;
+            var ae = new AvaError("LV");
+            foreach (var (hgNr, hgText, og, ogText, nr, text, unit, qty) in rows)
+            {
+                var hg = hgNr == null ? null : dc.Project.Hauptgruppen.GetHauptgruppeByNumber(hgNr);
+                if (hg == null && hgNr != null)
+                    dc.Project.Hauptgruppen.Add(hg = new Hauptgruppe(hgNr, hgText, false));
+                var group = dc.Project.Obergruppen.GetObergruppeByNumber(og, hg);
+                if (group == null)
+                    dc.Project.Obergruppen.Add(group = new Obergruppe(og, ogText, lb, hg));
+                var pt = new Positionstext(lb, "01", "01", null, null, null, nr, null, true);
+                pt.SetKurztext(text);
+                pt.SetLangtext("<p>" + text + " für die Baugrube</p>");
+                pt.SetEinheit(new EinheitClass(unit));
+                dc.Project.Zusatzpositionen.Add(pt);
+                var lp = new LeistungsPosition(new PositionsIndexClass(pt)) { Hauptgruppe = hg, Obergruppe = group };
+                lp.UpdatePositionPerPositionstext(pt, 0);
+                new LogicPos.PosInserter(dc, dc.Project, ae, null).InsertPositionByPosition(dc.Project, lp, true);
+                ((LeistungsPosition)dc.Project.Positions[lp.PosIndex]).Menge.SetMenge(MType.Input, qty);
+            }
+            Assert.True(ae.IsSuccessful(false), ae.PrintToString());
+            return dc;
+        }
+
         private static IEnumerable<LeistungsPosition> Items(DataControl dc) =>
             dc.Project.Positions.Cast<Position>().OfType<LeistungsPosition>().Where(p => EinheitClass.IsSet(p.Einheit));
 
@@ -121,6 +160,69 @@ namespace AVA.Tests.LanbeVio.Exchange
             LvExporter.ExportLv(source, LvExporter.ArrangeProjectForExport(source.AccessControl.ProgramMode, source.Project, source.Config, ep, ae), ep, ae);
             Assert.True(ae.IsSuccessful(false), ae.PrintToString());
             return ep.FilePath;
+        }
+
+        /// <summary>
+        /// The file read as the import form does it, into a new project or into the open one: the
+        /// file's preview, OK, the GAEB dialog with all entries chosen and its structure step.
+        /// True when the GAEB dialog's Okay lay on the screen.
+        /// </summary>
+        private bool Import(DataControl dc, DataExchangeFileFormat format, string path, bool insert = false)
+        {
+            dc.ConfigSys.PathPrices = Directory.CreateDirectory(Path.Combine(_driver.Dir, "Preise")).FullName;
+            dc.Prt.InitPreistabellenManager(dc, new AvaError("Preise"), new AvaError("Preise laden"));
+            Globals.LbDictionary = new LeistungsbuchCollection();
+            FormLangtextView lt = null;
+            var done = false;
+            var okayOnScreen = false;
+            using var form = new FormLvImport(dc, ref lt, format, path);
+            form.UpdateFormMain += (_, _) => done = true;
+            form.Show();
+            MainWindowWait(() => !form.IsLoading);
+            // the LV data, as a new project or into the open one
+            FormDriver.Find<CheckBox>(form, "checkBoxImportProject").Checked = true;
+            FormDriver.Find<RadioButton>(form, "radioButtonInsertInExistingProject").Checked = insert;
+            _driver.Answer<FormGaebImport>(() =>
+            {
+                FormDriver.Find<AvaButton>(form, "buttonOK").PerformClick();
+                MainWindowWait(() => done);
+            }, gaeb => _driver.Answer<FormGaebImportStructure>(() =>
+            {
+                var okay = FormDriver.Find<AvaButton>(gaeb, "buttonOkay");
+                okayOnScreen = FormDriver.OnScreen(okay) && Screen.FromControl(gaeb).WorkingArea.Contains(okay.RectangleToScreen(okay.ClientRectangle));
+                okay.PerformClick();
+            }, structure => FormDriver.All(structure).OfType<AvaButton>().Single(b => b.DialogResult == DialogResult.None).PerformClick()));
+            return okayOnScreen;
+        }
+
+        /// <summary>The rows of the LV: number, short text and, for a position, its quantity.</summary>
+        private static IEnumerable<string> Rows(DataControl dc) =>
+            dc.Project.Positions.Cast<Position>().Select(p => $"{p.PrintPosNumber(false, "", false).Trim()} {p.Stichwort} {(EinheitClass.IsSet(p.Einheit) ? p.Menge.GetSum(p.Einheit, dc.Config.Mro).ToString("0.###") : "")}").OrderBy(r => r);
+
+        /// <summary>
+        /// An LV of main and upper groups (GAEB 90, whose ordinal numbers hold nine digits, with
+        /// upper groups only) read into a new project and into one with groups of its own: the
+        /// file's groups and positions are built, beside the project's own; the GAEB dialog's
+        /// Okay lies on the 1280 px screen.
+        /// </summary>
+        [Theory]
+        [InlineData(DataExchangeFileFormat.GaebXml, "3.3", "lv.x83", false)]
+        [InlineData(DataExchangeFileFormat.GaebXml, "3.3", "lv.x83", true)]
+        [InlineData(DataExchangeFileFormat.Gaeb2000, null, "lv.p83", true)]
+        [InlineData(DataExchangeFileFormat.Gaeb90, null, "lv.d83", false)]
+        [InlineData(DataExchangeFileFormat.Gaeb90, null, "lv.d83", true)]
+        public void GaebLvWithGroupsComesIntoTheProjectWithItsGroups(DataExchangeFileFormat format, string version, string fileName, bool insert)
+        {
+            var upperGroupsOnly = format == DataExchangeFileFormat.Gaeb90;
+            var source = MakeGroupedLv(Rohbau.Select(r => upperGroupsOnly ? r with { hg = null } : r).ToArray());
+            var path = Export(source, LvType.Ausschreibung, version, fileName, format);
+            var dc = insert ? MakeGroupedLv((upperGroupsOnly ? null : "02", "Ausbau", "03", "Putz", "05", "Innenputz", "m2", 80m)) : NewDataControl();
+            var own = Rows(dc).ToList();
+
+            Assert.True(Import(dc, format, path, insert));
+
+            Assert.Equal(Rows(source).Concat(own).OrderBy(r => r), Rows(dc));
+            Assert.Contains(upperGroupsOnly ? "02 Beton " : "01.02 Beton ", Rows(dc));
         }
 
         [Theory]
@@ -152,22 +254,7 @@ namespace AVA.Tests.LanbeVio.Exchange
             var ae = new AvaError("LV-Import");
 
             var dc = NewDataControl();
-            dc.ConfigSys.PathPrices = Directory.CreateDirectory(Path.Combine(_driver.Dir, "Preise")).FullName;
-            dc.Prt.InitPreistabellenManager(dc, new AvaError("Preise"), new AvaError("Preise laden"));
-            Globals.LbDictionary = new LeistungsbuchCollection();
-            FormLangtextView lt = null;
-            var done = false;
-            using var form = new FormLvImport(dc, ref lt, format, path);
-            form.UpdateFormMain += (_, _) => done = true;
-            form.Show();
-            MainWindowWait(() => !form.IsLoading);
-            _driver.Answer<FormGaebImport>(() =>
-            {
-                FormDriver.Find<AvaButton>(form, "buttonOK").PerformClick();
-                MainWindowWait(() => done);
-            }, gaeb => _driver.Answer<FormGaebImportStructure>(
-                () => FormDriver.Find<AvaButton>(gaeb, "buttonOkay").PerformClick(),
-                structure => FormDriver.All(structure).OfType<AvaButton>().Single(b => b.DialogResult == DialogResult.None).PerformClick()));
+            Import(dc, format, path);
 
             Assert.Equal(new[] { "01.0101", "01.0102" }, Items(dc).Select(p => p.PrintPosNumber(false, "", false).Trim()));
             Assert.Equal(new[] { "Beton liefern", "Schalung" }, Items(dc).Select(p => p.Stichwort));

@@ -124,9 +124,13 @@ namespace LanbeVio.FileOperations.Dtr.Gaeb.Xml
             {
                 if (obj is BoQCtgy boqCtgy && _levelTyp.Count > level)
                 {
-                    boqCtgy.rnopart = NumToLength(boqCtgy.rnopart, CurrentLb.Structure.GetStructureLength(level + 1, Project.Hauptgruppen.Count > 0, Project.Obergruppen.Count > 0));
+                    boqCtgy.rnopart = NumToLength(boqCtgy.rnopart, CurrentLb.Structure.GetStructureLength(_levelTyp[level]));
                     _prefix[level] = boqCtgy.rnopart;
-                    InsertPosition(boqCtgy.rnopart, null, level, null, boqCtgy.lbltx == null ? null : AvaText.Gaeb.Import.ToInternal(boqCtgy.lbltx, ParseParams), null, null);
+                    var label = boqCtgy.lbltx == null ? null : AvaText.Gaeb.Import.ToInternal(boqCtgy.lbltx, ParseParams);
+                    if (Equals(_levelTyp[level], PosTyp.Hg) || Equals(_levelTyp[level], PosTyp.Og))
+                        InsertGroup(boqCtgy.rnopart, Equals(_levelTyp[level], PosTyp.Hg), label);
+                    else
+                        InsertPosition(boqCtgy.rnopart, null, level, null, label, null, null);
                     InsertBoqBody(boqCtgy.boqbody, level + 1);
                 }
                 else if (obj is Item item)
@@ -137,6 +141,33 @@ namespace LanbeVio.FileOperations.Dtr.Gaeb.Xml
                         text?.detailtxt == null ? null : AvaText.Gaeb.Import.ToInternal(text.detailtxt, ParseParams, null, out _), item.qty);
                 }
             }
+        }
+
+        /// <summary>
+        /// A main or upper group of the file: the project's group of that number, else a new one
+        /// named as the category (an upper group with the LV's book), and its row in the LV, as a
+        /// new group's row stands there.
+        /// </summary>
+        private void InsertGroup(string number, bool hg, LargeString label)
+        {
+            var name = label == null ? "" : AvaText.Global.InternalToPlainText(label, ParseParams).Trim();
+            if (hg)
+            {
+                _currentOg = null;
+                _aktHg = Project.Hauptgruppen.GetHauptgruppeByNumber(number);
+                if (_aktHg == null)
+                    Project.Hauptgruppen.Add(_aktHg = new Hauptgruppe(number, name, false));
+            }
+            else
+            {
+                _currentOg = Project.Obergruppen.GetObergruppeByNumber(number, _aktHg);
+                if (_currentOg == null)
+                    Project.Obergruppen.Add(_currentOg = new Obergruppe(number, name, Project.SelectedLb, _aktHg));
+            }
+            var row = new LeistungsPosition { Hauptgruppe = _aktHg, Obergruppe = _currentOg, Leistungsbuch = _currentOg?.Leistungsbuch };
+            row.Stichwort = _currentOg?.Bezeichnung ?? _aktHg.Bezeichnung;
+            if (!Project.Positions.Contains(row.PosIndex))
+                Project.Positions.Add(row);
         }
 
         private void InsertPosition(string rnoPart, string rnoIndex, int level, string qu, LargeString kurztext, LargeString langtext, decimal? qty)
@@ -310,11 +341,17 @@ namespace LanbeVio.FileOperations.Dtr.Gaeb.Xml
                 if (Project.Obergruppen.Count > 0) _levelTyp.Add(PosTyp.Og);
                 _levelTyp.AddRange(CurrentLb.Structure.GetPopulatedPosTypes());
 
-                // One empty prefix per level. The prefixes are filled while walking the categories
-                // and are read again when building item numbers.
-                foreach (var p in _levelTyp) _prefix.Add("");
-
                 var i = 0;
+                // A file with more levels than the starting list (its main and upper groups in a
+                // project without them) gets a slot for each further level.
+                void SetLevel(PosTyp typ)
+                {
+                    if (i < _levelTyp.Count)
+                        _levelTyp[i] = typ;
+                    else
+                        _levelTyp.Add(typ);
+                    i++;
+                }
                 var allTypes = new PosTyp().AllTypes;
                 foreach (var bk in bkdn)
                 {
@@ -338,13 +375,17 @@ namespace LanbeVio.FileOperations.Dtr.Gaeb.Xml
                     var res = (PosTyp)allTypes.FirstOrDefault(pt => pt.ShortDisplay.Equals(levelName, StringComparison.OrdinalIgnoreCase));
                     if (res != null)
                     {
-                        _levelTyp[i++] = res;
+                        SetLevel(res);
                         continue;
                     }
 
                     res = (PosTyp)allTypes.FirstOrDefault(pt => pt.ShortDisplay.Contains(levelName, StringComparison.OrdinalIgnoreCase));
                     if (res != null)
-                        _levelTyp[i++] = res;
+                        SetLevel(res);
+                    // The item level (GAEB 90 names it "Position") is the position level, as the
+                    // export writes it.
+                    else if (bk.type == BoQBkdnType.Item)
+                        SetLevel(PosTyp.UngeteiltePosition);
                 }
 
                 // When the last level read is an undivided position, the level after it becomes
@@ -369,6 +410,10 @@ namespace LanbeVio.FileOperations.Dtr.Gaeb.Xml
                                 _levelTyp[j - 1] = pos.GetBasePosition(j).Typ;
                     }
                 }
+
+                // One empty prefix per level. The prefixes are filled while walking the categories
+                // and are read again when building item numbers.
+                foreach (var p in _levelTyp) _prefix.Add("");
 
                 if (ImportParams.CompatibilityMode)
                     //5.2.09: da die aktuell gewählte Struktur überschrieben wird, wird der einfache Modus verwendet 
