@@ -94,6 +94,11 @@ public class ExportParamsLv : ExportParams
             ValType = ValidatorType.B2063;
         }
 
+        if (fileFormat is DataExchangeFileFormat.GaebXml or DataExchangeFileFormat.Gaeb2000 or DataExchangeFileFormat.Gaeb90)
+        {
+            ValType = ValidatorType.GaebXml32;
+        }
+
         TextExport = TextExportMode.KurzundLangtext;
         CurrentBieter = currentBieter;
         Kenndaten = new LvKenndaten(project.Kenndaten);

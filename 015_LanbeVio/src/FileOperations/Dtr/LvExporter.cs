@@ -90,6 +90,8 @@ namespace LanbeVio.FileOperations.Dtr
                 ae.Report(ed.Prefix, AvaError.ErrorTypeToProgressMessage(ed.Type), ed.Message);
                 ae.OnError(ed);
             }
+            if (exportParamsLv.FileFormat is DataExchangeFileFormat.Gaeb90 or DataExchangeFileFormat.Gaeb2000)
+                LvExportGaebXml32.CheckOrdnungszahl(project, exportParamsLv, ae);
         }
 
         private static ErrorDataCollection AutoCorrectLv(Validator validator, LvProjectData project, ExportParamsLv ep)

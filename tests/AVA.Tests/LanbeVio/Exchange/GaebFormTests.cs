@@ -144,6 +144,19 @@ namespace AVA.Tests.LanbeVio.Exchange
         private string Export(DataControl source, LvType lvType, string version, string fileName, DataExchangeFileFormat format = DataExchangeFileFormat.GaebXml)
         {
             using var form = new FormLvExport(source, source.Project, format);
+            var protocol = Check(form, lvType, version);
+            Assert.True(protocol.EndsWith("Die Prüfung war erfolgreich." + Environment.NewLine), protocol);
+            var ep = (ExportParamsLv)typeof(FormLvExport).GetField("_ep", BindingFlags.Instance | BindingFlags.NonPublic)!.GetValue(form);
+            ep.FilePath = Path.Combine(_driver.Dir, fileName);
+            var ae = new AvaError("LV-Export");
+            LvExporter.ExportLv(source, LvExporter.ArrangeProjectForExport(source.AccessControl.ProgramMode, source.Project, source.Config, ep, ae), ep, ae);
+            Assert.True(ae.IsSuccessful(false), ae.PrintToString());
+            return ep.FilePath;
+        }
+
+        /// <summary>The export form's check with the chosen LV-Art (and GAEB XML version): its protocol.</summary>
+        private static string Check(FormLvExport form, LvType lvType, string version = null)
+        {
             form.Show();
             FormDriver.All(form).OfType<ComboBoxLvType>().Single().Value = lvType;
             if (version != null)
@@ -154,12 +167,26 @@ namespace AVA.Tests.LanbeVio.Exchange
             var check = FormDriver.All(form).OfType<AvaButton>().Single(b => b.Text == "Prüfen");
             check.PerformClick();
             MainWindowWait(() => check.Enabled);
-            var ep = (ExportParamsLv)typeof(FormLvExport).GetField("_ep", BindingFlags.Instance | BindingFlags.NonPublic)!.GetValue(form);
-            ep.FilePath = Path.Combine(_driver.Dir, fileName);
-            var ae = new AvaError("LV-Export");
-            LvExporter.ExportLv(source, LvExporter.ArrangeProjectForExport(source.AccessControl.ProgramMode, source.Project, source.Config, ep, ae), ep, ae);
-            Assert.True(ae.IsSuccessful(false), ae.PrintToString());
-            return ep.FilePath;
+            return ((TextBox)typeof(FormLvExport).GetField("_textBoxProtocol", BindingFlags.Instance | BindingFlags.NonPublic)!.GetValue(form)).Text;
+        }
+
+        /// <summary>
+        /// The export check holds what the GAEB writers would stop on: GAEB 90's ordinal number
+        /// of at most nine digits (main and upper groups with LG, ULG and position take 11), and
+        /// the bidder of an offer (X84).
+        /// </summary>
+        [Theory]
+        [InlineData(DataExchangeFileFormat.Gaeb90, LvType.Ausschreibung, "Ordnungszahl zu lang 11!")]
+        [InlineData(DataExchangeFileFormat.GaebXml, LvType.Angebot, "Der Bieter muss definiert sein um diesen LV-Typ zu exportieren")]
+        public void GaebExportCheckFailsOnWhatTheWriterCannotWrite(DataExchangeFileFormat format, LvType lvType, string error)
+        {
+            var source = MakeGroupedLv(Rohbau);
+            using var form = new FormLvExport(source, source.Project, format);
+
+            var protocol = Check(form, lvType);
+
+            Assert.Contains(error, protocol);
+            Assert.EndsWith("Die Prüfung ist fehlgeschlagen." + Environment.NewLine, protocol);
         }
 
         /// <summary>

@@ -17,6 +17,7 @@ using LanbeVio.DataTypes.Preis.Discount;
 using LanbeVio.DataTypes.Preis.Tax;
 using LanbeVio.DataTypes.Project;
 using LanbeVio.DataTypes.Project.Enums;
+using LanbeVio.DataTypes.Project.Export;
 using LanbeVio.DataTypes.Project.Kenndaten.Gaeb;
 using LanbeVio.FileOperations.Dtr.Gaeb.Def;
 using LanbeVio.Logics;
@@ -71,6 +72,24 @@ internal class LvExportGaebXml32 : LvExporter
             Ep.TextExport = TextExportMode.None;
         var gaeb = ErstelleGaeb();
         WriteFile(gaeb);
+    }
+
+    /// <summary>
+    /// The check of the ordinal numbers that the GAEB 90 and GAEB 2000 writers make (OZHelper) on
+    /// the breakdown this export writes: what they would stop on is reported as an error.
+    /// </summary>
+    internal static void CheckOrdnungszahl(LvProjectData project, ExportParamsLv ep, AvaError ae)
+    {
+        var export = new LvExportGaebXml32(null, project, null, ep, ae) { _aktDp = ep.GaebType };
+        export._listPos = export.FilterPositions();
+        try
+        {
+            _ = new Utils.OZHelper(ep.FileFormat == DataExchangeFileFormat.Gaeb90 ? Utils.OZHelper.FileFormat.f90 : Utils.OZHelper.FileFormat.f2000, export.ErstelleLvGliederung());
+        }
+        catch (GaebException e)
+        {
+            ae.OnError("Erstelle LV-Gliederung", ErrorType.Error, e.Message);
+        }
     }
 
     protected PositionCollection FilterPositions()
