@@ -472,6 +472,9 @@ internal class GaebProjectInfo(GAEB gaeb, LvKenndaten kenndaten)
 
     public void ExtractProjectInfo()
     {
+        // The LV's code and designation, which the export writes as the BoQ's name and label.
+        PInfoGaeb.LvName = nm.award?.boq?.boqinfo?.name ?? PInfoGaeb.LvName;
+        PInfoGaeb.LvBezeichnung = nm.award?.boq?.boqinfo?.lblboq ?? PInfoGaeb.LvBezeichnung;
         if (nm.prjinfo == null)
             return;
 

@@ -288,6 +288,8 @@ namespace AVA.Tests.LanbeVio.Exchange
             Assert.Equal(new[] { "m³", "m²" }, Items(dc).Select(p => EinheitClass.ToString(p.Einheit, false)));
             Assert.Equal(new[] { 12.5m, 40m }, Items(dc).Select(p => p.Menge.GetSum(p.Einheit, dc.Config.Mro)));
             var gaebData = dc.Project.Kenndaten.GaebData;
+            // the LV's code and designation (GAEB 90 carries no code)
+            Assert.Equal((format == DataExchangeFileFormat.Gaeb90 ? "" : "LV1", "Rohbau"), (gaebData.LvName, gaebData.LvBezeichnung));
             Assert.Equal("Stadtwerke", gaebData.Auftraggeber.FirmenName);
             Assert.Equal(requisitioner ? ["B-7 Bauamt"] : [], gaebData.Bedarfstraeger.Select(b => b.BedarfstraegerId + " " + b.BedarfstraegerName));
             var first = Items(dc).First();
