@@ -94,7 +94,8 @@ public class ExportParamsLv : ExportParams
             ValType = ValidatorType.B2063;
         }
 
-        if (fileFormat is DataExchangeFileFormat.GaebXml or DataExchangeFileFormat.Gaeb2000 or DataExchangeFileFormat.Gaeb90)
+        // GAEB 90's writer needs neither the LV code nor the bidder that the GAEB validator holds.
+        if (fileFormat is DataExchangeFileFormat.GaebXml or DataExchangeFileFormat.Gaeb2000)
         {
             ValType = ValidatorType.GaebXml32;
         }

@@ -190,6 +190,21 @@ namespace AVA.Tests.LanbeVio.Exchange
         }
 
         /// <summary>
+        /// A GAEB 90 export of an LV whose ordinal numbers fit writes its file, also without the
+        /// LV code that GAEB 90 does not carry (an LV read from GAEB 90 has none).
+        /// </summary>
+        [Fact]
+        public void Gaeb90ExportOfAnLvThatFitsWritesItsFile()
+        {
+            var source = MakeGroupedLv(Rohbau.Select(r => r with { hg = null }).ToArray());
+            source.Project.Kenndaten.LvCode = "";
+
+            var path = Export(source, LvType.Ausschreibung, null, "lv.d83", DataExchangeFileFormat.Gaeb90);
+
+            Assert.Contains("Bodenplatte", File.ReadAllText(path, System.Text.Encoding.GetEncoding(850)));
+        }
+
+        /// <summary>
         /// The file read as the import form does it, into a new project or into the open one: the
         /// file's preview, OK, the GAEB dialog with all entries chosen and its structure step.
         /// True when the GAEB dialog's Okay lay on the screen.
