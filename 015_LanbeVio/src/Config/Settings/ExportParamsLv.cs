@@ -94,6 +94,12 @@ public class ExportParamsLv : ExportParams
             ValType = ValidatorType.B2063;
         }
 
+        // GAEB 90's writer needs neither the LV code nor the bidder that the GAEB validator holds.
+        if (fileFormat is DataExchangeFileFormat.GaebXml or DataExchangeFileFormat.Gaeb2000)
+        {
+            ValType = ValidatorType.GaebXml32;
+        }
+
         TextExport = TextExportMode.KurzundLangtext;
         CurrentBieter = currentBieter;
         Kenndaten = new LvKenndaten(project.Kenndaten);
