@@ -289,15 +289,10 @@ namespace LanbeVio.UiControls.DataGrid
                 {
                     editCb.DroppedDown = true;
 
-                    // Attaches a new handler on every click, and it records the chosen value for
-                    // the current row's index.
-                    editCb.SelectedValueChanged += (_, _) =>
-                    {
-                        if (!string.IsNullOrEmpty(SelectedIndexColumn))
-                        {
-                            ComboBoxValues[GetIndex(CurrentCell.RowIndex)] = editCb.SelectedValue?.ToString();
-                        }
-                    };
+                    // The handler records the chosen value for the current row's index; it is
+                    // attached once, however often the (reused) editing control is clicked.
+                    editCb.SelectedValueChanged -= EditingComboBoxOnSelectedValueChanged;
+                    editCb.SelectedValueChanged += EditingComboBoxOnSelectedValueChanged;
                 }
             }
             else if (SelectionMode == AvaSelectionMode.SingleSelection)
@@ -366,6 +361,19 @@ namespace LanbeVio.UiControls.DataGrid
                 {
                     base.OnCellClick(e);
                 }
+            }
+        }
+
+        /// <summary>
+        /// A list filled with items rather than a DataSource has no SelectedValue: there the chosen
+        /// item is the value.
+        /// </summary>
+        private void EditingComboBoxOnSelectedValueChanged(object sender, EventArgs e)
+        {
+            var editCb = (ComboBox)sender;
+            if (!string.IsNullOrEmpty(SelectedIndexColumn))
+            {
+                ComboBoxValues[GetIndex(CurrentCell.RowIndex)] = (editCb.SelectedValue ?? editCb.SelectedItem)?.ToString();
             }
         }
 
