@@ -700,23 +700,23 @@ public class FormElementNew : AvaForm
         machineConfig.LbElementPosBrowserState ??= new LbBrowserState();
         Dc.ConfigMch.LbElementPosBrowserState.SelectLb(lbSelector.CurrentLbNumber, lbSelector.CurrentLbNumber, false);
 
-        // An open selection window is reused instead of opening a second one.
-        if (_posSelectionForm is not { IsDisposed: false })
+        // The selection window is modal over this modal dialog. Shown beside it, modeless, it fell
+        // behind this dialog once one of its own dialogs (the LB overview) had closed, and under
+        // Mono every click on it brought this dialog back to the front: no position could be picked.
+        using (_posSelectionForm = new FormPositionSelection(Dc, Dc.Project,
+                   _currentElement.Leistungsbuch ?? lbSelector.Value, null, FormPositionSelection.PosSelectionMode.ElementPos))
         {
-            _posSelectionForm = new FormPositionSelection(Dc, Dc.Project,
-                _currentElement.Leistungsbuch ?? lbSelector.Value, null, FormPositionSelection.PosSelectionMode.ElementPos);
             _posSelectionForm.PositionSelected += PosSelectionFormOnPositionSelected;
-            _posSelectionForm.Show();
-        }
 
-        // Once the element has positions, the selection window may no longer switch the bill of
-        // quantities, matching the check applied on insert.
-        if (_currentElement.Positions.Count > 0)
-        {
-            _posSelectionForm.LockLeistungsbuchSelection();
-        }
+            // Once the element has positions, the selection window may no longer switch the bill of
+            // quantities, matching the check applied on insert.
+            if (_currentElement.Positions.Count > 0)
+            {
+                _posSelectionForm.LockLeistungsbuchSelection();
+            }
 
-        _posSelectionForm.BringToFront();
+            _posSelectionForm.ShowDialog(this);
+        }
     }
 
     private void buttonDelete_Click(object sender, EventArgs e)

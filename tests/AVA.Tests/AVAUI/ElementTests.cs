@@ -34,27 +34,40 @@ namespace AVA.Tests.AVAUI
             var pos = AddProjectText("Mauerwerk");
             var list = OpenElements();
 
-            // Neu: name, Wert1 12,5, position "Mauerwerk" from the text selection with code V1 and factor 2
+            // Neu: name, Wert1 12,5, position "Mauerwerk" from the text selection with code V1 picked
+            // from the cell's list and factor 2
+            Form selectionOwner = null;
             _mw.Answer<FormElementNew>(() => Click(list, "buttonNew"), f =>
             {
                 try
                 {
                     MainWindow.WaitFor(() => !f.IsLoading, 30, "for the element dialog");
                     FormDriver.Find<TextBox>(f, "textBoxName").Text = "Wand";
-                    FormDriver.Find<TextBox>(f, "textBoxValue1").Text = "12,5";
-                    FormDriver.Find<Button>(f, "buttonPosition").PerformClick();
-                    var selection = Application.OpenForms.OfType<FormPositionSelection>().Single();
-                    MainWindow.WaitFor(() => !selection.IsLoading, 30, "for the text selection");
-                    var browser = FormDriver.All(selection).OfType<PositionstextBrowser>().Single();
-                    var tree = FormDriver.All(browser).OfType<TreeView>().Single();
-                    tree.SelectedNode = tree.Nodes["FF"].Nodes["01"].Nodes["01"];
-                    var texts = FormDriver.All(browser).OfType<AvaDataGridView>().Single();
-                    texts.SelectRow(0);
-                    typeof(PositionstextBrowser).GetMethod("dataGridView_CellMouseDoubleClick", BindingFlags.Instance | BindingFlags.NonPublic)!
-                        .Invoke(browser, [texts, new DataGridViewCellMouseEventArgs(1, 0, 5, 5, new MouseEventArgs(MouseButtons.Left, 2, 5, 5, 0))]);
-                    var row = FormDriver.Find<DataGridView>(f, "dataGridViewPositions").Rows.Cast<DataGridViewRow>().Single();
-                    row.Cells["M-Code"].Value = "V1";
-                    row.Cells["Faktor"].Value = 2m;
+                    // typed, and the box left: the code V1 is then offered in the cells' list
+                    var value1 = FormDriver.Find<TextBox>(f, "textBoxValue1");
+                    value1.SelectedText = "12,5";
+                    typeof(Control).GetMethod("OnLeave", BindingFlags.Instance | BindingFlags.NonPublic)!.Invoke(value1, [EventArgs.Empty]);
+                    // the selection is a dialog over the element dialog (beside it, it fell behind for good)
+                    _mw.Answer<FormPositionSelection>(() => FormDriver.Find<Button>(f, "buttonPosition").PerformClick(), selection =>
+                    {
+                        selectionOwner = selection.Owner;
+                        MainWindow.WaitFor(() => !selection.IsLoading, 30, "for the text selection");
+                        var browser = FormDriver.All(selection).OfType<PositionstextBrowser>().Single();
+                        var tree = FormDriver.All(browser).OfType<TreeView>().Single();
+                        tree.SelectedNode = tree.Nodes["FF"].Nodes["01"].Nodes["01"];
+                        var texts = FormDriver.All(browser).OfType<AvaDataGridView>().Single();
+                        texts.SelectRow(0);
+                        typeof(PositionstextBrowser).GetMethod("dataGridView_CellMouseDoubleClick", BindingFlags.Instance | BindingFlags.NonPublic)!
+                            .Invoke(browser, [texts, new DataGridViewCellMouseEventArgs(1, 0, 5, 5, new MouseEventArgs(MouseButtons.Left, 2, 5, 5, 0))]);
+                        selection.Close();
+                    });
+                    var grid = FormDriver.Find<AvaDataGridView>(f, "dataGridViewPositions");
+                    // the click as the grid gets it from the mouse opens the cell's list; V1 is picked from it
+                    grid.CurrentCell = grid["M-Code", 0];
+                    typeof(DataGridView).GetMethod("OnCellClick", BindingFlags.Instance | BindingFlags.NonPublic)!
+                        .Invoke(grid, [new DataGridViewCellEventArgs(grid.Columns["M-Code"].Index, 0)]);
+                    ((ComboBox)grid.EditingControl).SelectedItem = "V1";
+                    grid["Faktor", 0].Value = 2m;
                     FormDriver.Find<Button>(f, "buttonOK").PerformClick();
                 }
                 finally
@@ -62,6 +75,7 @@ namespace AVA.Tests.AVAUI
                     if (!f.IsDisposed && f.Visible) f.Close();
                 }
             });
+            Assert.IsType<FormElementNew>(selectionOwner);
             var element = Assert.Single(_mw.Dc.Project.ElementCol);
             Assert.Equal(12.5m, element.DefinedProperties.Single(p => p.Index == "Value1").DecimalValue);
             Assert.Equal(("V1", 2m), (element.Positions.Single().Reference, element.Positions.Single().Faktor));
