@@ -59,7 +59,12 @@ namespace AVALibrary.Ifc
 
         public Leistungsbuch SelectedLeistungsbuch => _lbSelector?.Value;
 
-        public string SelectedNodeText => _tree.SelectedNode?.Text ?? "";
+        /// <summary>
+        /// The name proposed for an element made from the selected node: its element's reference,
+        /// as CreateAllSelectedElements names the elements it makes. The node's text puts the
+        /// category before it ("Decke: Bodenplatte"), whose colon no element name may hold.
+        /// </summary>
+        public string SelectedNodeText => GetCurrentIfcMassenberechnungElement(out _)?.Reference ?? "";
 
         public void InitControl(DataControl dc, object unused = null)
         {

@@ -7,6 +7,7 @@ using LanbeVio.DataTypes.Ifc.Wall;
 using LanbeVio.Logics;
 using LanbeVio.Logics.Ifc;
 using LanbeVio.Logics.Ifc.Ids;
+using LanbeVio.Logics.Validator;
 using Xunit;
 
 namespace AVA.Tests.AVALibrary
@@ -79,10 +80,10 @@ namespace AVA.Tests.AVALibrary
         /// <summary>
         /// An IFC2X3 file in the 3D quantity takeoff: its wall (IFCWALLSTANDARDCASE, quantities in
         /// "BaseQuantities") checked in the tree gives the element to create
-        /// its quantities.
+        /// its quantities, and the name proposed for it is one the element's save takes.
         /// </summary>
         [Fact]
-        public void Ifc2x3WallCheckedInTheTreeGivesTheElementItsQuantities()
+        public void Ifc2x3WallCheckedInTheTreeGivesTheElementItsQuantitiesAndName()
         {
             var ae = new AvaError("IFC");
             var dc = new DataControl();
@@ -101,6 +102,12 @@ namespace AVA.Tests.AVALibrary
             var element = new Element { Category = ElementCategory.Wall, IfcContent = united };
             element.MRatios.InitFromIfc(united);
             Assert.Equal(3.75m, element.MRatios.GetValue(united.Properties["NetVolume"].Code.ShortDisplay).Result);
+
+            // Erstellen: the node the user chose names the element ("Wand: Wand 1" was refused)
+            var tree = (TreeView)Assert.Single(browser.Controls.Find("treeViewIfc", true));
+            tree.SelectedNode = tree.Nodes.Cast<TreeNode>().Single(n => n.Text == "Wand: Wand 1");
+            Assert.Equal("Wand 1", browser.SelectedNodeText);
+            Assert.True(Validator.CheckElementName(browser.SelectedNodeText).IsEmpty());
         }
 
         /// <summary>The IDS filter of the element list: only the walls the rule of the IDS file applies to.</summary>
