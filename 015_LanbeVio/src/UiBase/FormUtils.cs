@@ -208,7 +208,13 @@ public static class FormUtils
         var cell = new DataGridViewCheckBoxCell { Value = value };
         cell.Style.Alignment = alignment;
         if (row.DataGridView != null && row.DataGridView.Columns.Contains(columnName))
+        {
+            var old = row.Cells[columnName];
             row.Cells[row.DataGridView.Columns[columnName].Index] = cell;
+            // Mono's cell setter inserts the new cell before the old one instead of replacing it.
+            if (row.Cells.Contains(old))
+                row.Cells.Remove(old);
+        }
         cell.ReadOnly = !enabled;
         return cell;
     }

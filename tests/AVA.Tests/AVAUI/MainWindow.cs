@@ -128,14 +128,15 @@ namespace AVA.Tests.AVAUI
         public T Field<T>(string name) =>
             (T)typeof(FormMain).GetField(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)!.GetValue(Form);
 
-        /// <summary>A free-text position in m2 with its quantity and number in group 01.01, inserted into the window's project.</summary>
-        public LeistungsPosition AddPosition(string text, decimal quantity, string number = "01")
+        /// <summary>A free-text position in m2 (or <paramref name="unit"/>; null: a text row without quantity) with its quantity and number in group 01.01, inserted into the window's project.</summary>
+        public LeistungsPosition AddPosition(string text, decimal quantity, string number = "01", string unit = "m2")
         {
             var lb = new Leistungsbuch(string.Empty) { Nummer = "FF" };
             lb.InitFreiFormuliert();
             var pt = new Positionstext(lb, "01", "01", null, null, null, number, null, true);
             pt.SetKurztext(text);
-            pt.SetEinheit(new EinheitClass("m2"));
+            if (unit != null)
+                pt.SetEinheit(new EinheitClass(unit));
             Dc.Project.Zusatzpositionen.Add(pt);
             var lp = new LeistungsPosition(new PositionsIndexClass(pt));
             lp.UpdatePositionPerPositionstext(pt, 0);
@@ -143,7 +144,7 @@ namespace AVA.Tests.AVAUI
             new LogicPos.PosInserter(Dc, Dc.Project, ae, null).InsertPositionByPosition(Dc.Project, lp, true);
             Assert.True(ae.IsSuccessful(false), ae.PrintToString());
             var pos = (LeistungsPosition)Dc.Project.Positions[lp.PosIndex];
-            pos.Menge.SetMenge(MType.Input, quantity);
+            pos.Menge?.SetMenge(MType.Input, quantity);
             return pos;
         }
 

@@ -75,6 +75,25 @@ namespace AVA.Tests.AVAUI
         }
 
         [Fact]
+        public void ARowWithoutUnitTakesNoQuantityOrPriceTyped()
+        {
+            Enter(ProgramModule.Anbotlegung, "tabPageAnbotlegung");
+            var beton = _mw.AddPosition("Beton", 5m);
+            var text = _mw.AddPosition("Hinweis", 0m, "02", null);
+            _mw.Form.RefreshDataGrid(this, EventArgs.Empty);
+            var grid = _mw.Form.dataGridViewMain;
+            DataGridViewRow Row(Position pos) => grid.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells["PosIndex"].Value == pos.PosIndex);
+            var row = Row(text);
+
+            // Mono raised no DataBindingComplete after the fill, so the row's cells stayed open
+            foreach (var column in new[] { "Menge", "Pa1", "Pa2", "Discount" })
+                Assert.True(row.Cells[column].ReadOnly, column);
+            // the unit row's checkbox cell replaces its own cell only
+            Assert.Equal(grid.ColumnCount, Row(beton).Cells.Count);
+            Assert.Equal(5m, Convert.ToDecimal(Row(beton).Cells["Menge"].Value));
+        }
+
+        [Fact]
         public void TheBiddersGridListsEachNewBidderWithItsSum()
         {
             Enter(ProgramModule.Angebotspruefung, "tabPageAngebotspruefung");

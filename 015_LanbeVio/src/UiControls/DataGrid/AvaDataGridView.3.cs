@@ -31,10 +31,18 @@ public partial class AvaDataGridView : DataGridView
             // Every list change other than ItemChanged sets -1, so a single changed row is
             // reported only for item edits.
             owner._bindingItemChangedIndex = e.ListChangedType == ListChangedType.ItemChanged ? e.NewIndex : -1;
+            owner._dataBindingCompleteRaised = false;
 
             try
             {
                 base.OnListChanged(e);
+                // Mono's grid adds or rebuilds its rows on a list change but raises no
+                // DataBindingComplete, which the grids' handlers (read-only cells, cell formats) wait
+                // for; the grid bound to this source gets it here then.
+                if (!owner._dataBindingCompleteRaised && owner.DataSource == this)
+                {
+                    owner.OnDataBindingComplete(new DataGridViewBindingCompleteEventArgs(e.ListChangedType));
+                }
             }
             finally
             {
@@ -43,6 +51,14 @@ public partial class AvaDataGridView : DataGridView
             }
         }
     }
+    private bool _dataBindingCompleteRaised;
+
+    protected override void OnDataBindingComplete(DataGridViewBindingCompleteEventArgs e)
+    {
+        _dataBindingCompleteRaised = true;
+        base.OnDataBindingComplete(e);
+    }
+
     public class ActiveRowChangedEventArgs : EventArgs
     {
         public Dictionary<string, bool?>? ChangedRows;
