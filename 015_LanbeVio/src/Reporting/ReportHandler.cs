@@ -1069,9 +1069,12 @@ public class ReportHandler : IDisposable
             report.CreateDocument();
         }
 
+        // The preview belongs to the main window: it stays in front of it when the print dialog
+        // that opened it closes and activates the main window again.
+        var owner = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && !f.Modal);
         var frm = new FormReporting(dc, report, extension);
-        frm.Focus();
-        frm.Show();
+        frm.Show(owner);
+        frm.Activate();
     }
 
     public void LaunchReportPreview(string extension)

@@ -12,6 +12,7 @@ using LanbeVio.DataTypes.Lb;
 using LanbeVio.DataTypes.Pos.Attributes;
 using LanbeVio.DataTypes.Pos.Text;
 using LanbeVio.Logics.Calculations;
+using LanbeVio.Reporting;
 using AVALibrary.Misc;
 using Xunit;
 
@@ -55,6 +56,19 @@ namespace AVA.Tests.AVAUI
                 Assert.Equal(Padding.Empty, button.Margin);
                 Assert.True(button.Height >= button.Font.Height + 8, $"{button.Name}: {button.Size}");
             }
+        }
+
+        [Fact]
+        public void APrintPreviewBelongsToTheMainWindowSoItStaysInFrontOfIt()
+        {
+            _mw.Show();
+            _mw.AddPosition("Estrich", 12.5m);
+
+            _mw.Click("menuDruckenStichwortliste");
+            MainWindow.WaitFor(() => Application.OpenForms.OfType<FormReporting>().Any(), 60, "for the preview");
+
+            // without an owner the main window, activated again when a print dialog closed, covered it
+            Assert.Same(_mw.Form, Application.OpenForms.OfType<FormReporting>().Single().Owner);
         }
 
         [Fact]
