@@ -1126,6 +1126,12 @@ namespace AVAKalkulation.Properties {
             }
         }
         
+        internal static string K3Control_ButtonDpnk {
+            get {
+                return ResourceManager.GetString("K3Control_ButtonDpnk", resourceCulture);
+            }
+        }
+        
         internal static string K3Control_ColAnteil {
             get {
                 return ResourceManager.GetString("K3Control_ColAnteil", resourceCulture);

@@ -179,6 +179,40 @@ namespace AVA.Tests.AVAKalkulation
             Assert.Contains(_driver.Messages, m => m.Contains("bereits vorhanden"));
         }
 
+        /// <summary>Types the text into the box and leaves it, as a user does.</summary>
+        private static void Type(TextBox box, string text, Control next)
+        {
+            box.Focus();
+            box.SelectAll();
+            box.SelectedText = text;
+            next.Focus();
+        }
+
+        [Fact]
+        public void PersonnelSheetShowsItsRatesAsItsPrintNamesThemAndWorksThemOut()
+        {
+            FormDriver.Find<TabControl>(_form, "tabControl").SelectedTab = FormDriver.Find<TabPage>(_form, "tabPageK3");
+            var k3 = FormDriver.Find<K3Control>(_form, "k3Control");
+            var lines = FormDriver.All(FormDriver.Find<TableLayoutPanel>(k3, "tableLayoutPanelDetails")).OfType<Label>().Select(l => l.Text).ToList();
+            Assert.Contains("Anteil für unproduktive Zeiten", lines);
+            Assert.Contains("Personalkosten gesamt (Mittellohnpreis)", lines);
+            Assert.Equal("Direkte Personalnebenkosten...", FormDriver.Find<Button>(k3, "buttonDpnk").Text);
+
+            // without wage lines the weighted wage (line 3) is entered: 18.00, 5 % for unproductive times
+            var wage = FormDriver.Find<TextBox>(k3, "textBoxB3");
+            var unproductive = FormDriver.Find<TextBox>(k3, "textBoxA4");
+            Type(wage, "18", unproductive);
+            Type(unproductive, "5", wage);
+
+            var sheet = Field<KalkulationData>("_kalkulationData").SelectedK3;
+            Assert.Equal(5m, sheet.L4UnproduktiveZeitenAnteil);
+            Assert.Equal("0,90", FormDriver.Find<TextBox>(k3, "textBoxB4").Text);
+            Assert.Equal("18,90", FormDriver.Find<TextBox>(k3, "textBoxB5").Text);
+            // with the sheet's 66,66 % direct personnel costs
+            Assert.Equal("31,50", FormDriver.Find<TextBox>(k3, "textBoxB22").Text);
+            Assert.True(k3.IsDirty);
+        }
+
         [Fact]
         public void PersonnelSheetSharesTheWagesByTheirCounts()
         {
