@@ -2832,16 +2832,30 @@ namespace LanbeVio.Properties {
         
         internal static System.Drawing.Bitmap PenColor_16x16 {
             get {
-                // Blank placeholder of the pen image's size; the resx holds no bitmaps.
-                return new System.Drawing.Bitmap(16, 16);
+                return PenPlaceholder(16);
             }
         }
         
         internal static System.Drawing.Bitmap PenColor_32x32 {
             get {
-                // Blank placeholder of the pen image's size; the resx holds no bitmaps.
-                return new System.Drawing.Bitmap(32, 32);
+                return PenPlaceholder(32);
             }
+        }
+        
+        /// <summary>
+        /// Placeholder of the pen image's size, which the resx does not hold: a pen drawn in code, as
+        /// the pen buttons show nothing else (a blank one left them empty).
+        /// </summary>
+        private static System.Drawing.Bitmap PenPlaceholder(int size) {
+            var bitmap = new System.Drawing.Bitmap(size, size);
+            using var graphics = System.Drawing.Graphics.FromImage(bitmap);
+            graphics.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
+            float unit = size / 16f;
+            using var body = new System.Drawing.Pen(System.Drawing.Color.DarkOrange, 3.5f * unit);
+            graphics.DrawLine(body, 5 * unit, 11 * unit, 13 * unit, 3 * unit);
+            using var tip = new System.Drawing.Pen(System.Drawing.Color.DimGray, 2f * unit);
+            graphics.DrawLine(tip, 2 * unit, 14 * unit, 5 * unit, 11 * unit);
+            return bitmap;
         }
         
         internal static string PosInserter_ConfirmationWarning_LocallyOverwriteLb {
