@@ -249,7 +249,62 @@ namespace DevExpress.XtraReports.UI
 		public XRSummary Summary { get; set; } = new XRSummary();
 		public float Angle { get; set; }
 		public XRControlStyle Style { get; set; }
+		/// <summary>The text holds markup (&lt;b&gt;, &lt;i&gt;, &lt;u&gt;, &lt;s&gt;, &lt;color=…&gt;, &lt;size=…&gt;, &lt;br&gt;): it prints formatted, without the tags.</summary>
 		public bool AllowMarkupText { get; set; }
+	}
+
+	/// <summary>The markup of a label's text, printed as runs of their own fonts and colours.</summary>
+	static class LabelMarkup
+	{
+		static readonly Regex Tag = new Regex(@"<(/?)(b|i|u|s|br|color|size)\s*(?:=\s*([^>]*?))?\s*/?>", RegexOptions.IgnoreCase);
+
+		/// <summary>Sets the brick's runs from the markup of its text, and its text to the text without the tags.</summary>
+		internal static void Apply(Brick b)
+		{
+			DXFont font = b.Font ?? new DXFont("Arial", 9.75f);
+			var styles = new Dictionary<string, int> { ["b"] = 0, ["i"] = 0, ["u"] = 0, ["s"] = 0 };
+			var colors = new Stack<Color>();
+			var sizes = new Stack<float>();
+			var runs = new List<TextRun>();
+			void Add(string text)
+			{
+				if (text.Length == 0) return;
+				var style = font.Style | (styles["b"] > 0 ? DXFontStyle.Bold : 0) | (styles["i"] > 0 ? DXFontStyle.Italic : 0)
+					| (styles["u"] > 0 ? DXFontStyle.Underline : 0) | (styles["s"] > 0 ? DXFontStyle.Strikeout : 0);
+				runs.Add(new TextRun { Text = text, Font = new DXFont(font.Name, sizes.Count > 0 ? sizes.Peek() : font.Size, style, font.Unit), Color = colors.Count > 0 ? colors.Peek() : b.ForeColor });
+			}
+			int at = 0;
+			foreach (Match m in Tag.Matches(b.Text))
+			{
+				Add(b.Text.Substring(at, m.Index - at));
+				at = m.Index + m.Length;
+				string name = m.Groups[2].Value.ToLowerInvariant(), value = m.Groups[3].Value;
+				bool close = m.Groups[1].Value == "/";
+				if (name == "br") Add("\n");
+				else if (styles.ContainsKey(name)) styles[name] = Math.Max(0, styles[name] + (close ? -1 : 1));
+				else if (name == "color") { if (close) { if (colors.Count > 0) colors.Pop(); } else colors.Push(ParseColor(value, b.ForeColor)); }
+				else if (close) { if (sizes.Count > 0) sizes.Pop(); }
+				else
+				{
+					float current = sizes.Count > 0 ? sizes.Peek() : font.Size;
+					bool relative = value.StartsWith("+") || value.StartsWith("-");
+					sizes.Push(float.TryParse(value, NumberStyles.Float, CultureInfo.InvariantCulture, out float n) ? Math.Max(1f, relative ? current + n : n) : current);
+				}
+			}
+			Add(b.Text.Substring(at));
+			b.Runs = runs;
+			b.Text = string.Concat(runs.Select(r => r.Text));
+		}
+
+		/// <summary>A colour as a name, #RRGGBB or R,G,B.</summary>
+		static Color ParseColor(string value, Color fallback)
+		{
+			var parts = value.Split(',');
+			if (parts.Length == 3 && parts.All(p => byte.TryParse(p.Trim(), out _)))
+				return Color.FromArgb(byte.Parse(parts[0].Trim()), byte.Parse(parts[1].Trim()), byte.Parse(parts[2].Trim()));
+			try { return ColorTranslator.FromHtml(value.Trim()); }
+			catch (Exception) { return fallback; }
+		}
 	}
 
 	public class XRSummary
@@ -824,7 +879,8 @@ namespace DevExpress.XtraReports.UI
 		readonly List<(Band band, XtraReportBase owner)> _repeat = new List<(Band, XtraReportBase)>();
 		readonly List<Page> _ownPages = new List<Page>();
 		Page _page;
-		float _y, _footerHeight;
+		/// <summary>Where the content starts on the page: below its header and the headers repeated on it.</summary>
+		float _y, _footerHeight, _contentTop;
 		bool _inPageFrame;
 
 		internal ReportLayout(XtraReport root)
@@ -845,9 +901,13 @@ namespace DevExpress.XtraReports.UI
 			if (!_root.RaiseBeforePrint()) return;
 			// the first page's header shows the first row's values, as the later pages' do
 			if (RowsOf(_root) is IList<object> rows && rows.Count > 0) _root.CurrentRow = rows[0];
+			else rows = null;
 			NewPage();
 			RenderReport(_root, 0f, true);
+			// and the last page's footer the last row's, as the earlier pages' do
+			if (rows != null) _root.CurrentRow = rows[rows.Count - 1];
 			FinishPage();
+			_root.CurrentRow = null;
 			_root.RaiseAfterPrint();
 		}
 
@@ -869,6 +929,7 @@ namespace DevExpress.XtraReports.UI
 			var footer = _root.PageFooter;
 			_footerHeight = footer != null && footer.Visible ? Scale(footer, footer.HeightF) : 0f;
 			foreach (var (band, owner) in _repeat.ToList()) RenderBand(band, owner, 0, false);
+			_contentTop = _y;
 			_inPageFrame = false;
 		}
 
@@ -1040,14 +1101,14 @@ namespace DevExpress.XtraReports.UI
 					if (Below(sr, Scale(sr, sr.TopF) + subShift[sr])) subShift[sr] += growth;
 			}
 			foreach (var (_, b) in placed) height = Math.Max(height, b.Rect.Bottom);
-			if (breakable && !_inPageFrame && _y + height > Bottom && _y > _top + 1f && height <= Bottom - _top) NewPage();
+			if (breakable && !_inPageFrame && _y + height > Bottom && _y > _top + 1f && height <= Bottom - _contentTop) NewPage();
 			float bandTop = _y;
 			Page bandPage = _page;
 			float left = _left + x;
 			foreach (var (control, brick) in placed) Offset(brick, left, bandTop);
 			float end = bandTop + height;
 			if (breakable && !_inPageFrame && end > Bottom + 0.5f)
-				end = PlaceOverPages(placed.Select(p => p.brick).ToList(), end);
+				end = PlaceOverPages(placed.Select(p => p.brick).ToList(), end, bandTop + Scale(band, band.HeightF));
 			else
 				foreach (var (control, brick) in placed) AddToPage(brick);
 			// subreports side by side start at the same height; one below another that grew moves down with it
@@ -1082,29 +1143,31 @@ namespace DevExpress.XtraReports.UI
 		/// <summary>
 		/// Places a band taller than the rest of the page over as many pages as it needs: what lies
 		/// below the page end goes on the next page, texts are cut between lines and tables between
-		/// rows. Gives the end of the band on its last page.
+		/// rows. Gives the end of the band on its last page: where its own height or its bricks end.
 		/// </summary>
-		float PlaceOverPages(List<Brick> bricks, float end)
+		float PlaceOverPages(List<Brick> bricks, float end, float ownEnd)
 		{
 			while (true)
 			{
-				float cut = Bottom;
+				float cut = Bottom, placed = ownEnd;
 				bool freshPage = bricks.Count > 0 && bricks.Min(b => b.Rect.Top) <= _y + 0.5f && _y <= _top + 1f;
 				var next = new List<Brick>();
 				foreach (Brick b in bricks)
 				{
-					if (b.Rect.Bottom <= cut + 0.5f) { AddToPage(b); continue; }
+					if (b.Rect.Bottom <= cut + 0.5f) { AddToPage(b); placed = Math.Max(placed, b.Rect.Bottom); continue; }
 					if (b.Rect.Top >= cut - 0.5f) { next.Add(b); continue; }
 					var (first, rest) = Split(b, cut);
-					if (first == null && freshPage && b.Rect.Top <= _top + 1f) { AddToPage(b); continue; }
-					if (first != null) AddToPage(first);
+					if (first == null && freshPage && b.Rect.Top <= _top + 1f) { AddToPage(b); placed = Math.Max(placed, b.Rect.Bottom); continue; }
+					if (first != null) { AddToPage(first); placed = Math.Max(placed, first.Rect.Bottom); }
 					if (rest != null) next.Add(rest);
 				}
-				if (next.Count == 0) return Math.Min(end, Bottom);
+				// a table whose rows all stand above the cut ends with them
+				if (next.Count == 0) return Math.Min(placed, Bottom);
 				NewPage();
 				float dy = _y - next.Min(b => b.Rect.Top);
 				foreach (Brick b in next) Offset(b, 0, dy);
 				end += dy;
+				ownEnd += dy;
 				bricks = next;
 				if (end <= Bottom + 0.5f) { foreach (Brick b in bricks) AddToPage(b); return end; }
 			}
@@ -1209,6 +1272,7 @@ namespace DevExpress.XtraReports.UI
 			b.Alignment = c.TextAlignment;
 			b.WordWrap = c.WordWrap;
 			b.Url = c.NavigateUrl;
+			if (c is XRLabel { AllowMarkupText: true } && !string.IsNullOrEmpty(b.Text)) LabelMarkup.Apply(b);
 			var rect = new RectangleF(dx + Scale(c, c.LeftF), dy + Scale(c, c.TopF), Scale(c, c.WidthF), Scale(c, c.HeightF));
 			if (c is XRPageInfo pi) b = new PageInfoBrick { Info = pi.PageInfo, StartNumber = pi.StartPageNumber, Format = pi.TextFormatString, Value = b.Value, Tag = b.Tag, BrickOwner = c, Font = b.Font, ForeColor = b.ForeColor, BackColor = b.BackColor, BorderColor = b.BorderColor, Sides = b.Sides, Alignment = b.Alignment, WordWrap = b.WordWrap };
 			if (c is XRTable table)

@@ -84,7 +84,13 @@ namespace AVA.Tests.AVAKalkulation
             cd.K6.Lines.Add(new K6Line { ZaNr = 1, ZbBezeichnung = "Bagger" });
 
             Assert.Contains(cd.K2.Lines.First().BName, SheetPreview("k2ToolStripMenuItem"));
-            Assert.Contains("Facharbeiter", SheetPreview("k3ToolStripMenuItem"));
+            // the K3 sheet on one page, its sums in bold without the markup's tags, the page's footer below
+            var k3 = SheetPreview("k3ToolStripMenuItem");
+            Assert.Contains("Facharbeiter", k3);
+            Assert.Contains("€\t20,00", k3);
+            Assert.DoesNotContain("<b>", k3);
+            Assert.DoesNotContain("\f", k3);
+            Assert.Contains("Lizenz-Nr.", k3);
             var k4 = SheetPreview("k4ToolStripMenuItem");
             Assert.Contains("Ziegel", k4);
             Assert.Contains("120,00", k4);
