@@ -142,9 +142,11 @@ namespace AVAKalkulation.K7
             gridLines.Rows.Clear();
             foreach (var line in _k7.Calc.OrderBy(l => l.LineNumber))
             {
-                int row = gridLines.Rows.Add(line.LineNr, line.LType.FullDisplay, line.Text, line.Ansatz,
+                // the row carries its line when it is added: the first row added becomes current
+                var gridRow = new DataGridViewRow { Tag = line };
+                gridRow.CreateCells(gridLines, line.LineNr, line.LType.FullDisplay, line.Text, line.Ansatz,
                     line.LType == CalcLineType.Comment ? "" : KalkGlobals.ApplyRounding(line.Result, KalkGlobals.DigitsK7Rechenzeile).ToString("N" + KalkGlobals.DigitsK7Rechenzeile));
-                gridLines.Rows[row].Tag = line;
+                int row = gridLines.Rows.Add(gridRow);
                 if (line == select)
                     gridLines.CurrentCell = gridLines.Rows[row].Cells[0];
             }

@@ -153,6 +153,41 @@ namespace AVA.Tests.AVAKalkulation
             Assert.DoesNotContain("Mauerwerk", text);
         }
 
+        /// <summary>Sends the key to the control as the message loop does: first as a command key, then to the control itself.</summary>
+        private static void Key(Control control, Keys key)
+        {
+            var msg = Message.Create(control.Handle, 0x100, (IntPtr)key, IntPtr.Zero);
+            if (!control.PreProcessMessage(ref msg))
+                typeof(Control).GetMethod("ProcessKeyMessage", BindingFlags.Instance | BindingFlags.NonPublic)!.Invoke(control, [msg]);
+        }
+
+        [Fact]
+        public void K7SheetShowsItsFirstLineForEditingAndTakesTheResourceChosenWithTheKeys()
+        {
+            var cd = Field<KalkulationData>("_kalkulationData");
+            var pos = FormDriver.Position(_form.Dc, "Putz");
+            PutzSheet(cd);
+            cd.Bm.AddItem(new BmLohn { Name = "L2", Bezeichnung = "Helfer", Einheit = "h", KostenLohn = 20m });
+            Field<AvaDataGridView>("dataGridViewPositions").SelectedIndex = pos.PosIndex;
+
+            _driver.Answer<FormK7>(() => FormDriver.Find<Button>(_form, "buttonK7").PerformClick(), k7 =>
+            {
+                // line 1 is in the editor as the sheet opens
+                Assert.Equal("3/4", FormDriver.Find<TextBox>(k7, "textBoxFormulaContent").Text);
+                // arrow Down in the resources from "Putz auftragen" to "Helfer"
+                var resources = FormDriver.Find<AvaDataGridView>(k7, "dataGridViewLohn");
+                resources.Focus();
+                Key(resources, Keys.Down);
+                Assert.Equal("Helfer", resources.CurrentRow.Cells["Bezeichnung"].Value);
+                FormDriver.All(k7).OfType<Button>().Single(b => b.Text == "Übernehmen").PerformClick();
+                FormDriver.All(k7).OfType<Button>().Single(b => b.Text == "OK").PerformClick();
+            });
+
+            var line = Assert.Single(cd.K7Col[pos.PosIndex].Calc.OfType<CalcLineRechenzeile>());
+            Assert.Equal("Helfer", line.BmRef.Bezeichnung);
+            Assert.Equal(15m, cd.K7Col[pos.PosIndex].GetPreis(false));
+        }
+
         [Fact]
         public void MaterialSheetWorksOutTheMaterialPriceOfANewLine()
         {

@@ -1085,10 +1085,16 @@ public partial class AvaDataGridView
             }
         }
 
+        return base.ProcessCmdKey(ref msg, keyData);
+    }
+
+    /// <summary>The grid moves its current cell on a navigation key here; the active row follows it.</summary>
+    protected override void OnKeyDown(KeyEventArgs e)
+    {
         var before = CurrentCell?.RowIndex ?? -1;
-        var result = base.ProcessCmdKey(ref msg, keyData);
+        base.OnKeyDown(e);
         var after = CurrentCell?.RowIndex ?? -1;
-        if (after != before && after >= 0 && keyData is Keys.Up or Keys.Down or Keys.PageUp or Keys.PageDown or Keys.Home or Keys.End)
+        if (after != before && after >= 0 && e.KeyData is Keys.Up or Keys.Down or Keys.PageUp or Keys.PageDown or Keys.Home or Keys.End)
         {
             _fromKeyboardArrowKeys = true;
             if (SelectionMode == AvaSelectionMode.SingleSelection)
@@ -1100,7 +1106,6 @@ public partial class AvaDataGridView
             KeyboardRowChanged?.Invoke(this, new DataGridViewCellEventArgs(CurrentCell.ColumnIndex, after));
             _fromKeyboardArrowKeys = false;
         }
-        return result;
     }
 
     #endregion
