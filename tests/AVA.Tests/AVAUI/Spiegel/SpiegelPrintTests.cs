@@ -95,6 +95,26 @@ namespace AVA.Tests.AVAUI.Spiegel
             return typed + ".pdf";
         }
 
+        /// <summary>
+        /// A PDF page's text as it reads, its lines from the top: the words of about one baseline
+        /// make a line, left to right (as the report stand-in reads a PDF). A printed row's texts
+        /// stand fractions of a point apart (the bidders' rows are taller than the position's, their
+        /// prices larger), so the order of the words by their exact baselines is no reading order.
+        /// </summary>
+        private static string PageText(UglyToad.PdfPig.Content.Page page)
+        {
+            var words = page.GetWords().OrderByDescending(w => w.BoundingBox.Bottom).ThenBy(w => w.BoundingBox.Left).ToList();
+            var lines = new List<string>();
+            while (words.Count > 0)
+            {
+                double baseline = words[0].BoundingBox.Bottom;
+                var line = words.TakeWhile(w => Math.Abs(w.BoundingBox.Bottom - baseline) < 2).ToList();
+                words.RemoveRange(0, line.Count);
+                lines.Add(string.Join(" ", line.OrderBy(w => w.BoundingBox.Left).Select(w => w.Text)));
+            }
+            return string.Join(" ", lines);
+        }
+
         /// <summary>Free-text positions of main group 01 and its group 01, as typed in Ausschreibung (HG, OG, LB FF, then Pos).</summary>
         private void AddPositions(params (string number, string text, decimal quantity)[] positions)
         {
@@ -139,11 +159,11 @@ namespace AVA.Tests.AVAUI.Spiegel
             preview.Close();
 
             using var doc = UglyToad.PdfPig.PdfDocument.Open(pdf);
-            var pages = doc.GetPages().Select(p => string.Join(" ", p.GetWords().Select(w => w.Text))).ToList();
+            var pages = doc.GetPages().Select(PageText).ToList();
             var positions = pages.Single(t => t.Contains("Aushub"));
             Assert.Contains("Mittel Min Max Hoch-AG Bau-Maier", positions);
-            Assert.Contains("PP 10,00 m² 150,00 200,00", positions);
-            Assert.Contains("PP 4,00 m² 240,00 200,00", positions);
+            Assert.Contains("10,00 m² PP 150,00 200,00", positions);
+            Assert.Contains("4,00 m² PP 240,00 200,00", positions);
             Assert.Contains(pages, t => t.Contains("GESAMTSUMME EUR 390,00 400,00"));
             Assert.Empty(_mw.Messages);
         }
