@@ -91,7 +91,7 @@ public abstract partial class Validator
     public static ValidationError CheckCurrencyName(string s, string prefix = "") => NotEmpty(s, "Der Name der Währung", prefix);
 
     public static ValidationError CheckLanguageId(string s, string prefix = "") =>
-        Regex.IsMatch(s ?? "", "^[a-z]{2}(-[A-Z]{2})?$") ? Ok() : Fail("Die Sprache muss als ISO-Kürzel angegeben werden (z. B. de oder de-AT).", prefix);
+        Regex.IsMatch(s ?? "", "^[A-Z]{2}$") ? Ok() : Fail("Die Sprache muss aus zwei Großbuchstaben bestehen (z. B. DE oder EN).", prefix);
 
     public static ValidationError CheckLanguageName(string s, string prefix = "") => NotEmpty(s, "Der Name der Sprache", prefix);
 

@@ -1,0 +1,43 @@
+using AVA.Tests.AVAUI;
+using AVA.Tests.AVAUI.Mb;
+using AVALibrary.Localization.LangUi;
+using LanbeVio.DataTypes.Localization;
+using LanbeVio.Logics;
+using Xunit;
+
+namespace AVA.Tests.AVALibrary
+{
+    /// <summary>The lists of the main window's menu Lokalisierung: "Sprachen verwalten...".</summary>
+    public class LocalizationListTests : IDisposable
+    {
+        private readonly MainWindow _mw = new();
+        // the languages are the process's: the list committed here is given back
+        private readonly LanguageCollection _languages = LocalizationManager.Languages;
+        private readonly Language _translationLanguage = LocalizationManager.SelectedTranslationLanguage;
+
+        public void Dispose()
+        {
+            _mw.Dispose();
+            LocalizationManager.Languages = _languages;
+            LocalizationManager.SelectedTranslationLanguage = _translationLanguage;
+        }
+
+        [Fact]
+        public void ALanguageTypedInTheListIsCreated()
+        {
+            // the ID box makes a typed "en" the upper-case "EN", which the check refused (it wanted "en")
+            _mw.Show();
+            _mw.Answer<FormLanguageEdit>(() => _mw.Click("menuLokalisierungSprachenVerwalten"), d =>
+            {
+                // as the box shows "en" typed (it upper-cases input)
+                FormDriver.Find<TextBox>(d, "TextBoxIdentifier").Text = "EN";
+                FormDriver.Find<TextBox>(d, "TextBoxData").Text = "Englisch";
+                FormDriver.Find<Button>(d, "ButtonInsert").PerformClick();
+                FormDriver.Find<Button>(d, "ButtonOk").PerformClick();
+            });
+
+            Assert.Empty(_mw.Messages);
+            Assert.Equal("Englisch", LocalizationManager.Languages["EN"].Bezeichnung);
+        }
+    }
+}
