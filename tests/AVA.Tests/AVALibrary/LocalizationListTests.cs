@@ -1,5 +1,6 @@
 using AVA.Tests.AVAUI;
 using AVA.Tests.AVAUI.Mb;
+using AVALibrary.Localization.CurUi;
 using AVALibrary.Localization.LangUi;
 using LanbeVio.DataTypes.Localization;
 using LanbeVio.Logics;
@@ -7,7 +8,7 @@ using Xunit;
 
 namespace AVA.Tests.AVALibrary
 {
-    /// <summary>The lists of the main window's menu Lokalisierung: "Sprachen verwalten...".</summary>
+    /// <summary>The lists of the main window's menu Lokalisierung: "Sprachen verwalten..." and "Währungen verwalten...".</summary>
     public class LocalizationListTests : IDisposable
     {
         private readonly MainWindow _mw = new();
@@ -38,6 +39,24 @@ namespace AVA.Tests.AVALibrary
 
             Assert.Empty(_mw.Messages);
             Assert.Equal("Englisch", LocalizationManager.Languages["EN"].Bezeichnung);
+        }
+
+        [Fact]
+        public void TheCurrencyDetailsShowTheirInternetButton()
+        {
+            // the button's row got 17 px of the list manager's 250 px high window: 11 px of the button
+            _mw.Show();
+            var (onScreen, height, buttonHeight) = (false, 0, 0);
+            _mw.Answer<FormCurrencyEdit>(() => _mw.Click("menuLokalisierungWaehrungenVerwalten"), d =>
+            {
+                var internet = FormDriver.Find<Button>(d, "buttonFromInternet");
+                (onScreen, height, buttonHeight) = (FormDriver.OnScreen(internet), internet.Height, FormDriver.Find<Button>(d, "ButtonEdit").Height);
+                FormDriver.Find<Button>(d, "buttonCancel").PerformClick();
+            });
+
+            Assert.True(onScreen);
+            // as high as the list's own buttons
+            Assert.True(height >= buttonHeight, $"{height} px high");
         }
     }
 }

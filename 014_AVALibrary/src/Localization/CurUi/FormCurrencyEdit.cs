@@ -39,7 +39,10 @@ public class FormCurrencyEdit : FormAvaItemListManager<Currency>
             InitialSelectedItem = selectedItem != null ? selectedItem.Index : "",
             PropertyControl = new SelectorDetailsCurrency(dc),
             ShowPropertyInButtonCol = true,
-            UseListSortId = true
+            UseListSortId = true,
+            // Below the buttons the details need their fixed rows (125 px) and the row of "Aus dem
+            // Internet"; the list manager's 250 px left that row a few pixels.
+            MinimumFormSize = new System.Drawing.Size(500, 340)
         };
         // The property column is sized to the detail control before InitData lays out the form.
         TableLayoutPanel.ColumnStyles[2].Width = _data.PropertyControl!.Width;
