@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.Windows.Forms;
 using Timer = System.Windows.Forms.Timer;
 
@@ -72,6 +73,19 @@ public class PelvivioStatusLabel : ToolStripStatusLabel
         // Restarting gives every new text the full timeout.
         if (_timer.Enabled) _timer.Stop();
         _timer.Start();
+    }
+
+    /// <summary>
+    /// An empty label keeps the height of one line, as on Windows: Mono measures it 0 px high, so a
+    /// status strip sized to its items (in a table cell) shrank to a few pixels and then showed
+    /// its messages as "…".
+    /// </summary>
+    public override Size GetPreferredSize(Size constrainingSize)
+    {
+        var size = base.GetPreferredSize(constrainingSize);
+        if (string.IsNullOrEmpty(Text))
+            size.Height = Math.Max(size.Height, Font.Height);
+        return size;
     }
 
     /// <summary>

@@ -78,6 +78,24 @@ namespace AVA.Tests.AVALibrary
             Assert.Empty(_mw.Messages);
             Assert.Equal(new[] { "Baumeisterarbeiten", "Mauer- und Putzarbeiten", "Innenputz", "Mauerwerk Außenwand" }, _mw.Dc.Project.Positions.OfType<LeistungsPosition>().Select(p => p.Stichwort));
         }
+
+        [Fact]
+        public void AnInstallSaysSoInTheDialogsStatusLine()
+        {
+            // the empty label measured 0 px high, so its strip shrank to 5 px and the message showed as "…"
+            _mw.Show();
+            var (text, fits) = ("", false);
+            _mw.Answer<FormExtrasInstall>(() => _mw.Click("menuHilfeExtrasInstallieren"), d =>
+            {
+                FormDriver.Find<Button>(d, "buttonKostengruppen").PerformClick();
+                var label = FormDriver.Find<StatusStrip>(d, "statusStrip1").Items[0];
+                (text, fits) = (label.Text, label.Owner.ClientRectangle.Contains(label.Bounds));
+                d.Close();
+            });
+
+            Assert.Equal("Die Kostengruppen wurden installiert.", text);
+            Assert.True(fits);
+        }
     }
 
     /// <summary>The coordination program's extras dialog (Hilfe → Vorlagen aktualisieren): its templates.</summary>
