@@ -69,6 +69,8 @@ public class FormLicense : AvaForm
             // In information mode closing does not end the program, so the leave button gets the
             // close caption instead.
             buttonLeaveProgram.Text = new ComponentResourceManager(typeof(FormLicense)).GetString("CloseInformation");
+            // The designer's title is the module switch's, whose target module has no free licence.
+            Text = new ComponentResourceManager(typeof(FormLicense)).GetString("TitleInformation");
         }
 
         // Start fully transparent so that Shown can switch modules or close on its own without the
@@ -126,6 +128,9 @@ public class FormLicense : AvaForm
         }
         else
         {
+            // The first and the last column take their widest texts; the dialog widens by what the
+            // table then needs beyond its width.
+            Width += Math.Max(0, tableLayoutPanel.GetPreferredSize(Size.Empty).Width - tableLayoutPanel.Width);
             Opacity = 100;
         }
     }
@@ -566,10 +571,10 @@ public class FormLicense : AvaForm
         // tableLayoutPanel
         // 
         tableLayoutPanel.ColumnCount = 4;
-        tableLayoutPanel.ColumnStyles.Add(new ColumnStyle(SizeType.Absolute, 160F));
+        tableLayoutPanel.ColumnStyles.Add(new ColumnStyle(SizeType.AutoSize));
         tableLayoutPanel.ColumnStyles.Add(new ColumnStyle(SizeType.Absolute, 146F));
         tableLayoutPanel.ColumnStyles.Add(new ColumnStyle(SizeType.Absolute, 38F));
-        tableLayoutPanel.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 100F));
+        tableLayoutPanel.ColumnStyles.Add(new ColumnStyle(SizeType.AutoSize));
         tableLayoutPanel.Controls.Add(buttonStatusKostenkontrolle, 2, 5);
         tableLayoutPanel.Controls.Add(buttonStatusAbrechnung, 2, 4);
         tableLayoutPanel.Controls.Add(buttonStatusPreisspiegel, 2, 3);

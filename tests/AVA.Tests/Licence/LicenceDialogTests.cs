@@ -20,19 +20,26 @@ namespace AVA.Tests.Licence
             _mw.Show();
             var seat = Path.Combine(_mw.Dc.ConfigSys.PathHome, "Lizenzen", $"{Environment.MachineName}_{Environment.UserName}.seat");
 
-            string caption = null;
+            string caption = null, title = null;
             var onScreen = false;
+            var cut = new List<string>();
 
             _mw.Answer<FormAbout>(() => _mw.Click("menuInfoInfo"), about =>
                 _mw.Answer<FormLicense>(() => FormDriver.All(about).OfType<Button>().Single(b => b.Text == "Lizenzen...").PerformClick(), licence =>
                 {
                     var close = FormDriver.Find<Button>(licence, "buttonLeaveProgram");
-                    (caption, onScreen) = (close.Text, FormDriver.OnScreen(close));
+                    (caption, onScreen, title) = (close.Text, FormDriver.OnScreen(close), licence.Text);
+                    // the licence texts of the first column and the status beside them
+                    cut.AddRange(FormDriver.All(licence).OfType<Label>().Where(l => l.Visible && l.Width < l.PreferredWidth).Select(l => l.Text));
                     close.PerformClick();
                 }));
             MainWindow.WaitFor(() => !Application.OpenForms.OfType<FormAbout>().Any() || _mw.Form.IsDisposed, 10, "for the info to close");
 
             Assert.Equal("Schließen", caption);
+            // it had the title of a module switch that found no licence ("Kann Zielmodul nicht lizenzieren ...")
+            Assert.Equal("Lizenzen", title);
+            // the first column was 160 px: "0 von 0 Lizenzen in"
+            Assert.Empty(cut);
             Assert.True(onScreen);
             Assert.False(_mw.Form.IsDisposed);
             Assert.True(File.Exists(seat));
