@@ -206,6 +206,7 @@ public partial class FormAdvancedOptions : AvaForm
                 textBoxOutputPathDtrCustom.Text = _projectConfig.CustomDtrOutputPath;
                 break;
         }
+        _shownOutputPaths = OutputPathsChosen();
 
         //Anbieterinformation
         checkBoxNachlassPositionsweise.Checked = _projectConfig.DpPosSpiegel.CalculatePosWise;
@@ -226,6 +227,12 @@ public partial class FormAdvancedOptions : AvaForm
         checkBoxEnableDeleteAbrePositions.Checked = _prgConfig.EnableDeleteAbrePositions;
         checkBoxEnableEditClosedAz.Checked = _prgConfig.EnableEditClosedAz;
     }
+
+    /// <summary>The output paths the dialog's controls show: the checked locations and the custom folders.</summary>
+    private string OutputPathsChosen() => string.Join("|", radioButtonOutputPathPrintProject.Checked,
+        radioButtonOutputPathPrintDocuments.Checked, radioButtonOutputPathPrintCustom.Checked, textBoxOutputPathPrintCustom.Text,
+        radioButtonOutputPathDtrProject.Checked, radioButtonOutputPathDtrDocuments.Checked, radioButtonOutputPathDtrCustom.Checked,
+        textBoxOutputPathDtrCustom.Text);
 
     private void SaveAdvancedOptions()
     {
@@ -258,23 +265,28 @@ public partial class FormAdvancedOptions : AvaForm
         _prgConfig.AllowTranslations = checkBoxAllowTranslations.Checked;
         _prgConfig.EnableProjectArchive = checkBoxProjectsArchiveable.Checked;
         //Projektoptionen
-        _projectConfig.OutputPathsDefinedInProjectConfig = true;
-        if (radioButtonOutputPathPrintProject.Checked)
-            _projectConfig.StandardPrintOutputLocation = PrintEnums.StandardOutputPath.ProjectFolder;
-        else if (radioButtonOutputPathPrintDocuments.Checked)
-            _projectConfig.StandardPrintOutputLocation = PrintEnums.StandardOutputPath.Dokumente;
-        else if (radioButtonOutputPathPrintCustom.Checked)
-            _projectConfig.StandardPrintOutputLocation = PrintEnums.StandardOutputPath.Custom;
-        // The custom path text is stored even when "Custom" is not selected, so a path typed
-        // earlier survives a switch to another option.
-        _projectConfig.CustomPrintOutputPath = textBoxOutputPathPrintCustom.Text;
-        if (radioButtonOutputPathDtrProject.Checked)
-            _projectConfig.StandardDtrOutputLocation = PrintEnums.StandardOutputPath.ProjectFolder;
-        else if (radioButtonOutputPathDtrDocuments.Checked)
-            _projectConfig.StandardDtrOutputLocation = PrintEnums.StandardOutputPath.Dokumente;
-        else if (radioButtonOutputPathDtrCustom.Checked)
-            _projectConfig.StandardDtrOutputLocation = PrintEnums.StandardOutputPath.Custom;
-        _projectConfig.CustomDtrOutputPath = textBoxOutputPathDtrCustom.Text;
+        // A project that follows the program's output paths (the dialog shows those) keeps
+        // following them while they are left as shown; a change here makes them the project's own.
+        if (_projectConfig.OutputPathsDefinedInProjectConfig || OutputPathsChosen() != _shownOutputPaths)
+        {
+            _projectConfig.OutputPathsDefinedInProjectConfig = true;
+            if (radioButtonOutputPathPrintProject.Checked)
+                _projectConfig.StandardPrintOutputLocation = PrintEnums.StandardOutputPath.ProjectFolder;
+            else if (radioButtonOutputPathPrintDocuments.Checked)
+                _projectConfig.StandardPrintOutputLocation = PrintEnums.StandardOutputPath.Dokumente;
+            else if (radioButtonOutputPathPrintCustom.Checked)
+                _projectConfig.StandardPrintOutputLocation = PrintEnums.StandardOutputPath.Custom;
+            // The custom path text is stored even when "Custom" is not selected, so a path typed
+            // earlier survives a switch to another option.
+            _projectConfig.CustomPrintOutputPath = textBoxOutputPathPrintCustom.Text;
+            if (radioButtonOutputPathDtrProject.Checked)
+                _projectConfig.StandardDtrOutputLocation = PrintEnums.StandardOutputPath.ProjectFolder;
+            else if (radioButtonOutputPathDtrDocuments.Checked)
+                _projectConfig.StandardDtrOutputLocation = PrintEnums.StandardOutputPath.Dokumente;
+            else if (radioButtonOutputPathDtrCustom.Checked)
+                _projectConfig.StandardDtrOutputLocation = PrintEnums.StandardOutputPath.Custom;
+            _projectConfig.CustomDtrOutputPath = textBoxOutputPathDtrCustom.Text;
+        }
         _prgConfig.ShowEnterpriseConfig = checkBoxShowEnterpriseConfig.Checked;
         // Anbieterinformation
         abcControl.SaveControl(out _projectConfig.DpSpiegelSonderauswertung.AbcAValue,

@@ -37,6 +37,7 @@ namespace AVAUI.Misc
         private readonly ToolTip _varZzToolTip;
         private readonly bool _canHideVarZzControls;
         private bool _tabLayoutPending;
+        private string _shownOutputPaths;
         private bool _adjustingTabLayout;
 
         /// <summary>

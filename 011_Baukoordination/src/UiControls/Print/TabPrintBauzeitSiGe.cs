@@ -286,8 +286,13 @@ public class TabPrintBauzeitSiGe : AvaUserControl, IPrintOptionsInterface
 
             // time span
             _dp.ShowUserDefinedDuration = radioButtonLast.Checked;
-            _dp.UserDefinedStartDate = new AvaDateTime(dateTimePickerFrom.Value, false);
-            _dp.UserDefinedEndDate = new AvaDateTime(dateTimePickerTo.Value, false);
+            // Only a chosen range is stored: with the overall range the pickers show the
+            // schedule's span, which the stored dates must not replace (they are then kept).
+            if (radioButtonLast.Checked)
+            {
+                _dp.UserDefinedStartDate = new AvaDateTime(dateTimePickerFrom.Value, false);
+                _dp.UserDefinedEndDate = new AvaDateTime(dateTimePickerTo.Value, false);
+            }
 
             // time scale
             _dp.PrintYear = checkBoxPrintYear.Checked;

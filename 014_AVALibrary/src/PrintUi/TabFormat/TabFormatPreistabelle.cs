@@ -97,9 +97,13 @@ namespace AVALibrary.PrintUi.TabFormat
             _dp.StichwortCapitalized = checkBoxStichwortGrossbuchstaben.Checked;
             _dp.ZusatzpositionsKennzeichen = textBoxZusatzpositionkennzeichen.Text;
 
-            _dp.PrintFormatUmbruch = checkBoxGeschuetzterSeitenumbruch.Checked
-                ? PrintFormatGeschuetzterUmbruch.WholePosition
-                : PrintFormatGeschuetzterUmbruch.None;
+            // The box shows protection of whole positions; a stored mode the box does not show
+            // (the default OnlyPreisleisten, which the price table prints like None) stays while
+            // the box is left unticked.
+            if (checkBoxGeschuetzterSeitenumbruch.Checked != (_dp.PrintFormatUmbruch == PrintFormatGeschuetzterUmbruch.WholePosition))
+                _dp.PrintFormatUmbruch = checkBoxGeschuetzterSeitenumbruch.Checked
+                    ? PrintFormatGeschuetzterUmbruch.WholePosition
+                    : PrintFormatGeschuetzterUmbruch.None;
 
             // The cast drops any fraction; the box is configured with zero decimal digits.
             _dp.Startseite = (int)textBoxStartseite.DecimalValue;

@@ -142,9 +142,13 @@ public partial class TabPrintBauzeitAva : AvaUserControl, IPrintOptionsInterface
             _dp.PrintModeNummer = PrintContentNummerierung.PosNummerAndForNumber;
 
         _dp.ShowUserDefinedDuration = radioButtonLast.Checked;
-        // Dates are stored even when the overall range is chosen.
-        _dp.UserDefinedStartDate = new AvaDateTime(dateTimePickerFrom.Value, false);
-        _dp.UserDefinedEndDate = new AvaDateTime(dateTimePickerTo.Value, false);
+        // Only a chosen range is stored: with the overall range the pickers show the schedule's
+        // span, which the stored dates must not replace (they are then kept).
+        if (radioButtonLast.Checked)
+        {
+            _dp.UserDefinedStartDate = new AvaDateTime(dateTimePickerFrom.Value, false);
+            _dp.UserDefinedEndDate = new AvaDateTime(dateTimePickerTo.Value, false);
+        }
 
         printOptionDate.SaveForm(_dp);
     }
