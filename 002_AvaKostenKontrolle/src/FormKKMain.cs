@@ -50,7 +50,7 @@ public class FormKKMain : AvaForm
         // Without a loaded project an empty one takes the added LVs.
         if (Dc.Project == null)
         {
-            var ae = new AvaError(nameof(FormKKMain_Load));
+            var ae = new AvaError("Kostenkontrolle");
             FileHandler.NewProject(Dc, ae);
             ae.ShowReportWhenError(Dc, "Fehler beim Anlegen des Projekts");
         }

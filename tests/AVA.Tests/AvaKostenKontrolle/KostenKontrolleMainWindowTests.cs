@@ -15,6 +15,7 @@ using LanbeVio.DataTypes.Preis;
 using LanbeVio.DataTypes.Project;
 using LanbeVio.DataTypes.Project.Kenndaten;
 using LanbeVio.FileOperations;
+using LanbeVio.Reporting;
 using Xunit;
 
 namespace AVA.Tests.AvaKostenKontrolle
@@ -31,11 +32,13 @@ namespace AVA.Tests.AvaKostenKontrolle
         public void Dispose() => _mw.Dispose();
 
 
-        private void SaveLv(string lvName, decimal billed = 0)
+        /// <param name="leistungsteil">The position's Leistungsteil: empty in a file of an older version, which the load sets to 01 and notes.</param>
+        private void SaveLv(string lvName, decimal billed = 0, string leistungsteil = null)
         {
             var dc = _mw.Dc;
             dc.Project = new LvProjectData((LeistungsbuchCollection)null, true);
             var pos = _mw.AddPosition("Aushub", 10m);
+            pos.Leistungsteil = leistungsteil ?? pos.Leistungsteil;
             var preis = new PositionPreis(pos);
             preis.SetPreisanteil(1, 20m);
             dc.Project.LocalBieter.ProjectPreise.Add(preis);
@@ -140,6 +143,36 @@ namespace AVA.Tests.AvaKostenKontrolle
             Assert.Equal(200m, Number(Row("Keller").Cells["prognose"].Value));
             Assert.Equal(100m, Number(Row("Keller").Cells["sr"].Value));
             Assert.Equal(50m, Number(Row("Keller").Cells["anteil"].Value));
+            Assert.Empty(_mw.Messages);
+        }
+
+        [Fact]
+        public void AnAddedLvsLoadNotesAreShownOnceUnderTheTabsTitle()
+        {
+            // each add, tab switch and open showed them, titled "PerformKkCommand"
+            SaveLv("Keller", leistungsteil: "");
+            SaveLv("Dach");
+            _mw.Show();
+            _mw.ShowTab("tabPageKostenkontrolle");
+            _mw.Answer<FormProjectOpenDialog>(() => _mw.Click("menuProjektOpen"), d => PickLv(d, "Dach"));
+            MainWindow.WaitFor(() => _mw.Dc.Project.Id.LeistungsverzeichnisName == "Dach" && !_mw.Form.IsLoading, 240, "opening Dach");
+
+            string title = null, notes = null;
+            _mw.Answer<FormErrorProtocol>(() => _mw.Answer<FormProjectOpenDialog>(() => _mw.Click("menuDateiLvAdd"), d => PickLv(d, "Keller")), report =>
+            {
+                (title, notes) = (report.Text, string.Join(" ", AVAUI.Mb.FormDriver.All(report).OfType<DataGridView>()
+                    .SelectMany(g => g.Rows.Cast<DataGridViewRow>()).SelectMany(r => r.Cells.Cast<DataGridViewCell>()).Select(c => c.Value)));
+                report.Close();
+            });
+            Assert.Equal("Kostenkontrolle", title);
+            Assert.Contains("Der Leistungsteil wurde auf 01 gesetzt.", notes);
+
+            // to Ausschreibung and back: the LVs are read again
+            _mw.HoldSeat(ProgramModule.Ausschreibung);
+            _mw.ShowTab("tabPageAusschreibung");
+            _mw.HoldSeat(ProgramModule.Kostenkontrolle);
+            _mw.ShowTab("tabPageKostenkontrolle");
+            Assert.Equal(2, _mw.Field<KostenKontrolleControl>("_kkControl").Data.LvCol.Count);
             Assert.Empty(_mw.Messages);
         }
 
