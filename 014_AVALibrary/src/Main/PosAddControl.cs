@@ -144,9 +144,12 @@ namespace AVALibrary.Main
                         }
                         else if (posText != null)
                         {
+                            // The text found above is inserted: the project's own text where it has
+                            // one (as the browser's "z" row), else the book's.
+                            var origin = _lvm.Zusatzpositionen.Contains(txtIndex.TextIndex) ? LanbeVio.DataTypes.Pos.Enums.ContentOrigin.DifferentZusatz : LanbeVio.DataTypes.Pos.Enums.ContentOrigin.Normal;
                             var insertedPos = new PosInserter(this._dc, this._lvm, ae).InsertPositionFromBrowser(
                                 _lvm, posText, _lvm.SelectedHg, _lvm.SelectedOg, posText.Leistungsbuch, allBuchs,
-                            KostengruppenManager.SelectedKg?.Index ?? "", _lvm.SelectedLt?.Index ?? "", _lvm.GetUnitedOg(_lvm.SelectedHg), 0, this._dc.SelectedTaxId, LanbeVio.DataTypes.Pos.Enums.ContentOrigin.Normal);
+                            KostengruppenManager.SelectedKg?.Index ?? "", _lvm.SelectedLt?.Index ?? "", _lvm.GetUnitedOg(_lvm.SelectedHg), 0, this._dc.SelectedTaxId, origin);
                             this.LpPositionAdded?.Invoke(this, new EventArgsTyped<LanbeVio.DataTypes.Pos.PositionCollection>(insertedPos));
                         }
                         else
