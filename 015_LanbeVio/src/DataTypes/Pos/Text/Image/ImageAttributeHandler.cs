@@ -760,8 +760,9 @@ namespace LanbeVio.DataTypes.Pos.Text.Image
 			var domLanguageText = dom.Root
 				?? new XElement("lt");
 
-			// Only child elements are rebuilt, so any text directly under the root is dropped.
-			domLanguageText.Elements()
+			// Every node is rebuilt: a long text may hold text directly under the root (mixed content,
+			// as a long text read from the old format does).
+			domLanguageText.Nodes()
 				.ToList()
 				.ForEach(x => sb.Append(x));
 
