@@ -169,6 +169,15 @@ namespace AVA.Tests.AVAUI
             WaitFor(() => !new[] { "_fileOperationInProgress", "_checkingProjectClose" }.Any(f => (bool)typeof(FormMain)
                 .GetField(f, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)!.GetValue(Form)), seconds, "for the file operation");
 
+        /// <summary>
+        /// Waits until the price comparison's bidder grid shows <paramref name="rows"/> bidders with the
+        /// sums of the last change, as the user sees them: a change within two seconds of the window's
+        /// last recount is counted on its timer (timerUpdateSpiegel), and until then the grid shows the
+        /// sums from before it.
+        /// </summary>
+        public void WaitForSpiegel(int rows) =>
+            WaitFor(() => Field<DataGridView>("dataGridViewSpiegel").RowCount == rows && !Field<bool>("_spiegelUpdatePending"), 30, "for the bidders' sums");
+
         public static void WaitFor(Func<bool> done, int seconds, string what = "")
         {
             var end = DateTime.Now.AddSeconds(seconds);

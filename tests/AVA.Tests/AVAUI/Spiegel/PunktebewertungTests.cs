@@ -120,7 +120,7 @@ namespace AVA.Tests.AVAUI.Spiegel
         private Dictionary<string, decimal> PointsColumn()
         {
             var grid = _mw.Field<AvaDataGridView>("dataGridViewSpiegel");
-            MainWindow.WaitFor(() => grid.RowCount == 2, 30, "for the bidders' rows");
+            _mw.WaitForSpiegel(2);
             return grid.DataTable.Rows.Cast<System.Data.DataRow>().ToDictionary(r => (string)r["Bezeichnung"], r => Math.Round((decimal)r["Punktebewertung"], 2));
         }
 

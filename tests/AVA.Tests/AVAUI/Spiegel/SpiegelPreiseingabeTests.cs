@@ -258,7 +258,7 @@ namespace AVA.Tests.AVAUI.Spiegel
                     }
                 });
             });
-            MainWindow.WaitFor(() => _mw.Field<AvaDataGridView>("dataGridViewSpiegel").RowCount == 1, 30, "for the bidder's row");
+            _mw.WaitForSpiegel(1);
 
             Assert.True(listed, "the new discount is listed");
             var bidders = _mw.Field<AvaDataGridView>("dataGridViewSpiegel");
@@ -309,7 +309,7 @@ namespace AVA.Tests.AVAUI.Spiegel
             NewBidder("Huber", _ => { });
             NewBidder("Maier", _ => { });
             var bidders = _mw.Field<AvaDataGridView>("dataGridViewSpiegel");
-            MainWindow.WaitFor(() => bidders.RowCount == 2, 30, "for the bidders' rows");
+            _mw.WaitForSpiegel(2);
             string opened = null;
 
             // the click as the grid gets it from the mouse
