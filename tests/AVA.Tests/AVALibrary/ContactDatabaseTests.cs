@@ -12,8 +12,13 @@ namespace AVA.Tests.AVALibrary
     /// The contact database's list: the companies shown follow the chosen trade and the search
     /// text, and the manager's changes (add, edit, delete) show in it.
     /// </summary>
-    public class ContactDatabaseTests
+    public class ContactDatabaseTests : IDisposable
     {
+        // the dialog shows the list in a window; the list's selection needs its handle
+        private readonly Form _window = new();
+
+        public void Dispose() => _window.Dispose();
+
         private static ContactInfoDb Firma(string name, string ort, string person, params Gewerk[] gewerke)
         {
             var firma = new ContactInfoDb { FirmenName = name, Adressdaten = new Address { Ort = ort } };
@@ -26,7 +31,7 @@ namespace AVA.Tests.AVALibrary
         private static readonly Gewerk Baumeister = new("1", "Baumeister");
         private static readonly Gewerk Elektro = new("2", "Elektriker");
 
-        private static (ContactDbControl list, ComboBoxGewerke gewerke, FilterControl filter, ContactManager cm) Setup()
+        private (ContactDbControl list, ComboBoxGewerke gewerke, FilterControl filter, ContactManager cm) Setup()
         {
             var cm = new ContactManager();
             cm.InitContactManager(new AvaError("Kontakte"));
@@ -38,8 +43,8 @@ namespace AVA.Tests.AVALibrary
             var gewerke = new ComboBoxGewerke();
             var filter = new FilterControl();
             var list = new ContactDbControl();
-            // the dialog shows the list in a window; the list's selection needs its handle
-            new Form { Controls = { gewerke, filter, list } }.Show();
+            _window.Controls.AddRange([gewerke, filter, list]);
+            _window.Show();
             list.InitControl(gewerke, filter, null, cm);
             list.SetForm();
             return (list, gewerke, filter, cm);
