@@ -152,9 +152,12 @@ namespace AVA.Tests.AVAUI
         public void Answer<T>(Action open, Action<T> handle) where T : Form
         {
             var handled = false;
-            _expected.Add((typeof(T), f => { handled = true; handle((T)f); }));
+            Exception error = null;
+            _expected.Add((typeof(T), Mb.FormDriver.Guarded<T>(f => { handled = true; handle(f); }, e => error = e)));
             open();
             Assert.True(handled, typeof(T).Name + " did not open; " + string.Join("; ", Messages));
+            if (error != null)
+                throw new Exception(typeof(T).Name + ": " + error.Message, error);
         }
 
         /// <summary>A menu item of the main window by its name.</summary>

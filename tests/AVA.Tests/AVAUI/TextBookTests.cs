@@ -110,7 +110,8 @@ namespace AVA.Tests.AVAUI
                 finally
                 {
                     saved = true;
-                    if (!f.IsDisposed && f.Visible) f.Close();
+                    // an OK the dialog refused leaves it open, and it may refuse Close as well (its save question)
+                    if (!f.IsDisposed && f.Visible) f.Dispose();
                 }
             });
         }

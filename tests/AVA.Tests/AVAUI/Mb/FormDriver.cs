@@ -92,22 +92,27 @@ namespace AVA.Tests.AVAUI.Mb
         {
             var handled = false;
             Exception error = null;
-            _expected.Add((typeof(T), f =>
-            {
-                handled = true;
-                try { handle((T)f); }
-                catch (Exception e)
-                {
-                    // A failing handler closes its dialog, so that the test ends with the failure.
-                    error = e;
-                    f.Close();
-                }
-            }));
+            _expected.Add((typeof(T), Guarded<T>(f => { handled = true; handle(f); }, e => error = e)));
             open();
             Assert.True(handled, typeof(T).Name + " did not open: " + string.Join(" / ", Messages));
             if (error != null)
                 throw new Exception(typeof(T).Name + ": " + error.Message, error);
         }
+
+        /// <summary>
+        /// <paramref name="handle"/> for a dialog that the driver answers: a failing handler ends its
+        /// dialog, so that the test ends with the failure (<paramref name="failed"/>). A dialog can
+        /// refuse Close (a save question, a load going on); left open, its loop would wait for good.
+        /// </summary>
+        internal static Action<Form> Guarded<T>(Action<T> handle, Action<Exception> failed) where T : Form => f =>
+        {
+            try { handle((T)f); }
+            catch (Exception e)
+            {
+                failed(e);
+                f.Dispose();
+            }
+        };
 
         private void Handle()
         {
