@@ -710,6 +710,7 @@ public class FormLicense : AvaForm
         // 
         buttonMengenberechnung.Location = new Point(163, 192);
         buttonMengenberechnung.Name = "buttonMengenberechnung";
+        buttonMengenberechnung.Role = ButtonRole.CommandWide;
         buttonMengenberechnung.Anchor = AnchorStyles.Left;
         buttonMengenberechnung.TabIndex = 25;
         buttonMengenberechnung.Text = "Mengenberechnung";

@@ -23,6 +23,7 @@ namespace AVA.Tests.Licence
             string caption = null, title = null;
             var onScreen = false;
             var cut = new List<string>();
+            var cutCaptions = new List<string>();
 
             _mw.Answer<FormAbout>(() => _mw.Click("menuInfoInfo"), about =>
                 _mw.Answer<FormLicense>(() => FormDriver.All(about).OfType<Button>().Single(b => b.Text == "Lizenzen...").PerformClick(), licence =>
@@ -31,6 +32,7 @@ namespace AVA.Tests.Licence
                     (caption, onScreen, title) = (close.Text, FormDriver.OnScreen(close), licence.Text);
                     // the licence texts of the first column and the status beside them
                     cut.AddRange(FormDriver.All(licence).OfType<Label>().Where(l => l.Visible && l.Width < l.PreferredWidth).Select(l => l.Text));
+                    cutCaptions.AddRange(FormDriver.All(licence).OfType<Button>().Where(b => b.Visible && TextRenderer.MeasureText(b.Text, b.Font).Width >= b.Width).Select(b => b.Text));
                     close.PerformClick();
                 }));
             MainWindow.WaitFor(() => !Application.OpenForms.OfType<FormAbout>().Any() || _mw.Form.IsDisposed, 10, "for the info to close");
@@ -40,6 +42,8 @@ namespace AVA.Tests.Licence
             Assert.Equal("Lizenzen", title);
             // the first column was 160 px: "0 von 0 Lizenzen in"
             Assert.Empty(cut);
+            // a module button of the 100 px command role in the 146 px column cut "Mengenberechnung"
+            Assert.Empty(cutCaptions);
             Assert.True(onScreen);
             Assert.False(_mw.Form.IsDisposed);
             Assert.True(File.Exists(seat));
