@@ -7,6 +7,8 @@ using LanbeVio.DataTypes.Lb;
 using LanbeVio.DataTypes.Pos;
 using LanbeVio.DataTypes.Pos.Attributes;
 using LanbeVio.DataTypes.Pos.Structure;
+using LanbeVio.DataTypes.Pos.Text;
+using LanbeVio.DataTypes.Pos.Menge;
 using LanbeVio.DataTypes.Project;
 using LanbeVio.DataTypes.Project.Export;
 using LanbeVio.Config.Settings;
@@ -167,6 +169,70 @@ namespace AVA.Tests.LanbeVio.Excel
             Assert.Equal("Deckblatt", wb.Worksheet(1).Name);
             Assert.Single(wb.Worksheet(1).Pictures);
             Assert.Contains(wb.Worksheets, w => w.CellsUsed().Any(c => c.GetString() == "Beton liefern"));
+        }
+
+        /// <summary>
+        /// HG 01 Rohbau with OG 01 Erdarbeiten and OG 02 Beton goes out as the program's Excel file
+        /// and is read back into a project with these groups, as the LV import form runs it (the
+        /// columns assigned, the first row ignored, "In bestehendes Projekt einfügen"): the rows of
+        /// the groups alone ("01", "01.01") are the groups, not positions or extra levels.
+        /// </summary>
+        [Fact]
+        public void LvExportedToExcelAndReadBackKeepsItsGroupsAndPositions()
+        {
+            var lb = new Leistungsbuch(string.Empty) { Nummer = "FF" };
+            lb.InitFreiFormuliert();
+            LvProjectData Groups()
+            {
+                var project = new LvProjectData((LeistungsbuchCollection)null, true) { SelectedLb = lb };
+                var hg = new Hauptgruppe("01", "Rohbau", false);
+                project.Hauptgruppen.Add(hg);
+                project.Obergruppen.Add(new Obergruppe("01", "Erdarbeiten", lb, hg));
+                project.Obergruppen.Add(new Obergruppe("02", "Beton", lb, hg));
+                return project;
+            }
+            var dc = NewDataControl(true);
+            dc.Project = Groups();
+            foreach (var (og, lg, text, unit, quantity) in new[] { ("01", "01", "Aushub", "m3", 120.5m), ("01", "02", "Hinterfüllung", "m3", 45m), ("02", "03", "Bodenplatte", "m3", 18.75m), ("02", "04", "Wand", "m2", 64m) })
+            {
+                var pt = new Positionstext(lb, lg, "01", null, null, null, "01", null, true);
+                pt.SetKurztext(text);
+                pt.SetLangtext((LargeString)("<p>" + text + " für Gebäude, Böschung größer</p>"));
+                pt.SetEinheit(new EinheitClass(unit));
+                dc.Project.Zusatzpositionen.Add(pt);
+                var lp = new LeistungsPosition(new PositionsIndexClass(pt)) { Hauptgruppe = dc.Project.Hauptgruppen[0], Obergruppe = dc.Project.Obergruppen.GetObergruppeByNumber(og, dc.Project.Hauptgruppen[0]) };
+                lp.UpdatePositionPerPositionstext(pt, 0);
+                new LogicPos.PosInserter(dc, dc.Project, new AvaError("LV"), null).InsertPositionByPosition(dc.Project, lp, true);
+                ((LeistungsPosition)dc.Project.Positions[lp.PosIndex]).Menge.SetMenge(MType.Input, quantity);
+            }
+            string Structure(LvProjectData project, Func<Position, decimal> quantity) => string.Join("\n", project.Positions.Cast<Position>()
+                .Select(p => p.Typ + " " + p.PrintPosNumber(false, "Z", false) + " " + p.Stichwort + " " + (p.Einheit.IsSet() ? quantity(p).ToString("0.00") + " " + p.Einheit : "")));
+            var path = Path.Combine(_dir, "lv.xlsx");
+            var ae = new AvaError("LV-Export");
+            var ep = new ExportParamsLv(dc, dc.Project, dc.Config, DataExchangeFileFormat.Excel, dc.Project.LocalBieter) { FilePath = path, ExcelExportLangtext = true };
+            LvExporter.ExportLv(dc, LvExporter.ArrangeProjectForExport(dc.AccessControl.ProgramMode, dc.Project, dc.Config, ep, ae), ep, ae);
+            Assert.True(ae.IsSuccessful(false), ae.PrintToString());
+
+            var target = NewDataControl(true);
+            target.Project = Groups();
+            var ip = ImportParams.InitImportParams(target, target.Project.Positions, DataExchangeFileFormat.Excel);
+            ip.FilePath = path;
+            ip.InsertInProject = true;
+            ae = new AvaError("LV-Import");
+            var importer = (LvExcelImport)LvImporter.InitialiseLvImporter(target, ip, ae);
+            var dt = new System.Data.DataTable();
+            AvaDataGridView.InitDataTableFromExcel(null, ref dt, true, path, ae);
+            var eib = importer.Eib;
+            foreach (var (column, index) in new[] { (ExcelImportIndexes.Positionsnummer, 0), (ExcelImportIndexes.Kurztext, 2), (ExcelImportIndexes.Langtext, 3), (ExcelImportIndexes.Menge, 4), (ExcelImportIndexes.Einheit, 5) })
+                eib.ImportData.Map[column] = index;
+            eib.ImportData.IgnorierteZeilen = 1;
+            eib.PopulateImportItems(dt.Rows);
+            importer.RunPreImport();
+            importer.Run();
+
+            Assert.True(ae.IsSuccessful(true), ae.PrintToString());
+            Assert.Equal(Structure(dc.Project, p => p.Menge.GetSum(p.Einheit, dc.Config.Mro)), Structure(importer.Project, p => p.Menge.GetSum(p.Einheit, importer.PrjConfig.Mro)));
+            Assert.Equal("Wand für Gebäude, Böschung größer", importer.Project.Zusatzpositionen["FF04.0101"].GetLangtext(0, ""));
         }
     }
 }

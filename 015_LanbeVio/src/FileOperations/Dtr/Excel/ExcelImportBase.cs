@@ -333,6 +333,11 @@ public partial class ExcelImportBase
       }
     }
 
+    // A row of the groups alone (the program's own export writes "01" and "01.01") keeps no item
+    // number of its own.
+    if (sb.Length == 0)
+      item.Positionsnummer = "";
+
     item.PositionsnummerProcessed = sb.ToString();
   }
 

@@ -79,9 +79,9 @@ public class LvExcelImport : LvImporter
             // Obergruppe aus Import behandeln, wenn vorhanden
             Obergruppe og = null;
             Hauptgruppe hg = null;
-            if (!String.IsNullOrEmpty(item.Og))
+            if (!String.IsNullOrEmpty(item.Og) || !String.IsNullOrEmpty(item.Hg))
             {
-                // A row with an Og value is treated as a group row; its Hg is looked up first
+                // A row with an Hg or Og value is treated as a group row; its Hg is looked up first
                 // because the Og lookup is scoped to that Hauptgruppe.
                 hg = project.Hauptgruppen.GetHauptgruppeByNumber(item.Hg);
                 og = project.Obergruppen.GetObergruppeByNumber(item.Og, hg);
