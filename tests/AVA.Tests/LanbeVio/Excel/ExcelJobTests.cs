@@ -233,6 +233,7 @@ namespace AVA.Tests.LanbeVio.Excel
             Assert.True(ae.IsSuccessful(true), ae.PrintToString());
             Assert.Equal(Structure(dc.Project, p => p.Menge.GetSum(p.Einheit, dc.Config.Mro)), Structure(importer.Project, p => p.Menge.GetSum(p.Einheit, importer.PrjConfig.Mro)));
             Assert.Equal("Wand für Gebäude, Böschung größer", importer.Project.Zusatzpositionen["FF04.0101"].GetLangtext(0, ""));
+            Assert.DoesNotContain(importer.Project.Zusatzpositionen.Cast<Positionstext>(), t => t.GetKurztext(0, "") == "Erdarbeiten");
         }
     }
 }

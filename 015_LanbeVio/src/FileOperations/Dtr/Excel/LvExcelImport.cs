@@ -121,6 +121,9 @@ public class LvExcelImport : LvImporter
                 // From here on the row's Obergruppe decides the Leistungsbuch, overriding the one
                 // selected for the import.
                 lb = og.Leistungsbuch;
+                // A row of the group alone makes no text or position of its own.
+                if (String.IsNullOrEmpty(item.PositionsnummerProcessed))
+                    continue;
             }
 
             var ptNewData = Eib.SetPtFromExcelImportItem(item, lb, false);
