@@ -94,6 +94,30 @@ namespace AVA.Tests.AVAUI
         }
 
         [Fact]
+        public void APriceCommittedWithEnterLeavesTheColumnsInPlace()
+        {
+            Enter(ProgramModule.Anbotlegung, "tabPageAnbotlegung");
+            var beton = _mw.AddPosition("Beton", 5m);
+            _mw.AddPosition("Kies", 3m, "02");
+            _mw.Form.RefreshDataGrid(this, EventArgs.Empty);
+            var grid = _mw.Form.dataGridViewMain;
+            var position = grid.Columns["Position"];
+
+            // Lohn clicked, 12 typed and Enter pressed in the cell's editing box
+            grid.CurrentCell = grid.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells["PosIndex"].Value == beton.PosIndex).Cells["Pa1"];
+            grid.BeginEdit(true);
+            grid.EditingControl.Text = "12";
+            var enter = Message.Create(grid.EditingControl.Handle, 0x100 /* WM_KEYDOWN */, (IntPtr)Keys.Enter, IntPtr.Zero);
+            grid.EditingControl.PreProcessMessage(ref enter);
+
+            Assert.Equal(12m, _mw.Dc.Project.LocalBieter.ProjectPreise[beton.PosIndex].GetPreisanteil(1));
+            // all shown columns fit: Mono counted the hidden ones too and scrolled Position out of view
+            Assert.Equal(0, grid.HorizontalScrollingOffset);
+            Assert.Equal(position.Width, grid.GetColumnDisplayRectangle(position.Index, false).Width);
+            Assert.Empty(_mw.Messages);
+        }
+
+        [Fact]
         public void TheBiddersGridListsEachNewBidderWithItsSum()
         {
             Enter(ProgramModule.Angebotspruefung, "tabPageAngebotspruefung");

@@ -704,6 +704,9 @@ namespace LanbeVio.UiControls.DataGrid
                 }
             }
 
+            // Mono scrolled by its own count of the columns in view (see MonoFirstColumnField).
+            if (MonoFirstColumnField != null)
+                ShowMonoFirstColumn(_monoFirstColumn);
             base.OnScroll(e);
             RepositionHeaderCheckBoxes();
             RefreshDpiAwareScrollbars();

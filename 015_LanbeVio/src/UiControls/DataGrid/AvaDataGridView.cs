@@ -198,6 +198,8 @@ namespace LanbeVio.UiControls.DataGrid
             ColumnWidthChanged += OnColumnWidthChanged;
             _lastDpiScale = GetCurrentDpiScale();
             InitializeDpiAwareScrollbars();
+            if (MonoFirstColumnField != null)
+                HorizontalScrollBar.Scroll += OnMonoHorizontalScroll;
         }
 
         private float GetCurrentDpiScale()
@@ -503,12 +505,105 @@ namespace LanbeVio.UiControls.DataGrid
             _cellChangeInRow = CurrentCell != null && CurrentCell.RowIndex == rowIndex;
             try
             {
-                return base.SetCurrentCellAddressCore(columnIndex, rowIndex, setAnchorCellAddress, validateCurrentCell, throughMouseClick);
+                var moved = base.SetCurrentCellAddressCore(columnIndex, rowIndex, setAnchorCellAddress, validateCurrentCell, throughMouseClick);
+                if (moved && MonoFirstColumnField != null && columnIndex >= 0)
+                    ShowMonoColumn(columnIndex);
+                return moved;
             }
             finally
             {
                 _cellChangeInRow = false;
             }
+        }
+
+        // Mono's grid counts the hidden columns' widths where it works out which columns are in
+        // view: it scrolls to a current cell that is shown already, and it maps the scroll bar's
+        // offset to a first column further left than the offset names (taking the columns in their
+        // own order). Under Mono the grid keeps the first shown column itself and writes it into
+        // Mono's state (its first_col_index, a display index, which .NET lacks).
+        private static readonly FieldInfo MonoFirstColumnField = Type.GetType("Mono.Runtime") == null
+            ? null
+            : typeof(DataGridView).GetField("first_col_index", BindingFlags.Instance | BindingFlags.NonPublic);
+
+        /// <summary>Display index of the first column shown under Mono.</summary>
+        private int _monoFirstColumn;
+
+        /// <summary>The visible columns in display order, each with its distance from the first one's left edge.</summary>
+        private List<(DataGridViewColumn Column, int Start)> GetShownColumns()
+        {
+            var start = 0;
+            var shown = new List<(DataGridViewColumn, int)>();
+            foreach (var column in Columns.Cast<DataGridViewColumn>().Where(c => c.Visible).OrderBy(c => c.DisplayIndex))
+            {
+                shown.Add((column, start));
+                start += column.Width;
+            }
+            return shown;
+        }
+
+        private int MonoViewWidth =>
+            ClientSize.Width - (RowHeadersVisible ? RowHeadersWidth : 0) - (VerticalScrollBar.Visible ? VerticalScrollBar.Width : 0);
+
+        /// <summary>
+        /// Shows the columns from the one at <paramref name="displayIndex"/> on, or from further left
+        /// where the last column would leave room on the right; scroll bar and offset follow.
+        /// </summary>
+        private void ShowMonoFirstColumn(int displayIndex)
+        {
+            var shown = GetShownColumns();
+            if (shown.Count == 0)
+                return;
+            var total = shown[shown.Count - 1].Start + shown[shown.Count - 1].Column.Width;
+            var first = shown.FindIndex(c => c.Column.DisplayIndex >= displayIndex);
+            if (first < 0)
+                first = shown.Count - 1;
+            while (first > 0 && total - shown[first - 1].Start <= MonoViewWidth)
+                first--;
+
+            _monoFirstColumn = shown[first].Column.DisplayIndex;
+            var offset = Math.Min(Math.Max(shown[first].Start, HorizontalScrollBar.Minimum), HorizontalScrollBar.Maximum);
+            if ((int)MonoFirstColumnField.GetValue(this) == _monoFirstColumn && HorizontalScrollBar.Value == offset && HorizontalScrollingOffset == offset)
+                return;
+            MonoFirstColumnField.SetValue(this, _monoFirstColumn);
+            HorizontalScrollBar.Value = offset;
+            HorizontalScrollingOffset = offset;
+            Invalidate();
+        }
+
+        /// <summary>Scrolls the least that shows the column whole (from its left edge where it is wider than the view).</summary>
+        private void ShowMonoColumn(int columnIndex)
+        {
+            var shown = GetShownColumns();
+            var target = shown.FindIndex(c => c.Column.Index == columnIndex);
+            if (target < 0)
+                return;
+            var first = shown.FindIndex(c => c.Column.DisplayIndex >= _monoFirstColumn);
+            if (first < 0 || target < first)
+                first = target;
+            var end = shown[target].Start + shown[target].Column.Width;
+            while (first < target && end - shown[first].Start > MonoViewWidth)
+                first++;
+            ShowMonoFirstColumn(shown[first].Column.DisplayIndex);
+        }
+
+        /// <summary>The user scrolled with Mono's scroll bar: the column under the new offset comes first.</summary>
+        private void OnMonoHorizontalScroll(object sender, ScrollEventArgs e)
+        {
+            var shown = GetShownColumns();
+            var first = shown.FindLastIndex(c => c.Start <= e.NewValue);
+            if (first < 0)
+                return;
+            ShowMonoFirstColumn(shown[first].Column.DisplayIndex);
+            e.NewValue = HorizontalScrollBar.Value;
+        }
+
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            // Mono also moves its scroll bar alone where its count leaves the first column as it
+            // was, and columns shown, hidden or resized since change how far the view may scroll.
+            if (MonoFirstColumnField != null)
+                ShowMonoFirstColumn(_monoFirstColumn);
+            base.OnPaint(e);
         }
 
         protected override void OnRowLeave(DataGridViewCellEventArgs e)
