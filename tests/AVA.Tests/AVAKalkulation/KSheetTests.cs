@@ -84,7 +84,13 @@ namespace AVA.Tests.AVAKalkulation
             cd.K6.Lines.Add(new K6Line { ZaNr = 1, ZbBezeichnung = "Bagger" });
 
             Assert.Contains(cd.K2.Lines.First().BName, SheetPreview("k2ToolStripMenuItem"));
-            Assert.Contains("Facharbeiter", SheetPreview("k3ToolStripMenuItem"));
+            // the K3 sheet on one page, its sums in bold without the markup's tags, the page's footer below
+            var k3 = SheetPreview("k3ToolStripMenuItem");
+            Assert.Contains("Facharbeiter", k3);
+            Assert.Contains("€\t20,00", k3);
+            Assert.DoesNotContain("<b>", k3);
+            Assert.DoesNotContain("\f", k3);
+            Assert.Contains("Lizenz-Nr.", k3);
             var k4 = SheetPreview("k4ToolStripMenuItem");
             Assert.Contains("Ziegel", k4);
             Assert.Contains("120,00", k4);
@@ -147,6 +153,41 @@ namespace AVA.Tests.AVAKalkulation
             Assert.DoesNotContain("Mauerwerk", text);
         }
 
+        /// <summary>Sends the key to the control as the message loop does: first as a command key, then to the control itself.</summary>
+        private static void Key(Control control, Keys key)
+        {
+            var msg = Message.Create(control.Handle, 0x100, (IntPtr)key, IntPtr.Zero);
+            if (!control.PreProcessMessage(ref msg))
+                typeof(Control).GetMethod("ProcessKeyMessage", BindingFlags.Instance | BindingFlags.NonPublic)!.Invoke(control, [msg]);
+        }
+
+        [Fact]
+        public void K7SheetShowsItsFirstLineForEditingAndTakesTheResourceChosenWithTheKeys()
+        {
+            var cd = Field<KalkulationData>("_kalkulationData");
+            var pos = FormDriver.Position(_form.Dc, "Putz");
+            PutzSheet(cd);
+            cd.Bm.AddItem(new BmLohn { Name = "L2", Bezeichnung = "Helfer", Einheit = "h", KostenLohn = 20m });
+            Field<AvaDataGridView>("dataGridViewPositions").SelectedIndex = pos.PosIndex;
+
+            _driver.Answer<FormK7>(() => FormDriver.Find<Button>(_form, "buttonK7").PerformClick(), k7 =>
+            {
+                // line 1 is in the editor as the sheet opens
+                Assert.Equal("3/4", FormDriver.Find<TextBox>(k7, "textBoxFormulaContent").Text);
+                // arrow Down in the resources from "Putz auftragen" to "Helfer"
+                var resources = FormDriver.Find<AvaDataGridView>(k7, "dataGridViewLohn");
+                resources.Focus();
+                Key(resources, Keys.Down);
+                Assert.Equal("Helfer", resources.CurrentRow.Cells["Bezeichnung"].Value);
+                FormDriver.All(k7).OfType<Button>().Single(b => b.Text == "Übernehmen").PerformClick();
+                FormDriver.All(k7).OfType<Button>().Single(b => b.Text == "OK").PerformClick();
+            });
+
+            var line = Assert.Single(cd.K7Col[pos.PosIndex].Calc.OfType<CalcLineRechenzeile>());
+            Assert.Equal("Helfer", line.BmRef.Bezeichnung);
+            Assert.Equal(15m, cd.K7Col[pos.PosIndex].GetPreis(false));
+        }
+
         [Fact]
         public void MaterialSheetWorksOutTheMaterialPriceOfANewLine()
         {
@@ -177,6 +218,40 @@ namespace AVA.Tests.AVAKalkulation
             Assert.NotEqual("Stein", Value(grid, 1, "ZbName"));
             Assert.Equal(2, cd.K4.Lines.Count);
             Assert.Contains(_driver.Messages, m => m.Contains("bereits vorhanden"));
+        }
+
+        /// <summary>Types the text into the box and leaves it, as a user does.</summary>
+        private static void Type(TextBox box, string text, Control next)
+        {
+            box.Focus();
+            box.SelectAll();
+            box.SelectedText = text;
+            next.Focus();
+        }
+
+        [Fact]
+        public void PersonnelSheetShowsItsRatesAsItsPrintNamesThemAndWorksThemOut()
+        {
+            FormDriver.Find<TabControl>(_form, "tabControl").SelectedTab = FormDriver.Find<TabPage>(_form, "tabPageK3");
+            var k3 = FormDriver.Find<K3Control>(_form, "k3Control");
+            var lines = FormDriver.All(FormDriver.Find<TableLayoutPanel>(k3, "tableLayoutPanelDetails")).OfType<Label>().Select(l => l.Text).ToList();
+            Assert.Contains("Anteil für unproduktive Zeiten", lines);
+            Assert.Contains("Personalkosten gesamt (Mittellohnpreis)", lines);
+            Assert.Equal("Direkte Personalnebenkosten...", FormDriver.Find<Button>(k3, "buttonDpnk").Text);
+
+            // without wage lines the weighted wage (line 3) is entered: 18.00, 5 % for unproductive times
+            var wage = FormDriver.Find<TextBox>(k3, "textBoxB3");
+            var unproductive = FormDriver.Find<TextBox>(k3, "textBoxA4");
+            Type(wage, "18", unproductive);
+            Type(unproductive, "5", wage);
+
+            var sheet = Field<KalkulationData>("_kalkulationData").SelectedK3;
+            Assert.Equal(5m, sheet.L4UnproduktiveZeitenAnteil);
+            Assert.Equal("0,90", FormDriver.Find<TextBox>(k3, "textBoxB4").Text);
+            Assert.Equal("18,90", FormDriver.Find<TextBox>(k3, "textBoxB5").Text);
+            // with the sheet's 66,66 % direct personnel costs
+            Assert.Equal("31,50", FormDriver.Find<TextBox>(k3, "textBoxB22").Text);
+            Assert.True(k3.IsDirty);
         }
 
         [Fact]

@@ -152,9 +152,12 @@ namespace AVA.Tests.AVAUI
         public void Answer<T>(Action open, Action<T> handle) where T : Form
         {
             var handled = false;
-            _expected.Add((typeof(T), f => { handled = true; handle((T)f); }));
+            Exception error = null;
+            _expected.Add((typeof(T), Mb.FormDriver.Guarded<T>(f => { handled = true; handle(f); }, e => error = e)));
             open();
             Assert.True(handled, typeof(T).Name + " did not open; " + string.Join("; ", Messages));
+            if (error != null)
+                throw new Exception(typeof(T).Name + ": " + error.Message, error);
         }
 
         /// <summary>A menu item of the main window by its name.</summary>
@@ -168,6 +171,15 @@ namespace AVA.Tests.AVAUI
         public void WaitIdle(int seconds = 180) =>
             WaitFor(() => !new[] { "_fileOperationInProgress", "_checkingProjectClose" }.Any(f => (bool)typeof(FormMain)
                 .GetField(f, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)!.GetValue(Form)), seconds, "for the file operation");
+
+        /// <summary>
+        /// Waits until the price comparison's bidder grid shows <paramref name="rows"/> bidders with the
+        /// sums of the last change, as the user sees them: a change within two seconds of the window's
+        /// last recount is counted on its timer (timerUpdateSpiegel), and until then the grid shows the
+        /// sums from before it.
+        /// </summary>
+        public void WaitForSpiegel(int rows) =>
+            WaitFor(() => Field<DataGridView>("dataGridViewSpiegel").RowCount == rows && !Field<bool>("_spiegelUpdatePending"), 30, "for the bidders' sums");
 
         public static void WaitFor(Func<bool> done, int seconds, string what = "")
         {
