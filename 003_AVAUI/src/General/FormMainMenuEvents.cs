@@ -119,7 +119,7 @@ namespace AVAUI.General
             CallFormFileImport(DataExchangeFileFormat.B2063, "");
 
         private void menuDatenaustauschLvDatenImportSydanixExcel_Click(object sender, EventArgs e) =>
-            CallFormFileImport(DataExchangeFileFormat.Excel, "");
+            CallFormFileImport(DataExchangeFileFormat.SydanixExcel, "");
 
         private void menuDatenaustauschLvDatenImportExcelAllgemein_Click(object sender, EventArgs e) =>
             CallFormFileImport(DataExchangeFileFormat.Excel, "");

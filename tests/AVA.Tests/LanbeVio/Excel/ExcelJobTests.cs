@@ -235,5 +235,67 @@ namespace AVA.Tests.LanbeVio.Excel
             Assert.Equal("Wand für Gebäude, Böschung größer", importer.Project.Zusatzpositionen["FF04.0101"].GetLangtext(0, ""));
             Assert.DoesNotContain(importer.Project.Zusatzpositionen.Cast<Positionstext>(), t => t.GetKurztext(0, "") == "Erdarbeiten");
         }
+
+        /// <summary>
+        /// The offer (Anbotlegung) goes out as the program's own Excel file; the bidder enters the
+        /// price parts and the company on the contact sheet, Excel works out the formulas on
+        /// saving, and the file is read back as "LV-Daten Import, Excel (Sydanix)" reads it (the
+        /// format SydanixExcel): the prices reach the bidder.
+        /// </summary>
+        [Theory]
+        [InlineData(false)]
+        [InlineData(true)]
+        public void OfferExportedToExcelWithPricesFilledInGivesThePricesBack(bool closedXml)
+        {
+            var dc = NewDataControl(closedXml);
+            dc.CurrentModule = ProgramModule.Anbotlegung;
+            dc.Project = new LvProjectData((LeistungsbuchCollection)null, true);
+            var lb = new Leistungsbuch(string.Empty) { Nummer = "FF" };
+            lb.InitFreiFormuliert();
+            dc.Project.SelectedLb = lb;
+            foreach (var (number, text, quantity) in new[] { ("01", "Beton", 5m), ("02", "Kies", 3m) })
+            {
+                var pt = new Positionstext(lb, "01", "01", null, null, null, number, null, true);
+                pt.SetKurztext(text);
+                pt.SetEinheit(new EinheitClass("m2"));
+                dc.Project.Zusatzpositionen.Add(pt);
+                var lp = new LeistungsPosition(new PositionsIndexClass(pt));
+                lp.UpdatePositionPerPositionstext(pt, 0);
+                new LogicPos.PosInserter(dc, dc.Project, new AvaError("LV"), null).InsertPositionByPosition(dc.Project, lp, true);
+                ((LeistungsPosition)dc.Project.Positions[lp.PosIndex]).Menge.SetMenge(MType.Input, quantity);
+            }
+            var path = Path.Combine(_dir, "angebot.xlsx");
+            var ae = new AvaError("LV-Export");
+            var ep = new ExportParamsLv(dc, dc.Project, dc.Config, DataExchangeFileFormat.Excel, dc.Project.LocalBieter) { FilePath = path };
+            LvExporter.ExportLv(dc, LvExporter.ArrangeProjectForExport(dc.AccessControl.ProgramMode, dc.Project, dc.Config, ep, ae), ep, ae);
+            Assert.True(ae.IsSuccessful(false), ae.PrintToString());
+            using (var wb = new XLWorkbook(path))
+            {
+                var ws = wb.Worksheet("Positionspreise");
+                var header = ws.Row(1).CellsUsed().ToDictionary(c => c.GetString(), c => c.Address.ColumnNumber);
+                foreach (var (text, lohn, sonstiges) in new[] { ("Beton", 12m, 8m), ("Kies", 2.5m, 5m) })
+                {
+                    var row = ws.RowsUsed().Single(r => r.Cell(header["Stichwort"]).GetString() == text);
+                    row.Cell(header["Lohn"]).Value = lohn;
+                    row.Cell(header["Sonstiges"]).Value = sonstiges;
+                }
+                wb.Worksheet("Projektdaten").CellsUsed().Single(c => c.GetString() == "Firmenname").CellRight().Value = "Bau GmbH";
+                wb.RecalculateAllFormulas();
+                wb.Save();
+            }
+
+            var ip = ImportParams.InitImportParams(dc, dc.Project.Positions, DataExchangeFileFormat.SydanixExcel);
+            ip.FilePath = path;
+            ip.ImportBieter = true;
+            ae = new AvaError("LV-Import");
+            var importer = LvImporter.InitialiseLvImporter(dc, ip, ae);
+            importer.RunPreImport();
+            importer.Run();
+
+            Assert.True(ae.IsSuccessful(false), ae.PrintToString());
+            var bieter = importer.Project.LocalBieter;
+            Assert.Equal("Bau GmbH", bieter.Company.FirmenName);
+            Assert.Equal(new[] { 20m, 7.5m }, dc.Project.Positions.Cast<Position>().Where(p => EinheitClass.IsSet(p.Einheit)).Select(p => bieter.ProjectPreise[p.PosIndex].Gesamtpreis));
+        }
     }
 }
