@@ -311,7 +311,7 @@ public static class FormUtils
         {
             DataTypes.Project.Export.DataExchangeFileFormat.A2063 => "ÖNORM A 2063 (*.onlv)|*.onlv",
             DataTypes.Project.Export.DataExchangeFileFormat.B2063 => "ÖNORM B 2063 (*.dtn;*.dtr)|*.dtn;*.dtr",
-            DataTypes.Project.Export.DataExchangeFileFormat.Excel => "Excel (*.xlsx)|*.xlsx",
+            DataTypes.Project.Export.DataExchangeFileFormat.Excel or DataTypes.Project.Export.DataExchangeFileFormat.AbisExcel => "Excel (*.xlsx)|*.xlsx",
             DataTypes.Project.Export.DataExchangeFileFormat.GaebXml => "GAEB XML (*.x8*)|*.x8*",
             DataTypes.Project.Export.DataExchangeFileFormat.Gaeb2000 => "GAEB 2000 (*.p8*)|*.p8*",
             DataTypes.Project.Export.DataExchangeFileFormat.Gaeb90 => "GAEB 90 (*.d8*)|*.d8*",
