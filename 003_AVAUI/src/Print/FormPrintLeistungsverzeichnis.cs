@@ -136,12 +136,14 @@ namespace AVAUI.Print
 
         /// <summary>
         /// Pages of the other print types are removed, because their tab controls are never
-        /// created.
+        /// created. The print type's settings page is chosen before the first page goes, so it
+        /// shows (Mono shows no page in place of a removed selected one).
         /// </summary>
         private void FormDruckOptionen_Load(object sender, EventArgs e)
         {
             if (_currentPrintOp == PrintEnums.LvAngebot)
             {
+                tabControl.SelectedTab = tabPageEinstellungenAng;
                 tabControl.TabPages.Remove(tabPageEinstellungenAus);
                 tabControl.TabPages.Remove(tabPageEinstellungenAuf);
                 tabControl.TabPages.Remove(tabPageFormatAuftragsLv);
@@ -158,6 +160,7 @@ namespace AVAUI.Print
 
             if (_currentPrintOp == PrintEnums.LvAuftrag)
             {
+                tabControl.SelectedTab = tabPageEinstellungenAuf;
                 tabControl.TabPages.Remove(tabPageEinstellungenAus);
                 tabControl.TabPages.Remove(tabPageEinstellungenAng);
                 tabControl.TabPages.Remove(tabPagePreisleisten);

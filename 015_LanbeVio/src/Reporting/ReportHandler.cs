@@ -1073,9 +1073,18 @@ public class ReportHandler : IDisposable
         // that opened it closes and activates the main window again.
         var owner = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && !f.Modal);
         var frm = new FormReporting(dc, report, extension);
+        // Mono moves the activation back to the open modal dialog from every window whose loop
+        // context is the dialog's. Once a nested dialog (a message box, an error protocol) has ended
+        // inside it, Mono has cleared that dialog's context, which modeless windows lack too, so the
+        // preview of such a print dialog was sent behind it. Under Mono the preview gets its own.
+        MonoFormContextField?.SetValue(frm, new ApplicationContext());
         frm.Show(owner);
         frm.Activate();
     }
+
+    private static readonly System.Reflection.FieldInfo MonoFormContextField = Type.GetType("Mono.Runtime") == null
+        ? null
+        : typeof(Form).GetField("context", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
 
     public void LaunchReportPreview(string extension)
     {

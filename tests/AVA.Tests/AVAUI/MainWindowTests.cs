@@ -1,5 +1,6 @@
 using System.Reflection;
 using AVAUI.General;
+using AVAUI.Print;
 using LanbeVio;
 using LanbeVio.DataTypes.Error;
 using LanbeVio.DataTypes.Pos;
@@ -59,16 +60,37 @@ namespace AVA.Tests.AVAUI
         }
 
         [Fact]
-        public void APrintPreviewBelongsToTheMainWindowSoItStaysInFrontOfIt()
+        public void TheLvPrintDialogShowsItsSettingsAndItsPreviewComesInFrontOfIt()
         {
             _mw.Show();
             _mw.AddPosition("Estrich", 12.5m);
+            FormReporting preview = null;
 
-            _mw.Click("menuDruckenStichwortliste");
-            MainWindow.WaitFor(() => Application.OpenForms.OfType<FormReporting>().Any(), 60, "for the preview");
+            _mw.Answer<FormPrintLeistungsverzeichnis>(() => _mw.Click("menuDruckenLeistungsverzeichnis"), d =>
+            {
+                try
+                {
+                    MainWindow.WaitFor(() => !d.IsLoading, 60, "for the print dialog");
+                    // the offer LV's settings page stands in place of the first page, which Load removes
+                    Assert.True(Mb.FormDriver.Find<TabPage>(d, "tabPageEinstellungenAng").Visible);
 
-            // without an owner the main window, activated again when a print dialog closed, covered it
-            Assert.Same(_mw.Form, Application.OpenForms.OfType<FormReporting>().Single().Owner);
+                    // the closing text is to be printed but has none: a message, a dialog of the print dialog's
+                    _mw.Answer<FormErrorProtocol>(() => Mb.FormDriver.Find<Button>(d, "buttonPrintPreview").PerformClick(), p => p.DialogResult = DialogResult.OK);
+                    MainWindow.WaitFor(() => (preview = Application.OpenForms.OfType<FormReporting>().FirstOrDefault()) != null, 60, "for the preview");
+
+                    // Mono sends the activation of a window whose loop context is the modal dialog's
+                    // back to the dialog; after the message the dialog's is cleared, as a modeless window's
+                    var context = typeof(Form).GetField("context", BindingFlags.Instance | BindingFlags.NonPublic)!;
+                    Assert.NotSame(context.GetValue(d), context.GetValue(preview));
+                }
+                finally
+                {
+                    d.Close();
+                }
+            });
+
+            // without an owner the main window, activated again when the print dialog closed, covered it
+            Assert.Same(_mw.Form, preview.Owner);
         }
 
         [Fact]
