@@ -109,6 +109,11 @@ namespace AVA.Tests.AVAUI
         /// <summary>Shows the window as Application.Run does and waits until its content has loaded.</summary>
         public FormMain Show()
         {
+            // xunit runs a test under a context of its own that counts each post to this thread and,
+            // once the test returns, waits until all have run; one the window left pending then (a
+            // timer's recount continuing after its Task.Run) never ran, as nothing pumps this
+            // thread any more, and the run hung. The window posts to this thread's context directly.
+            SynchronizationContext.SetSynchronizationContext(_context);
             Form = new FormMain(Dc, null);
             Form.Show();
             WaitFor(() => !Form.IsLoading || Form.IsDisposed, 120);

@@ -116,6 +116,9 @@ namespace AVA.Tests.AVAUI.Mb
 
         private void Handle()
         {
+            // the test's own posts go to this thread's context, not to the one xunit runs the test
+            // under, which waits for them after the test, when nothing pumps (see MainWindow.Show)
+            SynchronizationContext.SetSynchronizationContext(_context);
             foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.Modal && !_seen.Contains(f)).ToList())
             {
                 _seen.Add(form);

@@ -22,6 +22,7 @@ namespace AVA.Tests.AVAUI.Spiegel
         private readonly SynchronizationContext _previous = SynchronizationContext.Current;
         private readonly bool _autoInstall = WindowsFormsSynchronizationContext.AutoInstall;
         private readonly Control _thread = new();
+        private readonly SynchronizationContext _context;
 
         /// <summary>The window's awaits continue on this thread, as on the program's UI thread.</summary>
         private sealed class ThreadContext(Control control) : SynchronizationContext
@@ -35,7 +36,7 @@ namespace AVA.Tests.AVAUI.Spiegel
         {
             _thread.CreateControl();
             WindowsFormsSynchronizationContext.AutoInstall = false;
-            SynchronizationContext.SetSynchronizationContext(new ThreadContext(_thread));
+            SynchronizationContext.SetSynchronizationContext(_context = new ThreadContext(_thread));
         }
 
         public void Dispose()
@@ -60,6 +61,8 @@ namespace AVA.Tests.AVAUI.Spiegel
             p.Spiegel.BieterDictionary[1] = b1;
             p.Spiegel.BieterDictionary[2] = b2;
 
+            // the window's posts go to this thread's context, not to xunit's (see MainWindow.Show)
+            SynchronizationContext.SetSynchronizationContext(_context);
             var form = new FormSpiegelAuswertung(_f.Dc, p);
             form.Show();
             Pump(form, () => form.IsLoading, 60);
