@@ -118,6 +118,32 @@ namespace AVA.Tests.AVAUI
         }
 
         [Fact]
+        public void APriceBeingTypedKeepsItsBoxOverItsCellWhenTheGridScrollsSideways()
+        {
+            Enter(ProgramModule.Anbotlegung, "tabPageAnbotlegung");
+            var beton = _mw.AddPosition("Beton", 5m);
+            _mw.Form.RefreshDataGrid(this, EventArgs.Empty);
+            _mw.Form.Width = 900;   // the grid's columns no longer fit
+            Application.DoEvents();
+            var grid = _mw.Form.dataGridViewMain;
+            grid.CurrentCell = grid.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells["PosIndex"].Value == beton.PosIndex).Cells["Pa1"];
+            grid.BeginEdit(true);
+
+            // the scroll bar's right arrow clicked until the end, then back to the start
+            var bar = (ScrollBar)typeof(DataGridView).GetProperty("HorizontalScrollBar", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)!.GetValue(grid);
+            var onScroll = typeof(ScrollBar).GetMethod("OnScroll", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)!;
+            foreach (var to in new[] { bar.Maximum, 0 })
+            {
+                onScroll.Invoke(bar, [new ScrollEventArgs(ScrollEventType.ThumbPosition, bar.Value, to, ScrollOrientation.HorizontalScroll)]);
+                Application.DoEvents();
+                // Mono left the box where the edit began, over other columns
+                var cell = grid.GetCellDisplayRectangle(grid.CurrentCell.ColumnIndex, grid.CurrentCell.RowIndex, false);
+                Assert.InRange(grid.EditingControl.Left, cell.Left, cell.Left + 5);
+            }
+            Assert.Empty(_mw.Messages);
+        }
+
+        [Fact]
         public void TheBiddersGridListsEachNewBidderWithItsSum()
         {
             Enter(ProgramModule.Angebotspruefung, "tabPageAngebotspruefung");

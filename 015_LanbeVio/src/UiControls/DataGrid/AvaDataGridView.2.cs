@@ -708,6 +708,8 @@ namespace LanbeVio.UiControls.DataGrid
             if (MonoFirstColumnField != null)
                 ShowMonoFirstColumn(_monoFirstColumn);
             base.OnScroll(e);
+            if (MonoFirstColumnField != null)
+                PlaceMonoEditingControl();
             RepositionHeaderCheckBoxes();
             RefreshDpiAwareScrollbars();
         }

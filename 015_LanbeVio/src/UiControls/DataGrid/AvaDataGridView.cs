@@ -567,7 +567,22 @@ namespace LanbeVio.UiControls.DataGrid
             MonoFirstColumnField.SetValue(this, _monoFirstColumn);
             HorizontalScrollBar.Value = offset;
             HorizontalScrollingOffset = offset;
+            PlaceMonoEditingControl();
             Invalidate();
+        }
+
+        /// <summary>
+        /// Mono leaves a cell's editing control where the edit began when the grid scrolls; it moves
+        /// with its cell and is hidden while the cell is out of view, as on .NET.
+        /// </summary>
+        private void PlaceMonoEditingControl()
+        {
+            if (!IsCurrentCellInEditMode || EditingControl == null)
+                return;
+            var cell = GetCellDisplayRectangle(CurrentCell.ColumnIndex, CurrentCell.RowIndex, false);
+            EditingControl.Visible = cell.Width > 0 && cell.Height > 0;
+            if (EditingControl.Visible)
+                CurrentCell.PositionEditingControl(true, true, cell, cell, CurrentCell.InheritedStyle, false, false, false, false);
         }
 
         /// <summary>Scrolls the least that shows the column whole (from its left edge where it is wider than the view).</summary>
