@@ -102,7 +102,8 @@ namespace AVA.Tests.AVAUI
             {
                 try
                 {
-                    MainWindow.WaitFor(() => !f.IsLoading, 30, "for the text dialog");
+                    // OK waits for the check of the book's shared files, as the user does
+                    MainWindow.WaitFor(() => !f.IsLoading && FormDriver.Find<Button>(f, "buttonOK").Enabled, 30, "for the text dialog");
                     look?.Invoke(f);
                     f.Controls.Find("textBoxKurztext", true).Single().Text = kurztext;
                     FormDriver.Find<Button>(f, "buttonOK").PerformClick();

@@ -49,7 +49,8 @@ namespace AVA.Tests.AVAUI
             {
                 try
                 {
-                    MainWindow.WaitFor(() => !f.IsLoading, 30, "for the text editor to load");
+                    // OK waits for the check of the book's shared files, as the user does
+                    MainWindow.WaitFor(() => !f.IsLoading && f.Controls.Find("buttonOK", true).Single().Enabled, 30, "for the text editor to load");
                     f.Controls.Find("textBoxKurztext", true).Single().Text = "Beton C25/30";
                     f.Controls.Find("buttonOK", true).OfType<Button>().Single().PerformClick();
                 }
