@@ -580,8 +580,9 @@ namespace LanbeVio.UiControls.DataGrid
             if (!IsCurrentCellInEditMode || EditingControl == null)
                 return;
             var cell = GetCellDisplayRectangle(CurrentCell.ColumnIndex, CurrentCell.RowIndex, false);
-            EditingControl.Visible = cell.Width > 0 && cell.Height > 0;
-            if (EditingControl.Visible)
+            var inView = cell.Width > 0 && cell.Height > 0;
+            EditingControl.Visible = inView;
+            if (inView)
                 CurrentCell.PositionEditingControl(true, true, cell, cell, CurrentCell.InheritedStyle, false, false, false, false);
         }
 
