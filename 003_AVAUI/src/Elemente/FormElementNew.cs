@@ -271,7 +271,7 @@ public class FormElementNew : AvaForm
             AvaDataType.String, 40, false);
         dataGridViewPositions.SetHiddenColumn("T");
         dataGridViewPositions.SetColumnNumber("Faktor", Resources.FormElementNew_ColFaktor,
-            AvaDataType.Decimal, 5, columnAlignment: DataGridViewContentAlignment.MiddleRight);
+            AvaDataType.Decimal, 5, false, columnAlignment: DataGridViewContentAlignment.MiddleRight);
         dataGridViewPositions.SetColumn("M-Code", Resources.FormElementNew_ColMCode,
             AvaDataType.String, 50, false);
         dataGridViewPositions.SetColumnWidth("M-Code", 50, GetMCodeEntries(), false);

@@ -127,7 +127,7 @@ namespace AVAAbrechnung.BkIndex
             dataGridView.SetColumn("PreisbasisNeu", "Neu", AvaDataType.String, new[] { "0000_", "Neu_" });
             dataGridView.SetColumnContentAlignment("PreisbasisAlt", System.Windows.Forms.DataGridViewContentAlignment.MiddleRight);
             dataGridView.SetColumnContentAlignment("PreisbasisNeu", System.Windows.Forms.DataGridViewContentAlignment.MiddleRight);
-            dataGridView.SetColumnNumber("Faktor", "Faktor", AvaDataType.Decimal, 8);
+            dataGridView.SetColumnNumber("Faktor", "Faktor", AvaDataType.Decimal, 8, false);
             // Column: Multi-Select
             dataGridView.SetMultiSelect("Index", false);
             // The hidden Format column holds the code that selects the row colour.

@@ -62,12 +62,15 @@ namespace AVA.Tests.AVAUI
                         selection.Close();
                     });
                     var grid = FormDriver.Find<AvaDataGridView>(f, "dataGridViewPositions");
+                    // the factor typed into its cell, as the grid's editing control gets it
+                    grid.CurrentCell = grid["Faktor", 0];
+                    grid.BeginEdit(true);
+                    grid.EditingControl.Text = "2";
                     // the click as the grid gets it from the mouse opens the cell's list; V1 is picked from it
                     grid.CurrentCell = grid["M-Code", 0];
                     typeof(DataGridView).GetMethod("OnCellClick", BindingFlags.Instance | BindingFlags.NonPublic)!
                         .Invoke(grid, [new DataGridViewCellEventArgs(grid.Columns["M-Code"].Index, 0)]);
                     ((ComboBox)grid.EditingControl).SelectedItem = "V1";
-                    grid["Faktor", 0].Value = 2m;
                     FormDriver.Find<Button>(f, "buttonOK").PerformClick();
                 }
                 finally
