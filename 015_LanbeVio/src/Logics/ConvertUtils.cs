@@ -382,8 +382,9 @@ public static class ConvertUtils
     #endregion
 
     /// <summary>
-    /// A text of an old text book read into the internal text format; <paramref name="asLangtext"/>
-    /// false reads it as a comment (memo). Text that is not well formed is taken as plain text.
+    /// A text of an old text book read into the internal text format: a long text becomes a
+    /// paragraph; <paramref name="asLangtext"/> false reads it as a comment (memo). Text that is
+    /// not well formed is taken as plain text.
     /// </summary>
     public static string ParseTextAsHtml(LargeString text, bool asLangtext = true, AvaError ae = null, IRefItem refItem = null)
     {
@@ -391,7 +392,7 @@ public static class ConvertUtils
         var pp = new ParseParams(refItem, ae ?? new AvaError("silent"));
         try
         {
-            return asLangtext ? Global.InternalToInternal(text, pp) : Global.InternalToInternalMemo(text, pp);
+            return asLangtext ? Global.InternalToInternal(Global.PlaintextToInternal(text), pp) : Global.InternalToInternalMemo(text, pp);
         }
         catch (Exception)
         {

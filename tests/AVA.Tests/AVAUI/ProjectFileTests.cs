@@ -2,10 +2,14 @@ using System.Reflection;
 using System.Windows.Forms;
 using AVA.Tests.AVAUI.Mb;
 using AVALibrary.ExchangeUi;
+using AVALibrary.General;
 using AVALibrary.Misc;
 using AVAUI.General;
+using DevExpress.XtraRichEdit;
 using LanbeVio;
 using LanbeVio.DataTypes.Pos;
+using LanbeVio.DataTypes.Pos.Enums;
+using LanbeVio.DataTypes.Pos.Text;
 using LanbeVio.UiControls.DataGrid;
 using Xunit;
 
@@ -213,6 +217,10 @@ namespace AVA.Tests.AVAUI
             // Einstellungen: projects are also saved in the old format (.AT0/.AT1 and the files beside them)
             _mw.Dc.ConfigPrg.SaveProjectsInOldFormat = true;
             var pos = _mw.AddPosition("Estrich", 12.5m);
+            // a text of the LV's own (Z), as the user writes them in the free-text book, with its long text
+            var text = _mw.Dc.Project.Zusatzpositionen[pos.TextIndex];
+            text.Herkunft = pos.Herkunft = PosHerkunft.Projektzusatz;
+            text.SetLangtext((LargeString)"<p>Estrich schwimmend, Stärke 5 cm</p>");
             // the book the window shows while its positions are inserted; the old format records it
             _mw.Dc.Project.SelectedLb = pos.Leistungsbuch;
             SaveAs("Schule", "Rohbau");
@@ -229,6 +237,25 @@ namespace AVA.Tests.AVAUI
             Assert.Equal("Rohbau", _mw.Dc.Project.Id.LeistungsverzeichnisName);
             pos = Find("Estrich");
             Assert.Equal(12.5m, pos.Menge.GetSum(pos.Einheit, _mw.Dc.Config.Mro));
+            // its long text (read from the .AT2) shows, also after a save and a reopen
+            Assert.Equal("Estrich schwimmend, Stärke 5 cm", LongText("Estrich"));
+            _mw.Click("menuProjektSave");
+            _mw.WaitIdle();
+            _mw.Click("menuProjektNew");
+            _mw.WaitIdle();
+            OpenRecent("Schule | LV: Rohbau");
+            Assert.Equal("Estrich schwimmend, Stärke 5 cm", LongText("Estrich"));
+            Assert.Empty(_mw.Messages);
+        }
+
+        /// <summary>Langtext (F4) for the LV's row <paramref name="stichwort"/>: the text its window shows.</summary>
+        private string LongText(string stichwort)
+        {
+            var grid = _mw.Form.dataGridViewMain;
+            grid.SelectedIndex = (string)grid.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells["Stichwort"].Value == stichwort).Cells["PosIndex"].Value;
+            _mw.Field<Button>("buttonLangtext").PerformClick();
+            using var window = Application.OpenForms.OfType<FormLangtextView>().Single();
+            return FormDriver.All(window).OfType<RichEditControl>().Single().Text.Trim();
         }
 
         [Fact]

@@ -101,7 +101,7 @@ namespace AVA.Tests.AVAUI
             Assert.Equal(new[] { "AvaMessageBoxDialog: 6 Vorkommnisse von 'Baugrube' wurden erfolgreich ersetzt!" }, mw.Messages);
             Assert.Equal(new[] { "Aushub Grube", "Verbau Grube", "Planum Grube", "Planum Grube" }, mw.Form.dataGridViewMain.Rows.Cast<DataGridViewRow>()
                 .Where(r => r.Cells["Typ"].Value.ToString() == PosTyp.Grundposition.Name).Select(r => (string)r.Cells["Stichwort"].Value));
-            Assert.Equal("Grube für Gebäude, Böschung größer", (string)mw.Dc.Project.Zusatzpositionen["7701.0103"].GetContentObject(0).Langtext);
+            Assert.Equal("<p>Grube für Gebäude, Böschung größer</p>", (string)mw.Dc.Project.Zusatzpositionen["7701.0103"].GetContentObject(0).Langtext);
         }
 
         /// <summary>Chooses book 77 in the main window, types group 01 and the number into its position box and adds.</summary>
