@@ -175,10 +175,14 @@ namespace AVA.Tests.LanbeVio.Excel
         /// HG 01 Rohbau with OG 01 Erdarbeiten and OG 02 Beton goes out as the program's Excel file
         /// and is read back into a project with these groups, as the LV import form runs it (the
         /// columns assigned, the first row ignored, "In bestehendes Projekt einfügen"): the rows of
-        /// the groups alone ("01", "01.01") are the groups, not positions or extra levels.
+        /// the groups alone ("01", "01.01") are the groups, not positions or extra levels. Into a
+        /// new project, which has no groups, the numbers are the chosen book's (FF): the rows too
+        /// long for it are refused, each with its error.
         /// </summary>
-        [Fact]
-        public void LvExportedToExcelAndReadBackKeepsItsGroupsAndPositions()
+        [Theory]
+        [InlineData(true)]
+        [InlineData(false)]
+        public void LvExportedToExcelAndReadBackKeepsItsGroupsAndPositions(bool intoGroups)
         {
             var lb = new Leistungsbuch(string.Empty) { Nummer = "FF" };
             lb.InitFreiFormuliert();
@@ -214,10 +218,11 @@ namespace AVA.Tests.LanbeVio.Excel
             Assert.True(ae.IsSuccessful(false), ae.PrintToString());
 
             var target = NewDataControl(true);
-            target.Project = Groups();
+            if (intoGroups)
+                target.Project = Groups();
             var ip = ImportParams.InitImportParams(target, target.Project.Positions, DataExchangeFileFormat.Excel);
             ip.FilePath = path;
-            ip.InsertInProject = true;
+            ip.InsertInProject = intoGroups;
             ae = new AvaError("LV-Import");
             var importer = (LvExcelImport)LvImporter.InitialiseLvImporter(target, ip, ae);
             var dt = new System.Data.DataTable();
@@ -226,10 +231,18 @@ namespace AVA.Tests.LanbeVio.Excel
             foreach (var (column, index) in new[] { (ExcelImportIndexes.Positionsnummer, 0), (ExcelImportIndexes.Kurztext, 2), (ExcelImportIndexes.Langtext, 3), (ExcelImportIndexes.Menge, 4), (ExcelImportIndexes.Einheit, 5) })
                 eib.ImportData.Map[column] = index;
             eib.ImportData.IgnorierteZeilen = 1;
+            // the book is chosen only without groups (the form's book selector is off with them)
+            if (!intoGroups)
+                eib.ImportData.SelectedLbNumber = "FF";
             eib.PopulateImportItems(dt.Rows);
             importer.RunPreImport();
             importer.Run();
 
+            if (!intoGroups)
+            {
+                Assert.Contains("Fehler: Pos. 01.01010: Die Positionsnummer enthält überzählige Zeichen", ae.PrintToString());
+                return;
+            }
             Assert.True(ae.IsSuccessful(true), ae.PrintToString());
             Assert.Equal(Structure(dc.Project, p => p.Menge.GetSum(p.Einheit, dc.Config.Mro)), Structure(importer.Project, p => p.Menge.GetSum(p.Einheit, importer.PrjConfig.Mro)));
             Assert.Equal("Wand für Gebäude, Böschung größer", importer.Project.Zusatzpositionen["FF04.0101"].GetLangtext(0, ""));

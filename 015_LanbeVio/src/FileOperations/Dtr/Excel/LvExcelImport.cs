@@ -203,11 +203,12 @@ public class LvExcelImport : LvImporter
             else
             {
                 // After insertion the position is fetched again from the project, because only
-                // that stored instance receives quantity and prices.
+                // that stored instance receives quantity and prices. A position the inserter
+                // refused (its error names the position) is not in the project.
                 pi.InsertPositionByPosition(project, lpNew, true);
 
                 // check if there is a unit
-                if (project.Positions[lpNew.PosIndex] is LeistungsPosition lpProject && HasEinheit(lpProject, item))
+                if (project.Positions.Contains(lpNew.PosIndex) && project.Positions[lpNew.PosIndex] is LeistungsPosition lpProject && HasEinheit(lpProject, item))
                 {
                     lpProject.Menge.SetMenge(Menge.MType.Input, item.Menge);
                     InsertPreis(lpProject, project, item);
