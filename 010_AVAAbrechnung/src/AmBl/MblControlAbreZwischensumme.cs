@@ -1,4 +1,5 @@
 using LanbeVio.DataTypes.Error;
+using LanbeVio.DataTypes.Abre.Mb;
 using LanbeVio.DataTypes.Mb;
 using LanbeVio.Logics.Validator;
 using AVALibrary.MbUi;
@@ -76,9 +77,9 @@ public partial class MblControlAbreZwischensumme : MbLineControl
     }
 
     /// <summary>
-    /// Aus dem Form-Objekt extrahiert, das vom Dialog verwendet wurde, eine neue Instanz von MblZwischensumme und gibt das zurück
+    /// Aus dem Form-Objekt extrahiert, das vom Dialog verwendet wurde, eine neue Instanz von MblAbreZwischensumme und gibt das zurück
     /// </summary>
-    /// <returns>MblZwischensumme</returns>
+    /// <returns>MblAbreZwischensumme</returns>
     public override MbLine SaveForm(AvaError ae)
     {
         // A disabled box means no variable: an empty name is saved and not checked.
@@ -90,7 +91,7 @@ public partial class MblControlAbreZwischensumme : MbLineControl
 
         // Builds a new line rather than changing _mblZs; the line number comes from the last
         // SetForm.
-        var mblZs = new MblZwischensumme()
+        var mblZs = new MblAbreZwischensumme()
         {
             LineNumber = _lineNumber,
             Title = textBoxTitle.Text

@@ -2,9 +2,11 @@ using System.Windows.Forms;
 using AVA.Tests.AVAUI;
 using AVAAbrechnung;
 using AVAAbrechnung.AmBl;
+using AVAAbrechnung.FileOperations;
 using LanbeVio;
 using LanbeVio.DataTypes.Abre;
 using LanbeVio.DataTypes.Abre.Mb;
+using LanbeVio.DataTypes.Error;
 using LanbeVio.DataTypes.Pos;
 using LanbeVio.UiControls.DataGrid;
 using Xunit;
@@ -104,6 +106,36 @@ namespace AVA.Tests.AVAAbrechnung
             Assert.Empty(_mw.Messages.Skip(1));
             // the name typed for the sheet outlasts its inserted lines
             Assert.Equal("Keller", amBl.AmBlName);
+        }
+
+        [Fact]
+        public void ASubtotalInsertedIntoASheetIsBackWithItsValueAfterSavingAndOpening()
+        {
+            var pos = TakeOverIntoBilling(_mw);
+            var billing = _mw.Field<AbreControl>("_abreControl");
+            Find<TabControl>(billing, "tabControl").SelectedIndex = 1;
+            Pump(500);
+            var sheets = Find<AmBlControl>(billing, "amBlControl");
+            Find<Button>(sheets, "buttonAdd").PerformClick();
+            Pump(500);
+            var amBl = Assert.Single(_mw.Dc.AbreData.AmBlCol);
+            Lines(sheets).Focus();
+            Insert(sheets, amBl.AmBlNumber + " - ", "buttonPosition", d =>
+            {
+                var grid = Find<AvaDataGridView>(d, "dataGridView");
+                grid.SelectRow(grid.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells["PosIndex"].Value == pos.PosIndex).Index);
+            });
+            Insert(sheets, "Mauerwerk", "buttonFormel", d => Find<TextBox>(d, "textBoxFormulaContent").Text = "13");
+            Insert(sheets, "13", "buttonZwischensumme", d => Find<TextBox>(d, "textBoxTitle").Text = "Summe Beton");
+
+            var ae = new AvaError("Abrechnung speichern");
+            Assert.True(FileHandlerAbre.SaveAbreFile(_mw.Dc, true, ae), ae.PrintToString());
+            var opened = FileHandlerAbre.LoadAbreData(_mw.Dc, AbreProjectData.GetFilePath(_mw.Dc.Project.Id, false), ae);
+
+            Assert.True(ae.IsSuccessful(false), ae.PrintToString());
+            var subtotal = Assert.Single(Assert.Single(opened.AmBlCol).AmBr.OfType<MblAbreZwischensumme>());
+            Assert.Equal("Summe Beton", subtotal.Title);
+            Assert.Equal(13m, subtotal.GetResult());
         }
     }
 }
