@@ -67,13 +67,13 @@ namespace AVAAbrechnung.FileOperations
         {
             try
             {
+                ReExportA2063 fec = new(dc, abreData, ep, ae);
+                // The final flag is true only for a final invoice. The invoice is built before
+                // the writer creates the file, so a failure while building leaves no empty file.
+                RechnungA2063 rg = fec.CreateRechnung(r, cre,
+                                 ep.RechnungsTyp is ReType.Schlussrechnung);
                 using (A2063Writer writer = new(ep.FilePath, true, ae))
                 {
-                    ReExportA2063 fec = new(dc, abreData, ep, ae);
-                    // The final flag is true only for a final invoice.
-                    RechnungA2063 rg = fec.CreateRechnung(r, cre,
-                                     ep.RechnungsTyp is ReType.Schlussrechnung);
-
                     LanbeVio.FileOperations.Dtr.A2063.Def.Export.OnRe export = new(writer, ep.A2063Version);
                     export.DoRechnung(rg, ae);
                 }

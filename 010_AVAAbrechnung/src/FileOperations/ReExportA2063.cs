@@ -653,9 +653,9 @@ public class ReExportA2063 {
         // unit. Group entries only get number, origin, type and text.
         if (!string.IsNullOrEmpty((string)pos.Eh) && pos is RechnungsPositionA2063 rePos) {
             rePos.mengen = FromIstMenge(abrePos.IstMenge);
-            // Convert.ToInt16 throws if Leistungsteil cannot be converted or does not fit into a
-            // short.
-            pos.Leistungsteil = new LeistungsteilNummerA2063(Convert.ToInt16(abrePos.Leistungsteil));
+            // A position without Leistungsteil gets the first of the project or 01, as the LV
+            // export and the repair on loading give it.
+            pos.Leistungsteil = new LeistungsteilNummerA2063(Convert.ToInt16(string.IsNullOrEmpty(abrePos.Leistungsteil) ? _abreData.Leistungsteile.FirstOrDefault()?.Index ?? "01" : abrePos.Leistungsteil));
             PositionPreis posPreis;
             if (_abreData.AbrePreise.Contains(abrePos.Index)) {
                 posPreis = _abreData.AbrePreise[abrePos.Index];

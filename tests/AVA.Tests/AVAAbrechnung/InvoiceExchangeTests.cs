@@ -11,6 +11,7 @@ using LanbeVio.Config.Settings;
 using LanbeVio.DataTypes.Abre;
 using LanbeVio.DataTypes.Abre.Mb;
 using LanbeVio.DataTypes.Error;
+using LanbeVio.DataTypes.Mb;
 using LanbeVio.DataTypes.Preis;
 using LanbeVio.DataTypes.Project.Export;
 using LanbeVio.FileOperations.Dtr;
@@ -92,7 +93,11 @@ namespace AVA.Tests.AVAAbrechnung
             p.Abre.Id.Name = "Schule";
             p.Abre.Id.LeistungsverzeichnisName = "Rohbau";
             Directory.CreateDirectory(p.Abre.ProjektDirectoryPath);
-            p.Measure(p.Az, "1", ("01", "5"), ("02", "2"));
+            var sheet = p.Measure(p.Az, "1", ("01", "5"), ("02", "2"));
+            // positions typed into the LV with no Leistungsteil chosen, and the sheet ends in a sub-total
+            foreach (var pos in p.Abre.Positions.OfType<AbrePosition>()) pos.Leistungsteil = "";
+            sheet.AmBr.AddLine(new MblAbreZwischensumme { Title = "Summe" }, sheet.AmBr.Count + 1);
+            sheet.ReAssembleCalculate(MbType.Abrechnung, new AvaError("Aufmaßblatt"));
             var ar = p.Add(new Abschlagsrechnung(p.Az, p.Dc.Config.Srs, null));
             p.Calculate(ar);
             var path = Path.Combine(_f.Root, "rechnung.onlv");
@@ -125,6 +130,7 @@ namespace AVA.Tests.AVAAbrechnung
             Assert.Contains("Information: RE 2063: Auftragscode wurde auf - gesetzt", FormDriver.Find<TextBox>(form, "textBoxErrorProtocol").Text);
             var q = ReadBack(path);
             Assert.Equal(ar.Rechnungsbetrag, q.Az.Abschlagsrechnung.Rechnungsbetrag);
+            Assert.Equal(sheet.AmBr.OfType<MblAbreZwischensumme>().Single().GetResult(), Assert.Single(Assert.Single(q.Abre.AmBlCol).AmBr.OfType<MblAbreZwischensumme>()).GetResult());
         }
 
         private static T Field<T>(object o, string name, Type type = null) =>
