@@ -38,6 +38,7 @@ namespace AVAAbrechnung.FileOperations
                 }
                 if (retval != 0)
                 {
+                    ae.OnErrorFile(ip.FilePath, ErrorType.Error, "Fehler beim Laden des Datenträgerschemas!");
                     return null;
                 }
 

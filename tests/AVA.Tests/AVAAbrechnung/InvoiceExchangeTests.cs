@@ -133,6 +133,21 @@ namespace AVA.Tests.AVAAbrechnung
             Assert.Equal(sheet.AmBr.OfType<MblAbreZwischensumme>().Single().GetResult(), Assert.Single(Assert.Single(q.Abre.AmBlCol).AmBr.OfType<MblAbreZwischensumme>()).GetResult());
         }
 
+        [Fact]
+        public void AnEmptyInvoiceFileIsReportedInTheImportLog()
+        {
+            var p = new BilledProject(_f);
+            var path = Path.Combine(_f.Root, "leer.onre");
+            File.WriteAllText(path, "");
+            using var form = new FormReImport(p.Dc);
+            form.Show();
+
+            Field<TextBox>(form, "_textBoxFile").Text = path;
+            FormDriver.All(form).OfType<Button>().Single(b => b.Text == "Importieren").PerformClick();
+
+            Assert.Contains("leer.onre", Field<TextBox>(form, "_textBoxProtocol").Text);
+        }
+
         private static T Field<T>(object o, string name, Type type = null) =>
             (T)(type ?? o.GetType()).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic)!.GetValue(o);
     }
