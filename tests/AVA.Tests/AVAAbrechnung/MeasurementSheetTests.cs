@@ -50,6 +50,22 @@ namespace AVA.Tests.AVAAbrechnung
             Pump(500);
         }
 
+        /// <summary>The billing's measurement sheets, on their tab.</summary>
+        private static AmBlControl Sheets(AbreControl billing)
+        {
+            Find<TabControl>(billing, "tabControl").SelectedIndex = 1;
+            Pump(500);
+            return Find<AmBlControl>(billing, "amBlControl");
+        }
+
+        /// <summary>Inserts a line of <paramref name="pos"/>, picked in the insert dialog, under the title of <paramref name="amBl"/>.</summary>
+        private void InsertPosition(AmBlControl sheets, AbreAmBl amBl, LeistungsPosition pos) =>
+            Insert(sheets, amBl.AmBlNumber + " - ", "buttonPosition", d =>
+            {
+                var grid = Find<AvaDataGridView>(d, "dataGridView");
+                grid.SelectRow(grid.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells["PosIndex"].Value == pos.PosIndex).Index);
+            });
+
         /// <summary>An LV of one position taken over into billing; the user is on the billing tab.</summary>
         internal static LeistungsPosition TakeOverIntoBilling(MainWindow mw)
         {
@@ -71,9 +87,7 @@ namespace AVA.Tests.AVAAbrechnung
             // the user is on the billing tab's measurement sheets
             var pos = TakeOverIntoBilling(_mw);
             var billing = _mw.Field<AbreControl>("_abreControl");
-            Find<TabControl>(billing, "tabControl").SelectedIndex = 1;
-            Pump(500);
-            var sheets = Find<AmBlControl>(billing, "amBlControl");
+            var sheets = Sheets(billing);
             var insertButtons = new[] { "buttonPosition", "buttonFormel", "buttonKommentar", "buttonHilfsergebnis", "buttonZwischensumme" };
             Assert.All(insertButtons, b => Assert.Contains("einfügen", Find<Button>(sheets, b).Text));
 
@@ -83,11 +97,7 @@ namespace AVA.Tests.AVAAbrechnung
             // the user names the new sheet in the name editor it opens
             Find<AvaDataGridView>(Find<AmBlManagerControl>(sheets, "amBlManagerControl"), "dataGridView").EditingControl.Text = "Keller";
             Lines(sheets).Focus();
-            Insert(sheets, amBl.AmBlNumber + " - ", "buttonPosition", d =>
-            {
-                var grid = Find<AvaDataGridView>(d, "dataGridView");
-                grid.SelectRow(grid.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells["PosIndex"].Value == pos.PosIndex).Index);
-            });
+            InsertPosition(sheets, amBl, pos);
             Insert(sheets, "Mauerwerk", "buttonFormel", d => Find<TextBox>(d, "textBoxFormulaContent").Text = "2,5*4+1,5*2");
 
             // the formula stands under the position line, not in the sheet's helper calculation
@@ -112,19 +122,12 @@ namespace AVA.Tests.AVAAbrechnung
         public void ASubtotalInsertedIntoASheetIsBackWithItsValueAfterSavingAndOpening()
         {
             var pos = TakeOverIntoBilling(_mw);
-            var billing = _mw.Field<AbreControl>("_abreControl");
-            Find<TabControl>(billing, "tabControl").SelectedIndex = 1;
-            Pump(500);
-            var sheets = Find<AmBlControl>(billing, "amBlControl");
+            var sheets = Sheets(_mw.Field<AbreControl>("_abreControl"));
             Find<Button>(sheets, "buttonAdd").PerformClick();
             Pump(500);
             var amBl = Assert.Single(_mw.Dc.AbreData.AmBlCol);
             Lines(sheets).Focus();
-            Insert(sheets, amBl.AmBlNumber + " - ", "buttonPosition", d =>
-            {
-                var grid = Find<AvaDataGridView>(d, "dataGridView");
-                grid.SelectRow(grid.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells["PosIndex"].Value == pos.PosIndex).Index);
-            });
+            InsertPosition(sheets, amBl, pos);
             Insert(sheets, "Mauerwerk", "buttonFormel", d => Find<TextBox>(d, "textBoxFormulaContent").Text = "13");
             Insert(sheets, "13", "buttonZwischensumme", d => Find<TextBox>(d, "textBoxTitle").Text = "Summe Beton");
 
