@@ -2,9 +2,11 @@ using System.Windows.Forms;
 using AVA.Tests.AVAUI;
 using AVAAbrechnung;
 using AVAAbrechnung.AmBl;
+using AVAAbrechnung.FileOperations;
 using LanbeVio;
 using LanbeVio.DataTypes.Abre;
 using LanbeVio.DataTypes.Abre.Mb;
+using LanbeVio.DataTypes.Error;
 using LanbeVio.DataTypes.Pos;
 using LanbeVio.UiControls.DataGrid;
 using Xunit;
@@ -48,6 +50,22 @@ namespace AVA.Tests.AVAAbrechnung
             Pump(500);
         }
 
+        /// <summary>The billing's measurement sheets, on their tab.</summary>
+        private static AmBlControl Sheets(AbreControl billing)
+        {
+            Find<TabControl>(billing, "tabControl").SelectedIndex = 1;
+            Pump(500);
+            return Find<AmBlControl>(billing, "amBlControl");
+        }
+
+        /// <summary>Inserts a line of <paramref name="pos"/>, picked in the insert dialog, under the title of <paramref name="amBl"/>.</summary>
+        private void InsertPosition(AmBlControl sheets, AbreAmBl amBl, LeistungsPosition pos) =>
+            Insert(sheets, amBl.AmBlNumber + " - ", "buttonPosition", d =>
+            {
+                var grid = Find<AvaDataGridView>(d, "dataGridView");
+                grid.SelectRow(grid.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells["PosIndex"].Value == pos.PosIndex).Index);
+            });
+
         /// <summary>An LV of one position taken over into billing; the user is on the billing tab.</summary>
         internal static LeistungsPosition TakeOverIntoBilling(MainWindow mw)
         {
@@ -69,9 +87,7 @@ namespace AVA.Tests.AVAAbrechnung
             // the user is on the billing tab's measurement sheets
             var pos = TakeOverIntoBilling(_mw);
             var billing = _mw.Field<AbreControl>("_abreControl");
-            Find<TabControl>(billing, "tabControl").SelectedIndex = 1;
-            Pump(500);
-            var sheets = Find<AmBlControl>(billing, "amBlControl");
+            var sheets = Sheets(billing);
             var insertButtons = new[] { "buttonPosition", "buttonFormel", "buttonKommentar", "buttonHilfsergebnis", "buttonZwischensumme" };
             Assert.All(insertButtons, b => Assert.Contains("einfügen", Find<Button>(sheets, b).Text));
 
@@ -81,11 +97,7 @@ namespace AVA.Tests.AVAAbrechnung
             // the user names the new sheet in the name editor it opens
             Find<AvaDataGridView>(Find<AmBlManagerControl>(sheets, "amBlManagerControl"), "dataGridView").EditingControl.Text = "Keller";
             Lines(sheets).Focus();
-            Insert(sheets, amBl.AmBlNumber + " - ", "buttonPosition", d =>
-            {
-                var grid = Find<AvaDataGridView>(d, "dataGridView");
-                grid.SelectRow(grid.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells["PosIndex"].Value == pos.PosIndex).Index);
-            });
+            InsertPosition(sheets, amBl, pos);
             Insert(sheets, "Mauerwerk", "buttonFormel", d => Find<TextBox>(d, "textBoxFormulaContent").Text = "2,5*4+1,5*2");
 
             // the formula stands under the position line, not in the sheet's helper calculation
@@ -104,6 +116,29 @@ namespace AVA.Tests.AVAAbrechnung
             Assert.Empty(_mw.Messages.Skip(1));
             // the name typed for the sheet outlasts its inserted lines
             Assert.Equal("Keller", amBl.AmBlName);
+        }
+
+        [Fact]
+        public void ASubtotalInsertedIntoASheetIsBackWithItsValueAfterSavingAndOpening()
+        {
+            var pos = TakeOverIntoBilling(_mw);
+            var sheets = Sheets(_mw.Field<AbreControl>("_abreControl"));
+            Find<Button>(sheets, "buttonAdd").PerformClick();
+            Pump(500);
+            var amBl = Assert.Single(_mw.Dc.AbreData.AmBlCol);
+            Lines(sheets).Focus();
+            InsertPosition(sheets, amBl, pos);
+            Insert(sheets, "Mauerwerk", "buttonFormel", d => Find<TextBox>(d, "textBoxFormulaContent").Text = "13");
+            Insert(sheets, "13", "buttonZwischensumme", d => Find<TextBox>(d, "textBoxTitle").Text = "Summe Beton");
+
+            var ae = new AvaError("Abrechnung speichern");
+            Assert.True(FileHandlerAbre.SaveAbreFile(_mw.Dc, true, ae), ae.PrintToString());
+            var opened = FileHandlerAbre.LoadAbreData(_mw.Dc, AbreProjectData.GetFilePath(_mw.Dc.Project.Id, false), ae);
+
+            Assert.True(ae.IsSuccessful(false), ae.PrintToString());
+            var subtotal = Assert.Single(Assert.Single(opened.AmBlCol).AmBr.OfType<MblAbreZwischensumme>());
+            Assert.Equal("Summe Beton", subtotal.Title);
+            Assert.Equal(13m, subtotal.GetResult());
         }
     }
 }
