@@ -148,7 +148,7 @@ namespace AVAUI.Spiegel
             CommitChanges();
             using (FormPrintSpiegel frmPrintPosSpiegelAuswertung = new FormPrintSpiegel(Dc, Dc.Config.DpPosSpiegel))
             {
-                frmPrintPosSpiegelAuswertung.ShowDialog();
+                frmPrintPosSpiegelAuswertung.ShowDialog(this);
             }
 
             var errorDialog = new AvaError(Properties.Resources.FormSpiegelAuswertung_Title);

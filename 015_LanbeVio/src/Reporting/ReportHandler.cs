@@ -1069,9 +1069,12 @@ public class ReportHandler : IDisposable
             report.CreateDocument();
         }
 
-        // The preview belongs to the main window: it stays in front of it when the print dialog
-        // that opened it closes and activates the main window again.
-        var owner = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && !f.Modal);
+        // The preview belongs to the window the print was started from (the owner of the open print
+        // dialog, else the main window): it stays in front of it when the print dialog closes and
+        // activates that window again.
+        var owner = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible && f.Modal);
+        while (owner is { Modal: true }) owner = owner.Owner;
+        owner ??= Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && !f.Modal);
         var frm = new FormReporting(dc, report, extension);
         // Mono moves the activation back to the open modal dialog from every window whose loop
         // context is the dialog's. Once a nested dialog (a message box, an error protocol) has ended

@@ -49,11 +49,11 @@ namespace AVA.Tests.AVAUI.Spiegel
         private static T Field<T>(object o, string name, Type type = null) =>
             (T)(type ?? o.GetType()).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic)!.GetValue(o);
 
-        /// <summary>Drucken > Preisspiegel, its settings made by <paramref name="set"/>, then Seitenansicht in its dialog: the preview that opens.</summary>
-        private FormReporting PrintPreview(Action<FormPrintSpiegel> set = null)
+        /// <summary>Drucken > Preisspiegel (or <paramref name="open"/>), its settings made by <paramref name="set"/>, then Seitenansicht in its dialog: the preview that opens.</summary>
+        private FormReporting PrintPreview(Action<FormPrintSpiegel> set = null, Action open = null)
         {
             FormReporting preview = null;
-            _mw.Answer<FormPrintSpiegel>(() => _mw.Click("menuDruckenPreisspiegel"), d =>
+            _mw.Answer<FormPrintSpiegel>(open ?? (() => _mw.Click("menuDruckenPreisspiegel")), d =>
             {
                 try
                 {
@@ -166,6 +166,29 @@ namespace AVA.Tests.AVAUI.Spiegel
             Assert.Contains("4,00 m² PP 240,00 200,00", positions);
             Assert.Contains(pages, t => t.Contains("GESAMTSUMME EUR 390,00 400,00"));
             Assert.Empty(_mw.Messages);
+        }
+
+        /// <summary>
+        /// Angebotsprüfung → Auswertung → Drucken → Seitenansicht: the preview belongs to the
+        /// evaluation window, so it stays in front of it once the print dialog is closed (it was
+        /// given the main window, and the evaluation window covered it).
+        /// </summary>
+        [Fact]
+        public void PreviewOfTheEvaluationsPrintBelongsToTheEvaluationWindow()
+        {
+            _mw.Show();
+            AddPositions(("01", "Aushub", 10m));
+            AddBidder(1, "Bau-Maier", 20m);
+            _mw.HoldSeat(global::LanbeVio.ProgramModule.Angebotspruefung);
+            _mw.ShowTab("tabPageAngebotspruefung");
+            _mw.Field<Button>("buttonAuswertung").PerformClick();
+            var evaluation = Application.OpenForms.OfType<global::AVAUI.Spiegel.FormSpiegelAuswertung>().Single();
+            MainWindow.WaitFor(() => !evaluation.IsLoading, 60, "for the evaluation");
+
+            using var preview = PrintPreview(open: () => FormDriver.Find<Button>(evaluation, "buttonOK").PerformClick());
+            Assert.Same(evaluation, preview.Owner);
+            preview.Close();
+            evaluation.Close();
         }
 
         /// <summary>
