@@ -327,6 +327,9 @@ namespace Baukoordination
     {
       await CreateContentControlsAsync(loading);
       await InitializeContentControlsAsync(loading);
+      // The plan the start made is taken up as a new or opened one: a new plan counts as changed
+      // until then, so opening another one right after the start asked to save it.
+      await loading.RunUiStepAsync(LoadingText("LoadingPlan"), ProjectLoaded);
     }
 
     private async Task ProcessFileFromExternalPathAsync(AvaError ae)

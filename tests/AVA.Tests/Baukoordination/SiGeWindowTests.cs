@@ -87,6 +87,33 @@ namespace AVA.Tests.Baukoordination
         }
 
         [Fact]
+        public void PlanOpenedRightAfterTheStartAsksNothingAboutTheNewOne()
+        {
+            // the start's plan (OpenEnvironmentSiGe), new and so changed until the window takes it up
+            f.Dc.SiGe = new global::Baukoordination.DataTypes.SiGeClass();
+            using var window = Show(f.Dc);
+
+            // Datei → Öffnen: every dialog that comes is noted and cancelled
+            var asked = new List<string>();
+            using var answer = new System.Windows.Forms.Timer { Interval = 50 };
+            answer.Tick += (_, _) =>
+            {
+                foreach (var dialog in Application.OpenForms.Cast<Form>().Where(x => x.Modal && x.Visible && x.DialogResult == DialogResult.None).ToList())
+                {
+                    asked.Add(dialog.GetType().Name + ": " + string.Join(" ", AVAUI.Mb.FormDriver.All(dialog).OfType<Label>().Select(l => l.Text)));
+                    dialog.DialogResult = DialogResult.Cancel;
+                }
+            };
+            answer.Start();
+            Field<ToolStripMenuItem>(window, "menuDateiSiGePlanOeffnen").PerformClick();
+            AVAUI.MainWindow.WaitFor(() => !Field<bool>(window, "_fileOperationInProgress"), 30, "for the open");
+
+            Assert.NotEmpty(asked);
+            Assert.DoesNotContain(asked, a => a.Contains("Sollen die Änderungen gespeichert werden?"));
+            window.Close();
+        }
+
+        [Fact]
         public void MeasureTypedInItsDetailsIsSavedWithThePlan()
         {
             var data = f.NewPlan("Eingabe");
