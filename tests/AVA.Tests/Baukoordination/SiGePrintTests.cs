@@ -1,8 +1,10 @@
 using AVA.Tests.AVAUI.Mb;
 using Baukoordination;
+using Baukoordination.DataTypes;
 using LanbeVio;
 using LanbeVio.DataTypes.Error;
 using LanbeVio.Logics;
+using LanbeVio.Reporting;
 using Xunit;
 
 namespace AVA.Tests.Baukoordination
@@ -20,29 +22,66 @@ namespace AVA.Tests.Baukoordination
             _driver.Dispose();
         }
 
-        [Fact]
-        public void ScheduleOptionsClosedAsOpenedAskNothing()
+        /// <summary>Drucken → Bauzeitplan for the plan: its dialog, once loaded, handled by <paramref name="handle"/>, then Abbrechen.</summary>
+        private void ScheduleOptions(SiGeClass data, Action<FormPrintBauzeitplan> handle)
         {
-            // the schedule's span that the overall range shows was stored as the dates of a chosen
-            // range, and closing asked to save the print settings
-            var data = f.NewPlan("Druck");
             // the print texts, which the program's start reads (OpenEnvironmentSiGe)
             f.Dc.ConfigSys.PathResources = Path.Combine(f.Root, "Resources");
             Directory.CreateDirectory(f.Dc.ConfigSys.PathResources);
             LocalizationManager.InitLocalizationManager(f.Dc, new AvaError("Programmstart"));
             f.Dc.CurrentModule = ProgramModule.Baukoordination;
-            using (var form = new FormPrintBauzeitplan(f.Dc, f.Dc.Config.DpSiGeBauzeitplan))
+            Exception error = null;
+            using var form = new FormPrintBauzeitplan(f.Dc, f.Dc.Config.DpSiGeBauzeitplan);
+            form.SetData(data.ProjectItems, data.Bauteile);
+            _driver.Answer<FormPrintBauzeitplan>(() => form.ShowDialog(), d =>
             {
-                form.SetData(data.ProjectItems, data.Bauteile);
-                _driver.Answer<FormPrintBauzeitplan>(() => form.ShowDialog(), d =>
+                void Handle()
                 {
-                    // Mono shows the dialog before its Load has run and drops a close until then
-                    void Cancel() => FormDriver.Find<Button>(d, "buttonCancel").PerformClick();
-                    if (AVAUI.MainWindow.Shown(d)) Cancel();
-                    else d.Shown += (_, _) => d.BeginInvoke(new Action(Cancel));
-                });
-            }
+                    try { handle(d); }
+                    catch (Exception e) { error = e; }
+                    FormDriver.Find<Button>(d, "buttonCancel").PerformClick();
+                }
+                // Mono shows the dialog before its Load has run and drops a close until then
+                if (AVAUI.MainWindow.Shown(d)) Handle();
+                else d.Shown += (_, _) => d.BeginInvoke(new Action(Handle));
+            });
+            if (error != null) throw new Exception(error.Message, error);
+        }
 
+        [Fact]
+        public void ScheduleOptionsClosedAsOpenedAskNothing()
+        {
+            // the schedule's span that the overall range shows was stored as the dates of a chosen
+            // range, and closing asked to save the print settings
+            ScheduleOptions(f.NewPlan("Druck"), d =>
+            {
+                // the option column kept 130 px, too narrow for "Benutzerdefiniert" in Mono's font
+                var option = FormDriver.Find<RadioButton>(d, "radioButtonLast");
+                Assert.True(((TableLayoutPanel)option.Parent).GetColumnWidths()[0] >= option.PreferredSize.Width + option.Margin.Horizontal);
+            });
+
+            Assert.Empty(_driver.Messages);
+        }
+
+        /// <summary>
+        /// Seitenansicht for a plan whose measures have no dates ends with its preview: the header's
+        /// loops ran up to the unset end date, which answered the current time anew at each call.
+        /// </summary>
+        [Fact]
+        public void ScheduleOfAPlanWithoutDatesEndsInItsPreview()
+        {
+            var data = f.NewPlan("Ohne Termine");
+            foreach (var item in data.ProjectItems.GetListBySortId().OfType<SiGeItemProjektMain>())
+                item.Bauzeit.Clear();
+            FormReporting preview = null;
+
+            ScheduleOptions(data, d =>
+            {
+                FormDriver.Find<Button>(d, "buttonPdf").PerformClick();
+                AVAUI.MainWindow.WaitFor(() => (preview = Application.OpenForms.OfType<FormReporting>().FirstOrDefault()) != null, 60, "for the preview");
+            });
+
+            preview.Close();
             Assert.Empty(_driver.Messages);
         }
     }

@@ -110,8 +110,9 @@ public class TabPrintBauzeitSiGe : AvaUserControl, IPrintOptionsInterface
         tableLayoutPanelMain.RowStyles[3].SizeType = SizeType.Percent;
         tableLayoutPanelMain.RowStyles[3].Height = 100F;
         // Only the first time span column is fixed. The two date columns share the rest at 50%
-        // each.
-        tableLayoutPanelTimeSpan.ColumnStyles[0].Width = AvaLayout.Scale(TimeSpanOptionColumnWidth, this);
+        // each. It keeps room for its widest option: "Benutzerdefiniert" in Mono's font was cut.
+        tableLayoutPanelTimeSpan.ColumnStyles[0].Width = Math.Max(AvaLayout.Scale(TimeSpanOptionColumnWidth, this),
+            radioButtonLast.PreferredSize.Width + radioButtonLast.Margin.Horizontal);
         // Row 6 is the last row of the content options table.
         tableLayoutPanePrintOptionContent.RowStyles[6].Height = AvaLayout.Scale(30, this);
     }

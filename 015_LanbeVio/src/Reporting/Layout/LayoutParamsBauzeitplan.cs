@@ -178,8 +178,11 @@ public class LayoutParamsBauzeitplan : LayoutParams
 
     public void SetStartAndEndDate(AvaDateTime startDate, AvaDateTime endDate, AvaError ae)
     {
-        StartDate = startDate;
-        EndDate = endDate;
+        // A plan without dates gives unset dates, which stand for today; an unset date answers the
+        // current time at each call, so the header's loops up to EndDate never reached it. Both
+        // are taken as dates once here.
+        StartDate = new AvaDateTime(startDate.ToDateTime());
+        EndDate = new AvaDateTime(endDate.ToDateTime());
 
         // Inclusive day count: the same start and end date gives 1.
         int daysDuration = (endDate.ToDateTime() - startDate.ToDateTime()).Days + 1;
