@@ -130,6 +130,16 @@ namespace LanbeVio.UiControls
             {
                 ApplyStandardTextFonts(child, sizeInPoints);
             }
+
+            // Labels of one line and fixed size that share a width make a column of captions; the
+            // standard text font under Mono is wider than the font they were laid out for, so a
+            // caption that no longer fits ("Positionsprei") widens its column to it.
+            foreach (var column in root.Controls.OfType<Label>().Where(l => !l.AutoSize && l.Height < 2 * l.Font.Height).GroupBy(l => l.Width).ToList())
+            {
+                int width = column.Max(l => l.PreferredWidth);
+                if (width > column.Key)
+                    foreach (var caption in column) caption.Width = width;
+            }
         }
 
         /// <summary>

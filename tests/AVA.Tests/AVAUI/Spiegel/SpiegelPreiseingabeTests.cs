@@ -124,8 +124,8 @@ namespace AVA.Tests.AVAUI.Spiegel
                     corrections++;
                     var shares = FormDriver.Find<FlowLayoutPanel>(f, "flowLayoutPanel1").Controls;
                     shareBoxes = shares.ContainsKey("textBoxPa2") && !shares.ContainsKey("textBoxPa3");
-                    // Mono draws a label's lines only whole
-                    captions = new[] { "labelPa1", "labelPa2", "label4", "label5" }.Select(l => FormDriver.Find<Label>(f, l)).All(l => l.Height >= l.Font.Height);
+                    // Mono draws a label's lines only whole, and its font is wider ("Positionsprei")
+                    captions = new[] { "labelPa1", "labelPa2", "label4", "label5" }.Select(l => FormDriver.Find<Label>(f, l)).All(l => l.Height >= l.Font.Height && l.Width >= l.PreferredWidth);
                     FormDriver.Find<TextBox>(f, "textBoxEinheitpreis").Text = "25";
                     positionspreis = FormDriver.Find<TextBox>(f, "textBoxPositionspreis").Text;
                     Close(f, "buttonOK");
@@ -133,7 +133,7 @@ namespace AVA.Tests.AVAUI.Spiegel
             });
 
             Assert.True(shareBoxes, "the dialog shows the two share boxes of the LV");
-            Assert.True(captions, "the captions have room for their line");
+            Assert.True(captions, "the captions have room for their text");
             Assert.Equal("100,00 €", positionspreis);
             Assert.Equal(1, corrections);
             var preis = _mw.Dc.Project.Spiegel.BieterDictionary.Values.Single(b => b.Name == "Bau-Maier").ProjectPreise[aushub.PosIndex];
