@@ -55,6 +55,31 @@ namespace LanbeVio.Reporting
         {
         }
 
+        private ApplicationContext _monoContext;
+
+        /// <summary>
+        /// Under Mono the preview keeps its own loop context (ReportHandler.LaunchReportPreview)
+        /// across its dialogs: the end of a dialog clears the context of the last window with one
+        /// that the dialog's loop enabled again. After its first export the preview had none, as the
+        /// print dialog after the next, and Mono sent each of its activations back to the print
+        /// dialog. While disabled it lays its context aside, so that Mono disables it as any other
+        /// window. Its dialogs name it as their owner, which Mono activates when they end, after the
+        /// open modal dialog (the active window Mono would take is not yet known when one dialog
+        /// follows another).
+        /// </summary>
+        protected override void OnEnabledChanged(EventArgs e)
+        {
+            var field = ReportHandler.MonoFormContextField;
+            if (field != null && !Enabled)
+            {
+                _monoContext = (ApplicationContext)field.GetValue(this);
+                field.SetValue(this, null);
+            }
+            base.OnEnabledChanged(e);
+            if (_monoContext != null && Enabled)
+                field.SetValue(this, _monoContext);
+        }
+
         /// <summary>
         /// Runs one export: fills the page range, lets the user edit the options, asks for the
         /// target file and writes it. Returns true only when a file was written; it returns false
@@ -116,7 +141,7 @@ namespace LanbeVio.Reporting
 
                 //-----------------------------
                 //SaveFileDialog: anzeigen
-                if (saveFileDialog.ShowDialog() == DialogResult.OK)
+                if (saveFileDialog.ShowDialog(this) == DialogResult.OK)
                 {
                     //-----------------------------
                     // Zielverzeichnis als "Standard" von auch im Projekt "eingecheckten" Anwendern setzen
@@ -329,7 +354,7 @@ namespace LanbeVio.Reporting
 
             // Offered only after a successful export. It reads the path the export just used from
             // saveFileDialog.
-            if (result && AvaMessageBox.Show(string.Format(Properties.Resources.FormReporting_FileExportedSuccesfullyQuestionOpenNow, Path.GetFileName(saveFileDialog.FileName), Path.GetDirectoryName(saveFileDialog.FileName)), ProductConfig.Instance.ProgramName, MessageBoxButtons.YesNo, MessageBoxIcon.Information) == DialogResult.Yes)
+            if (result && AvaMessageBox.Show(this, string.Format(Properties.Resources.FormReporting_FileExportedSuccesfullyQuestionOpenNow, Path.GetFileName(saveFileDialog.FileName), Path.GetDirectoryName(saveFileDialog.FileName)), ProductConfig.Instance.ProgramName, MessageBoxButtons.YesNo, MessageBoxIcon.Information) == DialogResult.Yes)
             {
                 try
                 {
@@ -427,7 +452,7 @@ namespace LanbeVio.Reporting
             if (!String.IsNullOrEmpty(saveFileDialog.InitialDirectory) && !ConvertUtils.FilePathEqual(saveFileDialog.InitialDirectory, filenameActual))
             {
 
-                if (DialogResult.Yes == AvaMessageBox.Show(Properties.Resources.FormReporting_SetOutputPathAsStandard, ProductConfig.Instance.ProgramName, MessageBoxButtons.YesNo))
+                if (DialogResult.Yes == AvaMessageBox.Show(this, Properties.Resources.FormReporting_SetOutputPathAsStandard, ProductConfig.Instance.ProgramName, MessageBoxButtons.YesNo))
                 {
                     // All three settings are set together: Custom location, the flag saying the
                     // paths are defined in the project config, and the folder itself.

@@ -1079,13 +1079,14 @@ public class ReportHandler : IDisposable
         // Mono moves the activation back to the open modal dialog from every window whose loop
         // context is the dialog's. Once a nested dialog (a message box, an error protocol) has ended
         // inside it, Mono has cleared that dialog's context, which modeless windows lack too, so the
-        // preview of such a print dialog was sent behind it. Under Mono the preview gets its own.
+        // preview of such a print dialog was sent behind it. Under Mono the preview gets its own,
+        // which it keeps while its own dialogs are open (FormReporting.OnEnabledChanged).
         MonoFormContextField?.SetValue(frm, new ApplicationContext());
         frm.Show(owner);
         frm.Activate();
     }
 
-    private static readonly System.Reflection.FieldInfo MonoFormContextField = Type.GetType("Mono.Runtime") == null
+    internal static readonly System.Reflection.FieldInfo MonoFormContextField = Type.GetType("Mono.Runtime") == null
         ? null
         : typeof(Form).GetField("context", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
 

@@ -7,6 +7,7 @@ using AVAKalkulation.K7;
 using AVAKalkulation.KControls;
 using AVAKalkulation.Misc;
 using LanbeVio;
+using LanbeVio.Config;
 using LanbeVio.DataTypes.Error;
 using LanbeVio.DataTypes.Kalkulation;
 using LanbeVio.DataTypes.Kalkulation.K7Calc;
@@ -95,6 +96,47 @@ namespace AVA.Tests.AVAKalkulation
             Assert.Contains("Ziegel", k4);
             Assert.Contains("120,00", k4);
             Assert.Contains("Bagger", SheetPreview("k6ToolStripMenuItem"));
+        }
+
+        /// <summary>
+        /// Drucken → K3 → Vorschau, then Export → PDF in the preview (the file named, not opened):
+        /// the preview stays in front of the options dialog. Mono hands the activation to the open
+        /// modal dialog when a dialog ends, then to the ended dialog's owner, and sends back to the
+        /// modal dialog every activation of a window whose loop context is the modal dialog's; the
+        /// export's dialogs had no owner, and their ends cleared both contexts.
+        /// </summary>
+        [Fact]
+        public void K3PreviewStaysInFrontOfItsOptionsAfterAnExport()
+        {
+            var context = typeof(Form).GetField("context", BindingFlags.Instance | BindingFlags.NonPublic)!;
+            var owners = new List<Form>();
+            Field<KalkulationData>("_kalkulationData").SelectedK3.LohnCol.Add(new K3LohnLine { Nr = 1, Bezeichnung = "Facharbeiter", KvEntgelt = 20m, Anteil = 100m });
+            _driver.Answer<FormPrintOptions>(() => Field<ToolStripMenuItem>("k3ToolStripMenuItem").PerformClick(), options =>
+            {
+                FormDriver.All(options).OfType<Button>().Single(b => b.Text == "Vorschau").PerformClick();
+                using var preview = Application.OpenForms.OfType<FormReporting>().SingleOrDefault() ?? throw new Exception(string.Join(" / ", _driver.Messages));
+                T Of<T>(object o, string name, Type type = null) => (T)(type ?? o.GetType()).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic)!.GetValue(o);
+                var save = Of<SaveFileDialog>(preview, "saveFileDialog");
+                var folder = ConfigLoadHandler.GetStandardPrintOutputPath(_form.Dc.Project.ProjektDirectoryPath, _form.Dc.ConfigPrg, _form.Dc.Config);
+                Directory.CreateDirectory(folder);
+                var pdf = Path.Combine(folder, Path.GetFileName(_driver.Dir) + ".pdf");
+                _driver.Answer<Form>(() => _driver.Answer<Form>(() => Of<ToolStripMenuItem>(preview, "PdfToolStripMenuItem").PerformClick(), question =>
+                {
+                    owners.Add(question.Owner);
+                    FormDriver.All(question).OfType<Button>().Single(b => b.Text == "Nein").PerformClick();
+                }), dialog =>
+                {
+                    owners.Add(dialog.Owner);
+                    Of<ComboBox>(save, "fileNameComboBox", typeof(FileDialog)).Text = pdf;
+                    Of<Button>(save, "openSaveButton", typeof(FileDialog)).PerformClick();
+                });
+
+                File.Delete(pdf);
+                Assert.Equal(new[] { preview, preview }, owners);
+                Assert.NotNull(context.GetValue(preview));
+                Assert.NotSame(context.GetValue(options), context.GetValue(preview));
+                options.Close();
+            });
         }
 
         /// <summary>A K7 sheet for "Putz": 0.75 hours of a wage of 40.00 named "Putz auftragen".</summary>
