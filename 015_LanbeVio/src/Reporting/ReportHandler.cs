@@ -1069,20 +1069,24 @@ public class ReportHandler : IDisposable
             report.CreateDocument();
         }
 
-        // The preview belongs to the main window: it stays in front of it when the print dialog
-        // that opened it closes and activates the main window again.
-        var owner = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && !f.Modal);
+        // The preview belongs to the window the print was started from (the owner of the open print
+        // dialog, else the main window): it stays in front of it when the print dialog closes and
+        // activates that window again.
+        var owner = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible && f.Modal);
+        while (owner is { Modal: true }) owner = owner.Owner;
+        owner ??= Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && !f.Modal);
         var frm = new FormReporting(dc, report, extension);
         // Mono moves the activation back to the open modal dialog from every window whose loop
         // context is the dialog's. Once a nested dialog (a message box, an error protocol) has ended
         // inside it, Mono has cleared that dialog's context, which modeless windows lack too, so the
-        // preview of such a print dialog was sent behind it. Under Mono the preview gets its own.
+        // preview of such a print dialog was sent behind it. Under Mono the preview gets its own,
+        // which it keeps while its own dialogs are open (FormReporting.OnEnabledChanged).
         MonoFormContextField?.SetValue(frm, new ApplicationContext());
         frm.Show(owner);
         frm.Activate();
     }
 
-    private static readonly System.Reflection.FieldInfo MonoFormContextField = Type.GetType("Mono.Runtime") == null
+    internal static readonly System.Reflection.FieldInfo MonoFormContextField = Type.GetType("Mono.Runtime") == null
         ? null
         : typeof(Form).GetField("context", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
 
