@@ -975,6 +975,7 @@ namespace DevExpress.XtraReports.UI
 			void EndColumnRow() { if (col > 0) { _y = Math.Max(_y, rowBottom); col = 0; } }
 			for (int i = 0; i < list.Count; i++)
 			{
+				bool breakAfter = false;
 				report.CurrentRow = list[i];
 				report.CurrentIndex = i;
 				foreach (var gh in headers)
@@ -993,15 +994,17 @@ namespace DevExpress.XtraReports.UI
 					if (col == 0) { rowTop = _y; rowBottom = _y; }
 					else _y = rowTop;
 					Page before = _page;
-					RenderBand(detail, report, x + col * colStep, true);
+					breakAfter = RenderBand(detail, report, x + col * colStep, true) && detail.PageBreak == PageBreak.AfterBand;
 					rowBottom = Math.Max(rowBottom, _y);
 					col = _page != before ? 0 : (col + 1) % cols;
 					_y = col == 0 ? Math.Max(_y, _page != before ? _y : rowBottom) : rowTop;
 				}
-				else if (detail != null) RenderBand(detail, report, x, true);
+				else if (detail != null) breakAfter = RenderBand(detail, report, x, true) && detail.PageBreak == PageBreak.AfterBand;
 				if (detailReports.Count > 0) EndColumnRow();
 				// a detail report's BeforePrint comes before its rows are taken (it may set its source)
 				foreach (var dr in detailReports) if (dr.RaiseBeforePrint()) RenderReport(dr, x, false);
+				// the detail reports print as part of the detail band: its page break after it follows them
+				if (breakAfter && detailReports.Count > 0) NewPage();
 				foreach (var gf in footers)
 				{
 					var gh = headers.FirstOrDefault(h => h.Level == gf.Level);
@@ -1072,9 +1075,10 @@ namespace DevExpress.XtraReports.UI
 			return null;
 		}
 
-		void RenderBand(Band band, XtraReportBase owner, float x, bool breakable)
+		/// <summary>Lays out a band and its sub-bands; false when hidden or cancelled.</summary>
+		bool RenderBand(Band band, XtraReportBase owner, float x, bool breakable)
 		{
-			if (!band.RaiseBeforePrint() || !band.Visible) return;
+			if (!band.RaiseBeforePrint() || !band.Visible) return false;
 			if (band.PageBreak == PageBreak.BeforeBand && breakable && _page.InnerBricks.Count > 0 && !_inPageFrame) NewPage();
 			var placed = new List<(XRControl control, Brick brick)>();
 			float height = Scale(band, band.HeightF);
@@ -1131,7 +1135,8 @@ namespace DevExpress.XtraReports.UI
 			_y = end;
 			band.RaiseAfterPrint();
 			foreach (SubBand sb in band.SubBands.ToList()) RenderBand(sb, owner, x, breakable);
-			if (band.PageBreak == PageBreak.AfterBand && breakable && !_inPageFrame) NewPage();
+			if (band.PageBreak == PageBreak.AfterBand && breakable && !_inPageFrame && !(band is DetailBand && owner.Bands.OfType<DetailReportBand>().Any())) NewPage();
+			return true;
 		}
 
 		void AddToPage(Brick brick)

@@ -27,7 +27,8 @@ namespace AVA.Tests.AVAAbrechnung
 {
     /// <summary>
     /// A tender LV with the positions of groups 01 (10 m3 at 20) and 02 (4 m3 at 50), taken over into billing as
-    /// the take-over dialog does it, with its first billing period starting in March 2024.
+    /// the take-over dialog does it, with its first billing period starting in March 2024; with
+    /// <c>mainGroup</c> they stand in main group 01 "Haus" and its upper group 01 "Erdgeschoss".
     /// </summary>
     internal sealed class BilledProject
     {
@@ -40,7 +41,7 @@ namespace AVA.Tests.AVAAbrechnung
         /// <summary>The evaluation code the next measured lines get (none when null).</summary>
         public AuswertungsKennZeichen Akz { get; set; }
 
-        public BilledProject(CoreFixture f)
+        public BilledProject(CoreFixture f, bool mainGroup = false)
         {
             Dc = f.Dc;
             // the configuration the program loads after the norm's values are set: 20 % tax
@@ -51,13 +52,20 @@ namespace AVA.Tests.AVAAbrechnung
             var lb = new Leistungsbuch(string.Empty) { Nummer = "FF" };
             lb.InitFreiFormuliert();
             Dc.Project.SelectedLb = lb;
+            Hauptgruppe hg = mainGroup ? new Hauptgruppe("01", "Haus", false) : null;
+            Obergruppe og = mainGroup ? new Obergruppe("01", "Erdgeschoss", lb, hg) : null;
+            if (mainGroup)
+            {
+                Dc.Project.Hauptgruppen.Add(hg);
+                Dc.Project.Obergruppen.Add(og);
+            }
             foreach (var (nr, menge, ep) in new[] { ("01", 10m, 20m), ("02", 4m, 50m) })
             {
                 var pt = new Positionstext(lb, "01", nr, null, null, null, "01", null, true);
                 pt.SetKurztext("Position " + nr);
                 pt.SetEinheit(new EinheitClass("m3"));
                 Dc.Project.Zusatzpositionen.Add(pt);
-                var lp = new LeistungsPosition(new PositionsIndexClass(pt));
+                var lp = new LeistungsPosition(new PositionsIndexClass(pt)) { Hauptgruppe = hg, Obergruppe = og };
                 lp.UpdatePositionPerPositionstext(pt, 0);
                 var lvAe = new AvaError("LV");
                 new LogicPos.PosInserter(Dc, Dc.Project, lvAe, null).InsertPositionByPosition(Dc.Project, lp, true);

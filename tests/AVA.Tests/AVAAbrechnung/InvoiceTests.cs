@@ -107,21 +107,26 @@ namespace AVA.Tests.AVAAbrechnung
             Assert.Equal(530.00m, s.RechnungGesamtanspruchNetto.Gesamtpreis);
         }
 
+        /// <summary>The invoice printed with the print settings as they come, as text.</summary>
+        private string PrintText(BilledProject p, Abschlagsrechnung r)
+        {
+            p.LoadPrintTexts(_f);
+            var ae = new AvaError("Rechnung drucken");
+            var dp = p.Dc.Config.DpAbreAbschlagsrechnung;
+            var (lv, invoice, convert) = RechnungPrintCalculation.Calculate(p.Abre, p.Dc.Config, r, dp, null, false, ae);
+            var handler = new PrintHandler(p.Dc);
+            handler.PrintRechnung(p.Abre, p.Dc.Config, r, lv, invoice, convert, PrintOutputType.Abschlagsrechnung, dp, ae);
+            Assert.True(ae.IsSuccessful(false), ae.PrintToString());
+            return handler.ExportText(Path.Combine(_f.Root, "rechnung.txt"));
+        }
+
         [Fact]
         public void InvoicePrintoutListsTheBilledPositionsOnceAndTheSummarySheetItsAmount()
         {
             var p = TwoPartialInvoices(_f, out _, out var ar2);
             p.Calculate(ar2);
-            p.LoadPrintTexts(_f);
-            var ae = new AvaError("Rechnung drucken");
-            var dp = p.Dc.Config.DpAbreAbschlagsrechnung;
 
-            var (lv, invoice, convert) = RechnungPrintCalculation.Calculate(p.Abre, p.Dc.Config, ar2, dp, null, false, ae);
-            var handler = new PrintHandler(p.Dc);
-            handler.PrintRechnung(p.Abre, p.Dc.Config, ar2, lv, invoice, convert, PrintOutputType.Abschlagsrechnung, dp, ae);
-
-            Assert.True(ae.IsSuccessful(false), ae.PrintToString());
-            var text = handler.ExportText(Path.Combine(_f.Root, "rechnung.txt"));
+            var text = PrintText(p, ar2);
             // each position once, with its unit price and the quantity billed so far
             Assert.Single(Regex.Matches(text, "Position 01"));
             Assert.Contains("20,00\nPP 000\t8,00 m³\t160,00", text.Replace("\r\n", "\n"));
@@ -134,6 +139,20 @@ namespace AVA.Tests.AVAAbrechnung
             Assert.Contains("Brutto-Summe\tEUR\t266,76", text);
             Assert.Contains("abzüglich bisher angewiesen\tEUR\t-205,20", text);
             Assert.Contains("Brutto-Summe  neu anweisbar\tEUR\t61,56", text);
+        }
+
+        [Fact]
+        public void InvoicePrintoutPrintsTheGroupHeadingsOnThePageOfTheirPositions()
+        {
+            var p = new BilledProject(_f, true);
+            p.Measure(p.Az, "1", ("01", "5"), ("02", "2"));
+            var ar = p.Add(new Abschlagsrechnung(p.Az, p.Dc.Config.Srs, null));
+            p.Calculate(ar);
+
+            // the page breaks at main, upper and LV groups (on by default) come after each group
+            var first = PrintText(p, ar).Split('\f')[0];
+            foreach (var line in new[] { "Haus", "Erdgeschoss", "LG 01", "Position 01", "Position 02" })
+                Assert.Contains(line, first);
         }
     }
 }

@@ -53,8 +53,8 @@ namespace AVA.Tests.LanbeVio.Reporting
 
             Assert.True(ae.IsSuccessful(false), ae.PrintToString());
             var pages = ExportText(h.Report).Split('\f');
-            // 01's Og starts a page; 02's Lg row stands on the page of its positions
-            Assert.Contains(pages, p => p.Contains("01.\t01\tOG 01") && !p.Contains("HG 01"));
+            // 01's Og stands under its main group's heading, the page breaking after it; 02's Lg row stands on the page of its positions
+            Assert.Contains(pages, p => p.Contains("01\tHG 01") && p.Contains("01.\t01\tOG 01") && !p.Contains("HG 02"));
             Assert.Contains(pages, p => p.Contains("02.\t01\tZ\tLG 01") && p.Contains("Text 02.01.01") && p.Contains("Text 02.02.01"));
         }
     }
