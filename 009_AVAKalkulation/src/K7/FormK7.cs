@@ -29,6 +29,8 @@ namespace AVAKalkulation.K7
         /// <summary>The line the editor shows; null while a new line is being written.</summary>
         private CalcLine? _editedLine;
         private CalcLineType _editedType = CalcLineType.Rechenzeile;
+        /// <summary>True while Recalculate refills the grid, whose selection moves on the way.</summary>
+        private bool _refilling;
 
         /// <summary>
         /// Raised after the sheet was put into the calculation, so the main window shows the new prices.
@@ -70,7 +72,11 @@ namespace AVAKalkulation.K7
             gridLines.Columns["Art"].FillWeight = 14;
             gridLines.Columns["Ergebnis"].FillWeight = 15;
             gridLines.Columns["Ergebnis"].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
-            gridLines.SelectionChanged += (_, _) => ShowLine(SelectedLine);
+            gridLines.SelectionChanged += (_, _) =>
+            {
+                if (!_refilling)
+                    ShowLine(SelectedLine);
+            };
 
             var tools = new FlowLayoutPanel { Dock = DockStyle.Top, AutoSize = true };
             AddButton(tools, "Neue Formel", () => NewLine(CalcLineType.Rechenzeile));
@@ -138,6 +144,9 @@ namespace AVAKalkulation.K7
             _k7.Calc.ReAssemble(ae);
             _k7.Calc.ReCalculate(ae);
 
+            // the grid selects while it is refilled (a removed row on Clear, the first row added more
+            // than once): the editor shows the line it ends on, once
+            _refilling = true;
             gridLines.SuspendLayout();
             gridLines.Rows.Clear();
             foreach (var line in _k7.Calc.OrderBy(l => l.LineNumber))
@@ -151,6 +160,8 @@ namespace AVAKalkulation.K7
                     gridLines.CurrentCell = gridLines.Rows[row].Cells[0];
             }
             gridLines.ResumeLayout();
+            _refilling = false;
+            ShowLine(SelectedLine);
 
             labelPreis.Text = string.Format("Lohn: {0:N2}   Sonstiges: {1:N2}   Einheitspreis: {2:N2} je {3}   Lohnstunden: {4:N3}",
                 _k7.GetLohn(false), _k7.GetSonstiges(false), _k7.GetPreis(false), _k7.Einheit, _k7.LohnStunden);
@@ -190,9 +201,12 @@ namespace AVAKalkulation.K7
         {
             if (line == null)
                 return;
+            // the line just taken from the editor is in it already; loading it again checks its formula again
+            bool inEditor = line == _editedLine;
             _editedLine = line;
             labelEditor.Text = "Zeile " + line.LineNr + " (" + line.LType.FullDisplay + ")";
-            ShowEditor(line.LType, line);
+            if (!inEditor)
+                ShowEditor(line.LType, line);
         }
 
         private void NewLine(CalcLineType type)

@@ -189,6 +189,30 @@ namespace AVA.Tests.AVAKalkulation
         }
 
         [Fact]
+        public void K7FormulaWithAnUnknownNameIsReportedOnceWhenTaken()
+        {
+            var pos = FormDriver.Position(_form.Dc, "Putz");
+            Field<AvaDataGridView>("dataGridViewPositions").SelectedIndex = pos.PosIndex;
+            var reports = new List<int>();
+
+            _driver.Answer<FormK7>(() => FormDriver.Find<Button>(_form, "buttonK7").PerformClick(), k7 =>
+            {
+                // "abc" taken, then corrected to "2" and taken again
+                var take = FormDriver.All(k7).OfType<Button>().Single(b => b.Text == "Übernehmen");
+                foreach (var formula in new[] { "abc", "2" })
+                {
+                    Type(FormDriver.Find<TextBox>(k7, "textBoxFormulaContent"), formula, take);
+                    take.PerformClick();
+                    reports.Add(_driver.Messages.Count(m => m.Contains("Parameter abc nicht definiert!")));
+                }
+                FormDriver.All(k7).OfType<Button>().Single(b => b.Text == "OK").PerformClick();
+            });
+
+            Assert.Equal(new[] { 1, 1 }, reports);
+            Assert.Equal("2", Assert.Single(Field<KalkulationData>("_kalkulationData").K7Col[pos.PosIndex].Calc.OfType<CalcLineRechenzeile>()).FormelAnsatz);
+        }
+
+        [Fact]
         public void MaterialSheetWorksOutTheMaterialPriceOfANewLine()
         {
             FormDriver.Find<TabControl>(_form, "tabControl").SelectedTab = FormDriver.Find<TabPage>(_form, "tabPageK4");
