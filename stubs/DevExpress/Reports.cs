@@ -492,7 +492,7 @@ namespace DevExpress.XtraReports.UI
 	{
 		public XRTableRow Row => Parent as XRTableRow;
 		public int RowSpan { get; set; } = 1;
-		/// <summary>Share of the row width; where every cell of a row has one, widths follow the shares.</summary>
+		/// <summary>Share of the row width; where every cell of a row has one, widths follow the shares, else the widths set.</summary>
 		public double Weight { get; set; }
 		public int Index => Row?.Cells.IndexOf(this) ?? -1;
 	}
@@ -1301,10 +1301,13 @@ namespace DevExpress.XtraReports.UI
 				bool weighted = all.Count > 0 && all.All(x => x.Weight > 0);
 				double weightSum = all.Sum(x => x.Weight);
 				float rowWidth = row.Table != null ? Scale(row.Table, row.Table.WidthF) : rect.Width;
+				// a row fills its table: without shares, the cells share its width by the widths they were given
+				float widthSum = all.Sum(x => Scale(x, x.WidthF));
+				bool byWidths = !weighted && row.Table?.WidthF > 0 && widthSum > 0;
 				foreach (XRTableCell cell in all)
 				{
 					Brick cb = Build(cell, owner, cellX, dy);
-					float w = weighted ? (float)(rowWidth * cell.Weight / weightSum) : Scale(cell, cell.WidthF);
+					float w = weighted ? (float)(rowWidth * cell.Weight / weightSum) : byWidths ? rowWidth * Scale(cell, cell.WidthF) / widthSum : Scale(cell, cell.WidthF);
 					cellX += w;
 					if (cb == null) continue;
 					cb.Rect = new RectangleF(cellX - w, dy, w, cb.Rect.Height);

@@ -55,25 +55,28 @@ namespace AVA.Tests.AVAKalkulation
         private T Field<T>(string name) =>
             (T)typeof(FormCalcMain).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic)!.GetValue(_form);
 
-        /// <summary>The text of the preview that <paramref name="print"/> opened.</summary>
-        private string PreviewText(Action print)
+        /// <summary>The text of the preview that <paramref name="print"/> opened, exported as PDF too when <paramref name="pdf"/> is given.</summary>
+        private string PreviewText(Action print, string pdf = null)
         {
             var before = Application.OpenForms.OfType<FormReporting>().ToList();
             print();
             var preview = Application.OpenForms.OfType<FormReporting>().Except(before).Single();
             var path = Path.Combine(_driver.Dir, preview.Text + before.Count + ".txt");
-            ((AvaReport)typeof(FormReporting).GetField("_report", BindingFlags.Instance | BindingFlags.NonPublic)!.GetValue(preview)).ExportToText(path);
+            var report = (AvaReport)typeof(FormReporting).GetField("_report", BindingFlags.Instance | BindingFlags.NonPublic)!.GetValue(preview);
+            report.ExportToText(path);
+            if (pdf != null)
+                report.ExportToPdf(pdf);
             preview.Close();
             return File.ReadAllText(path);
         }
 
         /// <summary>The sheet's preview, from the Drucken menu and the options' "Vorschau".</summary>
-        private string SheetPreview(string menuItem) => PreviewText(() =>
+        private string SheetPreview(string menuItem, string pdf = null) => PreviewText(() =>
             _driver.Answer<FormPrintOptions>(() => Field<ToolStripMenuItem>(menuItem).PerformClick(), options =>
             {
                 FormDriver.All(options).OfType<Button>().Single(b => b.Text == "Vorschau").PerformClick();
                 options.Close();
-            }));
+            }), pdf);
 
         [Fact]
         public void SheetPrintsShowTheSheetsLines()
@@ -95,6 +98,22 @@ namespace AVA.Tests.AVAKalkulation
             Assert.Contains("Ziegel", k4);
             Assert.Contains("120,00", k4);
             Assert.Contains("Bagger", SheetPreview("k6ToolStripMenuItem"));
+        }
+
+        [Fact]
+        public void K3PdfPrintsItsSumSignsAndItsLineLabelsWhole()
+        {
+            Field<KalkulationData>("_kalkulationData").SelectedK3.LohnCol.Add(new K3LohnLine { Nr = 1, Bezeichnung = "Facharbeiter", KvEntgelt = 20m, Anteil = 100m });
+            var pdf = Path.Combine(_driver.Dir, "k3.pdf");
+            SheetPreview("k3ToolStripMenuItem", pdf);
+
+            // the words of each line of the page, apart where their letters stand apart
+            using var document = UglyToad.PdfPig.PdfDocument.Open(pdf);
+            var lines = document.GetPage(1).GetWords().GroupBy(w => Math.Round(w.BoundingBox.Bottom))
+                .Select(l => string.Join(" ", l.OrderBy(w => w.BoundingBox.Left).Select(w => w.Text))).ToList();
+            Assert.Contains(lines, l => l.Contains("Gewichtetes kollektivvertragliches Entgelt"));
+            Assert.Contains(lines, l => l.Contains("Anteil für unproduktive Zeiten"));
+            Assert.Contains(lines, l => l.Contains("Σ B3 und B4"));
         }
 
         /// <summary>A K7 sheet for "Putz": 0.75 hours of a wage of 40.00 named "Putz auftragen".</summary>
