@@ -56,25 +56,28 @@ namespace AVA.Tests.AVAKalkulation
         private T Field<T>(string name) =>
             (T)typeof(FormCalcMain).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic)!.GetValue(_form);
 
-        /// <summary>The text of the preview that <paramref name="print"/> opened.</summary>
-        private string PreviewText(Action print)
+        /// <summary>The text of the preview that <paramref name="print"/> opened, exported as PDF too when <paramref name="pdf"/> is given.</summary>
+        private string PreviewText(Action print, string pdf = null)
         {
             var before = Application.OpenForms.OfType<FormReporting>().ToList();
             print();
             var preview = Application.OpenForms.OfType<FormReporting>().Except(before).Single();
             var path = Path.Combine(_driver.Dir, preview.Text + before.Count + ".txt");
-            ((AvaReport)typeof(FormReporting).GetField("_report", BindingFlags.Instance | BindingFlags.NonPublic)!.GetValue(preview)).ExportToText(path);
+            var report = (AvaReport)typeof(FormReporting).GetField("_report", BindingFlags.Instance | BindingFlags.NonPublic)!.GetValue(preview);
+            report.ExportToText(path);
+            if (pdf != null)
+                report.ExportToPdf(pdf);
             preview.Close();
             return File.ReadAllText(path);
         }
 
         /// <summary>The sheet's preview, from the Drucken menu and the options' "Vorschau".</summary>
-        private string SheetPreview(string menuItem) => PreviewText(() =>
+        private string SheetPreview(string menuItem, string pdf = null) => PreviewText(() =>
             _driver.Answer<FormPrintOptions>(() => Field<ToolStripMenuItem>(menuItem).PerformClick(), options =>
             {
                 FormDriver.All(options).OfType<Button>().Single(b => b.Text == "Vorschau").PerformClick();
                 options.Close();
-            }));
+            }), pdf);
 
         [Fact]
         public void SheetPrintsShowTheSheetsLines()
@@ -137,6 +140,22 @@ namespace AVA.Tests.AVAKalkulation
                 Assert.NotSame(context.GetValue(options), context.GetValue(preview));
                 options.Close();
             });
+        }
+
+        [Fact]
+        public void K3PdfPrintsItsSumSignsAndItsLineLabelsWhole()
+        {
+            Field<KalkulationData>("_kalkulationData").SelectedK3.LohnCol.Add(new K3LohnLine { Nr = 1, Bezeichnung = "Facharbeiter", KvEntgelt = 20m, Anteil = 100m });
+            var pdf = Path.Combine(_driver.Dir, "k3.pdf");
+            SheetPreview("k3ToolStripMenuItem", pdf);
+
+            // the words of each line of the page, apart where their letters stand apart
+            using var document = UglyToad.PdfPig.PdfDocument.Open(pdf);
+            var lines = document.GetPage(1).GetWords().GroupBy(w => Math.Round(w.BoundingBox.Bottom))
+                .Select(l => string.Join(" ", l.OrderBy(w => w.BoundingBox.Left).Select(w => w.Text))).ToList();
+            Assert.Contains(lines, l => l.Contains("Gewichtetes kollektivvertragliches Entgelt"));
+            Assert.Contains(lines, l => l.Contains("Anteil für unproduktive Zeiten"));
+            Assert.Contains(lines, l => l.Contains("Σ B3 und B4"));
         }
 
         /// <summary>A K7 sheet for "Putz": 0.75 hours of a wage of 40.00 named "Putz auftragen".</summary>
@@ -228,6 +247,30 @@ namespace AVA.Tests.AVAKalkulation
             var line = Assert.Single(cd.K7Col[pos.PosIndex].Calc.OfType<CalcLineRechenzeile>());
             Assert.Equal("Helfer", line.BmRef.Bezeichnung);
             Assert.Equal(15m, cd.K7Col[pos.PosIndex].GetPreis(false));
+        }
+
+        [Fact]
+        public void K7FormulaWithAnUnknownNameIsReportedOnceWhenTaken()
+        {
+            var pos = FormDriver.Position(_form.Dc, "Putz");
+            Field<AvaDataGridView>("dataGridViewPositions").SelectedIndex = pos.PosIndex;
+            var reports = new List<int>();
+
+            _driver.Answer<FormK7>(() => FormDriver.Find<Button>(_form, "buttonK7").PerformClick(), k7 =>
+            {
+                // "abc" taken, then corrected to "2" and taken again
+                var take = FormDriver.All(k7).OfType<Button>().Single(b => b.Text == "Übernehmen");
+                foreach (var formula in new[] { "abc", "2" })
+                {
+                    Type(FormDriver.Find<TextBox>(k7, "textBoxFormulaContent"), formula, take);
+                    take.PerformClick();
+                    reports.Add(_driver.Messages.Count(m => m.Contains("Parameter abc nicht definiert!")));
+                }
+                FormDriver.All(k7).OfType<Button>().Single(b => b.Text == "OK").PerformClick();
+            });
+
+            Assert.Equal(new[] { 1, 1 }, reports);
+            Assert.Equal("2", Assert.Single(Field<KalkulationData>("_kalkulationData").K7Col[pos.PosIndex].Calc.OfType<CalcLineRechenzeile>()).FormelAnsatz);
         }
 
         [Fact]
