@@ -185,7 +185,7 @@ public class LayoutParamsBauzeitplan : LayoutParams
         EndDate = new AvaDateTime(endDate.ToDateTime());
 
         // Inclusive day count: the same start and end date gives 1.
-        int daysDuration = (endDate.ToDateTime() - startDate.ToDateTime()).Days + 1;
+        int daysDuration = (EndDate.ToDateTime() - StartDate.ToDateTime()).Days + 1;
         int maxDateColCount = GetMaxDateColCount();
 
         bool prevPrintMonth = PrintMonth;
