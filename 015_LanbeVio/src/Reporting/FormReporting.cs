@@ -78,6 +78,10 @@ namespace LanbeVio.Reporting
             base.OnEnabledChanged(e);
             if (_monoContext != null && Enabled)
                 field.SetValue(this, _monoContext);
+            // The preview of a modal window is kept above it (ReportHandler.LaunchReportPreview),
+            // but not above the dialogs opened after it.
+            if (field != null && Owner is { Modal: true })
+                TopMost = Enabled;
         }
 
         /// <summary>

@@ -1069,11 +1069,12 @@ public class ReportHandler : IDisposable
             report.CreateDocument();
         }
 
-        // The preview belongs to the window the print was started from (the owner of the open print
-        // dialog, else the main window): it stays in front of it when the print dialog closes and
-        // activates that window again.
-        var owner = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible && f.Modal);
-        while (owner is { Modal: true }) owner = owner.Owner;
+        // The preview belongs to the window the print was started from: the owner of the open print
+        // dialog, else the modal window that dialog was opened over (ShowDialog without an owner
+        // leaves Owner empty), else the main window. It stays in front of it when the print dialog
+        // closes and activates that window again, also when that window is itself modal.
+        var modal = Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.Modal).ToList();
+        var owner = modal.LastOrDefault()?.Owner ?? (modal.Count > 1 ? modal[modal.Count - 2] : null);
         owner ??= Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && !f.Modal);
         var frm = new FormReporting(dc, report, extension);
         // Mono moves the activation back to the open modal dialog from every window whose loop
@@ -1082,6 +1083,10 @@ public class ReportHandler : IDisposable
         // preview of such a print dialog was sent behind it. Under Mono the preview gets its own,
         // which it keeps while its own dialogs are open (FormReporting.OnEnabledChanged).
         MonoFormContextField?.SetValue(frm, new ApplicationContext());
+        // Under Mono the window manager raises a modal window above the windows it owns whenever
+        // it or its dialog is activated (openbox raises it with the window it was opened over), so
+        // the preview of a modal window fell behind it; it is kept above while it belongs to one.
+        frm.TopMost = MonoFormContextField != null && owner is { Modal: true };
         frm.Show(owner);
         frm.Activate();
     }

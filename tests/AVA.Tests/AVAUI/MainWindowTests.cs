@@ -93,6 +93,63 @@ namespace AVA.Tests.AVAUI
             Assert.Same(_mw.Form, preview.Owner);
         }
 
+        /// <summary>
+        /// Zusätze → Bauzeitplan → Drucken... → Seitenansicht → Abbrechen, and Zusätze → Kalkulation
+        /// → Drucken → K2 → Vorschau, whose options dialog is opened without an owner: each preview
+        /// belongs to the modal window the print was started from and is kept above it once the
+        /// print dialog is closed (it was given the main window, which that window covered, and the
+        /// window manager raises a modal window above the windows it owns).
+        /// </summary>
+        [Fact]
+        public void PreviewsOfPrintsStartedFromModalWindowsBelongToThoseWindows()
+        {
+            _mw.Show();
+            _mw.AddPosition("Mauerwerk", 10m);
+            FormReporting Preview(Action open, Form dialog)
+            {
+                var before = Application.OpenForms.OfType<FormReporting>().ToList();
+                open();
+                FormReporting preview = null;
+                MainWindow.WaitFor(() => (preview = Application.OpenForms.OfType<FormReporting>().Except(before).SingleOrDefault()) != null, 60, "for the preview; " + string.Join("; ", _mw.Messages));
+                dialog.Close();
+                return preview;
+            }
+
+            _mw.Answer<global::AVAUI.Misc.FormBauzeitplan>(() => _mw.Click("menuZusaetzeBauzeitplan"), plan =>
+            {
+                var grid = Find<DataGridView>(plan, "dataGridView");
+                var row = grid.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells["Stichwort"].Value == "Mauerwerk");
+                foreach (var (column, date) in new[] { ("Start", "3.3.2027"), ("End", "28.4.2027") })
+                {
+                    grid.CurrentCell = row.Cells[column];
+                    grid.BeginEdit(true);
+                    grid.EditingControl.Text = date;
+                    grid.EndEdit();
+                }
+                FormReporting preview = null;
+                _mw.Answer<global::Baukoordination.FormPrintBauzeitplan>(() => Find<Button>(plan, "buttonPrint").PerformClick(),
+                    d => preview = Preview(() => Find<Button>(d, "buttonPdf").PerformClick(), d));
+                Assert.Same(plan, preview.Owner);
+                Assert.True(preview.TopMost);
+                preview.Close();
+                plan.Close();
+            });
+
+            _mw.HoldSeat(ProgramModule.Kalkulation);
+            _mw.Item("menuZusaetzeKalkulation").Enabled = true;
+            _mw.Answer<global::AVAKalkulation.FormCalcMain>(() => _mw.Click("menuZusaetzeKalkulation"), form =>
+            {
+                var menu = (ToolStripMenuItem)typeof(global::AVAKalkulation.FormCalcMain).GetField("k2ToolStripMenuItem", BindingFlags.Instance | BindingFlags.NonPublic)!.GetValue(form);
+                FormReporting preview = null;
+                _mw.Answer<global::AVAKalkulation.Misc.FormPrintOptions>(menu.PerformClick,
+                    d => preview = Preview(() => Mb.FormDriver.All(d).OfType<Button>().Single(b => b.Text == "Vorschau").PerformClick(), d));
+                Assert.Same(form, preview.Owner);
+                Assert.True(preview.TopMost);
+                preview.Close();
+                _mw.Answer<global::AVAKalkulation.Misc.FormCalcExit>(form.Close, exit => Mb.FormDriver.All(exit).OfType<Button>().Single(b => b.DialogResult == DialogResult.No).PerformClick());
+            });
+        }
+
         [Fact]
         public void ATabOfAModuleWithoutLicenceStaysClosed()
         {
