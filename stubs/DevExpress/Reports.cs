@@ -994,17 +994,17 @@ namespace DevExpress.XtraReports.UI
 					if (col == 0) { rowTop = _y; rowBottom = _y; }
 					else _y = rowTop;
 					Page before = _page;
-					breakAfter = RenderBand(detail, report, x + col * colStep, true) && detail.PageBreak == PageBreak.AfterBand;
+					breakAfter = RenderBand(detail, report, x + col * colStep, true, detailReports.Count > 0);
 					rowBottom = Math.Max(rowBottom, _y);
 					col = _page != before ? 0 : (col + 1) % cols;
 					_y = col == 0 ? Math.Max(_y, _page != before ? _y : rowBottom) : rowTop;
 				}
-				else if (detail != null) breakAfter = RenderBand(detail, report, x, true) && detail.PageBreak == PageBreak.AfterBand;
+				else if (detail != null) breakAfter = RenderBand(detail, report, x, true, detailReports.Count > 0);
 				if (detailReports.Count > 0) EndColumnRow();
 				// a detail report's BeforePrint comes before its rows are taken (it may set its source)
 				foreach (var dr in detailReports) if (dr.RaiseBeforePrint()) RenderReport(dr, x, false);
 				// the detail reports print as part of the detail band: its page break after it follows them
-				if (breakAfter && detailReports.Count > 0) NewPage();
+				if (breakAfter) NewPage();
 				foreach (var gf in footers)
 				{
 					var gh = headers.FirstOrDefault(h => h.Level == gf.Level);
@@ -1075,8 +1075,11 @@ namespace DevExpress.XtraReports.UI
 			return null;
 		}
 
-		/// <summary>Lays out a band and its sub-bands; false when hidden or cancelled.</summary>
-		bool RenderBand(Band band, XtraReportBase owner, float x, bool breakable)
+		/// <summary>
+		/// Lays out a band and its sub-bands. With <paramref name="deferBreakAfter"/> its page break
+		/// after it is left to the caller: true when one is owed.
+		/// </summary>
+		bool RenderBand(Band band, XtraReportBase owner, float x, bool breakable, bool deferBreakAfter = false)
 		{
 			if (!band.RaiseBeforePrint() || !band.Visible) return false;
 			if (band.PageBreak == PageBreak.BeforeBand && breakable && _page.InnerBricks.Count > 0 && !_inPageFrame) NewPage();
@@ -1135,8 +1138,9 @@ namespace DevExpress.XtraReports.UI
 			_y = end;
 			band.RaiseAfterPrint();
 			foreach (SubBand sb in band.SubBands.ToList()) RenderBand(sb, owner, x, breakable);
-			if (band.PageBreak == PageBreak.AfterBand && breakable && !_inPageFrame && !(band is DetailBand && owner.Bands.OfType<DetailReportBand>().Any())) NewPage();
-			return true;
+			if (band.PageBreak != PageBreak.AfterBand || !breakable || _inPageFrame) return false;
+			if (!deferBreakAfter) NewPage();
+			return deferBreakAfter;
 		}
 
 		void AddToPage(Brick brick)
