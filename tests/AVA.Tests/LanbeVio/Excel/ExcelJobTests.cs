@@ -36,7 +36,13 @@ namespace AVA.Tests.LanbeVio.Excel
             Globals.PathTexts = _dir;
         }
 
-        public void Dispose() => Directory.Delete(_dir, true);
+        private readonly LeistungsbuchCollection _lbs = Globals.LbDictionary;
+
+        public void Dispose()
+        {
+            Globals.LbDictionary = _lbs;
+            Directory.Delete(_dir, true);
+        }
 
         private DataControl NewDataControl(bool closedXml)
         {
@@ -186,6 +192,9 @@ namespace AVA.Tests.LanbeVio.Excel
         {
             var lb = new Leistungsbuch(string.Empty) { Nummer = "FF" };
             lb.InitFreiFormuliert();
+            // the start puts the free-text book among the program's books (LogicItemLoad.RepairLbDictionary)
+            Globals.LbDictionary = new LeistungsbuchCollection();
+            Globals.LbDictionary[lb.Nummer] = lb;
             LvProjectData Groups()
             {
                 var project = new LvProjectData((LeistungsbuchCollection)null, true) { SelectedLb = lb };
