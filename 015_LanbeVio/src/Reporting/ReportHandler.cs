@@ -1087,6 +1087,10 @@ public class ReportHandler : IDisposable
         // it or its dialog is activated (openbox raises it with the window it was opened over), so
         // the preview of a modal window fell behind it; it is kept above while it belongs to one.
         frm.TopMost = MonoFormContextField != null && owner is { Modal: true };
+        // An owned window goes with its owner; Mono leaves it open when a modal owner is closed
+        // and not disposed, where it stayed above every window.
+        if (owner is { Modal: true })
+            owner.FormClosed += (_, _) => frm.Dispose();
         frm.Show(owner);
         frm.Activate();
     }

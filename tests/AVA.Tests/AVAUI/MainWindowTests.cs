@@ -105,6 +105,7 @@ namespace AVA.Tests.AVAUI
         {
             _mw.Show();
             _mw.AddPosition("Mauerwerk", 10m);
+            var previews = new List<FormReporting>();
             FormReporting Preview(Action open, Form dialog)
             {
                 var before = Application.OpenForms.OfType<FormReporting>().ToList();
@@ -112,6 +113,7 @@ namespace AVA.Tests.AVAUI
                 FormReporting preview = null;
                 MainWindow.WaitFor(() => (preview = Application.OpenForms.OfType<FormReporting>().Except(before).SingleOrDefault()) != null, 60, "for the preview; " + string.Join("; ", _mw.Messages));
                 dialog.Close();
+                previews.Add(preview);
                 return preview;
             }
 
@@ -131,9 +133,9 @@ namespace AVA.Tests.AVAUI
                     d => preview = Preview(() => Find<Button>(d, "buttonPdf").PerformClick(), d));
                 Assert.Same(plan, preview.Owner);
                 Assert.True(preview.TopMost);
-                preview.Close();
                 plan.Close();
             });
+            Assert.True(previews.All(p => p.IsDisposed));
 
             _mw.HoldSeat(ProgramModule.Kalkulation);
             _mw.Item("menuZusaetzeKalkulation").Enabled = true;
@@ -145,9 +147,10 @@ namespace AVA.Tests.AVAUI
                     d => preview = Preview(() => Mb.FormDriver.All(d).OfType<Button>().Single(b => b.Text == "Vorschau").PerformClick(), d));
                 Assert.Same(form, preview.Owner);
                 Assert.True(preview.TopMost);
-                preview.Close();
+                // the preview left open closes with the window it belongs to
                 _mw.Answer<global::AVAKalkulation.Misc.FormCalcExit>(form.Close, exit => Mb.FormDriver.All(exit).OfType<Button>().Single(b => b.DialogResult == DialogResult.No).PerformClick());
             });
+            Assert.True(previews.All(p => p.IsDisposed));
         }
 
         [Fact]
