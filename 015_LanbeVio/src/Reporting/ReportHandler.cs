@@ -1086,11 +1086,13 @@ public class ReportHandler : IDisposable
         // Under Mono the window manager raises a modal window above the windows it owns whenever
         // it or its dialog is activated (openbox raises it with the window it was opened over), so
         // the preview of a modal window fell behind it; it is kept above while it belongs to one.
-        frm.TopMost = MonoFormContextField != null && owner is { Modal: true };
         // An owned window goes with its owner; Mono leaves it open when a modal owner is closed
         // and not disposed, where it stayed above every window.
         if (owner is { Modal: true })
+        {
+            frm.TopMost = MonoFormContextField != null;
             owner.FormClosed += (_, _) => frm.Dispose();
+        }
         frm.Show(owner);
         frm.Activate();
     }
