@@ -104,9 +104,13 @@ namespace AzfExtractor
                     Directory.CreateDirectory(destinationFolder);
                 }
 
+                string rootPath = Path.GetFullPath(destinationFolder).TrimEnd(Path.DirectorySeparatorChar, Path.AltDirectorySeparatorChar) + Path.DirectorySeparatorChar;
+
                 foreach (ZipArchiveEntry entry in archive.Entries)
                 {
-                    string destinationPath = Path.Combine(destinationFolder, entry.FullName);
+                    string destinationPath = Path.GetFullPath(Path.Combine(destinationFolder, entry.FullName));
+                    if (!destinationPath.StartsWith(rootPath, StringComparison.OrdinalIgnoreCase))
+                        throw new IOException("Eintrag liegt außerhalb des Zielordners: " + entry.FullName);
 
                     if (entry.Name == "")
                     {
