@@ -145,7 +145,7 @@ namespace AVAUI.Elemente
             //
             // avaLueckenControl
             //
-            this.tableLayoutPanelRightPanel.SetColumnSpan(this.avaLueckenControl, 2);
+            this.tableLayoutPanelRightPanel.SetColumnSpan(this.avaLueckenControl, 3);
             this.avaLueckenControl.Dock = System.Windows.Forms.DockStyle.Fill;
             this.avaLueckenControl.Location = new System.Drawing.Point(2, 320);
             this.avaLueckenControl.Margin = new System.Windows.Forms.Padding(2);
@@ -172,6 +172,7 @@ namespace AVAUI.Elemente
             this.tableLayoutPanelLeftPanel.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 100F));
             this.tableLayoutPanelLeftPanel.Controls.Add(this.tableLayoutPanelTop, 0, 0);
             this.tableLayoutPanelLeftPanel.Controls.Add(this.devXEditorLangtextOriginal, 0, 1);
+            this.tableLayoutPanelLeftPanel.Dock = System.Windows.Forms.DockStyle.Fill;
             this.tableLayoutPanelLeftPanel.Location = new System.Drawing.Point(0, 0);
             this.tableLayoutPanelLeftPanel.Margin = new System.Windows.Forms.Padding(0);
             this.tableLayoutPanelLeftPanel.Name = "tableLayoutPanelLeftPanel";
