@@ -277,7 +277,7 @@ namespace AVAUI.Elemente
                || _currentLueckenFillInfo == null) return;
 
             // The key is built from the position reference and the blank's TypeNum. When no
-            // template exists for it, the controls keep their previous state.
+            // template exists for it, the controls are reset to Empty with no text.
             string index = LueckenTemplate.GetIndex(_currentPos.Reference, _currentLueckenFillInfo.TypeNum);
             if(_ltCol.Contains(index))
             {
@@ -296,6 +296,11 @@ namespace AVAUI.Elemente
                         dataGridViewProperties.SelectedIndex = lt.Content;
                         break;
                 }
+            }
+            else
+            {
+                radioButtonEmpty.Checked = true;
+                avaLueckenControl.Text = "";
             }
         }
 
