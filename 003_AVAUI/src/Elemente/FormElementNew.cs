@@ -479,7 +479,7 @@ public class FormElementNew : AvaForm
                 checkBoxGlobalElement.Checked = false;
                 break;
             default:
-                checkBoxGlobalElement.Checked = _mode != FormElementMode.EditProject;
+                checkBoxGlobalElement.Checked = _mode != FormElementMode.NewProject;
                 break;
         }
 
