@@ -137,6 +137,10 @@ namespace AVAUI.Elemente
             {
                 Application.DoEvents();
             }
+            if (task.IsFaulted)
+            {
+                error.OnError(task.Exception.GetBaseException());
+            }
 
             // Refreshes the browser after creation so its view reflects the elements just added.
             ifcContentBrowser.SetForm(false);
