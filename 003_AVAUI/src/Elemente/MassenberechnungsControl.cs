@@ -623,6 +623,7 @@ namespace AVAUI.Elemente
                     if (ifcChangeCol.IsEmpty)
                     {
                         FormUtils.ShowMessageBoxInformation(Resources.MassenberechnungsControl_WarningChangesDetectedWhileReimporting);
+                        error.ShowReportWhenError(_dc, Resources.MassenberechnungsControl_ErrorElementReferenceRefresh);
                         return;
                     }
 
@@ -698,6 +699,11 @@ namespace AVAUI.Elemente
                 while (!t.IsCompleted)
                 {
                     Application.DoEvents();
+                }
+
+                if (t.IsFaulted)
+                {
+                    error.OnError(t.Exception.GetBaseException());
                 }
 
                 // Refresh and close run only after the task has finished, back on the UI thread.
