@@ -242,8 +242,8 @@ public partial class FormMain : AvaForm, IPosInsertCallback, ISearchControlPosit
         // For example, 10,000 reduced to 9,500 gives -500 / 10,000 * 100 = -5.
         var difference = discountedPreis.Gesamtpreis - lvPreis.Gesamtpreis;
 
-        // With no difference the result is zero directly, whatever the base price.
-        if (difference == decimal.Zero)
+        // With no difference, or with a zero base price, the result is zero directly.
+        if (difference == decimal.Zero || lvPreis.Gesamtpreis == decimal.Zero)
         {
             return decimal.Zero;
         }
