@@ -104,6 +104,11 @@ public partial class FormMain : AvaForm, IPosInsertCallback, ISearchControlPosit
         try
         {
         var ae = new AvaError("Kalkulation");
+        if (!_abrechnungOldProgram || Dc.CurrentModule != ProgramModule.Abrechnung)
+        {
+            _lastModule = Dc.CurrentModule;
+        }
+
         SetCurrentModule(ProgramModule.Kalkulation);
 
 
