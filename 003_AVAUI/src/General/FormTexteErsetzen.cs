@@ -39,6 +39,8 @@ namespace AVAUI.General
         private AvaDataGridView dataGridViewPositions;
         private CheckBox checkBoxOnlyWholeWords;
         private PositionCollection _currentSearchResults = new();
+        private bool _searchAllPositions = true;
+        private string _searchText = string.Empty;
 
         public event EventHandler? UpdateFormMain;
 
@@ -138,6 +140,8 @@ namespace AVAUI.General
             // Both options are read here on the UI thread and passed into the task.
             var caseSensitive = checkBoxCaseSensitive.Checked;
             var onlyWholeWord = checkBoxOnlyWholeWords.Checked;
+            _searchAllPositions = radioButtonAllPositions.Checked;
+            _searchText = textBoxSearch.Text;
 
             // The search runs off the UI thread, and the loop below pumps messages until it
             // finishes, so the dialog keeps repainting. Errors are collected in ae and reported
@@ -167,12 +171,12 @@ namespace AVAUI.General
         /// </summary>
         private PositionCollection GetSearchResults(bool caseSensitive, bool onlyWholeWords, AvaError ae)
         {
-            var collectionToSearch = radioButtonAllPositions.Checked ? _lvm.Positions : _selectedPositions;
+            var collectionToSearch = _searchAllPositions ? _lvm.Positions : _selectedPositions;
             var lsStichwort = new LogicSearch(Dc, _lvm, true, caseSensitive, onlyWholeWords, ae);
-            lsStichwort.FindRecordsByStichwort(textBoxSearch.Text, null);
+            lsStichwort.FindRecordsByStichwort(_searchText, null);
             var byStichwort = new PositionCollection(collectionToSearch.Intersect(lsStichwort.PosSearchResult).ToList());
             var lsLangtext = new LogicSearch(Dc, _lvm, true, caseSensitive, onlyWholeWords, ae);
-            lsLangtext.FindRecordsByLangtext(textBoxSearch.Text, null);
+            lsLangtext.FindRecordsByLangtext(_searchText, null);
             var byLangtext = collectionToSearch.Intersect(lsLangtext.PosSearchResult).ToList();
             foreach (var pos in byLangtext.Where(pos => !byStichwort.Contains(pos.Index)))
             {
