@@ -312,6 +312,8 @@ namespace AVAUI.General
             foreach (Position pos in _posCol)
             {
                 // Only values that differ from the stored ones are written back.
+                if (pos is not LeistungsPosition)
+                    continue;
                 if (_ppTranslation.GetKurztextLueckeTranslation(pos, _languageId) != _currentKurztextLueckenTranslation[pos.PosIndex])
                     _ppTranslation.SetKurztextLueckeTranslation(pos, _languageId, _currentKurztextLueckenTranslation[pos.PosIndex]);
             }
