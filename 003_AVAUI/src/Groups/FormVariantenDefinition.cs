@@ -385,13 +385,19 @@ namespace AVAUI.Groups
         /// </summary>
         public override void QuickAdd()
         {
-            var freeNumber = GetNextFreeId();
+            var freeNumber = _vt == VarType.Spiegel ? GetNextFreeNumber() : GetNextFreeId();
             ValidateAddItem(freeNumber, freeNumber);
             if (!AvaError.ShowReportWhenError(Dc, "Fehler beim Hinzufügen eines neuen Eintrags!", Ae))
             {
                 return;
             }
             AddNewItem(freeNumber, freeNumber);
+            if (_vt == VarType.Spiegel)
+            {
+                CurrentItem.VarType = VarType.Spiegel;
+                ShowFormSpiegelVariante(true);
+                _createdButNotAdded = false;
+            }
             base.QuickAdd();
         }
 
