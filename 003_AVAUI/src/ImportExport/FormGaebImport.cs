@@ -375,7 +375,7 @@ public partial class FormGaebImport : AvaForm
         // _previousIndex stops the tree from being re-synced for a row that was already synced.
         if (dataGridView.SelectedRowIndex != _previousIndex && !_changedProgrammatically && dataGridView.CurrentRow is not null)
         {
-            var index = dataGridView.CurrentRow.Cells[0].Value.ToString();
+            var index = dataGridView.CurrentRow.Cells["Id"].Value.ToString();
             if (!_items.Contains(index!))
                 return;
             GaebUiItem curDataRow = _items[index!];
