@@ -78,8 +78,8 @@ namespace AVAUI.ImportExport
 			// Zusatztexte
 			foreach (GaebAddText addText in this._gaebAddText)
 			{
-				// The node text is the only link back to the GaebAddText when a node is selected.
-				nodeZusatztexte.Nodes.Add(addText.Text, addText.Text, 1, 1);
+				// The node tag is the link back to the GaebAddText when a node is selected.
+				nodeZusatztexte.Nodes.Add(addText.Text, addText.Text, 1, 1).Tag = addText;
 			}
 
 			this.treeView.ExpandAll();
@@ -99,9 +99,8 @@ namespace AVAUI.ImportExport
 			if (node.Parent is not null)
 			{
 				// Only child nodes are additional texts; the root has no parent and is skipped.
-				// The lookup goes by display text, so two additional texts with the same text make
-				// SingleOrDefault throw.
-				GaebAddText? addText = this._gaebAddText.SingleOrDefault(o => o.Text == nodeText);
+				// The lookup goes by the node tag, so additional texts with the same text stay distinct.
+				GaebAddText? addText = node.Tag as GaebAddText;
 				if (addText is not null)
 				{
 					// One error collector is shared by both editors, so a single report after both
