@@ -123,6 +123,8 @@ public class FormLbExcelImport : AvaForm
                 ae.Ct.ThrowIfCancellationRequested();
             }
 
+            t.GetAwaiter().GetResult();
+
             // A table already bound means a file was shown before; the importer state and the
             // controls are reset before the new data goes in.
             if (dataGridView.DataTable != null)
