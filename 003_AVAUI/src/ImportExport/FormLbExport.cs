@@ -92,6 +92,7 @@ namespace AVAUI.ImportExport
                     {
                         _ae.Report(100, Resources.FormLvImportExport_MsgValidationFail);
                         FormUtils.ShowMessageBoxWarning(Resources.FormLvImportExport_MsgValidationFail + "\r\n" + ex.Message);
+                        SetFinishExportFormState(false);
                         return;
                     }
 
@@ -147,6 +148,7 @@ namespace AVAUI.ImportExport
                     {
                         _ae.Report(100, Resources.FormLvExport_MsgExportFail);
                         FormUtils.ShowMessageBoxWarning(Resources.FormLvExport_MsgExportFail + "\r\n" + currentEx.Message);
+                        SetFinishExportFormState(false);
                         return;
                     }
                     
@@ -192,6 +194,7 @@ namespace AVAUI.ImportExport
             // set UI items while exporting data
             buttonOK.Enabled = false;
             comboBoxSchema.Enabled = false;
+            lbSelector.Enabled = false;
             toolStripProgressBar.MarqueeAnimationSpeed = 30;
             toolStripProgressBar.Visible = true;
         }
@@ -199,6 +202,7 @@ namespace AVAUI.ImportExport
         {
             buttonOK.Enabled = true;
             comboBoxSchema.Enabled = true;
+            lbSelector.Enabled = true;
             toolStripProgressBar.MarqueeAnimationSpeed = 0;
             toolStripProgressBar.Visible = false;
             FormUtils.HighlightTextbox(textBoxErrorProtocol, success, false);
