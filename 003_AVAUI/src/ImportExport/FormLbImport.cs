@@ -399,8 +399,13 @@ public class FormLbImport : AvaForm
         else if (ff == DataExchangeFileFormat.Excel)
         {
             lbImporter = new LbExcelImporter(Dc, lb, ip, ae);
-            var exImp = new FormLbExcelImport(Dc, ip, ((LbExcelImporter)lbImporter).Eib, ae);
-            if (exImp.ShowDialog() != DialogResult.OK) return null;
+            var excelImporter = (LbExcelImporter)lbImporter;
+            var result = Invoke(() =>
+            {
+                var exImp = new FormLbExcelImport(Dc, ip, excelImporter.Eib, ae);
+                return exImp.ShowDialog(this);
+            });
+            if ((DialogResult)result != DialogResult.OK) return null;
         }
         else if (ff == DataExchangeFileFormat.BozenExcel)
         {
