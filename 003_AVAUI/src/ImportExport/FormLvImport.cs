@@ -661,7 +661,7 @@ namespace AVAUI.ImportExport
                 _importParams.SelectedBieter = bieterClass;
                 // In the cost estimation module, the imported prices are also written as estimate
                 // prices for positions that exist in the project.
-                if(Dc.CurrentModule == ProgramModule.Kostenschaetzung)
+                if(Dc.CurrentModule == ProgramModule.Kostenschaetzung && _importParams.SelectedBieter != null)
                 {
                     foreach(PositionPreis pp in _importParams.SelectedBieter.ProjectPreise)
                     {
