@@ -62,9 +62,6 @@ namespace AVAUI.ImportExport
             }
 
             SetLayout();
-            // The worker reads the file in the background. The UI then stays responsive, and the
-            // grid is only filled afterwards in RunWorkerCompleted.
-            backgroundWorkerPreisImport.RunWorkerAsync();
             toolStripProgressBar.Style = ProgressBarStyle.Marquee;
             // RunWorkerCompleted sets Value to this Maximum, so the bar shows as full when reading
             // ends.
@@ -75,6 +72,9 @@ namespace AVAUI.ImportExport
 
             _excelImporter.Reset();
             ResetControls();
+            // The worker reads the file in the background. The UI then stays responsive, and the
+            // grid is only filled afterwards in RunWorkerCompleted.
+            backgroundWorkerPreisImport.RunWorkerAsync();
         }
 
         private void ShowExcelFile()
@@ -350,9 +350,11 @@ namespace AVAUI.ImportExport
             if (preistabelleSelector.Value == null)
                 ae.OnError("Import-Einstellungen", ErrorType.Error, "Preistabelle wählen, in die die Preise der Exceltabelle eingefügt werden sollen!");
 
-            var success = _excelImporter.CheckRequiredItemsForPreisImport(ae);
+            var success = _excelImporter.CheckRequiredItemsForPreisImport(ae)
+                && !string.IsNullOrEmpty(_excelImporter.Eib.ImportData.SelectedLbNumber)
+                && preistabelleSelector.Value != null;
             // The report also appears for warnings alone, while the return value comes from the
-            // column check.
+            // column check and the two selections above.
             if (ae.ErrorList.Count > 0)
                 AvaError.ShowReportConfirmationOrError(Dc, "Warnungen bei der Spaltenzuordnung", "Fehler bei der Spaltenzuordnung", ae, true);
 
