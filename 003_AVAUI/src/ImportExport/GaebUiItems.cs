@@ -411,9 +411,9 @@ internal class GaebProjectInfo(GAEB gaeb, LvKenndaten kenndaten)
             return result;
         result.Bezeichnung = bgInfo.insasname;
         result.Mitgliedsnummer = bgInfo.insasno;
-        // insasdate is read without a null check, so a null date with a present insurance entry
-        // throws.
-        result.MitgliedSince = new AvaDateTime(bgInfo.insasdate.dt, false);
+        // The membership date is set only when insasdate is present.
+        if (bgInfo.insasdate != null)
+            result.MitgliedSince = new AvaDateTime(bgInfo.insasdate.dt, false);
         return result;
     }
 
@@ -499,10 +499,10 @@ internal class GaebProjectInfo(GAEB gaeb, LvKenndaten kenndaten)
                 result.Zuschlagsfrist = new AvaDateTime(nm.award.awardinfo.evalend.dt, false);
             if (nm.award.awardinfo.opendate != null)
             {
-                // Only the opening date is checked: the time of day comes from opentime, and a
-                // present opendate with a null opentime throws here. Date parts and time parts are
-                // combined, so a 2024-05-03 date with 10:30 opentime gives 10:30 on that day.
-                System.DateTime a = nm.award.awardinfo.opendate.dt.Date + nm.award.awardinfo.opentime.dt.TimeOfDay;
+                // The time of day comes from opentime, and a missing opentime gives midnight. Date
+                // parts and time parts are combined, so a 2024-05-03 date with 10:30 opentime gives
+                // 10:30 on that day.
+                System.DateTime a = nm.award.awardinfo.opendate.dt.Date + (nm.award.awardinfo.opentime?.dt.TimeOfDay ?? System.TimeSpan.Zero);
                 result.Eroeffnungstermin = new AvaDateTime(a, true);
             }
 
