@@ -108,6 +108,18 @@ public partial class FormEditMbLine : AvaForm
       _mb.ReReference(ae);
   }
 
+  private bool MultiSelectedLinesChanged()
+  {
+    if (_multiSelectedLines == null)
+      return false;
+
+    for (int i = 0; i < _multiSelectedLines.Count; i++)
+      if (!_multiSelectedLinesOrg[i].IsEqual(_multiSelectedLines[i]))
+        return true;
+
+    return false;
+  }
+
   #region Form Laden und Speichern
 
   private void FormEditMbLine_Load(object sender, EventArgs e)
@@ -245,7 +257,7 @@ public partial class FormEditMbLine : AvaForm
         if (!SaveForm(ae))
           return;
 
-        if (!_mblOrg.IsEqual(_mbl))
+        if (!_mblOrg.IsEqual(_mbl) || MultiSelectedLinesChanged())
         {
           if (_mbl is IMblFormel formel)
           {
