@@ -93,7 +93,8 @@ namespace AVAUI.Mb
 
                 LeistungsPosition newPos = lp;
 
-                if (!Dc.Project.Positions.Contains(newPos.Index))
+                if (!Dc.Project.Positions.Contains(newPos.Index)
+                    && !posesForNewInsert.Any(x => object.Equals(x.Index, newPos.Index)))
                 {
                     posesForNewInsert.Add(newPos);
                 }
