@@ -402,13 +402,22 @@ namespace AVAUI.Mb
 		private void ReCalc(Mengenberechnung mbCalc, AvaError ae)
 		{
 			BeginProgress("Berechne ...");
-			var t = Task.Run(() =>
+			var wasEnabled = Enabled;
+			Enabled = false;
+			try
 			{
-				mbCalc.ReCalculate(ae);
-			});
+				var t = Task.Run(() =>
+				{
+					mbCalc.ReCalculate(ae);
+				});
 
-			while (!t.IsCompleted)
-				Application.DoEvents();
+				while (!t.IsCompleted)
+					Application.DoEvents();
+			}
+			finally
+			{
+				Enabled = wasEnabled;
+			}
 
 			StopProgress();
 		}
@@ -465,7 +474,7 @@ namespace AVAUI.Mb
 
 		private static void FillComponentRow(MblElementFormel mbe, int i, DataRow dr)
 		{
-			var ifc = mbe.McValues["Ergebnis"].Components[i];
+			var ifc = mbe.McValues[mbe.RefElementPosition.Reference].Components[i];
 			dr["Nr"] = "";
 			dr["Index"] = mbe.Index + "|C" + i.ToString("00000");
 			dr["TypIntern"] = mbe.Type + "|C";
