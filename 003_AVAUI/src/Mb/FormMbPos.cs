@@ -62,6 +62,7 @@ public class FormMbPos : AvaForm
     private readonly Mengenberechnung _mbWork;
     private readonly AuswertungsKennZeichenCollection _akzColWork;
     private readonly Dictionary<string, Mengenberechnung> _mbPosAkzCol;
+    private readonly Dictionary<string, Mengenberechnung> _mbPosAkzColOrg;
     private readonly FormulaVariableCollection _variables;
 
     private MbLine? _currentItem;
@@ -134,6 +135,7 @@ public class FormMbPos : AvaForm
         // Fills _currentAkz with the code the position's lines start under and returns the
         // position's lines split by code.
         _mbPosAkzCol = _mbWork.GetMengenberechnungOfPosition(pos!, MbType.Ausschreibung, out _currentAkz);
+        _mbPosAkzColOrg = _mbPosAkzCol.ToDictionary(kv => kv.Key, kv => (Mengenberechnung)kv.Value.ItemCopy());
         // If the position has no lines yet, the lookup falls back to the last line of the
         // calculation. When that line belongs to another position, the editors start one line past
         // it.
@@ -512,19 +514,25 @@ public class FormMbPos : AvaForm
         if (_currentItem == null)
             return;
 
+        var deletedIndex = mb.IndexOf(_currentItem);
         mb.Remove(_currentItem);
         mb.ReAssembleNoRenumberCalc(ae);
 
-        if (!TakePreviousPos())
+        if (deletedIndex > 0 && deletedIndex <= mb.Count)
+        {
+            _currentItem = mb[deletedIndex - 1];
+            RemoveCurrentLineVarFromCollection();
+        }
+        else
         {
             if (mb.Count == 0)
             {
-                checkBoxInsert.Checked = true;
+                InsertNewItem(false, ae);
             }
             else
             {
-                _currentItem = null;
-                TakeNextPos();
+                _currentItem = mb[0];
+                SetInsertMode(false);
             }
         }
 
@@ -684,7 +692,8 @@ public class FormMbPos : AvaForm
         var ae = new AvaError(Resources.FormMbPos_SaveQuantityCalculation);
         // A line that cannot be saved blocks only an OK close; any other close proceeds without
         // committing.
-        if (!SaveForm(ae))
+        var itemBeforeSave = _currentItem;
+        if (!SaveForm(ae) && ReferenceEquals(_currentItem, itemBeforeSave))
         {
             if (DialogResult == DialogResult.OK)
                 e.Cancel = true;
@@ -693,9 +702,11 @@ public class FormMbPos : AvaForm
 
         if (DialogResult != DialogResult.OK)
         {
-            // Without OK the user is asked only when the working copy differs from the project. No
-            // discards, Cancel keeps the dialog open, and Yes commits.
-            if (Dc.Project.GetMb(_currentVg)!.IsEqual(_mbWork))
+            // Without OK the user is asked only when the working copy differs from the project or
+            // a code's lines differ from those at opening. No discards, Cancel keeps the dialog
+            // open, and Yes commits.
+            if (Dc.Project.GetMb(_currentVg)!.IsEqual(_mbWork)
+                && _mbPosAkzCol.All(kv => _mbPosAkzColOrg.TryGetValue(kv.Key, out var org) ? org.IsEqual(kv.Value) : kv.Value.Count == 0))
                 return;
 
             var result = AvaMessageBox.Show(Resources.DefaultQSaveChanges, ProductConfig.Instance.ProgramName, MessageBoxButtons.YesNoCancel);
