@@ -147,12 +147,15 @@ namespace AVAUI.Mb
                     // thread after the await.
                     await Task.Run(() => CreateReport(ae));
                     
-                    _lengthyOp.Close();
-                    _lengthyOp = null;
                 }
                 catch (Exception exc)
                 {
                     ae.OnError(exc, "", true);
+                }
+                finally
+                {
+                    _lengthyOp?.Close();
+                    _lengthyOp = null;
                 }
 
                 if (ae.ShowReportWhenError(Dc, Resources.FormMbPrintProtokoll_ErrorPrintingQuantityCalculationLog, true))
