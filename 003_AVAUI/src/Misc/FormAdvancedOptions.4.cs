@@ -46,7 +46,9 @@ namespace AVAUI.Misc
 
 		private void buttonFontLangtextWindows_Click(object sender, EventArgs e)
 		{
-			_prgConfig.UiP.FLangtext = HandleFontSelection(_prgConfig.UiP.FLangtext, true);
+			var fNewObject = HandleFontSelection(_prgConfig.UiP.FLangtext, true);
+			if (fNewObject == null) return;
+			_prgConfig.UiP.FLangtext = fNewObject;
 		}
 
 		/// <summary>
