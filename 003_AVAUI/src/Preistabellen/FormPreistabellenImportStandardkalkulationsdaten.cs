@@ -99,7 +99,9 @@ namespace AVAUI.Preistabellen
                 await _eh.Data.LoadEurobauDataFromWeb(Dc.ConfigPrg.EbwsLogin, lbKennung, dataVersion, ae);
             }
 
-            return _eh.ToKalkuliertePreise(Dc, _lb, ae);
+            KalkulierterPreisCollection result = _eh.ToKalkuliertePreise(Dc, _lb, ae);
+            ae.ShowReportWhenError(Dc, new ComponentResourceManager(typeof(FormPreistabellenImportStandardkalkulationsdaten)).GetString("LoadStandardCalculationError"), false);
+            return result;
         }
         
         #region Events __________________________________________________________________________________________________________________________
@@ -145,10 +147,10 @@ namespace AVAUI.Preistabellen
                 lbSelector.ValueChanged += LbSelectorOnValueChanged;
 
 
-                // SetForm is not awaited. The lines below run as soon as it first awaits.
+                // SetForm is not awaited. The lines below run as soon as it first awaits. SetForm
+                // ends the loading mode itself once the data is shown.
                 SetForm();
 
-                HideLoadingMode();
                 ae.ShowReportWhenError(Dc, new ComponentResourceManager(typeof(FormPreistabellenImportStandardkalkulationsdaten)).GetString("LoadStandardCalculationError"), false);
             }
             catch (Exception ex)
@@ -249,6 +251,7 @@ namespace AVAUI.Preistabellen
                 LogicPreistabelle.SetSelectionToNewPrices(_dataCalc, _preisTable, _preisDictionaryCalc, _preisDictionaryEst);
 
                 SetDataGridPosition();
+                HideLoadingMode();
             }
             catch (Exception ex)
             {
