@@ -145,7 +145,10 @@ partial class FormPrintBieterlueckenvergleich
 			if (result == DialogResult.Yes)
 				CommitChanges();
 			else if (result == DialogResult.Cancel)
+			{
 				e.Cancel = true;
+				return;
+			}
 		}
 
 		TabDrucktexte.CancelCommitData();
