@@ -204,6 +204,10 @@ namespace AVAUI.Print
 
         private void FormDruckOptionen_FormClosing(object sender, FormClosingEventArgs e)
         {
+            // While loading is still running the tabs are not complete; OnFormClosed handles this case.
+            if (IsLoading)
+                return;
+
             // Tab contents are stored into _dp first, so IsDirty sees the latest edits.
             StoreChanges();
             
@@ -221,7 +225,8 @@ namespace AVAUI.Print
                     e.Cancel = true;
             }
 
-            TabDrucktexte.CancelCommitData();
+            if (!e.Cancel)
+                TabDrucktexte.CancelCommitData();
         }
         private async void tabControl1_SelectedIndexChanged(object sender, EventArgs e)
         {
