@@ -513,8 +513,9 @@ namespace AVAUI.Print
         {
             // The visible tab is saved first so that IsDirty includes edits that were not yet
             // copied into _dp.
-            SaveForm(PrintMode);
-            if (IsDirty)
+            if (!IsLoading)
+                SaveForm(PrintMode);
+            if (!IsLoading && IsDirty)
             {
                 // Yes commits the changes, No discards them, and Cancel keeps the form open.
                 DialogResult dr = AvaMessageBox.Show(Resources.QSaveChangesPrintOptions, ProductConfig.Instance.ProgramName, MessageBoxButtons.YesNoCancel);
