@@ -243,7 +243,10 @@ public partial class FormPrintPunktebewertung : AvaForm
             }
         }
 
-        TabDrucktexte.CancelCommitData();
+        if (!e.Cancel)
+        {
+            TabDrucktexte.CancelCommitData();
+        }
     }
 
 }
