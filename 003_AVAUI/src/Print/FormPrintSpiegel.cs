@@ -163,18 +163,18 @@ public partial class FormPrintSpiegel : AvaForm
     private async void buttonPdf_Click(object sender, EventArgs e)
     {
         var ae = new AvaError("Preisspiegel drucken");
-        // Tab values are pulled first so that validation and printing see the current settings.
-        SaveForm(ae);
-
-        if (!ValidateInput(ae))
-        {
-            return;
-        }
         // The handler is async void and the UI stays responsive, so a second click while the
         // preview runs is refused.
         if (_lengthyOp != null)
         {
             FormUtils.ShowMessageBoxWarning("Operation bereits im Gange!");
+            return;
+        }
+        // Tab values are pulled first so that validation and printing see the current settings.
+        SaveForm(ae);
+
+        if (!ValidateInput(ae))
+        {
             return;
         }
 
@@ -252,7 +252,8 @@ public partial class FormPrintSpiegel : AvaForm
             }
         }
 
-        TabDrucktexte.CancelCommitData();
+        if (!e.Cancel)
+            TabDrucktexte.CancelCommitData();
     }
 
     private async void UpdateMaxBieterCount(object sender, EventArgs e)
