@@ -41,6 +41,10 @@ namespace AVAUI.Print
         /// second switch.
         /// </summary>
         bool _changingMode;
+        /// <summary>
+        /// Mode whose page is currently shown; set by SetForm.
+        /// </summary>
+        SpiegelSonderauswertungType _shownMode;
         readonly SpiegelSonderauswertungType _initialPrintMode;
 
         /// <summary>
@@ -270,7 +274,7 @@ namespace AVAUI.Print
                 {
                     // Writes the edits back into _dp first, because the new mode's page is filled
                     // from _dp and would otherwise show stale values.
-                    SaveForm(_dp.SwType, ae);
+                    SaveForm(_shownMode, ae);
                     SetForm(e.Value, ae);
                 }).ConfigureAwait(true);
             }
@@ -326,6 +330,7 @@ namespace AVAUI.Print
                 default:
                     return;
             }
+            _shownMode = mode;
 
             tabControlPrintOptions.SuspendLayout();
             try
@@ -483,6 +488,8 @@ namespace AVAUI.Print
         void FormPrintMittelpreisDeviation_FormClosing(object? sender, FormClosingEventArgs e)
         {
             AvaError ae = new AvaError("silent");
+            // A close during loading has nothing to save; OnFormClosed drops the print-text data.
+            if (IsLoading) { return; }
             SaveForm(PrintMode, ae);
             if (IsDirty && ae.IsSuccessful(false))
             {
@@ -490,7 +497,7 @@ namespace AVAUI.Print
                 if (dr == DialogResult.Yes) { CommitChanges(); }
                 else if (dr == DialogResult.Cancel) { e.Cancel = true; }
             }
-            // Runs on every path, including when closing was cancelled.
+            // Runs on every path after loading, including when closing was cancelled.
             TabDrucktexte.CancelCommitData();
         }
 
