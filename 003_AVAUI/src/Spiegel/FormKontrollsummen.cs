@@ -27,7 +27,7 @@ namespace AVAUI.Spiegel
         #region Private Fields
 
         private readonly BieterClass _b;
-        private readonly KontrollpreisCollection _checkSumCol;
+        private KontrollpreisCollection _checkSumCol;
         private SortedDictionary<string, FormKontrollsummenData> _data;
         private CalculatedLeistungsverzeichnisProjekt _clv;
         private readonly AvaError _ae;
@@ -261,8 +261,8 @@ namespace AVAUI.Spiegel
 
         private void CommitData()
         {
-            // From here on the bidder and this form share the same collection instance.
-            _b.Kontrollsummen = _checkSumCol;
+            // The bidder gets its own copy, so later edits in this form do not reach it directly.
+            _b.Kontrollsummen = (KontrollpreisCollection)_checkSumCol.ItemCopy();
         }
 
         private void FormKontrollsummen_FormClosing(object sender, FormClosingEventArgs e)
@@ -287,8 +287,15 @@ namespace AVAUI.Spiegel
                     && AvaMessageBox.Show(Resources.DefaultQSaveChanges, ProductConfig.Instance.ProgramName, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes))
             {
                 if (CheckKontrollpreis(ref cancelClosing))
+                {
                     CommitData();
+                    return;
+                }
             }
+
+            // Edits that were not saved are dropped, so the copy matches the bidder's sums again.
+            if (!cancelClosing)
+                _checkSumCol = (KontrollpreisCollection)_b.Kontrollsummen.ItemCopy();
         }
 
         // Kontrollpreis Liste wird nur beim Einzelabfrage geschrieben und an der Daten und ElementsListe angepasst. Speichern eines Kontrollpreises löst die Abfrage für das speichern von Änderungen
