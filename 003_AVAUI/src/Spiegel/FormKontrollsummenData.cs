@@ -44,7 +44,7 @@ public class FormKontrollsummenData
         return
             ReferenceEquals(Pos, data.Pos) &&
             ReferenceEquals(Vg, data.Vg) &&
-            Kp.IsEqual(data.Kp);
+            (Kp == null ? data.Kp == null : data.Kp != null && Kp.IsEqual(data.Kp));
     }
 
 
