@@ -182,7 +182,7 @@ namespace AVAUI.Spiegel
                     SumType.Einheitspreis => Encoding.Unicode.GetBytes(
                         GetValueAbsolutEinheitspreis(csp, b).DecimalToString(Dc.ConfigPrg.UiP.NfpPreise)),
                     SumType.PositionspreisGroup => Encoding.Unicode.GetBytes(
-                        GetValueAbsolutEinheitspreis(csp, b).DecimalToString(Dc.ConfigPrg.UiP.NfpPreise)),
+                        GetValueAbsolutPositionspreis(csp, b).DecimalToString(Dc.ConfigPrg.UiP.NfpPreise)),
                     SumType.Positionspreis => Encoding.Unicode.GetBytes(
                         GetValueAbsolutPositionspreis(csp, b).DecimalToString(Dc.ConfigPrg.UiP.NfpPreise)),
                     SumType.DeviationOnReference => b.IsVirtualBieter
