@@ -322,7 +322,7 @@ namespace AVAUI.Spiegel
                         // skipped, so calling this method twice does not replace cells again.
                         if (c is DataGridViewByteTextBoxCell)
                         {
-                            if (c.Value is DBNull || ((byte[])c.Value).Length == 0)
+                            if (c.Value is null or DBNull || (c.Value is byte[] bytes && bytes.Length == 0))
                                 c.Value = "";
                             continue;
                         }
