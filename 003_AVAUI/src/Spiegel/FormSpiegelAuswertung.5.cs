@@ -499,9 +499,9 @@ namespace AVAUI.Spiegel
                 // layout each time that tab becomes active.
                 tableLayoutPanelPreisspiegel.Controls.Add(tabControlSettings, 0, 0);
                 tableLayoutPanelPreisspiegel.Controls.Add(groupSelectorPreisspiegel, 0, 1);
-                // A grid is filled on first visit only when it is still empty. Later changes go
-                // through ReDraw.
-                if (dataGridViewSpiegel.RowCount == 0)
+                // A grid is filled on first visit when it is still empty, or when changes were
+                // made while it was hidden. Later changes go through ReDraw.
+                if (dataGridViewSpiegel.RowCount == 0 || _posTabsNeedingRedraw.Contains(tabPageSpiegel))
                 {
                     ReDraw(false);
                 }
@@ -517,7 +517,7 @@ namespace AVAUI.Spiegel
 
                 tableLayoutPanelProjectedTable.Controls.Add(tabControlSettings, 0, 0);
                 tableLayoutPanelProjectedTable.Controls.Add(groupSelectorPreisspiegel, 0, 1);
-                if (dataGridViewProjectedTable.RowCount == 0)
+                if (dataGridViewProjectedTable.RowCount == 0 || _posTabsNeedingRedraw.Contains(tabPageProjected))
                 {
                     ReDraw(false);
                 }
@@ -534,7 +534,7 @@ namespace AVAUI.Spiegel
                 tableLayoutPanelSingle.Controls.Add(tabControlSettings, 0, 0);
                 tableLayoutPanelSingle.SetColumnSpan(tabControlSettings, 2);
                 tableLayoutPanelSingle.Controls.Add(groupSelectorPreisspiegel, 0, 1);
-                if (dataGridViewEinzelauswertung.RowCount == 0)
+                if (dataGridViewEinzelauswertung.RowCount == 0 || _posTabsNeedingRedraw.Contains(tabPageSingle))
                 {
                     ReDraw(false);
                 }
@@ -549,6 +549,8 @@ namespace AVAUI.Spiegel
                 }
             }
         }
+
+        private readonly HashSet<TabPage> _posTabsNeedingRedraw = new();
 
         private void PerformRedraw()
         {
@@ -626,10 +628,21 @@ namespace AVAUI.Spiegel
                     _ssa.SingleScrollingRowIndex));
             }
 
-            // Only the selected tab is redrawn, yet both pending flags are reset here. Hidden tabs
-            // that are not empty are not refreshed until a later redraw.
+            // Only the selected tab is redrawn. Hidden position tabs are marked so they are redrawn
+            // when selected, and the reinit flag stays set until a position tab has been redrawn.
+            if (_redrawPending || _reInitPosTablePending)
+            {
+                _posTabsNeedingRedraw.UnionWith(new[] { tabPageSpiegel, tabPageProjected, tabPageSingle });
+            }
+            _posTabsNeedingRedraw.Remove(tabControl.SelectedTab);
+            bool posTabRedrawn = tabControl.SelectedTab == tabPageSpiegel
+                                 || tabControl.SelectedTab == tabPageProjected
+                                 || tabControl.SelectedTab == tabPageSingle;
             _redrawPending = false;
-            _reInitPosTablePending = false;
+            if (posTabRedrawn)
+            {
+                _reInitPosTablePending = false;
+            }
         }
     }
 }
