@@ -372,6 +372,7 @@ namespace AVAUI.Spiegel
 				});
 				while (!task.IsCompleted)
 					Application.DoEvents();
+				task.GetAwaiter().GetResult();
 			}
 			catch (Exception exception)
 			{
