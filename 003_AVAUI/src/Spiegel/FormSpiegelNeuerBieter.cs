@@ -445,6 +445,8 @@ namespace AVAUI.Spiegel
 
 		private void buttonErrorProtocol_Click(object sender, EventArgs e)
 		{
+			if (_lvImporter == null)
+				return;
 			var protokoll = ReportHandler.PrintErrorProtocol(Dc, $"Fehlerprotokoll - {_aeBieter.Title}", _aeBieter.ErrorList.ToList<IErrorContent>(), _lvImporter.PrjConfig, _aeBieter);
 			ReportHandler.LaunchReportPreview(Dc, protokoll, "Import-Protokoll");
 		}
