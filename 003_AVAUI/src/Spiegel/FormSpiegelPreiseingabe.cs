@@ -120,7 +120,8 @@ namespace AVAUI.Spiegel
             }
 
             checkBoxEinheitspreis.Checked = Dc.Config.DpPosSpiegel.EnterEinheitspreise;
-            checkBoxPreisanteile.Checked = Dc.Config.DpPosSpiegel.EnterPreisanteile;
+            checkBoxPreisanteile.Checked = Dc.Config.Preisanteile != PreisanteileMode.KeinePreisanteile &&
+                Dc.Config.DpPosSpiegel.EnterPreisanteile;
             checkBoxPositionsPreis.Checked = Dc.Config.DpPosSpiegel.EnterPositionspreise;
             // Enabled only if at least one position has gaps open to calculation access.
             buttonLueckentext.Enabled =
@@ -179,6 +180,7 @@ namespace AVAUI.Spiegel
             // The number is copied to the working copy only at commit time, so the grid and
             // sub-dialogs keep using the old number while the dialog is open.
             _bieter.BieterNumber = _currentBieterNumber;
+            _bieter.Currency = currencySelector.Value.Kennzeichen;
             _bieterOriginal.Update(_bieter);
             // Rebuilt after the update because the bidder number may have changed.
             Dc.Project.Spiegel.UpdateIndexBieterDictionary();
