@@ -411,9 +411,11 @@ namespace AVAUI.Spiegel
 
 			// The cell is switched to the unrounded sum so editing starts from full precision. The
 			// same value is kept to restore it on cancel.
-			if (dataGridView.IsColIndexOneOfColumns(e.ColumnIndex, "Menge") && _currentData != null && Dc.Project.Varianten.Contains(_currentVg.Index))
+			if (dataGridView.IsColIndexOneOfColumns(e.ColumnIndex, "Menge") && _currentData != null)
 			{
-				var select = new MengenSelectParams(Dc.Project.Varianten[_currentVg.Index]);
+				var select = new MengenSelectParams(Dc.Project.Varianten.Contains(_currentVg.Index)
+					                                    ? Dc.Project.Varianten[_currentVg.Index]
+					                                    : _currentVg);
 				_mengeOldValue = _currentData.Menge.GetSumNotRounded(select);
 				dataGridView[e.ColumnIndex, e.RowIndex].Value = _mengeOldValue;
 				dataGridView.PerformFormat(dataGridView.Rows[e.RowIndex]);
