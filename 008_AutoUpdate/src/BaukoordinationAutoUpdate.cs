@@ -17,7 +17,7 @@ namespace AutoUpdate
         private const string VersionFileSuffix = "_37";
 
         private readonly string[] _versionSuffix = {
-            "_36", "_35", "_34"
+            VersionFileSuffix, "_36", "_35", "_34"
         };
 
         public BaukoordinationAutoUpdate(string sydanixIniPath, string programDir, string homeDir)
@@ -90,7 +90,7 @@ namespace AutoUpdate
 
             var arrLen = _versionSuffix.Length;
             // The loop stops one short of the end, so the last entry "_34" has no predecessor and,
-            // like an unknown or current suffix such as "_37", yields an empty string.
+            // like an unknown suffix, yields an empty string.
             for (var i = 0; i < arrLen - 1; i++)
                 if (szSuffix.Equals(_versionSuffix[i]))
                 {
