@@ -553,6 +553,7 @@ namespace AVAKalkulation.Bm
 
             foreach (Bm bm in _cd.Bm.NachunternehmerList)
             {
+                bm.UpdateValuesFromRef();
                 AddDataRow(dataGridViewNachunternehmer, bm);
             }
 
