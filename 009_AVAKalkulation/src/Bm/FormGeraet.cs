@@ -264,7 +264,7 @@ namespace AVAKalkulation.Bm
                 kRefSelectorK2Lohn.Value = k6Line.K2RefLohn;
                 textBoxZuschlagLohn.DecimalValue = k6Line.ZmGesamtzuschlagLohn;
             }
-            else if (k6Line.ZmGesamtzuschlagLohn != 0m)
+            else
             {
                 if (radioButtonZuschlagLohnManuell.Checked == false)
                 {
@@ -283,7 +283,7 @@ namespace AVAKalkulation.Bm
                 kRefSelectorK2Sonstiges.Value = k6Line.K2RefSonstiges;
                 textBoxZuschlagSonstiges.DecimalValue = k6Line.ZmGesamtzuschlagSonstiges;
             }
-            else if (k6Line.ZmGesamtzuschlagSonstiges != 0m)
+            else
             {
                 if (radioButtonZuschlagSonstigesManuell.Checked == false)
                 {
