@@ -135,6 +135,7 @@ public class FormLohnGehalt : AvaForm
         radioButtonZuschlagK2Ref.Checked = _currentBm.K2RefLohn is not null; //Default to Manual if K2Ref not filled
         kRefSelectorK2.Enabled = radioButtonZuschlagK2Ref.Checked;
         textBoxZuschlag.ReadOnly = radioButtonZuschlagK2Ref.Checked;
+        textBoxZuschlag.DecimalValue = _currentBm.ZuschlagLohn;
 
         _formIsLoading = false;
     }
@@ -201,9 +202,9 @@ public class FormLohnGehalt : AvaForm
         // RadioButton change events should call this function but only set UI if the radioButton is not already checked to avoid event loop
         if (k3Data is null)
         {
-            if (!radioButtonZuschlagManuell.Checked)
+            if (!radioButtonPreisManuell.Checked)
             {
-                radioButtonZuschlagManuell.Checked = true;
+                radioButtonPreisManuell.Checked = true;
             }
 
             return;
@@ -376,7 +377,10 @@ public class FormLohnGehalt : AvaForm
 
         var k3 = kRefSelectorK3.Value as K3Data;
         SetK3Ref(k3);
-        SetK3RefUi(k3); 
+        if (k3 is not null)
+        {
+            SetK3RefUi(k3);
+        }
     }
 
     /// <summary>
