@@ -229,7 +229,7 @@ public class FormMaterial : AvaForm
 
             kRefSelectorK2.Value = k4data.K2Ref;
         }
-        else if (k4data.ZpZuschlag != 0)
+        else
         {
             if (!radioButtonZuschlagManuell.Checked)
             {
@@ -325,7 +325,10 @@ public class FormMaterial : AvaForm
         textBoxZuschlag.ReadOnly = true;
         var k2Line = kRefSelectorK2.Value as K2Line;
         SetK2Ref(k2Line);
-        SetK2RefUi(k2Line);
+        if (k2Line != null)
+        {
+            SetK2RefUi(k2Line);
+        }
     }
 
     #endregion
