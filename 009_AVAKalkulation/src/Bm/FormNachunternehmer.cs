@@ -238,7 +238,7 @@ namespace AVAKalkulation.Bm
 
 			var k2Line = kRefSelectorK2Lohn.Value as K2Line;
 			SetK2RefLohn(k2Line);
-			SetK2RefLohnUi(k2Line);
+			textBoxZuschlagLohn.DecimalValue = _currentBm.ZuschlagLohn;
 		}
 
 		private void radioButtonZuschlagSonstigesManuell_CheckedChanged(object? sender, EventArgs e)
@@ -261,7 +261,7 @@ namespace AVAKalkulation.Bm
 
 			var k2Line = kRefSelectorK2Sonstiges.Value as K2Line;
 			SetK2RefSonstiges(k2Line);
-			SetK2RefSonstigesUi(k2Line);
+			textBoxZuschlagSonstiges.DecimalValue = _currentBm.ZuschlagSonstiges;
 		}
 
 		private void buttonOkay_Click(object sender, EventArgs e)
