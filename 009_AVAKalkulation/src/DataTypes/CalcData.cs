@@ -172,7 +172,7 @@ namespace AVAKalkulation.DataTypes
             catch
             {
                 // If saving fails, the data is reported as changed rather than clean.
-                return "dirty";
+                return System.Guid.NewGuid().ToString();
             }
         }
 
