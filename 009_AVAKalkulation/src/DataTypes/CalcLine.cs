@@ -205,7 +205,7 @@ namespace AVAKalkulation.DataTypes
                     return _variables[parameter];
                 }
 
-                _ae.OnError(parameter, ErrorType.Information, "Variable nicht gefunden!");
+                _ae?.OnError(parameter, ErrorType.Information, "Variable nicht gefunden!");
                 return decimal.Zero;
             }
 
