@@ -76,7 +76,7 @@ namespace AVAKalkulation.DataTypes
 
         protected override AvaCollection<K3ArbeitszeitLine> GetCollectionConstructor()
         {
-            return new K3ArbeitszeitLineCol();
+            return new K3ArbeitszeitLineCol { WochenarbeitszeitKv = WochenarbeitszeitKv };
         }
 
         protected override K3ArbeitszeitLine Copy(K3ArbeitszeitLine item)
