@@ -45,8 +45,8 @@ namespace AVAKalkulation.DataTypes
 		{
 			DpnkNr = l.DpnkNr;
 			DpnkName = l.DpnkName;
-			// A copy is always active, whatever the source's flag was.
-			DpnkActive = true;
+			// A copy keeps the source's active flag.
+			DpnkActive = l.DpnkActive;
 			DpnkValue = l.DpnkValue;
 		}
 
