@@ -86,7 +86,7 @@ namespace AVAKalkulation.DataTypes
                 Bezeichnung = eil.Bezeichnung.Remove(eil.Bezeichnung.Length - (s.Length + 1));
             }
             else
-                Bezeichnung = s;
+                Bezeichnung = eil.Bezeichnung;
 
             KvEntgelt = eil.BMPL;
         }
