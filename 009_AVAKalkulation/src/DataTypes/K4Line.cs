@@ -224,11 +224,11 @@ namespace AVAKalkulation.DataTypes
 
 		public K4Line(K4Line l)
 		{
-			// The supplier price and transport cost are not copied, so a copy starts with both at
-			// zero.
 			ZaNr = l.ZaNr;
 			ZbName = l.ZbName;
 			ZcEinheit = l.ZcEinheit;
+			ZdPreisAbLieferer = l.ZdPreisAbLieferer;
+			ZeTransportkosten = l.ZeTransportkosten;
 			ZgZuschlagMaterialgemeinkosten = l.ZgZuschlagMaterialgemeinkosten;
 			ZiZuschlagLadearbeitManipulation = l.ZiZuschlagLadearbeitManipulation;
 			ZkZuschlagNebenmaterial = l.ZkZuschlagNebenmaterial;
