@@ -102,14 +102,14 @@ namespace AVAKalkulation.DataTypes
         { 
             // A linked K2 line overrides the stored value, and the setter then has no visible
             // effect until the link is cleared.
-            get => K2RefLohn != null ? KalkGlobals.ApplyRounding(K2RefLohn.RGesamtzuschlag, KalkGlobals.DigitsK6Preis) : KalkGlobals.ApplyRounding(_zmGesamtzuschlagLohn, KalkGlobals.DigitsK6Preis);
+            get => K2RefLohn != null ? KalkGlobals.ApplyRounding(K2RefLohn.RGesamtzuschlag, KalkGlobals.DigitsK6Zuschlag) : KalkGlobals.ApplyRounding(_zmGesamtzuschlagLohn, KalkGlobals.DigitsK6Zuschlag);
             set => _zmGesamtzuschlagLohn = value; 
         }
 
         private decimal _zmGesamtzuschlagSonstiges = 0;
         public decimal ZmGesamtzuschlagSonstiges
         {
-            get => K2RefSonstiges != null ? KalkGlobals.ApplyRounding(K2RefSonstiges.RGesamtzuschlag, KalkGlobals.DigitsK6Preis) : KalkGlobals.ApplyRounding(_zmGesamtzuschlagSonstiges, KalkGlobals.DigitsK6Preis); 
+            get => K2RefSonstiges != null ? KalkGlobals.ApplyRounding(K2RefSonstiges.RGesamtzuschlag, KalkGlobals.DigitsK6Zuschlag) : KalkGlobals.ApplyRounding(_zmGesamtzuschlagSonstiges, KalkGlobals.DigitsK6Zuschlag); 
             set => _zmGesamtzuschlagSonstiges = value; 
         }
 
