@@ -173,16 +173,17 @@ namespace AVAKalkulation.DataTypes
                 Calc.Clear();
             foreach (CalcLine item in selectedCalcLines)
             {
+                var newItem = CalcLine.Copy(item);
                 var insertParams = new CalcLineCol.InsertParams(
                     location: Calc, type: item.LType, ins: Calc.GetLastCalcLine(1))
                 {
-                    NewItem = CalcLine.Copy(item)
+                    NewItem = newItem
                 };
                 Calc.InsertLine(insertParams);
 
                 //Check for Betriebsmittel && assign same object
                 if (item.LType != CalcLineType.Rechenzeile ||
-                    item is not CalcLineRechenzeile calcLineRz || calcLineRz.BmRef == null) continue;
+                    newItem is not CalcLineRechenzeile calcLineRz || calcLineRz.BmRef == null) continue;
                 Bm bm = cdProject.Bm.GetBm(calcLineRz.BmRef.Index);
                 if (bm == null)
                 {
