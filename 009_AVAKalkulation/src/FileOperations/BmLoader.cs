@@ -323,8 +323,8 @@ namespace AVAKalkulation.FileOperations
                         bm.K2RefSonstiges = FileHandlerCalc.RestoreKRef<K2Line>(e.Value, cd, Ae, FilePath) as K2Line;
                         break;
                     default:
-                        // Only one subtype-specific element is handed back. Any common field after
-                        // it is never read, so the saver writes subtype fields last.
+                        // Only one subtype-specific element is handed back. The caller resumes
+                        // reading with the elements after it.
                         return e;
                 }
             }
@@ -334,10 +334,10 @@ namespace AVAKalkulation.FileOperations
         private BmLohn ReadLohnEntity(XElement el, CalcData cd)
         {
             var bm = new BmLohn();
-            // Only the first unrecognised child reaches this switch. A second subtype element, or
-            // a field after it, is ignored without any error.
+            // Each unrecognised child reaches this switch in turn, and reading of the common
+            // fields resumes with the elements after it.
             var element = this.ReadBetriebsmittel(el, bm, cd);
-            if (element != null)
+            while (element != null)
             {
                 switch (element.Name.ToString())
                 {
@@ -348,6 +348,7 @@ namespace AVAKalkulation.FileOperations
                         AddUnknownNodeError(element);
                         break;
                 }
+                element = this.ReadBetriebsmittel(new XElement(el.Name, element.ElementsAfterSelf()), bm, cd);
             }
             return bm;
         }
@@ -356,7 +357,7 @@ namespace AVAKalkulation.FileOperations
         {
             var bm = new BmMaterial();
             var element = this.ReadBetriebsmittel(el, bm, cd);
-            if (element != null)
+            while (element != null)
             {
                 switch (element.Name.ToString())
                 {
@@ -370,6 +371,7 @@ namespace AVAKalkulation.FileOperations
                         AddUnknownNodeError(element);
                         break;
                 }
+                element = this.ReadBetriebsmittel(new XElement(el.Name, element.ElementsAfterSelf()), bm, cd);
             }
             return bm;
         }
@@ -378,7 +380,7 @@ namespace AVAKalkulation.FileOperations
         {
             var bm = new BmGeraet();
             var element = this.ReadBetriebsmittel(el, bm, cd);
-            if (element != null)
+            while (element != null)
             {
                 switch (element.Name.ToString())
                 {
@@ -389,6 +391,7 @@ namespace AVAKalkulation.FileOperations
                         AddUnknownNodeError(element);
                         break;
                 }
+                element = this.ReadBetriebsmittel(new XElement(el.Name, element.ElementsAfterSelf()), bm, cd);
             }
             return bm;
         }
@@ -397,7 +400,7 @@ namespace AVAKalkulation.FileOperations
         {
             var bm = new BmNachunternehmer();
             var element = this.ReadBetriebsmittel(el, bm, cd);
-            if (element != null)
+            while (element != null)
             {
                 switch (element.Name.ToString())
                 {
@@ -419,6 +422,7 @@ namespace AVAKalkulation.FileOperations
                         AddUnknownNodeError(element);
                         break;
                 }
+                element = this.ReadBetriebsmittel(new XElement(el.Name, element.ElementsAfterSelf()), bm, cd);
             }
             return bm;
         }
