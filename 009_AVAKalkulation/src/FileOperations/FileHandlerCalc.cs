@@ -141,14 +141,24 @@ namespace AVAKalkulation.FileOperations
         return false;
       AvaError ae = new AvaError(Resources.K2LoadTitle);
       K2Data k2Data = FileHandlerCalc.LoadK2File(openFileDialog.FileName, ae);
-      // References into K2 are refreshed before the new sheet is assigned; errors found here reach
+      K2Data oldK2 = cd.K2;
+      // References into K2 are refreshed after the new sheet is assigned; errors found here reach
       // the report below.
       if (ae.IsSuccessful(false))
-        cd.RefreshAllK2Refs(ae);
-      // The new K2 sheet is assigned only when the report confirms success, otherwise cd keeps its
-      // old sheet.
-      if (ae.ShowReportConfirmationInStatusOrWarning(dc, statusLabel, Resources.K2LoadedSuccess, Resources.K2LoadedError))
+      {
         cd.K2 = k2Data;
+        cd.RefreshAllK2Refs(ae);
+      }
+      // The new K2 sheet is kept only when the report confirms success, otherwise cd gets its
+      // old sheet back.
+      if (!ae.ShowReportConfirmationInStatusOrWarning(dc, statusLabel, Resources.K2LoadedSuccess, Resources.K2LoadedError))
+      {
+        if (cd.K2 != oldK2)
+        {
+          cd.K2 = oldK2;
+          cd.RefreshAllK2Refs(new AvaError(Resources.K2LoadTitle));
+        }
+      }
       return ae.IsSuccessful(false);
     }
 
