@@ -164,7 +164,8 @@ namespace AVAKalkulation
         private void CreateReport(AvaError ae)
         {
             CalcAuswertung auswertung = new CalcAuswertung();
-            auswertung.InitData(Dc, Dc.Project, _kalkData, groupSelectorResPos.SelectedPos as PositionsIndexClass, _dp.PrintEventualpositionen, ae);
+            PositionsIndexClass resPos = string.IsNullOrEmpty(_dp.ResPos) ? null : new PositionsIndexClass(Dc.Project, _dp.ResPos, ae);
+            auswertung.InitData(Dc, Dc.Project, _kalkData, resPos, _dp.PrintEventualpositionen, ae);
             _report = ReportHandlerExtend.PrintCalcAuswertung(Dc, auswertung, _dp, ae, _cp);
         }
 
