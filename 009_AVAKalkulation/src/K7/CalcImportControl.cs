@@ -609,6 +609,7 @@ namespace AVAKalkulation.K7
         /// </summary>
         private void dataGridViewDetails_CellContentClick(object sender, DataGridViewCellEventArgs e)
         {
+            if (e.ColumnIndex < 0 || e.RowIndex < 0) return;
             var colName = dataGridViewDetail.Columns[e.ColumnIndex].Name;
 
             if (string.IsNullOrEmpty(dataGridViewDetail.SelectedIndex)) return;
