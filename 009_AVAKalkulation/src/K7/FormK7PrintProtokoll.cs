@@ -101,6 +101,7 @@ namespace AVAKalkulation.K7
             AvaError ae = new(AVAKalkulation.Properties.Resources.FormK7PrintProtokoll_SetFormTitle);
 
             _headerControl.SetControl(_cp);
+            checkBoxPrintSumZuschlag.Checked = _pricePrintSumZuschlag;
             radioButtonKostenkalkulation.Checked = _dp.PrintAsKostenkalkulation;
             checkBoxPrintPosnumberInTitle.Checked = _dp.PrintPositionNumberTitleLine;
             checkBoxPrintPosnumberInSumLine.Checked = _dp.PrintPositionNumberInSumLine;
