@@ -244,6 +244,14 @@ public partial class K2Control : AvaUserControl
         return dataGridView.GetDecimalValue(dataGridView.GetColumn(columnName).Index, rowIndex);
     }
 
+    private int GetRowIndexByName(string? name)
+    {
+        for (var i = 0; i < dataGridView.RowCount; i++)
+            if (dataGridView.GetSafeCellStringValue("B", i) == name)
+                return i;
+        return dataGridView.RowCount - 1;
+    }
+
     private void AddLine()
     {
         var newLine = new K2Line
@@ -269,9 +277,10 @@ public partial class K2Control : AvaUserControl
                 dataGridView.BeginEdit(true);
             }
         }
-        // The last grid row is taken as the new line.
-        FillTextBoxes(dataGridView.RowCount - 1);
-        SelectCell(dataGridView.RowCount - 1);
+        // The grid row holding the new line's name is taken as the new line.
+        var newRow = GetRowIndexByName(newLine.BName);
+        FillTextBoxes(newRow);
+        SelectCell(newRow);
         dataGridView.BeginEdit(true);
         K2ResultChanged?.Invoke(this, EventArgs.Empty);
     }
@@ -305,7 +314,7 @@ public partial class K2Control : AvaUserControl
         _cd.K2.Lines.Add(newLine);
         DataToDataGrid();
 
-        var selectedRow = dataGridView.RowCount - 1;
+        var selectedRow = GetRowIndexByName(newLine.BName);
         FillTextBoxes(selectedRow);
         SelectCell(selectedRow);
         dataGridView.BeginEdit(true);
@@ -677,16 +686,13 @@ public partial class K2Control : AvaUserControl
 
     private void dataGridView_RowEnter(object sender, DataGridViewCellEventArgs e)
     {
-        // Column index 1 is B. Its value is remembered as the name before any edit, for the
+        // The entered row's B value is remembered as the name before any edit, for the
         // lookups and the duplicate check.
         if ((e.ColumnIndex!=-1) && (e.RowIndex!=-1))
         {
-            if (dataGridView.Rows[e.RowIndex].Cells[e.ColumnIndex].Value != null)
+            if (dataGridView.Rows[e.RowIndex].Cells["B"].Value != null)
             {
-                if (e.ColumnIndex == 1)
-                {
-                    _previousName = dataGridView.Rows[e.RowIndex].Cells[e.ColumnIndex].Value.ToString();
-                }
+                _previousName = dataGridView.Rows[e.RowIndex].Cells["B"].Value.ToString();
             }
         }
 
