@@ -522,10 +522,10 @@ public partial class K6Control : AvaUserControl
             preisInputControlK.Sonstiges = k6.ZkAndereKostenSonstiges;
             preisInputControlL.Lohn = k6.ZlGeraeteKostenLohn;
             preisInputControlL.Sonstiges = k6.ZlGeraeteKostenSonstiges;
-            checkBoxK2RefLohn.Checked = k6.K2RefLohn is not null;
-            checkBoxK2RefSonstiges.Checked = k6.K2RefSonstiges is not null;
             kRefSelectorLohn.Value = k6.K2RefLohn;
             kRefSelectorSonstiges.Value = k6.K2RefSonstiges;
+            checkBoxK2RefLohn.Checked = k6.K2RefLohn is not null;
+            checkBoxK2RefSonstiges.Checked = k6.K2RefSonstiges is not null;
             textBoxValueMLohn.DecimalValue = k6.ZmGesamtzuschlagLohn;
             textBoxValueMSonstiges.DecimalValue = k6.ZmGesamtzuschlagSonstiges;
             preisInputControlN.Lohn = k6.ZnGeraetepreisLohn;
@@ -946,7 +946,7 @@ public partial class K6Control : AvaUserControl
     private void MoveK6Line(int sourceIndex, int targetIndex)
     {
         // two grid rows per line
-        sourceIndex = (sourceIndex + 1) / 2;
+        sourceIndex = sourceIndex / 2;
         // Indices are converted with integer division. For example, grid row 3 becomes (3 + 1) / 2
         // = 2.
         targetIndex = (targetIndex + 1) / 2;
