@@ -249,6 +249,7 @@ namespace AVAKalkulation.Reporting {
                 // _lohnLines.Count < _arbeitszeitLines .Count
                 if (_arbeitszeitLines.Count > 10) nrOfRows += (_arbeitszeitLines.Count - 10);
             }
+            if (_arbeitszeitLines.Count >= nrOfRows) nrOfRows = _arbeitszeitLines.Count + 1;
 
             for (int i = 1; i < nrOfRows; i++) {
                 string index = SetIndex(i);
