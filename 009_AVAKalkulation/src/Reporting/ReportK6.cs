@@ -138,7 +138,7 @@ namespace AVAKalkulation.Reporting
                 InitCell("", "Gz UN: ", 131, _layout.FontInfoTitle, 1, TextAlignment.TopLeft,  BorderSide.Left),
                 InitCell("", "Gz AG: ", 151, _layout.FontInfoTitle, 1, TextAlignment.TopLeft,  BorderSide.Left),
                 InitCell("", "Erstellt am: ", 308, _layout.FontInfoTitle, 1, TextAlignment.TopLeft,  bordersTopLeftBottom),
-                InitCell("", _printHeader.Druckdatum.ToShortDateString(), 100, _layout.FontInfoItalicTitle, 2, TextAlignment.TopRight,  bordersTopRightBottom),
+                InitCell("", _printHeader.Druckdatum.ToShortDateString(), 100, _layout.FontInfoItalicTitle, 1, TextAlignment.TopRight,  bordersTopRightBottom),
             });
             XRTableRow headerRow3 = InitTableRow(30, "headerRow3");
             headerRow3.Cells.AddRange(new XRTableCell[] { InitCell("", "", 20, _layout.FontInfoTitle, 1, TextAlignment.MiddleCenter, BorderSide.All),
