@@ -114,6 +114,7 @@ namespace AVAKalkulation.Reporting
 
             // Each position gets its own detail report band, so the title, lines and sums of one
             // position stay together.
+            bool isFirstPosition = true;
             foreach (K7ReportingData data in _reportingData)
             {
                 DetailReportBand drb = InitDetailReportBand("");
@@ -135,13 +136,14 @@ namespace AVAKalkulation.Reporting
                 db.Controls.Add(tb);
                 drb.Controls.Add(db);
 
-                if (cc.PageBreakEveryPosition)
+                if (cc.PageBreakEveryPosition && !isFirstPosition)
                 {
                     // Every position after the first starts on a new page; the first one stays
                     // directly under the page header.
-                    db.PageBreak = PageBreak.BeforeBandExceptFirstEntry;
+                    drb.PageBreak = PageBreak.BeforeBand;
                 }
 
+                isFirstPosition = false;
                 Bands.Add(drb);
             }
 
