@@ -1317,9 +1317,10 @@ public class AmBlControl : AvaUserControl
 			ProductConfig.Instance.ProgramName,
 			MessageBoxButtons.YesNo, MessageBoxIcon.Error) == DialogResult.Yes)
 		{
-			// Unchecking runs checkBoxValidationComplete_CheckedChanged, which clears the flag on
-			// the selected row's sheet and rebuilds the grid.
-			checkBoxValidationComplete.Checked = false;
+			// The flag is cleared on the given sheet and the grid is rebuilt, which also refreshes
+			// the check box for the selected row's sheet.
+			amBl.ValidationComplete = false;
+			SetDataGrid();
 			return true;
 		}
 
@@ -1339,7 +1340,7 @@ public class AmBlControl : AvaUserControl
 			if (frm.ShowDialog() == DialogResult.OK)
 			{
 				var amBl = GetCurrentAmBl();
-				var ib = GetCurrentAusmassberechnung(_abreData.CurrentAz, ip.MbSource, GetCurrentAmBlIndex())
+				var ib = GetCurrentAusmassberechnung(GetCurrentAz(), ip.MbSource, GetCurrentAmBlIndex())
 					.InsertLine(ip, 1);
 				amBl.ReAssembleCalculate(ip.MbSource, ae);
 				SetDataGrid();
@@ -1417,7 +1418,7 @@ public class AmBlControl : AvaUserControl
 				return;
 			// Any move, whether chosen by mode or in the dialog, removes the source lines after
 			// pasting; only a copy keeps them.
-			var doRestore = ((mode == FormAmBlVerschiebenKopieren.Mode.VerschiebenDrag) || (mode == FormAmBlVerschiebenKopieren.Mode.Verschieben)) || !copyMode;
+			var doRestore = !copyMode;
 			var pasted = LogicAmBl.CopyMbLines(targetAmBl.GetMb(targetMbType), lineNumber, mbls, doRestore, targetAmBl.EditMode, ae);
 			// A null result returns before DeleteAfterMove, so the source lines stay in place when
 			// nothing was pasted.
