@@ -650,7 +650,8 @@ namespace AVAAbrechnung.AmBl
                 var key = row.Cells["AmBl"].Value.ToString();
                 if (!_abreAmBlCollection.Contains(key))
                 {
-                    return;
+                    update = true;
+                    break;
                 }
 
                 AbreAmBl curAm = _abreAmBlCollection[key];
@@ -672,7 +673,8 @@ namespace AVAAbrechnung.AmBl
                 }
             }
 
-            // A rebuild happens only when a row's line count, edit mode or LZ range differ. Number
+            // A rebuild happens only when a row's sheet is missing or its line count, edit mode or
+            // LZ range differ. Number
             // and name changes alone do not trigger one.
             if (update)
             {
