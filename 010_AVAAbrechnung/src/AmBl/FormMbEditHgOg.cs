@@ -173,7 +173,7 @@ namespace AVAAbrechnung.AmBl
                 {
                     _abreData.Positions.Add(newPos);
 
-                    Position posFromAm = newlyCreatedAmPos[newPos.Index];
+                    Position posFromAm = newlyCreatedAmPos[newPos.PosIndex];
                     // A price is carried over only if the source position has one. Both the
                     // current and the original price lists receive an entry for the new position.
                     if (_abreData.AbrePreise.Contains(posFromAm.Index))
