@@ -108,6 +108,15 @@ namespace AVAAbrechnung.AmBl
             // Pending image edits are committed first so that Tia includes them.
             imageAttributeControl.CommitChanges();
 
+            if (!_abreKommentar)
+                return new MblKommentar
+                {
+                    LineNumber = _lineNumber,
+                    Comment = textBoxComment.Text,
+                    KType = KommentarType,
+                    Ia = imageAttributeControl.Tia
+                };
+
             return new MblAbreKommentar
             {
                 LineNumber = _lineNumber,
