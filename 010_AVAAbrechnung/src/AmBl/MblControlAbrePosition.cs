@@ -199,7 +199,7 @@ namespace AVAAbrechnung.AmBl
         {
             AvaError ae = new AvaError("Kommentar überprüfen");
             MbLine mbl = SaveForm(ae);
-            if (mbl.IsEmpty()) ae.OnError(mbl.GetLineNumberOutput(MbType.Abrechnungspositionen), ErrorType.Error, "Kommentar ist leer!");
+            if (mbl != null && mbl.IsEmpty()) ae.OnError(mbl.GetLineNumberOutput(MbType.Abrechnungspositionen), ErrorType.Error, "Kommentar ist leer!");
             // Silent mode reports success without a dialog.
             if (silent) return ae.IsSuccessful(false);
             return ae.ShowReportWhenError(Dc, "Fehler bei der Eingabe", false);
