@@ -354,7 +354,7 @@ public class BkIndexAssignControl : AvaUserControl {
             var dr = dataGridViewUmrechnungsprozente.DataTable.NewRow();
             dr["Index"] = item.Index;
             dr["LT"] = item.ReferenceLt.Index;
-            dr[Properties.Resources.BkIndexAssignControl_ColLeistungsteilBezeichnung] = item.ReferenceLt.Bezeichnung;
+            dr["Bezeichnung"] = item.ReferenceLt.Bezeichnung;
             // PA1 and PA2 take the percentages for share 1 and share 2.
             for (var i = 0; i < 2; i++) {
                 dr["PA" + (i + 1)] = item.GetUrProzent(i + 1);
@@ -405,6 +405,7 @@ public class BkIndexAssignControl : AvaUserControl {
             if (dataGridViewLeistungsteil.Columns[e.ColumnIndex].Name == "AbminderungL") bkiMap = _ltMapping[dataGridViewLeistungsteil.GetIndex(e.RowIndex)].BkiLohn;
             else if (dataGridViewLeistungsteil.Columns[e.ColumnIndex].Name == "AbminderungS") bkiMap = _ltMapping[dataGridViewLeistungsteil.GetIndex(e.RowIndex)].BkiSonstiges;
             else return;
+            if (bkiMap == null) return;
             // Entering 0 counts as no change: the cell gets back the stored reduction and the
             // mapping is not touched.
             if (value == 0) {
