@@ -225,7 +225,7 @@ namespace AVAAbrechnung.BkIndex
 				return;
 
 			string s = Clipboard.GetText();
-			s = s.Replace("\\n", "");
+			s = s.Replace("\n", "").TrimEnd('\r');
 			string[] lines = s.Split('\r');
 			int row = dataGridViewData.CurrentCell.RowIndex;
 			int col = dataGridViewData.CurrentCell.ColumnIndex;
