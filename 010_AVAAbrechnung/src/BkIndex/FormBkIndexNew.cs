@@ -151,9 +151,10 @@ namespace AVAAbrechnung.BkIndex
 
             if (_formMode == FormMode.Edit)
             {
-                // Only the name is copied onto the original object. The index shown in the form
+                // The name and the note are copied onto the original object. The index shown in the form
                 // follows from the name, so the collection's index is updated afterwards.
                 this._bkiOriginal.Name.Update(_bkiCurrent.Name);
+                this._bkiOriginal.Notiz = _bkiCurrent.Notiz;
                 this._bkiCol.UpdateIndex();
             }
             else if (_formMode == FormMode.New)
