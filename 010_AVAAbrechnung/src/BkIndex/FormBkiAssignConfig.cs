@@ -104,12 +104,6 @@ public partial class FormBkiAssignConfig : AvaForm
                         ltTemplate.BkiLohn.Abminderung = decimal.One;
                     }
                 }
-                else
-                {
-                    // An empty wage index in a later row removes one set earlier for the same
-                    // part.
-                    ltTemplate.BkiLohn = null;
-                }
                 if (!String.IsNullOrEmpty(bkiSonst))
                 {
                     ltTemplate.BkiSonstiges = new()
