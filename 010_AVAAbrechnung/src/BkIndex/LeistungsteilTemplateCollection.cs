@@ -93,10 +93,10 @@ namespace AVAAbrechnung.BkIndex
                         ae.OnError("LT importieren", ErrorType.Error, "Leistungsteil {0} '{1}' wurde auf '{2}' geändert!", lt2.Index, lt2.Bezeichnung, lt.Bezeichnung);
                         lt2.Bezeichnung = lt.Bezeichnung;
                     }
-                    else
-                    {
-                        if (createUnusedLts) ltCol.Add(lt);
-                    }
+                }
+                else
+                {
+                    if (createUnusedLts) ltCol.Add(lt);
                 }
             }
             foreach (Leistungsbuch lb in usedLbs)
@@ -141,7 +141,7 @@ namespace AVAAbrechnung.BkIndex
                                 lt = templateLts[entry.Value.ToString("00")];
                                 ltCol.Add(lt);
                             }
-                            pos.Leistungsteil = lt.Index;
+                            if (lt != null) pos.Leistungsteil = lt.Index;
                         }
                         remainingPosNumbers.Remove(posNumber);
                     }
