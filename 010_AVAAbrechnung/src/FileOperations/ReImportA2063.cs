@@ -80,7 +80,9 @@ namespace AVAAbrechnung.FileOperations
                 SendError(a2063Msg.Prefix, a2063Msg.Type, a2063Msg.Format, a2063Msg.Args);
             }
 
+            var angebotsbezug = _newAbreData.Kenndaten.Angebotsbezug;
             _newAbreData.Kenndaten = ToLvKenndaten(_rechnungA2063.kd, _prjConfig);
+            _newAbreData.Kenndaten.Angebotsbezug = angebotsbezug;
 
             if (_rechnungA2063 is RechnungA2063MitBody rechnung)
             {
@@ -375,7 +377,7 @@ namespace AVAAbrechnung.FileOperations
                         }
 
                         // _newAbreData.Kenndaten is only set later in ReadRechnung; this
-                        // assignment relies on the object created with AbreProjectData.
+                        // value is carried over to the new Kenndaten there.
                         _newAbreData.Kenndaten.Angebotsbezug = LvAngebotsbezug.Angebotsfrist;
 
                         return;
@@ -477,7 +479,7 @@ namespace AVAAbrechnung.FileOperations
             // A service book given in the header wins. Without one, the group's book is used, or
             // else the first book from earlier positions.
             if (_ip.CurrentLb == null)
-                _ip.CurrentLb = _ip.CurrentOg != null ? _currentOg.Leistungsbuch : _ip.PreviousPositions.GetUsedLBs().FirstOrDefault();
+                _ip.CurrentLb = _ip.CurrentOg != null && _currentOg != null ? _currentOg.Leistungsbuch : _ip.PreviousPositions.GetUsedLBs().FirstOrDefault();
 
             foreach (RechnungsPositionA2063 rechnungsPosition in positions)
             {
