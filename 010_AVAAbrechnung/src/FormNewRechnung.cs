@@ -190,7 +190,6 @@ namespace AVAAbrechnung
                     break;
                 case Mode.Schlussrechnung:
                 case Mode.Teilschlussrechnung:
-                    Close();
                     rechnung = mode == Mode.Teilschlussrechnung
                         ? LogicRechnung.CreateTeilschlussrechnung(_abreData.CurrentAz, Dc.Config.Srs)
                         : LogicRechnung.CreateSchlussrechnung(_abreData.CurrentAz, Dc.Config.Srs, _abreData.PreviousAbschlagsrechnung);
@@ -225,7 +224,6 @@ namespace AVAAbrechnung
                     break;
                 case Mode.Einzelrechnung:
                 case Mode.Regierechnung:
-                    Close();
                     rechnung = LogicRechnung.CreateEinzelrechnung(mode == Mode.Regierechnung, _abreData.CurrentAz, Dc.Config.Srs);
                     LogicRechnung.AddAdditionalRechnung(rechnung);
                     LogicRechnung.ReNumberRechnungen(_abreData);
