@@ -112,9 +112,9 @@ public class FormStartNewAz : AvaForm  {
     private void buttonOkay_Click(object sender, EventArgs e) {
         if (_previousAz != null) {
             // Validation runs before anything is changed, so a rejected date leaves both periods
-            // untouched. The comparison uses full DateTime values, so an equal start is rejected
-            // but a later time on the same day passes.
-            if (_previousAz.StartDate.ToDateTime() >= dateTimePickerStartDate.Value) {
+            // untouched. The comparison uses calendar days only, so a start on the same day as
+            // the previous start is rejected whatever the time of day.
+            if (_previousAz.StartDate.ToDateTime().Date >= dateTimePickerStartDate.Value.Date) {
                 FormUtils.ShowMessageBoxWarning(string.Format(UiText("StartAfterPrevious"), _previousAz.StartDate.ToShortDateString()));
                 return;
             }
