@@ -239,8 +239,8 @@ namespace AVAAbrechnung.ImportExport
 					// it is created from the file's Kenndaten. In supplementary-contract mode this
 					// happens without asking. If the user declines, the import falls back to the
 					// main contract.
-					if (ZaImportMode || (radioButtonZusatzauftrag.Checked && !_abreData.ZusatzauftragCol.Contains(
-					Zusatzauftrag.GetIndex(_importParams.ZusatzAngebotsNummer))))
+					if ((ZaImportMode || radioButtonZusatzauftrag.Checked) && !_abreData.ZusatzauftragCol.Contains(
+					Zusatzauftrag.GetIndex(_importParams.ZusatzAngebotsNummer)))
 					{
 						if (ZaImportMode || DialogResult.Yes == AvaMessageBox.Show(
 								string.Format(Properties.Resources.FormLvImportAbre_QCreateZaXLikeDtrSuggests, _importParams.ZusatzAngebotsNummer),
@@ -256,7 +256,7 @@ namespace AVAAbrechnung.ImportExport
 						else
 							radioButtonHauptauftrag.Checked = true;
 					}
-					if (radioButtonZusatzauftrag.Checked)
+					if (ZaImportMode || radioButtonZusatzauftrag.Checked)
 						comboBoxZusatzauftrag.Value = _abreData.ZusatzauftragCol[Zusatzauftrag.GetIndex(_importParams.ZusatzAngebotsNummer)];
 				}
 				else
