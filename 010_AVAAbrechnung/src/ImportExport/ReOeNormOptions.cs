@@ -151,6 +151,7 @@ namespace AVAAbrechnung.ImportExport
                 {
                     // Die Auswahl der ComboBox ist keine Setting, daher ist das
                     // setzen des Flags hier zulässig.
+                    bool wasLoading = this._formIsLoading;
                     this._formIsLoading = true;
 
                     // Übernimmt den gesetzten Wert ins Setting.
@@ -158,7 +159,7 @@ namespace AVAAbrechnung.ImportExport
 
                     this.A2063SchemaChanged?.Invoke(this, EventArgs.Empty);
 
-                    this._formIsLoading = false;
+                    this._formIsLoading = wasLoading;
                 }
             }
 
