@@ -415,10 +415,16 @@ namespace AVAAbrechnung.KostenMengen
         }
 
         /// <summary>
-        /// Sums only subtotal lines, so detail lines are not counted twice.
+        /// Uses the total sum when it is known; otherwise sums only subtotal lines, so detail lines
+        /// are not counted twice.
         /// </summary>
         public decimal GetGesamtpreis()
         {
+            if (TotalSum != null)
+            {
+                var total = new PositionPreis(TotalSum, null);
+                return total?.Gesamtpreis ?? 0;
+            }
             decimal result = 0;
             foreach (var item in this)
             {
