@@ -81,6 +81,7 @@ namespace AVAAbrechnung.Logics.Calculation
         public CalculatedZusammenstellungRechnungOeNorm(CalculatedZusammenstellungRechnungOeNorm cl, CalcDataRechnung cdRe) : base(cl, cdRe)
         {
             _umrechnungsprozente = new CalcStructureCollection();
+            _sumsPreisperioden = cl._sumsPreisperioden;
         }
 
         /// <summary>
