@@ -93,11 +93,10 @@ public static class LogicAbrePos
             {
                 var nextAp = InsertAbrepositionPerTextindex(ap.TextIndex, ap.Hauptgruppe, ap.Obergruppe,
                     ap.Leistungsteil, ap.Leistungsbuch, ap.ContentId, ContentOrigin.Position);
-                // A null result means nothing was created at this level; the flag decides whether
-                // the loop goes on.
+                // A null result means nothing could be created at this level, so insertion ends.
                 if (nextAp is null)
                 {
-                    continue;
+                    break;
                 }
 
                 if (EinheitClass.IsSet(nextAp.Einheit))
@@ -256,7 +255,7 @@ public static class LogicAbrePos
                 {
                     // With a flexible structure, default catalogue entries are skipped for
                     // intermediate levels so no empty groups are created.
-                    if (newAp.Leistungsbuch.Structure.AllowFlexibleStructure && GetContent(newAp, contentOrigin).IsDefaultPosition && !target)
+                    if (newAp.Leistungsbuch.Structure.AllowFlexibleStructure && GetContent(newAp, contentOrigin)?.IsDefaultPosition == true && !target)
                     {
                         return false;
                     }
