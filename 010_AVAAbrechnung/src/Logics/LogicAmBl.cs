@@ -183,7 +183,7 @@ public static class LogicAmBl
 
     public static AbreAmBl MergeAllPosition(AbreAmBlCollection source, AusmassblattMengenMode mm, AvaError ae, bool keepIndividualAmBl = false, bool keepIndividualAz = false)
     {
-        var merge = MergeAll(source, mm, ae, keepIndividualAmBl);
+        var merge = MergeAll(source, mm, ae, keepIndividualAmBl, keepIndividualAz);
         var aeSilent = new AvaError("silent");//Fehlermeldungen die das SortByPosition generiert, wurden schon von MergeAll ausgegeben. Daher Vermeiden einer doppelten Meldung durch diese Hilfskonstruktion
         // The merged sheet already contains the chosen values per mode, so correction handling is
         // switched off before sorting and recalculating, so corrections are not applied a second
