@@ -21,7 +21,7 @@ public static class RechnungPrintCalculation
     {
         var calculationSettings = new SettingsCalculationRechnung(options, config.Taxes, config.Currency)
         {
-            Rr = restriction
+            Rr = restrictionEnabled ? restriction : null
         };
 
         // Calculate Kostentraeger splits if requested
