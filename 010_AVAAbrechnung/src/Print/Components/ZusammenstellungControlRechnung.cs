@@ -315,6 +315,7 @@ public partial class ZusammenstellungControlRechnung : AvaUserControl
     /// </summary>
     public void SaveControl()
     {
+        var endSummeBefore = _dp.SettingsEndZus.PrintEndSumme;
         foreach (var row in dataGridView.Rows.Cast<DataGridViewRow>())
         {
             var typ = row.Cells["Typ"].Value.ToString();
@@ -412,10 +413,10 @@ public partial class ZusammenstellungControlRechnung : AvaUserControl
             }
         }
         
-        // Runs after the row loop, so the checkbox overrides any PrintEndSumme written by the
-        // "Endsumme" row. Both start from the same value in SetControl, so a change made only in
-        // the grid row is lost.
-        _dp.SettingsEndZus.PrintEndSumme = checkBoxEndzusammenstellung.Checked;
+        // Runs after the row loop. The checkbox overrides the PrintEndSumme written by the
+        // "Endsumme" row only when it differs from the value stored before the loop.
+        if (checkBoxEndzusammenstellung.Checked != endSummeBefore)
+            _dp.SettingsEndZus.PrintEndSumme = checkBoxEndzusammenstellung.Checked;
         // If SetControl took the checkbox out of the layout, it still holds the value loaded from
         // the parameters, so SummarizeNachlass is written back unchanged.
         _dp.SummarizeNachlass = checkBoxSummarizeDiscounts.Checked;
