@@ -168,6 +168,7 @@ public partial class FormBkiPreisumrechnungPrint : AvaForm
             else if (res == DialogResult.Cancel)
             {
                 e.Cancel = true;
+                return;
             }
         }
         TabDrucktexte.CancelCommitData();
