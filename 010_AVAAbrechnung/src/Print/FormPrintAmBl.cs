@@ -374,7 +374,7 @@ public class FormPrintAmBl : AvaForm
         {
             var ae = new AvaError("Aufmaßblätter drucken");
             SaveForm(ae);
-            if (!ValidateInput() && ae.ShowReportWhenError(Dc, "Fehler beim Speichern der Druckoptionen", true))
+            if (!ValidateInput() || !ae.ShowReportWhenError(Dc, "Fehler beim Speichern der Druckoptionen", true))
             {
                 return;
             }
