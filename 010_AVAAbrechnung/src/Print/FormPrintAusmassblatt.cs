@@ -152,7 +152,7 @@ namespace AVAAbrechnung.Print
         {
             TabDrucktexte.CommitData();
             
-            Dc.Config.HeaderFooter = _pcc.HeaderFooter;
+            Dc.Config.HeaderFooter = new ProjectConfig(_pcc).HeaderFooter;
             Dc.Config.DpAbreAusmassblatt = _dp;
             // After a commit the stored object becomes the new baseline and a fresh copy takes
             // further edits, so IsDirty is false again and later edits don't alter what Dc.Config
@@ -199,10 +199,8 @@ namespace AVAAbrechnung.Print
 
             if (ValidateInput() == false)
             {
-                if (ae.ShowReportWhenError(Dc, "Fehler beim Speichern der Druckoptionen", true))
-                {
-                    return;
-                }
+                ae.ShowReportWhenError(Dc, "Fehler beim Speichern der Druckoptionen", true);
+                return;
             }
 
             CommitChanges(ae);
