@@ -562,7 +562,7 @@ public class ReportRechnung: ReportPositionsBase
         // This check repeats the band check because the subreport's BeforePrint can run on its
         // own. InitDataSource must never be called with an Id that is missing from
         // Zusammenstellungen, since the indexer below would then fail.
-        if (!iu.Zusammenstellungen.Contains((int)Id.Value) || !_layout.PrintPositionen)
+        if (!iu.Zusammenstellungen.Contains((int)Id.Value))
         {
             e.Cancel = true;
             return;
