@@ -310,7 +310,7 @@ namespace AVAAbrechnung.Reporting.MainReports
                     srMengeExt.ParameterBindings.Add(new ParameterBinding("PosId", Id));
                     srMengeExt.Left = _currentXPosition;
 
-                    subSrMengeExt.Controls.Add(sr);
+                    subSrMengeExt.Controls.Add(srMengeExt);
 
                     subBands.Add(subSrMengeExt);
                     // The extra band is cancelled for positions that have no entry in
@@ -441,6 +441,8 @@ namespace AVAAbrechnung.Reporting.MainReports
             {
                 e.Cancel = true;
             }
+
+            ((SubBand)sender).BackColor = Color.Empty;
 
             if (_layout.PrintGroupHeadlines)
             {
