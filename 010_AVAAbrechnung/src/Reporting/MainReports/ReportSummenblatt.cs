@@ -772,7 +772,7 @@ namespace AVAAbrechnung.Reporting.MainReports
             resultSection.Controls.Add(InitDynamicLabel(dataBindValue, pfo, _layout.LengthPriceLine, bgColor, TextAlignment.MiddleRight));
 
             CurrentXPosition = GetSubsetOffset(lineType);
-            resultSection.Controls.Add(InitDynamicLabel(dataBindCaption, Layout.FontInfo, _layout.OffsetSumPriceLine - Layout.SpacingX - GetSubsetOffset(lineType), bgColor, TextAlignment.MiddleLeft));
+            resultSection.Controls.Add(InitDynamicLabel(dataBindCaption, Layout.FontInfo, LineTypeToOffset(lineType) - Layout.SpacingX - GetSubsetOffset(lineType), bgColor, TextAlignment.MiddleLeft));
 
             CurrentYPosition += Layout.HeightStandardLine + Layout.SpacingY;
             CurrentXPosition = LineTypeToOffset(lineType);
