@@ -72,7 +72,7 @@ public class ReportHandlerExtend(DataControl dc) : ReportHandler(dc)
         // Text variables are set before the report parameters are built, as headers and texts are
         // resolved from Globals.Tv.
         TextVariablesAbre.SetLvVariables(Globals.Tv, abreData.Kenndaten, cfg);
-        TextVariables.SetCalculatedLv(Globals.Tv, clv, abreData.Kenndaten.AuftragnehmerFirma, abreData.Kenndaten.AuftraggeberPerson, cfg);
+        TextVariables.SetCalculatedLv(Globals.Tv, clv, abreData.Kenndaten.AuftragnehmerFirma, abreData.Kenndaten.AuftragnehmerPerson, cfg);
         TextVariablesAbre.SetCalculatedRechnung(Globals.Tv, currentRechnung, cre, creOriginal, dp);
 
 
