@@ -200,7 +200,7 @@ namespace AVAAbrechnung.UiControls {
                 pt = _dc.Ptm.GetPositionstext(_data, pos, ae);
                 pt ??= LogicItemLoad.InitializeDefaultPt(pos);
             }
-            dr["PosIndex"] = pos.Index;
+            dr["PosIndex"] = pos.PosIndex;
             dr["Position"] = pos.PrintPosNumber(false, "Z");
             dr["Typ"] = pos.Typ;
             dr["Stichwort"] = LogicItemLoad.GetKurztext(pos, pt);
