@@ -377,6 +377,7 @@ namespace AVAAbrechnung.UiControls
             }
 
             AvaError error = new AvaError("LV-Position bearbeiten");
+            bool regie = checkBoxRegie.Checked;
 
 
             foreach (LanbeVio.DataTypes.Pos.Position pos in Positions)
@@ -392,12 +393,12 @@ namespace AVAAbrechnung.UiControls
                         // Validation failed, so the checkbox flips back and the position keeps its
                         // Regie flag.
                         FormIsCurrentlySet = true;
-                        checkBoxRegie.Checked = !checkBoxRegie.Checked;
+                        checkBoxRegie.Checked = !regie;
                         FormIsCurrentlySet = false;
                     }
                     else
                     {
-                        pos.IsRegiePosition = checkBoxRegie.Checked;
+                        pos.IsRegiePosition = regie;
                         LogicAbrePos.UpdateAbrePosition(_dc.AbreData, pos as AbrePosition,
                             LogicAbrePos.UpdateProperty.IsRegieposition);
                     }
