@@ -324,12 +324,15 @@ public class FormAbrechnungsmengenOnLvImport : AvaForm
         // 0). It is shown on the first import start.
         if (_lvImporter is LvExcelImport excelImport && !_formIsLoading)
         {
+            Invoke(new Action(() =>
+            {
             using (FormLvExcelImport form = new (Dc, _importParams.FilePath, excelImport, ae))
             {
                 // Cancelling the Excel mapping dialog nulls the importer, and buttonOK_Click
                 // treats a null importer as an aborted import.
-                if (form.ShowDialog() != DialogResult.OK) _lvImporter = null;
+                if (form.ShowDialog(this) != DialogResult.OK) _lvImporter = null;
             }
+            }));
         }
     }
 
@@ -633,9 +636,9 @@ public class FormAbrechnungsmengenOnLvImport : AvaForm
         // 
         tableLayoutPanel.ColumnCount = 1;
         tableLayoutPanel.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 100F));
-        tableLayoutPanel.Controls.Add(tableLayoutPanelaActionBar, 0, 3);
+        tableLayoutPanel.Controls.Add(tableLayoutPanelaActionBar, 0, 4);
         tableLayoutPanel.Controls.Add(shortInfoDisplay, 0, 0);
-        tableLayoutPanel.Controls.Add(textBoxErrorProtocol, 0, 2);
+        tableLayoutPanel.Controls.Add(textBoxErrorProtocol, 0, 3);
         tableLayoutPanel.Controls.Add(dataGridView, 0, 2);
         tableLayoutPanel.Controls.Add(lzSelector, 0, 1);
         tableLayoutPanel.Dock = DockStyle.Fill;
