@@ -135,6 +135,12 @@ namespace AVAAbrechnung.UiControls
 
         private void LzSelector_Load(object sender, EventArgs e)
         {
+            if (HideButton)
+            {
+                tableLayoutPanel1.Controls.Remove(buttonEdit);
+                tableLayoutPanel1.ColumnStyles[0].Width = 0;
+                Width -= buttonEdit.Width;
+            }
         }
 
         protected override void Dispose(bool disposing)
