@@ -51,7 +51,7 @@ public class BackupHandlerSiGe : BackupHandler
     /// <param name="sigeDir"></param>
     /// <param name="projectFileName"></param>
     /// <param name="backupDir"></param>
-    public async void BackupAutosaveSiGe(string sigeDir, string projectFileName, string backupDir)
+    public async Task BackupAutosaveSiGe(string sigeDir, string projectFileName, string backupDir)
     {
         await DoBackupFolder(
             Path.Combine(Globals.PathBackup, BackupType.ProjectFilesSiGe.DirNames[0]),
@@ -118,21 +118,15 @@ public class BackupHandlerSiGe : BackupHandler
         {
             var psFileName = Path.GetFileName(file.FilePath);
 
-            // Autosave goes through an async void method inside Task.Run, so the returned task
-            // finishes once that method hits its first await, not when the backup is done, and its
-            // exceptions do not reach this task.
+            // Autosave and manual save both return a task that finishes when the backup is done.
             task = ((BackupFileProject)file).IsAutosave 
-                ? Task.Run(() =>
-                    {
-                        BackupAutosaveSiGe(restoreTargetLocation, psFileName, Path.GetDirectoryName(file.FilePath));
-                    })
+                ? BackupAutosaveSiGe(restoreTargetLocation, psFileName, Path.GetDirectoryName(file.FilePath))
                 : BackupManualSaveSiGe(restoreTargetLocation, psFileName, Path.GetDirectoryName(file.FilePath));
         }
 
         if(task is not null)
         {
-            // Blocks the caller until the task ends; for the manual path this waits for the whole
-            // backup.
+            // Blocks the caller until the task ends; this waits for the whole backup.
             task.Wait();
         }
         else
