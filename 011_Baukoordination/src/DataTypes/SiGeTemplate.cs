@@ -113,6 +113,7 @@ namespace Baukoordination.DataTypes
             _removedPositionsStash.Clear();
             _positions.Clear();
             FilePath = "";
+            _cleanHash = null;
         }
 
         public void AddPosition(SiGeItemProjekt item, SiGeItem.DataType dt)
@@ -169,6 +170,11 @@ namespace Baukoordination.DataTypes
                     _removedPositionsStash[index] = _positions[index];
                     removed = true;
                 }
+            }
+            else if (_newPositionsStash.Contains(index))
+            {
+                _newPositionsStash.Remove(_newPositionsStash[index]);
+                removed = true;
             }
             return removed;
         }
