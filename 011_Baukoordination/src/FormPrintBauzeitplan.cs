@@ -124,15 +124,15 @@ namespace Baukoordination
         {
             TabDrucktexte.CommitData();
 
-            Dc.Config = _projectConfig;
             if (Dc.CurrentModule == ProgramModule.Prj264)
             {
-                Dc.Config.DpSiGeBauzeitplan = _dp;
+                _projectConfig.DpSiGeBauzeitplan = _dp;
             }
             else
             {
-                Dc.Config.DpBauzeitplan = _dp;
+                _projectConfig.DpBauzeitplan = _dp;
             }
+            Dc.Config = new ProjectConfig(_projectConfig);
 
             _dpOrg = _dp;
             // Give the dialog a fresh copy so later edits don't change the object just stored in
