@@ -219,11 +219,15 @@ namespace Baukoordination
                 return;
             }
 
-            // The target is the first selected row shifted by the drag direction, looked up in
-            // sort order. For example, row 3 with direction -1 targets the item at sort position
-            // 2.
+            // The target is the item shown in the grid row next to the first selected row in the
+            // drag direction. For example, row 3 with direction -1 targets the item in grid row 2.
             var targetRow = e.SelectedRows.First() + e.Direction;
-            var targetId = _data.ProjectItemsFuture.GetListBySortId()[targetRow];
+            if (targetRow < 0 || targetRow >= dataGridViewMassnahmenZukunft.DataTable.Rows.Count)
+            {
+                return;
+            }
+
+            var targetId = _data.ProjectItemsFuture[dataGridViewMassnahmenZukunft.GetIndex(targetRow)];
 
             var itemsToMove = new List<SiGeItemProjekt>();
             foreach (var rowIndex in e.SelectedRows)
@@ -581,7 +585,7 @@ namespace Baukoordination
                         }
                         else
                         {
-                            _data.ProjectItems[bu.Index].Update(bu);
+                            _data.ProjectItems[bu.Index].Update(e.NewValue);
                         }
                     }
                 }
