@@ -125,7 +125,7 @@ public partial class FormSiGe : AvaForm
     {
         // `CloseDirtyTemplate` returns false when the user cancels or the save fails. The template
         // then stays loaded and nothing is cleared.
-        if (template == null || !CloseDirtyTemplate())
+        if (template == null || !CloseDirtyTemplate(template))
         {
             return;
         }
@@ -257,7 +257,7 @@ public partial class FormSiGe : AvaForm
             _formSiGeDetails.BringToFront();
         }
 
-        return true;
+        return positionFound;
     }
 
     /// <summary>
@@ -535,30 +535,33 @@ public partial class FormSiGe : AvaForm
     /// <summary>
     /// Schließt die Vorlage und prüft auf die Notwendigkeit zu speichern.
     /// </summary>
-    private bool CloseDirtyTemplate()
+    private bool CloseDirtyTemplate(SiGeTemplate? only = null)
     {
         // Asks only when a loaded template has unsaved changes. Otherwise the result is true. "No"
-        // discards and also returns true.
-        if (_data.TemplateSiGe is { IsLoaded: true, IsDirty: true })
+        // discards and also returns true. Without a given template both templates are checked.
+        foreach (SiGeTemplate? template in only != null ? new[] { only } : new[] { _data.TemplateSiGe, _data.TemplateSiGeZukunft })
         {
-            DialogResult dialogResult = AvaMessageBox.Show(Properties.Resources.FormSiGe_QSaveChangesInTemplate,
-                ProductConfig.Instance.ProgramName, MessageBoxButtons.YesNoCancel,
-                MessageBoxIcon.Question);
-
-            if (dialogResult == DialogResult.Yes)
+            if (template is { IsLoaded: true, IsDirty: true })
             {
-                AvaError ae = new AvaError("SiGe-Vorlage speichern");
-                if (!_data.TemplateSiGe.TrySaveFile(ae))
+                DialogResult dialogResult = AvaMessageBox.Show(Properties.Resources.FormSiGe_QSaveChangesInTemplate,
+                    ProductConfig.Instance.ProgramName, MessageBoxButtons.YesNoCancel,
+                    MessageBoxIcon.Question);
+
+                if (dialogResult == DialogResult.Yes)
                 {
-                    ae.ShowReportWhenError(Dc, "Die SiGe-Vorlage wurde nicht gespeichert.");
-                    // A failed save counts like Cancel, so the caller keeps the template.
+                    AvaError ae = new AvaError("SiGe-Vorlage speichern");
+                    if (!template.TrySaveFile(ae))
+                    {
+                        ae.ShowReportWhenError(Dc, "Die SiGe-Vorlage wurde nicht gespeichert.");
+                        // A failed save counts like Cancel, so the caller keeps the template.
+                        return false;
+                    }
+                }
+
+                if (dialogResult == DialogResult.Cancel)
+                {
                     return false;
                 }
-            }
-
-            if (dialogResult == DialogResult.Cancel)
-            {
-                return false;
             }
         }
 
