@@ -163,8 +163,9 @@ namespace Baukoordination
             }
             else
             {
-                // With no item, the form works on an empty new entry.
+                // With no item, the form works on an empty new entry with an equal baseline.
                 _currentSg = new SiGeItem();
+                _originalSg = new SiGeItem(_currentSg);
             }
             // Covers SetFormToFormMode too, because it sets checkBoxEdit.Checked, which would
             // otherwise trigger a commit.
@@ -383,10 +384,10 @@ namespace Baukoordination
         /// </summary>
         private bool SaveFormContent()
         {
-            // No save while loading, without an item, for an invalid item in Edit, or while the
+            // No save while loading, without an item, for an invalid item outside New, or while the
             // long text editor is read-only (the view modes). A false result makes CommitPosChange
             // do nothing.
-            if (_formIsLoading || _currentSg == null || ((Mode == FormMode.Edit && !_currentSg.IsValid()) || devXEditorLText.Mode == RichEditMode.ReadOnly))
+            if (_formIsLoading || _currentSg == null || ((Mode != FormMode.New && !_currentSg.IsValid()) || devXEditorLText.Mode == RichEditMode.ReadOnly))
                 return false;
             
             // Parent keywords fall back from the working copy to the baseline, then to a generated
@@ -502,6 +503,7 @@ namespace Baukoordination
                                  && mainItem.IsContentEqual((SiGeItemProjektMain)_originalSg)
                                  && mainItem.IsContentEqual(_originalSg))
                                 || DialogResult == DialogResult.OK;
+                var accepted = false;
 
                 if (confirmed
                     || saveButtonTriggered 
@@ -518,6 +520,7 @@ namespace Baukoordination
                     UpdatePosition?.Invoke(this, new EventArgsTypedUpdate<SiGeItemProjekt>(_originalSg as SiGeItemProjekt, _currentSg as SiGeItemProjekt));
                     // The new baseline is a copy, so further edits are again detected as changes.
                     _originalSg = _currentSg is SiGeItemProjekt sgp ? SiGeItemProjekt.Copy(sgp) : new SiGeItem(_currentSg);
+                    accepted = true;
                 }
                 else
                 {
@@ -528,12 +531,12 @@ namespace Baukoordination
                 }
 
                 // Runs after either branch, so subscribers also learn of the reverted state. New
-                // entries are announced through NewPosition instead.
+                // entries are announced through NewPosition instead, and only when accepted.
                 if (Mode == FormMode.Edit && UpdatePosition != null)
                 {
                     UpdatePosition.Invoke(this, new EventArgsTypedUpdate<SiGeItemProjekt>(_originalSg as SiGeItemProjekt, _currentSg as SiGeItemProjekt));
                 }
-                if (Mode == FormMode.New && NewPosition != null)
+                if (Mode == FormMode.New && accepted && NewPosition != null)
                 {
                     NewPosition.Invoke(this, new EventArgsTyped<SiGeItemProjekt>(_currentSg as SiGeItemProjekt));
                 }
