@@ -53,10 +53,17 @@ namespace Baukoordination
             get
             {
                 // Reading this property writes the current control values into the working
-                // configs. Only the project config is compared with Dc.Config, and any exception
-                // from the comparison counts as "not dirty".
+                // configs. The project config and the program settings are compared with Dc's
+                // configs, and any exception from the comparison counts as "not dirty".
                 SaveAllOptions();
-                try { return !Dc.Config.IsEqual(_projectConfig); }
+                try
+                {
+                    return !Dc.Config.IsEqual(_projectConfig) || !_prgConfig.UiPSiGe.IsEqual(Dc.ConfigPrg.UiPSiGe)
+                        || _prgConfig.AutoSaveMin != Dc.ConfigPrg.AutoSaveMin
+                        || _prgConfig.RecentProjectCount != Dc.ConfigPrg.RecentProjectCount
+                        || _prgConfig.TemplatePreSiGe != Dc.ConfigPrg.TemplatePreSiGe
+                        || _prgConfig.TemplatePreSiGeFuture != Dc.ConfigPrg.TemplatePreSiGeFuture;
+                }
                 catch { return false; }
             }
         }
@@ -346,7 +353,11 @@ namespace Baukoordination
                 e.Cancel = true;
             // user desired to save changes THEN continue to close
             else if (dr == DialogResult.Yes)
+            {
                 buttonOK.PerformClick();
+                if (DialogResult != DialogResult.OK)
+                    e.Cancel = true;
+            }
         }
 
         private void buttonOK_Click(object sender, EventArgs e)
@@ -431,7 +442,7 @@ namespace Baukoordination
         private void SaveProgramConfig()
         {
             _prgConfig.DisplayName = Path.GetFileNameWithoutExtension(saveFileDialogConfig.FileName);
-            Dc.ConfigPrg = _prgConfig;
+            Dc.ConfigPrg = new ProgramConfig(_prgConfig);
             textBoxConfig.Text = _prgConfig.DisplayName;
 
             var fileSaver = new FileSaver(Dc, _ae);
@@ -447,7 +458,7 @@ namespace Baukoordination
         private void SaveProjectConfig()
         {
             _projectConfig.DisplayName = Path.GetFileNameWithoutExtension(saveFileDialogConfig.FileName);
-            Dc.Config = _projectConfig;
+            Dc.Config = new ProjectConfig(_projectConfig);
 
             FileSaver.WriteProjectConfig(saveFileDialogConfig.FileName, _projectConfig, _ae);
 
