@@ -208,7 +208,7 @@ public class FormSiGePrint : AvaForm
                 break;
         }
 
-        Dc.Config.HeaderFooter = _hfi;
+        Dc.Config.HeaderFooter = new LanbeVio.Config.HeaderFooterInfo(_hfi);
     }
 
     private void FormPrintSiGe_Load(object sender, EventArgs e)
@@ -324,7 +324,10 @@ public class FormSiGePrint : AvaForm
             if (result == DialogResult.Yes)
                 CommitChanges();
             else if (result == DialogResult.Cancel)
+            {
                 e.Cancel = true;
+                return;
+            }
         }
 
         AVALibrary.PrintUi.TabDrucktexte.CancelCommitData();
