@@ -153,7 +153,7 @@ namespace Baukoordination
             // reads false again.
             _dpOrg = new DruckParamsPositionSiGePruefliste(_dp);
             _settings.DpSiGePruefliste = _dpOrg;
-            _dc.Config.HeaderFooter = _hfi;
+            _dc.Config.HeaderFooter = new HeaderFooterInfo(_hfi);
         }
 
         #endregion
