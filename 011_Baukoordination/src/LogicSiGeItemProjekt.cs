@@ -207,7 +207,7 @@ namespace Baukoordination
                 SiGeItemProjekt gruppedSiGe = null;
                 foreach (var sip in group.Value)
                 {
-                    if (selectedBauteile != null && !selectedBauteile.Contains(sip.Bauteil.Index))
+                    if (selectedBauteile != null && !selectedBauteile.Contains(sip.Bauteil?.Index))
                         continue;
 
                     if (gruppedSiGe == null)
