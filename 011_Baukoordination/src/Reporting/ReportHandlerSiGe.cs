@@ -142,7 +142,7 @@ namespace Baukoordination.Reporting
                 itemList = LogicSiGeItemProjekt.GetBauteilList(posCol, dp.SelectedBauteile).GetListBySortId();
             }
             else 
-            if (bauteilCol != null && bauteilCol.Count > 0)
+            if (bauteilCol != null && bauteilCol.Count > 0 && posCol.Any(p => p.Bauteil != null))
             {
                 // all Bauteile are printed
                 // result = list of SiGeItemProjekt separated by Bauteil, positions sorted by SortId
