@@ -511,10 +511,16 @@ public class ReportPositionSiGeMassnahmen : ReportPositionsBase
             return;
         }
 
-        var rsl = (ReportStringList)((UI.XRSubreport)sender).ReportSource;
-        // In horizontal layout a Massnahme gets no source here, because its Bauzeiten are printed
+        // In horizontal layout the row is skipped for a Massnahme, because its Bauzeiten are printed
         // in the Zeitraum column. Leistung and Gefaehrdung show their Bestimmungen in this shared
         // row.
+        if (item.ContentType == ContentType.Massnahme && _layout.HorizontalLayout)
+        {
+            e.Cancel = true;
+            return;
+        }
+
+        var rsl = (ReportStringList)((UI.XRSubreport)sender).ReportSource;
         if (item.ContentType == ContentType.Massnahme && !_layout.HorizontalLayout)
         {
             rsl.AssignDataSource(item.BauzeitenShort, false);
@@ -763,6 +769,10 @@ public class ReportPositionSiGeMassnahmen : ReportPositionsBase
         if (_data.TableOfContents != null && _data.TableOfContents.ContainsKey((int)Id.Value))
         {
             lbl.Bookmark = item.StichwortTableOfContent;
+        }
+        else
+        {
+            lbl.Bookmark = string.Empty;
         }
     }
 }
