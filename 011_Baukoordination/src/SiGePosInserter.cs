@@ -120,7 +120,7 @@ namespace Baukoordination
                                 }
                                 // Checked after the id update; the first line of the next Leistung
                                 // is tested for type before the loop stops.
-                                if(con.Leistung.Stichwort != lLeist.Leistung.Stichwort)
+                                if(con.Leistung.Stichwort != lLeist.Leistung.Stichwort || !Equals(con.Bauteil, lLeist.Bauteil))
                                 {
                                     break;
                                 }
@@ -239,7 +239,7 @@ namespace Baukoordination
                     {
                         if(con.Id >= targetSpot)
                         {
-                            if(con.CTyp == SiGeItem.ContentType.Gefaehrdung)
+                            if(con.CTyp == SiGeItem.ContentType.Gefaehrdung || con.CTyp == SiGeItem.ContentType.Massnahme)
                             {
                                 targetSpot = con.Id;
                             }
