@@ -39,7 +39,8 @@ namespace Baukoordination.UiControls
                 return;
             }
 
-            avaErrorProvider.SetError(textBoxBT, _validator.CheckBauteilNumber(_originalBt, abisTextBox.Text, ""));
+            avaErrorProvider.SetError(textBoxBT,
+                _validator.CheckBauteilNumber(_mode == Mode.Edit ? _originalBt : null, abisTextBox.Text, ""));
         }
 
         #region Internal
@@ -111,7 +112,8 @@ namespace Baukoordination.UiControls
         {
             // Checked again on OK so an untouched or Load-filled number is validated too, not only
             // typed input.
-            avaErrorProvider.SetError(textBoxBT, _validator.CheckBauteilNumber(_originalBt, textBoxBT.Text, ""));
+            avaErrorProvider.SetError(textBoxBT,
+                _validator.CheckBauteilNumber(_mode == Mode.Edit ? _originalBt : null, textBoxBT.Text, ""));
             
             if (avaErrorProvider.Count > 0)
             {
