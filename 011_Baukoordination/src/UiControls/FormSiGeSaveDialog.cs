@@ -105,6 +105,8 @@ namespace Baukoordination.UiControls
                     if (!Dc.SetProjectLock(_siGe.Id.ProjektDirectoryPath, ProjectType.SiGe, true, err))
                     {
                         err.ShowReportWhenError(Dc, "Fehler beim Speichern", false);
+                        _siGe.Id.Name = oldName;
+                        _siGe.Id.LeistungsverzeichnisName = oldLvName;
                         _cancelClosing = true;
                         return;
                     }
@@ -134,6 +136,9 @@ namespace Baukoordination.UiControls
             catch (Exception ex)
             {
 	            FormUtils.ShowMessageBoxError(ex.Message);
+	            _siGe.Id.Name = oldName;
+	            _siGe.Id.LeistungsverzeichnisName = oldLvName;
+	            _cancelClosing = true;
             }
 		}
 
