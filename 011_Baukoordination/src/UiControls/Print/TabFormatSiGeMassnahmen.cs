@@ -256,7 +256,7 @@ public partial class TabFormatSiGeMassnahmen : AvaUserControl, IPrintOptionsInte
             textBoxBetrFirma.Enabled = _dp.PrintBetroffeneGewerkeFirma && textBoxBetrFirma.Enabled;
             textBoxBetrBetroffenheit.Enabled = _dp.PrintBetroffeneGewerkeBetroffenheit && textBoxBetrBetroffenheit.Enabled;
 
-            textBoxZeitraum.Enabled = _dp.PrintZeitraumShort && textBoxZeitraum.Enabled;
+            textBoxZeitraum.Enabled = _dp.PrintZeitraumShort;
         }
         else
         {
@@ -341,6 +341,8 @@ public partial class TabFormatSiGeMassnahmen : AvaUserControl, IPrintOptionsInte
         _dp.ColWidthBetrGewerke = textBoxBetrGewerke.DecimalValue;
         _dp.ColWidthBetrFirmen = textBoxBetrFirma.DecimalValue;
         _dp.ColWidthBetrBetroffenheit = textBoxBetrBetroffenheit.DecimalValue;
+
+        _dp.ColWidthZeitraum = textBoxZeitraum.DecimalValue;
 
         _dp.PageBreak = checkBoxGeschuetzterSeitenumbruch.Checked
             ? PrintEnums.PrintFormatGeschuetzterUmbruch.WholePosition
