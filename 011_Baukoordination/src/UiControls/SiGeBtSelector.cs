@@ -160,7 +160,7 @@ namespace Baukoordination.UiControls
             _suspendTextChanged = true;
             textBoxBtNumber.ReadOnly = _bauteile.Count == 0;
             // While combined, no single code can be typed.
-            textBoxBtNumber.Enabled = !_isUnited;
+            textBoxBtNumber.Enabled = _enabled && !_isUnited;
             if (Value == null)
             {
                 textBoxBtNumber.Text = "";
