@@ -155,18 +155,19 @@ public partial class ContactEditControl : AvaUserControl
 
     private void CallContactDetails()
     {
-        // This path requires a contact text box. Typed short text is written into company and
+        // Typed short text, if a contact text box is present, is written into company and
         // person first, so the dialog opens with it.
-        FormUtils.SaveShortContact(_contactTextBox!.Text, _cif, _cip);
+        if (_contactTextBox is not null)
+            FormUtils.SaveShortContact(_contactTextBox.Text, _cif, _cip);
         if (_bieter is null)
-            using (FormContactDetails dlg = new(_cif, _cip, _contactTextBox.Text, _title, _vt))
+            using (FormContactDetails dlg = new(_cif, _cip, Text, _title, _vt))
             {
                 dlg.ReadOnly = ReadOnly;
                 dlg.UpdateEntry += HandleContactChange;
                 dlg.ShowDialog();
             }
         else
-            using (FormContactDetailsBieter dlg = new(_dc, _bieter, _contactTextBox.Text, FormContactDetailsBieter.FormMode.BieterEdit, _vt, _file))
+            using (FormContactDetailsBieter dlg = new(_dc, _bieter, Text, FormContactDetailsBieter.FormMode.BieterEdit, _vt, _file))
             {
                 dlg.ReadOnly = ReadOnly;
                 dlg.UpdateEntry += HandleContactChange;
@@ -214,13 +215,13 @@ public partial class ContactEditControl : AvaUserControl
         if (dlg.DialogResult != DialogResult.OK)
             return;
 
-        // From here on, _cif and _cip are new objects, no longer the ones passed to InitControl.
-        _cif = new();
+        // From here on, _cif and _cip hold the dialog's data and remain the objects passed to InitControl.
         _cif.UpdateFromDb(newContact);
-        _cip = new();
 
         if (newContact.Personen.Count > 0)
             _cip.UpdateFromDb(newContact.Personen[0]);
+        else
+            _cip.ResetContent();
 
         // A database entry with the dialog's index means the contact is merged into it; otherwise
         // it is added as new.
