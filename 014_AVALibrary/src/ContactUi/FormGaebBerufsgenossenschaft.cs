@@ -39,6 +39,7 @@ namespace AVALibrary.ContactUi
 
         private void SaveForm()
         {
+            _bieter.Berufsgenossenschaft ??= new();
             _bieter.Berufsgenossenschaft.Bezeichnung = textBoxGenossenschaftsname.Text;
             _bieter.Berufsgenossenschaft.Mitgliedsnummer = textBoxMitgliedsnummer.Text;
             // When the box is unchecked, any date left in the picker is dropped rather than saved.
