@@ -297,8 +297,9 @@ namespace AVALibrary.ContactUi
         private void buttonDelPerson_Click(object sender, EventArgs e)
         {
             // When the last person is removed, the index equals Count, so SelectPerson takes its
-            // past-end branch, judged on the removed person.
+            // past-end branch, judged on the preceding person (or none).
             _currentContact.Personen.Remove(_currentContact.Personen[_currentPersonIndex]);
+            _currentPerson = _currentPersonIndex > 0 ? _currentContact.Personen[_currentPersonIndex - 1] : null;
             SelectPerson();
         }
 
