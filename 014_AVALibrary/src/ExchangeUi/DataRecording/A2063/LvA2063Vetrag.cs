@@ -78,13 +78,16 @@ namespace AVALibrary.ExchangeUi.DataRecording.A2063
             else if (radioButtonPreisbasis.Checked)
                 _lvKenndaten.Angebotsbezug = LvAngebotsbezug.Preisbasis;
 
-            // Throws FormatException if the text is empty or is not an integer.
-            _lvKenndaten.Bieternummer = int.Parse(textBoxBieternummer.Text);
+            // Keeps the previous value if the text is empty or is not an integer.
+            int bieternummer;
+            if (int.TryParse(textBoxBieternummer.Text, out bieternummer))
+                _lvKenndaten.Bieternummer = bieternummer;
         }
 
         public override bool HasError()
         {
-            return false;
+            int bieternummer;
+            return !int.TryParse(textBoxBieternummer.Text, out bieternummer);
         }
 
         public override void OnPreisSourceChanged(object sender, EventArgsTyped<PreisSelectorUi> e)
