@@ -28,7 +28,7 @@ public partial class AvaExportDataRecording : AvaUserControl
 
     public void OnPreisSourceChanged(object sender, EventArgsTyped<Selectors.PreisSelectorUi> e)
     {
-        _avaExportInfoContent.OnPreisSourceChanged(sender, e);
+        _avaExportInfoContent?.OnPreisSourceChanged(sender, e);
     }
 
     public event EventHandler<EventArgsTyped<LanbeVio.DataTypes.Project.Kenndaten.LvKenndaten>> CallGaebProjektData;
@@ -41,6 +41,7 @@ public partial class AvaExportDataRecording : AvaUserControl
     public void SetForm(ExportSpecificUi eid)
     {
         _eid = eid;
+        var previousContent = _avaExportInfoContent;
 
         // The previous form is removed before a new one is chosen, so only one form is ever
         // hosted; it is not disposed here.
@@ -231,11 +232,12 @@ public partial class AvaExportDataRecording : AvaUserControl
             }
         }
 
-        // If no combination matched, _avaExportInfoContent may still hold the form from an earlier
-        // call and is re-added below; it is null only when no form was ever created, in which case
-        // the panel stays empty and HeightPixel keeps its old value.
-        if (_avaExportInfoContent == null)
+        // If no combination matched, the form from an earlier call is released and cleared; the
+        // panel then stays empty and HeightPixel keeps its old value.
+        if (_avaExportInfoContent == null || _avaExportInfoContent == previousContent)
         {
+            _avaExportInfoContent = null;
+            previousContent?.Dispose();
             return;
         }
 
