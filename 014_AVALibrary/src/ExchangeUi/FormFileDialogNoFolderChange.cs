@@ -114,7 +114,6 @@ public partial class FormFileDialogNoFolderChange : AvaForm
 
     private void buttonOkay_Click(object sender, EventArgs e)
     {
-        DialogResult = DialogResult.OK;
         // Strips the folder from a pasted path and forces a listed extension, so "report" becomes
         // "report.xml" when the filter's first extension is ".xml".
         textBoxFile.Text = FileFilter.SanitizeFileByFilter(_directory, textBoxFile.Text, _currentFileFilter);
@@ -126,6 +125,7 @@ public partial class FormFileDialogNoFolderChange : AvaForm
             return;
         }
 
+        DialogResult = DialogResult.OK;
         Close();
     }
 
