@@ -360,7 +360,7 @@ namespace AVALibrary.ExchangeUi
             tableLayoutPanelOptions.Name = "tableLayoutPanelOptions";
             tableLayoutPanelOptions.RowCount = 5;
             tableLayoutPanelOptions.RowStyles.Add(new RowStyle(SizeType.Absolute, 30F));
-            tableLayoutPanelOptions.RowStyles.Add(new RowStyle(SizeType.Absolute, 0F));
+            tableLayoutPanelOptions.RowStyles.Add(new RowStyle(SizeType.Absolute, 27F));
             tableLayoutPanelOptions.RowStyles.Add(new RowStyle(SizeType.Absolute, 30F));
             tableLayoutPanelOptions.RowStyles.Add(new RowStyle(SizeType.Absolute, 30F));
             tableLayoutPanelOptions.RowStyles.Add(new RowStyle(SizeType.Percent, 100F));
