@@ -145,6 +145,7 @@ namespace AVALibrary.ExchangeUi
                     // it.
                     ae.Ct.ThrowIfCancellationRequested();
                 }
+                loadTask.GetAwaiter().GetResult();
 
                 dataGridView.InitDataTable(Dc.ConfigPrg.UiP);
                 var dt = new DataTable();
