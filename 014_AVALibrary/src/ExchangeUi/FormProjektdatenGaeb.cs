@@ -56,6 +56,11 @@ public partial class FormProjektdatenGaeb : AvaForm
 
         // Only a cancel asks about unsaved changes. Yes falls through to the commit as OK, No
         // closes without committing, and Cancel keeps the dialog open.
+        if ( !IsDirty && DialogResult == DialogResult.Cancel )
+        {
+            return;
+        }
+
         if ( IsDirty && DialogResult == DialogResult.Cancel )
         {
             var result = AvaMessageBox.Show( Properties.Resources.DefaultQSaveChanges, ProductConfig.Instance.ProgramName, MessageBoxButtons.YesNoCancel,
@@ -71,8 +76,8 @@ public partial class FormProjektdatenGaeb : AvaForm
             }
         }
 
-        // Reached on Okay, on an unchanged cancel and after Yes, so every one of these closes
-        // commits the edited data.
+        // Reached on Okay and after Yes, so both of these closes
+        // commit the edited data.
         DialogResult = DialogResult.OK;
         CommitData();
     }
