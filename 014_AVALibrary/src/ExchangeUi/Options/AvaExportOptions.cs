@@ -105,7 +105,7 @@ namespace AVALibrary.ExchangeUi.Options
         /// </summary>
         public void SaveForm()
         {
-            _avaExportOptionContent.SaveForm();
+            _avaExportOptionContent?.SaveForm();
         }
         /// <summary>
         /// Refreshes the HeightPixel of the control (for example for the ProjectInfo, allows different heights for different file formats
@@ -122,8 +122,8 @@ namespace AVALibrary.ExchangeUi.Options
         {
             // The content saves its current state and lays itself out again, so the height must be
             // read again.
-            _avaExportOptionContent.ResetForm();
-            HeightPixel = _avaExportOptionContent.HeightPixel;
+            _avaExportOptionContent?.ResetForm();
+            HeightPixel = _avaExportOptionContent?.HeightPixel ?? 0;
         }
     }
 }
