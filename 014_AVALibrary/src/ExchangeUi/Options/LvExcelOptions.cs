@@ -40,6 +40,7 @@ namespace AVALibrary.ExchangeUi.Options
             checkBoxDeckblatt.Checked = _ep.ExcelExportDeckblatt;
             checkBoxExportLangtext.Checked = _ep.ExcelExportLangtext;
             checkBoxDeckblatt.Checked = _ep.ExcelExportDeckblatt;
+            checkBoxValidateA2063.Checked = _ep.ValType == ValidatorType.Gaeb;
             checkBoxLgSums.Checked = _ep.ExcelExportLgSums;
             checkBoxUlgSums.Checked = _ep.ExcelExportUlgSums;
             checkBoxRoundProducts2Digits.Checked = _ep.ExcelRoundToTwoDigits;
