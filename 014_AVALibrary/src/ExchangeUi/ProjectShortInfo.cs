@@ -108,7 +108,12 @@ namespace AVALibrary.ExchangeUi
         /// </summary>
         private void bgWorker_RunWorkerCompleted(object? sender, RunWorkerCompletedEventArgs e)
         {
-            Line3.Text = _additionalContent!.SpiegelBieterCount == 0
+            if (e.Error != null || _additionalContent is null)
+            {
+                Line3.Text = "";
+                return;
+            }
+            Line3.Text = _additionalContent.SpiegelBieterCount == 0
                 ? ""
                 : string.Format("{0} Bieter im Preisspiegel", _additionalContent.SpiegelBieterCount);
         }
