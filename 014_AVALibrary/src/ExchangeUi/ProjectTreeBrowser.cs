@@ -202,8 +202,8 @@ namespace AVALibrary.ExchangeUi
         {
             if (_cbProject!.Items.Count == 0) return;
 
-            var idx = _cbProject.FindString(_selectedProject);
-            // FindString returns -1 when nothing matches. Both -1 and the blank entry at index 0
+            var idx = _cbProject.FindStringExact(_selectedProject);
+            // FindStringExact returns -1 when nothing matches. Both -1 and the blank entry at index 0
             // map to index 0, which means "nothing selected".
             _cbProject.SelectedIndex = idx < 1 ? 0 : idx;
             InitComboboxLv();
@@ -607,7 +607,8 @@ namespace AVALibrary.ExchangeUi
             // Copy before delete, so files leave the project folder only after they exist in the
             // archive. Only the listed extensions and folders are handled.
             await FileHandler.FullFolderCopyAsync(projectPath, archPath, LvProjectData.FileExtensions, LvProjectData.Folders, [], ae);
-            await FileHandler.FullFolderDeleteAsync(projectPath, LvProjectData.FileExtensions, LvProjectData.Folders, [], ae);
+            if (ae.IsSuccessful(false))
+                await FileHandler.FullFolderDeleteAsync(projectPath, LvProjectData.FileExtensions, LvProjectData.Folders, [], ae);
         }
 
         private void ButtonSearchOnClick(object? sender, EventArgs e)
