@@ -337,7 +337,7 @@ partial class FormPositionNew
         // buttonApply
         // 
         this.buttonApply.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right;
-        this.buttonApply.DialogResult = System.Windows.Forms.DialogResult.Cancel;
+        this.buttonApply.DialogResult = System.Windows.Forms.DialogResult.None;
         this.buttonApply.Location = new System.Drawing.Point(27, 363);
         this.buttonApply.Name = "buttonApply";
         this.buttonApply.Size = new System.Drawing.Size(100, 24);
