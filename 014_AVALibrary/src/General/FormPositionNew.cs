@@ -608,9 +608,9 @@ public partial class FormPositionNew : AvaForm
 
             var resultBuilder = new System.Text.StringBuilder();
             var root = doc.Root;
-            // Only the child elements of the wrapper are written back, which drops the <lt>
+            // Only the child nodes of the wrapper are written back, which drops the <lt>
             // element again.
-            root?.Elements().ToList().ForEach(x => resultBuilder.Append(x));
+            root?.Nodes().ToList().ForEach(x => resultBuilder.Append(x));
             return resultBuilder.ToString();
         }
         catch
@@ -924,6 +924,7 @@ public partial class FormPositionNew : AvaForm
             // Everything that reads controls (ReadPosition, the options, the copy list) happens
             // before this point. SavePosition works only on fields, because it runs on a
             // thread-pool thread.
+            Enabled = false;
             var saveTask = Task.Run(() => SavePosition(ae));
             // Pumps messages until the save ends, so the UI stays live. Meanwhile buttonOK_Click,
             // CommitChanges and FormClosing check _saving to refuse a second save or a close.
@@ -949,6 +950,10 @@ public partial class FormPositionNew : AvaForm
         catch (Exception exc)
         {
             ae.OnError(exc, "", true);
+        }
+        finally
+        {
+            Enabled = true;
         }
 
         if (!ae.ShowReportWhenError(Dc, Resources.FormPositionNew_ErrorCommittingChanges, false))
@@ -1377,7 +1382,7 @@ public partial class FormPositionNew : AvaForm
         }
 
         if (IsDirty && !HandleSaveChanges()) return;
-        _editPositions[_currentListId] = _ptNew;
+        if (_currentListId >= 0) _editPositions[_currentListId] = _ptNew;
         _currentListId++;
         _ptNew = new Positionstext(_editPositions[_currentListId]);
         SetPosBackNextButton();
