@@ -157,9 +157,9 @@ namespace AVALibrary.General
             {
                 foreach (DataGridViewRow row in selectedRows)
                 {
-                    // Unlike the single-row path, a null cell value is not tolerated here. Rows
+                    // As in the single-row path, a null cell value counts as an empty index. Rows
                     // found in neither lookup are skipped.
-                    var posIndex = row.Cells["PosIndex"].Value.ToString();
+                    var posIndex = row.Cells["PosIndex"].Value?.ToString() ?? "";
                     if (PositionsIndexClass.IsOgUnitedIndex(posIndex) && sortedUnitedOgPosDictionary.TryGetValue(posIndex, out var pc))
                         _detailControl.Positions.Add(pc.FirstOrDefault());
                     else if (_lvm.Positions.Contains(posIndex))
@@ -290,6 +290,11 @@ namespace AVALibrary.General
             // The note is loaded only when all selected notes are equal.
             if (notizIsEqual)
                 SetNotiz();
+            else
+            {
+                devXEditorNotiz.Mode = RichEditMode.ReadOnly;
+                devXEditorNotiz.Clear();
+            }
 
             // Gaps and texting act on one position, so both buttons need a single selection.
             buttonLuecken.Enabled = _detailControl.Positions.Count == 1 && _pos.ArePosLueckenAvailable(LogicLuecken.GetCurrentLueckenAccess(Dc, null));
@@ -473,12 +478,14 @@ namespace AVALibrary.General
 
                             pos.SetMenge(MType.Input, mengeInVarItem, vg);
                         }
-
-                        // This return leaves the whole handler, skipping the remaining positions
-                        // and UpdateMenge.
-                        if (_lvm.GetUnitedOg(pos.Hauptgruppe) || !EinheitClass.IsSet(pos.Einheit) || _detailControl.FormIsCurrentlySet)
-                            return;
-                        FormUtils.ShowMessageBoxWarning(Resources.FormPositionOptions_WarningMengenChangeOnlyAvailableForVariantsInAngebotspruefung);
+                        else
+                        {
+                            // This return leaves the whole handler, skipping the remaining positions
+                            // and UpdateMenge.
+                            if (_lvm.GetUnitedOg(pos.Hauptgruppe) || !EinheitClass.IsSet(pos.Einheit) || _detailControl.FormIsCurrentlySet)
+                                return;
+                            FormUtils.ShowMessageBoxWarning(Resources.FormPositionOptions_WarningMengenChangeOnlyAvailableForVariantsInAngebotspruefung);
+                        }
                     }
                     else
                     {
