@@ -198,7 +198,7 @@ public partial class AkzSelector : AvaUserControl
             _suspendTextChanged = true;
             if (_akzCol.Contains(textBoxAkz.Text))
             {
-                Value = _value;
+                Value = _akzCol[textBoxAkz.Text];
                 UpdateAkz?.Invoke(this, new EventArgsTyped<AuswertungsKennZeichen>(_value));
                 textBoxAkz.SelectionStart = textBoxAkz.Text.Length;
                 textBoxAkz.SelectionLength = 0;
