@@ -178,8 +178,8 @@ namespace AVALibrary.GroupUi
         private void textBoxHG_TextChanged(object sender, EventArgs e)
         {
             _newHg.Nummer = textBoxHG.Text;
-            // _currentHg is null in New and Copy mode.
-            avaErrorProvider.SetError(textBoxHG, Validator.CheckHgNummer(_lgm.Hauptgruppen, _currentHg, _newHg.Nummer, ""));
+            // The edited group is passed only in Edit mode; in New and Copy mode null is passed.
+            avaErrorProvider.SetError(textBoxHG, Validator.CheckHgNummer(_lgm.Hauptgruppen, _mode == FormMode.Edit ? _currentHg : null, _newHg.Nummer, ""));
         }
 
         private void textBoxBezeichnung_TextChanged(object sender, EventArgs e)
