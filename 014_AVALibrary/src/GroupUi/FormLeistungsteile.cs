@@ -295,8 +295,7 @@ namespace AVALibrary.GroupUi
         private void RefreshUnusedBanner()
         {
             HashSet<string> usedNumbers = GetUsedNumbers();
-            // The count excludes sections added in this session, but the cleanup list built below
-            // does not exclude them.
+            // The count excludes sections added in this session, as does the cleanup list.
             int unusedCount = CurrentItems.Count(lt => !usedNumbers.Contains(lt.Number.ToString("00")) && !_newlyAddedNumbers.Contains(lt.Number.ToString("00")));
 
             if (ShouldShowUnusedBanner(CurrentItems.Count, unusedCount))
@@ -341,7 +340,7 @@ namespace AVALibrary.GroupUi
         private List<Leistungsteil> GetUnusedItemsForCleanup()
         {
             HashSet<string> usedNumbers = GetUsedNumbers();
-            List<Leistungsteil> unuseds = CurrentItems.Where(lt => !usedNumbers.Contains(lt.Number.ToString("00"))).ToList();
+            List<Leistungsteil> unuseds = CurrentItems.Where(lt => !usedNumbers.Contains(lt.Number.ToString("00")) && !_newlyAddedNumbers.Contains(lt.Number.ToString("00"))).ToList();
             // When every item is unused, one is kept back from the cleanup list, either the
             // current item or the first one, so the dialog never removes its last section.
             if (unuseds.Count == CurrentItems.Count && unuseds.Count > 0)
