@@ -285,6 +285,7 @@ namespace AVALibrary.GroupUi
         this._lgm.ValidateOgZusammenfassen(this.Dc, this._lgm.SelectedHg, error);
         if (!error.IsSuccessful(true))
         {
+          this.checkBoxOgUnited.Checked = false;
           this.checkBoxOGZusam_Click((object) this, EventArgs.Empty);
           error.ShowReportWhenError(this.Dc, string.Format(Resources.FormObergruppe_StructureCantStayUnited, VersionSpecific.OgPlural), true);
         }
