@@ -142,14 +142,14 @@ public class FormObergruppeNeu : AvaForm
                 break;
             case FormMode.New:
                 // With no groups yet but existing positions, the user must confirm first.
-                // Declining skips AddObergruppe, but the code after the switch still runs.
+                // Declining returns before AddObergruppe and leaves the dialog open.
                 if (_lvm.Obergruppen.Count <= 0 && _lvm.Positions.Count != 0 &&
                     AvaMessageBox.Show(
                         string.Format(Properties.Resources.ConfirmInsertAllStructuresInStructure, @"Positionen",
                             VersionSpecific.Og),
                         ProductConfig.Instance.ProgramName, MessageBoxButtons.OKCancel, MessageBoxIcon.Information) !=
                     DialogResult.OK)
-                    break;
+                    return;
 
                 _logic.AddObergruppe(_newOg, error);
                 ProjectPositionUpdate?.Invoke(this, System.EventArgs.Empty);
