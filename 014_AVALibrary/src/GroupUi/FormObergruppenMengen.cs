@@ -308,9 +308,13 @@ namespace AVALibrary.GroupUi
 
         private void FormObergruppenMengen_Shown(object sender, EventArgs e)
         {
-            // Expects at least one ticked row, because First throws otherwise. Editing starts in
-            // that row's Menge cell.
-            dataGridView.CurrentCell = dataGridView.Rows.Cast<DataGridViewRow>().First(row => row.Cells["OK"].Value.ToString() == "True").Cells["Menge"];
+            // Editing starts in the Menge cell of the first ticked row, if there is one.
+            var firstTicked = dataGridView.Rows.Cast<DataGridViewRow>().FirstOrDefault(row => row.Cells["OK"].Value.ToString() == "True");
+            if (firstTicked == null)
+            {
+                return;
+            }
+            dataGridView.CurrentCell = firstTicked.Cells["Menge"];
             dataGridView.BeginEdit(true);
         }
 
