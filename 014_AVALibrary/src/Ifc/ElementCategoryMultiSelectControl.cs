@@ -72,10 +72,10 @@ namespace AVALibrary.Ifc
                 // radioButtonAllElementCategories_CheckedChanged. Nothing is raised if Specific
                 // was already checked.
                 radioButtonSpecificElementCategories.Checked = true;
-                foreach (var row in dataGridView.SelectedRowsMulti)
+                foreach (System.Windows.Forms.DataGridViewRow row in dataGridView.Rows)
                 {
                     var index = dataGridView.GetIndex(row.Index);
-                    if (_categories.Contains(value[index]))
+                    if (value.Contains(index))
                     {
                         dataGridView.SelectRow(row.Index);                        
                     }
