@@ -152,6 +152,29 @@ namespace AVA.Tests.AVAUI
             Assert.Equal("Speichern des Elements abgebrochen", heading);
         }
 
+        [Fact]
+        public void ANewElementOfTheProjectIsNotMarkedForTheSharedCatalogue()
+        {
+            _mw.Show();
+            var list = OpenElements();
+
+            bool? shared = null;
+            _mw.Answer<FormElementNew>(() => Click(list, "buttonNew"), f =>
+            {
+                try
+                {
+                    MainWindow.WaitFor(() => !f.IsLoading, 30, "for the element dialog");
+                    shared = FormDriver.Find<CheckBox>(f, "checkBoxGlobalElement").Checked;
+                }
+                finally
+                {
+                    if (!f.IsDisposed && f.Visible) f.Close();
+                }
+            });
+
+            Assert.False(shared);
+        }
+
         private ProjectElementListControl OpenElements()
         {
             FormDriver.Find<Button>(_mw.Form, "buttonElemente").PerformClick();
