@@ -321,11 +321,14 @@ namespace AVAKalkulation.Bm
             kRefSelectorK6.Enabled = true;
             preisInputControl.ReadOnly = true;
 
-            // Re-applies the selector's current line. With none selected, SetK6RefUi switches back
-            // to manual entry.
+            // Re-applies the selector's current line. With none selected, the reference stays
+            // empty until a line is chosen in the selector.
             var k6Line = kRefSelectorK6.Value as K6Line;
             SetK6Ref(k6Line);
-            SetK6RefUi(k6Line);
+            if (k6Line is not null)
+            {
+                SetK6RefUi(k6Line);
+            }
         }
 
         private void radioButtonZuschlagLohnManuell_CheckedChanged(object sender, EventArgs e)
@@ -349,7 +352,10 @@ namespace AVAKalkulation.Bm
 
             var k2Line = kRefSelectorK2Lohn.Value as K2Line;
             SetK2RefLohn(k2Line);
-            SetK2RefLohnUi(k2Line);
+            if (k2Line is not null)
+            {
+                SetK2RefLohnUi(k2Line);
+            }
         }
 
         private void radioButtonZuschlagSonstigesManuell_CheckedChanged(object sender, EventArgs e)
@@ -373,7 +379,10 @@ namespace AVAKalkulation.Bm
 
             var k2Line = kRefSelectorK2Sonstiges.Value as K2Line;
             SetK2RefSonstiges(k2Line);
-            SetK2RefSonstigesUi(k2Line);
+            if (k2Line is not null)
+            {
+                SetK2RefSonstigesUi(k2Line);
+            }
         }
 
         private void buttonOkay_Click(object sender, EventArgs e)
