@@ -210,9 +210,8 @@ public class FormLohnGehalt : AvaForm
             return;
         }
 
-        // The surcharge mode follows the chosen K3. A K2 reference selects "von K2", and a nonzero
-        // L20 share selects manual entry. If neither applies, the surcharge mode is left as it
-        // was.
+        // The surcharge mode follows the chosen K3. A K2 reference selects "von K2", otherwise
+        // manual entry shows the L20 share.
         if (k3Data.K2Ref is not null)
         {
             if (!radioButtonZuschlagK2Ref.Checked)
@@ -222,7 +221,7 @@ public class FormLohnGehalt : AvaForm
 
             kRefSelectorK2.Value = k3Data.K2Ref;
         }
-        else if (k3Data.L20GesamtzuschlagAnteil != 0)
+        else
         {
             if (!radioButtonZuschlagManuell.Checked)
             {
@@ -401,7 +400,10 @@ public class FormLohnGehalt : AvaForm
 
         var k2 = kRefSelectorK2.Value as K2Line;
         SetK2Ref(k2);
-        SetK2RefUi(k2);
+        if (k2 is not null)
+        {
+            SetK2RefUi(k2);
+        }
     }
 
     protected override void Dispose(bool disposing)
