@@ -19,7 +19,7 @@ namespace AVALibrary.Launcher
 
         private readonly string[] _versionSuffix =
         {
-            "_36", "_35", "_34"
+            VersionFileSuffix, "_36", "_35", "_34"
         };
 
         public AvaAutoUpdate(string iniPath, string programDir, string homeDir, bool allowBetaVersions, string moduleKey)
