@@ -83,6 +83,15 @@ namespace AVA.Tests.AutoUpdate
             Assert.Equal(-111, (int)Util.GetPrivateProfileInt("SIGE_37", "Missing", -111, _ini));
         }
 
+        [Fact]
+        public void FlagOfThePreviousVersionIsTakenOver()
+        {
+            File.WriteAllLines(_ini, new[] { "[SIGE_36]", "AutoUpdateFlag=-1", "" });
+            new TestUpdate(_ini).LoadIniValues();
+
+            Assert.Equal(-1, (int)Util.GetPrivateProfileInt("SIGE_37", "AutoUpdateFlag", -111, _ini));
+        }
+
         [Theory]
         [InlineData(-1, 100, false)] // never
         [InlineData(0, 0, true)] // at every start
