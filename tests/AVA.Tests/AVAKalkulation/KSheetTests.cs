@@ -3,6 +3,7 @@ using System.Windows.Forms;
 using AVA.Tests.AVAUI;
 using AVA.Tests.AVAUI.Mb;
 using AVAKalkulation;
+using AVAKalkulation.Bm;
 using AVAKalkulation.K7;
 using AVAKalkulation.KControls;
 using AVAKalkulation.Misc;
@@ -303,6 +304,28 @@ namespace AVA.Tests.AVAKalkulation
             Assert.NotEqual("Stein", Value(grid, 1, "ZbName"));
             Assert.Equal(2, cd.K4.Lines.Count);
             Assert.Contains(_driver.Messages, m => m.Contains("bereits vorhanden"));
+        }
+
+        [Fact]
+        public void NewMaterialTakesItsSurchargeFromTheChosenK2Line()
+        {
+            var cd = Field<KalkulationData>("_kalkulationData");
+            var k2 = new K2Line { ANr = 1, BName = "AGK", GZuschlagGgk = 10 };
+            cd.K2.Lines.Add(k2);
+            FormDriver.Find<TabControl>(_form, "tabControl").SelectedTab = FormDriver.Find<TabPage>(_form, "tabPageBm");
+            var bm = FormDriver.Find<BetriebsmittelControl>(_form, "bmControl");
+            FormDriver.Find<TabControl>(bm, "tabControlBm").SelectedTab = FormDriver.Find<TabPage>(bm, "tabPageMaterial");
+
+            _driver.Answer<FormMaterial>(() => FormDriver.Find<Button>(bm, "buttonMatNew").PerformClick(), f =>
+            {
+                FormDriver.Find<RadioButton>(f, "radioButtonZuschlagK2Ref").PerformClick();
+                var selector = FormDriver.Find<KRefSelector>(f, "kRefSelectorK2");
+                Assert.True(selector.Enabled);
+                selector.SelectedIndex = 0;
+                FormDriver.Find<Button>(f, "buttonOkay").PerformClick();
+            });
+
+            Assert.Same(k2, Assert.Single(cd.Bm.MaterialList.Cast<global::LanbeVio.DataTypes.Kalkulation.Bm>()).K2RefSonstiges);
         }
 
         /// <summary>Types the text into the box and leaves it, as a user does.</summary>
