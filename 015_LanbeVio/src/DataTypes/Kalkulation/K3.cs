@@ -468,7 +468,7 @@ namespace LanbeVio.DataTypes.Kalkulation
 
         protected override AvaCollection<K3ArbeitszeitLine> GetCollectionConstructor()
         {
-            return new K3ArbeitszeitLineCol();
+            return new K3ArbeitszeitLineCol { WochenarbeitszeitKv = WochenarbeitszeitKv };
         }
         protected override K3ArbeitszeitLine Copy(K3ArbeitszeitLine item)
         {
