@@ -137,7 +137,7 @@ namespace LanbeVio.DataTypes.Kalkulation.K7Calc
                     return output;
                 }
 
-                ae.OnError(parameter, ErrorType.Error, "Variable nicht gefunden!");
+                ae?.OnError(parameter, ErrorType.Error, "Variable nicht gefunden!");
 
                 // A missing name is reported and evaluates as zero, so the calculation continues.
                 return 0m;
