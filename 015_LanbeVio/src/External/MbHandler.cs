@@ -74,6 +74,7 @@ namespace LanbeVio.External
                 var task = Task.Run(() => { ConvertMb(dc, project, ae, mioPath, akzPath); });
                 while (!task.IsCompleted)
                     Application.DoEvents();
+                task.GetAwaiter().GetResult();
             }
             catch (Exception ex)
             {
@@ -135,6 +136,7 @@ namespace LanbeVio.External
                 var task = Task.Run(() => { ConvertMb(dc, project, ae, mioPath, akzPath); });
                 while (!task.IsCompleted)
                     Application.DoEvents();
+                task.GetAwaiter().GetResult();
             }
             catch (Exception ex)
             {
