@@ -140,5 +140,34 @@ namespace AVA.Tests.AVAAbrechnung
             Assert.Equal("Summe Beton", subtotal.Title);
             Assert.Equal(13m, subtotal.GetResult());
         }
+
+        [Fact]
+        public void LinesCopiedThroughTheMoveDialogStayInTheirPlace()
+        {
+            var pos = TakeOverIntoBilling(_mw);
+            var sheets = Sheets(_mw.Field<AbreControl>("_abreControl"));
+            Find<Button>(sheets, "buttonAdd").PerformClick();
+            Pump(500);
+            var amBl = Assert.Single(_mw.Dc.AbreData.AmBlCol);
+            Lines(sheets).Focus();
+            InsertPosition(sheets, amBl, pos);
+            Insert(sheets, "Mauerwerk", "buttonFormel", d => Find<TextBox>(d, "textBoxFormulaContent").Text = "13");
+            var lines = Lines(sheets);
+            lines.SelectRow(lines.Rows.Cast<DataGridViewRow>().Last(r => r.Cells["Text"].Value.ToString() == "13").Index);
+
+            // F9 opens the move dialog; the user chooses "Kopieren" in it
+            _mw.Answer<FormAmBlVerschiebenKopieren>(() =>
+            {
+                var msg = Message.Create(lines.Handle, 0x100, (IntPtr)Keys.F9, IntPtr.Zero);
+                lines.PreProcessMessage(ref msg);
+            }, d =>
+            {
+                All(d).OfType<RadioButton>().Single(b => b.Text == "Kopieren").Checked = true;
+                All(d).OfType<Button>().Single(b => b.Text == "OK").PerformClick();
+            });
+            Pump(500);
+
+            Assert.Equal(2, amBl.AmBr.OfType<MblAbreFormel>().Count());
+        }
     }
 }
