@@ -159,6 +159,21 @@ namespace AVA.Tests.AVAKalkulation
             Assert.Contains(lines, l => l.Contains("Σ B3 und B4"));
         }
 
+        [Fact]
+        public void K3PrintShowsTheLastOfTenWorkingTimeLines()
+        {
+            var k3 = Field<KalkulationData>("_kalkulationData").SelectedK3;
+            k3.LohnCol.Add(new K3LohnLine { Nr = 1, Bezeichnung = "Facharbeiter", KvEntgelt = 20m, Anteil = 100m });
+            k3.ArbeitszeitCol.Clear();
+            for (var nr = 1; nr <= 10; nr++)
+                k3.ArbeitszeitCol.Add(new K3ArbeitszeitLine { Nr = nr, Bezeichnung = "Zeitlinie " + (char)('A' + nr - 1), Stunden = 4m });
+
+            var text = SheetPreview("k3ToolStripMenuItem");
+
+            Assert.Contains("Zeitlinie I", text);
+            Assert.Contains("Zeitlinie J", text);
+        }
+
         /// <summary>A K7 sheet for "Putz": 0.75 hours of a wage of 40.00 named "Putz auftragen".</summary>
         private void PutzSheet(KalkulationData cd)
         {
