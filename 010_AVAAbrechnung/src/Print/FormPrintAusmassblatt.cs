@@ -276,7 +276,8 @@ namespace AVAAbrechnung.Print
                         break;
                 }
             }
-            TabDrucktexte.CancelCommitData();
+            if (!e.Cancel)
+                TabDrucktexte.CancelCommitData();
             ae.ShowReportWhenError(Dc, "Fehler beim Speichern der Druckoptionen", false);
         }
 
