@@ -533,9 +533,12 @@ public class FormPrintAmBl : AvaForm
             RememberRestriction();
         }
 
-        // Uncommitted print-text edits are dropped on every close attempt, including a cancelled
-        // one. After Yes, they were already committed.
-        TabDrucktexte.CancelCommitData();
+        // Uncommitted print-text edits are dropped when the form closes. A cancelled close keeps
+        // them. After Yes, they were already committed.
+        if (!e.Cancel)
+        {
+            TabDrucktexte.CancelCommitData();
+        }
 
         ae.ShowReportWhenError(Dc, "Fehler beim Speichern der Druckoptionen", false);
     }
