@@ -1542,7 +1542,7 @@ public static class LogicPos
                 else
                 {
                     if (newPos.Leistungsbuch.Structure.AllowFlexibleStructure &&
-                        GetContent(newPos, contentOrigin).IsDefaultPosition && !target)
+                        GetContent(newPos, contentOrigin)?.IsDefaultPosition == true && !target)
                     {
                         return false;
                     }
