@@ -51,5 +51,28 @@ namespace AVA.Tests.AVAAbrechnung
             Assert.DoesNotContain("MENGENAUSWERTUNG\tKOSTEN", text);
             Assert.Contains("Gesamtpreis\t260,00", text);
         }
+
+        [Fact]
+        public void EvaluationByPeriodCountsAPeriodWithASingleLineInTheTotal()
+        {
+            var p = new BilledProject(_f);
+            p.Measure(p.Az, "1", ("01", "5"), ("02", "2"));
+            var april = p.NextAz(new AvaDateTime(2024, 4, 1));
+            p.Measure(april, "2", ("01", "3"));
+            var ae = new AvaError("Kosten-Mengen");
+            var rr = new RechnungRestriction();
+            var ks = new KmaSettings(new DruckParamsAusmassblatt())
+            {
+                LastAz = april.Id,
+                SortRanks = new List<KmSortRank> { KmSortRank.Az, KmSortRank.PosNumber, KmSortRank.Lz, KmSortRank.Akz }
+            };
+
+            var merged = LogicAmBl.MergeAllPosition(p.Abre.GetAmBlCollectionFull(false, false, false, rr), AusmassblattMengenMode.PerGroup, ae, false, true);
+            var km = KmDataCollection.InitFromAmBr(p.Dc, merged.AmBr, ks, rr, ae);
+
+            Assert.True(ae.IsSuccessful(false), ae.PrintToString());
+            // March 5 m3 at 20 and 2 m3 at 50, April only 3 m3 at 20 (one line, so no subtotal)
+            Assert.Equal(260m, km.GetGesamtpreis());
+        }
     }
 }
