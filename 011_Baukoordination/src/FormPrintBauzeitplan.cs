@@ -280,10 +280,11 @@ namespace Baukoordination
                     // Cancel keeps the dialog open. No drops the working copies and leaves
                     // Dc.Config unchanged.
                     e.Cancel = true;
+                    return;
                 }
             }
 
-            // Runs on every close path, including Cancel.
+            // Runs on every close path except Cancel, which keeps the dialog open.
             TabDrucktexte.CancelCommitData();
         }
 
