@@ -261,8 +261,9 @@ namespace Baukoordination
                 }
                 else if (dr == DialogResult.Cancel)
                 {
-                    // Keeps the dialog open. The print-text cleanup below still runs.
+                    // Keeps the dialog open, so pending print-text edits are kept too.
                     e.Cancel = true;
+                    return;
                 }
             }
             TabDrucktexte.CancelCommitData();
