@@ -152,5 +152,35 @@ namespace AVA.Tests.Baukoordination
             Assert.Contains("<Stichwort>Absperrung</Stichwort>", saved);
             Assert.Contains("Baugrube absperren", saved);
         }
+
+        [Fact]
+        public void NewMeasureDeclinedOnClosingIsNotAdded()
+        {
+            var data = f.NewPlan("Verworfen");
+            using var window = Show(f.Dc);
+            Field<AvaDataGridView>(window, "dataGridViewMassnahmenSiGe").SelectedIndex = data.ProjectItems.GetListBySortId().Single(s => s.Text == "Netz").Index;
+
+            // "Neu" on the measure "Netz": the user types a measure, then "Abbrechen", and answers
+            // "Nein" to saving it
+            FormSiGeDetails details = null;
+            using var answer = new System.Windows.Forms.Timer { Interval = 100 };
+            answer.Tick += (_, _) =>
+            {
+                foreach (var box in Application.OpenForms.Cast<Form>().Where(x => x.Modal && x.Visible && x is not FormSiGeDetails && x.DialogResult == DialogResult.None).ToList())
+                    box.DialogResult = DialogResult.No;
+                if (Application.OpenForms.OfType<FormSiGeDetails>().FirstOrDefault(d => d.Visible && AVAUI.MainWindow.Shown(d)) is not { } d || d == details) return;
+                details = d;
+                d.BeginInvoke(new Action(() =>
+                {
+                    d.Controls.Find("textBoxText", true).Single().Text = "Absperrung";
+                    ((Button)d.Controls.Find("buttonCancel", true).Single()).PerformClick();
+                }));
+            };
+            answer.Start();
+            Field<Button>(window, "buttonNew").PerformClick();
+
+            Assert.NotNull(details);
+            Assert.Equal(["Aushub", "Absturz", "Geländer", "Netz"], data.ProjectItems.GetListBySortId().Select(s => s.Text));
+        }
     }
 }
