@@ -210,5 +210,33 @@ namespace AVA.Tests.Baukoordination
             Assert.Equal("Aushub", sturz.Leistung.Stichwort);
             Assert.Same(sturz, data.ProjectItems[sturz.Index]);
         }
+
+        /// <summary>
+        /// Bauteile → Kopieren with the original's own number: the copy's number was checked as if the
+        /// original were being edited, so the second "01" passed.
+        /// </summary>
+        [Fact]
+        public void CopiedBuildingPartRefusesTheNumberOfItsOriginal()
+        {
+            var data = f.NewPlan("Bauteilkopie");
+            using var driver = new AVAUI.Mb.FormDriver();
+            using var parts = new FormSiGeBauteile(f.Dc, data.SelectedBauteil);
+            driver.Answer<FormSiGeBauteile>(() => parts.ShowDialog(), d =>
+            {
+                driver.Answer<FormSiGeBauteilItem>(() => AVAUI.Mb.FormDriver.All(d).OfType<Button>().Single(b => b.Text == "Kopieren").PerformClick(), item =>
+                {
+                    AVAUI.Mb.FormDriver.Find<Control>(item, "textBoxBT").Text = "01";
+                    AVAUI.Mb.FormDriver.Find<Button>(item, "buttonOk2").PerformClick();
+                    // refused, the dialog stays open for a correction
+                    if (item.DialogResult != DialogResult.OK)
+                        AVAUI.Mb.FormDriver.Find<Button>(item, "buttonAbbrechen").PerformClick();
+                });
+                d.Close();
+            });
+
+            Assert.Single(data.Bauteile);
+            Assert.Equal(4, data.ProjectItems.Count);
+            Assert.Contains(driver.Messages, m => m.Contains("Fehler beheben"));
+        }
     }
 }
