@@ -229,7 +229,7 @@ namespace AVALibrary.ExchangeUi
         {
             if (_cbLv!.Items.Count == 0) return;
 
-            var idx = _cbLv.FindString(_selectedLv);
+            var idx = _cbLv.FindStringExact(_selectedLv);
             _cbLv.SelectedIndex = idx < 1 ? 0 : idx;
         }
 
