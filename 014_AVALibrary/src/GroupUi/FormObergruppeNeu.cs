@@ -190,7 +190,7 @@ public class FormObergruppeNeu : AvaForm
     {
         _newOg.Nummer = textBoxOG!.Text;
         avaErrorProvider.SetError(textBoxOG,
-            Validator.CheckOgNumber(_lvm.Obergruppen, _currentOg!, _lvm.SelectedHg!, _newOg.Nummer, ""));
+            Validator.CheckOgNumber(_lvm.Obergruppen, _mode == FormMode.Edit ? _currentOg! : null!, _lvm.SelectedHg!, _newOg.Nummer, ""));
     }
 
     private void FormObergruppeNeu_FormClosing(object sender, FormClosingEventArgs e)
