@@ -126,6 +126,27 @@ namespace AVA.Tests.AVAUI
             Assert.Equal(125.5m, putz.Menge.GetSum(putz.Einheit, _mw.Dc.Config.Mro));
         }
 
+        /// <summary>Two positions with different notes edited together, then one alone: each keeps its own note.</summary>
+        [Fact]
+        public void DifferentNotesSelectedTogetherAreKept()
+        {
+            ShowWithPositions();
+            var beton = _mw.Dc.Project.Positions.OfType<LeistungsPosition>().Single(p => p.Stichwort == "Beton");
+            var putz = _mw.Dc.Project.Positions.OfType<LeistungsPosition>().Single(p => p.Stichwort == "Putz");
+            beton.Notiz = "Schalung";
+            putz.Notiz = "Anker";
+
+            SelectPosition("Beton");
+            _mw.Field<Button>("buttonEdit").PerformClick();
+            Grid.SelectIndexes([beton.PosIndex, putz.PosIndex]);
+            _mw.Field<Button>("buttonEdit").PerformClick();
+            SelectPosition("Putz");
+            _mw.Field<Button>("buttonEdit").PerformClick();
+
+            Assert.DoesNotContain("Schalung", (string)putz.Notiz);
+            Assert.Contains("Anker", (string)putz.Notiz);
+        }
+
         [Fact]
         public void LeistungsteileListsNoInternalColumns()
         {
