@@ -6,6 +6,7 @@ using AVALibrary.GroupUi;
 using LanbeVio;
 using LanbeVio.DataTypes.Pos;
 using LanbeVio.DataTypes.Pos.Attributes;
+using LanbeVio.DataTypes.Pos.Structure;
 using LanbeVio.Reporting;
 using LanbeVio.UiControls.DataGrid;
 using Xunit;
@@ -145,6 +146,33 @@ namespace AVA.Tests.AVAUI
 
             Assert.DoesNotContain("Schalung", (string)putz.Notiz);
             Assert.Contains("Anker", (string)putz.Notiz);
+        }
+
+        /// <summary>A Hauptgruppe copied under its own number: the copy's dialog refuses OK and stays open.</summary>
+        [Fact]
+        public void AHauptgruppeCopiedUnderItsOwnNumberIsRefused()
+        {
+            _mw = new MainWindow();
+            _mw.Show();
+            _mw.Dc.Project.Hauptgruppen.Add(new Hauptgruppe("01", "Rohbau", false));
+            var refused = false;
+
+            _mw.Answer<FormHauptgruppe>(() => FormDriver.Find<Button>(_mw.Field<HgSelector>("hgSelector"), "buttonHg").PerformClick(), f =>
+            {
+                FormDriver.All(f).OfType<AvaDataGridView>().Single().SelectRow(0);
+                _mw.Answer<FormHauptgruppeNew>(() => FormDriver.Find<Button>(f, "buttonKopieren").PerformClick(), d =>
+                {
+                    d.Controls.Find("textBoxHG", true).Single().Text = "01";
+                    d.Controls.Find("textBoxBezeichnung", true).Single().Text = "Kopie";
+                    FormDriver.Find<Button>(d, "buttonOK").PerformClick();
+                    refused = !d.IsDisposed && d.Visible;
+                    if (refused) d.Close();
+                });
+                f.Close();
+            });
+
+            Assert.True(refused);
+            Assert.Single(_mw.Dc.Project.Hauptgruppen.Cast<Hauptgruppe>(), h => h.Nummer == "01");
         }
 
         [Fact]
