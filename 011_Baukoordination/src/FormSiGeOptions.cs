@@ -397,12 +397,12 @@ namespace Baukoordination
         {
             // The font goes straight into the working config and reaches Dc only through a commit
             // or a profile save.
-            _prgConfig.UiPSiGe.FMainWindow = HandleFontSelection(_prgConfig.UiPSiGe.FMainWindow, false);
+            _prgConfig.UiPSiGe.FMainWindow = HandleFontSelection(_prgConfig.UiPSiGe.FMainWindow, false) ?? _prgConfig.UiPSiGe.FMainWindow;
         }
 
         private void buttonFontLangtextWindows_Click(object sender, EventArgs e)
         {
-            _prgConfig.UiPSiGe.FLangtext = HandleFontSelection(_prgConfig.UiPSiGe.FLangtext, true);
+            _prgConfig.UiPSiGe.FLangtext = HandleFontSelection(_prgConfig.UiPSiGe.FLangtext, true) ?? _prgConfig.UiPSiGe.FLangtext;
         }
 
         private void checkBoxColor_CheckedChanged(object sender, EventArgs e)
