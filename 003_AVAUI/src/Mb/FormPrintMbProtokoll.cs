@@ -213,7 +213,8 @@ namespace AVAUI.Mb
                 }
             }
             ae.ShowReportWhenError(Dc, Resources.FormMbPrintProtokoll_ErrorSavingPrintSettings, true);
-            TabDrucktexte.CancelCommitData();
+            if (!e.Cancel)
+                TabDrucktexte.CancelCommitData();
         }
     }
 }
