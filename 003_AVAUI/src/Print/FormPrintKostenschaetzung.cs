@@ -210,9 +210,10 @@ namespace AVAUI.Print
                     e.Cancel = true;
                 }
             }
-            // Also runs when the user answers No or Cancel; print texts not yet committed are
-            // discarded here, while the Yes path has committed them already.
-            TabDrucktexte.CancelCommitData();
+            // Also runs when the user answers No; print texts not yet committed are discarded
+            // here, while the Yes path has committed them already. Cancel keeps them.
+            if (!e.Cancel)
+                TabDrucktexte.CancelCommitData();
         }
 
         private void preisIndexControl1_TextFieldEntered(object sender, EventArgs e)
