@@ -213,7 +213,8 @@ namespace AVAUI.Print
                     e.Cancel = true; // Abbrechen
             }
 
-            TabDrucktexte.CancelCommitData(); 
+            if (!e.Cancel)
+                TabDrucktexte.CancelCommitData(); 
         }
     }
 }
