@@ -525,8 +525,9 @@ namespace AVAUI.Print
                     e.Cancel = true;
             }
 
-            // Ensure no leftover committed-but-unshown TabDrucktexte registrations survive a cancel
-            TabDrucktexte.CancelCommitData();
+            // Ensure no leftover committed-but-unshown TabDrucktexte registrations survive a close
+            if (!e.Cancel)
+                TabDrucktexte.CancelCommitData();
         }
         #endregion
 
