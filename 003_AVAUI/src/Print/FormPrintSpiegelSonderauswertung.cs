@@ -497,8 +497,8 @@ namespace AVAUI.Print
                 if (dr == DialogResult.Yes) { CommitChanges(); }
                 else if (dr == DialogResult.Cancel) { e.Cancel = true; }
             }
-            // Runs on every path after loading, including when closing was cancelled.
-            TabDrucktexte.CancelCommitData();
+            // Runs on every close after loading; a cancelled close keeps the print-text edits.
+            if (!e.Cancel) { TabDrucktexte.CancelCommitData(); }
         }
 
         /// <summary>
