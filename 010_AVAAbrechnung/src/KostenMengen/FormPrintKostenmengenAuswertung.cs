@@ -129,7 +129,8 @@ namespace AVAAbrechnung.KostenMengen
                     e.Cancel = true;
             }
             
-            TabDrucktexte.CancelCommitData();
+            if (!e.Cancel)
+                TabDrucktexte.CancelCommitData();
         }
 
         private void checkBoxPosition_CheckedChanged(object sender, EventArgs e)
