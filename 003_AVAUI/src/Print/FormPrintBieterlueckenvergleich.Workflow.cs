@@ -76,21 +76,19 @@ partial class FormPrintBieterlueckenvergleich
 
 	private async void buttonPdf_Click(object sender, EventArgs e)
 	{
-		SaveForm();
-
-		if (!ValidateInput())
-			return;
-
-		// Committed before the busy check, so settings are kept even when a print is already
-		// running.
-		CommitChanges();
-
 		// Non-null only while a print runs, which stops a second click from starting another.
 		if (_lengthyOp != null)
 		{
 			FormUtils.ShowMessageBoxWarning("Operation bereits im Gange!");
 			return;
 		}
+
+		SaveForm();
+
+		if (!ValidateInput())
+			return;
+
+		CommitChanges();
 
 		_lengthyOp = new LengthyOperation(Dc, _ae, "");
 		_lengthyOp.Show();
