@@ -90,6 +90,14 @@ public partial class FormPrintPunktebewertung : AvaForm
 
     private async void buttonPdf_Click(object sender, EventArgs e)
     {
+        // The button stays usable while the await runs, so a second click must not start a
+        // parallel print.
+        if (_lengthyOp != null)
+        {
+            ShowMessageBoxWarning("Operation bereits im Gange!");
+            return;
+        }
+
         // Tab values must be in _dp before validation, because ValidateInput reads only _dp.
         SaveForm();
         if (!ValidateInput())
@@ -100,14 +108,6 @@ public partial class FormPrintPunktebewertung : AvaForm
         // Settings are stored on every preview that passes validation, even if printing later
         // fails.
         CommitChanges();
-
-        // The button stays usable while the await runs, so a second click must not start a
-        // parallel print.
-        if (_lengthyOp != null)
-        {
-            ShowMessageBoxWarning("Operation bereits im Gange!");
-            return;
-        }
 
         _lengthyOp = new LengthyOperation(Dc, _ae, "");
         _lengthyOp.Show();
