@@ -424,6 +424,8 @@ namespace AVAUI.Print
 
         async void buttonPdf_Click(object? sender, EventArgs e)
         {
+            // Only one print at a time; a second click during the worker run only shows a warning.
+            if (_lengthyOp != null) { FormUtils.ShowMessageBoxWarning(@"Operation bereits im Gange!"); return; }
             AvaError ae = new AvaError("Druckeinstellungen speichern");
             SaveForm(PrintMode, ae);
             // Validation also computes _cs, which the print step needs, so it must run before
@@ -433,8 +435,6 @@ namespace AVAUI.Print
             CommitChanges();
 
             ae = new AvaError("Spiegel-Sonderauswertung drucken");
-            // Only one print at a time; a second click during the worker run only shows a warning.
-            if (_lengthyOp != null) { FormUtils.ShowMessageBoxWarning(@"Operation bereits im Gange!"); return; }
             _lengthyOp = new LengthyOperation(Dc, ae, "");
             _lengthyOp.Show();
             // Set before Task.Run, because the report is chosen by _dp.SwType.
