@@ -187,6 +187,14 @@ namespace Baukoordination
 
         private async void buttonPdf_Click(object? sender, EventArgs e)
         {
+            // The handler is async void, so a second click can arrive during the await; this stops
+            // a second report from starting while one is running.
+            if (_lengthyOp != null)
+            {
+                FormUtils.ShowMessageBoxWarning("Operation bereits im Gange!");
+                return;
+            }
+
             AvaError ae = new("Druckeinstellungen speichern");
 
             SaveForm(ae);
@@ -205,14 +213,6 @@ namespace Baukoordination
             // Settings are committed on every preview that passes validation, so the close prompt
             // will not ask about them again.
             CommitChanges();
-
-            // The handler is async void, so a second click can arrive during the await; this stops
-            // a second report from starting while one is running.
-            if (_lengthyOp != null)
-            {
-                FormUtils.ShowMessageBoxWarning("Operation bereits im Gange!");
-                return;
-            }
 
             _lengthyOp = new LengthyOperation(Dc, ae);
             _lengthyOp.Show();
