@@ -107,6 +107,23 @@ namespace AVA.Tests.AVAUI.Mb
             Assert.Equal(0m, mauerwerk.Menge.GetSum(mauerwerk.Einheit, dc.Config.Mro));
         }
 
+        // A formula typed in the position's calculation and then left with Abbrechen is not lost
+        // silently: the save question comes, and Ja gives the position its quantity.
+        [Fact]
+        public void PositionCalculationLeftWithCancelAsksToSave()
+        {
+            var dc = _driver.MakeLv();
+            var mauerwerk = Position(dc, "Mauerwerk");
+            using var form = new FormMbPos(dc, mauerwerk);
+            form.Show();
+
+            Find<TextBox>(form, "textBoxFormulaContent").Text = "2*3,5";
+            Find<Button>(form, "buttonCancel").PerformClick();
+
+            Assert.Contains(_driver.Messages, m => m.Contains("gespeichert"));
+            Assert.Equal(7m, mauerwerk.Menge.GetSum(mauerwerk.Einheit, dc.Config.Mro));
+        }
+
         // The PDF button commits the settings, and the format tab fills its font grid again with a
         // new table: the grid must drop the old table's rows and bind its columns to the new one.
         [Fact]
