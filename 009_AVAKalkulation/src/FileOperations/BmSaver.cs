@@ -164,8 +164,6 @@ namespace AVAKalkulation.FileOperations
             {
                 WriteString("K4Ref", mat.K4Ref.Index);
             }
-            // EurobauNr is written after K4Ref because the loader handles only one subtype element
-            // after the common fields. With both present, EurobauNr may be lost on load.
             WriteString("EurobauNr", mat.EurobauNr);
         }
 
@@ -181,8 +179,7 @@ namespace AVAKalkulation.FileOperations
         private void WriteNachunternehmer(BmNachunternehmer nach)
         {
             WriteBetriebsmittel(nach);
-            // All four fields follow the common block. Only the first of them can be read back by
-            // the current loader.
+            // All four fields follow the common block.
             WriteEnum("NuType", nach.NuType);
             WriteDecimal("AnteilLohn", nach.AnteilLohn);
             WriteDecimal("AnteilSonstiges", nach.AnteilSonstiges);
