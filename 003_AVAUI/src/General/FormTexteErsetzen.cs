@@ -39,8 +39,6 @@ namespace AVAUI.General
         private AvaDataGridView dataGridViewPositions;
         private CheckBox checkBoxOnlyWholeWords;
         private PositionCollection _currentSearchResults = new();
-        private bool _searchAllPositions = true;
-        private string _searchText = string.Empty;
 
         public event EventHandler? UpdateFormMain;
 
@@ -137,18 +135,19 @@ namespace AVAUI.General
             var ae = new AvaError("Positionen suchen");
             progressBar.Visible = true;
             progressBar.Text = "Positionen finden...";
-            // Both options are read here on the UI thread and passed into the task.
+            // The options, the scope and the term are read here on the UI thread and passed into
+            // the task.
             var caseSensitive = checkBoxCaseSensitive.Checked;
             var onlyWholeWord = checkBoxOnlyWholeWords.Checked;
-            _searchAllPositions = radioButtonAllPositions.Checked;
-            _searchText = textBoxSearch.Text;
+            var allPositions = radioButtonAllPositions.Checked;
+            var searchText = textBoxSearch.Text;
 
             // The search runs off the UI thread, and the loop below pumps messages until it
             // finishes, so the dialog keeps repainting. Errors are collected in ae and reported
             // after the task ends.
             var task = Task.Run(delegate
             {
-                _currentSearchResults = GetSearchResults(caseSensitive, onlyWholeWord, ae);
+                _currentSearchResults = GetSearchResults(searchText, allPositions, caseSensitive, onlyWholeWord, ae);
             });
 
             while (!task.IsCompleted)
@@ -169,14 +168,14 @@ namespace AVAUI.General
         /// Index. Both result sets are cut down to the chosen scope, either all positions or only
         /// the selected ones.
         /// </summary>
-        private PositionCollection GetSearchResults(bool caseSensitive, bool onlyWholeWords, AvaError ae)
+        private PositionCollection GetSearchResults(string searchText, bool allPositions, bool caseSensitive, bool onlyWholeWords, AvaError ae)
         {
-            var collectionToSearch = _searchAllPositions ? _lvm.Positions : _selectedPositions;
+            var collectionToSearch = allPositions ? _lvm.Positions : _selectedPositions;
             var lsStichwort = new LogicSearch(Dc, _lvm, true, caseSensitive, onlyWholeWords, ae);
-            lsStichwort.FindRecordsByStichwort(_searchText, null);
+            lsStichwort.FindRecordsByStichwort(searchText, null);
             var byStichwort = new PositionCollection(collectionToSearch.Intersect(lsStichwort.PosSearchResult).ToList());
             var lsLangtext = new LogicSearch(Dc, _lvm, true, caseSensitive, onlyWholeWords, ae);
-            lsLangtext.FindRecordsByLangtext(_searchText, null);
+            lsLangtext.FindRecordsByLangtext(searchText, null);
             var byLangtext = collectionToSearch.Intersect(lsLangtext.PosSearchResult).ToList();
             foreach (var pos in byLangtext.Where(pos => !byStichwort.Contains(pos.Index)))
             {
