@@ -93,7 +93,6 @@ namespace AVAUI.ImportExport
 		private void treeView_AfterSelect(object sender, TreeViewEventArgs e)
 		{
 			TreeNode node = e.Node;
-			string? nodeText = node.Text;
 
 			// wenn nicht 0
 			if (node.Parent is not null)
