@@ -350,11 +350,10 @@ namespace AVAUI.ImportExport
             if (preistabelleSelector.Value == null)
                 ae.OnError("Import-Einstellungen", ErrorType.Error, "Preistabelle wählen, in die die Preise der Exceltabelle eingefügt werden sollen!");
 
-            var success = _excelImporter.CheckRequiredItemsForPreisImport(ae)
-                && !string.IsNullOrEmpty(_excelImporter.Eib.ImportData.SelectedLbNumber)
-                && preistabelleSelector.Value != null;
+            // The column check's result counts every error in ae, the two selections above too.
+            var success = _excelImporter.CheckRequiredItemsForPreisImport(ae);
             // The report also appears for warnings alone, while the return value comes from the
-            // column check and the two selections above.
+            // column check.
             if (ae.ErrorList.Count > 0)
                 AvaError.ShowReportConfirmationOrError(Dc, "Warnungen bei der Spaltenzuordnung", "Fehler bei der Spaltenzuordnung", ae, true);
 
