@@ -422,8 +422,7 @@ namespace AVAAbrechnung.KostenMengen
         {
             if (TotalSum != null)
             {
-                var total = new PositionPreis(TotalSum, null);
-                return total?.Gesamtpreis ?? 0;
+                return TotalSum.Gesamtpreis;
             }
             decimal result = 0;
             foreach (var item in this)
