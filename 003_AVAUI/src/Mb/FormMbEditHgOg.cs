@@ -94,7 +94,7 @@ namespace AVAUI.Mb
                 LeistungsPosition newPos = lp;
 
                 if (!Dc.Project.Positions.Contains(newPos.Index)
-                    && !posesForNewInsert.Any(x => object.Equals(x.Index, newPos.Index)))
+                    && !posesForNewInsert.Any(x => x.Index == newPos.Index))
                 {
                     posesForNewInsert.Add(newPos);
                 }
