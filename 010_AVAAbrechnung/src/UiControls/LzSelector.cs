@@ -27,12 +27,6 @@ namespace AVAAbrechnung.UiControls
         public LzSelector()
         {
             InitializeComponent();
-            if (HideButton)
-            {
-                Controls.Remove(buttonEdit);
-                dateTimePickerLz.Left = 0;
-                Width -= buttonEdit.Width;
-            }
         }
 
         public bool HideButton { get; set; }
