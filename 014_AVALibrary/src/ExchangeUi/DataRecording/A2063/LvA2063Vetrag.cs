@@ -79,15 +79,13 @@ namespace AVALibrary.ExchangeUi.DataRecording.A2063
                 _lvKenndaten.Angebotsbezug = LvAngebotsbezug.Preisbasis;
 
             // Keeps the previous value if the text is empty or is not an integer.
-            int bieternummer;
-            if (int.TryParse(textBoxBieternummer.Text, out bieternummer))
+            if (int.TryParse(textBoxBieternummer.Text, out var bieternummer))
                 _lvKenndaten.Bieternummer = bieternummer;
         }
 
         public override bool HasError()
         {
-            int bieternummer;
-            return !int.TryParse(textBoxBieternummer.Text, out bieternummer);
+            return !int.TryParse(textBoxBieternummer.Text, out _);
         }
 
         public override void OnPreisSourceChanged(object sender, EventArgsTyped<PreisSelectorUi> e)
