@@ -44,7 +44,7 @@ public partial class AvaExportDataRecording : AvaUserControl
         var previousContent = _avaExportInfoContent;
 
         // The previous form is removed before a new one is chosen, so only one form is ever
-        // hosted; it is not disposed here.
+        // hosted; it is disposed below only when no new form replaces it.
         if (Controls.Contains(_avaExportInfoContent))
         {
             Controls.Remove(_avaExportInfoContent);
@@ -234,7 +234,7 @@ public partial class AvaExportDataRecording : AvaUserControl
 
         // If no combination matched, the form from an earlier call is released and cleared; the
         // panel then stays empty and HeightPixel keeps its old value.
-        if (_avaExportInfoContent == null || _avaExportInfoContent == previousContent)
+        if (_avaExportInfoContent == previousContent)
         {
             _avaExportInfoContent = null;
             previousContent?.Dispose();
