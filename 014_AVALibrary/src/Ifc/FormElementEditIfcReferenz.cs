@@ -145,8 +145,8 @@ namespace AVALibrary.Ifc
 		
 		/// <summary>
 		/// Load does not await this method, so the code after the call (SetForm, CheckGuidList)
-		/// runs as soon as the first load yields. Exceptions go to ae instead of escaping the async
-		/// void.
+		/// runs as soon as the first load yields; both run again here once the files are loaded.
+		/// Exceptions go to ae instead of escaping the async void.
 		/// </summary>
 		private async void LoadReferencedIfcFiles(AvaError ae)
 		{
@@ -186,6 +186,8 @@ namespace AVALibrary.Ifc
 					}
 				}
                 loadedIfcFilesControl.SetDisplay(loadedFiles, ifcContentBrowser.ActiveIfcFile);
+                SetForm();
+                ifcContentBrowser.CheckGuidList(_initiallySelectedElementIds);
 
             }
 			catch(Exception ex)
