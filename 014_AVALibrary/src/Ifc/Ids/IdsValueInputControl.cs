@@ -242,7 +242,8 @@ namespace AVALibrary.Ifc.Ids
             if (!allowCustomValues)
                 textBoxSimple.Leave += TextBoxSimple_LeaveValidate;
             // Provide the same list as a dropdown for the first column of the multi-value grid
-            if (dataGridViewMultiValue.Columns.Count > 0)
+            // when only listed values are allowed
+            if (dataGridViewMultiValue.Columns.Count > 0 && !allowCustomValues)
             {
                 DataGridViewComboBoxColumn comboBoxColumn = dataGridViewMultiValue.Columns[0] as DataGridViewComboBoxColumn;
                 if (comboBoxColumn == null)
@@ -258,13 +259,22 @@ namespace AVALibrary.Ifc.Ids
                     // The column is replaced in place at index 0, because CaptureDraft and the
                     // validator read column 0. columnIsPattern stays at index 1, which the
                     // painting handler relies on.
-                    dataGridViewMultiValue.Columns.RemoveAt(0);
-                    dataGridViewMultiValue.Columns.Insert(0, comboBoxColumn);
+                    ReplaceValueColumn(comboBoxColumn);
                 }
                 else
                 {
                     comboBoxColumn.DataSource = values;
                 }
+            }
+            else if (dataGridViewMultiValue.Columns.Count > 0
+                && dataGridViewMultiValue.Columns[0] is DataGridViewComboBoxColumn)
+            {
+                ReplaceValueColumn(new DataGridViewTextBoxColumn
+                {
+                    DataPropertyName = dataGridViewMultiValue.Columns[0].DataPropertyName,
+                    HeaderText = dataGridViewMultiValue.Columns[0].HeaderText,
+                    Name = dataGridViewMultiValue.Columns[0].Name,
+                });
             }
             // Same detach-then-attach rule, so repeated calls keep at most one validator on the
             // grid.
@@ -311,10 +321,23 @@ namespace AVALibrary.Ifc.Ids
                     HeaderText = dataGridViewMultiValue.Columns[0].HeaderText,
                     Name = dataGridViewMultiValue.Columns[0].Name,
                 };
-                dataGridViewMultiValue.Columns.RemoveAt(0);
-                dataGridViewMultiValue.Columns.Insert(0, textBoxColumn);
+                ReplaceValueColumn(textBoxColumn);
             }
             dataGridViewMultiValue.CellValidating -= DataGridViewMultiValue_CellValidating;
+        }
+
+        private void ReplaceValueColumn(DataGridViewColumn column)
+        {
+            List<object> cellValues = new List<object>();
+            foreach (DataGridViewRow row in dataGridViewMultiValue.Rows)
+                cellValues.Add(row.Cells[0].Value);
+            dataGridViewMultiValue.Columns.RemoveAt(0);
+            dataGridViewMultiValue.Columns.Insert(0, column);
+            for (int i = 0; i < cellValues.Count && i < dataGridViewMultiValue.Rows.Count; i++)
+            {
+                if (!dataGridViewMultiValue.Rows[i].IsNewRow)
+                    dataGridViewMultiValue.Rows[i].Cells[0].Value = cellValues[i];
+            }
         }
 
         private void UpdateOnlyTextMode()
