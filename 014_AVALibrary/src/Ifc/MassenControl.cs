@@ -387,7 +387,7 @@ public class MassenControl : AvaUserControl
             }
             else
             {
-                return;
+                continue;
             }
 
             // An empty or unset value removes the property instead of storing an empty string, so
