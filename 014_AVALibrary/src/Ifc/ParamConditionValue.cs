@@ -12,8 +12,8 @@ namespace AVALibrary.Ifc
         {
             if (testValue == null)
                 testValue = "";
-            // If the tested value parses as a number, a numeric comparison is used; otherwise a
-            // text comparison.
+            // If the tested value parses as a number, a numeric comparison is used (except for
+            // Contains, which compares text); otherwise a text comparison.
             decimal val1 = ConvertUtils.StringToDecimal(testValue, out bool isDecimal1);
             if (isDecimal1)
             {
@@ -22,6 +22,8 @@ namespace AVALibrary.Ifc
                     return val1 == val2;
                 if (Operation == ParamFilterValueCondition.Not)
                     return (val1 != val2);
+                if (Operation == ParamFilterValueCondition.Contains)
+                    return (testValue.IndexOf(Target, System.StringComparison.OrdinalIgnoreCase) != -1);
                 // A non-numeric target is only reported here; the comparison still runs with
                 // whatever value the conversion returned.
                 if (!isDecimal2)
