@@ -122,8 +122,7 @@ namespace AVALibrary.KgUi
                 KostengruppenManager.SetKostengruppe(_initialSelectedKg);
             }
 
-            // These two unsubscribes match the subscriptions made in InitForm.
-            UpdateExistingKg -= KgmOnUpdateExistingKg;
+            // This unsubscribe matches the subscription made in InitForm.
             comboBoxKostengruppenFiles.ValueChanged -= ComboBoxKostengruppenFilesOnValueChanged;
         }
 
@@ -137,7 +136,6 @@ namespace AVALibrary.KgUi
 
             comboBoxKostengruppenFiles.InitializeComboBoxKgFiles(Dc, KostengruppenManager.SelectedKgFile);
             comboBoxKostengruppenFiles.ValueChanged += ComboBoxKostengruppenFilesOnValueChanged;
-            UpdateExistingKg += KgmOnUpdateExistingKg;
             
             RefreshForm();
         }
@@ -424,11 +422,6 @@ namespace AVALibrary.KgUi
             return true;
         }
 
-        private void KgmOnUpdateExistingKg(object? sender, EventArgsTypedUpdate<string> e)
-        {
-            UpdateExistingKg?.Invoke(sender, e);
-        }
-
         //############# Delete #############
 
         private bool RemoveKg()
@@ -467,7 +460,7 @@ namespace AVALibrary.KgUi
         {
             if (UpdateKg())
             {
-                RefreshDataGrid();
+                RefreshForm();
             }
         }
 
@@ -475,7 +468,7 @@ namespace AVALibrary.KgUi
         {
             if (AddKg())
             {
-                RefreshDataGrid();
+                RefreshForm();
             }
         }
 
@@ -485,7 +478,7 @@ namespace AVALibrary.KgUi
             { return; }
             if (RemoveKg())
             {
-                RefreshDataGrid();
+                RefreshForm();
             }
         }
 
@@ -516,6 +509,8 @@ namespace AVALibrary.KgUi
             else
             {
                 KostengruppenManager.CommitChanges(_positions);
+                // Renamed groups are now applied to the positions, so listeners refresh them.
+                UpdateExistingKg?.Invoke(this, new EventArgsTypedUpdate<string>(_initialSelectedKg ?? "", KostengruppenManager.SelectedKg?.Nummer ?? ""));
             }
 
             // Raised before Close so listeners see the final selection. FormClosing then sees OK
