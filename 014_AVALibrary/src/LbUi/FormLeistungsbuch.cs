@@ -128,12 +128,12 @@ namespace AVALibrary.LbUi
             // combo, so loading does not reinitialise the structure.
             _formIsLoading = true;
             InitForm();
+            // This runs before the norm setup. If the user declines the template, _lbWork and
+            // _formNormBase are replaced, and SetForm then shows the blank catalogue.
+            ApplyTemplateOnNew();
             // With initial set to true only the validator and norm-specific controls are set, and
             // the loaded structure is left as it is.
             SetFormToNorm(_formNormBase, true);
-            // This runs after the norm setup. If the user declines the template, _lbWork and
-            // _formNormBase are replaced, and SetForm then shows the blank catalogue.
-            ApplyTemplateOnNew();
             SetForm();
             _formIsLoading = false;
 
@@ -182,6 +182,10 @@ namespace AVALibrary.LbUi
                     comboBoxNorm.Enabled = editable && normAllowed;
                     checkBoxRepairStructure.Enabled = editable && repairAllowed;
                     buttonErgDelete.Enabled = editable && _actionMode != FormLbActionMode.EditAfterValidation;
+                    // Edits made in the grid before the check finished are kept. A disabled grid
+                    // holds no edits, and its disabled flag box would read as unchecked.
+                    if (lbGliederungControl.Enabled)
+                        lbGliederungControl.SaveGliederung(_lbWork.Structure);
                     lbGliederungControl.SetForm(_lbWork.Structure, _formNormBase, !editable);
 
                     var res = new ComponentResourceManager(typeof(FormLeistungsbuch));
@@ -1154,7 +1158,7 @@ namespace AVALibrary.LbUi
             tableLayoutPanelKenndaten.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 120F));
             tableLayoutPanelKenndaten.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 100F));
             tableLayoutPanelKenndaten.Controls.Add(labelHerausgeber, 0, 2);
-            tableLayoutPanelKenndaten.Controls.Add(textBoxTeilausgabeErg, 1, 4);
+            tableLayoutPanelKenndaten.Controls.Add(textBoxTeilausgabe, 1, 4);
             tableLayoutPanelKenndaten.Controls.Add(labelUrl, 0, 3);
             tableLayoutPanelKenndaten.Controls.Add(textBoxKennung, 3, 0);
             tableLayoutPanelKenndaten.Controls.Add(labelLbKennung, 2, 0);
@@ -1315,7 +1319,7 @@ namespace AVALibrary.LbUi
             tableLayoutPanelErgaenzung.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 186F));
             tableLayoutPanelErgaenzung.Controls.Add(labelHerausgeberErg, 0, 2);
             tableLayoutPanelErgaenzung.Controls.Add(labelVersionsnummerErg, 2, 1);
-            tableLayoutPanelErgaenzung.Controls.Add(textBoxTeilausgabe, 1, 4);
+            tableLayoutPanelErgaenzung.Controls.Add(textBoxTeilausgabeErg, 1, 4);
             tableLayoutPanelErgaenzung.Controls.Add(labelUrlErg, 0, 3);
             tableLayoutPanelErgaenzung.Controls.Add(textBoxUrlErg, 1, 3);
             tableLayoutPanelErgaenzung.Controls.Add(labelTeilausgabeErg, 0, 4);
