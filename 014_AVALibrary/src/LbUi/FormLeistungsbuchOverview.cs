@@ -195,11 +195,13 @@ public partial class FormLeistungsbuchOverview : AvaForm
 		if (message == DialogResult.No) return;
 		var ae = new AvaError(Resources.FormLeistungsbuchOverview_DeleteLb);
 		_lengthyOp = new LengthyOperation(Dc, ae, "");
+		Enabled = false;
 		_lengthyOp.Show();
 		// The delete work runs off the UI thread. It reads _currentLb, so that field must not
 		// change until the task completes.
 		var result = await Task.Run(() => DeleteLb(_lvm, ae));
 		_lengthyOp.Close();
+		Enabled = true;
 		if (result)
 		{
 			ae.ShowReportConfirmationOrError(Dc, Resources.FormLeistungsbuchOverview_DeleteLbSuccessful,
