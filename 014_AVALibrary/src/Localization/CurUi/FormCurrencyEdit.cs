@@ -70,12 +70,12 @@ public class FormCurrencyEdit : FormAvaItemListManager<Currency>
 
     protected override bool ValidateRemoveItem()
     {
-        // Removing a standard currency is reported as a warning through Ae, with its ISO code in
-        // the text.
+        // Removing a standard currency is reported as an error through Ae, with its ISO code in
+        // the text; Remove shows it and stops.
         if (
             _standardCurrencies.Contains(
                 CurrentItem.ManagerUiKeyCol))
-            Ae.OnError("Währung löschen", LanbeVio.DataTypes.Error.ErrorType.Warning,
+            Ae.OnError("Währung löschen", LanbeVio.DataTypes.Error.ErrorType.Error,
                 string.Format(
                     "Standardwährung '{0}' kann nicht gelöscht werden!",
                     CurrentItem.ManagerUiKeyCol));
