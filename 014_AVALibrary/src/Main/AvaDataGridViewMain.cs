@@ -421,10 +421,10 @@ public class AvaDataGridViewMain : AvaDataGridView
         _prgConfig.FMainShowKostengruppe.SetValue(module, GetColumnVisibility("KG"));
         _prgConfig.FMainShowLeistungsteil.SetValue(module, GetColumnVisibility("LT"));
         _prgConfig.FMainShowTax.SetValue(module, GetColumnVisibility("ST"));
-        // Column 2 stands in for the whole group of price shares. The shares are toggled together
-        // from one menu entry, so saving one visibility is enough.
-        _prgConfig.FMainShowPreisanteile.SetValue(module, GetColumnVisibility(GetColPa(1)));
-        _prgConfig.FMainShowPreisanteileKs.SetValue(module, GetColumnVisibility(GetColPaKos(1)));
+        // Any visible share stands in for the whole group of price shares. The shares are toggled
+        // together from one menu entry, so saving one visibility is enough.
+        _prgConfig.FMainShowPreisanteile.SetValue(module, _colsPa.Any(GetColumnVisibility));
+        _prgConfig.FMainShowPreisanteileKs.SetValue(module, _colsPaKos.Any(GetColumnVisibility));
         _prgConfig.FMainShowAngTyp.SetValue(module, GetColumnVisibility("AngTyp"));
         _prgConfig.FMainShowDiscount.SetValue(module, GetColumnVisibility("Discount"));
         _prgConfig.FMainShowEinheitspreis.SetValue(module, GetColumnVisibility("Einheitspreis"));
@@ -439,7 +439,7 @@ public class AvaDataGridViewMain : AvaDataGridView
 
     private void AdjustGridToPreisanteile()
     {
-        for (int i = 0; i < 6; i++)
+        for (int i = 0; i < 3; i++)
         {
             SetColumnHeaderText(GetColPa(i), _dc!.Config.PreisanteilNames[i]);
             SetColumnHeaderText(GetColPaKos(i), _dc.Config.PreisanteilNames[i]);
@@ -542,7 +542,14 @@ public class AvaDataGridViewMain : AvaDataGridView
         }
         catch
         {
-            // Any failure while adding rows retries with a full refresh.
+            // A failure while adding rows retries once with a full refresh. A failing full
+            // refresh passes the error on.
+            DataTable.EndLoadData();
+            if (mode == DataGridInsertMode.TotalRefresh)
+            {
+                SuspendOnSelectionChanged = false;
+                throw;
+            }
             FillDataGridCore(DataGridInsertMode.TotalRefresh, project);
             return;
         }
