@@ -106,6 +106,11 @@ public class FormPosSearch : AvaForm
     labelULG.Text = VersionSpecific.UlgShort;
   }
 
+  private string ReadText(Control control)
+  {
+    return (string)Invoke(new Func<string>(() => control.Text));
+  }
+
   private PositionCollection FindPositions(bool searchPos, bool searchStichwort, bool searchLangtext,
     bool caseSensitive, bool isWholeWord)
   {
@@ -122,21 +127,23 @@ public class FormPosSearch : AvaForm
     if (searchPos)
     {
       var searchPosNum = new LogicSearch(_dc, _lvm, true, caseSensitive, isWholeWord, _ae);
-      var list = _lvm.Hauptgruppen.Where(x => x.Nummer == textBoxHg.Text).ToList();
-      if (_hauptgruppen.Count > 0 && list.Count == 0 && !string.IsNullOrEmpty(textBoxHg.Text))
+      var hgText = ReadText(textBoxHg);
+      var list = _lvm.Hauptgruppen.Where(x => x.Nummer == hgText).ToList();
+      if (_hauptgruppen.Count > 0 && list.Count == 0 && !string.IsNullOrEmpty(hgText))
       {
         // When a typed number matches no main group, a null entry keeps the list non-empty. This
         // is skipped when the project has no main groups or the box is empty.
         list.Add(null);
       }
 
-      var list2 = _lvm.Obergruppen.Where(x => x.Nummer == textBoxOg.Text).ToList();
-      if (_obergruppen.Count > 0 && list2.Count == 0 && !string.IsNullOrEmpty(textBoxOg.Text))
+      var ogText = ReadText(textBoxOg);
+      var list2 = _lvm.Obergruppen.Where(x => x.Nummer == ogText).ToList();
+      if (_obergruppen.Count > 0 && list2.Count == 0 && !string.IsNullOrEmpty(ogText))
       {
         list2.Add(null);
       }
 
-      searchPosNum.FindRecordsByNumber(list, list2, textBoxLG.Text, textBoxULG.Text, textBoxPosition.Text, null);
+      searchPosNum.FindRecordsByNumber(list, list2, ReadText(textBoxLG), ReadText(textBoxULG), ReadText(textBoxPosition), null);
       // Each enabled criterion intersects with the result so far, so the criteria combine with
       // AND.
       positionCollection = new PositionCollection(positionCollection.Intersect(searchPosNum.PosSearchResult).ToList());
@@ -146,7 +153,7 @@ public class FormPosSearch : AvaForm
     if (searchStichwort)
     {
       var logicSearch = new LogicSearch(_dc, _lvm, true, caseSensitive, isWholeWord, _ae);
-      logicSearch.FindRecordsByStichwort(textBoxStichwort.Text, null);
+      logicSearch.FindRecordsByStichwort(ReadText(textBoxStichwort), null);
       positionCollection =
         new PositionCollection(positionCollection.Intersect(logicSearch.PosSearchResult).ToList());
     }
@@ -154,7 +161,7 @@ public class FormPosSearch : AvaForm
     if (searchLangtext)
     {
       var logicSearch2 = new LogicSearch(_dc, _lvm, true, caseSensitive, isWholeWord, _ae);
-      logicSearch2.FindRecordsByLangtext(textBoxLangText.Text, null);
+      logicSearch2.FindRecordsByLangtext(ReadText(textBoxLangText), null);
       positionCollection =
         new PositionCollection(positionCollection.Intersect(logicSearch2.PosSearchResult).ToList());
     }
