@@ -163,7 +163,7 @@ partial class CoordinateInputControl
         dataGridView.DragOperation += dataGridView_DragOperation;
         dataGridView.CellEndEdit += dataGridView_CellEndEdit;
         dataGridView.CellValueNeeded += dataGridView_CellValueChanged;
-        dataGridView.SortCompare += dataGridView_SelectionChanged;
+        dataGridView.SelectionChanged += dataGridView_SelectionChanged;
         // 
         // panelPreview
         // 
