@@ -236,7 +236,7 @@ namespace AVALibrary.MbUi {
         }
 
         private void textBoxVariable_UserInputChanged(object sender, EventArgs e) {
-            avaErrorProvider.ClearError();
+            avaErrorProvider.SetError(textBoxVariable, "");
             ValidationError error = Validator.CheckVariableName(textBoxVariable.Text, Resources.FormelFreiControl_VariableId, _variables.Select(x => x.Index).ToArray());
             avaErrorProvider.SetError(textBoxVariable, error);
         }
