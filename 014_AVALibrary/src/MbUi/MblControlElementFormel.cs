@@ -111,7 +111,8 @@ namespace AVALibrary.MbUi {
 
             // The row count comes from the first value column. Each value column must have at
             // least that many components, in the same element order, or the inner loop indexes
-            // past its end. An empty collection throws at First().
+            // past its end. An empty collection leaves the grid without rows.
+            if (!aep.Any()) return;
             var elementCount = aep.First().Components!.Count;
 
             for (int n = 0; n < elementCount; n++) {
