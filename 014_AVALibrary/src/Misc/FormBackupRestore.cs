@@ -332,9 +332,10 @@ namespace AVALibrary.Misc
         private void dataGridViewBackupResults_CellButtonClicked(object sender, DataGridViewCellEventArgs e)
         {
             if (e.RowIndex < 0 || _errorDictionary == null) return;
-            // Multi-file entries show several lines in the Datei cell. Only the text before the
-            // first carriage return is used as the key into _errorDictionary.
-            string filePath = dataGridViewBackupResults.Rows[e.RowIndex].Cells["Datei"].Value?.ToString()?.Split('\r')[0];
+            // The Datei cell may show a directory or several lines, so the row's backup is found
+            // by Id and its FilePath is used as the key into _errorDictionary.
+            string rowId = dataGridViewBackupResults.Rows[e.RowIndex].Cells["Id"].Value?.ToString();
+            string filePath = _results?.BackupFiles?.FirstOrDefault(x => x.Id.ToString() == rowId)?.FilePath;
             if (string.IsNullOrEmpty(filePath)) return;
             if (!_errorDictionary.TryGetValue(filePath, out AvaError ae) || ae == null) return;
             FormErrorProtocol formErrorProtocol = new FormErrorProtocol(Dc, Resources.FormBackupRestore_FileLoadedSuccessfully, Resources.FormBackupRestore_ProblemsLoadingFile, ae, false);
@@ -562,7 +563,7 @@ namespace AVALibrary.Misc
 
             try
             {
-                var task = Task.Run(() => HandleSearchRequest(sender, ae), ae.Ct);
+                var task = HandleSearchRequest(sender, ae);
                 // GetSearchResults is synchronous. Pumping messages keeps the LengthyOperation
                 // window responsive, including its cancel option, until the search task completes.
                 // Re-entry through this pump is blocked by the _lop check above.
