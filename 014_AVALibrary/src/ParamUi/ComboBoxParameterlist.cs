@@ -70,9 +70,12 @@ namespace AVALibrary.ParamUi
         private void SetComboBox(ParameterList? selectedItem)
         {
             this.comboBoxParameterLists.Items.Clear();
-            foreach (var pl in _pvm.ParameterLists!)
+            if (_pvm.ParameterLists != null)
             {
-                this.comboBoxParameterLists.Items.Add(pl);
+                foreach (var pl in _pvm.ParameterLists)
+                {
+                    this.comboBoxParameterLists.Items.Add(pl);
+                }
             }
             this.comboBoxParameterLists.Enabled = true;
             this.comboBoxParameterLists.DropDownStyle = ComboBoxStyle.DropDownList;
