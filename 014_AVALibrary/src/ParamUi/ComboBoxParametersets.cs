@@ -84,7 +84,7 @@ namespace AVALibrary.ParamUi
             {
                 this.comboBox.Items.Add(set);
             }
-            this.comboBox.Enabled = true;
+            this.comboBox.Enabled = !_readOnly;
             this.comboBox.DropDownStyle = ComboBoxStyle.DropDownList;
             if (selectedSet == null)
             {
