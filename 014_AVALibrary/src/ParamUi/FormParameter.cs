@@ -129,6 +129,7 @@ namespace AVALibrary.ParamUi
       private void ComboBoxParameterList1OnValueChanged(object sender, EventArgsTyped<ParameterList> e)
       {
          _plOriginal = e.Value;
+         _plWork = null;
          if (_plOriginal != null)
          {
             _plWork = new ParameterList(_plOriginal);
