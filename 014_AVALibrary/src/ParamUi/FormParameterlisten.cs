@@ -106,6 +106,7 @@ namespace AVALibrary.ParamUi
                     {
                         Application.DoEvents();
                     }
+                    task.GetAwaiter().GetResult();
                 }
             }
             
