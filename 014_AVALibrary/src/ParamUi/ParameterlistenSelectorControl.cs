@@ -394,7 +394,9 @@ namespace AVALibrary.ParamUi
                     {
                         foreach (var parameter in _currentParameterList.Parameters)
                         {
-                            if (string.IsNullOrEmpty(setBezeichnung) || setBezeichnung == parameter.Set?.Bezeichnung)
+                            if (string.IsNullOrEmpty(setBezeichnung) || setBezeichnung == (string.IsNullOrEmpty(parameter.Set?.Bezeichnung)
+                                    ? ParameterSet.NichtDefiniert.Bezeichnung
+                                    : parameter.Set.Bezeichnung))
                             {
                                 parameter.AddParam = item.Value.Value;
                                 changes = true;
