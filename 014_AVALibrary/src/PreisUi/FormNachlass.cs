@@ -648,6 +648,7 @@ public partial class FormNachlass : AvaForm
             if ( string.IsNullOrEmpty( node.Name ) )
             {
                 this.treeViewNachlassOverview.Nodes.Insert( i - 1, node );
+                i++;
             }
             else
             {
@@ -789,8 +790,8 @@ public partial class FormNachlass : AvaForm
     {
         // DialogResult is set before Close so FormClosing commits without a prompt.
         this.DialogResult = DialogResult.OK;
-        this.UpdateFormMain?.Invoke( this, null );
         this.Close();
+        this.UpdateFormMain?.Invoke( this, null );
     }
 
     /// <summary>
@@ -934,6 +935,7 @@ public partial class FormNachlass : AvaForm
         {
             // Cancel keeps the dialog open; "No" closes it and discards the changes.
             e.Cancel = true;
+            this.SetCurrentNachlass();
         }
         else if ( answer == DialogResult.Yes )
         {
