@@ -184,13 +184,14 @@ namespace AVALibrary.PreisUi
         public PreisClass Price
         {
             // Each read builds a new PreisClass, so changing the result never writes back to the
-            // control. Share 1 takes Lohn and share 2 takes Sonstiges.
+            // control. Share 1 takes Lohn and share 2 takes Sonstiges, or zero while the total is
+            // editable, since Lohn then already holds the total.
             get
             {
                 var price = new PreisClass();
 
                 price.SetPreisanteil(1, this.Lohn);
-                price.SetPreisanteil(2, this.Sonstiges);
+                price.SetPreisanteil(2, this.textBoxResult is null || this.textBoxResult.ReadOnly ? this.Sonstiges : 0M);
 
                 return price;
             }
