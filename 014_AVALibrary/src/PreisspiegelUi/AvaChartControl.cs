@@ -33,8 +33,8 @@ namespace AVALibrary.PreisspiegelUi
         private string _colNameName;
         private string _colValueName;
         /// <summary>
-        /// Seeded inverted so the first value always replaces them; they are never reset, so a
-        /// second Draw keeps the extremes of the earlier list.
+        /// Seeded inverted so the first value always replaces them; they are reset on each Draw,
+        /// so a second Draw uses only the extremes of the new list.
         /// </summary>
         private decimal _max = decimal.MinValue;
         private decimal _min = decimal.MaxValue;
@@ -78,6 +78,8 @@ namespace AVALibrary.PreisspiegelUi
         private void CalculateStatisticalValues()
         {
             decimal sum = 0;
+            _max = decimal.MinValue;
+            _min = decimal.MaxValue;
 
             foreach (decimal val in _sbcList.Select(s => s.DecimalVal))
             {
