@@ -46,6 +46,7 @@ public partial class AvaProjektPreiseingabe : AvaUserControl
     private LvProjectData _project;
     private ProjectConfig _prjConfig;
     private PositionPreisCollection _positionPreise;
+    private PositionPreisCollection _calcPreise;
     private NachlassCollection _nachlaesse;
     private List<string> _posNumbersInDataGrid;
     private InputPreis _currentInputPreis;
@@ -596,6 +597,13 @@ public partial class AvaProjektPreiseingabe : AvaUserControl
 
         // The calculation runs on the thread pool. After the await, UpdateCalculationInUi
         // continues on the UI thread and may set labels.
+        var calcPreise = new PositionPreisCollection();
+        foreach (var preis in _positionPreise)
+        {
+            calcPreise.Add(preis);
+        }
+
+        _calcPreise = calcPreise;
         await Task.Run(UpdateCalculation);
 
         UpdateCalculationInUi();
@@ -604,8 +612,9 @@ public partial class AvaProjektPreiseingabe : AvaUserControl
     private void UpdateCalculation()
     {
         // Both results are rebuilt on every run. _clvOgUnited stays empty unless OGs are united.
+        var positionPreise = _calcPreise;
         _clv = new();
-        _clv.CalculateLeistungsverzeichnis(_project.CurrentVariantengruppe, LocalizationManager.GetCurrencyById(_prjConfig.Currency), _project.Positions, _positionPreise, checkBoxNachlaesse.Visible && checkBoxNachlaesse.Checked ? _nachlaesse : new NachlassCollection(), _project.Varianten.ToDictionary(), _bieter, new SettingsCalculation(_dc.Config.Taxes, _dc.Config.Mro, _dc.Config.Currency));
+        _clv.CalculateLeistungsverzeichnis(_project.CurrentVariantengruppe, LocalizationManager.GetCurrencyById(_prjConfig.Currency), _project.Positions, positionPreise, checkBoxNachlaesse.Visible && checkBoxNachlaesse.Checked ? _nachlaesse : new NachlassCollection(), _project.Varianten.ToDictionary(), _bieter, new SettingsCalculation(_dc.Config.Taxes, _dc.Config.Mro, _dc.Config.Currency));
 
         _clvOgUnited = new();
         if (_project.Obergruppen.Count > 0)
@@ -616,7 +625,7 @@ public partial class AvaProjektPreiseingabe : AvaUserControl
                 var projectCopy = new LvProjectData(_project, fullCopy: true);
                 var bieter = projectCopy.LocalBieter;
                 var preise = new PositionPreisCollection();
-                foreach (var preis in _positionPreise)
+                foreach (var preis in positionPreise)
                 {
                     preise.Add(preis);
                 }
