@@ -180,9 +180,9 @@ public partial class PunkteBewertungControl : AvaUserControl
     public bool SaveControl()
     {
         // With no criterion bound there is nothing to save, which counts as success.
-        if (_kpz is null)
+        if (_kpz is null || _zk is null)
             return true;
-        avaErrorProvider.SetError(textBoxPoints, Validator.CheckPunktebewertungValue(textBoxValue.Text, _zk!));
+        avaErrorProvider.SetError(textBoxValue, Validator.CheckPunktebewertungValue(textBoxValue.Text, _zk!));
         avaErrorProvider.SetError(textBoxPoints, Validator.CheckPunktebewertungScore(textBoxPoints.Text, textBoxValue.Text, _zk, Globals.NfpMengen));
 
         // If any error is registered, nothing is written back and false is returned, so the caller
