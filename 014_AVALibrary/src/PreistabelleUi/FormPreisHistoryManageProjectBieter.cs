@@ -253,24 +253,40 @@ namespace AVALibrary.PreistabelleUi
             int changeCount = 0;
             statusLabel.Text = Properties.Resources.FormPreisHistoryManageProjectBieter_StatusApplyChangesToPriceHistory;
             progressBar.Visible = true;
+            SetEditControlsEnabled(false);
             Task task = Task.Run(() =>
             {
                 changeCount = CommitChanges();
             });
 
-            while (!task.IsCompleted)
+            try
             {
-                Application.DoEvents();
-            }
+                while (!task.IsCompleted)
+                {
+                    Application.DoEvents();
+                }
 
-            // Rethrows any exception from CommitChanges; the event below is raised only after a
-            // commit that did not throw, even when nothing changed.
-            task.GetAwaiter().GetResult();
+                // Rethrows any exception from CommitChanges; the event below is raised only after a
+                // commit that did not throw, even when nothing changed.
+                task.GetAwaiter().GetResult();
+            }
+            finally
+            {
+                SetEditControlsEnabled(true);
+            }
 
             UpdatePreisDictionary?.Invoke(this, EventArgs.Empty);
             progressBar.Visible = false;
             
             statusLabel.Text = string.Format(Properties.Resources.FormPreisHistoryManageProjectBieter_StatusXPriceHistoryEntriesChanges, changeCount);
+        }
+
+        private void SetEditControlsEnabled(bool enabled)
+        {
+            dataGridView.Enabled = enabled;
+            groupBoxSearch.Enabled = enabled;
+            groupBoxPreisindex.Enabled = enabled;
+            buttonOkay.Enabled = enabled;
         }
 
         /// <summary>
