@@ -88,6 +88,8 @@ public class PreisIndexControl : AvaUserControl
     }
     else
     {
+      labelPa1.Text = paNames[0];
+      labelPa2.Text = paNames[1];
       labelPa3.Text = paNames[2];
       SetPreisanteil(1, labelPa2, true);
       SetPreisanteil(2, labelPa3, true);
@@ -285,6 +287,7 @@ public class PreisIndexControl : AvaUserControl
     textBoxPa2.MinValue = new decimal(new int[] { 0, 0, 0, 0 });
     textBoxPa2.Name = "textBoxPa2";
     textBoxPa2.TabIndex = 52;
+    textBoxPa2.Enter += textBox_Enter;
     textBoxPa2.KeyDown += TextBox_KeyDown;
     //
     // textBoxPa3
@@ -303,6 +306,7 @@ public class PreisIndexControl : AvaUserControl
     textBoxPa3.MinValue = new decimal(new int[] { 0, 0, 0, 0 });
     textBoxPa3.Name = "textBoxPa3";
     textBoxPa3.TabIndex = 53;
+    textBoxPa3.Enter += textBox_Enter;
     textBoxPa3.KeyDown += TextBox_KeyDown;
     //
     // labelPreisindex
