@@ -107,7 +107,7 @@ partial class FormEndZusammenstellung
         //
         // FormEndZusammenstellung
         //
-        AcceptButton = buttonCancel;
+        AcceptButton = buttonOkay;
         AutoScaleDimensions = new SizeF(7F, 15F);
         AutoScaleMode = AutoScaleMode.Font;
         CancelButton = buttonCancel;
