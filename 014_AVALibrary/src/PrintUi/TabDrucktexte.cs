@@ -185,7 +185,7 @@ namespace AVALibrary.PrintUi
         {
             labelLanguage2.Enabled = groupBoxLayout.Enabled = radioButtonBilingual.Checked;
             comboBoxResourceFileLang2.ReadOnly = !radioButtonBilingual.Checked;
-            if (ResourceChanged == null) return;
+            if (FormIsLoading || ResourceChanged == null) return;
             SaveForm(_dp, _ae);
             ResourceChanged(this, EventArgs.Empty);
         }
