@@ -177,7 +177,7 @@ public class FontControl : AvaUserControl
 
     this.dataGridView.DataTable.EndLoadData();
     this.dataGridView.PerformFormat();
-    this.dataGridView.SelectedRowsMulti.Add(this.dataGridView.Rows[0]);
+    this.dataGridView.SelectedRowsMulti.Clear();
   }
 
   private void buttonEditFonts_Click(object sender, System.EventArgs e)
