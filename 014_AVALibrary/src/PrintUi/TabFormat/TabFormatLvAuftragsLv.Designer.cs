@@ -255,8 +255,8 @@ namespace AVALibrary.PrintUi.TabFormat {
             // textBoxZusatzpositionkennzeichen
             // 
             this.textBoxZusatzpositionkennzeichen.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right)));
-            this.textBoxZusatzpositionkennzeichen.ReadOnly = true;
-            this.textBoxZusatzpositionkennzeichen.TabStop = false;
+            this.textBoxZusatzpositionkennzeichen.ReadOnly = false;
+            this.textBoxZusatzpositionkennzeichen.TabStop = true;
             this.textBoxZusatzpositionkennzeichen.Location = new System.Drawing.Point(280, 71);
             this.textBoxZusatzpositionkennzeichen.MaxLength = 1;
             this.textBoxZusatzpositionkennzeichen.Name = "textBoxZusatzpositionkennzeichen";
