@@ -204,9 +204,8 @@ public partial class TabFormatLvAuftragsLv : AvaUserControl, IPrintOptionsInterf
 
         checkBoxStichwortGrossbuchstaben.Checked = _dp.StichwortCapitalized;
         checkBoxUnderlineWesentliche.Checked = _dp.UnderlineWesentliche;
-        // Always shows "Z", whatever _dp holds. SaveForm writes this text back, so the stored
-        // marker becomes "Z".
-        textBoxZusatzpositionkennzeichen.Text = "Z";
+        // Shows the stored marker. SaveForm writes this text back.
+        textBoxZusatzpositionkennzeichen.Text = _dp.ZusatzpositionsKennzeichen;
         checkBoxPageBreakEndzusammenstellung.Checked = _dp.SettingsEndZus.PageBreakEndZusammenstellung;
         textBoxStartseite.DecimalValue = _dp.Startseite;
         einzugControl.SetControl(_dp);
