@@ -53,7 +53,7 @@ namespace AVALibrary.PrintUi.TabFormat
             checkBoxStichwortGrossbuchstaben.Checked = _dp.StichwortCapitalized;
             
             // Zusatzpositionskennzeichen
-            textBoxZusatzpositionkennzeichen.Text = "Z";
+            textBoxZusatzpositionkennzeichen.Text = _dp.ZusatzpositionsKennzeichen;
             
             if (_dp.PrintFormatUmbruch == PrintFormatGeschuetzterUmbruch.WholePosition)
                 checkBoxGeschuetzterSeitenumbruch.Checked = true;
