@@ -785,8 +785,8 @@ namespace AVALibrary.PrintUi.TabFormat
             // textBoxZusatzpositionkennzeichen
             // 
             textBoxZusatzpositionkennzeichen.Anchor = AnchorStyles.Left | AnchorStyles.Right;
-            textBoxZusatzpositionkennzeichen.ReadOnly = true;
-            textBoxZusatzpositionkennzeichen.TabStop = false;
+            textBoxZusatzpositionkennzeichen.ReadOnly = false;
+            textBoxZusatzpositionkennzeichen.TabStop = true;
             textBoxZusatzpositionkennzeichen.Location = new Point(208, 103);
             textBoxZusatzpositionkennzeichen.Margin = new Padding(3, 2, 2, 2);
             textBoxZusatzpositionkennzeichen.MaxLength = 1;
