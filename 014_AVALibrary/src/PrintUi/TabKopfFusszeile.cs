@@ -149,7 +149,7 @@ namespace AVALibrary.PrintUi
 
         private void checkBoxHeader2Automatic_CheckedChanged(object sender, EventArgs e)
         {
-            textBoxKopfzeile2.Enabled = !checkBoxHeader2AutomaticShort.Checked && checkBoxHeader2AutomaticShort.Visible;
+            textBoxKopfzeile2.Enabled = !checkBoxHeader2AutomaticShort.Checked;
             // _hfi must already be assigned, since this handler can run from SetForm while the
             // checkbox is being set.
             _hfi.AutoFillHeader2 = checkBoxHeader2AutomaticShort.Checked;
