@@ -52,7 +52,7 @@ namespace AVALibrary.PrintUi.TabPrint
             LogicProject.SetStructureInfo(ref _sir, dc.Config,
                 _dp.PosRestrictionEnabled ? _dp.PosRestrictionGroupIndex : "", dc.Project, [CurrentBieter], null, ae);
 
-            if (_sir.UpdateRequired) checkBoxStwl.Checked = _dp.PrintStichwortluecken;
+            checkBoxStwl.Checked = _dp.PrintStichwortluecken;
             checkBoxAl.Checked = _dp.PrintAusschreiberluecken;
             checkBoxBl.Checked = _dp.PrintBieterluecken;
             checkBoxBlOptional.Checked = _dp.PrintOptionaleBieterluecken;
