@@ -161,6 +161,7 @@ public class TabPrintLvAngebot : AvaUserControl, IPrintOptionsInterface
 
             checkBoxKommentar.Checked = _dp.PrintKommentar;
             checkBoxNotes.Checked = _dp.PrintNotiz;
+            checkBoxLuecken.Checked = _dp.PrintLueckentexte;
 
 
             checkBoxGrafik.Checked = _dp.PrintGrafik;
