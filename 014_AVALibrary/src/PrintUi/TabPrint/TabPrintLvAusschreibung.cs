@@ -273,6 +273,8 @@ public class TabPrintLvAusschreibung : AvaUserControl, IPrintOptionsInterface
         _dp.PrintKommentar = checkBoxKommentar.Checked;
         _dp.PrintNotiz = checkBoxNotes.Checked;
         _dp.PrintLueckentexte = checkBoxLuecken.Checked;
+        _dp.PrintGrafik = checkBoxGrafik.Checked;
+        _dp.CompressGrafik = checkBoxGrafikCompress.Checked;
         _dp.PrintMenge = checkBoxMengen.Checked;
         _dp.PrintAkzMengen = checkBoxAkzMengen.Checked;
         _dp.PrintMengeMb = checkBoxMbMengen.Checked;
