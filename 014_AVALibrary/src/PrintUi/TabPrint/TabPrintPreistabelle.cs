@@ -101,21 +101,11 @@ namespace AVALibrary.PrintUi.TabPrint
             {
                 // The selection is cleared before matching, so null or an empty list leaves
                 // nothing selected. Rows are matched by exact LG text.
-                dataGridView.ClearSelection();
+                dataGridView.CleanSelection();
 
                 if (value == null || value.Count == 0) return;
 
-                foreach (DataGridViewRow row in dataGridView.Rows)
-                {
-                    var cellValue = row.Cells["LG"].Value.ToString();
-                    foreach (var lgText in value)
-                    {
-                        if (lgText != cellValue) continue;
-
-                        row.Selected = true;
-                        break;
-                    }
-                }
+                dataGridView.SelectIndexes(value);
             }
         }
 
@@ -146,8 +136,8 @@ namespace AVALibrary.PrintUi.TabPrint
 
             SetFormCalc(_dp.Type == Type.KalkuliertePreise);
 
-            SelectedLgs = _dp.SelectedLgs;
             InitDataGridSelection();
+            SelectedLgs = _dp.SelectedLgs;
 
             checkBoxStandardpos.Checked = _dp.PrintStandardpos;
             checkBoxErgaenzungspos.Checked = _dp.PrintErgaenzungspos;
@@ -310,11 +300,13 @@ namespace AVALibrary.PrintUi.TabPrint
                 return;
             }
 
+            if (task.IsFaulted)
+                _ae.OnError("Tab Print", ErrorType.Fatal, task.Exception.GetBaseException().Message);
+
             dataGridView.DataTable.EndLoadData();
             
-            // An empty list only clears the selection, so every refill starts with no trade group
-            // selected.
-            SelectedLgs = new List<string>();
+            // Every refill selects the trade groups stored in the current settings.
+            SelectedLgs = _dp?.SelectedLgs;
         }
 
         private void LoadLb(Leistungsbuch lb)
