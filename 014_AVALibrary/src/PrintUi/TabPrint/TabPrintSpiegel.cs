@@ -33,6 +33,7 @@ namespace AVALibrary.PrintUi.TabPrint
         DataControl _dc;
         DruckParamsPositionSpiegel _dp;
         StructureInfoResult _sir;
+        bool _keepCurrentVg;
 
         public EventHandler PrintLayoutChanged { get; set; }
 
@@ -73,7 +74,8 @@ namespace AVALibrary.PrintUi.TabPrint
             _dc = dc;
             _ae = ae;
 
-            CurrentVg = dc.Project.CurrentVariantengruppe;
+            if (!_keepCurrentVg)
+                CurrentVg = dc.Project.CurrentVariantengruppe;
 
             // This suppresses ResetForm and PrintLayoutChanged in the change handlers while
             // controls are filled. It is set only after the type check, so a rejected object
@@ -295,7 +297,15 @@ namespace AVALibrary.PrintUi.TabPrint
         {
             SaveForm(_dp, _ae);
             ReInit(_dp);
-            SetForm(_dc, _dp, _ae);
+            _keepCurrentVg = true;
+            try
+            {
+                SetForm(_dc, _dp, _ae);
+            }
+            finally
+            {
+                _keepCurrentVg = false;
+            }
         }
 
         void SetLayoutprintOptionPositionDataSpiegel()
