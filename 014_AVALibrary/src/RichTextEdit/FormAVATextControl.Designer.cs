@@ -56,7 +56,7 @@ namespace AVALibrary.RichTextEdit
             tableLayoutPanel.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 100F));
             tableLayoutPanel.ColumnStyles.Add(new ColumnStyle(SizeType.Absolute, 106F));
             tableLayoutPanel.Controls.Add(buttonAbort, 1, 1);
-            tableLayoutPanel.Controls.Add(groupBox, 1, 0);
+            tableLayoutPanel.Controls.Add(groupBox, 0, 1);
             tableLayoutPanel.Controls.Add(devXEditor, 0, 0);
             tableLayoutPanel.Dock = DockStyle.Fill;
             tableLayoutPanel.Location = new Point(0, 0);
