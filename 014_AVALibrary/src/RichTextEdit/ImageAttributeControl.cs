@@ -48,12 +48,12 @@ namespace AVALibrary.RichTextEdit
                 if (value)
                 {
                     tableLayoutPanel.Controls.Remove(checkBoxCopyToAbisFolder);
-                    groupBoxSize.Controls.Remove(checkBoxRatio);
+                    tableLayoutPanelSize.Controls.Remove(checkBoxRatio);
                 }
                 else
                 {
                     tableLayoutPanel.Controls.Add(checkBoxCopyToAbisFolder);
-                    groupBoxSize.Controls.Add(checkBoxRatio);
+                    tableLayoutPanelSize.Controls.Add(checkBoxRatio, 0, 0);
                 }
             }
         }
@@ -249,7 +249,6 @@ namespace AVALibrary.RichTextEdit
         /// <param name="constantRatio">true wenn die Höhe angepasst werden soll</param>
         private void ChangeWidth(bool constantRatio)
         {
-            // The out target is Tia.Width itself, so a failed parse still overwrites it with 0.
             if (int.TryParse(textBoxWidth.Text, out Tia.Width))
             {
                 Tia.Width = Convert.ToInt32(textBoxWidth.Text);
@@ -270,7 +269,7 @@ namespace AVALibrary.RichTextEdit
             if (int.TryParse(textBoxHeight.Text, out Tia.Height))
             {
                 Tia.Height = Convert.ToInt32(textBoxHeight.Text);
-                if (constantRatio)
+                if (constantRatio && _sourceRatio > 0)
                 {
                     // This is the inverse of the width rule: height 60 at ratio 0.75 gives width
                     // 80.
@@ -309,7 +308,7 @@ namespace AVALibrary.RichTextEdit
             }
 
             errorProviderSize.Clear();
-            if (int.TryParse(textBoxWidth.Text, out Tia.Width))
+            if (int.TryParse(textBoxWidth.Text, out _))
             {
                 //Wenn mit int geparsted werden kann, dann ist alles okay
                 ChangeWidth(checkBoxRatio.Checked);
@@ -328,7 +327,7 @@ namespace AVALibrary.RichTextEdit
             }
 
             errorProviderSize.Clear();
-            if (int.TryParse(textBoxHeight.Text, out Tia.Height))
+            if (int.TryParse(textBoxHeight.Text, out _))
             {
                 ChangeHeight(checkBoxRatio.Checked);
             }
