@@ -284,7 +284,7 @@ namespace AVALibrary.Selectors
         // Under a united OG the OG itself is not compared; HG and then LG/ULG narrow the match. A
         // selection without an HG matches any HG.
         if (sp.Hauptgruppe == pos.Hauptgruppe || sp.Hauptgruppe == null)
-          return string.IsNullOrEmpty(sp.Leistungsgruppe) || sp.Leistungsgruppe == pos.Leistungsgruppe && string.IsNullOrEmpty(sp.Unterleistungsgruppe) || sp.Unterleistungsgruppe == pos.Unterleistungsgruppe;
+          return string.IsNullOrEmpty(sp.Leistungsgruppe) || sp.Leistungsgruppe == pos.Leistungsgruppe && (string.IsNullOrEmpty(sp.Unterleistungsgruppe) || sp.Unterleistungsgruppe == pos.Unterleistungsgruppe);
         return false;
       }
       var pi = sp.PosIndexWithoutLb;
