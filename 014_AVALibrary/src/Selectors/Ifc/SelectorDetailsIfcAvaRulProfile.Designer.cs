@@ -61,8 +61,9 @@ public class SelectorDetailsIfcAvaRulProfile : SelectorDetailsControl<AvaRuleFil
       try
       {
         // neuer Name ist Prüflight OK // jetzt laden
-        _avaRulFiles.Add(newavaRulfile);
         _em.ImportAvaRulFile(ref newavaRulfile, openFileDialog.FileName, ae);
+        if (ae.IsSuccessful(false))
+          _avaRulFiles.Add(newavaRulfile);
       }
       catch (ArgumentException ex)
       {
