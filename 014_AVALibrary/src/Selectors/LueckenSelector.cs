@@ -97,6 +97,7 @@ public partial class LueckenSelector : AvaUserControl
 
         if (_data.Count == 0)
         {
+            ValuePos = null!;
             SetLuecke();
             return false;
         }
@@ -134,9 +135,9 @@ public partial class LueckenSelector : AvaUserControl
         {
             if (_langtextView.SelectTextField(a) == e.Value)
             {
-                // Long-text fields are counted without the short-text blank, so the data index is
-                // one higher when the item has one.
-                _lId = a + (ValuePos.ContainsKurztextLuecke ? 1 : 0);
+                // Long-text fields are counted among editable blanks without the short-text blank, so
+                // the rank is one higher when Data[0] is an editable short-text blank.
+                _lId = _availableLIds[a + (ValuePos.Data[0].IsKurztextLuecke && !ValuePos.Data[0].ReadOnly ? 1 : 0)];
                 break;
             }
         }
