@@ -50,7 +50,12 @@ namespace AVALibrary.Selectors {
         }
 
         public void SelectTaxComboBoxItem() {
-            SelectTaxComboBoxItem(_detailControl.Positions.FirstOrDefault()?.TaxId.ToString("0") ?? "");
+            _controlIsLoading = true;
+            try {
+                SelectTaxComboBoxItem(_detailControl.Positions.FirstOrDefault()?.TaxId.ToString("0") ?? "");
+            } finally {
+                _controlIsLoading = false;
+            }
         }
 
         private void SelectTaxComboBoxItem(string taxIndex) {
