@@ -115,8 +115,8 @@ public class ComboBoxUserPathProfile : AvaUserControl
 
     private void button_Click(object sender, EventArgs e)
     {
-        // Requires a selected profile. The dialog opens on its key.
-        using (var frm = new FormUserPathProfile(_dc, _sysConfig, Value.ManagerUiKeyCol))
+        // The dialog opens on the selected profile's key, or on an empty key when none is selected.
+        using (var frm = new FormUserPathProfile(_dc, _sysConfig, Value?.ManagerUiKeyCol ?? string.Empty))
         {
             frm.UpdateItem += PathProfileChanged;
             frm.ListUpdated += PathProfileCollectionChanged;
