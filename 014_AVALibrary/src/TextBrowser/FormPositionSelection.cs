@@ -896,7 +896,7 @@ public class FormPositionSelection : AvaForm
 
             if (_positionstextBrowser.Origin == ContentOrigin.Deleted)
             {
-                _lvm.ZusatzpositionenTrashBin.Remove(_positionstextBrowser.LastSelectedPosition);
+                _lvm.ZusatzpositionenTrashBin.Remove(pt);
                 deletedPosFromTrashBin = true;
                 // Marks a bin run. When nothing else was deleted, it selects the bin message
                 // instead of the "nothing deleted" warning.
@@ -1708,8 +1708,8 @@ public class FormPositionSelection : AvaForm
     }
 
     /// <summary>
-    /// The caller does not wait for the commit. An exception thrown by it is caught here and not
-    /// reported; only errors recorded in ae are shown.
+    /// The caller does not wait for the commit. An exception thrown by it is caught here and shown
+    /// in a message box; errors recorded in ae are shown by the caller.
     /// </summary>
     private async void SyncPosChanges(AvaError ae)
     {
@@ -1717,8 +1717,9 @@ public class FormPositionSelection : AvaForm
         {
             await Dc.Ptm.CommitPositionstextChanges(ae);
         }
-        catch (Exception)
+        catch (Exception ex)
         {
+            FormUtils.ShowMessageBoxError(ex.Message);
         }
     }
 
