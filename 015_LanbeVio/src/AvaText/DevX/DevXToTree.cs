@@ -983,10 +983,10 @@ namespace LanbeVio.AvaText.DevX
                 pos = _doc.Unit switch
                 {
                     DocumentUnit.Document => Units.DocumentsToTwipsF(value.Value),
-                    DocumentUnit.Centimeter => Units.CentimetersToDocumentsF(value.Value),
+                    DocumentUnit.Centimeter => Units.DocumentsToTwipsF(Units.CentimetersToDocumentsF(value.Value)),
                     DocumentUnit.Inch => Units.InchesToTwipsF(value.Value),
-                    DocumentUnit.Millimeter => Units.MillimetersToDocumentsF(value.Value),
-                    DocumentUnit.Point => Units.PointsToDocumentsF(value.Value),
+                    DocumentUnit.Millimeter => Units.DocumentsToTwipsF(Units.MillimetersToDocumentsF(value.Value)),
+                    DocumentUnit.Point => Units.DocumentsToTwipsF(Units.PointsToDocumentsF(value.Value)),
                     _ => pos
                 };
             }
