@@ -122,7 +122,7 @@ namespace LanbeVio.AvaText.DevX
 
                 // Eine leere Paragraph-Node am Ende entfernen
                 if (i == root.Children.Count - 1 && child.Type == NodeType.Paragraph && child.Children.Count == 0)
-                    child.RemoveLastChild();
+                    root.RemoveLastChild();
 
                 FindAllParagraphNodesInChildren(child);
             }
