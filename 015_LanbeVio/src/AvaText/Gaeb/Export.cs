@@ -501,7 +501,7 @@ namespace LanbeVio.AvaText.Gaeb
 							pic.encoding = TextContent.Image.Encoding.base64;
 							pic.name = img.Id.ToString();
 							var dpi = GetImageDpi(img.Path);
-							pic.width = new FormatLength((int)((decimal)kn.Attributes.Width / 25.4M) * (decimal)dpi, FormatLength.Units.none);
+							pic.width = new FormatLength((decimal)(int)((decimal)kn.Attributes.Width / 25.4M * (decimal)dpi), FormatLength.Units.none);
 							pic.align = (kn.Attributes.Alignment == ImageAlignment.Center ? TextContent.AttAlign.center : (kn.Attributes.Alignment == ImageAlignment.Right ? TextContent.AttAlign.right : TextContent.AttAlign.left));
 							Append(pic);
 						}
