@@ -70,6 +70,8 @@ namespace LanbeVio.AvaText.Gaeb
 					}
 					newStyle.horizalign = style.horizalign;
 					newStyle.vertalign = style.vertalign;
+					newStyle.colspan = style.colspan;
+					newStyle.rowspan = style.rowspan;
 					// A cell style left with nothing set is returned as null, so no empty style
 					// object ends up in the tree.
 					style = TableCellStyle.IsEmpty(newStyle) ? null : newStyle;
