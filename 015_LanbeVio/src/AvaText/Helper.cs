@@ -302,8 +302,8 @@ namespace LanbeVio.AvaText
                 case 4:
                     border[2] = BStyleFromString(styles[0]);
                     border[1] = BStyleFromString(styles[1]);
-                    border[0] = BStyleFromString(styles[2]);
-                    border[3] = BStyleFromString(styles[3]);
+                    border[3] = BStyleFromString(styles[2]);
+                    border[0] = BStyleFromString(styles[3]);
                     break;
             }
             return border;
@@ -366,8 +366,8 @@ namespace LanbeVio.AvaText
                 {
                     border = BStyleToString(null, style[2]);
                     border = BStyleToString(border, style[1]);
-                    border = BStyleToString(border, style[0]);
                     border = BStyleToString(border, style[3]);
+                    border = BStyleToString(border, style[0]);
                 }
             }
             return border;
