@@ -188,7 +188,9 @@ namespace LanbeVio.AvaText
                 // otherwise taken over whole from other.
                 if (style.margin != null)
                 {
-                    style.margin.Value.Unite(other.margin);
+                    Margin m = style.margin.Value;
+                    m.Unite(other.margin);
+                    style.margin = m;
                 }
                 else
                 {
@@ -196,7 +198,9 @@ namespace LanbeVio.AvaText
                 }
                 if (style.border != null)
                 {
-                    style.border.Value.Unite(other.border);
+                    Border b = style.border.Value;
+                    b.Unite(other.border);
+                    style.border = b;
                 }
                 else
                 {
