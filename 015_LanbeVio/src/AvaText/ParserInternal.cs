@@ -528,10 +528,12 @@ namespace LanbeVio.AvaText
 
         private void ontext_div_type(bool skipMarkup)
         {
+            ParagraphStyle? style = null;
+            if (!skipMarkup)
+                style = GetParagraphStyle();
             StepIn(true);
             if (!skipMarkup)
             {
-                ParagraphStyle? style = GetParagraphStyle();
                 io.BeginDiv(style);
             }
 
