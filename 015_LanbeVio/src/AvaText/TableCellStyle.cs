@@ -48,7 +48,7 @@ namespace LanbeVio.AvaText
         /// </summary>
         public override bool IsEmpty()
         {
-            return horizalign == null && vertalign == null && colspan == 0
+            return width == null && horizalign == null && vertalign == null && colspan == 0
                 && rowspan == 0 && base.IsEmpty();
         }
 
