@@ -36,12 +36,12 @@ namespace LanbeVio.AvaText.Tree
     }
 
     /// <summary>
-    /// Horizalign and Vertalign are saved as null, so leaving any node resets the inherited cell
-    /// alignment to null rather than restoring its earlier value.
+    /// Horizalign and Vertalign are saved with the style, so leaving any node restores the
+    /// inherited cell alignment to its earlier value.
     /// </summary>
     private void Push(ParagraphStyle style)
     {
-      stackStyle.Push(new StackEntry(style, null, null));
+      stackStyle.Push(new StackEntry(style, curHorizAlign, curVertAlign));
     }
 
     private void PopStyle()
