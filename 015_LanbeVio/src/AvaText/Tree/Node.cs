@@ -190,7 +190,8 @@ namespace LanbeVio.AvaText.Tree
 
     /// <summary>
     /// Replaces each node of the given type by its children, at the same position and in the same
-    /// order. Nested matches are handled too, because the recursion runs over the new list. The top
+    /// order. Nested matches are handled too, because a matching node is exploded before its children
+    /// are lifted and the recursion then runs over the new list. The top
     /// node itself is never dissolved.
     /// </summary>
     public static void ExplodeNodes(Node node, NodeType type)
@@ -200,6 +201,7 @@ namespace LanbeVio.AvaText.Tree
       {
         if (child.Type == type)
         {
+          ExplodeNodes(child, type);
           list.AddRange(child.Children);
         }
         else
