@@ -276,7 +276,7 @@ namespace LanbeVio.AvaText.Tree
                 // Same rule as in OutputLuecke: the flags are already open as nested tags, so they
                 // are cleared here and restored below.
                 style.fontformat.SetEmpty();
-                ecken = !style.fontformat.IsEmpty();
+                ecken = !style.IsEmpty();
             }
 
             if (ecken) _iout.BeginSpan(style);
