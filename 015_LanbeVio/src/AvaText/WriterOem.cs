@@ -205,22 +205,22 @@ public class WriterOem : WriterBaseString
     }
 
     /// <summary>
-    /// Writes the placeholder character for the gap type. AppendMarkup is used here so the
-    /// characters are not turned into codes at this point.
+    /// Writes the placeholder character for the gap type. AppendText is used here so the
+    /// characters are turned into gap codes.
     /// </summary>
     public override void EmptyLuecke(LueckeData l)
     {
         if ((AvaEnumType?)l.LType == Luecke.LueckenType.Al || (AvaEnumType?)l.LType == Luecke.LueckenType.Rw)
         {
-            AppendMarkup("*");
+            AppendText("*");
         }
         else if ((AvaEnumType?)l.LType == Luecke.LueckenType.Bl || (AvaEnumType?)l.LType == Luecke.LueckenType.Bo)
         {
-            AppendMarkup("...................");
+            AppendText("...................");
         }
         else if ((AvaEnumType?)l.LType == Luecke.LueckenType.Ab)
         {
-            AppendMarkup("&");
+            AppendText("&");
         }
     }
 
