@@ -282,8 +282,8 @@ public class WriterView : WriterInternal
         var attributes = new System.Collections.Generic.List<SimpleXmlWriter.Attribute>
         {
             new SimpleXmlWriter.Attribute("src", image.Source),
-            new SimpleXmlWriter.Attribute("width", $"{image.Width * _imgfactor}"),
-            new SimpleXmlWriter.Attribute("height", $"{image.Height * _imgfactor}"),
+            new SimpleXmlWriter.Attribute("width", FormattableString.Invariant($"{image.Width * _imgfactor}")),
+            new SimpleXmlWriter.Attribute("height", FormattableString.Invariant($"{image.Height * _imgfactor}")),
             new SimpleXmlWriter.Attribute("imgAlign", $"{image.Alignment}"),
             new SimpleXmlWriter.Attribute("imgRef", $"{image.Reference}")
         };
