@@ -85,7 +85,7 @@ public class PrintFormatObject
     public PrintFormatObject(string name, PrintFormatObject pfo)
         : this(name, pfo.Font.FontValue, pfo.Color, pfo.SpacingFront,
             pfo.SpacingBack, pfo.SpacingParagraph, pfo.SpacingListEntries,
-            pfo.SpacingTableRows) { }
+            pfo.SpacingTableRows) { ParagraphSpacing = pfo.ParagraphSpacing; }
 
     /// <summary>
     /// Konstruktor.
@@ -259,8 +259,11 @@ public class PrintFormatObject
         {
             PrintFormatObject result = new(Name, this);
             var f = result.Font.FontValue;
-            // Example: 10 pt at a factor of 0.6 gives 6 pt. The spacings are copied unscaled.
+            // Example: 10 pt at a factor of 0.6 gives 6 pt. The spacings before and after are
+            // scaled by the same factor.
             var size = f.Size * scale;
+            result.SpacingFront *= scale;
+            result.SpacingBack *= scale;
             System.Drawing.Font newF = new(f.FontFamily, size, f.Style);
             result.Font.FontValue = newF;
 
