@@ -425,7 +425,8 @@ public class ProjectConfigClass : ConfigClass
         if (_projectInfFile.KeyExists("KGDatei", "atext"))
         {
             var kgfile = _projectInfFile.Read("KGDatei", "atext");
-            // The loaded file name is not stored in LastSelectedKgfile. A failed load is reported
+            LastSelectedKgfile = kgfile;
+            // The file name is stored in LastSelectedKgfile. A failed load is reported
             // through ae and does not stop the import.
             if (!KostengruppenManager.SetKostengruppenFile(kgfile, ae))
                 ae.OnError("Projekt-Konfiguration", ErrorType.Error,
