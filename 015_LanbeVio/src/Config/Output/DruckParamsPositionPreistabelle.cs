@@ -3,6 +3,7 @@ using System.Drawing;
 using LanbeVio.Config.Datatypes;
 using LanbeVio.DataTypes.Preis;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace LanbeVio.Config.Output {
     [Serializable]
@@ -72,6 +73,7 @@ namespace LanbeVio.Config.Output {
         public bool IsEqual(DruckParamsPositionPreistabelle dp) {
             return base.IsEqual(dp) &&
                 FPreis.IsEqual(dp.FPreis) &&
+                SelectedLgs.SequenceEqual(dp.SelectedLgs) &&
                 PrintStandardpos == dp.PrintStandardpos &&
                 PrintErgaenzungspos == dp.PrintErgaenzungspos &&
                 PrintZusatzpos == dp.PrintZusatzpos &&
