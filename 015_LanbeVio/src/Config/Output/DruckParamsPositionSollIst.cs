@@ -181,6 +181,7 @@ namespace LanbeVio.Config.Output {
                 IncludeEinzelrechnungen == dp.IncludeEinzelrechnungen &&
                 PrintRegiepositionen == dp.PrintRegiepositionen &&
                 PrintOnlyRegiepositionen == dp.PrintOnlyRegiepositionen &&
+                PrintPreisanteile == dp.PrintPreisanteile &&
                 PrintEinheitspreis == dp.PrintEinheitspreis &&
                 PrintSollMenge == dp.PrintSollMenge &&
                 PrintSollMengeEstimated == dp.PrintSollMengeEstimated &&
