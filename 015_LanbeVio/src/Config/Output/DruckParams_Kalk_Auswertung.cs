@@ -105,6 +105,12 @@ namespace LanbeVio.Config.Output
         }
 
         /// <summary>
+        /// Overrides the base copy, so copying through a DruckParams reference keeps the concrete
+        /// type and its extra fields.
+        /// </summary>
+        public override DruckParams Copy() => new DruckParamsKalkulationAuswertung(this);
+
+        /// <summary>
         /// FTitle, FStandardSmall and FContent must be non-null on this instance, because IsEqual
         /// is called on them directly; a null template here throws NullReferenceException.
         /// </summary>
