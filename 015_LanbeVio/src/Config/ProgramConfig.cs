@@ -890,6 +890,7 @@ namespace LanbeVio.Config
                 && FLbBrowserShowLuecken.IsEqual(pca.FLbBrowserShowLuecken)
                 && FLbBrowserShowBild.IsEqual(pca.FLbBrowserShowBild)
                 && FLbBrowserShowSprache.IsEqual(pca.FLbBrowserShowSprache)
+                && FLbBrowserShowEinheitspreis.IsEqual(pca.FLbBrowserShowEinheitspreis)
                 && FLbBrowserShowMinPreis.IsEqual(pca.FLbBrowserShowMinPreis)
                 && FLbBrowserShowMittelpreis.IsEqual(pca.FLbBrowserShowMittelpreis)
                 && FLbBrowserShowPreisanteile.IsEqual(pca.FLbBrowserShowPreisanteile)
@@ -939,6 +940,10 @@ namespace LanbeVio.Config
                 && LockPreisspiegelLvDatenImport == pc.LockPreisspiegelLvDatenImport
                 && ReportPdfConvertImagesToJpeg == pc.ReportPdfConvertImagesToJpeg
                 && ShowGrundpositionLangtextInStichwort == pc.ShowGrundpositionLangtextInStichwort
+                && StandardDtrOutputLocation == pc.StandardDtrOutputLocation
+                && StandardPrintOutputLocation == pc.StandardPrintOutputLocation
+                && CustomDtrOutputPath == pc.CustomDtrOutputPath
+                && CustomPrintOutputPath == pc.CustomPrintOutputPath
                 && RecentProjectCount == pc.RecentProjectCount
                 && AutoSaveMin == pc.AutoSaveMin
                 && ShowEnterpriseConfig == pc.ShowEnterpriseConfig
