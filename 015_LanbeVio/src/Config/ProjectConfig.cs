@@ -501,6 +501,7 @@ namespace LanbeVio.Config
             if (_projectIniFile.KeyExists("KGDatei", "atext"))
             {
                 string tmpKgFile = _projectIniFile.Read("KGDatei", "atext");
+                LastSelectedKgFile = tmpKgFile;
                 // If the cost group file cannot be set, the failure is reported through ae, but
                 // the import goes on with the remaining values.
                 if (!KostengruppenManager.SetKostengruppenFile(tmpKgFile, ae))
