@@ -261,9 +261,9 @@ public class SettingsCalculation
 
     public SettingsCalculation(DruckParamsPositionPunkteBewertung dp, ProjectConfig cfg) : this(cfg.Taxes, cfg.Mro, cfg.Currency)
     {
-        // Unlike the other constructors, the restriction index is used without checking
-        // PosRestrictionEnabled.
-        RestrictionPos = dp.PosRestrictionGroupIndex;
+        // As in the other constructors, the restriction index is only used when
+        // PosRestrictionEnabled is set.
+        RestrictionPos = dp.PosRestrictionEnabled ? dp.PosRestrictionGroupIndex : "";
         OgUnited = dp.PrintModeOg != PrintContentOGs.OgGetrennt;
         CalculateUnusedPositions = dp.PrintUnusedPositions;
         OnlyWesentlichePositions = dp.PrintOnlyWesentliche;
