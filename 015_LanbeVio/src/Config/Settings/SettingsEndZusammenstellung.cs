@@ -76,8 +76,10 @@ public class SettingsEndZusammenstellung
 
     [XmlIgnore]
     public Color BgColorLg {
-        get => BgColorLgString != null ? ColorTranslator.FromHtml(BgColorLgString) : Color.Empty;
-        set => BgColorLgString = value.ToArgb() == 0 ? null : ColorTranslator.ToHtml(value);
+        get => !string.IsNullOrEmpty(BgColorLgString) ? ColorTranslator.FromHtml(BgColorLgString) : Color.Empty;
+        // This level has a non-null default, so "no colour" is stored as an empty string, which is
+        // written to XML and read back instead of the default.
+        set => BgColorLgString = value.ToArgb() == 0 ? string.Empty : ColorTranslator.ToHtml(value);
     }
 
     public string BgColorUlgString;
