@@ -74,9 +74,9 @@ public class SettingsExportToKostenschaetzung
 
     public bool IsEqual(SettingsExportToKostenschaetzung sp)
     {
-        // Compares the price index settings, existing price handling, price component mode and
-        // zero-price handling.
-        return _pi.IsEqual(sp._pi) && ConsiderExistingPrice == sp.ConsiderExistingPrice && Preisanteile == sp.Preisanteile && IgnoreNullpreis == sp.IgnoreNullpreis;
+        // Compares the price index settings, existing price handling, price component mode,
+        // zero-price handling and minimum-price scaling mode.
+        return _pi.IsEqual(sp._pi) && ConsiderExistingPrice == sp.ConsiderExistingPrice && Preisanteile == sp.Preisanteile && IgnoreNullpreis == sp.IgnoreNullpreis && ScaleMinpreisWithBestbieter == sp.ScaleMinpreisWithBestbieter;
     }
 
     public PreisIndex GetPreisindex(Position pos)
