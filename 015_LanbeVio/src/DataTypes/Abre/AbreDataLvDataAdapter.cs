@@ -156,7 +156,7 @@ public static class AbreDataLvDataAdapter
 
                     // prüfen, ob die Summen auf der Platte mit der
                     // errechneten Summe übereinstimmen (sollte es tun)
-                    decimal sumMengeHist = zai.PosRef.GetSum(
+                    decimal sumMengeHist = pos.GetSum(
                         new MengenSelectParams() {CalcGroups = result.ZusatzauftragCol.GetActiveList(true)});
 
                     // On a mismatch the whole history is discarded: the entries are cleared and
