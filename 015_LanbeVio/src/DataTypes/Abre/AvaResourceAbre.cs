@@ -55,14 +55,13 @@ namespace LanbeVio.DataTypes.Abre
             if (percent == 0)
                 return "";
 
-            // The sign is added here, so the formatted number is assumed to carry none of its own;
-            // a negative value could show two minus signs.
+            // The sign is added here, so the number is formatted without its own sign.
             if (percent < 0)
                 stb.Append('-');
             else
                 stb.Append('+');
 
-            stb.Append(ConvertUtils.DecimalToString(percent, layout.NfpMengen));
+            stb.Append(ConvertUtils.DecimalToString(Math.Abs(percent), layout.NfpMengen));
             stb.Append("% ");
             stb.Append(GetString("Rechnung_ComparedToHauptauftrag"));
             return stb.ToString();
