@@ -226,8 +226,8 @@ namespace LanbeVio.DataTypes.Abre
 
         protected override AzMengenEntryCol Copy(AzMengenEntryCol item)
         {
-            // Copies only the entries; period and sheet number and name are not carried over.
-            AzMengenEntryCol r = new AzMengenEntryCol();
+            // Copies the entries together with the period and sheet number and name.
+            AzMengenEntryCol r = new AzMengenEntryCol { Az = item.Az, AmBlName = item.AmBlName, AmBlNumber = item.AmBlNumber };
             foreach (AzMengenEntry amE in item)
             {
                 r.Add(amE);
