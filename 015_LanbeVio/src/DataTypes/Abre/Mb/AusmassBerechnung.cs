@@ -223,7 +223,7 @@ public class AusmassBerechnung : Mengenberechnung
 				}
 				else
 				{
-					changedPos = !this[mblCurrentPos.Index].IsEqual(mblCurrentPos) ||
+					changedPos = !Contains(mblCurrentPos.Index) || !this[mblCurrentPos.Index].IsEqual(mblCurrentPos) ||
 						!mblCurrentPos.IsAssignedLinesEqual(this[mblCurrentPos.Index].GetAssignedLines());
 					if (changedPos)
 					{
