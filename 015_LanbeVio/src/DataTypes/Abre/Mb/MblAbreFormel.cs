@@ -37,10 +37,10 @@ namespace LanbeVio.DataTypes.Abre.Mb
             if (feKor != null)
             {
                 UpdatedFormel = new MblFormel(feKor) { LineNumber = line };
-                // Result and variable are taken from the correction record here, while the
-                // constructor for sub-calculation lines takes them from fe.
-                FormulaResult = feKor.Result!.Value;
-                SetVar(feKor.Variable);
+                // Result and variable are taken from fe here, as in the branch for a bare
+                // corrected result.
+                FormulaResult = fe.Result!.Value;
+                SetVar(fe.Variable);
                 return;
             }
 
@@ -69,6 +69,7 @@ namespace LanbeVio.DataTypes.Abre.Mb
         }
         public MblAbreFormel(MblHilfsberechnung mhb):base(mhb)
         {
+            AbrechnungsId = Guid.NewGuid();
             Formula = mhb.Formula.Copy();
             FormulaResult = mhb.FormulaResult;
             Comment = mhb.Comment;
