@@ -19,7 +19,7 @@ namespace LanbeVio.DataTypes.Abre.Mb
         }
 
         /// <summary>
-        /// Unlike the formula line, the original keeps fe's result and variable even when feKor is
+        /// As in the formula line, the original keeps fe's result and variable even when feKor is
         /// present, and the correction carries its own values.
         /// </summary>
         public MblAbreHilfsberechnung(MbA2063FormelErgebnis fe, MbA2063FormelErgebnis? feKor, decimal? resultKor, int line):
@@ -54,10 +54,11 @@ namespace LanbeVio.DataTypes.Abre.Mb
         public override bool IsCreatedByCorrection => CreatedByCorrection;
 
         /// <summary>
-        /// The AbrechnungsId set by the base constructor is kept here and not regenerated.
+        /// A fresh AbrechnungsId is generated here, so it is never empty.
         /// </summary>
         public MblAbreHilfsberechnung(MblFormel mf):base(mf)
         {
+            AbrechnungsId = Guid.NewGuid();
             UpdatedHilfsberechnung = null;
         }
 
