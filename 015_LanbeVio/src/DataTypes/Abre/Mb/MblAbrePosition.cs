@@ -177,7 +177,9 @@ namespace LanbeVio.DataTypes.Abre.Mb;
             {
                 if (AssignedLines.Count > 0)
                 {
-                    return AssignedLines.Sum((mbl) => mbl.GetResult(true));
+                    return AssignedLines
+                        .Where((mbl) => mbl.LType != MbLineType.Kommentar && mbl.LType != MbLineType.Zwischensumme)
+                        .Sum((mbl) => mbl.GetResult(true));
                 }
             }
 
