@@ -17,9 +17,9 @@ public class MblAbreTitel : MblTitel
     }
 
     /// <summary>
-    /// Copies only PrintText; title and number are not taken from the source.
+    /// Copies the base state, including title and number, and PrintText from the source.
     /// </summary>
-    public MblAbreTitel(MblAbreTitel mt)
+    public MblAbreTitel(MblAbreTitel mt) : base(mt)
     {
         PrintText = mt.PrintText;
     }
