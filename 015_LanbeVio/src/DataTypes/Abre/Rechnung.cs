@@ -129,6 +129,7 @@ namespace LanbeVio.DataTypes.Abre
             Settings = new RechnungSettings(r.Settings);
             AufschlaegeAbschlaegeCol = (AufschlaegeAbschlaegeCollection)r.AufschlaegeAbschlaegeCol.ItemCopy();
             UmrechnungCalcMode = r.UmrechnungCalcMode;
+            SplitId = r.SplitId;
 
             Ruecklass = r.Ruecklass;
             KumulierterRechnungsbetrag = r.KumulierterRechnungsbetrag;
@@ -209,6 +210,7 @@ namespace LanbeVio.DataTypes.Abre
             Rechnungsbetrag = r.Rechnungsbetrag;
             Zahlungsbetrag = r.Zahlungsbetrag;
             AngewiesenBetr = (r.AngewiesenBetr == null) ? null : new AngewiesenerBetrag(r.AngewiesenBetr);
+            SplitId = r.SplitId;
             Skontobetrag = r.Skontobetrag;
             HeaderTextblock = new HeaderTextblockInfo(r.HeaderTextblock);
         }
