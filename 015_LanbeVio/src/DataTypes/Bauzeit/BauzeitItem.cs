@@ -48,10 +48,9 @@ namespace LanbeVio.DataTypes.Bauzeit
             this.Position = bauzeit.Position;
             this.Stichwort = bauzeit.Stichwort;
             this.PosTyp = bauzeit.PosTyp;
-            // The dates are assigned, not copied, so both items share the same AvaDateTime
-            // instances. SetInvalid on one also affects the other.
-            this.StartDate = bauzeit.StartDate;
-            this.EndDate = bauzeit.EndDate;
+            // The dates are copied, so each item owns its own AvaDateTime instances.
+            this.StartDate = new AvaDateTime(bauzeit.StartDate);
+            this.EndDate = new AvaDateTime(bauzeit.EndDate);
         }
 
         public TimeSpan GetDuration()
@@ -82,8 +81,6 @@ namespace LanbeVio.DataTypes.Bauzeit
             this.StartDate = newDate;
             if (!this.EndDate.IsValid() || !(this.StartDate.ToDateTime() > this.EndDate.ToDateTime()))
                 return;
-            // SetInvalid mutates the existing EndDate object, which may be shared with another
-            // item.
             this.EndDate.SetInvalid();
         }
 
