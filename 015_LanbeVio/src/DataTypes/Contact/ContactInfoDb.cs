@@ -17,7 +17,7 @@ public class ContactInfoDbCollection : AvaCollection<ContactInfoDb>
 /// Contact stored in the address database, with persons, trades and a note.
 /// </summary>
 [Serializable()]
-public class ContactInfoDb : ContactInfoFirma
+public class ContactInfoDb : ContactInfoFirma, IAvaCollectionItem
 {
     public List<ContactInfoPersonDb> Personen;
     public GewerkeCollection Gewerke;
