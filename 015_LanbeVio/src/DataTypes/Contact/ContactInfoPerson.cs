@@ -96,6 +96,7 @@ namespace LanbeVio.DataTypes.Contact
           : base(kp)
         {
             this.Notiz = kp.Notiz;
+            this.Id = kp.Id;
         }
 
         public ContactInfoPersonDb(ContactInfoPerson kp)
