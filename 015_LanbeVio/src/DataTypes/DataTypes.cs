@@ -381,7 +381,7 @@ namespace LanbeVio.DataTypes
             {
                 var iasU = (IAvaSortOrderManagement)o;
                 // Compares references, so only the target instance itself is the anchor.
-                if (!affectedItems.Contains(o) && iasU != iasH)
+                if (!affectedItems.ContainsValue(o) && iasU != iasH)
                 {
                     iasU.Id = num;
                     newDic.Add(o);
@@ -457,9 +457,9 @@ namespace LanbeVio.DataTypes
         #region Private Functions
         private DateTime SetDate(int year, int month, int day)
         {
-            // TryParse without a provider reads this string with the current culture. On failure
+            // The string is read with a fixed format and the invariant culture. On failure
             // the value is marked unset and the current time is returned.
-            if (!DateTime.TryParse($"{day:00}.{month:00}.{year:0000}", out var d))
+            if (!DateTime.TryParseExact($"{day:00}.{month:00}.{year:0000}", "dd.MM.yyyy", CultureInfo.InvariantCulture, DateTimeStyles.None, out var d))
             {
                 IsSet = false;
                 return DateTime.Now;
