@@ -172,7 +172,7 @@ public class ElementFormulaCollection : AvaCollection<ElementFormula>
 
     protected override ElementFormula Copy(ElementFormula item)
     {
-        return new ElementFormula(item);
+        return item is ElementFormulaTemplate t ? new ElementFormulaTemplate(t, t.Category) : new ElementFormula(item);
     }
 
     public ElementFormulaCollection() : base(true) { }
