@@ -472,39 +472,39 @@ namespace LanbeVio.DataTypes.Ifc
                     {
                         // Add mode assumes ValueObject is still a single int, and the cast throws
                         // if it is a List<int>.
-                        this.ValueObject = (int)this.ValueObject + LanbeVio.Logics.ConvertUtils.StringToInt(value);
+                        this.ValueObject = (int)this.ValueObject + (int)((decimal)LanbeVio.Logics.ConvertUtils.StringToInt(value) * factor);
                     }
                     else if (this.ValueObject is List<int> il)
-                    { il.Add(LanbeVio.Logics.ConvertUtils.StringToInt(value)); }
+                    { il.Add((int)((decimal)LanbeVio.Logics.ConvertUtils.StringToInt(value) * factor)); }
                     else
                     {
                         // The first value goes through text so that a stored string is converted
                         // as well.
                         var tmpvalue = LanbeVio.Logics.ConvertUtils.StringToInt(this.ValueObject.ToString());
-                        this.ValueObject = new List<int> { tmpvalue, LanbeVio.Logics.ConvertUtils.StringToInt(value) };
+                        this.ValueObject = new List<int> { tmpvalue, (int)((decimal)LanbeVio.Logics.ConvertUtils.StringToInt(value) * factor) };
                     }
                     break;
                 case AvaElementProperty.PropertyType.DecimalNumber:
 
                     if (this.StackMode == PropertyStackMode.Add)
                     {
-                        this.ValueObject = (decimal)this.ValueObject + LanbeVio.Logics.ConvertUtils.StringToDecimalInternal(value);
+                        this.ValueObject = (decimal)this.ValueObject + LanbeVio.Logics.ConvertUtils.StringToDecimalInternal(value) * factor;
                     }
                     else if (this.ValueObject is List<decimal> dl)
                     {
-                        dl.Add(LanbeVio.Logics.ConvertUtils.StringToDecimalInternal(value));
+                        dl.Add(LanbeVio.Logics.ConvertUtils.StringToDecimalInternal(value) * factor);
                     }
                     else
                     {
                         var tmpvalue = LanbeVio.Logics.ConvertUtils.StringToDecimalInternal(this.ValueObject.ToString());
-                        this.ValueObject = new List<decimal> { tmpvalue, LanbeVio.Logics.ConvertUtils.StringToDecimalInternal(value) };
+                        this.ValueObject = new List<decimal> { tmpvalue, LanbeVio.Logics.ConvertUtils.StringToDecimalInternal(value) * factor };
                     }
 
                     break;
                 case AvaElementProperty.PropertyType.Bool:
                     // Bool values combine as a logical AND, so one false part makes the whole
-                    // false. bool.Parse throws on text that is not a boolean.
-                    this.ValueObject = !string.IsNullOrEmpty(value) && bool.Parse(value) && (bool)this.ValueObject;
+                    // false. Text that is not a boolean counts as false.
+                    this.ValueObject = !string.IsNullOrEmpty(value) && bool.TryParse(value, out bool bpart) && bpart && (bool)this.ValueObject;
                     break;
                 case AvaElementProperty.PropertyType.Logical:
                     if (!Enum.TryParse(value, out DalneTra.Core.IfcTransfer.LogicalEnum ltmp))
