@@ -89,6 +89,7 @@ namespace LanbeVio.DataTypes.Ifc
                 // Components is optional, but when present it must come before StackMode.
                 if (reader.NodeType == XmlNodeType.Element && reader.Name == "Components")
                 {
+                    bool emptyComponents = reader.IsEmptyElement;
                     reader.ReadStartElement("Components");
 
                     while (reader.NodeType == XmlNodeType.Element && reader.Name == "Component")
@@ -109,7 +110,10 @@ namespace LanbeVio.DataTypes.Ifc
 
                     }
 
-                    reader.ReadEndElement();
+                    if (!emptyComponents)
+                    {
+                        reader.ReadEndElement();
+                    }
                 }
 
                 eprop.StackMode = Enum.TryParse(reader.ReadElementContentAsString("StackMode", ""), out PropertyStackMode psm) ? psm : PropertyStackMode.List;
