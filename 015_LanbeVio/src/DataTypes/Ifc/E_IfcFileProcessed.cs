@@ -169,10 +169,21 @@ namespace LanbeVio.DataTypes.Ifc
                             PropertyDifferenceCollection diff = PropertyDifferenceCollection.InitFromLink(linkOrg.ElementLinks[ifcElNew.Index], ifcElNew);
                             if (diff.Count > 0)
                             {
-                                // Add throws on a duplicate key. Two element links with the same
-                                // ElementId under different references in this file would collide
-                                // here.
-                                ElementLinksChangedProperties.Add(ifcElNew.ElementId.ToString(), diff);
+                                // Two element links with the same ElementId under different
+                                // references in this file share one entry, so their differences
+                                // are merged here.
+                                if (ElementLinksChangedProperties.TryGetValue(ifcElNew.ElementId.ToString(), out var existingDiff))
+                                {
+                                    foreach (PropertyDifference d in diff)
+                                    {
+                                        if (!existingDiff.Contains(d)) existingDiff.Add(d);
+                                    }
+                                    existingDiff.UpdateIndex();
+                                }
+                                else
+                                {
+                                    ElementLinksChangedProperties.Add(ifcElNew.ElementId.ToString(), diff);
+                                }
                                 if (!ChangedElementIds.Contains(ifcElNew.ElementId))
                                 {
                                     ChangedElementIds.Add(ifcElNew.ElementId);
