@@ -3,6 +3,7 @@ using LanbeVio.Logics.Ifc.Ids;
 using LanbeVio.Logics.Ifc.Import;
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Xml;
 using System.Xml.Serialization;
@@ -330,7 +331,8 @@ public class Requirements
     /// <summary>
     /// True: if no requirement is set at all
     /// </summary>
-    public bool IsEmpty() => EntityList.Count == 0 && AttributeList.Count == 0 && PropertyList.Count == 0;
+    public bool IsEmpty() => EntityList.Count == 0 && PartOfList.Count == 0 && ClassificationList.Count == 0 &&
+                             AttributeList.Count == 0 && PropertyList.Count == 0 && MaterialList.Count == 0;
 }
 
 #region Applicability
@@ -847,17 +849,31 @@ public class XsRestriction
     [XmlElement("annotation", Namespace = "http://www.w3.org/2001/XMLSchema")]
     public XsAnnotation Annotation { get; set; }
 
-    [XmlElement("minLength", Namespace = "http://www.w3.org/2001/XMLSchema")]
+    [XmlIgnore]
     public int? MinLength { get; set; }
 
     /// <summary>
-    /// Nullable ints need these ShouldSerialize methods; without them a missing length would be
-    /// written as an element.
+    /// The lengths are serialized through the value-attribute elements below; a missing length
+    /// gives null there and is not written as an element.
     /// </summary>
     public bool ShouldSerializeMinLength() => MinLength.HasValue;
 
-    [XmlElement("maxLength", Namespace = "http://www.w3.org/2001/XMLSchema")]
+    [XmlElement("minLength", Namespace = "http://www.w3.org/2001/XMLSchema")]
+    public XsValueElement MinLengthElement
+    {
+        get => MinLength.HasValue ? new XsValueElement { Value = MinLength.Value.ToString(CultureInfo.InvariantCulture) } : null;
+        set => MinLength = int.TryParse(value?.Value, NumberStyles.Integer, CultureInfo.InvariantCulture, out var n) ? n : null;
+    }
+
+    [XmlIgnore]
     public int? MaxLength { get; set; }
+
+    [XmlElement("maxLength", Namespace = "http://www.w3.org/2001/XMLSchema")]
+    public XsValueElement MaxLengthElement
+    {
+        get => MaxLength.HasValue ? new XsValueElement { Value = MaxLength.Value.ToString(CultureInfo.InvariantCulture) } : null;
+        set => MaxLength = int.TryParse(value?.Value, NumberStyles.Integer, CultureInfo.InvariantCulture, out var n) ? n : null;
+    }
 
     public bool ShouldSerializeMaxLength() => MaxLength.HasValue;
 
