@@ -75,9 +75,9 @@ namespace LanbeVio.DataTypes.Ifc
             {
                 try
                 {
-                    // OpenOrCreate does not truncate, so if the new content is shorter than the
-                    // old file, bytes from the old file remain at the end.
-                    var sw = new StreamWriter(new FileStream(filePath, FileMode.OpenOrCreate));
+                    // Create truncates an existing file, so no bytes from the old file remain
+                    // after the new content.
+                    var sw = new StreamWriter(new FileStream(filePath, FileMode.Create));
 
                     foreach (var item in this) sw.WriteLine(item.ToSaveString());
 
