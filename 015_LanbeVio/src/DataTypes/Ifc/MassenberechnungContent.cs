@@ -210,7 +210,7 @@ namespace LanbeVio.DataTypes.Ifc
                 {
                     foreach (TreeNode child in UiControls.AvaTreeViewMassenberechnung.SelectionChildren(node))
                     {
-                        checkedNodes.Add(child.Name);
+                        if (child.Checked) checkedNodes.Add(child.Name);
                     }
                 }
                 else
@@ -495,7 +495,7 @@ namespace LanbeVio.DataTypes.Ifc
                 ae.Ct.ThrowIfCancellationRequested();
                 // Can be null for categories that have no united-content type, such as All.
                 element.UnitedContent = UnitedIfcContent.GetIfcContentConstructor(element.Category);
-                element.UnitedContent.InitContent(element.Content, ae);
+                element.UnitedContent?.InitContent(element.Content, ae);
             }
         }
     }
