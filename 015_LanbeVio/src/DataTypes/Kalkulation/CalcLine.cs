@@ -261,7 +261,7 @@ public abstract class CalcLine : IAvaCollectionItem
             if (lineRefs != null &&
                 (cl.LType == CalcLineType.Variable || cl.LType == CalcLineType.Rechenzeile ||
                  cl.LType == CalcLineType.Zwischensumme) &&
-                lineRefs.Contains(cl.LineNumber) && !referencedLines.ContainsKey(cl.Ref))
+                lineRefs.Contains(cl.LineNumber) && !referencedLines.ContainsKey($"Z({cl.LineNr})"))
             {
                 referencedLines.Add($"Z({cl.LineNr})", cl);
             }
