@@ -324,9 +324,8 @@ namespace LanbeVio.DataTypes.Kalkulation
             }
             else
             {
-                // Without a group, only the last word is kept as the name, so multi-word names are
-                // shortened to their last word.
-                Bezeichnung = bz;
+                // Without a group, the full text is kept as the name.
+                Bezeichnung = eil.Bezeichnung;
             }
             KvEntgelt = eil.BMPL;
         }
