@@ -394,12 +394,17 @@ namespace LanbeVio.DataTypes.Kalkulation
                     {
                         // Subcontractor entries are also stored under the labour code "L", so they
                         // are looked up only after the labour catalogue.
-                        bm_Lohn = new BmNachunternehmer(nc[wik.Nr]);
-                        cd.Bm.AddItem(bm_Lohn);
-                        ae.OnError(
-                            wik.Nr,
-                            ErrorType.Information,
-                            "Lohn zu den Betriebsmitteln hinzugefügt");
+                        Bm bm_Nu = new BmNachunternehmer(nc[wik.Nr]);
+                        bm_Lohn = cd.Bm.GetBm(bm_Nu.Index);
+                        if (bm_Lohn == null)
+                        {
+                            bm_Lohn = bm_Nu;
+                            cd.Bm.AddItem(bm_Lohn);
+                            ae.OnError(
+                                wik.Nr,
+                                ErrorType.Information,
+                                "Lohn zu den Betriebsmitteln hinzugefügt");
+                        }
                     }
 
                     ((CalcLineRechenzeile)cl).BmRef = bm_Lohn;
