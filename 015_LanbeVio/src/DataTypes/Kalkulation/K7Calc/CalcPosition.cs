@@ -187,9 +187,9 @@ public class CalcPosition : IAvaCollectionItem
         {
             return false;
         }
-        // Positions match only on the same Position instance; K7 must be non-null here.
+        // Positions match only on the same Position instance; a missing K7 matches only a missing K7.
         return (_posRef == clp._posRef) &&
-               K7.IsEqual(clp.K7);
+               (K7 == null ? clp.K7 == null : K7.IsEqual(clp.K7));
     }
 
     #endregion Collection
