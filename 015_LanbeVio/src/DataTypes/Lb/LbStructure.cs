@@ -149,9 +149,9 @@ namespace LanbeVio.DataTypes.Lb
         {
             ValidationError ve = new ValidationError { Prefix = prefix };
             PosNumberStructureItem item = GetItem(typ);
-            if (item.Length != content.Length)
+            if (item.Length != (content?.Length ?? 0))
                 ve.AppendErrorMessage(
-                    $"Struktur {typ.FullDisplay} hat die falsche Länge! (Vorhanden:{content.Length}/Erforderlich:{item.Length})");
+                    $"Struktur {typ.FullDisplay} hat die falsche Länge! (Vorhanden:{content?.Length ?? 0}/Erforderlich:{item.Length})");
             if (string.IsNullOrEmpty(content))
                 return ve;
             if (!item.AllowNumbers)
@@ -451,6 +451,9 @@ namespace LanbeVio.DataTypes.Lb
             // also change that array element.
             _lg = lengthsAndTypesArray[0];
             _ulg.Length = 0;
+            _uUlg = new PosNumberStructureItem();
+            _uuUlg = new PosNumberStructureItem();
+            _uuuUlg = new PosNumberStructureItem();
             _fPos = new PosNumberStructureItem(lengthsAndTypesArray[counter]);
             // A single entry means only one total length is known; it is split as a fixed
             // two-character Lg with the remainder as Pos and no FPos. Example: total 5 gives Lg 2,
