@@ -47,7 +47,7 @@ namespace LanbeVio.DataTypes.Localization {
                     // A key that is not tagged for the current type or for Common is still
                     // printed; it only raises a debug warning.
                     if (Ptt != PrintOutputType.Common && !TpCollection[key].OutTypes.Contains(ptt) && !TpCollection[key].OutTypes.Contains(PrintOutputType.Common)) {
-                        _ae.OnError("Resource_GetString", ErrorType.DebugWarning, "Resource '{0}' does not have current OutputType {1}", key, Ptt.ToString());
+                        _ae?.OnError("Resource_GetString", ErrorType.DebugWarning, "Resource '{0}' does not have current OutputType {1}", key, Ptt.ToString());
                     }
                 } else {
                     // When the key is missing in the first language, the key itself is returned
