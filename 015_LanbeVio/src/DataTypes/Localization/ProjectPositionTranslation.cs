@@ -44,10 +44,11 @@ public class ProjectPositionTranslation
 	/// </summary>
 	public void Clear()
 	{
-		// KtLuTranslation is not cleared here; gap short texts survive Clear.
+		// KtLuTranslation is cleared as well; gap short texts do not survive Clear.
 		HgTranslation.Clear();
 		OgTranslation.Clear();
 		LuTranslation.Clear();
+		KtLuTranslation.Clear();
 	}
 
 	public void Add(TranslationGroup tl)
