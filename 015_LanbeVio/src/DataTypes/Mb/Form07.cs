@@ -234,9 +234,9 @@ namespace LanbeVio.DataTypes.Mb
             else
                 hmax = H.AbsValue;
 
-            // hmax²/2 · b · hmax · (m−n). Example: hmax = 2, b = 3, m = 2, n = 1 gives 2·3·2·1 =
-            // 12.
-            return (Exp(hmax, 2) / 2) * b.CValue * hmax * (m.AbsValue - n.AbsValue);
+            // hmax²/2 · b · (m−n). Example: hmax = 2, b = 3, m = 2, n = 1 gives 2·3·1 =
+            // 6.
+            return (Exp(hmax, 2) / 2) * b.CValue * (m.AbsValue - n.AbsValue);
         }
     }
 
@@ -298,7 +298,7 @@ namespace LanbeVio.DataTypes.Mb
             else
                 hmax = H.AbsValue;
 
-            return (Exp(hmax, 2) / 2) * b.CValue * hmax * m.CValue;
+            return (Exp(hmax, 2) / 2) * b.CValue * m.CValue;
         }
     }
 
@@ -348,12 +348,19 @@ namespace LanbeVio.DataTypes.Mb
         {
             if (!m.IsSet || !n.IsSet)
                 return true; // Skip validation if not both are set
-            // m ≥ n keeps the square root of m² − n² real. The division by n below still requires
-            // that n is not zero.
+            // m ≥ n keeps the square root of m² − n² real; IsLocalValidn keeps n, and so m, from
+            // zero for the divisions below.
             return m.AbsValue >= n.AbsValue;
         }
 
-        protected override bool IsValid() => base.IsValid() && IsLocalValidm();
+        private bool IsLocalValidn()
+        {
+            if (!n.IsSet)
+                return true; // Skip validation if 'n' is not set
+            return n.AbsValue != decimal.Zero; // Ensure 'n' is not 0
+        }
+
+        protected override bool IsValid() => base.IsValid() && IsLocalValidm() && IsLocalValidn();
 
         public override void Validate(ValidationError ve)
         {
@@ -363,6 +370,9 @@ namespace LanbeVio.DataTypes.Mb
             {
                 ve.AppendErrorMessage("m darf nicht kleiner als n sein!");
             }
+
+            if (!IsLocalValidn())
+                ve.AppendErrorMessage("n darf nicht 0 sein!");
         }
 
         public override decimal Calculate()
