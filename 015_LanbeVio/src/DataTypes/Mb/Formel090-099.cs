@@ -33,10 +33,10 @@ namespace LanbeVio.DataTypes.Mb {
         }
 
         /// <summary>
-        /// The two angles may together reach π at most, so that the derived third angle is never
-        /// negative.
+        /// The two angles must together stay below π, so that the derived third angle is never
+        /// negative or zero.
         /// </summary>
-        private bool IsLocalValid1() { return Math.Abs(Alpha.Radians) + Math.Abs(Gamma.Radians) <= 3.141592654m; }
+        private bool IsLocalValid1() { return Math.Abs(Alpha.Radians) + Math.Abs(Gamma.Radians) < 3.141592654m; }
         /// <summary>
         /// A zero angle gives an undefined cotangent in Calculate, so both angles must be nonzero.
         /// </summary>
