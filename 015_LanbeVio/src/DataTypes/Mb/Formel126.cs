@@ -69,24 +69,26 @@ namespace LanbeVio.DataTypes.Mb {
 		/// </summary>
 		private bool IsLocalValid_k() { return k.AbsValue < l.AbsValue; }
 		private bool IsLocalValid_l() { return l.AbsValue < m.AbsValue; }
+		private bool IsLocalValid_m() { return m.AbsValue <= n.AbsValue; }
 		/// <summary>
 		/// If y[k] equals y[l], then C3 is 0 and the division for Hs fails, so the two must differ.
 		/// </summary>
 		private bool IsLocalValid_y() {
 			int ik = k.AbsValue - 1, il = l.AbsValue - 1;
 			// The check only applies once both indices and both y values are set.
-			if(k.IsSet && l.IsSet && y[ik].IsSet && y[il].IsSet && y[ik].CValue == y[il].CValue) {
+			if(k.IsSet && l.IsSet && ik < n.AbsValue && il < n.AbsValue && y[ik].IsSet && y[il].IsSet && y[ik].CValue == y[il].CValue) {
 				return false;
 			}
 			return true;
 		}
 
-		protected override bool IsValid() { return base.IsValid() && IsLocalValid_k() && IsLocalValid_l() && IsLocalValid_y(); }
+		protected override bool IsValid() { return base.IsValid() && IsLocalValid_k() && IsLocalValid_l() && IsLocalValid_m() && IsLocalValid_y(); }
 
 		public override void Validate(ValidationError ve) {
 			base.Validate(ve);
 			if(!IsLocalValid_k()) { ve.AppendErrorMessage("k muß kleiner als l sein!"); }
 			if(!IsLocalValid_l()) { ve.AppendErrorMessage("l muß kleiner als m sein!"); }
+			if(!IsLocalValid_m()) { ve.AppendErrorMessage("m darf nicht größer als n sein!"); }
 			if(!IsLocalValid_y()) { ve.AppendErrorMessage("y[k] muß verschieden von y[l] sein!"); }
 		}
 
