@@ -130,9 +130,9 @@ namespace LanbeVio.DataTypes.Mb
                 return decimal.Zero;
             }
 
-            // h = 2·area/(a−c). From the example: 2·3/3 = 2, area 0.5·11·2 = 11. If c > a, both
-            // the area and the divisor change sign, so h stays positive.
-            decimal h = 2 * Formel.Sqrt(LocalTerm1()) / (a.AbsValue - c.AbsValue);
+            // h = 2·area/(a−c). From the example: 2·3/3 = 2, area 0.5·11·2 = 11. If c > a, the
+            // divisor is taken as |a−c|, so h stays positive.
+            decimal h = 2 * Formel.Sqrt(LocalTerm1()) / Math.Abs(a.AbsValue - c.AbsValue);
 
             return 0.5m * (a.AbsValue + c.AbsValue) * h;
         }
