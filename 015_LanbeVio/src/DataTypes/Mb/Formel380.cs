@@ -212,6 +212,17 @@ namespace LanbeVio.DataTypes.Mb {
 						}
 					}
 
+					if (k_KZK[k].Value == 'R' && x[i].IsSet && y[i].IsSet && k_b[k].IsSet) {
+						// A radius b needs d ≤ 2b in Calculate, so b must be at least half the chord.
+						int j = (i == n.AbsValue - 1) ? 0 : i + 1;
+						if (x[j].IsSet && y[j].IsSet) {
+							emax = Sqrt(Exp(x[j].CValue - x[i].CValue, 2) + Exp(y[j].CValue - y[i].CValue, 2)) / 2;
+							if (k_b[k].AbsValue < emax) {
+								errmsg.Add("Der Radius des " + (k + 1).ToString() + ". Kreissegments muß mindestens " + emax.ToString() + " sein!");
+							}
+						}
+					}
+
 					if (k_KZK[k].Value == 'M') {
 						if (!Xm[k].IsSet && !Ym[k].IsSet) {
 							errmsg.Add("Die Koordinaten des Kreismittelpunktes (xₘ, yₘ) für das " + (k + 1).ToString() + ". Kreissegment müssen gesetzt werden!");
