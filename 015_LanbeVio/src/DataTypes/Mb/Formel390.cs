@@ -118,8 +118,8 @@ namespace LanbeVio.DataTypes.Mb {
 			for (i = 0; i < n.AbsValue + k.AbsValue; i++) {
 				// Polar to cartesian. A set zenith angle reduces the slant distance r to its
 				// horizontal part by sin ζ. An unset one uses factor 1.
-				x_helpers[i] = r[i].CValue * Cos(Azimut[i].CValue) * ((Zenit[i].IsSet) ? Sin(Zenit[i].Radians) : 1);
-				y_helpers[i] = r[i].CValue * Sin(Azimut[i].CValue) * ((Zenit[i].IsSet) ? Sin(Zenit[i].Radians) : 1);
+				x_helpers[i] = r[i].CValue * Cos(Azimut[i].Radians) * ((Zenit[i].IsSet) ? Sin(Zenit[i].Radians) : 1);
+				y_helpers[i] = r[i].CValue * Sin(Azimut[i].Radians) * ((Zenit[i].IsSet) ? Sin(Zenit[i].Radians) : 1);
 			}
 
 			x_helpers[n.AbsValue + k.AbsValue] = x_helpers[0];
@@ -133,8 +133,9 @@ namespace LanbeVio.DataTypes.Mb {
 				if (Typ[i].Value == (char)0 || Typ[i].Value == ' ') {
 					F_freie += (x_helpers[i + 1] - x_helpers[i]) * (y_helpers[i] + y_helpers[i + 1]);
 				} else if (Typ[i].Value == 'H') {
-					di_1_i = Sqrt(Exp(x_helpers[i - 1] - x_helpers[i], 2) + Exp(y_helpers[i - 1] - y_helpers[i], 2));
-					di_1_ip1 = Sqrt(Exp(x_helpers[i + 1] - x_helpers[i - 1], 2) + Exp(y_helpers[i + 1] - y_helpers[i - 1], 2));
+					int i_1 = (i == 0) ? n.AbsValue + k.AbsValue - 1 : i - 1;
+					di_1_i = Sqrt(Exp(x_helpers[i_1] - x_helpers[i], 2) + Exp(y_helpers[i_1] - y_helpers[i], 2));
+					di_1_ip1 = Sqrt(Exp(x_helpers[i + 1] - x_helpers[i_1], 2) + Exp(y_helpers[i + 1] - y_helpers[i_1], 2));
 					// An Asin argument above 1 gives NaN, and the decimal cast then throws. That
 					// point is skipped and contributes nothing.
 					try {
@@ -162,7 +163,7 @@ namespace LanbeVio.DataTypes.Mb {
 			if (Neigung.Value == 'A') {
 				Alpha_Grad.Einheit = WinkelMb.WinkelEinheit.Altgrad;
 			} else if (Neigung.Value == 'P') {
-				Alpha_Grad.Value = (decimal)Math.Atan((double)(Alpha.Value / (decimal)global_multi));
+				Alpha_Grad.Value = (decimal)(Math.Atan((double)(Alpha.Value / (decimal)global_multi)) * 180.0 / Math.PI);
 				Alpha_Grad.Einheit = WinkelMb.WinkelEinheit.Altgrad;
 			} else {
 				Alpha_Grad.Einheit = WinkelMb.WinkelEinheit.Neugrad;
