@@ -59,7 +59,7 @@ namespace LanbeVio.DataTypes.Mb {
 				fi = 6.283185308m;
 			}
 			// Example: h=1, b=1, r=0 gives 1/6·1·1·2·2π = 2π/3.
-			F = this.h.AbsValue / 6 * this.h.AbsValue * this.b.AbsValue * (2 * this.h.AbsValue + 3 * r.AbsValue) * fi;
+			F = this.h.AbsValue / 6 * this.b.AbsValue * (2 * this.h.AbsValue + 3 * r.AbsValue) * fi;
 			return (F);
 		}
 	}
