@@ -531,6 +531,7 @@ namespace LanbeVio.DataTypes.Mb
         protected MbA2063Item(MbA2063Item mbi)
         {
             Type = mbi.Type;
+            FromElement = mbi.FromElement;
         }
 
         public virtual void DoMb(IActionMb mb) { }
