@@ -107,7 +107,7 @@ public sealed class MbFileIn : IActionMbFormel, IDisposable {
 						newMb = _currentMb.LastOrDefault();
 						// Only a free formula directly before the continuation takes its text;
 						// otherwise the line is dropped.
-						if(newMb is MblFormel formel && formel.IsFreieFormel) {
+						if(!_currentPositionNotExisting && newMb is MblFormel formel && formel.IsFreieFormel) {
 							AddFolgeLine(formel);
 						}
 						break;
@@ -282,10 +282,11 @@ public sealed class MbFileIn : IActionMbFormel, IDisposable {
 			string letter = text.First().ToString().ToUpper();
 			if(letter == "A") {
 				value.Einheit = WinkelMb.WinkelEinheit.Altgrad;
+				text = text[1..].Trim();
 			} else if(letter == "N") {
 				value.Einheit = WinkelMb.WinkelEinheit.Neugrad;
+				text = text[1..].Trim();
 			}
-			text = text[1..].Trim();
 		}
 		if(IsVariable(text)) {
 			value.VariableId = text.Trim();
