@@ -238,7 +238,7 @@ public class MblFormel : MbLine, IMblFormel {
 	}
 
 	public MblFormel(MblFormel mf) : base(mf) {
-		Formula = mf.Formula.Copy();
+		Formula = mf.Formula?.Copy();
 		FormulaResult = mf.FormulaResult;
 		Comment =  mf.Comment;
 		IsTemporary = mf.IsTemporary;
@@ -246,7 +246,7 @@ public class MblFormel : MbLine, IMblFormel {
 	}
 
 	public MblFormel(MblHilfsberechnung mhb) : base(mhb) {
-		Formula = mhb.Formula.Copy();
+		Formula = mhb.Formula?.Copy();
 		FormulaResult = mhb.FormulaResult;
 		Comment =  mhb.Comment;
 		IsTemporary = false;
@@ -265,7 +265,7 @@ public class MblFormel : MbLine, IMblFormel {
 	public override void Update(MbLine mbl) {
 		if (mbl is not MblFormel mblf) return;
 		base.Update(mbl);
-		Formula = mblf.Formula.Copy();
+		Formula = mblf.Formula?.Copy();
 		FormulaResult = mblf.FormulaResult;
 		Comment = mblf.Comment;
 	}
@@ -281,7 +281,7 @@ public class MblFormel : MbLine, IMblFormel {
 			if (Formula is FormelFrei)
                 return Formula.ToString();
 			// Predefined formulas show their text followed by the display name in quotes.
-			return Formula?.ToString() + " '" + Formula.DisplayName + "'";
+			return Formula?.ToString() + " '" + Formula?.DisplayName + "'";
         }
 	}
 
