@@ -72,7 +72,7 @@ namespace LanbeVio.DataTypes.Mb
         }
         public DecimalMb(DecimalMb dm) : base(dm)
         {
-            _value = dm.Value;
+            _value = dm._value;
         }
         /// <summary>
         /// Ignores IsSet: a stored value is returned even when it is flagged unset, and null gives
