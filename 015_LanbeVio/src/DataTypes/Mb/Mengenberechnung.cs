@@ -759,7 +759,7 @@ public class Mengenberechnung : AvaCollection<MbLine> {
 
                     // addCounter moves the insertion point so the next split element goes after
                     // this one, not at the start.
-                    addCounter++; //Wegen inserts
+                    addCounter = currentIns + 1; //Wegen inserts
                 }
                 else {
                     bmi?.Mb.Berechnung.Add(new MbA2063FormelErgebnis(formel) {
@@ -840,7 +840,7 @@ public class Mengenberechnung : AvaCollection<MbLine> {
     /// Removes every position line for the given position together with its assigned lines.
     /// </summary>
     public void DeletePosFormMb(Pos.Position p) {
-        foreach (var posEntry in this.Where(mbl => mbl.LType == MbLineType.Position && ((MblPosition)mbl).GetPosRef(false).PosIndex == p.PosIndex).ToList()) {
+        foreach (var posEntry in this.Where(mbl => mbl.LType == MbLineType.Position && ((MblPosition)mbl).GetPosRef(false)?.PosIndex == p.PosIndex).ToList()) {
             if (posEntry.LType != MbLineType.Position) {
                 continue;
             }
