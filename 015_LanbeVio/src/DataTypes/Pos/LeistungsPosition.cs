@@ -166,8 +166,8 @@ public class LeistungsPosition : Position
         
         return base.IsEqual(lp) &&
                lp.Stichwort == Stichwort &&
-               lp.Menge.IsEqual(Menge) &&
-               Equals(lp.Einheit.ToString(), Einheit.ToString()) &&
+               (lp.Menge == null || Menge == null ? lp.Menge == null && Menge == null : lp.Menge.IsEqual(Menge)) &&
+               Equals(lp.Einheit?.ToString(), Einheit?.ToString()) &&
                Equals(lp.TaxId, TaxId) &&
                Equals(lp.Zuordnungszeichen, Zuordnungszeichen) &&
                Equals(lp.Kostengruppe, Kostengruppe);
