@@ -153,7 +153,7 @@ namespace LanbeVio.DataTypes.Pos.Menge {
                 // With a single requested group that has no entry of its own for this price group
                 // and type, entries without a calculation group are counted for it instead, so
                 // ungrouped quantities act as its fallback.
-                var usingEmpty = cgList.Count == 1 && cg != null && !Entries.Any(e => e.CalcGroup?.Index == cg.Index && e.PriceGroup == pg && (mType == MType.None || mType == e.Type));
+                var usingEmpty = cgList.Count == 1 && cg != null && !Entries.Any(e => e.CalcGroup?.Index == cg.Index && (pg == null || e.PriceGroup?.GetIndex() == pg.GetIndex()) && (mType == MType.None || mType == e.Type));
                 foreach (var me in Entries) {
                     if (cg != null && !cg.IsActive()) {
                         continue;
