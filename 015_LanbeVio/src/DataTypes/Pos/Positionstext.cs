@@ -87,12 +87,13 @@ public class Positionstext : Text.TextIndexClass
         // remove link from Position
         if (id == 0)
         {
-            // The new main id is read before _content is replaced, because the promoted
-            // alternative keeps its own id inside the collection.
+            // The new main id is read before _content is replaced; the promoted alternative is
+            // then taken out of the collection.
             var newPrimeId = _altContent.FirstOrDefault()?.Id ?? 0;
             // First() throws when no alternatives remain, so removing id 0 needs at least one
             // alternative.
             _content = _altContent.First();
+            _altContent.Remove(newPrimeId);
             var positions = lvm.Positions.Where(pos => pos.TextIndex == TextIndex && newPrimeId == pos.ContentId);
             foreach (var p in positions)
             {
