@@ -269,18 +269,18 @@ public class PositionsIndexClass : TextIndexClass
                     return; // used for "total" position or in missing context
                 Obergruppe = lvm.Obergruppen.GetObergruppeByNumber(numOg, Hauptgruppe);
                 s = posIndex[4..];
-                // When the Leistungsbuch is not in the string, it is taken from the Obergruppe.
-                // This assumes the Obergruppe was found.
+                // When the Leistungsbuch is not in the string, it is taken from the Obergruppe;
+                // an Obergruppe that is not found leaves it null.
                 Leistungsbuch = lbNumberIncluded
                                     ? GetLeistungsbuch(posIndex.Substring(4, 2), lvm, true)
-                                    : Obergruppe.Leistungsbuch;
+                                    : Obergruppe?.Leistungsbuch;
             }
             else if (index == 6 || index == 5 || (!lbNumberIncluded && index == 3))
             {
                 var numOg = posIndex[..2];
                 Obergruppe = lvm.Obergruppen.GetObergruppeByNumber(numOg, null);
                 s = posIndex.Substring(2);
-                Leistungsbuch = lbNumberIncluded ? GetLeistungsbuch(posIndex.Substring(2, 2), lvm, true) : Obergruppe.Leistungsbuch;
+                Leistungsbuch = lbNumberIncluded ? GetLeistungsbuch(posIndex.Substring(2, 2), lvm, true) : Obergruppe?.Leistungsbuch;
             }
             else
             {
@@ -288,8 +288,10 @@ public class PositionsIndexClass : TextIndexClass
                                     : selectedLb;
             }
             SetTextIndexFromString(s, lbNumberIncluded, Leistungsbuch, ae);
+            if (Leistungsbuch == null)
+                return;
             // Any text left over after the full text-index width plus 3 is taken as the
-            // Mehrfachkennzahl. This requires Leistungsbuch to be non-null by this point.
+            // Mehrfachkennzahl. This is only done when a Leistungsbuch is known.
             var posTextIndexStringLength = Leistungsbuch.Structure.GetStructureTotalLength(PosTyp.Folgeposition) + 3;
             if (s.Length > posTextIndexStringLength)
             {
