@@ -29,27 +29,29 @@ namespace LanbeVio.DataTypes.Pos.Structure
             ContentId = 0;
             Origin = ContentOrigin.Normal;
 
-            // Format "TextIndex|ContentId|Origin". Empty segments are removed, so an empty
-            // TextIndex shifts the remaining values left. A non-numeric id or an unknown origin
+            // Format "TextIndex|ContentId|Origin". Empty segments keep their position, and an
+            // empty id or origin keeps its default. A non-numeric id or an unknown origin
             // name throws.
-            var values = s.Split(new char[]{'|'}, System.StringSplitOptions.RemoveEmptyEntries);
+            var values = s.Split(new char[]{'|'}, System.StringSplitOptions.None);
             if (values.Length is 0)
                 return;
             TextIndex = values[0];
             
             if (values.Length <2)
                 return;
-            ContentId = int.Parse(values[1]);
+            if (values[1].Length > 0)
+                ContentId = int.Parse(values[1]);
             
             if (values.Length <3)
                 return;
-            Origin = (ContentOrigin)System.Enum.Parse(typeof(ContentOrigin), values[2]);
+            if (values[2].Length > 0)
+                Origin = (ContentOrigin)System.Enum.Parse(typeof(ContentOrigin), values[2]);
         }
 
         public override string ToString()
         {
             // ToString writes the same format that the string constructor reads, so the two
-            // round-trip when TextIndex is non-empty and contains no '|'.
+            // round-trip when TextIndex contains no '|'.
             return TextIndex + "|" + ContentId.ToString() + "|" + Origin.ToString();
         }
         public static string ToString(string textIndex, int contentId, ContentOrigin origin)
