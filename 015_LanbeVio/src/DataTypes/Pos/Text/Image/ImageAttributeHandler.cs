@@ -320,8 +320,8 @@ namespace LanbeVio.DataTypes.Pos.Text.Image
 						ae.OnError(inputPath, ErrorType.Warning,
 							"Unsupported image format."); break;
 				}
-				// Example: a PNG that was compressed into a JPEG has an outputPath already changed
-				// to .jpg, but that file does not exist yet, so the work file is copied there.
+				// When no encoder wrote outputPath, e.g. without a size limit, for an unsupported
+				// format or a failed compression, the work file is copied there.
 				if (!File.Exists(outputPath)) // if existing image was overwritten, camcelling would fail
 				{
 					string? directoryName = Path.GetDirectoryName(outputPath);
@@ -417,7 +417,7 @@ namespace LanbeVio.DataTypes.Pos.Text.Image
 						actualSize = bStreamByte?.Length ?? 0;
 
 						//Check if last effort had any effect
-						if ((quotientQuality == 1 && actualSize == lastStreamSize) || actualSize < targetSize)
+						if ((quotientQuality == 1 && actualSize == lastStreamSize) || actualSize <= targetSize)
 						{
 							break;
 						}
@@ -461,6 +461,14 @@ namespace LanbeVio.DataTypes.Pos.Text.Image
 
 				// Convert to final image
 				bStreamByte = SaveNewImage(eps, ici, quality, filePath, ae);
+
+				if (targetSize != 0 && bStreamByte != null && bStreamByte.Length != 0 && !string.IsNullOrEmpty(outputPath))
+				{
+					string? outputDirectory = Path.GetDirectoryName(outputPath);
+					if (!string.IsNullOrEmpty(outputDirectory))
+						Directory.CreateDirectory(outputDirectory);
+					File.WriteAllBytes(outputPath, bStreamByte);
+				}
 
 				return bStreamByte == null || bStreamByte.Length == 0
 					? null
@@ -790,19 +798,29 @@ namespace LanbeVio.DataTypes.Pos.Text.Image
 			string normWork = Path.GetFullPath(Globals.PathWork).TrimEnd(Path.DirectorySeparatorChar, Path.AltDirectorySeparatorChar);
 
 			// Check if within TEXTE
-			if (normPath.StartsWith(normTexts, StringComparison.OrdinalIgnoreCase))
+			if (IsWithinFolder(normPath, normTexts))
 				return "|TEXTE|" + normPath.Substring(normTexts.Length);
 
 			// Check if within PROJECT
-			if (normPath.StartsWith(normProjects, StringComparison.OrdinalIgnoreCase))
+			if (IsWithinFolder(normPath, normProjects))
 				return "|PROJECT|" + normPath.Substring(normProjects.Length);
 
 			// Check if within WORK
-			if (normPath.StartsWith(normWork, StringComparison.OrdinalIgnoreCase))
+			if (IsWithinFolder(normPath, normWork))
 				return "|WORK|" + normPath.Substring(normWork.Length);
 
 			// External path, leave unchanged
 			return path;
+		}
+
+		/// <summary>
+		/// Checks whether the normalized path is the base folder itself or lies inside it.
+		/// </summary>
+		private static bool IsWithinFolder(string normPath, string normBase)
+		{
+			return normPath.Equals(normBase, StringComparison.OrdinalIgnoreCase)
+				|| normPath.StartsWith(normBase + Path.DirectorySeparatorChar, StringComparison.OrdinalIgnoreCase)
+				|| normPath.StartsWith(normBase + Path.AltDirectorySeparatorChar, StringComparison.OrdinalIgnoreCase);
 		}
 
 		/// <summary>
