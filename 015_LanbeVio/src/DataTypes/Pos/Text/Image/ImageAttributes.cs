@@ -45,11 +45,12 @@ namespace LanbeVio.DataTypes.Pos.Text.Image
         }
 
         /// <summary>
-        /// The copy takes Id, Source, size and alignment only; Reference and Prefix stay at their
-        /// defaults.
+        /// The copy takes Id, Source, size, alignment, Reference and Prefix.
         /// </summary>
         public ImageAttributes(ImageAttributes ia): this(ia.Id, ia.Source, ia.Width, ia.Height, ia.Alignment)
         {
+            Reference = ia.Reference;
+            Prefix = ia.Prefix;
         }
 
         public void SetFromGrafiklink(GrafikElementA2063 gra)
