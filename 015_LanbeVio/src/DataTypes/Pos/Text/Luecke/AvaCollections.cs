@@ -151,13 +151,13 @@ namespace LanbeVio.DataTypes.Pos.Text.Luecke
     public bool Contains(string posIndex, string typeNum) => _plDictionary.ContainsKey(GetLueckenIndex(posIndex, typeNum));
 
     /// <summary>
-    /// Substring match: any key containing posIndex anywhere is removed, so "1.2" also removes the
-    /// gaps of "11.2" or "1.23".
+    /// Removes every gap whose key belongs to exactly this position index, so "1.2" leaves the
+    /// gaps of "11.2" or "1.23" in place.
     /// </summary>
     public bool Remove(string posIndex)
     {
       int count = 0;
-      foreach (var kvp in _plDictionary.Where(kvp => kvp.Key.Contains(posIndex)).ToList())
+      foreach (var kvp in _plDictionary.Where(kvp => kvp.Key.StartsWith(posIndex + "|", StringComparison.Ordinal)).ToList())
       {
         _plDictionary.Remove(kvp.Key);
         count++;
