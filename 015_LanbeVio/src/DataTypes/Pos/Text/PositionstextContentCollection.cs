@@ -72,16 +72,16 @@ namespace LanbeVio.DataTypes.Pos.Text
             int i = 0;
             foreach (var ptc in _ptcDictionary.Values)
             {
-                if (arrayOffset <= i) array[i - arrayOffset] = ptc;
+                array[arrayOffset + i] = ptc;
                 i++;
             }
         }
 
         public bool Remove(PositionstextContent item)
         {
-            // Throws when the item is not in the collection, since First finds no match.
-            int key = _ptcDictionary.Where(kvp => kvp.Value == item).Select(static kvp => kvp.Key).First();
-            return _ptcDictionary.Remove(key);
+            // Returns false when the item is not in the collection, since no key matches.
+            int? key = _ptcDictionary.Where(kvp => kvp.Value == item).Select(static kvp => (int?)kvp.Key).FirstOrDefault();
+            return key.HasValue && _ptcDictionary.Remove(key.Value);
         }
 
         public int Count => _ptcDictionary.Count;
@@ -136,8 +136,7 @@ namespace LanbeVio.DataTypes.Pos.Text
 
         public bool Remove(int index)
         {
-            _ptcDictionary.Remove(index);
-            return false;
+            return _ptcDictionary.Remove(index);
         }
 
         /// <summary>
