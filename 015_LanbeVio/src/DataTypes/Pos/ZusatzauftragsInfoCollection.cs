@@ -82,6 +82,7 @@ public class ZusatzauftragsInfo : IAvaCollectionItem
     public ZusatzauftragsInfo(ZusatzauftragsInfo zi)
     {
         this.PosRef = zi.PosRef;
+        this.AuftragMenge = zi.AuftragMenge;
         this.Changes = (ChangeCollection)zi.Changes.ItemCopy();
     }
 
