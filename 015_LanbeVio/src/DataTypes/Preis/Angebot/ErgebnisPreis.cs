@@ -326,17 +326,13 @@ public class ErgebnisPreis : PositionPreis
 		//Für alle Steuersätze
 		foreach (var item in TaxPreisanteile)
 		{
-			//Verhältnis des gesamten Steuersatzpreis zum gesamten vorher poreise
-			decimal pt = item.Value.Gesamtpreis / vorher;
-
 			for (int i = 0; i < 6; i++)
 			{
 				//Verhältnis des steuersatzpreisanteils zum gesamten einzelpreisanteil
 				decimal paPt = item.Value.GetPreisanteilNotRounded(i + 1) / vorher;
 
-				// Adds pt·sum·paPt to each tax-rate part, where pt and paPt are both shares of the
-				// earlier total.
-				item.Value.SetPreisanteil(i + 1, (pt * sum * paPt) + item.Value.GetPreisanteilNotRounded(i + 1));
+				// Adds sum·paPt to each tax-rate part, where paPt is its share of the earlier total.
+				item.Value.SetPreisanteil(i + 1, (sum * paPt) + item.Value.GetPreisanteilNotRounded(i + 1));
 			}
 		}
 	}
