@@ -63,7 +63,7 @@ public class PreistabelleCalc : Preistabelle
 
             // The Where filter reads contList while the loop adds to it, so each Leistungsbuch
             // enters once, in first-seen order.
-            foreach (var p in PreisDictionary.Where(vp => !contList.Contains(vp.ParentPt.Leistungsbuch)))
+            foreach (var p in PreisDictionary.Where(vp => vp.ParentPt != null && !contList.Contains(vp.ParentPt.Leistungsbuch)))
             {
                 contList.Add(p.ParentPt.Leistungsbuch);
             }
