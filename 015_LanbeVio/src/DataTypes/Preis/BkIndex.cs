@@ -217,6 +217,8 @@ namespace LanbeVio.DataTypes.Preis
         public BkIndexImport(BkIndexImport bi)
         {
             Aktiv = bi.Aktiv;
+            ImportId = bi.ImportId;
+            ImportPreisbasis = bi.ImportPreisbasis;
             Name = new BkIndexName(bi.Name);
             Dictionary = [];
             foreach (KeyValuePair<string, BkIndexItem> kvp in bi.Dictionary)
@@ -370,7 +372,7 @@ namespace LanbeVio.DataTypes.Preis
                         break;
                     }
 
-                    currentDate = currentDate.AddMonths(-1);
+                    targetDate = targetDate.AddMonths(1);
                 }
 
                 // Example: factors [112, 104] with divisor 102 give a last factor of 101.9608. The
