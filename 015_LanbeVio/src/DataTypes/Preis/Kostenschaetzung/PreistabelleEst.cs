@@ -62,7 +62,7 @@ namespace LanbeVio.DataTypes.Preis.Kostenschaetzung
                 // first seen.
                 foreach (SchaetzDatenPreis pr in PreisDictionary)
                 {
-                    if (pr is SchaetzDatenPreisVorlage vorlagePreis)
+                    if (pr is SchaetzDatenPreisVorlage vorlagePreis && vorlagePreis.ParentPt != null)
                     {
                         if (!res.Contains(vorlagePreis.ParentPt.Leistungsbuch))
                         {
@@ -76,7 +76,7 @@ namespace LanbeVio.DataTypes.Preis.Kostenschaetzung
 
         public override bool IsEmpty()
         {
-            return PreisDictionary.Count == 0;
+            return PreisCount == 0;
         }
 
         public List<string> GetUsedLgs(Leistungsbuch lb)
