@@ -672,7 +672,7 @@ namespace LanbeVio.DataTypes.Preis
 		{
 			if (!notRounded)
 				p = Math.Round(p, 2, MidpointRounding.AwayFromZero);
-			// Divides by Gesamtpreis, so a zero total fails with a division error.
+			// Divides by Gesamtpreis; a zero total gives all-zero ratios, so nothing is subtracted.
 			var ratios = GetPreisanteilRatios();
 			for (int i = 0; i < Preisanteile.Length; i++)
 				SetPreisanteil(i + 1, (notRounded ? GetPreisanteilNotRounded(i + 1) : GetPreisanteil(i + 1)) - p * ratios[i]);
@@ -764,6 +764,8 @@ namespace LanbeVio.DataTypes.Preis
 		public decimal[] GetPreisanteilRatios()
 		{
 			decimal[] ratios = new decimal[6];
+			if (Gesamtpreis == 0)
+				return ratios;
 			for (int i = 0; i < Preisanteile.Length; i++)
 				ratios[i] = Preisanteile[i] / Gesamtpreis;
 			return ratios;
