@@ -65,6 +65,7 @@ namespace LanbeVio.DataTypes.Preis
 
 			IsLoaded = prt.IsLoaded;
 			DefCount = prt.DefCount;
+			DefPreisanteile = prt.DefPreisanteile;
 			// Takes a copy of UsedLbs so the two tables do not share one list.
 			DefUsedLbs = prt.UsedLbs.ToList();
 		}
