@@ -44,8 +44,8 @@ namespace LanbeVio.DataTypes.Preis.Spiegel
         }
 
         /// <summary>
-        /// Einheit and the own price fields are not copied here; only the flags, position and
-        /// quantity are taken over besides the base data.
+        /// The flags, position, quantity, unit and the own price fields are taken over besides the
+        /// base data.
         /// </summary>
         public InputPreis(InputPreis ip) : base(ip)
         {
@@ -54,6 +54,9 @@ namespace LanbeVio.DataTypes.Preis.Spiegel
             EditPositionspreis = ip.EditPositionspreis;
             ReferencePos = ip.ReferencePos;
             Menge = ip.Menge;
+            Einheit = ip.Einheit;
+            Einheitspreis = ip.Einheitspreis;
+            Positionspreis = ip.Positionspreis;
         }
 
         /// <summary>
