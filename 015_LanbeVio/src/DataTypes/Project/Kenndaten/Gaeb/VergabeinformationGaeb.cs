@@ -94,10 +94,9 @@ namespace LanbeVio.DataTypes.Project.Kenndaten.Gaeb
                 NachtragsInfo.Add(new NachtragsInformation(nachInfo));
             }
 
-            // Maintenance and framework info are not copied but reset to new empty objects, so
-            // IsEqual against the source compares their Nop with null.
-            InstandhaltungsInfo = new InstandhaltungsInformation();
-            RahmenvertragsInfo = new Rahmenvertragsinformation();
+            // Maintenance and framework info are copied too, so the copy equals its source.
+            InstandhaltungsInfo = new InstandhaltungsInformation(vi.InstandhaltungsInfo);
+            RahmenvertragsInfo = new Rahmenvertragsinformation(vi.RahmenvertragsInfo);
         }
 
         public string Summary
