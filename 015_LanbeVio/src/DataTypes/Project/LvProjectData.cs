@@ -332,6 +332,7 @@ namespace LanbeVio.DataTypes.Project
             // exist, because they look positions up in the new Positions collection.
             LogicProject.FixCopiedPreisData(Positions, LocalBieter.ProjectPreise, LocalBieter.Discounts, ProjektSchaetzpreise);
             LogicProject.FixCopiedParameters(Positions);
+            ExportMap = new List<ExportInfoItem>(p.ExportMap ?? new List<ExportInfoItem>());
             // The document tracker is shared with the source project, not copied.
             DocumentTrack = p.DocumentTrack;
         }
