@@ -130,6 +130,10 @@ public class KriteriumPunkteZuschlag : KriteriumPunkte
                 {
                     calcFactor = 2 - (value / tv);
                 }
+                else if (value < tv && zk.PointSource.TvMode == PunkteSource.TargetValueMode.LowerEqualTargetValue)
+                {
+                    calcFactor = 1;
+                }
                 else
                 {
                     calcFactor = value / tv;
