@@ -154,13 +154,13 @@ public class AbrechnungsHandler
     private string GetAbrechnungParameters(LvProjectData p, AbrechnungsCallMode mode, bool enableMb)
     {
         StringBuilder paramStr = new("");
-        // Example: a new project named P with LV name L and a 2.5 bidder discount gives "-mtrue -p
-        // P -g L -d abrechnung.onlv -s " followed by 2.5 formatted with 4 decimals.
+        // Example: a new project named P with LV name L and a 2.5 bidder discount gives -mtrue -p
+        // "P" -g "L" -d abrechnung.onlv -s followed by 2.5 formatted with 4 decimals.
         paramStr.Append(enableMb ? "-mtrue " : "-mfalse ");
         if (mode == AbrechnungsCallMode.ExistingProject || mode == AbrechnungsCallMode.NewProject)
             paramStr.Append(!string.IsNullOrEmpty(p.Id.Name)
-                ? "-p " + p.Id.Name + " -g " + p.Id.LeistungsverzeichnisName
-                : "-p " + p.Id.LeistungsverzeichnisName);
+                ? "-p \"" + p.Id.Name + "\" -g \"" + p.Id.LeistungsverzeichnisName + "\""
+                : "-p \"" + p.Id.LeistungsverzeichnisName + "\"");
         // Only a new project gets the data file and discount arguments; an existing project
         // reopens its own data.
         if (mode != AbrechnungsCallMode.NewProject) return paramStr.ToString();
