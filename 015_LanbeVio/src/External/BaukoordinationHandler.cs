@@ -79,22 +79,23 @@ namespace LanbeVio.External
                 }
             };
             proc.Start();
+            proc.StandardOutput.ReadToEnd();
             // Blocks the calling thread until the coordination module exits.
             proc.WaitForExit();
 
         }
 
         /// <summary>
-        /// Example: project name P and LV name L give "-sgtrue -p P -g L"; with an empty project
-        /// name only "-sgtrue -p L" is passed.
+        /// Example: project name P and LV name L give "-sgtrue -p \"P\" -g \"L\""; with an empty project
+        /// name only "-sgtrue -p \"L\"" is passed.
         /// </summary>
         private static string GetBaukoordinationParameters(LvProjectData p)
         {
             string paramStr = "";
             paramStr += "-sgtrue ";
             paramStr += (!string.IsNullOrEmpty(p.Id.Name)
-                            ? "-p " + p.Id.Name + " -g " + p.Id.LeistungsverzeichnisName
-                            : "-p " + p.Id.LeistungsverzeichnisName);
+                            ? "-p \"" + p.Id.Name + "\" -g \"" + p.Id.LeistungsverzeichnisName + "\""
+                            : "-p \"" + p.Id.LeistungsverzeichnisName + "\"");
             return paramStr;
         }
     }
