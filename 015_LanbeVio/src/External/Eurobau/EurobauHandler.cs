@@ -169,8 +169,9 @@ namespace LanbeVio.External.Eurobau
                         {
                             serializer.Serialize(fs, this);
                         }
+                        string errorsBefore = ae.PrintToString(false, false);
                         Encryption.EncryptEurobauFile(user, staged, "EurobauHeaderInfo", ae);
-                        if (!ae.IsSuccessful())
+                        if (!ae.IsSuccessful() && ae.PrintToString(false, false) != errorsBefore)
                         {
                             throw new IOException(ae.PrintToString(false, false));
                         }
