@@ -97,6 +97,7 @@ namespace LanbeVio.External
             var ros = new ReadOldSaves(Dc, Ae);
             // Reloads the price table the external program wrote, by name, off the UI thread.
             await Task.Run(() => ros.LoadPreistabelleCalc(_prtCalc.Name));
+            _prtCalc = Dc.Prt.GetPreistabelle(_prtCalc.Name, Preistabelle.Type.KalkuliertePreise) as PreistabelleCalc ?? _prtCalc;
 
             Dc.Prt.UpdatePreistabelle(Preistabelle.Type.KalkuliertePreise, _prtCalc);
 
