@@ -50,11 +50,17 @@ public abstract class SimpleXmlParser
             try
             {
                 // Second try with two known broken tag sequences replaced; if that also fails, the
-                // parser stays uninitialised and AktNode is unchanged.
+                // error is reported and the parser has no current node, so nothing is parsed.
                 root.InnerXml = ((string)langtext).Replace("br / />", "br /></b>").Replace("</<br />", "</p><br />");
             }
-            catch
+            catch (Exception e)
             {
+                ae?.OnError("XML Parsing", ErrorType.Error, e.Message);
+                Ae = ae;
+                AktNode = null;
+                AttribNode = null;
+                BAttribSet = false;
+                BMixedContent = false;
                 return;
             }
         }
