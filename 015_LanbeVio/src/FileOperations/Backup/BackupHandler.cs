@@ -416,7 +416,7 @@ namespace LanbeVio.FileOperations.Backup
                 }
                 var fileName = Path.GetFileName(file);
                 var extension = Path.GetExtension(file);
-                if (extension.Contains('*') ||
+                if (extensions.Contains("*") ||
                     extensions.Contains(extension, StringComparer.InvariantCultureIgnoreCase) ||
                     specificFiles.Contains(fileName, StringComparer.InvariantCultureIgnoreCase))
                 {
@@ -620,7 +620,7 @@ namespace LanbeVio.FileOperations.Backup
                 var files = info.GetFiles();
                 foreach (var entry in files)
                 {
-                    if (entry.Name == backupFile)
+                    if (entry.Name == backupFile || entry.FullName == backupFile)
                     {
                         continue;
                     }
@@ -695,7 +695,8 @@ namespace LanbeVio.FileOperations.Backup
             }
             else if (file.Type == BackupType.AvaAltImport)
             {
-                backupTask = Task.Run(() => BackupOldFiles(restoreTargetLocation, Path.GetDirectoryName(file.FilePath)));
+                backupTask = DoBackupFolder(Path.Combine(_backupRoot, BackupType.AvaAltImport.DirNames[0]),
+                    LimitBackupOldProject, restoreTargetLocation, ["*"], [], [], Path.GetDirectoryName(file.FilePath));
             }
             if (backupTask != null)
             {
