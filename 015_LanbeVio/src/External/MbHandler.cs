@@ -83,6 +83,9 @@ namespace LanbeVio.External
 
             lop.Close();
 
+            if (!ae.IsSuccessful(false))
+                return false;
+
             // Marks the project as converted so the version check above skips it next time.
             project.FileVersionRead = 2;
             return true;
