@@ -132,8 +132,15 @@ namespace AVA.Tests.LanbeVio.Exchange
         public void B2063KeepsNumberTextUnitAndQuantity()
         {
             var path = Export(MakeLv(), DataExchangeFileFormat.B2063, "lv.dtn");
+            // the program's free-form book, which the start makes and a freely worded book maps to
+            var lbs = Globals.LbDictionary;
+            var ff = new Leistungsbuch(string.Empty) { Nummer = "FF" };
+            ff.InitFreiFormuliert();
+            Globals.LbDictionary = new LeistungsbuchCollection();
+            Globals.LbDictionary.Add(ff);
 
             var (dc, project, ae) = Import(DataExchangeFileFormat.B2063, path);
+            Globals.LbDictionary = lbs;
 
             Assert.True(ae.IsSuccessful(true));
             var lp = TheOnlyPosition(project);
