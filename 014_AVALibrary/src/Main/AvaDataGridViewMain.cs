@@ -2006,8 +2006,7 @@ public class AvaDataGridViewMain : AvaDataGridView
     {
         return GetColumnVisibility("Einheitspreis") ||
             GetColumnVisibility("Positionspreis") ||
-            GetColumnVisibility(GetColPa(1)) ||
-            GetColumnVisibility(GetColPa(2));
+            _colsPa.Any(GetColumnVisibility);
     }
 
     /// <summary>
