@@ -356,7 +356,7 @@ public static class ReportDataCreator
                     {
                         // Component rows are only added when an element formula has more than one
                         // component; the count is then read from the referenced value.
-                        if (mblElementFormel.McValues.First().Components.Count > 1)
+                        if (mblElementFormel.McValues.Count > 0 && mblElementFormel.McValues.First().Components.Count > 1)
                         {
                             for (int i = 0; i < mblElementFormel.McValues[mblElementFormel.RefElementPosition.Reference].Components.Count; i++)
                             {
