@@ -4,6 +4,7 @@ using AVALibrary.Localization.CurUi;
 using AVALibrary.Localization.LangUi;
 using LanbeVio.DataTypes.Localization;
 using LanbeVio.Logics;
+using LanbeVio.UiControls.DataGrid;
 using Xunit;
 
 namespace AVA.Tests.AVALibrary
@@ -15,12 +16,14 @@ namespace AVA.Tests.AVALibrary
         // the languages are the process's: the list committed here is given back
         private readonly LanguageCollection _languages = LocalizationManager.Languages;
         private readonly Language _translationLanguage = LocalizationManager.SelectedTranslationLanguage;
+        private readonly CurrencyCollection _currencies = LocalizationManager.Currencies;
 
         public void Dispose()
         {
             _mw.Dispose();
             LocalizationManager.Languages = _languages;
             LocalizationManager.SelectedTranslationLanguage = _translationLanguage;
+            LocalizationManager.Currencies = _currencies;
         }
 
         [Fact]
@@ -57,6 +60,22 @@ namespace AVA.Tests.AVALibrary
             Assert.True(onScreen);
             // as high as the list's own buttons
             Assert.True(height >= buttonHeight, $"{height} px high");
+        }
+
+        [Fact]
+        public void AStandardCurrencyIsNotDeleted()
+        {
+            // the refusal was a warning, so the removal went on and OK saved the list without CHF
+            _mw.Show();
+            _mw.Answer<FormCurrencyEdit>(() => _mw.Click("menuLokalisierungWaehrungenVerwalten"), d =>
+            {
+                FormDriver.Find<AvaDataGridView>(d, "DataGridView").SelectedIndex = "CHF";
+                FormDriver.Find<Button>(d, "buttonRemove").PerformClick();
+                FormDriver.Find<Button>(d, "ButtonOk").PerformClick();
+            });
+
+            Assert.Contains(_mw.Messages, m => m.StartsWith("FormErrorProtocol"));
+            Assert.True(LocalizationManager.Currencies.Contains("CHF"));
         }
     }
 }
