@@ -149,6 +149,31 @@ namespace AVA.Tests.AVAUI
             Assert.True(_mw.Dc.Project.IsDirty);
         }
 
+        [Fact]
+        public void ThePartialEditionTypedOnTheMasterDataTabIsSavedWithTheBook()
+        {
+            // the master data tab held the supplement's box: for a book without supplement data
+            // what was typed there was dropped on saving
+            _mw.Show();
+            // a book of the LV's own ('#' in its number)
+            var lb = new Leistungsbuch(_mw.Dc.ConfigSys.PathTexts) { Nummer = "#1" };
+            lb.Kenndaten.Bezeichnung = "Eigene Texte";
+            _mw.Dc.Project.LocalLBs.Add(lb);
+            using (var form = new FormLeistungsbuch(_mw.Dc, _mw.Dc.Project, ref lb, FormLeistungsbuch.FormLbActionMode.Edit))
+            {
+                form.Show();
+                Application.DoEvents();
+                var panel = FormDriver.Find<TableLayoutPanel>(form, "tableLayoutPanelKenndaten");
+                // the box beside the label "Bez. Teilausgabe"
+                var box = panel.Controls.Cast<Control>().Single(c => panel.GetCellPosition(c) == new TableLayoutPanelCellPosition(1, 4));
+                box.Text = "Teil 2";
+                FormDriver.Find<Button>(form, "buttonOkay").PerformClick();
+            }
+
+            Assert.Empty(_mw.Messages);
+            Assert.Equal("Teil 2", _mw.Dc.Project.LocalLBs["#1"].Kenndaten.BezTeilausgabe);
+        }
+
         /// <summary>The LV's positions: number and short text.</summary>
         private string[] Lv() =>
             _mw.Dc.Project.Positions.Cast<Position>().Select(p => p.PosIndex + " " + p.Stichwort).ToArray();
