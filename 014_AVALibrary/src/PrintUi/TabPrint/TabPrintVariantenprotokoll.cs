@@ -54,11 +54,7 @@ namespace AVALibrary.PrintUi.TabPrint
             // while the restriction is off.
             LogicProject.SetStructureInfo(ref _sir, dc.Config, _dp.PosRestrictionEnabled ? _dp.PosRestrictionGroupIndex : @"", dc.Project, new List<BieterClass>(), null, ae);
 
-            if (_sir.UpdateRequired)
-            {
-                checkBoxNew.Checked = _dp.PrintVarPositionsNew;
-            }
-
+            checkBoxNew.Checked = _dp.PrintVarPositionsNew;
             checkBoxRemoved.Checked = _dp.PrintVarPositionsRemoved;
             checkBoxMengeChanged.Checked = _dp.PrintVarChangedMengen;
             printOptionOgZusammengefasst.SetFormLayout(false);
