@@ -124,8 +124,8 @@ public partial class TabFormatSollIst : AvaUserControl, IPrintOptionsInterface
 
         checkBoxStichwortGrossbuchstaben.Checked = _dp.StichwortCapitalized;
 
-        // The box always shows "Z" whatever the parameters hold. SaveForm writes this text back.
-        textBoxZusatzpositionkennzeichen.Text = "Z";
+        // Shows the stored marker. SaveForm writes this text back.
+        textBoxZusatzpositionkennzeichen.Text = _dp.ZusatzpositionsKennzeichen;
         textBoxTrennzeichen.Text = _dp.PosTrennzeichen;
 
         checkBoxPageBreakHg.Checked = _dp.PageBreakHg;

@@ -69,7 +69,7 @@ namespace AVALibrary.PrintUi.TabFormat
             checkBoxStichwortGrossbuchstaben.Checked = _dp.StichwortCapitalized;
 
             // tableLayoutPanelTextFormat
-            textBoxZusatzpositionkennzeichen.Text = "Z";
+            textBoxZusatzpositionkennzeichen.Text = _dp.ZusatzpositionsKennzeichen;
 
             // groupBoxStartseite
             textBoxStartseite.Text = _dp.Startseite.ToString();
