@@ -160,7 +160,7 @@ partial class TabFormatSollIst
             // textBoxZusatzpositionkennzeichen
             // 
             this.textBoxZusatzpositionkennzeichen.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right)));
-            this.textBoxZusatzpositionkennzeichen.Enabled = false;
+            this.textBoxZusatzpositionkennzeichen.Enabled = true;
             this.textBoxZusatzpositionkennzeichen.Location = new System.Drawing.Point(200, 26);
             this.textBoxZusatzpositionkennzeichen.Margin = new System.Windows.Forms.Padding(3, 2, 2, 2);
             this.textBoxZusatzpositionkennzeichen.MaxLength = 1;

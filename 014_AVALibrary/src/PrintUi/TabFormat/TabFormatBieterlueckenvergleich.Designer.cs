@@ -82,8 +82,8 @@ namespace AVALibrary.PrintUi.TabFormat
             // textBoxZusatzpositionkennzeichen
             // 
             textBoxZusatzpositionkennzeichen.Anchor = System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right;
-            textBoxZusatzpositionkennzeichen.ReadOnly = true;
-            textBoxZusatzpositionkennzeichen.TabStop = false;
+            textBoxZusatzpositionkennzeichen.ReadOnly = false;
+            textBoxZusatzpositionkennzeichen.TabStop = true;
             textBoxZusatzpositionkennzeichen.Location = new System.Drawing.Point(201, 27);
             textBoxZusatzpositionkennzeichen.Margin = new System.Windows.Forms.Padding(3, 3, 3, 3);
             textBoxZusatzpositionkennzeichen.MaxLength = 1;

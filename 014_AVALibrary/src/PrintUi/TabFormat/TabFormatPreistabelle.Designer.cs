@@ -216,8 +216,8 @@ partial class TabFormatPreistabelle
             // textBoxZusatzpositionkennzeichen
             // 
             textBoxZusatzpositionkennzeichen.Anchor = System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right;
-            textBoxZusatzpositionkennzeichen.ReadOnly = true;
-            textBoxZusatzpositionkennzeichen.TabStop = false;
+            textBoxZusatzpositionkennzeichen.ReadOnly = false;
+            textBoxZusatzpositionkennzeichen.TabStop = true;
             textBoxZusatzpositionkennzeichen.Location = new System.Drawing.Point(216, 3);
             textBoxZusatzpositionkennzeichen.MaxLength = 1;
             textBoxZusatzpositionkennzeichen.Name = "textBoxZusatzpositionkennzeichen";
