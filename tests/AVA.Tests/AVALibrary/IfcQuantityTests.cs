@@ -130,5 +130,31 @@ namespace AVA.Tests.AVALibrary
             Assert.True(ae.IsSuccessful(), ae.PrintToString());
             Assert.Equal(new[] { "Wand 1" }, walls.Where(w => IdsPartFilter.Matches(spec, w, null)).Select(w => w.Name));
         }
+
+        /// <summary>An IDS file whose requirement limits a text's length (the facet carries its number in a value attribute).</summary>
+        [Fact]
+        public void IdsFileWithALengthRequirementLoadsWithItsLength()
+        {
+            var ae = new AvaError("IFC");
+            var walls = Load(ae).FileContent.Where(c => c.Category == ElementCategory.Wall).ToList();
+            var path = Path.Combine(_dir, "laenge.ids");
+            File.WriteAllText(path,
+                "<ids xmlns=\"http://standards.buildingsmart.org/IDS\" xmlns:xs=\"http://www.w3.org/2001/XMLSchema\"><info><title>Namen</title><version>1.0.0</version></info>" +
+                "<specifications><specification name=\"Namen\" ifcVersion=\"IFC4\"><applicability maxOccurs=\"unbounded\">" +
+                "<entity><name><simpleValue>IFCWALL</simpleValue></name></entity>" +
+                "<property><propertySet><simpleValue>Pset_WallCommon</simpleValue></propertySet>" +
+                "<baseName><simpleValue>IsExternal</simpleValue></baseName><value><simpleValue>true</simpleValue></value></property>" +
+                "</applicability><requirements><attribute><name><simpleValue>Name</simpleValue></name>" +
+                "<value><xs:restriction base=\"xs:string\"><xs:minLength value=\"3\"/><xs:maxLength value=\"20\"/></xs:restriction></value>" +
+                "</attribute></requirements></specification></specifications></ids>");
+
+            var spec = Assert.Single(IdsXmlHandler.Load(path, ae).Specifications.SpecificationList);
+
+            Assert.True(ae.IsSuccessful(), ae.PrintToString());
+            var length = Assert.Single(spec.Requirements.AttributeList).Value.Restriction;
+            Assert.Equal<int?>(3, length.MinLength);
+            Assert.Equal<int?>(20, length.MaxLength);
+            Assert.Equal(new[] { "Wand 1" }, walls.Where(w => IdsPartFilter.Matches(spec, w, null)).Select(w => w.Name));
+        }
     }
 }
