@@ -63,7 +63,7 @@ namespace LanbeVio.DataTypes.Mb
 		public MblHilfsberechnung(MblHilfsberechnung mr)
 			: base(mr)
 		{
-			Formula = mr.Formula.Copy();
+			Formula = mr.Formula?.Copy();
 			FormulaResult = mr.FormulaResult;
 			// Referenced lines are not carried over to the copy; they must be rebuilt with
 			// InitReferencedLines for the new context.
@@ -75,7 +75,7 @@ namespace LanbeVio.DataTypes.Mb
 		public MblHilfsberechnung(MblFormel mf)
 			: base(mf)
 		{
-			Formula = mf.Formula.Copy();
+			Formula = mf.Formula?.Copy();
 			FormulaResult = mf.FormulaResult;
 			Comment = mf.Comment;
 			IsExpanded = mf.IsExpanded;
@@ -91,7 +91,7 @@ namespace LanbeVio.DataTypes.Mb
 			}
 
 			base.Update(mbl);
-			Formula = mblR.Formula.Copy();
+			Formula = mblR.Formula?.Copy();
 			Comment = mblR.Comment;
 			IsExpanded = mblR.IsExpanded;
 		}
