@@ -7,6 +7,8 @@ using LanbeVio;
 using LanbeVio.DataTypes.Pos;
 using LanbeVio.DataTypes.Pos.Attributes;
 using LanbeVio.DataTypes.Pos.Structure;
+using LanbeVio.DataTypes.Pos.Text;
+using LanbeVio.DataTypes.Pos.Text.Luecke;
 using LanbeVio.Reporting;
 using LanbeVio.UiControls.DataGrid;
 using Xunit;
@@ -214,6 +216,34 @@ namespace AVA.Tests.AVAUI
 
             Assert.Equal(ProgramModule.Kostenschaetzung, _mw.Dc.CurrentModule);
             Assert.True(Grid.Columns["Stichwort"].Width >= 100, "width " + Grid.Columns["Stichwort"].Width);
+        }
+
+        /// <summary>
+        /// The gaps of one position edited for a bidder, as the main window opens them for the
+        /// position in the price comparison, and left with OK: the bidder's gap of the position
+        /// that repeats it with a Mehrfachkennzahl (its number longer by that mark) stays.
+        /// </summary>
+        [Fact]
+        public void GapsSavedForOnePositionKeepThoseOfItsRepeatedPosition()
+        {
+            ShowWithPositions();
+            var beton = _mw.Dc.Project.Positions.OfType<LeistungsPosition>().Single(p => p.Stichwort == "Beton");
+            beton.Positionsluecken.Add(new Positionsluecke(LueckenType.Bl, 1));
+            var repeated = new LeistungsPosition(beton) { Mehrfachkennzahl = "1" };
+            _mw.Dc.Project.Positions.Add(repeated);
+            var bidderGaps = new PositionsLueckenDictionary();
+            bidderGaps.Add(new Positionsluecke(LueckenType.Bl, 1) { Text = (LargeString)"Fabrikat A" }, beton.PosIndex);
+            bidderGaps.Add(new Positionsluecke(LueckenType.Bl, 1) { Text = (LargeString)"Fabrikat B" }, repeated.PosIndex);
+
+            using (var form = new FormPositionsluecken(_mw.Dc, _mw.Dc.Project, new PositionCollection { beton }, bidderGaps, null, Positionsluecke.Access.Bieterluecken, null))
+            {
+                form.Show();
+                FormDriver.All(form).OfType<Button>().Single(b => b.Text == "OK").PerformClick();
+            }
+
+            Assert.True(bidderGaps.Contains(repeated.PosIndex, "BL01"), "the repeated position's gap was removed");
+            Assert.Equal("Fabrikat B", (string)bidderGaps[PositionsLueckenDictionary.GetLueckenIndex(repeated.PosIndex, "BL01")].Text);
+            Assert.True(bidderGaps.Contains(beton.PosIndex, "BL01"));
         }
     }
 }
