@@ -73,6 +73,43 @@ namespace AVA.Tests.LanbeVio.Core
         }
 
         /// <summary>
+        /// The contact database's backup folder is full (20 backups) and the oldest backup is
+        /// restored: the backup of the current database rotates out another one, not the file
+        /// being restored, and the database gets the old contents.
+        /// </summary>
+        [Fact]
+        public async Task RestoringTheOldestContactBackupFromAFullFolderKeepsIt()
+        {
+            _f.Dc.ConfigSys.PathCompanies = Path.Combine(_f.Root, "Firmen");
+            Directory.CreateDirectory(_f.Dc.ConfigSys.PathCompanies);
+            var db = Path.Combine(_f.Dc.ConfigSys.PathCompanies, "Kontakte.cbd");
+            var bh = new BackupHandler(new AvaError("Sichern"));
+            bh.InitHandler();
+            for (var i = 1; i <= 20; i++)
+            {
+                File.WriteAllText(db, "Stand " + i);
+                bh.BackupCpyDb(db);
+            }
+            var backups = Directory.GetFiles(Path.Combine(Globals.PathBackup, BackupType.ContactDb.DirNames[0]));
+            Assert.Equal(20, backups.Length);
+            foreach (var backup in backups)
+                File.SetLastWriteTime(backup, DateTime.Now.AddMinutes(int.Parse(File.ReadAllText(backup).Substring(6)) - 30));
+            File.WriteAllText(db, "Stand 21");
+            var oldest = backups.Single(f => File.ReadAllText(f) == "Stand 1");
+
+            var ae = new AvaError("Wiederherstellen");
+            var restore = new BackupRestore(_f.Dc.ConfigSys, new BackUpRestoreFormCallback());
+            restore.EnterFileNamePopupRequested += (_, _) => restore.BackUpRestoreFormCallback.SelectedName = "Kontakte";
+            restore.FileExistsPopupRequested += (_, _) => restore.BackUpRestoreFormCallback.IsOverwritten = true;
+            var restored = await restore.Restore(_f.Dc, new BackupFileContactDb(oldest, File.GetLastWriteTime(oldest), null), ae);
+
+            Assert.True(ae.IsSuccessful(), ae.PrintToString());
+            Assert.Equal(db, restored);
+            Assert.Equal("Stand 1", File.ReadAllText(db));
+            Assert.True(File.Exists(oldest));
+        }
+
+        /// <summary>
         /// Saving under a new name rebuilds the project folder and keeps a recovery draft of the
         /// files it wrote in the private recovery folder; the list of drafts shows it and its
         /// export holds the saved project.
