@@ -128,6 +128,25 @@ namespace AVA.Tests.LanbeVio.Exchange
             Assert.Equal("<p>Beton <b>C25/30</b> liefern</p>", dc.Ptm.GetPositionstext(project, lp, ae, false).GetLangtext(lp.ContentId, ""));
         }
 
+        /// <summary>
+        /// The import dialog commits an import into the open LV on a copy of the project; an .onlv
+        /// read afterwards into that project still comes in without a finding.
+        /// </summary>
+        [Fact]
+        public void A2063ImportAfterAnImportIntoTheOpenLvKeepsTheLv()
+        {
+            var lv = MakeLv();
+            lv.Project.Kenndaten.Vorhaben = "Neubau";
+            var path = Export(lv, DataExchangeFileFormat.A2063, "lv.onlv");
+            var dc = NewDataControl();
+            dc.Project = new LvProjectData(dc.Project, true);
+
+            var (_, project, ae) = Import(DataExchangeFileFormat.A2063, path, dc);
+
+            Assert.True(ae.IsSuccessful(), ae.PrintToString());
+            Assert.Equal("01.0101", TheOnlyPosition(project).PrintPosNumber(false, "", false).Trim());
+        }
+
         [Fact]
         public void B2063KeepsNumberTextUnitAndQuantity()
         {
