@@ -81,19 +81,12 @@ namespace LanbeVio.DataTypes.Pos.Text.Luecke
     public bool Contains(Positionsluecke item) => _plDictionary.ContainsValue(item);
     public bool Contains(string lueckeIndex) => _plDictionary.ContainsKey(lueckeIndex);
 
-    /// <summary>
-    /// Skips the first arrayOffset values and writes the rest from array[0], so this behaves unlike
-    /// ICollection.CopyTo, which writes the whole list starting at array[arrayOffset].
-    /// </summary>
     public void CopyTo(Positionsluecke[] array, int arrayOffset)
     {
       int i = 0;
       foreach (Positionsluecke value in _plDictionary.Values)
       {
-        if (arrayOffset <= i)
-        {
-          array[i - arrayOffset] = value;
-        }
+        array[arrayOffset + i] = value;
         i++;
       }
     }
@@ -361,10 +354,7 @@ namespace LanbeVio.DataTypes.Pos.Text.Luecke
       int i = 0;
       foreach (Positionsluecke value in _plList)
       {
-        if (arrayOffset <= i)
-        {
-          array[i - arrayOffset] = value;
-        }
+        array[arrayOffset + i] = value;
         i++;
       }
     }
