@@ -137,8 +137,7 @@ namespace LanbeVio.DataTypes
 
         public bool Remove(string key)
         {
-            Dictionary.Remove(key);
-            return false;
+            return Dictionary.Remove(key);
         }
 
         /// <summary>
