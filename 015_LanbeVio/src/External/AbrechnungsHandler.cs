@@ -146,6 +146,7 @@ public class AbrechnungsHandler
             }
         };
         proc.Start();
+        proc.StandardOutput.ReadToEnd();
         // Blocks the caller until the billing module exits.
         proc.WaitForExit();
         proc.Dispose();
