@@ -410,7 +410,7 @@ public class AvaRuleFile : IManageableAvaCollectionItem, IAvaCollectionItem
                             {
                                 new PropertyMapping { Id = 0, PropertyName = "Reference", PropertyTargetName = "Reference" },
                                 new PropertyMapping { Id = 1, PropertyName = "IsExternal", PropertyTargetName = "IsExternal" },
-                                new PropertyMapping { Id = 2, PropertyName = "GrossPlannedArena", PropertyTargetName = "GrossPlannedArena" },
+                                new PropertyMapping { Id = 2, PropertyName = "GrossPlannedArea", PropertyTargetName = "GrossPlannedArena" },
                                 new PropertyMapping { Id = 3, PropertyName = "NetPlannedArea", PropertyTargetName = "NetPlannedArea" },
                                 new PropertyMapping { Id = 4, PropertyName = "PubliclyAccessible", PropertyTargetName = "PubliclyAccessible" },
                                 new PropertyMapping { Id = 5, PropertyName = "HandicapAccessible", PropertyTargetName = "HandicapAccessible" }
