@@ -42,9 +42,9 @@ namespace LanbeVio.DataTypes.Mb
 
 		private bool IsLocalValid1()
 		{
-			// The two angles together must not exceed π, or no third angle remains. Absolute
+			// The two angles together must stay below π, or no third angle remains. Absolute
 			// values let signed angles be checked as well.
-			return Math.Abs(Alpha.Radians) + Math.Abs(Gamma.Radians) <= 3.141592654m;
+			return Math.Abs(Alpha.Radians) + Math.Abs(Gamma.Radians) < 3.141592654m;
 		}
 
 		private bool IsLocalValid2()
