@@ -158,6 +158,33 @@ namespace AVA.Tests.AVAUI.Mb
             Assert.Contains("11,50", text);
         }
 
+        // A ramp of formula 143 (sloped approach, vertical sides) in the position's saved
+        // calculation, recalculated with Berechnen: hmax²/2 · b · (m−n), here 2²/2 · 3 · (2−1) = 6.
+        [Fact]
+        public void RampFormulaGivesItsVolume()
+        {
+            var dc = _driver.MakeLv();
+            var mauerwerk = Position(dc, "Mauerwerk");
+            var ramp = new Formel143();
+            foreach (var (value, entered) in new[] { (ramp.b, 3m), (ramp.m, 2m), (ramp.n, 1m), (ramp.H, 2m) })
+            {
+                value.IsSet = true;
+                value.Value = entered;
+            }
+            var mb = dc.Project.InitMengenberechnung();
+            mb.AddLine(new MblPosition(mauerwerk, ""), 1);
+            mb.AddLine(new MblFormel(false) { Formula = ramp }, 2);
+            using var form = new FormMbMain(dc);
+            form.Show();
+
+            Find<Button>(form, "buttonCalculate").PerformClick();
+            form.DialogResult = DialogResult.OK;
+            form.Close();
+
+            Assert.Empty(_driver.Messages);
+            Assert.Equal(6m, mauerwerk.Menge.GetSum(mauerwerk.Einheit, dc.Config.Mro));
+        }
+
         [Fact]
         public void MovedLineLeavesItsPlace()
         {
