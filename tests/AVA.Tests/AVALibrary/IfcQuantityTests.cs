@@ -3,6 +3,7 @@ using LanbeVio;
 using LanbeVio.DataTypes.Elements;
 using LanbeVio.DataTypes.Error;
 using LanbeVio.DataTypes.Ifc;
+using LanbeVio.DataTypes.Ifc.Space;
 using LanbeVio.DataTypes.Ifc.Wall;
 using LanbeVio.Logics;
 using LanbeVio.Logics.Ifc;
@@ -108,6 +109,40 @@ namespace AVA.Tests.AVALibrary
             tree.SelectedNode = tree.Nodes.Cast<TreeNode>().Single(n => n.Text == "Wand: Wand 1");
             Assert.Equal("Wand 1", browser.SelectedNodeText);
             Assert.True(Validator.CheckElementName(browser.SelectedNodeText).IsEmpty());
+        }
+
+        /// <summary>
+        /// A space whose Pset_SpaceCommon gives its gross planned area (GrossPlannedArea), checked
+        /// in the tree of the 3D quantity takeoff: the area is the element's Brutto-Nutzfläche.
+        /// </summary>
+        [Fact]
+        public void SpaceGrossPlannedAreaIsRead()
+        {
+            var lines = File.ReadAllLines(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DalneTra", "Data", "Wall4.ifc")).ToList();
+            var data = lines.IndexOf("DATA;");
+            lines.RemoveRange(data + 9, lines.IndexOf("ENDSEC;", data) - data - 9); // keeps the project, drops the wall
+            lines.InsertRange(data + 9, new[]
+            {
+                "#9=IFCSPACE('0BTBFw6f90Nfh9rP1dlXr2',#5,'Raum 1',$,$,$,$,'Buero',.ELEMENT.,.INTERNAL.,$);",
+                "#10=IFCPROPERTYSINGLEVALUE('GrossPlannedArea',$,IFCAREAMEASURE(42.5),$);",
+                "#11=IFCPROPERTYSET('2HBNyPNHD0tQQW5hXfGbMs',#5,'Pset_SpaceCommon',$,(#10));",
+                "#12=IFCRELDEFINESBYPROPERTIES('1Xr1m7d0X6UBo8Zj5Plsk1',#5,$,$,(#9),#11);",
+            });
+            var path = Path.Combine(_dir, "space.ifc");
+            File.WriteAllLines(path, lines);
+            var ae = new AvaError("IFC");
+            var dc = new DataControl();
+            dc.Em.InitElementManager(dc, new AvaError("Elemente"));
+            using var browser = new IfcContentBrowser();
+            browser.InitControl(dc);
+            // off this thread, whose window context the load's await would wait for
+            var (file, _) = Task.Run(() => browser.LoadFileAsync(dc, dc.Project, new IfcFileImportParams(path, dc.Em.GetAvaRuleFile("", ae)), ae)).GetAwaiter().GetResult();
+            browser.CheckIds([file.FileContent.Single(c => c.Category == ElementCategory.Space).ElementId], true);
+
+            var united = browser.ReadSelectedTreeContent(ae);
+
+            Assert.True(ae.IsSuccessful(), ae.PrintToString());
+            Assert.Equal(42.5m, united.Properties[AvaElementPropertySpaceConst.GrossPlannedArena.Name].Value.StringToDecimalInternal());
         }
 
         /// <summary>The IDS filter of the element list: only the walls the rule of the IDS file applies to.</summary>
