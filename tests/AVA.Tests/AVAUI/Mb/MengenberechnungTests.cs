@@ -185,6 +185,36 @@ namespace AVA.Tests.AVAUI.Mb
             Assert.Equal(6m, mauerwerk.Menge.GetSum(mauerwerk.Einheit, dc.Config.Mro));
         }
 
+        // Formula 390 from polar coordinates: four points 1 m from the station at the azimuths
+        // 0°, 270°, 180° and 90° are the corners of a square of 2 m2.
+        [Fact]
+        public void PolygonFromAzimuthsInDegreesGivesItsArea()
+        {
+            var dc = _driver.MakeLv();
+            var mauerwerk = Position(dc, "Mauerwerk");
+            var polygon = new Formel390();
+            polygon.n.IsSet = polygon.k.IsSet = true;
+            polygon.n.Value = 4;
+            polygon.k.Value = 0;
+            polygon.Typ = Enumerable.Range(0, 4).Select(_ => new CharMb()).ToArray();
+            polygon.Nr = Enumerable.Range(1, 4).Select(i => new IntMb { IsSet = true, Value = i }).ToArray();
+            polygon.r = Enumerable.Range(0, 4).Select(_ => new DecimalMb { IsSet = true, Value = 1m }).ToArray();
+            polygon.Azimut = new[] { 0m, 270m, 180m, 90m }.Select(a => new WinkelMb { IsSet = true, Value = a }).ToArray();
+            polygon.Zenit = Enumerable.Range(0, 4).Select(_ => new WinkelMb()).ToArray();
+            var mb = dc.Project.InitMengenberechnung();
+            mb.AddLine(new MblPosition(mauerwerk, ""), 1);
+            mb.AddLine(new MblFormel(false) { Formula = polygon }, 2);
+            using var form = new FormMbMain(dc);
+            form.Show();
+
+            Find<Button>(form, "buttonCalculate").PerformClick();
+            form.DialogResult = DialogResult.OK;
+            form.Close();
+
+            Assert.Empty(_driver.Messages);
+            Assert.Equal(2m, mauerwerk.Menge.GetSum(mauerwerk.Einheit, dc.Config.Mro));
+        }
+
         [Fact]
         public void MovedLineLeavesItsPlace()
         {
