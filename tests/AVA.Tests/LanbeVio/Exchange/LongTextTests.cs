@@ -56,5 +56,20 @@ namespace AVA.Tests.LanbeVio.Exchange
             Assert.Equal(LueckenType.Al.ShortDisplay, gap.Typ.ShortDisplay);
             Assert.Contains("Muster", (string)gap.Text);
         }
+
+        [Fact]
+        public void ColouredAndEnlargedWordsKeepTheirFormatWithoutCompatibilityMode()
+        {
+            var ae = new AvaError("Text");
+            // The LV import's compatibility mode unticked: colours and sizes are taken over.
+            var pp = new ParseParams(new IRefItem("Test"), ae) { CompatibilityMode = false };
+            const string text = "<p>Beton <span style=\"color:red\">rot</span> und <span style=\"font-size:14pt\">gross</span></p>";
+
+            Export.FromInternal(text, pp, out FText gaeb);
+            string back = Import.ToInternal(gaeb, pp);
+
+            Assert.Contains("<span style=\"color:red\">rot</span>", back);
+            Assert.Contains("<span style=\"font-size:14pt\">gross</span>", back);
+        }
     }
 }
