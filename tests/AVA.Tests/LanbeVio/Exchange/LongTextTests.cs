@@ -71,5 +71,16 @@ namespace AVA.Tests.LanbeVio.Exchange
             Assert.Contains("<span style=\"color:red\">rot</span>", back);
             Assert.Contains("<span style=\"font-size:14pt\">gross</span>", back);
         }
+
+        [Fact]
+        public void EveryCellOfARightAlignedTableRowStaysRightAligned()
+        {
+            var ae = new AvaError("Text");
+            const string text = "<table><tr align=\"right\" style=\"font-size:10pt\"><td>a</td><td>b</td><td>c</td></tr></table>";
+
+            string back = RoundTrip(text, ae);
+
+            Assert.Equal("<table border=\"1\"><tr><td align=\"right\">a</td><td align=\"right\">b</td><td align=\"right\">c</td></tr></table>", back);
+        }
     }
 }
