@@ -82,5 +82,13 @@ namespace AVA.Tests.LanbeVio.Exchange
 
             Assert.Equal("<table border=\"1\"><tr><td align=\"right\">a</td><td align=\"right\">b</td><td align=\"right\">c</td></tr></table>", back);
         }
+
+        [Fact]
+        public void ACentredBlockKeepsItsAlignmentWhenTheTextIsRead()
+        {
+            const string text = "<p>Vorbemerkung</p><div style=\"align:center\">Mitte</div>";
+
+            Assert.Equal(text, Normalized(text));
+        }
     }
 }
