@@ -1,6 +1,13 @@
+using AVALibrary.LbUi;
+using AVALibrary.PrintUi.TabPrint;
 using AVAUI.Misc;
 using AVAUI.Print;
 using Baukoordination;
+using LanbeVio;
+using LanbeVio.DataTypes.Error;
+using LanbeVio.DataTypes.Lb;
+using LanbeVio.DataTypes.Pos;
+using LanbeVio.DataTypes.Pos.Attributes;
 using Xunit;
 using static AVA.Tests.AVAUI.Mb.FormDriver;
 
@@ -36,6 +43,44 @@ namespace AVA.Tests.AVAUI
             _mw.Answer<FormPrintPreistabelle>(() => _mw.Click("menuDruckenSchaetzpreise"), d => Find<Button>(d, "buttonCancel").PerformClick());
 
             Assert.Empty(_mw.Messages);
+        }
+
+        [Fact]
+        public void PriceTablePrintShowsTheStoredTradeGroupsSelected()
+        {
+            _mw.Show();
+            // a text book with the trade groups 01 and 02, a text in m2 under each, chosen in the main window
+            var lb = new Leistungsbuch(_mw.Dc.ConfigSys.PathTexts) { Nummer = "77" };
+            foreach (var lg in new[] { "01", "02" })
+            {
+                var group = new Positionstext(lb, lg, null, null, null, null, null, null);
+                group.SetKurztext("Gruppe " + lg);
+                var text = new Positionstext(lb, lg, null, null, null, null, "01", null, true);
+                text.SetKurztext("Text " + lg);
+                text.SetEinheit(new EinheitClass("m2"));
+                _mw.Dc.Ptm.AddPosToStash(group);
+                _mw.Dc.Ptm.AddPosToStash(text);
+            }
+            var ae = new AvaError("Leistungsbuch");
+            Task.Run(() => _mw.Dc.Ptm.CommitNewLb(lb, ae)).GetAwaiter().GetResult();
+            Globals.LbDictionary[lb.Nummer] = lb;
+            var box = Find<TextBox>(_mw.Field<LbSelector>("lbSelector"), "textBoxLbNumber");
+            box.Focus();
+            box.Text = "77";
+            _mw.Form.dataGridViewMain.Focus();
+            MainWindow.WaitFor(() => _mw.Dc.Project.SelectedLb?.Nummer == "77", 5, "for the text book");
+            _mw.Dc.Config.DpPreistabelle.SelectedLgs = ["02"];
+
+            // Drucken → Schätzpreise...: the trade group chosen last time is selected again, and
+            // Abbrechen asks nothing
+            _mw.Answer<FormPrintPreistabelle>(() => _mw.Click("menuDruckenSchaetzpreise"), d =>
+            {
+                Assert.Equal(new[] { "02" }, Find<TabPrintPreistabelle>(d, "tabPrintPreistabelle").SelectedLgs);
+                Find<Button>(d, "buttonCancel").PerformClick();
+            });
+
+            Assert.Empty(_mw.Messages);
+            Assert.Equal(new[] { "02" }, _mw.Dc.Config.DpPreistabelle.SelectedLgs);
         }
     }
 }
