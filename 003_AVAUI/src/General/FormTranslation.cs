@@ -143,6 +143,8 @@ public class FormTranslation : AvaForm
         {
             Application.DoEvents();
         }
+        if (task.IsFaulted)
+            _aeTranslation.OnError(task.Exception.GetBaseException());
 
         _lengthyOp.Close();
         AvaError.ShowReportWhenError(Dc, "Fehler beim Speichern der Übersetzungstexte", _aeTranslation, true);
