@@ -23,6 +23,7 @@ namespace AVALibrary.PrintUi.TabPrint
     {
         private readonly SpiegelSharedPrintOptions _sharedOptions;
         public LanbeVio.DataTypes.Project.Spiegel.Variantengruppe CurrentVg;
+        private bool _keepCurrentVg;
         /// <summary>
         /// This error sink is the default until SetForm or SaveForm supplies the caller's.
         /// </summary>
@@ -118,7 +119,8 @@ namespace AVALibrary.PrintUi.TabPrint
             _dc = dc;
             _ae = ae;
 
-            CurrentVg = dc.Project.CurrentVariantengruppe;
+            if (!_keepCurrentVg)
+                CurrentVg = dc.Project.CurrentVariantengruppe;
 
             // While this flag is set, the change handlers below skip ResetForm. Setting checkboxes
             // here would otherwise re-enter SetForm. If _dp is the wrong type, the method returns
@@ -340,7 +342,9 @@ namespace AVALibrary.PrintUi.TabPrint
         private void ResetForm()
         {
             SaveForm(_dp, _ae);
+            _keepCurrentVg = true;
             SetForm(_dc, _dp, _ae);
+            _keepCurrentVg = false;
         }
 
         private void ComboBoxVarianteOnValueChanged(object sender,

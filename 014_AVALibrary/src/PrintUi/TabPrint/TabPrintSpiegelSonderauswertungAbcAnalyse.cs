@@ -26,6 +26,7 @@ public partial class TabPrintSpiegelSonderauswertungAbcAnalyse : AvaUserControl,
 {
     private readonly SpiegelSharedPrintOptions _sharedOptions;
     public Variantengruppe CurrentVg;
+    private bool _keepCurrentVg;
 
     public BieterSpiegel CurrentBieter;
     private AvaError _ae = new("Druckoptionen Spiegel-Sonderauswertung");
@@ -72,7 +73,8 @@ public partial class TabPrintSpiegelSonderauswertungAbcAnalyse : AvaUserControl,
 
         _dc = dc;
         _ae = ae;
-        CurrentVg = _dc.Project.CurrentVariantengruppe;
+        if (!_keepCurrentVg)
+            CurrentVg = _dc.Project.CurrentVariantengruppe;
         // Set only after the parameter type check. If the parameters are of the wrong type, the
         // flag keeps its previous value.
         FormIsLoading = true;
@@ -260,7 +262,9 @@ public partial class TabPrintSpiegelSonderauswertungAbcAnalyse : AvaUserControl,
     private void ResetForm()
     {
         SaveForm(_dp, _ae);
+        _keepCurrentVg = true;
         SetForm(_dc, _dp, _ae);
+        _keepCurrentVg = false;
     }
 
     private void checkBoxAbwAbs_CheckedChanged(object sender, EventArgs e)

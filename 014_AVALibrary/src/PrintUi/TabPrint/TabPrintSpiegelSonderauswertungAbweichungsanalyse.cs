@@ -31,6 +31,7 @@ public class TabPrintSpiegelSonderauswertungAbweichungsanalyse : AvaUserControl,
     private readonly SpiegelSharedPrintOptions _sharedOptions;
     public BieterSpiegel CurrentBieter;
     public Variantengruppe CurrentVg;
+    private bool _keepCurrentVg;
     private DataControl _dc;
     private DruckParamsPositionSpiegelSonderauswertung _dp;
 
@@ -91,7 +92,8 @@ public class TabPrintSpiegelSonderauswertungAbweichungsanalyse : AvaUserControl,
         checkBoxAbsDev.Text = string.Format(new ComponentResourceManager(typeof(TabPrintSpiegelSonderauswertungAbweichungsanalyse)).GetString("AbsoluteDeviationCaption"), LocalizationManager.GetCurrencyById(dc.Config.Currency).PrintAppearance);
 
         _ae = ae;
-        CurrentVg = _dc.Project.CurrentVariantengruppe;
+        if (!_keepCurrentVg)
+            CurrentVg = _dc.Project.CurrentVariantengruppe;
         // FormIsLoading stays true until the end of SetForm, so the handlers fired by the
         // assignments below neither call ResetForm nor raise DataChanged.
         FormIsLoading = true;
@@ -291,7 +293,9 @@ public class TabPrintSpiegelSonderauswertungAbweichungsanalyse : AvaUserControl,
     private void ResetForm()
     {
         SaveForm(_dp, _ae);
+        _keepCurrentVg = true;
         SetForm(_dc, _dp, _ae);
+        _keepCurrentVg = false;
     }
     #endregion
 

@@ -41,6 +41,7 @@ public class TabPrintSpiegelSonderauswertungEinheitFilter : AvaUserControl, IPri
     private DruckParamsPositionSpiegelSonderauswertung? _dp;
 
     public Variantengruppe? CurrentVg;
+    private bool _keepCurrentVg;
 
     private StructureInfoResult? _sir;
 
@@ -87,7 +88,8 @@ public class TabPrintSpiegelSonderauswertungEinheitFilter : AvaUserControl, IPri
         _dp = dp2;
         _dc = dc;
         _ae = ae;
-        CurrentVg = dc.Project.CurrentVariantengruppe;
+        if (!_keepCurrentVg)
+            CurrentVg = dc.Project.CurrentVariantengruppe;
 
         // This stays true while the controls are set from code. The change handlers check it and
         // return, so they do not start a ResetForm while the form is loading.
@@ -272,7 +274,9 @@ public class TabPrintSpiegelSonderauswertungEinheitFilter : AvaUserControl, IPri
     private void ResetForm()
     {
         SaveForm(_dp!, _ae);
+        _keepCurrentVg = true;
         SetForm(_dc!, _dp!, _ae);
+        _keepCurrentVg = false;
     }
 
 

@@ -31,6 +31,7 @@ namespace AVALibrary.PrintUi.TabPrint
         private readonly SpiegelSharedPrintOptions _sharedOptions;
         private readonly CheckBox _checkBoxUlgSumRel;
         public Variantengruppe CurrentVg;
+        private bool _keepCurrentVg;
 
         #region Events
 
@@ -116,7 +117,8 @@ namespace AVALibrary.PrintUi.TabPrint
             // every call. After ResetForm it therefore reflects the values SaveForm just stored.
             InitList();
 
-            CurrentVg = _dc.Project.CurrentVariantengruppe;
+            if (!_keepCurrentVg)
+                CurrentVg = _dc.Project.CurrentVariantengruppe;
 
             // Suppresses the change handlers while controls are filled from the params. Without
             // it, setting checkBoxEinschraenken or the group selector here would call ResetForm
@@ -488,7 +490,9 @@ namespace AVALibrary.PrintUi.TabPrint
         private void ResetForm()
         {
             SaveForm(_dp, _ae);
+            _keepCurrentVg = true;
             SetForm(_dc, _dp, _ae);
+            _keepCurrentVg = false;
         }
 
         #endregion Functions
