@@ -150,6 +150,24 @@ namespace AVA.Tests.AVAUI
             Assert.Contains("Anker", (string)putz.Notiz);
         }
 
+        /// <summary>Two positions with different tax rates edited together: each keeps its own rate.</summary>
+        [Fact]
+        public void DifferentTaxRatesSelectedTogetherAreKept()
+        {
+            ShowWithPositions();
+            _mw.Dc.Config.Taxes.Add(new global::LanbeVio.DataTypes.Preis.Tax.TaxItem(1, 10m));
+            var beton = _mw.Dc.Project.Positions.OfType<LeistungsPosition>().Single(p => p.Stichwort == "Beton");
+            var putz = _mw.Dc.Project.Positions.OfType<LeistungsPosition>().Single(p => p.Stichwort == "Putz");
+            beton.TaxId = 0;
+            putz.TaxId = 1;
+
+            Grid.SelectIndexes([beton.PosIndex, putz.PosIndex]);
+            _mw.Field<Button>("buttonEdit").PerformClick();
+
+            Assert.Equal(0, beton.TaxId);
+            Assert.Equal(1, putz.TaxId);
+        }
+
         /// <summary>A Hauptgruppe copied under its own number: the copy's dialog refuses OK and stays open.</summary>
         [Fact]
         public void AHauptgruppeCopiedUnderItsOwnNumberIsRefused()
