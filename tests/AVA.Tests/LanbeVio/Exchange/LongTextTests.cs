@@ -6,6 +6,7 @@ using LanbeVio.DataTypes.Pos.Text.Luecke;
 using LanbeVio.FileOperations.Dtr.Gaeb.Def;
 using LanbeVio.Logics.Parser;
 using Xunit;
+using GaebImage = LanbeVio.FileOperations.Dtr.Gaeb.Def.TextContent.Image;
 
 namespace AVA.Tests.LanbeVio.Exchange
 {
@@ -90,5 +91,34 @@ namespace AVA.Tests.LanbeVio.Exchange
 
             Assert.Equal(text, Normalized(text));
         }
+
+        [Fact]
+        public void PictureNarrowerThanAnInchKeepsItsWidth()
+        {
+            var ae = new AvaError("Text");
+            var dir = Path.Combine(Path.GetTempPath(), "longtext-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            try
+            {
+                var file = Path.Combine(dir, "Detail.png");
+                using (var bitmap = new System.Drawing.Bitmap(100, 100))
+                    bitmap.Save(file, System.Drawing.Imaging.ImageFormat.Png);
+
+                // a picture 20 mm wide goes into the GAEB text with its width in pixels
+                Export.FromInternal($"<p><img src=\"{file}\" width=\"20\" height=\"20\" imgAlign=\"Left\"/></p>", new ParseParams(new IRefItem("Test"), ae), out FText text);
+
+                var picture = Assert.Single(Contents(text.content).OfType<GaebImage>());
+                using var stream = new MemoryStream(picture.buffer);
+                using var written = System.Drawing.Image.FromStream(stream);
+                Assert.Equal((int)(20 / 25.4M * (decimal)written.HorizontalResolution), picture.width.Value.Value);
+            }
+            finally
+            {
+                Directory.Delete(dir, true);
+            }
+        }
+
+        private static IEnumerable<TextContent> Contents(IEnumerable<TextContent> content) =>
+            content?.SelectMany(c => new[] { c }.Concat(Contents(c.GetType().GetField("content")?.GetValue(c) as IEnumerable<TextContent>))) ?? [];
     }
 }
