@@ -32,6 +32,7 @@ namespace AVALibrary.PrintUi.TabPrint
 		#region Public fields & Properties
 
 		public Variantengruppe CurrentVg;
+		private bool _keepCurrentVg;
 		public bool FormIsLoading { get; set; }
 
 		private AvaError _ae = new AvaError(Resources.TabPrint_OptionsKostenschaetzung);
@@ -91,7 +92,9 @@ namespace AVALibrary.PrintUi.TabPrint
 				return;
 			}
 			_dc = dc;
-			CurrentVg = _dc.Project.CurrentVariantengruppe;
+			// ResetForm keeps a chosen variant; with none (all variants) the project's is taken.
+			if (!_keepCurrentVg || CurrentVg == null)
+				CurrentVg = _dc.Project.CurrentVariantengruppe;
 			_ae = ae;
 
 			// Suppresses the change handlers, which would otherwise save or reset the form while
@@ -252,7 +255,9 @@ namespace AVALibrary.PrintUi.TabPrint
 #pragma warning disable CS8604
 			SaveForm(_dp, _ae);
 			ReInit(_dp);
+			_keepCurrentVg = true;
 			SetForm(_dc, _dp, _ae);
+			_keepCurrentVg = false;
 #pragma warning restore CS8604
 		}
 		#endregion Form events & control
