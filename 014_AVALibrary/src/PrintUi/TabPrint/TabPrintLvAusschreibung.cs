@@ -38,6 +38,7 @@ public class TabPrintLvAusschreibung : AvaUserControl, IPrintOptionsInterface
 
     private AvaError _ae = new(Res.TabPrint_OptionsAusschreibung);
     public Variantengruppe CurrentVg;
+    private bool _keepCurrentVg;
     private DataControl _dc;
     private DruckParamsPositionLvAusschreibung _dp;
     private bool _akzAreExisting;
@@ -131,7 +132,8 @@ public class TabPrintLvAusschreibung : AvaUserControl, IPrintOptionsInterface
 
         _dc = dc;
         _ae = ae;
-        CurrentVg = _dc.Project.CurrentVariantengruppe;
+        if (!_keepCurrentVg)
+            CurrentVg = _dc.Project.CurrentVariantengruppe;
         _akzAreExisting = _dc.Project.AkzCol.Count > 0;
         // Uses the Mengen box as it is before PrintMenge is loaded below; if loading changes that
         // box, its CheckedChanged handler recomputes this.
@@ -370,7 +372,15 @@ public class TabPrintLvAusschreibung : AvaUserControl, IPrintOptionsInterface
     {
         SaveForm(_dp, _ae);
         ReInit(_dp);
-        SetForm(_dc, _dp, _ae);
+        _keepCurrentVg = true;
+        try
+        {
+            SetForm(_dc, _dp, _ae);
+        }
+        finally
+        {
+            _keepCurrentVg = false;
+        }
         FormValueUpdated?.Invoke(this, EventArgs.Empty);
     }
 
