@@ -171,18 +171,8 @@ namespace AVA.Tests.AVAUI.Mb
                 value.IsSet = true;
                 value.Value = entered;
             }
-            var mb = dc.Project.InitMengenberechnung();
-            mb.AddLine(new MblPosition(mauerwerk, ""), 1);
-            mb.AddLine(new MblFormel(false) { Formula = ramp }, 2);
-            using var form = new FormMbMain(dc);
-            form.Show();
 
-            Find<Button>(form, "buttonCalculate").PerformClick();
-            form.DialogResult = DialogResult.OK;
-            form.Close();
-
-            Assert.Empty(_driver.Messages);
-            Assert.Equal(6m, mauerwerk.Menge.GetSum(mauerwerk.Einheit, dc.Config.Mro));
+            Assert.Equal(6m, CalculatedQuantity(dc, mauerwerk, ramp));
         }
 
         // Formula 390 from polar coordinates: four points 1 m from the station at the azimuths
@@ -201,9 +191,16 @@ namespace AVA.Tests.AVAUI.Mb
             polygon.r = Enumerable.Range(0, 4).Select(_ => new DecimalMb { IsSet = true, Value = 1m }).ToArray();
             polygon.Azimut = new[] { 0m, 270m, 180m, 90m }.Select(a => new WinkelMb { IsSet = true, Value = a }).ToArray();
             polygon.Zenit = Enumerable.Range(0, 4).Select(_ => new WinkelMb()).ToArray();
+
+            Assert.Equal(2m, CalculatedQuantity(dc, mauerwerk, polygon));
+        }
+
+        // The position's saved calculation holds the formula line under it; Berechnen, then OK.
+        private decimal CalculatedQuantity(DataControl dc, LeistungsPosition position, Formel formula)
+        {
             var mb = dc.Project.InitMengenberechnung();
-            mb.AddLine(new MblPosition(mauerwerk, ""), 1);
-            mb.AddLine(new MblFormel(false) { Formula = polygon }, 2);
+            mb.AddLine(new MblPosition(position, ""), 1);
+            mb.AddLine(new MblFormel(false) { Formula = formula }, 2);
             using var form = new FormMbMain(dc);
             form.Show();
 
@@ -212,7 +209,7 @@ namespace AVA.Tests.AVAUI.Mb
             form.Close();
 
             Assert.Empty(_driver.Messages);
-            Assert.Equal(2m, mauerwerk.Menge.GetSum(mauerwerk.Einheit, dc.Config.Mro));
+            return position.Menge.GetSum(position.Einheit, dc.Config.Mro);
         }
 
         [Fact]
