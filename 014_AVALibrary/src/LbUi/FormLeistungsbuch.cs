@@ -465,7 +465,9 @@ namespace AVALibrary.LbUi
 
         private void SaveStruktur()
         {
-            _lbWork.BasedOnNorm = comboBoxNorm.Value;
+            // A book without a norm (None) is not offered by the selector, which then shows no
+            // selection; the book keeps its norm rather than getting none at all (null).
+            _lbWork.BasedOnNorm = comboBoxNorm.Value ?? _lbWork.BasedOnNorm;
             lbGliederungControl.SaveGliederung(_lbWork.Structure);
         }
 

@@ -174,6 +174,53 @@ namespace AVA.Tests.AVAUI
             Assert.Equal("Teil 2", _mw.Dc.Project.LocalLBs["#1"].Kenndaten.BezTeilausgabe);
         }
 
+        /// <summary>
+        /// A shared book without a norm (as one converted from the old format may be) is edited from
+        /// the text-book browser's book overview: its new name is saved.
+        /// </summary>
+        [Fact]
+        public void ASharedTextBookWithoutNormKeepsItsEditedName()
+        {
+            _mw.Show();
+            TextBook("77", "Mauerwerk 25 cm");
+            ChooseTextBook("77");
+            FormDriver.Find<Button>(_mw.Field<PosAddControl>("posAddControl"), "buttonPos").PerformClick();
+            FormPositionSelection browser = null;
+            MainWindow.WaitFor(() => (browser = Application.OpenForms.OfType<FormPositionSelection>().FirstOrDefault()) is { IsLoading: false }, 20, "for the text-book browser");
+
+            _mw.Answer<FormLeistungsbuchOverview>(() => FormDriver.Find<Button>(FormDriver.Find<LbSelector>(browser, "lbSelector"), "buttonLb").PerformClick(), o =>
+            {
+                try
+                {
+                    var edit = FormDriver.Find<Button>(o, "buttonEdit");
+                    MainWindow.WaitFor(() => edit.Enabled, 10, "for the edit button");
+                    _mw.Answer<FormLeistungsbuch>(() => edit.PerformClick(), f =>
+                    {
+                        try
+                        {
+                            var name = FormDriver.Find<TextBox>(FormDriver.Find<TabPage>(f, "tabPageKenndaten"), "textBoxBezeichnung");
+                            name.Focus();
+                            name.Text = "Mauerwerk neu";
+                            FormDriver.Find<Button>(f, "buttonOkay").PerformClick();
+                        }
+                        finally
+                        {
+                            // an OK the dialog refused leaves it open: it is closed without its save question
+                            if (!f.IsDisposed && f.Visible) f.DialogResult = DialogResult.OK;
+                        }
+                    });
+                }
+                finally
+                {
+                    o.Close();
+                }
+            });
+            browser.Close();
+
+            Assert.Empty(_mw.Messages);
+            Assert.Equal("Mauerwerk neu", Globals.LbDictionary["77"].Kenndaten.Bezeichnung);
+        }
+
         /// <summary>The LV's positions: number and short text.</summary>
         private string[] Lv() =>
             _mw.Dc.Project.Positions.Cast<Position>().Select(p => p.PosIndex + " " + p.Stichwort).ToArray();
