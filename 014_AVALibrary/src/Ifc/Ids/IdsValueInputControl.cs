@@ -266,15 +266,9 @@ namespace AVALibrary.Ifc.Ids
                     comboBoxColumn.DataSource = values;
                 }
             }
-            else if (dataGridViewMultiValue.Columns.Count > 0
-                && dataGridViewMultiValue.Columns[0] is DataGridViewComboBoxColumn)
+            else
             {
-                ReplaceValueColumn(new DataGridViewTextBoxColumn
-                {
-                    DataPropertyName = dataGridViewMultiValue.Columns[0].DataPropertyName,
-                    HeaderText = dataGridViewMultiValue.Columns[0].HeaderText,
-                    Name = dataGridViewMultiValue.Columns[0].Name,
-                });
+                RevertValueColumnToText();
             }
             // Same detach-then-attach rule, so repeated calls keep at most one validator on the
             // grid.
@@ -312,6 +306,12 @@ namespace AVALibrary.Ifc.Ids
             LanbeVio.UiControls.FormUtils.SetAutoCompleteTextbox(textBoxSimple, null);
             textBoxSimple.Leave -= TextBoxSimple_LeaveValidate;
 
+            RevertValueColumnToText();
+            dataGridViewMultiValue.CellValidating -= DataGridViewMultiValue_CellValidating;
+        }
+
+        private void RevertValueColumnToText()
+        {
             if (dataGridViewMultiValue.Columns.Count > 0
                 && dataGridViewMultiValue.Columns[0] is DataGridViewComboBoxColumn)
             {
@@ -323,7 +323,6 @@ namespace AVALibrary.Ifc.Ids
                 };
                 ReplaceValueColumn(textBoxColumn);
             }
-            dataGridViewMultiValue.CellValidating -= DataGridViewMultiValue_CellValidating;
         }
 
         private void ReplaceValueColumn(DataGridViewColumn column)
