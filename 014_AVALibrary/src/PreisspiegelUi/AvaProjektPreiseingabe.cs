@@ -46,7 +46,6 @@ public partial class AvaProjektPreiseingabe : AvaUserControl
     private LvProjectData _project;
     private ProjectConfig _prjConfig;
     private PositionPreisCollection _positionPreise;
-    private PositionPreisCollection _calcPreise;
     private NachlassCollection _nachlaesse;
     private List<string> _posNumbersInDataGrid;
     private InputPreis _currentInputPreis;
@@ -603,16 +602,14 @@ public partial class AvaProjektPreiseingabe : AvaUserControl
             calcPreise.Add(preis);
         }
 
-        _calcPreise = calcPreise;
-        await Task.Run(UpdateCalculation);
+        await Task.Run(() => UpdateCalculation(calcPreise));
 
         UpdateCalculationInUi();
     }
 
-    private void UpdateCalculation()
+    private void UpdateCalculation(PositionPreisCollection positionPreise)
     {
         // Both results are rebuilt on every run. _clvOgUnited stays empty unless OGs are united.
-        var positionPreise = _calcPreise;
         _clv = new();
         _clv.CalculateLeistungsverzeichnis(_project.CurrentVariantengruppe, LocalizationManager.GetCurrencyById(_prjConfig.Currency), _project.Positions, positionPreise, checkBoxNachlaesse.Visible && checkBoxNachlaesse.Checked ? _nachlaesse : new NachlassCollection(), _project.Varianten.ToDictionary(), _bieter, new SettingsCalculation(_dc.Config.Taxes, _dc.Config.Mro, _dc.Config.Currency));
 
