@@ -38,6 +38,11 @@ public abstract class SimpleXmlParser
         Doc = new XmlDocument();
 
         var root = Doc.CreateElement("doc");
+        Ae = ae;
+        AktNode = null;
+        AttribNode = null;
+        BAttribSet = false;
+        BMixedContent = false;
 
         try
         {
@@ -56,21 +61,12 @@ public abstract class SimpleXmlParser
             catch (Exception e)
             {
                 ae?.OnError("XML Parsing", ErrorType.Error, e.Message);
-                Ae = ae;
-                AktNode = null;
-                AttribNode = null;
-                BAttribSet = false;
-                BMixedContent = false;
                 return;
             }
         }
 
         Doc.AppendChild(root);
-        Ae = ae;
         AktNode = Doc.DocumentElement;
-        AttribNode = null;
-        BAttribSet = false;
-        BMixedContent = false;
     }
 
     //---------------------------------------------------------------------------
