@@ -856,8 +856,6 @@ public class XsRestriction
     /// The lengths are serialized through the value-attribute elements below; a missing length
     /// gives null there and is not written as an element.
     /// </summary>
-    public bool ShouldSerializeMinLength() => MinLength.HasValue;
-
     [XmlElement("minLength", Namespace = "http://www.w3.org/2001/XMLSchema")]
     public XsValueElement MinLengthElement
     {
@@ -874,8 +872,6 @@ public class XsRestriction
         get => MaxLength.HasValue ? new XsValueElement { Value = MaxLength.Value.ToString(CultureInfo.InvariantCulture) } : null;
         set => MaxLength = int.TryParse(value?.Value, NumberStyles.Integer, CultureInfo.InvariantCulture, out var n) ? n : null;
     }
-
-    public bool ShouldSerializeMaxLength() => MaxLength.HasValue;
 
     [XmlElement("minInclusive", Namespace = "http://www.w3.org/2001/XMLSchema")]
     public XsValueElement MinInclusive { get; set; }
