@@ -61,7 +61,7 @@ public partial class FormProjektdatenGaeb : AvaForm
             return;
         }
 
-        if ( IsDirty && DialogResult == DialogResult.Cancel )
+        if ( DialogResult == DialogResult.Cancel )
         {
             var result = AvaMessageBox.Show( Properties.Resources.DefaultQSaveChanges, ProductConfig.Instance.ProgramName, MessageBoxButtons.YesNoCancel,
                                              MessageBoxIcon.Question );
