@@ -152,7 +152,7 @@ namespace AVAAbrechnung.Print
         {
             TabDrucktexte.CommitData();
             
-            Dc.Config.HeaderFooter = new ProjectConfig(_pcc).HeaderFooter;
+            Dc.Config.HeaderFooter = new HeaderFooterInfo(_pcc.HeaderFooter);
             Dc.Config.DpAbreAusmassblatt = _dp;
             // After a commit the stored object becomes the new baseline and a fresh copy takes
             // further edits, so IsDirty is false again and later edits don't alter what Dc.Config
