@@ -468,36 +468,37 @@ namespace LanbeVio.DataTypes.Ifc
             switch (this.Type)
             {
                 case AvaElementProperty.PropertyType.Number:
+                    var intPart = (int)((decimal)LanbeVio.Logics.ConvertUtils.StringToInt(value) * factor);
                     if (this.StackMode == PropertyStackMode.Add)
                     {
                         // Add mode assumes ValueObject is still a single int, and the cast throws
                         // if it is a List<int>.
-                        this.ValueObject = (int)this.ValueObject + (int)((decimal)LanbeVio.Logics.ConvertUtils.StringToInt(value) * factor);
+                        this.ValueObject = (int)this.ValueObject + intPart;
                     }
                     else if (this.ValueObject is List<int> il)
-                    { il.Add((int)((decimal)LanbeVio.Logics.ConvertUtils.StringToInt(value) * factor)); }
+                    { il.Add(intPart); }
                     else
                     {
                         // The first value goes through text so that a stored string is converted
                         // as well.
                         var tmpvalue = LanbeVio.Logics.ConvertUtils.StringToInt(this.ValueObject.ToString());
-                        this.ValueObject = new List<int> { tmpvalue, (int)((decimal)LanbeVio.Logics.ConvertUtils.StringToInt(value) * factor) };
+                        this.ValueObject = new List<int> { tmpvalue, intPart };
                     }
                     break;
                 case AvaElementProperty.PropertyType.DecimalNumber:
-
+                    var decimalPart = LanbeVio.Logics.ConvertUtils.StringToDecimalInternal(value) * factor;
                     if (this.StackMode == PropertyStackMode.Add)
                     {
-                        this.ValueObject = (decimal)this.ValueObject + LanbeVio.Logics.ConvertUtils.StringToDecimalInternal(value) * factor;
+                        this.ValueObject = (decimal)this.ValueObject + decimalPart;
                     }
                     else if (this.ValueObject is List<decimal> dl)
                     {
-                        dl.Add(LanbeVio.Logics.ConvertUtils.StringToDecimalInternal(value) * factor);
+                        dl.Add(decimalPart);
                     }
                     else
                     {
                         var tmpvalue = LanbeVio.Logics.ConvertUtils.StringToDecimalInternal(this.ValueObject.ToString());
-                        this.ValueObject = new List<decimal> { tmpvalue, LanbeVio.Logics.ConvertUtils.StringToDecimalInternal(value) * factor };
+                        this.ValueObject = new List<decimal> { tmpvalue, decimalPart };
                     }
 
                     break;
