@@ -598,7 +598,7 @@ namespace LanbeVio.FileOperations.Dtr.A2063.Def
                 { A2063.t,                            "t"                            },
                 { A2063.T,                            "T"                            },
                 { A2063.t_korrigiert,                 "t-korrigiert"                 },
-                { A2063.t_ergebniskorrigiert,         "t_ergebniskorrigiert"         },
+                { A2063.t_ergebniskorrigiert,         "t-ergebniskorrigiert"         },
                 { A2063.table,                        "table"                        },
                 { A2063.td,                           "td"                           },
                 { A2063.teilangebot,                  "teilangebot"                  },
