@@ -697,9 +697,9 @@ namespace LanbeVio.FileOperations.Dtr.A2063.Def.Export
 		protected void onre_header_group(LvKenndatenA2063 kd, List<AkzElementA2063> listAkz, RechnungA2063MitBody re)
 		{
 			lv_kenndaten_abrechnungslv_type(A2063.lvkenndaten, kd);
-			// re may be null here when the document has no body (quantity survey only); this
-			// branch dereferences it only for E20090601.
-			if (Schemaversion == Schema.Version.E20090601)
+			// re may be null here when the document has no body (quantity survey only); the part
+			// table and conversion percentages are then left out.
+			if (Schemaversion == Schema.Version.E20090601 && re != null)
 			{
 				leistungsteiltabelle_group(re.hd.listLt);
 				umrechungsprozentsaetze_group(re.hd.listPP);
