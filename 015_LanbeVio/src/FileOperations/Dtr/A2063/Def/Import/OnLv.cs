@@ -69,6 +69,7 @@ namespace LanbeVio.FileOperations.Dtr.A2063.Def.Import
             Xsd.ComplexType_Begin();
             do
             {
+                ListLuecken = null;
                 LvPositionA2063 lpos = new(PositionsTypA2063.TypPos);
                 _ = Xsd.Element_Begin(A2063.position, true);
                 _ = Xsd.Attrib(A2063.nr, posnrfrei_type, out string nrfrei, true);	        // frei
@@ -77,7 +78,7 @@ namespace LanbeVio.FileOperations.Dtr.A2063.Def.Import
                 onlv_pos_group(lpos);
                 Xsd.ComplexType_End();
                 Xsd.Element_End(A2063.unknown);
-                _onlvCb!.OnPosition(Xsd.Progress, lpos, ListLuecken);
+                _onlvCb!.OnPosition(Xsd.Progress, lpos, lpos.ListLuecken);
 
             } while (Xsd.TestElement(A2063.position));
             Xsd.ComplexType_End();
