@@ -3512,11 +3512,12 @@ namespace LanbeVio.FileOperations.Dtr.A2063.Def.Import
 				if (Xsd.Element_Begin(A2063.ifcentitiespredefinedtypes, false))
 				{
 					Xsd.ComplexType_Begin(false);
-					// A single object is reused for every entry, so all list items refer to the
-					// same instance, which holds the last entry's values.
-					IfcEntityPredefinedType epd = new IfcEntityPredefinedType();
+					// A new object is created for every entry, so each list item holds its own
+					// entry's values.
+					IfcEntityPredefinedType epd;
 					while (Xsd.Element_Begin(A2063.ifcentitypredefinedtype, (ueb.ifcentitiespredefinedtypes == null)))
 					{
+						epd = new IfcEntityPredefinedType();
 						Xsd.ComplexType_Begin(false);
 						Xsd.Element<string>(A2063.entity, ifc_entity_type, out epd.entity, true);
 						switch (Xsd.Choice(false, A2063.predefined, A2063.userdefined))
@@ -3888,9 +3889,9 @@ namespace LanbeVio.FileOperations.Dtr.A2063.Def.Import
 			List<BPEK_AekVerwendet> list = null;
 			Xsd.Element_Begin(A2063.verwendeteaeks, true);
 			Xsd.ComplexType_Begin(false);
-			// Each pass replaces the list with one holding only the current entry, so the result
-			// holds the last aek read.
-			while (Xsd.Element_Begin(A2063.verwendeteraek, true))
+			// The first verwendeteraek is required and more are optional. Each pass appends the
+			// current entry to the list.
+			while (Xsd.Element_Begin(A2063.verwendeteraek, (list == null)))
 			{
 				BPEK_AekVerwendet baek = new BPEK_AekVerwendet();
 				Xsd.ComplexType_Begin(false);
@@ -3900,7 +3901,8 @@ namespace LanbeVio.FileOperations.Dtr.A2063.Def.Import
 				baek.elemente = ek_elemente_group();
 				Xsd.ComplexType_End();
 				Xsd.Element_End(A2063.verwendeteraek);
-				list = new List<BPEK_AekVerwendet>(1) { baek };
+				list = list ?? new List<BPEK_AekVerwendet>();
+				list.Add(baek);
 			}
 			Xsd.ComplexType_End();
 			Xsd.Element_End(A2063.verwendeteaeks);
