@@ -560,8 +560,8 @@ public class ReadB2063Lv : B20622063Reader
         decimal menge = 0;
         if (!string.IsNullOrEmpty(mengeString))
         {
-            // The quantity field is 11 characters with the point after 9 digits, which gives three
-            // decimal places.
+            // The quantity field is 11 characters with the point after 9 digits, which gives two
+            // decimal places, as the writer puts them.
             menge = GetDecimalValueFromString(mengeString, 9);
             // Blank quantities are not added, so they count as 0 on both sides of the control-set
             // comparison.
@@ -803,7 +803,7 @@ public class ReadB2063Lv : B20622063Reader
         {
             // _currentLb holds whatever LB was current last, which may be null here if none was
             // ever selected.
-            Ae.OnError(Resources.ReadB2063Lv_TitleControlSet, Error.ErrorType.Warning, Resources.ReadB2063Lv_WarningControlMultiLbsUsedInSameGroup, _currentLb.Nummer, _currentLb.Kenndaten.Bezeichnung);
+            Ae.OnError(Resources.ReadB2063Lv_TitleControlSet, Error.ErrorType.Warning, Resources.ReadB2063Lv_WarningControlMultiLbsUsedInSameGroup, _currentLb?.Nummer, _currentLb?.Kenndaten.Bezeichnung);
         }
 
         CheckForAllRequiredDataSets();
@@ -1250,7 +1250,7 @@ public class ReadB2063Lv : B20622063Reader
             if (posText != null)
             {
                 _currentPosLoadedFromLb = true;
-                _currentLp.Positionsluecken = LogicPos.CreatePositionslueckenThroughLangtext(CurrentPos.GetLangtext(0, ""));
+                _currentLp.Positionsluecken = LogicPos.CreatePositionslueckenThroughLangtext(posText.GetLangtext(0, ""));
                 if (_importParams.RemoveBieterluecken)
                 {
                     _currentLp.Positionsluecken = LogicProject.RemoveBieterLuecken(_currentLp.Positionsluecken);
@@ -1994,7 +1994,7 @@ public class ReadB2063Lv : B20622063Reader
         {
             if (Globals.LbDictionary.Contains("FF"))
             {
-                // The free-form target set here is overwritten with localLb at the end of the
+                // The free-form target set here is kept as the current LB at the end of the
                 // method.
                 _currentLb = Globals.LbDictionary["FF"];
             }
@@ -2017,7 +2017,10 @@ public class ReadB2063Lv : B20622063Reader
             _projectLbs.Add(localLb);
         }
 
-        _currentLb = localLb;
+        if (!localLb.IsFreiFormuliert())
+        {
+            _currentLb = localLb;
+        }
     }
 
     private void ReadPreisanteile(PreisClass preis)
