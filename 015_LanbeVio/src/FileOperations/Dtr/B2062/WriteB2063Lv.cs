@@ -802,7 +802,7 @@ namespace LanbeVio.FileOperations.Dtr.B2062
             else
             {
                 if ((preisanteilNr != 0 && preisanteilNr <= 2 && _ep.Preisanteile == PreisanteileMode.ZweiPreisanteile) ||
-                     (preisanteilNr <= 3 && _ep.Preisanteile == PreisanteileMode.DreiPreisanteile))
+                     (preisanteilNr != 0 && preisanteilNr <= 3 && _ep.Preisanteile == PreisanteileMode.DreiPreisanteile))
                 {
                     if (groupDiscountSum[preisanteilNr - 1] != 0)
                     {
@@ -989,9 +989,9 @@ namespace LanbeVio.FileOperations.Dtr.B2062
 
                 if (textPortionNumber == 1)
                 {
-                    // This is appended unchecked. Anything past 26 characters makes EndLine throw,
-                    // which applies to the Auftragsbezeichnung in record 3.
-                    AddToCurrentLine(firstLineAdditionalInfo);
+                    // Anything past 26 characters is cut with a warning, which applies to the
+                    // Auftragsbezeichnung in record 3.
+                    AddToCurrentLineFixedLength(firstLineAdditionalInfo, 26);
                 }
 
                 EndLine();
