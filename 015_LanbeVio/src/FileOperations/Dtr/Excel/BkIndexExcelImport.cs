@@ -299,6 +299,7 @@ namespace LanbeVio.FileOperations.Dtr.Excel
                 }
 
                 var arbeitskategorienName = ProcessSachgebiet(arbeitskategorienNameCell);
+                var previousBaupreisanteil = lastBaupreisanteil;
 
                 for (var col = firstDataColumn; col < dt.Columns.Count; col++)
                 {
@@ -319,7 +320,7 @@ namespace LanbeVio.FileOperations.Dtr.Excel
                         // previous category name.
                         if (arbeitskategorienName.StartsWith("-"))
                         {
-                            var resolvedArbeitskategorienName = ResolveDashInName(arbeitskategorienName, lastBaupreisanteil);
+                            var resolvedArbeitskategorienName = ResolveDashInName(arbeitskategorienName, previousBaupreisanteil);
                             result.Add(new BkiExcelImportHochbau(baupreisanteilMainColumn, baupreisanteilSecondary, 
                                 resolvedArbeitskategorienName, value, preImportInfo.ImportMonth.Value, preImportInfo.PreisbasisYear));
                             lastBaupreisanteil = resolvedArbeitskategorienName;
