@@ -401,7 +401,7 @@ public partial class ExcelImportBase
       return decimal.Zero;
 
     var numberString = NumberString().Split(fullString)
-      .FirstOrDefault(c => c != Thread.CurrentThread.CurrentCulture.NumberFormat.NumberDecimalSeparator && c.Trim()!= "");
+      .FirstOrDefault(c => c != Thread.CurrentThread.CurrentCulture.NumberFormat.NumberDecimalSeparator && c.Trim()!= "" && c.Any(char.IsDigit));
     if (string.IsNullOrEmpty(numberString))
       return decimal.Zero;
 
