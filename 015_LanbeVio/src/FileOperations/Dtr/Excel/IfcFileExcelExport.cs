@@ -118,7 +118,7 @@ public class IfcFileExcelExport
 	
 	private void SetFirmaKontaktData(IfcExcelLine line)
 	{
-		int col = _ee.StartRow;
+		int col = _ee.StartColumn;
 		var allRows = new List<ExcelRowData>
 		{
 			new ExcelRowData(col++, line.Category),
