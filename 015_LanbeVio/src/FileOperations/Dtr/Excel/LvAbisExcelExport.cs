@@ -97,7 +97,7 @@ public class LvAbisExcelExport : LvExporter
         // The text variables are filled globally before any text is converted, so long texts can
         // resolve them.
         TextVariables.SetLvVariables(Globals.Tv, project.Kenndaten, project.Vergabe, Dc.Config);
-        TextVariables.SetCalculatedLv(Globals.Tv, clv, project.LocalBieter.Company, project.LocalBieter.Person, Dc.Config, ep.CurrentVg);
+        TextVariables.SetCalculatedLv(Globals.Tv, Clv, project.LocalBieter.Company, project.LocalBieter.Person, Dc.Config, ep.CurrentVg);
     }
 
     public override void Run(LvType lvType)
@@ -116,58 +116,61 @@ public class LvAbisExcelExport : LvExporter
     {
         CheckCancellationPending();
         _ee.InitEngine();
-        var shiftIndex = 0;
-        var coverPagePath = AvaText.Documents.RichTextDocumentHandler.
-            GetDeckblattPath(_lvType == LvType.Ausschreibung
-                ? AvaText.Documents.RichTextDocumentTarget.Ausschreibung
-                : AvaText.Documents.RichTextDocumentTarget.Angebot);
-        // A cover page takes worksheet index 0 when it is exported. shiftIndex then moves every
-        // later sheet one place to the right. A missing cover file is only reported, so the export
-        // carries on without it.
-        if (Ep.ExcelExportDeckblatt)
-        {
-            if (File.Exists(coverPagePath))
-            {
-                _ee.CreateSelectWorksheet(shiftIndex);
-                _ee.SetWorksheetName(CoverSheetName);
-                _ee.ImportWord(coverPagePath);
-                shiftIndex++;
-            }
-            else
-            {
-                Ae.OnError(CoverSheetName, ErrorType.Error, "Es wurde kein Deckblatt zum Einfügen gefunden!");
-            }
-        }
-
-        // Creating the price sheet first keeps its tab in front, even though its content is
-        // written later. The other three sheets are filled in at shiftIndex + 1 to + 3.
-        _ee.CreateSelectWorksheet(shiftIndex);
-        _ee.CreateSelectWorksheet(shiftIndex + 1);
-        MakeSecondTable();
-        CheckCancellationPending();
-        _ee.CreateSelectWorksheet(shiftIndex + 2);
-        MakeThirdTable();
-        CheckCancellationPending();
-        _ee.CreateSelectWorksheet(shiftIndex + 3);
-        MakeFourthTable();
-        CheckCancellationPending();
-        _ee.CreateSelectWorksheet(shiftIndex);
-        MakeFirstTable();
-        CheckCancellationPending();
-        _ee.CreateSelectWorksheet(shiftIndex + 4);
-        MakeFifthTable();
-        CheckCancellationPending();
-        // The price sheet is selected again so it is the active sheet when the file is saved.
-        _ee.CreateSelectWorksheet(shiftIndex);
-        // Only COM failures from saving are turned into a report. The engine is disposed in every
-        // case, including when saving throws.
         try
         {
-            _ee.SaveDocument(FilePath);
-        }
-        catch (COMException e)
-        {
-            Ae.Report("Schnittstelle Excel", MsgTypeId.Fatal, e.Message);
+            var shiftIndex = 0;
+            var coverPagePath = AvaText.Documents.RichTextDocumentHandler.
+                GetDeckblattPath(_lvType == LvType.Ausschreibung
+                    ? AvaText.Documents.RichTextDocumentTarget.Ausschreibung
+                    : AvaText.Documents.RichTextDocumentTarget.Angebot);
+            // A cover page takes worksheet index 0 when it is exported. shiftIndex then moves every
+            // later sheet one place to the right. A missing cover file is only reported, so the export
+            // carries on without it.
+            if (Ep.ExcelExportDeckblatt)
+            {
+                if (File.Exists(coverPagePath))
+                {
+                    _ee.CreateSelectWorksheet(shiftIndex);
+                    _ee.SetWorksheetName(CoverSheetName);
+                    _ee.ImportWord(coverPagePath);
+                    shiftIndex++;
+                }
+                else
+                {
+                    Ae.OnError(CoverSheetName, ErrorType.Error, "Es wurde kein Deckblatt zum Einfügen gefunden!");
+                }
+            }
+
+            // Creating the price sheet first keeps its tab in front, even though its content is
+            // written later. The other three sheets are filled in at shiftIndex + 1 to + 3.
+            _ee.CreateSelectWorksheet(shiftIndex);
+            _ee.CreateSelectWorksheet(shiftIndex + 1);
+            MakeSecondTable();
+            CheckCancellationPending();
+            _ee.CreateSelectWorksheet(shiftIndex + 2);
+            MakeThirdTable();
+            CheckCancellationPending();
+            _ee.CreateSelectWorksheet(shiftIndex + 3);
+            MakeFourthTable();
+            CheckCancellationPending();
+            _ee.CreateSelectWorksheet(shiftIndex);
+            MakeFirstTable();
+            CheckCancellationPending();
+            _ee.CreateSelectWorksheet(shiftIndex + 4);
+            MakeFifthTable();
+            CheckCancellationPending();
+            // The price sheet is selected again so it is the active sheet when the file is saved.
+            _ee.CreateSelectWorksheet(shiftIndex);
+            // Only COM failures from saving are turned into a report. The engine is disposed in every
+            // case, including when saving throws.
+            try
+            {
+                _ee.SaveDocument(FilePath);
+            }
+            catch (COMException e)
+            {
+                Ae.Report("Schnittstelle Excel", MsgTypeId.Fatal, e.Message);
+            }
         }
         finally
         {
