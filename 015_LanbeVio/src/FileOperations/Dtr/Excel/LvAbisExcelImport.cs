@@ -29,6 +29,7 @@ public class LvAbisExcelImport : LvImporter
     private decimal _einheitspreis;
     private readonly Dictionary<string, string> _posToPosIndexMap;
     private bool _unitedImport;
+    private bool _countingModes;
     private readonly ExcelEngine _ee;
 
     public LvAbisExcelImport(DataControl dc, LvProjectData project, ImportParams importParams, AvaError ae) : base(dc, project, importParams, ae)
@@ -111,6 +112,7 @@ public class LvAbisExcelImport : LvImporter
         {
             // Each row is resolved twice, once with united mode on and once off. This lets the
             // same file be counted under both interpretations before the real import picks one.
+            _countingModes = true;
             while (HasNextRow())
             {
                 _unitedImport = true;
@@ -118,6 +120,7 @@ public class LvAbisExcelImport : LvImporter
                 _unitedImport = false;
                 ogs += GetCurrentPosPre().Count(p => EinheitClass.IsSet(p.Einheit));
             }
+            _countingModes = false;
         }
 
         // Pick whichever mode's matched unit-bearing count lands closer to the project's own
@@ -177,7 +180,7 @@ public class LvAbisExcelImport : LvImporter
         {
             pCol = GetPosColFromPosIndex(posIndex);
 
-            if (pCol is null)
+            if (pCol is null && !_countingModes)
             {
                 #region Error Pos not found for index
 
@@ -503,9 +506,8 @@ public class LvAbisExcelImport : LvImporter
             return;
         }
 
-        // && binds tighter than ||, so a position-price mismatch triggers the adjustment even
-        // outside share mode.
-        if (_showPreisanteile && !EinheitspreisDataValid1() || !PositionspreisDataValid1())
+        // The adjustment runs only in share mode and only when a unit price was entered.
+        if (_showPreisanteile && EinheitspreisValueExists1() && (!EinheitspreisDataValid1() || !PositionspreisDataValid1()))
         {
             // The warning is shown only when both shares were entered, because only then does the
             // sum override the bidder's own split.
@@ -713,6 +715,7 @@ public class LvAbisExcelImport : LvImporter
             { LueckenType.Bl, 0 },
             { LueckenType.Bo, 0 }
         };
+        var startRow = _ee.CurrentRow;
 
         if (lp.Positionsluecken.Count == 0)
         {
@@ -759,7 +762,7 @@ public class LvAbisExcelImport : LvImporter
 
         // Step back one row, since InsertLuecke already advanced past the last gap and HasNextRow
         // advances again.
-        _ee.CurrentRow--;
+        if (_ee.CurrentRow > startRow) _ee.CurrentRow--;
     }
 
     private bool TypValid(Positionsluecke pl, string tempPos)
