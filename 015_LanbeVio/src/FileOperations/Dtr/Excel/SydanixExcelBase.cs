@@ -151,12 +151,12 @@ namespace LanbeVio.FileOperations.Dtr.Excel
     /// <returns>Character representation.</returns>
     public static string GetColumnNameExcel(int columnNumber, int startColumn)
     {
-      int dividend = columnNumber;
+      int dividend = columnNumber - startColumn + 1;
       string columnName = string.Empty;
 
       while (dividend > 0)
       {
-        var modulo = (dividend - startColumn) % 26;
+        var modulo = (dividend - 1) % 26;
         var c = Convert.ToChar(65 + modulo);
         columnName = $"{c}{columnName}";
         dividend = (dividend - modulo) / 26;
