@@ -439,12 +439,11 @@ namespace LanbeVio.FileOperations.Dtr.Gaeb.Utils
          }
 
          /// <summary>
-         /// Here only the item's own mapping is added; its listRefitem references are left
-         /// unchanged, unlike in OzToIdMapper.
+         /// Adds the item's own mapping and maps its listRefitem references, as in OzToIdMapper.
          /// </summary>
          public void Act(MarkupItemOWN item, int level)
          {
-            AddMappingOZ(item.id, item.rnopart);
+            Map(item.rnopart, item.id, null, item.listRefitem);
          }
 
          public void Act(MarkupItemCTR item, int level)
