@@ -199,7 +199,8 @@ namespace LanbeVio.FileOperations.Dtr.Gaeb.Utils
 			// A soft break flushes the current buffer as its own line, then restores the old depth
 			// so enclosing paragraphs stay open.
 			int absatz = EndAbsatz(true);
-			BeginAbsatz(absatz);
+			if (absatz != 0)
+				BeginAbsatz(absatz);
 		}
 
 		// Div
@@ -319,7 +320,8 @@ namespace LanbeVio.FileOperations.Dtr.Gaeb.Utils
 				t.tekz = tc.kind;
 			}
 			// tail
-			BeginAbsatz(absatz);
+			if (absatz != 0)
+				BeginAbsatz(absatz);
 			Add(tc.compltail);
 		}
 
