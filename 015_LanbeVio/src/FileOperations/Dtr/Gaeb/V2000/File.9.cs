@@ -72,7 +72,7 @@ namespace LanbeVio.FileOperations.Dtr.Gaeb.V2000
                                 // The outer range is saved before the bookmarks are removed,
                                 // because the field is created at its start after the text is
                                 // deleted.
-                                var range = bookmarks[k].Range;
+                                var range = bookmarks[l].Range;
                                 bookmarks.Remove(bookmarks[k]);
                                 bookmarks.Remove(bookmarks[l]);
                                 listLuecken.Add(pl);
