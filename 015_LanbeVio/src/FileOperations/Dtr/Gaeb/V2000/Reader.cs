@@ -306,9 +306,12 @@ namespace LanbeVio.FileOperations.Dtr.Gaeb.V2000
                 {
                     Error( ErrorType.Warning, "Objekt {0} überlesen!", obn );
                 }
-                // Skips a single child, not the whole body. An object with several children
-                // therefore reports an error after the first.
-                Skip( false );
+                // Skips every child element or object up to the end marker.
+                while( lexer.LookAhead.type == Symbol.Type.BeginObjekt
+                    || lexer.LookAhead.type == Symbol.Type.BeginElement )
+                {
+                    Skip( false );
+                }
                 if( lexer.Match( Symbol.Type.EndObjekt ) )
                 {
                     return;
@@ -328,9 +331,9 @@ namespace LanbeVio.FileOperations.Dtr.Gaeb.V2000
                     SkipElement( warn );
                     return;
                 default:
-                    // Returns without consuming anything. Whether the caller's loop moves past the
-                    // token depends on the lexer.
+                    // The unexpected token is consumed so the caller's loop moves on.
                     Error( ErrorType.Error, "Ungültige Zeichenfolge!" );
+                    lexer.Match( lexer.LookAhead.type );
                     return;
             }
         }
@@ -948,11 +951,10 @@ namespace LanbeVio.FileOperations.Dtr.Gaeb.V2000
             if( (tok.Length == 3)
              && Utils.Util.StringToInt( tok[0], out int t1, 1, 31 )
              && Utils.Util.StringToInt( tok[1], out int t2, 1, 12 )
-             && Utils.Util.StringToInt( tok[2], out int t3, 1, 9999 ) )
+             && Utils.Util.StringToInt( tok[2], out int t3, 1, 9999 )
+             && t1 <= DateTime.DaysInMonth( t3, t2 ) )
             {
-                // Each field is checked only for its range. An invalid combination such as
-                // "31.02.2020" makes the DateTime constructor throw instead of producing a
-                // warning.
+                // The day is also checked against the length of the month.
                 d.Value.dt = new DateTime( t3, t2, t1 );
             }
             else
@@ -969,11 +971,10 @@ namespace LanbeVio.FileOperations.Dtr.Gaeb.V2000
         {
             string str = GetLexerString();
             string[] tok = str.Split( ':' );
-            // The accepted range includes hour 24 and minute 60. The DateTime constructor throws
-            // on these values instead of reporting an error.
+            // Hours range from 0 to 23 and minutes from 0 to 59.
             if( (tok.Length == 2)
-             && Utils.Util.StringToInt( tok[0], out int h, 0, 24 )
-             && Utils.Util.StringToInt( tok[1], out int m, 0, 60 ) )
+             && Utils.Util.StringToInt( tok[0], out int h, 0, 23 )
+             && Utils.Util.StringToInt( tok[1], out int m, 0, 59 ) )
             {
                 t.Value.dt = new DateTime( t.Value.dt.Year, t.Value.dt.Month, t.Value.dt.Day, h, m, 0 );
             }
@@ -1275,8 +1276,8 @@ namespace LanbeVio.FileOperations.Dtr.Gaeb.V2000
                                     break;
                                 case '#':
                                     // A comment ("##") returns false so the loop keeps scanning.
-                                    // An unknown character after '#' also returns true, yet no
-                                    // symbol is set in that case.
+                                    // An unknown character after '#' is reported and also
+                                    // returns false.
                                     done = KommentarOderObjekt();
                                     break;
                                 case (int)'[':
@@ -1350,6 +1351,12 @@ namespace LanbeVio.FileOperations.Dtr.Gaeb.V2000
                 else if( ch == 'e' )
                 {                          // #e End
                     EndObjekt();
+                }
+                else
+                {
+                    Unexpected( ch );
+                    UngetChar( ch );
+                    ret = false;
                 }
 
                 return ret;
