@@ -73,7 +73,7 @@ namespace LanbeVio.FileOperations.Dtr.Gaeb.V2000
 
 		/// <summary>
 		/// Maps the declared character set to a code page: OEM to 850, UNICODE to 65001 (UTF-8),
-		/// ANSI to 1250. Any other value gives null, so callers must handle null before using the
+		/// ANSI to 1252. Any other value gives null, so callers must handle null before using the
 		/// result.
 		/// </summary>
 		public static Encoding CharsetToEncoding(Def.Charset charset)
@@ -83,7 +83,7 @@ namespace LanbeVio.FileOperations.Dtr.Gaeb.V2000
 			switch(charset)
 			{
 			case Def.Charset.OEM:
-				// Code pages 850 and 1250 are not built into .NET Core; without a registered code
+				// Code pages 850 and 1252 are not built into .NET Core; without a registered code
 				// page provider GetEncoding throws here.
 				en = Encoding.GetEncoding(850);
 				break;
@@ -91,7 +91,7 @@ namespace LanbeVio.FileOperations.Dtr.Gaeb.V2000
 				en = Encoding.GetEncoding(65001);		// für C# UTF8
 				break;
 			case Def.Charset.ANSI:
-				en = Encoding.GetEncoding(1250);
+				en = Encoding.GetEncoding(1252);
 				break;
 			default:
 				en = null;
