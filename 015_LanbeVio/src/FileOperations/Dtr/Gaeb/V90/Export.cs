@@ -730,9 +730,12 @@ namespace LanbeVio.FileOperations.Dtr.Gaeb.V90
             Feld(FeldBez.LVBEZ, 3, 42, doString, gaeb.award.boq.boqinfo.lblboq);
             Feld(FeldBez.LVDATUM, 43, 50, doDatum, gaeb.award.boq.boqinfo.date);
 
-            Feld(FeldBez.DATANG, 51, 58, doDatum, gaeb.award.awardinfo.opendate, false);
-            Feld(FeldBez.DATUHR, 59, 63, doZeit, gaeb.award.awardinfo.opentime, false);
-            Feld(FeldBez.DATZUS, 64, 71, doDatum, gaeb.award.awardinfo.evalend, false);
+            if (gaeb.award.awardinfo != null)
+            {
+                Feld(FeldBez.DATANG, 51, 58, doDatum, gaeb.award.awardinfo.opendate, false);
+                Feld(FeldBez.DATUHR, 59, 63, doZeit, gaeb.award.awardinfo.opentime, false);
+                Feld(FeldBez.DATZUS, 64, 71, doDatum, gaeb.award.awardinfo.evalend, false);
+            }
             if (gaeb.v90 != null)
             {
                 Feld(FeldBez.KZPREIS, 72, 72, doKennzeichen, gaeb.v90.kzpreis, false);
@@ -1383,10 +1386,11 @@ namespace LanbeVio.FileOperations.Dtr.Gaeb.V90
         private void ZA42(Description description)
         {
             if (TestZeile(42))
+            {
                 doDescription(3, 4, 5, 6, description);
-            // WriteZeile is called even when TestZeile is false, so a ZA42 record is then written
-            // with only its type and sequence number.
-            WriteZeile(42);
+                // The record is only written when record type 42 is allowed in the data phase.
+                WriteZeile(42);
+            }
         }
 
         /********** Zeilenarten, die in V90-Base noch keinen ZA 'Verwendung' haben ***********/
