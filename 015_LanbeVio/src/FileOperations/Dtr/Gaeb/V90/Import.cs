@@ -425,21 +425,21 @@ namespace LanbeVio.FileOperations.Dtr.Gaeb.V90
         // BM nBM
         if (string.Compare(tokens[iCur], "BM") != 0) return false;
         iCur++;
-        if (!int.TryParse(tokens[iCur], out group)) return false;
+        if (iCur >= nTokens || !int.TryParse(tokens[iCur], out group)) return false;
         sid.artchrident = group;
         iCur++;
 
         // BMI nBMI
         if (iCur >= nTokens || string.Compare(tokens[iCur], "BMI") != 0) return false;
         iCur++;
-        if (!int.TryParse(tokens[iCur], out group)) return false;
+        if (iCur >= nTokens || !int.TryParse(tokens[iCur], out group)) return false;
         sid.artchidx = group;
         iCur++;
 
         // AP nAP
         if (iCur >= nTokens || string.Compare(tokens[iCur], "AP") != 0) return false;
         iCur++;
-        if (!int.TryParse(tokens[iCur], out group)) return false;
+        if (iCur >= nTokens || !int.TryParse(tokens[iCur], out group)) return false;
         sid.chvident = group;
         iCur++;
 
@@ -1268,7 +1268,7 @@ namespace LanbeVio.FileOperations.Dtr.Gaeb.V90
 
       // Six counters: four group levels, item and index. TestOZMaske fills them from the mask.
       uint[] ozglens = new uint[6];
-      if (TestOZMaske(ozmaske, ozglens) == false)
+      if (TestOZMaske(ozmaske ?? string.Empty, ozglens) == false)
         Error(ErrorType.Error, "OZMASKE ungültig [{0}]!", ozmaske);
       // The breakdown is built even after a mask warning, from whatever lengths were counted
       // before the first bad character.
@@ -1616,7 +1616,7 @@ namespace LanbeVio.FileOperations.Dtr.Gaeb.V90
       Feld(FeldBez.LOKALIT, 12, 31, doString, ref d90.lokalit, false);
       FeldNum(FeldBez.TEILMENG, 33, 43, 32, 3, out decimal? teilmeng, true);
       Feld(FeldBez.LOKALNR, 44, 55, doString, ref d90.lokalnr, false);
-      Feld(FeldBez.DATUM, 56, 64, doDatum, ref d90.datum, false);
+      Feld(FeldBez.DATUM, 56, 63, doDatum, ref d90.datum, false);
       Feld(FeldBez.LB, 64, 66, doString, ref d90.lb, false);
       // The location data are kept only if at least one of its fields was given. The split
       // quantity is always stored.
@@ -1693,7 +1693,7 @@ namespace LanbeVio.FileOperations.Dtr.Gaeb.V90
         Create(ref totals);
         totals.total = summe;
         if (aufabfak != null)
-          totals.discountpcnt = -(aufabfak - (decimal)1.0) * (decimal)10.0;
+          totals.discountpcnt = -(aufabfak - (decimal)1.0) * (decimal)100.0;
         if (aufabdm != null)
           totals.discountamt = -aufabdm;
         totals.totallsum = pausch;
@@ -1996,13 +1996,18 @@ namespace LanbeVio.FileOperations.Dtr.Gaeb.V90
           && Util.StringToInt(sparts[2], out int jahr, 0, 99))
       {
         // Two-digit years pivot at 80: "15" becomes 2015 and "85" becomes 1985. Dates like 31.02.
-        // pass the range checks but make the DateTime constructor throw.
+        // pass the range checks but are rejected by the day-of-month check.
         if (jahr < 80)
           jahr += 2000;
         else
           jahr += 1900;
-        Create(ref d);
-        d.dt = new DateTime(jahr, monat, tag);
+        if (tag <= DateTime.DaysInMonth(jahr, monat))
+        {
+          Create(ref d);
+          d.dt = new DateTime(jahr, monat, tag);
+        }
+        else
+          Error(ErrorType.Warning, "Ungültiges Datum {0}", s);
       }
       else
       {
@@ -2018,8 +2023,8 @@ namespace LanbeVio.FileOperations.Dtr.Gaeb.V90
         return false;
       string[] spaltprts = s.Split(':');
       if (spaltprts.Length == 2
-          && Util.StringToInt(spaltprts[0], out int stunde, 0, 24)
-          && Util.StringToInt(spaltprts[1], out int minute, 0, 60))
+          && Util.StringToInt(spaltprts[0], out int stunde, 0, 23)
+          && Util.StringToInt(spaltprts[1], out int minute, 0, 59))
       {
         Create(ref t);
         // Only the clock time is kept. The date part is a fixed placeholder.
@@ -2511,7 +2516,8 @@ namespace LanbeVio.FileOperations.Dtr.Gaeb.V90
             case "2":
               Create(ref description.stlno); description.stlno.type = StLNo.Type.StLK; break;
           }
-          description.stlno.no = STLNR;
+          if (description.stlno != null)
+            description.stlno.no = STLNR;
         }
         if (TA != null || TB != null)
         {
