@@ -76,8 +76,8 @@ namespace LanbeVio.FileOperations.Dtr.Gaeb.Xml
             }
 
             // This copies the read result back. On the 3.3+ read path b.content was already filled
-            // by the choice list above, and this assignment leaves it unchanged.
-            if (Xsd.IsReader())
+            // by the choice list above, so it is not assigned here.
+            if (Xsd.IsReader() && schemaVersion < Def.GAEB.Schema.Version.E3_3)
                 b.content = TextComplements;
         }
 
