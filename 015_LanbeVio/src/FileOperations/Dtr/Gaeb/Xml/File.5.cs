@@ -301,13 +301,13 @@ internal partial class File : System.IDisposable
     }
 
     /// <summary>
-    /// Order is handled as a list, and its Xsd call passes true where Award and Invoice pass false.
+    /// Order is handled as a list, and like Award and Invoice its Xsd call passes false.
     /// </summary>
     protected void tgGAEB_Lib(ref GAEB gaeb)
     {
         Xsd.Element(GAEBTag.Award, tgAward, ref gaeb.award, false);
         Xsd.Element(GAEBTag.Invoice, tgInvoice, ref gaeb.invoice, false);
-        Xsd.ElementListe(GAEBTag.Order, tgOrder, ref gaeb.listOrder, true);
+        Xsd.ElementListe(GAEBTag.Order, tgOrder, ref gaeb.listOrder, false);
 
         // Additional texts come last, after all Award, Invoice and Order entries.
         this.AddTextListe(ref gaeb.listAddtext);
