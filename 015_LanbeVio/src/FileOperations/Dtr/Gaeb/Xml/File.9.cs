@@ -147,7 +147,7 @@ namespace LanbeVio.FileOperations.Dtr.Gaeb.Xml
             if (Xsd.IsReader())
               Xsd.DoChoice
                 (
-                Xsd.InitChoice(true)
+                Xsd.InitChoice(false)
                   .Option(GAEBTag.CompleteText, tgCompleteText, ref desc.completetext)
                   .Option(GAEBTag.OutlineText, tgCompleteText_NurOutline, ref desc.completetext)
                 );
