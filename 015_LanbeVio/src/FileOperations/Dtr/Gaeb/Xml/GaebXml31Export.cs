@@ -118,8 +118,7 @@ public static class GaebXml31Export
          "OutlTxt/Style", "DetailTxt/Style", "Item/CheckNote", "Item/QtyDeterm", "MarkupItem/CheckNote",
       };
       var omitted = new HashSet<string>();
-      // Bank elements left empty are removed first, before child paths are checked.
-      document.Descendants(Ns + "Bank").Where(e => !e.HasElements).Remove();
+
       // ToList takes a snapshot so elements can be removed while iterating. Matching uses
       // parent/child local names only.
       foreach (var element in document.Descendants().ToList())
@@ -129,6 +128,8 @@ public static class GaebXml31Export
             element.Remove();
          }
       }
+      // Bank elements left empty once the child paths are removed are removed as well.
+      document.Descendants(Ns + "Bank").Where(e => !e.HasElements).Remove();
 
       // This pass only attaches schema info so attribute declarations can be checked below. Its
       // errors are deliberately discarded.
@@ -179,8 +180,8 @@ public static class GaebXml31Export
          if (text.Descendants(Ns + "TextComplement").Any())
             text.ReplaceWith(Split(text, e => e.Name == Ns + "TextComplement"));
 
-      // Offer phases drop detail text entirely, then remove Description elements left with no
-      // children.
+      // Offer phases drop the text of the detail text but keep its complements (the bidder's
+      // entries), then remove Description elements left with no children.
       if (offer)
       {  document.Descendants(Ns + "DetailTxt").Elements(Ns + "Text").Remove();
          document.Descendants(Ns + "Description").Where(e => !e.HasElements).Remove();
