@@ -860,7 +860,7 @@ internal class LvExportGaebXml32 : LvExporter
             if (item.alnserno is null or 0 &&
                 item.provis is null or Provis.WithTotal &&
                 item.qty != null)
-                item.it = preis.GetGesamtpreis(item.qty.Value, false);
+                item.it = preis.GetGesamtpreis(item.qty.Value * menge, false);
             // Indexing by the position's TaxId assumes that every TaxId used by a position exists
             // as a key in Ep.Taxes.
             if (Ep.Taxes.Count > 1)
