@@ -916,7 +916,7 @@ namespace LanbeVio.FileOperations.Dtr.Gaeb.Xml
         /// <param name="total">Objekt Totals aus BieterClass</param>
         private void SetGroupSum(string rnoPart, int level, Totals total)
         {
-            if (total != null)
+            if (total != null && !_simplePreisImportMode)
             {
                 // Nur wenn der Abschnitt im LV nummeriert ist, kann es zugeordenet werden
                 // Ist der Abschnitt nicht nummeriert wird für die rnoPart "", demzufolge
