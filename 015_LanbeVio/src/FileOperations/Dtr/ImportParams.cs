@@ -183,12 +183,13 @@ namespace LanbeVio.FileOperations.Dtr
         public ImportParams(string[] args)
         {
             // Echoes the arguments to the console; this constructor skips most of the setup done
-            // by the protected one, so only FilePath and LbMap are set.
+            // by the protected one, so only FilePath, LbMap and the united-import dictionary are set.
             Console.WriteLine(string.Join(",", args));
             //Pfadeinstellung des zu importierenden Files
             FilePath = "LV.onlv";
             //Mapping zwischen importiertem LB und Ziel-LB
             LbMap = new LbMapEntryCol();
+            _unitedImport = new Dictionary<string, bool>();
 
         }
         /// <summary>
