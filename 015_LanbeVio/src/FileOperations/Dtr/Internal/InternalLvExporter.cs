@@ -132,9 +132,9 @@ namespace LanbeVio.FileOperations.Dtr.Internal
             int id = 0;
             foreach (var p in Project.Positions)
             {
-                // A non-LeistungsPosition gives null here and the PositionReIt constructor then
-                // throws on lp.
+                // A non-LeistungsPosition gives null here and is skipped.
                 var lp = p as LeistungsPosition;
+                if (lp == null) continue;
                 var pt = Dc.Ptm.GetPositionstext(Project, p, Ae, false);
                 var pri = new PositionReIt(lp, pt, Project.CurrentVariantengruppe, Clv, ppd, Dc.Config.Mro) { Id = id };
                 // Ids are consecutive from 0 in position order, so they are only stable for one
