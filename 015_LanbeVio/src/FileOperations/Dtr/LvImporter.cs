@@ -479,7 +479,7 @@ namespace LanbeVio.FileOperations.Dtr
             if (ptNew.GetKurztext(0, "").StartsWith(kurztext1))
             {
                 //prüfen ob kurztext 2 im compare kurztext 1 enthalten ist.
-                if (string.IsNullOrEmpty(kurztext2) || ptNew.GetKurztext(0, "").EndsWith(kurztext2))
+                if (string.IsNullOrEmpty(kurztext2) || (ptNew.GetKurztext(0, "").Length >= pColLuecke + kurztext2.Length && ptNew.GetKurztext(0, "").EndsWith(kurztext2)))
                 {
                     if (kurztext2 != null)
                         contentKurztextluecke = ptNew.GetKurztext(0, "").Substring(pColLuecke, ptNew.GetKurztext(0, "").Length - kurztext2.Length - pColLuecke).Trim();
