@@ -1715,6 +1715,8 @@ namespace LanbeVio.FileOperations
                         var bh = new BackupHandler(ae);
                         //backup existing target project
                         await Task.Run(() => bh.BackupManualSave(targetPath));
+                        if (!ae.IsSuccessful())
+                            return;
 
                         FullFolderMove(sourcePath, targetPath, LvProjectData.FileExtensions, LvProjectData.Folders,
                                        [], ae);
