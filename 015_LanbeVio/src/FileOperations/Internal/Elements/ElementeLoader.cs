@@ -559,7 +559,7 @@ public class ElementeLoader : XmlLoader
                     }
                     if (!file.IsEmpty())
                     {
-                        returnValue.ProcessedFiles.Add(new IfcFileProcessed(file));
+                        returnValue?.ProcessedFiles.Add(new IfcFileProcessed(file));
                     }
                     else
                     {
@@ -599,9 +599,9 @@ public class ElementeLoader : XmlLoader
                     break;
             }
 
-            // Every child that is not a file entry leaves f without a path, so a processed-file
-            // entry with an empty container is added for it once a category has set returnValue.
-            if (returnValue != null && string.IsNullOrEmpty(f.FilePath))
+            // Only a child that set AvaRul on f adds a processed-file entry, once a category has
+            // set returnValue.
+            if (returnValue != null && !string.IsNullOrEmpty(f.AvaRul))
             {
                 returnValue.ProcessedFiles.Add(new IfcFileProcessed(f));
             }
