@@ -55,7 +55,7 @@ public class ElementsSaver : XmlSaver
                 writer.WriteStartElement("Element");
                 writer.WriteString("Name", el.Name);
                 writer.WriteString("Folder", el.Folder);
-                writer.WriteString("Leistungsbuch", el.Leistungsbuch.Nummer);
+                writer.WriteString("Leistungsbuch", el.Leistungsbuch != null ? el.Leistungsbuch.Nummer : "");
                 writer.WriteString("Category", el.Category.Name);
                 writer.WriteEndElement();
             }
@@ -178,7 +178,7 @@ public class ElementsSaver : XmlSaver
         WriteFormattedText(writer, "Beschreibung", el.Beschreibung);
         WriteString(writer, "Grundwert", el.Grundwert.ShortDisplay);
         WriteEnum(writer, "Category", el.Category.Name);
-        // Leistungsbuch is null-checked here but not in WriteElementDefinition, so a missing book
+        // Leistungsbuch is null-checked here as in WriteElementDefinition, so a missing book
         // is stored as an empty string.
         WriteString(writer, "Leistungsbuch", el.Leistungsbuch != null ? el.Leistungsbuch.Nummer : "");
 
