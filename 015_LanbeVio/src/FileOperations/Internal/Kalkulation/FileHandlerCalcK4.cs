@@ -55,6 +55,9 @@ namespace LanbeVio.FileOperations.Internal.Kalkulation
                     case "Name":
                         up.Bezeichnung = ele.Value;
                         break;
+                    case "Kommentar":
+                        up.Kommentar = ele.Value;
+                        break;
                     case "K4Line":
                         var newLine = ReadK4Line(ele);
                         // Prüfen, ob gleiche ZaNr schon vorhanden
@@ -149,8 +152,7 @@ namespace LanbeVio.FileOperations.Internal.Kalkulation
         public void WriteK4(K4Data k4)
         {
             WriteString("Name", k4.Bezeichnung);
-            // The loader has no case for Kommentar, so on reload this element is reported as
-            // unknown.
+            // The loader reads Kommentar back into K4Data on reload.
             WriteString("Kommentar", k4.Kommentar);
             WriteK4Lines(k4.Lines);
         }
