@@ -1,5 +1,6 @@
 using LanbeVio.DataTypes.Error;
 using LanbeVio.DataTypes.Kalkulation;
+using System.Linq;
 using System.Xml;
 using System.Xml.Linq;
 
@@ -60,9 +61,10 @@ namespace LanbeVio.FileOperations.Internal.Kalkulation
                         var newLine = ReadK6Line(ele);
                         if (newLine.IsEmpty())
                             break;
-                        // Every non-empty line is renumbered on load, even when its stored ZaNr is
-                        // valid and unique, so ZaNr from the file is never kept.
-                        newLine.ZaNr = K6Line.GetNextFreeNumber(up.Lines);
+                        // A non-empty line keeps its stored ZaNr when it is valid and unique;
+                        // otherwise it is renumbered on load.
+                        if (newLine.ZaNr <= 0 || up.Lines.Any(l => l.ZaNr == newLine.ZaNr))
+                            newLine.ZaNr = K6Line.GetNextFreeNumber(up.Lines);
                         up.Lines.Add(newLine);
                         break;
                     default:
