@@ -113,10 +113,10 @@ namespace LanbeVio.FileOperations.Internal.Prices
 							break;
 						}
 					}
-					if (!string.IsNullOrEmpty(key) && avaDateTime != null && avaDateTime.IsValid())
+					if (preistabelleEst != null && !string.IsNullOrEmpty(key) && avaDateTime != null && avaDateTime.IsValid())
 					{
-						// This assumes the table is an estimate table; on a calculation table
-						// preistabelleEst is null here.
+						// Only an estimate table keeps reset dates; on a calculation table the
+						// pair is skipped.
 						preistabelleEst.LastIndexReset[key] = avaDateTime;
 					}
 				}
