@@ -82,11 +82,11 @@ public class TextLoader : XmlLoader
     }
     catch (Exception e)
     {
-      if (_retryCount < 0)
+      if (_retryCount < 1)
       {
         Thread.Sleep(300);
         _retryCount++;
-        return ReadSingleTextFile(filePath, loadedFiles, languages, false);
+        return ReadSingleTextFile(filePath, loadedFiles, languages, false, loadBackup);
       }
       SendError(e.Message);
       return false;
