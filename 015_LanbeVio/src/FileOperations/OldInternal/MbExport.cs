@@ -107,7 +107,7 @@ namespace LanbeVio.FileOperations.OldInternal
             {
                 int nextLength;
                 // Formula text wraps at 70 characters in columns 10–79.
-                if ((nextLineBreak - currentLineStart) > 70) { nextLength = currentLineStart + 70; }
+                if ((nextLineBreak - (currentLineStart - (first ? 0 : 1))) > 70) { nextLength = currentLineStart - (first ? 0 : 1) + 70; }
                 else { nextLength = nextLineBreak; }
                 // Empty chunks, such as consecutive line breaks, produce no line.
                 if (nextLength > currentLineStart - (first ? 0 : 1))
