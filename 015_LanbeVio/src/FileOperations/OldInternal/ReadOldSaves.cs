@@ -1072,6 +1072,7 @@ namespace LanbeVio.FileOperations.OldInternal
                         filePath, File.GetLastWriteTime(existingConfigFilePath)))
                     {
                         Dc.Prt.UpdateImportedFile(new ImportedFile(filePath));
+                        return;
                     }
 
                     preisTableCalc = Dc.Prt.GetPreistabelle(tableName, Preistabelle.Type.KalkuliertePreise, false) as PreistabelleCalc;
@@ -1466,7 +1467,7 @@ namespace LanbeVio.FileOperations.OldInternal
                     }
 
                     // Position: TextIndex
-                    if (index.Length > indexSegmentEnd+2)
+                    if (index.Length > indexSegmentEnd+2 && lb != null)
                     {
                         index = index.Insert(indexSegmentEnd+2, ".");
                         index = index.Insert(indexSegmentEnd, lb.Nummer);
@@ -1567,7 +1568,7 @@ namespace LanbeVio.FileOperations.OldInternal
                     char[] buf = br.ReadChars(3);
                     zz.Zeichen = ProcessFileBuffer(buf);
 
-                    // An empty or duplicate sign reads only its 3-byte field; the rest of that
+                    // An empty sign reads only its 3-byte field; the rest of that
                     // record is then read as the next sign. Empty slots at the end of the file are
                     // consumed three bytes at a time.
                     if (!String.IsNullOrEmpty(zz.Zeichen))
@@ -1575,6 +1576,7 @@ namespace LanbeVio.FileOperations.OldInternal
                         if (zzVarDictionary.ContainsKey(zz.Zeichen))
                         {
 							Ae.OnErrorFile(filePath, ErrorType.Error, "Zuordnungszeichen {0} mehrfach vorhanden!", zz.Zeichen);
+                            br.ReadChars(61 + 26 + 4);
                         }
                         else
                         {
@@ -1914,7 +1916,7 @@ namespace LanbeVio.FileOperations.OldInternal
             try
             {
                 using (FileStream fs = new FileStream(filePath, FileMode.Open))
-                using (BinaryReader br = new BinaryReader(fs))
+                using (BinaryReader br = new BinaryReader(fs, Encoding.GetEncoding(850)))
                 {
                     // Header and records are 150 bytes each; the reads inside a record must add up
                     // to 150.
