@@ -479,7 +479,7 @@ public class TextLeistungsbuch
 
         try
         {
-            StreamReader sr = new(filePath, Encoding.GetEncoding(850));
+            using StreamReader sr = new(filePath, Encoding.GetEncoding(850));
 
             shouldZeroForUngeteiltePos = ContainsUngeteiltePosWithZero(sr, lb, project);
         }
