@@ -667,7 +667,7 @@ public class WriteOldSaves : OldFileHandling
 
         try
         {
-            var prsList = prt.PreisDictionary.Where(pr => pr.ParentPt.Leistungsbuch == lb && pr.ParentPt.Leistungsgruppe == lg).ToList();
+            var prsList = prt.PreisDictionary.Where(pr => pr.ParentPt != null && pr.ParentPt.Leistungsbuch == lb && pr.ParentPt.Leistungsgruppe == lg).ToList();
             path = Path.Combine(Dc.ConfigSys.PathPrices, prt.Name.ToUpper() + lb.Nummer + lg + ".PR");
             // Staging calls this method again with the staged path. The imported-file entry is
             // registered under the final path, not the staged one.
@@ -1312,12 +1312,12 @@ public class WriteOldSaves : OldFileHandling
                 var elementString = "LB";
                 elementString += ForceStringLength(element.Name, 13);
                 var beschreibungsList = ConvertUtils.SplitTextToLinePortions(AvaText.Global.InternalToOemMemo(element.Beschreibung, parseParams), 42);
-                // The description goes on the LB line when it is empty or when a base value is
-                // set. Otherwise only its second line, if any, is written as an LT line.
-                if (beschreibungsList.Count == 0 || string.IsNullOrEmpty(beschreibungsList[0]) || !element.Grundwert.Equals(Massencode.None))
+                // The description goes on the LB line when it is set or when a base value is
+                // set. Its second line, if any, is written as an LT line.
+                if ((beschreibungsList.Count > 0 && !string.IsNullOrEmpty(beschreibungsList[0])) || !element.Grundwert.Equals(Massencode.None))
                 {
                     elementString = ForceStringLength(elementString, 20);
-                    elementString += ForceStringLength((string)element.Beschreibung, 42);
+                    elementString += ForceStringLength(beschreibungsList.FirstOrDefault(), 42);
                     if (!element.Grundwert.Equals(Massencode.None))
                     {
                         elementString = ForceStringLength(elementString, 84);
