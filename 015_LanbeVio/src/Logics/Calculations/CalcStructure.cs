@@ -237,9 +237,9 @@ namespace LanbeVio.Logics.Calculations
             {
                 if (!Contains(cs.Index))
                 {
-                    // Always builds a base CalcStructure, so Abre-specific fields of the incoming
-                    // item are not carried over.
-                    Add(new CalcStructure(cs));
+                    // The copy keeps the incoming item's type, so Abre-specific fields of the
+                    // incoming item are carried over.
+                    Add(cs.Copy());
                 }
                 else
                 {
