@@ -90,6 +90,7 @@ public class CalculatedKosZusammenstellung
         var preisCollection = SumColFromPosType(type);
         if (preisCollection == null) return;
         var piTemp = sdp.ParentPos.GetBasePosition(type);
+        if (piTemp == null) return;
         AddPreisToCollection(piTemp, preisCollection, sdp, menge, null);
     }
 
