@@ -219,12 +219,17 @@ namespace LanbeVio.Logics.Calculations
                     return;
                 }
 
-                // Only the undiscounted variants are cleared here. The pos-discounted dictionaries
-                // keep entries from an earlier run, so Add in SetSpiegelVariante would throw on a
-                // second call for the same positions.
+                // Both sets of variants are cleared here, so Add in SetSpiegelVariante and in
+                // CalculateSpiegelSummary starts from empty dictionaries on every call.
                 foreach (CalculatedSpiegelVariante spiegelVariante in CalculatedSpiegelVarianten.Values)
                 {
                     spiegelVariante.SpiegelPositionDictionary.Clear();
+                    spiegelVariante.Zusammenstellung.Clear();
+                }
+                foreach (CalculatedSpiegelVariante spiegelVariante in CalculatedSpiegelVariantenPosDiscounted.Values)
+                {
+                    spiegelVariante.SpiegelPositionDictionary.Clear();
+                    spiegelVariante.Zusammenstellung.Clear();
                 }
                 CalculatedLvs.Clear();
 
@@ -312,9 +317,10 @@ namespace LanbeVio.Logics.Calculations
                 }
                 Task.WaitAll([.. inactiveRecalcTasks]);
             }
-            catch
+            catch (Exception ex)
             {
-                // If an error occurs, we just return without recalculating
+                // If an error occurs, it is reported and the calculation stops
+                ae.OnError(nameof(CalculateSpiegel), ErrorType.Warning, ex.GetBaseException().Message);
             }
         }
 
