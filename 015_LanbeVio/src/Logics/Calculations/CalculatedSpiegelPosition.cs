@@ -341,8 +341,8 @@ namespace LanbeVio.Logics.Calculations
             // DiscountPreise is null when the single-position constructor was used.
             if (DiscountPreise != null)
             {
-                // Null entries are not filtered out here.
-                return DiscountPreise.Values.Any(dpr => dpr.Gesamtpreis != 0);
+                // Null entries are skipped here.
+                return DiscountPreise.Values.Any(dpr => dpr != null && dpr.Gesamtpreis != 0);
             }
             return false;
         }
