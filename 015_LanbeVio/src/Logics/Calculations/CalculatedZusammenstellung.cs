@@ -496,10 +496,10 @@ namespace LanbeVio.Logics.Calculations
             ErgebnisPreis sum,
             ErgebnisPreis discount)
         {
-            // Discount is subtracted from the base. Callers pass discounts as a separate argument,
+            // Discount (a negative amount) is added to the base. Callers pass discounts as a separate argument,
             // or an empty one when the base already includes them. A zero base yields 0 instead of
             // throwing.
-            var effectiveSum = sum.Gesamtpreis - discount.Gesamtpreis;
+            var effectiveSum = sum.Gesamtpreis + discount.Gesamtpreis;
             
             if (effectiveSum == decimal.Zero)
                 return decimal.Zero;
