@@ -81,9 +81,9 @@ namespace LanbeVio.Logics.Calculations
 
                 if (Cd.SecondCurrencyOn)
                 {
-                    // With a second currency, a converted copy without a parent is returned
+                    // With a second currency, a converted copy bound to the position is returned
                     // instead.
-                    return new ErgebnisPreis(new PositionPreis(GetConvertedPreis(ehPreis, true), null));
+                    return new ErgebnisPreis(new PositionPreis(GetConvertedPreis(ehPreis, true), pos));
                 }
 
                 return ehPreis;
