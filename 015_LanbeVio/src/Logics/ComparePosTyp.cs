@@ -9,13 +9,13 @@ namespace LanbeVio.Logics
     public sealed class ComparePosTyp : System.Collections.Generic.IComparer<Position>
     {
         /// <summary>
-        /// A higher Typ sorts first; two nulls give -1.
+        /// A higher Typ sorts first; two nulls are equal.
         /// </summary>
         public int Compare(Position lPx, Position lPy)
         {
             if (lPx == null)
             {
-                return -1;
+                return lPy == null ? 0 : -1;
             }
             if (lPy == null)
             {
