@@ -231,10 +231,19 @@ public class ContactManager
 
     public void UpdateContact(ContactInfoDb ciOld, ContactInfoDb ciNew)
     {
-        // If the new value already equals the stored one, nothing is staged, and ciOld is not
-        // removed either.
+        // If the new value already equals the stored one, ciOld is removed and any staged change
+        // for the new value is dropped, so editing back to the stored value leaves nothing pending.
         if (_contacts.Contains(ciNew.Index) && _contacts[ciNew.Index].IsEqual(ciNew))
         {
+            RemoveContact(ciOld);
+            if (_contactsAddStash.Contains(ciNew.Index))
+            {
+                _contactsAddStash.Remove(ciNew.Index);
+            }
+            if (_contactsDeleteStash.Contains(ciNew.Index))
+            {
+                _contactsDeleteStash.Remove(ciNew.Index);
+            }
             return; // no update
         }
 
