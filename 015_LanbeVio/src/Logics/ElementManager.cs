@@ -81,7 +81,7 @@ namespace LanbeVio.Logics
             if (!arf.IsLoaded)
             {
                 IfcAvaRulLoader loader = new IfcAvaRulLoader(ae);
-                loader.ReadIfcImportParams(ref arf, GetFilePath(name ?? arf.Name));
+                loader.ReadIfcImportParams(ref arf, GetFilePath(arf.Name));
             }
 
             return arf;
@@ -244,6 +244,7 @@ namespace LanbeVio.Logics
                             },
                             RecoveryRetention.SharedData,
                             operation.Ct);
+                        _elementDefLastWriteTimeUtc = File.GetLastWriteTimeUtc(Path.Combine(_elementePath, ElementDefFileName));
                     }
                     finally
                     {
@@ -308,7 +309,7 @@ namespace LanbeVio.Logics
                 try
                 {
                     ElementeLoader elLoader = new ElementeLoader(_dc, ae);
-                    var path = Path.ChangeExtension(Path.Combine(_dc.ConfigSys.PathElements, folder, name), ".el");
+                    var path = Element.GetElementPath(_elementePath, Elements[index]);
                     // The file is hashed before and after reading. A changed hash means another
                     // writer touched it during the read, and the result is thrown away. The hash
                     // taken before the read becomes the version that CommitElements checks against
@@ -635,6 +636,7 @@ namespace LanbeVio.Logics
                         MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == DialogResult.No)
                     return false;
 
+                AvaError operation = ae.CreateOperation();
                 try
                 {
                     using (ResourceLockLease.Acquire(Path.Combine(_elementePath, ".elements.lock")))
@@ -658,7 +660,7 @@ namespace LanbeVio.Logics
                                     draft.Remove(removedElement.Index);
                         }
                         draft.Remove(el.Index);
-                        if (!CommitElements(draft, [el], ae))
+                        if (!CommitElements(draft, [el], operation))
                             return false;
                     }
                 }
@@ -666,6 +668,11 @@ namespace LanbeVio.Logics
                 {
                     ae.OnError(ex);
                     return false;
+                }
+                finally
+                {
+                    foreach (ErrorData data in operation.ErrorList)
+                        ae.OnError(data);
                 }
             }
 
@@ -1345,7 +1352,7 @@ namespace LanbeVio.Logics
                 }
                 else
                 {
-                    if (TrySaveElement(element, element, !element.ProjectElement, false, ae))
+                    if (TrySaveElement(element, element, !element.ProjectElement, element.ProjectElement, ae))
                         ae.OnInformation(element.PrintPrefix(), "Die nicht gefundenen Positionen aus dem Element wurden entfernt!");
                 }
             }
