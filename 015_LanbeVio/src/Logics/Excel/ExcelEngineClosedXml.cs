@@ -256,11 +256,11 @@ public class ExcelEngineClosedXml(AvaError ae) : ExcelEngine(ae)
 			using var workbook = new XLWorkbook(filePath);
 
 			var worksheet = workbook.Worksheet(1);
-			// RangeUsed starts at the first used cell, yet the loops read from A1, so a sheet
-			// whose data starts lower or further right is read shifted by that offset.
+			// The loops read from A1 up to the last used cell, so rows and columns keep their
+			// places in the sheet, as the other engines read them.
 			var range = worksheet.RangeUsed();
-			var rowCount = range.RowCount();
-			var colCount = range.ColumnCount();
+			var rowCount = range.RangeAddress.LastAddress.RowNumber;
+			var colCount = range.RangeAddress.LastAddress.ColumnNumber;
 
 			// DataTable-Spalten anlegen
 			for (var col = 1; col <= colCount; col++)
