@@ -323,10 +323,8 @@ namespace LanbeVio.Logics.ExpressionHandler
                                 else
                                     Value = left;
                                 break;
-                            // This case handles Operation.Not, not Or. An Or node reaches no case
-                            // and returns whatever Value held before, which is null on its first
-                            // evaluation.
-                            case Operation.Not: 
+                            // This case handles Operation.Or. Like And, it does not short-circuit.
+                            case Operation.Or: 
                                 if (leftType != ExprType.Bool)
                                     IncompatibleTypes(Position);
                                 else if ((bool)left)
@@ -584,11 +582,11 @@ namespace LanbeVio.Logics.ExpressionHandler
                 var cond = Condition.Evaluate();
                 if (GetExprType(cond) == ExprType.Bool)
                 {
-                    // If the condition is false, Value is left unchanged. It is null on the first
-                    // evaluation, and on later evaluations it keeps the result of an earlier true
-                    // condition.
+                    // If the condition is false, Value is reset to null.
                     if ((bool)cond)
                         Value = Action.Evaluate();
+                    else
+                        Value = null;
                 }
                 else AST.Node.ExpectedBool (Condition.Position);
 
@@ -624,17 +622,16 @@ namespace LanbeVio.Logics.ExpressionHandler
             {
                 if (Cases != null)
                 {
-                    // Only the first case is ever evaluated, because the loop returns on its first
-                    // pass. If that case's condition is false, the Case node's own Value is
-                    // returned, which may be null. DefAction runs only when Cases is null or
-                    // empty.
+                    // Cases are evaluated in order, and the first case whose condition is true
+                    // gives the result. DefAction runs when no case matches.
                     foreach (var item in Cases)
                     {
                         Value = item.Evaluate ();
-                        return Value;
+                        if (Value != null)
+                            return Value;
                     }
                 }
-                // DefAction must be non-null when Cases is null or empty, because it is evaluated
+                // DefAction must be non-null when no case matches, because it is evaluated
                 // unconditionally here.
                 Value = DefAction.Evaluate();
                 return Value;
