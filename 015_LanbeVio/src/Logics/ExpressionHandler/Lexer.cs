@@ -100,7 +100,7 @@ public class Lexer
     private readonly StringBuilder sb;           // Lexembedeutung.
 
     private readonly SortedDictionary<string, SymEntry> symTable;
-    private readonly SymEntry _lineReference;
+    private SymEntry _lineReference;
 
     /// <summary>
     ///     Zurückgegebene Lexeme.
@@ -187,9 +187,8 @@ public class Lexer
 
     public void SetWithLineRef(bool withLineRef)
     {
-        // Sets value, not token, so the type reported for "Z" is still the one chosen in the
-        // constructor.
-        _lineReference.value = withLineRef ? TokenType.LineRef : TokenType.Parameter;
+        // Replaces this lexer's own "Z" entry, so the type reported for "Z" follows the new mode.
+        _lineReference = new SymEntry(withLineRef ? TokenType.LineRef : TokenType.Parameter, null);
     }
 
     /// <summary>
