@@ -60,6 +60,7 @@ public class DalneTraTransfer : IfcTransfer
         if (!_avaRule.Map.ContainsKey(entity) && !_avaRule.EntityIsProjectData(ifcType) && !_avaRule.ReadUnknownEntities)
         {
             Protocol.AddNotSupportedEnity(ifcType);
+            _currentContent = _currentContentEntity.Count > 0 ? _currentContentEntity.Peek() : null;
             return false;
         }
 
@@ -87,7 +88,8 @@ public class DalneTraTransfer : IfcTransfer
     /// </summary>
     public override void EntityEnd()
     {
-        _currentContent = _currentContentEntity.Pop();
+        _currentContentEntity.Pop();
+        _currentContent = _currentContentEntity.Count > 0 ? _currentContentEntity.Peek() : null;
         _currentEntityName = "";
         _currentUnknownPropertyNr = 1;
     }
