@@ -174,8 +174,9 @@ namespace LanbeVio.Logics.Ifc
             {
                 throw;
             }
-            catch (Exception)
+            catch (Exception e)
             {
+                new IfcStepReader(_errDesc, false).AddError(ErrorDescriptor.Severity.Error, RStepErrNr.Exception, e);
             }
         }
 
@@ -201,8 +202,9 @@ namespace LanbeVio.Logics.Ifc
             {
                 throw;
             }
-            catch (Exception)
+            catch (Exception e)
             {
+                new IfcStepReader(_errDesc, false).AddError(ErrorDescriptor.Severity.Error, RStepErrNr.Exception, e);
             }
         }
 
