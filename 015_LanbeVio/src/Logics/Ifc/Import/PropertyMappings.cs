@@ -30,6 +30,7 @@ namespace LanbeVio.Logics.Ifc.Import
             // give "A|B".
             this.PropertyTargetName = pSet + "|" + property;
             this.AllowUpdateEmptyValue = false;
+            this.Factor = 1;
         }
 
         public PropertyMapping(PropertyMapping pm)
