@@ -392,10 +392,11 @@ namespace LanbeVio.Logics
         public static string ValidateRemoveKg(PositionCollection positions, string kg)
         {
             // If a group was renumbered during the edit, its usage in the positions is checked
-            // under the new number.
-            if (_kgOldToNewDictionary.TryGetValue(kg, out var newKgNumber))
+            // under the old number, which the positions still hold until the commit.
+            var oldKgNumber = _kgOldToNewDictionary.FirstOrDefault(pair => pair.Value == kg).Key;
+            if (oldKgNumber != null)
             {
-                kg = newKgNumber;
+                kg = oldKgNumber;
             }
             if (LogicProject.GetCountOfKgUsage(positions, kg) > 0)
             {
