@@ -352,9 +352,8 @@ namespace LanbeVio.Logics
                     missingPts.Add(tmpPt);
             }
 
-            // UuUlg and UuuUlg are handled as alternatives: for types at or above UuUlg only the
-            // UUlg-level parent is added, and the UuuUlg branch runs only when the first test
-            // fails.
+            // For types at or above UuUlg the UUlg-level parent is added, and for types at or
+            // above UuuUlg the UuUlg-level parent is added as well.
             if (pt.Typ >= PosTyp.UuUlg)
             {
                 Positionstext tmpPt = new()
@@ -367,7 +366,7 @@ namespace LanbeVio.Logics
                 if (!positions.Contains(tmpPt) && !missingPts.Contains(tmpPt))
                     missingPts.Add(tmpPt);
             }
-            else if (pt.Typ >= PosTyp.UuuUlg)
+            if (pt.Typ >= PosTyp.UuuUlg)
             {
                 Positionstext tmpPt = new()
                 {
@@ -383,10 +382,11 @@ namespace LanbeVio.Logics
 
             if (pt.Typ >= PosTyp.Grundposition)
             {
-                // Unlike the other entries, this one is built without the Leistungsbuch, so its
-                // equality is checked without the LB.
+                // Like the other entries, this one is built with the Leistungsbuch, so its
+                // equality is checked with the LB.
                 Positionstext tmpPt = new()
                 {
+                    Leistungsbuch = pt.Leistungsbuch,
                     Leistungsgruppe = pt.Leistungsgruppe,
                     Unterleistungsgruppe = pt.Unterleistungsgruppe,
                     UUnterleistungsgruppe = pt.UUnterleistungsgruppe,
@@ -446,7 +446,6 @@ namespace LanbeVio.Logics
                 tmpPos.Leistungsgruppe = pos.Leistungsgruppe;
                 tmpPos.Unterleistungsgruppe = pos.Unterleistungsgruppe;
                 tmpPos.UUnterleistungsgruppe = pos.UUnterleistungsgruppe;
-                tmpPos.UuUnterleistungsgruppe = pos.UuUnterleistungsgruppe;
                 if (!positions.Contains(tmpPos))
                     missingPos = tmpPos;
             }
