@@ -472,6 +472,13 @@ public class LogicLvmMerge
         {
             if (!projectExisting.MbCol.TryGetValue(kvZ.Key, out var mb2Z))
             {
+                foreach (var zeile in kvZ.Value)
+                {
+                    if (zeile.LType != MbLineType.Position) continue;
+                    var p = zeile.GetPosRef();
+                    if (p != null && projectExisting.Positions.Contains(p.Index))
+                        ((MblPosition)zeile).SetPosRef(projectExisting.Positions[p.Index]);
+                }
                 projectExisting.MbCol.Add(kvZ.Key, kvZ.Value);
             }
             else  // Gruppe existiert schon
@@ -583,7 +590,7 @@ public class LogicLvmMerge
 
         if (Mp.AddMengen)
         {
-            mainPos.Menge = new MengeClass(lpMengeExisting, lpImport.Menge);
+            mainPos.Menge = new MengeClass(mainPos.Menge, lpImport.Menge);
             return;
         }
 
@@ -596,7 +603,7 @@ public class LogicLvmMerge
         sumMengeNeed.SetMenge(MType.Input, mengeImport - mengeExisting);
         if (mengeExisting != mengeImport)
         {
-            mainPos.Menge = new MengeClass(lpMengeExisting, sumMengeNeed);
+            mainPos.Menge = new MengeClass(mainPos.Menge, sumMengeNeed);
             _ae.OnError(mainPos.PrintPrefix(), ErrorType.Warning,
                 Properties.Resources.LogicProjectMerge_AmountChangedByXToFitTotal, mengeImport - mengeExisting);
         }
