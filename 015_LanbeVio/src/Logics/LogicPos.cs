@@ -582,6 +582,11 @@ public static class LogicPos
                 currentIndex--;
             }
 
+            if (currentIndex < 0 || currentIndex >= posTypList.Count)
+            {
+                return PosTyp.None;
+            }
+
             typ = posTypList[currentIndex];
             // Types with length 0 are not used by this book's structure and are skipped.
             length = GetStructureLength(typ, lb);
@@ -2430,8 +2435,8 @@ public static class LogicPos
     {
         var ptStamm = dc.Ptm.GetPositionstextStamm(pt, ae);
         // A project-specific text over a standard parent cannot be deleted without standard
-        // editing, but it is still accepted here. A project-specific text with neither a catalogue
-        // parent nor a local book is refused.
+        // editing, and is refused. A project-specific text with neither a catalogue parent nor a
+        // local book is refused as well.
         if (pt.Herkunft == PosHerkunft.Projektzusatz)
         {
             if (!dc.ConfigPrg.EnableEditStandardPos && ptStamm != null &&
@@ -2443,6 +2448,7 @@ public static class LogicPos
                     Properties.Resources.LogicPos_OverriddenStdPosCantBeDeleted,
                     ConvertUtils.PositionstextToDgvPosition(pt, true)
                 );
+                return false;
             }
             else if (ptStamm == null && !pt.Leistungsbuch.IsLocalLb())
             {
@@ -2471,6 +2477,7 @@ public static class LogicPos
                 false,
                 Properties.Resources.LogicPos_StandardPosCantBeDeleted
             );
+            return false;
         }
         else if (pt.Herkunft == PosHerkunft.Ergaenzung &&
                  !dc.ConfigPrg.EnableEditStandardPos &&
@@ -2483,6 +2490,7 @@ public static class LogicPos
                 false,
                 Properties.Resources.LogicPos_AdditionalPosCantBeDeleted
             );
+            return false;
         }
 
         return true;
@@ -2545,6 +2553,7 @@ public static class LogicPos
 
         while (true)
         {
+            var previousTextIndex = ti.TextIndex;
             // Indexvariable um 1 erhöhen
             if (typ == PosTyp.Lg)
             {
@@ -2809,7 +2818,7 @@ public static class LogicPos
             }
 
             // wenn alles durchgeloopt wurde und alles belegt ist, nix setzen. Loop beenden.
-            if (ti.TextIndex == savedTextIndex)
+            if (ti.TextIndex == savedTextIndex || ti.TextIndex == previousTextIndex)
             {
                 return false;
             }
