@@ -409,7 +409,8 @@ namespace LanbeVio.Logics
 			private void CopyPreistabelleKalk()
 			{
 				var prt = (PreistabelleCalc)_prt; // Kalkulierte Preise werden erstmal komplett geladen und zusammengebaut.
-				_dc.Prt.LoadPreistabelle(prt);
+				if (!_dc.Prt.LoadPreistabelle(prt))
+					return;
 
 				var newPrices = new KalkulierterPreisCollection();
 				var lbValid = new List<string>();
@@ -461,7 +462,8 @@ namespace LanbeVio.Logics
 			private void CopyPreistabelleEst()
 			{
 				var prt = (PreistabelleEst)_prt; // SchaetzPreise Best
-				_dc.Prt.LoadPreistabelle(prt);
+				if (!_dc.Prt.LoadPreistabelle(prt))
+					return;
 
 				var newPrices = new SchaetzDatenPreisCollection();
 				var lbValid = new List<string>();
