@@ -367,7 +367,7 @@ public static partial class LogicProject
 			return;
 		}
 		var posDictionary = positions.GetUnitedOgPosDictionary();
-		foreach (var p in positions.Where(p => p.Typ != PosTyp.Hg))
+		foreach (var p in positions.Where(p => p.Typ != PosTyp.Hg && ReferenceEquals(p.Hauptgruppe, selectedHg)))
 		{
 			// GetUnitedOgPosDictionary has to contain every UnitedPosIndex, otherwise the indexer
 			// throws.
