@@ -187,11 +187,11 @@ public static partial class LogicProject
                     continue;
                 }
 
-                for (int i = 0; i < lp.Positionsluecken.Count; i++)
+                for (int i = 0; i < Math.Max(lp.Positionsluecken.Count, baseLuecke.Count); i++)
                 {
-                    // The item has more gaps than the reference; the error names the 1-based gap
+                    // The item has more or fewer gaps than the reference; the error names the 1-based gap
                     // number, e.g. i = 2 is reported as gap 3.
-                    if (baseLuecke.Count <= i)
+                    if (baseLuecke.Count <= i || lp.Positionsluecken.Count <= i)
                     {
                         ae.OnError(GetOgUnitedErrorHeader(selectedHg), ErrorType.Fatal, Properties.Resources.LogicProject_ValidatePositionsLueckenLueckeNotExisiting,
                             col.First().PrintPosNumber(false, "Z"),
