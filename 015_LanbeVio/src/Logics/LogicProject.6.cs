@@ -443,13 +443,13 @@ namespace LanbeVio.Logics
                     lp.Positionsluecken = bieter.LueckenDictionary.GetLueckenForPosition(lp);
 
                     // copy variables
-                    foreach (var vii in bieter.Variables.OfType<VariableItemPos>().Where(vii => vii.PosRef == lp))
+                    foreach (var vii in bieter.Variables.OfType<VariableItemPos>().Where(vii => vii.PosRef != null && Equals(vii.PosRef.PosIndex, lp.PosIndex)))
                     {
                         // Bieter is set to null so that the copied variable belongs to the project
                         // and not to the source bieter.
-                        var newVii = new VariableItemPos(vii) { Bieter = null };
+                        var newVii = new VariableItemPos(vii) { Bieter = null, PosRef = lp };
 
-                        lp.Variables[vii.Kennung] = newVii;
+                        lp.Variables[newVii.Kennung] = newVii;
                     }
                 }
             }
