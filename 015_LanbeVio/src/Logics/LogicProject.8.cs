@@ -189,7 +189,7 @@ public static partial class LogicProject
         if (ppr.IgnoreCalcPreis == false
           && positions.Contains(pr.Index))
         {
-          preise[pr.Index] = ppr;
+          preise[pr.Index] = ppr.Copy();
         }
       }
     }
@@ -560,7 +560,7 @@ public static partial class LogicProject
 
     foreach (var pos in filteredPositions)
     {
-      if (preisSource.Contains(pos.PosIndex))
+      if (preisRestricted.Contains(pos.Index))
       {
         // Restricted preise are still a copy!
         var npr = preisRestricted[pos.Index];
@@ -642,7 +642,7 @@ public static partial class LogicProject
   {
     // Dropping the removed item from the lookup lets the higher levels handled later see that this
     // branch is empty.
-    positionsLookup.Remove((lp).PosIndex);
+    positionsLookup.Remove((lp).PosIndexWithoutLb);
 
     if (silent == false)
     {
