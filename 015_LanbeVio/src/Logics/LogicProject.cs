@@ -195,6 +195,8 @@ namespace LanbeVio.Logics
                         foreach (Position pos in positions.Where(pos => pos.Hauptgruppe == hg))
                         {
                             unitedPositions.Add(pos.Copy());
+                            if (schaetzpreise.Contains(pos.PosIndex))
+                                unitedSchaetzpreise.Add(new SchaetzDatenPreisProjekt(schaetzpreise[pos.PosIndex] as SchaetzDatenPreisProjekt) { ParentPos = unitedPositions[pos.PosIndex] });
                         }
                     else
                         UnitePositions(hg, positions, dummyCollection1, dummyCollection2, schaetzpreise, varianten, mro, ref unitedPositions, ref dummyCollection1, ref dummyCollection2, ref unitedSchaetzpreise);
