@@ -82,6 +82,7 @@ namespace LanbeVio.Logics
         {
             _previousStichwort = null;
             _previousLangtext = null;
+            _previousTextIndex = null;
             _rowCount = 0;
             PosSearchResult = (PositionCollection)_positions.ShallowCopy();
 
@@ -112,6 +113,7 @@ namespace LanbeVio.Logics
                 {
                     PtSearchResults.Add(item);
                 }
+                PosSearchResult = (PositionCollection)_positions.ShallowCopy();
                 _rowCount = 0;
                 _previousTextIndex = textIndex.TextIndex;
 
