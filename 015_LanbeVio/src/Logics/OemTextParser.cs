@@ -87,9 +87,9 @@ public class OemTextParser
 
             if (sb[x] == '<')
             {
-                var closeTag = sb[x + 1] == '/';
-                var tagId = closeTag ? sb[x + 2] : sb[x + 1];
-                var tagEndId = closeTag ? sb[x + 3] : sb[x + 2];
+                var closeTag = CharAt(sb, x + 1) == '/';
+                var tagId = closeTag ? CharAt(sb, x + 2) : CharAt(sb, x + 1);
+                var tagEndId = closeTag ? CharAt(sb, x + 3) : CharAt(sb, x + 2);
                 if (tagEndId == '>')
                     switch (tagId)
                     {
@@ -224,6 +224,11 @@ public class OemTextParser
         _result.Replace("<p></p>", "<p />");
 
         return _result.ToString();
+    }
+
+    private static char CharAt(StringBuilder sb, int index)
+    {
+        return index < sb.Length ? sb[index] : '\0';
     }
 
     private void OpenBold()
