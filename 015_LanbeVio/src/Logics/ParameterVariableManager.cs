@@ -108,6 +108,7 @@ namespace LanbeVio.Logics
             // Every lookup checks the file's write time, so a changed file is reloaded before the
             // parameter is read.
             LoadParameterliste(pl, Ae);
+            pl = GetParameterList(listId) ?? pl;
             // Parameters are stored under a combined index built from list id and key, not under
             // the key alone.
             var index = ParameterDef.GetIndex(listId, kennung);
