@@ -324,15 +324,22 @@ public partial class TextVariables
     }
 
     /// <summary>
-    /// Numeric-looking values are reformatted; anything else is returned as is.
+    /// Numeric-looking values of a number, currency or percent data type are reformatted; anything else is returned as is.
     /// </summary>
     public static string FormatVariableValue(string value, AvaDataType dt)
     {
-        if (IsNumericValue(value, out var numericValue))
+        if (IsNumericDataType(dt) && IsNumericValue(value, out var numericValue))
         {
             return FormatNumber(numericValue, dt);
         }
         return value;
+    }
+
+    private static bool IsNumericDataType(AvaDataType dt)
+    {
+        return dt is AvaDataType.Number0Digits or AvaDataType.Number2Digits or AvaDataType.Number3Digits
+            or AvaDataType.Number4Digits or AvaDataType.Euro2Digits or AvaDataType.Euro3Digits
+            or AvaDataType.Percent2Digits;
     }
 
     private static bool IsNumericValue(string value, out decimal numericValue)
@@ -425,7 +432,7 @@ public partial class TextVariables
                 };
                 break;
 
-            // Types without a case, including text values, use the default quantity format.
+            // Types without a case use the default quantity format.
             default:
                 nfp = NumberFormatParams.DefaultMengenParams();
                 break;
@@ -433,9 +440,8 @@ public partial class TextVariables
 
         var decimalSep = string.IsNullOrEmpty(nfp.DecimalSeparator) ? "." : nfp.DecimalSeparator;
         var groupSep = nfp.GroupSeparator ?? "";
-        // Zero digits fall back to 2, so Number0Digits still prints two decimals, e.g. 5 becomes
-        // "5.00" with '.' separator.
-        var digits = nfp.DecimalDigits > 0 ? nfp.DecimalDigits : 2;
+        // Zero digits fall back to 2, except for Number0Digits, which prints no decimals.
+        var digits = nfp.DecimalDigits > 0 || dt == AvaDataType.Number0Digits ? nfp.DecimalDigits : 2;
 
         // Round the number
         var rounded = Math.Round(number, digits);
@@ -639,6 +645,7 @@ public class VariableItem : IAvaCollectionItem
     public VariableItem(VariableItem vi) : this(vi.Value, vi.Kp, vi.Anmerkung)
     {
         Description = vi.Description;
+        DataType = vi.DataType;
     }
 
     public bool IsEqual(IAvaCollectionItem item)
