@@ -191,7 +191,7 @@ namespace LanbeVio.Logics
                         projText.GetContentAlternatives().Clear();
                         foreach (Position pos in lvm.Positions)
                         {
-                            if (pos.TextIndex == ptNew.TextIndex)
+                            if (pos.TextIndex == ptOriginal.TextIndex)
                             {
                                 // Every position using this text now points at content 0, which
                                 // holds the chosen alternative.
