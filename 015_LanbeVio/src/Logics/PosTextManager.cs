@@ -180,40 +180,44 @@ public class PosTextManager
     if (newPos == null)
       return; //Deleting all content isn't allowed -> process is cancelled
 
-    if (oldPos is null)
+    lock (_collectionLock)
     {
-      // This overload changes the stash without taking _collectionLock.
-      _textDictionaryStash.Add(newPos);
-    }
-    else
-    {
-      _ = oldPos; //not nice but shouldn't hurt another Positionstext creation..probably could even replace it immediately?
-      oldPos = new Positionstext(oldPos);
-      // A changed index renumbers every cached text whose index contains the old one. Copies are
-      // passed, and the returned additions and removals are stashed.
-      if (oldPos.TextIndex != newPos.TextIndex)
+      if (oldPos is null)
       {
-        var texttoChange = new PositionstextCollection();
-        foreach (var text in _textDictionary.Where(text => text.TextIndex.Contains(oldPos.TextIndex)).Select(text => new Positionstext(text)))
-        {
-          texttoChange.Add(text);
-        }
-
-        LogicProject.ChangePositionTexts(texttoChange, oldPos, newPos, ref positionsToRemove, ref positionsToAdd);
-
-        foreach (var pText in positionsToAdd)
-        {
-          _textDictionaryStash.Add(pText);
-        }
-
-        foreach (var pText in positionsToRemove)
-        {
-          _textDictionaryDeleteStash.Add(pText);
-        }
+        // This overload changes the stash under _collectionLock.
+        _textDictionaryStash.Add(newPos);
       }
       else
       {
-        _textDictionaryStash[newPos.TextIndex] = newPos;
+        _ = oldPos; //not nice but shouldn't hurt another Positionstext creation..probably could even replace it immediately?
+        oldPos = new Positionstext(oldPos);
+        // A changed index renumbers every cached text whose index contains the old one. Copies are
+        // passed, and the returned additions and removals are stashed.
+        if (oldPos.TextIndex != newPos.TextIndex)
+        {
+          var texttoChange = new PositionstextCollection();
+          foreach (var text in _textDictionary.Where(text => text.TextIndex.Contains(oldPos.TextIndex)).Select(text => new Positionstext(text)))
+          {
+            texttoChange.Add(text);
+          }
+
+          LogicProject.ChangePositionTexts(texttoChange, oldPos, newPos, ref positionsToRemove, ref positionsToAdd);
+
+          foreach (var pText in positionsToAdd)
+          {
+            _textDictionaryStash.Add(pText);
+          }
+
+          foreach (var pText in positionsToRemove)
+          {
+            _textDictionaryDeleteStash.Add(pText);
+            _textDictionaryStash.Remove(pText.TextIndex);
+          }
+        }
+        else
+        {
+          _textDictionaryStash[newPos.TextIndex] = newPos;
+        }
       }
     }
   }
@@ -738,7 +742,7 @@ public class PosTextManager
       // written version still goes into _textDictionary.
       foreach (var fileStashed in _textDictionaryStashFile.Where(pos => pos.Leistungsbuch == lb).ToList())
       {
-        if (_textDictionaryStash[fileStashed.TextIndex] == fileStashed)
+        if (_textDictionaryStash.Contains(fileStashed.TextIndex) && _textDictionaryStash[fileStashed.TextIndex] == fileStashed)
         {
           _textDictionaryStash.Remove(fileStashed.TextIndex);
         }
@@ -898,14 +902,17 @@ public class PosTextManager
     {
       result.Add(posInCol);
     }
-    // The two stashes are read here without taking _collectionLock.
-    foreach (var deletedPos in _textDictionaryDeleteStash.Where(pos => pos.Leistungsbuch == lb && pos.Leistungsgruppe == lg))
+    // The two stashes are read here under _collectionLock.
+    lock (_collectionLock)
     {
-      result.Remove(deletedPos);
-    }
-    foreach (var newPos in _textDictionaryStash.Where(pos => pos.Leistungsbuch == lb && pos.Leistungsgruppe == lg))
-    {
-      result[newPos.TextIndex] = newPos;
+      foreach (var deletedPos in _textDictionaryDeleteStash.Where(pos => pos.Leistungsbuch == lb && pos.Leistungsgruppe == lg))
+      {
+        result.Remove(deletedPos);
+      }
+      foreach (var newPos in _textDictionaryStash.Where(pos => pos.Leistungsbuch == lb && pos.Leistungsgruppe == lg))
+      {
+        result[newPos.TextIndex] = newPos;
+      }
     }
     return result;
   }
@@ -939,7 +946,7 @@ public class PosTextManager
       }
       catch (Exception ex)
       {
-        ae.OnError("Lade " + VersionSpecific.LgShort + " " + lg, ErrorType.Error, ex.Message);
+        ae.OnError("Lade " + VersionSpecific.LgShort + " " + lg, fileWrite ? ErrorType.Fatal : ErrorType.Error, ex.Message);
       }
     }
 
@@ -1459,6 +1466,14 @@ public class PosTextManager
         Application.DoEvents();
       }
       waiting.Close();
+      try
+      {
+        inProgress.GetAwaiter().GetResult();
+      }
+      catch (Exception ex)
+      {
+        ae.OnError(lb.Path, ErrorType.Fatal, ex.Message);
+      }
     }
   }
 
