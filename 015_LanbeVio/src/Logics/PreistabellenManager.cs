@@ -293,8 +293,8 @@ namespace LanbeVio.Logics
                 {
                     continue;
                 }
-                _preistabellenKalk.Add(preisTable);
-                _dc.Prt._importedPreisdateien[filePath.NormalizeFilepath()] = new ImportedFile(filePath);
+                _preistabellenCalcStash.Add(preisTable);
+                _importedPreisdateienStash[filePath.NormalizeFilepath()] = new ImportedFile(filePath);
 
                 imported = true;
             }
@@ -311,8 +311,8 @@ namespace LanbeVio.Logics
                 {
                     continue;
                 }
-                _preistabellenEstimated.Add(preisTable);
-                _dc.Prt._importedPreisdateien[filePath.NormalizeFilepath()] = new ImportedFile(filePath);
+                _preistabellenEstimatedStash.Add(preisTable);
+                _importedPreisdateienStash[filePath.NormalizeFilepath()] = new ImportedFile(filePath);
 
                 imported = true;
             }
