@@ -140,10 +140,9 @@ namespace LanbeVio.Logics.Validator
                         // Skip the add only when the text is already listed and the previous row
                         // shares the same base index; the same text under a different base index
                         // is still added and reported.
-                        if (stichwortListe.Contains(kurztext) &&
-                            lastLastPosIdx == new PositionsIndexClass(p) {Mehrfachkennzahl = ""}.PosIndex)
-                            continue;
-                        stichwortListe.Add(kurztext);
+                        if (!(stichwortListe.Contains(kurztext) &&
+                            lastLastPosIdx == new PositionsIndexClass(p) {Mehrfachkennzahl = ""}.PosIndex))
+                            stichwortListe.Add(kurztext);
                     }
                 }
 
