@@ -377,7 +377,7 @@ namespace LanbeVio.Logics.Validator
             var ve = new ValidationError { Prefix = prefix };
             // The keyword plus the filled-in gap must fit into 43 characters, e.g. a 30-character
             // keyword leaves 13 characters for the gap.
-            var maxLueckeLength = 43 - stw.Length;
+            var maxLueckeLength = Math.Max(0, 43 - stw.Length);
             if (!string.IsNullOrEmpty(stwLuecke) && stwLuecke.Length > maxLueckeLength)
             {
                 ve.AppendErrorMessage(
@@ -387,8 +387,7 @@ namespace LanbeVio.Logics.Validator
                 {
                     // Only cuts when the gap text is longer than 10 characters; a shorter gap that
                     // still exceeds the limit keeps the error message and stays unchanged. If stw
-                    // has 43 or more characters, maxLueckeLength is zero or negative, and Remove
-                    // with a negative index throws.
+                    // has 43 or more characters, maxLueckeLength is zero and the gap is emptied.
                     stwLuecke = stwLuecke.Remove(maxLueckeLength);
                     ve = new ValidationError(
                         $"Stichwortlücke wurde auf {maxLueckeLength} Zeichen gekürzt", prefix, ErrorType.Information);
