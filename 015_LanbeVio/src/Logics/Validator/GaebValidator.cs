@@ -381,8 +381,8 @@ namespace LanbeVio.Logics.Validator
         public static ValidationError CheckIban(string? iban, string prefix)
         {
             ValidationError r = Validator.CheckIban(iban, prefix);
-            // iban is dereferenced here, so a null IBAN throws at this line.
-            if (!IsKeyString(iban!.ToUpper()))
+            // A null IBAN skips the character check.
+            if (iban != null && !IsKeyString(iban.ToUpper()))
             {
                 r.AppendErrorMessage("IBAN darf nur aus alpha-numerische Zeichen bestehen");
             }
