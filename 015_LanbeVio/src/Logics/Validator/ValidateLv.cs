@@ -77,14 +77,12 @@ namespace LanbeVio.Logics.Validator
 
         private void DoValidation(LvProjectData project)
         {
-            // Runs the validation on a worker thread and waits at most SyncTimeOutMs. After a
-            // timeout the caller gets whatever the log holds so far while the task may still be
-            // adding to it. An exception from the task is rethrown by Wait when it fails within
-            // the limit.
+            // Runs the validation on a worker thread and waits until it has finished, so the
+            // caller gets the complete log. An exception from the task is rethrown by Wait.
             Task.Run(() =>
             {
                 LvExporter.ValidateLv(_validator, project, _exportParamsLv, _aeLvValidate, false);
-            }).Wait(VersionSpecific.SyncTimeOutMs);
+            }).Wait();
         }
     }
 }
