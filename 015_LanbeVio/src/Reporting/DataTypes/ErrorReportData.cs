@@ -15,10 +15,10 @@ namespace LanbeVio.Reporting.DataTypes
 		public ErrorReportData(DataControl dc, AvaError data, DruckParams dp, string headline)
 			: base(dc, PrintOutputType.Error, dp, new Config.HeaderFooterInfo(){Kopfzeile1=headline},new AvaError(""))
         {
-            Data=data;
+            Data=new AvaError("");
 
             //clone data to leave data as it was:
-            Data.ErrorList = (ErrorDataCollection)Data.ErrorList.ItemCopy();
+            Data.ErrorList = (ErrorDataCollection)data.ErrorList.ItemCopy();
 			foreach (ErrorData e in Data.ErrorList)
             {
                 if(e is ValidationError && ((ValidationError)e).Type==ErrorType.Error && ((ValidationError)e).IsAutoCorrectable)
