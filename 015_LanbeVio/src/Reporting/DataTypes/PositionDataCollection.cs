@@ -83,7 +83,9 @@ namespace LanbeVio.Reporting.DataTypes
 
             // The index entry is removed only when the Id entry was removed, and the result is
             // false if the PosIndex was never mapped even though the item is gone.
-            return _posDataDictionary.Remove(item.Id) && _posIndexMap.Remove(item.PosIndex);
+            return _posDataDictionary.Remove(item.Id) && item.PosIndex != null
+                && _posIndexMap.TryGetValue(item.PosIndex, out var mappedId) && mappedId == item.Id
+                && _posIndexMap.Remove(item.PosIndex);
         }
 
         public int Count => _posDataDictionary.Count;
