@@ -709,14 +709,15 @@ public class ZusammenstellungHeaderData
             while (list.Count <= 1)
             {
                 localCurrentLevel = IncrementCurrentLevel(localCurrentLevel, maxLevel);
-                if (localCurrentLevel >= realCurrentLevel)
+                if (localCurrentLevel >= maxLevel)
                     break;
-                if (list.Count > 0)
-                {
-                    parentId = list.First().Id;
-                    list = PositionsZusammenstellung.Where(item =>
-                        item.ParentId == parentId && item.Id != listId && item.Level == localCurrentLevel).ToList();
-                }
+                // A lone group without listed subgroups stays in the list.
+                parentId = list.First().Id;
+                var subList = PositionsZusammenstellung.Where(item =>
+                    item.ParentId == parentId && item.Id != listId && item.Level == localCurrentLevel).ToList();
+                if (subList.Count == 0)
+                    break;
+                list = subList;
 
                 realCurrentLevel = localCurrentLevel;
             }
