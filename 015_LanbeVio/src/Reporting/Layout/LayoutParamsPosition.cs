@@ -371,8 +371,8 @@ namespace LanbeVio.Reporting.Layout
 			if (PrintModeNummer != PrintEnums.PrintContentNummerierung.NoNumber)
 			{
 				LengthLg = Math.Max(PrintUtils.GetStringLength(resource.GetString("PosNr_Leistung", PrintEnums.PrintResourceLanguage.First), FontInfo.Font), PrintUtils.GetStringLength(pnpStructure.StructureL1, FontInfoPosNumber.Font));
-				// The Gefaehrdung column is sized from the L1 structure sample, just as LG is.
-				LengthUlg = Math.Max(PrintUtils.GetStringLength(resource.GetString("PosNr_Gefaehrdung", PrintEnums.PrintResourceLanguage.First), FontInfo.Font), PrintUtils.GetStringLength(pnpStructure.StructureL1, FontInfoPosNumber.Font));
+				// The Gefaehrdung column is sized from the L2 structure sample.
+				LengthUlg = Math.Max(PrintUtils.GetStringLength(resource.GetString("PosNr_Gefaehrdung", PrintEnums.PrintResourceLanguage.First), FontInfo.Font), PrintUtils.GetStringLength(pnpStructure.StructureL2, FontInfoPosNumber.Font));
 				LengthPosNr = Math.Max(PrintUtils.GetStringLength(resource.GetString("PosNr_Massnahme", PrintEnums.PrintResourceLanguage.First), FontInfo.Font), PrintUtils.GetStringLength(pnpStructure.StructurePos, FontInfoPosNumber.Font));
 				if (PrintSecondLanguage)
 				{
