@@ -292,7 +292,7 @@ public static class ReportUtils
         // The size is written in points and the colour goes through ColorTranslator.ToHtml, so
         // known colours may come out as names.
         const string stringTemplate = "<span style = \"font-size:{0}pt;font-family:{1};color:{2}\">{3}</span>";
-        return string.Format(stringTemplate,
+        return string.Format(System.Globalization.CultureInfo.InvariantCulture, stringTemplate,
             font.Font.FontValue.Size,
             font.Font.FontValue.Name,
             System.Drawing.ColorTranslator.ToHtml(font.Color),
