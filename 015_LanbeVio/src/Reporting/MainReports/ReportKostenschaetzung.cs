@@ -143,7 +143,7 @@ public class ReportKostenschaetzung : ReportPositionsBase
 
                 var sbMengeEinheitExt = AvaReport.InitTextSubBand();
 
-                sbMengeEinheitExt.Controls.AddRange([srMengeEinheit, srOneRow]);
+                sbMengeEinheitExt.Controls.AddRange([srMengeEinheitExt]);
                 lstSubBands.Add(sbMengeEinheitExt);
                 // The extended quantity band prints only for positions that have quantity data.
                 sbMengeEinheitExt.BeforePrint += SubExtendedOnBeforePrint;
