@@ -192,11 +192,11 @@ namespace LanbeVio.Reporting.MainReports
             #region AdjustGraphics
 
             // The page break is decided per row. With PageBreakBeforeTitle, a Titel row breaks
-            // after its own band, so the lines that follow it start on a new page.
+            // before its own band, so the title and the lines that follow it start on a new page.
             detailContent.BeforePrint += (_, _) =>
             {
                 var mb = drb.GetCurrentRow() as MblData;
-                detailContent.PageBreak = _layout.PageBreakBeforeTitle && mb?.Type == MbLineType.Titel ? PageBreak.AfterBand : PageBreak.None;
+                detailContent.PageBreak = _layout.PageBreakBeforeTitle && mb?.Type == MbLineType.Titel ? PageBreak.BeforeBand : PageBreak.None;
             };
 
             // This runs after the whole document is built, when page bricks and their bounds
