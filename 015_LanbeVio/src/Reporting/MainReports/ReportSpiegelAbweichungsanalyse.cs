@@ -154,7 +154,7 @@ namespace LanbeVio.Reporting.MainReports
                     srMengeEinheitAkz.Top = CurrentYPosition;
 
                     var sbPosLineMen = AvaReport.InitTextSubBand();
-                    sbPosLineMen.Controls.AddRange(new XRControl[] {srMengeEinheit, srMpPreise});
+                    sbPosLineMen.Controls.AddRange(new XRControl[] {srMengeEinheitAkz});
                     subs.Add(sbPosLineMen);
                     sbPosLineMen.BeforePrint += SubExtendedOnBeforePrint;
                 }
@@ -165,8 +165,8 @@ namespace LanbeVio.Reporting.MainReports
         {
             var id = (int)Id.Value;
             // Deviation columns are filled only for positions with stored deviation data whose
-            // type ranks above Ulg; for group headings and unmatched ids the subreport keeps
-            // whatever it last printed.
+            // type ranks above Ulg; for group headings and unmatched ids the subreport is not
+            // printed.
             if (_data.MpDevData.TryGetValue(id, out var dataColumns) && _data.PositionsPrint[id].Typ > PosTyp.Ulg)
             {
                 // The shared subreport is built lazily on first print, since it was created with
@@ -186,6 +186,10 @@ namespace LanbeVio.Reporting.MainReports
                 {
                     ((XRSubreport)sender).ReportSource.BackColor = Color.Empty;
                 }
+            }
+            else
+            {
+                e.Cancel = true;
             }
         }
         private void SubExtendedOnBeforePrint(object sender, CancelEventArgs e)
