@@ -362,7 +362,7 @@ namespace LanbeVio.Reporting.ReportData
                     {
                         linetype = _dp.PrintL3Zusammenstellung ? 2 : 1;
                     }
-                    else if (zusPos.Typ == PosTyp.UUlg)
+                    else if (zusPos.Typ == PosTyp.UuUlg)
                     {
                         linetype = _dp.PrintL4Zusammenstellung ? 2 : 1;
                     }
