@@ -634,7 +634,7 @@ namespace LanbeVio.Reporting.ReportData
                         // added when position-wise rounding changes the result;
                         // SetBieterRowHeaderData adds two matching currency headers only for the
                         // final summary row (Id -1).
-                        if (dp.CalculatePosWise && par.Cs.RoundingErrorExists(par.CurrentVg))
+                        if (dp.CalculatePosWise && par.Cs.RoundingErrorExists(par.CurrentVg) && par.Pd.Id == -1)
                         {
                             contentBieter.Add(ConvertUtils.DecimalToString(par.Cs.GetPreisDifferencePosCalcNormalCalc(par.CurrentVg, null, bs), dp.NfpPreise));
 
@@ -906,6 +906,12 @@ namespace LanbeVio.Reporting.ReportData
             {
                 contentHeader.Add(dp.CurrencyPrint);
 
+                if (dp.CalculatePosWise && roundingErrorExists && pd.Id == -1)
+                {
+                    contentHeader.Add(dp.CurrencyPrint);
+                    contentHeader.Add(dp.CurrencyPrint);
+                }
+
                 // Three extra headers for entry, discount and discounted total; the entry column
                 // has no currency.
                 if (nachlassExists)
@@ -914,15 +920,10 @@ namespace LanbeVio.Reporting.ReportData
                     contentHeader.Add(dp.CurrencyPrint);
                     contentHeader.Add(dp.CurrencyPrint);
                 }
-                else if (roundingErrorExists && pd.Id == -1)
-                {
-                    contentHeader.Add(dp.CurrencyPrint);
-                    contentHeader.Add(dp.CurrencyPrint);
-                }
             }
 
             // Prozent zur Vergabesumme
-            if (csd != null && csd.PrintRelativeSummen && !string.IsNullOrEmpty(pd.PosIndex) && pd.ParentId != -1)
+            if (csd != null && csd.PrintRelativeSummen && !string.IsNullOrEmpty(pd.PosIndex))
             {
                 var suffix = GetRelativeSumParentLabel(pd, positions, csd);
                 contentHeader.Add(string.IsNullOrEmpty(suffix) ? "%" : "% " + suffix);
