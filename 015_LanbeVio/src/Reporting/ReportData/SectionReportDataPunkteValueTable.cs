@@ -68,13 +68,16 @@ namespace LanbeVio.Reporting.ReportData
                 }
             }
 
-            // Adds the first column width of each layout list. Example: a key width of 40 gives a
-            // PageWidth of 40; the value column is not counted.
+            // Adds every column width of each layout list. Example: a key width of 40 and a value
+            // width of 60 give a PageWidth of 100.
             int lengthRechenschritte = 0;
 
             foreach (var list in LayoutSection.ColumnInfo)
             {
-                lengthRechenschritte += list[0].Width;
+                foreach (var col in list)
+                {
+                    lengthRechenschritte += col.Width;
+                }
             }
             LayoutSection.PageWidth = lengthRechenschritte;
             // The margins are zeroed so the table fills the computed page width exactly.
