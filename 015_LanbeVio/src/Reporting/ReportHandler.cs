@@ -167,9 +167,9 @@ public class ReportHandler : IDisposable
         dpPos.PrintSchlusstext = false;
         dpPos.PrintModeLangtext = PrintContentLangtext.FullLangtext;
 
-        // The report starts as CurrentReport and is replaced only after the new report object is
-        // constructed.
-        var report = CurrentReport;
+        // The report starts empty; CurrentReport is replaced only after the new report has been
+        // built without errors.
+        AvaReport report = null;
 
         try
         {
@@ -199,7 +199,7 @@ public class ReportHandler : IDisposable
 
         if (!ae.IsSuccessful())
         {
-            report.Dispose();
+            report?.Dispose();
             return false;
         }
 
@@ -1148,7 +1148,8 @@ public class ReportHandler : IDisposable
         posData.InitLayout();
         // Only the first price bar entry gets the optional flag; for a single position print this
         // is the entry of that position.
-        posData.PreisleistePreis.First().Value.IsOptional = optional;
+        if (posData.PreisleistePreis.Any())
+            posData.PreisleistePreis.First().Value.IsOptional = optional;
 
         // A fixed page height of 450 keeps the preview to the height of a price bar instead of a
         // full page.
@@ -1252,7 +1253,7 @@ public class ReportHandler : IDisposable
             zusammenstellungData = lvData.Zusammenstellungen[-1];
 
             // The final summary uses a fixed maximum level of 5 and one row per tax rate.
-            zReport = CreateEndZusammenstellung(lvData.AvaRp, lvData.Taxes.Count, 5, dp.PrintPreisleistenArt == PreisleistenMode.Multipart, layout, lvData.Resource, ae);
+            zReport = CreateEndZusammenstellung(lvData.AvaRp, 5, lvData.Taxes.Count, dp.PrintPreisleistenArt == PreisleistenMode.Multipart, layout, lvData.Resource, ae);
         }
 
         zReport.InitializeReport(level);
