@@ -282,6 +282,10 @@ namespace LanbeVio.Reporting.SubReports
                 {
                     l.BackColor = data.BgColor;
                 }
+                else
+                {
+                    l.BackColor = Color.Empty;
+                }
                 l.Font = fo.Font.FontValue;
                 l.ForeColor = fo.Color;
                 l.TextAlignment = ta;
