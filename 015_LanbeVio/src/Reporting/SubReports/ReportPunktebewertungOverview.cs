@@ -207,9 +207,9 @@ internal sealed class ReportPunktebewertungOverview : AvaReport
             contentRow.Cells.Add(InitTableStaticTextCell(_layout.LengthBieter, _data.PunkteData.First().PunkteData[i].Bieter, _layout.FontInfoStichwort, DevExpress.XtraPrinting.TextAlignment.MiddleLeft));
             foreach (KriterienPunkteData kritPosData in _data.PunkteData)
             {
-                // Indexes each item's list by i without a count check. This assumes every list is
-                // at least as long as the first.
-                contentRow.Cells.Add(InitTableStaticTextCell(_layout.LengthOverviewColumnEignung, kritPosData.PunkteData[i].Bewertung, _layout.FontInfoBewertung, DevExpress.XtraPrinting.TextAlignment.MiddleLeft));
+                // Indexes each item's list by i. A list shorter than the first shows "?" for the
+                // missing score.
+                contentRow.Cells.Add(InitTableStaticTextCell(_layout.LengthOverviewColumnEignung, kritPosData.PunkteData.Count > i ? kritPosData.PunkteData[i].Bewertung : "?", _layout.FontInfoBewertung, DevExpress.XtraPrinting.TextAlignment.MiddleLeft));
             }
             if (_layout.LengthOverviewColumnEignungSumme != 0)
             {
