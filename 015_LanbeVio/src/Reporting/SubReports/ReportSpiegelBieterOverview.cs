@@ -128,9 +128,9 @@ namespace LanbeVio.Reporting.SubReports
 
                 XRLabel titleLabel = InitDynamicLabel("BieterTitle", new Size(_layout.WorkspaceWidth, _layout.HeightStandardLine * 2), _layout.FontInfoOverviewTitle, TextAlignment.MiddleLeft);
                 titleLabel.KeepTogether = true;
-                // Placed one standard line down while the title above is two lines high, so the
-                // two controls overlap by one line.
-                XRRichText bieterNotiz2 = AvaReport.InitRichTextBox("BieterNotiz", RichTextContent.Rtf, new Point(0, _layout.HeightStandardLine), new Size(_layout.WorkspaceWidth, 0), _layout.FontInfo);
+                // Placed two standard lines down, below the title above that is two lines high, so
+                // the two controls do not overlap.
+                XRRichText bieterNotiz2 = AvaReport.InitRichTextBox("BieterNotiz", RichTextContent.Rtf, new Point(0, _layout.HeightStandardLine * 2), new Size(_layout.WorkspaceWidth, 0), _layout.FontInfo);
 
                 kommentar.Controls.Add(titleLabel);
                 kommentar.Controls.AddRange(new XRControl[] { bieterNotiz2 });
@@ -301,26 +301,25 @@ namespace LanbeVio.Reporting.SubReports
                 restLength += _layout.LengthUmsatzsteuer;
             }
 
-            if (_layout.PrintTax)
+            // Brutto and Skonto are added under the same switches as in the column row.
+            if (_layout.PrintSkonto && !_layout.PrintSkontoVonNetto)
             {
-                // This width is only added when PrintTax is set, while the column row adds Brutto
-                // and Skonto without regard to PrintTax.
-                if (_layout.PrintSkonto && !_layout.PrintSkontoVonNetto)
-                {
-                    restLength += _layout.LengthBrutto + _layout.LengthSkonto;
-                }
-
                 if (_layout.PrintSummenBlattBruttosumme)
                 {
-                    restLength += _layout.LengthSkontoinklBrutto;
+                    restLength += _layout.LengthBrutto;
                 }
+
+                restLength += _layout.LengthSkonto;
             }
-            else
+
+            if (_layout.PrintSummenBlattBruttosumme)
             {
-                if (_layout.PrintSkonto && _layout.PrintSkontoVonNetto && _layout.PrintSummenBlattSkonto) //Die Angebotssumme entspricht dem Angebotspreis, da keine Mwst.
-                {
-                    restLength += _layout.LengthSkonto;
-                }
+                restLength += _layout.LengthSkontoinklBrutto;
+            }
+
+            if (_layout.PrintSkonto && _layout.PrintSkontoVonNetto && _layout.PrintSummenBlattSkonto) //Die Angebotssumme entspricht dem Angebotspreis, da keine Mwst.
+            {
+                restLength += _layout.LengthSkonto;
             }
 
             InitTableHeaderCell(tableRow, restLength, "", TextAlignment.MiddleCenter);
