@@ -18,6 +18,8 @@ namespace LanbeVio.Reporting.SubReports {
 
         private readonly bool _endzus;
 
+        private int _nachlassHeight;
+
         public string CaptionRoundingError;
 
         public string CaptionRoundingErrorResult;
@@ -86,6 +88,7 @@ namespace LanbeVio.Reporting.SubReports {
             lbNachlassAufschlagSum.Location = new(0, 2 * Layout.BieterPreiseLayout.HeightStandardLine + 2 * Layout.SpacingY);
 
             sb.Controls.AddRange(new XRControl[] { lbEmpty, lbNachlassAufschlag, lbNachlassAufschlagSum });
+            _nachlassHeight = sb.Height;
             sb.BeforePrint += NachlassCaption_BeforePrint;
             return sb;
         }
@@ -130,6 +133,11 @@ namespace LanbeVio.Reporting.SubReports {
                 xc[2].Text = "";
                 ((SubBand)sender).Height = 2 * Layout.SpacingY + 2 * Layout.HeightStandardLine;
             } else {
+                XRControlCollection xc = ((SubBand)sender).Controls;
+                xc[0].Text = "";
+                xc[1].Text = CaptionNachlassAufschlagSum;
+                xc[2].Text = CaptionNachlassAufschlagResultSum;
+                ((SubBand)sender).Height = _nachlassHeight;
                 bool printNachlass = (bool)GetCurrentColumnValue("PrintNachlass");
                 if (!printNachlass) {
                     e.Cancel = true;
