@@ -164,6 +164,10 @@ public class ReportZusammenstellungMultiCol : ReportZusammenstellungBase
         {
             xrLabel.TextAlignment = TextAlignment.MiddleRight;
         }
+        else
+        {
+            xrLabel.TextAlignment = TextAlignment.MiddleLeft;
+        }
 
         //Hintergrundfarbe setzen
         if (xrLabel.Parent.Parent.Parent is not DetailReportBand report)
