@@ -74,7 +74,7 @@ public class ReportZusammenstellungSingle : ReportZusammenstellungBase
             // The right indent also reduces the width, so the description stays clear of the price
             // column, which moves left for deeper levels.
             var width = Layout.WorkspaceWidth - Layout.LengthPreisleiste - Layout.SpacingX - Layout.LengthCurrency - (level - StartLevel - 1) * Layout.LevelIndentRight - CurrentXPosition;
-            var descriptionDynamic = InitDynamicLabel("Stichwort", Layout.FontInfoStichwort, width - Layout.LengthTypeNumber, DevExpress.XtraPrinting.TextAlignment.MiddleLeft);
+            var descriptionDynamic = InitDynamicLabel("Stichwort", Layout.FontInfoStichwort, width, DevExpress.XtraPrinting.TextAlignment.MiddleLeft);
             descriptionDynamic.BeforePrint += LabelColorBeforePrint;
             containerBand.Controls.Add(descriptionDynamic);
         }
