@@ -54,7 +54,7 @@ namespace LanbeVio.UiControls
             {
                 if (value == null) return;
 
-                var index = comboBox.FindString(value.ToString());
+                var index = comboBox.FindStringExact(value.ToString());
                 if (index != -1)
                     comboBox.SelectedIndex = index;
             }
@@ -153,7 +153,7 @@ namespace LanbeVio.UiControls
             if (selectedValue != null)
             {
                 // In case the reference objects do not match, search for the selectedValue otherwise
-                var index = comboBox.FindString(selectedValue.ToString());
+                var index = comboBox.FindStringExact(selectedValue.ToString());
                 if (index != -1)
                     comboBox.SelectedIndex = index;
                 else
