@@ -179,6 +179,8 @@ public static partial class AvaDpiDiagnostics
     {
         try
         {
+            if (!control.IsHandleCreated)
+                return 0;
             using var graphics = control.CreateGraphics();
             return graphics.DpiY;
         }
@@ -194,6 +196,8 @@ public static partial class AvaDpiDiagnostics
     {
         try
         {
+            if (!control.IsHandleCreated)
+                return "?";
             return Screen.FromControl(control).DeviceName;
         }
         catch (Exception ex) when (ex is InvalidOperationException or ArgumentException)
