@@ -57,7 +57,7 @@ namespace LanbeVio.UiControls
 					value = value[..MaxLength];
 				// Programmatic assignments skip the next OnTextChanged, so setting Text never
 				// triggers mask checks, clamping or the delay timer.
-				_suspendNextTextChange = true;
+				_suspendNextTextChange = (value ?? "") != base.Text;
 				// OnLeave sets this flag while reformatting, so the reformatted number does not
 				// become the baseline and UserInputChanged can still fire for the user's edit.
 				if (!_suspendPreviousValueChange)
@@ -110,7 +110,7 @@ namespace LanbeVio.UiControls
 			{
 				ConvertPotentialNumberToClipboard();
 				if (!ReadOnly && Enabled)
-					Text = Text.Remove(SelectionStart, SelectionLength);
+					SelectedText = "";
 				e.Handled = true;
 			}
 		}
@@ -193,11 +193,13 @@ namespace LanbeVio.UiControls
 				_aep?.SetError(this, RegexMaskDropWarningMessage);
 			}
 
+			_suspendPreviousValueChange = true;
 			if (ForceNumber && decimal.TryParse(Text, out var num))
 				if ((MinValue != 0) && (num < MinValue))
 					Text = ConvertUtils.DecimalToString(MinValue, DecimalDigits);
 				else if ((MaxValue != 0) && (num > MaxValue))
 					Text = ConvertUtils.DecimalToString(MaxValue, DecimalDigits);
+			_suspendPreviousValueChange = false;
 
 			// Restarting the timer means the delayed check fires only after typing has paused for
 			// the full timeout (3000 ms by default).
