@@ -26,8 +26,9 @@ public class AvaTriStateCheckBox: CheckBox
 
     protected override void OnCheckStateChanged(EventArgs e)
     {
-        // base.OnCheckStateChanged is not called, so CheckStateChanged subscribers are never
+        // base.OnCheckStateChanged is called, so CheckStateChanged subscribers are
         // notified.
         ForeColor = base.CheckState == CheckState.Indeterminate ? SystemColors.ControlDark : SystemColors.ControlText;
+        base.OnCheckStateChanged(e);
     }
 }
