@@ -17,13 +17,13 @@ namespace LanbeVio.UiControls.ChartControl;
 public partial class AvaChartControlDevX
 {
     /// <summary>
-    /// Starts at the smallest value so the first bar always replaces it; never reset, so a second
-    /// Draw on the same instance keeps the earlier extremes.
+    /// Starts at the smallest value so the first bar always replaces it; reset at the start of
+    /// each calculation so a second Draw on the same instance uses only its own data.
     /// </summary>
     private decimal _max = decimal.MinValue;
     /// <summary>
     /// Starts at the largest value so the first bar always replaces it; like the maximum it
-    /// persists across Draw calls.
+    /// is reset for each Draw call.
     /// </summary>
     private decimal _min = decimal.MaxValue;
     private decimal _average;
@@ -32,6 +32,7 @@ public partial class AvaChartControlDevX
     private StatLineFormat _statLineMin;
     private StatLineFormat _statLineMittel;
     private StatLineFormat _statLineMax;
+    private bool _showStatisticLines = true;
 
 
     private List<SummaryBarChart>? _sbcList;
@@ -43,6 +44,7 @@ public partial class AvaChartControlDevX
     public void Draw(List<SummaryBarChart> sbcList, XRChart host, LayoutParams layout, bool showStatisticLines = true)
     {
         _nfi = layout.NfpPreise;
+        _showStatisticLines = showStatisticLines;
         if (layout is LayoutParamsSpiegelOverview castedLayout)
         {
             _statLineMin = castedLayout.StatLineMinimum;
@@ -108,6 +110,7 @@ public partial class AvaChartControlDevX
     public void Draw(List<SummaryBarChart> sbcList, DevExpress.XtraCharts.ChartControl host, ParamsUi uip, bool showStatisticLines = true)
     {
         _nfi = uip.NfpPreise;
+        _showStatisticLines = showStatisticLines;
         _statLineMin = new StatLineFormat(true, DashStyle.DashDot, 2, "Minimum", true, Color.Black);
         _statLineMittel = new StatLineFormat(true, DashStyle.Solid, 2, "Mittelwert", true, Color.Black);
         _statLineMax = new StatLineFormat(true, DashStyle.Dash, 2, "Maximum", true, Color.Black);
@@ -233,7 +236,7 @@ public partial class AvaChartControlDevX
 
         legend.Direction = LegendDirection.BottomToTop;
 
-        if (_statLineMin.Show)
+        if (_showStatisticLines && _statLineMin.Show)
         {
             // Reference lines are divided by the same factor as the bars so they meet the scaled
             // axis; e.g. a minimum of 3,200,000 at factor 1,000,000 is drawn at 3.2.
@@ -243,14 +246,14 @@ public partial class AvaChartControlDevX
             );
         }
 
-        if (_statLineMittel.Show)
+        if (_showStatisticLines && _statLineMittel.Show)
         {
             InsertConstantLine(diagram, _statLineMittel.ShowText ? _statLineMittel.Text : "", _average / _scaleFactor,
                 _statLineMittel.DashStyle, _statLineMittel.Thickness, _statLineMittel.LineColor
             );
         }
 
-        if (_statLineMax.Show)
+        if (_showStatisticLines && _statLineMax.Show)
         {
             InsertConstantLine(diagram, _statLineMax.ShowText ? _statLineMax.Text : "", _max / _scaleFactor,
                 _statLineMax.DashStyle, _statLineMax.Thickness, _statLineMax.LineColor
@@ -285,12 +288,14 @@ public partial class AvaChartControlDevX
 
 
     /// <summary>
-    /// Adds to the current extremes without resetting them first, and gives the plain mean of all
+    /// Resets the extremes before scanning the bars, and gives the plain mean of all
     /// bars including negative ones.
     /// </summary>
     private void CalculateStaticalValues()
     {
         decimal summe = 0;
+        _max = decimal.MinValue;
+        _min = decimal.MaxValue;
 
         foreach (decimal val in _sbcList.Select(s => s.DecimalVal))
         {
