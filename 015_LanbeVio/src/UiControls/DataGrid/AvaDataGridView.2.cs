@@ -142,7 +142,7 @@ namespace LanbeVio.UiControls.DataGrid
 
                 string key = keyObject.ToString();
 
-                if (!format.Value.Contains(key))
+                if (format.Value == null || !format.Value.Contains(key))
                 {
                     continue;
                 }
@@ -213,8 +213,8 @@ namespace LanbeVio.UiControls.DataGrid
             // Other selected rows use the default selection colours as their normal colours.
             if (SelectionMode == AvaSelectionMode.MultiSelection)
             {
-                // Throws if the row's SelectedIndexColumn value is null.
-                if (row.Cells[SelectedIndexColumn].Value.ToString() == _selectedIndex)
+                // A row whose SelectedIndexColumn value is null is never the active row.
+                if (row.Cells[SelectedIndexColumn].Value != null && row.Cells[SelectedIndexColumn].Value.ToString() == _selectedIndex)
                 {
                     newStyle.SelectionBackColor = _selectedRows.Contains(row) ? _selectionColorActiveAndSelected : _selectionColorJustActive;
                 }
@@ -391,7 +391,7 @@ namespace LanbeVio.UiControls.DataGrid
             {
                 // Button clicks are raised only when the button has no linked column, or when the
                 // linked cell is not empty.
-                if (!_emptyColDeterminer.TryGetValue(col.Name, out string emptyCol) || !string.IsNullOrEmpty(Rows[e.RowIndex].Cells[emptyCol].Value.ToString()))
+                if (!_emptyColDeterminer.TryGetValue(col.Name, out string emptyCol) || !string.IsNullOrEmpty(Rows[e.RowIndex].Cells[emptyCol].Value?.ToString()))
                 {
                     CellButtonClicked?.Invoke(this, e);
                 }
@@ -879,7 +879,7 @@ namespace LanbeVio.UiControls.DataGrid
                 return;
             }
 
-            _selectedIndex = Rows[rowIndex].Cells[SelectedIndexColumn]?.Value.ToString();
+            _selectedIndex = Rows[rowIndex].Cells[SelectedIndexColumn]?.Value?.ToString();
 
             // SelectedRowChanged fires only when the row changes, while SelectedRowsChanged fires
             // on every call.
@@ -1013,9 +1013,8 @@ namespace LanbeVio.UiControls.DataGrid
                         };
                     }
 
-                    // Throws if the label cell value is null; the null check after ToString has no
-                    // effect there.
-                    _dragLabel.Text = cell.Value.ToString() ?? string.Empty;
+                    // A null label cell value gives an empty text.
+                    _dragLabel.Text = cell.Value?.ToString() ?? string.Empty;
 
                     if (SelectedRowsMulti.Count > 1)
                     {
