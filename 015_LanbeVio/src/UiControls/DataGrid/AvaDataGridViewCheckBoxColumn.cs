@@ -175,6 +175,10 @@ public class AvaDataGridViewCheckBoxColumn : IDisposable
 		var physicalRows = 0;
 		foreach (DataGridViewRow row in _parent.Rows)
 		{
+			if (row.IsNewRow)
+			{
+				continue;
+			}
 			var cell = row.Cells[Column];
 			if (cell is DataGridViewCheckBoxCell)
 			{
@@ -258,6 +262,10 @@ public class AvaDataGridViewCheckBoxColumn : IDisposable
 			var colIndex = _parent.Columns[Column]?.Index ?? -1;
 			foreach (DataGridViewRow row in _parent.Rows)
 			{
+				if (row.IsNewRow)
+				{
+					continue;
+				}
 				if (!string.IsNullOrEmpty(RowKeyColumn))
 				{
 					// Here the key must be a non-empty string; a non-string key value is skipped
