@@ -40,9 +40,8 @@ public class CsvExport : DataGridViewExporter {
                 string formatted;
 
                 if (cellValue is byte[] bytes) {
-                    // Byte arrays use the system default encoding here, unlike the spreadsheet
-                    // export, which reads them as UTF-16.
-                    formatted = Encoding.Default.GetString(bytes);
+                    // Byte arrays are read as UTF-16, like the spreadsheet export and the grid.
+                    formatted = Encoding.Unicode.GetString(bytes);
                 } else if (meta.DataType == AvaDataType.Img) {
                     formatted = "";
                 } else if (meta.DataType != AvaDataType.Bool && meta.DataType != default) {
