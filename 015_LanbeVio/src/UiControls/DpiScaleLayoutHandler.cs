@@ -450,11 +450,6 @@ namespace LanbeVio.UiControls
             if ( button is AvaPenButton )
                 return;
 
-            // Re-registering first releases the old entry so its bitmaps are disposed and the
-            // Disposed handler is not added twice.
-            if ( _buttonImageEntries.ContainsKey( button ) )
-                ReleaseDpiAwareButtonImage( button );
-
             Size imageSize = logicalImageSize ?? baseImage.Size;
             if ( imageSize.Width <= 0 || imageSize.Height <= 0 )
                 imageSize = baseImage.Size;
@@ -463,9 +458,18 @@ namespace LanbeVio.UiControls
             // registrations retain their base-DPI-relative behavior.
             SizeF imageScale = logicalImageSize != null ? new SizeF( 1f, 1f ) : EffectiveScale;
 
+            // The images are copied before any old entry is released, since they may be that entry's bitmaps.
+            Bitmap baseCopy = new Bitmap( baseImage );
+            Bitmap highDpiCopy = highDpiBaseImage == null ? null : new Bitmap( highDpiBaseImage );
+
+            // Re-registering releases the old entry so its bitmaps are disposed and the
+            // Disposed handler is not added twice.
+            if ( _buttonImageEntries.ContainsKey( button ) )
+                ReleaseDpiAwareButtonImage( button );
+
             _buttonImageEntries[ button ] = new DpiButtonImageEntry(
-                new Bitmap( baseImage ),
-                highDpiBaseImage == null ? null : new Bitmap( highDpiBaseImage ),
+                baseCopy,
+                highDpiCopy,
                 new DpiSizeEntry( imageSize, imageScale ) );
             // Removing before adding keeps exactly one Disposed handler per button.
             button.Disposed -= OnDpiAwareButtonDisposed;
