@@ -650,7 +650,7 @@ namespace LanbeVio.UiControls
 
     private void buttonCopy_Click()
     {
-      if(  !MutationsAllowed || !_data.EnableCopy )
+      if(  !MutationsAllowed || !_data.EnableCopy || CurrentItem == null )
       {
         return;
       }
@@ -676,7 +676,7 @@ namespace LanbeVio.UiControls
         }
         AddCopyItem( CurrentItem, newKey );
         _suspendRowEnter = true;
-        SetDataGrid();
+        SetDataGrid( newKey );
         _data.PropertyControl?.SetForm( CurrentItem, true );
         _suspendRowEnter = false;
         AfterAddClick();
