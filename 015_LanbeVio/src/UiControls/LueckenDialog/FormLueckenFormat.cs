@@ -241,7 +241,7 @@ namespace LanbeVio.UiControls.LueckenDialog {
             this.tableLayoutPanel1.ColumnCount = 2;
             this.tableLayoutPanel1.ColumnStyles.Add(new ColumnStyle(SizeType.Absolute, 117F));
             this.tableLayoutPanel1.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 100F));
-            this.tableLayoutPanel1.Controls.Add(this.groupBoxSampleText, 1, 2);
+            this.tableLayoutPanel1.Controls.Add(this.groupBoxSampleText, 0, 3);
             this.tableLayoutPanel1.Controls.Add(this.backColorEdit, 0, 1);
             this.tableLayoutPanel1.Controls.Add(this.label3, 0, 0);
             this.tableLayoutPanel1.Controls.Add(this.groupBoxFormatting, 0, 2);
