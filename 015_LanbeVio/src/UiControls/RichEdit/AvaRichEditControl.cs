@@ -285,7 +285,7 @@ public class AvaRichEditControl : RichEditControl
             {
                 // Maps the document position back to the old dictionary key, skipping the newly
                 // inserted ones.
-                var index = j - (totalList.Count - TextFieldDictionary.Count + 1);
+                var index = j - list.Count;
                 if (TextFieldDictionary.Count > index && index > -1 && TextFieldDictionary.TryGetValue(index, out var textField))
                 {
                     totalList.Add(j, textField);
