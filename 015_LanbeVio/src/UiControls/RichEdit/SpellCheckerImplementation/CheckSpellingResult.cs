@@ -38,10 +38,10 @@ namespace LanbeVio.UiControls.RichEdit.SpellCheckerImplementation
 
 
         /// <summary>
-        /// Empty unless the length exceeds the local index, so a word at or after position Length
+        /// Empty unless the word lies within Text, so a word running past the end of Text
         /// yields "".
         /// </summary>
-        public string Value => _length > _localIndex ? _text.Substring(_localIndex, _length) : "";
+        public string Value => _localIndex + _length <= _text.Length ? _text.Substring(_localIndex, _length) : "";
 
 
     }
