@@ -129,7 +129,7 @@ namespace LanbeVio.UiControls.RichEdit.SpellCheckerImplementation
 
         /// <summary>
         /// Results are computed once for the whole range and then handed out one per call, so each
-        /// call returns the next queued error rather than one matched to from and to.
+        /// call returns the next queued error that lies within from and to.
         /// </summary>
         public ISpellingErrorInfo Check(object control, ISpellCheckTextController controller, Position from, Position to)
         {
@@ -145,11 +145,11 @@ namespace LanbeVio.UiControls.RichEdit.SpellCheckerImplementation
                 return null;
             }
 
+            _results?.RemoveAll(r => r.Index < from.ToInt() || r.Index + r.Length > to.ToInt());
             if (_results == null || _results.Count == 0)
             {
-                // Waits at most 200 ms; if checking takes longer, _results is still empty here and
-                // the queue gets filled later by the background task.
-                Task.Run(() => _results = CheckTextCore(checkWord, from.ToInt())).Wait(200);
+                // Checking runs to completion here, so the queue is filled before it is read.
+                _results = CheckTextCore(checkWord, from.ToInt());
             }
 
             IsChecking = true;
