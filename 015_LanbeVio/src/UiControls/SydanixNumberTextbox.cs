@@ -385,11 +385,16 @@ public class SydanixNumberTextBox : SydanixTextBox
 
         if (DecimalDigits > 0 && !ReadOnly)
         {
-            // Cleared before formatting so OnTextChanged can clamp the final value.
+            // Edit mode ends here; the final value is clamped below, as the flag keeps
+            // OnTextChanged from doing so.
             _isInEditMode = false;
 
             SuspendDecimalFormatting = true;
             decimal d = ParseValue(Text, out var success);
+            if (MinValue != 0 && d < MinValue)
+                d = MinValue;
+            else if (MaxValue != 0 && d > MaxValue)
+                d = MaxValue;
             if (success)
                 DecimalValue = d;
             SuspendDecimalFormatting = false;
