@@ -37,17 +37,30 @@ namespace DalneTra.Core
             liste.Add(ifcid);
         }
 
+        public override Boolean IsEmpty()
+        {
+            return liste == null || liste.Count == 0;
+        }
+
         /// <summary>
-        /// Enumeration reads the inner list directly and relies on at least one Add having
+        /// Enumeration reads the inner list directly, or yields nothing if no Add has
         /// happened.
         /// </summary>
         IEnumerator<IfcId> IEnumerable<IfcId>.GetEnumerator()
         {
+            if (liste == null)
+            {
+                return new List<IfcId>().GetEnumerator();
+            }
             return liste.GetEnumerator();
         }
 
         System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator()
         {
+            if (liste == null)
+            {
+                return new List<IfcId>().GetEnumerator();
+            }
             return liste.GetEnumerator();
         }
     }
