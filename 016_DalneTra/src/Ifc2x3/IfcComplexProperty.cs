@@ -76,14 +76,15 @@ namespace DalneTra.Ifc2x3
             IfcBase.TypeTransferData(ts, usageName, "UsageName");
             if(hasProperties != null) {
                 // Resetting to zero lets each child open and close its own property.
+                var outerNesting = ts.nestingProperty;
                 ts.nestingProperty = 0;
                 foreach(IfcId p in HasProperties) {
                     Core.IfcEntity ent = ifcDB.GetEntity(p.DbId);
                     if(ent != null) { ent.TransferData(ts);}
                 }
-                // Set to -1 so the PropertyEnd check below never fires after children were sent;
+                // Restored so the PropertyEnd check below closes this property as it was opened;
                 // an empty list leaves it as it was.
-                ts.nestingProperty = -1;
+                ts.nestingProperty = outerNesting;
             }
             if(ts.nestingProperty == 0) { ts.PropertyEnd();}
         }
