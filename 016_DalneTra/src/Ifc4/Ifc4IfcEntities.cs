@@ -222,6 +222,7 @@ namespace DalneTra.Ifc4
       {
         // Each child quantity is sent as if it were at top level (nestingProperty 0), which makes
         // simple children return early from their own TransferData.
+        var savedNesting = ts.nestingProperty;
         ts.nestingProperty = 0;
         foreach (IfcId aId in HasQuantities)
         {
@@ -229,9 +230,9 @@ namespace DalneTra.Ifc4
           if (v != null)
             v.TransferData(ts);
         }
-        // After the children, nestingProperty is left at -1, not restored, so the PropertyEnd
-        // check below is skipped for this entity.
-        ts.nestingProperty = -1;
+        // After the children, nestingProperty is restored so the PropertyEnd check below sees
+        // this entity's own level.
+        ts.nestingProperty = savedNesting;
       }
       TypeTransferData(ts, discrimination, "Discrimination");
       TypeTransferData(ts, quality, "Quality");
