@@ -580,12 +580,13 @@ if (hasProperties != null)
 {
 	// Setting nestingProperty to zero makes every member property open and close its own property
 	// block, as if it were top-level.
+	var nestingBefore = ts.nestingProperty;
 	ts.nestingProperty = 0;
 	// An id with no matching entity in the database is skipped silently.
 	foreach(IfcId id in HasProperties) { ifcDB.GetEntity(id.DbId)?.TransferData(ts); }
-	// After the members have been written, nestingProperty is left at -1, not restored to its
-	// value before the loop. The PropertyEnd check below depends on that value.
-	ts.nestingProperty = -1;
+	// After the members have been written, nestingProperty is restored to its value before the
+	// loop. The PropertyEnd check below depends on that value.
+	ts.nestingProperty = nestingBefore;
 }
 if (ts.nestingProperty == 0) ts.PropertyEnd();
 
