@@ -93,8 +93,8 @@ public override void TransferData(IfcTransfer ts)
 	if (hasQuantities != null)
 	{
 		// Each child is transferred as if top level so it opens its own property block; afterwards
-		// the level is set to -1, not restored, so the closing check below does not fire for this
-		// parent.
+		// the level is restored.
+		var savedNesting = ts.nestingProperty;
 		ts.nestingProperty = 0;
 		foreach (var hasQuantities_a in hasQuantities)
 		{
@@ -102,7 +102,7 @@ public override void TransferData(IfcTransfer ts)
 			if (entity != null)
 				entity.TransferData(ts);
 		}
-		ts.nestingProperty = -1;
+		ts.nestingProperty = savedNesting;
 	}
 	IfcBase.TypeTransferData(ts, discrimination, "Discrimination");
 	IfcBase.TypeTransferData(ts, quality, "Quality");
