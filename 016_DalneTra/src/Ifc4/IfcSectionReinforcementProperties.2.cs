@@ -4,7 +4,7 @@ namespace DalneTra.Ifc4
 {
     using DalneTra.Core;
 
-    using static Step;
+    using Step;
 
     /// <summary>
     /// Reinforcement data for a section: positions, a role, a section reference and a set of at
