@@ -45,6 +45,8 @@ namespace DalneTra.Ifc4
                         return new IfcAreaDensityMeasure(content);
                     case "IFCAREAMEASURE":
                         return new IfcAreaMeasure(content);
+                    case "IFCBINARY":
+                        return new IfcBinary(content);
                     case "IFCBOOLEAN":
                         return new IfcBoolean(content);
                     case "IFCBOXALIGNMENT":
