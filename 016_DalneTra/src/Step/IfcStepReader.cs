@@ -1053,9 +1053,8 @@ namespace DalneTra.Step
 				char c = s[i];
 				if(c=='\'')
 				{
-					// Reads past the last character if the string ends in a single quote or
-					// backslash, and then throws.
-					if(s[i+1]=='\'')
+					// A single quote or backslash at the end of the string is not read past.
+					if(i+1<slen && s[i+1]=='\'')
 					{
                         builder.Append(c);
                         i += 2;
@@ -1067,12 +1066,12 @@ namespace DalneTra.Step
 				}
                 else if (c == '\\')
                 {
-                    if (s[i + 1] == '\\')
+                    if (i + 1 < slen && s[i + 1] == '\\')
                     {
                         builder.Append(c);
                         i += 2;
                     }
-                    else if (s[i + 1] == 'P' && s[i + 2] != 0 && s[i + 3] == '\\')
+                    else if (i + 3 < slen && s[i + 1] == 'P' && s[i + 2] != 0 && s[i + 3] == '\\')
                     {
                         string charset_start = "ABCDEFGHI";
                         char pk = s[i + 2];
@@ -1083,24 +1082,24 @@ namespace DalneTra.Step
                         }
                         i += 4;
                     }
-                    else if (s[i + 1] == 'S' && s[i + 2] == '\\') // HighCode
+                    else if (i + 3 < slen && s[i + 1] == 'S' && s[i + 2] == '\\') // HighCode
                     {
                         byte b = (byte)(s[i + 3] + 128);
                         byte[] sb = { b };
                         builder.Append(enc.GetChars(sb));
                         i += 4;
                     }
-                    else if (s[i + 1] == 'X' && s[i + 2] == '\\')
+                    else if (i + 2 < slen && s[i + 1] == 'X' && s[i + 2] == '\\')
                     {
                         i += 3;
                         builder.Append(ParseHex1(ref i, s, enc));
                     }
-                    else if (s[i + 1] == 'X' && s[i + 2] == '2' && s[i + 3] == '\\')
+                    else if (i + 3 < slen && s[i + 1] == 'X' && s[i + 2] == '2' && s[i + 3] == '\\')
                     {
                         i += 4;
                         builder.Append(ParseHexN(ref i, s, 2, Encoding.GetEncoding("unicodeFFFE")));
                     }
-                    else if (s[i + 1] == 'X' && s[i + 2] == '4' && s[i + 3] == '\\')
+                    else if (i + 3 < slen && s[i + 1] == 'X' && s[i + 2] == '4' && s[i + 3] == '\\')
                     {
                         i += 4;
                         builder.Append(ParseHexN(ref i, s, 4, Encoding.GetEncoding("utf-32BE")));
