@@ -197,6 +197,7 @@ namespace DalneTra.Ifc4
 			if(hasProperties != null)
 			{
 				// Set properties of IfcId, referring to IfcEntity
+				int nestingBefore = ts.nestingProperty;
 				ts.nestingProperty = 0;     // not needed any more for IfcId
 
 				foreach(IfcId l1 in HasProperties)
@@ -206,9 +207,9 @@ namespace DalneTra.Ifc4
 					if(p != null)
 						p.TransferData(ts);
 				}
-				// After the nested properties, nesting is -1, so the PropertyEnd check below is
-				// false and no closing tag is written here.
-				ts.nestingProperty = -1;    // do not use nesting for IfcId anymore
+				// After the nested properties, nesting is restored, so the PropertyEnd check below
+				// closes this property as it was opened.
+				ts.nestingProperty = nestingBefore;
 			}
 
 			if(ts.nestingProperty == 0)
