@@ -111,6 +111,7 @@ namespace DalneTra.Ifc2x3
             // close itself.
             if (hasQuantities != null)
             {
+				int nestingBefore = ts.nestingProperty;
 				ts.nestingProperty = 0;
                 foreach (IfcId oneId in HasQuantities)
                 {
@@ -120,9 +121,9 @@ namespace DalneTra.Ifc2x3
                         pe.TransferData(ts);
                     }
                 }
-				// Set to -1, not restored to its earlier value; a member without a matching entity
-				// in the database is skipped.
-				ts.nestingProperty = -1;
+				// Restored to its earlier value; a member without a matching entity in the database
+				// is skipped.
+				ts.nestingProperty = nestingBefore;
 			}
 			IfcBase.TypeTransferData(ts, discrimination, "Discrimination");
 			IfcBase.TypeTransferData(ts, quality, "Quality");
