@@ -1233,7 +1233,7 @@ public class IfcStepReader
             {
                 // An unpaired quote is dropped rather than copied. GetLiteralStr already strips
                 // the outer quotes in the normal case.
-                if (s[i + 1] == STRING_DELIM)
+                if (i + 1 < n && s[i + 1] == STRING_DELIM)
                 {
                     sb.Append(c);
                     i += 2;
@@ -1245,12 +1245,12 @@ public class IfcStepReader
             }
             else if (c == '\\')
             {
-                if (s[i + 1] == '\\')
+                if (i + 1 < n && s[i + 1] == '\\')
                 {
                     sb.Append(c);
                     i += 2;
                 }
-                else if (s[i + 1] == 'P' && s[i + 2] != '\0' && s[i + 3] == '\\')
+                else if (i + 3 < n && s[i + 1] == 'P' && s[i + 2] != '\0' && s[i + 3] == '\\')
                 {
                     // Letter position maps to the ISO 8859 part number: 'A' -> 1, 'B' -> 2 ... 'I'
                     // -> 9. An unknown letter gives n8 = 0 and leaves the page unchanged, but the
@@ -1265,7 +1265,7 @@ public class IfcStepReader
 
                     i += 4;
                 }
-                else if (s[i + 1] == 'S' && s[i + 2] == '\\')
+                else if (i + 3 < n && s[i + 1] == 'S' && s[i + 2] == '\\')
                 {
                     // \S\ sets the high bit: for example \S\D gives 'D' (0x44) + 128 = 0xC4, and
                     // that byte is decoded in the current page.
@@ -1274,17 +1274,17 @@ public class IfcStepReader
                     sb.Append(enc.GetChars(ba));
                     i += 4;
                 }
-                else if (s[i + 1] == 'X' && s[i + 2] == '\\') // 2 hex
+                else if (i + 2 < n && s[i + 1] == 'X' && s[i + 2] == '\\') // 2 hex
                 {
                     i += 3;
                     sb.Append(ParseHex1(ref i, s, enc));
                 }
-                else if (s[i + 1] == 'X' && s[i + 2] == '2' && s[i + 3] == '\\') // 4 hex
+                else if (i + 3 < n && s[i + 1] == 'X' && s[i + 2] == '2' && s[i + 3] == '\\') // 4 hex
                 {
                     i += 4;
                     sb.Append(ParseHexN(ref i, s, 2, Encoding.GetEncoding("unicodeFFFE")));
                 }
-                else if (s[i + 1] == 'X' && s[i + 2] == '4' && s[i + 3] == '\\') // 8 hex
+                else if (i + 3 < n && s[i + 1] == 'X' && s[i + 2] == '4' && s[i + 3] == '\\') // 8 hex
                 {
                     i += 4;
                     sb.Append(ParseHexN(ref i, s, 4, Encoding.GetEncoding("utf-32BE")));
