@@ -109,5 +109,43 @@ namespace AVA.Tests.DalneTra
                 .OfType<global::DalneTra.Ifc4.IfcPropertySet>().Single();
             Assert.Equal("Pset_WallCommon", pset.Name.Val);
         }
+
+        [Theory]
+        [InlineData("Wall2x3.ifc")]
+        [InlineData("Wall4.ifc")]
+        public void ComplexPropertyAndQuantityKeepTheFollowingOnes(string file)
+        {
+            var path = Path.Combine(_dir, file);
+            File.WriteAllText(path, File.ReadAllText(Data(file))
+                .Replace("#10=", "#10=IFCCOMPLEXPROPERTY('Schicht',$,'Aufbau',(#20));\n#20=")
+                .Replace("#15=", "#15=IFCPHYSICALCOMPLEXQUANTITY('Schicht',$,(#21),'Aufbau',$,$);\n#21="));
+            var model = IfcFileReader.Read(path);
+
+            Assert.Null(model.Failure);
+            Assert.Empty(model.Errors);
+            var wall = model.Transfer().Entities.Last();
+            Assert.Equal(new[] { "Schicht", "IsExternal", "FireRating" }, wall.Child("Pset_WallCommon").Children.Select(c => c.Name));
+            Assert.Equal(new[] { "Length", "Schicht", "NetSideArea", "NetVolume", "Count" }, wall.Child("BaseQuantities").Children.Select(c => c.Name));
+            Assert.Equal(3.75, wall.Child("BaseQuantities").Child("NetVolume").Values["VolumeValue"]);
+        }
+
+        [Fact]
+        public void NameEndingInBackslashIsRead()
+        {
+            var model = IfcFileReader.Read(Variant("#9=", "#9=IFCWALL('2O2Fr$t4X7Zf8NOew3FLOH',#5,'Wand 1\\',$,$,$,$,$,.SOLIDWALL.);"));
+
+            Assert.Null(model.Failure);
+            Assert.Equal("Wand 1", model.Transfer().Entity("IFCWALL").Values["Name"]);
+        }
+
+        [Fact]
+        public void Ifc4BinaryValueIsRead()
+        {
+            var model = IfcFileReader.Read(Variant("#11=", "#11=IFCPROPERTYSINGLEVALUE('FireRating',$,IFCBINARY(\"0FF\"),$);"));
+
+            Assert.Empty(model.Errors);
+            var pset = model.Transfer().Entity("IFCWALL").Child("Pset_WallCommon");
+            Assert.Contains("0FF", (string)pset.Child("FireRating").Values["NominalValue"]);
+        }
     }
 }
