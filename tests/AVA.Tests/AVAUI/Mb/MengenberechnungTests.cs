@@ -68,6 +68,25 @@ namespace AVA.Tests.AVAUI.Mb
             Assert.Equal(0m, Position(dc, "Putz").Menge.GetSum(mauerwerk.Einheit, dc.Config.Mro));
         }
 
+        // A Select formula gives the result of the first case that holds (here the second, an OR),
+        // not nothing because the first case does not hold.
+        [Fact]
+        public void SelectFormulaTakesTheFirstCaseThatHolds()
+        {
+            var dc = _driver.MakeLv();
+            var mauerwerk = Position(dc, "Mauerwerk");
+            using var form = new FormMbMain(dc);
+            form.Show();
+            AddLine(form, "buttonPosition", d => ChoosePosition(d, mauerwerk));
+            AddLine(form, "buttonFormel", d => EnterFormula(d, "Select(2>3:5; (2>3) OR (2<3):7; 9)"));
+
+            form.DialogResult = DialogResult.OK;
+            form.Close();
+
+            Assert.True(_driver.Messages.Count == 0, string.Join(" / ", _driver.Messages));
+            Assert.Equal(7m, mauerwerk.Menge.GetSum(mauerwerk.Einheit, dc.Config.Mro));
+        }
+
         [Fact]
         public void EmptyFormulaIsQuestionedBeforeItIsInserted()
         {

@@ -102,6 +102,33 @@ namespace AVA.Tests.LanbeVio.Excel
         }
 
         /// <summary>
+        /// A sheet whose table starts below an empty first row and right of an empty column A is
+        /// read into the LV import form's table as it stands in the sheet, its last row and column
+        /// included.
+        /// </summary>
+        [Theory]
+        [InlineData(false)]
+        [InlineData(true)]
+        public void SheetStartingAwayFromA1IsReadAsItStands(bool closedXml)
+        {
+            var path = Path.Combine(_dir, "lv.xlsx");
+            using (var wb = new XLWorkbook())
+            {
+                var ws = wb.Worksheets.Add("LV");
+                ws.Cell(2, 2).Value = "01.0101"; ws.Cell(2, 3).Value = "Beton liefern";
+                ws.Cell(3, 2).Value = "01.0102"; ws.Cell(3, 3).Value = "Schalung";
+                wb.SaveAs(path);
+            }
+            var ae = new AvaError("LV-Import");
+            var dt = new System.Data.DataTable();
+
+            AvaDataGridView.InitDataTableFromExcel(null, ref dt, closedXml, path, ae);
+
+            Assert.True(ae.IsSuccessful(true), ae.PrintToString());
+            Assert.Equal(new[] { "||", "|01.0101|Beton liefern", "|01.0102|Schalung" }, dt.Rows.Cast<System.Data.DataRow>().Select(r => string.Join("|", r.ItemArray)));
+        }
+
+        /// <summary>
         /// The properties of the elements of a model go into a sheet, as the IFC content browser
         /// exports them: one row an element, one column a property name.
         /// </summary>
