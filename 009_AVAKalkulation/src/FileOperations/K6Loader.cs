@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Xml;
 using System.Xml.Linq;
 using LanbeVio.DataTypes.Error;
@@ -93,10 +94,10 @@ namespace AVAKalkulation.FileOperations
                         // Empty lines are dropped and do not use up a number.
                         if (nk6Line.IsEmpty()) break;
 
-                        // Unlike K4, every line gets a new number whatever ZaNr the file holds.
-                        // Lines are numbered in file order, so stored numbers 5, 9 load as the
-                        // first and second free numbers.
-                        nk6Line.ZaNr = K6Line.GetNextFreeNumber(k6Data.Lines);
+                        // As in K4, a line keeps its stored ZaNr when it is valid and unique;
+                        // otherwise it gets the next free number.
+                        if (nk6Line.ZaNr <= 0 || k6Data.Lines.Any(l => l.ZaNr == nk6Line.ZaNr))
+                            nk6Line.ZaNr = K6Line.GetNextFreeNumber(k6Data.Lines);
 
                         k6Data.Lines.Add(nk6Line);
                         break;
@@ -124,8 +125,7 @@ namespace AVAKalkulation.FileOperations
                 switch (tag.Name.ToString())
                 {
                     case "ZaNr":
-                        // This value is always overwritten by ReadK6Elements after the line has
-                        // been read.
+                        // ReadK6Elements replaces this value only when it is missing or taken.
                         k6Line.ZaNr = ReadInt(tag);
                         break;
 
