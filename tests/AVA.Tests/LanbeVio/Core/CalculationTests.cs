@@ -124,6 +124,26 @@ namespace AVA.Tests.LanbeVio.Core
         }
 
         [Fact]
+        public void PriceComparisonCalculatedAgainShowsAChangedPrice()
+        {
+            var p = MakeLv();
+            var b2 = new BieterSpiegel(p.LocalBieter, 2, p.Positions, false);
+            p.Spiegel = new PreisSpiegel(p);
+            p.Spiegel.BieterDictionary[1] = new BieterSpiegel(p.LocalBieter, 1, p.Positions, false);
+            p.Spiegel.BieterDictionary[2] = b2;
+            var cs = new CalculatedSpiegel(p.Varianten);
+            cs.CalculateSpiegel(_f.Dc, p, Settings(), new AvaError("Preisspiegel"));
+
+            // bidder 2 lowers 01.01 to 15, and the comparison is calculated again
+            b2.ProjectPreise[PricedPositions(p)[0].PosIndex].SetPreisanteil(1, 15m);
+            var ae = new AvaError("Preisspiegel");
+            cs.CalculateSpiegel(_f.Dc, p, Settings(), ae);
+
+            Assert.True(ae.IsSuccessful(true), ae.PrintToString());
+            Assert.Equal(350m, cs.GetCalculatedSpiegelVariante(null).GetMinValue(true));
+        }
+
+        [Fact]
         public void CostEstimateIsTheSumOfQuantityTimesEstimatedPriceWithTax()
         {
             var p = MakeLv();

@@ -1,6 +1,7 @@
 using LanbeVio;
 using LanbeVio.Config;
 using LanbeVio.Config.Settings;
+using LanbeVio.DataTypes.Elements;
 using LanbeVio.DataTypes.Error;
 using LanbeVio.DataTypes.Lb;
 using LanbeVio.DataTypes.Pos;
@@ -14,6 +15,7 @@ using LanbeVio.DataTypes.Project.Kenndaten;
 using LanbeVio.DataTypes.Project.Spiegel;
 using LanbeVio.FileOperations;
 using LanbeVio.FileOperations.Internal;
+using LanbeVio.FileOperations.OldInternal;
 using LanbeVio.Licensing;
 using Xunit;
 
@@ -133,6 +135,27 @@ namespace AVA.Tests.LanbeVio.Core
             var gap = Assert.Single(loadedLp.Positionsluecken);
             Assert.Equal("Hochlochziegel", (string)gap.Text);
             Assert.Equal("Wände", Assert.Single(loaded.LocalParameterLists).Bezeichnung);
+        }
+
+        /// <summary>
+        /// An element of the project with a description and no base value is written to the old
+        /// element file and comes back with its description.
+        /// </summary>
+        [Fact]
+        public void ElementInTheOldElementFileKeepsItsDescription()
+        {
+            var p = CalculationTests.MakeLv(_f);
+            var element = new Element { Name = "WAND", Beschreibung = "<p>Ziegelwand verputzt</p>" };
+            element.Positions.Add(new ElementPosition(p.Zusatzpositionen.First(), "", 1m));
+            var path = Path.Combine(_f.Root, "ELEMENTE");
+            var ae = new AvaError("Elemente");
+            new WriteOldSaves(_f.Dc, p, ae).WriteElemente(path, new ElementCollection { element });
+
+            var loaded = new ElementCollection();
+            new ReadOldSaves(_f.Dc, ae).ReadElemente(_f.Dc, path, loaded);
+
+            Assert.True(ae.IsSuccessful(true), ae.PrintToString());
+            Assert.Equal("Ziegelwand verputzt", (string)Assert.Single(loaded).Beschreibung);
         }
 
         /// <summary>

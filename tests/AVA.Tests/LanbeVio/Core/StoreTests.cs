@@ -1,6 +1,7 @@
 using LanbeVio;
 using LanbeVio.DataTypes.Contact;
 using LanbeVio.DataTypes.Error;
+using LanbeVio.DataTypes.Kalkulation;
 using LanbeVio.DataTypes.Lb;
 using LanbeVio.DataTypes.Localization;
 using LanbeVio.DataTypes.Pos;
@@ -9,6 +10,7 @@ using LanbeVio.DataTypes.Pos.Text;
 using LanbeVio.DataTypes.Preis;
 using LanbeVio.DataTypes.Preis.Angebot;
 using LanbeVio.FileOperations.Internal;
+using LanbeVio.FileOperations.Internal.Kalkulation;
 using LanbeVio.FileOperations.Internal.Prices;
 using LanbeVio.Logics;
 using Xunit;
@@ -77,6 +79,51 @@ namespace AVA.Tests.LanbeVio.Core
             Assert.Equal("Linz", huber.Adressdaten.Ort);
             Assert.Equal("Baumeister", Assert.Single(huber.Gewerke).Bezeichnung);
             Assert.Contains(loaded.Gewerke, g => g.Bezeichnung == "Baumeister");
+        }
+
+        [Fact]
+        public async Task ContactEditedBackBeforeSavingKeepsItsSavedValue()
+        {
+            var cm = new ContactManager();
+            cm.InitContactManager(new AvaError("Kontakte"));
+            await cm.LoadContacts(ContactManager.DefaultFilePath);
+            cm.AddContact(new ContactInfoDb { FirmenName = "Bau Huber GmbH", Adressdaten = new Address { Ort = "Linz" } });
+            Assert.True(await cm.TryCommitChangesAsync(), cm.Ae.PrintToString());
+
+            // the user changes the place, then sets it back before saving
+            var saved = cm.GetContact("Bau Huber GmbH");
+            var edited = new ContactInfoDb(saved) { Adressdaten = new Address { Ort = "Wels" } };
+            cm.UpdateContact(saved, edited);
+            cm.UpdateContact(edited, new ContactInfoDb(edited) { Adressdaten = new Address { Ort = "Linz" } });
+
+            Assert.Equal("Linz", cm.GetContact("Bau Huber GmbH").Adressdaten.Ort);
+            Assert.False(cm.IsDirty);
+        }
+
+        /// <summary>
+        /// Material (K4) and equipment (K6) sheets of the calculation are saved and loaded again:
+        /// the comment and the line numbers the user gave stay.
+        /// </summary>
+        [Fact]
+        public void CalculationSheetsLoadWithTheirCommentAndLineNumbers()
+        {
+            var dir = Path.Combine(_f.Dc.ConfigSys.PathCalculation, K4Data.FolderName);
+            Directory.CreateDirectory(dir);
+            var k4 = new K4Data { Bezeichnung = "Material", Kommentar = "Preise 2026" };
+            k4.Lines.Add(new K4Line { ZaNr = 1, ZbName = "Ziegel", ZdPreisAbLieferer = 100m });
+            var k6 = new K6Data { Bezeichnung = "Geraete" };
+            k6.Lines.Add(new K6Line { ZaNr = 2, ZbBezeichnung = "Bagger" });
+            k6.Lines.Add(new K6Line { ZaNr = 5, ZbBezeichnung = "Kran" });
+            FileHandlerCalc.SaveK4File(k4, Path.Combine(dir, "Material" + K4Data.FileExtension));
+            FileHandlerCalc.SaveK6File(k6, Path.Combine(dir, "Geraete.AK6"));
+
+            var ae = new AvaError("Kalkulation");
+            var loadedK4 = FileHandlerCalc.LoadK4File(Path.Combine(dir, "Material" + K4Data.FileExtension), null, ae);
+            var loadedK6 = FileHandlerCalc.LoadK6File(Path.Combine(dir, "Geraete.AK6"), null, ae);
+
+            Assert.True(ae.IsSuccessful(true), ae.PrintToString());
+            Assert.Equal("Preise 2026", loadedK4.Kommentar);
+            Assert.Equal(new[] { 2, 5 }, loadedK6.Lines.GetListBySortId().Select(l => l.ZaNr));
         }
 
         /// <summary>
