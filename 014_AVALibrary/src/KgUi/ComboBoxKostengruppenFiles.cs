@@ -31,14 +31,14 @@ namespace AVALibrary.KgUi
             get => comboBoxKgFiles.SelectedItem as KostengruppenFile;
             set
             {
-                // With an empty list nothing is selected. FindString takes the first entry whose
-                // display text starts with the name, ignoring case. If no entry matches it returns
-                // -1, which clears the selection.
+                // With an empty list nothing is selected. FindStringExact takes the first entry whose
+                // display text is the name, ignoring case. If no entry matches it returns -1, which
+                // clears the selection.
                 if (comboBoxKgFiles.Items.Count > 0) // Wenn mindestens ein Element in der ComboBox vorhanden ist
                 {
                     // Setzt den selektierten Eintrag auf den übergebenen Wert.
                     // Wenn kein Wert übergeben wurde (null), wird der erste Eintrag ausgewählt.
-                    comboBoxKgFiles.SelectedIndex = value != null ? comboBoxKgFiles.FindString(value.Bezeichnung) : 0;
+                    comboBoxKgFiles.SelectedIndex = value != null ? comboBoxKgFiles.FindStringExact(value.Bezeichnung) : 0;
                 }
             }
         }
