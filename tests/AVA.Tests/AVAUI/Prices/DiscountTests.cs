@@ -70,5 +70,30 @@ namespace AVA.Tests.AVAUI.Prices
             var entry = Assert.Single(dc.Project.LocalBieter.Discounts.Cast<Nachlass>().SelectMany(n => n.Entries.Cast<NachlassEntry>()));
             Assert.Equal(0.05m, entry.Value);
         }
+
+        /// <summary>A skonto of 150 % typed in and OK: the box holds at most 100 %, and so does the LV.</summary>
+        [Fact]
+        public void SkontoTypedAboveHundredPercentIsStoredAsHundred()
+        {
+            using var driver = new FormDriver();
+            var dc = driver.MakeLv();
+
+            driver.Answer<FormNachlass>(() =>
+            {
+                using var fn = new FormNachlass(dc, dc.Project, dc.Project.LocalBieter);
+                fn.ShowDialog();
+            }, f =>
+            {
+                var skonto = FormDriver.Find<SydanixPercentTextBox>(f, "textBoxSkontoValue");
+                skonto.Focus();
+                skonto.SelectAll();
+                skonto.SelectedText = "150";
+                FormDriver.Find<Button>(f, "buttonOK").Focus();
+                Application.DoEvents();
+                FormDriver.Find<Button>(f, "buttonOK").PerformClick();
+            });
+
+            Assert.Equal(1m, dc.Project.LocalBieter.SkontoData.Value);
+        }
     }
 }
