@@ -336,6 +336,44 @@ namespace AVA.Tests.AVAUI.Prices
             Assert.True(until());
         }
 
+        /// <summary>
+        /// A price table copied under a new name in "Preistabellen verwalten": the copy is the
+        /// selected row, so the details below it are the copy's.
+        /// </summary>
+        [Fact]
+        public void PriceTableCopiedUnderANewNameIsTheSelectedOne()
+        {
+            using var driver = new AVAUI.Mb.FormDriver();
+            var dc = driver.MakeLv();
+            dc.ConfigSys.PathPrices = Path.Combine(driver.Dir, "Preise");
+            Directory.CreateDirectory(dc.ConfigSys.PathPrices);
+            dc.Prt.InitPreistabellenManager(dc, new AvaError("Preise"), new AvaError("Preise laden"));
+            var table = (PreistabelleCalc)dc.Prt.GetPreistabelle("Preise 2026", Preistabelle.Type.KalkuliertePreise, true);
+            Assert.True(dc.Prt.SavePreisTable(table, new KalkulierterPreisCollection()), dc.Prt.Ae.PrintToString());
+            string selected = null;
+
+            driver.Answer<global::AVALibrary.PreistabelleUi.FormPreistabelle>(() =>
+            {
+                using var form = new global::AVALibrary.PreistabelleUi.FormPreistabelle(dc, table);
+                form.ShowDialog();
+            }, f =>
+            {
+                // the copy button is enabled once the folder is found writable
+                var copy = AVAUI.Mb.FormDriver.Find<Button>(f, "ButtonCopy");
+                for (var end = DateTime.Now.AddSeconds(10); !copy.Enabled && DateTime.Now < end;)
+                    Application.DoEvents();
+                driver.Answer<FormCopy>(copy.PerformClick, c =>
+                {
+                    AllControls(c).OfType<TextBox>().Single().Text = "Zweite Preise";
+                    AllControls(c).OfType<Button>().Single(b => b.DialogResult == DialogResult.OK).PerformClick();
+                });
+                selected = AVAUI.Mb.FormDriver.Find<global::LanbeVio.UiControls.DataGrid.AvaDataGridView>(f, "DataGridView").SelectedIndex;
+                AVAUI.Mb.FormDriver.Find<Button>(f, "buttonCancel").PerformClick();
+            });
+
+            Assert.Equal("ZWEITE PREISE", selected);
+        }
+
         private static IEnumerable<Control> AllControls(Control parent) =>
             parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(AllControls(c)));
     }
