@@ -108,5 +108,40 @@ namespace AVA.Tests.AVAUI.Spiegel
             Assert.Contains("150,00", prices);
             form.Close();
         }
+
+        /// <summary>"CSV - Export" on the Preisspiegel tab writes the bidders' prices as the grid shows them.</summary>
+        [Fact]
+        public void PriceComparisonCsvHoldsTheBiddersPrices()
+        {
+            using var form = OpenWithTwoBidders();
+            Field<TabControl>(form, "tabControl").SelectedTab = Field<TabPage>(form, "tabPageSpiegel");
+            var painted = DateTime.Now.AddSeconds(3);
+            Pump(form, () => form.IsLoading || DateTime.Now < painted, 60);
+            var path = Path.Combine(_f.Root, "spiegel.csv");
+            var answered = new HashSet<Form>();
+            using var timer = new System.Windows.Forms.Timer { Interval = 50 };
+            timer.Tick += (_, _) =>
+            {
+                var dialogs = Application.OpenForms.Cast<Form>().Where(d => d != form && d.Visible && d.Modal && MainWindow.Shown(d)).ToList();
+                foreach (var d in dialogs.Where(d => (dialogs.Count == 1 || Prices.PreisExcelImportTests.FileDialogOf(d) == null) && answered.Add(d)))
+                {
+                    // the save dialog gets the file; the warning is confirmed, the question to open the file refused
+                    var fd = Prices.PreisExcelImportTests.FileDialogOf(d);
+                    var buttons = Mb.FormDriver.All(d).OfType<Button>().ToList();
+                    var no = buttons.FirstOrDefault(x => x.DialogResult == DialogResult.No);
+                    if (fd != null)
+                        d.BeginInvoke(new Action(() => { fd.CheckPathExists = false; Prices.PreisExcelImportTests.Choose(fd, path); }));
+                    else
+                        d.BeginInvoke(new Action(() => { if (no != null) no.PerformClick(); else if (buttons.Count > 0) buttons[0].PerformClick(); else d.Close(); }));
+                }
+            };
+            timer.Start();
+            Field<Button>(form, "buttonCsvExport").PerformClick();
+            timer.Stop();
+
+            // position 01: 150,00 of bidder 2 beside the 200,00 of bidder 1
+            Assert.Contains(";PP;150,00;200,00;", File.ReadAllText(path), StringComparison.Ordinal);
+            form.Close();
+        }
     }
 }
