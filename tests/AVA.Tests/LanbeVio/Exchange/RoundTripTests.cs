@@ -15,6 +15,7 @@ using LanbeVio.FileOperations.Dtr;
 using LanbeVio.FileOperations.Dtr.Gaeb.Def;
 using LanbeVio.FileOperations.Dtr.Gaeb.Xml;
 using System.Text;
+using System.Text.RegularExpressions;
 using System.Xml.Linq;
 using LanbeVio.Licensing;
 using LanbeVio.Logics;
@@ -420,6 +421,45 @@ namespace AVA.Tests.LanbeVio.Exchange
 
             Assert.True(ae.IsSuccessful(false), ae.PrintToString());
             Assert.Equal(30m, project.LocalBieter.ProjectPreise[lp.PosIndex].GetPreisanteil(1));
+        }
+
+        /// <summary>
+        /// A GAEB 2000 offer whose file date, or a GAEB 90 offer whose LV date, is a day the month
+        /// does not have (31 April) still brings the bidder's price back; the reader reports the date.
+        /// </summary>
+        [Theory]
+        [InlineData(DataExchangeFileFormat.Gaeb2000, "angebot.p84", 1252, @"\[Datum\][0-9.]+", "[Datum]31.04.2026")]
+        [InlineData(DataExchangeFileFormat.Gaeb90, "angebot.d84", 850, @"(?m)^(01.{40})[0-9.]{8}", "${1}31.04.26")]
+        public void GaebOfferWithADayTheMonthDoesNotHaveBringsThePriceBack(DataExchangeFileFormat format, string fileName, int codePage, string date, string impossibleDate)
+        {
+            var dc = MakeOffer();
+            var lp = TheOnlyPosition(dc.Project);
+            var path = Export(dc, format, fileName);
+            var encoding = Encoding.GetEncoding(codePage);
+            File.WriteAllText(path, Regex.Replace(File.ReadAllText(path, encoding), date, impossibleDate), encoding);
+
+            var (_, project, ae) = Import(format, path, dc);
+
+            Assert.Contains(ae.ErrorList, e => e.Message.Contains("31.04."));
+            Assert.Equal(30m, project.LocalBieter.ProjectPreise[lp.PosIndex].GetPreisanteil(1));
+        }
+
+        /// <summary>
+        /// A lump-sum position of quantity 2 goes out in the GAEB XML offer with quantity 1 and its
+        /// whole amount as unit price and as item total.
+        /// </summary>
+        [Fact]
+        public void GaebXmlOfferOfALumpSumGivesItsWholeAmountAsItemTotal()
+        {
+            var dc = MakeOffer();
+            var lp = TheOnlyPosition(dc.Project);
+            lp.Einheit = new EinheitClass("PA");
+            lp.Menge.SetMenge(MType.Input, 2m);
+            var path = Export(dc, DataExchangeFileFormat.GaebXml, "angebot.x84");
+
+            var item = XDocument.Load(path).Descendants().Single(e => e.Name.LocalName == "Item");
+            Assert.Equal("160.00", item.Elements().Single(e => e.Name.LocalName == "UP").Value);
+            Assert.Equal("160.00", item.Elements().Single(e => e.Name.LocalName == "IT").Value);
         }
 
         /// <summary>
