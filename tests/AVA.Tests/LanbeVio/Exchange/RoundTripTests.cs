@@ -463,6 +463,23 @@ namespace AVA.Tests.LanbeVio.Exchange
         }
 
         /// <summary>
+        /// A GAEB XML tender whose item has a description without text (neither complete nor
+        /// outline text, which the schema allows) is read without a finding.
+        /// </summary>
+        [Fact]
+        public void GaebXmlTenderWithAnItemDescriptionWithoutTextIsRead()
+        {
+            var path = Export(MakeLv(), DataExchangeFileFormat.GaebXml, "lv.x83");
+            var doc = XDocument.Load(path);
+            doc.Descendants().Where(e => e.Name.LocalName == "CompleteText").Remove();
+            doc.Save(path);
+
+            var (_, _, ae) = Import(DataExchangeFileFormat.GaebXml, path);
+
+            Assert.True(ae.IsSuccessful(), ae.PrintToString());
+        }
+
+        /// <summary>
         /// Before an ÖNORM A2063 export the export form checks the LV: an LV without the project
         /// (Vorhaben) the format requires gets the validator's finding, not a file.
         /// </summary>
