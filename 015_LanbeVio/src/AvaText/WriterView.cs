@@ -54,7 +54,7 @@ public class WriterView : WriterInternal
         }
         var spanAttributes = new System.Collections.Generic.List<SimpleXmlWriter.Attribute>
         {
-            new SimpleXmlWriter.Attribute("Style", $"font-size:{_pfo.Font.FontValue.Size}pt;font-family:{_pfo.Font.FontValue.Name};")
+            new SimpleXmlWriter.Attribute("Style", FormattableString.Invariant($"font-size:{_pfo.Font.FontValue.Size}pt;font-family:{_pfo.Font.FontValue.Name};"))
         };
         var fontAttributes = new System.Collections.Generic.List<SimpleXmlWriter.Attribute>
         {
