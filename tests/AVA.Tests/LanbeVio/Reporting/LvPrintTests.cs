@@ -1,5 +1,6 @@
 using LanbeVio;
 using LanbeVio.AvaText.Documents;
+using LanbeVio.Config.Datatypes;
 using LanbeVio.Config.Output;
 using LanbeVio.Config.Settings;
 using LanbeVio.DataTypes.Error;
@@ -201,6 +202,43 @@ namespace AVA.Tests.LanbeVio.Reporting
                 "LG 01", "Summe\tLG 01\tEUR\t1.102,00",
                 // the end summary adds the project's tax (20 % by the region's default)
                 "ZUSAMMENSTELLUNG", "Summe\tEUR\t1.102,00", "+ 20,00% Umsatzsteuer\tEUR\t220,40", "Angebotssumme\tEUR\t1.322,40");
+        }
+
+        /// <summary>
+        /// The end summary printed on its own (Drucken > Test > Zusammenstellung): one tax rate
+        /// gives one tax row, and the offer sum has one currency.
+        /// </summary>
+        [Fact]
+        public void EndSummaryPrintedAloneHasARowForEachTaxRate()
+        {
+            MakeLv();
+            var dp = (DruckParamsPositionLvAngebot)_dc.Config.DpAngebot.Copy();
+            var clv = Calculate(dp);
+            var h = new Handler(_dc);
+            var ae = new AvaError("Druck");
+
+            h.PrintZusammenstellung(_dc, PrintEnums.PrintOutputType.LvAngebot, _dc.Project, clv, _dc.Project.CurrentVariantengruppe, null, dp, ae);
+
+            Assert.True(ae.IsSuccessful(false), ae.PrintToString());
+            var text = ExportText(h.Report);
+            AssertInOrder(text, "Summe\tEUR\t1.102,00", "+ 20,00% Umsatzsteuer\tEUR\t220,40", "Angebotssumme\tEUR\t1.322,40");
+            Assert.DoesNotContain("\nEUR\n", text);
+        }
+
+        /// <summary>The price preview (Drucken > Test > Preis) of a group heading, which has no price bar, is shown empty.</summary>
+        [Fact]
+        public void PricePreviewOfAGroupHeadingShowsNoPrices()
+        {
+            MakeLv();
+            var dp = (DruckParamsPositionLvAngebot)_dc.Config.DpAngebot.Copy();
+            var clv = Calculate(dp);
+            var heading = _dc.Project.Positions.Cast<Position>().First(p => !EinheitClass.IsSet(p.Einheit));
+            var ae = new AvaError("Druck");
+
+            var report = ReportHandler.PrintPreise(_dc, PrintEnums.PrintOutputType.LvAngebot, _dc.Project.CurrentVariantengruppe, heading, clv, false, dp, ae);
+
+            Assert.True(ae.IsSuccessful(false), ae.PrintToString());
+            Assert.DoesNotContain("EP", ExportText(report));
         }
 
         /// <summary>A bidder's offer with the unit prices of the two positions, inserted into the price comparison as the import inserts it.</summary>
