@@ -221,21 +221,7 @@ namespace AVA.Tests.AVAUI.Spiegel
             PricedProject();
             DefineCriteria();
             EnterPoints();
-            FormReporting preview = null;
-
-            _mw.Answer<FormPrintPunktebewertung>(() => _mw.Click("menuDruckenPunktebewertung"), d =>
-            {
-                FormDriver.Find<CheckBox>(d, "checkBoxZuschlagDetail").Checked = true;
-                FormDriver.Find<Button>(d, "buttonPdf").PerformClick();
-                for (var wait = DateTime.Now.AddSeconds(60); preview == null && DateTime.Now < wait; Thread.Sleep(20))
-                {
-                    Application.DoEvents();
-                    preview = Application.OpenForms.OfType<FormReporting>().FirstOrDefault();
-                }
-                d.Close();
-            });
-
-            Assert.True(preview != null, string.Join(" / ", _mw.Messages));
+            var preview = PrintEvaluation(details: true);
             var pdf = Path.Combine(_mw.Root, "punkte.pdf");
             ((AvaReport)typeof(FormReporting).GetField("_report", BindingFlags.Instance | BindingFlags.NonPublic)!.GetValue(preview)).ExportToPdf(pdf);
             preview.Close();
@@ -245,6 +231,55 @@ namespace AVA.Tests.AVAUI.Spiegel
             Assert.True(text.Contains("88,00") && text.Contains("80,00") && text.Contains("5,00"), text);
             // Huber in the two overviews and in the details of both criteria and of the sum
             Assert.Equal(5, words.Count(w => w == "Huber"));
+        }
+
+        /// <summary>
+        /// A suitability criterion added after the points were entered has no points yet: the
+        /// printed overview shows "?" for both bidders in its column, beside the first criterion's
+        /// ticks.
+        /// </summary>
+        [Fact]
+        public void SuitabilityCriterionAddedAfterThePointsPrintsWithoutPoints()
+        {
+            PricedProject();
+            DefineCriteria();
+            EnterPoints();
+            _mw.Answer<FormKriterienManager>(() => _mw.Click("menuPunktebewertungKriterienFestlegen"), m =>
+            {
+                FormDriver.Find<TabControl>(m, "tabControl").SelectedIndex = 0;
+                _mw.Answer<FormKriterienNewEignung>(() => FormDriver.Find<Button>(m, "buttonNeu").PerformClick(), e =>
+                {
+                    FormDriver.All(e).OfType<TextBox>().ElementAt(1).Text = "Zertifikat";
+                    Named<Button>(e, "OK").PerformClick();
+                });
+                FormDriver.Find<Button>(m, "buttonOK").PerformClick();
+            });
+            var preview = PrintEvaluation(details: false);
+            var txt = Path.Combine(_mw.Root, "punkte.txt");
+            ((AvaReport)typeof(FormReporting).GetField("_report", BindingFlags.Instance | BindingFlags.NonPublic)!.GetValue(preview)).ExportToText(txt);
+            preview.Close();
+            var text = File.ReadAllText(txt);
+            Assert.Contains("Bau-Maier\t✓\t?", text);
+            Assert.Contains("Huber\t✓\t?", text);
+        }
+
+        /// <summary>Drucken > Punktebewertung, with or without the criteria's details, to the preview.</summary>
+        private FormReporting PrintEvaluation(bool details)
+        {
+            FormReporting preview = null;
+            _mw.Answer<FormPrintPunktebewertung>(() => _mw.Click("menuDruckenPunktebewertung"), d =>
+            {
+                FormDriver.Find<CheckBox>(d, "checkBoxZuschlagDetail").Checked = details;
+                FormDriver.Find<Button>(d, "buttonPdf").PerformClick();
+                for (var wait = DateTime.Now.AddSeconds(60); preview == null && DateTime.Now < wait; Thread.Sleep(20))
+                {
+                    Application.DoEvents();
+                    preview = Application.OpenForms.OfType<FormReporting>().FirstOrDefault();
+                }
+                d.Close();
+            });
+            Assert.True(preview != null, string.Join(" / ", _mw.Messages));
+            return preview;
         }
     }
 }
