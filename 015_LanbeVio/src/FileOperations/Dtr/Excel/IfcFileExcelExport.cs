@@ -82,7 +82,16 @@ public class IfcFileExcelExport
     
     private void WriteExcelFile()
     {
-        MakeTable();
+        try
+        {
+            MakeTable();
+        }
+        catch
+        {
+            // A cancelled or failed table still releases the engine.
+            _ee.Dispose();
+            throw;
+        }
         _ee.CreateSelectWorksheet(0);
         _ee.SetWorksheetName("IFC-Properties");
         _ee.CurrentRow = _ee.StartRow;
