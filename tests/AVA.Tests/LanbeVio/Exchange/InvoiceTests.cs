@@ -86,5 +86,27 @@ namespace AVA.Tests.LanbeVio.Exchange
             Assert.Equal("Decke EG", ambl.bezeichnung);
             Assert.Equal(12.5m, Assert.Single(ambl.p_zeilen).p.ergebnis.Value);
         }
+
+        /// <summary>The 2009 schema knows no quantity determination: its export is refused with a message.</summary>
+        [Fact]
+        public void QuantityDeterminationIsRefusedFor2009Schema()
+        {
+            var dc = new DataControl();
+            dc.AccessControl = new AccessControlClass(dc, new AvaError("Lizenz"));
+            var abre = new AbreProjectData();
+            abre.Kenndaten.LvCode = "LV1";
+            abre.Kenndaten.AuftragsKenndaten.LvBezeichnung = "Rohbau";
+            var ep = new ExportParamsAbrechnung(abre, dc.ConfigPrg, dc.Config)
+            {
+                FilePath = Path.Combine(_dir, "rechnung.onre"),
+                RechnungsTyp = ReType.NurMengenermittlung,
+                A2063Version = Schema.Version.E20090601
+            };
+            var ae = new AvaError("OnRe - Datei schreiben");
+
+            FileHandlerOnRe.ExportOnRe(dc, abre, null, null, ep, ae);
+
+            Assert.Contains("Datenträger Typ wird von Schema-Version nicht unterstützt", ae.PrintToString());
+        }
     }
 }

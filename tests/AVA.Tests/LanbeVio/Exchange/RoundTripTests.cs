@@ -170,6 +170,18 @@ namespace AVA.Tests.LanbeVio.Exchange
             Assert.Equal(12.5m, lp.Menge.GetSum(lp.Einheit, dc.Config.Mro));
         }
 
+        /// <summary>An order description longer than its 26 characters in record 3 is cut, and the LV goes out.</summary>
+        [Fact]
+        public void B2063CutsALongOrderDescription()
+        {
+            var lv = MakeLv();
+            lv.Project.Kenndaten.B2063Data.Auftragsbezeichnung = "Neubau einer Wohnhausanlage mit Tiefgarage";
+
+            var path = Export(lv, DataExchangeFileFormat.B2063, "lv.dtn");
+
+            Assert.Contains(File.ReadAllLines(path), l => l.EndsWith("Neubau einer Wohnhausanlag"));
+        }
+
         /// <summary>
         /// The tender goes out as GAEB DA XML 3.1 (checked against the 3.1 schema), 3.2 and 3.3,
         /// each with the position's quantity and unit and the project's additional text under the
