@@ -51,6 +51,7 @@ namespace AVALibrary.ParamUi
             if (_plOriginal != null)
             {
                Dc.Pvm.LoadParameterliste(_plOriginal, new AvaError("Parameterliste laden"));
+               _plOriginal = Dc.Pvm.GetParameterList(_preSelectedPar.ListId) ?? _plOriginal;
             }
          }
          else
