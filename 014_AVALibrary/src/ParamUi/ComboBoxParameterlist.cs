@@ -106,6 +106,7 @@ namespace AVALibrary.ParamUi
             {
                 AvaError error = new AvaError("Parameterliste laden");
                 _pvm.LoadParameterliste(_selectedParameterList, error);
+                _selectedParameterList = _pvm.GetParameterList(_selectedParameterList.Index) ?? _selectedParameterList;
                 error.ShowReportWhenError(_dc, "Fehler beim Laden der Paramterliste", true);
             }
         }
