@@ -100,6 +100,23 @@ namespace AVA.Tests.LanbeVio.Core
         }
 
         [Fact]
+        public void BidWithCalculationPriceAndPositionDiscountGivesTheSameTotalEachTime()
+        {
+            var p = MakeLv();
+            var first = PricedPositions(p)[0];
+            var calc = new CalcPreis(first);
+            calc.SetPreisanteil(1, 30m);   // 10 m3 at 30 instead of 20
+            p.LocalBieter.CalculationPreise.Add(calc);
+            p.LocalBieter.PosDiscounts.Add(new PosDiscount(first) { Value = -10m });   // 10 % off that position
+
+            decimal Total() => LogicProject.CalculateAngebot(p, _f.Dc.Config, p.LocalBieter, Settings(), new AvaError("Angebot"))
+                .GetCalculatedZusammenstellung().AngebotspreisNetto.Gesamtpreis;
+
+            Assert.Equal(470m, Total());   // 10 x 30 x 0.9 + 4 x 50
+            Assert.Equal(470m, Total());
+        }
+
+        [Fact]
         public void PriceComparisonRanksTheBiddersByTheirTotals()
         {
             var p = MakeLv();
