@@ -148,6 +148,24 @@ namespace AVA.Tests.LanbeVio.Reporting
             Assert.Contains("EP\t...", text);
         }
 
+        /// <summary>A header line with the LV code prints the code as the user wrote it.</summary>
+        [Fact]
+        public void HeaderPrintsTheLvCodeWithItsLeadingZero()
+        {
+            MakeLv();
+            _dc.Project.Kenndaten.LvCode = "0815";
+            var dp = (DruckParamsPositionLvAusschreibung)_dc.Config.DpAusschreibung.Copy();
+            dp.HeaderFooter.Kopfzeile1 = "LV {LV-Code}";
+            var clv = Calculate(dp);
+            var h = new Handler(_dc);
+            var ae = new AvaError("Druck");
+
+            h.PrintAusschreibungsLv(_dc.Project, _dc.Config, clv, _dc.Project.CurrentVariantengruppe, dp, ae);
+
+            Assert.True(ae.IsSuccessful(false), ae.PrintToString());
+            Assert.Contains("LV 0815", ExportText(h.Report));
+        }
+
         /// <summary>
         /// The tender's cover page is the .docx kept for tenders: with the cover switched on it
         /// comes first, its fields filled with the LV's values, and the LV follows on its own pages.
