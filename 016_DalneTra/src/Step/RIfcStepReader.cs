@@ -1162,7 +1162,7 @@ public class IfcStepReader
     }
 
     /// <summary>
-    /// Returns IsId for a #id (sbuf holds the digits after '#'), IsTypeName for a type name, and None for $, * or
+    /// Returns IsId for a #id (sbuf holds the '#' and its digits), IsTypeName for a type name, and None for $, * or
     /// nothing. A type name is returned without reading its delimiter or any following
     /// parenthesised value.
     /// </summary>

@@ -755,7 +755,7 @@ namespace LanbeVio.FileOperations.Dtr.A2063.Def.Import
             Xsd.ComplexType_Begin();
             RechnungsInhaltA2063 rb = null;
             LvPosNummerA2063 praefix = new LvPosNummerA2063();
-            // Before 2021 the layout choice may be missing. It then yields 0, and an empty content
+            // From 2021 on the layout choice may be missing. It then yields 0, and an empty content
             // object is used.
             bool versuchGL = Schemaversion < Schema.Version.E20210301;
             int gliederung = Xsd.Choice(versuchGL, A2063.gliederung_hg, A2063.gliederung_og, A2063.gliederung_lg, A2063.gliederung_posfrei);
