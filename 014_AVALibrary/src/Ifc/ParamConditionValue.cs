@@ -15,15 +15,13 @@ namespace AVALibrary.Ifc
             // If the tested value parses as a number, a numeric comparison is used (except for
             // Contains, which compares text); otherwise a text comparison.
             decimal val1 = ConvertUtils.StringToDecimal(testValue, out bool isDecimal1);
-            if (isDecimal1)
+            if (isDecimal1 && Operation != ParamFilterValueCondition.Contains)
             {
                 decimal val2 = ConvertUtils.StringToDecimal(Target, out bool isDecimal2);
                 if (Operation == ParamFilterValueCondition.Equal)
                     return val1 == val2;
                 if (Operation == ParamFilterValueCondition.Not)
                     return (val1 != val2);
-                if (Operation == ParamFilterValueCondition.Contains)
-                    return (testValue.IndexOf(Target, System.StringComparison.OrdinalIgnoreCase) != -1);
                 // A non-numeric target is only reported here; the comparison still runs with
                 // whatever value the conversion returned.
                 if (!isDecimal2)
