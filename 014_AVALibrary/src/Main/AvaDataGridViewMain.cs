@@ -2004,9 +2004,7 @@ public class AvaDataGridViewMain : AvaDataGridView
 
     public bool AreAnbotColumnsVisible()
     {
-        return GetColumnVisibility("Einheitspreis") ||
-            GetColumnVisibility("Positionspreis") ||
-            _colsPa.Any(GetColumnVisibility);
+        return _colsAng.Any(GetColumnVisibility);
     }
 
     /// <summary>
