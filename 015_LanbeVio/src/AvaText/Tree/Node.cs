@@ -190,18 +190,17 @@ namespace LanbeVio.AvaText.Tree
 
     /// <summary>
     /// Replaces each node of the given type by its children, at the same position and in the same
-    /// order. Nested matches are handled too, because a matching node is exploded before its children
-    /// are lifted and the recursion then runs over the new list. The top
-    /// node itself is never dissolved.
+    /// order. Nested matches are handled too, because each child is exploded before a matching one
+    /// is lifted. The top node itself is never dissolved.
     /// </summary>
     public static void ExplodeNodes(Node node, NodeType type)
     {
       List<Node> list = new List<Node>();
       foreach (Node child in node.Children)
       {
+        ExplodeNodes(child, type);
         if (child.Type == type)
         {
-          ExplodeNodes(child, type);
           list.AddRange(child.Children);
         }
         else
@@ -211,10 +210,6 @@ namespace LanbeVio.AvaText.Tree
       }
 
       node.Children = list;
-      foreach (Node child in node.Children)
-      {
-        ExplodeNodes(child, type);
-      }
     }
 
     /// <summary>
