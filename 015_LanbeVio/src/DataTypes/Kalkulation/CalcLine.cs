@@ -261,9 +261,9 @@ public abstract class CalcLine : IAvaCollectionItem
             if (lineRefs != null &&
                 (cl.LType == CalcLineType.Variable || cl.LType == CalcLineType.Rechenzeile ||
                  cl.LType == CalcLineType.Zwischensumme) &&
-                lineRefs.Contains(cl.LineNumber) && !referencedLines.ContainsKey($"Z({cl.LineNr})"))
+                lineRefs.Contains(cl.LineNumber))
             {
-                referencedLines.Add($"Z({cl.LineNr})", cl);
+                referencedLines.TryAdd($"Z({cl.LineNr})", cl);
             }
         }
 
