@@ -174,11 +174,11 @@ namespace LanbeVio.DataTypes.Ifc
                                 // are merged here.
                                 if (ElementLinksChangedProperties.TryGetValue(ifcElNew.ElementId.ToString(), out var existingDiff))
                                 {
+                                    // Add skips a difference whose Index is already present.
                                     foreach (PropertyDifference d in diff)
                                     {
-                                        if (!existingDiff.Contains(d)) existingDiff.Add(d);
+                                        existingDiff.Add(d);
                                     }
-                                    existingDiff.UpdateIndex();
                                 }
                                 else
                                 {
