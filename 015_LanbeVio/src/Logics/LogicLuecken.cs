@@ -578,11 +578,6 @@ namespace LanbeVio.Logics
             public List<LueckenFillInfo> Data;
 
             public bool IsOgUnited;
-
-            /// <summary>
-            /// Is true when at least one entry in Data is the keyword gap.
-            /// </summary>
-            public bool ContainsKurztextLuecke => Data.Any(x => x.IsKurztextLuecke);
         }
 
         public class LueckenFillInfo
