@@ -3512,12 +3512,11 @@ namespace LanbeVio.FileOperations.Dtr.A2063.Def.Import
 				if (Xsd.Element_Begin(A2063.ifcentitiespredefinedtypes, false))
 				{
 					Xsd.ComplexType_Begin(false);
-					// A new object is created for every entry, so each list item holds its own
-					// entry's values.
-					IfcEntityPredefinedType epd;
 					while (Xsd.Element_Begin(A2063.ifcentitypredefinedtype, (ueb.ifcentitiespredefinedtypes == null)))
 					{
-						epd = new IfcEntityPredefinedType();
+						// A new object is created for every entry, so each list item holds its own
+						// entry's values.
+						IfcEntityPredefinedType epd = new IfcEntityPredefinedType();
 						Xsd.ComplexType_Begin(false);
 						Xsd.Element<string>(A2063.entity, ifc_entity_type, out epd.entity, true);
 						switch (Xsd.Choice(false, A2063.predefined, A2063.userdefined))
