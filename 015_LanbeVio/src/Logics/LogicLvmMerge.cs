@@ -474,10 +474,7 @@ public class LogicLvmMerge
             {
                 foreach (var zeile in kvZ.Value)
                 {
-                    if (zeile.LType != MbLineType.Position) continue;
-                    var p = zeile.GetPosRef();
-                    if (p != null && projectExisting.Positions.Contains(p.Index))
-                        ((MblPosition)zeile).SetPosRef(projectExisting.Positions[p.Index]);
+                    RedirectPosRef(zeile, projectExisting);
                 }
                 projectExisting.MbCol.Add(kvZ.Key, kvZ.Value);
             }
@@ -502,15 +499,7 @@ public class LogicLvmMerge
                     zeile.LineNumber += offs;
 
                     //  Positionsvaribalen der Positionszeilen an das bereits existierende Projekt anpassen
-                    if (zeile.LType == MbLineType.Position)
-                    {
-                        // Position lines still point at the new project's position objects. They
-                        // are redirected to the existing project's position with the same index,
-                        // if there is one, so that quantities feed the position that stays.
-                        var p = zeile.GetPosRef();
-                        if (p != null && projectExisting.Positions.Contains(p.Index))
-                            ((MblPosition)zeile).SetPosRef(projectExisting.Positions[p.Index]);
-                    }
+                    RedirectPosRef(zeile, projectExisting);
 
                     //  Zeile zur Mb im existierenden Projekt hinzufügen
                     mb2Z.Add(zeile);
@@ -521,6 +510,19 @@ public class LogicLvmMerge
             }
         }
     }
+    /// <summary>
+    /// Position lines still point at the new project's position objects. They are redirected to
+    /// the existing project's position with the same index, if there is one, so that quantities
+    /// feed the position that stays.
+    /// </summary>
+    private static void RedirectPosRef(MbLine zeile, LvProjectData projectExisting)
+    {
+        if (zeile.LType != MbLineType.Position) return;
+        var p = zeile.GetPosRef();
+        if (p != null && projectExisting.Positions.Contains(p.Index))
+            ((MblPosition)zeile).SetPosRef(projectExisting.Positions[p.Index]);
+    }
+
     private static void CheckHauptgruppenMergeable(Hauptgruppe hgOriginal, Hauptgruppe hgImport)
     {
     }
