@@ -328,18 +328,11 @@ public partial class TextVariables
     /// </summary>
     public static string FormatVariableValue(string value, AvaDataType dt)
     {
-        if (IsNumericDataType(dt) && IsNumericValue(value, out var numericValue))
+        if (dt.IsNumberType() && IsNumericValue(value, out var numericValue))
         {
             return FormatNumber(numericValue, dt);
         }
         return value;
-    }
-
-    private static bool IsNumericDataType(AvaDataType dt)
-    {
-        return dt is AvaDataType.Number0Digits or AvaDataType.Number2Digits or AvaDataType.Number3Digits
-            or AvaDataType.Number4Digits or AvaDataType.Euro2Digits or AvaDataType.Euro3Digits
-            or AvaDataType.Percent2Digits;
     }
 
     private static bool IsNumericValue(string value, out decimal numericValue)

@@ -247,7 +247,7 @@ public partial class AvaDataGridView
             SelectedIndexColumn = name;
         if (visible.HasValue)
             SetColumnVisibility(name, visible.Value);
-        if (IsNumberType(type))
+        if (type.IsNumberType())
             column.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
         else if (type == AvaDataType.Img)
             column.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
@@ -320,11 +320,6 @@ public partial class AvaDataGridView
     // The digits are measured as one text: the text's padding counts once, not once a digit (that
     // made number columns about twice as wide under Mono, and the fill column had no room left).
     private int CharsToLogicalWidth(int chars) => SamplesToLogicalWidth([new string('0', Math.Max(0, chars))]);
-
-    private static bool IsNumberType(AvaDataType type) =>
-        type is AvaDataType.Number0Digits or AvaDataType.Number2Digits or AvaDataType.Number3Digits
-            or AvaDataType.Number4Digits or AvaDataType.Euro2Digits or AvaDataType.Euro3Digits
-            or AvaDataType.Percent2Digits;
 
     /// <summary>The columns whose cells may span the given number of rows (-1: any).</summary>
     public void SetMergeableColumns(List<EditMergeAbleColumnInfo> columns)
@@ -1120,7 +1115,7 @@ public partial class AvaDataGridView
         var name = Columns[e.ColumnIndex].Name;
         var type = GetColumnDataType(name);
         string text = null;
-        if (IsNumberType(type) && TryGetDecimal(e.Value, out var number))
+        if (type.IsNumberType() && TryGetDecimal(e.Value, out var number))
         {
             text = type switch
             {

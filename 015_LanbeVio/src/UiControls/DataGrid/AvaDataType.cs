@@ -78,5 +78,16 @@ namespace LanbeVio.UiControls.DataGrid
         ByteArray = Byte
     }
 
+    public static class AvaDataTypeExtensions
+    {
+        /// <summary>
+        /// Number, currency and percent types.
+        /// </summary>
+        public static bool IsNumberType(this AvaDataType type) =>
+            type is AvaDataType.Number0Digits or AvaDataType.Number2Digits or AvaDataType.Number3Digits
+                or AvaDataType.Number4Digits or AvaDataType.Euro2Digits or AvaDataType.Euro3Digits
+                or AvaDataType.Percent2Digits;
+    }
+
 
 }
