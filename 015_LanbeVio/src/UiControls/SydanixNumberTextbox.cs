@@ -334,16 +334,11 @@ public class SydanixNumberTextBox : SydanixTextBox
         if (success)
         {
             // Only a parsed value is clamped; unparsable text stays as typed.
-            if (MinValue != 0 && dValue < MinValue)
+            decimal clamped = ClampToLimits(dValue);
+            if (clamped != dValue)
             {
                 SuspendDecimalFormatting = true;
-                DecimalValue = MinValue;
-                SuspendDecimalFormatting = false;
-            }
-            else if (MaxValue != 0 && dValue > MaxValue)
-            {
-                SuspendDecimalFormatting = true;
-                DecimalValue = MaxValue;
+                DecimalValue = clamped;
                 SuspendDecimalFormatting = false;
             }
         }
@@ -390,11 +385,7 @@ public class SydanixNumberTextBox : SydanixTextBox
             _isInEditMode = false;
 
             SuspendDecimalFormatting = true;
-            decimal d = ParseValue(Text, out var success);
-            if (MinValue != 0 && d < MinValue)
-                d = MinValue;
-            else if (MaxValue != 0 && d > MaxValue)
-                d = MaxValue;
+            decimal d = ClampToLimits(ParseValue(Text, out var success));
             if (success)
                 DecimalValue = d;
             SuspendDecimalFormatting = false;
@@ -467,6 +458,19 @@ public class SydanixNumberTextBox : SydanixTextBox
 
         // Reject all other characters
         return false;
+    }
+
+    /// <summary>
+    /// Gives MinValue below the lower limit and MaxValue above the upper one; a limit of 0 counts
+    /// as no limit.
+    /// </summary>
+    private decimal ClampToLimits(decimal d)
+    {
+        if (MinValue != 0 && d < MinValue)
+            return MinValue;
+        if (MaxValue != 0 && d > MaxValue)
+            return MaxValue;
+        return d;
     }
 
     #endregion
