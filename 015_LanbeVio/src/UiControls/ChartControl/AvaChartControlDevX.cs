@@ -32,7 +32,6 @@ public partial class AvaChartControlDevX
     private StatLineFormat _statLineMin;
     private StatLineFormat _statLineMittel;
     private StatLineFormat _statLineMax;
-    private bool _showStatisticLines = true;
 
 
     private List<SummaryBarChart>? _sbcList;
@@ -44,7 +43,6 @@ public partial class AvaChartControlDevX
     public void Draw(List<SummaryBarChart> sbcList, XRChart host, LayoutParams layout, bool showStatisticLines = true)
     {
         _nfi = layout.NfpPreise;
-        _showStatisticLines = showStatisticLines;
         if (layout is LayoutParamsSpiegelOverview castedLayout)
         {
             _statLineMin = castedLayout.StatLineMinimum;
@@ -101,7 +99,7 @@ public partial class AvaChartControlDevX
         host.Legend.MaxHorizontalPercentage = 50;
 
         DrawSeries(sbcList, host.Series);
-        DrawDiagram((XYDiagram)host.Diagram, host.Legend);
+        DrawDiagram((XYDiagram)host.Diagram, host.Legend, showStatisticLines);
     }
 
     /// <summary>
@@ -110,7 +108,6 @@ public partial class AvaChartControlDevX
     public void Draw(List<SummaryBarChart> sbcList, DevExpress.XtraCharts.ChartControl host, ParamsUi uip, bool showStatisticLines = true)
     {
         _nfi = uip.NfpPreise;
-        _showStatisticLines = showStatisticLines;
         _statLineMin = new StatLineFormat(true, DashStyle.DashDot, 2, "Minimum", true, Color.Black);
         _statLineMittel = new StatLineFormat(true, DashStyle.Solid, 2, "Mittelwert", true, Color.Black);
         _statLineMax = new StatLineFormat(true, DashStyle.Dash, 2, "Maximum", true, Color.Black);
@@ -158,7 +155,7 @@ public partial class AvaChartControlDevX
         host.ToolTipController = new DevExpress.Utils.ToolTipController();
 
         DrawSeries(sbcList, host.Series);
-        DrawDiagram((XYDiagram)host.Diagram, host.Legend);
+        DrawDiagram((XYDiagram)host.Diagram, host.Legend, showStatisticLines);
     }
 
     /// <summary>
@@ -205,7 +202,7 @@ public partial class AvaChartControlDevX
         }
     }
 
-    private void DrawDiagram(XYDiagram diagram, Legend legend)
+    private void DrawDiagram(XYDiagram diagram, Legend legend, bool showStatisticLines)
     {
         diagram.Rotated = true;
         diagram.AxisX.WholeRange.SideMarginsValue = 0.3;
@@ -236,7 +233,7 @@ public partial class AvaChartControlDevX
 
         legend.Direction = LegendDirection.BottomToTop;
 
-        if (_showStatisticLines && _statLineMin.Show)
+        if (showStatisticLines && _statLineMin.Show)
         {
             // Reference lines are divided by the same factor as the bars so they meet the scaled
             // axis; e.g. a minimum of 3,200,000 at factor 1,000,000 is drawn at 3.2.
@@ -246,14 +243,14 @@ public partial class AvaChartControlDevX
             );
         }
 
-        if (_showStatisticLines && _statLineMittel.Show)
+        if (showStatisticLines && _statLineMittel.Show)
         {
             InsertConstantLine(diagram, _statLineMittel.ShowText ? _statLineMittel.Text : "", _average / _scaleFactor,
                 _statLineMittel.DashStyle, _statLineMittel.Thickness, _statLineMittel.LineColor
             );
         }
 
-        if (_showStatisticLines && _statLineMax.Show)
+        if (showStatisticLines && _statLineMax.Show)
         {
             InsertConstantLine(diagram, _statLineMax.ShowText ? _statLineMax.Text : "", _max / _scaleFactor,
                 _statLineMax.DashStyle, _statLineMax.Thickness, _statLineMax.LineColor
