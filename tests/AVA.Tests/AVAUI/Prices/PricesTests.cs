@@ -360,8 +360,7 @@ namespace AVA.Tests.AVAUI.Prices
             {
                 // the copy button is enabled once the folder is found writable
                 var copy = AVAUI.Mb.FormDriver.Find<Button>(f, "ButtonCopy");
-                for (var end = DateTime.Now.AddSeconds(10); !copy.Enabled && DateTime.Now < end;)
-                    Application.DoEvents();
+                MainWindow.WaitFor(() => copy.Enabled, 10, "for the copy button");
                 driver.Answer<FormCopy>(copy.PerformClick, c =>
                 {
                     AllControls(c).OfType<TextBox>().Single().Text = "Zweite Preise";
