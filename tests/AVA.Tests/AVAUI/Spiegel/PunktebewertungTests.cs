@@ -223,7 +223,7 @@ namespace AVA.Tests.AVAUI.Spiegel
             EnterPoints();
             var preview = PrintEvaluation(details: true);
             var pdf = Path.Combine(_mw.Root, "punkte.pdf");
-            ((AvaReport)typeof(FormReporting).GetField("_report", BindingFlags.Instance | BindingFlags.NonPublic)!.GetValue(preview)).ExportToPdf(pdf);
+            ReportOf(preview).ExportToPdf(pdf);
             preview.Close();
             using var doc = UglyToad.PdfPig.PdfDocument.Open(pdf);
             var words = doc.GetPages().SelectMany(p => p.GetWords()).Select(w => w.Text).ToList();
@@ -256,7 +256,7 @@ namespace AVA.Tests.AVAUI.Spiegel
             });
             var preview = PrintEvaluation(details: false);
             var txt = Path.Combine(_mw.Root, "punkte.txt");
-            ((AvaReport)typeof(FormReporting).GetField("_report", BindingFlags.Instance | BindingFlags.NonPublic)!.GetValue(preview)).ExportToText(txt);
+            ReportOf(preview).ExportToText(txt);
             preview.Close();
             var text = File.ReadAllText(txt);
             Assert.Contains("Bau-Maier\t✓\t?", text);
@@ -281,5 +281,9 @@ namespace AVA.Tests.AVAUI.Spiegel
             Assert.True(preview != null, string.Join(" / ", _mw.Messages));
             return preview;
         }
+
+        /// <summary>The report the preview shows.</summary>
+        private static AvaReport ReportOf(FormReporting preview) =>
+            (AvaReport)typeof(FormReporting).GetField("_report", BindingFlags.Instance | BindingFlags.NonPublic)!.GetValue(preview);
     }
 }
