@@ -172,6 +172,17 @@ namespace AVA.Tests.AVAUI
         /// <summary>Clicks a menu item of the main window by its name.</summary>
         public void Click(string menuItem) => Item(menuItem).PerformClick();
 
+        /// <summary>Types the book's number into the main window's text-book box and leaves it.</summary>
+        public void ChooseTextBook(string number)
+        {
+            var selector = Field<global::AVALibrary.LbUi.LbSelector>("lbSelector");
+            var box = Mb.FormDriver.Find<TextBox>(selector, "textBoxLbNumber");
+            box.Focus();
+            box.Text = number;
+            Form.dataGridViewMain.Focus();
+            WaitFor(() => Dc.Project.SelectedLb?.Nummer == number, 5, "for the text book " + number);
+        }
+
         /// <summary>Waits until the file operation or close check that a menu click started has ended.</summary>
         public void WaitIdle(int seconds = 180) =>
             WaitFor(() => !new[] { "_fileOperationInProgress", "_checkingProjectClose" }.Any(f => (bool)typeof(FormMain)

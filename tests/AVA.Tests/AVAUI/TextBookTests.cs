@@ -44,7 +44,7 @@ namespace AVA.Tests.AVAUI
         {
             _mw.Show();
             TextBook("77", "Mauerwerk 25 cm");
-            ChooseTextBook("77");
+            _mw.ChooseTextBook("77");
 
             // the button beside the position box opens the book's browser
             FormDriver.Find<Button>(_mw.Field<PosAddControl>("posAddControl"), "buttonPos").PerformClick();
@@ -68,7 +68,7 @@ namespace AVA.Tests.AVAUI
         public void TwoNewFreeTextsInOneGroupGoIntoTheLvWithoutWarning()
         {
             _mw.Show();
-            ChooseTextBook("FF");
+            _mw.ChooseTextBook("FF");
             var optionsShown = false;
 
             NewText("01", "0101", "Aushub", f =>
@@ -183,7 +183,7 @@ namespace AVA.Tests.AVAUI
         {
             _mw.Show();
             TextBook("77", "Mauerwerk 25 cm");
-            ChooseTextBook("77");
+            _mw.ChooseTextBook("77");
             FormDriver.Find<Button>(_mw.Field<PosAddControl>("posAddControl"), "buttonPos").PerformClick();
             FormPositionSelection browser = null;
             MainWindow.WaitFor(() => (browser = Application.OpenForms.OfType<FormPositionSelection>().FirstOrDefault()) is { IsLoading: false }, 20, "for the text-book browser");
@@ -228,7 +228,7 @@ namespace AVA.Tests.AVAUI
         /// <summary>Chooses the book in the main window, types group and number into its position box and adds.</summary>
         private void Insert(string book, string lg, string number)
         {
-            ChooseTextBook(book);
+            _mw.ChooseTextBook(book);
             var add = _mw.Field<PosAddControl>("posAddControl");
             FormDriver.Find<TextBox>(add, "textBoxLg").Text = lg;
             FormDriver.Find<TextBox>(add, "textBoxPos").Text = number;
@@ -256,17 +256,6 @@ namespace AVA.Tests.AVAUI
             Task.Run(() => dc.Ptm.CommitNewLb(lb, ae)).GetAwaiter().GetResult();
             Assert.True(ae.IsSuccessful(true), ae.PrintToString());
             Globals.LbDictionary[lb.Nummer] = lb;
-        }
-
-        /// <summary>Types the book's number into the main window's text-book box and leaves it.</summary>
-        private void ChooseTextBook(string number)
-        {
-            var selector = _mw.Field<LbSelector>("lbSelector");
-            var box = FormDriver.Find<TextBox>(selector, "textBoxLbNumber");
-            box.Focus();
-            box.Text = number;
-            _mw.Form.dataGridViewMain.Focus();
-            MainWindow.WaitFor(() => _mw.Dc.Project.SelectedLb?.Nummer == number, 5, "for the text book " + number);
         }
     }
 }

@@ -1,4 +1,3 @@
-using AVALibrary.LbUi;
 using AVALibrary.PrintUi.TabPrint;
 using AVAUI.Misc;
 using AVAUI.Print;
@@ -64,11 +63,7 @@ namespace AVA.Tests.AVAUI
             var ae = new AvaError("Leistungsbuch");
             Task.Run(() => _mw.Dc.Ptm.CommitNewLb(lb, ae)).GetAwaiter().GetResult();
             Globals.LbDictionary[lb.Nummer] = lb;
-            var box = Find<TextBox>(_mw.Field<LbSelector>("lbSelector"), "textBoxLbNumber");
-            box.Focus();
-            box.Text = "77";
-            _mw.Form.dataGridViewMain.Focus();
-            MainWindow.WaitFor(() => _mw.Dc.Project.SelectedLb?.Nummer == "77", 5, "for the text book");
+            _mw.ChooseTextBook("77");
             _mw.Dc.Config.DpPreistabelle.SelectedLgs = ["02"];
 
             // Drucken → Schätzpreise...: the trade group chosen last time is selected again, and
