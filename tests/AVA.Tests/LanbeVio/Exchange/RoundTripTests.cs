@@ -31,6 +31,7 @@ namespace AVA.Tests.LanbeVio.Exchange
     public class RoundTripTests : IDisposable
     {
         private readonly string _dir = Path.Combine(Path.GetTempPath(), "roundtrip-" + Guid.NewGuid().ToString("N"));
+        private readonly LeistungsbuchCollection _lbs = Globals.LbDictionary;
 
         public RoundTripTests()
         {
@@ -42,7 +43,11 @@ namespace AVA.Tests.LanbeVio.Exchange
             Globals.PathTexts = _dir;
         }
 
-        public void Dispose() => Directory.Delete(_dir, true);
+        public void Dispose()
+        {
+            Globals.LbDictionary = _lbs;
+            Directory.Delete(_dir, true);
+        }
 
         private DataControl NewDataControl()
         {
@@ -153,14 +158,12 @@ namespace AVA.Tests.LanbeVio.Exchange
         {
             var path = Export(MakeLv(), DataExchangeFileFormat.B2063, "lv.dtn");
             // the program's free-form book, which the start makes and a freely worded book maps to
-            var lbs = Globals.LbDictionary;
             var ff = new Leistungsbuch(string.Empty) { Nummer = "FF" };
             ff.InitFreiFormuliert();
             Globals.LbDictionary = new LeistungsbuchCollection();
             Globals.LbDictionary.Add(ff);
 
             var (dc, project, ae) = Import(DataExchangeFileFormat.B2063, path);
-            Globals.LbDictionary = lbs;
 
             Assert.True(ae.IsSuccessful(true));
             var lp = TheOnlyPosition(project);
