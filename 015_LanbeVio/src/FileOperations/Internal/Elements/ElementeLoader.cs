@@ -507,9 +507,6 @@ public class ElementeLoader : XmlLoader
         var propertyId = 1;
         foreach (var childEl in el.Elements())
         {
-            // A fresh container per child; only AvaRul writes into it, and it is then added below
-            // as a processed file.
-            var f = new IfcFileInfoContainer();
             switch (childEl.Name.ToString())
             {
                 case "Category":
@@ -568,7 +565,14 @@ public class ElementeLoader : XmlLoader
                     break;
 
                 case "AvaRul":
+                    // Only an AvaRul child adds a processed-file entry, a fresh container with
+                    // the rule name, once a category has set returnValue.
+                    var f = new IfcFileInfoContainer();
                     f.AvaRul = childEl.Value;
+                    if (returnValue != null && !string.IsNullOrEmpty(f.AvaRul))
+                    {
+                        returnValue.ProcessedFiles.Add(new IfcFileProcessed(f));
+                    }
                     break;
 
                 case "Property":
@@ -597,13 +601,6 @@ public class ElementeLoader : XmlLoader
                 default:
                     ae.AddUnknownNodeError(childEl, filePath);
                     break;
-            }
-
-            // Only a child that set AvaRul on f adds a processed-file entry, once a category has
-            // set returnValue.
-            if (returnValue != null && !string.IsNullOrEmpty(f.AvaRul))
-            {
-                returnValue.ProcessedFiles.Add(new IfcFileProcessed(f));
             }
         }
 
