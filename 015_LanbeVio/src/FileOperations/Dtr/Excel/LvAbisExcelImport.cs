@@ -29,7 +29,6 @@ public class LvAbisExcelImport : LvImporter
     private decimal _einheitspreis;
     private readonly Dictionary<string, string> _posToPosIndexMap;
     private bool _unitedImport;
-    private bool _countingModes;
     private readonly ExcelEngine _ee;
 
     public LvAbisExcelImport(DataControl dc, LvProjectData project, ImportParams importParams, AvaError ae) : base(dc, project, importParams, ae)
@@ -112,15 +111,13 @@ public class LvAbisExcelImport : LvImporter
         {
             // Each row is resolved twice, once with united mode on and once off. This lets the
             // same file be counted under both interpretations before the real import picks one.
-            _countingModes = true;
             while (HasNextRow())
             {
                 _unitedImport = true;
-                pres += GetCurrentPosPre().Count(p => EinheitClass.IsSet(p.Einheit));
+                pres += GetCurrentPosPre(reportMissing: false).Count(p => EinheitClass.IsSet(p.Einheit));
                 _unitedImport = false;
-                ogs += GetCurrentPosPre().Count(p => EinheitClass.IsSet(p.Einheit));
+                ogs += GetCurrentPosPre(reportMissing: false).Count(p => EinheitClass.IsSet(p.Einheit));
             }
-            _countingModes = false;
         }
 
         // Pick whichever mode's matched unit-bearing count lands closer to the project's own
@@ -166,7 +163,7 @@ public class LvAbisExcelImport : LvImporter
         if (_unitedImport) ImportParams.ShortInfo.LvType += " [" + string.Format(Properties.Resources.StructureUnited, VersionSpecific.OgShort) + "]";
     }
 
-    private PositionCollection GetCurrentPosPre()
+    private PositionCollection GetCurrentPosPre(bool reportMissing = true)
     {
         var posIndex = _ee.GetCellValue(_excelColumnsTableOne.PosIndex);
 
@@ -180,7 +177,7 @@ public class LvAbisExcelImport : LvImporter
         {
             pCol = GetPosColFromPosIndex(posIndex);
 
-            if (pCol is null && !_countingModes)
+            if (pCol is null && reportMissing)
             {
                 #region Error Pos not found for index
 
