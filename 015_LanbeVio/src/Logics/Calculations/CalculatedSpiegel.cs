@@ -221,12 +221,7 @@ namespace LanbeVio.Logics.Calculations
 
                 // Both sets of variants are cleared here, so Add in SetSpiegelVariante and in
                 // CalculateSpiegelSummary starts from empty dictionaries on every call.
-                foreach (CalculatedSpiegelVariante spiegelVariante in CalculatedSpiegelVarianten.Values)
-                {
-                    spiegelVariante.SpiegelPositionDictionary.Clear();
-                    spiegelVariante.Zusammenstellung.Clear();
-                }
-                foreach (CalculatedSpiegelVariante spiegelVariante in CalculatedSpiegelVariantenPosDiscounted.Values)
+                foreach (CalculatedSpiegelVariante spiegelVariante in CalculatedSpiegelVarianten.Values.Concat(CalculatedSpiegelVariantenPosDiscounted.Values))
                 {
                     spiegelVariante.SpiegelPositionDictionary.Clear();
                     spiegelVariante.Zusammenstellung.Clear();
