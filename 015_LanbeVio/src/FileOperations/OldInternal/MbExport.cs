@@ -106,16 +106,17 @@ namespace LanbeVio.FileOperations.OldInternal
             do
             {
                 int nextLength;
+                // Continuation segments start one character earlier because currentLineStart
+                // skipped the wrap character. A 150-character chunk gives [0,70), [70,140) and
+                // [140,150).
+                int segmentStart = currentLineStart - (first ? 0 : 1);
                 // Formula text wraps at 70 characters in columns 10–79.
-                if ((nextLineBreak - (currentLineStart - (first ? 0 : 1))) > 70) { nextLength = currentLineStart - (first ? 0 : 1) + 70; }
+                if ((nextLineBreak - segmentStart) > 70) { nextLength = segmentStart + 70; }
                 else { nextLength = nextLineBreak; }
                 // Empty chunks, such as consecutive line breaks, produce no line.
-                if (nextLength > currentLineStart - (first ? 0 : 1))
+                if (nextLength > segmentStart)
                 {
-                    // Continuation segments start one character earlier because currentLineStart
-                    // skipped the wrap character. A 150-character chunk gives [0,70), [70,140) and
-                    // [140,150).
-                    SetColumn(10, nextLength - (currentLineStart - (first ? 0 : 1)), rechenansatz[(currentLineStart - (first ? 0 : 1))..nextLength], false);
+                    SetColumn(10, nextLength - segmentStart, rechenansatz[segmentStart..nextLength], false);
                     if ((!string.IsNullOrEmpty(mblFf.CommentOld) && indexAnmerkung < mblFf.CommentOld.Length) && first)
                     {
                         SetColumn(1, anmerkungLine, mblFf.CommentOld.Substring(indexAnmerkung, Math.Min(anmerkungLine, mblFf.CommentOld.Length - indexAnmerkung)), false);
