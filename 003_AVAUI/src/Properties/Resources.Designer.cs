@@ -3397,7 +3397,6 @@ namespace AVAUI.Properties {
                 return ResourceManager.GetString("ZKriterium_Preisbewertung", resourceCulture);
             }
         }
-        // issue 15
         internal static string Okay {
             get {
                 return ResourceManager.GetString("Okay", resourceCulture);

@@ -12,7 +12,7 @@ namespace AVALibrary.Ifc
 {
     /// <summary>
     /// Asks for an IFC file and its import options and loads it through the browser
-    /// (issue 9: written from its callers). FileLoaded is raised after a successful load.
+    /// (written from its callers). FileLoaded is raised after a successful load.
     /// </summary>
     public class FormIfcFileDialog : AvaForm
     {

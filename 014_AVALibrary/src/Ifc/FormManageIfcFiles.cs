@@ -12,7 +12,7 @@ namespace AVALibrary.Ifc
 {
     /// <summary>
     /// Lists the loaded IFC files; selected files can be unloaded or another file loaded
-    /// (issue 9: written from its callers).
+    /// (written from its callers).
     /// </summary>
     public class FormManageIfcFiles : AvaForm
     {

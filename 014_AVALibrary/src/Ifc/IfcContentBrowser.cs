@@ -19,7 +19,7 @@ using AVALibrary.LbUi;
 namespace AVALibrary.Ifc
 {
     /// <summary>
-    /// Tree of the elements of the loaded IFC files (issue 9: written from its callers in 003 and 014).
+    /// Tree of the elements of the loaded IFC files (written from its callers in 003 and 014).
     /// Top level: one node per quantity element ("Kategorie|Referenz"); an element with several
     /// parts has one child per IFC content. Leaf nodes carry the content key in Name and the element
     /// index in Tag, as MassenberechnungContent reads them.
