@@ -753,19 +753,19 @@ public class FileLoader
             if (File.Exists(configFilePath))
             {
                 //Open the file with low level FileStream
-                FileStream fileStream2 = new FileStream(configFilePath, FileMode.Open, FileAccess.Read);
+                FileStream fileStream = new FileStream(configFilePath, FileMode.Open, FileAccess.Read);
                 //Define the required objects to convert the data into
-                XmlSerializer mySerializer2 = new XmlSerializer(typeof(Config.Deprecated.ProjectConfigClass));
-                Config.Deprecated.ProjectConfigClass myObject2 = (Config.Deprecated.ProjectConfigClass)mySerializer2.Deserialize(fileStream2);
-                if (myObject2 != null)
+                XmlSerializer serializer = new XmlSerializer(typeof(Config.Deprecated.ProjectConfigClass));
+                Config.Deprecated.ProjectConfigClass oldConfig = (Config.Deprecated.ProjectConfigClass)serializer.Deserialize(fileStream);
+                if (oldConfig != null)
                 {
                     //Fill unavailable value parts with default data
-                    myObject2.InitializeRemainingValues();
+                    oldConfig.InitializeRemainingValues();
                     //Close the file & stream objects
-                    fileStream2.Close();
+                    fileStream.Close();
                     //Convert data from old object into new object system
                     //This function was moved into the "Class itself" so no external "Converter" object/function is needed
-                    myObject2.ToProgramConfig(cfg, null);
+                    oldConfig.ToProgramConfig(cfg, null);
                 }
             }
             else
