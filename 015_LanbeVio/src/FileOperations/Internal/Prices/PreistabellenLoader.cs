@@ -98,18 +98,18 @@ namespace LanbeVio.FileOperations.Internal.Prices
 					// pair with the same Lb overwrites an earlier one.
 					string key = "";
 					AvaDateTime avaDateTime = null;
-					foreach (XElement item2 in item.Elements())
+					foreach (XElement child in item.Elements())
 					{
-						switch (item2.Name.ToString())
+						switch (child.Name.ToString())
 						{
 						case "Lb":
-							key = item2.Value;
+							key = child.Value;
 							break;
 						case "Date":
-							avaDateTime = ReadAvaDateTime(item2);
+							avaDateTime = ReadAvaDateTime(child);
 							break;
 						default:
-							AddUnknownNodeError(item2);
+							AddUnknownNodeError(child);
 							break;
 						}
 					}
@@ -174,25 +174,25 @@ namespace LanbeVio.FileOperations.Internal.Prices
 				SchaetzDatenPreis schaetzDatenPreis = null;
 				if (project != null)
 				{
-					XAttribute xAttribute = item.Attribute("PosIndex");
-					if (xAttribute == null || !project.Positions.Contains(xAttribute.Value))
+					XAttribute posIndexAttribute = item.Attribute("PosIndex");
+					if (posIndexAttribute == null || !project.Positions.Contains(posIndexAttribute.Value))
 					{
 						SendWarning(ae, filePath, "Ungültige Positionszuordnung {0} - Position nicht im Projekt gefunden", item.Value);
 						continue;
 					}
-					Position pos = project.Positions[xAttribute.Value];
+					Position pos = project.Positions[posIndexAttribute.Value];
 					schaetzDatenPreis = PreisLoader.ReadSchaetzpreisProjekt(item, pos, filePath, ae);
 				}
 				else
 				{
-					XAttribute xAttribute2 = item.Attribute("TextIndex");
+					XAttribute textIndexAttribute = item.Attribute("TextIndex");
 					// A TextIndex of two characters or fewer is treated as unusable.
-					if (xAttribute2 == null || xAttribute2.Value.Length <= 2)
+					if (textIndexAttribute == null || textIndexAttribute.Value.Length <= 2)
 					{
 						SendWarning(ae, filePath, "Ungültige Positionszuordnung {0} - Position nicht im Stamm gefunden", item.Value);
 						continue;
 					}
-					TextIndexClass textIndex = LogicItemLoad.GetTextIndexFromString(xAttribute2.Value, (ILvManagement)null, ae, true);
+					TextIndexClass textIndex = LogicItemLoad.GetTextIndexFromString(textIndexAttribute.Value, (ILvManagement)null, ae, true);
 					// If no master text exists for the index, a default text is created so the
 					// price can still be loaded.
 					Positionstext vorlPt = dc.Ptm.GetPositionstextStamm(textIndex, ae, false) ?? LogicItemLoad.InitializeDefaultPt(textIndex);
@@ -268,11 +268,11 @@ namespace LanbeVio.FileOperations.Internal.Prices
 					break;
 				case "Data":
 				{
-					foreach (XElement item2 in item.Elements())
+					foreach (XElement child in item.Elements())
 					{
-						if (item2.Name == "Preis")
+						if (child.Name == "Preis")
 						{
-							KalkulierterPreis kalkulierterPreis = PreisLoader.ReadVorlagenPreis(item2, _dataControl, FilePath, Ae);
+							KalkulierterPreis kalkulierterPreis = PreisLoader.ReadVorlagenPreis(child, _dataControl, FilePath, Ae);
 							// Unlike the main table, empty prices are kept in a snapshot; only
 							// null results are skipped.
 							if (kalkulierterPreis != null)
@@ -281,12 +281,12 @@ namespace LanbeVio.FileOperations.Internal.Prices
 							}
 							else
 							{
-								SendDebugWarning("Preisnapshot - Preis ungültig {0}", item2.Value);
+								SendDebugWarning("Preisnapshot - Preis ungültig {0}", child.Value);
 							}
 						}
 						else
 						{
-							AddUnknownNodeError(item2);
+							AddUnknownNodeError(child);
 						}
 					}
 					break;
@@ -308,22 +308,22 @@ namespace LanbeVio.FileOperations.Internal.Prices
 			SchaetzDatenPreisCollection schaetzDatenPreisCollection = new SchaetzDatenPreisCollection();
 			foreach (XElement item in el.Elements())
 			{
-				SchaetzDatenPreisCollection schaetzDatenPreisCollection2 = PreisLoader.ReadSchaetzpreisOld(item, dc, project, fromProject, filePath, ae);
-				if (schaetzDatenPreisCollection2 == null)
+				SchaetzDatenPreisCollection elementPrices = PreisLoader.ReadSchaetzpreisOld(item, dc, project, fromProject, filePath, ae);
+				if (elementPrices == null)
 				{
 					continue;
 				}
-				foreach (SchaetzDatenPreis item2 in schaetzDatenPreisCollection2)
+				foreach (SchaetzDatenPreis schaetzpreis in elementPrices)
 				{
-					if (item2 != null && !item2.IsEmpty())
+					if (schaetzpreis != null && !schaetzpreis.IsEmpty())
 					{
-						if (!schaetzDatenPreisCollection.Contains(item2))
+						if (!schaetzDatenPreisCollection.Contains(schaetzpreis))
 						{
-							schaetzDatenPreisCollection.Add(item2);
+							schaetzDatenPreisCollection.Add(schaetzpreis);
 						}
 						else
 						{
-							SendWarning(ae, filePath, "Schätzpreis für Position {0} mehrfach vorhanden", item2.Index);
+							SendWarning(ae, filePath, "Schätzpreis für Position {0} mehrfach vorhanden", schaetzpreis.Index);
 						}
 					}
 				}
