@@ -78,12 +78,11 @@ namespace LanbeVio.FileOperations.Internal.Prices
 						{
 							if (preistabelleEst != null)
 							{
-								PreistabelleEst preistabelleEst2 = preistabelleEst;
 								// Files below version 2 store estimated prices in the older
 								// layout, which may yield several prices per element. The project
 								// is passed as null here, so entries are resolved by TextIndex
 								// against the master data.
-								preistabelleEst2.PreisDictionary = ((Version < 2m) ? ReadSchaetzpreiseOld(_dataControl, _project, fromProject: false, FilePath, item, Ae) : ReadSchaetzpreise(_dataControl, null, item, FilePath, Ae));
+								preistabelleEst.PreisDictionary = ((Version < 2m) ? ReadSchaetzpreiseOld(_dataControl, _project, fromProject: false, FilePath, item, Ae) : ReadSchaetzpreise(_dataControl, null, item, FilePath, Ae));
 								continue;
 							}
 							if (preistabelleCalc == null)
