@@ -537,15 +537,15 @@ namespace LanbeVio.FileOperations.Dtr.A2063.Def.Import
 		{
 			// Lb is only the starting value. Any valid text maps to Elb ("+") or Frei ("Z"), and
 			// every other text is an error that leaves Lb.
-			PositionA2063.PositionsHerkunft flag = PositionA2063.PositionsHerkunft.Lb;
+			PositionA2063.PositionsHerkunft herkunft = PositionA2063.PositionsHerkunft.Lb;
 			string value = Xsd.String();
 			switch (value)
 			{
 				case "+":
-					flag = PositionA2063.PositionsHerkunft.Elb;
+					herkunft = PositionA2063.PositionsHerkunft.Elb;
 					break;
 				case "Z":
-					flag = PositionA2063.PositionsHerkunft.Frei;
+					herkunft = PositionA2063.PositionsHerkunft.Frei;
 					break;
 				default:
 					Xsd.SendError("Herkunftskennzeichen_Type (intern)",
@@ -553,18 +553,18 @@ namespace LanbeVio.FileOperations.Dtr.A2063.Def.Import
 						"Ungültiges Herkunftskennzeichen {0}!", value);
 					break;
 			}
-			return flag;
+			return herkunft;
 		}
 
 		protected bool vorbemerkungskennzeichen_type()
 		{
 			// Only "V" is valid. Since the element is optional, false means "no preliminary
 			// remark" only when the element is absent or invalid.
-			bool flag = false;
+			bool istVorbemerkung = false;
 			string value = Xsd.String();
 			if (value == "V")
 			{
-				flag = true;
+				istVorbemerkung = true;
 			}
 			else
 			{
@@ -572,7 +572,7 @@ namespace LanbeVio.FileOperations.Dtr.A2063.Def.Import
 					Error.MsgTypeId.Fatal,
 					"Ungültiges Vorbemerkungskennzeichen {0}!", value);
 			}
-			return flag;
+			return istVorbemerkung;
 		}
 
 		protected PreisanteilModellA2063 preisanteilmodell_type()
