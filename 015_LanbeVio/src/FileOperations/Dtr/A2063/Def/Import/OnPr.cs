@@ -199,10 +199,10 @@ namespace LanbeVio.FileOperations.Dtr.A2063.Def.Import
                 return false;
             var strNS = System.IO.Path.GetFileName(Xsd.Namespace());
             // Wenn ein Default-Schema angegeben wird so ist das bis DA82 das letzte
-            Schemaversion = (Schema.Version)AvaEnumType.InitFromShortDisplay(Schema.Version.E20090601, strNS, out var flag);
+            Schemaversion = (Schema.Version)AvaEnumType.InitFromShortDisplay(Schema.Version.E20090601, strNS, out var schemaKnown);
             // An unknown schema is only reported as a warning, and the import goes on with the
             // fallback version.
-            if (!flag)
+            if (!schemaKnown)
                 Xsd.Ae.Report("Unbekannte Schemaversion", Error.MsgTypeId.Warning, "Datenträger wird mit Schema {0} interpretiert! (Angegeben {1})",
                     Schema.Version.E20090601.ShortDisplay, strNS);
             Xsd.ComplexType_Begin(false);
