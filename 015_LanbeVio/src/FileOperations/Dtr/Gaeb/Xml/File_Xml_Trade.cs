@@ -225,11 +225,11 @@ internal partial class File : IDisposable
 		Xsd.ComplexType_Begin();
 		// From schema E3_3 on, InvoiceNo and InvoiceType are optional; older versions require
 		// both, so this flag marks them required only below E3_3.
-		var flag = schemaVersion < Version.E3_3;
-		Xsd.Element(GAEBTag.InvoiceNo, tgNormalizedString80, ref i.invoiceno, flag);
+		var required = schemaVersion < Version.E3_3;
+		Xsd.Element(GAEBTag.InvoiceNo, tgNormalizedString80, ref i.invoiceno, required);
 		Xsd.Element(GAEBTag.RefInvoiceNo, tgNormalizedString, ref i.refinvoiceno, false);
 		Xsd.Element(GAEBTag.InvoiceDate, tgDate, ref i.invoicedate, true);
-		Xsd.Element(GAEBTag.InvoiceType, tgInvoiceType, ref i.invoicetype, flag);
+		Xsd.Element(GAEBTag.InvoiceType, tgInvoiceType, ref i.invoicetype, required);
 		Xsd.Element(GAEBTag.CreditNote, tgYes, ref i.creditnote, false);
 		Xsd.Element(GAEBTag.SettlementType, tgSettlementType, ref i.settlementtype, false);
 		Xsd.Element(GAEBTag.SequentialNo, tgInteger, ref i.sequentialno, false);
