@@ -329,41 +329,41 @@ namespace LanbeVio.FileOperations.Dtr.B2062
                 // Example: "&amp;051" has gap number 05 and type 1, which becomes "<ab></ab>". If
                 // the number cannot be parsed it becomes -1 and is stored as "-1".
                 string cs = sb.ToString(atPos + 5, 3);
-                if (!int.TryParse(cs[..2], out int num))
+                if (!int.TryParse(cs[..2], out int gapNumber))
                 {
-                    num = -1;
+                    gapNumber = -1;
                 }
 
                 char c = cs[2];
                 // The 8-character placeholder is removed even if its type is unknown, so the loop
                 // cannot stall on the same placeholder.
                 sb.Remove(atPos, 8);
-                plList.Add(num.ToString("00"));
+                plList.Add(gapNumber.ToString("00"));
                 switch (c)
                 {
                     case '0':
                         sb.Insert(atPos, "<al></al>");
                         // Gap objects are created only when reading a bill of quantities, and not
                         // for number 0; this needs currentLp to be set.
-                        if (mode == Mode.ReadLv && num != 0)
+                        if (mode == Mode.ReadLv && gapNumber != 0)
                         {
-                            CreateTemporaryLuecke(Luecke.LueckenType.Al, num, currentLp);
+                            CreateTemporaryLuecke(Luecke.LueckenType.Al, gapNumber, currentLp);
                         }
 
                         break;
                     case '1':
                         sb.Insert(atPos, "<ab></ab>");
-                        if (mode == Mode.ReadLv && num != 0)
+                        if (mode == Mode.ReadLv && gapNumber != 0)
                         {
-                            CreateTemporaryLuecke(Luecke.LueckenType.Ab, num, currentLp);
+                            CreateTemporaryLuecke(Luecke.LueckenType.Ab, gapNumber, currentLp);
                         }
 
                         break;
                     case '2':
                         sb.Insert(atPos, "<bl></bl>");
-                        if (mode == Mode.ReadLv && num != 0)
+                        if (mode == Mode.ReadLv && gapNumber != 0)
                         {
-                            CreateTemporaryLuecke(Luecke.LueckenType.Bl, num, currentLp);
+                            CreateTemporaryLuecke(Luecke.LueckenType.Bl, gapNumber, currentLp);
                         }
 
                         break;
