@@ -791,23 +791,23 @@ public class LvAbisExcelImport : LvImporter
 
     private bool CountValid(Positionsluecke pl, string tempPos, Dictionary<LueckenType, int> lNumbers)
     {
-        var temp = _ee.GetCellValue(_excelColumnsTableFour.Anzahl);
-        if (!int.TryParse(temp, out var num))
+        var cellValue = _ee.GetCellValue(_excelColumnsTableFour.Anzahl);
+        if (!int.TryParse(cellValue, out var gapNumber))
         {
             #region Warning Number Invalid
 
-            Ae.OnError(TextIndexClass.PrintPrefix(tempPos), ErrorType.Warning, Properties.Resources.LvAbisExcelImport_PoslueckenNumberXInvalid, temp);
+            Ae.OnError(TextIndexClass.PrintPrefix(tempPos), ErrorType.Warning, Properties.Resources.LvAbisExcelImport_PoslueckenNumberXInvalid, cellValue);
             return false;
 
             #endregion
         }
         // The number must be exactly one more than the count already seen for this type. For
         // example, Bl gaps must arrive as 1, 2, 3; a 3 after a 1 is rejected.
-        if (lNumbers[pl.Typ] + 1 != num)
+        if (lNumbers[pl.Typ] + 1 != gapNumber)
         {
             #region Warning Number invalid
 
-            Ae.OnError(TextIndexClass.PrintPrefix(tempPos), ErrorType.Warning, Properties.Resources.LvAbisExcelImport_PoslueckenNumberXInvalid, temp);
+            Ae.OnError(TextIndexClass.PrintPrefix(tempPos), ErrorType.Warning, Properties.Resources.LvAbisExcelImport_PoslueckenNumberXInvalid, cellValue);
             return false;
 
             #endregion
