@@ -201,9 +201,9 @@ namespace LanbeVio.FileOperations.Dtr.Gaeb.Utils
             MapOZ(refrno);
             if (listRefBaseItem != null)
             {
-               foreach (RefItem ref2 in listRefBaseItem)
+               foreach (RefItem baseItemRef in listRefBaseItem)
                {
-                  MapOZ(ref2);
+                  MapOZ(baseItemRef);
                }
             }
          }
@@ -260,9 +260,9 @@ namespace LanbeVio.FileOperations.Dtr.Gaeb.Utils
             AddMapping(lotgrp.lotgrno, lotgrp.id);
             if (lotgrp.listReflotno != null)
             {
-               foreach (RefBoQCtgy ref3 in lotgrp.listReflotno)
+               foreach (RefBoQCtgy lotRef in lotgrp.listReflotno)
                {
-                  MapOZ(ref3);
+                  MapOZ(lotRef);
                }
             }
          }
@@ -271,21 +271,21 @@ namespace LanbeVio.FileOperations.Dtr.Gaeb.Utils
          {
             if (wgitem.listObject != null)
             {
-               foreach (object obj2 in wgitem.listObject)
+               foreach (object reference in wgitem.listObject)
                {
                   // Exact type checks: a subclass of these reference types is neither mapped nor
                   // reset.
-                  System.Type objType = obj2.GetType();
+                  System.Type objType = reference.GetType();
                   if (objType == typeof(RefBoQ))
                   {
-                     (obj2 as RefBoQ).idref = idBoQ;
+                     (reference as RefBoQ).idref = idBoQ;
                      continue;
                   }
                   if (objType == typeof(RefLotGrp) ||
                       objType == typeof(RefBoQCtgy) ||
                       objType == typeof(RefItem))
                   {
-                     MapOZ(obj2 as RefItem);
+                     MapOZ(reference as RefItem);
                   }
                }
             }
@@ -401,9 +401,9 @@ namespace LanbeVio.FileOperations.Dtr.Gaeb.Utils
             MapId(refrno);
             if (listRefBaseItem != null)
             {
-               foreach (RefItem ref2 in listRefBaseItem)
+               foreach (RefItem baseItemRef in listRefBaseItem)
                {
-                  MapId(ref2);
+                  MapId(baseItemRef);
                }
             }
          }
@@ -456,9 +456,9 @@ namespace LanbeVio.FileOperations.Dtr.Gaeb.Utils
             AddMappingOZ(lotgrp.id, lotgrp.lotgrno);
             if (lotgrp.listReflotno != null)
             {
-               foreach (RefBoQCtgy ref3 in lotgrp.listReflotno)
+               foreach (RefBoQCtgy lotRef in lotgrp.listReflotno)
                {
-                  MapId(ref3);
+                  MapId(lotRef);
                }
             }
          }
@@ -467,19 +467,19 @@ namespace LanbeVio.FileOperations.Dtr.Gaeb.Utils
          {
             if (wgitem.listObject != null)
             {
-               foreach (object obj2 in wgitem.listObject)
+               foreach (object reference in wgitem.listObject)
                {
-                  System.Type objType = obj2.GetType();
+                  System.Type objType = reference.GetType();
                   if (objType == typeof(RefBoQ))
                   {
-                     (obj2 as RefBoQ).idref = "J";
+                     (reference as RefBoQ).idref = "J";
                      continue;
                   }
                   if (objType == typeof(RefLotGrp) ||
                       objType == typeof(RefBoQCtgy) ||
                       objType == typeof(RefItem))
                   {
-                     MapId(obj2 as RefItem);
+                     MapId(reference as RefItem);
                   }
                }
             }
