@@ -223,7 +223,7 @@ namespace LanbeVio.FileOperations.Dtr.Gaeb.V90
     /// sits in its own column, and only '-' or a blank is allowed there. Example: columns 24-34
     /// "00000012500" with nk 3 give 12.500. If column 23 holds '-', the result is -12.500.
     /// </summary>
-    private decimal? NumToString(FeldBez feldbez, int start, int end, int minus, int nk)
+    private decimal? FeldToNum(FeldBez feldbez, int start, int end, int minus, int nk)
     {
       const int minu = -1;
 
@@ -298,7 +298,7 @@ namespace LanbeVio.FileOperations.Dtr.Gaeb.V90
 
     private void FeldNum(FeldBez feldbez, int start, int end, int minus, int nk, out decimal? value, bool required = true)
     {
-      value = NumToString(feldbez, start, end, minus, nk);
+      value = FeldToNum(feldbez, start, end, minus, nk);
       if (value == null && required)
         Error(ErrorType.Warning, "{0} darf nicht leer sein!", feldbez);
     }
