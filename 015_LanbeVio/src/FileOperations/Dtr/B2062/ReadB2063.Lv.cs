@@ -122,11 +122,11 @@ public class ReadB2063Lv : B20622063Reader
                 SynchronizePositionInfo();
             }
 
-            //step 5: cleanup positions in project
+            //cleanup positions in project
             //Datenbereinigung und CheckUp in .lv-Datei
             ConvertUtils.SetUngeteiltePositionenFromTextInput(Dc, _project, null, Ae);
 
-            //step 5: finish import
+            //finish import
             SaveMetadataParameters();
             SaveName(Path.GetFileName(FilePath));
             foreach (var lb in _projectLbs)
