@@ -56,12 +56,12 @@ namespace LanbeVio.FileOperations.Dtr.A2063.Def.Import
          // The gap text is read with its own converter so that its content does not land in the
          // surrounding text. The outer converter must be restored afterwards, because the caller
          // goes on writing into it after the gap has been added.
-         TextConverter? tmp = _tconv;
+         TextConverter? outerConverter = _tconv;
          ParseParams item = new ParseParams(new IRefItem(), Xsd.Ae);
          _tconv = new TextConverter(item);
          while (ontext_Memo_mix()) ;
          LargeString ls = _tconv.GetString();
-         _tconv = tmp;
+         _tconv = outerConverter;
          return ls;
       }
 
