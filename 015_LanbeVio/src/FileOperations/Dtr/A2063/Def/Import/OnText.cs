@@ -620,8 +620,7 @@ namespace LanbeVio.FileOperations.Dtr.A2063.Def.Import
 
          // The reference item created above is passed on so that the gaps and text stay linked to
          // it.
-         LargeStringA2063? tmp = _tconv.TextContent(item.RefItem);
-         return tmp;
+         return _tconv.TextContent(item.RefItem);
       }
 
       protected LargeStringA2063? ontext_text_type(bool bMitLuecken)
