@@ -3587,10 +3587,10 @@ namespace LanbeVio.FileOperations.Dtr.A2063.Def.Import
 				Xsd.ComplexType_Begin(false);
 				// Nested ebene numbers are joined with dots from the outside in. For example,
 				// levels "01", "02" and "A" give "01.02.A".
-				string tmp = ek_hierarchischenummerebene_group();
-				if (!string.IsNullOrEmpty(tmp))
+				string nestedNumber = ek_hierarchischenummerebene_group();
+				if (!string.IsNullOrEmpty(nestedNumber))
 				{
-					r += $".{tmp}";
+					r += $".{nestedNumber}";
 				}
 				Xsd.ComplexType_End();
 				Xsd.Element_End(A2063.ebene);
