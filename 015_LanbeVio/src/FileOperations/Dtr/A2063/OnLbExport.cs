@@ -124,11 +124,11 @@ public class OnLbExport : Def.Export.OnLb.IExportLb
         // land in a set of their own.
         foreach (var group in plLb.Parameters.GetListBySortId().GroupBy(p => p.Set?.Bezeichnung ?? ParameterSet.NichtDefiniert.Bezeichnung))
         {
-            var tmp = group.Key;
+            var setName = group.Key;
 
             // A group key with no matching set falls back to the placeholder set, so its name and
             // comment come from there.
-            var ps = plLb.ParameterSets.Contains(tmp) ? plLb.ParameterSets[tmp] : ParameterSet.NichtDefiniert;
+            var ps = plLb.ParameterSets.Contains(setName) ? plLb.ParameterSets[setName] : ParameterSet.NichtDefiniert;
 
             var pam = new Pl_Parameterliste.Parameterset
             {
