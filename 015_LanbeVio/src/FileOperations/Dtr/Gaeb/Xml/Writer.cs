@@ -132,20 +132,20 @@ namespace LanbeVio.FileOperations.Dtr.Gaeb.Xml
             {
                 foreach (object o in list)
                 {
-                    bool b = false;
+                    bool matched = false;
                     // Every case whose item type matches is executed; with no break, an object
                     // matching several cases is written several times, and matching by instance
                     // also admits derived types.
                     foreach (var loi in cases)
                     {
-                        object o2 = loi.CreateItem();
-                        if (o2.GetType().IsInstanceOfType(o))
+                        object caseItem = loi.CreateItem();
+                        if (caseItem.GetType().IsInstanceOfType(o))
                         {
-                            b = true;
+                            matched = true;
                             loi.Exec(this, o);
                         }
                     }
-                    if (!b)
+                    if (!matched)
                     {
                         Error(typeof(TYPE).ToString(), false, "ChoiceList: Type {0} nicht erlaubt!", o.GetType());
                     }
