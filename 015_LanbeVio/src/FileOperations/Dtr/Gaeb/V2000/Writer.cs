@@ -87,7 +87,7 @@ namespace LanbeVio.FileOperations.Dtr.Gaeb.V2000
         {
             fw.SetInDaten(true);
             bool isFirst = true;
-            foreach (StrukturFeldInfo fi1 in fi)
+            foreach (StrukturFeldInfo feldInfo in fi)
             {
                 if (!isFirst)
                 {
@@ -95,7 +95,7 @@ namespace LanbeVio.FileOperations.Dtr.Gaeb.V2000
                     fw.Write('|');
                     fw.SetInDaten(true);
                 }
-                fi1.Exec(this);
+                feldInfo.Exec(this);
                 isFirst = false;
             }
             fw.SetInDaten(false);
@@ -286,9 +286,9 @@ namespace LanbeVio.FileOperations.Dtr.Gaeb.V2000
             if (gb.bedingung.Do(this, required))
             {
                 gb.done = true;
-                foreach (GBase gb2 in gb.abhaengig)
+                foreach (GBase dependent in gb.abhaengig)
                 {
-                    gb2.Do(this, true);
+                    dependent.Do(this, true);
                 }
             }
             gb.ReportError(this, required);
