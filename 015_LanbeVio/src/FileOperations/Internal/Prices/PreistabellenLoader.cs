@@ -51,18 +51,18 @@ namespace LanbeVio.FileOperations.Internal.Prices
 			PreistabelleCalc preistabelleCalc = pTab as PreistabelleCalc;
 			foreach (XElement item in Doc.Root.Elements())
 			{
-				string text = item.Name.ToString();
-				if (!(text == "Name"))
+				string elementName = item.Name.ToString();
+				if (!(elementName == "Name"))
 				{
-					if (!(text == "LastIndexResetPair"))
+					if (!(elementName == "LastIndexResetPair"))
 					{
-						if (!(text == "PreisTable"))
+						if (!(elementName == "PreisTable"))
 						{
-							if (!(text == "Snapshots"))
+							if (!(elementName == "Snapshots"))
 							{
 								// LastIndexReset is accepted without a warning but its content is
 								// ignored.
-								if (!(text == "LastIndexReset"))
+								if (!(elementName == "LastIndexReset"))
 								{
 									AddUnknownNodeError(item);
 								}
