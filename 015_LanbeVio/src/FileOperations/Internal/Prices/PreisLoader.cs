@@ -506,50 +506,50 @@ namespace LanbeVio.FileOperations.Internal.Prices
                                 // A group-dependent entry is a pair: a "Preis" followed by a
                                 // "PriceGroup". The pending price is held here until its group
                                 // arrives.
-                                PositionPreis positionPreis2 = null;
-                                foreach (XElement item2 in item.Elements())
+                                PositionPreis pendingPreis = null;
+                                foreach (XElement entryChild in item.Elements())
                                 {
-                                    switch (item2.Name.ToString())
+                                    switch (entryChild.Name.ToString())
                                     {
                                         case "Preis":
                                             // Group prices are always read with two price shares,
                                             // regardless of the paMode passed in.
-                                            positionPreis2 = ReadPositionspreis(item2, posCol, PreisanteileMode.ZweiPreisanteile, filePath, ae);
+                                            pendingPreis = ReadPositionspreis(entryChild, posCol, PreisanteileMode.ZweiPreisanteile, filePath, ae);
                                             break;
                                         case "PriceGroup":
                                             {
                                                 // A PriceGroup without a preceding valid Preis is
                                                 // reported and ignored. This also covers a Preis
                                                 // whose position did not match.
-                                                if (positionPreis2 == null)
+                                                if (pendingPreis == null)
                                                 {
                                                     ae.OnError(filePath, ErrorType.Warning, "Ungültige Angabe zeitabhängiger Preis");
                                                     continue;
                                                 }
 
-                                                var positionPreisGroupDependent2 = new PositionPreisGroupDependent(positionPreis2)
+                                                var groupPrice = new PositionPreisGroupDependent(pendingPreis)
                                                 {
-                                                    PriceGroupImport = item2.Value
+                                                    PriceGroupImport = entryChild.Value
                                                 };
                                                 // If the same index appears twice, the first entry
                                                 // wins and the later one is reported. Empty entries
                                                 // are dropped without a message.
-                                                if (priceIndexed.TimeDependedPriceData.Contains(positionPreisGroupDependent2.Index))
+                                                if (priceIndexed.TimeDependedPriceData.Contains(groupPrice.Index))
                                                 {
                                                     ae.OnError(filePath, ErrorType.Warning, "Ungültige Angabe zeitabhängiger Preis");
                                                 }
-                                                else if (!positionPreisGroupDependent2.IsEmpty())
+                                                else if (!groupPrice.IsEmpty())
                                                 {
-                                                    priceIndexed.TimeDependedPriceData.Add(positionPreisGroupDependent2);
+                                                    priceIndexed.TimeDependedPriceData.Add(groupPrice);
                                                 }
 
                                                 // The price is reset after each group, so every
                                                 // PriceGroup needs its own Preis before it.
-                                                positionPreis2 = null;
+                                                pendingPreis = null;
                                                 continue;
                                             }
                                         default:
-                                            ae.AddUnknownNodeError(item2, filePath);
+                                            ae.AddUnknownNodeError(entryChild, filePath);
                                             break;
                                     }
                                 }
