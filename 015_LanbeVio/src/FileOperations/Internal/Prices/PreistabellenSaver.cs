@@ -84,9 +84,9 @@ namespace LanbeVio.FileOperations.Internal.Prices
 				}
 				WriteStartElement("PreisTable");
 				// Prices without an index are left out, since the loader needs one to assign them.
-				foreach (SchaetzDatenPreis item2 in preistabelleEst.PreisDictionary.Where((SchaetzDatenPreis sp) => !sp.IsEmpty() && !string.IsNullOrEmpty(sp.Index)))
+				foreach (SchaetzDatenPreis item in preistabelleEst.PreisDictionary.Where((SchaetzDatenPreis sp) => !sp.IsEmpty() && !string.IsNullOrEmpty(sp.Index)))
 				{
-					preisSaver.WriteSchaetzpreis(item2);
+					preisSaver.WriteSchaetzpreis(item);
 				}
 			}
 			WriteEndElement();
