@@ -471,18 +471,18 @@ namespace LanbeVio.FileOperations.Dtr
 
             // Text after the '*', or empty when '*' is the last character; e.g. "Wand * cm" gives
             // "Wand " and " cm", and "Wand 24 cm" yields gap content "24".
-            var kurztext2 = ptCompare.GetKurztext(0, "").Length > pColLuecke + 1
+            var kurztextNachLuecke = ptCompare.GetKurztext(0, "").Length > pColLuecke + 1
                                 ? ptCompare.GetKurztext(0, "").Substring(pColLuecke + 1) : "";
-            var kurztext1 = ptCompare.GetKurztext(0, "").Substring(0, pColLuecke);
+            var kurztextVorLuecke = ptCompare.GetKurztext(0, "").Substring(0, pColLuecke);
 
-            //prüfen ob kurztext1 im compare-Kurztext2 enthalten ist.
-            if (ptNew.GetKurztext(0, "").StartsWith(kurztext1))
+            //prüfen ob kurztextVorLuecke im compare-Kurztext2 enthalten ist.
+            if (ptNew.GetKurztext(0, "").StartsWith(kurztextVorLuecke))
             {
                 //prüfen ob kurztext 2 im compare kurztext 1 enthalten ist.
-                if (string.IsNullOrEmpty(kurztext2) || (ptNew.GetKurztext(0, "").Length >= pColLuecke + kurztext2.Length && ptNew.GetKurztext(0, "").EndsWith(kurztext2)))
+                if (string.IsNullOrEmpty(kurztextNachLuecke) || (ptNew.GetKurztext(0, "").Length >= pColLuecke + kurztextNachLuecke.Length && ptNew.GetKurztext(0, "").EndsWith(kurztextNachLuecke)))
                 {
-                    if (kurztext2 != null)
-                        contentKurztextluecke = ptNew.GetKurztext(0, "").Substring(pColLuecke, ptNew.GetKurztext(0, "").Length - kurztext2.Length - pColLuecke).Trim();
+                    if (kurztextNachLuecke != null)
+                        contentKurztextluecke = ptNew.GetKurztext(0, "").Substring(pColLuecke, ptNew.GetKurztext(0, "").Length - kurztextNachLuecke.Length - pColLuecke).Trim();
 
                     // The extracted content is checked and may be changed by the validator before
                     // the Kurztext is reset.
