@@ -240,17 +240,17 @@ namespace LanbeVio.FileOperations.Dtr.Internal
             // stay aligned.
             if (_isFirstLine) //Exportiere Propertynamen als erste Linie
             {
-                var line1 = new StringBuilder();
-                var pinfos1 = pri.GetType().GetProperties();
-                foreach (PropertyInfo pinfo in pinfos1)
+                var headerLine = new StringBuilder();
+                var headerProperties = pri.GetType().GetProperties();
+                foreach (PropertyInfo pinfo in headerProperties)
                 {
                     // Long texts are left out of the CSV; values are not quoted, so a ';' inside
                     // Kurztext shifts later columns.
                     if (pinfo.Name == "Langtext" || pinfo.Name == "LangtextPlain") continue;
-                    if (line1.Length > 0) line1.Append(SeperationChar);
-                    line1.Append(pinfo.Name);
+                    if (headerLine.Length > 0) headerLine.Append(SeperationChar);
+                    headerLine.Append(pinfo.Name);
                 }
-                Sw.WriteLine(line1);
+                Sw.WriteLine(headerLine);
                 _isFirstLine = false;
             }
             var line = new StringBuilder();
