@@ -140,10 +140,10 @@ public class ContactDatabaseLoader(ContactManager cm, string path, AvaError ae)
 			switch (e.Name.ToString())
 			{
 				case "DatenbankFirma":
-					var c1 = ReadFirma(e, Ae, FilePath);
+					var firma = ReadFirma(e, Ae, FilePath);
 					// Company data is merged into the contact, so when several company elements
 					// appear, later values are merged over earlier ones.
-					contactDb.UpdateData(c1);
+					contactDb.UpdateData(firma);
 					break;
 				case "DatenbankPerson":
 					var p = ReadPerson(e, Ae, FilePath);
