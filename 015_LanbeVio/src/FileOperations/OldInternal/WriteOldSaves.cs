@@ -480,21 +480,21 @@ public class WriteOldSaves : OldFileHandling
             outFile.Write((byte) 1); // Platzhalter für irgendwas
             outFile.Write((byte) 0); // Platzhalter für irgendwas
             var sb = new StringBuilder();
-            var plList1 = ConvertUtils.SplitTextToLinePortions(proInfo.Bauvorhaben, 43);
+            var bauvorhabenLines = ConvertUtils.SplitTextToLinePortions(proInfo.Bauvorhaben, 43);
             for (var i = 0; i < 5; i++)
-                sb.Append((plList1.Count > i ? ForceStringLength(plList1[i], 43) : ForceStringLength("", 43)) + "\0");
+                sb.Append((bauvorhabenLines.Count > i ? ForceStringLength(bauvorhabenLines[i], 43) : ForceStringLength("", 43)) + "\0");
 
             sb.Append(ForceStringLength(proInfo.Auftragsbezeichnung, 20) + "\0");
 
-            var plList2 = ConvertUtils.SplitTextToLinePortions(proInfo.Ausschreiber, 43);
+            var ausschreiberLines = ConvertUtils.SplitTextToLinePortions(proInfo.Ausschreiber, 43);
             for (var i = 0; i < 4; i++)
-                sb.Append((plList2.Count > i ? ForceStringLength(plList2[i], 43) : ForceStringLength("", 43)) + "\0");
+                sb.Append((ausschreiberLines.Count > i ? ForceStringLength(ausschreiberLines[i], 43) : ForceStringLength("", 43)) + "\0");
 
             // The planner text is split with the third argument set to false, unlike the other two
             // blocks.
-            var plList3 = ConvertUtils.SplitTextToLinePortions(proInfo.Planer, 43, false);
+            var planerLines = ConvertUtils.SplitTextToLinePortions(proInfo.Planer, 43, false);
             for (var i = 0; i < 5; i++)
-                sb.Append((plList3.Count > i ? ForceStringLength(plList3[i], 43) : ForceStringLength("", 43)) + "\0");
+                sb.Append((planerLines.Count > i ? ForceStringLength(planerLines[i], 43) : ForceStringLength("", 43)) + "\0");
 
             outFile.Write(Encoding.Default.GetBytes(sb.ToString()));
 
