@@ -557,11 +557,11 @@ public class WriteOldSaves : OldFileHandling
                 {
                     // The copy keeps the zero padding out of the project. Prices are still looked
                     // up by the original index.
-                    var p2 = new LeistungsPosition(lp);
+                    var posCopy = new LeistungsPosition(lp);
                     if (_writeUngeteiltePositionsWithZero)
-                        ConvertUtils.UngeteiltePositionAddZero(p2);
+                        ConvertUtils.UngeteiltePositionAddZero(posCopy);
 
-                    binaryWriter.Write(ForceStringLength(p2.PosIndexWithoutLb, 19, true).ToCharArray());
+                    binaryWriter.Write(ForceStringLength(posCopy.PosIndexWithoutLb, 19, true).ToCharArray());
                     // A position without a project price gets an empty price, so every position
                     // still gets a record.
                     PreisClass preis = new PositionPreis();
@@ -1458,11 +1458,11 @@ public class WriteOldSaves : OldFileHandling
                 if (pos is LeistungsPosition lp)
                 {
 
-                    var p2 = new LeistungsPosition(lp);
+                    var posCopy = new LeistungsPosition(lp);
                     if (writeUngeteiltePositionsWithZero)
-                        ConvertUtils.UngeteiltePositionAddZero(p2);
+                        ConvertUtils.UngeteiltePositionAddZero(posCopy);
                     if(EinheitClass.IsSet(lp.Einheit))
-                        outFile.WriteLine(GetMioPosLine(p2));
+                        outFile.WriteLine(GetMioPosLine(posCopy));
                 }
             }
             outFile.WriteLine("%%");
