@@ -1414,7 +1414,7 @@ namespace LanbeVio.FileOperations.Dtr.Gaeb.V90
     private bool ZA21(Item pos)
     {
       // Lump-sum items ("psch") get quantity 1, replacing any quantity given.
-      const int h = 1; // hilfsmenge
+      const int hilfsmenge = 1;
       bool marpos = false;
       string posart1 = null, posart2 = null, postyp = null;
       Feld(FeldBez.OZ, 3, 11, doOZ, ref pos.rnopart);
@@ -1460,7 +1460,7 @@ namespace LanbeVio.FileOperations.Dtr.Gaeb.V90
       pos.qty = menge;
       Feld(FeldBez.EINHEIT, 35, 38, doString, ref pos.qu, false);
       if (pos.qu == "psch")
-        pos.qty = h;
+        pos.qty = hilfsmenge;
       Feld(FeldBez.NACHTRKZ, 39, 41, doNACHTRKZ, ref pos.cono, false);
       Description d = pos.description;
       doDescription(42, 43, 44, 45, ref d);
@@ -1534,13 +1534,13 @@ namespace LanbeVio.FileOperations.Dtr.Gaeb.V90
     private void ZA24(ref SubDescr sd)
     {
       // As in ZA21, lump-sum sub-descriptions get quantity 1.
-      const int h = 1; //hilfsmenge
+      const int hilfsmenge = 1;
       Create(ref sd);
       Feld(FeldBez.UB, 3, 4, doUB, ref sd.subdno);
       FeldNum(FeldBez.UBMENGE, 6, 16, 5, 3, out sd.qty, false);
       Feld(FeldBez.EINHEIT, 17, 20, doString, ref sd.qu, false);
       if (sd.qu == "psch")
-        sd.qty = h;
+        sd.qty = hilfsmenge;
       Description d = sd.description;
       doDescription(21, 22, 23, 24, ref d);
       sd.description = d;
