@@ -443,8 +443,8 @@ internal class LvExportGaebXml32 : LvExporter
             bkdns.Add(NeueGliederungsebene(PosTyp.UuuUlg.ShortDisplay, uuuulg, BoQBkdnType.BoQLevel));
         // The item number length is the longest base part plus the longest follow-up part across
         // all catalogues.
-        var posnr1 = listLt.Max(lb => lb.Structure.GetStructureLength(PosTyp.Grundposition)) + listLt.Max(lb => lb.Structure.GetStructureLength(PosTyp.Folgeposition));
-        bkdns.Add(NeueGliederungsebene(PosTyp.UngeteiltePosition.ShortDisplay, posnr1, BoQBkdnType.Item));
+        var posnr = listLt.Max(lb => lb.Structure.GetStructureLength(PosTyp.Grundposition)) + listLt.Max(lb => lb.Structure.GetStructureLength(PosTyp.Folgeposition));
+        bkdns.Add(NeueGliederungsebene(PosTyp.UngeteiltePosition.ShortDisplay, posnr, BoQBkdnType.Item));
         // An index level is added only if some exported position carries a multiple index, because
         // items then write rnoindex.
         if (_listPos.Any(pos => !string.IsNullOrEmpty(pos.Mehrfachkennzahl)))
