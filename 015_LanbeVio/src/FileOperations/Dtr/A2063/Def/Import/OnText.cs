@@ -43,12 +43,12 @@ namespace LanbeVio.FileOperations.Dtr.A2063.Def.Import
 
       private bool ontext_border_type()
       {
-         bool b = false;
+         bool border = false;
          // Every token except the literal "0" turns the border on, including an empty or missing
          // token.
          if (Xsd.Token() != "0")
-            b = true;
-         return b;
+            border = true;
+         return border;
       }
 
       private LargeString ontext_Luecke_content()
@@ -518,77 +518,77 @@ namespace LanbeVio.FileOperations.Dtr.A2063.Def.Import
          // Memo mode is switched on only for this step and the previous value is restored, so that
          // nested gap content and callers keep their own mode.
          bool memo = _tconv!.SetInMemo(true);
-         bool b = false;
+         bool handled = false;
          switch (Xsd.GetNodeType())
          {
             case NodeType.NodeElement:
-               b = ontext_InlStruct_class();
+               handled = ontext_InlStruct_class();
                break;
             case NodeType.NodeText:
                // Runs of whitespace in text nodes are collapsed by WsReplace before they are
                // written.
                _tconv.Text(Xsd.TextContent(Whitespace.WsReplace)!);
                Xsd.NextElement();
-               b = true;
+               handled = true;
                break;
          }
          _ = _tconv.SetInMemo(memo);
-         return b;
+         return handled;
       }
 
       private bool ontext_Inline_mix()
       {
-         bool b = false;
+         bool handled = false;
          switch (Xsd.GetNodeType())
          {
             case NodeType.NodeElement:
                // Gaps are tried only after the formatting elements, and only if no inline element
                // matched.
-               b = ontext_Inline_class() || ontext_Luecke_class();
+               handled = ontext_Inline_class() || ontext_Luecke_class();
                break;
             case NodeType.NodeText:
                _tconv!.Text(Xsd.TextContent(Whitespace.WsReplace)!);
                Xsd.NextElement();
-               b = true;
+               handled = true;
                break;
          }
-         return b;
+         return handled;
       }
 
       private bool ontext_Block_mix()
       {
-         bool b = false;
+         bool handled = false;
          switch (Xsd.GetNodeType())
          {
             case NodeType.NodeElement:
-               b = ontext_Heading_class() || ontext_List_class() || ontext_Block_class();
+               handled = ontext_Heading_class() || ontext_List_class() || ontext_Block_class();
                break;
             case NodeType.NodeText:
                _tconv!.Text(Xsd.TextContent(Whitespace.WsReplace)!);
                Xsd.NextElement();
-               b = true;
+               handled = true;
                break;
          }
-         return b;
+         return handled;
       }
 
       private bool ontext_Flow_mix()
       {
-         bool b = false;
+         bool handled = false;
          switch (Xsd.GetNodeType())
          {
             case NodeType.NodeElement:
                // Flow content allows every block and inline element as well as gaps; the order
                // decides which handler is tried first.
-               b = ontext_Heading_class() || ontext_List_class() || ontext_Block_class() || ontext_Inline_class() || ontext_Luecke_class();
+               handled = ontext_Heading_class() || ontext_List_class() || ontext_Block_class() || ontext_Inline_class() || ontext_Luecke_class();
                break;
             case NodeType.NodeText:
                _tconv!.Text(Xsd.TextContent(Whitespace.WsReplace)!);
                Xsd.NextElement();
-               b = true;
+               handled = true;
                break;
          }
-         return b;
+         return handled;
       }
 
       protected LargeStringA2063 ontext_memo_content()
