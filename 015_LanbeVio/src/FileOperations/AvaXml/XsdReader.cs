@@ -94,18 +94,18 @@ namespace LanbeVio.FileOperations.AvaXml
         {
             if (s == null)
                 return true;
-            bool b = false;
+            bool invalidLength = false;
             int l = s.Length;
             if (minlen <= 0)
             {
                 if (maxlen > 0 && l > maxlen)
-                    b = true;
+                    invalidLength = true;
             }
             else if ((l < minlen) || ((maxlen > 0) && (l > maxlen)))
-                b = true;
-            if (b)
+                invalidLength = true;
+            if (invalidLength)
                 SendError(Reader.TextContent(), MsgTypeId.Error, @"Textlänge ungültig: {0}; {1} [{2},{3}]!", s, l, minlen, maxlen);
-            return !b;
+            return !invalidLength;
         }
 
         /// <summary>
