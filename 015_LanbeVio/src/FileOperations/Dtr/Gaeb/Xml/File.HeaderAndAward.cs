@@ -218,7 +218,7 @@ namespace LanbeVio.FileOperations.Dtr.Gaeb.Xml
 				gaeb.rnoPartIstOZ = false;
 				if (gaeb.gaebinfo != null)
 				{
-					schemaVersion = (GAEB.Schema.Version)AvaEnumType.InitFromShortDisplay(GAEB.Schema.Version.E3_2, gaeb.gaebinfo.version, out bool b);
+					schemaVersion = (GAEB.Schema.Version)AvaEnumType.InitFromShortDisplay(GAEB.Schema.Version.E3_2, gaeb.gaebinfo.version, out _);
 				}
 				ns = GetNameSpace();
 			}
