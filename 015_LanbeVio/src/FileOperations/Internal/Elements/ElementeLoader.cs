@@ -859,24 +859,24 @@ public class ElementeLoader : XmlLoader
     {
         var i = 0;
         // Ten slots; FromArray is applied only if every Item was a plain value.
-        double[]? temp = new double[10];
+        double[]? plainValues = new double[10];
         foreach (var childEl in el.Elements())
         {
             switch (childEl.Name.ToString())
             {
                 case "Item":
-                    if (!childEl.Elements().Any() && temp != null)
+                    if (!childEl.Elements().Any() && plainValues != null)
                     {
                         // Plain values past the tenth are counted but not stored.
-                        if (i < temp.Length)
+                        if (i < plainValues.Length)
                         {
-                            temp[i] = Convert.ToDouble(ReadDecimal(childEl, filePath, ae));
+                            plainValues[i] = Convert.ToDouble(ReadDecimal(childEl, filePath, ae));
                         }
                         i++;
                     }
                     else
                     {
-                        temp = null;
+                        plainValues = null;
 
                         var code = Massencode.None;
                         var measure = 0m;
@@ -916,9 +916,9 @@ public class ElementeLoader : XmlLoader
             }
         }
 
-        if (temp != null)
+        if (plainValues != null)
         {
-            element.MRatios.FromArray(temp);
+            element.MRatios.FromArray(plainValues);
         }
     }
 
