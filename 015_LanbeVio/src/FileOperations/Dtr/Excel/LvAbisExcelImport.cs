@@ -732,15 +732,15 @@ public class LvAbisExcelImport : LvImporter
             pl.Text = (LargeString)string.Empty;
             if (_ee.GetCellValueExists(_excelColumnsTableFour.Position))
             {
-                var tempPos = _ee.GetCellValue(_excelColumnsTableFour.Position);
-                if (!TypValid(pl, tempPos))
+                var positionNumber = _ee.GetCellValue(_excelColumnsTableFour.Position);
+                if (!TypValid(pl, positionNumber))
                 {
                     // The first mismatch stops the whole position. The remaining gaps stay as they
                     // are, and the row pointer stays on the failing row.
                     return;
                 }
 
-                if (!CountValid(pl, tempPos, i))
+                if (!CountValid(pl, positionNumber, i))
                 {
                     return;
                 }
@@ -762,14 +762,14 @@ public class LvAbisExcelImport : LvImporter
         if (_ee.CurrentRow > startRow) _ee.CurrentRow--;
     }
 
-    private bool TypValid(Positionsluecke pl, string tempPos)
+    private bool TypValid(Positionsluecke pl, string positionNumber)
     {
         var poslueckenTyp = _ee.GetCellValue(_excelColumnsTableFour.PosTyp);
         if (poslueckenTyp is null || GetType(poslueckenTyp) == LueckenType.Al)
         {
             #region Warning Type Invalid
 
-            Ae.OnError(TextIndexClass.PrintPrefix(tempPos), ErrorType.Warning, Properties.Resources.LvAbisExcelImport_PoslueckenTypeXInvalid, poslueckenTyp);
+            Ae.OnError(TextIndexClass.PrintPrefix(positionNumber), ErrorType.Warning, Properties.Resources.LvAbisExcelImport_PoslueckenTypeXInvalid, poslueckenTyp);
             return false;
 
             #endregion
@@ -780,7 +780,7 @@ public class LvAbisExcelImport : LvImporter
         {
             #region Warning Type Invalid
 
-            Ae.OnError(TextIndexClass.PrintPrefix(tempPos), ErrorType.Warning, Properties.Resources.LvAbisExcelImport_PoslueckenTypeXInvalid, poslueckenTyp);
+            Ae.OnError(TextIndexClass.PrintPrefix(positionNumber), ErrorType.Warning, Properties.Resources.LvAbisExcelImport_PoslueckenTypeXInvalid, poslueckenTyp);
             return false;
 
             #endregion
@@ -789,14 +789,14 @@ public class LvAbisExcelImport : LvImporter
         return true;
     }
 
-    private bool CountValid(Positionsluecke pl, string tempPos, Dictionary<LueckenType, int> lNumbers)
+    private bool CountValid(Positionsluecke pl, string positionNumber, Dictionary<LueckenType, int> lNumbers)
     {
         var cellValue = _ee.GetCellValue(_excelColumnsTableFour.Anzahl);
         if (!int.TryParse(cellValue, out var gapNumber))
         {
             #region Warning Number Invalid
 
-            Ae.OnError(TextIndexClass.PrintPrefix(tempPos), ErrorType.Warning, Properties.Resources.LvAbisExcelImport_PoslueckenNumberXInvalid, cellValue);
+            Ae.OnError(TextIndexClass.PrintPrefix(positionNumber), ErrorType.Warning, Properties.Resources.LvAbisExcelImport_PoslueckenNumberXInvalid, cellValue);
             return false;
 
             #endregion
@@ -807,7 +807,7 @@ public class LvAbisExcelImport : LvImporter
         {
             #region Warning Number invalid
 
-            Ae.OnError(TextIndexClass.PrintPrefix(tempPos), ErrorType.Warning, Properties.Resources.LvAbisExcelImport_PoslueckenNumberXInvalid, cellValue);
+            Ae.OnError(TextIndexClass.PrintPrefix(positionNumber), ErrorType.Warning, Properties.Resources.LvAbisExcelImport_PoslueckenNumberXInvalid, cellValue);
             return false;
 
             #endregion
