@@ -74,16 +74,16 @@ public class WriterOem : WriterBaseString
 
     public override void BeginTable(TableStyle style)
     {
-        int num = 0;
-        int num2 = 0;
+        int tableWidth = 0;
+        int borderFlag = 0;
         if (style != null)
         {
-            num2 = (style.HasBorder() ? 1 : 0);
-            num = (int)FormatLength.GetValueUnit(style.width, FormatLength.Units.percent);
+            borderFlag = (style.HasBorder() ? 1 : 0);
+            tableWidth = (int)FormatLength.GetValueUnit(style.width, FormatLength.Units.percent);
         }
         // Table width is padded to three characters and the border flag is 0 or 1, for example 50
         // percent with a border gives {s:TA1: 50:1}.
-        AppendText($"{{s:TA1:{num,3:##0}:{num2}}}");
+        AppendText($"{{s:TA1:{tableWidth,3:##0}:{borderFlag}}}");
     }
 
     public override void EndTable()
@@ -117,7 +117,7 @@ public class WriterOem : WriterBaseString
     /// </summary>
     public override void BeginTableCell(TableCellStyle style)
     {
-        int num = 0;
+        int cellWidth = 0;
         CellAlign cellAlign = CellAlign.AlignLeft;
         if (style != null)
         {
@@ -131,12 +131,12 @@ public class WriterOem : WriterBaseString
             }
             if (style.width.HasValue && !FormatLength.IsNullOrEmpty(style.width) && style.width.Value.Unit == FormatLength.Units.percent)
             {
-                num = (int)FormatLength.GetValueUnit(style.width, FormatLength.Units.percent);
+                cellWidth = (int)FormatLength.GetValueUnit(style.width, FormatLength.Units.percent);
             }
         }
         // Both numbers are reduced modulo 1000 and written as three digits, for example width 25
         // and alignment 5 give {s:TD1:025:005}.
-        AppendText($"{{s:TD1:{num % 1000:000}:{(int)cellAlign % 1000:000}}}");
+        AppendText($"{{s:TD1:{cellWidth % 1000:000}:{(int)cellAlign % 1000:000}}}");
     }
 
     public override void EndTableCell()
@@ -251,16 +251,16 @@ public class WriterOem : WriterBaseString
         {
             if (i + 2 < stringBuilder.Length && stringBuilder[i] == '.' && stringBuilder[i + 1] == '.' && stringBuilder[i + 2] == '.')
             {
-                int num = i;
+                int dotsStart = i;
                 for (i += 2; i < stringBuilder.Length && stringBuilder[i] == '.'; i++)
                 {
                 }
-                int num2 = i - num;
-                stringBuilder.Remove(num, num2);
-                stringBuilder.Insert(num, $"{{z:B{num2,2:00}}}");
+                int dotCount = i - dotsStart;
+                stringBuilder.Remove(dotsStart, dotCount);
+                stringBuilder.Insert(dotsStart, $"{{z:B{dotCount,2:00}}}");
                 // Restarts the scan at the inserted code. That code holds no dots, so it is passed
                 // over.
-                i = num;
+                i = dotsStart;
             }
         }
         base.AppendText(stringBuilder.ToString());
