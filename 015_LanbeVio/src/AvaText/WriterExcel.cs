@@ -18,7 +18,7 @@ public class WriterExcel : WriterB2063
 
     public override void EmptyLuecke(LueckeData l)
     {
-        bool flag = false;
+        bool abWithoutText = false;
         if ((AvaEnumType?)l.LType == Luecke.LueckenType.Al || (AvaEnumType?)l.LType == Luecke.LueckenType.Rw || (AvaEnumType?)l.LType == Luecke.LueckenType.Ab)
         {
             // The lookup here uses an empty parameter index, unlike the base class, which passes
@@ -31,14 +31,14 @@ public class WriterExcel : WriterB2063
             }
             else if ((AvaEnumType?)l.LType == Luecke.LueckenType.Ab)
             {
-                flag = true;
+                abWithoutText = true;
             }
             else
             {
                 Text("(leer)");
             }
         }
-        if ((AvaEnumType?)l.LType == Luecke.LueckenType.Bl || (AvaEnumType?)l.LType == Luecke.LueckenType.Bo || ((AvaEnumType?)l.LType == Luecke.LueckenType.Ab && flag))
+        if ((AvaEnumType?)l.LType == Luecke.LueckenType.Bl || (AvaEnumType?)l.LType == Luecke.LueckenType.Bo || ((AvaEnumType?)l.LType == Luecke.LueckenType.Ab && abWithoutText))
         {
             // Goes through WriterOem.AppendText, but the marker contains no *, & or dots, so it is
             // written unchanged.

@@ -261,14 +261,14 @@ public class WriterView : WriterInternal
         var list = new System.Collections.Generic.List<SimpleXmlWriter.Attribute>();
         if (style != null)
         {
-            bool flag = style.HasBorder();
+            bool hasBorder = style.HasBorder();
             // A width of 0 percent, including no width at all, leaves out the width attribute.
             int valueUnit = (int)FormatLength.GetValueUnit(style.width, FormatLength.Units.percent);
             if (valueUnit != 0)
             {
                 list.Add(new SimpleXmlWriter.Attribute("width", $"{valueUnit}%"));
             }
-            if (flag)
+            if (hasBorder)
             {
                 list.Add(new SimpleXmlWriter.Attribute("border", "1"));
                 list.Add(new SimpleXmlWriter.Attribute("style", "border-collapse:collapse;"));
