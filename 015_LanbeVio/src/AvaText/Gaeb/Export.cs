@@ -293,7 +293,7 @@ namespace LanbeVio.AvaText.Gaeb
 				{
 					// Saves the border flag so nested tables cannot leave their value behind for
 					// the outer table.
-					var tmp = _tableborder;
+					var savedTableBorder = _tableborder;
 					var table = new TextContent.Table();
 					GetTableAttributes(kn.Style, table);
 					// Remembers the table border so each cell can take it over in Write_TableCell.
@@ -302,7 +302,7 @@ namespace LanbeVio.AvaText.Gaeb
 					Write_Children(kn, true);
 					ConvertList(PopContent(), out table.listRow);
 					Append(table);
-					_tableborder = tmp;
+					_tableborder = savedTableBorder;
 				}
 				else
                 {

@@ -321,14 +321,14 @@ namespace LanbeVio.AvaText.Tree
                     if (parent.Children[i].Type == Node.NodeType.TextRun ||
                         parent.Children[i].Type == Node.NodeType.Luecke)
                     {
-                        var b = i;
+                        var rangeStart = i;
                         i++;
                         while (i < parent.Children.Count && (parent.Children[i].Type == Node.NodeType.TextRun ||
                                                       parent.Children[i].Type == Node.NodeType.Luecke))
                             i++;
-                        // The range is inclusive. For example, children T,T,L,Para give b=0 and
+                        // The range is inclusive. For example, children T,T,L,Para give rangeStart=0 and
                         // i=3, so indices 0..2 are written.
-                        WriteFormattedRange(parent.Children, b, i - 1, null, 0);
+                        WriteFormattedRange(parent.Children, rangeStart, i - 1, null, 0);
                     }
                     else
                     {
