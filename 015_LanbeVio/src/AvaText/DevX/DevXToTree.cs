@@ -785,11 +785,11 @@ namespace LanbeVio.AvaText.DevX
         public override void Visit(DocumentPicture docPic)
         {
             // zugehöriges DX Image einfügen
-            var s = ImageAttributes.IdToIndex(_imageId);
+            var imageIndex = ImageAttributes.IdToIndex(_imageId);
 
-            if (_imageDictionary.Contains(s))
+            if (_imageDictionary.Contains(imageIndex))
             {
-                var kn = new Image(_imageDictionary[s])
+                var kn = new Image(_imageDictionary[imageIndex])
                 {
                     UserObject = docPic
                 };
@@ -945,13 +945,13 @@ namespace LanbeVio.AvaText.DevX
         /// <returns></returns>
         private static bool IsEqual(float f1, float f2)
         {
-            double x = (f1 - f2);
-            if (x < 0)
+            double difference = (f1 - f2);
+            if (difference < 0)
             {
-                x *= -1;
+                difference *= -1;
             }
 
-            return x < 1;
+            return difference < 1;
         }
 
         /// <summary>
@@ -1335,8 +1335,8 @@ namespace LanbeVio.AvaText.DevX
         {
             if (node != null)
             {
-                var num = node.CountChildren();
-                for (var i = 0; i < num; i++)
+                var childCount = node.CountChildren();
+                for (var i = 0; i < childCount; i++)
                 {
                     // jede Tabelle
                     if (node.Children[i].Type == Node.NodeType.Table)
@@ -1345,7 +1345,7 @@ namespace LanbeVio.AvaText.DevX
                         {
                             var next_i = i + 1;
 
-                            if (next_i < num)
+                            if (next_i < childCount)
                             {
                                 // anliegender Absatz    und      ohne Kinder ,
                                 // dann muss dieser entfernt werden.
@@ -1353,7 +1353,7 @@ namespace LanbeVio.AvaText.DevX
                  && (node.Children[next_i].CountChildren() == 0))
                                 {
                                     node.Children.RemoveAt(next_i);
-                                    num--;
+                                    childCount--;
                                 }
                             }
                         }
@@ -1376,8 +1376,8 @@ namespace LanbeVio.AvaText.DevX
         {
             // Ableitung des H-align Converters
             CellAlign? newalign = null;
-            var num = kn.CountChildren();
-            for (var i = 0; i < num; i++)
+            var childCount = kn.CountChildren();
+            for (var i = 0; i < childCount; i++)
             {
                 var child = kn.Children[i];
                 if (child.Type == Node.NodeType.Paragraph)
@@ -1417,8 +1417,8 @@ namespace LanbeVio.AvaText.DevX
         /// <param name="kn">Der Node</param>
         private static void TableHorizontal_Knoten(Node kn)
         {
-            var num = kn.CountChildren();
-            for (var i = 0; i < num; i++)
+            var childCount = kn.CountChildren();
+            for (var i = 0; i < childCount; i++)
             {
                 var child = kn.Children[i];
 
