@@ -49,10 +49,10 @@ public static class ImageHandler
                 // onto itself.
                 if (!newImagePath.Equals(attributes.Source, StringComparison.OrdinalIgnoreCase))
                 {
-                    var dirName2 = Path.GetDirectoryName(newImagePath);
-                    if (dirName2 is not null && !Directory.Exists(dirName2))
+                    var targetDir = Path.GetDirectoryName(newImagePath);
+                    if (targetDir is not null && !Directory.Exists(targetDir))
                     {
-                        Directory.CreateDirectory(dirName2);
+                        Directory.CreateDirectory(targetDir);
                     }
 
                     // An existing file at the target is kept and reused rather than overwritten.
