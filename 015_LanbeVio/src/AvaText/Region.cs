@@ -857,7 +857,7 @@ public struct Border
     /// </returns>
     public string ToCssValueString(int direction, string? color = null)
     {
-        if (direction > 3)
+        if (direction > iBottom)
         {
             return "";
         }
@@ -907,7 +907,7 @@ public struct Border
     public string GetStyleString(int direction)
     {
         // Gives "" when no side has a positive width, whatever the direction.
-        if (!HasBorder() || direction > 3) return "";
+        if (!HasBorder() || direction > iBottom) return "";
         if (style == null)
         {
             style = new Style[] { Style.solid, Style.solid, Style.solid, Style.solid };
