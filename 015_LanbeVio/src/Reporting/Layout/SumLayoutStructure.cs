@@ -20,70 +20,70 @@ public class SumLayoutStructure
 		PrintSumLevelEndZus = new Dictionary<int, bool>();
 		// Levels are numbered consecutively over only the levels that exist, e.g. no Hg but an Og
 		// and L1 gives Og = 1, L1 = 2.
-		int num = 1;
+		int level = 1;
 		if (dp.PrintByKgs)
 		{
 			if (pnpStructure.StructureL1.Length != 0)
 			{
-				PrintSumLevel[num] = dp.PrintSumKgLevel1;
-				PrintSumLevelEndZus[num] = dp.SettingsEndZus.PrintKg1;
-				num++;
+				PrintSumLevel[level] = dp.PrintSumKgLevel1;
+				PrintSumLevelEndZus[level] = dp.SettingsEndZus.PrintKg1;
+				level++;
 			}
 			if (pnpStructure.StructureL2.Length != 0)
 			{
-				PrintSumLevel[num] = dp.PrintSumKgLevel2;
-				PrintSumLevelEndZus[num] = dp.SettingsEndZus.PrintKg2;
-				num++;
+				PrintSumLevel[level] = dp.PrintSumKgLevel2;
+				PrintSumLevelEndZus[level] = dp.SettingsEndZus.PrintKg2;
+				level++;
 			}
 			if (pnpStructure.StructureL3.Length != 0)
 			{
-				PrintSumLevel[num] = dp.PrintSumKgLevel3;
-				PrintSumLevelEndZus[num] = dp.SettingsEndZus.PrintKg3;
+				PrintSumLevel[level] = dp.PrintSumKgLevel3;
+				PrintSumLevelEndZus[level] = dp.SettingsEndZus.PrintKg3;
 			}
 			return;
 		}
 		if (pnpStructure.HgCount > 0)
 		{
-			PrintSumLevel[num] = dp.PrintHgSumme;
-			PrintSumLevelEndZus[num] = dp.SettingsEndZus.PrintHg;
-			num++;
+			PrintSumLevel[level] = dp.PrintHgSumme;
+			PrintSumLevelEndZus[level] = dp.SettingsEndZus.PrintHg;
+			level++;
 		}
 		if (pnpStructure.OgCount > 0)
 		{
 			// When Og sections are printed united, no Og subtotal or end summary line is printed,
 			// whatever PrintOgSumme says.
-			PrintSumLevel[num] = dp.PrintOgSumme && !dp.PrintOgUnited;
-			PrintSumLevelEndZus[num] = dp.SettingsEndZus.PrintOg && !dp.PrintOgUnited;
-			num++;
+			PrintSumLevel[level] = dp.PrintOgSumme && !dp.PrintOgUnited;
+			PrintSumLevelEndZus[level] = dp.SettingsEndZus.PrintOg && !dp.PrintOgUnited;
+			level++;
 		}
 		if (pnpStructure.StructureL1.Length != 0)
 		{
-			PrintSumLevel[num] = dp.PrintLgSumme;
-			PrintSumLevelEndZus[num] = dp.SettingsEndZus.PrintLg;
-			num++;
+			PrintSumLevel[level] = dp.PrintLgSumme;
+			PrintSumLevelEndZus[level] = dp.SettingsEndZus.PrintLg;
+			level++;
 		}
 		if (pnpStructure.StructureL2.Length != 0)
 		{
-			PrintSumLevel[num] = dp.PrintUlgSumme;
-			PrintSumLevelEndZus[num] = dp.SettingsEndZus.PrintUlg;
-			num++;
+			PrintSumLevel[level] = dp.PrintUlgSumme;
+			PrintSumLevelEndZus[level] = dp.SettingsEndZus.PrintUlg;
+			level++;
 		}
 		if (pnpStructure.StructureL3.Length != 0)
 		{
-			PrintSumLevel[num] = dp.PrintL3Summe;
-			PrintSumLevelEndZus[num] = dp.SettingsEndZus.PrintL3;
-			num++;
+			PrintSumLevel[level] = dp.PrintL3Summe;
+			PrintSumLevelEndZus[level] = dp.SettingsEndZus.PrintL3;
+			level++;
 		}
 		if (pnpStructure.StructureL4.Length != 0)
 		{
-			PrintSumLevel[num] = dp.PrintL4Summe;
-			PrintSumLevelEndZus[num] = dp.SettingsEndZus.PrintL4;
-			num++;
+			PrintSumLevel[level] = dp.PrintL4Summe;
+			PrintSumLevelEndZus[level] = dp.SettingsEndZus.PrintL4;
+			level++;
 		}
 		if (pnpStructure.StructureL5.Length != 0)
 		{
-			PrintSumLevel[num] = dp.PrintL5Summe;
-			PrintSumLevelEndZus[num] = dp.SettingsEndZus.PrintL5;
+			PrintSumLevel[level] = dp.PrintL5Summe;
+			PrintSumLevelEndZus[level] = dp.SettingsEndZus.PrintL5;
 		}
 	}
 }
