@@ -254,9 +254,7 @@ public class PrintLayoutData
 		AngebotsfristDate = project.Kenndaten.AngebotsfristDate;
 		// Quantities are then selected for the project's current variant group only.
 		MengenSelectParams msp = Msp;
-		List<ICalcGroup> obj = new List<ICalcGroup>(1) { project.CurrentVariantengruppe };
-		List<ICalcGroup> collection = obj;
-		msp.CalcGroups = collection;
+		msp.CalcGroups = new List<ICalcGroup>(1) { project.CurrentVariantengruppe };
 	}
 
 	protected void InitConfig(ProjectConfig prjConfig)
