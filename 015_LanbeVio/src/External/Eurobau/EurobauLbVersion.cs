@@ -34,8 +34,7 @@ namespace LanbeVio.External.Eurobau
                 string s = elv.Val.Trim();
                 string sachgebiet;
                 int version;
-                string s1 = s;
-                sachgebiet = s1[2..^2];
+                sachgebiet = s[2..^2];
                 version = int.Parse(s[^2..]);
                 elbvc.Add(new EurobauLbVersion(sachgebiet, version));
             }
