@@ -29,7 +29,7 @@ namespace LanbeVio.Reporting.MainReports
       if (errorProtocol)
       {
         // The watermark marks the output as an error log. Header2 then shows the version.
-        AvaReport.SetTextWatermark((XtraReport) this, "", Color.Gray, 200, null, PrintEnums.WatermarkDirection.Diagonal);
+        AvaReport.SetTextWatermark(this, "", Color.Gray, 200, null, PrintEnums.WatermarkDirection.Diagonal);
         srd.Header2 = srd.AvaRp.Version;
       }
       this.Name = srd.Name;
@@ -38,7 +38,7 @@ namespace LanbeVio.Reporting.MainReports
       // If the data has no section layout, default print parameters are used. Layout is only
       // reassigned in that case.
       if (this._layout == null)
-        this.Layout = (LayoutParams) (this._layout = new LayoutParamsSections(new DruckParamsSections(), this.Resource));
+        this.Layout = this._layout = new LayoutParamsSections(new DruckParamsSections(), this.Resource);
       this._data = srd;
     }
 
@@ -74,17 +74,17 @@ namespace LanbeVio.Reporting.MainReports
         ReportFooterBand band2 = AvaReport.InitReportFooter();
         this.CreateReportBand(this.Bands);
         this._groupFooter = AvaReport.InitGroupFooter();
-        this.Bands.AddRange(new Band[3]{ (Band) band1, (Band) band2, (Band) this._groupFooter });
+        this.Bands.AddRange(new Band[3]{ band1, band2, this._groupFooter });
       }
       else
       {
         this.CreateReportBand(this.Bands);
         this._groupFooter = AvaReport.InitGroupFooter();
-        this.Bands.AddRange(new Band[1]{ (Band) this._groupFooter });
+        this.Bands.AddRange(new Band[1]{ this._groupFooter });
         // Embedded reports drop the page header, the page footer and the margins so they fit
         // inside the host report's layout.
-        this.Bands.Remove((Band) this.PageHeader);
-        this.Bands.Remove((Band) this.PageFooter);
+        this.Bands.Remove(this.PageHeader);
+        this.Bands.Remove(this.PageFooter);
         this.Margins = new DXMargins(0.0f, 0.0f, 0.0f, 0.0f);
       }
     }
@@ -108,7 +108,7 @@ namespace LanbeVio.Reporting.MainReports
         // Without this, sections would not print when no data source is bound, and the report
         // binds none.
         detailReportBand.ReportPrintOptions.PrintOnEmptyDataSource = true;
-        parentBandCollection.Add((Band) detailReportBand);
+        parentBandCollection.Add(detailReportBand);
         DetailBand detailBand = AvaReport.InitDetailBand();
         GroupHeaderBand groupHeader = AvaReport.InitGroupHeader();
         // Embedded reports leave out the section title and show only the tables.
@@ -121,34 +121,34 @@ namespace LanbeVio.Reporting.MainReports
           xrLabel.BeforePrint += this.LabelStichwortOnBeforePrint;
           textSubBand.Controls.AddRange(new XRControl[1]
           {
-            (XRControl) xrLabel
+            xrLabel
           });
           // Keeps a wrapped, multi-line title in one piece across a page break.
           textSubBand.KeepTogether = true;
           groupHeader.SubBands.AddRange(new SubBand[1]
           {
-            (SubBand) textSubBand
+            textSubBand
           });
         }
         SubBand spaceSubBand1 = this.InitSpaceSubBand(this._layout.HeightStandardLine);
         SubBand textSubBand1 = AvaReport.InitTextSubBand();
-        textSubBand1.Controls.Add((XRControl) this.InitTable(index, true));
+        textSubBand1.Controls.Add(this.InitTable(index, true));
         groupHeader.SubBands.AddRange(new SubBand[2]
         {
           spaceSubBand1,
-          (SubBand) textSubBand1
+          textSubBand1
         });
-        detailReportBand.Bands.Add((Band) groupHeader);
+        detailReportBand.Bands.Add(groupHeader);
         SubBand subBand = AvaReport.InitTextSubBand();
         XRTable control = this.InitTable(index, false);
-        subBand.Controls.Add((XRControl) control);
+        subBand.Controls.Add(control);
         SubBand spaceSubBand2 = this.InitSpaceSubBand(this._layout.HeightStandardLine);
         detailBand.SubBands.AddRange(new SubBand[2]
         {
-          (SubBand) subBand,
+          subBand,
           spaceSubBand2
         });
-        detailReportBand.Bands.Add((Band) detailBand);
+        detailReportBand.Bands.Add(detailBand);
       }
     }
 
@@ -175,12 +175,12 @@ namespace LanbeVio.Reporting.MainReports
       if (header)
       {
         if (section1.HeaderRow != null)
-          xrTable.Rows.Add((XRTableRow) this.CreateTableRowHeader(section, section1.HeaderRow));
+          xrTable.Rows.Add(this.CreateTableRowHeader(section, section1.HeaderRow));
       }
       else
       {
         for (int index = 0; index < section1.ColumnContent.Count; ++index)
-          xrTable.Rows.Add((XRTableRow) this.CreateTableRow(section, index, section1.ColumnContent[index]));
+          xrTable.Rows.Add(this.CreateTableRow(section, index, section1.ColumnContent[index]));
       }
       xrTable.EndInit();
       return xrTable;
@@ -196,15 +196,14 @@ namespace LanbeVio.Reporting.MainReports
       // CreateTableRowHeader adds one cell per entry.
       TextContent textContent = this._data.Sections[sectionFormControlName].HeaderRow[xrTableCell.Index];
       bool? isXml = textContent.Format?.IsXml;
-      bool flag = true;
       // A null Format or a null IsXml counts as plain text. Only an explicit true renders the text
       // as HTML.
-      if (isXml.GetValueOrDefault() == flag & isXml.HasValue)
+      if (isXml.GetValueOrDefault() == true & isXml.HasValue)
       {
         // A rich text control is laid over the cell at the cell's own size, because the cell's
         // Text property would show the HTML markup literally.
         XRRichText richTextBox = AvaReport.InitRichTextBox("", ReportUtils.RichTextContent.Html, new Point(0, 0), xrTableCell.Size, this._layout.FontInfo, false);
-        xrTableCell.Controls.Add((XRControl) richTextBox);
+        xrTableCell.Controls.Add(richTextBox);
         richTextBox.Html = textContent.Text;
       }
       else
@@ -225,11 +224,10 @@ namespace LanbeVio.Reporting.MainReports
       // ColumnContent entry, so the index lines up with the list.
       TextContent textContent = this._data.Sections[sectionFormControlName].ColumnContent[rowFromCellName][xrTableCell.Index];
       bool? isXml = textContent.Format?.IsXml;
-      bool flag = true;
-      if (isXml.GetValueOrDefault() == flag & isXml.HasValue)
+      if (isXml.GetValueOrDefault() == true & isXml.HasValue)
       {
         XRRichText richTextBox = AvaReport.InitRichTextBox("", ReportUtils.RichTextContent.Html, new Point(0, 0), xrTableCell.Size, this._layout.FontInfo, false);
-        xrTableCell.Controls.Add((XRControl) richTextBox);
+        xrTableCell.Controls.Add(richTextBox);
         richTextBox.Html = textContent.Text;
       }
       else
@@ -271,7 +269,7 @@ namespace LanbeVio.Reporting.MainReports
         // per section first and then per column, so it must have at least as many columns as the
         // header row has entries.
         System.Collections.Generic.List<System.Collections.Generic.List<SectionColumnInfo>> list = this._layout.ColumnInfoHeader ?? this._layout.ColumnInfo;
-        xrTableRow.Cells.Add((XRTableCell) this.InitTableCell(section, 0, list[section][index], true));
+        xrTableRow.Cells.Add(this.InitTableCell(section, 0, list[section][index], true));
       }
       return xrTableRow;
     }
@@ -280,7 +278,7 @@ namespace LanbeVio.Reporting.MainReports
     {
       XRTableRow xrTableRow = ReportSections.InitTableRow();
       for (int index = 0; index < content.Count; ++index)
-        xrTableRow.Cells.Add((XRTableCell) this.InitTableCell(section, row, this._layout.ColumnInfo[section][index], false));
+        xrTableRow.Cells.Add(this.InitTableCell(section, row, this._layout.ColumnInfo[section][index], false));
       return xrTableRow;
     }
 
@@ -301,7 +299,7 @@ namespace LanbeVio.Reporting.MainReports
       XRTableCell xrTableCell = new XRTableCell()
       {
         Dpi = 254f,
-        Weight = (double) colInfo.Width,
+        Weight = colInfo.Width,
         TextAlignment = TextAlignment.MiddleLeft,
         Name = header
           ? $"{section}|{0}"
@@ -321,7 +319,7 @@ namespace LanbeVio.Reporting.MainReports
       else
       {
         xrTableCell.BeforePrint += this.TableCellContentOnBeforePrint;
-        xrTableCell.Tag = (object) "Content";
+        xrTableCell.Tag = "Content";
       }
       return xrTableCell;
     }
@@ -335,8 +333,8 @@ namespace LanbeVio.Reporting.MainReports
       // height of 40 and spacing of 10 give Y = 110.
       this.CurrentYPosition = currentYposition + (2 * this.Layout.HeightStandardLine + 3 * this.Layout.SpacingY);
       XRLabel reportCaption = this.InitHeaderFooterLabelStatic(this.Name, new Point(0, this.CurrentYPosition), this.Layout.WorkspaceWidth, TextAlignment.MiddleLeft);
-      this.PageHeader.Controls.Add((XRControl) reportCaption);
-      this.Bands.Add((Band) groupHeaderBand);
+      this.PageHeader.Controls.Add(reportCaption);
+      this.Bands.Add(groupHeaderBand);
     }
 
     private XRLabel InitStichwortLabel(int section)
