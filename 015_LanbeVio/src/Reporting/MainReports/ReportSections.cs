@@ -114,39 +114,39 @@ namespace LanbeVio.Reporting.MainReports
         // Embedded reports leave out the section title and show only the tables.
         if (!this._subreport)
         {
-          SubBand textSubBand = AvaReport.InitTextSubBand();
+          SubBand titleSubBand = AvaReport.InitTextSubBand();
           XRLabel xrLabel = this.InitStichwortLabel(index);
           // The title text is filled in at print time from the section index stored in the label's
           // name.
           xrLabel.BeforePrint += this.LabelStichwortOnBeforePrint;
-          textSubBand.Controls.AddRange(new XRControl[1]
+          titleSubBand.Controls.AddRange(new XRControl[1]
           {
             xrLabel
           });
           // Keeps a wrapped, multi-line title in one piece across a page break.
-          textSubBand.KeepTogether = true;
+          titleSubBand.KeepTogether = true;
           groupHeader.SubBands.AddRange(new SubBand[1]
           {
-            textSubBand
+            titleSubBand
           });
         }
-        SubBand spaceSubBand1 = this.InitSpaceSubBand(this._layout.HeightStandardLine);
-        SubBand textSubBand1 = AvaReport.InitTextSubBand();
-        textSubBand1.Controls.Add(this.InitTable(index, true));
+        SubBand headerSpaceSubBand = this.InitSpaceSubBand(this._layout.HeightStandardLine);
+        SubBand headerTableSubBand = AvaReport.InitTextSubBand();
+        headerTableSubBand.Controls.Add(this.InitTable(index, true));
         groupHeader.SubBands.AddRange(new SubBand[2]
         {
-          spaceSubBand1,
-          textSubBand1
+          headerSpaceSubBand,
+          headerTableSubBand
         });
         detailReportBand.Bands.Add(groupHeader);
-        SubBand subBand = AvaReport.InitTextSubBand();
-        XRTable control = this.InitTable(index, false);
-        subBand.Controls.Add(control);
-        SubBand spaceSubBand2 = this.InitSpaceSubBand(this._layout.HeightStandardLine);
+        SubBand contentTableSubBand = AvaReport.InitTextSubBand();
+        XRTable contentTable = this.InitTable(index, false);
+        contentTableSubBand.Controls.Add(contentTable);
+        SubBand contentSpaceSubBand = this.InitSpaceSubBand(this._layout.HeightStandardLine);
         detailBand.SubBands.AddRange(new SubBand[2]
         {
-          subBand,
-          spaceSubBand2
+          contentTableSubBand,
+          contentSpaceSubBand
         });
         detailReportBand.Bands.Add(detailBand);
       }
@@ -157,13 +157,13 @@ namespace LanbeVio.Reporting.MainReports
       XRLabel xrLabel = sender as XRLabel;
       if (xrLabel == null)
         return;
-      int sectionFormControlName = ReportSections.GetSectionFormControlName(xrLabel.Name);
-      xrLabel.Text = this._data.Sections[sectionFormControlName].Title;
+      int section = ReportSections.GetSectionFromControlName(xrLabel.Name);
+      xrLabel.Text = this._data.Sections[section].Title;
     }
 
     private XRTable InitTable(int section, bool header)
     {
-      SectionData section1 = this._data.Sections[section];
+      SectionData sectionData = this._data.Sections[section];
       XRTable xrTable = this.InitTable();
       // The table starts with zero height and CanGrow set, so each row grows to fit its text.
       xrTable.Padding = new PaddingInfo(8f, 254f);
@@ -174,13 +174,13 @@ namespace LanbeVio.Reporting.MainReports
       xrTable.BeginInit();
       if (header)
       {
-        if (section1.HeaderRow != null)
-          xrTable.Rows.Add(this.CreateTableRowHeader(section, section1.HeaderRow));
+        if (sectionData.HeaderRow != null)
+          xrTable.Rows.Add(this.CreateTableRowHeader(section, sectionData.HeaderRow));
       }
       else
       {
-        for (int index = 0; index < section1.ColumnContent.Count; ++index)
-          xrTable.Rows.Add(this.CreateTableRow(section, index, section1.ColumnContent[index]));
+        for (int index = 0; index < sectionData.ColumnContent.Count; ++index)
+          xrTable.Rows.Add(this.CreateTableRow(section, index, sectionData.ColumnContent[index]));
       }
       xrTable.EndInit();
       return xrTable;
@@ -191,10 +191,10 @@ namespace LanbeVio.Reporting.MainReports
       XRTableCell xrTableCell = sender as XRTableCell;
       if (xrTableCell == null)
         return;
-      int sectionFormControlName = ReportSections.GetSectionFormControlName(xrTableCell.Name);
+      int section = ReportSections.GetSectionFromControlName(xrTableCell.Name);
       // The cell's Index is its position in the header row, which matches HeaderRow because
       // CreateTableRowHeader adds one cell per entry.
-      TextContent textContent = this._data.Sections[sectionFormControlName].HeaderRow[xrTableCell.Index];
+      TextContent textContent = this._data.Sections[section].HeaderRow[xrTableCell.Index];
       bool? isXml = textContent.Format?.IsXml;
       // A null Format or a null IsXml counts as plain text. Only an explicit true renders the text
       // as HTML.
@@ -218,11 +218,11 @@ namespace LanbeVio.Reporting.MainReports
       XRTableCell xrTableCell = sender as XRTableCell;
       if (xrTableCell == null)
         return;
-      int sectionFormControlName = ReportSections.GetSectionFormControlName(xrTableCell.Name);
-      int rowFromCellName = ReportSections.GetRowFromCellName(xrTableCell.Name);
+      int section = ReportSections.GetSectionFromControlName(xrTableCell.Name);
+      int row = ReportSections.GetRowFromCellName(xrTableCell.Name);
       // The column comes from the cell's position in its row. Rows are built with one cell per
       // ColumnContent entry, so the index lines up with the list.
-      TextContent textContent = this._data.Sections[sectionFormControlName].ColumnContent[rowFromCellName][xrTableCell.Index];
+      TextContent textContent = this._data.Sections[section].ColumnContent[row][xrTableCell.Index];
       bool? isXml = textContent.Format?.IsXml;
       if (isXml.GetValueOrDefault() == true & isXml.HasValue)
       {
@@ -246,7 +246,7 @@ namespace LanbeVio.Reporting.MainReports
     /// with the bare section index, so the split still yields one part there. For example, "2|5"
     /// gives section 2.
     /// </summary>
-    private static int GetSectionFormControlName(string name)
+    private static int GetSectionFromControlName(string name)
     {
       return ConvertUtils.StringToInt(name.Split('|')[0]);
     }
