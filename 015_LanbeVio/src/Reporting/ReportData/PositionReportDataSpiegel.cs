@@ -421,9 +421,9 @@ namespace LanbeVio.Reporting.ReportData
 
             // Starts at decimal.MinValue so the first price seen always raises it; max and min are
             // only accumulated here and are not read afterwards in this method.
-            var max = new decimal(-1, -1, -1, true, 0);
+            var max = decimal.MinValue;
             // Starts at decimal.MaxValue so the first price seen always lowers it.
-            var min = new decimal(-1, -1, -1, false, 0);
+            var min = decimal.MaxValue;
 
             foreach (var bs in Cs.GetListOfActiveBieter(cg, bieterCount, offset, dp.CalculatePosWise, dp.BieterSortOrder))
             {
@@ -587,8 +587,8 @@ namespace LanbeVio.Reporting.ReportData
             // par.NachlassExists.
             SetNachlassExists(par, cp, dp.CalculatePosWise, dp.BieterSortOrder);
 
-            var max = new decimal(-1, -1, -1, true, 0);
-            var min = new decimal(-1, -1, -1, false, 0);
+            var max = decimal.MinValue;
+            var min = decimal.MaxValue;
 
             var curCalc = par.Cs.GetCalculatedSpiegelVariante(par.CurrentVg, dp.CalculatePosWise);
             // Percent and deviation values for totals are always taken from the calculation
