@@ -412,7 +412,7 @@ namespace LanbeVio.Reporting.ReportData
         private List<MultiColumnData> SetBieterData(Position pos, ICalcGroup cg, int paCount, DruckParamsPositionSpiegel dp, int bieterCount, int offset = 0)
         {
             // Percentage base used to turn a price ratio into a deviation from the reference.
-            const int pm = 100;
+            const int percentBase = 100;
 
             var resultList = new List<MultiColumnData>();
 
@@ -515,7 +515,7 @@ namespace LanbeVio.Reporting.ReportData
                             dp.DeviationPercentReference,
                             Cs.GetPreis(csp, bs, CalculatedSpiegel.SumType.Discounted, dp.CalculatePosWise).Gesamtpreis,
                             csv.BestBieter, dp.DeviationPercentReferenceBieterNumber,
-                            bs.BieterNumber) - pm, dp.NfpPreise));
+                            bs.BieterNumber) - percentBase, dp.NfpPreise));
                 }
 
                 // Cells added here must line up with the headers added by AdditionalHeader.
@@ -571,7 +571,7 @@ namespace LanbeVio.Reporting.ReportData
 
         public static List<MultiColumnData> SetBieterGroupData(BieterGroupDataParams par, DruckParamsPositionSpiegel dp, AvaError ae)
         {
-            const int pm = 100;
+            const int percentBase = 100;
 
             var resultList = new List<MultiColumnData>();
             // Verbundpreishinweise
@@ -766,7 +766,7 @@ namespace LanbeVio.Reporting.ReportData
                             cp.GetPricePercentageOrNull(dp.DeviationPercentReference,
                                 par.Cs.GetPreis(cp, bs, CalculatedSpiegel.SumType.Discounted, dp.CalculatePosWise).Gesamtpreis,
                                 curCalc.BestBieter, dp.DeviationPercentReferenceBieterNumber,
-                                bs.BieterNumber) - pm, dp.NfpMengen, 2));
+                                bs.BieterNumber) - percentBase, dp.NfpMengen, 2));
                     else
                     {
                         var ownPrice = bs.IsVirtualBieter
@@ -779,7 +779,7 @@ namespace LanbeVio.Reporting.ReportData
                                 (dp.DeviationPercentReference != CalculatedSpiegelPosition.PercentReference.Custom)
                                     ? curCalc.BestBieter
                                     : dp.DeviationPercentReferenceBieterNumber, ownPrice, true)
-                            - pm, dp.NfpMengen, 2));
+                            - percentBase, dp.NfpMengen, 2));
                     }
                 }
 
@@ -1130,9 +1130,9 @@ namespace LanbeVio.Reporting.ReportData
                     var parent = print.ParentId != -1 ? PositionsPrint[print.ParentId] : null;
                     while (parent != null)
                     {
-                        if (printSumLevel.TryGetValue(parent.Level, out var val2))
+                        if (printSumLevel.TryGetValue(parent.Level, out var printSum))
                         {
-                            if (val2)
+                            if (printSum)
                                 break;
                         }
 
