@@ -121,7 +121,7 @@ namespace LanbeVio.Reporting.ReportData
                 {
                     // Items without a stored price still get a column row, built from an empty
                     // PositionPreis for the item.
-                    var temp = Clv.ContainsPreis(pos.PosIndex)
+                    var preis = Clv.ContainsPreis(pos.PosIndex)
 
                         ? Clv.GetPreis(pos, false, true)
 
@@ -137,16 +137,16 @@ namespace LanbeVio.Reporting.ReportData
                     {
                         for (int i = 0; i < Preisanteile; i++)
                         {
-                            multi.Add(new MultiColumnData(temp.GetPreisanteilString(i + 1, _dp, 1, false)));
+                            multi.Add(new MultiColumnData(preis.GetPreisanteilString(i + 1, _dp, 1, false)));
                         }
                     }
                     
-                    multi.Add(new MultiColumnData(temp.GetGesamtpreisString(_dp, 1, false)));
+                    multi.Add(new MultiColumnData(preis.GetGesamtpreisString(_dp, 1, false)));
 
                     // The total column uses the item sum rounded to 2 decimals as the quantity
                     // factor, e.g. a sum of 12.345 prints as the price times 12.35 (away-from-zero
                     // not used; Math.Round uses banker's rounding, so 12.345 gives 12.34).
-                    multi.Add(new MultiColumnData(temp.GetGesamtpreisString(_dp, Math.Round(pos.GetSum(Msp), 2), false)));
+                    multi.Add(new MultiColumnData(preis.GetGesamtpreisString(_dp, Math.Round(pos.GetSum(Msp), 2), false)));
 
                     PositionsPrint[pos.PosIndex].MultiData = multi;
                 }
