@@ -221,9 +221,9 @@ namespace LanbeVio.Reporting.SubReports
         private void PosPreisLabel_BeforePrint(object sender, CancelEventArgs e)
         {
             if (!(bool)GetCurrentColumnValue("IsOptional")) return;
-            XRControl obj = (XRLabel)sender;
-            obj.Text = _lpp.WahlpositionPreisLine;
-            obj.TextAlignment = TextAlignment.BottomRight;
+            XRControl label = (XRLabel)sender;
+            label.Text = _lpp.WahlpositionPreisLine;
+            label.TextAlignment = TextAlignment.BottomRight;
         }
     }
 }
