@@ -75,8 +75,8 @@ namespace LanbeVio.Reporting.SubReports
 
             // Starts three standard lines down, below the title label that is two lines high, so
             // the note does not overlap the title.
-            XRRichText bieterNotiz = AvaReport.InitRichTextBox("VarNotiz", RichTextContent.Rtf, new Point(0, _layout.HeightStandardLine * 3), new Size(_layout.WorkspaceWidth, 0), _layout.FontInfo);
-            bieterNotiz.BeforePrint += XrRichTextLangtextOnBeforePrint;
+            XRRichText varNotiz = AvaReport.InitRichTextBox("VarNotiz", RichTextContent.Rtf, new Point(0, _layout.HeightStandardLine * 3), new Size(_layout.WorkspaceWidth, 0), _layout.FontInfo);
+            varNotiz.BeforePrint += XrRichTextLangtextOnBeforePrint;
 
             if (_layout.PrintOverviewGraphic)
             {
@@ -89,7 +89,7 @@ namespace LanbeVio.Reporting.SubReports
                 bieterOverviewHeader.SubBands.Add(saGraphic);
             }
 
-            bieterOverviewHeader.Controls.AddRange(new XRControl[] { groupLabel, groupTitle, bieterNotiz });
+            bieterOverviewHeader.Controls.AddRange(new XRControl[] { groupLabel, groupTitle, varNotiz });
 
             // Must be added after the header band in the same detail report band so the Var
             // parameter is already set when this band filters.
@@ -130,10 +130,10 @@ namespace LanbeVio.Reporting.SubReports
                 titleLabel.KeepTogether = true;
                 // Placed two standard lines down, below the title above that is two lines high, so
                 // the two controls do not overlap.
-                XRRichText bieterNotiz2 = AvaReport.InitRichTextBox("BieterNotiz", RichTextContent.Rtf, new Point(0, _layout.HeightStandardLine * 2), new Size(_layout.WorkspaceWidth, 0), _layout.FontInfo);
+                XRRichText bieterNotiz = AvaReport.InitRichTextBox("BieterNotiz", RichTextContent.Rtf, new Point(0, _layout.HeightStandardLine * 2), new Size(_layout.WorkspaceWidth, 0), _layout.FontInfo);
 
                 kommentar.Controls.Add(titleLabel);
-                kommentar.Controls.AddRange(new XRControl[] { bieterNotiz2 });
+                kommentar.Controls.AddRange(new XRControl[] { bieterNotiz });
             }
 
             reportBieterOverview.Bands.AddRange(new XRControl[] { bieterOverviewHeader, bieterOverview });
