@@ -87,20 +87,20 @@ public sealed class ReportBieterlueckenVergleich : ReportPositionsBase
             srMengeEinheit.Top = Layout.SpacingY;
         }
 
-        var subBand1 = AvaReport.InitTextSubBand();
+        var detailSubBand = AvaReport.InitTextSubBand();
         ReportBieterLueckenVergleichDetail rpBieterLueckenVergleichDetail = new(_data.AvaRp, Resource, Ae, _layout)
         {
             DataSource = _data.BieterLueckenData
         };
         rpBieterLueckenVergleichDetail.InitializeReport();
 
-        var srBieterLueckenVergleichDetail = AvaReport.InitSubReport(rpBieterLueckenVergleichDetail, subBand1.Controls);
+        var srBieterLueckenVergleichDetail = AvaReport.InitSubReport(rpBieterLueckenVergleichDetail, detailSubBand.Controls);
         srBieterLueckenVergleichDetail.ParameterBindings.Add(new ParameterBinding("PosId", Id));
         srBieterLueckenVergleichDetail.Left = 0;
         // The bidder-gap detail starts below the position line, one vertical spacing lower.
         srBieterLueckenVergleichDetail.Top = _layout.HeightPosLine + Layout.SpacingY;
 
-        subBands.Add(subBand1);
+        subBands.Add(detailSubBand);
 
         return subBands;
     }

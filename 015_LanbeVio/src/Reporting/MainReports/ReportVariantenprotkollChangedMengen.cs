@@ -30,10 +30,10 @@ public sealed class ReportVariantenprotkollChangedMengen : ReportPositionsBase
         PageHeader.Controls.Add(reportTitle);
 
         // The column headers go in a group header band so they repeat like the data groups.
-        var hh1 = AvaReport.InitGroupHeader();
-        InitHeaderTable(hh1);
-        InitHeader(hh1);
-        Bands.Add(hh1);
+        var columnHeaderBand = AvaReport.InitGroupHeader();
+        InitHeaderTable(columnHeaderBand);
+        InitHeader(columnHeaderBand);
+        Bands.Add(columnHeaderBand);
     }
         
     protected override void InitFooter()
