@@ -429,9 +429,9 @@ public class ReportHandler : IDisposable
         {
             // Page i of report2 is inserted directly after page i of report1; each earlier insert
             // has shifted report1 by one, hence 2 * i + 1.
-            var i1 = 2 * i + 1;
+            var insertIndex = 2 * i + 1;
 
-            report1.Pages.Insert(i1, report2.Pages[i]);
+            report1.Pages.Insert(insertIndex, report2.Pages[i]);
         }
 
         // Remove redundant pages
@@ -1328,11 +1328,11 @@ public class ReportHandler : IDisposable
 
     public static void PrintSpiegelPositionStats(DataControl dc, Variantengruppe vg, CalculatedSpiegel cs, PositionsIndexClass posIndex, DruckParamsPositionSpiegel dp, AvaError ae)
     {
-        var params2 = new PositionReportParamsLvSpiegel(dc, dc.Project, cs, vg, PrintOutputType.Spiegel, dp, ae);
+        var reportParams = new PositionReportParamsLvSpiegel(dc, dc.Project, cs, vg, PrintOutputType.Spiegel, dp, ae);
 
         var bieterCellSize = LayoutParamsPositionSpiegel.InitBieterCellSize(new PrintLayoutData(dc.Project, dc.Config, cs.Positions, cs.GetMaxPreisReportValue()), dp, 0);
 
-        var prdSpiegel = new PositionReportDataSpiegel(params2, bieterCellSize, cs.BieterCount, 0);
+        var prdSpiegel = new PositionReportDataSpiegel(reportParams, bieterCellSize, cs.BieterCount, 0);
         prdSpiegel.InitPositions();
 
         if (!ae.IsSuccessful())
