@@ -102,20 +102,20 @@ public static class ReportDataCreator
 
             if (!unstructured && levelAsDelta != null && i < posColSorted.Count - 1)
             {
-                int t = levelAsDelta[i];
+                int levelDelta = levelAsDelta[i];
                 // A positive step pushes this row once per level gained, e.g. level 2 to 4 pushes
                 // it twice, so the row at level 4 and a later row back at level 3 both find it as
                 // parent.
-                if (t > 0)
+                if (levelDelta > 0)
                 {
-                    for (int x = 0; x < t; x++)
+                    for (int x = 0; x < levelDelta; x++)
                         stack.Push(i);
                 }
-                else if (t < 0)
+                else if (levelDelta < 0)
                 {
                     // A negative step pops once per level lost; the count check keeps a drop below
                     // the first row's level from throwing on an empty stack.
-                    for (int x = 0; x > t; x--)
+                    for (int x = 0; x > levelDelta; x--)
                     {
                         if (stack.Count > 0)
                             stack.Pop();
@@ -229,8 +229,8 @@ public static class ReportDataCreator
         int lastLevel = 0;
 
 
-        var posData2 = new PosDataInitPositionsLv(dc, project, posLuecken, LogicItemLoad.GetA2063VorbemerkungskennzeichenIndexes(positions), documentServer, vg, ppc, dp, res, ae);
-        var r = posData2.Project.Positions;
+        var posDataInit = new PosDataInitPositionsLv(dc, project, posLuecken, LogicItemLoad.GetA2063VorbemerkungskennzeichenIndexes(positions), documentServer, vg, ppc, dp, res, ae);
+        var r = posDataInit.Project.Positions;
 
         foreach (var x in usedKg)
         {
@@ -271,13 +271,13 @@ public static class ReportDataCreator
 
             foreach (string pi in x.Value)
             {
-                posData2.Pos = positions[pi];
-                var posD2 = new PositionData(posData2, r)
+                posDataInit.Pos = positions[pi];
+                var posD2 = new PositionData(posDataInit, r)
                 {
                     Id = id,
                     ParentId = posD.Id,
                     Level = posD.Level + 1,
-                    LfdNr = ((LeistungsPosition)posData2.Pos).Kostengruppe + lfdNr.ToString("000"),
+                    LfdNr = ((LeistungsPosition)posDataInit.Pos).Kostengruppe + lfdNr.ToString("000"),
                     Kostengruppe = posD.Kostengruppe
                 };
                 lfdNr++;
