@@ -182,26 +182,26 @@ namespace LanbeVio.UiControls.DataGrid
                     {
                         row.Cells[colName].Style = new DataGridViewCellStyle(newStyle);
 
-                        DataGridViewCellStyle temp = row.Cells[colName].Style;
+                        DataGridViewCellStyle cellStyle = row.Cells[colName].Style;
 
-                        if (cellFormat.BgColor != Color.Empty && temp.BackColor != cellFormat.BgColor)
+                        if (cellFormat.BgColor != Color.Empty && cellStyle.BackColor != cellFormat.BgColor)
                         {
                             if (SelectionMode != AvaSelectionMode.MultiSelection || !_selectedRows.Contains(row))
                             {
-                                temp.BackColor = cellFormat.BgColor;
+                                cellStyle.BackColor = cellFormat.BgColor;
                             }
                         }
 
-                        if (DefaultCellStyle.Font.Style != cellFormat.FStyle || (temp.Font != null && temp.Font.Style != cellFormat.FStyle))
+                        if (DefaultCellStyle.Font.Style != cellFormat.FStyle || (cellStyle.Font != null && cellStyle.Font.Style != cellFormat.FStyle))
                         {
-                            temp.Font = new Font(Font, cellFormat.FStyle);
+                            cellStyle.Font = new Font(Font, cellFormat.FStyle);
                         }
 
-                        if (cellFormat.ForeColor != Color.Empty && temp.ForeColor != cellFormat.ForeColor)
+                        if (cellFormat.ForeColor != Color.Empty && cellStyle.ForeColor != cellFormat.ForeColor)
                         {
                             if (SelectionMode != AvaSelectionMode.MultiSelection || !_selectedRows.Contains(row))
                             {
-                                temp.ForeColor = cellFormat.ForeColor;
+                                cellStyle.ForeColor = cellFormat.ForeColor;
                             }
                         }
                     }
