@@ -201,16 +201,16 @@ public class AvaRichEditControl : RichEditControl
         }
 
         ia.Id = i;
-        var tmp = ImageDictionary.ToList<ImageAttributes>();
-        tmp.Insert(i, ia);
+        var images = ImageDictionary.ToList<ImageAttributes>();
+        images.Insert(i, ia);
 
-        for (var j = i + 1; j < tmp.Count; j++)
+        for (var j = i + 1; j < images.Count; j++)
         {
-            tmp[j].Id = j;
+            images[j].Id = j;
         }
 
         ImageDictionary.Clear();
-        foreach (var ia2 in tmp)
+        foreach (var ia2 in images)
         {
             ImageDictionary.Add(ia2);
         }
@@ -229,8 +229,8 @@ public class AvaRichEditControl : RichEditControl
 
             // Falls back to removal by position when the instance is not in the collection.
             var index = ImageAttributes.IdToIndex(removedItem.Id);
-            var removed2 = ImageDictionary.Remove(index);
-            if (removed2)
+            var removedAtIndex = ImageDictionary.Remove(index);
+            if (removedAtIndex)
             {
                 haveremoved = true;
             }
