@@ -155,11 +155,11 @@ namespace LanbeVio.UiControls.RichEdit
                 }
 
                 // strip tabs
-                foreach (DocumentRange range1 in control.Document.FindAll("\t", SearchOptions.None, range).AsEnumerable().Reverse())
+                foreach (DocumentRange tabRange in control.Document.FindAll("\t", SearchOptions.None, range).AsEnumerable().Reverse())
                 {
                     // Matches are deleted from last to first so that removing one tab leaves the
                     // positions of the earlier matches unchanged.
-                    control.Document.Delete(range1);
+                    control.Document.Delete(tabRange);
                 }
 
                 // The tab deletions shortened the document, so the range is rebuilt from the
@@ -212,10 +212,10 @@ namespace LanbeVio.UiControls.RichEdit
             // is set.
             PrintFormatObject force = control.TextFormat ?? control.PrgConfig.UiP.FLangtext;
             // format new content
-            CharacterProperties cp2 = control.Document.BeginUpdateCharacters(range);
-            cp2.FontSize = force.Font.FontValue.SizeInPoints;
-            cp2.FontName = force.Font.FontValue.Name;
-            control.Document.EndUpdateCharacters(cp2);
+            CharacterProperties characterProperties = control.Document.BeginUpdateCharacters(range);
+            characterProperties.FontSize = force.Font.FontValue.SizeInPoints;
+            characterProperties.FontName = force.Font.FontValue.Name;
+            control.Document.EndUpdateCharacters(characterProperties);
 
             ReadOnlyFieldCollection fields = control.Document.Fields.Get(control.Document.Range);
             // If no field count increased, nothing was pasted that needs registering.
