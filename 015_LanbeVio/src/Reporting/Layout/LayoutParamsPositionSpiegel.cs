@@ -170,13 +170,13 @@ namespace LanbeVio.Reporting.Layout
             };
             // A throwaway layout with zero bidders is built just to get the fixed widths; its
             // bidder price columns do not matter here.
-            var list = new LayoutParamsPositionSpiegel(new PosNumberPrintStructure(hg, og, lb, positions.Select(p => (LanbeVio.DataTypes.Pos.Text.TextIndexClass)p).ToList(), sdp.PrintOgUnited, null), pld, sdp, 0, resource);
+            var layout = new LayoutParamsPositionSpiegel(new PosNumberPrintStructure(hg, og, lb, positions.Select(p => (LanbeVio.DataTypes.Pos.Text.TextIndexClass)p).ToList(), sdp.PrintOgUnited, null), pld, sdp, 0, resource);
             // GlobalWidth besser hier als beim Zeichnen an das WorkspaceWidth der Liste anpassen, sonst werden die Stammdaten verschmiert.
-            list.MengeEinheitLayout.SetLengthPrefix(og, kz, resource, sdp);
+            layout.MengeEinheitLayout.SetLengthPrefix(og, kz, resource, sdp);
             // Bidders that fit equal the space left after the wider of statistics and master data
             // and the row header, divided by one bidder width, truncated toward zero. Example:
             // (1800 − 600 − 120) / 270 = 4.
-            return (int)((double)(list.SpiegelDataWidth - Math.Max(list.StatsLayout.PageWidth, list.MengeEinheitLayout.PageWidth) - list.BieterPreiseHeaderLayout.PageWidth) / list.BieterColWidth);
+            return (int)((double)(layout.SpiegelDataWidth - Math.Max(layout.StatsLayout.PageWidth, layout.MengeEinheitLayout.PageWidth) - layout.BieterPreiseHeaderLayout.PageWidth) / layout.BieterColWidth);
         }
     }
 }
