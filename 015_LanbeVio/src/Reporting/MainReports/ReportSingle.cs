@@ -585,7 +585,7 @@ public class ReportSingle : AvaReport, IReportGenerate
 
     protected SubBand PrintSchlusstext(string schlusstextPath, PrintFormatObject font)
     {
-        var text = InitTextSubBand();
+        var textSubBand = InitTextSubBand();
 
         var rtb = InitRichTextBoxSchlusstext(schlusstextPath, font);
 
@@ -603,8 +603,8 @@ public class ReportSingle : AvaReport, IReportGenerate
 
         var line = InitSolidLine(CurrentYPosition, Layout.WorkspaceWidth);
 
-        text.Controls.AddRange([line, rtb]);
-        return text;
+        textSubBand.Controls.AddRange([line, rtb]);
+        return textSubBand;
     }
 
     protected XRSubreport InitSubReportStringList(int length, int spacingY, TextAlignment ta, PrintFormatObject pfo, Color bgColor, bool header = false)
