@@ -532,8 +532,7 @@ namespace LanbeVio.Reporting.ReportData
 
         protected List<Position> SortPositionsLv()
         {
-            List<Position> result = Positions.ToList();
-            return result;
+            return Positions.ToList();
         }
 
         private ZusammenstellungHeaderData CreateEndZusammenstellung(PositionDataCollection zusPositions, List<ICalcGroup> cgList)

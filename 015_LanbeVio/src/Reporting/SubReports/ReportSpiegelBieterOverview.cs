@@ -453,8 +453,7 @@ namespace LanbeVio.Reporting.SubReports
         /// </summary>
         private XRTableRow InitTableRow()
         {
-            XRTableRow tableRow = new XRTableRow { Dpi = 254f, Height = _layout.HeightStandardLine };
-            return tableRow;
+            return new XRTableRow { Dpi = 254f, Height = _layout.HeightStandardLine };
         }
 
         /// <summary>
