@@ -430,8 +430,8 @@ public class IfcStepReader
 
     protected void SkipWhitespace()
     {
-        bool b = false;
-        while (!b)
+        bool done = false;
+        while (!done)
         {
             if (char.IsWhiteSpace(PeekNextChar()))
             {
@@ -439,7 +439,7 @@ public class IfcStepReader
             }
             else
             {
-                b = true;
+                done = true;
             }
         }
     }
@@ -524,7 +524,7 @@ public class IfcStepReader
     private string ReadComment()
     {
         var sb = new StringBuilder();
-        bool b;
+        bool commentClosed;
         char c = PeekNextChar();
         if (c == '/')
         {
@@ -534,8 +534,8 @@ public class IfcStepReader
             {
                 IgnoreNextChar();
                 SkipWhitespace();
-                b = false;
-                while (!b && sb.Length <= MAX_COMMENT_LENGTH)
+                commentClosed = false;
+                while (!commentClosed && sb.Length <= MAX_COMMENT_LENGTH)
                 {
                     c = GetNextChar();
                     if (c == '*')
@@ -544,7 +544,7 @@ public class IfcStepReader
                         if (c == '/')
                         {
                             IgnoreNextChar();
-                            b = true;
+                            commentClosed = true;
                         }
                         else
                         {
@@ -576,7 +576,7 @@ public class IfcStepReader
     private bool ReadPcd()
     {
         var sb = new StringBuilder();
-        bool b = false;
+        bool validDirective = false;
         char c = GetNextChar();
         sb.Append(c);
         if (c == '\\')
@@ -590,7 +590,7 @@ public class IfcStepReader
                 if (c == '\\')
                 {
                     IgnoreNextChar();
-                    b = true;
+                    validDirective = true;
                 }
                 else
                 {
@@ -599,12 +599,12 @@ public class IfcStepReader
             }
         }
 
-        if (!b)
+        if (!validDirective)
         {
             AddError(ErrorDescriptor.Severity.Warning, RStepErrNr.PrintControlDirective, sb.ToString());
         }
 
-        return b;
+        return validDirective;
     }
 
     /// <summary>
@@ -648,8 +648,8 @@ public class IfcStepReader
     public string SkipInstance()
     {
         var sb = new StringBuilder();
-        bool b = false;
-        while (!b)
+        bool instanceEnded = false;
+        while (!instanceEnded)
         {
             char c = PeekNextChar();
             if (c <= 0)
@@ -669,7 +669,7 @@ public class IfcStepReader
                     c = GetNextChar();
                     foundEndOfEntity = true;
                     foundSemicolon = true;
-                    b = true;
+                    instanceEnded = true;
                 }
                 else
                 {
@@ -683,10 +683,11 @@ public class IfcStepReader
     }
 
     /// <summary>
-    /// Reads a quoted literal, quotes included while scanning. b flips on every quote, so a doubled
-    /// '' leaves b true and stays inside the string. The literal ends at the first non-quote
-    /// character seen while b is false. The outer quotes are then stripped, but inner doubled
-    /// quotes are kept for DecodeStepString. A quote right after "\S\" is data and does not flip b.
+    /// Reads a quoted literal, quotes included while scanning. insideLiteral flips on every quote,
+    /// so a doubled '' leaves insideLiteral true and stays inside the string. The literal ends at
+    /// the first non-quote character seen while insideLiteral is false. The outer quotes are then
+    /// stripped, but inner doubled quotes are kept for DecodeStepString. A quote right after "\S\"
+    /// is data and does not flip insideLiteral.
     /// </summary>
     private string GetLiteralStr()
     {
@@ -694,7 +695,7 @@ public class IfcStepReader
         if (PeekNextChar() == STRING_DELIM) // '
         {
             sb.Append(GetNextChar());
-            bool b = true;     // dort wo der string beginnt? (wegen STRING_DELIMs im string selbst)
+            bool insideLiteral = true;     // dort wo der string beginnt? (wegen STRING_DELIMs im string selbst)
             char c;
             while ((c = PeekNextChar()) > 0)
             {
@@ -702,10 +703,10 @@ public class IfcStepReader
                 {
                     if (!sb.ToString().EndsWith("\\S\\"))
                     {
-                        b = !b;     // damit kann man die (fehlerhaften) ''-Fälle (leerer string) abfangen
+                        insideLiteral = !insideLiteral;     // damit kann man die (fehlerhaften) ''-Fälle (leerer string) abfangen
                     }
                 }
-                else if (!b)
+                else if (!insideLiteral)
                 {
                     // Guards inputs such as a lone quote at end of data, where there are no two
                     // quotes to strip.
@@ -771,9 +772,9 @@ public class IfcStepReader
             return;
         }
 
-        bool b = false;
+        bool done = false;
         char c;
-        while ((c = PeekNextChar()) > 0 && !b)
+        while ((c = PeekNextChar()) > 0 && !done)
         {
             if (c == ')')
             {
@@ -789,17 +790,17 @@ public class IfcStepReader
                     AddError(ErrorDescriptor.Severity.Warning, RStepErrNr.SemicolonExpected, c);
                 }
 
-                b = true;
+                done = true;
             }
             else if (c == ';')
             {
                 IgnoreNextChar();
-                b = true;
+                done = true;
             }
             else
             {
                 AddError(ErrorDescriptor.Severity.Warning, RStepErrNr.EndOfInstance, c);
-                b = true;
+                done = true;
             }
         }
     }
@@ -958,7 +959,7 @@ public class IfcStepReader
     /// </summary>
     private bool CheckForNullOrDefault(RStepOccurrence occur)
     {
-        bool b = false;
+        bool isNullOrDefault = false;
         char c = PeekNextChar();
         switch (c)
         {
@@ -978,7 +979,7 @@ public class IfcStepReader
                         aktentityname, nraktattrib);
                 }
 
-                b = true;
+                isNullOrDefault = true;
                 break;
             }
             case '+':
@@ -986,7 +987,7 @@ public class IfcStepReader
                 break;
         }
 
-        return b;
+        return isNullOrDefault;
     }
 
     private string GetStandardKeyword()
@@ -1010,7 +1011,7 @@ public class IfcStepReader
     /// <summary>
     /// Reads one simple attribute up to the next delimiter. Returns false for $, * or empty, and
     /// for a skipped instance, because such a value has no content. For nested parentheses, chars
-    /// is cleared so commas inside stay part of the value until the depth n returns to 0. bfoundend
+    /// is cleared so commas inside stay part of the value until the depth returns to 0. bfoundend
     /// reports that the entity ended.
     /// </summary>
     public bool ReadAttrib(RStepOccurrence occur, RStepDelimiter delim, out string sbuf, ref bool bfoundend)
@@ -1030,7 +1031,7 @@ public class IfcStepReader
             chars += ")";
         }
 
-        int n = 0;
+        int depth = 0;
         ReadTokenSeparator();
         char c = PeekNextChar();
         if (c == STRING_DELIM)
@@ -1047,7 +1048,7 @@ public class IfcStepReader
         else
         {
             var sb = new StringBuilder();
-            // A ';' cannot stop the scan while n > 0, since chars is empty then, so an unbalanced
+            // A ';' cannot stop the scan while depth > 0, since chars is empty then, so an unbalanced
             // '(' reads on to the next top-level delimiter.
             while (chars.IndexOf(c) < 0)
             {
@@ -1062,17 +1063,17 @@ public class IfcStepReader
                 {
                     if (c == '(')
                     {
-                        n++;
+                        depth++;
                         chars = "";
                     }
                     else if (c == ')')
                     {
-                        if (n > 0)
+                        if (depth > 0)
                         {
-                            n--;
+                            depth--;
                         }
 
-                        if (n == 0)
+                        if (depth == 0)
                         {
                             chars = ",";
                             if (delim == RStepDelimiter.KommaParen)
