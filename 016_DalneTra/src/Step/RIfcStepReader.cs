@@ -1455,7 +1455,7 @@ public class IfcStepReader
 
     protected static string ErrNrFormat(RStepErrNr errnr)
     {
-        string s = errnr switch
+        return errnr switch
         {
             RStepErrNr.Canceled => "Einlesen von User abgebrochen",
             RStepErrNr.FileOpen => "Fehler beim Öffnen von {0}\nError code: {1}\n[ {2} ]",
@@ -1490,8 +1490,6 @@ public class IfcStepReader
             RStepErrNr.AttribUnknown => "Unbekanntes Attribut {0}. Datenverlust der restlichen Zeile: [{1}]",
             _ => $"Unbekannter Fehler {errnr}"
         };
-
-        return s;
     }
 }
 
