@@ -128,7 +128,7 @@ namespace DalneTra.Core
             Undefined = UNKNOWN,
         }
 
-        public virtual void AddTypeLogical(string name, LogicalEnum wer, string ifcTypeString)
+        public virtual void AddTypeLogical(string name, LogicalEnum wert, string ifcTypeString)
         {
         }
 
