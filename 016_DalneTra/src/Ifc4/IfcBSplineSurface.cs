@@ -125,13 +125,13 @@ namespace DalneTra.Ifc4
             rs.reader.nesting--;
 
             var delimiter = RStepDelimiter.Komma;
-            if (rs.reader.ReadNextAttrib(RStepOccurrence.Required, delimiter, out string str1))
+            if (rs.reader.ReadNextAttrib(RStepOccurrence.Required, delimiter, out string sbuf))
             {
-                uDegree = new IfcInteger(str1);
+                uDegree = new IfcInteger(sbuf);
             }
-            if (rs.reader.ReadNextAttrib(RStepOccurrence.Required, delimiter, out str1))
+            if (rs.reader.ReadNextAttrib(RStepOccurrence.Required, delimiter, out sbuf))
             {
-                vDegree = new IfcInteger(str1);
+                vDegree = new IfcInteger(sbuf);
             }
             if (rs.reader.ReadListBegin(RStepOccurrence.Required, delimiter))
             {
@@ -162,25 +162,25 @@ namespace DalneTra.Ifc4
                 // Consumes the separator that follows the outer list's ")".
                 rs.reader.ReadListEnd(delimiter);
             }
-            if (rs.reader.ReadNextEnum(RStepOccurrence.Required, delimiter, out str1))
+            if (rs.reader.ReadNextEnum(RStepOccurrence.Required, delimiter, out sbuf))
             {
                 // An unknown form text leaves surfaceForm at its default.
-                Enum.TryParse<IfcBSplineSurfaceForm>(str1, out surfaceForm);
+                Enum.TryParse<IfcBSplineSurfaceForm>(sbuf, out surfaceForm);
             }
-            if (rs.reader.ReadNextAttrib(RStepOccurrence.Required, delimiter, out str1))
+            if (rs.reader.ReadNextAttrib(RStepOccurrence.Required, delimiter, out sbuf))
             {
-                uClosed = new IfcLogical(str1);
+                uClosed = new IfcLogical(sbuf);
             }
-            if (rs.reader.ReadNextAttrib(RStepOccurrence.Required, delimiter, out str1))
+            if (rs.reader.ReadNextAttrib(RStepOccurrence.Required, delimiter, out sbuf))
             {
-                vClosed = new IfcLogical(str1);
+                vClosed = new IfcLogical(sbuf);
             }
 
             // SelfIntersect ends the entity only when no subclass reads further.
             if (rs.reader.nesting == 0) delimiter = RStepDelimiter.KommaParen;
-            if (rs.reader.ReadNextAttrib(RStepOccurrence.Required, delimiter, out str1))
+            if (rs.reader.ReadNextAttrib(RStepOccurrence.Required, delimiter, out sbuf))
             {
-                selfIntersect = new IfcLogical(str1);
+                selfIntersect = new IfcLogical(sbuf);
             }
         }
     }

@@ -168,10 +168,10 @@ namespace DalneTra.Ifc4
 
             // KnotSpec is the final attribute at the outermost level.
             if (rs.reader.nesting == 0) delimiter = RStepDelimiter.KommaParen;
-            if (rs.reader.ReadNextEnum(RStepOccurrence.Required, delimiter, out var str1))
+            if (rs.reader.ReadNextEnum(RStepOccurrence.Required, delimiter, out var sbuf))
             {
                 // An unrecognised knot type leaves knotSpec at its default.
-                Enum.TryParse<IfcKnotType>(str1, out knotSpec);
+                Enum.TryParse<IfcKnotType>(sbuf, out knotSpec);
             }
         }
     }

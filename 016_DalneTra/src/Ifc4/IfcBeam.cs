@@ -55,9 +55,9 @@ namespace DalneTra.Ifc4
             // PredefinedType is this entity's last attribute, so at the outermost level it is
             // followed by ")".
             if (rs.reader.nesting == 0) delimiter = RStepDelimiter.KommaParen;
-            if (rs.reader.ReadNextEnum(RStepOccurrence.Optional, delimiter, out var str1))
+            if (rs.reader.ReadNextEnum(RStepOccurrence.Optional, delimiter, out var sbuf))
             {
-                Enum.TryParse<IfcBeamTypeEnum>(str1, out predefinedType);
+                Enum.TryParse<IfcBeamTypeEnum>(sbuf, out predefinedType);
             }
         }
 

@@ -54,9 +54,9 @@ namespace DalneTra.Ifc4
             // PredefinedType is the last attribute, so at the outermost level it is followed by
             // ")".
             if (rs.reader.nesting == 0) delimiter = RStepDelimiter.KommaParen;
-            if (rs.reader.ReadNextEnum(RStepOccurrence.Required, delimiter, out var str1))
+            if (rs.reader.ReadNextEnum(RStepOccurrence.Required, delimiter, out var sbuf))
             {
-                Enum.TryParse<IfcBeamTypeEnum>(str1, out predefinedType);
+                Enum.TryParse<IfcBeamTypeEnum>(sbuf, out predefinedType);
             }
         }
 

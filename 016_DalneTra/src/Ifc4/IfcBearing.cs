@@ -57,9 +57,9 @@ namespace DalneTra.Ifc4
             var delimiter = RStepDelimiter.Komma;
             // PredefinedType ends the entity when this class is the outermost reader.
             if (rs.reader.nesting == 0) delimiter = RStepDelimiter.KommaParen;
-            if (rs.reader.ReadNextEnum(RStepOccurrence.Optional, delimiter, out var str1))
+            if (rs.reader.ReadNextEnum(RStepOccurrence.Optional, delimiter, out var sbuf))
             {
-                Enum.TryParse<IfcBearingTypeEnum>(str1, out predefinedType);
+                Enum.TryParse<IfcBearingTypeEnum>(sbuf, out predefinedType);
             }
         }
 

@@ -49,9 +49,9 @@ namespace DalneTra.Ifc4
             var delimiter = RStepDelimiter.Komma;
             // It is the final attribute, followed by ")" at the outermost level.
             if (rs.reader.nesting == 0) delimiter = RStepDelimiter.KommaParen;
-            if (rs.reader.ReadNextEnum(RStepOccurrence.Required, delimiter, out var str1))
+            if (rs.reader.ReadNextEnum(RStepOccurrence.Required, delimiter, out var sbuf))
             {
-                Enum.TryParse<IfcBearingTypeEnum>(str1, out predefinedType);
+                Enum.TryParse<IfcBearingTypeEnum>(sbuf, out predefinedType);
             }
         }
 

@@ -40,11 +40,11 @@ public class IfcDamper : IfcFlowController
         if( rs.reader.nesting == 0 ) delimiter = Step.RStepDelimiter.KommaParen;
 
 
-        if( rs.reader.ReadNextEnum(Step.RStepOccurrence.Optional, delimiter, out var str1) )
+        if( rs.reader.ReadNextEnum(Step.RStepOccurrence.Optional, delimiter, out var sbuf) )
         {
             // An unparsable or absent value leaves predefinedType at its default, the zero value
             // of the enum.
-            Enum.TryParse(str1, out predefinedType);
+            Enum.TryParse(sbuf, out predefinedType);
         }
     }
 

@@ -36,9 +36,9 @@ public class IfcDamperType : IfcFlowControllerType
 
 
         // Required here, unlike IfcDamper; a failed parse still leaves the zero default.
-        if( rs.reader.ReadNextEnum(Step.RStepOccurrence.Required, delimiter, out var str1) )
+        if( rs.reader.ReadNextEnum(Step.RStepOccurrence.Required, delimiter, out var sbuf) )
         {
-            Enum.TryParse(str1, out predefinedType);
+            Enum.TryParse(sbuf, out predefinedType);
         }
     }
 

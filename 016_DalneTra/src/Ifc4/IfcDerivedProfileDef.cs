@@ -67,10 +67,10 @@ public class IfcDerivedProfileDef : IfcProfileDef
         if( rs.reader.nesting == 0 ) delimiter = Step.RStepDelimiter.KommaParen;
 
 
-        if( rs.reader.ReadNextAttrib(Step.RStepOccurrence.Optional, delimiter, out var str1) )
+        if( rs.reader.ReadNextAttrib(Step.RStepOccurrence.Optional, delimiter, out var sbuf) )
         {
             // Left unset when the optional label is absent.
-            label = new IfcLabel(str1);
+            label = new IfcLabel(sbuf);
         }
     }
     #endregion

@@ -49,9 +49,9 @@ public class IfcDerivedUnitElement : IfcEntity
         if( rs.reader.nesting == 0 ) delimiter = Step.RStepDelimiter.KommaParen;
 
 
-        if( rs.reader.ReadNextAttrib(Step.RStepOccurrence.Required, delimiter, out var str1) )
+        if( rs.reader.ReadNextAttrib(Step.RStepOccurrence.Required, delimiter, out var sbuf) )
         {
-            exponent = new IfcInteger(str1);
+            exponent = new IfcInteger(sbuf);
         }
     }
     #endregion

@@ -53,9 +53,9 @@ public class IfcDirection : IfcGeometricRepresentationItem
                 // Inside the list each item ends with a comma or the closing paren, which sets
                 // arrayEnd2 and stops the loop.
                 if( rs.reader.ReadAttrib(Step.RStepOccurrence.Optional, Step.RStepDelimiter.KommaParen,
-                    out var str1, ref arrayEnd2) )
+                    out var sbuf, ref arrayEnd2) )
                 {
-                    directionRatios.Add(new IfcReal(str1));
+                    directionRatios.Add(new IfcReal(sbuf));
                 }
             }
 

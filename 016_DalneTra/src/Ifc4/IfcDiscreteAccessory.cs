@@ -37,10 +37,10 @@ public class IfcDiscreteAccessory : IfcElementComponent
         if( rs.reader.nesting == 0 ) delimiter = Step.RStepDelimiter.KommaParen;
 
 
-        if( rs.reader.ReadNextEnum(Step.RStepOccurrence.Optional, delimiter, out var str1) )
+        if( rs.reader.ReadNextEnum(Step.RStepOccurrence.Optional, delimiter, out var sbuf) )
         {
             // On a failed parse the field keeps the zero default of the enum.
-            Enum.TryParse(str1, out predefinedType);
+            Enum.TryParse(sbuf, out predefinedType);
         }
     }
 

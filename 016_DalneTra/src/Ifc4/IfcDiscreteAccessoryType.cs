@@ -34,9 +34,9 @@ public class IfcDiscreteAccessoryType : IfcElementComponentType
 
 
         // Required for the type object, whereas the occurrence class reads it as optional.
-        if( rs.reader.ReadNextEnum(Step.RStepOccurrence.Required, delimiter, out var str1) )
+        if( rs.reader.ReadNextEnum(Step.RStepOccurrence.Required, delimiter, out var sbuf) )
         {
-            Enum.TryParse(str1, out predefinedType);
+            Enum.TryParse(sbuf, out predefinedType);
         }
     }
 

@@ -36,10 +36,10 @@ public class IfcDistributionBoard : IfcFlowController
         if( rs.reader.nesting == 0 ) delimiter = Step.RStepDelimiter.KommaParen;
 
 
-        if( rs.reader.ReadNextEnum(Step.RStepOccurrence.Optional, delimiter, out var str1) )
+        if( rs.reader.ReadNextEnum(Step.RStepOccurrence.Optional, delimiter, out var sbuf) )
         {
             // Unparsable text leaves the zero default in place.
-            Enum.TryParse(str1, out predefinedType);
+            Enum.TryParse(sbuf, out predefinedType);
         }
     }
 

@@ -36,9 +36,9 @@ public class IfcDistributionBoardType : IfcFlowControllerType
 
 
         // Required here; parse failure still leaves the zero default.
-        if( rs.reader.ReadNextEnum(Step.RStepOccurrence.Required, delimiter, out var str1) )
+        if( rs.reader.ReadNextEnum(Step.RStepOccurrence.Required, delimiter, out var sbuf) )
         {
-            Enum.TryParse(str1, out predefinedType);
+            Enum.TryParse(sbuf, out predefinedType);
         }
     }
 

@@ -36,10 +36,10 @@ public class IfcDistributionChamberElement : IfcDistributionFlowElement
         if( rs.reader.nesting == 0 ) delimiter = Step.RStepDelimiter.KommaParen;
 
 
-        if( rs.reader.ReadNextEnum(Step.RStepOccurrence.Optional, delimiter, out var str1) )
+        if( rs.reader.ReadNextEnum(Step.RStepOccurrence.Optional, delimiter, out var sbuf) )
         {
             // When the value is missing or fails to parse, predefinedType stays zero.
-            Enum.TryParse(str1, out predefinedType);
+            Enum.TryParse(sbuf, out predefinedType);
         }
     }
 

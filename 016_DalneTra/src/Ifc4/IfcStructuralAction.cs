@@ -52,8 +52,8 @@ public class IfcStructuralAction : IfcStructuralActivity {
 			dl = RStepDelimiter.KommaParen;
 
 		// An omitted optional value leaves destabilizingLoad null.
-		if (rs.reader.ReadNextAttrib(RStepOccurrence.Optional, dl, out var s0))
-			destabilizingLoad = new IfcBoolean(s0);
+		if (rs.reader.ReadNextAttrib(RStepOccurrence.Optional, dl, out var sbuf))
+			destabilizingLoad = new IfcBoolean(sbuf);
 		
 	}
 

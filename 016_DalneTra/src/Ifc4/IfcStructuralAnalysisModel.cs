@@ -119,8 +119,8 @@ public class IfcStructuralAnalysisModel : IfcSystem {
 		// comma delimiter.
 		RStepDelimiter dl = RStepDelimiter.Komma;
 
-		if (rs.reader.ReadNextEnum(RStepOccurrence.Required, dl, out var s1))
-			Enum.TryParse(s1, out predefinedType);
+		if (rs.reader.ReadNextEnum(RStepOccurrence.Required, dl, out var sbuf))
+			Enum.TryParse(sbuf, out predefinedType);
 		
 		ReadNextIfcId(rs, RStepOccurrence.Optional, dl, ref orientationOf2DPlane);
 		

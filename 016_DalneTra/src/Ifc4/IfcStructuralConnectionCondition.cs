@@ -48,8 +48,8 @@ public class IfcStructuralConnectionCondition : IfcEntity {
 			dl = RStepDelimiter.KommaParen;
 
 		// An omitted name leaves name null.
-		if (rs.reader.ReadNextAttrib(RStepOccurrence.Optional, dl, out var s0))
-			name = new IfcLabel(s0);
+		if (rs.reader.ReadNextAttrib(RStepOccurrence.Optional, dl, out var sbuf))
+			name = new IfcLabel(sbuf);
 		
 	}
 	

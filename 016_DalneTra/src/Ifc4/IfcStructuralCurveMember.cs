@@ -64,8 +64,8 @@ public class IfcStructuralCurveMember : IfcStructuralMember {
 		
 		RStepDelimiter dl = RStepDelimiter.Komma;
 		// predefinedType is followed by axis, so it always ends with a comma.
-		if (rs.reader.ReadNextEnum(RStepOccurrence.Required, dl, out var s0))
-			Enum.TryParse(s0, out predefinedType);
+		if (rs.reader.ReadNextEnum(RStepOccurrence.Required, dl, out var sbuf))
+			Enum.TryParse(sbuf, out predefinedType);
 		
 		// The axis reference is last and takes the parenthesis at the outermost level.
 		if (rs.reader.nesting == 0)

@@ -52,8 +52,8 @@ public class IfcStructuralCurveReaction : IfcStructuralReaction {
 		
 		// If parsing fails, predefinedType stays at its zero value, which counts as unset on
 		// transfer.
-		if (rs.reader.ReadNextEnum(RStepOccurrence.Required, dl, out var s0))
-			Enum.TryParse(s0, out predefinedType);
+		if (rs.reader.ReadNextEnum(RStepOccurrence.Required, dl, out var sbuf))
+			Enum.TryParse(sbuf, out predefinedType);
 		
 	}
 

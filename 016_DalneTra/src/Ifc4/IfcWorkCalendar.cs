@@ -90,7 +90,7 @@ namespace DalneTra.Ifc4
             // Only the last attribute of the outermost entity ends on the closing parenthesis.
             if (rs.reader.nesting == 0) delim = RStepDelimiter.KommaParen;
             // An enum text that does not parse leaves predefinedType at its default of zero.
-            if (rs.reader.ReadNextEnum(RStepOccurrence.Optional, delim, out string str1)) Enum.TryParse(str1, out predefinedType);
+            if (rs.reader.ReadNextEnum(RStepOccurrence.Optional, delim, out string sbuf)) Enum.TryParse(sbuf, out predefinedType);
 
             return;
         }

@@ -70,8 +70,8 @@ namespace DalneTra.Ifc4
 
             // The attribute order must match the file layout exactly, because each read takes the
             // next attribute in sequence.
-            if (rs.reader.ReadNextAttrib(RStepOccurrence.Required, delim, out string str1))
-                creationDate = new(str1);
+            if (rs.reader.ReadNextAttrib(RStepOccurrence.Required, delim, out string sbuf))
+                creationDate = new(sbuf);
 
             if (rs.reader.ReadListBegin(RStepOccurrence.Optional, delim))
             {
@@ -85,23 +85,23 @@ namespace DalneTra.Ifc4
             }
 
             // An optional attribute that is left out keeps its field null.
-            if (rs.reader.ReadNextAttrib(RStepOccurrence.Optional, delim, out str1))
-                purpose = new(str1);
+            if (rs.reader.ReadNextAttrib(RStepOccurrence.Optional, delim, out sbuf))
+                purpose = new(sbuf);
 
-            if (rs.reader.ReadNextAttrib(RStepOccurrence.Optional, delim, out str1))
-                duration = new(str1);
+            if (rs.reader.ReadNextAttrib(RStepOccurrence.Optional, delim, out sbuf))
+                duration = new(sbuf);
 
-            if (rs.reader.ReadNextAttrib(RStepOccurrence.Optional, delim, out str1))
-                totalFloat = new(str1);
+            if (rs.reader.ReadNextAttrib(RStepOccurrence.Optional, delim, out sbuf))
+                totalFloat = new(sbuf);
 
-            if (rs.reader.ReadNextAttrib(RStepOccurrence.Required, delim, out str1))
-                startTime = new(str1);
+            if (rs.reader.ReadNextAttrib(RStepOccurrence.Required, delim, out sbuf))
+                startTime = new(sbuf);
 
             // FinishTime is the last attribute of this level, so it ends on the closing
             // parenthesis only when no subclass attribute follows.
             if (rs.reader.nesting == 0) delim = RStepDelimiter.KommaParen;
-            if (rs.reader.ReadNextAttrib(RStepOccurrence.Optional, delim, out str1))
-                finishTime = new(str1);
+            if (rs.reader.ReadNextAttrib(RStepOccurrence.Optional, delim, out sbuf))
+                finishTime = new(sbuf);
 
             return;
         }

@@ -38,7 +38,7 @@ namespace DalneTra.Ifc4
             // class is the outermost one.
             if (rs.reader.nesting == 0) delim = RStepDelimiter.KommaParen;
             // A failed parse leaves the enum at zero, which the transfer treats as unset.
-            if (rs.reader.ReadNextEnum(RStepOccurrence.Optional, delim, out string str1)) Enum.TryParse(str1, out predefinedType);
+            if (rs.reader.ReadNextEnum(RStepOccurrence.Optional, delim, out string sbuf)) Enum.TryParse(sbuf, out predefinedType);
             
             return;
         }

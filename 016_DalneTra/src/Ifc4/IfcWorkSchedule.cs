@@ -38,7 +38,7 @@ namespace DalneTra.Ifc4
             if (rs.reader.nesting == 0) delim = RStepDelimiter.KommaParen;
             // The enum is read last, and its delimiter depends on whether a subclass is still
             // reading.
-            if (rs.reader.ReadNextEnum(RStepOccurrence.Optional, delim, out string str1)) Enum.TryParse(str1, out predefinedType);
+            if (rs.reader.ReadNextEnum(RStepOccurrence.Optional, delim, out string sbuf)) Enum.TryParse(sbuf, out predefinedType);
             
             return;
         }

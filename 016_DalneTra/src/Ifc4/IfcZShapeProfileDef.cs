@@ -63,27 +63,27 @@ namespace DalneTra.Ifc4
 
             // The required attributes come first, in the order given by the file schema; changing
             // this order shifts every later value.
-            if (rs.reader.ReadNextAttrib(RStepOccurrence.Required, delim, out string str1))
-                depth = new(str1);
+            if (rs.reader.ReadNextAttrib(RStepOccurrence.Required, delim, out string sbuf))
+                depth = new(sbuf);
 
-            if (rs.reader.ReadNextAttrib(RStepOccurrence.Required, delim, out str1))
-                flangeWidth = new(str1);
+            if (rs.reader.ReadNextAttrib(RStepOccurrence.Required, delim, out sbuf))
+                flangeWidth = new(sbuf);
 
-            if (rs.reader.ReadNextAttrib(RStepOccurrence.Required, delim, out str1))
-                webThickness = new(str1);
+            if (rs.reader.ReadNextAttrib(RStepOccurrence.Required, delim, out sbuf))
+                webThickness = new(sbuf);
 
-            if (rs.reader.ReadNextAttrib(RStepOccurrence.Required, delim, out str1))
-                flangeThickness = new(str1);
+            if (rs.reader.ReadNextAttrib(RStepOccurrence.Required, delim, out sbuf))
+                flangeThickness = new(sbuf);
 
             // A radius that is left out stays null and is not set to zero.
-            if (rs.reader.ReadNextAttrib(RStepOccurrence.Optional, delim, out str1))
-                filletRadius = new(str1);
+            if (rs.reader.ReadNextAttrib(RStepOccurrence.Optional, delim, out sbuf))
+                filletRadius = new(sbuf);
 
             // EdgeRadius is the last attribute, so it closes the parenthesis only when this class
             // is the outermost one.
             if (rs.reader.nesting == 0) delim = RStepDelimiter.KommaParen;
-            if (rs.reader.ReadNextAttrib(RStepOccurrence.Optional, delim, out str1))
-                edgeRadius = new(str1);
+            if (rs.reader.ReadNextAttrib(RStepOccurrence.Optional, delim, out sbuf))
+                edgeRadius = new(sbuf);
 
             return;
         }

@@ -34,8 +34,8 @@ namespace DalneTra.Ifc4
             // LongName is the only attribute of this class and ends the entity when it is the
             // outermost one.
             if (rs.reader.nesting == 0) delim = RStepDelimiter.KommaParen;
-            if (rs.reader.ReadNextAttrib(RStepOccurrence.Optional, delim, out string str1))
-                longName = new(str1);
+            if (rs.reader.ReadNextAttrib(RStepOccurrence.Optional, delim, out string sbuf))
+                longName = new(sbuf);
 
             return;
         }
