@@ -136,16 +136,16 @@ namespace DalneTra.Ifc2x3
 				expression = new IfcText(s);
 			}
 
-			if (ReadNextIfcIdOrNamedType(rs, RStepOccurrence.Optional, delimiter, out IfcBase b2))
+			if (ReadNextIfcIdOrNamedType(rs, RStepOccurrence.Optional, delimiter, out IfcBase definingUnitValue))
 			{
-				definingUnit = new IfcUnit(b2);
+				definingUnit = new IfcUnit(definingUnitValue);
 			}
 			// Only the defined unit can close the entity, so KommaParen is chosen just before it.
 			if (rs.reader.nesting == 0) { delimiter = RStepDelimiter.KommaParen; }
 
-			if (ReadNextIfcIdOrNamedType(rs, RStepOccurrence.Optional, delimiter, out IfcBase b3))
+			if (ReadNextIfcIdOrNamedType(rs, RStepOccurrence.Optional, delimiter, out IfcBase definedUnitValue))
 			{
-				definedUnit = new IfcUnit(b3);
+				definedUnit = new IfcUnit(definedUnitValue);
 			}
 		}
 

@@ -57,38 +57,38 @@ public class IfcDimensionalExponents : IfcEntity
         var delimiter = Step.RStepDelimiter.Komma;
 
 
-        if( rs.reader.ReadNextAttrib(Step.RStepOccurrence.Required, delimiter, out var str1) )
+        if( rs.reader.ReadNextAttrib(Step.RStepOccurrence.Required, delimiter, out var lengthText) )
         {
-            lengthExponent = new IfcInteger(str1);
+            lengthExponent = new IfcInteger(lengthText);
         }
-        if( rs.reader.ReadNextAttrib(Step.RStepOccurrence.Required, delimiter, out var str2) )
+        if( rs.reader.ReadNextAttrib(Step.RStepOccurrence.Required, delimiter, out var massText) )
         {
-            massExponent = new IfcInteger(str2);
+            massExponent = new IfcInteger(massText);
         }
-        if( rs.reader.ReadNextAttrib(Step.RStepOccurrence.Required, delimiter, out var str3) )
+        if( rs.reader.ReadNextAttrib(Step.RStepOccurrence.Required, delimiter, out var timeText) )
         {
-            timeExponent = new IfcInteger(str3);
+            timeExponent = new IfcInteger(timeText);
         }
-        if( rs.reader.ReadNextAttrib(Step.RStepOccurrence.Required, delimiter, out var str4) )
+        if( rs.reader.ReadNextAttrib(Step.RStepOccurrence.Required, delimiter, out var electricCurrentText) )
         {
-            electricCurrentExponent = new IfcInteger(str4);
+            electricCurrentExponent = new IfcInteger(electricCurrentText);
         }
-        if( rs.reader.ReadNextAttrib(Step.RStepOccurrence.Required, delimiter, out var str5) )
+        if( rs.reader.ReadNextAttrib(Step.RStepOccurrence.Required, delimiter, out var thermodynamicTemperatureText) )
         {
-            thermodynamicTemperatureExponent = new IfcInteger(str5);
+            thermodynamicTemperatureExponent = new IfcInteger(thermodynamicTemperatureText);
         }
-        if( rs.reader.ReadNextAttrib(Step.RStepOccurrence.Required, delimiter, out var str6) )
+        if( rs.reader.ReadNextAttrib(Step.RStepOccurrence.Required, delimiter, out var amountOfSubstanceText) )
         {
-            amountOfSubstanceExponent = new IfcInteger(str6);
+            amountOfSubstanceExponent = new IfcInteger(amountOfSubstanceText);
         }
         // Switched only before the seventh value, which closes the entity when read at top level.
         if( rs.reader.nesting == 0 ) delimiter = Step.RStepDelimiter.KommaParen;
 
 
         // Any exponent that fails to read stays unset rather than being defaulted to zero.
-        if( rs.reader.ReadNextAttrib(Step.RStepOccurrence.Required, delimiter, out var str7) )
+        if( rs.reader.ReadNextAttrib(Step.RStepOccurrence.Required, delimiter, out var luminousIntensityText) )
         {
-            luminousIntensityExponent = new IfcInteger(str7);
+            luminousIntensityExponent = new IfcInteger(luminousIntensityText);
         }
     }
     #endregion

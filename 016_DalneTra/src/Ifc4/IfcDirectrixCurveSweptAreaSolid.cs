@@ -59,16 +59,16 @@ public class IfcDirectrixCurveSweptAreaSolid : IfcSweptAreaSolid
 
         ReadNextIfcId(rs, Step.RStepOccurrence.Required, delimiter, ref directrix);
         // Left unset when the optional start parameter is absent.
-        if( ReadNextIfcIdOrNamedType(rs, Step.RStepOccurrence.Optional, delimiter, out var a) )
+        if( ReadNextIfcIdOrNamedType(rs, Step.RStepOccurrence.Optional, delimiter, out var startValue) )
         {
-            startParam = new(a);
+            startParam = new(startValue);
         }
         if( rs.reader.nesting == 0 ) delimiter = Step.RStepDelimiter.KommaParen;
 
 
-        if( ReadNextIfcIdOrNamedType(rs, Step.RStepOccurrence.Optional, delimiter, out var a1) )
+        if( ReadNextIfcIdOrNamedType(rs, Step.RStepOccurrence.Optional, delimiter, out var endValue) )
         {
-            endParam = new(a1);
+            endParam = new(endValue);
         }
     }
 
@@ -84,17 +84,17 @@ public class IfcDirectrixCurveSweptAreaSolid : IfcSweptAreaSolid
 
 
         ReadNextIfcId(rs, Step.RStepOccurrence.Required, delimiter, ref directrix);
-        if( ReadNextIfcIdOrNamedType(rs, Step.RStepOccurrence.Optional, delimiter, out var a) )
+        if( ReadNextIfcIdOrNamedType(rs, Step.RStepOccurrence.Optional, delimiter, out var startValue) )
         {
-            startParam = new(a);
+            startParam = new(startValue);
         }
         // The end parameter is last, so only it may carry the closing delimiter at top level.
         if( rs.reader.nesting == 0 ) delimiter = Step.RStepDelimiter.KommaParen;
 
 
-        if( ReadNextIfcIdOrNamedType(rs, Step.RStepOccurrence.Optional, delimiter, out var a1) )
+        if( ReadNextIfcIdOrNamedType(rs, Step.RStepOccurrence.Optional, delimiter, out var endValue) )
         {
-            endParam = new(a1);
+            endParam = new(endValue);
         }
     }
     #endregion

@@ -133,8 +133,8 @@ namespace DalneTra.Ifc4 {
 				while(!findNext) {
 					// Items end on a comma or a parenthesis; findNext is set at the closing
 					// parenthesis and ends the loop.
-					if (ReadIfcIdOrNamedType(rs, RStepOccurrence.Optional, RStepDelimiter.KommaParen, out IfcBase b2, ref findNext)) {
-						editors.Add( new IfcActorSelect(b2) );
+					if (ReadIfcIdOrNamedType(rs, RStepOccurrence.Optional, RStepDelimiter.KommaParen, out IfcBase editor, ref findNext)) {
+						editors.Add( new IfcActorSelect(editor) );
 					}
 				}
 				// Reads the delimiter after the list, which is always a plain comma because more

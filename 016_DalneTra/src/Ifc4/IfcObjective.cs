@@ -55,9 +55,9 @@ namespace DalneTra.Ifc4 {
                 {
                     // Each item ends at a comma or the list's closing parenthesis, which sets
                     // atListEnd.
-                    if( ReadIfcId( rs, RStepOccurrence.Optional, RStepDelimiter.KommaParen, out IfcId? temp1, ref atListEnd ) )
+                    if( ReadIfcId( rs, RStepOccurrence.Optional, RStepDelimiter.KommaParen, out IfcId? benchmarkId, ref atListEnd ) )
                     {
-                        benchmarkValues.Add( temp1 );
+                        benchmarkValues.Add( benchmarkId );
                     }
                 }
                 // The list is closed with the plain comma, since more fields follow it.

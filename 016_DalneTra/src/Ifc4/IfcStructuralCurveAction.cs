@@ -57,15 +57,15 @@ public class IfcStructuralCurveAction : IfcStructuralAction {
 		RStepDelimiter dl = RStepDelimiter.Komma;
 		// An omitted or unparsable value leaves projectedOrTrue at its zero value, which the
 		// transfer treats as unset.
-		if (rs.reader.ReadNextEnum(RStepOccurrence.Optional, dl, out var s1))
-			Enum.TryParse(s1, out projectedOrTrue);
+		if (rs.reader.ReadNextEnum(RStepOccurrence.Optional, dl, out var projectedOrTrueText))
+			Enum.TryParse(projectedOrTrueText, out projectedOrTrue);
 		
 		// Only predefinedType, the last attribute, may take the closing parenthesis.
 		if (rs.reader.nesting == 0)
 			dl = RStepDelimiter.KommaParen;
 		
-		if (rs.reader.ReadNextEnum(RStepOccurrence.Required, dl, out var s2))
-			Enum.TryParse(s2, out predefinedType);
+		if (rs.reader.ReadNextEnum(RStepOccurrence.Required, dl, out var predefinedTypeText))
+			Enum.TryParse(predefinedTypeText, out predefinedType);
 		
 	}
 
