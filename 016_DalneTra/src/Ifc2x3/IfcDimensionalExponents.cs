@@ -113,29 +113,29 @@ namespace DalneTra.Ifc2x3
       // With no base attributes, the first six exponents are always followed by a comma.
       RStepDelimiter delimiter = RStepDelimiter.Komma;
 
-      if (rs.reader.ReadNextAttrib(RStepOccurrence.Required, delimiter, out string x))
+      if (rs.reader.ReadNextAttrib(RStepOccurrence.Required, delimiter, out string lengthText))
       {
-        lengthExponent = new IfcInteger(x);
+        lengthExponent = new IfcInteger(lengthText);
       }
-      if (rs.reader.ReadNextAttrib(RStepOccurrence.Required, delimiter, out string x2))
+      if (rs.reader.ReadNextAttrib(RStepOccurrence.Required, delimiter, out string massText))
       {
-        massExponent = new IfcInteger(x2);
+        massExponent = new IfcInteger(massText);
       }
-      if (rs.reader.ReadNextAttrib(RStepOccurrence.Required, delimiter, out string x3))
+      if (rs.reader.ReadNextAttrib(RStepOccurrence.Required, delimiter, out string timeText))
       {
-        timeExponent = new IfcInteger(x3);
+        timeExponent = new IfcInteger(timeText);
       }
-      if (rs.reader.ReadNextAttrib(RStepOccurrence.Required, delimiter, out string x4))
+      if (rs.reader.ReadNextAttrib(RStepOccurrence.Required, delimiter, out string electricCurrentText))
       {
-        electricCurrentExponent = new IfcInteger(x4);
+        electricCurrentExponent = new IfcInteger(electricCurrentText);
       }
-      if (rs.reader.ReadNextAttrib(RStepOccurrence.Required, delimiter, out string x5))
+      if (rs.reader.ReadNextAttrib(RStepOccurrence.Required, delimiter, out string thermodynamicTemperatureText))
       {
-        thermodynamicTemperatureExponent = new IfcInteger(x5);
+        thermodynamicTemperatureExponent = new IfcInteger(thermodynamicTemperatureText);
       }
-      if (rs.reader.ReadNextAttrib(RStepOccurrence.Required, delimiter, out string x6))
+      if (rs.reader.ReadNextAttrib(RStepOccurrence.Required, delimiter, out string amountOfSubstanceText))
       {
-        amountOfSubstanceExponent = new IfcInteger(x6);
+        amountOfSubstanceExponent = new IfcInteger(amountOfSubstanceText);
       }
 
       // Only the seventh exponent can be followed by the closing parenthesis of the record.
@@ -145,9 +145,9 @@ namespace DalneTra.Ifc2x3
       }
 
       // For a unit of velocity the seven values would read 1, 0, -1, 0, 0, 0, 0.
-      if (rs.reader.ReadNextAttrib(RStepOccurrence.Required, delimiter, out string x7))
+      if (rs.reader.ReadNextAttrib(RStepOccurrence.Required, delimiter, out string luminousIntensityText))
       {
-        luminousIntensityExponent = new IfcInteger(x7);
+        luminousIntensityExponent = new IfcInteger(luminousIntensityText);
       }
     }
     #endregion

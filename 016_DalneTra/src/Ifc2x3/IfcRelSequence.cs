@@ -68,13 +68,13 @@ namespace DalneTra.Ifc2x3
             // the record.
             ReadNextIfcId(rs, RStepOccurrence.Required, deli, ref relatingProcess);
             ReadNextIfcId(rs, RStepOccurrence.Required, deli, ref relatedProcess);
-            if (rs.reader.ReadNextAttrib(RStepOccurrence.Required, deli, out string value1))
-                timeLag = new IfcTimeMeasure(value1);
+            if (rs.reader.ReadNextAttrib(RStepOccurrence.Required, deli, out string timeLagText))
+                timeLag = new IfcTimeMeasure(timeLagText);
             // The sequence type is the last attribute, so it takes the closing delimiter when this
             // class is outermost.
             if (rs.reader.nesting == 0) deli = RStepDelimiter.KommaParen;
-            if (rs.reader.ReadNextEnum(RStepOccurrence.Required, deli, out string value2))
-                Enum.TryParse(value2, out sequenceType);
+            if (rs.reader.ReadNextEnum(RStepOccurrence.Required, deli, out string sequenceTypeText))
+                Enum.TryParse(sequenceTypeText, out sequenceType);
         }
     }
 }

@@ -82,13 +82,13 @@ namespace DalneTra.Ifc2x3
             // null and its getter then returns null.
             ReadNextIfcId(rs, RStepOccurrence.Optional, deli, ref relatedBuildingElement);
             ReadNextIfcId(rs, RStepOccurrence.Optional, deli, ref connectionGeometry);
-            if (rs.reader.ReadNextEnum(RStepOccurrence.Required, deli, out string value1))
-                Enum.TryParse(value1, out physicalOrVirtualBoundary);
+            if (rs.reader.ReadNextEnum(RStepOccurrence.Required, deli, out string physicalOrVirtualBoundaryText))
+                Enum.TryParse(physicalOrVirtualBoundaryText, out physicalOrVirtualBoundary);
             // The internal or external enum is the last attribute and gets the closing delimiter
             // only at the outermost level.
             if (rs.reader.nesting == 0) deli = RStepDelimiter.KommaParen;
-            if (rs.reader.ReadNextEnum(RStepOccurrence.Required, deli, out string value2))
-                Enum.TryParse(value2, out internalOrExternalBoundary);
+            if (rs.reader.ReadNextEnum(RStepOccurrence.Required, deli, out string internalOrExternalBoundaryText))
+                Enum.TryParse(internalOrExternalBoundaryText, out internalOrExternalBoundary);
         }
     }
 }

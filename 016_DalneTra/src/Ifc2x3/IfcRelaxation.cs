@@ -39,13 +39,13 @@ namespace DalneTra.Ifc2x3
             // Does not call the base reader, so the record starts directly with these two
             // attributes.
             RStepDelimiter deli = RStepDelimiter.Komma;
-            if (rs.reader.ReadNextAttrib(RStepOccurrence.Required, deli, out string value1))
-                relaxationValue = new IfcNormalisedRatioMeasure(value1);
+            if (rs.reader.ReadNextAttrib(RStepOccurrence.Required, deli, out string relaxationValueText))
+                relaxationValue = new IfcNormalisedRatioMeasure(relaxationValueText);
             // The initial stress is the last attribute and takes the closing delimiter at the
             // outermost level.
             if (rs.reader.nesting == 0) deli = RStepDelimiter.KommaParen;
-            if (rs.reader.ReadNextAttrib(RStepOccurrence.Required, deli, out string value2))
-                initialStress = new IfcNormalisedRatioMeasure(value2);
+            if (rs.reader.ReadNextAttrib(RStepOccurrence.Required, deli, out string initialStressText))
+                initialStress = new IfcNormalisedRatioMeasure(initialStressText);
         }
     }
 }

@@ -61,10 +61,10 @@ namespace DalneTra.Ifc2x3
             ReadNextIfcId(rs, RStepOccurrence.Required, deli, ref contextOfItems);
             // Missing optional labels leave the fields null, and printing passes them through as
             // null.
-            if (rs.reader.ReadNextAttrib(RStepOccurrence.Optional, deli, out string value1))
-                representationIdentifier = new IfcLabel(value1);
-            if (rs.reader.ReadNextAttrib(RStepOccurrence.Optional, deli, out string value2))
-                representationType = new IfcLabel(value2);
+            if (rs.reader.ReadNextAttrib(RStepOccurrence.Optional, deli, out string representationIdentifierText))
+                representationIdentifier = new IfcLabel(representationIdentifierText);
+            if (rs.reader.ReadNextAttrib(RStepOccurrence.Optional, deli, out string representationTypeText))
+                representationType = new IfcLabel(representationTypeText);
             // The item list is the final attribute, so the delimiter is switched before the list
             // is opened.
             if (rs.reader.nesting == 0) deli = RStepDelimiter.KommaParen;

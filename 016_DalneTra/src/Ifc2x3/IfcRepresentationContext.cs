@@ -36,13 +36,13 @@ namespace DalneTra.Ifc2x3
         public override void ReadStep(IfcReadStruct rs)
         {
             RStepDelimiter deli = RStepDelimiter.Komma;
-            if (rs.reader.ReadNextAttrib(RStepOccurrence.Optional, deli, out string value1))
-                contextIdentifier = new IfcLabel(value1);
+            if (rs.reader.ReadNextAttrib(RStepOccurrence.Optional, deli, out string contextIdentifierText))
+                contextIdentifier = new IfcLabel(contextIdentifierText);
             // The type is the last attribute and closes the record only when this class is
             // outermost.
             if (rs.reader.nesting == 0) deli = RStepDelimiter.KommaParen;
-            if (rs.reader.ReadNextAttrib(RStepOccurrence.Optional, deli, out string value2))
-                contextType = new IfcLabel(value2);
+            if (rs.reader.ReadNextAttrib(RStepOccurrence.Optional, deli, out string contextTypeText))
+                contextType = new IfcLabel(contextTypeText);
         }
     }
 }

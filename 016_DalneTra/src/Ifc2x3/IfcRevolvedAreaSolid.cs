@@ -54,8 +54,8 @@ namespace DalneTra.Ifc2x3
             // The angle is the last attribute, so it is read with the closing delimiter at the
             // outermost level.
             if (rs.reader.nesting == 0) deli = RStepDelimiter.KommaParen;
-            if (rs.reader.ReadNextAttrib(RStepOccurrence.Required, deli, out string value1))
-                angle = new IfcPlaneAngleMeasure(value1);
+            if (rs.reader.ReadNextAttrib(RStepOccurrence.Required, deli, out string sbuf))
+                angle = new IfcPlaneAngleMeasure(sbuf);
         }
     }
 }

@@ -51,19 +51,19 @@ namespace DalneTra.Ifc2x3
             RStepDelimiter deli = RStepDelimiter.Komma;
             // Each dimension is optional; an omitted value leaves the field null, and later
             // attributes still read in order.
-            if (rs.reader.ReadNextAttrib(RStepOccurrence.Optional, deli, out string value1))
-                thickness = new IfcPositiveLengthMeasure(value1);
-            if (rs.reader.ReadNextAttrib(RStepOccurrence.Optional, deli, out string value2))
-                ribHeight = new IfcPositiveLengthMeasure(value2);
-            if (rs.reader.ReadNextAttrib(RStepOccurrence.Optional, deli, out string value3))
-                ribWidth = new IfcPositiveLengthMeasure(value3);
-            if (rs.reader.ReadNextAttrib(RStepOccurrence.Optional, deli, out string value4))
-                ribSpacing = new IfcPositiveLengthMeasure(value4);
+            if (rs.reader.ReadNextAttrib(RStepOccurrence.Optional, deli, out string thicknessText))
+                thickness = new IfcPositiveLengthMeasure(thicknessText);
+            if (rs.reader.ReadNextAttrib(RStepOccurrence.Optional, deli, out string ribHeightText))
+                ribHeight = new IfcPositiveLengthMeasure(ribHeightText);
+            if (rs.reader.ReadNextAttrib(RStepOccurrence.Optional, deli, out string ribWidthText))
+                ribWidth = new IfcPositiveLengthMeasure(ribWidthText);
+            if (rs.reader.ReadNextAttrib(RStepOccurrence.Optional, deli, out string ribSpacingText))
+                ribSpacing = new IfcPositiveLengthMeasure(ribSpacingText);
             // The direction enum is the final attribute and takes the closing delimiter only at
             // the outermost level.
             if (rs.reader.nesting == 0) deli = RStepDelimiter.KommaParen;
-            if (rs.reader.ReadNextEnum(RStepOccurrence.Required, deli, out string value5))
-                Enum.TryParse(value5, out direction);
+            if (rs.reader.ReadNextEnum(RStepOccurrence.Required, deli, out string directionText))
+                Enum.TryParse(directionText, out direction);
         }
     }
 }

@@ -40,13 +40,13 @@ namespace DalneTra.Ifc2x3
             base.ReadStep(rs);
             rs.reader.nesting--;
             RStepDelimiter deli = RStepDelimiter.Komma;
-            if (rs.reader.ReadNextAttrib(RStepOccurrence.Required, deli, out string value1))
-                height = new IfcPositiveLengthMeasure(value1);
+            if (rs.reader.ReadNextAttrib(RStepOccurrence.Required, deli, out string heightText))
+                height = new IfcPositiveLengthMeasure(heightText);
             // The bottom radius is the last attribute and closes the record only when this class
             // is outermost.
             if (rs.reader.nesting == 0) deli = RStepDelimiter.KommaParen;
-            if (rs.reader.ReadNextAttrib(RStepOccurrence.Required, deli, out string value2))
-                bottomRadius = new IfcPositiveLengthMeasure(value2);
+            if (rs.reader.ReadNextAttrib(RStepOccurrence.Required, deli, out string bottomRadiusText))
+                bottomRadius = new IfcPositiveLengthMeasure(bottomRadiusText);
         }
     }
 }

@@ -109,8 +109,8 @@ namespace DalneTra.Ifc4
 			if (rs.reader.nesting == 0) delim = RStepDelimiter.KommaParen;
 			// MaterialExpression is the last attribute, so at nesting 0 it ends the record with
 			// the closing parenthesis.
-			if (rs.reader.ReadNextAttrib(RStepOccurrence.Optional, delim, out string? man1))
-                materialExpression = new IfcLabel(man1);
+			if (rs.reader.ReadNextAttrib(RStepOccurrence.Optional, delim, out string? sbuf))
+                materialExpression = new IfcLabel(sbuf);
 		}
 
 		public override void ReadStep(IfcReadStruct rs)
@@ -140,8 +140,8 @@ namespace DalneTra.Ifc4
 				rs.reader.ReadListEnd(delim);
 			}
 			if (rs.reader.nesting == 0) delim = RStepDelimiter.KommaParen;
-			if (rs.reader.ReadNextAttrib(RStepOccurrence.Optional, delim, out string? man1))
-                materialExpression = new IfcLabel(man1);
+			if (rs.reader.ReadNextAttrib(RStepOccurrence.Optional, delim, out string? sbuf))
+                materialExpression = new IfcLabel(sbuf);
 		}
 		#endregion
 	}

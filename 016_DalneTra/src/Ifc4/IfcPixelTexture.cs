@@ -64,8 +64,8 @@ public override void ReadStep(IfcReadStruct rs) {
 		while (!end) {
 			// Values are kept as binary strings; a value that is not read adds nothing, and the
 			// loop ends when the reader sets end.
-			if (rs.reader.ReadAttrib(RStepOccurrence.Optional, RStepDelimiter.KommaParen, out string val2, ref end))
-				pixel.Add(new IfcBinary(val2));
+			if (rs.reader.ReadAttrib(RStepOccurrence.Optional, RStepDelimiter.KommaParen, out string sbuf, ref end))
+				pixel.Add(new IfcBinary(sbuf));
 		}
 
 		rs.reader.ReadListEnd(delim);

@@ -77,10 +77,10 @@ namespace DalneTra.Ifc4
 			// path.
 			RStepDelimiter delim = RStepDelimiter.Komma;
 			//[0]IFCPROJECTEDCRS
-			if (rs.reader.ReadNextAttrib(RStepOccurrence.Optional, delim, out string? man1))
-                mapProjection = new IfcIdentifier(man1);
-			if (rs.reader.ReadNextAttrib(RStepOccurrence.Optional, delim, out string? man2))
-                mapZone = new IfcIdentifier(man2);
+			if (rs.reader.ReadNextAttrib(RStepOccurrence.Optional, delim, out string? mapProjectionText))
+                mapProjection = new IfcIdentifier(mapProjectionText);
+			if (rs.reader.ReadNextAttrib(RStepOccurrence.Optional, delim, out string? mapZoneText))
+                mapZone = new IfcIdentifier(mapZoneText);
 			// MapUnit is the last field in both editions and ends the record at nesting 0.
 			if (rs.reader.nesting == 0) delim = RStepDelimiter.KommaParen;
 			ReadNextIfcId(rs, RStepOccurrence.Optional, delim, ref mapUnit);
@@ -100,12 +100,12 @@ namespace DalneTra.Ifc4
 			rs.reader.nesting--;
 			RStepDelimiter delim = RStepDelimiter.Komma;
 			//[0]IFCPROJECTEDCRS
-			if (rs.reader.ReadNextAttrib(RStepOccurrence.Optional, delim, out string? man1))
-                verticalDatum = new IfcIdentifier(man1);
-			if (rs.reader.ReadNextAttrib(RStepOccurrence.Optional, delim, out string? man2))
-                mapProjection = new IfcIdentifier(man2);
-			if (rs.reader.ReadNextAttrib(RStepOccurrence.Optional, delim, out string? man3))
-                mapZone = new IfcIdentifier(man3);
+			if (rs.reader.ReadNextAttrib(RStepOccurrence.Optional, delim, out string? verticalDatumText))
+                verticalDatum = new IfcIdentifier(verticalDatumText);
+			if (rs.reader.ReadNextAttrib(RStepOccurrence.Optional, delim, out string? mapProjectionText))
+                mapProjection = new IfcIdentifier(mapProjectionText);
+			if (rs.reader.ReadNextAttrib(RStepOccurrence.Optional, delim, out string? mapZoneText))
+                mapZone = new IfcIdentifier(mapZoneText);
 			if (rs.reader.nesting == 0) delim = RStepDelimiter.KommaParen;
 			ReadNextIfcId(rs, RStepOccurrence.Optional, delim, ref mapUnit);
 		}

@@ -58,12 +58,12 @@ namespace DalneTra.Ifc4
 			rs.reader.nesting--;
 			RStepDelimiter delim = RStepDelimiter.Komma;
 			//[0]IFCPROPERTY
-			if (rs.reader.ReadNextAttrib(RStepOccurrence.Required, delim, out string? man1))
-                name = new IfcIdentifier(man1);
+			if (rs.reader.ReadNextAttrib(RStepOccurrence.Required, delim, out string? nameText))
+                name = new IfcIdentifier(nameText);
 			if (rs.reader.nesting == 0) delim = RStepDelimiter.KommaParen;
 			// The text is the last field and may be omitted.
-			if (rs.reader.ReadNextAttrib(RStepOccurrence.Optional, delim, out string? man2))
-                specification = new IfcText(man2);
+			if (rs.reader.ReadNextAttrib(RStepOccurrence.Optional, delim, out string? specificationText))
+                specification = new IfcText(specificationText);
 		}
 
 		public override void ReadStep(IfcReadStruct rs)
@@ -80,11 +80,11 @@ namespace DalneTra.Ifc4
 			rs.reader.nesting--;
 			RStepDelimiter delim = RStepDelimiter.Komma;
 			//[0]IFCPROPERTY
-			if (rs.reader.ReadNextAttrib(RStepOccurrence.Required, delim, out string? man1))
-                name = new IfcIdentifier(man1);
+			if (rs.reader.ReadNextAttrib(RStepOccurrence.Required, delim, out string? nameText))
+                name = new IfcIdentifier(nameText);
 			if (rs.reader.nesting == 0) delim = RStepDelimiter.KommaParen;
-			if (rs.reader.ReadNextAttrib(RStepOccurrence.Optional, delim, out string? man2))
-                specification = new IfcText(man2);
+			if (rs.reader.ReadNextAttrib(RStepOccurrence.Optional, delim, out string? specificationText))
+                specification = new IfcText(specificationText);
 		}
 		#endregion
 

@@ -125,9 +125,9 @@ public class IfcPropertyTableValue : IfcSimpleProperty {
             delimiter = RStepDelimiter.KommaParen;
         }
 
-        if (rs.reader.ReadNextEnum(RStepOccurrence.Optional, delimiter, out string? e0)) {
+        if (rs.reader.ReadNextEnum(RStepOccurrence.Optional, delimiter, out string? sbuf)) {
             // An unknown enum name leaves the value at zero, which counts as not set.
-            Enum.TryParse(e0, out curveInterpolation);
+            Enum.TryParse(sbuf, out curveInterpolation);
         }
     }
 

@@ -46,9 +46,9 @@ public class IfcProtectiveDevice : IfcFlowController {
             delimiter = RStepDelimiter.KommaParen;
         }
 
-        if (rs.reader.ReadNextEnum(RStepOccurrence.Optional, delimiter, out string? e0)) {
+        if (rs.reader.ReadNextEnum(RStepOccurrence.Optional, delimiter, out string? sbuf)) {
             // An unparsable name leaves the type at zero, which transfer treats as not set.
-            Enum.TryParse(e0, out predefinedType);
+            Enum.TryParse(sbuf, out predefinedType);
         }
     }
 

@@ -46,9 +46,9 @@ public class IfcProtectiveDeviceTrippingUnit : IfcDistributionControlElement {
             delimiter = RStepDelimiter.KommaParen;
         }
 
-        if (rs.reader.ReadNextEnum(RStepOccurrence.Optional, delimiter, out string? e0)) {
+        if (rs.reader.ReadNextEnum(RStepOccurrence.Optional, delimiter, out string? sbuf)) {
             // A failed parse keeps zero, which transfer may skip as an unset enum.
-            Enum.TryParse(e0, out predefinedType);
+            Enum.TryParse(sbuf, out predefinedType);
         }
     }
 

@@ -49,8 +49,8 @@ public class IfcProtectiveDeviceTrippingUnitType : IfcDistributionControlElement
         }
 
         // Required means the reader expects a value here; an unknown name still leaves zero.
-        if (rs.reader.ReadNextEnum(RStepOccurrence.Required, delimiter, out string? e0)) {
-            Enum.TryParse(e0, out predefinedType);
+        if (rs.reader.ReadNextEnum(RStepOccurrence.Required, delimiter, out string? sbuf)) {
+            Enum.TryParse(sbuf, out predefinedType);
         }
     }
 

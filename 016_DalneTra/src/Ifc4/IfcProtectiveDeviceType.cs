@@ -48,9 +48,9 @@ public class IfcProtectiveDeviceType : IfcFlowControllerType {
             delimiter = RStepDelimiter.KommaParen;
         }
 
-        if (rs.reader.ReadNextEnum(RStepOccurrence.Required, delimiter, out string? e0)) {
+        if (rs.reader.ReadNextEnum(RStepOccurrence.Required, delimiter, out string? sbuf)) {
             // An unknown enum name leaves zero, treated later as not set.
-            Enum.TryParse(e0, out predefinedType);
+            Enum.TryParse(sbuf, out predefinedType);
         }
     }
 

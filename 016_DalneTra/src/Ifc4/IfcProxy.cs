@@ -45,9 +45,9 @@ public class IfcProxy : IfcProduct {
         RStepDelimiter delimiter = RStepDelimiter.Komma;
 
         // Proxy type is read before the delimiter switch because the tag still follows it.
-        if (rs.reader.ReadNextEnum(RStepOccurrence.Required, delimiter, out string? e0)) {
+        if (rs.reader.ReadNextEnum(RStepOccurrence.Required, delimiter, out string? sbuf)) {
             // An unparsable name leaves zero, which transfer may treat as unset.
-            Enum.TryParse(e0, out proxyType);
+            Enum.TryParse(sbuf, out proxyType);
         }
 
         // The tag is last, so only at the outer level does it close the entity.

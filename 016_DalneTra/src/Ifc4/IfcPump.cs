@@ -45,9 +45,9 @@ public class IfcPump : IfcFlowMovingDevice {
             delimiter = RStepDelimiter.KommaParen;
         }
 
-        if (rs.reader.ReadNextEnum(RStepOccurrence.Optional, delimiter, out string? e0)) {
+        if (rs.reader.ReadNextEnum(RStepOccurrence.Optional, delimiter, out string? sbuf)) {
             // An unknown name keeps zero, which transfer may omit.
-            Enum.TryParse(e0, out predefinedType);
+            Enum.TryParse(sbuf, out predefinedType);
         }
     }
 

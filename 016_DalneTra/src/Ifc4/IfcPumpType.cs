@@ -48,9 +48,9 @@ public class IfcPumpType : IfcFlowMovingDeviceType {
             delimiter = RStepDelimiter.KommaParen;
         }
 
-        if (rs.reader.ReadNextEnum(RStepOccurrence.Required, delimiter, out string? e0)) {
+        if (rs.reader.ReadNextEnum(RStepOccurrence.Required, delimiter, out string? sbuf)) {
             // A failed parse leaves zero even though the attribute is required.
-            Enum.TryParse(e0, out predefinedType);
+            Enum.TryParse(sbuf, out predefinedType);
         }
     }
 

@@ -90,8 +90,8 @@ namespace DalneTra.Ifc4
 			}
 			if (rs.reader.nesting == 0) delim = RStepDelimiter.KommaParen;
 			// RelatedObjectsType is last and at nesting 0 closes the record.
-			if (rs.reader.ReadNextAttrib(RStepOccurrence.Optional, delim, out string? man2))
-                relatedObjectsType = new IfcStrippedOptional(man2);
+			if (rs.reader.ReadNextAttrib(RStepOccurrence.Optional, delim, out string? sbuf))
+                relatedObjectsType = new IfcStrippedOptional(sbuf);
 		}
 
 		public override void ReadStep(IfcReadStruct rs)
@@ -120,8 +120,8 @@ namespace DalneTra.Ifc4
 				rs.reader.ReadListEnd(delim);
 			}
 			if (rs.reader.nesting == 0) delim = RStepDelimiter.KommaParen;
-			if (rs.reader.ReadNextAttrib(RStepOccurrence.Optional, delim, out string? man2))
-                relatedObjectsType = new IfcStrippedOptional(man2);
+			if (rs.reader.ReadNextAttrib(RStepOccurrence.Optional, delim, out string? sbuf))
+                relatedObjectsType = new IfcStrippedOptional(sbuf);
 		}
 		#endregion
 	}

@@ -88,18 +88,18 @@ namespace DalneTra.Ifc4
 			rs.reader.nesting--;
 			RStepDelimiter delim = RStepDelimiter.Komma;
 			//[0]IFCRELINTERFERESELEMENTS
-			if (ReadNextIfcIdOrNamedType(rs, RStepOccurrence.Required, delim, out IfcBase? rhs1))
-				relatingElement = new IfcInterferenceSelect(rhs1);
-			if (ReadNextIfcIdOrNamedType(rs, RStepOccurrence.Required, delim, out IfcBase? rhs2))
-				relatedElement = new IfcInterferenceSelect(rhs2);
+			if (ReadNextIfcIdOrNamedType(rs, RStepOccurrence.Required, delim, out IfcBase? relatingElementValue))
+				relatingElement = new IfcInterferenceSelect(relatingElementValue);
+			if (ReadNextIfcIdOrNamedType(rs, RStepOccurrence.Required, delim, out IfcBase? relatedElementValue))
+				relatedElement = new IfcInterferenceSelect(relatedElementValue);
 			ReadNextIfcId(rs, RStepOccurrence.Optional, delim, ref interferenceGeometry);
-			if (rs.reader.ReadNextAttrib(RStepOccurrence.Optional, delim, out string? man4))
-                interferenceType = new IfcIdentifier(man4);
+			if (rs.reader.ReadNextAttrib(RStepOccurrence.Optional, delim, out string? interferenceTypeText))
+                interferenceType = new IfcIdentifier(interferenceTypeText);
 			// In edition 4 ImpliedOrder is the last field, so it is the one that may close the
 			// record.
 			if (rs.reader.nesting == 0) delim = RStepDelimiter.KommaParen;
-			if (rs.reader.ReadNextAttrib(RStepOccurrence.Required, delim, out string? man5))
-                impliedOrder = new IfcLogical(man5);
+			if (rs.reader.ReadNextAttrib(RStepOccurrence.Required, delim, out string? impliedOrderText))
+                impliedOrder = new IfcLogical(impliedOrderText);
 		}
 
 		public override void ReadStep(IfcReadStruct rs)
@@ -116,17 +116,17 @@ namespace DalneTra.Ifc4
 			rs.reader.nesting--;
 			RStepDelimiter delim = RStepDelimiter.Komma;
 			//[0]IFCRELINTERFERESELEMENTS
-			if (ReadNextIfcIdOrNamedType(rs, RStepOccurrence.Required, delim, out IfcBase? rhs1))
-				relatingElement = new IfcInterferenceSelect(rhs1);
-			if (ReadNextIfcIdOrNamedType(rs, RStepOccurrence.Required, delim, out IfcBase? rhs2))
-				relatedElement = new IfcInterferenceSelect(rhs2);
+			if (ReadNextIfcIdOrNamedType(rs, RStepOccurrence.Required, delim, out IfcBase? relatingElementValue))
+				relatingElement = new IfcInterferenceSelect(relatingElementValue);
+			if (ReadNextIfcIdOrNamedType(rs, RStepOccurrence.Required, delim, out IfcBase? relatedElementValue))
+				relatedElement = new IfcInterferenceSelect(relatedElementValue);
 			ReadNextIfcId(rs, RStepOccurrence.Optional, delim, ref interferenceGeometry);
-			if (rs.reader.ReadNextAttrib(RStepOccurrence.Optional, delim, out string? man4))
-                interferenceType = new IfcIdentifier(man4);
+			if (rs.reader.ReadNextAttrib(RStepOccurrence.Optional, delim, out string? interferenceTypeText))
+                interferenceType = new IfcIdentifier(interferenceTypeText);
 			// In the older edition ImpliedOrder is followed by InterferenceSpace, so it always
 			// expects a comma.
-			if (rs.reader.ReadNextAttrib(RStepOccurrence.Required, delim, out string? man5))
-                impliedOrder = new IfcLogical(man5);
+			if (rs.reader.ReadNextAttrib(RStepOccurrence.Required, delim, out string? impliedOrderText))
+                impliedOrder = new IfcLogical(impliedOrderText);
 			if (rs.reader.nesting == 0) delim = RStepDelimiter.KommaParen;
 			// InterferenceSpace is optional and last; it stays null in edition 4 files.
 			ReadNextIfcId(rs, RStepOccurrence.Optional, delim, ref interferenceSpace);

@@ -52,11 +52,11 @@ public class IfcTrackElement : IfcBuiltElement
 		RStepDelimiter delim = RStepDelimiter.Komma;
 		// PredefinedType is the last attribute and closes the record at the top level.
 		if (rs.reader.nesting == 0) delim = RStepDelimiter.KommaParen;
-		if (rs.reader.ReadNextEnum(RStepOccurrence.Optional, delim, out var enum1))
+		if (rs.reader.ReadNextEnum(RStepOccurrence.Optional, delim, out var sbuf))
 		{
 			// If the enum is absent or unrecognised, predefinedType keeps its default value, which
 			// is indistinguishable from an explicit default.
-			Enum.TryParse(enum1, out predefinedType);
+			Enum.TryParse(sbuf, out predefinedType);
 		}
 	}
 

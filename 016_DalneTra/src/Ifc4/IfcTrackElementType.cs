@@ -59,9 +59,9 @@ public class IfcTrackElementType : IfcBuiltElementType
 		if (rs.reader.nesting == 0) delim = RStepDelimiter.KommaParen;
 		// The attribute is required, but an unknown token leaves the default value because the
 		// TryParse result is not checked.
-		if (rs.reader.ReadNextEnum(RStepOccurrence.Required, delim, out var enum1))
+		if (rs.reader.ReadNextEnum(RStepOccurrence.Required, delim, out var sbuf))
 		{
-			Enum.TryParse(enum1, out predefinedType);
+			Enum.TryParse(sbuf, out predefinedType);
 		}
 	}
 
