@@ -75,12 +75,12 @@ namespace DalneTra.Ifc4
             rs.reader.nesting++;
             base.ReadStep(rs);
             rs.reader.nesting--;
-            RStepDelimiter del1 = RStepDelimiter.Komma;
+            RStepDelimiter delimiter = RStepDelimiter.Komma;
             // Only the outermost class reads the last attribute, so only it expects the record's
             // closing parenthesis after it.
             if (rs.reader.nesting == 0)
-                del1 = RStepDelimiter.KommaParen;
-            if (rs.reader.ReadNextEnum(RStepOccurrence.Optional, del1, out string predefinedTypeString))
+                delimiter = RStepDelimiter.KommaParen;
+            if (rs.reader.ReadNextEnum(RStepOccurrence.Optional, delimiter, out string predefinedTypeString))
             {
                 // An unparsable or unknown enum name leaves predefinedType at its default value
                 // (0) instead of throwing.

@@ -58,19 +58,19 @@ namespace DalneTra.Ifc4
             rs.reader.nesting++;
             base.ReadStep(rs);
             rs.reader.nesting--;
-            RStepDelimiter del1 = RStepDelimiter.Komma;
+            RStepDelimiter delimiter = RStepDelimiter.Komma;
             // Name is optional, so a missing value leaves name null.
-            if (rs.reader.ReadNextAttrib(RStepOccurrence.Optional, del1, out string name))
+            if (rs.reader.ReadNextAttrib(RStepOccurrence.Optional, delimiter, out string name))
                 this.name = new IfcLabel(name);
             // The font may be an instance reference or a typed value, and is wrapped in the select
             // type whichever it is.
-            if (ReadNextIfcIdOrNamedType(rs, RStepOccurrence.Required, del1, out IfcBase? curveStyleFont))
+            if (ReadNextIfcIdOrNamedType(rs, RStepOccurrence.Required, delimiter, out IfcBase? curveStyleFont))
                 this.curveStyleFont = new IfcCurveStyleFontSelect(curveStyleFont!);
             // CurveFontScaling is last, so only the outermost class expects the record's closing
             // parenthesis after it.
             if (rs.reader.nesting == 0)
-                del1 = RStepDelimiter.KommaParen;
-            if (rs.reader.ReadNextAttrib(RStepOccurrence.Required, del1, out string curveFontScaling))
+                delimiter = RStepDelimiter.KommaParen;
+            if (rs.reader.ReadNextAttrib(RStepOccurrence.Required, delimiter, out string curveFontScaling))
                 this.curveFontScaling = new IfcPositiveRatioMeasure(curveFontScaling);
         }
 
@@ -84,14 +84,14 @@ namespace DalneTra.Ifc4
             rs.reader.nesting++;
             base.ReadStep(rs);
             rs.reader.nesting--;
-            RStepDelimiter del1 = RStepDelimiter.Komma;
-            if (rs.reader.ReadNextAttrib(RStepOccurrence.Optional, del1, out string name))
+            RStepDelimiter delimiter = RStepDelimiter.Komma;
+            if (rs.reader.ReadNextAttrib(RStepOccurrence.Optional, delimiter, out string name))
                 this.name = new IfcLabel(name);
-            if (ReadNextIfcIdOrNamedType(rs, RStepOccurrence.Required, del1, out IfcBase? curveStyleFont))
+            if (ReadNextIfcIdOrNamedType(rs, RStepOccurrence.Required, delimiter, out IfcBase? curveStyleFont))
                 this.curveStyleFont = new IfcCurveStyleFontSelect(curveStyleFont!);
             if (rs.reader.nesting == 0)
-                del1 = RStepDelimiter.KommaParen;
-            if (rs.reader.ReadNextAttrib(RStepOccurrence.Required, del1, out string curveFontScaling))
+                delimiter = RStepDelimiter.KommaParen;
+            if (rs.reader.ReadNextAttrib(RStepOccurrence.Required, delimiter, out string curveFontScaling))
                 this.curveFontScaling = new IfcPositiveRatioMeasure(curveFontScaling);
         }
     }

@@ -76,8 +76,8 @@ namespace DalneTra.Ifc4
         /// </summary>
         public void ReadStep4(IfcReadStruct rs)
         {
-            RStepDelimiter del1 = RStepDelimiter.Komma;
-            if (rs.reader.ReadListBegin(RStepOccurrence.Required, del1))
+            RStepDelimiter delimiter = RStepDelimiter.Komma;
+            if (rs.reader.ReadListBegin(RStepOccurrence.Required, delimiter))
             {
                 this.elements = new SetOf_IfcDerivedUnitElement_1_n();
                 bool listEnd = false;
@@ -88,16 +88,16 @@ namespace DalneTra.Ifc4
                     if (ReadIfcId(rs, RStepOccurrence.Optional, RStepDelimiter.KommaParen, out IfcId? elements, ref listEnd))
                         this.elements.Add(elements!);
                 }
-                rs.reader.ReadListEnd(del1);
+                rs.reader.ReadListEnd(delimiter);
             }
-            if (rs.reader.ReadNextEnum(RStepOccurrence.Required, del1, out string unitTypeString))
+            if (rs.reader.ReadNextEnum(RStepOccurrence.Required, delimiter, out string unitTypeString))
             {
                 // An unknown unit type name leaves unitType at its default instead of failing.
                 System.Enum.TryParse<IfcDerivedUnitEnum>(unitTypeString, out unitType);
             }
             if (rs.reader.nesting == 0)
-                del1 = RStepDelimiter.KommaParen;
-            if (rs.reader.ReadNextAttrib(RStepOccurrence.Optional, del1, out string userDefinedType))
+                delimiter = RStepDelimiter.KommaParen;
+            if (rs.reader.ReadNextAttrib(RStepOccurrence.Optional, delimiter, out string userDefinedType))
                 this.userDefinedType = new IfcLabel(userDefinedType);
         }
 
@@ -108,8 +108,8 @@ namespace DalneTra.Ifc4
                 ReadStep4(rs);
                 return;
             }
-            RStepDelimiter del1 = RStepDelimiter.Komma;
-            if (rs.reader.ReadListBegin(RStepOccurrence.Required, del1))
+            RStepDelimiter delimiter = RStepDelimiter.Komma;
+            if (rs.reader.ReadListBegin(RStepOccurrence.Required, delimiter))
             {
                 this.elements = new SetOf_IfcDerivedUnitElement_1_n();
                 bool listEnd = false;
@@ -118,20 +118,20 @@ namespace DalneTra.Ifc4
                     if (ReadIfcId(rs, RStepOccurrence.Optional, RStepDelimiter.KommaParen, out IfcId? elements, ref listEnd))
                         this.elements.Add(elements!);
                 }
-                rs.reader.ReadListEnd(del1);
+                rs.reader.ReadListEnd(delimiter);
             }
-            if (rs.reader.ReadNextEnum(RStepOccurrence.Required, del1, out string unitTypeString))
+            if (rs.reader.ReadNextEnum(RStepOccurrence.Required, delimiter, out string unitTypeString))
             {
                 System.Enum.TryParse<IfcDerivedUnitEnum>(unitTypeString, out unitType);
             }
             // Outside schema 4 UserDefinedType is followed by Name, so it always ends with a
             // comma.
-            if (rs.reader.ReadNextAttrib(RStepOccurrence.Optional, del1, out string userDefinedType))
+            if (rs.reader.ReadNextAttrib(RStepOccurrence.Optional, delimiter, out string userDefinedType))
                 this.userDefinedType = new IfcLabel(userDefinedType);
             // Name is last here, so only it may end with the closing parenthesis.
             if (rs.reader.nesting == 0)
-                del1 = RStepDelimiter.KommaParen;
-            if (rs.reader.ReadNextAttrib(RStepOccurrence.Optional, del1, out string name))
+                delimiter = RStepDelimiter.KommaParen;
+            if (rs.reader.ReadNextAttrib(RStepOccurrence.Optional, delimiter, out string name))
                 this.name = new IfcLabel(name);
         }
     }

@@ -66,8 +66,8 @@ namespace DalneTra.Ifc4
             rs.reader.nesting++;
             base.ReadStep(rs);
             rs.reader.nesting--;
-            RStepDelimiter del1 = RStepDelimiter.Komma;
-            if (rs.reader.ReadListBegin(RStepOccurrence.Required, del1))
+            RStepDelimiter delimiter = RStepDelimiter.Komma;
+            if (rs.reader.ReadListBegin(RStepOccurrence.Required, delimiter))
             {
                 fillStyles = new SetOf_IfcFillStyleSelect_1_n();
                 bool listEnd = false;
@@ -78,14 +78,14 @@ namespace DalneTra.Ifc4
                     if (ReadIfcIdOrNamedType(rs, RStepOccurrence.Optional, RStepDelimiter.KommaParen, out IfcBase? fillStyles, ref listEnd))
                         this.fillStyles.Add(new IfcFillStyleSelect(fillStyles!));
                 }
-                rs.reader.ReadListEnd(del1);
+                rs.reader.ReadListEnd(delimiter);
             }
             // ModelOrDraughting is last, so the outermost class expects the closing parenthesis
             // after it.
             if (rs.reader.nesting == 0)
-                del1 = RStepDelimiter.KommaParen;
+                delimiter = RStepDelimiter.KommaParen;
             // Optional; if absent, modelOrDraughting stays null.
-            if (rs.reader.ReadNextAttrib(RStepOccurrence.Optional, del1, out string modelOrDraughting))
+            if (rs.reader.ReadNextAttrib(RStepOccurrence.Optional, delimiter, out string modelOrDraughting))
                 this.modelOrDraughting = new IfcBoolean(modelOrDraughting);
         }
 
@@ -99,8 +99,8 @@ namespace DalneTra.Ifc4
             rs.reader.nesting++;
             base.ReadStep(rs);
             rs.reader.nesting--;
-            RStepDelimiter del1 = RStepDelimiter.Komma;
-            if (rs.reader.ReadListBegin(RStepOccurrence.Required, del1))
+            RStepDelimiter delimiter = RStepDelimiter.Komma;
+            if (rs.reader.ReadListBegin(RStepOccurrence.Required, delimiter))
             {
                 fillStyles = new SetOf_IfcFillStyleSelect_1_n();
                 bool listEnd = false;
@@ -109,11 +109,11 @@ namespace DalneTra.Ifc4
                     if (ReadIfcIdOrNamedType(rs, RStepOccurrence.Optional, RStepDelimiter.KommaParen, out IfcBase? fillStyles, ref listEnd))
                         this.fillStyles.Add(new IfcFillStyleSelect(fillStyles!));
                 }
-                rs.reader.ReadListEnd(del1);
+                rs.reader.ReadListEnd(delimiter);
             }
             if (rs.reader.nesting == 0)
-                del1 = RStepDelimiter.KommaParen;
-            if (rs.reader.ReadNextAttrib(RStepOccurrence.Optional, del1, out string modelOrDraughting))
+                delimiter = RStepDelimiter.KommaParen;
+            if (rs.reader.ReadNextAttrib(RStepOccurrence.Optional, delimiter, out string modelOrDraughting))
                 this.modelOrDraughting = new IfcBoolean(modelOrDraughting);
         }
     }

@@ -40,13 +40,13 @@ namespace DalneTra.Ifc4
          rs.reader.nesting++;
          base.ReadStep(rs);
          rs.reader.nesting--;
-         RStepDelimiter dlm1 = RStepDelimiter.Komma;
+         RStepDelimiter delimiter = RStepDelimiter.Komma;
          // The last attribute of the outermost class is followed by the closing paren, not a
          // comma.
-         if(rs.reader.nesting == 0) dlm1 = RStepDelimiter.KommaParen;
+         if(rs.reader.nesting == 0) delimiter = RStepDelimiter.KommaParen;
          IfcBase ni;
          // The reference is kept only when present; otherwise relatingDocument stays null.
-         if(ReadNextIfcIdOrNamedType(rs, RStepOccurrence.Required, dlm1, out ni))
+         if(ReadNextIfcIdOrNamedType(rs, RStepOccurrence.Required, delimiter, out ni))
             relatingDocument = new IfcDocumentSelect(ni);
       }
    }

@@ -40,12 +40,12 @@ namespace DalneTra.Ifc4
          rs.reader.nesting++;
          base.ReadStep(rs);
          rs.reader.nesting--;
-         RStepDelimiter dlm1 = RStepDelimiter.Komma;
+         RStepDelimiter delimiter = RStepDelimiter.Komma;
          // At nesting 0 this is the record's last attribute, so it ends with the closing paren.
-         if(rs.reader.nesting == 0) dlm1 = RStepDelimiter.KommaParen;
+         if(rs.reader.nesting == 0) delimiter = RStepDelimiter.KommaParen;
          IfcBase ni;
          // On a failed read relatingLibrary is left null and callers must check for it.
-         if(ReadNextIfcIdOrNamedType(rs, RStepOccurrence.Required, dlm1, out ni))
+         if(ReadNextIfcIdOrNamedType(rs, RStepOccurrence.Required, delimiter, out ni))
             relatingLibrary = new IfcLibrarySelect(ni);
       }
    }

@@ -51,11 +51,11 @@ namespace DalneTra.Ifc4
          rs.reader.nesting++;
          base.ReadStep(rs);
          rs.reader.nesting--;
-         RStepDelimiter dlm1 = RStepDelimiter.Komma;
+         RStepDelimiter delimiter = RStepDelimiter.Komma;
          // At nesting 0 the profile reference is the record's last attribute and is followed by
          // the paren.
-         if(rs.reader.nesting == 0) dlm1 = RStepDelimiter.KommaParen;
-         ReadNextIfcId(rs, RStepOccurrence.Required, dlm1, ref relatingProfileDef);
+         if(rs.reader.nesting == 0) delimiter = RStepDelimiter.KommaParen;
+         ReadNextIfcId(rs, RStepOccurrence.Required, delimiter, ref relatingProfileDef);
       }
    }
 }

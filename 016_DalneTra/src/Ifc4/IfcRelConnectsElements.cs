@@ -81,14 +81,14 @@ namespace DalneTra.Ifc4
          rs.reader.nesting++;
          base.ReadStep(rs);
          rs.reader.nesting--;
-         RStepDelimiter dlm1 = RStepDelimiter.Komma;
+         RStepDelimiter delimiter = RStepDelimiter.Komma;
          // The geometry may be omitted in the file, leaving connectionGeometry null.
-         ReadNextIfcId(rs, RStepOccurrence.Optional, dlm1, ref connectionGeometry);
-         ReadNextIfcId(rs, RStepOccurrence.Required, dlm1, ref relatingElement);
+         ReadNextIfcId(rs, RStepOccurrence.Optional, delimiter, ref connectionGeometry);
+         ReadNextIfcId(rs, RStepOccurrence.Required, delimiter, ref relatingElement);
          // The delimiter switches only before the final attribute, because earlier ones are always
          // followed by a comma.
-         if(rs.reader.nesting == 0) dlm1 = RStepDelimiter.KommaParen;
-         ReadNextIfcId(rs, RStepOccurrence.Required, dlm1, ref relatedElement);
+         if(rs.reader.nesting == 0) delimiter = RStepDelimiter.KommaParen;
+         ReadNextIfcId(rs, RStepOccurrence.Required, delimiter, ref relatedElement);
       }
    }
 }

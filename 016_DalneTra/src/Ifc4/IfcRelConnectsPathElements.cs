@@ -73,41 +73,41 @@ namespace DalneTra.Ifc4
          rs.reader.nesting++;
          base.ReadStep(rs);
          rs.reader.nesting--;
-         RStepDelimiter dlm1 = RStepDelimiter.Komma;
+         RStepDelimiter delimiter = RStepDelimiter.Komma;
          string tmp;
-         // Items inside the list are separated by commas and the last is followed by ")"; last1 is
+         // Items inside the list are separated by commas and the last is followed by ")"; listAtEnd is
          // set when that paren is reached.
-         if(rs.reader.ReadListBegin(RStepOccurrence.Required, dlm1))
+         if(rs.reader.ReadListBegin(RStepOccurrence.Required, delimiter))
          {
             relatingPriorities = new ListOf_IfcInteger_0_n();
-            bool last1 = false;
-            while (!last1)
+            bool listAtEnd = false;
+            while (!listAtEnd)
             {
                // An item that cannot be read is skipped but the loop continues until the closing
                // paren.
-               if(rs.reader.ReadAttrib(RStepOccurrence.Optional, RStepDelimiter.KommaParen, out tmp, ref last1))
+               if(rs.reader.ReadAttrib(RStepOccurrence.Optional, RStepDelimiter.KommaParen, out tmp, ref listAtEnd))
                   relatingPriorities.Add(new IfcInteger(tmp));
             }
-            rs.reader.ReadListEnd(dlm1);
+            rs.reader.ReadListEnd(delimiter);
          }
-         if(rs.reader.ReadListBegin(RStepOccurrence.Required, dlm1))
+         if(rs.reader.ReadListBegin(RStepOccurrence.Required, delimiter))
          {
             relatedPriorities = new ListOf_IfcInteger_0_n();
-            bool last1 = false;
-            while (!last1)
+            bool listAtEnd = false;
+            while (!listAtEnd)
             {
-               if(rs.reader.ReadAttrib(RStepOccurrence.Optional, RStepDelimiter.KommaParen, out tmp, ref last1))
+               if(rs.reader.ReadAttrib(RStepOccurrence.Optional, RStepDelimiter.KommaParen, out tmp, ref listAtEnd))
                   relatedPriorities.Add(new IfcInteger(tmp));
             }
-            rs.reader.ReadListEnd(dlm1);
+            rs.reader.ReadListEnd(delimiter);
          }
          // If parsing fails, TryParse leaves the field at the enum's default value.
-         if(rs.reader.ReadNextEnum(RStepOccurrence.Required, dlm1, out tmp))
+         if(rs.reader.ReadNextEnum(RStepOccurrence.Required, delimiter, out tmp))
             Enum.TryParse(tmp, out relatedConnectionType);
          // Only the second enum can be the record's last attribute, so the delimiter is switched
          // just before it.
-         if(rs.reader.nesting == 0) dlm1 = RStepDelimiter.KommaParen;
-         if(rs.reader.ReadNextEnum(RStepOccurrence.Required, dlm1, out tmp))
+         if(rs.reader.nesting == 0) delimiter = RStepDelimiter.KommaParen;
+         if(rs.reader.ReadNextEnum(RStepOccurrence.Required, delimiter, out tmp))
             Enum.TryParse(tmp, out relatingConnectionType);
       }
    }

@@ -63,10 +63,10 @@ namespace DalneTra.Ifc4
          rs.reader.nesting++;
          base.ReadStep(rs);
          rs.reader.nesting--;
-         RStepDelimiter dlm1 = RStepDelimiter.Komma;
-         ReadNextIfcId(rs, RStepOccurrence.Required, dlm1, ref relatingPort);
-         if(rs.reader.nesting == 0) dlm1 = RStepDelimiter.KommaParen;
-         ReadNextIfcId(rs, RStepOccurrence.Required, dlm1, ref relatedElement);
+         RStepDelimiter delimiter = RStepDelimiter.Komma;
+         ReadNextIfcId(rs, RStepOccurrence.Required, delimiter, ref relatingPort);
+         if(rs.reader.nesting == 0) delimiter = RStepDelimiter.KommaParen;
+         ReadNextIfcId(rs, RStepOccurrence.Required, delimiter, ref relatedElement);
       }
    }
 }

@@ -76,13 +76,13 @@ namespace DalneTra.Ifc4
          rs.reader.nesting++;
          base.ReadStep(rs);
          rs.reader.nesting--;
-         RStepDelimiter dlm1 = RStepDelimiter.Komma;
-         ReadNextIfcId(rs, RStepOccurrence.Required, dlm1, ref relatingPort);
-         ReadNextIfcId(rs, RStepOccurrence.Required, dlm1, ref relatedPort);
+         RStepDelimiter delimiter = RStepDelimiter.Komma;
+         ReadNextIfcId(rs, RStepOccurrence.Required, delimiter, ref relatingPort);
+         ReadNextIfcId(rs, RStepOccurrence.Required, delimiter, ref relatedPort);
          // The optional realizing element is the last attribute and is followed by the paren at
          // nesting 0.
-         if(rs.reader.nesting == 0) dlm1 = RStepDelimiter.KommaParen;
-         ReadNextIfcId(rs, RStepOccurrence.Optional, dlm1, ref realizingElement);
+         if(rs.reader.nesting == 0) delimiter = RStepDelimiter.KommaParen;
+         ReadNextIfcId(rs, RStepOccurrence.Optional, delimiter, ref realizingElement);
       }
    }
 }

@@ -55,13 +55,13 @@ namespace DalneTra.Ifc4
          rs.reader.nesting++;
          base.ReadStep(rs);
          rs.reader.nesting--;
-         RStepDelimiter dlm1 = RStepDelimiter.Komma;
+         RStepDelimiter delimiter = RStepDelimiter.Komma;
          IfcBase ni;
-         if(ReadNextIfcIdOrNamedType(rs, RStepOccurrence.Required, dlm1, out ni))
+         if(ReadNextIfcIdOrNamedType(rs, RStepOccurrence.Required, delimiter, out ni))
             relatingElement = new IfcStructuralActivityAssignmentSelect(ni);
          // The activity id is this record's last attribute when the class is outermost.
-         if(rs.reader.nesting == 0) dlm1 = RStepDelimiter.KommaParen;
-         ReadNextIfcId(rs, RStepOccurrence.Required, dlm1, ref relatedStructuralActivity);
+         if(rs.reader.nesting == 0) delimiter = RStepDelimiter.KommaParen;
+         ReadNextIfcId(rs, RStepOccurrence.Required, delimiter, ref relatedStructuralActivity);
       }
    }
 }

@@ -120,20 +120,20 @@ namespace DalneTra.Ifc4
          rs.reader.nesting++;
          base.ReadStep(rs);
          rs.reader.nesting--;
-         RStepDelimiter dlm1 = RStepDelimiter.Komma;
-         ReadNextIfcId(rs, RStepOccurrence.Required, dlm1, ref relatingStructuralMember);
-         ReadNextIfcId(rs, RStepOccurrence.Required, dlm1, ref relatedStructuralConnection);
-         ReadNextIfcId(rs, RStepOccurrence.Optional, dlm1, ref appliedCondition);
-         ReadNextIfcId(rs, RStepOccurrence.Optional, dlm1, ref additionalConditions);
+         RStepDelimiter delimiter = RStepDelimiter.Komma;
+         ReadNextIfcId(rs, RStepOccurrence.Required, delimiter, ref relatingStructuralMember);
+         ReadNextIfcId(rs, RStepOccurrence.Required, delimiter, ref relatedStructuralConnection);
+         ReadNextIfcId(rs, RStepOccurrence.Optional, delimiter, ref appliedCondition);
+         ReadNextIfcId(rs, RStepOccurrence.Optional, delimiter, ref additionalConditions);
          string tmp;
          // The length is parsed from raw text only when present; otherwise supportedLength stays
          // null.
-         if(rs.reader.ReadNextAttrib(RStepOccurrence.Optional, dlm1, out tmp))
+         if(rs.reader.ReadNextAttrib(RStepOccurrence.Optional, delimiter, out tmp))
             supportedLength = new IfcLengthMeasure(tmp);
          // Only the coordinate system can end the record, so the delimiter switches just before
          // it.
-         if(rs.reader.nesting == 0) dlm1 = RStepDelimiter.KommaParen;
-         ReadNextIfcId(rs, RStepOccurrence.Optional, dlm1, ref conditionCoordinateSystem);
+         if(rs.reader.nesting == 0) delimiter = RStepDelimiter.KommaParen;
+         ReadNextIfcId(rs, RStepOccurrence.Optional, delimiter, ref conditionCoordinateSystem);
       }
    }
 }

@@ -51,25 +51,25 @@ namespace DalneTra.Ifc4
          rs.reader.nesting++;
          base.ReadStep(rs);
          rs.reader.nesting--;
-         RStepDelimiter dlm1 = RStepDelimiter.Komma;
-         // Ids are added until the closing paren sets last1; ids that cannot be read are skipped.
-         if(rs.reader.ReadListBegin(RStepOccurrence.Required, dlm1))
+         RStepDelimiter delimiter = RStepDelimiter.Komma;
+         // Ids are added until the closing paren sets listAtEnd; ids that cannot be read are skipped.
+         if(rs.reader.ReadListBegin(RStepOccurrence.Required, delimiter))
          {
             realizingElements = new SetOf_IfcElement_1_n();
-            bool last1 = false;
-            while (!last1)
+            bool listAtEnd = false;
+            while (!listAtEnd)
             {
                IfcId tmpId;
-               if(IfcEntity.ReadIfcId(rs, RStepOccurrence.Optional, RStepDelimiter.KommaParen, out tmpId, ref last1))
+               if(IfcEntity.ReadIfcId(rs, RStepOccurrence.Optional, RStepDelimiter.KommaParen, out tmpId, ref listAtEnd))
                   realizingElements.Add(tmpId);
             }
-            rs.reader.ReadListEnd(dlm1);
+            rs.reader.ReadListEnd(delimiter);
          }
          // The label is the final attribute, so it takes the closing paren at nesting 0.
-         if(rs.reader.nesting == 0) dlm1 = RStepDelimiter.KommaParen;
+         if(rs.reader.nesting == 0) delimiter = RStepDelimiter.KommaParen;
          string tmp;
          // An omitted label leaves connectionType null.
-         if(rs.reader.ReadNextAttrib(RStepOccurrence.Optional, dlm1, out tmp))
+         if(rs.reader.ReadNextAttrib(RStepOccurrence.Optional, delimiter, out tmp))
             connectionType = new IfcLabel(tmp);
       }
    }

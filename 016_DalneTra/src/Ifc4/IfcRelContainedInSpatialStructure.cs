@@ -60,24 +60,24 @@ namespace DalneTra.Ifc4
          rs.reader.nesting++;
          base.ReadStep(rs);
          rs.reader.nesting--;
-         RStepDelimiter dlm1 = RStepDelimiter.Komma;
-         // Ids are read until last1 marks the closing paren; an id that cannot be read is dropped
+         RStepDelimiter delimiter = RStepDelimiter.Komma;
+         // Ids are read until listAtEnd marks the closing paren; an id that cannot be read is dropped
          // from the set.
-         if(rs.reader.ReadListBegin(RStepOccurrence.Required, dlm1))
+         if(rs.reader.ReadListBegin(RStepOccurrence.Required, delimiter))
          {
             relatedElements = new SetOf_IfcProduct_1_n();
-            bool last1 = false;
-            while (!last1)
+            bool listAtEnd = false;
+            while (!listAtEnd)
             {
                IfcId tmpId;
-               if(IfcEntity.ReadIfcId(rs, RStepOccurrence.Optional, RStepDelimiter.KommaParen, out tmpId, ref last1))
+               if(IfcEntity.ReadIfcId(rs, RStepOccurrence.Optional, RStepDelimiter.KommaParen, out tmpId, ref listAtEnd))
                   relatedElements.Add(tmpId);
             }
-            rs.reader.ReadListEnd(dlm1);
+            rs.reader.ReadListEnd(delimiter);
          }
          // The structure id ends the record when this class is outermost.
-         if(rs.reader.nesting == 0) dlm1 = RStepDelimiter.KommaParen;
-         ReadNextIfcId(rs, RStepOccurrence.Required, dlm1, ref relatingStructure);
+         if(rs.reader.nesting == 0) delimiter = RStepDelimiter.KommaParen;
+         ReadNextIfcId(rs, RStepOccurrence.Required, delimiter, ref relatingStructure);
       }
    }
 }
