@@ -68,8 +68,8 @@ namespace DalneTra.Ifc2x3
                 // The loop ends only when ReadIfcId reports the end of the list through nullList,
                 // so an empty list still yields an empty set rather than null.
                 while (!nullList)
-                    if (ReadIfcId(rs, RStepOccurrence.Optional, RStepDelimiter.KommaParen, out IfcId id1, ref nullList))
-                        relatedElements.Add(id1);
+                    if (ReadIfcId(rs, RStepOccurrence.Optional, RStepDelimiter.KommaParen, out IfcId elementId, ref nullList))
+                        relatedElements.Add(elementId);
                 rs.reader.ReadListEnd(deli);
             }
             // Only the outermost class reads the last attribute with the closing parenthesis; a

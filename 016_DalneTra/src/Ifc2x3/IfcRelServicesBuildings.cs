@@ -66,8 +66,8 @@ namespace DalneTra.Ifc2x3
                 // Ends only when ReadIfcId sets nullList at the end of the list; items that fail
                 // to read are skipped rather than stored.
                 while (!nullList)
-                    if (ReadIfcId(rs, RStepOccurrence.Optional, RStepDelimiter.KommaParen, out IfcId id1, ref nullList))
-                        relatedBuildings.Add(id1);
+                    if (ReadIfcId(rs, RStepOccurrence.Optional, RStepDelimiter.KommaParen, out IfcId buildingId, ref nullList))
+                        relatedBuildings.Add(buildingId);
                 rs.reader.ReadListEnd(deli);
             }
         }

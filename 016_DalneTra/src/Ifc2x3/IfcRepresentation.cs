@@ -75,8 +75,8 @@ namespace DalneTra.Ifc2x3
                 // Loops until the reader signals the end of the list; an empty list yields an
                 // empty set.
                 while (!nullList)
-                    if (ReadIfcId(rs, RStepOccurrence.Optional, RStepDelimiter.KommaParen, out IfcId id1, ref nullList))
-                        items.Add(id1);
+                    if (ReadIfcId(rs, RStepOccurrence.Optional, RStepDelimiter.KommaParen, out IfcId itemId, ref nullList))
+                        items.Add(itemId);
                 rs.reader.ReadListEnd(deli);
             }
         }

@@ -47,8 +47,8 @@ namespace DalneTra.Ifc2x3
             RStepDelimiter deli = RStepDelimiter.Komma;
             // The origin is a select, so it may arrive either as an id or as a named typed value,
             // and both are wrapped in the same placement type.
-            if (ReadNextIfcIdOrNamedType(rs, RStepOccurrence.Required, deli, out IfcBase base1))
-                mappingOrigin = new IfcAxis2Placement(base1);
+            if (ReadNextIfcIdOrNamedType(rs, RStepOccurrence.Required, deli, out IfcBase mappingOriginValue))
+                mappingOrigin = new IfcAxis2Placement(mappingOriginValue);
             // The mapped representation is the last attribute and takes the closing delimiter at
             // the outermost level.
             if (rs.reader.nesting == 0) deli = RStepDelimiter.KommaParen;
