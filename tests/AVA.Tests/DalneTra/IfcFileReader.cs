@@ -180,7 +180,7 @@ namespace AVA.Tests.DalneTra
         public override void AddTypeReal(string name, double wert, string ifcTypeString) => Current.Values[name] = wert;
         public override void AddTypeInt(string name, int wert, string ifcTypeString) => Current.Values[name] = wert;
         public override void AddTypeBoolean(string name, bool wert, string ifcTypeString) => Current.Values[name] = wert;
-        public override void AddTypeLogical(string name, LogicalEnum wer, string ifcTypeString) => Current.Values[name] = wer;
+        public override void AddTypeLogical(string name, LogicalEnum wert, string ifcTypeString) => Current.Values[name] = wert;
 
         public override bool PropertyDefinitionBegin(string ifcType, string name)
         {
