@@ -47,7 +47,7 @@ namespace DalneTra.Ifc4
                 bool attribfirst = true;
                 // Cast is needed because the outer list is iterated as untyped items. An element
                 // of any other type would throw here.
-                foreach (var l1 in ControlPointsList.Cast<ListOf_IfcCartesianPoint_2_n>())
+                foreach (var row in ControlPointsList.Cast<ListOf_IfcCartesianPoint_2_n>())
                 {
                     // attribfirst separates the rows with ", ", while first separates the points
                     // within one row.
@@ -56,7 +56,7 @@ namespace DalneTra.Ifc4
                     attribfirst = false;
                     Console.Write("(");
                     bool first = true;
-                    foreach (var point in l1)
+                    foreach (var point in row)
                     {
                         DebugIfcId(point, ref first);
                     }
@@ -144,16 +144,16 @@ namespace DalneTra.Ifc4
                     last = true;
                     if (rs.reader.ReadListBegin(RStepOccurrence.Required, delimiter))
                     {
-                        ListOf_IfcCartesianPoint_2_n l1 = new ListOf_IfcCartesianPoint_2_n();
+                        ListOf_IfcCartesianPoint_2_n row = new ListOf_IfcCartesianPoint_2_n();
                         bool lastList1 = false;
                         while (!lastList1)
                         {
                             if (ReadIfcId(rs, RStepOccurrence.Optional, RStepDelimiter.KommaParen, out var id, ref lastList1))
                             {
-                                l1.Add(id);
+                                row.Add(id);
                             }
                         }
-                        controlPointsList.Add(l1);
+                        controlPointsList.Add(row);
                         // ReadListEndList reports whether the outer list closes after this row.
                         // That result is what keeps the loop going or ends it.
                         last = rs.reader.ReadListEndList(RStepDelimiter.KommaParen);

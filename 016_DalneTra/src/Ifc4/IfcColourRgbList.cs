@@ -54,16 +54,16 @@ namespace DalneTra.Ifc4
 				bool first1 = true;
 				// Each inner list is printed as one parenthesised group, so two colours come out
 				// as "(r, g, b), (r, g, b)".
-				foreach(ListOf_IfcNormalisedRatioMeasure_3_3 l2 in ColourList.Cast<ListOf_IfcNormalisedRatioMeasure_3_3>())
+				foreach(ListOf_IfcNormalisedRatioMeasure_3_3 colour in ColourList.Cast<ListOf_IfcNormalisedRatioMeasure_3_3>())
 				{
 					if(first1 == false)
 						Console.Write(", ");
 					first1 = false;
 					Console.Write("(");
 					bool first2 = true;
-					foreach(IfcNormalisedRatioMeasure l1 in l2.Cast<IfcNormalisedRatioMeasure>())
+					foreach(IfcNormalisedRatioMeasure component in colour.Cast<IfcNormalisedRatioMeasure>())
 					{
-						DebugType(l1, ref first2);
+						DebugType(component, ref first2);
 					}
 					Console.Write(")");
 				}

@@ -200,10 +200,10 @@ namespace DalneTra.Ifc4
 				int nestingBefore = ts.nestingProperty;
 				ts.nestingProperty = 0;     // not needed any more for IfcId
 
-				foreach(IfcId l1 in HasProperties)
+				foreach(IfcId propertyId in HasProperties)
 				{
 					// Ids that do not resolve to an entity are skipped without error.
-					Core.IfcEntity p = ifcDB.GetEntity(l1.DbId);
+					Core.IfcEntity p = ifcDB.GetEntity(propertyId.DbId);
 					if(p != null)
 						p.TransferData(ts);
 				}
