@@ -108,11 +108,11 @@ namespace DalneTra.Ifc2x3
                 bool complete = false;
                 while (!complete)
                 {
-                    IfcId obj;
+                    IfcId relaxationId;
                     // Each element is followed by a comma or the list's closing parenthesis;
                     // complete turns true once the closing parenthesis is reached.
-                    if (IfcEntity.ReadIfcId(rs, RStepOccurrence.Optional, RStepDelimiter.KommaParen, out obj, ref complete))
-                        relaxations.Add(obj);
+                    if (IfcEntity.ReadIfcId(rs, RStepOccurrence.Optional, RStepDelimiter.KommaParen, out relaxationId, ref complete))
+                        relaxations.Add(relaxationId);
                 }
                 // Consumes the separator after the list, which is the entity's closing parenthesis
                 // when this class is outermost.

@@ -58,11 +58,11 @@ namespace DalneTra.Ifc2x3
             // parenthesis after it.
             if (rs.reader.nesting == 0)
                 delimiter = RStepDelimiter.KommaParen;
-            IfcBase obj;
+            IfcBase selection;
             // The select wraps either an entity reference or an inline typed value, whichever the
             // reader found.
-            if (ReadNextIfcIdOrNamedType(rs, RStepOccurrence.Required, delimiter, out obj))
-                dataValue = new IfcMetricValueSelect(obj);
+            if (ReadNextIfcIdOrNamedType(rs, RStepOccurrence.Required, delimiter, out selection))
+                dataValue = new IfcMetricValueSelect(selection);
         }
     }
 }

@@ -275,11 +275,11 @@ namespace DalneTra.Ifc2x3
 			if (rs.reader.ReadNextAttrib(RStepOccurrence.Optional, delimiter, out attrib))
 				revision = new IfcLabel(attrib);
 			// 9. DocumentOwner : OPTIONAL IfcActorSelect
-			IfcBase obj;
+			IfcBase actor;
 			// The select may be given either as a reference (#n) or as a typed value, so both
 			// forms are accepted.
-			if (ReadNextIfcIdOrNamedType(rs, RStepOccurrence.Optional, delimiter, out obj))
-				documentOwner = new IfcActorSelect(obj);
+			if (ReadNextIfcIdOrNamedType(rs, RStepOccurrence.Optional, delimiter, out actor))
+				documentOwner = new IfcActorSelect(actor);
 			// 10. Editors : OPTIONAL SET [1:?] OF IfcActorSelect
 			if (rs.reader.ReadListBegin(RStepOccurrence.Optional, delimiter))
 			{
@@ -288,9 +288,9 @@ namespace DalneTra.Ifc2x3
 				while (!readEnd)
 				{
 					if (ReadIfcIdOrNamedType(rs, RStepOccurrence.Optional, RStepDelimiter.KommaParen,
-						out obj, ref readEnd))
+						out actor, ref readEnd))
 					{
-						editors.Add(new IfcActorSelect(obj));
+						editors.Add(new IfcActorSelect(actor));
 					}
 				}
 				rs.reader.ReadListEnd(delimiter);
