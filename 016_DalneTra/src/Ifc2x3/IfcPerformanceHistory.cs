@@ -53,9 +53,9 @@ namespace DalneTra.Ifc2x3
 			if (rs.reader.nesting == 0)
 				delim = RStepDelimiter.KommaParen;
 
-			string tmp;
-			if (rs.reader.ReadNextAttrib(RStepOccurrence.Required, delim, out tmp))
-				lifeCyclePhase = new IfcLabel(tmp);
+			string sbuf;
+			if (rs.reader.ReadNextAttrib(RStepOccurrence.Required, delim, out sbuf))
+				lifeCyclePhase = new IfcLabel(sbuf);
 
 		}
 

@@ -62,19 +62,19 @@ namespace DalneTra.Ifc2x3
 			rs.reader.nesting--;
 
 			RStepDelimiter delim = RStepDelimiter.Komma;
-			string tmp;
+			string sbuf;
 			// If parsing fails, the field keeps its default enum value.
-			if (rs.reader.ReadNextEnum(RStepOccurrence.Required, delim, out tmp))
-				System.Enum.TryParse(tmp, out operationType);
+			if (rs.reader.ReadNextEnum(RStepOccurrence.Required, delim, out sbuf))
+				System.Enum.TryParse(sbuf, out operationType);
 
-			if (rs.reader.ReadNextEnum(RStepOccurrence.Required, delim, out tmp))
-				System.Enum.TryParse(tmp, out panelPosition);
+			if (rs.reader.ReadNextEnum(RStepOccurrence.Required, delim, out sbuf))
+				System.Enum.TryParse(sbuf, out panelPosition);
 
-			if (rs.reader.ReadNextAttrib(RStepOccurrence.Optional, delim, out tmp))
-				frameDepth = new IfcPositiveLengthMeasure(tmp);
+			if (rs.reader.ReadNextAttrib(RStepOccurrence.Optional, delim, out sbuf))
+				frameDepth = new IfcPositiveLengthMeasure(sbuf);
 
-			if (rs.reader.ReadNextAttrib(RStepOccurrence.Optional, delim, out tmp))
-				frameThickness = new IfcPositiveLengthMeasure(tmp);
+			if (rs.reader.ReadNextAttrib(RStepOccurrence.Optional, delim, out sbuf))
+				frameThickness = new IfcPositiveLengthMeasure(sbuf);
 
 			// Only the last attribute switches to the closing delimiter, and only when this is the
 			// outermost class.

@@ -46,9 +46,9 @@ namespace DalneTra.Ifc2x3
 			if (rs.reader.nesting == 0)
 				delim = RStepDelimiter.KommaParen;
 
-			string tmp;
-			if (rs.reader.ReadNextAttrib(RStepOccurrence.Required, delim, out tmp))
-				permitID = new IfcIdentifier(tmp);
+			string sbuf;
+			if (rs.reader.ReadNextAttrib(RStepOccurrence.Required, delim, out sbuf))
+				permitID = new IfcIdentifier(sbuf);
 
 		}
 

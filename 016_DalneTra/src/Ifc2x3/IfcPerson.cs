@@ -95,15 +95,15 @@ namespace DalneTra.Ifc2x3
 		public override void ReadStep(IfcReadStruct rs)
         {
 			RStepDelimiter delim = RStepDelimiter.Komma;
-			string tmp;
-			if (rs.reader.ReadNextAttrib(RStepOccurrence.Optional, delim, out tmp))
-				id = new IfcIdentifier(tmp);
+			string sbuf;
+			if (rs.reader.ReadNextAttrib(RStepOccurrence.Optional, delim, out sbuf))
+				id = new IfcIdentifier(sbuf);
 
-			if (rs.reader.ReadNextAttrib(RStepOccurrence.Optional, delim, out tmp))
-				familyName = new IfcLabel(tmp);
+			if (rs.reader.ReadNextAttrib(RStepOccurrence.Optional, delim, out sbuf))
+				familyName = new IfcLabel(sbuf);
 
-			if (rs.reader.ReadNextAttrib(RStepOccurrence.Optional, delim, out tmp))
-				givenName = new IfcLabel(tmp);
+			if (rs.reader.ReadNextAttrib(RStepOccurrence.Optional, delim, out sbuf))
+				givenName = new IfcLabel(sbuf);
 
 			// Lists stay null when absent, so callers must check for null rather than for an empty
 			// list.
@@ -115,8 +115,8 @@ namespace DalneTra.Ifc2x3
                 {
 					// Items are separated by commas and ended by a parenthesis; lastattrib turns
 					// true after the closing parenthesis.
-					if (rs.reader.ReadAttrib(RStepOccurrence.Optional, RStepDelimiter.KommaParen, out tmp, ref lastattrib))
-						middleNames.Add(new IfcLabel(tmp));
+					if (rs.reader.ReadAttrib(RStepOccurrence.Optional, RStepDelimiter.KommaParen, out sbuf, ref lastattrib))
+						middleNames.Add(new IfcLabel(sbuf));
 				}
 				// After the list, the outer delimiter is consumed.
 				rs.reader.ReadListEnd(delim);
@@ -128,8 +128,8 @@ namespace DalneTra.Ifc2x3
 				bool lastattrib = false;
 				while (!lastattrib)
                 {
-					if (rs.reader.ReadAttrib(RStepOccurrence.Optional, RStepDelimiter.KommaParen, out tmp, ref lastattrib))
-						prefixTitles.Add(new IfcLabel(tmp));
+					if (rs.reader.ReadAttrib(RStepOccurrence.Optional, RStepDelimiter.KommaParen, out sbuf, ref lastattrib))
+						prefixTitles.Add(new IfcLabel(sbuf));
 				}
 				rs.reader.ReadListEnd(delim);
 			}
@@ -140,8 +140,8 @@ namespace DalneTra.Ifc2x3
 				bool lastattrib = false;
 				while (!lastattrib)
                 {
-					if (rs.reader.ReadAttrib(RStepOccurrence.Optional, RStepDelimiter.KommaParen, out tmp, ref lastattrib))
-						suffixTitles.Add(new IfcLabel(tmp));
+					if (rs.reader.ReadAttrib(RStepOccurrence.Optional, RStepDelimiter.KommaParen, out sbuf, ref lastattrib))
+						suffixTitles.Add(new IfcLabel(sbuf));
 				}
 				rs.reader.ReadListEnd(delim);
 			}

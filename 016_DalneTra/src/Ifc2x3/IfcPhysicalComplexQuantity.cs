@@ -58,7 +58,7 @@ namespace DalneTra.Ifc2x3
 			rs.reader.nesting--;
 
 			RStepDelimiter delim = RStepDelimiter.Komma;
-			string tmp;
+			string sbuf;
 			// A required set that is missing leaves hasQuantities null.
 			if (rs.reader.ReadListBegin(RStepOccurrence.Required, delim))
             {
@@ -73,16 +73,16 @@ namespace DalneTra.Ifc2x3
 				rs.reader.ReadListEnd(delim);
 			}
 
-			if (rs.reader.ReadNextAttrib(RStepOccurrence.Required, delim, out tmp))
-				discrimination = new IfcLabel(tmp);
+			if (rs.reader.ReadNextAttrib(RStepOccurrence.Required, delim, out sbuf))
+				discrimination = new IfcLabel(sbuf);
 
-			if (rs.reader.ReadNextAttrib(RStepOccurrence.Optional, delim, out tmp))
-				quality = new IfcLabel(tmp);
+			if (rs.reader.ReadNextAttrib(RStepOccurrence.Optional, delim, out sbuf))
+				quality = new IfcLabel(sbuf);
 
 			if (rs.reader.nesting==0)
 				delim = RStepDelimiter.KommaParen;
-			if (rs.reader.ReadNextAttrib(RStepOccurrence.Optional, delim, out tmp))
-				usage = new IfcLabel(tmp);
+			if (rs.reader.ReadNextAttrib(RStepOccurrence.Optional, delim, out sbuf))
+				usage = new IfcLabel(sbuf);
 
 		}
 

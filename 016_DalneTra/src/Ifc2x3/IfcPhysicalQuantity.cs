@@ -42,14 +42,14 @@ namespace DalneTra.Ifc2x3
 		public override void ReadStep(IfcReadStruct rs)
         {
 			RStepDelimiter delim = RStepDelimiter.Komma;
-			string tmp;
-			if (rs.reader.ReadNextAttrib(RStepOccurrence.Required, delim, out tmp))
-				name = new IfcLabel(tmp);
+			string sbuf;
+			if (rs.reader.ReadNextAttrib(RStepOccurrence.Required, delim, out sbuf))
+				name = new IfcLabel(sbuf);
 
 			if (rs.reader.nesting==0)
 				delim = RStepDelimiter.KommaParen;
-			if (rs.reader.ReadNextAttrib(RStepOccurrence.Optional, delim, out tmp))
-				description = new IfcText(tmp);
+			if (rs.reader.ReadNextAttrib(RStepOccurrence.Optional, delim, out sbuf))
+				description = new IfcText(sbuf);
 
 		}
 

@@ -43,17 +43,17 @@ namespace DalneTra.Ifc2x3
 			rs.reader.nesting--;
 
 			RStepDelimiter delim = RStepDelimiter.Komma;
-			string tmp;
+			string sbuf;
 			// Predefined type is required; construction type is optional and comes last.
-			if (rs.reader.ReadNextEnum(RStepOccurrence.Required, delim, out tmp))
-				System.Enum.TryParse(tmp, out predefinedType);
+			if (rs.reader.ReadNextEnum(RStepOccurrence.Required, delim, out sbuf))
+				System.Enum.TryParse(sbuf, out predefinedType);
 
 			if (rs.reader.nesting==0)
 				delim = RStepDelimiter.KommaParen;
 			// If the optional construction type is absent or not parsed, it stays at its default
 			// value.
-			if (rs.reader.ReadNextEnum(RStepOccurrence.Optional, delim, out tmp))
-				System.Enum.TryParse(tmp, out constructionType);
+			if (rs.reader.ReadNextEnum(RStepOccurrence.Optional, delim, out sbuf))
+				System.Enum.TryParse(sbuf, out constructionType);
 
 		}
 

@@ -47,11 +47,11 @@ namespace DalneTra.Ifc2x3
 			if (rs.reader.nesting==0)
 				delim = RStepDelimiter.KommaParen;
 
-			string tmp;
-			if (rs.reader.ReadNextEnum(RStepOccurrence.Required, delim, out tmp))
+			string sbuf;
+			if (rs.reader.ReadNextEnum(RStepOccurrence.Required, delim, out sbuf))
             {
                 // On a parse failure the out value is default, which overwrites predefinedType.
-                System.Enum.TryParse(tmp, out IfcPipeFittingTypeEnum pfte);
+                System.Enum.TryParse(sbuf, out IfcPipeFittingTypeEnum pfte);
                 predefinedType = pfte;
             }
 		}

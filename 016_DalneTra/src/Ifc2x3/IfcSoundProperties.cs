@@ -66,10 +66,10 @@ namespace DalneTra.Ifc2x3
             // ends with a comma-then-paren delimiter instead.
             RStepDelimiter del = RStepDelimiter.Komma;
 
-            if (rs.reader.ReadNextAttrib(RStepOccurrence.Required, del, out string tmp))
-                isAttenuating = new IfcBoolean(tmp);
-            if (rs.reader.ReadNextEnum(RStepOccurrence.Optional, del, out tmp))
-                Enum.TryParse(tmp, out soundScale);
+            if (rs.reader.ReadNextAttrib(RStepOccurrence.Required, del, out string sbuf))
+                isAttenuating = new IfcBoolean(sbuf);
+            if (rs.reader.ReadNextEnum(RStepOccurrence.Optional, del, out sbuf))
+                Enum.TryParse(sbuf, out soundScale);
 
             if (rs.reader.nesting == 0)
                 del = RStepDelimiter.KommaParen;

@@ -66,8 +66,8 @@ namespace DalneTra.Ifc2x3
             RStepDelimiter del = RStepDelimiter.Komma;
 
             ReadNextIfcId(rs, RStepOccurrence.Optional, del, ref soundLevelTimeSeries);
-            if (rs.reader.ReadNextAttrib(RStepOccurrence.Required, del, out string tmp))
-                frequency = new IfcFrequencyMeasure(tmp);
+            if (rs.reader.ReadNextAttrib(RStepOccurrence.Required, del, out string sbuf))
+                frequency = new IfcFrequencyMeasure(sbuf);
 
             if (rs.reader.nesting == 0)
                 del = RStepDelimiter.KommaParen;

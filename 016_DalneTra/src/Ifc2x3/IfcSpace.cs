@@ -51,15 +51,15 @@ namespace DalneTra.Ifc2x3
             RStepDelimiter del = RStepDelimiter.Komma;
 
             // An enum that fails to parse leaves zero, which the export may then drop as not set.
-            if (rs.reader.ReadNextEnum(RStepOccurrence.Required, del, out string tmp))
-                Enum.TryParse(tmp, out interiorOrExteriorSpace);
+            if (rs.reader.ReadNextEnum(RStepOccurrence.Required, del, out string sbuf))
+                Enum.TryParse(sbuf, out interiorOrExteriorSpace);
 
             // ElevationWithFlooring is the last attribute, so only it takes the closing delimiter
             // at the outermost level.
             if (rs.reader.nesting == 0)
                 del = RStepDelimiter.KommaParen;
-            if (rs.reader.ReadNextAttrib(RStepOccurrence.Optional, del, out tmp))
-                elevationWithFlooring = new IfcLengthMeasure(tmp);
+            if (rs.reader.ReadNextAttrib(RStepOccurrence.Optional, del, out sbuf))
+                elevationWithFlooring = new IfcLengthMeasure(sbuf);
         }
 
         public override void TransferData(IfcTransfer ts)

@@ -49,8 +49,8 @@ namespace DalneTra.Ifc2x3
             // applies to PredefinedType.
             if (rs.reader.nesting == 0)
                 del = RStepDelimiter.KommaParen;
-            if (rs.reader.ReadNextEnum(RStepOccurrence.Required, del, out string tmp))
-                Enum.TryParse(tmp, out predefinedType);
+            if (rs.reader.ReadNextEnum(RStepOccurrence.Required, del, out string sbuf))
+                Enum.TryParse(sbuf, out predefinedType);
         }
 
         public override void TransferData(IfcTransfer ts)

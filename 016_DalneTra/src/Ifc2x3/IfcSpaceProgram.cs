@@ -71,12 +71,12 @@ namespace DalneTra.Ifc2x3
 
             RStepDelimiter del = RStepDelimiter.Komma;
 
-            if (rs.reader.ReadNextAttrib(RStepOccurrence.Required, del, out string tmp))
-                spaceProgramIdentifier = new IfcIdentifier(tmp);
-            if (rs.reader.ReadNextAttrib(RStepOccurrence.Optional, del, out tmp))
-                maxRequiredArea = new IfcAreaMeasure(tmp);
-            if (rs.reader.ReadNextAttrib(RStepOccurrence.Optional, del, out tmp))
-                minRequiredArea = new IfcAreaMeasure(tmp);
+            if (rs.reader.ReadNextAttrib(RStepOccurrence.Required, del, out string sbuf))
+                spaceProgramIdentifier = new IfcIdentifier(sbuf);
+            if (rs.reader.ReadNextAttrib(RStepOccurrence.Optional, del, out sbuf))
+                maxRequiredArea = new IfcAreaMeasure(sbuf);
+            if (rs.reader.ReadNextAttrib(RStepOccurrence.Optional, del, out sbuf))
+                minRequiredArea = new IfcAreaMeasure(sbuf);
             // The reference is read here to keep the reader in position, even though it is never
             // exported.
             ReadNextIfcId(rs, RStepOccurrence.Optional, del, ref requestedLocation);
@@ -85,8 +85,8 @@ namespace DalneTra.Ifc2x3
             // at the outermost level.
             if (rs.reader.nesting == 0)
                 del = RStepDelimiter.KommaParen;
-            if (rs.reader.ReadNextAttrib(RStepOccurrence.Required, del, out tmp))
-                standardRequiredArea = new IfcAreaMeasure(tmp);
+            if (rs.reader.ReadNextAttrib(RStepOccurrence.Required, del, out sbuf))
+                standardRequiredArea = new IfcAreaMeasure(sbuf);
         }
 
         public override void TransferData(IfcTransfer ts)

@@ -92,34 +92,34 @@ namespace DalneTra.Ifc2x3
 
             RStepDelimiter del = RStepDelimiter.Komma;
 
-            if (rs.reader.ReadNextAttrib(RStepOccurrence.Optional, del, out string tmp))
-                applicableValueRatio = new IfcPositiveRatioMeasure(tmp);
+            if (rs.reader.ReadNextAttrib(RStepOccurrence.Optional, del, out string sbuf))
+                applicableValueRatio = new IfcPositiveRatioMeasure(sbuf);
             // Both enums fall back to zero when the text does not parse, and zero is what the
             // export treats as not set.
-            if (rs.reader.ReadNextEnum(RStepOccurrence.Required, del, out tmp))
-                Enum.TryParse(tmp, out thermalLoadSource);
-            if (rs.reader.ReadNextEnum(RStepOccurrence.Required, del, out tmp))
-                Enum.TryParse(tmp, out propertySource);
-            if (rs.reader.ReadNextAttrib(RStepOccurrence.Optional, del, out tmp))
-                sourceDescription = new IfcText(tmp);
-            if (rs.reader.ReadNextAttrib(RStepOccurrence.Required, del, out tmp))
-                maximumValue = new IfcPowerMeasure(tmp);
-            if (rs.reader.ReadNextAttrib(RStepOccurrence.Optional, del, out tmp))
-                minimumValue = new IfcPowerMeasure(tmp);
+            if (rs.reader.ReadNextEnum(RStepOccurrence.Required, del, out sbuf))
+                Enum.TryParse(sbuf, out thermalLoadSource);
+            if (rs.reader.ReadNextEnum(RStepOccurrence.Required, del, out sbuf))
+                Enum.TryParse(sbuf, out propertySource);
+            if (rs.reader.ReadNextAttrib(RStepOccurrence.Optional, del, out sbuf))
+                sourceDescription = new IfcText(sbuf);
+            if (rs.reader.ReadNextAttrib(RStepOccurrence.Required, del, out sbuf))
+                maximumValue = new IfcPowerMeasure(sbuf);
+            if (rs.reader.ReadNextAttrib(RStepOccurrence.Optional, del, out sbuf))
+                minimumValue = new IfcPowerMeasure(sbuf);
             // The time series is stored as an id; reading it keeps later attributes in place
             // although it is not exported.
             ReadNextIfcId(rs, RStepOccurrence.Optional, del, ref thermalLoadTimeSeriesValues);
-            if (rs.reader.ReadNextAttrib(RStepOccurrence.Optional, del, out tmp))
-                userDefinedThermalLoadSource = new IfcLabel(tmp);
-            if (rs.reader.ReadNextAttrib(RStepOccurrence.Optional, del, out tmp))
-                userDefinedPropertySource = new IfcLabel(tmp);
+            if (rs.reader.ReadNextAttrib(RStepOccurrence.Optional, del, out sbuf))
+                userDefinedThermalLoadSource = new IfcLabel(sbuf);
+            if (rs.reader.ReadNextAttrib(RStepOccurrence.Optional, del, out sbuf))
+                userDefinedPropertySource = new IfcLabel(sbuf);
 
             // ThermalLoadType is last, so only it gets the closing delimiter when this is the
             // outermost entity.
             if (rs.reader.nesting == 0)
                 del = RStepDelimiter.KommaParen;
-            if (rs.reader.ReadNextEnum(RStepOccurrence.Required, del, out tmp))
-                Enum.TryParse(tmp, out thermalLoadType);
+            if (rs.reader.ReadNextEnum(RStepOccurrence.Required, del, out sbuf))
+                Enum.TryParse(sbuf, out thermalLoadType);
         }
 
         public override void TransferData(IfcTransfer ts)

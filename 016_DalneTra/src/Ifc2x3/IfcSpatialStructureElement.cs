@@ -51,14 +51,14 @@ namespace DalneTra.Ifc2x3
 
             RStepDelimiter del = RStepDelimiter.Komma;
 
-            if (rs.reader.ReadNextAttrib(RStepOccurrence.Optional, del, out string tmp))
-                longName = new IfcLabel(tmp);
+            if (rs.reader.ReadNextAttrib(RStepOccurrence.Optional, del, out string sbuf))
+                longName = new IfcLabel(sbuf);
 
             if (rs.reader.nesting == 0)
                 del = RStepDelimiter.KommaParen;
             // CompositionType is last, so it takes the closing delimiter at the outermost level.
-            if (rs.reader.ReadNextEnum(RStepOccurrence.Required, del, out tmp))
-                Enum.TryParse(tmp, out compositionType);
+            if (rs.reader.ReadNextEnum(RStepOccurrence.Required, del, out sbuf))
+                Enum.TryParse(sbuf, out compositionType);
         }
 
         public override void TransferData(IfcTransfer ts)

@@ -48,8 +48,8 @@ namespace DalneTra.Ifc2x3
             if (rs.reader.nesting == 0)
                 del = RStepDelimiter.KommaParen;
             // A missing radius leaves the field null.
-            if (rs.reader.ReadNextAttrib(RStepOccurrence.Required, del, out string tmp))
-                radius = new IfcPositiveLengthMeasure(tmp);
+            if (rs.reader.ReadNextAttrib(RStepOccurrence.Required, del, out string sbuf))
+                radius = new IfcPositiveLengthMeasure(sbuf);
         }
     }
 }

@@ -38,9 +38,9 @@ namespace DalneTra.Ifc4 {
                 sep = RStepDelimiter.KommaParen;
             }
             // An unparsable enum text leaves predefinedType at its default zero value.
-            if( rs.reader.ReadNextEnum( RStepOccurrence.Required, sep, out string temp ) )
+            if( rs.reader.ReadNextEnum( RStepOccurrence.Required, sep, out string sbuf ) )
             {
-                Enum.TryParse<IfcMemberTypeEnum>( temp, out predefinedType );
+                Enum.TryParse<IfcMemberTypeEnum>( sbuf, out predefinedType );
             }
         }
         public override void TransferData(IfcTransfer ts) {

@@ -49,14 +49,14 @@ namespace DalneTra.Ifc4 {
             RStepDelimiter sep = RStepDelimiter.Komma;
             // The first three fields are never last in the record, so they always use the plain
             // comma delimiter.
-            if( rs.reader.ReadNextEnum( RStepOccurrence.Required, sep, out string temp ) )
+            if( rs.reader.ReadNextEnum( RStepOccurrence.Required, sep, out string sbuf ) )
             {
                 // An unparsable benchmark text leaves the field at its zero default.
-                Enum.TryParse<IfcBenchmarkEnum>( temp, out benchmark );
+                Enum.TryParse<IfcBenchmarkEnum>( sbuf, out benchmark );
             }
-            if( rs.reader.ReadNextAttrib( RStepOccurrence.Optional, sep, out temp ) )
+            if( rs.reader.ReadNextAttrib( RStepOccurrence.Optional, sep, out sbuf ) )
             {
-                valueSource = new IfcLabel( temp );
+                valueSource = new IfcLabel( sbuf );
             }
             // The value may be an entity id or a named typed value, wrapped in the select.
             if( ReadNextIfcIdOrNamedType( rs, RStepOccurrence.Optional, sep, out IfcBase? ifcBase ) )

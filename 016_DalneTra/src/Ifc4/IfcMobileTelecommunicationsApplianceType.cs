@@ -38,9 +38,9 @@ namespace DalneTra.Ifc4 {
             }
             // Required here, unlike the occurrence class; an unparsable text still leaves the zero
             // default.
-            if( rs.reader.ReadNextEnum( RStepOccurrence.Required, sep, out string temp ) )
+            if( rs.reader.ReadNextEnum( RStepOccurrence.Required, sep, out string sbuf ) )
             {
-                Enum.TryParse<IfcMobileTelecommunicationsApplianceTypeEnum>( temp, out predefinedType );
+                Enum.TryParse<IfcMobileTelecommunicationsApplianceTypeEnum>( sbuf, out predefinedType );
             }
         }
         public override void TransferData(IfcTransfer ts) {

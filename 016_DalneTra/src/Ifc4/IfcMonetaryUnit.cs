@@ -30,9 +30,9 @@ namespace DalneTra.Ifc4 {
             sep = RStepDelimiter.KommaParen;
             }
             // If the read fails, currency stays null.
-            if( rs.reader.ReadNextAttrib( RStepOccurrence.Required, sep, out string temp ) )
+            if( rs.reader.ReadNextAttrib( RStepOccurrence.Required, sep, out string sbuf ) )
             {
-                currency = new IfcLabel( temp );
+                currency = new IfcLabel( sbuf );
             }
         }
     }

@@ -37,9 +37,9 @@ namespace DalneTra.Ifc4 {
                 sep = RStepDelimiter.KommaParen;
             }
             // Optional; when absent or unparsable, predefinedType keeps its zero default.
-            if( rs.reader.ReadNextEnum( RStepOccurrence.Optional, sep, out string temp ) )
+            if( rs.reader.ReadNextEnum( RStepOccurrence.Optional, sep, out string sbuf ) )
             {
-                Enum.TryParse<IfcMotorConnectionTypeEnum>( temp, out predefinedType );
+                Enum.TryParse<IfcMotorConnectionTypeEnum>( sbuf, out predefinedType );
             }
         }
         public override void TransferData(IfcTransfer ts) {

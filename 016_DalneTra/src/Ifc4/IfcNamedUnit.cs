@@ -40,10 +40,10 @@ namespace DalneTra.Ifc4 {
             if (rs.reader.nesting == 0) {
                 sep = RStepDelimiter.KommaParen;
             }
-            if( rs.reader.ReadNextEnum( RStepOccurrence.Required, sep, out string temp ) )
+            if( rs.reader.ReadNextEnum( RStepOccurrence.Required, sep, out string sbuf ) )
             {
                 // An unparsable unit text leaves unitType at its zero default.
-                Enum.TryParse<IfcUnitEnum>( temp, out unitType );
+                Enum.TryParse<IfcUnitEnum>( sbuf, out unitType );
             }
         }
     }

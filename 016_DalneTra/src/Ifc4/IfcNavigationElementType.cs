@@ -37,9 +37,9 @@ namespace DalneTra.Ifc4 {
                 sep = RStepDelimiter.KommaParen;
             }
             // Required; an unparsable text still leaves predefinedType at its zero default.
-            if( rs.reader.ReadNextEnum( RStepOccurrence.Required, sep, out string temp ) )
+            if( rs.reader.ReadNextEnum( RStepOccurrence.Required, sep, out string sbuf ) )
             {
-                Enum.TryParse<IfcNavigationElementTypeEnum>( temp, out predefinedType );
+                Enum.TryParse<IfcNavigationElementTypeEnum>( sbuf, out predefinedType );
             }
         }
         public override void TransferData(IfcTransfer ts) {

@@ -34,9 +34,9 @@ namespace DalneTra.Ifc4 {
             if (rs.reader.nesting == 0) {
                 sep = RStepDelimiter.KommaParen;
             }
-            if( rs.reader.ReadNextAttrib( RStepOccurrence.Optional, sep, out string temp ) )
+            if( rs.reader.ReadNextAttrib( RStepOccurrence.Optional, sep, out string sbuf ) )
             {
-                objectType = new IfcLabel( temp );
+                objectType = new IfcLabel( sbuf );
             }
         }
         /// <summary>

@@ -63,23 +63,23 @@ namespace DalneTra.Ifc4 {
                 // The list is closed with the plain comma, since more fields follow it.
                 rs.reader.ReadListEnd( sep );
             }
-            if( rs.reader.ReadNextEnum( RStepOccurrence.Optional, sep, out string temp ) )
+            if( rs.reader.ReadNextEnum( RStepOccurrence.Optional, sep, out string sbuf ) )
             {
-                Enum.TryParse<IfcLogicalOperatorEnum>( temp, out logicalAggregator );
+                Enum.TryParse<IfcLogicalOperatorEnum>( sbuf, out logicalAggregator );
             }
             // Required; an unparsable qualifier leaves the zero default.
-            if( rs.reader.ReadNextEnum( RStepOccurrence.Required, sep, out temp ) )
+            if( rs.reader.ReadNextEnum( RStepOccurrence.Required, sep, out sbuf ) )
             {
-                Enum.TryParse<IfcObjectiveEnum>( temp, out objectiveQualifier );
+                Enum.TryParse<IfcObjectiveEnum>( sbuf, out objectiveQualifier );
             }
             // Only the user label, last, may take the closing delimiter at the outer level.
             if( rs.reader.nesting == 0 )
             {
                 sep = RStepDelimiter.KommaParen;
             }
-            if( rs.reader.ReadNextAttrib( RStepOccurrence.Optional, sep, out temp ) )
+            if( rs.reader.ReadNextAttrib( RStepOccurrence.Optional, sep, out sbuf ) )
             {
-                userDefinedQualifier = new IfcLabel( temp );
+                userDefinedQualifier = new IfcLabel( sbuf );
             }
         }
     }

@@ -74,7 +74,7 @@ namespace DalneTra.Ifc4
          base.ReadStep(rs);
          rs.reader.nesting--;
          RStepDelimiter delimiter = RStepDelimiter.Komma;
-         string tmp;
+         string sbuf;
          // Items inside the list are separated by commas and the last is followed by ")"; listAtEnd is
          // set when that paren is reached.
          if(rs.reader.ReadListBegin(RStepOccurrence.Required, delimiter))
@@ -85,8 +85,8 @@ namespace DalneTra.Ifc4
             {
                // An item that cannot be read is skipped but the loop continues until the closing
                // paren.
-               if(rs.reader.ReadAttrib(RStepOccurrence.Optional, RStepDelimiter.KommaParen, out tmp, ref listAtEnd))
-                  relatingPriorities.Add(new IfcInteger(tmp));
+               if(rs.reader.ReadAttrib(RStepOccurrence.Optional, RStepDelimiter.KommaParen, out sbuf, ref listAtEnd))
+                  relatingPriorities.Add(new IfcInteger(sbuf));
             }
             rs.reader.ReadListEnd(delimiter);
          }
@@ -96,19 +96,19 @@ namespace DalneTra.Ifc4
             bool listAtEnd = false;
             while (!listAtEnd)
             {
-               if(rs.reader.ReadAttrib(RStepOccurrence.Optional, RStepDelimiter.KommaParen, out tmp, ref listAtEnd))
-                  relatedPriorities.Add(new IfcInteger(tmp));
+               if(rs.reader.ReadAttrib(RStepOccurrence.Optional, RStepDelimiter.KommaParen, out sbuf, ref listAtEnd))
+                  relatedPriorities.Add(new IfcInteger(sbuf));
             }
             rs.reader.ReadListEnd(delimiter);
          }
          // If parsing fails, TryParse leaves the field at the enum's default value.
-         if(rs.reader.ReadNextEnum(RStepOccurrence.Required, delimiter, out tmp))
-            Enum.TryParse(tmp, out relatedConnectionType);
+         if(rs.reader.ReadNextEnum(RStepOccurrence.Required, delimiter, out sbuf))
+            Enum.TryParse(sbuf, out relatedConnectionType);
          // Only the second enum can be the record's last attribute, so the delimiter is switched
          // just before it.
          if(rs.reader.nesting == 0) delimiter = RStepDelimiter.KommaParen;
-         if(rs.reader.ReadNextEnum(RStepOccurrence.Required, delimiter, out tmp))
-            Enum.TryParse(tmp, out relatingConnectionType);
+         if(rs.reader.ReadNextEnum(RStepOccurrence.Required, delimiter, out sbuf))
+            Enum.TryParse(sbuf, out relatingConnectionType);
       }
    }
 }

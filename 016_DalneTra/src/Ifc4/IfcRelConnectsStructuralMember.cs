@@ -125,11 +125,11 @@ namespace DalneTra.Ifc4
          ReadNextIfcId(rs, RStepOccurrence.Required, delimiter, ref relatedStructuralConnection);
          ReadNextIfcId(rs, RStepOccurrence.Optional, delimiter, ref appliedCondition);
          ReadNextIfcId(rs, RStepOccurrence.Optional, delimiter, ref additionalConditions);
-         string tmp;
+         string sbuf;
          // The length is parsed from raw text only when present; otherwise supportedLength stays
          // null.
-         if(rs.reader.ReadNextAttrib(RStepOccurrence.Optional, delimiter, out tmp))
-            supportedLength = new IfcLengthMeasure(tmp);
+         if(rs.reader.ReadNextAttrib(RStepOccurrence.Optional, delimiter, out sbuf))
+            supportedLength = new IfcLengthMeasure(sbuf);
          // Only the coordinate system can end the record, so the delimiter switches just before
          // it.
          if(rs.reader.nesting == 0) delimiter = RStepDelimiter.KommaParen;

@@ -67,10 +67,10 @@ namespace DalneTra.Ifc4
          }
          // The label is the final attribute, so it takes the closing paren at nesting 0.
          if(rs.reader.nesting == 0) delimiter = RStepDelimiter.KommaParen;
-         string tmp;
+         string sbuf;
          // An omitted label leaves connectionType null.
-         if(rs.reader.ReadNextAttrib(RStepOccurrence.Optional, delimiter, out tmp))
-            connectionType = new IfcLabel(tmp);
+         if(rs.reader.ReadNextAttrib(RStepOccurrence.Optional, delimiter, out sbuf))
+            connectionType = new IfcLabel(sbuf);
       }
    }
 }
