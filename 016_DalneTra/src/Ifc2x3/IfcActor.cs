@@ -54,12 +54,12 @@ namespace DalneTra.Ifc2x3
       {
         del = RStepDelimiter.KommaParen;
       }
-      IfcBase tmp;
+      IfcBase selection;
       // The value is read as an entity id or a named type and then wrapped in the choice type; if
       // the read fails, theActor stays null.
-      if(this.ReadNextIfcIdOrNamedType(rs, RStepOccurrence.Required, del, out tmp))
+      if(this.ReadNextIfcIdOrNamedType(rs, RStepOccurrence.Required, del, out selection))
       {
-        theActor = new IfcActorSelect(tmp);
+        theActor = new IfcActorSelect(selection);
       }
     }
 

@@ -27,12 +27,12 @@ namespace DalneTra.Ifc2x3
             DebugIfcId(relatingConstraint, ref ds.firstAttrib);
             // The list items use their own first-item flag so that separators inside the list do
             // not disturb the attribute flag.
-            bool tmp = true;
+            bool firstItem = true;
             if (DebugListOpen(RelatedConstraints, ref ds.firstAttrib))
             {
                 foreach (IfcId ifcId in RelatedConstraints)
                 {
-                    DebugIfcId(ifcId, ref tmp);
+                    DebugIfcId(ifcId, ref firstItem);
                 }
                 // Closes the list parenthesis opened by DebugListOpen.
                 Console.Write(")");

@@ -20,14 +20,14 @@ namespace DalneTra.Ifc2x3
             base.DoDebug(ref ds);
             ds.nesting--;
             DebugIfcId(classifiedConstraint, ref ds.firstAttrib);
-            bool tmp = true;
+            bool firstItem = true;
             // Each item is printed as a select because the set may hold either kind of
             // classification.
             if (DebugListOpen(RelatedClassifications, ref ds.firstAttrib))
             {
                 foreach (IfcClassificationNotationSelect select in RelatedClassifications)
                 {
-                    DebugSelect(select, ref tmp);
+                    DebugSelect(select, ref firstItem);
                 }
                 Console.Write(")");
             }

@@ -25,12 +25,12 @@ namespace DalneTra.Ifc2x3
             IfcType.DebugType(description, ref ds.firstAttrib);
             DebugIfcId(relatingConstraint, ref ds.firstAttrib);
             // Separate first-item flag for the list entries, kept apart from the attribute flag.
-            bool tmp = true;
+            bool firstItem = true;
             if (DebugListOpen(RelatedConstraints, ref ds.firstAttrib))
             {
                 foreach (IfcId ifcId in RelatedConstraints)
                 {
-                    DebugIfcId(ifcId, ref tmp);
+                    DebugIfcId(ifcId, ref firstItem);
                 }
                 Console.Write(")");
             }

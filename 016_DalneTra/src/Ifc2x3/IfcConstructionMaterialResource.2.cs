@@ -19,12 +19,12 @@ namespace DalneTra.Ifc2x3
             ds.nesting++;
             base.DoDebug(ref ds);
             ds.nesting--;
-            bool tmp = true;
+            bool firstItem = true;
             if (DebugListOpen(Suppliers, ref ds.firstAttrib))
             {
                 foreach (IfcActorSelect select in Suppliers)
                 {
-                    DebugSelect(select, ref tmp);
+                    DebugSelect(select, ref firstItem);
                 }
                 Console.Write(")");
             }
