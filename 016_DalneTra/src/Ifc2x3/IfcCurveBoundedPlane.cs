@@ -21,10 +21,10 @@ namespace DalneTra.Ifc2x3
       ds.nesting++; base.DoDebug(ref ds); ds.nesting--;
       DebugIfcId(basisSurface, ref ds.firstAttrib);
       DebugIfcId(outerBoundary, ref ds.firstAttrib);
-      bool nl = true;
+      bool firstItem = true;
       // The inner ids are printed with their own first-item flag, so separators inside the list
       // are independent of the outer attributes.
-      if (IfcEntity.DebugListOpen(InnerBoundaries, ref ds.firstAttrib)) { foreach (IfcId p in InnerBoundaries) DebugIfcId(p, ref nl); Console.Write(")"); }
+      if (IfcEntity.DebugListOpen(InnerBoundaries, ref ds.firstAttrib)) { foreach (IfcId p in InnerBoundaries) DebugIfcId(p, ref firstItem); Console.Write(")"); }
       if (ds.nesting == 0) Console.WriteLine(")");
     }
 

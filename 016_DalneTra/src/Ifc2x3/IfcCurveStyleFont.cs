@@ -18,9 +18,9 @@ namespace DalneTra.Ifc2x3
     {
       ds.nesting++; base.DoDebug(ref ds); ds.nesting--;
       IfcType.DebugType(name, ref ds.firstAttrib);
-      bool nl = true;
+      bool firstItem = true;
       // Pattern ids are printed inside their own parentheses, using a separate first-item flag.
-      if (IfcEntity.DebugListOpen(PatternList, ref ds.firstAttrib)) { foreach (IfcId p in PatternList) DebugIfcId(p, ref nl); Console.Write(")"); }
+      if (IfcEntity.DebugListOpen(PatternList, ref ds.firstAttrib)) { foreach (IfcId p in PatternList) DebugIfcId(p, ref firstItem); Console.Write(")"); }
       if (ds.nesting == 0) Console.WriteLine(")");
     }
 

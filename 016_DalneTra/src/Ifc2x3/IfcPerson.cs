@@ -32,40 +32,40 @@ namespace DalneTra.Ifc2x3
 			IfcType.DebugType(id, ref ds.firstAttrib);
 			IfcType.DebugType(familyName, ref ds.firstAttrib);
 			IfcType.DebugType(givenName, ref ds.firstAttrib);
-			bool tf = true;
+			bool firstItem = true;
 			// An unset list prints nothing.
 			if (IfcEntity.DebugListOpen(MiddleNames, ref ds.firstAttrib))
             {
 				foreach (IfcLabel ifcbase in MiddleNames)
-					IfcType.DebugType(ifcbase, ref tf);
+					IfcType.DebugType(ifcbase, ref firstItem);
 				System.Console.Write(")");
 			}
-			tf = true;
+			firstItem = true;
 			if (IfcEntity.DebugListOpen(PrefixTitles, ref ds.firstAttrib))
             {
 				foreach (IfcLabel ifcbase in PrefixTitles)
-					IfcType.DebugType(ifcbase, ref tf);
+					IfcType.DebugType(ifcbase, ref firstItem);
 				System.Console.Write(")");
 			}
-			tf = true;
+			firstItem = true;
 			if (IfcEntity.DebugListOpen(SuffixTitles, ref ds.firstAttrib))
             {
 				foreach (IfcLabel ifcbase in SuffixTitles)
-					IfcType.DebugType(ifcbase, ref tf);
+					IfcType.DebugType(ifcbase, ref firstItem);
 				System.Console.Write(")");
 			}
-			tf = true;
+			firstItem = true;
 			if (IfcEntity.DebugListOpen(Roles, ref ds.firstAttrib))
             {
 				foreach (IfcId id in Roles)
-					DebugIfcId(id, ref tf);
+					DebugIfcId(id, ref firstItem);
 				System.Console.Write(")");
 			}
-			tf = true;
+			firstItem = true;
 			if (IfcEntity.DebugListOpen(Addresses, ref ds.firstAttrib))
             {
 				foreach (IfcId id in Addresses)
-					DebugIfcId(id, ref tf);
+					DebugIfcId(id, ref firstItem);
 				System.Console.Write(")");
 			}
 

@@ -22,11 +22,11 @@ namespace DalneTra.Ifc2x3
 			ds.nesting--;
 			DebugIfcId(thePerson, ref ds.firstAttrib);
 			DebugIfcId(theOrganization, ref ds.firstAttrib);
-			bool tf = true;
+			bool firstItem = true;
 			if (IfcEntity.DebugListOpen(Roles, ref ds.firstAttrib))
             {
 				foreach (IfcId id in Roles)
-					DebugIfcId(id, ref tf);
+					DebugIfcId(id, ref firstItem);
 				System.Console.Write(")");
 			}
 

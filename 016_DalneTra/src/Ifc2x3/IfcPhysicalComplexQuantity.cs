@@ -21,11 +21,11 @@ namespace DalneTra.Ifc2x3
 			ds.nesting++;
 			base.DoDebug(ref ds);
 			ds.nesting--;
-			bool tf = true;
+			bool firstItem = true;
 			if (IfcEntity.DebugListOpen(HasQuantities, ref ds.firstAttrib))
             {
 				foreach (IfcId id in HasQuantities)
-					DebugIfcId(id, ref tf);
+					DebugIfcId(id, ref firstItem);
 				System.Console.Write(")");
 			}
 			IfcType.DebugType(discrimination, ref ds.firstAttrib);

@@ -40,18 +40,18 @@ namespace DalneTra.Ifc2x3
             ds.nesting--;
             // Reset per list; reusing the flag would leave a leading separator missing or
             // duplicated in the second list.
-            bool ft = true;
+            bool firstItem = true;
             if (DebugListOpen(RelatingPriorities, ref ds.firstAttrib))
             {
                 foreach (IfcInteger entry in RelatingPriorities)
-                    IfcType.DebugType(entry, ref ft);
+                    IfcType.DebugType(entry, ref firstItem);
                 Console.Write(')');
             }
-            ft = true;
+            firstItem = true;
             if (DebugListOpen(RelatedPriorities, ref ds.firstAttrib))
             {
                 foreach (IfcInteger entry in RelatedPriorities)
-                    IfcType.DebugType(entry, ref ft);
+                    IfcType.DebugType(entry, ref firstItem);
                 Console.Write(')');
             }
             // Enums print by name. An unparsed value prints as the enum default.

@@ -16,10 +16,10 @@ namespace DalneTra.Ifc4 {
             ds.nesting++;
             base.DoDebug(ref ds);
             ds.nesting--;
-            bool c = true;
+            bool firstItem = true;
             if (DebugListOpen(RelatedElements, ref ds.firstAttrib)) {
                 foreach (IfcSpatialReferenceSelect s in RelatedElements) {
-                    DebugSelect(s, ref c);
+                    DebugSelect(s, ref firstItem);
                 }
                 System.Console.Write(")");
             }
@@ -40,12 +40,12 @@ namespace DalneTra.Ifc4 {
             ds.nesting++;
             base.DoDebug(ref ds);
             ds.nesting--;
-            bool c = true;
+            bool firstItem = true;
             // The list is printed between its own parentheses, and only when DebugListOpen accepts
             // it.
             if (DebugListOpen(RelatedElements, ref ds.firstAttrib)) {
                 foreach (IfcSpatialReferenceSelect s in RelatedElements) {
-                    DebugSelect(s, ref c);
+                    DebugSelect(s, ref firstItem);
                 }
                 System.Console.Write(")");
             }

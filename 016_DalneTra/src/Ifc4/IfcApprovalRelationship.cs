@@ -11,8 +11,8 @@ namespace DalneTra.Ifc4
     SetOf_IfcApproval_1_n relatedApprovals;  // IfcApproval
 
     /// <summary>
-    /// Lists the related approvals in parentheses after the relating approval. The flag f restarts
-    /// the comma separation inside the list.
+    /// Lists the related approvals in parentheses after the relating approval. The flag firstItem
+    /// restarts the comma separation inside the list.
     /// </summary>
     public override void DoDebug(ref DebugStruct ds)
     {
@@ -20,11 +20,11 @@ namespace DalneTra.Ifc4
       base.DoDebug(ref ds);
       ds.nesting--;
       DebugIfcId(relatingApproval, ref ds.firstAttrib);
-      bool f = true;
+      bool firstItem = true;
       if (DebugListOpen(RelatedApprovals, ref ds.firstAttrib))
       {
         foreach (var id in relatedApprovals)
-          DebugIfcId(id, ref f);
+          DebugIfcId(id, ref firstItem);
         Console.Write(")");
       }
       if (ds.nesting == 0) Console.WriteLine(")");

@@ -16,13 +16,13 @@ namespace DalneTra.Ifc4
       ds.nesting++;
       base.DoDebug(ref ds);
       ds.nesting--;
-      bool f = true;
+      bool firstItem = true;
       // The list is written only when DebugListOpen accepts it; the closing parenthesis belongs to
       // the list, not the record.
       if (DebugListOpen(InnerCurves, ref ds.firstAttrib))
       {
         foreach (var id in innerCurves)
-          DebugIfcId(id, ref f);
+          DebugIfcId(id, ref firstItem);
         Console.Write(")");
       }
       if (ds.nesting == 0) Console.WriteLine(")");

@@ -51,9 +51,9 @@ namespace DalneTra.Ifc4 {
 			DebugSelect(documentOwner, ref ds.firstAttrib);
 			// The list has its own first-item flag, so its first entry gets no leading separator
 			// no matter what was printed before.
-			bool f2 = true;
+			bool firstItem = true;
 			// The closing parenthesis is written only when DebugListOpen has opened the list.
-			if(DebugListOpen(Editors, ref ds.firstAttrib)) { foreach(IfcActorSelect ent in Editors) DebugSelect(ent, ref f2); Console.Write(")"); }
+			if(DebugListOpen(Editors, ref ds.firstAttrib)) { foreach(IfcActorSelect ent in Editors) DebugSelect(ent, ref firstItem); Console.Write(")"); }
 			IfcType.DebugType(creationTime, ref ds.firstAttrib);
 			IfcType.DebugType(lastRevisionTime, ref ds.firstAttrib);
 			IfcType.DebugType(electronicFormat, ref ds.firstAttrib);

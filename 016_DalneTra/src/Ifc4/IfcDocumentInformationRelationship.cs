@@ -26,8 +26,8 @@ namespace DalneTra.Ifc4 {
 			ds.nesting--;
 			DebugIfcId(relatingDocument, ref ds.firstAttrib);
 			// The list has its own first-item flag, so its first id gets no leading separator.
-			bool f2 = true;
-			if(DebugListOpen(RelatedDocuments, ref ds.firstAttrib)) { foreach(IfcId ent in RelatedDocuments) DebugIfcId(ent, ref f2); Console.Write(")"); }
+			bool firstItem = true;
+			if(DebugListOpen(RelatedDocuments, ref ds.firstAttrib)) { foreach(IfcId ent in RelatedDocuments) DebugIfcId(ent, ref firstItem); Console.Write(")"); }
 			IfcType.DebugType(relationshipType, ref ds.firstAttrib);
 			if (ds.nesting == 0) Console.WriteLine(")");
 		} //end DoDebug

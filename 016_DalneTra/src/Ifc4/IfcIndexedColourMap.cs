@@ -23,9 +23,9 @@ public class IfcIndexedColourMap : IfcPresentationItem
 		// it do not affect the outer attribute separator.
 		if (IfcEntity.DebugListOpen(ColourIndex, ref ds.firstAttrib))
 		{
-			bool datf = true;
+			bool firstItem = true;
 			foreach (IfcPositiveInteger i in ColourIndex)
-				IfcType.DebugType(i, ref datf);
+				IfcType.DebugType(i, ref firstItem);
 			Console.Write(")");
 		}
 		if (ds.nesting == 0)

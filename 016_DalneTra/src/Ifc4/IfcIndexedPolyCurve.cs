@@ -18,9 +18,9 @@ public class IfcIndexedPolyCurve : IfcBoundedCurve
 		DebugIfcId(points, ref ds.firstAttrib);
 		if (IfcEntity.DebugListOpen(Segments, ref ds.firstAttrib))
 		{
-			bool dsfr = true;
+			bool firstItem = true;
 			foreach (IfcSegmentIndexSelect i in Segments)
-				DebugSelect(i, ref dsfr);
+				DebugSelect(i, ref firstItem);
 			Console.Write(")");
 		}
 		IfcType.DebugType(selfIntersect, ref ds.firstAttrib);

@@ -22,9 +22,9 @@ public class IfcIndexedPolygonalFaceWithVoids : IfcIndexedPolygonalFace
 					Console.Write(", ");
 				first = false;
 				Console.Write('(');
-				bool fsdr = true;
+				bool firstItem = true;
 				foreach (IfcPositiveInteger j in i)
-					IfcType.DebugType(j, ref fsdr);
+					IfcType.DebugType(j, ref firstItem);
 				Console.Write(')');
 			}
 			Console.Write(")");
@@ -62,11 +62,11 @@ public class IfcIndexedPolygonalFaceWithVoids : IfcIndexedPolygonalFace
 				if (rs.reader.ReadListBegin(RStepOccurrence.Required, delim))
 				{
 					ListOf_IfcPositiveInteger_3_n valListOf_IfcPositiveInteger_3_n = new();
-					bool fstd = false;
-					// fstd turns true at the inner list's closing parenthesis.
-					while (!fstd)
+					bool innerListEnd = false;
+					// innerListEnd turns true at the inner list's closing parenthesis.
+					while (!innerListEnd)
 					{
-						if (rs.reader.ReadAttrib(RStepOccurrence.Optional, RStepDelimiter.KommaParen, out string s, ref fstd))
+						if (rs.reader.ReadAttrib(RStepOccurrence.Optional, RStepDelimiter.KommaParen, out string s, ref innerListEnd))
 							valListOf_IfcPositiveInteger_3_n.Add(new(s));
 					}
 					innerCoordIndices.Add(valListOf_IfcPositiveInteger_3_n);

@@ -24,13 +24,13 @@ namespace DalneTra.Ifc4
             base.DoDebug(ref ds);
             ds.nesting--;
             IfcType.DebugType(applicableOccurrence, ref ds.firstAttrib);
-            bool t = true;
+            bool firstItem = true;
             // The property-set list is printed only when DebugListOpen accepts it; the closing
             // parenthesis is written here only in that case.
             if (DebugListOpen(HasPropertySets, ref ds.firstAttrib))
             {
                 foreach (IfcId v in HasPropertySets)
-                    DebugIfcId(v, ref t);
+                    DebugIfcId(v, ref firstItem);
                 Console.Write(")");
             }
             if (ds.nesting == 0)

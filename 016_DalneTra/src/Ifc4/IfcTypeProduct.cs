@@ -23,11 +23,11 @@ namespace DalneTra.Ifc4
             base.DoDebug(ref ds);
             ds.nesting--;
             // LIST [0:?] OF IfcRepresentationMap
-            bool t = true;
+            bool firstItem = true;
             if (DebugListOpen(RepresentationMaps, ref ds.firstAttrib))
             {
                 foreach (IfcId v in RepresentationMaps)
-                    DebugIfcId(v, ref t);
+                    DebugIfcId(v, ref firstItem);
                 Console.Write(")");
             }
             // IfcLabel

@@ -20,11 +20,11 @@ namespace DalneTra.Ifc4
             ds.nesting++;
             base.DoDebug(ref ds);
             ds.nesting--;
-            bool t = true;
+            bool firstItem = true;
             if (DebugListOpen(Units, ref ds.firstAttrib))
             {
                 foreach (IfcUnit v in Units)
-                    DebugSelect(v, ref t);
+                    DebugSelect(v, ref firstItem);
                 Console.Write(")");
             }
             if (ds.nesting == 0)

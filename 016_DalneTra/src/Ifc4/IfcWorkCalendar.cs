@@ -19,19 +19,19 @@ namespace DalneTra.Ifc4
             base.DoDebug(ref ds);
             ds.nesting -= 1;
             
-            bool attr = true;
+            bool firstItem = true;
             if (DebugListOpen(WorkingTimes, ref ds.firstAttrib))
             {
                 // Each list gets its own separator flag, so the first id inside a list is printed
                 // without a leading comma.
-                foreach(var r in WorkingTimes) DebugIfcId(r, ref attr);
+                foreach(var r in WorkingTimes) DebugIfcId(r, ref firstItem);
                 Console.Write(")");
             }
 
-            attr = true;
+            firstItem = true;
             if (DebugListOpen(ExceptionTimes, ref ds.firstAttrib))
             {
-                foreach(var r in ExceptionTimes) DebugIfcId(r, ref attr);
+                foreach(var r in ExceptionTimes) DebugIfcId(r, ref firstItem);
                 Console.Write(")");
             }
 

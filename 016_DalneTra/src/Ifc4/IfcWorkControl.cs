@@ -19,10 +19,10 @@ namespace DalneTra.Ifc4
             // Attributes print in the same order that ReadStep reads them.
             IfcType.DebugType(CreationDate, ref ds.firstAttrib);
 
-            bool attr = true;
+            bool firstItem = true;
             if (DebugListOpen(Creators, ref ds.firstAttrib))
             {
-                foreach(var r in Creators) DebugIfcId(r, ref attr);
+                foreach(var r in Creators) DebugIfcId(r, ref firstItem);
                 Console.Write(")");
             }
 
