@@ -81,8 +81,8 @@ namespace DalneTra.Ifc2x3
         while(!listEnds) {
           // List elements use KommaParen so the reader can detect the closing parenthesis and set
           // listEnds.
-          if (rs.reader.ReadAttrib(DalneTra.Step.RStepOccurrence.Optional, DalneTra.Step.RStepDelimiter.KommaParen, out string emember, ref listEnds)) {
-            telephoneNumbers.Add(new IfcLabel(emember));
+          if (rs.reader.ReadAttrib(DalneTra.Step.RStepOccurrence.Optional, DalneTra.Step.RStepDelimiter.KommaParen, out string sbuf, ref listEnds)) {
+            telephoneNumbers.Add(new IfcLabel(sbuf));
           }
         }
         // Reads the comma after the list; lists here are never last, so the outer delimiter stays
@@ -93,8 +93,8 @@ namespace DalneTra.Ifc2x3
         facsimileNumbers = new ListOf_IfcLabel_1_n();
         bool listEnds = false;
         while(!listEnds) {
-          if (rs.reader.ReadAttrib(DalneTra.Step.RStepOccurrence.Optional, DalneTra.Step.RStepDelimiter.KommaParen, out string emember, ref listEnds)) {
-            facsimileNumbers.Add(new IfcLabel(emember));
+          if (rs.reader.ReadAttrib(DalneTra.Step.RStepOccurrence.Optional, DalneTra.Step.RStepDelimiter.KommaParen, out string sbuf, ref listEnds)) {
+            facsimileNumbers.Add(new IfcLabel(sbuf));
           }
         }
         rs.reader.ReadListEnd(delimiter);
@@ -107,8 +107,8 @@ namespace DalneTra.Ifc2x3
         electronicMailAddresses = new ListOf_IfcLabel_1_n();
         bool listEnds = false;
         while(!listEnds) {
-          if (rs.reader.ReadAttrib(DalneTra.Step.RStepOccurrence.Optional, DalneTra.Step.RStepDelimiter.KommaParen, out string emember, ref listEnds)) {
-            electronicMailAddresses.Add(new IfcLabel(emember));
+          if (rs.reader.ReadAttrib(DalneTra.Step.RStepOccurrence.Optional, DalneTra.Step.RStepDelimiter.KommaParen, out string sbuf, ref listEnds)) {
+            electronicMailAddresses.Add(new IfcLabel(sbuf));
           }
         }
         rs.reader.ReadListEnd(delimiter);

@@ -42,8 +42,8 @@ namespace DalneTra.Ifc4
     public override void ReadStep(IfcReadStruct rs)
     {
       RStepDelimiter   notLast = RStepDelimiter.Komma;
-      if (rs.reader.ReadNextAttrib(RStepOccurrence.Required, notLast, out string my))
-        wellKnownText              = new    IfcWellKnownTextLiteral  (my);
+      if (rs.reader.ReadNextAttrib(RStepOccurrence.Required, notLast, out string sbuf))
+        wellKnownText              = new    IfcWellKnownTextLiteral  (sbuf);
       // An entity read at top level takes the closing parenthesis with its last attribute. When
       // nested in a subtype's read, the subtype reads on after this one.
       if (rs.reader.nesting == 0)    notLast = RStepDelimiter.KommaParen;

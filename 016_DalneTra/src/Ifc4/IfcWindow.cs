@@ -47,24 +47,24 @@ namespace DalneTra.Ifc4
       base.ReadStep(rs);
       rs.reader.nesting--;
       RStepDelimiter   notLast = RStepDelimiter.Komma;
-      if (rs.reader.ReadNextAttrib(RStepOccurrence.Optional, notLast, out string my))
-        overallHeight              = new    IfcPositiveLengthMeasure  (my);
-      if (rs.reader.ReadNextAttrib(RStepOccurrence.Optional, notLast, out    my))
-        overallWidth               = new    IfcPositiveLengthMeasure  (my);
+      if (rs.reader.ReadNextAttrib(RStepOccurrence.Optional, notLast, out string sbuf))
+        overallHeight              = new    IfcPositiveLengthMeasure  (sbuf);
+      if (rs.reader.ReadNextAttrib(RStepOccurrence.Optional, notLast, out    sbuf))
+        overallWidth               = new    IfcPositiveLengthMeasure  (sbuf);
 
       // IfcWindowTypeEnum        
 
-      if (rs.reader.ReadNextEnum(RStepOccurrence.Optional, notLast, out    my))
-        System.Enum.TryParse(my, out predefinedType);
+      if (rs.reader.ReadNextEnum(RStepOccurrence.Optional, notLast, out    sbuf))
+        System.Enum.TryParse(sbuf, out predefinedType);
 
       // IfcWindowTypePartitioningEnum
-      if (rs.reader.ReadNextEnum(RStepOccurrence.Optional, notLast, out    my))
-        System.Enum.TryParse(my, out partitioningType);
+      if (rs.reader.ReadNextEnum(RStepOccurrence.Optional, notLast, out    sbuf))
+        System.Enum.TryParse(sbuf, out partitioningType);
       // Only the last attribute is read with the closing delimiter, and only when this class is
       // the outermost reader. IfcWindowStandardCase calls this at nesting zero.
       if (rs.reader.nesting == 0) notLast = RStepDelimiter.KommaParen;
-      if (rs.reader.ReadNextAttrib(RStepOccurrence.Optional, notLast, out    my))
-        userDefinedPartitioningType = new    IfcLabel  (my);
+      if (rs.reader.ReadNextAttrib(RStepOccurrence.Optional, notLast, out    sbuf))
+        userDefinedPartitioningType = new    IfcLabel  (sbuf);
     }
 
     public override void TransferData(IfcTransfer ts)

@@ -71,34 +71,34 @@ namespace DalneTra.Ifc4
       base.ReadStep(rs);
       rs.reader.nesting--;
       RStepDelimiter   notLast = RStepDelimiter.Komma;
-      if (rs.reader.ReadNextAttrib(RStepOccurrence.Optional, notLast, out string my))
-        liningDepth                = new    IfcPositiveLengthMeasure  (my);
-      if (rs.reader.ReadNextAttrib(RStepOccurrence.Optional, notLast, out    my))
-        liningThickness            = new    IfcNonNegativeLengthMeasure  (my);
-      if (rs.reader.ReadNextAttrib(RStepOccurrence.Optional, notLast, out    my))
-        transomThickness           = new    IfcNonNegativeLengthMeasure  (my);
-      if (rs.reader.ReadNextAttrib(RStepOccurrence.Optional, notLast, out    my))
-        mullionThickness           = new    IfcNonNegativeLengthMeasure  (my);
-      if (rs.reader.ReadNextAttrib(RStepOccurrence.Optional, notLast, out    my))
-        firstTransomOffset         = new    IfcNormalisedRatioMeasure  (my);
-      if (rs.reader.ReadNextAttrib(RStepOccurrence.Optional, notLast, out    my))
-        secondTransomOffset        = new    IfcNormalisedRatioMeasure  (my);
-      if (rs.reader.ReadNextAttrib(RStepOccurrence.Optional, notLast, out    my))
-        firstMullionOffset         = new    IfcNormalisedRatioMeasure  (my);
-      if (rs.reader.ReadNextAttrib(RStepOccurrence.Optional, notLast, out    my))
-        secondMullionOffset        = new    IfcNormalisedRatioMeasure  (my);
+      if (rs.reader.ReadNextAttrib(RStepOccurrence.Optional, notLast, out string sbuf))
+        liningDepth                = new    IfcPositiveLengthMeasure  (sbuf);
+      if (rs.reader.ReadNextAttrib(RStepOccurrence.Optional, notLast, out    sbuf))
+        liningThickness            = new    IfcNonNegativeLengthMeasure  (sbuf);
+      if (rs.reader.ReadNextAttrib(RStepOccurrence.Optional, notLast, out    sbuf))
+        transomThickness           = new    IfcNonNegativeLengthMeasure  (sbuf);
+      if (rs.reader.ReadNextAttrib(RStepOccurrence.Optional, notLast, out    sbuf))
+        mullionThickness           = new    IfcNonNegativeLengthMeasure  (sbuf);
+      if (rs.reader.ReadNextAttrib(RStepOccurrence.Optional, notLast, out    sbuf))
+        firstTransomOffset         = new    IfcNormalisedRatioMeasure  (sbuf);
+      if (rs.reader.ReadNextAttrib(RStepOccurrence.Optional, notLast, out    sbuf))
+        secondTransomOffset        = new    IfcNormalisedRatioMeasure  (sbuf);
+      if (rs.reader.ReadNextAttrib(RStepOccurrence.Optional, notLast, out    sbuf))
+        firstMullionOffset         = new    IfcNormalisedRatioMeasure  (sbuf);
+      if (rs.reader.ReadNextAttrib(RStepOccurrence.Optional, notLast, out    sbuf))
+        secondMullionOffset        = new    IfcNormalisedRatioMeasure  (sbuf);
       // The shape aspect is read into an id only. It is resolved later through ifcDB by
       // GetShapeAspectStyle, and it is not exported.
       ReadNextIfcId(rs, RStepOccurrence.Optional, notLast, ref shapeAspectStyle);
-      if (rs.reader.ReadNextAttrib(RStepOccurrence.Optional, notLast, out    my))
-        liningOffset               = new    IfcLengthMeasure  (my);
-      if (rs.reader.ReadNextAttrib(RStepOccurrence.Optional, notLast, out    my))
-        liningToPanelOffsetX       = new    IfcLengthMeasure  (my);
+      if (rs.reader.ReadNextAttrib(RStepOccurrence.Optional, notLast, out    sbuf))
+        liningOffset               = new    IfcLengthMeasure  (sbuf);
+      if (rs.reader.ReadNextAttrib(RStepOccurrence.Optional, notLast, out    sbuf))
+        liningToPanelOffsetX       = new    IfcLengthMeasure  (sbuf);
       // liningToPanelOffsetY is the last attribute, so it alone may take the closing delimiter.
       // Any attribute added after it must move this switch.
       if (rs.reader.nesting == 0) notLast = RStepDelimiter.KommaParen;
-      if (rs.reader.ReadNextAttrib(RStepOccurrence.Optional, notLast, out    my))
-        liningToPanelOffsetY       = new    IfcLengthMeasure  (my);
+      if (rs.reader.ReadNextAttrib(RStepOccurrence.Optional, notLast, out    sbuf))
+        liningToPanelOffsetY       = new    IfcLengthMeasure  (sbuf);
     }
 
     public override void TransferData(IfcTransfer ts)

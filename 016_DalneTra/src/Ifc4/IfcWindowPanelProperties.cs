@@ -55,16 +55,16 @@ namespace DalneTra.Ifc4
       RStepDelimiter   notLast = RStepDelimiter.Komma;
 
       // IfcWindowPanelOperationEnum       
-      if (rs.reader.ReadNextEnum(RStepOccurrence.Required, notLast, out string my))
-        System.Enum.TryParse(my, out operationType);
+      if (rs.reader.ReadNextEnum(RStepOccurrence.Required, notLast, out string sbuf))
+        System.Enum.TryParse(sbuf, out operationType);
 
       // IfcWindowPanelPositionEnum    
-      if (rs.reader.ReadNextEnum(RStepOccurrence.Required, notLast, out    my))
-        System.Enum.TryParse(my, out panelPosition);
-      if (rs.reader.ReadNextAttrib(RStepOccurrence.Optional, notLast, out    my))
-        frameDepth                 = new    IfcPositiveLengthMeasure  (my);
-      if (rs.reader.ReadNextAttrib(RStepOccurrence.Optional, notLast, out    my))
-        frameThickness             = new    IfcPositiveLengthMeasure  (my);
+      if (rs.reader.ReadNextEnum(RStepOccurrence.Required, notLast, out    sbuf))
+        System.Enum.TryParse(sbuf, out panelPosition);
+      if (rs.reader.ReadNextAttrib(RStepOccurrence.Optional, notLast, out    sbuf))
+        frameDepth                 = new    IfcPositiveLengthMeasure  (sbuf);
+      if (rs.reader.ReadNextAttrib(RStepOccurrence.Optional, notLast, out    sbuf))
+        frameThickness             = new    IfcPositiveLengthMeasure  (sbuf);
       // The closing delimiter moves to the optional shape aspect id, because it is the last
       // attribute.
       if (rs.reader.nesting == 0) notLast = RStepDelimiter.KommaParen;

@@ -44,18 +44,18 @@ namespace DalneTra.Ifc4
       RStepDelimiter   notLast = RStepDelimiter.Komma;
 
       // IfcWindowStyleConstructionEnum  
-      if (rs.reader.ReadNextEnum(RStepOccurrence.Required, notLast, out string my))
-        System.Enum.TryParse(my, out constructionType);
+      if (rs.reader.ReadNextEnum(RStepOccurrence.Required, notLast, out string sbuf))
+        System.Enum.TryParse(sbuf, out constructionType);
 
       // IfcWindowStyleOperationEnum      
-      if (rs.reader.ReadNextEnum(RStepOccurrence.Required, notLast, out    my))
-        System.Enum.TryParse(my, out operationType);
-      if (rs.reader.ReadNextAttrib(RStepOccurrence.Required, notLast, out    my))
-        parameterTakesPrecedence   = new    IfcBoolean  (my);
+      if (rs.reader.ReadNextEnum(RStepOccurrence.Required, notLast, out    sbuf))
+        System.Enum.TryParse(sbuf, out operationType);
+      if (rs.reader.ReadNextAttrib(RStepOccurrence.Required, notLast, out    sbuf))
+        parameterTakesPrecedence   = new    IfcBoolean  (sbuf);
       // sizeable is last, so at top level it alone consumes the closing parenthesis.
       if (rs.reader.nesting == 0) notLast = RStepDelimiter.KommaParen;
-      if (rs.reader.ReadNextAttrib(RStepOccurrence.Required, notLast, out    my))
-        sizeable                   = new    IfcBoolean  (my);
+      if (rs.reader.ReadNextAttrib(RStepOccurrence.Required, notLast, out    sbuf))
+        sizeable                   = new    IfcBoolean  (sbuf);
     }
 
     public override void TransferData(IfcTransfer ts)

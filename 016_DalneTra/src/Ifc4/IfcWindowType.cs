@@ -44,18 +44,18 @@ namespace DalneTra.Ifc4
       RStepDelimiter   notLast = RStepDelimiter.Komma;
 
       // IfcWindowTypeEnum            
-      if (rs.reader.ReadNextEnum(RStepOccurrence.Required, notLast, out string my))
-        System.Enum.TryParse(my, out predefinedType);
+      if (rs.reader.ReadNextEnum(RStepOccurrence.Required, notLast, out string sbuf))
+        System.Enum.TryParse(sbuf, out predefinedType);
 
       // IfcWindowTypePartitioningEnum   
-      if (rs.reader.ReadNextEnum(RStepOccurrence.Required, notLast, out    my))
-        System.Enum.TryParse(my, out partitioningType);
-      if (rs.reader.ReadNextAttrib(RStepOccurrence.Optional, notLast, out    my))
-        parameterTakesPrecedence   = new    IfcBoolean  (my);
+      if (rs.reader.ReadNextEnum(RStepOccurrence.Required, notLast, out    sbuf))
+        System.Enum.TryParse(sbuf, out partitioningType);
+      if (rs.reader.ReadNextAttrib(RStepOccurrence.Optional, notLast, out    sbuf))
+        parameterTakesPrecedence   = new    IfcBoolean  (sbuf);
       // The last optional label takes the closing delimiter when this class reads at top level.
       if (rs.reader.nesting == 0) notLast = RStepDelimiter.KommaParen;
-      if (rs.reader.ReadNextAttrib(RStepOccurrence.Optional, notLast, out    my))
-        userDefinedPartitioningType = new    IfcLabel  (my);
+      if (rs.reader.ReadNextAttrib(RStepOccurrence.Optional, notLast, out    sbuf))
+        userDefinedPartitioningType = new    IfcLabel  (sbuf);
     }
 
     public override void TransferData(IfcTransfer ts)
