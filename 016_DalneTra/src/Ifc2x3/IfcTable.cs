@@ -54,8 +54,8 @@ namespace DalneTra.Ifc2x3
         // The loop runs until the reader flags the list's closing parenthesis; elements that fail
         // to read are skipped rather than added.
         while(!listEnds) {
-          if (ReadIfcId(rs, DalneTra.Step.RStepOccurrence.Optional, DalneTra.Step.RStepDelimiter.KommaParen, out IfcId emember, ref listEnds)) {
-            rows.Add(emember);
+          if (ReadIfcId(rs, DalneTra.Step.RStepOccurrence.Optional, DalneTra.Step.RStepDelimiter.KommaParen, out IfcId rowId, ref listEnds)) {
+            rows.Add(rowId);
           }
         }
         // Reads the delimiter after the list, which is the entity's closing parenthesis when

@@ -49,8 +49,8 @@ namespace DalneTra.Ifc2x3
         while(!listEnds) {
           // Each cell may be an entity reference or a typed value, so each element is wrapped as
           // an IfcValue.
-          if (ReadIfcIdOrNamedType(rs, DalneTra.Step.RStepOccurrence.Optional, DalneTra.Step.RStepDelimiter.KommaParen, out IfcBase emember, ref listEnds)) {
-            rowCells.Add(new IfcValue(emember));
+          if (ReadIfcIdOrNamedType(rs, DalneTra.Step.RStepOccurrence.Optional, DalneTra.Step.RStepDelimiter.KommaParen, out IfcBase cellValue, ref listEnds)) {
+            rowCells.Add(new IfcValue(cellValue));
           }
         }
         rs.reader.ReadListEnd(delimiter);

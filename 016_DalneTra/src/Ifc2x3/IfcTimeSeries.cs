@@ -180,13 +180,13 @@ namespace DalneTra.Ifc2x3
             }
             // The start and end times are selects, so they may be an entity reference or a typed
             // value; ReadNextIfcIdOrNamedType returns either as an IfcBase.
-            if (ReadNextIfcIdOrNamedType(rs, RStepOccurrence.Required, delimiter, out IfcBase tp))
+            if (ReadNextIfcIdOrNamedType(rs, RStepOccurrence.Required, delimiter, out IfcBase selection))
             {
-                startTime = new IfcDateTimeSelect(tp);
+                startTime = new IfcDateTimeSelect(selection);
             }
-            if (ReadNextIfcIdOrNamedType(rs, RStepOccurrence.Required, delimiter, out tp))
+            if (ReadNextIfcIdOrNamedType(rs, RStepOccurrence.Required, delimiter, out selection))
             {
-                endTime = new IfcDateTimeSelect(tp);
+                endTime = new IfcDateTimeSelect(selection);
             }
             // If TryParse fails, timeSeriesDataType is set to the enum default, value 0, and no
             // error is reported.
@@ -208,9 +208,9 @@ namespace DalneTra.Ifc2x3
             {
                 delimiter = RStepDelimiter.KommaParen;
             }
-            if (ReadNextIfcIdOrNamedType(rs, RStepOccurrence.Optional, delimiter, out tp))
+            if (ReadNextIfcIdOrNamedType(rs, RStepOccurrence.Optional, delimiter, out selection))
             {
-                unit = new IfcUnit(tp);
+                unit = new IfcUnit(selection);
             }
         }
         #endregion

@@ -125,9 +125,9 @@ namespace DalneTra.Ifc2x3
                 {
                     // Each element may be a document entity reference or a named type, so it goes
                     // through ReadIfcIdOrNamedType and is wrapped as IfcDocumentSelect.
-                    if (ReadIfcIdOrNamedType(rs, RStepOccurrence.Optional, RStepDelimiter.KommaParen, out IfcBase tp, ref ok))
+                    if (ReadIfcIdOrNamedType(rs, RStepOccurrence.Optional, RStepDelimiter.KommaParen, out IfcBase selection, ref ok))
                     {
-                        timeSeriesReferences.Add(new IfcDocumentSelect(tp));
+                        timeSeriesReferences.Add(new IfcDocumentSelect(selection));
                     }
                 }
                 rs.reader.ReadListEnd(delimiter);

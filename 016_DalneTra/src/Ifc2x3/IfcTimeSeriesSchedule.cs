@@ -131,9 +131,9 @@ namespace DalneTra.Ifc2x3
                 bool ok = false;
                 while (!ok)
                 {
-                    if (ReadIfcIdOrNamedType(rs, RStepOccurrence.Optional, RStepDelimiter.KommaParen, out IfcBase tp, ref ok))
+                    if (ReadIfcIdOrNamedType(rs, RStepOccurrence.Optional, RStepDelimiter.KommaParen, out IfcBase selection, ref ok))
                     {
-                        applicableDates.Add(new IfcDateTimeSelect(tp));
+                        applicableDates.Add(new IfcDateTimeSelect(selection));
                     }
                 }
                 rs.reader.ReadListEnd(delimiter);

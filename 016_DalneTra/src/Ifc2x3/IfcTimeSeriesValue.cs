@@ -90,9 +90,9 @@ namespace DalneTra.Ifc2x3
                 {
                     // Values are selects and may be typed literals or references; omitted elements
                     // are not added.
-                    if (ReadIfcIdOrNamedType(rs, RStepOccurrence.Optional, RStepDelimiter.KommaParen, out IfcBase tp, ref ok))
+                    if (ReadIfcIdOrNamedType(rs, RStepOccurrence.Optional, RStepDelimiter.KommaParen, out IfcBase selection, ref ok))
                     {
-                        listValues.Add(new IfcValue(tp));
+                        listValues.Add(new IfcValue(selection));
                     }
                 }
                 rs.reader.ReadListEnd(delimiter);

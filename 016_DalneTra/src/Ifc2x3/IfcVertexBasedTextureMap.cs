@@ -74,8 +74,8 @@ namespace DalneTra.Ifc2x3
 				bool last = false;
 				while (!last)
 				{
-					if (IfcEntity.ReadIfcId(rs, RStepOccurrence.Optional, RStepDelimiter.KommaParen, out IfcId tp, ref last))
-						texturePoints.Add(tp);
+					if (IfcEntity.ReadIfcId(rs, RStepOccurrence.Optional, RStepDelimiter.KommaParen, out IfcId texturePointId, ref last))
+						texturePoints.Add(texturePointId);
 				}
 				rs.reader.ReadListEnd(del);
 			}

@@ -55,9 +55,9 @@ namespace DalneTra.Ifc4
 
       // The value may be an entity reference or a named type. Either form is wrapped in the
       // IfcAxis2Placement select.
-      if (ReadNextIfcIdOrNamedType(rs, RStepOccurrence.Required, delim, out IfcBase rt))
+      if (ReadNextIfcIdOrNamedType(rs, RStepOccurrence.Required, delim, out IfcBase selection))
       {
-        position = new IfcAxis2Placement(rt);
+        position = new IfcAxis2Placement(selection);
       }
     }
   }

@@ -51,9 +51,9 @@ namespace DalneTra.Ifc4
       // The relating curve is never the last attribute, so it always uses a plain comma.
       RStepDelimiter delim = RStepDelimiter.Komma;
 
-      if (ReadNextIfcIdOrNamedType(rs, RStepOccurrence.Required, delim, out IfcBase rt))
+      if (ReadNextIfcIdOrNamedType(rs, RStepOccurrence.Required, delim, out IfcBase selection))
       {
-        curveOnRelatingElement = new IfcCurveOrEdgeCurve(rt);
+        curveOnRelatingElement = new IfcCurveOrEdgeCurve(selection);
       }
 
       // Only the second curve can close the record, so the delimiter switches after the first
@@ -63,9 +63,9 @@ namespace DalneTra.Ifc4
 
       // The related curve is optional. When it is omitted, curveOnRelatedElement keeps its
       // previous value.
-      if (ReadNextIfcIdOrNamedType(rs, RStepOccurrence.Optional, delim, out rt))
+      if (ReadNextIfcIdOrNamedType(rs, RStepOccurrence.Optional, delim, out selection))
       {
-        curveOnRelatedElement = new IfcCurveOrEdgeCurve(rt);
+        curveOnRelatedElement = new IfcCurveOrEdgeCurve(selection);
       }
     }
   }

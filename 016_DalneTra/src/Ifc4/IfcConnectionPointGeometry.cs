@@ -53,9 +53,9 @@ namespace DalneTra.Ifc4
       // The relating point is required and never last, so it always uses a comma.
       RStepDelimiter delim = RStepDelimiter.Komma;
 
-      if (ReadNextIfcIdOrNamedType(rs, RStepOccurrence.Required, delim, out IfcBase rt))
+      if (ReadNextIfcIdOrNamedType(rs, RStepOccurrence.Required, delim, out IfcBase selection))
       {
-        pointOnRelatingElement = new IfcPointOrVertexPoint(rt);
+        pointOnRelatingElement = new IfcPointOrVertexPoint(selection);
       }
 
       // In a subtype such as IfcConnectionPointEccentricity, nesting stays above 0 here, so the
@@ -64,9 +64,9 @@ namespace DalneTra.Ifc4
         delim = RStepDelimiter.KommaParen;
 
       // The related point is optional. When it is omitted, the field stays unassigned.
-      if (ReadNextIfcIdOrNamedType(rs, RStepOccurrence.Optional, delim, out rt))
+      if (ReadNextIfcIdOrNamedType(rs, RStepOccurrence.Optional, delim, out selection))
       {
-        pointOnRelatedElement = new IfcPointOrVertexPoint(rt);
+        pointOnRelatedElement = new IfcPointOrVertexPoint(selection);
       }
     }
   }

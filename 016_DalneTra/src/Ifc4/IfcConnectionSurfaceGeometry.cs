@@ -51,9 +51,9 @@ namespace DalneTra.Ifc4
       // The relating surface is never the last attribute, so it always uses a comma.
       RStepDelimiter delim = RStepDelimiter.Komma;
 
-      if (ReadNextIfcIdOrNamedType(rs, RStepOccurrence.Required, delim, out IfcBase rt))
+      if (ReadNextIfcIdOrNamedType(rs, RStepOccurrence.Required, delim, out IfcBase selection))
       {
-        surfaceOnRelatingElement = new IfcSurfaceOrFaceSurface(rt);
+        surfaceOnRelatingElement = new IfcSurfaceOrFaceSurface(selection);
       }
 
       // The switch comes after the first read, because only the second surface can close the
@@ -62,9 +62,9 @@ namespace DalneTra.Ifc4
         delim = RStepDelimiter.KommaParen;
 
       // The related surface is optional. Either an entity reference or a named type is accepted.
-      if (ReadNextIfcIdOrNamedType(rs, RStepOccurrence.Optional, delim, out rt))
+      if (ReadNextIfcIdOrNamedType(rs, RStepOccurrence.Optional, delim, out selection))
       {
-        surfaceOnRelatedElement = new IfcSurfaceOrFaceSurface(rt);
+        surfaceOnRelatedElement = new IfcSurfaceOrFaceSurface(selection);
       }
     }
   }

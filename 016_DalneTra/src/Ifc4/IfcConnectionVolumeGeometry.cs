@@ -51,9 +51,9 @@ namespace DalneTra.Ifc4
       // The relating volume is always followed by another attribute, so it uses a comma.
       RStepDelimiter delim = RStepDelimiter.Komma;
 
-      if (ReadNextIfcIdOrNamedType(rs, RStepOccurrence.Required, delim, out IfcBase rt))
+      if (ReadNextIfcIdOrNamedType(rs, RStepOccurrence.Required, delim, out IfcBase selection))
       {
-        volumeOnRelatingElement = new IfcSolidOrShell(rt);
+        volumeOnRelatingElement = new IfcSolidOrShell(selection);
       }
 
       // The delimiter switch must stay between the two reads. Moving it earlier would make the
@@ -62,9 +62,9 @@ namespace DalneTra.Ifc4
         delim = RStepDelimiter.KommaParen;
 
       // The related volume is optional. When it is omitted, the field keeps no value.
-      if (ReadNextIfcIdOrNamedType(rs, RStepOccurrence.Optional, delim, out rt))
+      if (ReadNextIfcIdOrNamedType(rs, RStepOccurrence.Optional, delim, out selection))
       {
-        volumeOnRelatedElement = new IfcSolidOrShell(rt);
+        volumeOnRelatedElement = new IfcSolidOrShell(selection);
       }
     }
   }

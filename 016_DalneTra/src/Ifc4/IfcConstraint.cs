@@ -94,9 +94,9 @@ namespace DalneTra.Ifc4
 
       // CreatingActor can be an entity reference or a named type, and it is wrapped in the
       // IfcActorSelect select.
-      if (ReadNextIfcIdOrNamedType(rs, RStepOccurrence.Optional, delim, out IfcBase rt))
+      if (ReadNextIfcIdOrNamedType(rs, RStepOccurrence.Optional, delim, out IfcBase selection))
       {
-        creatingActor = new IfcActorSelect(rt);
+        creatingActor = new IfcActorSelect(selection);
       }
 
       if (rs.reader.ReadNextAttrib(RStepOccurrence.Optional, delim, out attrib))

@@ -99,8 +99,8 @@ namespace DalneTra.Ifc4
 					// Each item may end with a comma or a closing parenthesis, and the loop stops
 					// once the reader marks the last item; an item that is not read is skipped and
 					// not added.
-					if (ReadIfcId(rs, RStepOccurrence.Optional, RStepDelimiter.KommaParen, out IfcId? tb, ref last))
-						relatedMaterials.Add(tb);
+					if (ReadIfcId(rs, RStepOccurrence.Optional, RStepDelimiter.KommaParen, out IfcId? materialId, ref last))
+						relatedMaterials.Add(materialId);
 				}
 				// The delimiter after the list is always a comma, because MaterialExpression
 				// follows it.
@@ -134,8 +134,8 @@ namespace DalneTra.Ifc4
 				bool last = false;
 				while (!last)
 				{
-					if (ReadIfcId(rs, RStepOccurrence.Optional, RStepDelimiter.KommaParen, out IfcId? tb, ref last))
-						relatedMaterials.Add(tb);
+					if (ReadIfcId(rs, RStepOccurrence.Optional, RStepDelimiter.KommaParen, out IfcId? materialId, ref last))
+						relatedMaterials.Add(materialId);
 				}
 				rs.reader.ReadListEnd(delim);
 			}

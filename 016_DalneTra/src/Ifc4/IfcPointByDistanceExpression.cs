@@ -53,8 +53,8 @@ public class IfcPointByDistanceExpression : IfcPoint
         rs.reader.nesting--;
         var delim = RStepDelimiter.Komma;
         // DistanceAlong may be given either as an entity reference or as an inline typed value.
-        if (ReadNextIfcIdOrNamedType(rs, RStepOccurrence.Required, delim, out var dbn))
-            distanceAlong = new IfcCurveMeasureSelect(dbn);
+        if (ReadNextIfcIdOrNamedType(rs, RStepOccurrence.Required, delim, out var distanceAlongValue))
+            distanceAlong = new IfcCurveMeasureSelect(distanceAlongValue);
         // Omitted offsets stay null rather than defaulting to zero.
         if (rs.reader.ReadNextAttrib(RStepOccurrence.Optional, delim, out var a))
             offsetLateral = new IfcLengthMeasure(a);

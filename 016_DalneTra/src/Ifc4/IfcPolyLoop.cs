@@ -49,8 +49,8 @@ public class IfcPolyLoop : IfcLoop
             // ends the list.
             while (!fa)
             {
-                if (ReadIfcId(rs, RStepOccurrence.Optional, RStepDelimiter.KommaParen, out var dbn, ref fa))
-                    polygon.Add(dbn);
+                if (ReadIfcId(rs, RStepOccurrence.Optional, RStepDelimiter.KommaParen, out var pointId, ref fa))
+                    polygon.Add(pointId);
             }
 
             // The list end is checked against the outer delimiter so the record closes correctly

@@ -64,8 +64,8 @@ public class IfcPolygonalFaceSet : IfcTessellatedFaceSet
             while (!fa)
             {
                 // Face references are collected until the inner list's closing paren sets fa.
-                if (ReadIfcId(rs, RStepOccurrence.Optional, RStepDelimiter.KommaParen, out var dbn, ref fa))
-                    faces.Add(dbn);
+                if (ReadIfcId(rs, RStepOccurrence.Optional, RStepDelimiter.KommaParen, out var faceId, ref fa))
+                    faces.Add(faceId);
             }
 
             rs.reader.ReadListEnd(delim);

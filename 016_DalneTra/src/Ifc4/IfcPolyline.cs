@@ -48,8 +48,8 @@ public class IfcPolyline : IfcBoundedCurve
             while (!fa)
             {
                 // Points are added in file order, which keeps the polyline's vertex sequence.
-                if (ReadIfcId(rs, RStepOccurrence.Optional, RStepDelimiter.KommaParen, out var dbn, ref fa))
-                    points.Add(dbn);
+                if (ReadIfcId(rs, RStepOccurrence.Optional, RStepDelimiter.KommaParen, out var pointId, ref fa))
+                    points.Add(pointId);
             }
 
             rs.reader.ReadListEnd(delim);

@@ -52,8 +52,8 @@ public class IfcPropertySingleValue : IfcSimpleProperty {
 
         RStepDelimiter delimiter = RStepDelimiter.Komma;
 
-        if (ReadNextIfcIdOrNamedType(rs, RStepOccurrence.Optional, delimiter, out var tb)) {
-            nominalValue = new IfcValue(tb);
+        if (ReadNextIfcIdOrNamedType(rs, RStepOccurrence.Optional, delimiter, out var selection)) {
+            nominalValue = new IfcValue(selection);
         }
 
         // Only the last attribute of the outermost entity ends with the closing parenthesis, so
@@ -62,8 +62,8 @@ public class IfcPropertySingleValue : IfcSimpleProperty {
             delimiter = RStepDelimiter.KommaParen;
         }
 
-        if (ReadNextIfcIdOrNamedType(rs, RStepOccurrence.Optional, delimiter, out tb)) {
-            unit = new IfcUnit(tb);
+        if (ReadNextIfcIdOrNamedType(rs, RStepOccurrence.Optional, delimiter, out selection)) {
+            unit = new IfcUnit(selection);
         }
     }
 

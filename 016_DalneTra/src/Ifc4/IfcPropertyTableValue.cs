@@ -86,8 +86,8 @@ public class IfcPropertyTableValue : IfcSimpleProperty {
             while (!last) {
                 // Items inside the list always end with a comma or parenthesis, whatever the outer
                 // nesting.
-                if (ReadIfcIdOrNamedType(rs, RStepOccurrence.Optional, RStepDelimiter.KommaParen, out var tb, ref last)) {
-                    definingValues.Add(new IfcValue(tb));
+                if (ReadIfcIdOrNamedType(rs, RStepOccurrence.Optional, RStepDelimiter.KommaParen, out var selection, ref last)) {
+                    definingValues.Add(new IfcValue(selection));
                 }
             }
 
@@ -100,8 +100,8 @@ public class IfcPropertyTableValue : IfcSimpleProperty {
             bool last = false;
 
             while (!last) {
-                if (ReadIfcIdOrNamedType(rs, RStepOccurrence.Optional, RStepDelimiter.KommaParen, out var tb, ref last)) {
-                    definedValues.Add(new IfcValue(tb));
+                if (ReadIfcIdOrNamedType(rs, RStepOccurrence.Optional, RStepDelimiter.KommaParen, out var selection, ref last)) {
+                    definedValues.Add(new IfcValue(selection));
                 }
             }
 

@@ -82,8 +82,8 @@ namespace DalneTra.Ifc4
 				{
 					// Items are read until the reader reports the last one, and unread items are
 					// not added.
-					if (ReadIfcId(rs, RStepOccurrence.Optional, RStepDelimiter.KommaParen, out IfcId? tb, ref last))
-						relatedObjects.Add(tb);
+					if (ReadIfcId(rs, RStepOccurrence.Optional, RStepDelimiter.KommaParen, out IfcId? objectId, ref last))
+						relatedObjects.Add(objectId);
 				}
 				// A comma always follows the list, because RelatedObjectsType comes after it.
 				rs.reader.ReadListEnd(delim);
@@ -114,8 +114,8 @@ namespace DalneTra.Ifc4
 				bool last = false;
 				while (!last)
 				{
-					if (ReadIfcId(rs, RStepOccurrence.Optional, RStepDelimiter.KommaParen, out IfcId? tb, ref last))
-						relatedObjects.Add(tb);
+					if (ReadIfcId(rs, RStepOccurrence.Optional, RStepDelimiter.KommaParen, out IfcId? objectId, ref last))
+						relatedObjects.Add(objectId);
 				}
 				rs.reader.ReadListEnd(delim);
 			}

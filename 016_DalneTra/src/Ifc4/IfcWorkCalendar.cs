@@ -70,8 +70,8 @@ namespace DalneTra.Ifc4
                 workingTimes = new(); bool endfound = false;
                 while (!endfound)
                 {
-                    if (ReadIfcId(rs, RStepOccurrence.Optional, RStepDelimiter.KommaParen, out IfcId tifcid, ref endfound))
-                        workingTimes.Add(tifcid);
+                    if (ReadIfcId(rs, RStepOccurrence.Optional, RStepDelimiter.KommaParen, out IfcId timeId, ref endfound))
+                        workingTimes.Add(timeId);
                 }
                 rs.reader.ReadListEnd(delim);
             }
@@ -81,8 +81,8 @@ namespace DalneTra.Ifc4
                 exceptionTimes = new(); bool endfound = false;
                 while (!endfound)
                 {
-                    if (ReadIfcId(rs, RStepOccurrence.Optional, RStepDelimiter.KommaParen, out IfcId tifcid, ref endfound))
-                        exceptionTimes.Add(tifcid);
+                    if (ReadIfcId(rs, RStepOccurrence.Optional, RStepDelimiter.KommaParen, out IfcId timeId, ref endfound))
+                        exceptionTimes.Add(timeId);
                 }
                 rs.reader.ReadListEnd(delim);
             }

@@ -78,8 +78,8 @@ namespace DalneTra.Ifc4
                 creators = new(); bool endfound = false;
                 while (!endfound)
                 {
-                    if (ReadIfcId(rs, RStepOccurrence.Optional, RStepDelimiter.KommaParen, out IfcId tifcid, ref endfound))
-                        creators.Add(tifcid);
+                    if (ReadIfcId(rs, RStepOccurrence.Optional, RStepDelimiter.KommaParen, out IfcId creatorId, ref endfound))
+                        creators.Add(creatorId);
                 }
                 rs.reader.ReadListEnd(delim);
             }
