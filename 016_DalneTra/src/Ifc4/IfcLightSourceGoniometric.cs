@@ -86,20 +86,20 @@ namespace DalneTra.Ifc4 {
 			// If the attribute is absent or unreadable, the measure field stays null instead of
 			// throwing.
 			if (rs.reader.ReadNextAttrib(RStepOccurrence.Required, 
-				del, out string sa)) { 
+				del, out string colourTemperatureText)) { 
 				colourTemperature = 
-					new IfcThermodynamicTemperatureMeasure(sa);
+					new IfcThermodynamicTemperatureMeasure(colourTemperatureText);
 			}
 			if (rs.reader.ReadNextAttrib(RStepOccurrence.Required, 
-				del, out string sb)) { 
+				del, out string luminousFluxText)) { 
 				luminousFlux = 
-					new IfcLuminousFluxMeasure(sb);
+					new IfcLuminousFluxMeasure(luminousFluxText);
 			}
 			// An unknown enum text leaves lightEmissionSource at its default value, because the
 			// TryParse result is ignored.
 			if (rs.reader.ReadNextEnum(RStepOccurrence.Required, 
-				del, out string sc))
-				Enum.TryParse(sc, out lightEmissionSource);
+				del, out string lightEmissionSourceText))
+				Enum.TryParse(lightEmissionSourceText, out lightEmissionSource);
 			// The delimiter switches only before the final attribute, so only that one may end
 			// with the closing parenthesis.
 			if (rs.reader.nesting == 0)

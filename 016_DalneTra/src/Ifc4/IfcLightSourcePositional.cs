@@ -70,24 +70,24 @@ namespace DalneTra.Ifc4 {
 			ReadNextIfcId(rs, RStepOccurrence.Required, del, 
 				ref position);
 			if (rs.reader.ReadNextAttrib(RStepOccurrence.Required, 
-				del, out string sa)) { 
-				radius = new IfcPositiveLengthMeasure(sa);
+				del, out string radiusText)) { 
+				radius = new IfcPositiveLengthMeasure(radiusText);
 			}
 			if (rs.reader.ReadNextAttrib(RStepOccurrence.Required, 
-				del, out string sb)) { 
-				constantAttenuation = new IfcReal(sb);
+				del, out string constantAttenuationText)) { 
+				constantAttenuation = new IfcReal(constantAttenuationText);
 			}
 			if (rs.reader.ReadNextAttrib(RStepOccurrence.Required, 
-				del, out string sc)) { 
-				distanceAttenuation = new IfcReal(sc);
+				del, out string distanceAttenuationText)) { 
+				distanceAttenuation = new IfcReal(distanceAttenuationText);
 			}
 			// quadricAttenuation is the last attribute of this class; when called from a subclass,
 			// the comma delimiter stays in place.
 			if (rs.reader.nesting == 0)
 				del = RStepDelimiter.KommaParen;
 			if (rs.reader.ReadNextAttrib(RStepOccurrence.Required, 
-				del, out string sd)) { 
-				quadricAttenuation = new IfcReal(sd);
+				del, out string quadricAttenuationText)) { 
+				quadricAttenuation = new IfcReal(quadricAttenuationText);
 			}
 		}
 

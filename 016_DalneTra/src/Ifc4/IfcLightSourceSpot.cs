@@ -62,22 +62,22 @@ namespace DalneTra.Ifc4 {
 			// concentrationExponent is optional, so a missing value leaves the field null while
 			// reading still moves on to the next attribute.
 			if (rs.reader.ReadNextAttrib(RStepOccurrence.Optional, 
-				del, out string sa)) { 
-				concentrationExponent = new IfcReal(sa);
+				del, out string concentrationExponentText)) { 
+				concentrationExponent = new IfcReal(concentrationExponentText);
 			}
 			if (rs.reader.ReadNextAttrib(RStepOccurrence.Required, 
-				del, out string sb)) { 
+				del, out string spreadAngleText)) { 
 				spreadAngle = 
-					new IfcPositivePlaneAngleMeasure(sb);
+					new IfcPositivePlaneAngleMeasure(spreadAngleText);
 			}
 			// beamWidthAngle is the last attribute, so at top level it must be followed by the
 			// closing parenthesis.
 			if (rs.reader.nesting == 0)
 				del = RStepDelimiter.KommaParen;
 			if (rs.reader.ReadNextAttrib(RStepOccurrence.Required, 
-				del, out string sc)) { 
+				del, out string beamWidthAngleText)) { 
 				beamWidthAngle = 
-					new IfcPositivePlaneAngleMeasure(sc);
+					new IfcPositivePlaneAngleMeasure(beamWidthAngleText);
 			}
 		}
 

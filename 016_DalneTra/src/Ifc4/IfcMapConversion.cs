@@ -64,27 +64,27 @@ namespace DalneTra.Ifc4 {
 			rs.reader.nesting--;
 			RStepDelimiter del = RStepDelimiter.Komma;
 			if (rs.reader.ReadNextAttrib(RStepOccurrence.Required, 
-				del, out string sa)) { 
-				eastings = new IfcLengthMeasure(sa);
+				del, out string eastingsText)) { 
+				eastings = new IfcLengthMeasure(eastingsText);
 			}
 			if (rs.reader.ReadNextAttrib(RStepOccurrence.Required, 
-				del, out string sb)) { 
-				northings = new IfcLengthMeasure(sb);
+				del, out string northingsText)) { 
+				northings = new IfcLengthMeasure(northingsText);
 			}
 			if (rs.reader.ReadNextAttrib(RStepOccurrence.Required, 
-				del, out string sc)) { 
+				del, out string orthogonalHeightText)) { 
 				orthogonalHeight = 
-					new IfcLengthMeasure(sc);
+					new IfcLengthMeasure(orthogonalHeightText);
 			}
 			// xAxisAbscissa and xAxisOrdinate are read separately, so a file may supply one
 			// without the other.
 			if (rs.reader.ReadNextAttrib(RStepOccurrence.Optional, 
-				del, out string sd)) { 
-				xAxisAbscissa = new IfcReal(sd);
+				del, out string xAxisAbscissaText)) { 
+				xAxisAbscissa = new IfcReal(xAxisAbscissaText);
 			}
 			if (rs.reader.ReadNextAttrib(RStepOccurrence.Optional, 
-				del, out string se)) { 
-				xAxisOrdinate = new IfcReal(se);
+				del, out string xAxisOrdinateText)) { 
+				xAxisOrdinate = new IfcReal(xAxisOrdinateText);
 			}
 			// scale is the last attribute here, but IfcMapConversionScaled reads more after it
 			// with nesting above zero, so it then stays a comma.

@@ -45,20 +45,20 @@ namespace DalneTra.Ifc4 {
 			rs.reader.nesting--;
 			RStepDelimiter del = RStepDelimiter.Komma;
 			if (rs.reader.ReadNextAttrib(RStepOccurrence.Required, 
-				del, out string sa)) { 
-				factorX = new IfcReal(sa);
+				del, out string factorXText)) { 
+				factorX = new IfcReal(factorXText);
 			}
 			if (rs.reader.ReadNextAttrib(RStepOccurrence.Required, 
-				del, out string sb)) { 
-				factorY = new IfcReal(sb);
+				del, out string factorYText)) { 
+				factorY = new IfcReal(factorYText);
 			}
 			// factorZ is the last attribute, so only at top level does it take the closing
 			// parenthesis.
 			if (rs.reader.nesting == 0)
 				del = RStepDelimiter.KommaParen;
 			if (rs.reader.ReadNextAttrib(RStepOccurrence.Required, 
-				del, out string sc)) { 
-				factorZ = new IfcReal(sc);
+				del, out string factorZText)) { 
+				factorZ = new IfcReal(factorZText);
 			}
 		}
 
