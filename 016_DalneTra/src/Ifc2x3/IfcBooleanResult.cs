@@ -84,13 +84,13 @@ public class IfcBooleanResult : IfcGeometricRepresentationItem
             _ = Enum.TryParse(s, out @operator);
         // The operand may be an entity id or an inline named type. Both are wrapped in
         // IfcBooleanOperand.
-        if (ReadNextIfcIdOrNamedType(rs, RStepOccurrence.Required, delim, out IfcBase? o))
-            firstOperand = new IfcBooleanOperand(o);
+        if (ReadNextIfcIdOrNamedType(rs, RStepOccurrence.Required, delim, out IfcBase? selection))
+            firstOperand = new IfcBooleanOperand(selection);
 
         // The second operand is last and ends on the parenthesis only for the outermost entity.
         if (rs.reader.nesting == 0)
             delim = RStepDelimiter.KommaParen;
-        if (ReadNextIfcIdOrNamedType(rs, RStepOccurrence.Required, delim, out o))
-            secondOperand = new IfcBooleanOperand(o);
+        if (ReadNextIfcIdOrNamedType(rs, RStepOccurrence.Required, delim, out selection))
+            secondOperand = new IfcBooleanOperand(selection);
     }
 }

@@ -122,11 +122,11 @@ namespace DalneTra.Ifc2x3
 
         rs.reader.ReadListEnd(delimiter);
       }
-      if (rs.reader.ReadNextEnum(RStepOccurrence.Required, delimiter, out string e))
+      if (rs.reader.ReadNextEnum(RStepOccurrence.Required, delimiter, out string sbuf))
       {
         // An unrecognised enum name leaves unitType at its default value, because the TryParse
         // result is ignored.
-        Enum.TryParse<IfcDerivedUnitEnum>(e, out unitType);
+        Enum.TryParse<IfcDerivedUnitEnum>(sbuf, out unitType);
       }
 
       // Only the final attribute may close the record, and only when this entity is not being read

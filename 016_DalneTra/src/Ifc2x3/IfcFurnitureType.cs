@@ -62,11 +62,11 @@ public class IfcFurnitureType : IfcFurnishingElementType
             delimiter = RStepDelimiter.KommaParen;
         }
 
-        if (rs.reader.ReadNextEnum(RStepOccurrence.Required, delimiter, out var e))
+        if (rs.reader.ReadNextEnum(RStepOccurrence.Required, delimiter, out var sbuf))
         {
             // A failed parse leaves assemblyPlace at its default value of zero, the same as an
             // unset enum.
-            Enum.TryParse(e, out this.assemblyPlace);
+            Enum.TryParse(sbuf, out this.assemblyPlace);
         }
     }
     public override void TransferData(IfcTransfer ts)

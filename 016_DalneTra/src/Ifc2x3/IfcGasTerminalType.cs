@@ -59,11 +59,11 @@ public class IfcGasTerminalType : IfcFlowTerminalType
             delimiter = RStepDelimiter.KommaParen;
         }
 
-        if (rs.reader.ReadNextEnum(RStepOccurrence.Required, delimiter, out var e))
+        if (rs.reader.ReadNextEnum(RStepOccurrence.Required, delimiter, out var sbuf))
         {
             // An unknown enum text leaves predefinedType at zero, which the transfer step treats
             // as not set.
-            Enum.TryParse(e, out this.predefinedType);
+            Enum.TryParse(sbuf, out this.predefinedType);
         }
     }
     public override void TransferData(IfcTransfer ts)

@@ -61,11 +61,11 @@ public class IfcHeatExchangerType : IfcEnergyConversionDeviceType
         }
 
         if (rs.reader.ReadNextEnum(RStepOccurrence.Required, delimiter,
-            out var e))
+            out var sbuf))
         {
             // A value that does not parse leaves predefinedType at zero, so it is seen as unset at
             // transfer.
-            Enum.TryParse(e, out this.predefinedType);
+            Enum.TryParse(sbuf, out this.predefinedType);
         }
     }
     public override void TransferData(IfcTransfer ts)

@@ -55,18 +55,18 @@ namespace DalneTra.Ifc2x3
 			// The value is never the last attribute, so it always ends with a comma.
 			RStepDelimiter delimiter = RStepDelimiter.Komma;
 
-			if (ReadNextIfcIdOrNamedType(rs, RStepOccurrence.Optional, delimiter, out IfcBase b))
+			if (ReadNextIfcIdOrNamedType(rs, RStepOccurrence.Optional, delimiter, out IfcBase selection))
 			{
-				nominalValue = new IfcValue(b);
+				nominalValue = new IfcValue(selection);
 			}
 
 			// Only the unit can close the entity, so the delimiter is switched after the value is
 			// read.
 			if (rs.reader.nesting == 0) { delimiter = RStepDelimiter.KommaParen;}
 
-			if (ReadNextIfcIdOrNamedType(rs, RStepOccurrence.Optional, delimiter, out b))
+			if (ReadNextIfcIdOrNamedType(rs, RStepOccurrence.Optional, delimiter, out selection))
 			{
-				unit = new IfcUnit(b);
+				unit = new IfcUnit(selection);
 			}
 		}
 

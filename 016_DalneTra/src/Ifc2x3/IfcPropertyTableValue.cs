@@ -107,9 +107,9 @@ namespace DalneTra.Ifc2x3
 				{
 					// Each list element may be an entity id or a typed value, wrapped as an
 					// IfcValue.
-					if (ReadIfcIdOrNamedType(rs, RStepOccurrence.Optional, RStepDelimiter.KommaParen, out IfcBase b, ref end))
+					if (ReadIfcIdOrNamedType(rs, RStepOccurrence.Optional, RStepDelimiter.KommaParen, out IfcBase selection, ref end))
 					{
-						definingValues.Add(new IfcValue(b));
+						definingValues.Add(new IfcValue(selection));
 					}
 				}
 
@@ -122,9 +122,9 @@ namespace DalneTra.Ifc2x3
 				bool end = false;
 				while (!end)
 				{
-					if (ReadIfcIdOrNamedType(rs, RStepOccurrence.Optional, RStepDelimiter.KommaParen, out IfcBase b, ref end))
+					if (ReadIfcIdOrNamedType(rs, RStepOccurrence.Optional, RStepDelimiter.KommaParen, out IfcBase selection, ref end))
 					{
-						definedValues.Add(new IfcValue(b));
+						definedValues.Add(new IfcValue(selection));
 					}
 				}
 

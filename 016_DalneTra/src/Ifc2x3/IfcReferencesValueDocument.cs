@@ -52,9 +52,9 @@ namespace DalneTra.Ifc2x3
             // The select is read without knowing its kind in advance, so either a reference or a
             // typed value is accepted.
             if (ReadNextIfcIdOrNamedType(rs, RStepOccurrence.Required, d,
-                out IfcBase b))
+                out IfcBase selection))
             {
-                referencedDocument = new IfcDocumentSelect(b);
+                referencedDocument = new IfcDocumentSelect(selection);
             }
             // The list items are entity ids, each ending at a comma or, for the last one, at the
             // paren.

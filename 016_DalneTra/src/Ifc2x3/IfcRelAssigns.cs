@@ -51,8 +51,8 @@ public class IfcRelAssigns : IfcRelationship
       {
         // Items inside the list are always separated by KommaParen, whatever the nesting;
         // ReadIfcId sets done when it reaches the closing parenthesis.
-        if(IfcEntity.ReadIfcId(rs, RStepOccurrence.Optional, RStepDelimiter.KommaParen, out var o, ref done))
-          relatedObjects.Add(o);
+        if(IfcEntity.ReadIfcId(rs, RStepOccurrence.Optional, RStepDelimiter.KommaParen, out var objectId, ref done))
+          relatedObjects.Add(objectId);
       }
       rs.reader.ReadListEnd(dx);
     }

@@ -46,8 +46,8 @@ public class IfcRelAssociates : IfcRelationship
       {
         // List items always use KommaParen, and done is set once the list's closing parenthesis is
         // reached.
-        if(IfcEntity.ReadIfcId(rs, RStepOccurrence.Optional, RStepDelimiter.KommaParen, out var o, ref done))
-          relatedObjects.Add(o);
+        if(IfcEntity.ReadIfcId(rs, RStepOccurrence.Optional, RStepDelimiter.KommaParen, out var objectId, ref done))
+          relatedObjects.Add(objectId);
       }
       rs.reader.ReadListEnd(dx);
     }

@@ -504,8 +504,8 @@ namespace DalneTra.Ifc4
 				{
 					// Items are read with KommaParen until listEnd reports the closing
 					// parenthesis; items that were not read are skipped and not added.
-					if (ReadIfcId(rs, RStepOccurrence.Optional, RStepDelimiter.KommaParen, out IfcId e, ref listEnd))
-						costValues.Add(e);
+					if (ReadIfcId(rs, RStepOccurrence.Optional, RStepDelimiter.KommaParen, out IfcId itemId, ref listEnd))
+						costValues.Add(itemId);
 				}
 				// The list's closing delimiter follows the attribute position: a comma for
 				// CostValues, and for CostQuantities the closing parenthesis when outermost.
@@ -520,8 +520,8 @@ namespace DalneTra.Ifc4
 				bool listEnd = false;
 				while (!listEnd)
 				{
-					if (ReadIfcId(rs, RStepOccurrence.Optional, RStepDelimiter.KommaParen, out IfcId e, ref listEnd))
-						costQuantities.Add(e);
+					if (ReadIfcId(rs, RStepOccurrence.Optional, RStepDelimiter.KommaParen, out IfcId itemId, ref listEnd))
+						costQuantities.Add(itemId);
 				}
 				rs.reader.ReadListEnd(d);
 			}

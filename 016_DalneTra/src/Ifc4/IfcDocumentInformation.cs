@@ -122,8 +122,8 @@ namespace DalneTra.Ifc4 {
 			}
 			// DocumentOwner may be an entity reference or a named type value; either kind is
 			// wrapped the same way.
-			if (ReadNextIfcIdOrNamedType(rs, RStepOccurrence.Optional, delimiter, out IfcBase b)) {
-				documentOwner = new IfcActorSelect(b);
+			if (ReadNextIfcIdOrNamedType(rs, RStepOccurrence.Optional, delimiter, out IfcBase selection)) {
+				documentOwner = new IfcActorSelect(selection);
 			}
 			// The set is created only when a list is present, so an absent list leaves editors
 			// null, not empty.

@@ -71,8 +71,8 @@ namespace DalneTra.Ifc4
 				while (!done)
 				{
 					// Each item is either a reference or a named type, wrapped as a value.
-					if (ReadIfcIdOrNamedType(rs, RStepOccurrence.Optional, RStepDelimiter.KommaParen, out IfcBase? e, ref done))
-						listValues.Add(new IfcValue(e!));
+					if (ReadIfcIdOrNamedType(rs, RStepOccurrence.Optional, RStepDelimiter.KommaParen, out IfcBase? selection, ref done))
+						listValues.Add(new IfcValue(selection!));
 				}
 				rs.reader.ReadListEnd(delim);
 			}

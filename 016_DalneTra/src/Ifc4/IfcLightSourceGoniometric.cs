@@ -107,9 +107,9 @@ namespace DalneTra.Ifc4 {
 			// The select may hold either an entity reference or a typed value, so both forms are
 			// accepted here.
 			if (ReadNextIfcIdOrNamedType(rs, RStepOccurrence.Required, 
-				del, out IfcBase b)) {
+				del, out IfcBase selection)) {
 				lightDistributionDataSource = 
-					new IfcLightDistributionDataSourceSelect(b);
+					new IfcLightDistributionDataSourceSelect(selection);
 			}
 		}
 

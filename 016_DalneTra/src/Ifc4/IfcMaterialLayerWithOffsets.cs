@@ -66,8 +66,8 @@ namespace DalneTra.Ifc4
                 {
                     // Each element is read as raw text and wrapped as a length measure. Empty
                     // slots that are not read are skipped.
-                    if (rs.reader.ReadAttrib(RStepOccurrence.Optional, RStepDelimiter.KommaParen, out string o, ref done))
-                        offsetValues.Add(new IfcLengthMeasure(o));
+                    if (rs.reader.ReadAttrib(RStepOccurrence.Optional, RStepDelimiter.KommaParen, out string sbuf, ref done))
+                        offsetValues.Add(new IfcLengthMeasure(sbuf));
                 }
                 rs.reader.ReadListEnd(delim);
             }

@@ -38,8 +38,8 @@ public class IfcPlateType : IfcBuiltElementType
         var delim = RStepDelimiter.Komma;
         if (rs.reader.nesting == 0)
             delim = RStepDelimiter.KommaParen;
-        if (rs.reader.ReadNextEnum(RStepOccurrence.Required, delim, out var e))
-            Enum.TryParse(e, out predefinedType);
+        if (rs.reader.ReadNextEnum(RStepOccurrence.Required, delim, out var sbuf))
+            Enum.TryParse(sbuf, out predefinedType);
     }
 
     public override void TransferData(IfcTransfer ts)

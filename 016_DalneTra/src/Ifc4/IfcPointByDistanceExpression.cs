@@ -56,12 +56,12 @@ public class IfcPointByDistanceExpression : IfcPoint
         if (ReadNextIfcIdOrNamedType(rs, RStepOccurrence.Required, delim, out var distanceAlongValue))
             distanceAlong = new IfcCurveMeasureSelect(distanceAlongValue);
         // Omitted offsets stay null rather than defaulting to zero.
-        if (rs.reader.ReadNextAttrib(RStepOccurrence.Optional, delim, out var a))
-            offsetLateral = new IfcLengthMeasure(a);
-        if (rs.reader.ReadNextAttrib(RStepOccurrence.Optional, delim, out a))
-            offsetVertical = new IfcLengthMeasure(a);
-        if (rs.reader.ReadNextAttrib(RStepOccurrence.Optional, delim, out a))
-            offsetLongitudinal = new IfcLengthMeasure(a);
+        if (rs.reader.ReadNextAttrib(RStepOccurrence.Optional, delim, out var sbuf))
+            offsetLateral = new IfcLengthMeasure(sbuf);
+        if (rs.reader.ReadNextAttrib(RStepOccurrence.Optional, delim, out sbuf))
+            offsetVertical = new IfcLengthMeasure(sbuf);
+        if (rs.reader.ReadNextAttrib(RStepOccurrence.Optional, delim, out sbuf))
+            offsetLongitudinal = new IfcLengthMeasure(sbuf);
         // Only the last attribute of the outermost type switches to the comma-or-paren delimiter;
         // moving this earlier would misread the offsets.
         if (rs.reader.nesting == 0)

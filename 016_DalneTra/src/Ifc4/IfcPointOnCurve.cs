@@ -51,7 +51,7 @@ public class IfcPointOnCurve : IfcPoint
         // top level.
         if (rs.reader.nesting == 0)
             delim = RStepDelimiter.KommaParen;
-        if (rs.reader.ReadNextAttrib(RStepOccurrence.Required, delim, out var a))
-            pointParameter = new IfcParameterValue(a);
+        if (rs.reader.ReadNextAttrib(RStepOccurrence.Required, delim, out var sbuf))
+            pointParameter = new IfcParameterValue(sbuf);
     }
 };

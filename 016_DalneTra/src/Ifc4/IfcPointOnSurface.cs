@@ -48,12 +48,12 @@ public class IfcPointOnSurface : IfcPoint
         rs.reader.nesting--;
         var delim = RStepDelimiter.Komma;
         ReadNextIfcId(rs, RStepOccurrence.Required, delim, ref basisSurface);
-        if (rs.reader.ReadNextAttrib(RStepOccurrence.Required, delim, out var a))
-            pointParameterU = new IfcParameterValue(a);
+        if (rs.reader.ReadNextAttrib(RStepOccurrence.Required, delim, out var sbuf))
+            pointParameterU = new IfcParameterValue(sbuf);
         // The delimiter switch must stay after U so U still expects a following comma.
         if (rs.reader.nesting == 0)
             delim = RStepDelimiter.KommaParen;
-        if (rs.reader.ReadNextAttrib(RStepOccurrence.Required, delim, out a))
-            pointParameterV = new IfcParameterValue(a);
+        if (rs.reader.ReadNextAttrib(RStepOccurrence.Required, delim, out sbuf))
+            pointParameterV = new IfcParameterValue(sbuf);
     }
 };

@@ -55,8 +55,8 @@ public class IfcPolygonalFaceSet : IfcTessellatedFaceSet
         rs.reader.nesting--;
         var delim = RStepDelimiter.Komma;
         // Closed is optional, so an omitted value leaves the field null.
-        if (rs.reader.ReadNextAttrib(RStepOccurrence.Optional, delim, out var a))
-            closed = new IfcBoolean(a);
+        if (rs.reader.ReadNextAttrib(RStepOccurrence.Optional, delim, out var sbuf))
+            closed = new IfcBoolean(sbuf);
         if (rs.reader.ReadListBegin(RStepOccurrence.Required, delim))
         {
             faces = new ListOf_IfcIndexedPolygonalFace_1_n();
@@ -81,8 +81,8 @@ public class IfcPolygonalFaceSet : IfcTessellatedFaceSet
             var fa = false;
             while (!fa)
             {
-                if (rs.reader.ReadAttrib(RStepOccurrence.Optional, RStepDelimiter.KommaParen, out a, ref fa))
-                    pnIndex.Add(new IfcPositiveInteger(a));
+                if (rs.reader.ReadAttrib(RStepOccurrence.Optional, RStepDelimiter.KommaParen, out sbuf, ref fa))
+                    pnIndex.Add(new IfcPositiveInteger(sbuf));
             }
 
             rs.reader.ReadListEnd(delim);

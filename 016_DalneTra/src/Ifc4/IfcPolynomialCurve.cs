@@ -76,8 +76,8 @@ public class IfcPolynomialCurve : IfcCurve
             while (!fa)
             {
                 // Coefficients keep file order, so the element index stays the coefficient index.
-                if (rs.reader.ReadAttrib(RStepOccurrence.Optional, RStepDelimiter.KommaParen, out var a, ref fa))
-                    coefficientsX.Add(new IfcReal(a));
+                if (rs.reader.ReadAttrib(RStepOccurrence.Optional, RStepDelimiter.KommaParen, out var sbuf, ref fa))
+                    coefficientsX.Add(new IfcReal(sbuf));
             }
 
             // X and Y lists end with a comma because another attribute follows.
@@ -90,8 +90,8 @@ public class IfcPolynomialCurve : IfcCurve
             var fa = false;
             while (!fa)
             {
-                if (rs.reader.ReadAttrib(RStepOccurrence.Optional, RStepDelimiter.KommaParen, out var a, ref fa))
-                    coefficientsY.Add(new IfcReal(a));
+                if (rs.reader.ReadAttrib(RStepOccurrence.Optional, RStepDelimiter.KommaParen, out var sbuf, ref fa))
+                    coefficientsY.Add(new IfcReal(sbuf));
             }
 
             rs.reader.ReadListEnd(delim);
@@ -107,8 +107,8 @@ public class IfcPolynomialCurve : IfcCurve
             var fa = false;
             while (!fa)
             {
-                if (rs.reader.ReadAttrib(RStepOccurrence.Optional, RStepDelimiter.KommaParen, out var a, ref fa))
-                    coefficientsZ.Add(new IfcReal(a));
+                if (rs.reader.ReadAttrib(RStepOccurrence.Optional, RStepDelimiter.KommaParen, out var sbuf, ref fa))
+                    coefficientsZ.Add(new IfcReal(sbuf));
             }
 
             rs.reader.ReadListEnd(delim);

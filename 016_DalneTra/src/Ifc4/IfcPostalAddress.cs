@@ -66,8 +66,8 @@ public class IfcPostalAddress : IfcAddress
         base.ReadStep(rs);
         rs.reader.nesting--;
         var delim = RStepDelimiter.Komma;
-        if (rs.reader.ReadNextAttrib(RStepOccurrence.Optional, delim, out var a))
-            internalLocation = new IfcLabel(a);
+        if (rs.reader.ReadNextAttrib(RStepOccurrence.Optional, delim, out var sbuf))
+            internalLocation = new IfcLabel(sbuf);
         // An omitted address-line list leaves the field null; a present one keeps the lines in
         // file order.
         if (rs.reader.ReadListBegin(RStepOccurrence.Optional, delim))
@@ -77,27 +77,27 @@ public class IfcPostalAddress : IfcAddress
             while (!fa)
             {
                 // Each line ends at a comma or the closing paren; fa marks the end of the list.
-                if (rs.reader.ReadAttrib(RStepOccurrence.Optional, RStepDelimiter.KommaParen, out a, ref fa))
-                    addressLines.Add(new IfcLabel(a));
+                if (rs.reader.ReadAttrib(RStepOccurrence.Optional, RStepDelimiter.KommaParen, out sbuf, ref fa))
+                    addressLines.Add(new IfcLabel(sbuf));
             }
 
             // This list is not the last attribute, so it closes against a comma.
             rs.reader.ReadListEnd(delim);
         }
 
-        if (rs.reader.ReadNextAttrib(RStepOccurrence.Optional, delim, out a))
-            postalBox = new IfcLabel(a);
-        if (rs.reader.ReadNextAttrib(RStepOccurrence.Optional, delim, out a))
-            town = new IfcLabel(a);
-        if (rs.reader.ReadNextAttrib(RStepOccurrence.Optional, delim, out a))
-            region = new IfcLabel(a);
-        if (rs.reader.ReadNextAttrib(RStepOccurrence.Optional, delim, out a))
-            postalCode = new IfcLabel(a);
+        if (rs.reader.ReadNextAttrib(RStepOccurrence.Optional, delim, out sbuf))
+            postalBox = new IfcLabel(sbuf);
+        if (rs.reader.ReadNextAttrib(RStepOccurrence.Optional, delim, out sbuf))
+            town = new IfcLabel(sbuf);
+        if (rs.reader.ReadNextAttrib(RStepOccurrence.Optional, delim, out sbuf))
+            region = new IfcLabel(sbuf);
+        if (rs.reader.ReadNextAttrib(RStepOccurrence.Optional, delim, out sbuf))
+            postalCode = new IfcLabel(sbuf);
         // Country is last, so only it may take the closing paren; moving this switch earlier
         // breaks the postal code read.
         if (rs.reader.nesting == 0)
             delim = RStepDelimiter.KommaParen;
-        if (rs.reader.ReadNextAttrib(RStepOccurrence.Optional, delim, out a))
-            country = new IfcLabel(a);
+        if (rs.reader.ReadNextAttrib(RStepOccurrence.Optional, delim, out sbuf))
+            country = new IfcLabel(sbuf);
     }
 };
