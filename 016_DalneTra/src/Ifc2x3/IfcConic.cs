@@ -43,7 +43,7 @@ namespace DalneTra.Ifc2x3
 			RStepDelimiter delim = RStepDelimiter.Komma;
 			// Position is the only attribute, so at top level it closes the record.
 			if(rs.reader.nesting == 0) { delim = RStepDelimiter.KommaParen; }
-            if(ReadNextIfcIdOrNamedType(rs, RStepOccurrence.Required, delim, out IfcBase ctt)) { position = new IfcAxis2Placement(ctt); }
+            if(ReadNextIfcIdOrNamedType(rs, RStepOccurrence.Required, delim, out IfcBase selection)) { position = new IfcAxis2Placement(selection); }
 
 		}
 

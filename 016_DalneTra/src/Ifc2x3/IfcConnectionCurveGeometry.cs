@@ -42,10 +42,10 @@ namespace DalneTra.Ifc2x3
             base.ReadStep(rs);
             rs.reader.nesting--;
             RStepDelimiter delim = RStepDelimiter.Komma;
-            if(ReadNextIfcIdOrNamedType(rs, RStepOccurrence.Required, delim, out IfcBase ctt)) { curveOnRelatingElement = new IfcCurveOrEdgeCurve(ctt); }
+            if(ReadNextIfcIdOrNamedType(rs, RStepOccurrence.Required, delim, out IfcBase selection)) { curveOnRelatingElement = new IfcCurveOrEdgeCurve(selection); }
             if(rs.reader.nesting == 0) { delim = RStepDelimiter.KommaParen; }
             // The optional second curve is last and at top level reads the closing parenthesis.
-            if(ReadNextIfcIdOrNamedType(rs, RStepOccurrence.Optional, delim, out ctt)) { curveOnRelatedElement = new IfcCurveOrEdgeCurve(ctt); }
+            if(ReadNextIfcIdOrNamedType(rs, RStepOccurrence.Optional, delim, out selection)) { curveOnRelatedElement = new IfcCurveOrEdgeCurve(selection); }
 
         }
         }

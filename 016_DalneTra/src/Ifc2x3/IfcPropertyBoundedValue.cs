@@ -66,22 +66,22 @@ namespace DalneTra.Ifc2x3
             base.ReadStep(rs);
             rs.reader.nesting--;
             RStepDelimiter d = RStepDelimiter.Komma;
-            IfcBase ib;
-            if (ReadNextIfcIdOrNamedType(rs, RStepOccurrence.Optional, d, out ib))
+            IfcBase selection;
+            if (ReadNextIfcIdOrNamedType(rs, RStepOccurrence.Optional, d, out selection))
             {
-                upperBoundValue = new IfcValue(ib);
+                upperBoundValue = new IfcValue(selection);
             }
-            if (ReadNextIfcIdOrNamedType(rs, RStepOccurrence.Optional, d, out ib))
+            if (ReadNextIfcIdOrNamedType(rs, RStepOccurrence.Optional, d, out selection))
             {
-                lowerBoundValue = new IfcValue(ib);
+                lowerBoundValue = new IfcValue(selection);
             }
             // The unit is the last attribute, so only at top level is it read with the
             // comma-and-paren delimiter that ends the entity.
             if (rs.reader.nesting == 0)
                 d = RStepDelimiter.KommaParen;
-            if (ReadNextIfcIdOrNamedType(rs, RStepOccurrence.Optional, d, out ib))
+            if (ReadNextIfcIdOrNamedType(rs, RStepOccurrence.Optional, d, out selection))
             {
-                unit = new IfcUnit(ib);
+                unit = new IfcUnit(selection);
             }
         }
         public override void TransferData(Core.IfcTransfer ts)

@@ -67,10 +67,10 @@ namespace DalneTra.Ifc2x3
                 bool done = false;
                 while (!done)
                 {
-                    IfcBase ib;
-                    if (ReadIfcIdOrNamedType(rs, RStepOccurrence.Optional, RStepDelimiter.KommaParen, out ib, ref done))
+                    IfcBase selection;
+                    if (ReadIfcIdOrNamedType(rs, RStepOccurrence.Optional, RStepDelimiter.KommaParen, out selection, ref done))
                     {
-                        listValues.Add(new IfcValue(ib));
+                        listValues.Add(new IfcValue(selection));
                     }
                 }
                 rs.reader.ReadListEnd(d);

@@ -59,11 +59,11 @@ namespace DalneTra.Ifc2x3
             // The reference is the last attribute, so at top level it ends the entity.
             if (rs.reader.nesting == 0)
                 d = RStepDelimiter.KommaParen;
-            IfcBase ib;
+            IfcBase selection;
             // Required, but the field stays null if nothing can be read.
-            if (ReadNextIfcIdOrNamedType(rs, RStepOccurrence.Required, d, out ib))
+            if (ReadNextIfcIdOrNamedType(rs, RStepOccurrence.Required, d, out selection))
             {
-                propertyReference = new IfcObjectReferenceSelect(ib);
+                propertyReference = new IfcObjectReferenceSelect(selection);
             }
         }
         public override void TransferData(Core.IfcTransfer ts)

@@ -85,8 +85,8 @@ namespace DalneTra.Ifc2x3
 				{
 					// Elements are read until the reader reports the last one. An element that
 					// reads as absent is skipped rather than added.
-					if (ReadIfcIdOrNamedType(rs, RStepOccurrence.Optional, RStepDelimiter.KommaParen, out IfcBase ntwi, ref last))
-						trim1.Add(new IfcTrimmingSelect(ntwi));
+					if (ReadIfcIdOrNamedType(rs, RStepOccurrence.Optional, RStepDelimiter.KommaParen, out IfcBase selection, ref last))
+						trim1.Add(new IfcTrimmingSelect(selection));
 				}
 				rs.reader.ReadListEnd(del);
 			}
@@ -96,8 +96,8 @@ namespace DalneTra.Ifc2x3
 				bool last = false;
 				while (!last)
 				{
-					if (ReadIfcIdOrNamedType(rs, RStepOccurrence.Optional, RStepDelimiter.KommaParen, out IfcBase ntwi, ref last))
-						trim2.Add(new IfcTrimmingSelect(ntwi));
+					if (ReadIfcIdOrNamedType(rs, RStepOccurrence.Optional, RStepDelimiter.KommaParen, out IfcBase selection, ref last))
+						trim2.Add(new IfcTrimmingSelect(selection));
 				}
 				rs.reader.ReadListEnd(del);
 			}

@@ -53,8 +53,8 @@ namespace DalneTra.Ifc2x3
 				bool last = false;
 				while (!last)
 				{
-					if (ReadIfcIdOrNamedType(rs, RStepOccurrence.Optional, RStepDelimiter.KommaParen, out IfcBase tse, ref last))
-						units.Add(new IfcUnit(tse));
+					if (ReadIfcIdOrNamedType(rs, RStepOccurrence.Optional, RStepDelimiter.KommaParen, out IfcBase selection, ref last))
+						units.Add(new IfcUnit(selection));
 				}
 				rs.reader.ReadListEnd(del);
 			}

@@ -60,8 +60,8 @@ namespace DalneTra.Ifc2x3
 				{
 					// Elements are added only when present, so the minimum of three is not checked
 					// here.
-					if (IfcEntity.ReadIfcId(rs, RStepOccurrence.Optional, RStepDelimiter.KommaParen, out IfcId tv, ref last))
-						textureVertices.Add(tv);
+					if (IfcEntity.ReadIfcId(rs, RStepOccurrence.Optional, RStepDelimiter.KommaParen, out IfcId textureVertexId, ref last))
+						textureVertices.Add(textureVertexId);
 				}
 				rs.reader.ReadListEnd(del);
 			}

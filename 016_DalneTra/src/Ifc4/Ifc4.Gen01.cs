@@ -288,8 +288,8 @@ namespace DalneTra.Ifc4
 			RStepDelimiter d = RStepDelimiter.Komma;
 			// The source may be an entity reference or a named type, so it is wrapped in a select;
 			// when nothing is read, sourceCRS stays null.
-			if (ReadNextIfcIdOrNamedType(rs, RStepOccurrence.Required, d, out IfcBase tohasIfcBase))
-				sourceCRS = new IfcCoordinateReferenceSystemSelect(tohasIfcBase);
+			if (ReadNextIfcIdOrNamedType(rs, RStepOccurrence.Required, d, out IfcBase selection))
+				sourceCRS = new IfcCoordinateReferenceSystemSelect(selection);
 			if (rs.reader.nesting == 0)
 				d = RStepDelimiter.KommaParen;
 			ReadNextIfcId(rs, RStepOccurrence.Required, d, ref targetCRS);

@@ -74,14 +74,14 @@ namespace DalneTra.Ifc4
         level = new IfcLabel(str);
       if (rs.reader.ReadNextAttrib(RStepOccurrence.Optional, c, out str))
         qualifier = new IfcText(str);
-      IfcBase ib;
-      if (ReadNextIfcIdOrNamedType(rs, RStepOccurrence.Optional, c, out ib))
-        requestingApproval = new IfcActorSelect(ib);
+      IfcBase selection;
+      if (ReadNextIfcIdOrNamedType(rs, RStepOccurrence.Optional, c, out selection))
+        requestingApproval = new IfcActorSelect(selection);
       // The last attribute of the outermost type ends with the closing parenthesis rather than a
       // comma. Types read through a derived class keep the comma.
       if (rs.reader.nesting == 0) c = RStepDelimiter.KommaParen;
-      if (ReadNextIfcIdOrNamedType(rs, RStepOccurrence.Optional, c, out ib))
-        givingApproval = new IfcActorSelect(ib);
+      if (ReadNextIfcIdOrNamedType(rs, RStepOccurrence.Optional, c, out selection))
+        givingApproval = new IfcActorSelect(selection);
     }
   }
 }

@@ -199,8 +199,8 @@ namespace DalneTra.Ifc4
 			    relatedSurfaceFeatures = new SetOf_IfcSurfaceFeature_1_n();
 			    bool done = false;
 			    while(!done)
-			        if(ReadIfcId(rs, RStepOccurrence.Optional, RStepDelimiter.KommaParen, out IfcId iid, ref done))
-			            relatedSurfaceFeatures.Add(iid);
+			        if(ReadIfcId(rs, RStepOccurrence.Optional, RStepDelimiter.KommaParen, out IfcId objectId, ref done))
+			            relatedSurfaceFeatures.Add(objectId);
 				rs.reader.ReadListEnd(delim);
 			}
 		}
@@ -263,8 +263,8 @@ namespace DalneTra.Ifc4
 			    relatedObjects = new SetOf_IfcObjectDefinition_1_n();
 			    bool done = false;
 			    while(!done)
-			        if(ReadIfcId(rs, RStepOccurrence.Optional, RStepDelimiter.KommaParen, out IfcId iid, ref done))
-			            relatedObjects.Add(iid);
+			        if(ReadIfcId(rs, RStepOccurrence.Optional, RStepDelimiter.KommaParen, out IfcId objectId, ref done))
+			            relatedObjects.Add(objectId);
 				rs.reader.ReadListEnd(delim);
 			}
 		}

@@ -113,10 +113,10 @@ namespace DalneTra.Ifc4
 			if (rs.reader.nesting == 0)
 				delim = RStepDelimiter.KommaParen;
 			
-			IfcBase ib;
+			IfcBase selection;
 			//treeRootExpression			= IfcCsgSelect
-			if (ReadNextIfcIdOrNamedType(rs, RStepOccurrence.Required, delim, out ib))
-				this.treeRootExpression = new IfcCsgSelect(ib);
+			if (ReadNextIfcIdOrNamedType(rs, RStepOccurrence.Required, delim, out selection))
+				this.treeRootExpression = new IfcCsgSelect(selection);
 			
 		}		
 	}

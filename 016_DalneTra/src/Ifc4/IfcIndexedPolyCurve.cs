@@ -62,8 +62,8 @@ public class IfcIndexedPolyCurve : IfcBoundedCurve
 			{
 				// Each segment is read as a reference or a typed value and wrapped in the select
 				// type.
-				if (ReadIfcIdOrNamedType(rs, RStepOccurrence.Optional, RStepDelimiter.KommaParen, out IfcBase? valib, ref first))
-					segments.Add(new(valib));
+				if (ReadIfcIdOrNamedType(rs, RStepOccurrence.Optional, RStepDelimiter.KommaParen, out IfcBase? selection, ref first))
+					segments.Add(new(selection));
 			}
 			rs.reader.ReadListEnd(delim);
 		}

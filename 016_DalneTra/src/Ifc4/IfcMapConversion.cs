@@ -91,8 +91,8 @@ namespace DalneTra.Ifc4 {
 			if (rs.reader.nesting == 0)
 				del = RStepDelimiter.KommaParen;
 			if (rs.reader.ReadNextAttrib(RStepOccurrence.Optional, 
-				del, out string sf)) { 
-				scale = new IfcReal(sf);
+				del, out string scaleText)) { 
+				scale = new IfcReal(scaleText);
 			}
 		}
 

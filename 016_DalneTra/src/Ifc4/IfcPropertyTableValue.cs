@@ -112,12 +112,12 @@ public class IfcPropertyTableValue : IfcSimpleProperty {
             expression = new IfcText(id);
         }
 
-        if (ReadNextIfcIdOrNamedType(rs, RStepOccurrence.Optional, delimiter, out var ib)) {
-            definingUnit = new IfcUnit(ib);
+        if (ReadNextIfcIdOrNamedType(rs, RStepOccurrence.Optional, delimiter, out var unitValue)) {
+            definingUnit = new IfcUnit(unitValue);
         }
 
-        if (ReadNextIfcIdOrNamedType(rs, RStepOccurrence.Optional, delimiter, out ib)) {
-            definedUnit = new IfcUnit(ib);
+        if (ReadNextIfcIdOrNamedType(rs, RStepOccurrence.Optional, delimiter, out unitValue)) {
+            definedUnit = new IfcUnit(unitValue);
         }
 
         // The interpolation enum is the last attribute, so only it may close the entity.

@@ -65,8 +65,8 @@ namespace DalneTra.Ifc4
 				// ids are skipped, so the set can end up empty even though it is declared as 1..n.
 				while (!last)
 				{
-					if (ReadIfcId(rs, RStepOccurrence.Optional, RStepDelimiter.KommaParen, out var ptr, ref last))
-						relatedBuildings.Add(ptr);
+					if (ReadIfcId(rs, RStepOccurrence.Optional, RStepDelimiter.KommaParen, out var buildingId, ref last))
+						relatedBuildings.Add(buildingId);
 				}
 				rs.reader.ReadListEnd(delimiter);
 			}

@@ -69,8 +69,8 @@ namespace DalneTra.Ifc4
 				// last one is flagged.
 				while (!last)
 				{
-					if (ReadIfcId(rs, RStepOccurrence.Optional, RStepDelimiter.KommaParen, out var ptr, ref last))
-						items.Add(ptr);
+					if (ReadIfcId(rs, RStepOccurrence.Optional, RStepDelimiter.KommaParen, out var itemId, ref last))
+						items.Add(itemId);
 				}
 				rs.reader.ReadListEnd(delimiter);
 			}

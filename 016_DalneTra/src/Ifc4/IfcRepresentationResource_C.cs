@@ -332,14 +332,14 @@ namespace DalneTra.Ifc4
 			
 			// The same ib is reused for both selects; each is wrapped only when its own read
 			// succeeds.
-			IfcBase ib;
+			IfcBase selection;
 			//segmentStart					= IfcCurveMeasureSelect
-			if (ReadNextIfcIdOrNamedType(rs, RStepOccurrence.Required, delim, out ib))
-				this.segmentStart = new IfcCurveMeasureSelect(ib);
+			if (ReadNextIfcIdOrNamedType(rs, RStepOccurrence.Required, delim, out selection))
+				this.segmentStart = new IfcCurveMeasureSelect(selection);
 			
 			//segmentLength					= IfcCurveMeasureSelect
-			if (ReadNextIfcIdOrNamedType(rs, RStepOccurrence.Required, delim, out ib))
-				this.segmentLength = new IfcCurveMeasureSelect(ib);
+			if (ReadNextIfcIdOrNamedType(rs, RStepOccurrence.Required, delim, out selection))
+				this.segmentLength = new IfcCurveMeasureSelect(selection);
 			
 			// parentCurve is last and closes the record at nesting zero.
 			if (rs.reader.nesting == 0)
@@ -411,18 +411,18 @@ namespace DalneTra.Ifc4
 			
 			// All three selects are optional and stay null when the read fails.
 			RStepDelimiter delim = RStepDelimiter.Komma;
-			IfcBase ib;
+			IfcBase selection;
 			//curveFont						= IfcCurveFontOrScaledCurveFontSelect
-			if (ReadNextIfcIdOrNamedType(rs, RStepOccurrence.Optional, delim, out ib))
-				this.curveFont = new IfcCurveFontOrScaledCurveFontSelect(ib);
+			if (ReadNextIfcIdOrNamedType(rs, RStepOccurrence.Optional, delim, out selection))
+				this.curveFont = new IfcCurveFontOrScaledCurveFontSelect(selection);
 			
 			//curveWidth					= IfcSizeSelect
-			if (ReadNextIfcIdOrNamedType(rs, RStepOccurrence.Optional, delim, out ib))
-				this.curveWidth = new IfcSizeSelect(ib);
+			if (ReadNextIfcIdOrNamedType(rs, RStepOccurrence.Optional, delim, out selection))
+				this.curveWidth = new IfcSizeSelect(selection);
 			
 			//curveColour					= IfcColour
-			if (ReadNextIfcIdOrNamedType(rs, RStepOccurrence.Optional, delim, out ib))
-				this.curveColour = new IfcColour(ib);
+			if (ReadNextIfcIdOrNamedType(rs, RStepOccurrence.Optional, delim, out selection))
+				this.curveColour = new IfcColour(selection);
 			
 			string val;
 			bool b;

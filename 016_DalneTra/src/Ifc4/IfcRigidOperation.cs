@@ -42,10 +42,10 @@ namespace DalneTra.Ifc4
 			RStepDelimiter delimiter = RStepDelimiter.Komma;
 			// A coordinate may be written either as an entity reference or as a named type, so the
 			// combined reader is used instead of a plain attribute read.
-			if (ReadNextIfcIdOrNamedType(rs, RStepOccurrence.Required, delimiter, out IfcBase ib))
-				firstCoordinate = new IfcMeasureValue(ib);
-			if (ReadNextIfcIdOrNamedType(rs, RStepOccurrence.Required, delimiter, out ib))
-				secondCoordinate = new IfcMeasureValue(ib);
+			if (ReadNextIfcIdOrNamedType(rs, RStepOccurrence.Required, delimiter, out IfcBase selection))
+				firstCoordinate = new IfcMeasureValue(selection);
+			if (ReadNextIfcIdOrNamedType(rs, RStepOccurrence.Required, delimiter, out selection))
+				secondCoordinate = new IfcMeasureValue(selection);
 			// Height is optional and last; when absent the field stays null but the closing
 			// delimiter is still consumed at nesting zero.
 			if (rs.reader.nesting == 0)

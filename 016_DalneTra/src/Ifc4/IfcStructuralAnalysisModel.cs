@@ -134,8 +134,8 @@ public class IfcStructuralAnalysisModel : IfcSystem {
 			while (!isListEnd)
 			{
 				// Items that fail to read are skipped, and the loop continues until the list end.
-				if (ReadIfcId(rs, RStepOccurrence.Optional, RStepDelimiter.KommaParen, out var it, ref isListEnd))
-					loadedBy.Add(it);				
+				if (ReadIfcId(rs, RStepOccurrence.Optional, RStepDelimiter.KommaParen, out var itemId, ref isListEnd))
+					loadedBy.Add(itemId);				
 			}
 			// Consumes the delimiter that follows the list's own closing parenthesis.
 			rs.reader.ReadListEnd(dl);
@@ -148,8 +148,8 @@ public class IfcStructuralAnalysisModel : IfcSystem {
 			bool isListEnd = false;
 			while (!isListEnd)
 			{
-				if (ReadIfcId(rs, RStepOccurrence.Optional, RStepDelimiter.KommaParen, out var it, ref isListEnd))
-					hasResults.Add(it);				
+				if (ReadIfcId(rs, RStepOccurrence.Optional, RStepDelimiter.KommaParen, out var itemId, ref isListEnd))
+					hasResults.Add(itemId);				
 			}
 			rs.reader.ReadListEnd(dl);
 		}
