@@ -74,8 +74,8 @@ namespace DalneTra.Ifc2x3
       if (ts.nesting == 0)
         return;
       base.TransferData(ts);
-      IfcBase.TypeTransferData(ts, (IfcType) this.resourceIdentifier, nameof (ResourceIdentifier));
-      IfcBase.TypeTransferData(ts, (IfcType) this.resourceGroup, nameof (ResourceGroup));
+      IfcBase.TypeTransferData(ts, this.resourceIdentifier, nameof (ResourceIdentifier));
+      IfcBase.TypeTransferData(ts, this.resourceGroup, nameof (ResourceGroup));
       // When unset enums are ignored, a not defined consumption is left out entirely.
       if (ts.IgnoreEnumsNotSet() && this.resourceConsumption == IfcResourceConsumptionEnum.NOTDEFINED)
         return;

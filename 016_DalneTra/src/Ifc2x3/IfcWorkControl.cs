@@ -94,7 +94,7 @@ namespace DalneTra.Ifc2x3
             // stored through IfcBase.
             if (ReadNextIfcIdOrNamedType(rs, RStepOccurrence.Required, delim, out var save))
             {
-                creationDate = new IfcDateTimeSelect((IfcBase)save);
+                creationDate = new IfcDateTimeSelect(save);
             }
             // Creators is optional; when absent the set stays null rather than empty.
             if (rs.reader.ReadListBegin(RStepOccurrence.Optional, delim))
@@ -128,11 +128,11 @@ namespace DalneTra.Ifc2x3
             }
             if (ReadNextIfcIdOrNamedType(rs, RStepOccurrence.Required, delim, out save))
             {
-                startTime = new IfcDateTimeSelect((IfcBase)save);
+                startTime = new IfcDateTimeSelect(save);
             }
             if (ReadNextIfcIdOrNamedType(rs, RStepOccurrence.Optional, delim, out save))
             {
-                finishTime = new IfcDateTimeSelect((IfcBase)save);
+                finishTime = new IfcDateTimeSelect(save);
             }
             if (rs.reader.ReadNextEnum(RStepOccurrence.Optional, delim, out next))
             {
