@@ -92,9 +92,9 @@ namespace DalneTra.Ifc2x3
             }
             // Creation date is a select and may be an entity reference or a typed value, so it is
             // stored through IfcBase.
-            if (ReadNextIfcIdOrNamedType(rs, RStepOccurrence.Required, delim, out var save))
+            if (ReadNextIfcIdOrNamedType(rs, RStepOccurrence.Required, delim, out var selection))
             {
-                creationDate = new IfcDateTimeSelect(save);
+                creationDate = new IfcDateTimeSelect(selection);
             }
             // Creators is optional; when absent the set stays null rather than empty.
             if (rs.reader.ReadListBegin(RStepOccurrence.Optional, delim))
@@ -126,13 +126,13 @@ namespace DalneTra.Ifc2x3
             {
                 totalFloat = new IfcTimeMeasure(next);
             }
-            if (ReadNextIfcIdOrNamedType(rs, RStepOccurrence.Required, delim, out save))
+            if (ReadNextIfcIdOrNamedType(rs, RStepOccurrence.Required, delim, out selection))
             {
-                startTime = new IfcDateTimeSelect(save);
+                startTime = new IfcDateTimeSelect(selection);
             }
-            if (ReadNextIfcIdOrNamedType(rs, RStepOccurrence.Optional, delim, out save))
+            if (ReadNextIfcIdOrNamedType(rs, RStepOccurrence.Optional, delim, out selection))
             {
-                finishTime = new IfcDateTimeSelect(save);
+                finishTime = new IfcDateTimeSelect(selection);
             }
             if (rs.reader.ReadNextEnum(RStepOccurrence.Optional, delim, out next))
             {
