@@ -13,8 +13,6 @@ namespace DalneTra.Ifc4
     /// Tags:         ifc4, profile, rectangular
     /// Change Log:
     /// - Addendum 1 - No changes to subtype; supertype attributes updated.
-    /// Github Issues:
-    /// - https://github.com/buildingSMART/IFC4.3.x-development/issues/340
     /// INSTANCE DIAGRAM
     ///             *  Profile: IfcRectangleProfileDef
     ///           
