@@ -48,7 +48,7 @@ namespace DalneTra.Ifc2x3
       ts.nesting++;
       base.TransferData(ts);
       ts.nesting--;
-      if (!ts.IgnoreEnumsNotSet() || (int)predefinedType != 0)
+      if (!ts.IgnoreEnumsNotSet() || predefinedType != IfcChillerTypeEnum.not_set)
         ts.AddEnum("PredefinedType", predefinedType.ToString("G"));
       if (ts.nesting == 0)
       {

@@ -55,7 +55,7 @@ namespace DalneTra.Ifc2x3
             ts.nesting--;
             // A zero enum value counts as not set and is skipped when the target asks to ignore
             // unset enums.
-            if(!ts.IgnoreEnumsNotSet() || (int)predefinedType != 0) { ts.AddEnum("PredefinedType", predefinedType.ToString("G"));}
+            if(!ts.IgnoreEnumsNotSet() || predefinedType != IfcColumnTypeEnum.not_set) { ts.AddEnum("PredefinedType", predefinedType.ToString("G"));}
             if(ts.nesting == 0) {
                 TransferAttached(ts);
                 ts.EntityEnd();

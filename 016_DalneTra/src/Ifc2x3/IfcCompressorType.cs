@@ -55,7 +55,7 @@ namespace DalneTra.Ifc2x3
             ts.nesting--;
             // A zero value is treated as unset and is left out when the target ignores unset
             // enums.
-            if(!ts.IgnoreEnumsNotSet() || (int)predefinedType != 0) { ts.AddEnum("PredefinedType", predefinedType.ToString("G"));}
+            if(!ts.IgnoreEnumsNotSet() || predefinedType != IfcCompressorTypeEnum.not_set) { ts.AddEnum("PredefinedType", predefinedType.ToString("G"));}
             if(ts.nesting == 0) {
                 TransferAttached(ts);
                 ts.EntityEnd();

@@ -55,7 +55,7 @@ namespace DalneTra.Ifc2x3
             ts.nesting--;
             // When unset enums are ignored, value zero counts as not set and is not exported;
             // otherwise it is always written.
-            if (!ts.IgnoreEnumsNotSet() || (int)predefinedType != 0)
+            if (!ts.IgnoreEnumsNotSet() || predefinedType != IfcMemberTypeEnum.not_set)
                 ts.AddEnum("PredefinedType", predefinedType.ToString("G"));
             if (ts.nesting == 0)
             {

@@ -58,7 +58,7 @@ namespace DalneTra.Ifc2x3
             ts.nesting--;
             // Zero is treated as not set; it is skipped only when the transfer is configured to
             // ignore unset enums.
-            if (!ts.IgnoreEnumsNotSet() || (int)predefinedType != 0)
+            if (!ts.IgnoreEnumsNotSet() || predefinedType != IfcMotorConnectionTypeEnum.not_set)
                 ts.AddEnum("PredefinedType", predefinedType.ToString("G"));
             if (ts.nesting == 0)
             {

@@ -56,7 +56,7 @@ namespace DalneTra.Ifc2x3
             ts.nesting--;
             // The zero value is left out of the export only when unset enums are configured to be
             // ignored.
-            if (!ts.IgnoreEnumsNotSet() || (int)predefinedType != 0)
+            if (!ts.IgnoreEnumsNotSet() || predefinedType != IfcOccupantTypeEnum.not_set)
                 ts.AddEnum("PredefinedType", predefinedType.ToString("G"));
             if (ts.nesting == 0)
             {

@@ -117,12 +117,12 @@ namespace DalneTra.Ifc2x3
 			// 1. PanelDepth : IfcPositiveLengthMeasure
 			TypeTransferData(ts, panelDepth, "PanelDepth");
 			// 2. PanelOperation : IfcDoorPanelOperationEnum
-			if (ts.IgnoreEnumsNotSet() == false || (int)panelOperation != 0)
+			if (ts.IgnoreEnumsNotSet() == false || panelOperation != DalneTra.Ifc2x3.Enums.IfcDoorPanelOperationEnum.not_set)
 				ts.AddEnum("PanelOperation", panelOperation.ToString("G"));
 			// 3. PanelWidth : IfcNormalisedRatioMeasure
 			TypeTransferData(ts, panelWidth, "PanelWidth");
 			// 4. PanelPosition : IfcDoorPanelPositionEnum
-			if (ts.IgnoreEnumsNotSet() == false || (int)panelPosition != 0)
+			if (ts.IgnoreEnumsNotSet() == false || panelPosition != DalneTra.Ifc2x3.Enums.IfcDoorPanelPositionEnum.not_set)
 				ts.AddEnum("PanelPosition", panelPosition.ToString("G"));
 			if (ts.nesting == 0)
 			{

@@ -95,10 +95,10 @@ namespace DalneTra.Ifc2x3
 			base.TransferData(ts);
 			ts.nesting--;
 			// 1. OperationType : IfcDoorStyleOperationEnum
-			if (ts.IgnoreEnumsNotSet() == false || (int)operationType != 0)
+			if (ts.IgnoreEnumsNotSet() == false || operationType != DalneTra.Ifc2x3.Enums.IfcDoorStyleOperationEnum.not_set)
 				ts.AddEnum("OperationType", operationType.ToString("G"));
 			// 2. ConstructionType : IfcDoorStyleConstructionEnum
-			if (ts.IgnoreEnumsNotSet() == false || (int)constructionType != 0)
+			if (ts.IgnoreEnumsNotSet() == false || constructionType != DalneTra.Ifc2x3.Enums.IfcDoorStyleConstructionEnum.not_set)
 				ts.AddEnum("ConstructionType", constructionType.ToString("G"));
 			// 3. ParameterTakesPrecedence : IfcBoolean
 			TypeTransferData(ts, parameterTakesPrecedence, "ParameterTakesPrecedence");

@@ -60,7 +60,7 @@ namespace DalneTra.Ifc2x3
             base.TransferData(ts);
             ts.nesting--;
             // Zero means not set and is dropped when unset enums are to be ignored.
-            if (!ts.IgnoreEnumsNotSet() || (int)predefinedType != 0)
+            if (!ts.IgnoreEnumsNotSet() || predefinedType != IfcVibrationIsolatorTypeEnum.not_set)
     	        ts.AddEnum("PredefinedType", predefinedType.ToString("G"));
             if (ts.nesting == 0)
             {

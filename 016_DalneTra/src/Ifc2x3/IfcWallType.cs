@@ -61,7 +61,7 @@ namespace DalneTra.Ifc2x3
             base.TransferData(ts);
             ts.nesting--;
             // Zero counts as not set and is left out when the transfer ignores unset enums.
-            if (!ts.IgnoreEnumsNotSet() || (int)predefinedType != 0)
+            if (!ts.IgnoreEnumsNotSet() || predefinedType != IfcWallTypeEnum.not_set)
     	        ts.AddEnum("PredefinedType", predefinedType.ToString("G"));
             if (ts.nesting == 0)
             {

@@ -61,7 +61,7 @@ namespace DalneTra.Ifc2x3
             base.TransferData(ts);
             ts.nesting--;
             // Zero is skipped when unset enums are to be ignored.
-            if (!ts.IgnoreEnumsNotSet() || (int)predefinedType != 0)
+            if (!ts.IgnoreEnumsNotSet() || predefinedType != IfcWasteTerminalTypeEnum.not_set)
     	        ts.AddEnum("PredefinedType", predefinedType.ToString("G"));
             if (ts.nesting == 0)
             {

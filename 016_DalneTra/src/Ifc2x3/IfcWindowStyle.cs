@@ -100,12 +100,12 @@ namespace DalneTra.Ifc2x3
             // Zero is treated as the unset enum value and is skipped only when the transfer asks
             // to ignore unset enums.
             if (ts.IgnoreEnumsNotSet() == false || 
-               (int)constructionType != (0))
+               constructionType != IfcWindowStyleConstructionEnum.not_set)
             {
                 ts.AddEnum("ConstructionType", constructionType.ToString("G"));
             }
             if (ts.IgnoreEnumsNotSet() == false || 
-               (int)operationType != (0))
+               operationType != IfcWindowStyleOperationEnum.not_set)
             {
                 ts.AddEnum("OperationType", operationType.ToString("G"));
             }

@@ -170,7 +170,7 @@ namespace DalneTra.Ifc2x3
             SelectTransferData(ts, finishTime, "FinishTime");
             // Zero counts as unset; it is passed on only when unset enums are not ignored.
             if (ts.IgnoreEnumsNotSet() == false || 
-               (int)workControlType != (0))
+               workControlType != IfcWorkControlTypeEnum.not_set)
             {
                 ts.AddEnum("WorkControlType", workControlType.ToString("G"));
             }

@@ -61,7 +61,7 @@ namespace DalneTra.Ifc4
          ts.nesting--;
          // A zero enum is skipped when the transfer ignores unset enums, so a failed parse is
          // exported as absent.
-         if ((ts.IgnoreEnumsNotSet() == false) || ((int)predefinedType != 0))
+         if ((ts.IgnoreEnumsNotSet() == false) || (predefinedType != IfcConstructionMaterialResourceTypeEnum.not_set))
             ts.AddEnum("PredefinedType", this.predefinedType.ToString());
          if (ts.nesting == 0)
          {

@@ -58,7 +58,7 @@ namespace DalneTra.Ifc4
          ts.nesting++;
          base.TransferData(ts);
          ts.nesting--;
-         if ((ts.IgnoreEnumsNotSet() == false) || ((int)predefinedType != 0))
+         if ((ts.IgnoreEnumsNotSet() == false) || (predefinedType != IfcConstructionProductResourceTypeEnum.not_set))
             ts.AddEnum("PredefinedType", this.predefinedType.ToString());
          if (ts.nesting == 0)
          {

@@ -56,7 +56,7 @@ namespace DalneTra.Ifc4
          ts.nesting++;
          base.TransferData(ts);
          ts.nesting--;
-         if ((ts.IgnoreEnumsNotSet() == false) || ((int)predefinedType != 0))
+         if ((ts.IgnoreEnumsNotSet() == false) || (predefinedType != IfcConstructionProductResourceTypeEnum.not_set))
             ts.AddEnum("PredefinedType", this.predefinedType.ToString());
          // Attached data and the entity end are written once, at the outermost level only.
          if (ts.nesting == 0)

@@ -58,7 +58,7 @@ namespace DalneTra.Ifc4
          base.TransferData(ts);
          ts.nesting--;
          // The enum is written unless unset enums are ignored and the value is zero.
-         if ((ts.IgnoreEnumsNotSet() == false) || ((int)predefinedType != 0))
+         if ((ts.IgnoreEnumsNotSet() == false) || (predefinedType != IfcControllerTypeEnum.not_set))
             ts.AddEnum("PredefinedType", this.predefinedType.ToString());
          if (ts.nesting == 0)
          {

@@ -57,7 +57,7 @@ namespace DalneTra.Ifc4
          base.TransferData(ts);
          ts.nesting--;
          // A zero value is omitted only when the transfer ignores unset enums.
-         if ((ts.IgnoreEnumsNotSet() == false) || ((int)predefinedType != 0))
+         if ((ts.IgnoreEnumsNotSet() == false) || (predefinedType != IfcConveyorSegmentTypeEnum.not_set))
             ts.AddEnum("PredefinedType", this.predefinedType.ToString());
          if (ts.nesting == 0)
          {

@@ -50,7 +50,7 @@ namespace DalneTra.Ifc4
       base.TransferData(ts);
       ts.nesting--;
       // A zero value is dropped when the transfer skips unset enums.
-      if (!ts.IgnoreEnumsNotSet() || (int)predefinedType != 0)
+      if (!ts.IgnoreEnumsNotSet() || predefinedType != IfcDuctSegmentTypeEnum.not_set)
         ts.AddEnum("PredefinedType", predefinedType.ToString("G"));
       // Only the top-level call adds attached data and ends the entity.
       if (ts.nesting == 0)

@@ -50,7 +50,7 @@ namespace DalneTra.Ifc4
       base.TransferData(ts);
       ts.nesting--;
       // A zero value is emitted unless the transfer skips unset enums.
-      if (!ts.IgnoreEnumsNotSet() || (int)predefinedType != 0)
+      if (!ts.IgnoreEnumsNotSet() || predefinedType != IfcDuctSilencerTypeEnum.not_set)
         ts.AddEnum("PredefinedType", predefinedType.ToString("G"));
       // Nested calls return here, so only the top level sends attached data once.
       if (ts.nesting == 0)

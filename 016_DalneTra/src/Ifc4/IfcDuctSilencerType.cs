@@ -49,7 +49,7 @@ namespace DalneTra.Ifc4
       base.TransferData(ts);
       ts.nesting--;
       // Zero is skipped when the transfer ignores enums that are not set.
-      if (!ts.IgnoreEnumsNotSet() || (int)predefinedType != 0)
+      if (!ts.IgnoreEnumsNotSet() || predefinedType != IfcDuctSilencerTypeEnum.not_set)
         ts.AddEnum("PredefinedType", predefinedType.ToString("G"));
       // The entity is closed once, by the outermost call, after attached data.
       if (ts.nesting == 0)

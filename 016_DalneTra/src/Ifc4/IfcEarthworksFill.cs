@@ -49,7 +49,7 @@ namespace DalneTra.Ifc4
       base.TransferData(ts);
       ts.nesting--;
       // A zero value is emitted only if the transfer keeps unset enums.
-      if (!ts.IgnoreEnumsNotSet() || (int)predefinedType != 0)
+      if (!ts.IgnoreEnumsNotSet() || predefinedType != IfcEarthworksFillTypeEnum.not_set)
         ts.AddEnum("PredefinedType", predefinedType.ToString("G"));
       // Attached data is added once, by the outermost call.
       if (ts.nesting == 0)

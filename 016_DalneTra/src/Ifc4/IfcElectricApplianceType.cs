@@ -49,7 +49,7 @@ namespace DalneTra.Ifc4
       base.TransferData(ts);
       ts.nesting--;
       // A zero value is written only when the transfer keeps unset enums.
-      if (!ts.IgnoreEnumsNotSet() || (int)predefinedType != 0)
+      if (!ts.IgnoreEnumsNotSet() || predefinedType != IfcElectricApplianceTypeEnum.not_set)
         ts.AddEnum("PredefinedType", predefinedType.ToString("G"));
       // Nested calls skip this, so attached data is sent once and the entity ends once.
       if (ts.nesting == 0)

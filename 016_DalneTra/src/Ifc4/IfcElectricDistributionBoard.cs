@@ -50,7 +50,7 @@ namespace DalneTra.Ifc4
       base.TransferData(ts);
       ts.nesting--;
       // A zero value is dropped when the transfer ignores enums that are not set.
-      if (!ts.IgnoreEnumsNotSet() || (int)predefinedType != 0)
+      if (!ts.IgnoreEnumsNotSet() || predefinedType != IfcElectricDistributionBoardTypeEnum.not_set)
         ts.AddEnum("PredefinedType", predefinedType.ToString("G"));
       // Only the outermost call adds attached data and then closes the entity.
       if (ts.nesting == 0)

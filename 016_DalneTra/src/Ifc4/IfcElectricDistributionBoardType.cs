@@ -50,7 +50,7 @@ namespace DalneTra.Ifc4
       base.TransferData(ts);
       ts.nesting--;
       // Zero is left out of the output when the transfer skips unset enums.
-      if (!ts.IgnoreEnumsNotSet() || (int)predefinedType != 0)
+      if (!ts.IgnoreEnumsNotSet() || predefinedType != IfcElectricDistributionBoardTypeEnum.not_set)
         ts.AddEnum("PredefinedType", predefinedType.ToString("G"));
       // Attached data is written once, by the top-level call, just before the entity ends.
       if (ts.nesting == 0)

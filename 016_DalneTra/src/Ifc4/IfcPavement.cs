@@ -51,7 +51,7 @@ public class IfcPavement : IfcBuiltElement
 		base.TransferData(ts);
 		ts.nesting--;
 		// A value of 0 counts as "not set" and is skipped when the transfer ignores unset enums.
-		if(!ts.IgnoreEnumsNotSet() || ((int)predefinedType != 0))
+		if(!ts.IgnoreEnumsNotSet() || (predefinedType != IfcPavementTypeEnum.not_set))
 		{
 			ts.AddEnum("PredefinedType", predefinedType.ToString("G"));
 		}

@@ -77,7 +77,7 @@ public class IfcPerformanceHistory : IfcControl
 		// PredefinedType.
 		TypeTransferData(ts, lifeCyclePhase, "LifeCyclePhase");
 		// A value of 0 counts as "not set" and is skipped when the transfer ignores unset enums.
-		if(!ts.IgnoreEnumsNotSet() || ((int)predefinedType != 0))
+		if(!ts.IgnoreEnumsNotSet() || (predefinedType != IfcPerformanceHistoryTypeEnum.not_set))
 		{
 			ts.AddEnum("PredefinedType", predefinedType.ToString("G"));
 		}

@@ -116,11 +116,11 @@ public class IfcPermeableCoveringProperties : IfcPreDefinedPropertySet
 		base.TransferData(ts);
 		ts.nesting--;
 		// A value of 0 counts as "not set" and is skipped when the transfer ignores unset enums.
-		if(!ts.IgnoreEnumsNotSet() || ((int)operationType != 0))
+		if(!ts.IgnoreEnumsNotSet() || (operationType != IfcPermeableCoveringOperationEnum.not_set))
 		{
 			ts.AddEnum("OperationType", operationType.ToString("G"));
 		}
-		if(!ts.IgnoreEnumsNotSet() || ((int)panelPosition != 0))
+		if(!ts.IgnoreEnumsNotSet() || (panelPosition != IfcWindowPanelPositionEnum.not_set))
 		{
 			ts.AddEnum("PanelPosition", panelPosition.ToString("G"));
 		}

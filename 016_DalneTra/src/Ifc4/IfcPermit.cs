@@ -91,7 +91,7 @@ public class IfcPermit : IfcControl
 		base.TransferData(ts);
 		ts.nesting--;
 		// A value of 0 counts as "not set" and is skipped when the transfer ignores unset enums.
-		if(!ts.IgnoreEnumsNotSet() || ((int)predefinedType != 0))
+		if(!ts.IgnoreEnumsNotSet() || (predefinedType != IfcPermitTypeEnum.not_set))
 		{
 			ts.AddEnum("PredefinedType", predefinedType.ToString("G"));
 		}

@@ -621,7 +621,7 @@ namespace DalneTra.Ifc4
 			TypeTransferData(ts, nominalLength, "NominalLength");
 			// Value 0 counts as not set. It is skipped when the transfer asks to ignore unset
 			// enums, and sent by name otherwise.
-			if (!ts.IgnoreEnumsNotSet() || (int)predefinedType != 0)
+			if (!ts.IgnoreEnumsNotSet() || predefinedType != IfcMechanicalFastenerTypeEnum.not_set)
 				ts.AddEnum("PredefinedType", predefinedType.ToString("G"));
 
 			// Attached data and the entity end are written once, by the level that began the
@@ -698,7 +698,7 @@ namespace DalneTra.Ifc4
 			base.TransferData(ts);
 			ts.nesting--;
 
-			if (!ts.IgnoreEnumsNotSet() || (int)predefinedType != 0)
+			if (!ts.IgnoreEnumsNotSet() || predefinedType != IfcMechanicalFastenerTypeEnum.not_set)
 				ts.AddEnum("PredefinedType", predefinedType.ToString("G"));
 			TypeTransferData(ts, nominalDiameter, "NominalDiameter");
 			TypeTransferData(ts, nominalLength, "NominalLength");
@@ -762,7 +762,7 @@ namespace DalneTra.Ifc4
 			base.TransferData(ts);
 			ts.nesting--;
 
-			if (!ts.IgnoreEnumsNotSet() || (int)predefinedType != 0)
+			if (!ts.IgnoreEnumsNotSet() || predefinedType != IfcMedicalDeviceTypeEnum.not_set)
 				ts.AddEnum("PredefinedType", predefinedType.ToString("G"));
 
 			if (ts.nesting == 0)
@@ -823,7 +823,7 @@ namespace DalneTra.Ifc4
 			base.TransferData(ts);
 			ts.nesting--;
 
-			if (!ts.IgnoreEnumsNotSet() || (int)predefinedType != 0)
+			if (!ts.IgnoreEnumsNotSet() || predefinedType != IfcMedicalDeviceTypeEnum.not_set)
 				ts.AddEnum("PredefinedType", predefinedType.ToString("G"));
 
 			if (ts.nesting == 0)
@@ -885,7 +885,7 @@ namespace DalneTra.Ifc4
 			base.TransferData(ts);
 			ts.nesting--;
 
-			if (!ts.IgnoreEnumsNotSet() || (int)predefinedType != 0)
+			if (!ts.IgnoreEnumsNotSet() || predefinedType != IfcMemberTypeEnum.not_set)
 				ts.AddEnum("PredefinedType", predefinedType.ToString("G"));
 
 			if (ts.nesting == 0)

@@ -80,8 +80,8 @@ namespace DalneTra.Ifc4
       IfcBase.TypeTransferData(ts, overallWidth, "OverallWidth");
       // When unset enums are ignored, a value of 0 is dropped from the export. With the flag off,
       // every enum is sent even at 0.
-      if (!ts.IgnoreEnumsNotSet() || (int)predefinedType != 0) ts.AddEnum("PredefinedType", (predefinedType).ToString("G"));
-      if (!ts.IgnoreEnumsNotSet() || (int)partitioningType != 0) ts.AddEnum("PartitioningType", (partitioningType).ToString("G"));
+      if (!ts.IgnoreEnumsNotSet() || predefinedType != IfcWindowTypeEnum.not_set) ts.AddEnum("PredefinedType", (predefinedType).ToString("G"));
+      if (!ts.IgnoreEnumsNotSet() || partitioningType != IfcWindowTypePartitioningEnum.not_set) ts.AddEnum("PartitioningType", (partitioningType).ToString("G"));
       IfcBase.TypeTransferData(ts, userDefinedPartitioningType, "UserDefinedPartitioningType");
       if (ts.nesting == 0)
       {

@@ -81,8 +81,8 @@ namespace DalneTra.Ifc4
       ts.nesting--;
       // An enum value of 0 counts as unset. It is skipped only when the transfer ignores unset
       // enums.
-      if (!ts.IgnoreEnumsNotSet() || (int)operationType != 0) ts.AddEnum("OperationType", (operationType).ToString("G"));
-      if (!ts.IgnoreEnumsNotSet() || (int)panelPosition != 0) ts.AddEnum("PanelPosition", (panelPosition).ToString("G"));
+      if (!ts.IgnoreEnumsNotSet() || operationType != IfcWindowPanelOperationEnum.not_set) ts.AddEnum("OperationType", (operationType).ToString("G"));
+      if (!ts.IgnoreEnumsNotSet() || panelPosition != IfcWindowPanelPositionEnum.not_set) ts.AddEnum("PanelPosition", (panelPosition).ToString("G"));
       // The shape aspect id is not among the exported values.
       IfcBase.TypeTransferData(ts, frameDepth, "FrameDepth");
       IfcBase.TypeTransferData(ts, frameThickness, "FrameThickness");

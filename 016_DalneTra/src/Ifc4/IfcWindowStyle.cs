@@ -67,8 +67,8 @@ namespace DalneTra.Ifc4
       ts.nesting++;
       base.TransferData(ts);
       ts.nesting--;
-      if (!ts.IgnoreEnumsNotSet() || (int)constructionType != 0) ts.AddEnum("ConstructionType", (constructionType).ToString("G"));
-      if (!ts.IgnoreEnumsNotSet() || (int)operationType != 0) ts.AddEnum("OperationType", (operationType).ToString("G"));
+      if (!ts.IgnoreEnumsNotSet() || constructionType != IfcWindowStyleConstructionEnum.not_set) ts.AddEnum("ConstructionType", (constructionType).ToString("G"));
+      if (!ts.IgnoreEnumsNotSet() || operationType != IfcWindowStyleOperationEnum.not_set) ts.AddEnum("OperationType", (operationType).ToString("G"));
       IfcBase.TypeTransferData(ts, parameterTakesPrecedence, "ParameterTakesPrecedence");
       IfcBase.TypeTransferData(ts, sizeable, "Sizeable");
       if (ts.nesting == 0)

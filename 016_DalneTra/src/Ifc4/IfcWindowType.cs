@@ -66,8 +66,8 @@ namespace DalneTra.Ifc4
       base.TransferData(ts);
       ts.nesting--;
       // Unset enums, with value 0, are left out only if IgnoreEnumsNotSet is true.
-      if (!ts.IgnoreEnumsNotSet() || (int)predefinedType != 0) ts.AddEnum("PredefinedType", (predefinedType).ToString("G"));
-      if (!ts.IgnoreEnumsNotSet() || (int)partitioningType != 0) ts.AddEnum("PartitioningType", (partitioningType).ToString("G"));
+      if (!ts.IgnoreEnumsNotSet() || predefinedType != IfcWindowTypeEnum.not_set) ts.AddEnum("PredefinedType", (predefinedType).ToString("G"));
+      if (!ts.IgnoreEnumsNotSet() || partitioningType != IfcWindowTypePartitioningEnum.not_set) ts.AddEnum("PartitioningType", (partitioningType).ToString("G"));
       IfcBase.TypeTransferData(ts, parameterTakesPrecedence, "ParameterTakesPrecedence");
       IfcBase.TypeTransferData(ts, userDefinedPartitioningType, "UserDefinedPartitioningType");
       // Only the outermost call adds attached data and ends the entity, so it is written once.
