@@ -136,9 +136,9 @@ namespace DalneTra.Ifc2x3
         delimiter = RStepDelimiter.KommaParen;
       }
 
-      if (rs.reader.ReadNextAttrib(RStepOccurrence.Optional, delimiter, out string u))
+      if (rs.reader.ReadNextAttrib(RStepOccurrence.Optional, delimiter, out string userDefinedTypeText))
       {
-        userDefinedType = new IfcLabel(u);
+        userDefinedType = new IfcLabel(userDefinedTypeText);
       }
     }
     #endregion

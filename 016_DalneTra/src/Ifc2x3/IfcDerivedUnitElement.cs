@@ -99,9 +99,9 @@ namespace DalneTra.Ifc2x3
       }
 
       // Exponent is required; the text is handed to IfcInteger as read, with no range check here.
-      if (rs.reader.ReadNextAttrib(RStepOccurrence.Required, delimiter, out string x))
+      if (rs.reader.ReadNextAttrib(RStepOccurrence.Required, delimiter, out string sbuf))
       {
-        exponent = new IfcInteger(x);
+        exponent = new IfcInteger(sbuf);
       }
     }
     #endregion

@@ -73,11 +73,11 @@ namespace DalneTra.Ifc2x3
         delimiter = RStepDelimiter.KommaParen;
       }
 
-      if (rs.reader.ReadNextEnum(RStepOccurrence.Required, delimiter, out string r))
+      if (rs.reader.ReadNextEnum(RStepOccurrence.Required, delimiter, out string sbuf))
       {
         // If Role is not a known enum name it keeps its default value, because the parse result is
         // not checked.
-        Enum.TryParse<IfcDimensionExtentUsage>(r, out role);
+        Enum.TryParse<IfcDimensionExtentUsage>(sbuf, out role);
       }
     }
     #endregion

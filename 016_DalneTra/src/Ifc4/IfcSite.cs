@@ -100,11 +100,11 @@ namespace DalneTra.Ifc4
                 rs.reader.ReadListEnd(delim);
             }
             if (rs.reader.ReadNextAttrib(
-                RStepOccurrence.Optional, delim, out string? r))
-                refElevation = new IfcLengthMeasure(r);
+                RStepOccurrence.Optional, delim, out string? sbuf))
+                refElevation = new IfcLengthMeasure(sbuf);
             if (rs.reader.ReadNextAttrib(
-                RStepOccurrence.Optional, delim, out r))
-                landTitleNumber = new IfcLabel(r);
+                RStepOccurrence.Optional, delim, out sbuf))
+                landTitleNumber = new IfcLabel(sbuf);
             // The address reference is the last attribute, so at the outermost level it closes the
             // record.
             if (rs.reader.nesting == 0) delim = RStepDelimiter.KommaParen;

@@ -59,8 +59,8 @@ namespace DalneTra.Ifc4
                 {
                     // An entry may be a reference or a typed value; both are wrapped as IfcUnit,
                     // and unreadable entries are skipped.
-                    if (ReadIfcIdOrNamedType(rs, RStepOccurrence.Optional, RStepDelimiter.KommaParen, out IfcBase u, ref end))
-                        units.Add(new IfcUnit(u));
+                    if (ReadIfcIdOrNamedType(rs, RStepOccurrence.Optional, RStepDelimiter.KommaParen, out IfcBase unit, ref end))
+                        units.Add(new IfcUnit(unit));
                 }
                 rs.reader.ReadListEnd(d);
             }
