@@ -27,7 +27,7 @@ namespace LanbeVio.Logics
 	{
 		#region Imported Project (Leistungsbuch) Change
 
-		// LbChangeConflict: the built copy is the class in LogicProject.9.cs
+		// LbChangeConflict: the built copy is the class in LogicProject.LbChangeConflict.cs
 
 		/// <summary>
 		/// Switches all groups, project additions and positions from oldLb to newLb and returns the
