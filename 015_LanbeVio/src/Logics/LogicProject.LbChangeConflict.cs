@@ -100,7 +100,7 @@ namespace LanbeVio.Logics
         }
         #endregion
 
-        #region BN232375 Dim Anteil warning and anteil spiegel control
+        #region Dim Anteil warning and anteil spiegel control
         /// <summary>
         /// Converts own prices and every bidder's prices and discounts from sourceMode to
         /// targetMode. Nothing is written until every set has been checked and converted, so a
@@ -385,7 +385,7 @@ namespace LanbeVio.Logics
         private static bool IsApproxEqual(decimal a, decimal b, double maxDif) => (double)Math.Abs(a - b) <= maxDif;
         #endregion
 
-        #region PR025-B Steuersätze
+        #region Steuersätze
         public static ValidationError CanRemoveTax(PositionCollection positions, TaxItem ti)
         {
             ValidationError result = new ValidationError();
@@ -424,7 +424,7 @@ namespace LanbeVio.Logics
         }
         #endregion
 
-        #region PR025-F Variablen: Hinzufügen von Variablen
+        #region Variablen: Hinzufügen von Variablen
         public static string ValidateAddVariableKey(VariableCollection variableList, string key)
         {
             // Curly braces are stripped before the checks, so "{ab}" counts as "ab" and is too
@@ -440,7 +440,7 @@ namespace LanbeVio.Logics
         private static Regex NoVarBrackets() => NoVarBracketsRegex;
         #endregion
 
-        #region PR025-F Änderung Leistungsbuch im Element
+        #region Änderung Leistungsbuch im Element
         public static bool IsElementInserted(LvProjectData project, Element element)
         {
             // Elements are matched by IndexWithoutFolder, so a copy in another folder also counts
