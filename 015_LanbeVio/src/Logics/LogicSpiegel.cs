@@ -263,19 +263,19 @@ public static partial class LogicSpiegel
 			}
 			if (positionsToAdd != null)
 			{
-				foreach (Position item2 in positionsToAdd)
+				foreach (Position addedPos in positionsToAdd)
 				{
                     // Only LeistungsPosition items carry gaps and variables. Other added positions
                     // contribute nothing.
-                    if (item2 is LeistungsPosition leistungsPosition)
+                    if (addedPos is LeistungsPosition leistungsPosition)
                     {
                         foreach (Positionsluecke positionsluecken in leistungsPosition.Positionsluecken)
                         {
                             lueckenDic.Add(positionsluecken, leistungsPosition.PosIndex);
                         }
-                        foreach (VariableItem item3 in leistungsPosition.Variables)
+                        foreach (VariableItem addedVariable in leistungsPosition.Variables)
                         {
-                            newVariableCollection.Add(item3);
+                            newVariableCollection.Add(addedVariable);
                         }
                     }
                 }
@@ -458,21 +458,21 @@ public static partial class LogicSpiegel
 		// UpdatePreistabelle before committing.
 		stkCo.Prt = new PreistabelleEst(stkCo.Prt);
 		int upd = 0;
-		foreach (KeyValuePair<string, PreisHistoryCollection> item2 in newPreisHist)
+		foreach (KeyValuePair<string, PreisHistoryCollection> preisHistEntry in newPreisHist)
 		{
 			ae.Ct.ThrowIfCancellationRequested();
 			// Unknown text keys get a new estimate template; these count as added. Keys that
 			// already exist count as updated in the final report.
-			if (!stkCo.Prt.PreisDictionary.Contains(item2.Key))
+			if (!stkCo.Prt.PreisDictionary.Contains(preisHistEntry.Key))
 			{
-				TextIndexClass textIndexClass = LogicItemLoad.GetTextIndexFromString(item2.Key, dc.Project, ae);
+				TextIndexClass textIndexClass = LogicItemLoad.GetTextIndexFromString(preisHistEntry.Key, dc.Project, ae);
 				Positionstext? positionstextStamm = dc.Ptm.GetPositionstextStamm(textIndexClass, ae);
 				stkCo.Prt.PreisDictionary.Add(new SchaetzDatenPreisVorlage(positionstextStamm));
 				upd++;
 			}
-			if (stkCo.Prt.PreisDictionary[item2.Key] is SchaetzDatenPreisVorlage abp)
+			if (stkCo.Prt.PreisDictionary[preisHistEntry.Key] is SchaetzDatenPreisVorlage abp)
 			{
-				abp.AddHistory(item2.Value, stkCo.ConsiderExistingPrice, true, ae);
+				abp.AddHistory(preisHistEntry.Value, stkCo.ConsiderExistingPrice, true, ae);
 			}
 		}
 		dc.Prt.UpdatePreistabelle(Preistabelle.Type.Schaetzpreise, stkCo.Prt);
@@ -551,10 +551,10 @@ public static partial class LogicSpiegel
 
 	private static Color GetColorForBarChart(decimal value, decimal refValue, DruckParamsPositionSpiegel dp)
 	{
-		decimal num = 0m;
+		decimal refOffset = 0m;
 		if (refValue < decimal.Zero)
 		{
-			num = Math.Abs(refValue);
+			refOffset = Math.Abs(refValue);
 		}
 		// A zero price is drawn black, whatever the reference value is.
 		if (value == decimal.Zero)
@@ -563,37 +563,37 @@ public static partial class LogicSpiegel
 		}
 		// A negative reference shifts the value by its magnitude. With a non-positive reference,
 		// any positive value is shown red.
-		value += num;
+		value += refOffset;
 		if (refValue <= decimal.Zero && value > decimal.Zero)
 		{
 			return Color.Red;
 		}
-		decimal num2 = 0m;
+		decimal deviation = 0m;
 		if (value > decimal.Zero)
 		{
-			// num2 is the relative deviation from the reference. Example: value 110 against
+			// deviation is the relative deviation from the reference. Example: value 110 against
 			// reference 100 gives 0.10.
-			num2 = (value / Math.Abs(refValue)) - 1m;
+			deviation = (value / Math.Abs(refValue)) - 1m;
 		}
 		int red = 255;
 		int green = 255;
 		// Up to the yellow threshold, red rises from 0 to 255 while green stays 255, so the colour
 		// goes from green to yellow. Negative deviations clamp to pure green.
-		if (num2 <= dp.WeightedColoringYellow && (dp.WeightedColoringYellow != decimal.Zero))
+		if (deviation <= dp.WeightedColoringYellow && (dp.WeightedColoringYellow != decimal.Zero))
 		{
-			red = (int)(255m * num2 / dp.WeightedColoringYellow);
+			red = (int)(255m * deviation / dp.WeightedColoringYellow);
 		}
 		if (red < 0)
 		{
 			red = 0;
 		}
-		if (num2 > dp.WeightedColoringYellow && num2 <= dp.WeightedColoringRed)
+		if (deviation > dp.WeightedColoringYellow && deviation <= dp.WeightedColoringRed)
 		{
 			// Between the yellow and red thresholds, green falls linearly to 0, so the colour goes
 			// from yellow to red. Above the red threshold the colour is pure red.
-			green = (int)(255m * (dp.WeightedColoringRed - num2) / (dp.WeightedColoringRed - dp.WeightedColoringYellow));
+			green = (int)(255m * (dp.WeightedColoringRed - deviation) / (dp.WeightedColoringRed - dp.WeightedColoringYellow));
 		}
-		if (num2 > dp.WeightedColoringRed)
+		if (deviation > dp.WeightedColoringRed)
 		{
 			green = 0;
 		}
