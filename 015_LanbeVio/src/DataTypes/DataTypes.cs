@@ -375,32 +375,32 @@ namespace LanbeVio.DataTypes
         {
             var newDic = GetCollectionConstructor();
             var iasH = (IAvaSortOrderManagement)target;
-            var num = 1;
+            var nextId = 1;
             foreach (var o in GetListBySortId())
             {
                 var iasU = (IAvaSortOrderManagement)o;
                 // Compares references, so only the target instance itself is the anchor.
                 if (!affectedItems.ContainsValue(o) && iasU != iasH)
                 {
-                    iasU.Id = num;
+                    iasU.Id = nextId;
                     newDic.Add(o);
-                    num++;
+                    nextId++;
                 }
                 if (iasU != iasH)
                     continue;
                 if (direction > 0)
                 {
-                    iasH.Id = num;
+                    iasH.Id = nextId;
                     newDic.Add(target);
-                    num++;
+                    nextId++;
                 }
 
                 var saveAffected = false;
                 foreach (IAvaSortOrderManagement com in affectedItems)
                 {
-                    com.Id = num;
+                    com.Id = nextId;
                     newDic.Add((T)com);
-                    num++;
+                    nextId++;
                     saveAffected = true;
                 }
                 if (saveAffected)
@@ -408,9 +408,9 @@ namespace LanbeVio.DataTypes
 
                 if (direction > 0)
                     continue;
-                iasH.Id = num;
+                iasH.Id = nextId;
                 newDic.Add(target);
-                num++;
+                nextId++;
             }
 
             // newDic was filled under the old Index values. Re-keying here matches keys to the new
@@ -766,9 +766,9 @@ namespace LanbeVio.DataTypes
         /// </summary>
         public AvaDateTime LastDayInWeek()
         {
-            var tmp = ToDateTime();
-            int dayOfWeek = tmp.DayOfWeek == DayOfWeek.Sunday ? 7 : (int)tmp.DayOfWeek;
-            return new AvaDateTime(tmp.AddDays(7 - dayOfWeek), false);
+            var date = ToDateTime();
+            int dayOfWeek = date.DayOfWeek == DayOfWeek.Sunday ? 7 : (int)date.DayOfWeek;
+            return new AvaDateTime(date.AddDays(7 - dayOfWeek), false);
         }
         #endregion
         /// <summary>
