@@ -75,15 +75,15 @@ public class Formel404 : Formel
         {
             return decimal.Zero;
         }
-        decimal num;
+        decimal angle;
         if (Phi.IsSet)
         {
-            num = Phi.Radians;
+            angle = Phi.Radians;
         }
         else
         {
             // Without an angle a full revolution of 2π is used.
-            num = 6.283185308M;
+            angle = 6.283185308M;
         }
         decimal d = decimal.Zero;
         // The shoelace sum over consecutive vertices gives twice the signed polygon area; its sign
@@ -125,6 +125,6 @@ public class Formel404 : Formel
         }
         // Only the distance is made absolute; the result keeps the sign of the area, so vertex
         // order decides the sign of the volume.
-        return d * Math.Abs(d2) * num;
+        return d * Math.Abs(d2) * angle;
     }
 }

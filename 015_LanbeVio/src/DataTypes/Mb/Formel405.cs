@@ -53,19 +53,19 @@ public class Formel405 : Formel
         {
             return decimal.Zero;
         }
-        decimal num;
+        decimal angle;
         if (Phi.IsSet)
         {
-            num = Phi.Radians;
+            angle = Phi.Radians;
         }
         else
         {
             // Without an angle the ring is a full torus, 2π.
-            num = 6.283185308M;
+            angle = 6.283185308M;
         }
         // Pappus: tube area π·r² swept along the arc rₘ·φ. Example: rₘ = 2, r = 1, full turn gives
         // 2·1·2π·π ≈ 39.48.
-        return rm.AbsValue * Exp(r.AbsValue, 2) * num * 3.141592654M;
+        return rm.AbsValue * Exp(r.AbsValue, 2) * angle * 3.141592654M;
     }
 }
 

@@ -78,11 +78,11 @@ public class Formel412 : Formel
         {
             return decimal.Zero;
         }
-        decimal num;
+        decimal capHeight;
         if (H.IsSet)
         {
             // H is taken signed here, so a negative cap height gives a negative volume.
-            num = H.CValue;
+            capHeight = H.CValue;
         }
         else
         {
@@ -93,8 +93,8 @@ public class Formel412 : Formel
             }
             // Cap height from the chord radius: h = r − √(r² − r₁²). Example: r = 5, r₁ = 3 gives
             // h = 1. Validation keeps r₁ < r, so the root stays real.
-            num = r.AbsValue - Sqrt(Exp(r.AbsValue, 2) - Exp(r1.AbsValue, 2));
+            capHeight = r.AbsValue - Sqrt(Exp(r.AbsValue, 2) - Exp(r1.AbsValue, 2));
         }
-        return num * 2M / 3M * Exp(r.AbsValue, 2) * 3.141592654M;
+        return capHeight * 2M / 3M * Exp(r.AbsValue, 2) * 3.141592654M;
     }
 }

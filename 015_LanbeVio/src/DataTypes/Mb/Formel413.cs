@@ -97,23 +97,23 @@ public class Formel413 : Formel
         {
             return decimal.Zero;
         }
-        decimal num;
+        decimal height;
         if (H.IsSet)
         {
             // A given H overrides r, r₁ and r₂ for the height.
-            num = H.CValue;
+            height = H.CValue;
         }
         else
         {
             // Under the root is (r² − r₁²)(r² − r₂²), the product of the squared distances of both
             // cuts from the centre.
-            num = Exp(r.AbsValue, 4) + Exp(r1.AbsValue, 2) * Exp(r2.AbsValue, 2) - Exp(r.AbsValue, 2) * Exp(r1.AbsValue, 2) - Exp(r.AbsValue, 2) * Exp(r2.AbsValue, 2);
-            num = Sqrt(num);
+            height = Exp(r.AbsValue, 4) + Exp(r1.AbsValue, 2) * Exp(r2.AbsValue, 2) - Exp(r.AbsValue, 2) * Exp(r1.AbsValue, 2) - Exp(r.AbsValue, 2) * Exp(r2.AbsValue, 2);
+            height = Sqrt(height);
             // Squaring h = √(r² − r₁²) + √(r² − r₂²) gives this sum, so the second root yields h
             // for cuts on opposite sides of the centre.
-            num = 2M * Exp(r.AbsValue, 2) - Exp(r1.AbsValue, 2) - Exp(r2.AbsValue, 2) + 2M * num;
-            num = Sqrt(num);
+            height = 2M * Exp(r.AbsValue, 2) - Exp(r1.AbsValue, 2) - Exp(r2.AbsValue, 2) + 2M * height;
+            height = Sqrt(height);
         }
-        return num / 6M * 3.141592654M * (3M * Exp(r1.AbsValue, 2) + 3M * Exp(r2.AbsValue, 2) + Exp(num, 2));
+        return height / 6M * 3.141592654M * (3M * Exp(r1.AbsValue, 2) + 3M * Exp(r2.AbsValue, 2) + Exp(height, 2));
     }
 }

@@ -203,18 +203,18 @@ public class Formel533 : Formel530
         {
             return decimal.Zero;
         }
-        decimal num;
+        decimal angle;
         if (Phi.IsSet)
         {
-            num = Phi.Radians;
+            angle = Phi.Radians;
         }
         else
         {
-            num = 6.283185308M;
+            angle = 6.283185308M;
         }
         // The mean radius times the angle gives the mid arc length, multiplied by the slant √(H² +
         // (r − r₂)²).
-        return (r.AbsValue + r2.AbsValue) / 2M * num * Sqrt(Exp(H.CValue, 2) + Exp(r.AbsValue - r2.AbsValue, 2));
+        return (r.AbsValue + r2.AbsValue) / 2M * angle * Sqrt(Exp(H.CValue, 2) + Exp(r.AbsValue - r2.AbsValue, 2));
     }
 }
 
@@ -265,10 +265,10 @@ public class Formel536 : Formel530
         if (Phi.IsSet)
         {
             // Example: φ = π gives a = π/2, cos a = 0, sin a = 1, so the result is 2·H·r.
-            decimal num = 3.141592654M - Phi.Radians / 2M;
+            decimal angle = 3.141592654M - Phi.Radians / 2M;
             // Near φ = 0 the angle a approaches π and 1 + cos a approaches zero, so the division
             // grows unbounded.
-            return H.CValue * r.AbsValue * 2M / (1M + Cos(num)) * (Cos(num) * (3.141592654M - num) + Sin(num));
+            return H.CValue * r.AbsValue * 2M / (1M + Cos(angle)) * (Cos(angle) * (3.141592654M - angle) + Sin(angle));
         }
         // Without an angle the result is half a cylinder mantle, H·r·π.
         return H.CValue * r.AbsValue * 3.141592654M;
