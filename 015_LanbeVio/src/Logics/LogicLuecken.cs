@@ -145,11 +145,11 @@ namespace LanbeVio.Logics
 
         public static List<LueckenPosition> InitLuecken(DataControl dc, Positionstext pt, int contentId)
         {
-            int num = 1;
-            List<LueckenPosition> list = new(num);
+            int count = 1;
+            List<LueckenPosition> list = new(count);
             // SetCount makes the single slot usable so it can be written through the span. The
             // result is a list with exactly one entry.
-            CollectionsMarshal.SetCount(list, num);
+            CollectionsMarshal.SetCount(list, count);
             CollectionsMarshal.AsSpan(list)[0] = InitLuecke(dc, pt, contentId, false);
             return list;
         }
@@ -363,8 +363,8 @@ namespace LanbeVio.Logics
                     // characters are not digits. The keyword gap ("STWL") never gets here because
                     // it is handled in the branch above.
                     LueckenType t = (LueckenType)AvaEnumType.InitFromShortDisplay(LueckenType.None, item.TypeNum[0..2], out _);
-                    int num = int.Parse(item.TypeNum[2..4]);
-                    Positionsluecke pl = new(t, num);
+                    int number = int.Parse(item.TypeNum[2..4]);
+                    Positionsluecke pl = new(t, number);
 
                     // Only gaps with a parameter identifier carry ParKennung and ParListe. Only
                     // those gaps are added to Variables below, while plain text gaps keep just
@@ -533,7 +533,7 @@ namespace LanbeVio.Logics
         public static List<int> AvailablePositionsluecken(Positionsluecke.Access la, PositionslueckenList plList)
         {
             List<int> ilist = [];
-            int num = 0;
+            int index = 0;
             foreach (Positionsluecke item in plList)
             {
                 if (la == Positionsluecke.Access.All ||
@@ -542,9 +542,9 @@ namespace LanbeVio.Logics
                     (la == Positionsluecke.Access.Bieterluecken
                     && (item.Typ == LueckenType.Bl || item.Typ == LueckenType.Ab || item.Typ == LueckenType.Bo)))
                 {
-                    ilist.Add(num);
+                    ilist.Add(index);
                 }
-                num++;
+                index++;
             }
             return ilist;
         }
