@@ -616,7 +616,7 @@ namespace LanbeVio.DataTypes.Preis
 		{
 			// Each new part i is the weighted sum of all current parts with row i of the matrix;
 			// the matrix must be at least 6x6.
-			var tmp = new PreisClass();
+			var converted = new PreisClass();
 			for (int i = 0; i < 6; i++)
 			{
 				decimal sum = 0;
@@ -624,14 +624,14 @@ namespace LanbeVio.DataTypes.Preis
 				{
 					sum += GetPreisanteil(j + 1) * preisanteile[i, j];
 				}
-				tmp.SetPreisanteil(i + 1, sum);
+				converted.SetPreisanteil(i + 1, sum);
 			}
 
 			// Rounded before swapping in so the stored parts already hold two decimals.
-			tmp.Round();
+			converted.Round();
 
-			Preisanteile = tmp.Preisanteile;
-			// Mode is taken from paMode, replacing the one raised by SetPreisanteil on tmp.
+			Preisanteile = converted.Preisanteile;
+			// Mode is taken from paMode, replacing the one raised by SetPreisanteil on converted.
 			Mode = paMode;
 		}
 
