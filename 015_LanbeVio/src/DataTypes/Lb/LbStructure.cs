@@ -525,30 +525,30 @@ namespace LanbeVio.DataTypes.Lb
         {
             List<PosTyp> posTyps = [];
             int[] ls = GetStructureArray();
-            bool result = false;
+            bool wrapped = false;
             // With no populated level the do-loop below would never end, so this early return is
             // also required to stop it.
             if (ls.All(symbol => symbol == 0))
                 return [PosTyp.None];  // für den ersten Wert, gibt es keine Struktur
             // Types outside the map (Hg, Og, None, UngeteiltePosition) start at -1, so the search
             // begins at Lg.
-            int temp = -1;
+            int levelIndex = -1;
             if (_gldPosTypMap.Any(kvp => kvp.Value == currentType))
-                temp = _gldPosTypMap.First(kvp => kvp.Value == currentType).Key;
+                levelIndex = _gldPosTypMap.First(kvp => kvp.Value == currentType).Key;
 
-            // Skips levels of length 0; result records that the search ran past FPos and restarted
+            // Skips levels of length 0; wrapped records that the search ran past FPos and restarted
             // at Lg.
             do //Ermittelt den nächste G-Gliederungspostyp für aktuelle
             {
-                temp++;
-                if (temp > 6)
+                levelIndex++;
+                if (levelIndex > 6)
                 {
-                    result = true;
-                    temp = 0;
+                    wrapped = true;
+                    levelIndex = 0;
                 }
-            } while (ls[temp] == 0);
+            } while (ls[levelIndex] == 0);
 
-            if (result)
+            if (wrapped)
             {
                 posTyps.Add(PosTyp.Hg);
                 posTyps.Add(PosTyp.Og);
@@ -559,7 +559,7 @@ namespace LanbeVio.DataTypes.Lb
                 }
             }
             else
-                posTyps.Add(_gldPosTypMap[temp]);
+                posTyps.Add(_gldPosTypMap[levelIndex]);
             // An undivided position uses the same number length as a base position, so it is
             // allowed wherever a base position is.
             if (posTyps.Contains(PosTyp.Grundposition))
