@@ -74,13 +74,13 @@ namespace LanbeVio.DataTypes.Contact
             // A missing '|' (-1) or one at position 0 (empty Id) rejects the entry.
             if (length <= 0)
                 return null;
-            var str1 = s.Remove(length);
-            var str2 = "";
+            var id = s.Remove(length);
+            var bezeichnung = "";
             // For "22|" this is still true, so the name becomes an empty string rather than
             // failing.
             if (length + 1 <= s.Length)
-                str2 = s.Substring(length + 1);
-            return new Gewerk(str1, str2);
+                bezeichnung = s.Substring(length + 1);
+            return new Gewerk(id, bezeichnung);
         }
     }
 
