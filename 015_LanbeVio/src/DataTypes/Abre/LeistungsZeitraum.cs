@@ -151,9 +151,9 @@ namespace LanbeVio.DataTypes.Abre
                 return 0;
             }
             // Throws if either side is unset with Year or Month 0.
-            DateTime dt1 = new DateTime(Year, Month, day: 1);
-            DateTime dt2 = new DateTime(lz.Year, lz.Month, day: 1);
-            return dt1.CompareTo(dt2);
+            DateTime thisMonth = new DateTime(Year, Month, day: 1);
+            DateTime otherMonth = new DateTime(lz.Year, lz.Month, day: 1);
+            return thisMonth.CompareTo(otherMonth);
         }
 
         public DateTime ToDateTime()
@@ -180,10 +180,10 @@ namespace LanbeVio.DataTypes.Abre
         /// </summary>
         public bool LzIsBefore(string yearMonth)
         {
-            DateTime dt1 = new DateTime(Year, Month, 1);
+            DateTime thisMonth = new DateTime(Year, Month, 1);
             SetYearMonthFromString(yearMonth, out int year, out int month);
-            DateTime dt2 = new DateTime(year, month, 1);
-            return dt1 < dt2;
+            DateTime otherMonth = new DateTime(year, month, 1);
+            return thisMonth < otherMonth;
         }
 
         public AvaDateTime GetStartDate()

@@ -365,10 +365,10 @@ namespace LanbeVio.DataTypes.Abre
         public static bool IsEqual(List<Tuple<string, string>> pair1, List<Tuple<string, string>> pair2)
         {
             if (pair1.Count != pair2.Count) return false;
-            var list1 = pair1.Select(a => a.Item1 + a.Item2).ToList();
+            var joinedPairs1 = pair1.Select(a => a.Item1 + a.Item2).ToList();
             foreach (var p in pair2)
             {
-                if (!list1.Contains(p.Item1 + p.Item2)) return false;
+                if (!joinedPairs1.Contains(p.Item1 + p.Item2)) return false;
             }
             return true;
         }

@@ -65,13 +65,13 @@ public class PrintTranslationItem : IAvaCollectionItem, System.IComparable
 
 	public bool IsEqual(IAvaCollectionItem item)
 	{
-		if (item is not PrintTranslationItem item2)
+		if (item is not PrintTranslationItem other)
 		{
 			return false;
 		}
 
-		return Key == item2.Key &&
-		       Value == item2.Value;
+		return Key == other.Key &&
+		       Value == other.Value;
 	}
 
 	/// <summary>
