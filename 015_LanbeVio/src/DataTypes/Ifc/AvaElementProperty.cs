@@ -124,11 +124,11 @@ namespace LanbeVio.DataTypes.Ifc
             {
                 // A null or empty name is returned unchanged.
                 if (string.IsNullOrEmpty(Name)) {return Name; }
-                int num = Name.IndexOf('|');
+                int separatorIndex = Name.IndexOf('|');
                 // With no '|' or a trailing '|', the whole name is kept. "Set|Width" gives
                 // "Width".
-                if (num < 0 || num >= Name.Length - 1) { return Name; }
-                return Name.Substring(num + 1);
+                if (separatorIndex < 0 || separatorIndex >= Name.Length - 1) { return Name; }
+                return Name.Substring(separatorIndex + 1);
             }
         }
 
