@@ -56,7 +56,7 @@ namespace LanbeVio.Logics.Calculations
         public decimal? GetPriceDifferenceOrNull(CalculatedSpiegelPosition.PercentReference reference, int bieterNumber
             , PreisClass value, bool netto)
 		{
-            var value1 = value?.Gesamtpreis;
+            var gesamtpreis = value?.Gesamtpreis;
             decimal? referencePrice = GetReferenceValue(reference, bieterNumber, netto);
             if (referencePrice == null)
             {
@@ -64,7 +64,7 @@ namespace LanbeVio.Logics.Calculations
             }
 			// Null when the value is null, because the nullable subtraction carries the null
 			// through.
-			return value1 - referencePrice.Value;
+			return gesamtpreis - referencePrice.Value;
 		}
 
         private decimal? GetReferenceValue(CalculatedSpiegelPosition.PercentReference reference, int bieterNumber, bool netto)

@@ -553,9 +553,9 @@ namespace LanbeVio.Logics.Calculations
                         if (currentSumLevel == currentDiscLevel)
                         {
                             // no add: sum group and discount group level are the same (but add rights)
-                            CalcStructure s2 = SetGroupDiscount(s.Value);
-                            s2.Level = currentDiscLevel;
-                            _discounts[s2.Index] = s2;
+                            CalcStructure levelDiscount = SetGroupDiscount(s.Value);
+                            levelDiscount.Level = currentDiscLevel;
+                            _discounts[levelDiscount.Index] = levelDiscount;
                             continue;
                         }
 
