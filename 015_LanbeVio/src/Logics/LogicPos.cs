@@ -211,10 +211,10 @@ public static class LogicPos
             // the old and the new number.
             PositionsIndexClass oldIndicies = new(pos);
 
-            PositionstextCollection list1 = new(), list2 = new();
-            UpdatePositionZusatztexte(lvm, ptProject, ptTempNew, ref list1, ref list2);
+            PositionstextCollection positionsToRemove = new(), positionsToAdd = new();
+            UpdatePositionZusatztexte(lvm, ptProject, ptTempNew, ref positionsToRemove, ref positionsToAdd);
             // The export map records each old index with its new position for later export.
-            UpdatePositionsInProject(dc, lvm, list1, list2, dc.Project.ExportMap, ae);
+            UpdatePositionsInProject(dc, lvm, positionsToRemove, positionsToAdd, dc.Project.ExportMap, ae);
 
             ae.OnError(oldIndicies.PrintPrefix(false, "Z"),
                 ErrorType.Information,
@@ -2240,8 +2240,8 @@ public static class LogicPos
     private static void UpdatePositionZusatztexte(ILvManagement lvm,
         Positionstext oldPos, Positionstext newPos)
     {
-        PositionstextCollection list1 = new(), list2 = new();
-        UpdatePositionZusatztexte(lvm, oldPos, newPos, ref list1, ref list2);
+        PositionstextCollection positionsToRemove = new(), positionsToAdd = new();
+        UpdatePositionZusatztexte(lvm, oldPos, newPos, ref positionsToRemove, ref positionsToAdd);
     }
 
     /// <summary>
