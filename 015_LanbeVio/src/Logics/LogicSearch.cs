@@ -357,11 +357,11 @@ namespace LanbeVio.Logics
         private void ChangeCurrentCell(IEnumerable<DataRow> searchedRows, AvaDataGridView dataGridView)
         {
             DataRowCollection rows = dataGridView.DataTable.Rows;
-            DataRow[] array = searchedRows as DataRow[] ?? searchedRows.ToArray();
+            DataRow[] matches = searchedRows as DataRow[] ?? searchedRows.ToArray();
             // Takes the row at the step counter, then moves the counter on. It wraps to 0 after
             // the last match, so repeated calls cycle through all matches.
-            int index = rows.IndexOf(array.ElementAt(_rowCount++));
-            if (_rowCount == array.Length)
+            int index = rows.IndexOf(matches.ElementAt(_rowCount++));
+            if (_rowCount == matches.Length)
                 _rowCount = 0;
             // Selects the first column of the matched row.
             dataGridView.CurrentCell = dataGridView[0, index];

@@ -33,9 +33,9 @@ namespace LanbeVio.Logics.Validator
         /// </summary>
         public override ErrorDataCollection CheckProject(LvProjectData project, ExportParamsLv epLv)
         {
-            ErrorDataCollection tmp = base.CheckProject(project, epLv);
-            AppendErrors(tmp, CheckKenndaten(project, epLv));
-            return tmp;
+            ErrorDataCollection errors = base.CheckProject(project, epLv);
+            AppendErrors(errors, CheckKenndaten(project, epLv));
+            return errors;
         }
 
         /// <summary>
