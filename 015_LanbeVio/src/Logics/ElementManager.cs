@@ -953,8 +953,7 @@ namespace LanbeVio.Logics
             // insertion as a user of its positions.
             _dc.Project.InsertedElementCol.Remove(ie);
 
-            var t = RemovePositionen(ie, ie.BaseElement.Positions, ae);
-            return t;
+            return RemovePositionen(ie, ie.BaseElement.Positions, ae);
         }
 
         /// <summary>
@@ -1292,8 +1291,7 @@ namespace LanbeVio.Logics
 
         public static List<Element> GetProjectElementsWithActiveIfcReference(LvProjectData project)
         {
-            List<Element> elements = project.ElementCol.Where(el => el.IfcContent != null).ToList();
-            return elements;
+            return project.ElementCol.Where(el => el.IfcContent != null).ToList();
         }
 
         #endregion

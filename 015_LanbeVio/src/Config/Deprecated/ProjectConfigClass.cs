@@ -639,8 +639,7 @@ public class ProjectConfigClass : ConfigClass
         // The family name is written last and unquoted, so a name containing a comma would add an
         // extra field.
         sList[6] = f.FontFamily.Name;
-        var fStr = string.Join(",", sList);
-        return fStr;
+        return string.Join(",", sList);
     }
 
     private static string SaveColor(Color c)

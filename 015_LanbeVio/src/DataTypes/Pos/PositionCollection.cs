@@ -450,8 +450,7 @@ public sealed class PositionCollection : AvaCollection<Position>
             PosNumberConstantPart += "WW";
         }
 
-        int i = PrintUtils.GetStringLengthDisplayNoSpacing(PosNumberConstantPart, f);
-        return i;
+        return PrintUtils.GetStringLengthDisplayNoSpacing(PosNumberConstantPart, f);
     }
 
     /// <summary>
