@@ -36,7 +36,7 @@ namespace LanbeVio.DataTypes.Mb {
         /// The two angles must together stay below π, so that the derived third angle is never
         /// negative or zero.
         /// </summary>
-        private bool IsLocalValid1() { return Math.Abs(Alpha.Radians) + Math.Abs(Gamma.Radians) < 3.141592654m; }
+        private bool IsLocalValid1() { return Math.Abs(Alpha.Radians) + Math.Abs(Gamma.Radians) < FormulaVariable.A2063PI; }
         /// <summary>
         /// A zero angle gives an undefined cotangent in Calculate, so both angles must be nonzero.
         /// </summary>
@@ -60,7 +60,7 @@ namespace LanbeVio.DataTypes.Mb {
             if(!IsValid()) return decimal.Zero;
             // Beta is the third angle, π minus the other two; IsLocalValid1 keeps it from going
             // negative.
-            decimal Beta = 3.141592654m - (Alpha.Radians + Gamma.Radians);
+            decimal Beta = FormulaVariable.A2063PI - (Alpha.Radians + Gamma.Radians);
             // Area from one side and its two adjacent angles: a² / (2·(cot ɣ + cot β)). Example: a
             // = 2 and ɣ = β = π/4 give 4 / (2·2) = 1.
             return Exp(a.AbsValue, 2) / (2 * (CoTan(Gamma.Radians) + CoTan(Beta)));

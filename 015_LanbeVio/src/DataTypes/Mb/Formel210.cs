@@ -40,7 +40,7 @@ namespace LanbeVio.DataTypes.Mb
             if (!IsValid()) return decimal.Zero;
             // Circle area πr², with π to 9 decimals and r taken by absolute value. For r = 2, the
             // result is 12.566370616.
-            return Exp(r.AbsValue, 2) * 3.141592654m;
+            return Exp(r.AbsValue, 2) * FormulaVariable.A2063PI;
         }
     }
 

@@ -47,7 +47,7 @@ namespace LanbeVio.DataTypes.Mb
 
                 // Volume of a frustum of a cone, H/3·π·(r² + r·r₂ + r₂²), with r coming from
                 // Formel210. Example: H = 3, r = 1, r₂ = 2 gives 3/3·π·(1 + 2 + 4) = 7π ≈ 21.99.
-                return H.CValue / 3m * 3.141592654m * (Formel.Exp(r.AbsValue, 2) + r.AbsValue * r2.AbsValue + Formel.Exp(r2.AbsValue, 2));
+                return H.CValue / 3m * FormulaVariable.A2063PI * (Formel.Exp(r.AbsValue, 2) + r.AbsValue * r2.AbsValue + Formel.Exp(r2.AbsValue, 2));
             }
         }
 
@@ -325,7 +325,7 @@ namespace LanbeVio.DataTypes.Mb
                     return H.CValue * rq2div2sigma * (fac / (3 * rq2div2sigma) - Formel.Cos(Phi.Radians / 2)) / (1 - Formel.Cos(Phi.Radians / 2));
                 }
                 else
-                    return H.CValue/2*Formel.Exp(r.AbsValue,2)*3.141592654m;
+                    return H.CValue/2*Formel.Exp(r.AbsValue,2)*FormulaVariable.A2063PI;
             }
         }
 
@@ -372,7 +372,7 @@ namespace LanbeVio.DataTypes.Mb
                 // When the rise equals half the chord, the segment is exactly a half circle,
                 // r²·π/2.
                 if (f.AbsValue == a.AbsValue / 2)
-                    return (Formel.Exp(r, 2) * 3.141592654m) / 2;
+                    return (Formel.Exp(r, 2) * FormulaVariable.A2063PI) / 2;
 
                 else if (f.AbsValue > a.AbsValue / 2)
                     return (Formel.Exp(r, 2) * (decimal)(Math.PI - Math.Asin((double)(a.AbsValue / (2 * r)))))
@@ -458,7 +458,7 @@ namespace LanbeVio.DataTypes.Mb
                 decimal n = 0.0m;
                 if (Phi.Radians < 1.570796327m)
                     n = 0;
-                else if (Phi.Radians < 3.141592654m)
+                else if (Phi.Radians < FormulaVariable.A2063PI)
                     n = 1;
                 else if (Phi.Radians < 4.712388981m)
                     n = 2;
@@ -467,7 +467,7 @@ namespace LanbeVio.DataTypes.Mb
 
                 // Reduces the angle into the current quarter, 0 ≤ phi2 < π/2, before the formula
                 // is applied.
-                decimal phi2 = Phi.Radians - n * 3.141592654m / 2;
+                decimal phi2 = Phi.Radians - n * FormulaVariable.A2063PI / 2;
 
                 // Each completed quarter adds n·0.429203673, which equals 2 − π/2 to the digits
                 // used. Example: phi2 = 0, n = 1 gives r²/2·(2 − π/2).
@@ -699,7 +699,7 @@ namespace LanbeVio.DataTypes.Mb
 
                 // Ellipse area π·a·b, built from CValue and not AbsValue, so signs of a and b
                 // carry through. Example: a = 2, b = 1 gives 2π.
-                return a.CValue * b.CValue * 3.141592654m;
+                return a.CValue * b.CValue * FormulaVariable.A2063PI;
             }
         }
 
@@ -786,7 +786,7 @@ namespace LanbeVio.DataTypes.Mb
 
                 // Tub volume from the bottom half-axes a, b and the top half-axes a₂, b₂. Example:
                 // all four equal to 1 and H = 6 gives 6/6·π·(3 + 3) = 6π, the elliptic cylinder.
-                return H.CValue / 6 * 3.141592654m * ((2 * a2.AbsValue + a.AbsValue) * b2.AbsValue + (2 * a.AbsValue + a2.AbsValue) * b.AbsValue);
+                return H.CValue / 6 * FormulaVariable.A2063PI * ((2 * a2.AbsValue + a.AbsValue) * b2.AbsValue + (2 * a.AbsValue + a2.AbsValue) * b.AbsValue);
             }
         }
     #endregion

@@ -65,7 +65,7 @@ public class Formel405 : Formel
         }
         // Pappus: tube area π·r² swept along the arc rₘ·φ. Example: rₘ = 2, r = 1, full turn gives
         // 2·1·2π·π ≈ 39.48.
-        return rm.AbsValue * Exp(r.AbsValue, 2) * angle * 3.141592654M;
+        return rm.AbsValue * Exp(r.AbsValue, 2) * angle * FormulaVariable.A2063PI;
     }
 }
 
@@ -113,6 +113,6 @@ public class Formel411 : Formel
             return decimal.Zero;
         }
         // Example: r = 1 gives 4/3·π ≈ 4.18879.
-        return Exp(r.AbsValue, 3) * 4M / 3M * 3.141592654M;
+        return Exp(r.AbsValue, 3) * 4M / 3M * FormulaVariable.A2063PI;
     }
 }

@@ -95,6 +95,6 @@ public class Formel412 : Formel
             // h = 1. Validation keeps r₁ < r, so the root stays real.
             capHeight = r.AbsValue - Sqrt(Exp(r.AbsValue, 2) - Exp(r1.AbsValue, 2));
         }
-        return capHeight * 2M / 3M * Exp(r.AbsValue, 2) * 3.141592654M;
+        return capHeight * 2M / 3M * Exp(r.AbsValue, 2) * FormulaVariable.A2063PI;
     }
 }

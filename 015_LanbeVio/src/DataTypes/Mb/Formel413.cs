@@ -114,6 +114,6 @@ public class Formel413 : Formel
             height = 2M * Exp(r.AbsValue, 2) - Exp(r1.AbsValue, 2) - Exp(r2.AbsValue, 2) + 2M * height;
             height = Sqrt(height);
         }
-        return height / 6M * 3.141592654M * (3M * Exp(r1.AbsValue, 2) + 3M * Exp(r2.AbsValue, 2) + Exp(height, 2));
+        return height / 6M * FormulaVariable.A2063PI * (3M * Exp(r1.AbsValue, 2) + 3M * Exp(r2.AbsValue, 2) + Exp(height, 2));
     }
 }

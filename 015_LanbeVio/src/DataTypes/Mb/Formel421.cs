@@ -55,6 +55,6 @@ public class Formel421 : Formel
         }
         // The factor 4/3 is written as a decimal literal; signed semi-axes make a negative a, b or
         // c flip the sign.
-        return 1.3333333333333333333333333333M * a.CValue * b.CValue * c.CValue * 3.141592654M;
+        return 1.3333333333333333333333333333M * a.CValue * b.CValue * c.CValue * FormulaVariable.A2063PI;
     }
 }

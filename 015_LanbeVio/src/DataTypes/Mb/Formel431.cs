@@ -49,6 +49,6 @@ public class Formel431 : Formel
             return decimal.Zero;
         }
         // H is signed while r is squared as a magnitude. Example: H = 2, r = 1 gives π ≈ 3.1416.
-        return H.CValue / 2M * Exp(r.AbsValue, 2) * 3.141592654M;
+        return H.CValue / 2M * Exp(r.AbsValue, 2) * FormulaVariable.A2063PI;
     }
 }

@@ -54,6 +54,6 @@ public class Formel432 : Formel
         }
         // D₁ is weighted twice and D₂ by three quarters, so the two diameters are not
         // interchangeable. Example: H = 15, D₁ = D₂ = 2 gives π·(8 + 4 + 3) ≈ 47.12.
-        return H.CValue / 15M * 3.141592654M * (2M * Exp(D1.AbsValue, 2) + D1.AbsValue * D2.AbsValue + 0.75M * Exp(D2.AbsValue, 2));
+        return H.CValue / 15M * FormulaVariable.A2063PI * (2M * Exp(D1.AbsValue, 2) + D1.AbsValue * D2.AbsValue + 0.75M * Exp(D2.AbsValue, 2));
     }
 }

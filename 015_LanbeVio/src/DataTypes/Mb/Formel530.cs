@@ -53,7 +53,7 @@ public class Formel530 : Formel
             // r is signed here, unlike the subclasses that use |r|.
             return r.CValue * Phi.Radians;
         }
-        return r.CValue * 2M * 3.141592654M;
+        return r.CValue * 2M * FormulaVariable.A2063PI;
     }
 }
 
@@ -265,12 +265,12 @@ public class Formel536 : Formel530
         if (Phi.IsSet)
         {
             // Example: φ = π gives a = π/2, cos a = 0, sin a = 1, so the result is 2·H·r.
-            decimal angle = 3.141592654M - Phi.Radians / 2M;
+            decimal angle = FormulaVariable.A2063PI - Phi.Radians / 2M;
             // Near φ = 0 the angle a approaches π and 1 + cos a approaches zero, so the division
             // grows unbounded.
-            return H.CValue * r.AbsValue * 2M / (1M + Cos(angle)) * (Cos(angle) * (3.141592654M - angle) + Sin(angle));
+            return H.CValue * r.AbsValue * 2M / (1M + Cos(angle)) * (Cos(angle) * (FormulaVariable.A2063PI - angle) + Sin(angle));
         }
         // Without an angle the result is half a cylinder mantle, H·r·π.
-        return H.CValue * r.AbsValue * 3.141592654M;
+        return H.CValue * r.AbsValue * FormulaVariable.A2063PI;
     }
 }

@@ -55,7 +55,7 @@ public class Formel550 : Formel
         // Series terms λ²/4, λ⁴/64, λ⁶/256 and λ⁸/655; λ⁶ and λ⁸ are formed as products of lower
         // powers. Example: a = b gives λ = 0 and U = 2πa.
         d = 1M + (Exp(d, 2) / 4M + Exp(d, 4) / 64M + Exp(d, 3) * Exp(d, 3) / 256M + Exp(d, 4) * Exp(d, 4) / 655M);
-        return (a.AbsValue + b.AbsValue) * 3.141592654M * d;
+        return (a.AbsValue + b.AbsValue) * FormulaVariable.A2063PI * d;
     }
 }
 

@@ -44,7 +44,7 @@ namespace LanbeVio.DataTypes.Mb
 		{
 			// The two angles together must stay below π, or no third angle remains. Absolute
 			// values let signed angles be checked as well.
-			return Math.Abs(Alpha.Radians) + Math.Abs(Gamma.Radians) < 3.141592654m;
+			return Math.Abs(Alpha.Radians) + Math.Abs(Gamma.Radians) < FormulaVariable.A2063PI;
 		}
 
 		private bool IsLocalValid2()
