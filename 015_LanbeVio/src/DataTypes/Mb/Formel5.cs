@@ -257,20 +257,20 @@ namespace LanbeVio.DataTypes.Mb
             {
                 return 0;
             }
-            decimal tmpr = 0;
+            decimal sphereRadius = 0;
             if (r.IsSet)
             {
-                tmpr = r.AbsValue;
+                sphereRadius = r.AbsValue;
             }
             else
             {
                 // Distance from the centre to the r₁ cut: (r₁² − r₂² − H²)/(2H). The sphere radius
                 // is then sqrt(r₁² + that²). A zero H divides by zero here.
-                tmpr = Formel.Exp(r1.AbsValue, 2) - Formel.Exp(r2.AbsValue, 2) - Formel.Exp(H.CValue, 2);
-                tmpr = tmpr / (2 * H.CValue);
-                tmpr = Formel.Sqrt(Formel.Exp(r1.AbsValue, 2) + Formel.Exp(tmpr, 2));
+                sphereRadius = Formel.Exp(r1.AbsValue, 2) - Formel.Exp(r2.AbsValue, 2) - Formel.Exp(H.CValue, 2);
+                sphereRadius = sphereRadius / (2 * H.CValue);
+                sphereRadius = Formel.Sqrt(Formel.Exp(r1.AbsValue, 2) + Formel.Exp(sphereRadius, 2));
             }
-            return 2 * H.CValue * tmpr * FormulaVariable.A2063PI;
+            return 2 * H.CValue * sphereRadius * FormulaVariable.A2063PI;
         }
     }
     #endregion
@@ -695,13 +695,13 @@ namespace LanbeVio.DataTypes.Mb
             }
             // For example a = b = 100 and d₁ = 300 gives a perimeter of 400 against a
             // circumference of 942.478; the 942.478 is used.
-            decimal tmp = 2 * (a.AbsValue + b.AbsValue);
+            decimal perimeter = 2 * (a.AbsValue + b.AbsValue);
             decimal d1Abs = d1.AbsValue * FormulaVariable.A2063PI;
-            if (tmp < d1Abs)
+            if (perimeter < d1Abs)
             {
-                tmp = d1Abs;
+                perimeter = d1Abs;
             }
-            decimal ret = (decimal)1.5 * tmp * (l.AbsValue + e.AbsValue + f.AbsValue) / 1000000; 
+            decimal ret = (decimal)1.5 * perimeter * (l.AbsValue + e.AbsValue + f.AbsValue) / 1000000; 
             if (ret > 1)
             {
                 return ret;

@@ -57,9 +57,9 @@ namespace LanbeVio.DataTypes.Mb
 
         private decimal LocalTerm1()
         {
-            // temp is the semi-perimeter. Example: 3, 4, 5 gives 6·3·2·1 = 36, so the area is 6.
-            decimal temp = 0.5m * (a.AbsValue + b.AbsValue + c.AbsValue);
-            return temp * (temp - a.AbsValue) * (temp - b.AbsValue) * (temp - c.AbsValue);
+            // semiPerimeter is the semi-perimeter. Example: 3, 4, 5 gives 6·3·2·1 = 36, so the area is 6.
+            decimal semiPerimeter = 0.5m * (a.AbsValue + b.AbsValue + c.AbsValue);
+            return semiPerimeter * (semiPerimeter - a.AbsValue) * (semiPerimeter - b.AbsValue) * (semiPerimeter - c.AbsValue);
         }
 
         private bool IsLocalValid()
