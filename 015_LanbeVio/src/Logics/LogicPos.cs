@@ -535,7 +535,7 @@ public static class LogicPos
     {
         // The result is never below 1000. Quantities are taken as absolute values, so negative
         // amounts count by their size. Positions without a unit are ignored.
-        var maxMenge = (decimal)1000;
+        var maxMenge = 1000M;
         foreach (var pos in positions.Where(p => EinheitClass.IsSet(p.Einheit)))
         {
             var posMenge = Math.Abs(pos.Menge.GetSum(pos.Einheit, msp));

@@ -40,10 +40,10 @@ public class PageFormat
     {
         PageHeight = 297M;
         PageWidth = 210M;
-        MarginLeft = (decimal)12.5;
-        MarginRight = (decimal)12.5;
-        MarginTop = (decimal)12.5;
-        MarginBottom = (decimal)12.5;
+        MarginLeft = 12.5M;
+        MarginRight = 12.5M;
+        MarginTop = 12.5M;
+        MarginBottom = 12.5M;
         MirrorHorizontalMargins = false;
         IsLandscape = false;
 

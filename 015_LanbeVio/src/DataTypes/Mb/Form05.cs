@@ -199,8 +199,8 @@ namespace LanbeVio.DataTypes.Mb
             decimal[] Ym = new decimal[N.AbsValue];
             for (int i = 0; i < N.AbsValue; i++)
             {
-                Xm[i] = (x[K[i].CValue - 1].CValue + x_[K_[i].CValue - 1].CValue) / (decimal)2;
-                Ym[i] = (y[K[i].CValue - 1].CValue + y_[K_[i].CValue - 1].CValue) / (decimal)2;
+                Xm[i] = (x[K[i].CValue - 1].CValue + x_[K_[i].CValue - 1].CValue) / 2M;
+                Ym[i] = (y[K[i].CValue - 1].CValue + y_[K_[i].CValue - 1].CValue) / 2M;
             }
 
             // Flächenberechnung A'

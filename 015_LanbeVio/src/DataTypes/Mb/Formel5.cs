@@ -435,7 +435,7 @@ namespace LanbeVio.DataTypes.Mb
             }
             else
             {
-                k = (decimal)1.5;
+                k = 1.5M;
             }
             return k * (2 * (a.AbsValue + b.AbsValue) * l.AbsValue) / 1000000; 
         }
@@ -701,7 +701,7 @@ namespace LanbeVio.DataTypes.Mb
             {
                 perimeter = d1Abs;
             }
-            decimal ret = (decimal)1.5 * perimeter * (l.AbsValue + e.AbsValue + f.AbsValue) / 1000000; 
+            decimal ret = 1.5M * perimeter * (l.AbsValue + e.AbsValue + f.AbsValue) / 1000000; 
             if (ret > 1)
             {
                 return ret;
