@@ -295,8 +295,8 @@ public static class ConvertUtils
     public static string GetRelativePath(string basePath, string path)
     {
         if (!IsSubDir(basePath, path)) return path;
-        var b = NormalizeFilepath(basePath);
-        return NormalizeFilepath(path).Substring(b.Length).TrimStart(Path.DirectorySeparatorChar, Path.AltDirectorySeparatorChar);
+        var normalizedBase = NormalizeFilepath(basePath);
+        return NormalizeFilepath(path).Substring(normalizedBase.Length).TrimStart(Path.DirectorySeparatorChar, Path.AltDirectorySeparatorChar);
     }
 
     #endregion

@@ -211,7 +211,7 @@ public class ExportParamsLv : ExportParams
     {
         var info = new StructureInfoResult();
         var config = _dc.Config;
-        var str = PosRestrictionGroupIndex;
+        var posRes = PosRestrictionGroupIndex;
         var project = _project;
         List<BieterClass>? bieterCol;
 
@@ -230,7 +230,7 @@ public class ExportParamsLv : ExportParams
         // estimate; the project is taken from the dc argument here, while the other inputs come
         // from the instance.
         var priceOfEstCol = CurrentBieter is { FromKostenschaetzung: true } ? dc.Project.ProjektSchaetzpreise : null;
-        LogicProject.SetStructureInfo(ref info, config, str, project, bieterCol, priceOfEstCol, new AvaError("silent"));
+        LogicProject.SetStructureInfo(ref info, config, posRes, project, bieterCol, priceOfEstCol, new AvaError("silent"));
         OgZusammenMessage = info.Message;
         // Merging requires both a passing structure check and at least one Obergruppe.
         return info.CanUniteOgs && IsOgZusammenVisible();

@@ -539,9 +539,9 @@ namespace LanbeVio.DataTypes.Pos
         var posLuecke = list[i];
         // Old gaps are matched by TypeNum. The first match wins, so its value survives the
         // rebuild, while gaps no longer in the text are dropped.
-        var obj = Positionsluecken.FirstOrDefault(p => p.TypeNum == posLuecke.TypeNum);
-        if(obj != null)
-          posLuecke = obj;
+        var existingLuecke = Positionsluecken.FirstOrDefault(p => p.TypeNum == posLuecke.TypeNum);
+        if(existingLuecke != null)
+          posLuecke = existingLuecke;
 
         newPosLueckenCollection.Insert(i, posLuecke);
       }
