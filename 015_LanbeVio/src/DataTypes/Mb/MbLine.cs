@@ -36,9 +36,9 @@ namespace LanbeVio.DataTypes.Mb
 			get
 			{
 				// Only these line types produce a numeric result for display.
-				return LType == (AvaEnumType)MbLineType.Formel || LType == (AvaEnumType)MbLineType.Element
-					|| LType == (AvaEnumType)MbLineType.Position
-					|| LType == (AvaEnumType)MbLineType.Hilfsberechnung || LType == (AvaEnumType)MbLineType.Zwischensumme;
+				return LType == MbLineType.Formel || LType == MbLineType.Element
+					|| LType == MbLineType.Position
+					|| LType == MbLineType.Hilfsberechnung || LType == MbLineType.Zwischensumme;
 			}
 		}
 
@@ -219,29 +219,29 @@ namespace LanbeVio.DataTypes.Mb
 			// Only formula, comment, element, subtotal and auxiliary calculation lines accept a
 			// comment; any other type returns false and nothing changes. A subtotal stores the
 			// text as its title.
-			if (LType == (AvaEnumType)MbLineType.Formel)
+			if (LType == MbLineType.Formel)
 			{
-				((MblFormel)(object)this).Comment = comment;
+				((MblFormel)this).Comment = comment;
 			}
-			else if (LType == (AvaEnumType)MbLineType.Kommentar)
+			else if (LType == MbLineType.Kommentar)
 			{
-				((MblKommentar)(object)this).Comment = comment;
+				((MblKommentar)this).Comment = comment;
 			}
-			else if (LType == (AvaEnumType)MbLineType.Element)
+			else if (LType == MbLineType.Element)
 			{
-				((MblElementFormel)(object)this).Comment = comment;
+				((MblElementFormel)this).Comment = comment;
 			}
-			else if (LType == (AvaEnumType)MbLineType.Zwischensumme)
+			else if (LType == MbLineType.Zwischensumme)
 			{
-				((MblZwischensumme)(object)this).Title = comment;
+				((MblZwischensumme)this).Title = comment;
 			}
 			else
 			{
-				if (LType != (AvaEnumType)MbLineType.Hilfsberechnung)
+				if (LType != MbLineType.Hilfsberechnung)
 				{
 					return false;
 				}
-				((MblHilfsberechnung)(object)this).Comment = comment;
+				((MblHilfsberechnung)this).Comment = comment;
 			}
 			return true;
 		}

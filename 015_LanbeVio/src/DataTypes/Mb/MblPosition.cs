@@ -217,7 +217,7 @@ namespace LanbeVio.DataTypes.Mb
 				foreach (MbLine mbl in AssignedLines)
 				{
 					// Subtotals and comments are skipped, so assigned subtotals never count twice.
-					if (mbl.LType == (AvaEnumType)MbLineType.Zwischensumme || mbl.LType == (AvaEnumType)MbLineType.Kommentar)
+					if (mbl.LType == MbLineType.Zwischensumme || mbl.LType == MbLineType.Kommentar)
 					{
 						continue;
 					}

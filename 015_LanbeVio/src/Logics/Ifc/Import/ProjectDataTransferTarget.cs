@@ -132,7 +132,7 @@ public static class ProjectDataTransferHandler
             {
                 // Target text is resolved by full display, i.e. the dotted form.
                 var target = (ProjectDataTransferTarget)ProjectDataTransferTarget.InitFromFullDisplay(ProjectDataTransferTarget.None, transferInfo[kvp.Key].Target, out _);
-                if ((AvaEnumType)target != ProjectDataTransferTarget.None)
+                if (target != ProjectDataTransferTarget.None)
                 {
                     ApplyItem(kd, localBieter, kvp.Value, target, ae);
                     result += 1;
@@ -149,194 +149,194 @@ public static class ProjectDataTransferHandler
     /// </summary>
     private static void ApplyItem(LvKenndaten kd, BieterClass localBieter, string value, ProjectDataTransferTarget target, AvaError ae)
     {
-        if ((AvaEnumType)target == ProjectDataTransferTarget.LvCode)
+        if (target == ProjectDataTransferTarget.LvCode)
         {
             kd.LvCode = value;
             return;
         }
-        if ((AvaEnumType)target == ProjectDataTransferTarget.Bauvorhaben)
+        if (target == ProjectDataTransferTarget.Bauvorhaben)
         {
             kd.Vorhaben = value;
             return;
         }
-        if ((AvaEnumType)target == ProjectDataTransferTarget.LvBezeichnung)
+        if (target == ProjectDataTransferTarget.LvBezeichnung)
         {
             kd.LvBezeichnung = value;
             return;
         }
-        if ((AvaEnumType)target == ProjectDataTransferTarget.AuftragCode)
+        if (target == ProjectDataTransferTarget.AuftragCode)
         {
             kd.AuftragCode = value;
             return;
         }
 
-        if ((AvaEnumType)target == ProjectDataTransferTarget.Auftraggeber_Firma_Name)
+        if (target == ProjectDataTransferTarget.Auftraggeber_Firma_Name)
         {
             kd.AuftraggeberFirma.FirmenName = value;
             return;
         }
-        if ((AvaEnumType)target == ProjectDataTransferTarget.Auftraggeber_Firma_Email)
+        if (target == ProjectDataTransferTarget.Auftraggeber_Firma_Email)
         {
             kd.AuftraggeberFirma.Adressdaten.EmailAdresse = value;
             return;
         }
-        if ((AvaEnumType)target == ProjectDataTransferTarget.Auftraggeber_Firma_Telefon)
+        if (target == ProjectDataTransferTarget.Auftraggeber_Firma_Telefon)
         {
             kd.AuftraggeberFirma.Adressdaten.TelefonNummer = value;
             return;
         }
-        if ((AvaEnumType)target == ProjectDataTransferTarget.Auftraggeber_Firma_Adresse_Strasse)
+        if (target == ProjectDataTransferTarget.Auftraggeber_Firma_Adresse_Strasse)
         {
             kd.AuftraggeberFirma.Adressdaten.Strasse = value;
             return;
         }
-        if ((AvaEnumType)target == ProjectDataTransferTarget.Auftraggeber_Firma_Adresse_PLZ)
+        if (target == ProjectDataTransferTarget.Auftraggeber_Firma_Adresse_PLZ)
         {
             kd.AuftraggeberFirma.Adressdaten.Postleitzahl = value;
             return;
         }
-        if ((AvaEnumType)target == ProjectDataTransferTarget.Auftraggeber_Firma_Adresse_Land)
+        if (target == ProjectDataTransferTarget.Auftraggeber_Firma_Adresse_Land)
         {
             kd.AuftraggeberFirma.Adressdaten.Land = value;
             return;
         }
-        if ((AvaEnumType)target == ProjectDataTransferTarget.Auftraggeber_Firma_Kontaktperson_Vorname)
+        if (target == ProjectDataTransferTarget.Auftraggeber_Firma_Kontaktperson_Vorname)
         {
             kd.AuftraggeberPerson.Vorname = value;
             return;
         }
-        if ((AvaEnumType)target == ProjectDataTransferTarget.Auftraggeber_Firma_Kontaktperson_Nachname)
+        if (target == ProjectDataTransferTarget.Auftraggeber_Firma_Kontaktperson_Nachname)
         {
             kd.AuftraggeberPerson.Nachname = value;
             return;
         }
 
-        if ((AvaEnumType)target == ProjectDataTransferTarget.LvErsteller_Firma_Name)
+        if (target == ProjectDataTransferTarget.LvErsteller_Firma_Name)
         {
             kd.LvErstellerFirma.FirmenName = value;
             return;
         }
-        if ((AvaEnumType)target == ProjectDataTransferTarget.LvErsteller_Firma_Email)
+        if (target == ProjectDataTransferTarget.LvErsteller_Firma_Email)
         {
             kd.LvErstellerFirma.Adressdaten.EmailAdresse = value;
             return;
         }
-        if ((AvaEnumType)target == ProjectDataTransferTarget.LvErsteller_Firma_Telefon)
+        if (target == ProjectDataTransferTarget.LvErsteller_Firma_Telefon)
         {
             kd.LvErstellerFirma.Adressdaten.TelefonNummer = value;
             return;
         }
-        if ((AvaEnumType)target == ProjectDataTransferTarget.LvErsteller_Firma_Adresse_Strasse)
+        if (target == ProjectDataTransferTarget.LvErsteller_Firma_Adresse_Strasse)
         {
             kd.LvErstellerFirma.Adressdaten.Strasse = value;
             return;
         }
-        if ((AvaEnumType)target == ProjectDataTransferTarget.LvErsteller_Firma_Adresse_PLZ)
+        if (target == ProjectDataTransferTarget.LvErsteller_Firma_Adresse_PLZ)
         {
             kd.LvErstellerFirma.Adressdaten.Postleitzahl = value;
             return;
         }
-        if ((AvaEnumType)target == ProjectDataTransferTarget.LvErsteller_Firma_Adresse_Land)
+        if (target == ProjectDataTransferTarget.LvErsteller_Firma_Adresse_Land)
         {
             kd.LvErstellerFirma.Adressdaten.Land = value;
             return;
         }
-        if ((AvaEnumType)target == ProjectDataTransferTarget.LvErsteller_Firma_Kontaktperson_Vorname)
+        if (target == ProjectDataTransferTarget.LvErsteller_Firma_Kontaktperson_Vorname)
         {
             kd.LvErstellerPerson.Vorname = value;
             return;
         }
-        if ((AvaEnumType)target == ProjectDataTransferTarget.LvErsteller_Firma_Kontaktperson_Nachname)
+        if (target == ProjectDataTransferTarget.LvErsteller_Firma_Kontaktperson_Nachname)
         {
             kd.LvErstellerPerson.Nachname = value;
             return;
         }
 
-        if ((AvaEnumType)target == ProjectDataTransferTarget.VergebendeStelle_Firma_Name)
+        if (target == ProjectDataTransferTarget.VergebendeStelle_Firma_Name)
         {
             kd.VergebendeStelleFirma.FirmenName = value;
             return;
         }
-        if ((AvaEnumType)target == ProjectDataTransferTarget.VergebendeStelle_Firma_Email)
+        if (target == ProjectDataTransferTarget.VergebendeStelle_Firma_Email)
         {
             kd.VergebendeStelleFirma.Adressdaten.EmailAdresse = value;
             return;
         }
-        if ((AvaEnumType)target == ProjectDataTransferTarget.VergebendeStelle_Firma_Telefon)
+        if (target == ProjectDataTransferTarget.VergebendeStelle_Firma_Telefon)
         {
             kd.VergebendeStelleFirma.Adressdaten.TelefonNummer = value;
             return;
         }
-        if ((AvaEnumType)target == ProjectDataTransferTarget.VergebendeStelle_Firma_Adresse_Strasse)
+        if (target == ProjectDataTransferTarget.VergebendeStelle_Firma_Adresse_Strasse)
         {
             kd.VergebendeStelleFirma.Adressdaten.Strasse = value;
             return;
         }
-        if ((AvaEnumType)target == ProjectDataTransferTarget.VergebendeStelle_Firma_Adresse_PLZ)
+        if (target == ProjectDataTransferTarget.VergebendeStelle_Firma_Adresse_PLZ)
         {
             kd.VergebendeStelleFirma.Adressdaten.Postleitzahl = value;
             return;
         }
-        if ((AvaEnumType)target == ProjectDataTransferTarget.VergebendeStelle_Firma_Adresse_Land)
+        if (target == ProjectDataTransferTarget.VergebendeStelle_Firma_Adresse_Land)
         {
             kd.VergebendeStelleFirma.Adressdaten.Land = value;
             return;
         }
-        if ((AvaEnumType)target == ProjectDataTransferTarget.VergebendeStelle_Firma_Kontaktperson_Vorname)
+        if (target == ProjectDataTransferTarget.VergebendeStelle_Firma_Kontaktperson_Vorname)
         {
             kd.VergebendeStellePerson.Vorname = value;
             return;
         }
-        if ((AvaEnumType)target == ProjectDataTransferTarget.VergebendeStelle_Firma_Kontaktperson_Nachname)
+        if (target == ProjectDataTransferTarget.VergebendeStelle_Firma_Kontaktperson_Nachname)
         {
             kd.VergebendeStellePerson.Nachname = value;
             return;
         }
 
-        if ((AvaEnumType)target == ProjectDataTransferTarget.Bieter_Firma_Name)
+        if (target == ProjectDataTransferTarget.Bieter_Firma_Name)
         {
             // Bidder fields go to the passed local bidder, not to the master data.
             localBieter.Company.FirmenName = value;
             return;
         }
-        if ((AvaEnumType)target == ProjectDataTransferTarget.Bieter_Firma_Email)
+        if (target == ProjectDataTransferTarget.Bieter_Firma_Email)
         {
             localBieter.Company.Adressdaten.EmailAdresse = value;
             return;
         }
-        if ((AvaEnumType)target == ProjectDataTransferTarget.Bieter_Firma_Telefon)
+        if (target == ProjectDataTransferTarget.Bieter_Firma_Telefon)
         {
             localBieter.Company.Adressdaten.TelefonNummer = value;
             return;
         }
-        if ((AvaEnumType)target == ProjectDataTransferTarget.Bieter_Firma_Adresse_Strasse)
+        if (target == ProjectDataTransferTarget.Bieter_Firma_Adresse_Strasse)
         {
             localBieter.Company.Adressdaten.Strasse = value;
             return;
         }
-        if ((AvaEnumType)target == ProjectDataTransferTarget.Bieter_Firma_Adresse_PLZ)
+        if (target == ProjectDataTransferTarget.Bieter_Firma_Adresse_PLZ)
         {
             localBieter.Company.Adressdaten.Postleitzahl = value;
             return;
         }
-        if ((AvaEnumType)target == ProjectDataTransferTarget.Bieter_Firma_Adresse_Land)
+        if (target == ProjectDataTransferTarget.Bieter_Firma_Adresse_Land)
         {
             localBieter.Company.Adressdaten.Land = value;
             return;
         }
-        if ((AvaEnumType)target == ProjectDataTransferTarget.Bieter_Firma_Kontaktperson_Vorname)
+        if (target == ProjectDataTransferTarget.Bieter_Firma_Kontaktperson_Vorname)
         {
             localBieter.Person.Vorname = value;
             return;
         }
-        if ((AvaEnumType)target == ProjectDataTransferTarget.Bieter_Firma_Kontaktperson_Nachname)
+        if (target == ProjectDataTransferTarget.Bieter_Firma_Kontaktperson_Nachname)
         {
             localBieter.Person.Nachname = value;
             return;
         }
         
         // Lv Parameter
-        if ((AvaEnumType)target == ProjectDataTransferTarget.Bearbeitungsstand)
+        if (target == ProjectDataTransferTarget.Bearbeitungsstand)
         {
             // DateTime.Parse follows the current culture, so the same text may parse differently
             // on other machines. On failure the error is reported under the target's display name
@@ -350,7 +350,7 @@ public static class ProjectDataTransferHandler
                 ae.OnError(target.FullDisplay, ErrorType.Error, ex.Message);
             }
         }
-        else if ((AvaEnumType)target == ProjectDataTransferTarget.Preisbasis)
+        else if (target == ProjectDataTransferTarget.Preisbasis)
         {
             try
             {
@@ -362,7 +362,7 @@ public static class ProjectDataTransferHandler
                 ae.OnError(target.FullDisplay, ErrorType.Error, ex.Message);
             }
         }
-        else if ((AvaEnumType)target == ProjectDataTransferTarget.Angebotsfrist)
+        else if (target == ProjectDataTransferTarget.Angebotsfrist)
         {
             try
             {
