@@ -461,11 +461,11 @@ public class AbreProjectData : ILvManagement, IGroupSelector, IMbPosManagement, 
                 {
                     continue;
                 }
-                foreach (AbreAmBl ambl2 in ein.AmBlEzCollection)
+                foreach (AbreAmBl amblEz in ein.AmBlEzCollection)
                 {
-                    if (ambl2.AmBr.Count > 0)
+                    if (amblEz.AmBr.Count > 0)
                     {
-                        mbCol.Add(ambl2.AmBr);
+                        mbCol.Add(amblEz.AmBr);
                     }
                 }
             }
@@ -572,18 +572,18 @@ public class AbreProjectData : ILvManagement, IGroupSelector, IMbPosManagement, 
                 LocalLBs.Add(new Leistungsbuch(lb));
             }
         }
-        foreach (Position pos2 in lvPositions)
+        foreach (Position incomingPos in lvPositions)
         {
-            if (!(pos2 is AbrePosition posAb))
+            if (!(incomingPos is AbrePosition posAb))
             {
                 continue;
             }
-            if (EinheitClass.IsSet(pos2.Einheit))
+            if (EinheitClass.IsSet(incomingPos.Einheit))
             {
                 // Quantity entries of imported positions are tagged with the Zusatzauftrag (null
                 // for the main contract). DeleteZusatzauftragFromAbreProject and
                 // GetZusatzauftragReferenceCount find a contract's quantities through this tag.
-                foreach (MengenEntry entry in pos2.Menge.Entries)
+                foreach (MengenEntry entry in incomingPos.Menge.Entries)
                 {
                     entry.CalcGroup = za;
                 }
@@ -591,22 +591,22 @@ public class AbreProjectData : ILvManagement, IGroupSelector, IMbPosManagement, 
             // New positions are added as they are, together with their Zusatzposition text if the
             // project does not have it yet. Existing positions are merged, and a change of
             // position type is reported as a warning before the merge.
-            if (!Positions.Contains(pos2.PosIndex))
+            if (!Positions.Contains(incomingPos.PosIndex))
             {
-                Positions.Add(pos2);
-                if (newProject.Zusatzpositionen.Contains(pos2.TextIndex) && !Zusatzpositionen.Contains(pos2.TextIndex))
+                Positions.Add(incomingPos);
+                if (newProject.Zusatzpositionen.Contains(incomingPos.TextIndex) && !Zusatzpositionen.Contains(incomingPos.TextIndex))
                 {
-                    Zusatzpositionen.Add(newProject.Zusatzpositionen[pos2.TextIndex]);
+                    Zusatzpositionen.Add(newProject.Zusatzpositionen[incomingPos.TextIndex]);
                 }
                 continue;
             }
-            if (Positions[pos2.Index] is AbrePosition pos1 && pos1.Art != posAb.Art)
+            if (Positions[incomingPos.Index] is AbrePosition existingPos && existingPos.Art != posAb.Art)
             {
-                ae.OnError(posAb.PrintPrefix(), ErrorType.Warning, "Positionsart von {0} auf {1} geändert", pos1.Art.FullDisplay, posAb.Art.FullDisplay);
+                ae.OnError(posAb.PrintPrefix(), ErrorType.Warning, "Positionsart von {0} auf {1} geändert", existingPos.Art.FullDisplay, posAb.Art.FullDisplay);
             }
-            if (Positions[pos2.Index] is AbrePosition pos1ab)
+            if (Positions[incomingPos.Index] is AbrePosition existingAbPos)
             {
-                pos1ab.Merge(posAb, addMenge);
+                existingAbPos.Merge(posAb, addMenge);
             }
         }
         MergeLeistungsteile(newProject.Leistungsteile, ae);
@@ -851,14 +851,14 @@ public class AbreProjectData : ILvManagement, IGroupSelector, IMbPosManagement, 
                 {
                     continue;
                 }
-                foreach (AbreAmBl ambl2 in ein.AmBlEzCollection)
+                foreach (AbreAmBl amblEz in ein.AmBlEzCollection)
                 {
-                    foreach (MbLine mbLine2 in ambl2.AmBr)
+                    foreach (MbLine mbLineEz in amblEz.AmBr)
                     {
-                        if (mbLine2.LType == MbLineType.Position)
+                        if (mbLineEz.LType == MbLineType.Position)
                         {
-                            usedLz.Add(mbLine2.GetLz(true));
-                            usedLz.Add(mbLine2.GetLz(false));
+                            usedLz.Add(mbLineEz.GetLz(true));
+                            usedLz.Add(mbLineEz.GetLz(false));
                         }
                     }
                 }

@@ -528,9 +528,9 @@ public class Mengenberechnung : AvaCollection<MbLine> {
         // Numbering starts at 2 because i is incremented before use; ReAssemble then renumbers
         // from 1 anyway.
         var i = 1;
-        foreach (var line2 in positionLines.OrderBy(x => x.Value)) {
+        foreach (var sortedLine in positionLines.OrderBy(x => x.Value)) {
             i++;
-            line2.Key.SetNewLineNumber(i);
+            sortedLine.Key.SetNewLineNumber(i);
         }
 
         ReAssemble(1, ae, hilfsberechnung, globalHilfsberechnung);
