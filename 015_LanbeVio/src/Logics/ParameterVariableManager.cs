@@ -177,17 +177,17 @@ namespace LanbeVio.Logics
             if (ParameterLists.Contains(pl.Index))
             {
                 // Parameterliste ist bereits vorhanden
-                var pl2 = ParameterLists[pl.Index];
+                var existingPl = ParameterLists[pl.Index];
                 // Parameterliste neu laden, falls die Datei geändert wurde
-                LoadParameterliste(pl2, ae);
+                LoadParameterliste(existingPl, ae);
                 // PL aktualisieren
-                pl2.UpdateFromList(pl);
+                existingPl.UpdateFromList(pl);
             }
             else
             {
                 // Parameterliste noch nicht vorhanden
                 // Parameter in der Liste löschen, sofern AddParam = false ist
-                var plxp2 = new ParameterDefCol();
+                var addedParams = new ParameterDefCol();
                 // Only parameters with AddParam set are kept for a new list; the others are
                 // dropped before saving.
                 foreach (ParameterDef parameterDef in pl.Parameters)
@@ -195,10 +195,10 @@ namespace LanbeVio.Logics
                     if (!parameterDef.AddParam) continue;
                     // Das Set "shared" verwenden und nicht das was eventuell aus unbenutzten Parametern überbleibt
                     parameterDef.Set = pl.ParameterSets[parameterDef.Set.Bezeichnung];
-                    plxp2.Add(parameterDef);
+                    addedParams.Add(parameterDef);
                 }
                 // Parameterliste aus der Liste ersetzen
-                pl.Parameters = plxp2;
+                pl.Parameters = addedParams;
                 ParameterLists.Add(pl);
             }
 

@@ -36,13 +36,13 @@ namespace LanbeVio.DataTypes.Preis.Kostenschaetzung
             PreisClass preisClassDev = PreisClass.SubtractPreis(mittelPreis, min, false);
             PreisClass preisClassMin = PreisClass.SubtractPreis(mittelPreis, preisClassDev, false);
             PreisClass preisClassMax = PreisClass.AddPreis(mittelPreis, preisClassDev, false);
-            PreisHistory ph = new PreisHistory(preisClassMin, pi);
-            PreisHistory ph2 = new PreisHistory(preisClassMax, pi);
+            PreisHistory phMin = new PreisHistory(preisClassMin, pi);
+            PreisHistory phMax = new PreisHistory(preisClassMax, pi);
             // Both derived entries share date and name, so the second one gets a suffix to get a
             // distinct key.
-            ph2.Mfv = "001";
-            Add(ph);
-            Add(ph2);
+            phMax.Mfv = "001";
+            Add(phMin);
+            Add(phMax);
             return;
         }
 
