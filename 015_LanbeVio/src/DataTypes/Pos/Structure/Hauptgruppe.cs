@@ -68,10 +68,10 @@ namespace LanbeVio.DataTypes.Pos.Structure
 
         public bool IsEqual(IAvaCollectionItem item)
         {
-            Hauptgruppe h2 = item as Hauptgruppe;
-            if (h2 == null) { return false; }
+            Hauptgruppe other = item as Hauptgruppe;
+            if (other == null) { return false; }
             // Compares values only, unlike IsHgInUse, which compares by reference.
-            return (h2.Nummer == this.Nummer) && (h2.Bezeichnung == this.Bezeichnung) && (h2.IsOgUnited == this.IsOgUnited);
+            return (other.Nummer == this.Nummer) && (other.Bezeichnung == this.Bezeichnung) && (other.IsOgUnited == this.IsOgUnited);
         }
     }
 }

@@ -101,12 +101,12 @@ namespace LanbeVio.DataTypes.Pos.Structure
 
         public bool IsEqual(IAvaCollectionItem item)
         {
-            Obergruppe o2 = item as Obergruppe;
-            if (o2 == null) { return false; }
+            Obergruppe other = item as Obergruppe;
+            if (other == null) { return false; }
             // Leistungsbuch and parent are compared by reference, Nummer and Bezeichnung by value;
             // translations are ignored.
-            return ((this.Nummer == o2.Nummer) && (this.Bezeichnung == o2.Bezeichnung)
-                && (this.Leistungsbuch == o2.Leistungsbuch) && (this.HauptgruppeParent == o2.HauptgruppeParent));
+            return ((this.Nummer == other.Nummer) && (this.Bezeichnung == other.Bezeichnung)
+                && (this.Leistungsbuch == other.Leistungsbuch) && (this.HauptgruppeParent == other.HauptgruppeParent));
         }
     }
 }

@@ -106,9 +106,9 @@ namespace LanbeVio.DataTypes.Pos.Text.Image
 
         public bool IsEqual(IAvaCollectionItem item)
         {
-            ImageAttributes ia2 = item as ImageAttributes;
-            if (ia2 == null) { return false; }
-            return ImageAttributes.IsEqual(this, ia2);
+            ImageAttributes other = item as ImageAttributes;
+            if (other == null) { return false; }
+            return ImageAttributes.IsEqual(this, other);
         }
 
         public static bool IsEqual(ImageAttributes ia1, ImageAttributes ia2)
