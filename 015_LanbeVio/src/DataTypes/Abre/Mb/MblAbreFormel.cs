@@ -225,10 +225,10 @@ namespace LanbeVio.DataTypes.Abre.Mb
             // count as 0.
             if (UpdatedFormel == null && IsFreieFormel)
             {
-                var calc = LogicMb.CalculateAnsatz(mb.MbErrorPrefix + LineNumber, FormulaContent,
+                var originalResult = LogicMb.CalculateAnsatz(mb.MbErrorPrefix + LineNumber, FormulaContent,
                     mb.VariablesOriginal, ae) ?? 0;
-                var calc2 = LogicMb.CalculateAnsatz(mb.MbErrorPrefix + LineNumber, FormulaContent, mb.Variables, ae) ?? 0;
-                if (calc != calc2)
+                var currentResult = LogicMb.CalculateAnsatz(mb.MbErrorPrefix + LineNumber, FormulaContent, mb.Variables, ae) ?? 0;
+                if (originalResult != currentResult)
                 {
                     Correction.IsResultChanged = true;
                 }

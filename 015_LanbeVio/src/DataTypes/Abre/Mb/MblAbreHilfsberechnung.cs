@@ -219,17 +219,17 @@ namespace LanbeVio.DataTypes.Abre.Mb
             // decides the result-changed flag, with null counting as 0.
             if (UpdatedHilfsberechnung == null && IsFreieFormel)
             {
-                var calc = LogicMb.CalculateAnsatz(mb.MbErrorPrefix + LineNumber, FormulaContent,
+                var originalResult = LogicMb.CalculateAnsatz(mb.MbErrorPrefix + LineNumber, FormulaContent,
                     mb.VariablesOriginal, ae) ?? 0;
-                var calc2 = LogicMb.CalculateAnsatz(mb.MbErrorPrefix + LineNumber, FormulaContent, mb.Variables, ae) ?? 0;
-                if (calc != calc2)
+                var currentResult = LogicMb.CalculateAnsatz(mb.MbErrorPrefix + LineNumber, FormulaContent, mb.Variables, ae) ?? 0;
+                if (originalResult != currentResult)
                 {
                     Correction.IsResultChanged = true;
                 }
 
                 // Unlike the formula line, the stored result is overwritten with the value from
                 // the current variables.
-                FormulaResult = calc2;
+                FormulaResult = currentResult;
             }
         }
 
