@@ -60,17 +60,17 @@ namespace LanbeVio.Logics
             if (!replace && p.LocalBieter.ProjectPreise.Contains(pos.PosIndex) && !p.LocalBieter.ProjectPreise[pos.PosIndex].IsEmpty())
                 return null;
 
-            var col = new PositionPreis(preistabelle.PreisDictionary[pos.TextIndex], pos) {Mode = prjConfig.Preisanteile};
+            var positionPreis = new PositionPreis(preistabelle.PreisDictionary[pos.TextIndex], pos) {Mode = prjConfig.Preisanteile};
 
 			// When the table stores a different price-component mode than the project, the price
 			// is converted into the project's mode.
 			if (prjConfig.Preisanteile != preistabelle.Preisanteile)
 			{
 				var conversion = LogicProject.InitPreisConvertSuggestion(preistabelle.Preisanteile, prjConfig.Preisanteile);
-				col.SetPreisFromConversion(conversion, prjConfig.Preisanteile);
+				positionPreis.SetPreisFromConversion(conversion, prjConfig.Preisanteile);
 			}
 
-			return col;
+			return positionPreis;
 		}
 
 		public static List<KalkulierterPreis> GetAveragePricePerPositionstext(DataControl dc, LvProjectData project, PositionPreisCollection sourcePrices, AvaError ae)
