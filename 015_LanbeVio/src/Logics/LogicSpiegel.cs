@@ -289,7 +289,7 @@ public static partial class LogicSpiegel
 	{
 		// The bound evaluates to 98, so candidates run from 1 to 97. The result is the lowest free
 		// number, or -1 if all of them are taken.
-		for (int i = 1; i < Math.Min(99, 98); i++)
+		for (int i = 1; i < Math.Min(BieterSpiegel.VirtualMinNumber, BieterSpiegel.VirtualAvgNumber); i++)
 		{
 			if (bieterDictionary.Values.All((BieterSpiegel b) => b.BieterNumber != i))
 			{

@@ -188,8 +188,8 @@ namespace LanbeVio.Logics.Calculations
             // Bidders 99 and 98 do not count as valid reference offers; without at least one other
             // priced bidder there is no reference.
             if (!BieterPreise.Keys
-                .Any(number => number != 99 // "Euro" hat ungültigen Mittelwert (Formelsystem)
-                               && number != 98 // Mittelwert ist nicht zulässiges Bezugsangebot
+                .Any(number => number != CalculatedSpiegel.VirtualMinBieterNumber // "Euro" hat ungültigen Mittelwert (Formelsystem)
+                               && number != CalculatedSpiegel.VirtualAvgBieterNumber // Mittelwert ist nicht zulässiges Bezugsangebot
                                && HasPriceForBieter(number)))
             {
                 return null;
