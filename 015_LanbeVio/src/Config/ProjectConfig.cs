@@ -396,7 +396,7 @@ namespace LanbeVio.Config
 
             this.LastSelectedKgFile = "";
             // The contact database defaults to this file name rather than an empty string.
-            this.ContactDbFile = "AvaCompanies.cbd";
+            this.ContactDbFile = ContactManager.DefaultFilePath;
             this.Standard3DmElementDirectoryName = "";
 
             this.LastSelectedAvaRul = "";

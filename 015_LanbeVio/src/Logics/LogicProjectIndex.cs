@@ -321,7 +321,7 @@ public class LogicProjectIndex(string path, bool forceReload, AvaError ae)
                 Types.Add(FileType.OldAbreFile);
             }
 
-            if (string.Compare(fileExt, ".ACD", StringComparison.InvariantCultureIgnoreCase) == 0)
+            if (string.Compare(fileExt, DataTypes.Kalkulation.KalkulationData.FileExtension, StringComparison.InvariantCultureIgnoreCase) == 0)
             {
                 Types.Add(FileType.KalkFile);
             }
