@@ -1610,12 +1610,12 @@ namespace LanbeVio.Logics.Validator
 
         public override ValidationError CheckKommunikationTelefonnummer(string s, string prefix)
         {
-            const int l = 30;
+            const int maxLength = 30;
             var vc = new ValidationError { IsAutoCorrectable = true };
 
             if (string.IsNullOrEmpty(s)) return vc;
 
-            if (!IsTypeXString(s, true, l)) vc.AppendErrorMessage("Telefonnummer darf maximal " + l + " Zeichen lang sein");
+            if (!IsTypeXString(s, true, maxLength)) vc.AppendErrorMessage("Telefonnummer darf maximal " + maxLength + " Zeichen lang sein");
 
             // Beyond the pattern, the number needs more than 3 characters; for example "123" is
             // rejected.
@@ -1629,13 +1629,13 @@ namespace LanbeVio.Logics.Validator
 
         public override ValidationError CheckKommunikationFaxNummer(string s, string prefix)
         {
-            const int l = 30;
+            const int maxLength = 30;
             var vc = base.CheckKommunikationFaxNummer(s, prefix);
 
             if (string.IsNullOrEmpty(s)) return vc;
 
             vc.IsAutoCorrectable = true;
-            if (!IsTypeXString(s, true, l)) vc.AppendErrorMessage("Faxnummer darf maximal " + l + " Zeichen lang sein");
+            if (!IsTypeXString(s, true, maxLength)) vc.AppendErrorMessage("Faxnummer darf maximal " + maxLength + " Zeichen lang sein");
 
             if (TelephoneNumberRx().IsMatch(s) == false || s.Length <= 3)
             {
@@ -1647,25 +1647,25 @@ namespace LanbeVio.Logics.Validator
 
         public override ValidationError CheckKommunikationEmailAdresse(string s, string prefix)
         {
-            const int l = 80;
+            const int maxLength = 80;
             var vc = base.CheckKommunikationEmailAdresse(s, prefix);
             if (string.IsNullOrEmpty(s)) return vc;
 
             vc.IsAutoCorrectable = true;
-            if (!IsTypeXString(s, true, l)) vc.AppendErrorMessage("Email-Adresse darf maximal " + l + " Zeichen lang sein");
+            if (!IsTypeXString(s, true, maxLength)) vc.AppendErrorMessage("Email-Adresse darf maximal " + maxLength + " Zeichen lang sein");
 
             return vc;
         }
 
         public override ValidationError CheckKommunikationWebsite(string s, string prefix)
         {
-            const int l = 256;
+            const int maxLength = 256;
             var vc = base.CheckKommunikationWebsite(s, prefix);
             vc.IsAutoCorrectable = true;
             // Unlike the other contact fields, this runs even for an empty value, and being
             // auto-correctable is set each time; a value that is not a valid URI only adds a
             // message.
-            if (!IsTypeXString(s, true, l)) vc.AppendErrorMessage("Website-Adresse darf maximal " + l + " Zeichen lang sein");
+            if (!IsTypeXString(s, true, maxLength)) vc.AppendErrorMessage("Website-Adresse darf maximal " + maxLength + " Zeichen lang sein");
 
             if (!string.IsNullOrEmpty(s) && !IsValidUri(s))
                 vc.AppendMessage("Website-Adresse wurde nicht als korrekte Uri erkannt");
@@ -1675,10 +1675,10 @@ namespace LanbeVio.Logics.Validator
 
         public override ValidationError CheckKommunikationZusatzinfo(string s, string prefix)
         {
-            const int l = 80;
-            if (!IsTypeXString(s, true, l))
+            const int maxLength = 80;
+            if (!IsTypeXString(s, true, maxLength))
             {
-                return new ValidationError("Zusatzinfo darf maximal " + l + " Zeichen lang sein", prefix, ErrorType.Error, true);
+                return new ValidationError("Zusatzinfo darf maximal " + maxLength + " Zeichen lang sein", prefix, ErrorType.Error, true);
             }
 
             return new ValidationError();
