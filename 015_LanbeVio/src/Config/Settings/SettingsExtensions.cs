@@ -446,7 +446,7 @@ namespace LanbeVio.Config.Settings
         /// </summary>
         public bool IsEqual(SettingsSpiegelAuswertung ssa)
         {
-            bool r1 = Sap.IsEqual(ssa.Sap) && SelectedTab == ssa.SelectedTab && AutomaticRefresh == ssa.AutomaticRefresh &&
+            bool stateEqual = Sap.IsEqual(ssa.Sap) && SelectedTab == ssa.SelectedTab && AutomaticRefresh == ssa.AutomaticRefresh &&
                 PreisSpiegelLastSelectedRowIndex == ssa.PreisSpiegelLastSelectedRowIndex &&
                 PreisSpiegelLastSelectedColIndex == ssa.PreisSpiegelLastSelectedColIndex &&
                 PreisSpiegelScrollingRowIndex == ssa.PreisSpiegelScrollingRowIndex &&
@@ -456,7 +456,7 @@ namespace LanbeVio.Config.Settings
                 SingleScrollingRowIndex == ssa.SingleScrollingRowIndex &&
                 BieterlueckenLastSelectedRowIndex == ssa.BieterlueckenLastSelectedRowIndex &&
                 BieterlueckenScrollingRowIndex == ssa.BieterlueckenScrollingRowIndex;
-            bool r2 = ColWidthPsPosition == ssa.ColWidthPsPosition &&
+            bool colWidthsEqual = ColWidthPsPosition == ssa.ColWidthPsPosition &&
                 ColWidthPsStichwort == ssa.ColWidthPsStichwort &&
                 ColWidthPsMittel == ssa.ColWidthPsMittel &&
                 ColWidthPsMin == ssa.ColWidthPsMin &&
@@ -480,7 +480,7 @@ namespace LanbeVio.Config.Settings
                 ColWidthBlPosition == ssa.ColWidthBlPosition &&
                 ColWidthBlStichwort == ssa.ColWidthBlStichwort &&
                 ColWidthBlNummer == ssa.ColWidthBlNummer;
-            return r1 && r2;
+            return stateEqual && colWidthsEqual;
         }
 
         /// <summary>
