@@ -379,31 +379,31 @@ namespace LanbeVio.DataTypes.Ifc
             switch (Type)
             {
                 case PropertyType.Number:
-                    int vtmp = ConvertUtils.StringToInt(value);
+                    int intValue = ConvertUtils.StringToInt(value);
 
                     // The scaled value is truncated: "3" with factor 1.5 gives 4.
-                    vtmp = (int)((decimal)vtmp * factor);
+                    intValue = (int)((decimal)intValue * factor);
 
                     // A zero result keeps the previous value unless allowUpdateEmptyValue is set,
                     // and notSetIfZeroOrEmpty then clears it anyway.
-                    if (vtmp != 0 || allowUpdateEmptyValue)
+                    if (intValue != 0 || allowUpdateEmptyValue)
                     {
-                        ValueObject = vtmp;
+                        ValueObject = intValue;
                     }
-                    if (vtmp == 0 && notSetIfZeroOrEmpty)
+                    if (intValue == 0 && notSetIfZeroOrEmpty)
                     {
                         ValueObject = null;
                     }
                     break;
 
                 case PropertyType.DecimalNumber:
-                    decimal dtmp = ConvertUtils.StringToDecimalInternal(value);
-                    dtmp *= factor;
-                    if (dtmp != 0 || allowUpdateEmptyValue)
+                    decimal decimalValue = ConvertUtils.StringToDecimalInternal(value);
+                    decimalValue *= factor;
+                    if (decimalValue != 0 || allowUpdateEmptyValue)
                     {
-                        ValueObject = dtmp;
+                        ValueObject = decimalValue;
                     }
-                    if (dtmp == 0 && notSetIfZeroOrEmpty)
+                    if (decimalValue == 0 && notSetIfZeroOrEmpty)
                     {
                         ValueObject = null;
                     }
@@ -416,22 +416,22 @@ namespace LanbeVio.DataTypes.Ifc
                     }
                     else
                     {
-                        bool btest, btmp;
-                        btest = bool.TryParse(value, out btmp);
+                        bool parsed, boolValue;
+                        parsed = bool.TryParse(value, out boolValue);
                         // Text that is not "true" or "false" counts as false.
-                        ValueObject = btest && btmp;
+                        ValueObject = parsed && boolValue;
                     }
                     break;
                 case PropertyType.Logical:
-                    if (!Enum.TryParse(value, out DalneTra.Core.IfcTransfer.LogicalEnum ltmp))
+                    if (!Enum.TryParse(value, out DalneTra.Core.IfcTransfer.LogicalEnum logicalValue))
                     {
-                        ltmp = DalneTra.Core.IfcTransfer.LogicalEnum.Undefined;
+                        logicalValue = DalneTra.Core.IfcTransfer.LogicalEnum.Undefined;
                     }
                     // An unparsable or Undefined value only overwrites the current one when
                     // allowUpdateEmptyValue is set.
-                    if (ltmp != DalneTra.Core.IfcTransfer.LogicalEnum.Undefined || allowUpdateEmptyValue)
+                    if (logicalValue != DalneTra.Core.IfcTransfer.LogicalEnum.Undefined || allowUpdateEmptyValue)
                     {
-                        ValueObject = ltmp;
+                        ValueObject = logicalValue;
                     }
 
                     break;
@@ -481,8 +481,8 @@ namespace LanbeVio.DataTypes.Ifc
                     {
                         // The first value goes through text so that a stored string is converted
                         // as well.
-                        var tmpvalue = LanbeVio.Logics.ConvertUtils.StringToInt(this.ValueObject.ToString());
-                        this.ValueObject = new List<int> { tmpvalue, intPart };
+                        var firstValue = LanbeVio.Logics.ConvertUtils.StringToInt(this.ValueObject.ToString());
+                        this.ValueObject = new List<int> { firstValue, intPart };
                     }
                     break;
                 case AvaElementProperty.PropertyType.DecimalNumber:
@@ -497,8 +497,8 @@ namespace LanbeVio.DataTypes.Ifc
                     }
                     else
                     {
-                        var tmpvalue = LanbeVio.Logics.ConvertUtils.StringToDecimalInternal(this.ValueObject.ToString());
-                        this.ValueObject = new List<decimal> { tmpvalue, decimalPart };
+                        var firstValue = LanbeVio.Logics.ConvertUtils.StringToDecimalInternal(this.ValueObject.ToString());
+                        this.ValueObject = new List<decimal> { firstValue, decimalPart };
                     }
 
                     break;

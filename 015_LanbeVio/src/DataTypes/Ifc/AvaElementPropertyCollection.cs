@@ -103,7 +103,7 @@ namespace LanbeVio.DataTypes.Ifc
                         ifccomp.Value = reader.ReadElementContentAsString("Value", "");
                         string cid = reader.ReadElementContentAsString("IfcGuid", "");
                         // An unreadable guid becomes Guid.Empty.
-                        ifccomp.IfcGuid = Guid.TryParse(cid, out Guid gtmp) ? gtmp : Guid.Empty;
+                        ifccomp.IfcGuid = Guid.TryParse(cid, out Guid parsedGuid) ? parsedGuid : Guid.Empty;
                         
                         reader.ReadEndElement();
                         eprop.Components.Add(ifccomp);
