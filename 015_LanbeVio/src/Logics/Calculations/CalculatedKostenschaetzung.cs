@@ -123,12 +123,12 @@ public class CalculatedKostenschaetzung
     /// </summary>
     public decimal GetMaxPreisReportValue()
     {
-        decimal tmpMaxPreis = 100000;
-        decimal maxPreis = Math.Max(tmpMaxPreis, _zusammenstellung.NettoPreis?.MittelPreis?.Gesamtpreis ?? 10);
+        decimal lowerBound = 100000;
+        decimal maxPreis = Math.Max(lowerBound, _zusammenstellung.NettoPreis?.MittelPreis?.Gesamtpreis ?? 10);
         foreach (var kvp in VariantenZusammenstellungen)
         {
-            decimal tmpMaxPreis2 = kvp.Value.NettoPreis.MittelPreis.Gesamtpreis * 10;
-            if (tmpMaxPreis2 > maxPreis) maxPreis = tmpMaxPreis2;
+            decimal variantMaxPreis = kvp.Value.NettoPreis.MittelPreis.Gesamtpreis * 10;
+            if (variantMaxPreis > maxPreis) maxPreis = variantMaxPreis;
         }
 
         return maxPreis;
