@@ -370,8 +370,7 @@ namespace LanbeVio.Logics
 				// Update Zuordnungszeichen in der Position
 				if (lp.Zuordnungszeichen == zzExisting.Zeichen)
 				{
-					var newZz = zzNew.Zeichen;
-					lp.Zuordnungszeichen = newZz;
+					lp.Zuordnungszeichen = zzNew.Zeichen;
 				}
 			}
 		}

@@ -35,8 +35,7 @@ namespace LanbeVio.Logics
                 float dpi = GetScreenDpi();
                 float scale = 254 / dpi;
                 // The scaled font is never disposed here; it only replaces the local parameter.
-                var tempFont = new Font(font.FontFamily, font.Size * scale, font.Style);
-                font = tempFont;
+                font = new Font(font.FontFamily, font.Size * scale, font.Style);
             }
 
             measures = TextRenderer.MeasureText(
