@@ -297,24 +297,24 @@ public static partial class LogicProject
                 continue;
             }
 
-            PositionsIndexClass dummy = new(sdpp.ParentPos);
-            dummy.ChangePosNumber(sourcePos, newPos);
+            PositionsIndexClass renumbered = new(sdpp.ParentPos);
+            renumbered.ChangePosNumber(sourcePos, newPos);
 
             // An empty index after renumbering means the estimate lies outside the copied range.
-            if (string.IsNullOrEmpty(dummy.PosIndex))
+            if (string.IsNullOrEmpty(renumbered.PosIndex))
             {
                 continue;
             }
 
             // An existing estimate at the target index is kept rather than overwritten.
-            if (p.ProjektSchaetzpreise.Contains(dummy.PosIndex))
+            if (p.ProjektSchaetzpreise.Contains(renumbered.PosIndex))
             {
                 continue;
             }
 
             SchaetzDatenPreisProjekt sdp = new(sdpp)
             {
-                ParentPos = p.Positions[dummy.PosIndex] as LeistungsPosition
+                ParentPos = p.Positions[renumbered.PosIndex] as LeistungsPosition
             };
             p.ProjektSchaetzpreise.Add(sdp);
         }

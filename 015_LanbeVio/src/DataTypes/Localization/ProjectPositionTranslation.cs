@@ -152,11 +152,11 @@ public class ProjectPositionTranslation
 	
 	public string GetLueckeTranslation(PositionsIndexClass posIndex, string languageId, string lueckenTypNr)
 	{
-		bool test;
+		bool found;
 		// lueckenTypNr needs at least four characters: the first two give the gap type, the next
 		// two its number, e.g. two letters then "03" gives nr 3. A shorter string makes Substring
 		// throw; a non-numeric number part makes Convert throw.
-		LueckenType typ = (LueckenType)AvaEnumType.InitFromShortDisplay(LueckenType.Al, lueckenTypNr.Substring(0, 2), out test);
+		LueckenType typ = (LueckenType)AvaEnumType.InitFromShortDisplay(LueckenType.Al, lueckenTypNr.Substring(0, 2), out found);
 		int nr = System.Convert.ToInt32(lueckenTypNr.Substring(2, 2));
 
 		Positionsluecke posLuecke = new Positionsluecke(typ, nr);
@@ -184,8 +184,8 @@ public class ProjectPositionTranslation
 	{
 		TranslationLuecke tl = null;
 
-		bool test;
-		LueckenType typ = (LueckenType)AvaEnumType.InitFromShortDisplay(LueckenType.Al, lueckenTypNr.Substring(0, 2), out test);
+		bool found;
+		LueckenType typ = (LueckenType)AvaEnumType.InitFromShortDisplay(LueckenType.Al, lueckenTypNr.Substring(0, 2), out found);
 		int nr = System.Convert.ToInt32(lueckenTypNr.Substring(2, 2));
 
 		Positionsluecke posLuecke = new Positionsluecke(typ, nr);
