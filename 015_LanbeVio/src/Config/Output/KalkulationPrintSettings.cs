@@ -55,15 +55,15 @@ public static class KalkulationPrintSettings
             // declares all three; a field missing on either side is skipped.
             foreach (var name in new [] { "FStandard", "FTitle", "FContent" })
             {
-                var tempField = template.GetType ().GetField (name, BindingFlags.Public | BindingFlags.Instance);
+                var templateField = template.GetType ().GetField (name, BindingFlags.Public | BindingFlags.Instance);
                 var destField = destination.GetType ().GetField (name, BindingFlags.Public | BindingFlags.Instance);
 
-                if (tempField?.GetValue (template) is not PrintFormatObject temp || destField is null)
+                if (templateField?.GetValue (template) is not PrintFormatObject templateFormat || destField is null)
                     continue;
 
                 // A fresh font object per target, so later edits to one format do not reach the
                 // others.
-                destField.SetValue (destination, new PrintFormatObject (temp.Name, temp));
+                destField.SetValue (destination, new PrintFormatObject (templateFormat.Name, templateFormat));
             }
         }
 
