@@ -470,7 +470,7 @@ public class LogicLvmMerge
         }
         foreach (var kvZ in lvdNew.MbCol)
         {
-            if (!projectExisting.MbCol.TryGetValue(kvZ.Key, out var mb2Z))
+            if (!projectExisting.MbCol.TryGetValue(kvZ.Key, out var existingMb))
             {
                 foreach (var zeile in kvZ.Value)
                 {
@@ -481,32 +481,32 @@ public class LogicLvmMerge
             else  // Gruppe existiert schon
             {
                 //  Hilfsberechnungen am Anfang der Mb einfüg
-                var hBe = LogicMb.InsertHilfsberechnungFromOtherMb(kvZ.Value, mb2Z, false);
+                var hilfsCount = LogicMb.InsertHilfsberechnungFromOtherMb(kvZ.Value, existingMb, false);
                 // Line offset for appended lines: the existing last line number plus the count of
                 // helper lines inserted. Example: last line 40 and 3 helper lines give offset 43,
                 // so an imported line 5 becomes 48.
-                var offs = mb2Z.GetLastMbLine() + hBe;
+                var lineOffset = existingMb.GetLastMbLine() + hilfsCount;
                 var count = 0;
 
                 //  alle Zeilen durchgehen... die vorher eingefügten Hilfsberechnungen überspringen
                 foreach (var zeile in kvZ.Value)
                 {
-                    // The first hBe lines of the imported group are the helper calculations that
+                    // The first hilfsCount lines of the imported group are the helper calculations that
                     // were already inserted, so they are skipped here to avoid adding them twice.
-                    if (count < hBe) { count++; continue; }
+                    if (count < hilfsCount) { count++; continue; }
 
                     //  Zeilennummern der eingefügten Zeilen an das zu importierende Format anpassen
-                    zeile.LineNumber += offs;
+                    zeile.LineNumber += lineOffset;
 
                     //  Positionsvaribalen der Positionszeilen an das bereits existierende Projekt anpassen
                     RedirectPosRef(zeile, projectExisting);
 
                     //  Zeile zur Mb im existierenden Projekt hinzufügen
-                    mb2Z.Add(zeile);
+                    existingMb.Add(zeile);
                 }
 
                 //  muss hier passieren da Nummerierung nix mehr passt
-                mb2Z.ReAssemble(_ae);
+                existingMb.ReAssemble(_ae);
             }
         }
     }
