@@ -14,8 +14,8 @@ namespace AVAUI.ImportExport;
 
 public partial class FormGaebImport : AvaForm
 {
-    private readonly GAEB _g;
-    private readonly LvProjectData _p;
+    private readonly GAEB _gaeb;
+    private readonly LvProjectData _project;
     private readonly GaebUiItemCollection _items = [];
     private readonly List<GaebAddText> _addTexts = [];
     private readonly bool _importBieter;
@@ -32,10 +32,10 @@ public partial class FormGaebImport : AvaForm
         }
     }
 
-    public FormGaebImport(DataControlClass dc, LvProjectData p, GAEB g, bool importBieter) : base(dc, "WsFormGaebImport", null, false)
+    public FormGaebImport(DataControlClass dc, LvProjectData project, GAEB gaeb, bool importBieter) : base(dc, "WsFormGaebImport", null, false)
     {
-        _g = g;
-        _p = p;
+        _gaeb = gaeb;
+        _project = project;
         _importBieter = importBieter;
         // The image list is assigned to treeView, which exists only after InitializeComponent.
         InitializeComponent();
@@ -70,8 +70,8 @@ public partial class FormGaebImport : AvaForm
     private void FormGaebImport_Load(object sender, EventArgs e)
     {
         InitDataGrid();
-        InitTreeView(_g);
-        SetDataGridAndTreeView(_g);
+        InitTreeView(_gaeb);
+        SetDataGridAndTreeView(_gaeb);
         dataGridView.SelectFirstRow();
     }
 
@@ -103,8 +103,8 @@ public partial class FormGaebImport : AvaForm
 
         var numberOfActiveBemerkung = 1;
         // Without breakdown entries the checkbox column is set up with 1.
-        if (_g.award?.boq.boqinfo.boqbkdn is not null)
-            numberOfActiveBemerkung = _g.award.boq.boqinfo.boqbkdn.Count;
+        if (_gaeb.award?.boq.boqinfo.boqbkdn is not null)
+            numberOfActiveBemerkung = _gaeb.award.boq.boqinfo.boqbkdn.Count;
 
         dataGridView.SetCheckboxColumn("Aktiv", true, numberOfActiveBemerkung, false, null, "", 40, true, false);
         dataGridView.SetHiddenColumn("Id");
@@ -169,9 +169,9 @@ public partial class FormGaebImport : AvaForm
 
     private void GetProjectInfo(GAEB gaeb)
     {
-        GaebProjectInfo pi = new(gaeb, _p.Kenndaten);
+        GaebProjectInfo pi = new(gaeb, _project.Kenndaten);
         pi.CreateProjectInfoObject();
-        _p.Kenndaten.GaebData = pi.PInfoGaeb;
+        _project.Kenndaten.GaebData = pi.PInfoGaeb;
     }
 
     private void SetDataGridAndTreeView(GAEB gaeb)
@@ -248,11 +248,11 @@ public partial class FormGaebImport : AvaForm
         return parentList;
     }
 
-    private void AddItems(BoQBody? b, LanbeVio.DataTypes.Error.AvaError ae, TreeNode node, LinkedList<GaebUiItem> parents, ref int sortOrder)
+    private void AddItems(BoQBody? body, LanbeVio.DataTypes.Error.AvaError ae, TreeNode node, LinkedList<GaebUiItem> parents, ref int sortOrder)
     {
-        if (b is null || b.listObj is null)
+        if (body is null || body.listObj is null)
             return;
-        foreach (var o in b.listObj)
+        foreach (var o in body.listObj)
         {
             var boqCtgy = o as BoQCtgy;
             if (o is Item i)
@@ -349,7 +349,7 @@ public partial class FormGaebImport : AvaForm
 
     private void buttonProjectInfo_Click(object sender, EventArgs e)
     {
-        FormProjektdatenGaeb pd = new(Dc, _p.Kenndaten);
+        FormProjektdatenGaeb pd = new(Dc, _project.Kenndaten);
         pd.ShowDialog();
     }
 
@@ -409,7 +409,7 @@ public partial class FormGaebImport : AvaForm
     private void buttonOkay_Click(object sender, EventArgs e)
     {
         // Items whose Aktiv is null count as selected. Only false excludes them.
-        FormGaebImportStructure f = new(Dc, _p, new GaebUiItemCollection(_items.Where(i => i.Aktiv != false).ToList()), _g, _importBieter);
+        FormGaebImportStructure f = new(Dc, _project, new GaebUiItemCollection(_items.Where(i => i.Aktiv != false).ToList()), _gaeb, _importBieter);
         // This dialog closes only when the structure step returns OK. Otherwise the user stays
         // here.
         if (f.ShowDialog() == DialogResult.OK)

@@ -18,13 +18,13 @@ namespace AVAUI.ImportExport;
 /// </summary>
 public class FormGaebImportStructure : AvaForm
 {
-    private readonly GAEB _g;
+    private readonly GAEB _gaeb;
     private readonly GaebUiItemCollection _selected;
 
-    public FormGaebImportStructure(DataControl dc, LvProjectData p, GaebUiItemCollection selected, GAEB g, bool importBieter)
+    public FormGaebImportStructure(DataControl dc, LvProjectData project, GaebUiItemCollection selected, GAEB gaeb, bool importBieter)
         : base(dc)
     {
-        _g = g;
+        _gaeb = gaeb;
         _selected = selected;
         Text = importBieter ? "GAEB-Import Bieter - Gliederung" : "GAEB-Import - Gliederung";
         Size = new System.Drawing.Size(500, 350);
@@ -34,7 +34,7 @@ public class FormGaebImportStructure : AvaForm
         list.Columns.Add("Ebene", 150);
         list.Columns.Add("Bezeichnung", 200);
         list.Columns.Add("Länge", 80);
-        foreach (var level in g.award?.boq.boqinfo.boqbkdn ?? [])
+        foreach (var level in gaeb.award?.boq.boqinfo.boqbkdn ?? [])
             list.Items.Add(new ListViewItem(new[] { level.type?.ToString() ?? "", level.lblboqbkdn ?? "", level.length?.ToString() ?? "" }));
 
         var info = new Label
@@ -54,11 +54,11 @@ public class FormGaebImportStructure : AvaForm
         buttonOk.Click += (_, _) =>
         {
             var keep = new HashSet<string>(_selected.Where(i => i.HexId != null).Select(i => i.HexId));
-            RemoveUnselected(_g.award?.boq.boqbody, keep);
+            RemoveUnselected(_gaeb.award?.boq.boqbody, keep);
             var ae = new LanbeVio.DataTypes.Error.AvaError("GAEB-Import");
             try
             {
-                LvGaebXmlImport.ImportLv(Dc, p, _g, importBieter, ae);
+                LvGaebXmlImport.ImportLv(Dc, project, _gaeb, importBieter, ae);
             }
             catch (Exception ex)
             {

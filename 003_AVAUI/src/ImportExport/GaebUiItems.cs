@@ -56,18 +56,18 @@ public class GaebUiItem : IAvaCollectionItem, IAvaSortOrder
         return result;
     }
 
-    protected static string DescriptionOutlineTextToString(Description d, AvaError ae, bool memo)
+    protected static string DescriptionOutlineTextToString(Description description, AvaError ae, bool memo)
     {
-        if (d?.completetext == null)
+        if (description?.completetext == null)
             return "";
 
         var p = new ParseParams(null, ae);
 
         // Only the outline text is used here; a description with complete text but no outline
         // content yields an empty string.
-        if (d.completetext.outlinetext?.outltxt?.content != null)
+        if (description.completetext.outlinetext?.outltxt?.content != null)
         {
-            LargeString result = Import.ToInternal(d.completetext.outlinetext.outltxt, p,
+            LargeString result = Import.ToInternal(description.completetext.outlinetext.outltxt, p,
                 new GraphicsContainer(), out PositionslueckenList _);
 
             if (memo)
@@ -80,15 +80,15 @@ public class GaebUiItem : IAvaCollectionItem, IAvaSortOrder
     }
 
 
-    protected static LargeString DescriptionDetailToString(Description d, AvaError ae)
+    protected static LargeString DescriptionDetailToString(Description description, AvaError ae)
     {
         // Descriptions without complete text give an empty string instead of null, so callers can
         // append the result.
-        if (d?.completetext == null)
+        if (description?.completetext == null)
             return "";
 
         var p = new ParseParams(null, ae);
-        return Import.ToInternal(d.completetext.detailtxt, p, new GraphicsContainer(), out PositionslueckenList _);
+        return Import.ToInternal(description.completetext.detailtxt, p, new GraphicsContainer(), out PositionslueckenList _);
     }
 
     public virtual string DisplayNumber
@@ -324,14 +324,14 @@ public class GaebAddText
 
 internal class GaebProjectInfo(GAEB gaeb, LvKenndaten kenndaten)
 {
-    private GAEB nm = gaeb;
-    private LvKenndaten nn = kenndaten;
+    private GAEB _gaeb = gaeb;
+    private LvKenndaten _kenndaten = kenndaten;
 
     public ProjektInfoGaeb PInfoGaeb;
 
     public void CreateProjectInfoObject()
     {
-        PInfoGaeb = new ProjektInfoGaeb(nn);
+        PInfoGaeb = new ProjektInfoGaeb(_kenndaten);
         ExtractProjectInfo();
         ExtractVergabeInfo();
         ExtractAuftraggeber();
@@ -344,12 +344,12 @@ internal class GaebProjectInfo(GAEB gaeb, LvKenndaten kenndaten)
     {
         // Sites are replaced only when the file lists any; otherwise earlier values in PInfoGaeb
         // stay.
-        if (nm.award?.listSite == null)
+        if (_gaeb.award?.listSite == null)
             return;
         PInfoGaeb.Ausfuehrungsorte = new SiteGaebCollection();
         PInfoGaeb.Benachrichtungsort = new SiteGaeb();
 
-        foreach (var site in nm.award.listSite)
+        foreach (var site in _gaeb.award.listSite)
         {
             PInfoGaeb.Ausfuehrungsorte.Add(ExtractConstructionSite(site.cnstsite));
             // Each site overwrites the notification site, so with several sites only the last
@@ -386,22 +386,22 @@ internal class GaebProjectInfo(GAEB gaeb, LvKenndaten kenndaten)
 
     public void ExtractBieter()
     {
-        if (nm.award?.ctr == null)
+        if (_gaeb.award?.ctr == null)
             return;
         // The built bidder object is never stored in PInfoGaeb, so the values set below do not
         // reach the project data.
         BieterGaeb ctr = new()
         {
-            Adressdaten = ExtractAddress(nm.award.ctr.address)
+            Adressdaten = ExtractAddress(_gaeb.award.ctr.address)
         };
-        if (nm.award.ctr.address != null)
-            ctr.FirmenName = nm.award.ctr.address.name1;
-        ctr.DvNumber = nm.award.ctr.dpno;
-        ctr.BieterNumber = nm.award.ctr.bidderno;
-        if (nm.award.ctr.sctype != null)
-            ctr.ArtDerLeistung = (ProjektInfoGaeb.ArtDerLeistung)(int)(nm.award.ctr.sctype.Value + 1);
-        ctr.VergabeNumber = nm.award.ctr.awardno;
-        ctr.Berufsgenossenschaft = InsasToBerufsgenossenschaft(nm.award.ctr.insas);
+        if (_gaeb.award.ctr.address != null)
+            ctr.FirmenName = _gaeb.award.ctr.address.name1;
+        ctr.DvNumber = _gaeb.award.ctr.dpno;
+        ctr.BieterNumber = _gaeb.award.ctr.bidderno;
+        if (_gaeb.award.ctr.sctype != null)
+            ctr.ArtDerLeistung = (ProjektInfoGaeb.ArtDerLeistung)(int)(_gaeb.award.ctr.sctype.Value + 1);
+        ctr.VergabeNumber = _gaeb.award.ctr.awardno;
+        ctr.Berufsgenossenschaft = InsasToBerufsgenossenschaft(_gaeb.award.ctr.insas);
     }
 
     public static Berufsgenossenschaft InsasToBerufsgenossenschaft(InsAs bgInfo)
@@ -419,10 +419,10 @@ internal class GaebProjectInfo(GAEB gaeb, LvKenndaten kenndaten)
 
     public void ExtractRequester()
     {
-        if (nm.award?.listRequester == null)
+        if (_gaeb.award?.listRequester == null)
             return;
         PInfoGaeb.Bedarfstraeger = new BedarfstraegerGaebCollection();
-        foreach (var req in nm.award.listRequester)
+        foreach (var req in _gaeb.award.listRequester)
         {
             var result = new BedarfstraegerGaeb
             {
@@ -440,13 +440,13 @@ internal class GaebProjectInfo(GAEB gaeb, LvKenndaten kenndaten)
         // Auftraggeber is never left null after this runs.
         AuftraggeberGaeb result = new();
 
-        if (nm.award?.own != null)
+        if (_gaeb.award?.own != null)
         {
-            result.DvNumber = nm.award.own.dpno;
-            result.DebitorenNumber = nm.award.own.acctrecno;
-            result.FirmenName = nm.award.own.address?.name1;
-            result.Adressdaten = ExtractAddress(nm.award.own.address);
-            result.VergabeNumber = nm.award.own.awardno;
+            result.DvNumber = _gaeb.award.own.dpno;
+            result.DebitorenNumber = _gaeb.award.own.acctrecno;
+            result.FirmenName = _gaeb.award.own.address?.name1;
+            result.Adressdaten = ExtractAddress(_gaeb.award.own.address);
+            result.VergabeNumber = _gaeb.award.own.awardno;
         }
 
         PInfoGaeb.Auftraggeber = result;
@@ -473,14 +473,14 @@ internal class GaebProjectInfo(GAEB gaeb, LvKenndaten kenndaten)
     public void ExtractProjectInfo()
     {
         // The LV's code and designation, which the export writes as the BoQ's name and label.
-        PInfoGaeb.LvName = nm.award?.boq?.boqinfo?.name ?? PInfoGaeb.LvName;
-        PInfoGaeb.LvBezeichnung = nm.award?.boq?.boqinfo?.lblboq ?? PInfoGaeb.LvBezeichnung;
-        if (nm.prjinfo == null)
+        PInfoGaeb.LvName = _gaeb.award?.boq?.boqinfo?.name ?? PInfoGaeb.LvName;
+        PInfoGaeb.LvBezeichnung = _gaeb.award?.boq?.boqinfo?.lblboq ?? PInfoGaeb.LvBezeichnung;
+        if (_gaeb.prjinfo == null)
             return;
 
-        PInfoGaeb.ProjektName = nm.prjinfo.nameprj;
-        PInfoGaeb.ProjektBezeichnung = nm.prjinfo.lblprj;
-        PInfoGaeb.Currency = nm.prjinfo.cur;
+        PInfoGaeb.ProjektName = _gaeb.prjinfo.nameprj;
+        PInfoGaeb.ProjektBezeichnung = _gaeb.prjinfo.lblprj;
+        PInfoGaeb.Currency = _gaeb.prjinfo.cur;
     }
 
     public void ExtractVergabeInfo()
@@ -488,30 +488,30 @@ internal class GaebProjectInfo(GAEB gaeb, LvKenndaten kenndaten)
         // Award information is always replaced, with an empty object when the file has none; dates
         // are set only where present.
         VergabeinformationGaeb result = new();
-        var awardinfo = nm.award;
+        var awardinfo = _gaeb.award;
         if (awardinfo?.awardinfo != null)
         {
-            if (nm.award.awardinfo.cnststart != null)
-                result.AusfuehrungBeginn = new AvaDateTime(nm.award.awardinfo.cnststart.dt, false);
-            if (nm.award.awardinfo.cnstend != null)
-                result.AusfuehrungEnde = new AvaDateTime(nm.award.awardinfo.cnstend.dt, false);
-            if (nm.award.awardinfo.evalend != null)
-                result.Zuschlagsfrist = new AvaDateTime(nm.award.awardinfo.evalend.dt, false);
-            if (nm.award.awardinfo.opendate != null)
+            if (_gaeb.award.awardinfo.cnststart != null)
+                result.AusfuehrungBeginn = new AvaDateTime(_gaeb.award.awardinfo.cnststart.dt, false);
+            if (_gaeb.award.awardinfo.cnstend != null)
+                result.AusfuehrungEnde = new AvaDateTime(_gaeb.award.awardinfo.cnstend.dt, false);
+            if (_gaeb.award.awardinfo.evalend != null)
+                result.Zuschlagsfrist = new AvaDateTime(_gaeb.award.awardinfo.evalend.dt, false);
+            if (_gaeb.award.awardinfo.opendate != null)
             {
                 // The time of day comes from opentime, and a missing opentime gives midnight. Date
                 // parts and time parts are combined, so a 2024-05-03 date with 10:30 opentime gives
                 // 10:30 on that day.
-                System.DateTime a = nm.award.awardinfo.opendate.dt.Date + (nm.award.awardinfo.opentime?.dt.TimeOfDay ?? System.TimeSpan.Zero);
+                System.DateTime a = _gaeb.award.awardinfo.opendate.dt.Date + (_gaeb.award.awardinfo.opentime?.dt.TimeOfDay ?? System.TimeSpan.Zero);
                 result.Eroeffnungstermin = new AvaDateTime(a, true);
             }
 
-            result.Abgabeort = nm.award.awardinfo.submloc;
-            if (nm.award.awardinfo.cat != null)
-                result.VergabeArt = (ProjektInfoGaeb.Vergabeart)(int)(nm.award.awardinfo.cat.Value + 1);
-            result.Auftragsnummer = nm.award.awardinfo.contrno;
-            if (nm.award.awardinfo.contrdate != null)
-                result.Auftragsdatum = new AvaDateTime(nm.award.awardinfo.contrdate.dt, false);
+            result.Abgabeort = _gaeb.award.awardinfo.submloc;
+            if (_gaeb.award.awardinfo.cat != null)
+                result.VergabeArt = (ProjektInfoGaeb.Vergabeart)(int)(_gaeb.award.awardinfo.cat.Value + 1);
+            result.Auftragsnummer = _gaeb.award.awardinfo.contrno;
+            if (_gaeb.award.awardinfo.contrdate != null)
+                result.Auftragsdatum = new AvaDateTime(_gaeb.award.awardinfo.contrdate.dt, false);
         }
 
         PInfoGaeb.VergabeInfo = result;
