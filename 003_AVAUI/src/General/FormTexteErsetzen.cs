@@ -200,11 +200,11 @@ namespace AVAUI.General
 
             // Positions whose text is not in Zusatzpositionen are skipped again inside
             // ReplaceText, whatever their row shows.
-            var num = ReplaceText(positions, textBoxSearch.Text, textBoxReplace.Text, checkBoxCaseSensitive.Checked, checkBoxOnlyWholeWords.Checked);
+            var replacedCount = ReplaceText(positions, textBoxSearch.Text, textBoxReplace.Text, checkBoxCaseSensitive.Checked, checkBoxOnlyWholeWords.Checked);
             // The main form is notified only if at least one occurrence was replaced.
-            if (num > 0)
+            if (replacedCount > 0)
             {
-                FormUtils.ShowMessageBoxInformation($"{num} Vorkommnisse von '{textBoxSearch.Text}' wurden erfolgreich ersetzt!");
+                FormUtils.ShowMessageBoxInformation($"{replacedCount} Vorkommnisse von '{textBoxSearch.Text}' wurden erfolgreich ersetzt!");
                 UpdateFormMain?.Invoke(this, EventArgs.Empty);
                 // The grid is rebuilt from the last search and not searched again, so positions
                 // stay listed after their term has been replaced.
@@ -221,7 +221,7 @@ namespace AVAUI.General
         /// </summary>
         private int ReplaceText(PositionCollection positions, string searchText, string replaceText, bool caseSensitive, bool onlyWholeWord)
         {
-            var num = 0;
+            var replacedCount = 0;
             foreach (var pos in positions)
             {
                 // Only user-added positions are changed. Any other hit is shown in the list but
@@ -234,8 +234,8 @@ namespace AVAUI.General
                 var content = _lvm.Zusatzpositionen[pos.TextIndex].GetContentObject(pos.ContentId);
                 // Kurztext is treated as plain text, while Langtext is formatted and goes through
                 // the tag-aware variant. Both fields are updated in place through ref.
-                num += ReplacePlainText(ref content.Kurztext, searchText, replaceText, caseSensitive, onlyWholeWord);
-                num += ReplaceHtmlText(ref content.Langtext, searchText, replaceText, caseSensitive, onlyWholeWord);
+                replacedCount += ReplacePlainText(ref content.Kurztext, searchText, replaceText, caseSensitive, onlyWholeWord);
+                replacedCount += ReplaceHtmlText(ref content.Langtext, searchText, replaceText, caseSensitive, onlyWholeWord);
                 // The positions show the text's Kurztext as their Stichwort, taken only on load.
                 foreach (var same in _lvm.Positions.Where(p => p.TextIndex == pos.TextIndex && p.ContentId == pos.ContentId))
                 {
@@ -243,7 +243,7 @@ namespace AVAUI.General
                 }
             }
 
-            return num;
+            return replacedCount;
         }
 
         public static int ReplacePlainText(ref string text, string oldValue, string newValue, bool isCaseSensitive, bool onlyWholeWord)
