@@ -91,8 +91,7 @@ public partial class FormMain : LanbeVio.UiControls.AvaForm, AVALibrary.TextBrow
     /// </summary>
     private void OptionFormOnAutoSaveSpanChanged(object sender, EventArgs eventArgs)
     {
-        // Timer.Interval takes an int, so the configured milliseconds are cast.
-        timerAutosave.Interval = (int) Dc.ConfigPrg.AutoSaveIntervalMilliseconds;
+        timerAutosave.Interval = Dc.ConfigPrg.AutoSaveIntervalMilliseconds;
     }
 
     /// <summary>
