@@ -32,9 +32,9 @@ namespace AVAUI.General
             RevealAffectedRows
         }
 
-        #region ReloadProjectContentAsync(RebuildUiReason reason)
+        #region Last selected Lb
 
-        private bool nz(Leistungsbuch lb)
+        private bool IsLastSelectedLb(Leistungsbuch lb)
         {
             return lb.Nummer == Dc.Project.LastSelectedLb;
         }

@@ -439,7 +439,7 @@ public partial class FormMain : AvaForm, IPosInsertCallback, ISearchControlPosit
         {
             // The grid row is matched to its bidder by the parsed number. Rows with an unparsable
             // number, or with no bidder for that number, are left unchanged.
-            if (int.TryParse(r["Nr"].ToString(), out var num) && Dc.Project.Spiegel.BieterDictionary.TryGetValue(num, out var bieter))
+            if (int.TryParse(r["Nr"].ToString(), out var bieterNumber) && Dc.Project.Spiegel.BieterDictionary.TryGetValue(bieterNumber, out var bieter))
             {
                 // Anything other than a boxed true, including DBNull, clears the active flag.
                 bieter.IsActive = r["Cb"] is true;

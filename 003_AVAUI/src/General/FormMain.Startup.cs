@@ -289,18 +289,18 @@ namespace AVAUI.General
         private void DataGridViewMainOnUpdateThroughTreeNav(object? sender, EventArgs e)
         {
             bool newUpdate = false;
-            var hg = treeViewMain.GetCurrentObergruppe(out bool notAssigned);
+            var og = treeViewMain.GetCurrentObergruppe(out bool notAssigned);
 
-            if (hg != null)
+            if (og != null)
             {
-                if (Dc.Project.SelectedHg != hg.HauptgruppeParent)
+                if (Dc.Project.SelectedHg != og.HauptgruppeParent)
                 {
-                    UpdateSelectedHg(this, new EventArgsTyped<Hauptgruppe>(hg.HauptgruppeParent));
+                    UpdateSelectedHg(this, new EventArgsTyped<Hauptgruppe>(og.HauptgruppeParent));
                     newUpdate = true;
                 }
-                if (Dc.Project.SelectedOg != hg)
+                if (Dc.Project.SelectedOg != og)
                 {
-                    UpdateSelectedOg(this, new EventArgsTyped<Obergruppe>(hg));
+                    UpdateSelectedOg(this, new EventArgsTyped<Obergruppe>(og));
                     newUpdate = true;
                 }
 
@@ -308,9 +308,9 @@ namespace AVAUI.General
                 {
                     RefreshDataGrid(sender, e);
                     dataGridViewMain.SelectedIndex = notAssigned
-                        ? Dc.Project.Positions.FirstOrDefault(x => x.Hauptgruppe == hg.HauptgruppeParent)?
+                        ? Dc.Project.Positions.FirstOrDefault(x => x.Hauptgruppe == og.HauptgruppeParent)?
                         .Index
-                        : Dc.Project.Positions.FirstOrDefault(x => x.Obergruppe == hg)?.Index;
+                        : Dc.Project.Positions.FirstOrDefault(x => x.Obergruppe == og)?.Index;
                 }
             }
         }
@@ -417,17 +417,17 @@ namespace AVAUI.General
             }
 
             var ksZus = _cks.GetCalculatedZusammenstellung(Dc.Project.CurrentVariantengruppe);
-            SchaetzErgebnisPreis brutto = new();
+            SchaetzErgebnisPreis totalPreis = new();
             if (ksZus != null)
             {
-                brutto =
+                totalPreis =
                     checkBoxKostenBrutto.Checked ? ksZus.BruttoPreis : ksZus.NettoPreis;
             }
 
             _currentKostenschaetzungString = string.Format(
                 Resources.FormMain_GrandTotalCostEstimationAndExpectedMinimum,
-                brutto?.MittelPreis?.GetGesamtpreisString(Globals.NfpPreise) ?? "0.00",
-                ConvertUtils.DecimalToString(brutto?.MinPreis ?? 0, Globals.NfpPreise));
+                totalPreis?.MittelPreis?.GetGesamtpreisString(Globals.NfpPreise) ?? "0.00",
+                ConvertUtils.DecimalToString(totalPreis?.MinPreis ?? 0, Globals.NfpPreise));
             UpdateStatusString();
         }
 
