@@ -843,28 +843,28 @@ namespace AVAUI.General
         public void SetPositionFlags()
         {
             // Positionsflags ermitteln
-            bool flagGar = true;
-            bool flagReg = true;
-            bool flagWes = true;
+            bool garantieSameForAll = true;
+            bool regieSameForAll = true;
+            bool wesentlichSameForAll = true;
             foreach (var position in Positions)
             {
                 if (position is LeistungsPosition pos)
                 {
-                    flagReg = flagReg && (pos.IsRegiePosition == _lp.IsRegiePosition);
-                    flagGar = flagGar && (pos.IsGarantiePosition == _lp.IsGarantiePosition);
-                    flagWes = flagWes && (pos.IsWesentlichePosition == _lp.IsWesentlichePosition);
+                    regieSameForAll = regieSameForAll && (pos.IsRegiePosition == _lp.IsRegiePosition);
+                    garantieSameForAll = garantieSameForAll && (pos.IsGarantiePosition == _lp.IsGarantiePosition);
+                    wesentlichSameForAll = wesentlichSameForAll && (pos.IsWesentlichePosition == _lp.IsWesentlichePosition);
                 }
             }
-            SetGarantie(flagGar);
-            SetReggie(flagReg);
-            SetWesentlich(flagWes);
+            SetGarantie(garantieSameForAll);
+            SetReggie(regieSameForAll);
+            SetWesentlich(wesentlichSameForAll);
         }
 
         #region Positions-Flags setzen
 
-        private void SetGarantie(bool flag)
+        private void SetGarantie(bool sameForAll)
         {
-            if (!flag)
+            if (!sameForAll)
             {
                 checkBoxGarantie.CheckState = CheckState.Indeterminate;
                 return;
@@ -872,9 +872,9 @@ namespace AVAUI.General
             checkBoxGarantie.Checked = _lp.IsGarantiePosition;
         }
 
-        private void SetReggie(bool flag)
+        private void SetReggie(bool sameForAll)
         {
-            if (!flag)
+            if (!sameForAll)
             {
                 checkBoxRegie.CheckState = CheckState.Indeterminate;
                 return;
@@ -882,9 +882,9 @@ namespace AVAUI.General
             checkBoxRegie.Checked = _lp.IsRegiePosition;
         }
 
-        private void SetWesentlich(bool flag)
+        private void SetWesentlich(bool sameForAll)
         {
-            if (!flag)
+            if (!sameForAll)
             {
                 this.checkBoxWesentliche.CheckState = CheckState.Indeterminate;
                 return;
