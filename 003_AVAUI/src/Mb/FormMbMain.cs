@@ -336,9 +336,9 @@ namespace AVAUI.Mb
 					{
 						for (var i = 0; i < mbe.McValues[mbe.RefElementPosition.Reference].Components.Count; i++)
 						{
-							var dr2 = dataGridView.DataTable.NewRow();
-							FillComponentRow(mbe, i, dr2);
-							dataGridView.DataTable.Rows.Add(dr2);
+							var componentRow = dataGridView.DataTable.NewRow();
+							FillComponentRow(mbe, i, componentRow);
+							dataGridView.DataTable.Rows.Add(componentRow);
 						}
 					}
 
