@@ -488,15 +488,15 @@ public partial class GlobalElementLibControl : AvaUserControl
         if (ae.ShowReportWhenError(_dc, "Fehler beim Aktualisieren der Elemente"))
         {
             // Positionen in den Elementen bei Bedarf bereinigen
-            var ae2 = new AvaError("Elemente bereinigen");
+            var aeCleanup = new AvaError("Elemente bereinigen");
             var invalidEls = _dc.Em.GetElementsWithInvalidElementPositions();
             if (_canEditShared && invalidEls.Count > 0 && AvaMessageBox.Show(
                     "Wollen Sie die betroffenen Elemente von den nicht gefundenen Positionen bereinigen?",
                     ProductConfig.Instance.ProgramName,
                     MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
-                _dc.Em.ClearInvalidElementPositions(invalidEls, ae2);
+                _dc.Em.ClearInvalidElementPositions(invalidEls, aeCleanup);
 
-            ae2.ShowReportMessages(_dc,
+            aeCleanup.ShowReportMessages(_dc,
                 "Elemente wurden erfolgreich bereinigt",
                 "Fehler beim Bereinigen der Elemente");
         }
