@@ -26,7 +26,7 @@ namespace AVAUI.Spiegel
     {
         #region Private Fields
 
-        private readonly BieterClass _b;
+        private readonly BieterClass _bieter;
         private KontrollpreisCollection _checkSumCol;
         private SortedDictionary<string, FormKontrollsummenData> _data;
         private CalculatedLeistungsverzeichnisProjekt _clv;
@@ -37,14 +37,14 @@ namespace AVAUI.Spiegel
 
         #region Public Constructors
 
-        public FormKontrollsummen(DataControl dc, BieterClass? b) : base(dc, "WsFormKontrollsumme", "310", false)
+        public FormKontrollsummen(DataControl dc, BieterClass? bieter) : base(dc, "WsFormKontrollsumme", "310", false)
         {
             Dc = dc;
-            _b = b ?? Dc.Project.LocalBieter;
+            _bieter = bieter ?? Dc.Project.LocalBieter;
 
             // Edits go to this copy. The bidder's own collection changes only in CommitData, and
             // SaveForm compares the two to detect unsaved edits.
-            _checkSumCol = (KontrollpreisCollection)_b.Kontrollsummen.ItemCopy();
+            _checkSumCol = (KontrollpreisCollection)_bieter.Kontrollsummen.ItemCopy();
             _currentVg = dc.Project.CurrentVariantengruppe;
             _ae = new AvaError("Kontrollsummen");
 
@@ -82,7 +82,7 @@ namespace AVAUI.Spiegel
             // Must be set after SaveForm, which works on the previous variant, and before
             // InitDataList, which builds the entries for the new one.
             _currentVg = comboBoxVariante.Value;
-            _data = FormKontrollsummenData.InitDataList(_clv, Dc.Project.Positions, _b, _currentVg);
+            _data = FormKontrollsummenData.InitDataList(_clv, Dc.Project.Positions, _bieter, _currentVg);
             SetForm();
         }
 
@@ -91,8 +91,8 @@ namespace AVAUI.Spiegel
             // The offer is calculated once here. Later variant switches reuse _clv and only read
             // another variant from it.
             var calcSettings = new SettingsCalculation(Dc.Config.Taxes, Dc.Config.Mro, Dc.Config.Currency);
-            _clv = LogicProject.CalculateAngebot(Dc.Project, Dc.Config, _b, calcSettings, _ae);
-            _data = FormKontrollsummenData.InitDataList(_clv, Dc.Project.Positions, _b, _currentVg);
+            _clv = LogicProject.CalculateAngebot(Dc.Project, Dc.Config, _bieter, calcSettings, _ae);
+            _data = FormKontrollsummenData.InitDataList(_clv, Dc.Project.Positions, _bieter, _currentVg);
             SetLayout();
             // The columns must exist before SetForm adds rows.
             InitDataGrid();
@@ -190,7 +190,7 @@ namespace AVAUI.Spiegel
         }
 
         /// <summary>
-        /// Checks a temporary bidder holding the edited sums, so _b stays untouched until
+        /// Checks a temporary bidder holding the edited sums, so _bieter stays untouched until
         /// CommitData. Returns true to commit, either on success or on Yes after errors. No returns
         /// false and leaves cancel unset, so the dialog closes without saving. Cancel also sets
         /// cancel.
@@ -199,7 +199,7 @@ namespace AVAUI.Spiegel
         {
             var ae = new AvaError("Preiskontrolle");
 
-            var ba = new BieterClass(_b)
+            var checkedBieter = new BieterClass(_bieter)
             {
                 Kontrollsummen = _checkSumCol
             };
@@ -214,7 +214,7 @@ namespace AVAUI.Spiegel
                 PrintPriceInputErrors = false,
                 PrintChecksumErrors = true
             };
-            ae.ErrorList = new BieterProtocol(Dc, Dc.Project, ba, _currentVg, printParams).ToErrorList();
+            ae.ErrorList = new BieterProtocol(Dc, Dc.Project, checkedBieter, _currentVg, printParams).ToErrorList();
 
             if (!ae.ShowReportConfirmationOrError(Dc, Resources.FormKontrollsummen_ChecksumCheckedSuccessfully, Resources.FormKontrollsummen_CheckSumCheckFailed, false))
             {
@@ -262,7 +262,7 @@ namespace AVAUI.Spiegel
         private void CommitData()
         {
             // The bidder gets its own copy, so later edits in this form do not reach it directly.
-            _b.Kontrollsummen = (KontrollpreisCollection)_checkSumCol.ItemCopy();
+            _bieter.Kontrollsummen = (KontrollpreisCollection)_checkSumCol.ItemCopy();
         }
 
         private void FormKontrollsummen_FormClosing(object sender, FormClosingEventArgs e)
@@ -283,7 +283,7 @@ namespace AVAUI.Spiegel
             SaveValues();
 
             if (DialogResult == DialogResult.OK
-                || (!_checkSumCol.IsEqual(_b.Kontrollsummen)
+                || (!_checkSumCol.IsEqual(_bieter.Kontrollsummen)
                     && AvaMessageBox.Show(Resources.DefaultQSaveChanges, ProductConfig.Instance.ProgramName, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes))
             {
                 if (CheckKontrollpreis(ref cancelClosing))
@@ -295,7 +295,7 @@ namespace AVAUI.Spiegel
 
             // Edits that were not saved are dropped, so the copy matches the bidder's sums again.
             if (!cancelClosing)
-                _checkSumCol = (KontrollpreisCollection)_b.Kontrollsummen.ItemCopy();
+                _checkSumCol = (KontrollpreisCollection)_bieter.Kontrollsummen.ItemCopy();
         }
 
         // Kontrollpreis Liste wird nur beim Einzelabfrage geschrieben und an der Daten und ElementsListe angepasst. Speichern eines Kontrollpreises löst die Abfrage für das speichern von Änderungen
