@@ -131,8 +131,8 @@ namespace AVAUI.Spiegel {
         private void tabControlProperties_DrawItem(object sender, DrawItemEventArgs e) {
             Graphics g = e.Graphics;
             TabPage tp = tabControlSettings.TabPages[e.Index];
-            Rectangle br = tabControlSettings.GetTabRect(e.Index);
-            using SolidBrush br2 = new SolidBrush(e.State == DrawItemState.Selected? SystemColors.ActiveCaption:e.ForeColor);
+            Rectangle tabRect = tabControlSettings.GetTabRect(e.Index);
+            using SolidBrush textBrush = new SolidBrush(e.State == DrawItemState.Selected? SystemColors.ActiveCaption:e.ForeColor);
             if (e.State == DrawItemState.Selected) {
                 g.FillRectangle(SystemBrushes.Highlight, e.Bounds);
             } else {
@@ -143,7 +143,7 @@ namespace AVAUI.Spiegel {
                 Alignment     = StringAlignment.Center,
                 LineAlignment = StringAlignment.Center
             };
-            g.DrawString(tp.Text, f, br2, br,
+            g.DrawString(tp.Text, f, textBrush, tabRect,
                          new StringFormat(sf));
         }
 

@@ -315,9 +315,9 @@ namespace AVAUI.Spiegel
                 // would throw here.
                 if (r.Cells["Daten"].Value.ToString() != "G%")
                 {
-                    foreach (var bieterNumber in GetDisplayBieter())
+                    foreach (var bieter in GetDisplayBieter())
                     {
-                        var c = r.Cells[bieterNumber.BieterNumber.ToString()];
+                        var c = r.Cells[bieter.BieterNumber.ToString()];
                         // A cell that already is a byte/text cell is only normalised and then
                         // skipped, so calling this method twice does not replace cells again.
                         if (c is DataGridViewByteTextBoxCell)
@@ -329,7 +329,7 @@ namespace AVAUI.Spiegel
                         // Replacing the cell object keeps the existing value; a null value becomes
                         // an empty byte array so the cast in the check above does not fail on a
                         // later pass.
-                        ReplaceCell(r, bieterNumber.BieterNumber.ToString(), new DataGridViewByteTextBoxCell{Value = c.Value ?? Array.Empty<byte>()});
+                        ReplaceCell(r, bieter.BieterNumber.ToString(), new DataGridViewByteTextBoxCell{Value = c.Value ?? Array.Empty<byte>()});
                     }
                 }
                 else

@@ -404,7 +404,7 @@ namespace AVAUI.Spiegel
             var bieterPreis = _cs.GetPreis(csp, bs, CalculatedSpiegel.SumType.Discounted, _ssa.Sap.CalculatePosWise);
             var bestBieter = _cs.GetCalculatedSpiegelVariante(_msp.CalcGroup, _ssa.Sap.CalculatePosWise).BestBieter;
 
-            var devAb = csp.GetPricePercentageOrNull(
+            var referencePercentage = csp.GetPricePercentageOrNull(
                 _ssa.Sap.DeviationPercentReference,
                 bieterPreis.Gesamtpreis,
                 bestBieter,
@@ -414,7 +414,7 @@ namespace AVAUI.Spiegel
             // The reference comes back as a percentage of the reference price, so subtracting 100
             // turns it into a deviation. For example, 112 becomes +12 and 95 becomes -5. A null
             // reference stays null.
-            return devAb.HasValue ? devAb.Value - baseOne : null;
+            return referencePercentage.HasValue ? referencePercentage.Value - baseOne : null;
         }
 
         private decimal? GetDeviationAbsolut(CalculatedSpiegelPosition csp, BieterSpiegel bs)
