@@ -339,21 +339,21 @@ namespace AVAUI.Print
 
         private bool ValidateInput()
         {
-            var aa = new AvaError("Druckeinstellungen");
+            var aeSettings = new AvaError("Druckeinstellungen");
 
             // check if pricetables are selected
             if (Dc.Prt.SelectedPreistabelleEst == null)
-                aa.OnError("Ausdruck Kostenschätzung", ErrorType.Error, "Es ist keine Preistabelle gewählt!");
+                aeSettings.OnError("Ausdruck Kostenschätzung", ErrorType.Error, "Es ist keine Preistabelle gewählt!");
 
             // check if page format is valid
             if (!_dp.IsPageFormatValid())
-                aa.OnError("Ausdruck Kostenschätzung", ErrorType.Fatal, "Ungültiges Seitenformat!");
+                aeSettings.OnError("Ausdruck Kostenschätzung", ErrorType.Fatal, "Ungültiges Seitenformat!");
 
             // check isPreisbasisDate and if it has been set
             if (_dp.PrintPreisbasisDate && !AvaDateTime.IsValid(Dc.Project.Kenndaten.PreisbasisDate))
-                aa.OnError("Ausdruck LV", ErrorType.Error, "Die Preisbasis soll gedruckt werden, wurde aber noch nicht angegeben!");
+                aeSettings.OnError("Ausdruck LV", ErrorType.Error, "Die Preisbasis soll gedruckt werden, wurde aber noch nicht angegeben!");
 
-            return aa.ShowReportWhenError(Dc, "Fehler bei den Druckeinstellungen");
+            return aeSettings.ShowReportWhenError(Dc, "Fehler bei den Druckeinstellungen");
         }
 
         private void StoreChanges()
