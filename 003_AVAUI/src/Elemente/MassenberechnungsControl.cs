@@ -714,9 +714,9 @@ namespace AVAUI.Elemente
                     ElementUpdated?.Invoke(this, new EventArgsTyped<Element>(null));
                 }
             }
-            catch (Exception e2)
+            catch (Exception ex)
             {
-                error.OnError(e2);
+                error.OnError(ex);
             }
 
             error.ShowReportConfirmationInStatusOrError(_dc, _statusLabel,
