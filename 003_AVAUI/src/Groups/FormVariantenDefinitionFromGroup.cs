@@ -43,13 +43,13 @@ namespace AVAUI.Groups
             var data = new SortedDictionary<string, FormVariantenDefinitionFromGroupUiData>();
             foreach (var akz in LogicProject.GetListOfUsedAkz(project, project.CurrentVariantengruppe))
             {
-                var x = new FormVariantenDefinitionFromGroupUiData(akz.Index, akz.Bezeichnung, LogicProject.GetCountOfAkzUsage(project.GetAllMb(), akz))
+                var uiData = new FormVariantenDefinitionFromGroupUiData(akz.Index, akz.Bezeichnung, LogicProject.GetCountOfAkzUsage(project.GetAllMb(), akz))
                 {
                     Level = 0
                 };
                 // Keyed by Id, so a repeated Id replaces the earlier entry and rows come out
                 // sorted by Id.
-                data[x.Id] = x;
+                data[uiData.Id] = uiData;
             }
             return data;
         }
@@ -63,7 +63,7 @@ namespace AVAUI.Groups
                 // Used keys with no known cost group are left out of the list.
                 if (kg != null)
                 {
-                    var x = new FormVariantenDefinitionFromGroupUiData(key, kg.Bezeichnung,
+                    var uiData = new FormVariantenDefinitionFromGroupUiData(key, kg.Bezeichnung,
                         LogicProject.GetCountOfKgUsage(positions, key))
                     {
                         Level = kg.Level
@@ -71,7 +71,7 @@ namespace AVAUI.Groups
                     // Tracks the deepest cost group level so the checkbox column can show the full
                     // hierarchy.
                     if (kg.Level > maxStructureLevel) maxStructureLevel = kg.Level;
-                    data[x.Id] = x;
+                    data[uiData.Id] = uiData;
                 }
             }
             return data;
