@@ -203,13 +203,13 @@ namespace AVAUI.Spiegel
 
                 // Both sums use the same rounding settings and group, so only a real difference
                 // after rounding is written back.
-                decimal v1 = lp.GetSum(mro, currentVg);
-                decimal v2 = kvp.Value.Menge.GetSum(kvp.Value.Einheit, mro, currentVg);
-                if (v1 != v2) 
+                decimal currentSum = lp.GetSum(mro, currentVg);
+                decimal newSum = kvp.Value.Menge.GetSum(kvp.Value.Einheit, mro, currentVg);
+                if (currentSum != newSum) 
                 {
                     // The new quantity replaces the old one as a single total for the current
                     // group, not as separate entries.
-                    lp.SetMenge(MType.Input, v2, currentVg);
+                    lp.SetMenge(MType.Input, newSum, currentVg);
                     changesMade = true;
                 }
             }
