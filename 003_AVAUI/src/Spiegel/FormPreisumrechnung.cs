@@ -418,7 +418,7 @@ namespace AVAUI.Spiegel
 
 			// Factor per share, where index i is share i + 1. For example +5 % gives 1.05 and -10
 			// % gives 0.90.
-			var arr = new decimal[] { (sn.Pa1Change / 100) + 1, (sn.Pa2Change / 100) + 1 };
+			var factors = new decimal[] { (sn.Pa1Change / 100) + 1, (sn.Pa2Change / 100) + 1 };
 
 			foreach (var item in _currentDataSet)
 			{
@@ -442,15 +442,15 @@ namespace AVAUI.Spiegel
 						{
 							continue;
 						}
-						for (int i = 0; i < arr.Length; i++)
+						for (int i = 0; i < factors.Length; i++)
 						{
 							// A factor of 1 (0 %) leaves the share untouched and does not mark the
 							// position as modified.
-							if (arr[i] != 1)
+							if (factors[i] != 1)
 							{
 								// Each share becomes old value times factor, e.g. 120.00 * 1.05 =
 								// 126.00.
-								pp.SetPreisanteil(i + 1, pp.GetPreisanteil(i + 1, 2) * arr[i]);
+								pp.SetPreisanteil(i + 1, pp.GetPreisanteil(i + 1, 2) * factors[i]);
 								modified = true;
 							}
 						}
@@ -462,11 +462,11 @@ namespace AVAUI.Spiegel
 						{
 							continue;
 						}
-						for (int i = 0; i < arr.Length; i++)
+						for (int i = 0; i < factors.Length; i++)
 						{
-							if (arr[i] != 1)
+							if (factors[i] != 1)
 							{
-								pp.SetPreisanteil(i + 1, pp.GetPreisanteil(i + 1, 2) * arr[i]);
+								pp.SetPreisanteil(i + 1, pp.GetPreisanteil(i + 1, 2) * factors[i]);
 								modified = true;
 							}
 						}
