@@ -110,20 +110,20 @@ public class FormLbExcelImport : AvaForm
         try
         {
             // The out text from OpenExcelFile is not used here.
-            void nc() => _excelImporter.OpenExcelFile(Ip.FilePath, out string d);
+            void openExcelFile() => _excelImporter.OpenExcelFile(Ip.FilePath, out string d);
 
             // Opening runs on a worker task while this loop keeps pumping messages, so the form
             // stays responsive and a cancel request can end the wait by throwing.
-            var t = Task.Run(nc);
+            var openTask = Task.Run(openExcelFile);
 
-            while (!t.IsCompleted)
+            while (!openTask.IsCompleted)
             {
                 Application.DoEvents();
 
                 ae.Ct.ThrowIfCancellationRequested();
             }
 
-            t.GetAwaiter().GetResult();
+            openTask.GetAwaiter().GetResult();
 
             // A table already bound means a file was shown before; the importer state and the
             // controls are reset before the new data goes in.
