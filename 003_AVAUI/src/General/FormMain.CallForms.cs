@@ -213,16 +213,16 @@ namespace AVAUI.General
 			if (currentPos == null)
 				return;
 
-			bool allowToEditStandardPos = currentPos.IsStandardPos && !Dc.ConfigPrg.EnableEditStandardPos &&
+			bool standardPosEditForbidden = currentPos.IsStandardPos && !Dc.ConfigPrg.EnableEditStandardPos &&
                                           !currentPos.Leistungsbuch.IsLocalLb();
-            if (allowToEditStandardPos)
+            if (standardPosEditForbidden)
                 return;
 
 			// Non-standard items, and standard items from a local book, are edited as additional
 			// items of the project. They are added to Zusatzpositionen first if missing, because
 			// the lookup by TextIndex in the next call needs the entry to exist.
-			bool notUsedAllainRegionTab = !currentPos.IsStandardPos || (currentPos.IsStandardPos && currentPos.Leistungsbuch.IsLocalLb());
-            if (notUsedAllainRegionTab)
+			bool editAsZusatzposition = !currentPos.IsStandardPos || (currentPos.IsStandardPos && currentPos.Leistungsbuch.IsLocalLb());
+            if (editAsZusatzposition)
             {
                 // Keine Standardposition
                 if (!Dc.Project.Zusatzpositionen.Contains(currentPos.TextIndex))

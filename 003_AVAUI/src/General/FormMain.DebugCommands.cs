@@ -567,14 +567,14 @@ public partial class FormMain : FormPositionSelection.IPosInsertCallback, ISearc
         if (Dc.Project.GetUnitedOg(pos.Hauptgruppe))
         {
             var groupList = Dc.Project.Positions.Where(posPro => posPro.UnitedPosIndex == pos.UnitedPosIndex);
-            foreach (var poS in groupList)
+            foreach (var unitedPos in groupList)
             {
                 // A missing price entry is added before the indexer is used, so the indexer always
                 // finds an entry.
-                if (!bieter.ProjectPreise.Contains(poS.PosIndex))
-                    bieter.ProjectPreise.Add(new PositionPreis(poS));
-                bieter.ProjectPreise[poS.PosIndex].SetPreisanteil(1,randomZahl1);
-                bieter.ProjectPreise[poS.PosIndex].SetPreisanteil(2,randomZahl2);
+                if (!bieter.ProjectPreise.Contains(unitedPos.PosIndex))
+                    bieter.ProjectPreise.Add(new PositionPreis(unitedPos));
+                bieter.ProjectPreise[unitedPos.PosIndex].SetPreisanteil(1,randomZahl1);
+                bieter.ProjectPreise[unitedPos.PosIndex].SetPreisanteil(2,randomZahl2);
             }
         }
         else

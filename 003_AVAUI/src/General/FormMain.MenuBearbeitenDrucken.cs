@@ -470,9 +470,9 @@ namespace AVAUI.General
                 return;
             }
 
-            using var def = new FormPrintBieterlueckenvergleich(Dc, Dc.Config.DpBieterLueckenVergleich);
+            using var formBieterlueckenvergleich = new FormPrintBieterlueckenvergleich(Dc, Dc.Config.DpBieterLueckenVergleich);
 
-            def.ShowDialog();
+            formBieterlueckenvergleich.ShowDialog();
         }
 
         private void menuDruckenSonderauswertungMittelpreisabweichung_Click(object sender, EventArgs e)
