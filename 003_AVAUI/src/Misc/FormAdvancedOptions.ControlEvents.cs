@@ -11,16 +11,16 @@ namespace AVAUI.Misc
 	{
 		private void buttonFontMainWindows_Click(object sender, EventArgs e)
 		{
-			var fNewObject = HandleFontSelection(_prgConfig.UiP.FMainWindow, false);
+			var newFont = HandleFontSelection(_prgConfig.UiP.FMainWindow, false);
 			// Null means the font dialog was cancelled, so the current font is kept.
-			if (fNewObject == null) return;
+			if (newFont == null) return;
 
-			_prgConfig.UiP.FMainWindow = fNewObject;
+			_prgConfig.UiP.FMainWindow = newFont;
 			// Compare against the configuration currently in use, not the edited copy. The update
 			// flags are set only when the font really differs, and once set they stay set.
-			var fGenerateKey = Md5Hasher.GenerateKey(_prgConfig.UiP.FMainWindow);
-			var fGenerateKeyAlt = Md5Hasher.GenerateKey(Dc.ConfigPrg.UiP.FMainWindow);
-			if (fGenerateKey != fGenerateKeyAlt){
+			var newFontKey = Md5Hasher.GenerateKey(_prgConfig.UiP.FMainWindow);
+			var currentFontKey = Md5Hasher.GenerateKey(Dc.ConfigPrg.UiP.FMainWindow);
+			if (newFontKey != currentFontKey){
 				_mainFormNeedsUpdate = true;
 				_lpAuswahlNeedsUpdate = true;
 			}
@@ -46,9 +46,9 @@ namespace AVAUI.Misc
 
 		private void buttonFontLangtextWindows_Click(object sender, EventArgs e)
 		{
-			var fNewObject = HandleFontSelection(_prgConfig.UiP.FLangtext, true);
-			if (fNewObject == null) return;
-			_prgConfig.UiP.FLangtext = fNewObject;
+			var newFont = HandleFontSelection(_prgConfig.UiP.FLangtext, true);
+			if (newFont == null) return;
+			_prgConfig.UiP.FLangtext = newFont;
 		}
 
 		/// <summary>
