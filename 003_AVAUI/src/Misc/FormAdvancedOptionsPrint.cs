@@ -272,7 +272,7 @@ namespace AVAUI.Misc
 
             // These are aliases of the fields, not separate sets. ApplyChangeNumberFormatParams
             // compares against the fields to pick the title suffix.
-            var npfMngen = _printMengen;
+            var nfpMengen = _printMengen;
             var nfpPreise = _printPreise;
 
             // Ausschreibung
@@ -296,7 +296,7 @@ namespace AVAUI.Misc
                     _prgConfig.DefaultFontSettings.FPreisleiste, ae);
 
                 ApplyChangeNumberFormatParams(checkBoxDpAusschreibung.Text, ref _prjConfig.DpAusschreibung.NfpMengen,
-                    npfMngen, ae);
+                    nfpMengen, ae);
 
                 ApplyChangeLuecken(checkBoxDpAusschreibung.Text, ref _prjConfig.DpAusschreibung.LueckenAB,
                     _prgConfig.DefaultFontSettings.LueckenAB, ae);
@@ -325,7 +325,7 @@ namespace AVAUI.Misc
                 ApplyChange(checkBoxDpStammdaten.Text, ref _prjConfig.DpStammdaten.FKommentar,
                     _prgConfig.DefaultFontSettings.FKommentar, ae);
 
-                ApplyChangeNumberFormatParams(checkBoxDpStammdaten.Text, ref _prjConfig.DpStammdaten.NfpMengen, npfMngen,
+                ApplyChangeNumberFormatParams(checkBoxDpStammdaten.Text, ref _prjConfig.DpStammdaten.NfpMengen, nfpMengen,
                     ae);
 
                 ApplyChangeLuecken(checkBoxDpStammdaten.Text, ref _prjConfig.DpStammdaten.LueckenAB,
@@ -377,7 +377,7 @@ namespace AVAUI.Misc
                 ApplyChange(checkBoxDpAngebot.Text, ref _prjConfig.DpAngebot.FPreis,
                     _prgConfig.DefaultFontSettings.FPreis, ae);
 
-                ApplyChangeNumberFormatParams(checkBoxDpAngebot.Text, ref _prjConfig.DpAngebot.NfpMengen, npfMngen, ae);
+                ApplyChangeNumberFormatParams(checkBoxDpAngebot.Text, ref _prjConfig.DpAngebot.NfpMengen, nfpMengen, ae);
                 ApplyChangeNumberFormatParams(checkBoxDpAngebot.Text, ref _prjConfig.DpAngebot.NfpPreise, nfpPreise, ae);
 
                 ApplyChangeLuecken(checkBoxDpAngebot.Text, ref _prjConfig.DpAngebot.LueckenAB,
@@ -410,7 +410,7 @@ namespace AVAUI.Misc
                     _prgConfig.DefaultFontSettings.FPreis, ae);
 
                 ApplyChangeNumberFormatParams(checkBoxDpKostenschaetzung.Text, ref _prjConfig.DpKostenschaetzung.NfpMengen,
-                    npfMngen, ae);
+                    nfpMengen, ae);
                 ApplyChangeNumberFormatParams(checkBoxDpKostenschaetzung.Text, ref _prjConfig.DpKostenschaetzung.NfpPreise,
                     nfpPreise, ae);
             }
@@ -430,7 +430,7 @@ namespace AVAUI.Misc
                 ApplyChange(checkBoxDpAuftragslv.Text, ref _prjConfig.DpAuftragsLv.FPreis,
                     _prgConfig.DefaultFontSettings.FPreis, ae);
 
-                ApplyChangeNumberFormatParams(checkBoxDpAuftragslv.Text, ref _prjConfig.DpAuftragsLv.NfpMengen, npfMngen,
+                ApplyChangeNumberFormatParams(checkBoxDpAuftragslv.Text, ref _prjConfig.DpAuftragsLv.NfpMengen, nfpMengen,
                     ae);
                 ApplyChangeNumberFormatParams(checkBoxDpAuftragslv.Text, ref _prjConfig.DpAuftragsLv.NfpPreise, nfpPreise,
                     ae);
@@ -455,7 +455,7 @@ namespace AVAUI.Misc
                 ApplyChange(checkBoxDpPunkte.Text, ref _prjConfig.DpPositionPunkte.FBewertung,
                     _prgConfig.DefaultFontSettings.FPunkte, ae);
 
-                ApplyChangeNumberFormatParams(checkBoxDpPunkte.Text, ref _prjConfig.DpPositionPunkte.NfpMengen, npfMngen,
+                ApplyChangeNumberFormatParams(checkBoxDpPunkte.Text, ref _prjConfig.DpPositionPunkte.NfpMengen, nfpMengen,
                     ae);
             }
 
@@ -476,7 +476,7 @@ namespace AVAUI.Misc
                 ApplyChange(checkBoxDpProtokoll.Text, ref _prjConfig.DpLvProtokoll.FLueckentext,
                     _prgConfig.DefaultFontSettings.FLueckentext, ae);
 
-                ApplyChangeNumberFormatParams(checkBoxDpProtokoll.Text, ref _prjConfig.DpLvProtokoll.NfpMengen, npfMngen,
+                ApplyChangeNumberFormatParams(checkBoxDpProtokoll.Text, ref _prjConfig.DpLvProtokoll.NfpMengen, nfpMengen,
                     ae);
                 ApplyChangeNumberFormatParams(checkBoxDpProtokoll.Text, ref _prjConfig.DpLvProtokoll.NfpPreise,
                     nfpPreise, ae);
@@ -511,7 +511,7 @@ namespace AVAUI.Misc
                     _prgConfig.DefaultFontSettings.FBerechnungssumme, ae);
 
                 ApplyChangeNumberFormatParams(checkBoxDpMengenberechnung.Text, ref _prjConfig.DpMbProtokoll.NfpMengen,
-                    npfMngen, ae);
+                    nfpMengen, ae);
                 ApplyChangeNumberFormatParams(checkBoxDpMengenberechnung.Text, ref _prjConfig.DpMbProtokoll.NfpPreise,
                     nfpPreise, ae);
             }
@@ -535,7 +535,7 @@ namespace AVAUI.Misc
                     _prgConfig.DefaultFontSettings.FBauzeitBalken, ae);
 
                 ApplyChangeNumberFormatParams(checkBoxDpBauzeitplan.Text, ref _prjConfig.DpBauzeitplan.NfpMengen,
-                    npfMngen, ae);
+                    nfpMengen, ae);
             }
 
             // Bauzeitplan SiGe
@@ -555,7 +555,7 @@ namespace AVAUI.Misc
                     _prgConfig.DefaultFontSettings.FBauzeitBalken, ae);
 
                 ApplyChangeNumberFormatParams(checkBoxDpSiGeBauzeitplan.Text, ref _prjConfig.DpSiGeBauzeitplan.NfpMengen,
-                    npfMngen, ae);
+                    nfpMengen, ae);
             }
 
             // Preisspiegel
@@ -580,7 +580,7 @@ namespace AVAUI.Misc
                 ApplyChange(checkBoxDpPosSpiegel.Text, ref _prjConfig.DpPosSpiegel.FTitleOverview,
                     _prgConfig.DefaultFontSettings.FTitle, ae);
 
-                ApplyChangeNumberFormatParams(checkBoxDpPosSpiegel.Text, ref _prjConfig.DpPosSpiegel.NfpMengen, npfMngen,
+                ApplyChangeNumberFormatParams(checkBoxDpPosSpiegel.Text, ref _prjConfig.DpPosSpiegel.NfpMengen, nfpMengen,
                     ae);
                 ApplyChangeNumberFormatParams(checkBoxDpPosSpiegel.Text, ref _prjConfig.DpPosSpiegel.NfpPreise, nfpPreise,
                     ae);
@@ -607,7 +607,7 @@ namespace AVAUI.Misc
                     _prgConfig.DefaultFontSettings.FMaxPreis, ae);
 
                 ApplyChangeNumberFormatParams(checkBoxDpSpiegelSonderauswertung.Text,
-                    ref _prjConfig.DpSpiegelSonderauswertung.NfpMengen, npfMngen, ae);
+                    ref _prjConfig.DpSpiegelSonderauswertung.NfpMengen, nfpMengen, ae);
                 ApplyChangeNumberFormatParams(checkBoxDpSpiegelSonderauswertung.Text,
                     ref _prjConfig.DpSpiegelSonderauswertung.NfpPreise, nfpPreise, ae);
             }
@@ -631,7 +631,7 @@ namespace AVAUI.Misc
                     _prgConfig.DefaultFontSettings.FLueckentext, ae);
 
                 ApplyChangeNumberFormatParams(checkBoxDpBieterlueckenvergleich.Text,
-                    ref _prjConfig.DpBieterLueckenVergleich.NfpMengen, npfMngen, ae);
+                    ref _prjConfig.DpBieterLueckenVergleich.NfpMengen, nfpMengen, ae);
                 ApplyChangeNumberFormatParams(checkBoxDpBieterlueckenvergleich.Text,
                     ref _prjConfig.DpBieterLueckenVergleich.NfpPreise, nfpPreise, ae);
             }
@@ -652,7 +652,7 @@ namespace AVAUI.Misc
                     _prgConfig.DefaultFontSettings.FPreis, ae);
 
                 ApplyChangeNumberFormatParams(checkBoxDpAbrechnungAbschlag.Text,
-                    ref _prjConfig.DpAbreAbschlagsrechnung.NfpMengen, npfMngen, ae);
+                    ref _prjConfig.DpAbreAbschlagsrechnung.NfpMengen, nfpMengen, ae);
                 ApplyChangeNumberFormatParams(checkBoxDpAbrechnungAbschlag.Text,
                     ref _prjConfig.DpAbreAbschlagsrechnung.NfpPreise, nfpPreise, ae);
             }
@@ -673,7 +673,7 @@ namespace AVAUI.Misc
                     _prgConfig.DefaultFontSettings.FPreis, ae);
 
                 ApplyChangeNumberFormatParams(checkBoxDpAbrechnungEinzelrechnung.Text,
-                    ref _prjConfig.DpAbreEinzelrechnung.NfpMengen, npfMngen, ae);
+                    ref _prjConfig.DpAbreEinzelrechnung.NfpMengen, nfpMengen, ae);
                 ApplyChangeNumberFormatParams(checkBoxDpAbrechnungEinzelrechnung.Text,
                     ref _prjConfig.DpAbreEinzelrechnung.NfpPreise, nfpPreise, ae);
             }
@@ -691,7 +691,7 @@ namespace AVAUI.Misc
                     _prgConfig.DefaultFontSettings.FMengeEinheit, ae);
                 ApplyChange(checkBoxDpSollIst.Text, ref _prjConfig.DpSollIst.FPreis, _prgConfig.DefaultFontSettings.FPreis, ae);
 
-                ApplyChangeNumberFormatParams(checkBoxDpSollIst.Text, ref _prjConfig.DpSollIst.NfpMengen, npfMngen, ae);
+                ApplyChangeNumberFormatParams(checkBoxDpSollIst.Text, ref _prjConfig.DpSollIst.NfpMengen, nfpMengen, ae);
                 ApplyChangeNumberFormatParams(checkBoxDpSollIst.Text, ref _prjConfig.DpSollIst.NfpPreise, nfpPreise, ae);
             }
 
@@ -708,7 +708,7 @@ namespace AVAUI.Misc
                     _prgConfig.DefaultFontSettings.FMengeEinheit, ae);
                 ApplyChange(checkBoxKostenmengenauswertung.Text, ref _prjConfig.DpKostenmengenAuswertung.FPreis, _prgConfig.DefaultFontSettings.FPreis, ae);
 
-                ApplyChangeNumberFormatParams(checkBoxKostenmengenauswertung.Text, ref _prjConfig.DpKostenmengenAuswertung.NfpMengen, npfMngen, ae);
+                ApplyChangeNumberFormatParams(checkBoxKostenmengenauswertung.Text, ref _prjConfig.DpKostenmengenAuswertung.NfpMengen, nfpMengen, ae);
                 ApplyChangeNumberFormatParams(checkBoxKostenmengenauswertung.Text, ref _prjConfig.DpKostenmengenAuswertung.NfpPreise, nfpPreise, ae);
             }
 
@@ -744,7 +744,7 @@ namespace AVAUI.Misc
             NumberFormatParams newNfp, AvaError ae)
         {
             // The suffix depends on which of the dialog's two parameter sets was passed in.
-            // ApplyFonts passes the locals npfMngen and nfpPreise, which hold the same references
+            // ApplyFonts passes the locals nfpMengen and nfpPreise, which hold the same references
             // as _printMengen and _printPreise. The Mengen test comes first, so a set that matches
             // both gets " (Mengen)".
             if (newNfp == _printMengen)
