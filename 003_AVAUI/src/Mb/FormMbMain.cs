@@ -1295,10 +1295,10 @@ namespace AVAUI.Mb
 
 		private void menuEinstellungenOptionen_Click(object sender, EventArgs e)
 		{
-			var fche = new FormMbOptions(Dc);
-			fche.UpdateZeilenNumbering += FormOnUpdateLineNumbering;
-			fche.UpdateDataGridMain += FormOnUpdateDataGridMain;
-			fche.ShowDialog();
+			var formOptions = new FormMbOptions(Dc);
+			formOptions.UpdateZeilenNumbering += FormOnUpdateLineNumbering;
+			formOptions.UpdateDataGridMain += FormOnUpdateDataGridMain;
+			formOptions.ShowDialog();
 		}
 
 		private void menuHilfeInhalt_Click(object sender, EventArgs e)
