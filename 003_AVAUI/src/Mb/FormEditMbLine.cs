@@ -98,13 +98,13 @@ public partial class FormEditMbLine : AvaForm
 
     // This must be computed before Update overwrites _mblOrg. It is true only when one non-empty
     // variable name is replaced by another. Adding or clearing a name does not trigger it.
-    bool bReReference = _mbl.GetVar() != _mblOrg.GetVar() &&
+    bool reReferenceNeeded = _mbl.GetVar() != _mblOrg.GetVar() &&
                         !string.IsNullOrEmpty(_mbl.GetVar()) &&
                         !string.IsNullOrEmpty(_mblOrg.GetVar());
 
     _mblOrg.Update(_mbl);
 
-    if (bReReference)
+    if (reReferenceNeeded)
       _mb.ReReference(ae);
   }
 
