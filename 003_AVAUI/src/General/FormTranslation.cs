@@ -176,8 +176,8 @@ public class FormTranslation : AvaForm
 
         // The dialog receives every project position that shares this text index, not only the
         // selected one.
-        var hlp = new PositionCollection(Dc.Project.Positions.Where(lp => lp.TextIndex == currentPt.TextIndex).ToList());
-        new FormTranslationPosition(Dc, currentPt, comboBoxSprache.LangId, hlp, _currentTranslationData.ProjTranslations).ShowDialog();
+        var positionsWithText = new PositionCollection(Dc.Project.Positions.Where(lp => lp.TextIndex == currentPt.TextIndex).ToList());
+        new FormTranslationPosition(Dc, currentPt, comboBoxSprache.LangId, positionsWithText, _currentTranslationData.ProjTranslations).ShowDialog();
     }
 
     /// <summary>
