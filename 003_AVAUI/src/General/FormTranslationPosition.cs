@@ -246,8 +246,7 @@ namespace AVAUI.General
             buttonOkay.Focus();
             try
             {
-                var tempRseStr = devXEditorLangtextTranslation.Save();
-                _currentTranslation.Langtext = tempRseStr.LangtextInternal;
+                _currentTranslation.Langtext = devXEditorLangtextTranslation.Save().LangtextInternal;
             }
             catch (Exception ex)
             {
