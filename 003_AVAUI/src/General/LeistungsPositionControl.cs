@@ -484,7 +484,7 @@ namespace AVAUI.General
                 {
                     if (pos.Einheit.IsSet())
                     {
-                        var varTemp = pos.Variante;
+                        var previousVariante = pos.Variante;
                         pos.Variante = textBoxVar.Text;
                         avaErrorProvider.SetError(textBoxVar, Validator.CheckPosVarZz(pos));
                         // A failed check rolls the position back to its previous variant.
@@ -498,7 +498,7 @@ namespace AVAUI.General
                         {
                             FormIsCurrentlySet = true;
                             textBoxVar.Text = pos.Variante;
-                            pos.Variante = varTemp;
+                            pos.Variante = previousVariante;
                             FormIsCurrentlySet = false;
                         }
                     }
