@@ -68,7 +68,7 @@ namespace AVAUI.Spiegel
 
         public static SortedDictionary<string, PreisUmrechnungUiData> InitData(PositionCollection positions, Variantengruppe vg, LanbeVio.Config.Settings.SettingsMengenRounding mro)
         {
-            var ret = new SortedDictionary<string, PreisUmrechnungUiData>();
+            var data = new SortedDictionary<string, PreisUmrechnungUiData>();
             foreach (var pos in positions)
             {
                 var lp = pos as LeistungsPosition;
@@ -81,28 +81,28 @@ namespace AVAUI.Spiegel
                 // row and get a null quantity.
                 if ((lp.Typ == PosTyp.UngeteiltePosition || lp.Typ == PosTyp.Folgeposition) && !EinheitClass.IsSet(lp.Einheit))
                     continue;
-                var puui = new PreisUmrechnungUiData(lp, vg, mro);
+                var uiData = new PreisUmrechnungUiData(lp, vg, mro);
                 // Add throws on a duplicate PosIndex; the sorted dictionary orders rows by
                 // ordinal-insensitive string comparison of the index, not numerically.
-                ret.Add(lp.PosIndex, puui);
+                data.Add(lp.PosIndex, uiData);
             }
-            return ret;
+            return data;
         }
 
         public static SortedDictionary<string, PreisUmrechnungUiData> InitData(PositionstextCollection positions)
         {
-            var ret = new SortedDictionary<string, PreisUmrechnungUiData>();
+            var data = new SortedDictionary<string, PreisUmrechnungUiData>();
             foreach (var pt in positions)
             {
                 if (pt.Typ == PosTyp.Grundposition)
                     continue;
                 if ((pt.Typ == PosTyp.UngeteiltePosition || pt.Typ == PosTyp.Folgeposition) && !EinheitClass.IsSet(pt.GetEinheit()))
                     continue;
-                var puui = new PreisUmrechnungUiData(pt);
+                var uiData = new PreisUmrechnungUiData(pt);
                 // Same rule as above: a repeated TextIndex throws.
-                ret.Add(pt.TextIndex, puui);
+                data.Add(pt.TextIndex, uiData);
             }
-            return ret;
+            return data;
         }
     }
 }
