@@ -113,12 +113,12 @@ namespace AVAUI.Spiegel
         {
             SetDataGrid();
 
-            var cZs = _clv.GetCalculatedZusammenstellung(_currentVg);
-            textBoxCalcSumWithoutDiscount.DecimalValue = cZs.AngebotspreisNetto.Gesamtpreis;
-            textBoxCalcSumWithDiscount.DecimalValue = cZs.AngebotspreisNettoAfterEndDiscount.Gesamtpreis;
-            textBoxCalcTax.DecimalValue = cZs.TotalTaxSum.Gesamtpreis;
-            textBoxCalcSumWithTax.DecimalValue = cZs.AngebotspreisBrutto.Gesamtpreis;
-            textBoxCalcSumWithSkonto.DecimalValue = cZs.AngebotspreisBruttoAfterSkonto.Gesamtpreis;
+            var calcZusammenstellung = _clv.GetCalculatedZusammenstellung(_currentVg);
+            textBoxCalcSumWithoutDiscount.DecimalValue = calcZusammenstellung.AngebotspreisNetto.Gesamtpreis;
+            textBoxCalcSumWithDiscount.DecimalValue = calcZusammenstellung.AngebotspreisNettoAfterEndDiscount.Gesamtpreis;
+            textBoxCalcTax.DecimalValue = calcZusammenstellung.TotalTaxSum.Gesamtpreis;
+            textBoxCalcSumWithTax.DecimalValue = calcZusammenstellung.AngebotspreisBrutto.Gesamtpreis;
+            textBoxCalcSumWithSkonto.DecimalValue = calcZusammenstellung.AngebotspreisBruttoAfterSkonto.Gesamtpreis;
 
             textBoxSumWithoutDiscount.DecimalValue = _checkSumCol.GetValue(Kontrollpreis.SumType.TotalSumWithOutDiscount, null, _currentVg);
             textBoxSumWithDiscount.DecimalValue = _checkSumCol.GetValue(Kontrollpreis.SumType.TotalSumWithDiscount, null, _currentVg);
