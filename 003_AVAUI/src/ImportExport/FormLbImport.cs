@@ -402,8 +402,8 @@ public class FormLbImport : AvaForm
             var excelImporter = (LbExcelImporter)lbImporter;
             var result = Invoke(() =>
             {
-                var exImp = new FormLbExcelImport(Dc, ip, excelImporter.Eib, ae);
-                return exImp.ShowDialog(this);
+                var formExcelImport = new FormLbExcelImport(Dc, ip, excelImporter.Eib, ae);
+                return formExcelImport.ShowDialog(this);
             });
             if ((DialogResult)result != DialogResult.OK) return null;
         }
