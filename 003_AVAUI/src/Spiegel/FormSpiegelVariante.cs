@@ -96,15 +96,15 @@ namespace AVAUI.Spiegel
 
 			// Active flags are redone once per base Ulg. Entries with a type above Ulg that share
 			// a base Ulg are skipped after the first one.
-			var mapedLps = new List<string>();
+			var handledBaseUlgs = new List<string>();
 			var activeRowMap = dataGridView.CreateActiveRowIdMap();
 			foreach (var data in _currentDataSet.Values.Where(x => x.Typ > PosTyp.Ulg))
 			{
 				var baseUlg = _projectPositions[data.PosIndex].GetBasePosition(PosTyp.Ulg).PosIndex;
-				if (!mapedLps.Contains(baseUlg))
+				if (!handledBaseUlgs.Contains(baseUlg))
 				{
 					dataGridView.RedoActiveMap(data.PosIndex, data.AktivSpiegel ?? false, activeRowMap, false);
-					mapedLps.Add(baseUlg);
+					handledBaseUlgs.Add(baseUlg);
 				}
 			}
 
