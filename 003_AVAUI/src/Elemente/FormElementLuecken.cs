@@ -34,7 +34,7 @@ namespace AVAUI.Elemente
         private readonly AvaError _ae;
         private readonly LueckenTemplateCollection _ltColOrginal;
         private readonly LueckenTemplateCollection _ltCol;
-        private List<LueckenPosition> _lic;
+        private List<LueckenPosition> _lueckenPositions;
         private LueckenPosition? _currentPos;
         private LueckenFillInfo? _currentLueckenFillInfo;
         #endregion Fields
@@ -93,7 +93,7 @@ namespace AVAUI.Elemente
 
             // The blank list is built here, so SetForm must run after InitForm, as the Load
             // handler does.
-            _lic = LogicLuecken.InitLuecken(Dc, _positions);
+            _lueckenPositions = LogicLuecken.InitLuecken(Dc, _positions);
             InitDataGridViewProperties();
         }
 
@@ -117,7 +117,7 @@ namespace AVAUI.Elemente
         private void SetForm()
         {
             SetDataGridProperties();
-            lueckenSelector.SetControl(_lic, new PositionsLueckenDictionary());
+            lueckenSelector.SetControl(_lueckenPositions, new PositionsLueckenDictionary());
             lueckenSelector.SetPosition();
             SetRightPanel();
         }
