@@ -48,7 +48,7 @@ namespace AVAUI.Spiegel
         #endregion
 
 
-        public FormSpiegelPreiseingabe(DataControl dc, BieterSpiegel b, bool fromNew) : base(dc, "WsFormSpiegelPreiseingabe", "211", true)
+        public FormSpiegelPreiseingabe(DataControl dc, BieterSpiegel bieter, bool fromNew) : base(dc, "WsFormSpiegelPreiseingabe", "211", true)
         {
             InitializeComponent();
 
@@ -71,8 +71,8 @@ namespace AVAUI.Spiegel
             buttonCheckPreis.Text = buttonCheckPreis.AccessibleName = resources.GetString("buttonCheckPreisAction");
             toolTip.SetToolTip(buttonCheckPreis, buttonCheckPreis.AccessibleName);
 
-            _bieterOriginal = b;
-            _bieter = new BieterSpiegel(b);
+            _bieterOriginal = bieter;
+            _bieter = new BieterSpiegel(bieter);
             _fromNew = fromNew;
         }
         #region events
