@@ -482,12 +482,12 @@ namespace AVAUI.Preistabellen
 
         #region Loading ______________________________________________________________________________________________________________________________
 
-        private void ShowLoadingMode(string s)
+        private void ShowLoadingMode(string statusText)
         {
             toolStripProgressBar.Visible = true;
             toolStripProgressBar.Style = ProgressBarStyle.Marquee;
 
-            toolStripStatusLabel.Text = s;
+            toolStripStatusLabel.Text = statusText;
             toolStripStatusLabel.Visible = true;
 
             // User input is blocked while a load is running. HideLoadingMode enables the controls
