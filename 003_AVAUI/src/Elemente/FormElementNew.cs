@@ -394,12 +394,12 @@ public class FormElementNew : AvaForm
         }
     }
 
-    private static void SetRow(DataRow dr, ElementPropertyComponent iec)
+    private static void SetRow(DataRow dr, ElementPropertyComponent component)
     {
-        dr["Id"] = iec.Id;
-        dr["Name"] = iec.Name;
-        dr["Guid"] = iec.IfcGuid.ToIfcGuid();
-        dr["Wert"] = iec.Value;
+        dr["Id"] = component.Id;
+        dr["Name"] = component.Name;
+        dr["Guid"] = component.IfcGuid.ToIfcGuid();
+        dr["Wert"] = component.Value;
     }
 
     private void InitForm()
