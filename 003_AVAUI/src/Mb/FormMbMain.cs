@@ -1239,13 +1239,13 @@ namespace AVAUI.Mb
 
 		private void menuBearbeitenRemoveNotUsedPositions_Click(object sender, EventArgs e)
 		{
-			var emptyF = new FormMbRemoveEmptyPositions(false);
-			if (emptyF.ShowDialog() == DialogResult.Cancel)
+			var formRemoveEmpty = new FormMbRemoveEmptyPositions(false);
+			if (formRemoveEmpty.ShowDialog() == DialogResult.Cancel)
 			{
 				return;
 			}
 
-			var deleteCount = LogicMb.RemoveEmptyPositionsFromMb(_mbWork, emptyF.IsEmptyChecked, emptyF.IsDuplicatedChecked, emptyF.IsWithoutLinesChecked);
+			var deleteCount = LogicMb.RemoveEmptyPositionsFromMb(_mbWork, formRemoveEmpty.IsEmptyChecked, formRemoveEmpty.IsDuplicatedChecked, formRemoveEmpty.IsWithoutLinesChecked);
 			RefreshMb(Properties.Resources.FormMbMain_RemoveUnusedPositions, string.Format(Properties.Resources.FormMengenberechnungMain_ConfirmRemoveNotUsedPositions, deleteCount),
 				Properties.Resources.FormMbMain_QuantityCalculationUpdateError);
 		}
