@@ -244,8 +244,8 @@ public partial class FormPreistabellenReplaceLocalPreise : AvaForm
         var res = new List<SchaetzDatenPreisProjekt>();
         foreach (DataGridViewRow dgvr in dataGridView.Rows)
         {
-            object o = dgvr.Cells["Cb"].Value;
-            if (o is bool b && b)
+            object cellValue = dgvr.Cells["Cb"].Value;
+            if (cellValue is bool b && b)
             {
                 var index = dataGridView.GetIndex(dgvr.Index);
                 var sdpp = Dc.Project.ProjektSchaetzpreise[index] as SchaetzDatenPreisProjekt;
