@@ -62,22 +62,22 @@ namespace AVAAbrechnung.Reporting.MainReports
       {
         ReportDataMb reportDataMb = new ReportDataMb(_data, mbData, _data.DpProto);
         ((HeaderData)reportDataMb).InitLayout();
-        ReportAusmassblatt reportAusmassblatt2 = new ReportAusmassblatt(reportDataMb);
+        ReportAusmassblatt partReport = new ReportAusmassblatt(reportDataMb);
         // The margin switch is applied before InitializeReport, so the sub-report is laid out with
         // the swapped margins.
         if (_data.SwitchMargins)
         {
-          reportAusmassblatt2.Layout.SwitchHorizontalMargins();
+          partReport.Layout.SwitchHorizontalMargins();
         }
-        reportAusmassblatt2.InitializeReport();
-        reportAusmassblatt2.CreateDocument();
+        partReport.InitializeReport();
+        partReport.CreateDocument();
         // Only Page objects are moved into the result report. Any other entries in Pages are
         // skipped.
-        foreach (object page in reportAusmassblatt2.Pages)
+        foreach (object entry in partReport.Pages)
         {
-          if (page is Page page2)
+          if (entry is Page page)
           {
-            reportAusmassblatt.Pages.Add(page2);
+            reportAusmassblatt.Pages.Add(page);
           }
         }
       }
@@ -95,24 +95,24 @@ namespace AVAAbrechnung.Reporting.MainReports
       CurrentYPosition = 0;
       // The title sits below two standard lines and three vertical spacings. For example, a line
       // of 50 and a spacing of 10 give 2*50 + 3*10 = 130.
-      int num = ( 2 * this.Layout.HeightStandardLine ) + ( 3 * this.Layout.SpacingY );
+      int titleY = ( 2 * this.Layout.HeightStandardLine ) + ( 3 * this.Layout.SpacingY );
       // Both headlines use the same position, so if both flags are set the titles overlap.
       if (_layout.PrintHeadlineKollaudierung)
       {
-        XRLabel xRLabel = InitHeaderFooterLabelStatic(Resource.GetString("AmBl_TitleKollaudierungsliste", PrintResourceLanguage.First), new Point(0, num), this.Layout.WorkspaceWidth, TextAlignment.MiddleLeft);
-        this.PageHeader.Controls.Add(xRLabel);
+        XRLabel labelKollaudierung = InitHeaderFooterLabelStatic(Resource.GetString("AmBl_TitleKollaudierungsliste", PrintResourceLanguage.First), new Point(0, titleY), this.Layout.WorkspaceWidth, TextAlignment.MiddleLeft);
+        this.PageHeader.Controls.Add(labelKollaudierung);
       }
       if (_layout.PrintHeadlineSummenliste)
       {
-        XRLabel xRLabel2 = InitHeaderFooterLabelStatic(Resource.GetString("AmBl_TitleSummenliste", PrintResourceLanguage.First), new Point(0, num), this.Layout.WorkspaceWidth, TextAlignment.MiddleLeft);
-        this.PageHeader.Controls.Add(xRLabel2);
+        XRLabel labelSummenliste = InitHeaderFooterLabelStatic(Resource.GetString("AmBl_TitleSummenliste", PrintResourceLanguage.First), new Point(0, titleY), this.Layout.WorkspaceWidth, TextAlignment.MiddleLeft);
+        this.PageHeader.Controls.Add(labelSummenliste);
       }
     }
 
     protected override void AddContentToReportHeader(GroupHeaderBand ghb)
     {
-      XRLabel xRLabel = InitDynamicLabel("MbTitle", new Size(( (LayoutParams)this._layout ).WorkspaceWidth, ( (LayoutParams)this._layout ).HeightStandardLine), this._layout.FontInfoTitelsatz, TextAlignment.MiddleLeft);
-      ghb.Controls.Add(xRLabel);
+      XRLabel titleLabel = InitDynamicLabel("MbTitle", new Size(( (LayoutParams)this._layout ).WorkspaceWidth, ( (LayoutParams)this._layout ).HeightStandardLine), this._layout.FontInfoTitelsatz, TextAlignment.MiddleLeft);
+      ghb.Controls.Add(titleLabel);
     }
 
     protected override void AddContentToReportFooter(GroupFooterBand gfb)
@@ -124,18 +124,18 @@ namespace AVAAbrechnung.Reporting.MainReports
       //InitGesamtwert
       if (_layout.LengthPreis > 0)
       {
-        XRTable xRTable = InitTable(1, _layout.WorkspaceWidth);
-        XRTableRow xRTableRow = InitTableRow();
-        xRTable.Rows.Add(xRTableRow);
-        xRTableRow.Height = this._layout.HeightStandardLine * 2;
-        XRTableCell tableCellLabel = InitTableContentCellStatic(xRTableRow, this._layout.LengthSignatureCell, Resource.GetString("AmBl_Gesamtpreis", PrintResourceLanguage.First), TextAlignment.BottomLeft);
+        XRTable table = InitTable(1, _layout.WorkspaceWidth);
+        XRTableRow tableRow = InitTableRow();
+        table.Rows.Add(tableRow);
+        tableRow.Height = this._layout.HeightStandardLine * 2;
+        XRTableCell tableCellLabel = InitTableContentCellStatic(tableRow, this._layout.LengthSignatureCell, Resource.GetString("AmBl_Gesamtpreis", PrintResourceLanguage.First), TextAlignment.BottomLeft);
         // In PaddingInfo(9, 254), 254 is the DPI and 9 is the padding on every side at that DPI.
         tableCellLabel.Padding = new PaddingInfo(9, 254);
         // The table weights set the column share: 50/50 here, and four cells at 25 in the
         // signature row.
         tableCellLabel.Weight = 50;
         tableCellLabel.Borders = BorderSide.Bottom;
-        XRTableCell tableCellValueGesamtpreis = InitTableContentCell(xRTableRow, this._layout.LengthSignatureCell, "Gesamtpreis", TextAlignment.BottomRight);
+        XRTableCell tableCellValueGesamtpreis = InitTableContentCell(tableRow, this._layout.LengthSignatureCell, "Gesamtpreis", TextAlignment.BottomRight);
         tableCellValueGesamtpreis.Padding = new PaddingInfo(9, 254);
         tableCellValueGesamtpreis.Weight = 50;
         tableCellValueGesamtpreis.Borders = BorderSide.Bottom;
@@ -143,44 +143,44 @@ namespace AVAAbrechnung.Reporting.MainReports
         // so the bound value prints unchanged.
         tableCellValueGesamtpreis.BeforePrint += CellGpValueOnBeforePrint;
 
-        gfb.Controls.Add(xRTable);
+        gfb.Controls.Add(table);
 
-        CurrentYPosition += xRTableRow.Height;
+        CurrentYPosition += tableRow.Height;
       }
 
       //InitUnterschriftsfeld
       if (_layout.PrintSignatureLine)
       {
-        XRTable xRTable = InitTable(1, _layout.WorkspaceWidth);
+        XRTable table = InitTable(1, _layout.WorkspaceWidth);
         // The signature table is placed at CurrentYPosition, so it sits below the price row when
         // one was added.
-        xRTable.Top = CurrentYPosition;
-        xRTable.Borders = BorderSide.Left | BorderSide.Top | BorderSide.Right | BorderSide.Bottom;
-        XRTableRow xRTableRow = InitTableRow();
-        xRTable.Rows.Add(xRTableRow);
-        xRTableRow.Height = this._layout.HeightStandardLine * 4;
+        table.Top = CurrentYPosition;
+        table.Borders = BorderSide.Left | BorderSide.Top | BorderSide.Right | BorderSide.Bottom;
+        XRTableRow tableRow = InitTableRow();
+        table.Rows.Add(tableRow);
+        tableRow.Height = this._layout.HeightStandardLine * 4;
 
-        XRTableCell tableCellErfasst = InitTableContentCellStatic(xRTableRow, this._layout.LengthSignatureCell, Resource.GetString("AmBl_erstellt", PrintResourceLanguage.First), TextAlignment.BottomLeft);
+        XRTableCell tableCellErfasst = InitTableContentCellStatic(tableRow, this._layout.LengthSignatureCell, Resource.GetString("AmBl_erstellt", PrintResourceLanguage.First), TextAlignment.BottomLeft);
         tableCellErfasst.Padding = new PaddingInfo(9, 254);
         tableCellErfasst.Weight = 25;
         tableCellErfasst.Borders = BorderSide.Left | BorderSide.Bottom;
 
-        XRTableCell tableCellErfasstName = InitTableContentCellStatic(xRTableRow, this._layout.LengthSignatureCell, Resource.GetString("AmBl_Autragnehmer", PrintResourceLanguage.First), TextAlignment.BottomRight);
+        XRTableCell tableCellErfasstName = InitTableContentCellStatic(tableRow, this._layout.LengthSignatureCell, Resource.GetString("AmBl_Autragnehmer", PrintResourceLanguage.First), TextAlignment.BottomRight);
         tableCellErfasstName.Padding = new PaddingInfo(9, 254);
         tableCellErfasstName.Weight = 25;
         tableCellErfasstName.Borders = BorderSide.Right | BorderSide.Bottom;
 
-        XRTableCell tableCellGeprueft = InitTableContentCellStatic(xRTableRow, this._layout.LengthSignatureCell, Resource.GetString("AmBl_geprueft", PrintResourceLanguage.First), TextAlignment.BottomLeft);
+        XRTableCell tableCellGeprueft = InitTableContentCellStatic(tableRow, this._layout.LengthSignatureCell, Resource.GetString("AmBl_geprueft", PrintResourceLanguage.First), TextAlignment.BottomLeft);
         tableCellGeprueft.Padding = new PaddingInfo(9, 254);
         tableCellGeprueft.Weight = 25;
         tableCellGeprueft.Borders = BorderSide.Left | BorderSide.Bottom;
 
-        XRTableCell tableCellGeprueftName = InitTableContentCellStatic(xRTableRow, this._layout.LengthSignatureCell, Resource.GetString("AmBl_Autraggeber", PrintResourceLanguage.First), TextAlignment.BottomRight);
+        XRTableCell tableCellGeprueftName = InitTableContentCellStatic(tableRow, this._layout.LengthSignatureCell, Resource.GetString("AmBl_Autraggeber", PrintResourceLanguage.First), TextAlignment.BottomRight);
         tableCellGeprueftName.Padding = new PaddingInfo(9, 254);
         tableCellGeprueftName.Weight = 25;
         tableCellGeprueftName.Borders = BorderSide.Right | BorderSide.Bottom;
 
-        gfb.Controls.Add(xRTable);
+        gfb.Controls.Add(table);
       }
     }
 
