@@ -394,10 +394,10 @@ namespace AVAAbrechnung.Logics.Calculation
                 var ppc = new PreisPrintCollection();
                 if (pp.Parent is AbrePosition ap)
                 {
-                    var ppl1 = new PreisPrintLine(ppc.GetNextFreeNumber(1), "", "", 1, pp, pp, true, true);
+                    var unitPriceLine = new PreisPrintLine(ppc.GetNextFreeNumber(1), "", "", 1, pp, pp, true, true);
                     if (dp.PrintModePosPrice != RechnungPosPricePrintMode.AllowOnlyPreisUmrechnungen)
                     {
-                        ppc.Add(ppl1);
+                        ppc.Add(unitPriceLine);
                     }
                     MengeClass anz = new MengeClass();
                     if (ap.IstMenge != null)
@@ -411,11 +411,11 @@ namespace AVAAbrechnung.Logics.Calculation
                         }
                     }
                     var check = new PositionPreis(ap);
-                    foreach (Preisperiode pp2 in CdRe.Preisperioden)
+                    foreach (Preisperiode periode in CdRe.Preisperioden)
                     {
                         var orgPreis = new PositionPreis(pp);
                         decimal preisMenge = 0m;
-                        foreach (LeistungsZeitraum lz in pp2.ActiveLeistungszeitraeume)
+                        foreach (LeistungsZeitraum lz in periode.ActiveLeistungszeitraeume)
                         {
                             preisMenge += anz.GetSum(ap.Einheit, new MengenSelectParams
                                                                  {
@@ -429,7 +429,7 @@ namespace AVAAbrechnung.Logics.Calculation
                         {
                             if (dp.PrintModePosPrice != RechnungPosPricePrintMode.AllowOnlyPreisUmrechnungen)
                             {
-                                ppc.Add(new PreisPrintLine(ppc.GetNextFreeNumber(1), pp2.Index, resource.GetString("Umrechnungsprozente_PreisperiodeShort") + " " + pp2.Index, preisMenge, orgPreis, PreisClass.MultiplyPreis(orgPreis, preisMenge), false, true));
+                                ppc.Add(new PreisPrintLine(ppc.GetNextFreeNumber(1), periode.Index, resource.GetString("Umrechnungsprozente_PreisperiodeShort") + " " + periode.Index, preisMenge, orgPreis, PreisClass.MultiplyPreis(orgPreis, preisMenge), false, true));
                             }
                             check.AddPreis(PreisClass.MultiplyPreis(orgPreis, preisMenge));
                         }
@@ -444,7 +444,7 @@ namespace AVAAbrechnung.Logics.Calculation
                         if (dp.PrintModePosPrice == RechnungPosPricePrintMode.AllowPreisUmrechnungenOnly)
                         {
                             ppc.Clear();
-                            ppc.Add(ppl1);
+                            ppc.Add(unitPriceLine);
                         }
                         ppc.Add(new PreisPrintLine(ppc.GetNextFreeNumber(1), "", resource.GetString("Umrechnungsprozente_Gesamt"), anzPe, pp, check, false, true));
                     }
@@ -538,35 +538,35 @@ namespace AVAAbrechnung.Logics.Calculation
             }
             else if (dMode == UmrechnungDisplayMode.ShowPreisperiodenUR)
             {
-                var tmp = new SortedDictionary<string, PreisPrintLine[]>();
-                foreach (PreisPrintLine ppl2 in result)
+                var periodLines = new SortedDictionary<string, PreisPrintLine[]>();
+                foreach (PreisPrintLine line in result)
                 {
                     // Index 0 holds the period base sum and index 1 the adjustment of that period.
                     // Periods are grouped by the prefix, which is the price-period index.
-                    if (!tmp.ContainsKey(ppl2.Prefix))
+                    if (!periodLines.ContainsKey(line.Prefix))
                     {
-                        tmp.Add(ppl2.Prefix, new[] { new PreisPrintLine(), new PreisPrintLine() });
+                        periodLines.Add(line.Prefix, new[] { new PreisPrintLine(), new PreisPrintLine() });
                     }
-                    if (ppl2.IsSumLine)
+                    if (line.IsSumLine)
                     {
-                        tmp[ppl2.Prefix][0].Text = resource.GetString("Umrechnungsprozente_Preisperiode") + " " + ppl2.Prefix;
-                        tmp[ppl2.Prefix][0].Price.AddPreis(ppl2.Price);
+                        periodLines[line.Prefix][0].Text = resource.GetString("Umrechnungsprozente_Preisperiode") + " " + line.Prefix;
+                        periodLines[line.Prefix][0].Price.AddPreis(line.Price);
                     }
                     else
                     {
-                        if (string.IsNullOrEmpty(tmp[ppl2.Prefix][1].Text))
+                        if (string.IsNullOrEmpty(periodLines[line.Prefix][1].Text))
                         {
-                            tmp[ppl2.Prefix][1].Text = ppl2.Text;
+                            periodLines[line.Prefix][1].Text = line.Text;
                         }
-                        else if (ppl2.Text != tmp[ppl2.Prefix][1].Text)
+                        else if (line.Text != periodLines[line.Prefix][1].Text)
                         {
-                            tmp[ppl2.Prefix][1].Text = $"{resource.GetString("Umrechnungsprozente_Preisumrechnung")} {resource.GetString("Umrechnungsprozente_Preisperiode")} {ppl2.Prefix}";
+                            periodLines[line.Prefix][1].Text = $"{resource.GetString("Umrechnungsprozente_Preisumrechnung")} {resource.GetString("Umrechnungsprozente_Preisperiode")} {line.Prefix}";
                         }
-                        tmp[ppl2.Prefix][1].Price.AddPreis(ppl2.Price);
+                        periodLines[line.Prefix][1].Price.AddPreis(line.Price);
                     }
                 }
                 int lCount = 0;
-                foreach (KeyValuePair<string, PreisPrintLine[]> entry in tmp)
+                foreach (KeyValuePair<string, PreisPrintLine[]> entry in periodLines)
                 {
                     entry.Value[0].Id = lCount;
                     urPreis.Add(entry.Value[0]);
@@ -581,18 +581,18 @@ namespace AVAAbrechnung.Logics.Calculation
             }
             else if (dMode == UmrechnungDisplayMode.ShowMaxUR)
             {
-                foreach (PreisPrintLine ppl3 in result)
+                foreach (PreisPrintLine line in result)
                 {
-                    ppl3.Id += 1;
-                    if (ppl3.IsSumLine)
+                    line.Id += 1;
+                    if (line.IsSumLine)
                     {
-                        ppl3.Text = $"{resource.GetString("Umrechnungsprozente_Preisperiode")} {ppl3.Prefix} - {ppl3.Text}";
+                        line.Text = $"{resource.GetString("Umrechnungsprozente_Preisperiode")} {line.Prefix} - {line.Text}";
                     }
                     else
                     {
-                        ppl3.Text = resource.GetString("Umrechnungsprozente_Preisumrechnung") + " " + ppl3.Text;
+                        line.Text = resource.GetString("Umrechnungsprozente_Preisumrechnung") + " " + line.Text;
                     }
-                    urPreis.Add(ppl3);
+                    urPreis.Add(line);
                 }
             }
             return new Tuple<PreisPrintCollection, PositionPreis>(urPreis, posOrgPreis);
