@@ -587,9 +587,9 @@ public class CalcDataRechnung : CalcData
                     // invoices are added to its own amount.
                     if (addComponents)
                     {
-                        foreach (KeyValuePair<string, Rechnungsbetrag> item2 in ts.ZugeordneteBetraege)
+                        foreach (KeyValuePair<string, Rechnungsbetrag> assigned in ts.ZugeordneteBetraege)
                         {
-                            retval[additionalRechnung.Title].Add(item2.Value);
+                            retval[additionalRechnung.Title].Add(assigned.Value);
                         }
                     }
                     else
