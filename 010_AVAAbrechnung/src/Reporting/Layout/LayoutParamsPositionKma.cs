@@ -43,10 +43,10 @@ namespace AVAAbrechnung.Reporting.Layout
             {
                 // The keyword column gets what remains after price, quantity/unit and the three
                 // code columns, but never less than 50.
-                int num = base.LengthStichwort - LengthPreis - MengeEinheitLayout.WorkspaceWidth - LengthAz - LengthLz - LengthAkz;
-                if (num >= 50)
+                int stichwortLength = base.LengthStichwort - LengthPreis - MengeEinheitLayout.WorkspaceWidth - LengthAz - LengthLz - LengthAkz;
+                if (stichwortLength >= 50)
                 {
-                    return num;
+                    return stichwortLength;
                 }
                 return 50;
             }

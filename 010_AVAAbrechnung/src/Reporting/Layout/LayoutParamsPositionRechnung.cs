@@ -76,23 +76,23 @@ namespace AVAAbrechnung.Reporting.Layout
             {
                 // In compact layout the quantity/price header columns share the row with the
                 // keyword, so their width is also subtracted.
-                int num = WorkspaceWidth - LengthFullPosNumber - LengthLeistungsteil;
+                int stichwortLength = WorkspaceWidth - LengthFullPosNumber - LengthLeistungsteil;
                 if (CompactLayout)
                 {
-                    num = WorkspaceWidth - LengthFullPosNumber - LengthLeistungsteil - TitleMengePreisColumnHeader.WorkspaceWidth;
+                    stichwortLength = WorkspaceWidth - LengthFullPosNumber - LengthLeistungsteil - TitleMengePreisColumnHeader.WorkspaceWidth;
                 }
                 // The keyword column keeps at least 100 even if the columns beside it overflow.
-                if (num < 100)
+                if (stichwortLength < 100)
                 {
-                    num = 100;
+                    stichwortLength = 100;
                 }
                 // With two languages side by side each gets half, less one spacing; the minimum of
                 // 100 can thus shrink to 50 minus spacing.
                 if (PrintSecondLanguage && PrintSecondLanguageHorizontal)
                 {
-                    return num / 2 - SpacingX;
+                    return stichwortLength / 2 - SpacingX;
                 }
-                return num;
+                return stichwortLength;
             }
         }
 
