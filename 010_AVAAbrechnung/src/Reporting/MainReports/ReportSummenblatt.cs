@@ -622,27 +622,27 @@ namespace AVAAbrechnung.Reporting.MainReports
             table.BeginInit();
             if (headerLine != null)
             {
-                var row0 = this.InitTableRow(_layout.HeightPreisLine + 2 * _layout.SpacingY);
-                row0.CanShrink = false;
+                var headerRow = this.InitTableRow(_layout.HeightPreisLine + 2 * _layout.SpacingY);
+                headerRow.CanShrink = false;
 
                 // When a net column is shown, the caption column is narrowed by one price column
                 // and its spacing, so the total width stays the same.
-                row0.Cells.Add(InitTableCell("HeaderCaption", headerLine[0],
+                headerRow.Cells.Add(InitTableCell("HeaderCaption", headerLine[0],
                     (_layout.LengthCaption +
                      (valuesPre == null ? 0 : -_layout.LengthPriceLine - _layout.SpacingBetweenPriceLine)),
                     _layout.FontInfoBold,
                     TextAlignment.MiddleLeft));
-                row0.Cells.Add(InitTableCell("HeaderCurrency", headerLine[1], _layout.LengthCurrency + 2 * _layout.SpacingX,
+                headerRow.Cells.Add(InitTableCell("HeaderCurrency", headerLine[1], _layout.LengthCurrency + 2 * _layout.SpacingX,
                     _layout.FontInfoBold, TextAlignment.MiddleRight));
                 if (valuesPre != null)
                 {
-                    row0.Cells.Add(InitTableCell("HeaderValuePre", headerLine[2], _layout.LengthPriceLine + _layout.SpacingX,
+                    headerRow.Cells.Add(InitTableCell("HeaderValuePre", headerLine[2], _layout.LengthPriceLine + _layout.SpacingX,
                         _layout.FontInfoBold, TextAlignment.MiddleRight));
                 }
 
-                row0.Cells.Add(InitTableCell("HeaderValue", headerLine[3], _layout.LengthPriceLine + _layout.SpacingX,
+                headerRow.Cells.Add(InitTableCell("HeaderValue", headerLine[3], _layout.LengthPriceLine + _layout.SpacingX,
                     _layout.FontInfoBold, TextAlignment.MiddleRight));
-                table.Rows.Add(row0);
+                table.Rows.Add(headerRow);
             }
 
             for (int i = 0; i < caption.Count; i++)
