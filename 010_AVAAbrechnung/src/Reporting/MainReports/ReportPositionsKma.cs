@@ -20,13 +20,13 @@ namespace AVAAbrechnung.Reporting.MainReports
 {
     public sealed class ReportPositionsKma : ReportPositionsBase
     {
-        private PositionReportDataKma _it;
+        private PositionReportDataKma _data;
 
         private readonly LayoutParamsPositionKma _layout;
 
         public ReportPositionsKma(PositionReportDataKma data) : base(data)
         {
-            _it = data;
+            _data = data;
             // The report data's InitLayout builds a LayoutParamsPositionKma.
             _layout = (LayoutParamsPositionKma)Layout;
         }
@@ -57,7 +57,7 @@ namespace AVAAbrechnung.Reporting.MainReports
         private string GetKmSettingPrintString()
         {
             StringBuilder sbKmSettings = new StringBuilder();
-            KmaSettings ks = _it.Ks;
+            KmaSettings ks = _data.Ks;
             // First throws when SortRanks is empty, so at least one sort rank is required even
             // when SortByAmBl makes the rank irrelevant.
             KmSortRank rank = ks.SortRanks.First();
@@ -226,7 +226,7 @@ namespace AVAAbrechnung.Reporting.MainReports
 
                 var repSubMengeEinheit = new ReportMengeEinheit(AvaRp, Resource, Ae, _layout.MengeEinheitLayout)
                 {
-                    DataSource = _it.MengeEinheit.Values.ToList()
+                    DataSource = _data.MengeEinheit.Values.ToList()
                 };
                 repSubMengeEinheit.InitializeReport();
 
@@ -261,7 +261,7 @@ namespace AVAAbrechnung.Reporting.MainReports
                 // The label instance is reused for every row, so the font is set again on each
                 // print. Rows that are not PositionDataKma keep whatever font the previous row
                 // left behind.
-                if (_it.PositionsPrint[lvId] is PositionDataKma kmp)
+                if (_data.PositionsPrint[lvId] is PositionDataKma kmp)
                 {
                     if (kmp.IsSumLine)
                     {
@@ -285,7 +285,7 @@ namespace AVAAbrechnung.Reporting.MainReports
             // band height again.
             if (sender is SubBand detailReport)
             {
-                if (_it.PositionsPrint[lvId] is PositionDataKma kmp)
+                if (_data.PositionsPrint[lvId] is PositionDataKma kmp)
                 {
                     if (kmp.IsSumLine)
                     {
