@@ -264,7 +264,7 @@ public class PositionReportDataRechnung : PositionReportData
         static PositionCollection FilterPositionsWithMengen(PositionCollection positions,
             List<ICalcGroup> activeAzGroups, List<ICalcGroup> currentAzList)
         {
-            PositionCollection tmp = [];
+            PositionCollection withMengen = [];
 
             foreach (Position position in positions)
             {
@@ -291,13 +291,13 @@ public class PositionReportDataRechnung : PositionReportData
                         continue;
                 }
 
-                tmp.Add(abrePos);
+                withMengen.Add(abrePos);
             }
 
-            tmp.UpdateIndex();
+            withMengen.UpdateIndex();
             // Groups without actual quantities in the current evaluation periods are removed only
             // after the index has been rebuilt.
-            return LogicAbreProject.RemoveNoIstMengenGroupsFromPosCollection(tmp, currentAzList);
+            return LogicAbreProject.RemoveNoIstMengenGroupsFromPosCollection(withMengen, currentAzList);
         }
     }
 
