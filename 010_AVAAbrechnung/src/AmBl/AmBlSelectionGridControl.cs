@@ -241,7 +241,7 @@ namespace AVAAbrechnung.AmBl
 
         public AbreAmBlCollection GetSelectedAmBls(bool keepEmpty = true)
         {
-            var tmp = new AbreAmBlCollection();
+            var selected = new AbreAmBlCollection();
 
             foreach (DataGridViewRow row in dataGridView.Rows)
             {
@@ -253,13 +253,13 @@ namespace AVAAbrechnung.AmBl
                         var item = _abreAmBlCollection[key];
                         if (keepEmpty || item.AmBr.Count > 0)
                         {
-                            tmp.Add(_abreAmBlCollection[key]);
+                            selected.Add(_abreAmBlCollection[key]);
                         }
                     }
                 }
             }
 
-            return tmp;
+            return selected;
         }
 
         public void SetSelectedAmBls(AbreAmBlCollection amBlCol)
@@ -345,15 +345,15 @@ namespace AVAAbrechnung.AmBl
 
             dataGridView.DataTable.BeginLoadData();
 
-            foreach (AbreAmBl obj in _abreAmBlCollection.GetListBySortId())
+            foreach (AbreAmBl amBl in _abreAmBlCollection.GetListBySortId())
             {
                 // The && binds tighter than the ||, so the checkbox shows sheets of every period,
                 // including sheets without a period. Without a period restriction, every sheet is
                 // shown.
-                if (_currentAz == null || (obj.Az != null && obj.Az.Index == _currentAz.Index || checkBoxShowClosedAz.Checked))
+                if (_currentAz == null || (amBl.Az != null && amBl.Az.Index == _currentAz.Index || checkBoxShowClosedAz.Checked))
                 {
                     DataRow row = dataGridView.DataTable.NewRow();
-                    SetRow(row, obj);
+                    SetRow(row, amBl);
 
                     dataGridView.DataTable.Rows.Add(row);
                 }
