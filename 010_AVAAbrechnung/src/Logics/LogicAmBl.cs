@@ -229,7 +229,7 @@ public static class LogicAmBl
         // Variable errors are reported only in modes that evaluate original quantities. In the
         // other modes the same lines would be reported again through the current values, so they
         // stay silent.
-        var ae2 = mm == AusmassblattMengenMode.Original || mm == AusmassblattMengenMode.OriginalPlusCorrigiert ? ae : aeSilent;
+        var aeVariables = mm == AusmassblattMengenMode.Original || mm == AusmassblattMengenMode.OriginalPlusCorrigiert ? ae : aeSilent;
         // The line number keeps counting across all source sheets and across auxiliary and
         // measurement lines, so every line in the merge is unique.
         var lineNr = 1;
@@ -242,7 +242,7 @@ public static class LogicAmBl
 
             // Variables are prepared per sheet, because each sheet has its own auxiliary
             // calculations on top of the global ones of its period.
-            var (allVarsOriginal, allVarsCurrent, hbOriginal) = PrepareVariables(amBl, ae2);
+            var (allVarsOriginal, allVarsCurrent, hbOriginal) = PrepareVariables(amBl, aeVariables);
 
             var amBrOriginal = new AusmassBerechnung(MbType.Abrechnung, result) { IgnoreUpdatedValues = true };
             var amBrCurrent = new AusmassBerechnung(MbType.Abrechnung, result) { IgnoreUpdatedValues = false };
