@@ -464,9 +464,9 @@ namespace Baukoordination
                 var savePlan = _fhSiGe.CloseDirtyProject(ae);
                 if (savePlan == null)
                 {
-                    var ae2 = new AvaError(Resources.FormSiGe_ProjectSaveTitle);
-                    SaveProjectFile(ae2).GetAwaiter();
-                    ae2.ShowReportConfirmationInStatusOrError(Dc, statusLabel, Resources.FormSiGe_ProjectSaveSuccess, Resources.FormSiGe_ProjectSaveError);
+                    var aeSave = new AvaError(Resources.FormSiGe_ProjectSaveTitle);
+                    SaveProjectFile(aeSave).GetAwaiter();
+                    aeSave.ShowReportConfirmationInStatusOrError(Dc, statusLabel, Resources.FormSiGe_ProjectSaveSuccess, Resources.FormSiGe_ProjectSaveError);
                 }
                 else if (savePlan == false)
                 {

@@ -136,13 +136,13 @@ namespace Baukoordination
 
         // On the shared tab, sgIndex stays empty, so the lookup below always returns null.
         var col = GetCurrentPositionCol(itemSource);
-        var col2 = _data.BauteileUnited
+        var unitedCol = _data.BauteileUnited
             ? LogicSiGeItemProjekt.GetUnitedSiGeList(col)
             : col;
 
-        if (!string.IsNullOrEmpty(sgIndex) && col2.Contains(sgIndex))
+        if (!string.IsNullOrEmpty(sgIndex) && unitedCol.Contains(sgIndex))
         {
-          return col2[sgIndex];
+          return unitedCol[sgIndex];
         }
 
         return null;
