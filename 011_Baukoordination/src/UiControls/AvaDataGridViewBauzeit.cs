@@ -1026,11 +1026,11 @@ break;
             // Units are applied to a fixed base date so months and years become concrete day
             // counts. "+1m" yields 31 days, because January 2000 has 31 days, and "+1y" yields
             // 366, because 2000 is a leap year. The result does not follow the row's own dates.
-            DateTime dt0 = new(2000, 1, 1);
+            DateTime baseDate = new(2000, 1, 1);
             // For "-" the span is negative; years are applied before months before days.
-            DateTime dt2 = ops == "-" ? dt0.AddYears(-years).AddMonths(-months).AddDays(-days) :
-                                        dt0.AddYears(years).AddMonths(months).AddDays(days);
-            ts = dt2 - dt0;
+            DateTime shiftedDate = ops == "-" ? baseDate.AddYears(-years).AddMonths(-months).AddDays(-days) :
+                                        baseDate.AddYears(years).AddMonths(months).AddDays(days);
+            ts = shiftedDate - baseDate;
 
             return true;
         }
