@@ -49,11 +49,11 @@ namespace AVAAbrechnung.Print.Components
         {
             InitializeComponent();
 
-            ((Control)checkBoxRechnungRestriction).AccessibleName = UiText("RestrictionName");
+            checkBoxRechnungRestriction.AccessibleName = UiText("RestrictionName");
             // The tooltip is not in the components container, so it is disposed together with the
             // control through the Disposed handler.
             var restrictionTip = new ToolTip();
-            restrictionTip.SetToolTip((Control)checkBoxRechnungRestriction, UiText("RestrictionName"));
+            restrictionTip.SetToolTip(checkBoxRechnungRestriction, UiText("RestrictionName"));
 
             Disposed += (_, _) => restrictionTip.Dispose();
 

@@ -27,7 +27,7 @@ namespace AVAAbrechnung.Reporting.MainReports
     {
       _amBlData = amBlData;
       _data = mpd;
-      ((HeaderData)_data).InitLayout();
+      _data.InitLayout();
       _layout = (LayoutParamsMbProtokoll)_data.Layout;
     }
 
@@ -61,7 +61,7 @@ namespace AVAAbrechnung.Reporting.MainReports
       foreach (MblDataCollection mbData in mbDatColl)
       {
         ReportDataMb reportDataMb = new ReportDataMb(_data, mbData, _data.DpProto);
-        ((HeaderData)reportDataMb).InitLayout();
+        reportDataMb.InitLayout();
         ReportAusmassblatt partReport = new ReportAusmassblatt(reportDataMb);
         // The margin switch is applied before InitializeReport, so the sub-report is laid out with
         // the swapped margins.
@@ -111,7 +111,7 @@ namespace AVAAbrechnung.Reporting.MainReports
 
     protected override void AddContentToReportHeader(GroupHeaderBand ghb)
     {
-      XRLabel titleLabel = InitDynamicLabel("MbTitle", new Size(( (LayoutParams)this._layout ).WorkspaceWidth, ( (LayoutParams)this._layout ).HeightStandardLine), this._layout.FontInfoTitelsatz, TextAlignment.MiddleLeft);
+      XRLabel titleLabel = InitDynamicLabel("MbTitle", new Size(this._layout.WorkspaceWidth, this._layout.HeightStandardLine), this._layout.FontInfoTitelsatz, TextAlignment.MiddleLeft);
       ghb.Controls.Add(titleLabel);
     }
 
