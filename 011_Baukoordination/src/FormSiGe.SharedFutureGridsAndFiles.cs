@@ -45,9 +45,7 @@ namespace Baukoordination
                 return;
             }
 
-            var indexSelected = dataGridViewMassnahmenSiGe.SelectedIndex;
-
-            CallSiGeDetailsForm(indexSelected, ItemSource.Main, true, _formSiGeDetails is { IsInEditMode: true });
+            CallSiGeDetailsForm(dataGridViewMassnahmenSiGe.SelectedIndex, ItemSource.Main, true, _formSiGeDetails is { IsInEditMode: true });
         }
 
         #endregion
@@ -290,7 +288,7 @@ namespace Baukoordination
                 // selected position.
                 ProcessMoveCopy(targetPosition, _recentSelectedIndexes, _recentModeHotKey);
                 SetDataGridMassnahmenZukunft(true);
-                ((Control) dataGridViewMassnahmenZukunft).Focus();
+                dataGridViewMassnahmenZukunft.Focus();
             }
         }
 
@@ -301,9 +299,7 @@ namespace Baukoordination
                 return;
             }
 
-            var indexSelected = dataGridViewMassnahmenZukunft.SelectedIndex;
-
-            CallSiGeDetailsForm(indexSelected, ItemSource.Zukunft, true, _formSiGeDetails is { IsInEditMode: true });
+            CallSiGeDetailsForm(dataGridViewMassnahmenZukunft.SelectedIndex, ItemSource.Zukunft, true, _formSiGeDetails is { IsInEditMode: true });
         }
 
         #endregion

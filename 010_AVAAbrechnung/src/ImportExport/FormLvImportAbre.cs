@@ -553,8 +553,7 @@ namespace AVAAbrechnung.ImportExport
 				// current one.
 				Dc.Config = new ProjectConfig(_importParams.ImportLv && !_importParams.InsertInProject ? _lvImporter.PrjConfig : oldProjectConfig);
 
-				var success = CompleteImport(ae, ex, ref committed);
-				return success;
+				return CompleteImport(ae, ex, ref committed);
 			}
 			catch (Exception e)
 			{

@@ -139,8 +139,7 @@ public static class LogicRechnung
     {
         int i = GetAvailableAdditionalId(az, regie ? ReType.Regierechnung : ReType.Einzelrechnung);
 
-        Rechnung rechnung = regie ? new Regierechnung(i, az, srs) : new Einzelrechnung(i, az, srs);
-        return rechnung;
+        return regie ? new Regierechnung(i, az, srs) : new Einzelrechnung(i, az, srs);
     }
 
     /// <summary>

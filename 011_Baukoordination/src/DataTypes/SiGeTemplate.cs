@@ -68,8 +68,7 @@ namespace Baukoordination.DataTypes
                 if (string.IsNullOrEmpty(_cleanHash))
                     return false;
                 string curHash = GetHash();
-                bool retVal = _cleanHash != curHash;
-                return retVal;
+                return _cleanHash != curHash;
             }
             // Setting true stores a marker no real hash equals, so the template stays dirty until
             // saved or reset.
