@@ -126,16 +126,16 @@ public class ReadOldSiGe
                     // lines in the file therefore matters.
                     _stwL = parts[1];
                     newItem.Leistung.Stichwort = _stwL;
-                    List<string> p1 = parts[2].Split(new[] { "\n" }, StringSplitOptions.RemoveEmptyEntries).ToList();
-                    newItem.PrimaryDataList = SiGeSourceReferenceCollection.FromStringListOneEntry(p1, SiGeSourceReference.SourceType.Firma);
+                    List<string> firms = parts[2].Split(new[] { "\n" }, StringSplitOptions.RemoveEmptyEntries).ToList();
+                    newItem.PrimaryDataList = SiGeSourceReferenceCollection.FromStringListOneEntry(firms, SiGeSourceReference.SourceType.Firma);
                     break;
                 case SiGeType.Gefaehrdung:
                 case SiGeType.GefaehrdungGemeinsam:
                     _stwG = parts[1];
                     newItem.Leistung.Stichwort = _stwL;
                     newItem.Gefaehrdung.Stichwort = _stwG;
-                    List<string> p2 = parts[2].Split(new[] { "\n" }, StringSplitOptions.RemoveEmptyEntries).ToList();
-                    newItem.PrimaryDataList = SiGeSourceReferenceCollection.FromStringList(p2, SiGeSourceReference.SourceType.Gefahr);
+                    List<string> hazards = parts[2].Split(new[] { "\n" }, StringSplitOptions.RemoveEmptyEntries).ToList();
+                    newItem.PrimaryDataList = SiGeSourceReferenceCollection.FromStringList(hazards, SiGeSourceReference.SourceType.Gefahr);
                     break;
                 case SiGeType.Massnahme:
                 case SiGeType.MassnahmeGemeinsam:
@@ -143,8 +143,8 @@ public class ReadOldSiGe
                     newItem.Leistung.Stichwort = _stwL;
                     newItem.Gefaehrdung.Stichwort = _stwG;
                     newItem.Massnahme.Stichwort = _stwM;
-                    List<string> p3 = parts[2].Split(new[] { "\n" }, StringSplitOptions.RemoveEmptyEntries).ToList();
-                    newItem.PrimaryDataList = SiGeSourceReferenceCollection.FromStringList(p3, SiGeSourceReference.SourceType.Regulation);
+                    List<string> regulations = parts[2].Split(new[] { "\n" }, StringSplitOptions.RemoveEmptyEntries).ToList();
+                    newItem.PrimaryDataList = SiGeSourceReferenceCollection.FromStringList(regulations, SiGeSourceReference.SourceType.Regulation);
                     break;
                 case SiGeType.Leistungsbuch:
                     // Switches the book for all following lines until the next 'B' line. A failed
@@ -164,15 +164,15 @@ public class ReadOldSiGe
             newItem.IsGemImport = (sgType == SiGeType.LeistungGemeinsam ||
                                     sgType == SiGeType.GefaehrdungGemeinsam || 
                                     sgType == SiGeType.MassnahmeGemeinsam);
-            List<string> p = parts[3].Split(new[] { "\n" }, StringSplitOptions.RemoveEmptyEntries).ToList();
-            newItem.LvPosList = SiGePosReferenceCollection.FromStringList(_dc, _currentLb, p, _ae);
-            if (p.Count > 0 && newItem.LvPosList.Count == 0)
+            List<string> lvPositions = parts[3].Split(new[] { "\n" }, StringSplitOptions.RemoveEmptyEntries).ToList();
+            newItem.LvPosList = SiGePosReferenceCollection.FromStringList(_dc, _currentLb, lvPositions, _ae);
+            if (lvPositions.Count > 0 && newItem.LvPosList.Count == 0)
             {
-                _ae.OnErrorFile(_filePath, ErrorType.Warning, "{0} LV-Positionen bei {1} wurden ignoriert, da kein Leistungsbuch zugeordnet werden kann", p.Count, newItem.Text);
+                _ae.OnErrorFile(_filePath, ErrorType.Warning, "{0} LV-Positionen bei {1} wurden ignoriert, da kein Leistungsbuch zugeordnet werden kann", lvPositions.Count, newItem.Text);
             }
 
-            List<string> p5 = parts[4].Split(new[] { "\n" }, StringSplitOptions.RemoveEmptyEntries).ToList();
-            newItem.Unterlagen = SiGeSourceReferenceCollection.FromStringList(p5, SiGeSourceReference.SourceType.Attachment);
+            List<string> attachments = parts[4].Split(new[] { "\n" }, StringSplitOptions.RemoveEmptyEntries).ToList();
+            newItem.Unterlagen = SiGeSourceReferenceCollection.FromStringList(attachments, SiGeSourceReference.SourceType.Attachment);
             newItem.Hinweise = LanbeVio.AvaText.Global.PlaintextToInternal(parts[5].Replace("\n", "\r\n"));
             newItem.LText = LanbeVio.AvaText.Global.PlaintextToInternal(parts[8].Replace("\n", "\r\n"));
 
