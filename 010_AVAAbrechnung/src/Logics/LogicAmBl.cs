@@ -114,9 +114,9 @@ public static class LogicAmBl
                     newMbl = mbl.Copy();
                 }
 
-                var position1 = newMbl as MblAbrePosition;
+                var abrePosition = newMbl as MblAbrePosition;
                 // The copied position loses its TSR number and gets none in its new place.
-                position1?.SetTsrNumber(0);
+                abrePosition?.SetTsrNumber(0);
 
                 if(!mbTarget.CanInsertLine(newMbl.LType,targetLine))
                 {
@@ -264,11 +264,11 @@ public static class LogicAmBl
         //Hilfsberechnungen von AmBl kopieren
         foreach (var item in amBl.Hilfsberechnung)
         {
-            var hb2 = item.Copy();
-            hb2.LineNumber = lineNr;
-            if (hb2 is MblAbreHilfsberechnung hb2Abre)
-                hb2Abre.PrintStorage1 = amBl.Index;
-            result.Hilfsberechnung.InsertLine(hb2, lineNr);
+            var hbCopy = item.Copy();
+            hbCopy.LineNumber = lineNr;
+            if (hbCopy is MblAbreHilfsberechnung hbAbre)
+                hbAbre.PrintStorage1 = amBl.Index;
+            result.Hilfsberechnung.InsertLine(hbCopy, lineNr);
             lineNr++;
         }
         result.Hilfsberechnung.Title.PrintText = Properties.Resources.LogicAmBl_Hilfsberechnungen;
@@ -319,16 +319,16 @@ public static class LogicAmBl
             // lines of other sheets.
             if (item is MblAbreTitel || item is MblAbreZwischensumme) continue;
 
-            var line1 = item.Copy();
-            // line1 is the original line without correction, while line2 keeps its correction, so
+            var lineOriginal = item.Copy();
+            // lineOriginal is the original line without correction, while lineCurrent keeps its correction, so
             // the two calculations can differ.
-            line1.RemoveUpdatedLine();
-            line1.AmBlReference = amBl;
-            line1.AzReference = amBl.Az?.Index;
+            lineOriginal.RemoveUpdatedLine();
+            lineOriginal.AmBlReference = amBl;
+            lineOriginal.AzReference = amBl.Az?.Index;
 
-            var line2 = item.Copy();
-            line2.AmBlReference = amBl;
-            line2.AzReference = amBl.Az?.Index;
+            var lineCurrent = item.Copy();
+            lineCurrent.AmBlReference = amBl;
+            lineCurrent.AzReference = amBl.Az?.Index;
 
             var originOriginal = "";
             var originCurrent = "";
@@ -355,8 +355,8 @@ public static class LogicAmBl
 
             if (item is MblFormel)
             {
-                SetFormelOrigin(line1, pos, akz, lz);
-                SetFormelOrigin(line2, pos, akz, lz);
+                SetFormelOrigin(lineOriginal, pos, akz, lz);
+                SetFormelOrigin(lineCurrent, pos, akz, lz);
             }
 
             // GetUpdatedMbl returns the line itself when there is no correction, so inequality
@@ -366,30 +366,30 @@ public static class LogicAmBl
                 //Es gibt eine Korrektur
                 if (mm is AusmassblattMengenMode.Original or AusmassblattMengenMode.Updated)
                 {
-                    var mblUpdate = line2.GetUpdatedMbl();
-                    mblUpdate.AmBlReference = line2.AmBlReference;
-                    mblUpdate.AzReference = line2.AzReference;
+                    var mblUpdate = lineCurrent.GetUpdatedMbl();
+                    mblUpdate.AmBlReference = lineCurrent.AmBlReference;
+                    mblUpdate.AzReference = lineCurrent.AzReference;
                     SetFormelOrigin(mblUpdate, pos, akz, lz);
                     amBrCurrent.AddLine(mblUpdate, lineNr);
                     result.AmBr.AddMergeOriginInfo(originCurrent, amBl.AmBlNumber, mblUpdate.GetResult(false), false);
                 }
                 if (mm is AusmassblattMengenMode.Original or AusmassblattMengenMode.OriginalPlusCorrigiert)
                 {
-                    amBrOriginal.AddLine(line1, lineNr);
-                    result.AmBr.AddMergeOriginInfo(originOriginal, amBl.AmBlNumber, line1.GetResult(false), true);
+                    amBrOriginal.AddLine(lineOriginal, lineNr);
+                    result.AmBr.AddMergeOriginInfo(originOriginal, amBl.AmBlNumber, lineOriginal.GetResult(false), true);
                 }
             }
             else
             {
                 //keine Korrektur
-                amBrOriginal.AddLine(line1, lineNr);
-                result.AmBr.AddMergeOriginInfo(originOriginal, amBl.AmBlNumber, line1.GetResult(false), true);
+                amBrOriginal.AddLine(lineOriginal, lineNr);
+                result.AmBr.AddMergeOriginInfo(originOriginal, amBl.AmBlNumber, lineOriginal.GetResult(false), true);
 
                 // Without a correction the current variant is the line itself, but it is still
                 // added, so both calculations keep the same line numbers.
-                var updateMbl = line2.GetUpdatedMbl();
-                updateMbl.AmBlReference = line2.AmBlReference;
-                updateMbl.AzReference = line2.AzReference;
+                var updateMbl = lineCurrent.GetUpdatedMbl();
+                updateMbl.AmBlReference = lineCurrent.AmBlReference;
+                updateMbl.AzReference = lineCurrent.AzReference;
                 SetFormelOrigin(updateMbl, pos, akz, lz);
                 amBrCurrent.AddLine(updateMbl, lineNr);
                 result.AmBr.AddMergeOriginInfo(originCurrent, amBl.AmBlNumber, updateMbl.GetResult(false), false);
@@ -603,8 +603,8 @@ public static class LogicAmBl
                 ae.OnError(index, ErrorType.Error, "Für das Aufmaßblatt konnte keine freie Nummer festgelegt werden!");
                 continue;
             }
-            var amBl1 = new AbreAmBl(amBl, index, az) { AutoGenerated = false };
-            amBlCol.Add(amBl1);
+            var amBlCopy = new AbreAmBl(amBl, index, az) { AutoGenerated = false };
+            amBlCol.Add(amBlCopy);
             // Only the number of the last copied sheet is returned. It stays empty when nothing
             // was copied.
             res = index;
