@@ -714,12 +714,12 @@ public static class LogicAbreProject
 
 	public static PositionCollection RemoveNoIstMengenGroupsFromPosCollection(PositionCollection positions, List<ICalcGroup> activeCalcGroups)
 	{
-		var baseLgSet = positions.Where(pos => pos.Typ == PosTyp.Grundposition || pos.Typ == PosTyp.UngeteiltePosition).Select(pos => pos.PosIndex).ToList();
+		var baseGpSet = positions.Where(pos => pos.Typ == PosTyp.Grundposition || pos.Typ == PosTyp.UngeteiltePosition).Select(pos => pos.PosIndex).ToList();
 		var baseUuuUlgSet = positions.Where(pos => pos.Typ == PosTyp.UuuUlg).Select(pos => pos.PosIndex).ToList();
 		var baseUuUlgSet = positions.Where(pos => pos.Typ == PosTyp.UuUlg).Select(pos => pos.PosIndex).ToList();
 		var baseUUlgSet = positions.Where(pos => pos.Typ == PosTyp.UUlg).Select(pos => pos.PosIndex).ToList();
 		var baseUlgSet = positions.Where(pos => pos.Typ == PosTyp.Ulg).Select(pos => pos.PosIndex).ToList();
-		var baseLgSet2 = positions.Where(pos => pos.Typ == PosTyp.Lg).Select(pos => pos.PosIndex).ToList();
+		var baseLgSet = positions.Where(pos => pos.Typ == PosTyp.Lg).Select(pos => pos.PosIndex).ToList();
 		var baseOgSet = positions.Where(pos => pos.Typ == PosTyp.Og).Select(pos => pos.PosIndex).ToList();
 		var baseHgSet = positions.Where(pos => pos.Typ == PosTyp.Hg).Select(pos => pos.PosIndex).ToList();
 
@@ -743,12 +743,12 @@ public static class LogicAbreProject
 					// sets; what remains are groups to leave out.
 					baseHgSet.Remove(hg);
 					baseOgSet.Remove(og);
-					baseLgSet2.Remove(lg);
+					baseLgSet.Remove(lg);
 					baseUlgSet.Remove(ug);
 					baseUUlgSet.Remove(uug);
 					baseUuUlgSet.Remove(uuug);
 					baseUuuUlgSet.Remove(uuuug);
-					baseLgSet.Remove(gp);
+					baseGpSet.Remove(gp);
 				}
 			}
 		}
@@ -766,7 +766,7 @@ public static class LogicAbreProject
 			var gp = pos.GetBasePositionPosIndexString(PosTyp.Grundposition);
 
 			// A position is kept only when none of its parent levels is in a drop set.
-			if (baseLgSet != null && baseLgSet.Contains(gp))
+			if (baseGpSet != null && baseGpSet.Contains(gp))
 			{
 				continue;
 			}
@@ -791,7 +791,7 @@ public static class LogicAbreProject
 				continue;
 			}
 
-			if (baseLgSet2 != null && baseLgSet2.Contains(lg))
+			if (baseLgSet != null && baseLgSet.Contains(lg))
 			{
 				continue;
 			}
