@@ -17,17 +17,17 @@ namespace AVAAbrechnung.BkIndex
 	{
 		public static LeistungsteilTemplateCollection InitMappingFromLtCol(LanbeVio.DataTypes.Pos.Attributes.LeistungsteilCollection ltCol)
 		{
-			LeistungsteilTemplateCollection ltCol2 = new LeistungsteilTemplateCollection();
+			LeistungsteilTemplateCollection templates = new LeistungsteilTemplateCollection();
 			foreach (var lt in ltCol) {
-				LeistungsteilTemplate lt2 = new LeistungsteilTemplate() {
+				LeistungsteilTemplate template = new LeistungsteilTemplate() {
 					LtNumber = lt.Number,
 					LtName = lt.Bezeichnung,
 					BkiLohn = ToBkiMapping(lt, 0),
 					BkiSonstiges = ToBkiMapping(lt, 1),
 				};
-				ltCol2.Add(lt2);
+				templates.Add(template);
 			}
-			return ltCol2;
+			return templates;
 		}
 		private static LtBkiMapping ToBkiMapping(Leistungsteil lt, int pa)
 		{
@@ -210,26 +210,26 @@ namespace AVAAbrechnung.BkIndex
 						continue;
 				}
 				lt.Bezeichnung = ltTemplate.LtName;
-				var wk1 = lt.WarenkorbZ[0];
+				var wkLohn = lt.WarenkorbZ[0];
 				if (string.IsNullOrEmpty(ltTemplate.BkiLohn?.Bki)) {
 					// An empty mapping resets the share to no index with a factor of 1.
-					wk1.Type = WarenkorbTyp.Festpreise;
-					wk1.Bezeichnung = "";
-					wk1.Abminderung = 1;
+					wkLohn.Type = WarenkorbTyp.Festpreise;
+					wkLohn.Bezeichnung = "";
+					wkLohn.Abminderung = 1;
 				} else {
-					wk1.Type = WarenkorbTyp.Index;
-					wk1.Bezeichnung = ltTemplate.BkiLohn.Bki;
-					wk1.Abminderung = ltTemplate.BkiLohn.Abminderung;
+					wkLohn.Type = WarenkorbTyp.Index;
+					wkLohn.Bezeichnung = ltTemplate.BkiLohn.Bki;
+					wkLohn.Abminderung = ltTemplate.BkiLohn.Abminderung;
 				}
-				var wk2 = lt.WarenkorbZ[1];
+				var wkSonstiges = lt.WarenkorbZ[1];
 				if (string.IsNullOrEmpty(ltTemplate.BkiSonstiges?.Bki)) {
-					wk2.Type = WarenkorbTyp.Festpreise;
-					wk2.Bezeichnung = "";
-					wk2.Abminderung = 1;
+					wkSonstiges.Type = WarenkorbTyp.Festpreise;
+					wkSonstiges.Bezeichnung = "";
+					wkSonstiges.Abminderung = 1;
 				} else {
-					wk2.Type = WarenkorbTyp.Index;
-					wk2.Bezeichnung = ltTemplate.BkiSonstiges.Bki;
-					wk2.Abminderung = ltTemplate.BkiSonstiges.Abminderung;
+					wkSonstiges.Type = WarenkorbTyp.Index;
+					wkSonstiges.Bezeichnung = ltTemplate.BkiSonstiges.Bki;
+					wkSonstiges.Abminderung = ltTemplate.BkiSonstiges.Abminderung;
 				}
 			}
 		}

@@ -87,11 +87,11 @@ namespace AVAAbrechnung.BkIndex
                 // template's name, and the change is reported.
                 if (ltCol.Contains(lt.Index))
                 {
-                    Leistungsteil lt2 = ltCol[lt.Index];
-                    if (lt2.Bezeichnung != lt.Bezeichnung)
+                    Leistungsteil existing = ltCol[lt.Index];
+                    if (existing.Bezeichnung != lt.Bezeichnung)
                     {
-                        ae.OnError("LT importieren", ErrorType.Error, "Leistungsteil {0} '{1}' wurde auf '{2}' geändert!", lt2.Index, lt2.Bezeichnung, lt.Bezeichnung);
-                        lt2.Bezeichnung = lt.Bezeichnung;
+                        ae.OnError("LT importieren", ErrorType.Error, "Leistungsteil {0} '{1}' wurde auf '{2}' geändert!", existing.Index, existing.Bezeichnung, lt.Bezeichnung);
+                        existing.Bezeichnung = lt.Bezeichnung;
                     }
                 }
                 else
