@@ -72,9 +72,9 @@ namespace AVAAbrechnung.Logics.Validation
 
             // Marked auto-correctable whether or not an error was found. Only a non-empty error is
             // corrected, and only in Export mode.
-            ValidationError err0 = CheckLvKenndatenLvCode(aKd.LvCode, prefix);
-            err0.IsAutoCorrectable = true;
-            if (!err0.IsEmpty() && Mode == ValidatorMode.Export)
+            ValidationError errLvCode = CheckLvKenndatenLvCode(aKd.LvCode, prefix);
+            errLvCode.IsAutoCorrectable = true;
+            if (!errLvCode.IsEmpty() && Mode == ValidatorMode.Export)
             {
                 // Fallback chain: empty LV code takes the project's LV name, and an empty LV name
                 // becomes "LV" first. The project name object itself is changed too.
@@ -94,14 +94,14 @@ namespace AVAAbrechnung.Logics.Validation
                 }
 
                 // The original error is replaced by a message that names the value now in use.
-                err0 = new ValidationError($"LV - Code wurde auf {aKd.LvCode} gesetzt ", prefix, ErrorType.Information);
+                errLvCode = new ValidationError($"LV - Code wurde auf {aKd.LvCode} gesetzt ", prefix, ErrorType.Information);
             }
 
-            AppendError(ret, err0);
+            AppendError(ret, errLvCode);
 
-            ValidationError err = CheckLvKenndatenVorhaben(aKd.Vorhaben, prefix);
-            err.IsAutoCorrectable = true;
-            if (!err.IsEmpty() && Mode == ValidatorMode.Export)
+            ValidationError errVorhaben = CheckLvKenndatenVorhaben(aKd.Vorhaben, prefix);
+            errVorhaben.IsAutoCorrectable = true;
+            if (!errVorhaben.IsEmpty() && Mode == ValidatorMode.Export)
             {
                 // Same chain as the LV code: Vorhaben falls back to the project name, and an empty
                 // project name is set to "Projekt" first.
@@ -118,14 +118,14 @@ namespace AVAAbrechnung.Logics.Validation
                     aKd.Vorhaben = aKd.Vorhaben[..60];
                 }
 
-                err = new ValidationError($"Vorhaben wurde auf {aKd.Vorhaben} gesetzt ", prefix, ErrorType.Information);
+                errVorhaben = new ValidationError($"Vorhaben wurde auf {aKd.Vorhaben} gesetzt ", prefix, ErrorType.Information);
             }
 
-            AppendError(ret, err);
+            AppendError(ret, errVorhaben);
 
-            ValidationError err2 = CheckLvKenndatenBezeichnung(aKd.AuftragsKenndaten.LvBezeichnung, prefix);
-            err2.IsAutoCorrectable = true;
-            if (!err2.IsEmpty() && Mode == ValidatorMode.Export)
+            ValidationError errBezeichnung = CheckLvKenndatenBezeichnung(aKd.AuftragsKenndaten.LvBezeichnung, prefix);
+            errBezeichnung.IsAutoCorrectable = true;
+            if (!errBezeichnung.IsEmpty() && Mode == ValidatorMode.Export)
             {
                 // The LV name may already have been set to "LV" by the LV code step above. Both
                 // fields then share the same fallback.
@@ -142,34 +142,34 @@ namespace AVAAbrechnung.Logics.Validation
                     aKd.AuftragsKenndaten.LvBezeichnung = aKd.AuftragsKenndaten.LvBezeichnung[..60];
                 }
 
-                err2 = new ValidationError($"LV - Bezeichnung wurde auf {aKd.AuftragsKenndaten.LvBezeichnung} gesetzt ", prefix, ErrorType.Information);
+                errBezeichnung = new ValidationError($"LV - Bezeichnung wurde auf {aKd.AuftragsKenndaten.LvBezeichnung} gesetzt ", prefix, ErrorType.Information);
             }
-            AppendError(ret, err2);
+            AppendError(ret, errBezeichnung);
 
-            ValidationError err3 = CheckAuftraggeber(aKd.AuftraggeberFirma, aKd.AuftraggeberPerson, prefix);
-            err3.IsAutoCorrectable = true;
-            if (!err3.IsEmpty() && Mode == ValidatorMode.Export)
+            ValidationError errAuftraggeber = CheckAuftraggeber(aKd.AuftraggeberFirma, aKd.AuftraggeberPerson, prefix);
+            errAuftraggeber.IsAutoCorrectable = true;
+            if (!errAuftraggeber.IsEmpty() && Mode == ValidatorMode.Export)
             {
                 // Only the company name is filled in; the contact person stays as it is. The
                 // contact checks below then see the changed company.
                 aKd.AuftraggeberFirma.FirmenName = "Keine Angabe";
 
-                err3 = new ValidationError($"LV - Auftraggeber Firma wurde auf {aKd.AuftraggeberFirma.FirmenName} gesetzt ", prefix, ErrorType.Information);
+                errAuftraggeber = new ValidationError($"LV - Auftraggeber Firma wurde auf {aKd.AuftraggeberFirma.FirmenName} gesetzt ", prefix, ErrorType.Information);
             }
 
-            AppendError(ret, err3);
+            AppendError(ret, errAuftraggeber);
 
-            ValidationError err4 = CheckAuftragnehmer(aKd.AuftragnehmerFirma, aKd.AuftragnehmerPerson, prefix);
-            err4.IsAutoCorrectable = true;
-            if (!err4.IsEmpty() && Mode == ValidatorMode.Export)
+            ValidationError errAuftragnehmer = CheckAuftragnehmer(aKd.AuftragnehmerFirma, aKd.AuftragnehmerPerson, prefix);
+            errAuftragnehmer.IsAutoCorrectable = true;
+            if (!errAuftragnehmer.IsEmpty() && Mode == ValidatorMode.Export)
             {
                 aKd.AuftragnehmerFirma.FirmenName = "Keine Angabe";
 
-                err4 = new ValidationError($"LV - Auftragnehmer Firma wurde auf {aKd.AuftragnehmerFirma.FirmenName} gesetzt ", prefix, ErrorType.Information);
+                errAuftragnehmer = new ValidationError($"LV - Auftragnehmer Firma wurde auf {aKd.AuftragnehmerFirma.FirmenName} gesetzt ", prefix, ErrorType.Information);
             }
 
 
-            AppendError(ret, err4);
+            AppendError(ret, errAuftragnehmer);
 
             AppendErrors(ret, CheckKontaktFirma(aKd.AuftraggeberFirma, "LV - Auftraggeber Firma : "));
             AppendErrors(ret, CheckKontaktPerson(aKd.AuftraggeberPerson, "LV - Auftraggeber Person : "));
@@ -185,14 +185,14 @@ namespace AVAAbrechnung.Logics.Validation
 
             // The order code is checked as mandatory. In Export mode any fault is answered by
             // setting it to "-".
-            ValidationError err5 = CheckAuftragscode(aKd.AuftragCode, true, "");
-            err5.IsAutoCorrectable = true;
-            if (!err5.IsEmpty() && Mode == ValidatorMode.Export)
+            ValidationError errAuftragscode = CheckAuftragscode(aKd.AuftragCode, true, "");
+            errAuftragscode.IsAutoCorrectable = true;
+            if (!errAuftragscode.IsEmpty() && Mode == ValidatorMode.Export)
             {
                 aKd.AuftragCode = "-";
-                err5 = new ValidationError("Auftragscode wurde auf - gesetzt", prefix, ErrorType.Information);
+                errAuftragscode = new ValidationError("Auftragscode wurde auf - gesetzt", prefix, ErrorType.Information);
             }
-            AppendError(ret, err5);
+            AppendError(ret, errAuftragscode);
             return ret;
         }
 
