@@ -1682,7 +1682,7 @@ public class AmBlControl : AvaUserControl
 				if (mbl != null)
 				{
 					var ausmassberechnung = GetCurrentAusmassberechnung(lineId);
-					var amBl2 = GetCurrentAmBl(lineId);
+					var amBl = GetCurrentAmBl(lineId);
 
 					if (mbl.Correction.Type == MblCorrection.LineType.Correction)
 					{
@@ -1726,12 +1726,12 @@ public class AmBlControl : AvaUserControl
 							}
 						}
 					}
-					else if (amBl2.EditMode == AmBlEditMode.Input)
+					else if (amBl.EditMode == AmBlEditMode.Input)
 					{
 						// remove mb in input-mode:
 						ausmassberechnung.Remove(mbl);
 					}
-					else if (amBl2.EditMode == AmBlEditMode.Validation)
+					else if (amBl.EditMode == AmBlEditMode.Validation)
 					{
 						// In validation mode removal is delegated, and the line stays when
 						// RemoveLineItemInValidationMode returns false.
