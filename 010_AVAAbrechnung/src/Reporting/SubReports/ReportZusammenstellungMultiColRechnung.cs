@@ -122,11 +122,11 @@ public class ReportZusammenstellungMultiColRechnung : ReportZusammenstellungMult
             return;
         }
 
-        var data2 = data.UmrechnungsprozenteMulti;
+        var percentages = data.UmrechnungsprozenteMulti;
 
         if (sender is XRSubreport subReport)
         {
-            ((ReportMultiColumnContent)subReport.ReportSource).AssignDataSource(data2, false);
+            ((ReportMultiColumnContent)subReport.ReportSource).AssignDataSource(percentages, false);
         }
     }
 
@@ -144,11 +144,11 @@ public class ReportZusammenstellungMultiColRechnung : ReportZusammenstellungMult
             return;
         }
 
-        var data2 = data.UmrechnungsprozenteOriginalMulti;
+        var originalPercentages = data.UmrechnungsprozenteOriginalMulti;
 
         if (sender is XRSubreport subReport)
         {
-            ((ReportMultiColumnContent)subReport.ReportSource).AssignDataSource(data2, false);
+            ((ReportMultiColumnContent)subReport.ReportSource).AssignDataSource(originalPercentages, false);
         }
     }
 
@@ -163,16 +163,16 @@ public class ReportZusammenstellungMultiColRechnung : ReportZusammenstellungMult
             return;
         }
 
-        var data2 = new List<string>();
+        var currencies = new List<string>();
 
         // Repeats the currency once per data row of the first percentage entry so each row gets
         // its own currency label.
         for (var i = 0; i < data.UmrechnungsprozenteMulti.First().Data.Count; i++)
         {
-            data2.Add(data.Currency);
+            currencies.Add(data.Currency);
         }
 
-        ((ReportStringList)((XRSubreport)sender!).ReportSource).AssignDataSource(data2, false);
+        ((ReportStringList)((XRSubreport)sender!).ReportSource).AssignDataSource(currencies, false);
     }
 
     private void SubReportTitleOnBeforePrint(object? sender, CancelEventArgs e)
@@ -184,8 +184,8 @@ public class ReportZusammenstellungMultiColRechnung : ReportZusammenstellungMult
             return;
         }
 
-        var data2 = data.RowHeaderMultiPre;
+        var rowHeaders = data.RowHeaderMultiPre;
             
-        ((ReportStringList)((XRSubreport)sender!).ReportSource).AssignDataSource(data2, false);
+        ((ReportStringList)((XRSubreport)sender!).ReportSource).AssignDataSource(rowHeaders, false);
     }
 }
