@@ -313,14 +313,14 @@ public class FileHandlerSiGe(LanbeVio.DataControl dc, DataTypes.SiGeClass data)
                                 item.Leistung.Stichwort, "", "", "");
                             if (data.ProjectItems.Contains(index))
                             {
-                                var itemNew2 = DataTypes.SiGeItemProjekt.Copy(data.ProjectItems[index]);
-                                itemNew2.Id = idCounter;
-                                itemNew2.Bauteil = bauteil;
+                                var parentCopy = DataTypes.SiGeItemProjekt.Copy(data.ProjectItems[index]);
+                                parentCopy.Id = idCounter;
+                                parentCopy.Bauteil = bauteil;
                                 // A parent row already copied for this section by an earlier item
                                 // is skipped, so each parent appears once per section.
-                                if (!data.ProjectItems.Contains(itemNew2.Index))
+                                if (!data.ProjectItems.Contains(parentCopy.Index))
                                 {
-                                    data.ProjectItems.Add(itemNew2);
+                                    data.ProjectItems.Add(parentCopy);
                                     idCounter++;
                                 }
                             }
@@ -329,12 +329,12 @@ public class FileHandlerSiGe(LanbeVio.DataControl dc, DataTypes.SiGeClass data)
                                 item.Gefaehrdung.Stichwort, "", "");
                             if (data.ProjectItems.Contains(index))
                             {
-                                var itemNew2 = DataTypes.SiGeItemProjekt.Copy(data.ProjectItems[index]);
-                                itemNew2.Id = idCounter;
-                                itemNew2.Bauteil = bauteil;
-                                if (!data.ProjectItems.Contains(itemNew2.Index))
+                                var parentCopy = DataTypes.SiGeItemProjekt.Copy(data.ProjectItems[index]);
+                                parentCopy.Id = idCounter;
+                                parentCopy.Bauteil = bauteil;
+                                if (!data.ProjectItems.Contains(parentCopy.Index))
                                 {
-                                    data.ProjectItems.Add(itemNew2);
+                                    data.ProjectItems.Add(parentCopy);
                                     idCounter++;
                                 }
                             }
@@ -356,8 +356,8 @@ public class FileHandlerSiGe(LanbeVio.DataControl dc, DataTypes.SiGeClass data)
 
             // The future-use items of a legacy project sit in a sibling file with the same name
             // and the .sgz extension.
-            var filePathSt12 = Path.ChangeExtension(filePath, ".sgz");
-            data.ProjectItemsFuture = LoadOldSiGeFile(dc, filePathSt12, false, defLb, out _, ae).ToProjectCollection();
+            var filePathFuture = Path.ChangeExtension(filePath, ".sgz");
+            data.ProjectItemsFuture = LoadOldSiGeFile(dc, filePathFuture, false, defLb, out _, ae).ToProjectCollection();
         }
 
         if (!ae.IsSuccessful()) return;
