@@ -78,7 +78,7 @@ public static class ReportDataCreatorSiGe
         var ppHwtxt = new LanbeVio.AvaText.DevX.ParseParamsDevX(dp, dp.FHinweis, new LanbeVio.Logics.Parser.IRefItem("SiGe-Ausdruck"), ae);
 
         int lfdNr = 1;
-        int posNr22 = 1;
+        int leistungNr = 1;
         int ulgCounter = 0;
 
         SiGePosDataInit sgd = new(dc, rtfServer, ppLtxt, ppHwtxt, dp, ar, ae);
@@ -95,7 +95,7 @@ public static class ReportDataCreatorSiGe
                 {
                     lfdNr = 1;
                     ulgCounter = 0;
-                    posNr22 = 1;
+                    leistungNr = 1;
                 }
 
                 // Id is the row's index in data, which is what the lookup data[tmpData.ParentId]
@@ -133,10 +133,10 @@ public static class ReportDataCreatorSiGe
                 else
                 {
                     if (tmpData.ContentType == ContentType.Leistung)
-                        tmpData.LfdNr = posNr22.ToString("00");
+                        tmpData.LfdNr = leistungNr.ToString("00");
                     // The counter advances for every row, not only trades, so trade numbers may
                     // skip values.
-                    posNr22++;
+                    leistungNr++;
                 }
 
                 tmpData.Level = sgd.Sip.Level;

@@ -97,11 +97,11 @@ namespace Baukoordination.Reporting
                                 int i = 2;
                                 foreach (SiGeZeit zeit in ods.Zeiten)
                                 {
-                                    List<TextContent> cols2 = new List<TextContent>();
+                                    List<TextContent> zeitCols = new List<TextContent>();
                                     LayoutSection.ColumnInfo.Add(new List<SectionColumnInfo>());
-                                    cols2.Add(new TextContent(zeit.Bauteil));
-                                    cols2.Add(new TextContent(zeit.Start));
-                                    cols2.Add(new TextContent(zeit.Ende));
+                                    zeitCols.Add(new TextContent(zeit.Bauteil));
+                                    zeitCols.Add(new TextContent(zeit.Start));
+                                    zeitCols.Add(new TextContent(zeit.Ende));
                                     LayoutSection.ColumnInfo[i].AddRange(new[]
                                     { 
                                         new SectionColumnInfo(layout.LengthTimeTableTitle),
@@ -110,16 +110,16 @@ namespace Baukoordination.Reporting
                                     });
                                     if (layout.LengthTimeTableDays > 0)
                                     {
-                                        cols2.Add(new TextContent(zeit.Tage));
+                                        zeitCols.Add(new TextContent(zeit.Tage));
                                         LayoutSection.ColumnInfo[i].Add(new SectionColumnInfo(layout.LengthTimeTableDays));
                                     }
 
                                     if (layout.LengthTimeTableComment > 0)
                                     {
-                                        cols2.Add(new TextContent(zeit.Anmerkung));
+                                        zeitCols.Add(new TextContent(zeit.Anmerkung));
                                         LayoutSection.ColumnInfo[i].Add(new SectionColumnInfo(layout.LengthTimeTableComment));
                                     }
-                                    sectionData.ColumnContent.Add(cols2);
+                                    sectionData.ColumnContent.Add(zeitCols);
                                     i += 1;
                                 }
                             }
