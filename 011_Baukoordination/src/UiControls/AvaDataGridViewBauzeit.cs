@@ -687,12 +687,12 @@ namespace Baukoordination.UiControls
                     return;
                 }
                 // MinValue means no date was given; the segment's existing start is then kept.
-                AvaDateTimeDateView newDate2 = dt > DateTime.MinValue ? new AvaDateTimeDateView(dt) : new AvaDateTimeDateView();
-                if (!newDate2.IsValid() && this._currentData.BauzeitData.TryGetValue(bauzeitId, out BauzeitDataAppointment? ap))
+                AvaDateTimeDateView newDate = dt > DateTime.MinValue ? new AvaDateTimeDateView(dt) : new AvaDateTimeDateView();
+                if (!newDate.IsValid() && this._currentData.BauzeitData.TryGetValue(bauzeitId, out BauzeitDataAppointment? ap))
                 {
-                    newDate2 = ap.StartDate;
+                    newDate = ap.StartDate;
                 }
-                if (newDate2.IsValid())
+                if (newDate.IsValid())
                 {
                     // Typing a start into a row without a segment creates one.
                     if (!this._currentData.BauzeitData.ContainsKey(bauzeitId))
@@ -715,11 +715,11 @@ namespace Baukoordination.UiControls
                         }
                         else
                         {
-                            TimeSpan diff = newDate2.ToDateTime() - currAp.StartDate.ToDateTime();
+                            TimeSpan diff = newDate.ToDateTime() - currAp.StartDate.ToDateTime();
                             currAp.EndDate = new AvaDateTimeDateView(currAp.EndDate.ToDateTime().Add(diff));
                         }
                     }
-                    currAp.StartDate = newDate2;
+                    currAp.StartDate = newDate;
                 }
             }
             catch (Exception) { }
@@ -743,12 +743,12 @@ namespace Baukoordination.UiControls
                     }
                     return;
                 }
-                AvaDateTimeDateView newDate2 = dt > DateTime.MinValue ? new AvaDateTimeDateView(dt) : new AvaDateTimeDateView();
-                if (!newDate2.IsValid() && this._currentData.BauzeitData.TryGetValue(bauzeitId, out BauzeitDataAppointment? ap))
+                AvaDateTimeDateView newDate = dt > DateTime.MinValue ? new AvaDateTimeDateView(dt) : new AvaDateTimeDateView();
+                if (!newDate.IsValid() && this._currentData.BauzeitData.TryGetValue(bauzeitId, out BauzeitDataAppointment? ap))
                 {
-                    newDate2 = ap.EndDate;
+                    newDate = ap.EndDate;
                 }
-                if (newDate2.IsValid())
+                if (newDate.IsValid())
                 {
                     if (!this._currentData.BauzeitData.ContainsKey(bauzeitId))
                     {
@@ -769,11 +769,11 @@ namespace Baukoordination.UiControls
                         {
                             // Moving the end shifts the start by the same amount, so the duration
                             // is kept.
-                            TimeSpan diff = newDate2.ToDateTime() - currAp.EndDate.ToDateTime();
+                            TimeSpan diff = newDate.ToDateTime() - currAp.EndDate.ToDateTime();
                             currAp.StartDate = new AvaDateTimeDateView(currAp.StartDate.ToDateTime().Add(diff));
                         }
                     }
-                    currAp.EndDate = newDate2;
+                    currAp.EndDate = newDate;
                 }
             }
             catch (Exception) { }
