@@ -299,11 +299,11 @@ namespace AVAAbrechnung.Reporting.MainReports
                         // half a spacing from the top, the second one spacing above the bottom.
                         if (_layout.PrintPositionen)
                         {
-                            XRLine lineRow = AvaReport.InitSolidLine(_layout.SpacingY / 2, Layout.WorkspaceWidth);
-                            detailReport.Controls.Add(lineRow);
+                            XRLine lineTop = AvaReport.InitSolidLine(_layout.SpacingY / 2, Layout.WorkspaceWidth);
+                            detailReport.Controls.Add(lineTop);
 
-                            XRLine lineRow2 = AvaReport.InitSolidLine(detailReport.Height - _layout.SpacingY, Layout.WorkspaceWidth);
-                            detailReport.Controls.Add(lineRow2);
+                            XRLine lineBottom = AvaReport.InitSolidLine(detailReport.Height - _layout.SpacingY, Layout.WorkspaceWidth);
+                            detailReport.Controls.Add(lineBottom);
                         }
                         
                     }

@@ -233,14 +233,14 @@ public class ReportRechnung: ReportPositionsBase
             // appears twice. Here it is only placed in row 3 when row 4 is absent.
             if (_layout.AbreHeader.PrintRechnungskommentar && !_layout.AbreHeader.PrintHeaderRow4)
             {
-                XRRichText rticKommentarAngebot2 = InitRichTextBox("Rechnungskommentar",
+                XRRichText rticKommentar = InitRichTextBox("Rechnungskommentar",
                                                                    RichTextContent.RtfContent,
                                                                    new Point(0, 0),
                                                                    new Size(_layout.AbreHeader.LengthH3Fill,
                                                                             _layout.HeightStandardLine),
                                                                    _layout.AbreHeader.FontInfoRechnungskommentar,
                                                                    false);
-                kopfZeile3_1.Controls.Add(rticKommentarAngebot2);
+                kopfZeile3_1.Controls.Add(rticKommentar);
 
                 // Once the comment is present, the row, its cell and the whole table must be
                 // allowed to grow. Otherwise longer RTF text would be cut off at one standard
@@ -268,7 +268,7 @@ public class ReportRechnung: ReportPositionsBase
 
             if (_layout.AbreHeader.PrintRechnungskommentar)
             {
-                XRRichText rticKommentarAngebot2 = InitRichTextBox("Rechnungskommentar",
+                XRRichText rticKommentar = InitRichTextBox("Rechnungskommentar",
                                                                    RichTextContent.RtfContent,
                                                                    new Point(0, 0),
                                                                    new Size(_layout.AbreHeader.LengthH3Fill,
@@ -276,7 +276,7 @@ public class ReportRechnung: ReportPositionsBase
                                                                    _layout.AbreHeader.FontInfoRechnungskommentar,
                                                                    false);
 
-                kopfZeile4_1.Controls.Add(rticKommentarAngebot2);
+                kopfZeile4_1.Controls.Add(rticKommentar);
 
                 kopfZeile4.CanGrow = tableKopf.CanGrow = kopfZeile4_1.CanGrow = true;
             }

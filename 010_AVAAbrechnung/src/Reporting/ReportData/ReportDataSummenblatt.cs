@@ -226,14 +226,14 @@ public class ReportDataSummenblatt : HeaderData
         {
             // The external number fills the first slot when no internal number was printed, so a
             // single number always appears in RNr1 and RNr2 is only used when both are printed.
-            string extRnr1= Resource.GetExternalRechnungsnummer(Rechnung.RechnungsNumberExternal);
+            string extRnr= Resource.GetExternalRechnungsnummer(Rechnung.RechnungsNumberExternal);
             if (string.IsNullOrEmpty(RNr1))
             {
-                RNr1 = extRnr1;
+                RNr1 = extRnr;
             }
             else
             {
-                RNr2 = extRnr1;
+                RNr2 = extRnr;
             }
         }
 
