@@ -109,9 +109,9 @@ namespace AVAAbrechnung.AmBl
         {
             get
             {
-                var ne = GetEditableFields();
-                var o = _initialFields;
-                return ne.pos != o.pos || ne.akz != o.akz || ne.lz != o.lz || ne.variable != o.variable;
+                var current = GetEditableFields();
+                var initial = _initialFields;
+                return current.pos != initial.pos || current.akz != initial.akz || current.lz != initial.lz || current.variable != initial.variable;
             }
         }
         /// <summary>

@@ -169,9 +169,9 @@ namespace AVAAbrechnung.ImportExport
             if (_ep.RechnungsTyp != ReType.NurMengenermittlung && amBlSelectionGridControl.HasUnselectedNonEmptySheets())
             {
                 var resources = new System.ComponentModel.ComponentResourceManager(typeof(FormReExport));
-                var d = AvaMessageBox.Show(resources.GetString("PartialMeasurementWarning"), this.Text, MessageBoxButtons.OKCancel, MessageBoxIcon.Warning);
+                var dialogResult = AvaMessageBox.Show(resources.GetString("PartialMeasurementWarning"), this.Text, MessageBoxButtons.OKCancel, MessageBoxIcon.Warning);
                 // Cancel aborts the click before the save dialog opens.
-                if (d != DialogResult.OK)
+                if (dialogResult != DialogResult.OK)
                     return false;
             }
 

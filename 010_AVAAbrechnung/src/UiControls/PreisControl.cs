@@ -419,8 +419,8 @@ namespace AVAAbrechnung.UiControls
             // name match uses Contains.
             if (string.IsNullOrEmpty(dataGridView[e.ColumnIndex, e.RowIndex].Value?.ToString()) == false)
             {
-                var c = dataGridView.Columns[e.ColumnIndex].Name;
-                if (c.Contains("PA1") || c.Contains("PA2"))
+                var columnName = dataGridView.Columns[e.ColumnIndex].Name;
+                if (columnName.Contains("PA1") || columnName.Contains("PA2"))
                 {
                     e.CellStyle?.BackColor = Color.LightGray;
                 }
