@@ -38,7 +38,6 @@ using AVALibrary.General;
 using AVALibrary.GroupUi;
 using CalcPositionsCol = LanbeVio.DataTypes.Kalkulation.K7Calc.CalcPositionsCol;
 using Position = LanbeVio.DataTypes.Pos.Position;
-using SurchargeSet = LanbeVio.DataTypes.Kalkulation.K2Data;
 using TextFormatFlags = System.Windows.Forms.TextFormatFlags;
 
 namespace AVAKalkulation
@@ -940,7 +939,7 @@ namespace AVAKalkulation
 					return;
 			}
 
-			_kalkulationData.K2 = new SurchargeSet();
+			_kalkulationData.K2 = new K2Data();
 
 			var ae = new AvaError(Properties.Resources.FormCalcMain_UpdateK2References);
 			RefreshSheetReferences(ae);
