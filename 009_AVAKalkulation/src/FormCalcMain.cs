@@ -226,8 +226,7 @@ namespace AVAKalkulation
 		/// </summary>
 		public bool RunCalculation()
 		{
-			var result = ShowDialog();
-			return result == DialogResult.OK;
+			return ShowDialog() == DialogResult.OK;
 		}
 
 		/// <summary>
@@ -265,7 +264,7 @@ namespace AVAKalkulation
 
 				if (roundDiff != 0)
 				{
-					var diffPosition = (decimal)einheitspreisCalculated - (decimal)(lohn + sonstiges);
+					var diffPosition = einheitspreisCalculated - (lohn + sonstiges);
 
 					// The correction goes to the larger share, and to Lohn on a tie. In the
 					// example Lohn becomes 10.00, so 10.00 + 5.01 equals the unit price of 15.01
@@ -1216,7 +1215,7 @@ namespace AVAKalkulation
 		/// </summary>
 		private void InitDataGridViewPositions()
 		{
-			dataGridViewPositions.InitDataTable((ParamsUi)Dc.ConfigPrg.UiP);
+			dataGridViewPositions.InitDataTable(Dc.ConfigPrg.UiP);
 
 			dataGridViewPositions.InitDataColumns(
 			"PosIndex",
