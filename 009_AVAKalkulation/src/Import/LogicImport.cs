@@ -98,7 +98,7 @@ namespace AVAKalkulation.Import
                             count++;
                             // Progress is reported only when a position was filled, so the bar can
                             // jump over runs of unmatched positions.
-                            ae.Report((int)((double)posCount / (double)cd.Cp.Count * 100d), "Suche passende Positionen");
+                            ae.Report((int)((double)posCount / cd.Cp.Count * 100d), "Suche passende Positionen");
                         }
                     }
                 }
@@ -188,7 +188,7 @@ namespace AVAKalkulation.Import
                 }
 
                 // Fortschrittsbalken:
-                ae.Report((int)((double)posCount / (double)cd.Cp.Count * 100d), "Suche passende Positionen");
+                ae.Report((int)((double)posCount / cd.Cp.Count * 100d), "Suche passende Positionen");
             }
 
             // Wenn keine Matches gefunden wurden, direkt abbrechen
