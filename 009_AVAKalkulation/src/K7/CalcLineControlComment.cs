@@ -64,13 +64,11 @@ namespace AVAKalkulation.K7
         public override CalcLine? SaveForm(AvaError ae)
         {
             // Builds a new object on every call, so the line given to SetForm is never modified.
-            var cd = new CalcLineKommentar
+            return new CalcLineKommentar
             {
                 LineNumber = _lineNumber,
                 Kommentar = textBoxComment.Text
             };
-
-            return cd;
         }
 
         public override void FocusInput()

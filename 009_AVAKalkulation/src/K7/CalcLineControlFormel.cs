@@ -114,14 +114,12 @@ namespace AVAKalkulation.K7
         {
             // BmRef comes from the grid's current selection, not from _selectedValue. The loaded
             // Bm is saved only if SetSelection ran before. Nothing is added to ae.
-            var cline = new CalcLineRechenzeile()
+            return new CalcLineRechenzeile()
             {
                 LineNumber = _lineNumber,
                 FormelAnsatz = textBoxFormulaContent.Text,
                 BmRef = bmControl.SelectedValue,
             };
-
-            return cline;
         }
         #endregion
 

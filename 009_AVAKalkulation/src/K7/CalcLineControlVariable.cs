@@ -63,7 +63,7 @@ namespace AVAKalkulation.K7
         /// <inheritdoc/>
         public override CalcLine SaveForm(AvaError ae)
         {
-            CalcLineVariable calc = new()
+            return new CalcLineVariable()
             {
                 LineNumber = _lineNumber,
                 Bezeichnung = textBoxBezeichnung.Text,
@@ -71,8 +71,6 @@ namespace AVAKalkulation.K7
                 FormelAnsatz = textBoxAnsatz.Text,
                 Value = textBoxValue.DecimalValue,
             };
-
-            return calc;
         }
 
         /// <inheritdoc/>

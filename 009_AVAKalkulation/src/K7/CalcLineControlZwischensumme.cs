@@ -53,14 +53,12 @@ namespace AVAKalkulation.K7
         /// <inheritdoc/>
         public override CalcLine SaveForm(AvaError ae)
         {
-            CalcLineZwischensumme calc = new()
+            return new CalcLineZwischensumme()
             {
                 LineNumber = _lineNumber,
                 Title = textBoxName.Text,
                 Variable = _cLineZSum?.Variable,
             };
-
-            return calc;
         }
 
         /// <inheritdoc/>
