@@ -50,10 +50,9 @@ public class CalcVariableCollection : AvaCollection<CalcVariable>
 
     protected override CalcVariable Copy(CalcVariable item)
     {
-        CalcVariable newEntry = new CalcVariable
+        return new CalcVariable
         {
             Name = item.Name, Value = item.Value
         };
-        return newEntry;
     }
 }
