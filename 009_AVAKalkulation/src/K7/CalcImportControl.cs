@@ -185,11 +185,11 @@ namespace AVAKalkulation.K7
                 return;
             }
 
-            var positionIndex = _eh.Data.PositionCol
+            var position = _eh.Data.PositionCol
                 .FirstOrDefault(pos => pos.Positionsnummer == positionNumber.Replace(".", ""));
-            if (positionIndex is not null)
+            if (position is not null)
             {
-                dataGridViewMain.SelectedIndex = positionIndex.Index;
+                dataGridViewMain.SelectedIndex = position.Index;
             }
         }
 
@@ -290,11 +290,11 @@ namespace AVAKalkulation.K7
                     dataGridViewMain.SelectFirstRow();
                     if (!string.IsNullOrEmpty(dataGridViewMain.SelectedIndex))
                     {
-                        var kalkCol_t = new EurobauKalkulationszeilenCol();
-                        foreach (var e in _eh.Data.KalkCol.Where(x => x.PosNr == dataGridViewMain.SelectedIndex))
-                            kalkCol_t.Add(e);
+                        var kalkCol = new EurobauKalkulationszeilenCol();
+                        foreach (var line in _eh.Data.KalkCol.Where(x => x.PosNr == dataGridViewMain.SelectedIndex))
+                            kalkCol.Add(line);
 
-                        SetDataGridDetailK7Eurobau(kalkCol_t);
+                        SetDataGridDetailK7Eurobau(kalkCol);
                     }
                     break;
             }
@@ -400,24 +400,24 @@ namespace AVAKalkulation.K7
             IEnumerable<EurobauPosition> posCol,
             IReadOnlyDictionary<string, decimal>? distances = null)
         {
-            foreach(var line in posCol)
+            foreach(var position in posCol)
             {
                 var newRow = dataGridViewMain.DataTable.NewRow();
-                newRow["Index"] = line.Index;
-                newRow["Include"] = SelectedItemsMain.Contains(line);
-                newRow["Version"] = line.Version;
-                newRow["lbID"] = line.lbID;
-                newRow["Positionsnummer"] = line.Positionsnummer;
-                newRow["Stichwort"] = line.Stichwort;
-                newRow["Einheit"] = line.Einheit;
-                newRow["Ep"] = line.Ep;
-                newRow["Lohn"] = line.Lohn;
-                newRow["Material"] = line.Material;
-                newRow["Sonstiges"] = line.Sonstiges;
-                newRow["BAS"] = line.BAS;
-                newRow["BAS_Schluessel"] = line.BAS_Schluessel;
+                newRow["Index"] = position.Index;
+                newRow["Include"] = SelectedItemsMain.Contains(position);
+                newRow["Version"] = position.Version;
+                newRow["lbID"] = position.lbID;
+                newRow["Positionsnummer"] = position.Positionsnummer;
+                newRow["Stichwort"] = position.Stichwort;
+                newRow["Einheit"] = position.Einheit;
+                newRow["Ep"] = position.Ep;
+                newRow["Lohn"] = position.Lohn;
+                newRow["Material"] = position.Material;
+                newRow["Sonstiges"] = position.Sonstiges;
+                newRow["BAS"] = position.BAS;
+                newRow["BAS_Schluessel"] = position.BAS_Schluessel;
                 // Rows without an entry in distances keep the column's default value.
-                if (distances != null && distances.TryGetValue(line.Index, out var distance))
+                if (distances != null && distances.TryGetValue(position.Index, out var distance))
                     newRow["AiDistance"] = distance;
                 dataGridViewMain.DataTable.Rows.Add(newRow);
             }
@@ -460,12 +460,12 @@ namespace AVAKalkulation.K7
             }
             if (_importFunction == ImportFunction.EurobauK7)
             {
-                var line = _eh.Data.PositionCol[index];
-                if (line != null)
+                var position = _eh.Data.PositionCol[index];
+                if (position != null)
                 {
                     var col = new EurobauKalkulationszeilenCol();
-                    foreach (var row in _eh.Data.KalkCol.Where(x => x.PosNr == line.Positionsnummer))
-                        col.Add(row);
+                    foreach (var kalkLine in _eh.Data.KalkCol.Where(x => x.PosNr == position.Positionsnummer))
+                        col.Add(kalkLine);
 
                     SetDataGridDetailK7Eurobau(col);
                 }
@@ -505,23 +505,23 @@ namespace AVAKalkulation.K7
 
             if (_importFunction == ImportFunction.EurobauK7)
             {
-                var line = _eh.Data.PositionCol[dataGridViewMain.SelectedIndex];
-                if (line == null) return;
+                var position = _eh.Data.PositionCol[dataGridViewMain.SelectedIndex];
+                if (position == null) return;
 
                 if (colName == "Include")
                 {
                     var boolVal = AvaDataGridView.CellValueToBool(dataGridViewMain.Rows[e.RowIndex].Cells[colName].Value);
-                    ManageList(SelectedItemsMain, line, boolVal.GetValueOrDefault());
+                    ManageList(SelectedItemsMain, position, boolVal.GetValueOrDefault());
 
-                    var kalkCol_tmp = new EurobauKalkulationszeilenCol();
-                    foreach (var row in _eh.Data.KalkCol.Where(x => x.PosNr == line.Positionsnummer))
-                        kalkCol_tmp.Add(row);
+                    var kalkCol = new EurobauKalkulationszeilenCol();
+                    foreach (var kalkLine in _eh.Data.KalkCol.Where(x => x.PosNr == position.Positionsnummer))
+                        kalkCol.Add(kalkLine);
 
-                    foreach (var k_line in kalkCol_tmp)
+                    foreach (var kalkLine in kalkCol)
                     {
-                        ManageList(SelectedItemsDetail, k_line, boolVal.GetValueOrDefault());
+                        ManageList(SelectedItemsDetail, kalkLine, boolVal.GetValueOrDefault());
                     }
-                    SetDataGridDetailK7Eurobau(kalkCol_tmp);
+                    SetDataGridDetailK7Eurobau(kalkCol);
                 }
             }
         }
