@@ -333,7 +333,7 @@ public class FormLohnGehalt : AvaForm
         Close();
     }
 
-    private void FormGeraet_FormClosing(object sender, FormClosingEventArgs e)
+    private void FormLohnGehalt_FormClosing(object sender, FormClosingEventArgs e)
     {
         if (DialogResult == DialogResult.OK) return;
 
@@ -764,7 +764,7 @@ public class FormLohnGehalt : AvaForm
         MinimumSize = new Size(597, 469);
         Name = "FormLohnGehalt";
         Text = "Lohn / Gehalt";
-        FormClosing += FormGeraet_FormClosing;
+        FormClosing += FormLohnGehalt_FormClosing;
         Load += FormLohnGehalt_Load;
         buttonPanel.ResumeLayout(false);
         buttonPanel.PerformLayout();

@@ -439,7 +439,7 @@ public class FormMaterial : AvaForm
         Close();
     }
 
-    private void FormGeraet_FormClosing(object? sender, FormClosingEventArgs e)
+    private void FormMaterial_FormClosing(object? sender, FormClosingEventArgs e)
     {
         // An OK close has already committed, so no prompt is needed.
         if (DialogResult == DialogResult.OK)
@@ -861,7 +861,7 @@ public class FormMaterial : AvaForm
         MinimumSize = new Size(597, 511);
         Name = "FormMaterial";
         Text = "Materialpreis";
-        FormClosing += FormGeraet_FormClosing;
+        FormClosing += FormMaterial_FormClosing;
         Load += FormMaterial_Load;
         buttonPanel.ResumeLayout(false);
         buttonPanel.PerformLayout();
