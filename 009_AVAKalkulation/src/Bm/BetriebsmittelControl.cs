@@ -628,7 +628,7 @@ namespace AVAKalkulation.Bm
             }
         }
 
-        private void ShowDetailForm(Bm bm, DetailFormMode fm, BmType type)
+        private void ShowDetailForm(Bm bm, DetailFormMode mode, BmType type)
         {
             System.Windows.Forms.Form frmDetail = null;
 
@@ -639,22 +639,22 @@ namespace AVAKalkulation.Bm
             switch (type)
             {
                 case BmType.Lohn:
-                    frmDetail = new FormLohnGehalt(_dc, _cd, fm, bm);
+                    frmDetail = new FormLohnGehalt(_dc, _cd, mode, bm);
                     (frmDetail as FormLohnGehalt).DataUpdated += OnDataUpdated;
                     break;
 
                 case BmType.Material:
-                    frmDetail = new FormMaterial(_dc, _cd, fm, bm);
+                    frmDetail = new FormMaterial(_dc, _cd, mode, bm);
                     (frmDetail as FormMaterial).DataUpdated += OnDataUpdated;
                     break;
 
                 case BmType.Geraet:
-                    frmDetail = new FormGeraet(_dc, _cd, fm, bm);
+                    frmDetail = new FormGeraet(_dc, _cd, mode, bm);
                     (frmDetail as FormGeraet).DataUpdated += OnDataUpdated;
                     break;
 
                 case BmType.Nachunternehmer:
-                    frmDetail = new FormNachunternehmer(_dc, _cd, fm, bm);
+                    frmDetail = new FormNachunternehmer(_dc, _cd, mode, bm);
                     (frmDetail as FormNachunternehmer).DataUpdated += OnDataUpdated;
                     break;
             }

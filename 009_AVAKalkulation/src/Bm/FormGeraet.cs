@@ -30,10 +30,10 @@ namespace AVAKalkulation.Bm
 
         #region Con-/Destructors
 
-        public FormGeraet(DataControl dc, KalkulationData cd, BetriebsmittelControl.DetailFormMode m, Kalkulation.Bm? bmExisting)
+        public FormGeraet(DataControl dc, KalkulationData cd, BetriebsmittelControl.DetailFormMode mode, Kalkulation.Bm? bmExisting)
                 : base(dc)
         {
-            _mode = m;
+            _mode = mode;
             _cd = cd;
 
             // An item of another Bm type is treated like none, so a new item is created.
@@ -49,7 +49,7 @@ namespace AVAKalkulation.Bm
             {
                 // Edits go to a copy, so the stored item changes only in CommitData.
                 _currentBm = (BmGeraet)Kalkulation.Bm.Copy(bmExisting!);
-                if (m == BetriebsmittelControl.DetailFormMode.Copy)
+                if (mode == BetriebsmittelControl.DetailFormMode.Copy)
                 {
                     // A copy gets a fresh default name instead of the source's name.
                     _currentBm.Name = BmGeraet.GetDefaultName(_cd.Bm.GeraetList);
@@ -58,7 +58,7 @@ namespace AVAKalkulation.Bm
 
             // This is the baseline for HasChanges. In Copy mode it is a snapshot of the renamed
             // copy; otherwise it is the original item, or null when none was given.
-            _initialBm = (m == BetriebsmittelControl.DetailFormMode.Copy)
+            _initialBm = (mode == BetriebsmittelControl.DetailFormMode.Copy)
                     ? Kalkulation.Bm.Copy(_currentBm)
                     : _originalBm;
 

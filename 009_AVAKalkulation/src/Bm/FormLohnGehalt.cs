@@ -49,9 +49,9 @@ public class FormLohnGehalt : AvaForm
 
     public event EventHandler<EventArgsTyped<string>>? DataUpdated;
 
-    public FormLohnGehalt(DataControl dc, KalkulationData cd, BetriebsmittelControl.DetailFormMode m, KalkBm? bmExisting) : base(dc)
+    public FormLohnGehalt(DataControl dc, KalkulationData cd, BetriebsmittelControl.DetailFormMode mode, KalkBm? bmExisting) : base(dc)
     {
-        _mode = m;
+        _mode = mode;
         _cd = cd;
 
         _originalBm = bmExisting as BmLohn;
@@ -67,14 +67,14 @@ public class FormLohnGehalt : AvaForm
             // Edits work on a copy, so cancelling leaves bmExisting untouched. A copy gets a fresh
             // default name instead of the source's.
             _currentBm = (BmLohn)KalkBm.Copy(bmExisting);
-            if (m == BetriebsmittelControl.DetailFormMode.Copy)
+            if (mode == BetriebsmittelControl.DetailFormMode.Copy)
                 _currentBm.Name = BmLohn.GetDefaultName(_cd.Bm.LohnList);
         }
 
 
         // In Copy mode the baseline is the renamed copy, not the source item. In New mode it is
         // null, so HasChanges falls back to IsEmpty.
-        _initialBm = m == BetriebsmittelControl.DetailFormMode.Copy ? KalkBm.Copy(_currentBm) : _originalBm;
+        _initialBm = mode == BetriebsmittelControl.DetailFormMode.Copy ? KalkBm.Copy(_currentBm) : _originalBm;
         InitializeComponent();
     }
 

@@ -21,10 +21,10 @@ public class FormMaterial : AvaForm
     private readonly BmMaterial _currentBm;
     private bool _formIsLoading;
 
-    public FormMaterial(DataControl dc, KalkulationData cd, BetriebsmittelControl.DetailFormMode m,
+    public FormMaterial(DataControl dc, KalkulationData cd, BetriebsmittelControl.DetailFormMode mode,
         LanbeVio.DataTypes.Kalkulation.Bm? bmExisting) : base(dc)
     {
-        _mode = m;
+        _mode = mode;
         _cd = cd;
         // An existing item that is not a BmMaterial is treated like a new one.
         _originalBm = bmExisting as BmMaterial;
@@ -39,7 +39,7 @@ public class FormMaterial : AvaForm
         {       
             // Edits go to a copy, so the list item is untouched until UpdateItem.
             _currentBm = (BmMaterial) LanbeVio.DataTypes.Kalkulation.Bm.Copy(bmExisting!);
-            if (m == BetriebsmittelControl.DetailFormMode.Copy)
+            if (mode == BetriebsmittelControl.DetailFormMode.Copy)
             {
                 // A copy gets a fresh default name in place of the source name.
                 _currentBm.Name = BmMaterial.GetDefaultName(_cd.Bm.MaterialList);
@@ -48,7 +48,7 @@ public class FormMaterial : AvaForm
 
         // In Copy mode the baseline for change detection is the renamed copy, not the source item,
         // so an untouched copy counts as unchanged. In Add mode it stays null.
-        _initialBm = m == BetriebsmittelControl.DetailFormMode.Copy ? LanbeVio.DataTypes.Kalkulation.Bm.Copy(_currentBm) : _originalBm;
+        _initialBm = mode == BetriebsmittelControl.DetailFormMode.Copy ? LanbeVio.DataTypes.Kalkulation.Bm.Copy(_currentBm) : _originalBm;
         InitializeComponent();
     }
 

@@ -20,10 +20,10 @@ namespace AVAKalkulation.Bm
 
 		public event EventHandler<EventArgsTyped<string>>? DataUpdated;
 
-		public FormNachunternehmer(DataControl dc, LanbeVio.DataTypes.Kalkulation.KalkulationData cd, BetriebsmittelControl.DetailFormMode m, LanbeVio.DataTypes.Kalkulation.Bm bmExisting)
+		public FormNachunternehmer(DataControl dc, LanbeVio.DataTypes.Kalkulation.KalkulationData cd, BetriebsmittelControl.DetailFormMode mode, LanbeVio.DataTypes.Kalkulation.Bm bmExisting)
 			: base(dc)
 		{
-			_mode = m;
+			_mode = mode;
 			_cd = cd;
 
 			_originalBm = bmExisting as BmNachunternehmer;
@@ -39,7 +39,7 @@ namespace AVAKalkulation.Bm
 			{
 				// Create Nachunternehmer to work with (Edit or Copy)
 				_currentBm = (BmNachunternehmer)LanbeVio.DataTypes.Kalkulation.Bm.Copy(bmExisting);
-				if (m == BetriebsmittelControl.DetailFormMode.Copy)
+				if (mode == BetriebsmittelControl.DetailFormMode.Copy)
 				{
 					// A copy gets a new default name from the existing list instead of the
 					// source's name.
@@ -48,7 +48,7 @@ namespace AVAKalkulation.Bm
 			}
 
 			// Initial state keeps unchanged in Edit mode means no copy, but copy in Copy / Add mode
-			_initialBm = m == BetriebsmittelControl.DetailFormMode.Copy ? LanbeVio.DataTypes.Kalkulation.Bm.Copy(_currentBm) : _originalBm;
+			_initialBm = mode == BetriebsmittelControl.DetailFormMode.Copy ? LanbeVio.DataTypes.Kalkulation.Bm.Copy(_currentBm) : _originalBm;
 
 			InitializeComponent();
 		}
