@@ -342,15 +342,15 @@ public class FormLohnGehalt : AvaForm
         // An invalid entry is discarded on close without asking.
         if (ValidateData().IsSuccessful(false) && HasChanges) //Only ask if validation ok
         {
-            var r = AvaMessageBox.Show(Resources.FormBmDetail_QSaveChanges,
+            var result = AvaMessageBox.Show(Resources.FormBmDetail_QSaveChanges,
                 ProductConfig.Instance.ProgramName, MessageBoxButtons.YesNoCancel);
 
-            if (r == DialogResult.Yes)
+            if (result == DialogResult.Yes)
             {
                 // A failed commit keeps the dialog open. Answering No closes it without saving.
                 e.Cancel = !CommitData();
             }
-            else if (r == DialogResult.Cancel)
+            else if (result == DialogResult.Cancel)
             {
                 e.Cancel = true;
             }
