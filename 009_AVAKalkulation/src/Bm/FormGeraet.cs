@@ -491,8 +491,7 @@ namespace AVAKalkulation.Bm
             if (ValidateData().IsSuccessful() == false) { return; }
             if (!HasChanges) { return; }
 
-            var changedMsg = Resources.FormBmDetail_QSaveChanges;
-            var dr = AvaMessageBox.Show(changedMsg, ProductConfig.Instance.ProgramName, MessageBoxButtons.YesNoCancel);
+            var dr = AvaMessageBox.Show(Resources.FormBmDetail_QSaveChanges, ProductConfig.Instance.ProgramName, MessageBoxButtons.YesNoCancel);
             // Yes commits, and the dialog stays open if that fails. No closes without saving.
             // Cancel keeps the dialog open.
             if (dr == DialogResult.Yes) { e.Cancel = !CommitData(); }
