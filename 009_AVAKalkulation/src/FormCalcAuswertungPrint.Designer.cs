@@ -267,8 +267,8 @@ namespace AVAKalkulation
             MaximizeBox = false;
             MinimizeBox = false;
             Name = "FormCalcAuswertungPrint";
-            FormClosing += FormCalcPrintProtokoll_FormClosing;
-            Load += FormCalcPrintProtokoll_Load;
+            FormClosing += FormCalcAuswertungPrint_FormClosing;
+            Load += FormCalcAuswertungPrint_Load;
             tableLayoutPanel1.ResumeLayout(false);
             tableLayoutPanel1.PerformLayout();
             tabControlPrintOptions.ResumeLayout(false);

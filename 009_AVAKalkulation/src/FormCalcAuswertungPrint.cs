@@ -44,7 +44,7 @@ namespace AVAKalkulation
             InitializeComponent();
         }
 
-        private void FormCalcPrintProtokoll_Load(object sender, EventArgs e)
+        private void FormCalcAuswertungPrint_Load(object sender, EventArgs e)
         {
             SetForm();
         }
@@ -169,7 +169,7 @@ namespace AVAKalkulation
             _report = ReportHandlerExtend.PrintCalcAuswertung(Dc, auswertung, _dp, ae, _cp);
         }
 
-        private void FormCalcPrintProtokoll_FormClosing(object sender, FormClosingEventArgs e)
+        private void FormCalcAuswertungPrint_FormClosing(object sender, FormClosingEventArgs e)
         {
             // The controls are copied into _dp first so IsDirty sees the current state. Choosing
             // No closes the dialog without committing.
