@@ -354,8 +354,8 @@ namespace AVAKalkulation.K7
             FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedSingle;
             Margin = new System.Windows.Forms.Padding(3, 3, 3, 3);
             Name = "FormK7PrintProtokoll";
-            FormClosing += FormCalcPrintProtokoll_FormClosing;
-            Load += FormCalcPrintProtokoll_Load;
+            FormClosing += FormK7PrintProtokoll_FormClosing;
+            Load += FormK7PrintProtokoll_Load;
             tableLayoutPanel1.ResumeLayout(false);
             tableLayoutPanel1.PerformLayout();
             tabControlPrintOptions.ResumeLayout(false);

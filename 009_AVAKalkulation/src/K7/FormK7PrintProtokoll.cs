@@ -87,7 +87,7 @@ namespace AVAKalkulation.K7
             }
         }
 
-        private void FormCalcPrintProtokoll_Load(object sender, EventArgs e)
+        private void FormK7PrintProtokoll_Load(object sender, EventArgs e)
         {
             // Sets the title and labels for the designer's default price mode. SetForm raises
             // CheckedChanged only when the saved mode differs, so without this call the title
@@ -271,7 +271,7 @@ namespace AVAKalkulation.K7
             _report = ReportHandlerExtend.PrintK7(_printData, Dc, _dp, ae, _cp);
         }
 
-        private void FormCalcPrintProtokoll_FormClosing(object sender, FormClosingEventArgs e)
+        private void FormK7PrintProtokoll_FormClosing(object sender, FormClosingEventArgs e)
         {
             // Pulls the control values into _dp first, so IsDirty sees the latest edits.
             SaveForm();
