@@ -151,7 +151,7 @@ public partial class K2Control : AvaUserControl
     {
         _previousName = "";
         _selectedRowIndex = -1;
-        var r = dataGridView.StoreUserState(AvaDataGridUserState.RMode.SortAndFilter);
+        var userState = dataGridView.StoreUserState(AvaDataGridUserState.RMode.SortAndFilter);
         dataGridView.DataTable.Rows.Clear();
         dataGridView.DataTable.BeginLoadData();
 
@@ -163,7 +163,7 @@ public partial class K2Control : AvaUserControl
         }
 
         dataGridView.DataTable.EndLoadData();
-        dataGridView.RestoreUserState(r);
+        dataGridView.RestoreUserState(userState);
         // After restoring, the current cell decides which row and which name count as selected.
         if (dataGridView.CurrentCell != null)
         {
@@ -348,9 +348,9 @@ public partial class K2Control : AvaUserControl
             _cd.RefreshAllK2Refs(error);
             error.ShowReportConfirmationInStatusOrWarning(_dc, _statusLabel, Properties.Resources.K2RefRefreshSuccess, "");
 
-            var r = dataGridView.StoreUserState(AvaDataGridUserState.RMode.SortAndFilter);
+            var userState = dataGridView.StoreUserState(AvaDataGridUserState.RMode.SortAndFilter);
             DataToDataGrid();
-            dataGridView.RestoreUserState(r);
+            dataGridView.RestoreUserState(userState);
             // _selectedRowIndex here is the one DataToDataGrid derived from the restored current
             // cell. It is -1 when no row remains.
             FillTextBoxes(_selectedRowIndex);
