@@ -328,15 +328,14 @@ public partial class K6Control : AvaUserControl
         var gridState = dataGridView.StoreUserState(AvaDataGridUserState.RMode.CurrentAndSelectedCells);
         dataGridView.DataTable.Rows.Clear();
         dataGridView.DataTable.BeginLoadData();
-        var lst = _cd!.K6.Lines.GetListBySortId();
-        foreach (K6Line row in lst)
+        foreach (K6Line line in _cd!.K6.Lines.GetListBySortId())
         {
             var row1 = dataGridView.DataTable.NewRow();
             var row2 = dataGridView.DataTable.NewRow();
 
             // Each line yields two rows, Lohn first and Sonstiges second, which the even/odd index
             // logic elsewhere relies on.
-            SetRow(row1, row2, row);
+            SetRow(row1, row2, line);
             dataGridView.DataTable.Rows.Add(row1);
             dataGridView.DataTable.Rows.Add(row2);
         }
