@@ -80,7 +80,7 @@ internal class ReportCalcAuswertung : ReportSingle
 				TextAlignment = TextAlignment.MiddleLeft,
 				Padding = new PaddingInfo(5f, 0f, 0f, 0f, 96f),
 				Dpi = 254f,
-				SizeF = new SizeF((float)this._layout.WorkspaceWidth, (float)this._layout.HeightHeaderRow)
+				SizeF = new SizeF(this._layout.WorkspaceWidth, this._layout.HeightHeaderRow)
 			};
 			// The caption sub band has the same height as the label inside it, so the label fills
 			// it exactly.
@@ -111,7 +111,7 @@ internal class ReportCalcAuswertung : ReportSingle
 				TextAlignment = TextAlignment.MiddleLeft,
 				Padding = new PaddingInfo(5f, 0f, 0f, 0f, 96f),
 				Dpi = 254f,
-				SizeF = new SizeF((float)this._layout.WorkspaceWidth, (float)this._layout.HeightHeaderRow)
+				SizeF = new SizeF(this._layout.WorkspaceWidth, this._layout.HeightHeaderRow)
 			};
 			SubBand caption2 = base.InitSpaceSubBand(this._layout.HeightHeaderRow);
 			caption2.Controls.Add(header2);
@@ -136,7 +136,7 @@ internal class ReportCalcAuswertung : ReportSingle
 				TextAlignment = TextAlignment.MiddleLeft,
 				Padding = new PaddingInfo(5f, 0f, 0f, 0f, 96f),
 				Dpi = 254f,
-				SizeF = new SizeF((float)this._layout.WorkspaceWidth, (float)this._layout.HeightHeaderRow)
+				SizeF = new SizeF(this._layout.WorkspaceWidth, this._layout.HeightHeaderRow)
 			};
 			SubBand caption3 = base.InitSpaceSubBand(this._layout.HeightHeaderRow);
 			caption3.Controls.Add(header3);
@@ -163,7 +163,7 @@ internal class ReportCalcAuswertung : ReportSingle
 				TextAlignment = TextAlignment.MiddleLeft,
 				Padding = new PaddingInfo(5f, 0f, 0f, 0f, 96f),
 				Dpi = 254f,
-				SizeF = new SizeF((float)this._layout.WorkspaceWidth, (float)this._layout.HeightHeaderRow)
+				SizeF = new SizeF(this._layout.WorkspaceWidth, this._layout.HeightHeaderRow)
 			};
 			SubBand caption4 = base.InitSpaceSubBand(this._layout.HeightHeaderRow);
 			caption4.Controls.Add(header4);
@@ -517,7 +517,7 @@ internal class ReportCalcAuswertung : ReportSingle
 	{
 		// The base helper is called with MiddleLeft, and the next line replaces that with the
 		// requested alignment.
-		XRTableCell ret = base.InitTableCell(name, title, (float)colWidth, fontInfo, TextAlignment.MiddleLeft);
+		XRTableCell ret = base.InitTableCell(name, title, colWidth, fontInfo, TextAlignment.MiddleLeft);
 		ret.TextAlignment = alignment;
 		ret.Multiline = true;
 		// With markup enabled, the text is read as DevExpress markup. Data such as names or
