@@ -237,9 +237,9 @@ public class LvContainerKoko : LvContainer
         }
 
         if (DiffCol.TryGetValue(pos?.Index ?? "",
-                out var value2))
+                out var contractValue))
         {
-            return value2;
+            return contractValue;
         }
 
         return decimal.Zero;
@@ -298,9 +298,9 @@ public class LvContainerKoko : LvContainer
                 az.Abschlagsrechnung.Parent = az;
             }
 
-            foreach (var x in az.AdditionalRechnungen)
+            foreach (var rechnung in az.AdditionalRechnungen)
             {
-                x.Parent = az;
+                rechnung.Parent = az;
             }
         }
 
@@ -418,19 +418,19 @@ public class LvContainerKoko : LvContainer
         // Discounts are filled from the bidder on the same terms as prices.
         if (ContractNachlassCollection.Count == 0)
         {
-            foreach (var preis in CurrentBieter.Discounts)
+            foreach (var nachlass in CurrentBieter.Discounts)
             {
                 if (!Positions.Contains(
-                        preis.Parent?.Index))
+                        nachlass.Parent?.Index))
                 {
                     continue;
                 }
 
                 ContractNachlassCollection.Add(
-                    new Nachlass(preis)
+                    new Nachlass(nachlass)
                     {
                         Parent = Positions[
-                            preis.Parent?.Index]
+                            nachlass.Parent?.Index]
                     });
             }
         }
@@ -674,7 +674,7 @@ public class LvContainerKoko : LvContainer
             Config.Taxes, Config.Mro,
             Config.Currency) { UseEstimatedMenge = true };
 
-        var ctrl = new LvProjectData((LeistungsbuchCollection)null, false)
+        var lvData = new LvProjectData((LeistungsbuchCollection)null, false)
         {
             Positions = Positions,
             Hauptgruppen = Hauptgruppen,
@@ -682,14 +682,14 @@ public class LvContainerKoko : LvContainer
         };
         CalculatedLv =
             LogicAbreProject
-                .CalculatedKostenkontrolleLv(ctrl,
+                .CalculatedKostenkontrolleLv(lvData,
                     ContractPreisCollection,
                     ContractNachlassCollection,
                     activeCalcGroupsAbre, null,
                     settingsCalc, ae);
         CalculatedLvPrognose =
             LogicAbreProject
-                .CalculatedKostenkontrolleLv(ctrl,
+                .CalculatedKostenkontrolleLv(lvData,
                     ContractPreisCollection,
                     ContractNachlassCollection,
                     activeCalcGroupsAbre, ReplacePrices,
@@ -791,18 +791,18 @@ public class LvContainerKoko : LvContainer
             // The forecast basis uses the larger of forecast and actual quantity. For example,
             // forecast 80 and actual 100 price the position at 100, so billing beyond the forecast
             // does not push the share over 100 percent.
-            var conPrice2 = GetContractPreis(pos, true,
+            var conPriceEstimated = GetContractPreis(pos, true,
                     false, decimal.Zero,
                     Math.Max(prognoseMenge, istMenge))
                 .GetGesamtpreis(decimal.One, false);
-            var diff2 = decimal.Zero;
-            if (conPrice2 != decimal.Zero)
+            var diffEstimated = decimal.Zero;
+            if (conPriceEstimated != decimal.Zero)
             {
-                diff2 = abrePreis / conPrice2 * 100;
+                diffEstimated = abrePreis / conPriceEstimated * 100;
             }
 
             DiffColEstimated.Add(pos?.PosIndex ?? "",
-                diff2);
+                diffEstimated);
         }
 
         {
@@ -821,16 +821,16 @@ public class LvContainerKoko : LvContainer
             // this key.
             DiffCol.Add("", diff);
 
-            var conPrice2 = GetContractPreis(null, true,
+            var conPriceEstimated = GetContractPreis(null, true,
                     false, decimal.Zero, decimal.Zero)
                 .GetGesamtpreis(decimal.One, false);
-            var diff2 = decimal.Zero;
-            if (conPrice2 != decimal.Zero)
+            var diffEstimated = decimal.Zero;
+            if (conPriceEstimated != decimal.Zero)
             {
-                diff2 = abrePreis / conPrice2 * 100;
+                diffEstimated = abrePreis / conPriceEstimated * 100;
             }
 
-            DiffColEstimated.Add("", diff2);
+            DiffColEstimated.Add("", diffEstimated);
         }
     }
 }
