@@ -170,27 +170,27 @@ namespace ProgramFilesCopy.ProgramFilesCopy
             }
         }
 
-        private static void CopyNewFiles(string sourceFiles, string existingFiles, 
+        private static void CopyNewFiles(string sourceDir, string targetDir, 
             Func<string, bool> fileFilter, bool onlyNewerFiles, Action<string> processFile, Action<string> log)
         {
-            var newFiles = GetNewFiles(new DirectoryInfo(sourceFiles), new DirectoryInfo(existingFiles), fileFilter, onlyNewerFiles);
+            var newFiles = GetNewFiles(new DirectoryInfo(sourceDir), new DirectoryInfo(targetDir), fileFilter, onlyNewerFiles);
             if (newFiles.Count <= 0) return;
 
             foreach (var newfile in newFiles)
             {
                 // This is the subfolder path below the source folder's own name. It is empty for
                 // files directly in the source.
-                string rpop = GetRightPartOfPath(newfile.DirectoryName, Path.GetFileName(sourceFiles));
+                string subfolder = GetRightPartOfPath(newfile.DirectoryName, Path.GetFileName(sourceDir));
 
-                string targetFolder;
-                if (!string.IsNullOrEmpty(rpop))
+                string targetPath;
+                if (!string.IsNullOrEmpty(subfolder))
                 {
-                    Directory.CreateDirectory(Path.Combine(existingFiles, rpop));
-                    targetFolder = Path.Combine(existingFiles, rpop, newfile.Name);
+                    Directory.CreateDirectory(Path.Combine(targetDir, subfolder));
+                    targetPath = Path.Combine(targetDir, subfolder, newfile.Name);
                 }
                 else
                 {
-                    targetFolder = Path.Combine(existingFiles, newfile.Name);
+                    targetPath = Path.Combine(targetDir, newfile.Name);
                 }
 
                 try
@@ -198,9 +198,9 @@ namespace ProgramFilesCopy.ProgramFilesCopy
                     log("Kopiere " + newfile.FullName);
                     // The hook runs before the copy, so a renamed binary frees its name for the
                     // new file.
-                    processFile?.Invoke(targetFolder);
+                    processFile?.Invoke(targetPath);
                     // A failing file is logged and the loop continues with the next one.
-                    newfile.CopyTo(targetFolder, true);
+                    newfile.CopyTo(targetPath, true);
                 }
                 catch (Exception ex)
                 {
