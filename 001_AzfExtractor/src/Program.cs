@@ -10,13 +10,13 @@ namespace AzfExtractor
     {
         static int Main(String[] args)
         {
-            string folder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "Sydanix-Software", "azfExLog.txt");
+            string logFilePath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "Sydanix-Software", "azfExLog.txt");
             StreamWriter wr = null;
 
             try
             {
-                Directory.CreateDirectory(Path.GetDirectoryName(folder));
-                wr = new StreamWriter(folder);
+                Directory.CreateDirectory(Path.GetDirectoryName(logFilePath));
+                wr = new StreamWriter(logFilePath);
                 String arg = String.Concat(args);
                 string[] sArgs = arg.Split(';');
                 Mode mode = Mode.None;
