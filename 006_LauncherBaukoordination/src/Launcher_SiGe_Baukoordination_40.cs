@@ -76,7 +76,6 @@ namespace LauncherBaukoordination
 				}
 				else
 				{
-					var mh = new MessageHelper();
 					// A second copy started with a file broadcasts the path to all top-level
 					// windows so the running copy can open it, then exits.
 					MessageHelper.SendWindowsStringMessage(MessageHelper.HWND_BROADCAST, 0, args[0]);
@@ -92,9 +91,7 @@ namespace LauncherBaukoordination
 			var path = Path.Combine(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location), "devX", assemblyName.Name + ".dll");
 			if (File.Exists(path) == false) return null;
 
-			var assembly = Assembly.LoadFrom(path);
-
-			return assembly;
+			return Assembly.LoadFrom(path);
 		}
 	}
 
