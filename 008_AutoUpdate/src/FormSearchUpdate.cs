@@ -77,19 +77,19 @@ public class FormSearchUpdate : Form
         //updateFlag=-1 -> Param beim Programmaufruf wird nie nachgeschaut
         //updateFlag=0 ->  Param wird bei jedem Programmaufruf nachgeschaut
         //updateFlag=n -> Param wird vor Ablauf von n Tagen nachgeschaut
-        if (_updateFlag < -1)
+        if (_updateFlag < (int)AutoUpdCheckFlag.UpdCheckError)
         {
             // Anything below -1 is shown as never.
-            _updateFlag = -1;
+            _updateFlag = (int)AutoUpdCheckFlag.UpdCheckError;
         }
 
         switch (_updateFlag)
         {
-            case -1:
+            case (int)AutoUpdCheckFlag.UpdCheckError:
                 radioButtonUpdNever.Checked = true;
                 break;
 
-            case 0:
+            case (int)AutoUpdCheckFlag.UpdCheckStart:
                 radioButtonUpdAlways.Checked = true;
                 break;
 
@@ -111,12 +111,12 @@ public class FormSearchUpdate : Form
         // Updatemodus setzen
         if (radioButtonUpdNever.Checked)
         {
-            _updateFlag = -1;
+            _updateFlag = (int)AutoUpdCheckFlag.UpdCheckError;
         }
 
         if (radioButtonUpdAlways.Checked)
         {
-            _updateFlag = 0;
+            _updateFlag = (int)AutoUpdCheckFlag.UpdCheckStart;
         }
 
         if (radioButtonUpdEveryday.Checked)
