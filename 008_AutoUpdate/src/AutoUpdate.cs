@@ -1039,8 +1039,7 @@ namespace AutoUpdate
         {
             if (!string.IsNullOrEmpty(MCsIniFile) && !string.IsNullOrEmpty(MCsSection))
             {
-                var result = Util.WritePrivateProfileString(MCsSection, SzAutoUpdateFlag, flag.ToString(), MCsIniFile);
-                return result != 0;
+                return Util.WritePrivateProfileString(MCsSection, SzAutoUpdateFlag, flag.ToString(), MCsIniFile) != 0;
             }
 
             return false;
