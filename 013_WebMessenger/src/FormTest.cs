@@ -115,8 +115,7 @@ namespace WebMessenger
 			string[] numbers = textBoxIgnoredNewsIds.Text.Split(',');
 			foreach (string s in numbers)
 			{
-				bool b = int.TryParse(s, out int i);
-				if (b == true)
+				if (int.TryParse(s, out int i))
 				{
 					_ignoredMessages.Add(int.Parse(s));
 				}
