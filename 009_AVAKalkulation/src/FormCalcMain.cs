@@ -998,17 +998,17 @@ namespace AVAKalkulation
 			if (CancelSaveChangesOnK3())
 				return;
 
-			using var formK3Load = new OpenFileDialog();
+			using var loadDialog = new OpenFileDialog();
 
-			formK3Load.Title = Properties.Resources.K3LoadTitle;
-			formK3Load.Filter = Properties.Resources.FileFilter_K3;
-			formK3Load.InitialDirectory = KalkGlobals.PathCalcK3;
-			formK3Load.FileName = "";
-			formK3Load.Multiselect = true;
+			loadDialog.Title = Properties.Resources.K3LoadTitle;
+			loadDialog.Filter = Properties.Resources.FileFilter_K3;
+			loadDialog.InitialDirectory = KalkGlobals.PathCalcK3;
+			loadDialog.FileName = "";
+			loadDialog.Multiselect = true;
 
-			if (formK3Load.ShowDialog() == DialogResult.OK)
+			if (loadDialog.ShowDialog() == DialogResult.OK)
 			{
-				var k3Cols = FileHandler.LoadK3Files(formK3Load.FileNames, _kalkulationData, Dc, toolStripStatusLabel);
+				var k3Cols = FileHandler.LoadK3Files(loadDialog.FileNames, _kalkulationData, Dc, toolStripStatusLabel);
 				foreach (var k3 in k3Cols)
 				{
 					var form = new FormK3Load(Dc, _kalkulationData, k3);
