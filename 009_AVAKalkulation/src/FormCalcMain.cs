@@ -1012,13 +1012,13 @@ namespace AVAKalkulation
 				foreach (var k3 in k3Cols)
 				{
 					var form = new FormK3Load(Dc, _kalkulationData, k3);
-					form.SelectedK3Updated += FklOnSelectedK3Updated;
+					form.SelectedK3Updated += FormK3LoadOnSelectedK3Updated;
 					form.ShowDialog();
 				}
 			}
 		}
 
-		private void FklOnSelectedK3Updated(object sender, EventArgs e)
+		private void FormK3LoadOnSelectedK3Updated(object sender, EventArgs e)
 		{
 			comboBoxK3File.ShowEmpty = false;
 			comboBoxK3File.InitializeComboBox(new FormK3FileManager(Dc, _kalkulationData, _kalkulationData.SelectedK3), true, new ComponentResourceManager(typeof(FormCalcMain)).GetString("ManageK3"), _kalkulationData.SelectedK3);
