@@ -74,7 +74,7 @@ namespace WebMessenger
 			messageCreatorUi1.InitMessageCreator(dc);
 		}
 
-		private void button1_Click(object sender, EventArgs e)
+		private void buttonLoadNews_Click(object sender, EventArgs e)
 		{
 			// The ignored list and version are read from the text boxes on every load, replacing
 			// the defaults set in the constructor.
@@ -86,7 +86,7 @@ namespace WebMessenger
 			buttonCloseNews.Enabled = true;
 		}
 
-		private void button2_Click(object sender, EventArgs e)
+		private void buttonCloseNews_Click(object sender, EventArgs e)
 		{
 			// Writes the current ignored list back into the text box before the listener clears
 			// its ignored messages.
@@ -232,7 +232,7 @@ namespace WebMessenger
 			buttonCloseNews.TabIndex = 33;
 			buttonCloseNews.Text = "Close News";
 			buttonCloseNews.UseVisualStyleBackColor = true;
-			buttonCloseNews.Click += button2_Click;
+			buttonCloseNews.Click += buttonCloseNews_Click;
 			// 
 			// buttonLoadNews
 			// 
@@ -242,7 +242,7 @@ namespace WebMessenger
 			buttonLoadNews.TabIndex = 32;
 			buttonLoadNews.Text = "Load News";
 			buttonLoadNews.UseVisualStyleBackColor = true;
-			buttonLoadNews.Click += button1_Click;
+			buttonLoadNews.Click += buttonLoadNews_Click;
 			// 
 			// groupBoxProgramMode
 			// 
