@@ -414,8 +414,8 @@ namespace AutoUpdate
         {
             var nId = Process.GetCurrentProcess().Id;
             var szParameters = "";
-            var szAutoUpd = nId.ToString("X");
-            AddParam(ref szParameters, 'e', szAutoUpd);
+            var szProcessId = nId.ToString("X");
+            AddParam(ref szParameters, 'e', szProcessId);
             AddParam(ref szParameters, 'o', "/silent");
             AddParam(ref szParameters, '\0', csUpdateFile);
             StartInstallerThroughAutoUpdate(szParameters, out var error);
