@@ -170,12 +170,12 @@ public class K3Control : AvaUserControl
         tableLayoutPanelDetails.SetColumnSpan(control, span);
     }
 
-    private void AddHeading(string a, string b)
+    private void AddHeading(string headingA, string headingB)
     {
         int row = tableLayoutPanelDetails.RowCount++;
         tableLayoutPanelDetails.RowStyles.Add(new RowStyle(SizeType.AutoSize));
-        tableLayoutPanelDetails.Controls.Add(new Label { Text = a, AutoSize = true, Anchor = AnchorStyles.None }, 3, row);
-        tableLayoutPanelDetails.Controls.Add(new Label { Text = b, AutoSize = true, Anchor = AnchorStyles.None }, 4, row);
+        tableLayoutPanelDetails.Controls.Add(new Label { Text = headingA, AutoSize = true, Anchor = AnchorStyles.None }, 3, row);
+        tableLayoutPanelDetails.Controls.Add(new Label { Text = headingB, AutoSize = true, Anchor = AnchorStyles.None }, 4, row);
     }
 
     private SydanixTextBox AddText(string text, string name, Func<K3Data, string?> value, Action<K3Data, string> set)
