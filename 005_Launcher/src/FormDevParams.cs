@@ -73,7 +73,7 @@ namespace Launcher
 		/// <summary>
 		/// The dialog closes with OK through buttonStart's DialogResult, not through this handler.
 		/// </summary>
-		private void button1_Click(object sender, EventArgs e)
+		private void buttonStart_Click(object sender, EventArgs e)
 		{
 			StartMode = StartMode.Normal;
 		}
@@ -93,7 +93,7 @@ namespace Launcher
 		{
 		}
 
-		private void button1_Click_1(object sender, EventArgs e)
+		private void button1_Click(object sender, EventArgs e)
 		{
 			new IfcCodeHelp().ShowDialog();
 		}
@@ -678,7 +678,7 @@ namespace Launcher
 			this.button1.TabIndex = 1;
 			this.button1.Text = "IFCCodeHelp";
 			this.button1.UseVisualStyleBackColor = true;
-			this.button1.Click += new System.EventHandler(this.button1_Click_1);
+			this.button1.Click += new System.EventHandler(this.button1_Click);
 			// 
 			// button2
 			// 
@@ -736,7 +736,7 @@ namespace Launcher
 			this.buttonStart.TabIndex = 0;
 			this.buttonStart.Text = "Start Sydanix-AVA (S)";
 			this.buttonStart.UseVisualStyleBackColor = true;
-			this.buttonStart.Click += new System.EventHandler(this.button1_Click);
+			this.buttonStart.Click += new System.EventHandler(this.buttonStart_Click);
 			// 
 			// buttonStartBaukoordination
 			// 
