@@ -184,33 +184,33 @@ public class FormMaterial : AvaForm
             return;
         }
 
-        var k4data = senderBox.Value as K4Line;
-        SetK4Ref(k4data);
-        SetK4RefUi(k4data);
+        var k4Line = senderBox.Value as K4Line;
+        SetK4Ref(k4Line);
+        SetK4RefUi(k4Line);
     }
 
-    private void SetK4Ref(K4Line? k4data)
+    private void SetK4Ref(K4Line? k4Line)
     {
         // Clearing the K4 reference keeps the price, unit and surcharge already copied from it.
         _currentBm.K4Ref = null;
-        if (k4data == null)
+        if (k4Line == null)
         {
             return;
         }
-        _currentBm.K4Ref = k4data;
-        _currentBm.KostenSonstiges = k4data.ZoMaterialkosten;
+        _currentBm.K4Ref = k4Line;
+        _currentBm.KostenSonstiges = k4Line.ZoMaterialkosten;
         // A K4 line also brings its own K2 reference and surcharge, replacing whatever the
         // surcharge group held.
-        _currentBm.K2RefSonstiges = k4data.K2Ref;
-        _currentBm.ZuschlagSonstiges = k4data.ZpZuschlag;
-        _currentBm.Einheit = k4data.ZcEinheit;
+        _currentBm.K2RefSonstiges = k4Line.K2Ref;
+        _currentBm.ZuschlagSonstiges = k4Line.ZpZuschlag;
+        _currentBm.Einheit = k4Line.ZcEinheit;
     }
 
-    private void SetK4RefUi(K4Line? k4data)    
+    private void SetK4RefUi(K4Line? k4Line)    
     {
         // Without a K4 line only the surcharge group falls back to manual. The price radio is left
         // as it is.
-        if (k4data == null)
+        if (k4Line == null)
         {
             if (!radioButtonZuschlagManuell.Checked)
             {
@@ -220,14 +220,14 @@ public class FormMaterial : AvaForm
             return;
         }
 
-        if (k4data.K2Ref != null)
+        if (k4Line.K2Ref != null)
         {
             if (!radioButtonZuschlagK2Ref.Checked)
             {
                 radioButtonZuschlagK2Ref.Checked = true;
             }
 
-            kRefSelectorK2.Value = k4data.K2Ref;
+            kRefSelectorK2.Value = k4Line.K2Ref;
         }
         else
         {
@@ -235,13 +235,13 @@ public class FormMaterial : AvaForm
             {
                 radioButtonZuschlagManuell.Checked = true;
             }
-            textBoxZuschlag.DecimalValue = k4data.ZpZuschlag;
+            textBoxZuschlag.DecimalValue = k4Line.ZpZuschlag;
         }
 
         textBoxEinheit.Text = _currentBm.Einheit;
 
         preisInputControl.ReadOnly = radioButtonPreisK4Ref.Checked;
-        preisInputControl.Sonstiges = k4data.ZoMaterialkosten;
+        preisInputControl.Sonstiges = k4Line.ZoMaterialkosten;
     }
 
     #endregion
@@ -281,9 +281,9 @@ public class FormMaterial : AvaForm
 
         kRefSelectorK4.Enabled = true;
         preisInputControl.ReadOnly = true;
-        var k4data = kRefSelectorK4.Value as K4Line;
-        SetK4Ref(k4data);
-        SetK4RefUi(k4data);
+        var k4Line = kRefSelectorK4.Value as K4Line;
+        SetK4Ref(k4Line);
+        SetK4RefUi(k4Line);
     }
     
     #endregion
