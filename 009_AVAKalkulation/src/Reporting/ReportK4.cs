@@ -21,9 +21,9 @@ public class ReportK4 : ReportSingle
 {
     #region fields
 
-    private LayoutParamsK4 bx; // dedicated layout parameters
+    private LayoutParamsK4 _layout; // dedicated layout parameters
 
-    private CalcPrintHeaderData bz;
+    private CalcPrintHeaderData _printHeader;
 
     private K4ReportingData _reportingData;
 
@@ -40,8 +40,8 @@ public class ReportK4 : ReportSingle
     public
     ReportK4(HeaderData hd, LayoutParamsK4 layout, CalcPrintHeaderData cp) : base(hd)
     {
-        bx = layout;
-        bz = cp;
+        _layout = layout;
+        _printHeader = cp;
     }
 
     #region init
@@ -116,8 +116,8 @@ public class ReportK4 : ReportSingle
     /// <returns>erzeugt und gibt ein XRTable Object mit formatierten Kopfdaten zurück</returns>
     private XRTable InitTableHeader()
     {
-        int rowHeight = bx.HeightHeaderRow;
-        int rowCount = bx.HeaderRowCount;
+        int rowHeight = _layout.HeightHeaderRow;
+        int rowCount = _layout.HeaderRowCount;
 
         BorderSide border1 = BorderSide.Left | BorderSide.Top | BorderSide.Right;
         BorderSide border2 = BorderSide.Left | BorderSide.Top | BorderSide.Bottom;
@@ -125,7 +125,7 @@ public class ReportK4 : ReportSingle
 
         // The table height is the header row height times the header row count, plus 150. For
         // example, 30 * 5 + 150 = 300.
-        var tbl = InitTable(new Size(bx.WorkspaceWidth, rowHeight * rowCount + 150));
+        var tbl = InitTable(new Size(_layout.WorkspaceWidth, rowHeight * rowCount + 150));
         tbl.Borders = BorderSide.All;
         // BeginInit and EndInit bracket the row additions, so the table lays itself out once after
         // all rows are added.
@@ -134,110 +134,110 @@ public class ReportK4 : ReportSingle
         // rows for table header
         var r1 = InitTableRow(30, "headerRow1");
         // The report name set in InitReportFields is the title text of the first header cell.
-        r1.Cells.AddRange(InitCell("", Name, 130, bx.FontInfoBigTitle, 1, TextAlignment.MiddleLeft),
-            InitCell("", "Projekt: " + bz.Projekt, 720, bx.FontInfo, 1, TextAlignment.MiddleLeft),
-            InitCell("seite", "Seite: " + _reportingData.PageNumber, 100, bx.FontInfoTitle, 1, TextAlignment.MiddleLeft));
+        r1.Cells.AddRange(InitCell("", Name, 130, _layout.FontInfoBigTitle, 1, TextAlignment.MiddleLeft),
+            InitCell("", "Projekt: " + _printHeader.Projekt, 720, _layout.FontInfo, 1, TextAlignment.MiddleLeft),
+            InitCell("seite", "Seite: " + _reportingData.PageNumber, 100, _layout.FontInfoTitle, 1, TextAlignment.MiddleLeft));
         var r2 = InitTableRow(30, "headerRow2");
         // The first cells of this row span two rows, so row 3 repeats empty cells of the same
         // widths beneath them.
-        r2.Cells.AddRange(InitCell("", "", 20, bx.FontInfoTitle, 2, TextAlignment.MiddleLeft),
-            InitCell("", "Unternehmen ", 150, bx.FontInfoTitle, 2, TextAlignment.TopLeft, BorderSide.Left | BorderSide.Bottom),
-            InitCell("", bz.Unternehmen, 276, bx.FontInfoItalicTitle, 2, TextAlignment.TopRight, BorderSide.Right | BorderSide.Bottom),
-            InitCell("", "Gz UN:", 146, bx.FontInfoTitle, 1, TextAlignment.TopLeft, BorderSide.Left),
-            InitCell("", "Gz AG:", 138, bx.FontInfoTitle, 1, TextAlignment.TopLeft, BorderSide.Left),
-            InitCell("", "Erstellt am: ", 100, bx.FontInfoTitle, 1, TextAlignment.TopLeft, border2),
-            InitCell("", bz.Druckdatum.ToShortDateString(), 120, bx.FontInfoItalicTitle, 1, TextAlignment.TopRight, border3));
+        r2.Cells.AddRange(InitCell("", "", 20, _layout.FontInfoTitle, 2, TextAlignment.MiddleLeft),
+            InitCell("", "Unternehmen ", 150, _layout.FontInfoTitle, 2, TextAlignment.TopLeft, BorderSide.Left | BorderSide.Bottom),
+            InitCell("", _printHeader.Unternehmen, 276, _layout.FontInfoItalicTitle, 2, TextAlignment.TopRight, BorderSide.Right | BorderSide.Bottom),
+            InitCell("", "Gz UN:", 146, _layout.FontInfoTitle, 1, TextAlignment.TopLeft, BorderSide.Left),
+            InitCell("", "Gz AG:", 138, _layout.FontInfoTitle, 1, TextAlignment.TopLeft, BorderSide.Left),
+            InitCell("", "Erstellt am: ", 100, _layout.FontInfoTitle, 1, TextAlignment.TopLeft, border2),
+            InitCell("", _printHeader.Druckdatum.ToShortDateString(), 120, _layout.FontInfoItalicTitle, 1, TextAlignment.TopRight, border3));
 
         // The empty cells under the row-spanning cells of row 2 keep the column positions of the
         // reference values aligned.
         var r3 = InitTableRow(30, "headerRow3");
-        r3.Cells.AddRange(InitCell("", "", 20, bx.FontInfoTitle, 1, TextAlignment.MiddleCenter),
-            InitCell("", "", 150, bx.FontInfoTitle, 1, TextAlignment.MiddleCenter),
-            InitCell("", "", 276, bx.FontInfoTitle, 1, TextAlignment.MiddleCenter),
-            InitCell("", bz.GzUn, 146, bx.FontInfoTitle, 1, TextAlignment.TopLeft, BorderSide.Left | BorderSide.Bottom),
-            InitCell("", bz.GzAg, 138, bx.FontInfoTitle, 1, TextAlignment.TopLeft, BorderSide.Left | BorderSide.Bottom),
-            InitCell("", bz.Preisinformation, 220, bx.FontInfoTitle));
+        r3.Cells.AddRange(InitCell("", "", 20, _layout.FontInfoTitle, 1, TextAlignment.MiddleCenter),
+            InitCell("", "", 150, _layout.FontInfoTitle, 1, TextAlignment.MiddleCenter),
+            InitCell("", "", 276, _layout.FontInfoTitle, 1, TextAlignment.MiddleCenter),
+            InitCell("", _printHeader.GzUn, 146, _layout.FontInfoTitle, 1, TextAlignment.TopLeft, BorderSide.Left | BorderSide.Bottom),
+            InitCell("", _printHeader.GzAg, 138, _layout.FontInfoTitle, 1, TextAlignment.TopLeft, BorderSide.Left | BorderSide.Bottom),
+            InitCell("", _printHeader.Preisinformation, 220, _layout.FontInfoTitle));
         var r4 = InitTableRow(80, "headerRow4");
         // "Nr" and "Materialbezeichnung" span three rows (4 to 6). Rows 5 and 6 therefore still
         // need empty cells of the same widths in these columns. Each surcharge title is
         // WidthColRegular + WidthColSmall wide, so it covers both its "%" column and its amount
         // column in row 5. Every row must add up to the same total width, or the columns shift
         // against each other.
-        r4.Cells.AddRange(InitCell("", "Nr", bx.WidthColA, bx.FontInfoTitle, 3, TextAlignment.MiddleCenter),
-            InitCell("", "Materialbezeichnung\nPreisquelle", bx.WidthColB, bx.FontInfoTitle, 3, TextAlignment.MiddleCenter),
-            InitCell("", "Ein-\nheit", bx.WidthColC, bx.FontInfoTitle, 1, TextAlignment.MiddleCenter),
-            InitCell("", "Preis ab\nLieferer", bx.WidthColRegular, bx.FontInfoTitle, 1, TextAlignment.MiddleCenter),
-            InitCell("", "Trans-\nportkosten", bx.WidthColRegular, bx.FontInfoTitle, 1, TextAlignment.MiddleCenter),
-            InitCell("", "Material-\nkosten\nfrei Bau", bx.WidthColRegular, bx.FontInfoBoldTitle, 1, TextAlignment.MiddleCenter),
-            InitCell("", "Material-\ngemeinkosten", bx.WidthColRegular + bx.WidthColSmall, bx.FontInfoTitle, 1, TextAlignment.MiddleCenter),
-            InitCell("", "Ladearbeit und\nManipulation", bx.WidthColRegular + bx.WidthColSmall, bx.FontInfoTitle, 1, TextAlignment.MiddleCenter),
-            InitCell("", "Nebenmaterial", bx.WidthColRegular + bx.WidthColSmall, bx.FontInfoTitle, 1, TextAlignment.MiddleCenter),
-            InitCell("", "Verlust", bx.WidthColRegular + bx.WidthColSmall, bx.FontInfoTitle, 1, TextAlignment.MiddleCenter),
-            InitCell("", "Material-\nkosten", bx.WidthColRegular, bx.FontInfoBoldTitle, 1, TextAlignment.MiddleCenter),
-            InitCell("", "Gesamt-\nzuschlag\ngemäß K2", bx.WidthColRegular, bx.FontInfoTitle, 1, TextAlignment.MiddleCenter),
-            InitCell("", "Material-\npreis", bx.WidthColRegular, bx.FontInfoBoldTitle, 1, TextAlignment.MiddleCenter)
+        r4.Cells.AddRange(InitCell("", "Nr", _layout.WidthColA, _layout.FontInfoTitle, 3, TextAlignment.MiddleCenter),
+            InitCell("", "Materialbezeichnung\nPreisquelle", _layout.WidthColB, _layout.FontInfoTitle, 3, TextAlignment.MiddleCenter),
+            InitCell("", "Ein-\nheit", _layout.WidthColC, _layout.FontInfoTitle, 1, TextAlignment.MiddleCenter),
+            InitCell("", "Preis ab\nLieferer", _layout.WidthColRegular, _layout.FontInfoTitle, 1, TextAlignment.MiddleCenter),
+            InitCell("", "Trans-\nportkosten", _layout.WidthColRegular, _layout.FontInfoTitle, 1, TextAlignment.MiddleCenter),
+            InitCell("", "Material-\nkosten\nfrei Bau", _layout.WidthColRegular, _layout.FontInfoBoldTitle, 1, TextAlignment.MiddleCenter),
+            InitCell("", "Material-\ngemeinkosten", _layout.WidthColRegular + _layout.WidthColSmall, _layout.FontInfoTitle, 1, TextAlignment.MiddleCenter),
+            InitCell("", "Ladearbeit und\nManipulation", _layout.WidthColRegular + _layout.WidthColSmall, _layout.FontInfoTitle, 1, TextAlignment.MiddleCenter),
+            InitCell("", "Nebenmaterial", _layout.WidthColRegular + _layout.WidthColSmall, _layout.FontInfoTitle, 1, TextAlignment.MiddleCenter),
+            InitCell("", "Verlust", _layout.WidthColRegular + _layout.WidthColSmall, _layout.FontInfoTitle, 1, TextAlignment.MiddleCenter),
+            InitCell("", "Material-\nkosten", _layout.WidthColRegular, _layout.FontInfoBoldTitle, 1, TextAlignment.MiddleCenter),
+            InitCell("", "Gesamt-\nzuschlag\ngemäß K2", _layout.WidthColRegular, _layout.FontInfoTitle, 1, TextAlignment.MiddleCenter),
+            InitCell("", "Material-\npreis", _layout.WidthColRegular, _layout.FontInfoBoldTitle, 1, TextAlignment.MiddleCenter)
         );
         var r5 = InitTableRow(40, "headerRow5");
         // This row splits each surcharge into a "%" column (WidthColSmall) and a "Betrag / EH"
         // column (WidthColRegular). Together they give the width of the title cell above.
-        r5.Cells.AddRange(InitCell("", "", bx.WidthColA, bx.FontInfoTitle, 1, TextAlignment.MiddleCenter),
-            InitCell("", "", bx.WidthColB, bx.FontInfoTitle, 1, TextAlignment.MiddleCenter),
-            InitCell("", "EH", bx.WidthColC, bx.FontInfoTitle, 1, TextAlignment.MiddleCenter, border1),
-            InitCell("", "Betrag / EH", bx.WidthColRegular, bx.FontInfoTitle, 1, TextAlignment.MiddleCenter, border1),
-            InitCell("", "Betrag / EH", bx.WidthColRegular, bx.FontInfoTitle, 1, TextAlignment.MiddleCenter, border1),
-            InitCell("", "Betrag / EH", bx.WidthColRegular, bx.FontInfoTitle, 1, TextAlignment.MiddleCenter, border1),
-            InitCell("", "%", bx.WidthColSmall, bx.FontInfoTitle, 1, TextAlignment.MiddleCenter, border1),
-            InitCell("", "Betrag / EH", bx.WidthColRegular, bx.FontInfoTitle, 1, TextAlignment.MiddleCenter, border1),
-            InitCell("", "%", bx.WidthColSmall, bx.FontInfoTitle, 1, TextAlignment.MiddleCenter, border1),
-            InitCell("", "Betrag / EH", bx.WidthColRegular, bx.FontInfoTitle, 1, TextAlignment.MiddleCenter, border1),
-            InitCell("", "%", bx.WidthColSmall, bx.FontInfoTitle, 1, TextAlignment.MiddleCenter, border1),
-            InitCell("", "Betrag / EH", bx.WidthColRegular, bx.FontInfoTitle, 1, TextAlignment.MiddleCenter, border1),
-            InitCell("", "%", bx.WidthColSmall, bx.FontInfoTitle, 1, TextAlignment.MiddleCenter, border1),
-            InitCell("", "Betrag / EH", bx.WidthColRegular, bx.FontInfoTitle, 1, TextAlignment.MiddleCenter, border1),
-            InitCell("", "Betrag / EH", bx.WidthColRegular, bx.FontInfoTitle, 1, TextAlignment.MiddleCenter, border1),
-            InitCell("", "%", bx.WidthColRegular, bx.FontInfoTitle, 1, TextAlignment.MiddleCenter, border1),
-            InitCell("", "Betrag / EH", bx.WidthColRegular, bx.FontInfoTitle, 1, TextAlignment.MiddleCenter, border1, Color.LightGray));
+        r5.Cells.AddRange(InitCell("", "", _layout.WidthColA, _layout.FontInfoTitle, 1, TextAlignment.MiddleCenter),
+            InitCell("", "", _layout.WidthColB, _layout.FontInfoTitle, 1, TextAlignment.MiddleCenter),
+            InitCell("", "EH", _layout.WidthColC, _layout.FontInfoTitle, 1, TextAlignment.MiddleCenter, border1),
+            InitCell("", "Betrag / EH", _layout.WidthColRegular, _layout.FontInfoTitle, 1, TextAlignment.MiddleCenter, border1),
+            InitCell("", "Betrag / EH", _layout.WidthColRegular, _layout.FontInfoTitle, 1, TextAlignment.MiddleCenter, border1),
+            InitCell("", "Betrag / EH", _layout.WidthColRegular, _layout.FontInfoTitle, 1, TextAlignment.MiddleCenter, border1),
+            InitCell("", "%", _layout.WidthColSmall, _layout.FontInfoTitle, 1, TextAlignment.MiddleCenter, border1),
+            InitCell("", "Betrag / EH", _layout.WidthColRegular, _layout.FontInfoTitle, 1, TextAlignment.MiddleCenter, border1),
+            InitCell("", "%", _layout.WidthColSmall, _layout.FontInfoTitle, 1, TextAlignment.MiddleCenter, border1),
+            InitCell("", "Betrag / EH", _layout.WidthColRegular, _layout.FontInfoTitle, 1, TextAlignment.MiddleCenter, border1),
+            InitCell("", "%", _layout.WidthColSmall, _layout.FontInfoTitle, 1, TextAlignment.MiddleCenter, border1),
+            InitCell("", "Betrag / EH", _layout.WidthColRegular, _layout.FontInfoTitle, 1, TextAlignment.MiddleCenter, border1),
+            InitCell("", "%", _layout.WidthColSmall, _layout.FontInfoTitle, 1, TextAlignment.MiddleCenter, border1),
+            InitCell("", "Betrag / EH", _layout.WidthColRegular, _layout.FontInfoTitle, 1, TextAlignment.MiddleCenter, border1),
+            InitCell("", "Betrag / EH", _layout.WidthColRegular, _layout.FontInfoTitle, 1, TextAlignment.MiddleCenter, border1),
+            InitCell("", "%", _layout.WidthColRegular, _layout.FontInfoTitle, 1, TextAlignment.MiddleCenter, border1),
+            InitCell("", "Betrag / EH", _layout.WidthColRegular, _layout.FontInfoTitle, 1, TextAlignment.MiddleCenter, border1, Color.LightGray));
         var r6 = InitTableRow(40, "headerRow5");
         // These formula labels refer to the column letters in the last header row. For example,
         // with F = 200 and G = 5, H = F * G / 100 = 10. With O = 100 and P = 15, Q = O + O * P /
         // 100 = 115.
-        r6.Cells.AddRange(InitCell("", "", bx.WidthColA, bx.FontInfoTitle, 1, TextAlignment.MiddleCenter),
-            InitCell("", "", bx.WidthColB, bx.FontInfoTitle, 1, TextAlignment.MiddleCenter),
-            InitCell("", "", bx.WidthColC, bx.FontInfoTitle, 1, TextAlignment.MiddleCenter),
-            InitCell("", "", bx.WidthColRegular, bx.FontInfoTitle, 1, TextAlignment.MiddleCenter),
-            InitCell("", "", bx.WidthColRegular, bx.FontInfoTitle, 1, TextAlignment.MiddleCenter),
-            InitCell("", "D + E", bx.WidthColRegular, bx.FontInfoItalicSmall, 1, TextAlignment.MiddleCenter),
-            InitCell("", "auf F", bx.WidthColSmall, bx.FontInfoItalicSmall, 1, TextAlignment.MiddleCenter),
-            InitCell("", "F * G / 100", bx.WidthColRegular, bx.FontInfoItalicSmall, 1, TextAlignment.MiddleCenter),
-            InitCell("", "auf F", bx.WidthColSmall, bx.FontInfoItalicSmall, 1, TextAlignment.MiddleCenter),
-            InitCell("", "F * I / 100", bx.WidthColRegular, bx.FontInfoItalicSmall, 1, TextAlignment.MiddleCenter),
-            InitCell("", "auf F", bx.WidthColSmall, bx.FontInfoItalicSmall, 1, TextAlignment.MiddleCenter),
-            InitCell("", "F * K / 100", bx.WidthColRegular, bx.FontInfoItalicSmall, 1, TextAlignment.MiddleCenter),
-            InitCell("", "auf F", bx.WidthColSmall, bx.FontInfoItalicSmall, 1, TextAlignment.MiddleCenter),
-            InitCell("", "(F + H + J + L)\n* M / 100", bx.WidthColRegular, bx.FontInfoItalicSmall, 1, TextAlignment.MiddleCenter),
-            InitCell("", "F + H + J + L + N", bx.WidthColRegular, bx.FontInfoItalicSmall, 1, TextAlignment.MiddleCenter),
-            InitCell("", "auf O", bx.WidthColRegular, bx.FontInfoItalicSmall, 1, TextAlignment.MiddleCenter),
-            InitCell("", "O + O * P / \n100", bx.WidthColRegular, bx.FontInfoItalicSmall, 1, TextAlignment.MiddleCenter, BorderSide.All, Color.LightGray));
+        r6.Cells.AddRange(InitCell("", "", _layout.WidthColA, _layout.FontInfoTitle, 1, TextAlignment.MiddleCenter),
+            InitCell("", "", _layout.WidthColB, _layout.FontInfoTitle, 1, TextAlignment.MiddleCenter),
+            InitCell("", "", _layout.WidthColC, _layout.FontInfoTitle, 1, TextAlignment.MiddleCenter),
+            InitCell("", "", _layout.WidthColRegular, _layout.FontInfoTitle, 1, TextAlignment.MiddleCenter),
+            InitCell("", "", _layout.WidthColRegular, _layout.FontInfoTitle, 1, TextAlignment.MiddleCenter),
+            InitCell("", "D + E", _layout.WidthColRegular, _layout.FontInfoItalicSmall, 1, TextAlignment.MiddleCenter),
+            InitCell("", "auf F", _layout.WidthColSmall, _layout.FontInfoItalicSmall, 1, TextAlignment.MiddleCenter),
+            InitCell("", "F * G / 100", _layout.WidthColRegular, _layout.FontInfoItalicSmall, 1, TextAlignment.MiddleCenter),
+            InitCell("", "auf F", _layout.WidthColSmall, _layout.FontInfoItalicSmall, 1, TextAlignment.MiddleCenter),
+            InitCell("", "F * I / 100", _layout.WidthColRegular, _layout.FontInfoItalicSmall, 1, TextAlignment.MiddleCenter),
+            InitCell("", "auf F", _layout.WidthColSmall, _layout.FontInfoItalicSmall, 1, TextAlignment.MiddleCenter),
+            InitCell("", "F * K / 100", _layout.WidthColRegular, _layout.FontInfoItalicSmall, 1, TextAlignment.MiddleCenter),
+            InitCell("", "auf F", _layout.WidthColSmall, _layout.FontInfoItalicSmall, 1, TextAlignment.MiddleCenter),
+            InitCell("", "(F + H + J + L)\n* M / 100", _layout.WidthColRegular, _layout.FontInfoItalicSmall, 1, TextAlignment.MiddleCenter),
+            InitCell("", "F + H + J + L + N", _layout.WidthColRegular, _layout.FontInfoItalicSmall, 1, TextAlignment.MiddleCenter),
+            InitCell("", "auf O", _layout.WidthColRegular, _layout.FontInfoItalicSmall, 1, TextAlignment.MiddleCenter),
+            InitCell("", "O + O * P / \n100", _layout.WidthColRegular, _layout.FontInfoItalicSmall, 1, TextAlignment.MiddleCenter, BorderSide.All, Color.LightGray));
         var r7 = InitTableRow(30, "headerRow6");
         // The letters A to Q name the columns that the formula row refers to. The cell names a to
         // q match the names used for the content cells below, in the same order.
-        r7.Cells.AddRange(InitCell("a", "A", bx.WidthColA, bx.FontInfoItalicTitle, 1, TextAlignment.MiddleCenter),
-            InitCell("b", "B", bx.WidthColB, bx.FontInfoItalicTitle, 1, TextAlignment.MiddleCenter),
-            InitCell("c", "C", bx.WidthColC, bx.FontInfoItalicTitle, 1, TextAlignment.MiddleCenter),
-            InitCell("d", "D", bx.WidthColRegular, bx.FontInfoItalicTitle, 1, TextAlignment.MiddleCenter),
-            InitCell("e", "E", bx.WidthColRegular, bx.FontInfoItalicTitle, 1, TextAlignment.MiddleCenter),
-            InitCell("f", "F", bx.WidthColRegular, bx.FontInfoItalicTitle, 1, TextAlignment.MiddleCenter),
-            InitCell("g", "G", bx.WidthColSmall, bx.FontInfoItalicTitle, 1, TextAlignment.MiddleCenter),
-            InitCell("h", "H", bx.WidthColRegular, bx.FontInfoItalicTitle, 1, TextAlignment.MiddleCenter),
-            InitCell("i", "I", bx.WidthColSmall, bx.FontInfoItalicTitle, 1, TextAlignment.MiddleCenter),
-            InitCell("j", "J", bx.WidthColRegular, bx.FontInfoItalicTitle, 1, TextAlignment.MiddleCenter),
-            InitCell("k", "K", bx.WidthColSmall, bx.FontInfoItalicTitle, 1, TextAlignment.MiddleCenter),
-            InitCell("l", "L", bx.WidthColRegular, bx.FontInfoItalicTitle, 1, TextAlignment.MiddleCenter),
-            InitCell("m", "M", bx.WidthColSmall, bx.FontInfoItalicTitle, 1, TextAlignment.MiddleCenter),
-            InitCell("n", "N", bx.WidthColRegular, bx.FontInfoItalicTitle, 1, TextAlignment.MiddleCenter),
-            InitCell("o", "O", bx.WidthColRegular, bx.FontInfoItalicTitle, 1, TextAlignment.MiddleCenter),
-            InitCell("p", "P", bx.WidthColRegular, bx.FontInfoItalicTitle, 1, TextAlignment.MiddleCenter),
-            InitCell("q", "Q", bx.WidthColRegular, bx.FontInfoItalicTitle, 1, TextAlignment.MiddleCenter, BorderSide.All, Color.LightGray));
+        r7.Cells.AddRange(InitCell("a", "A", _layout.WidthColA, _layout.FontInfoItalicTitle, 1, TextAlignment.MiddleCenter),
+            InitCell("b", "B", _layout.WidthColB, _layout.FontInfoItalicTitle, 1, TextAlignment.MiddleCenter),
+            InitCell("c", "C", _layout.WidthColC, _layout.FontInfoItalicTitle, 1, TextAlignment.MiddleCenter),
+            InitCell("d", "D", _layout.WidthColRegular, _layout.FontInfoItalicTitle, 1, TextAlignment.MiddleCenter),
+            InitCell("e", "E", _layout.WidthColRegular, _layout.FontInfoItalicTitle, 1, TextAlignment.MiddleCenter),
+            InitCell("f", "F", _layout.WidthColRegular, _layout.FontInfoItalicTitle, 1, TextAlignment.MiddleCenter),
+            InitCell("g", "G", _layout.WidthColSmall, _layout.FontInfoItalicTitle, 1, TextAlignment.MiddleCenter),
+            InitCell("h", "H", _layout.WidthColRegular, _layout.FontInfoItalicTitle, 1, TextAlignment.MiddleCenter),
+            InitCell("i", "I", _layout.WidthColSmall, _layout.FontInfoItalicTitle, 1, TextAlignment.MiddleCenter),
+            InitCell("j", "J", _layout.WidthColRegular, _layout.FontInfoItalicTitle, 1, TextAlignment.MiddleCenter),
+            InitCell("k", "K", _layout.WidthColSmall, _layout.FontInfoItalicTitle, 1, TextAlignment.MiddleCenter),
+            InitCell("l", "L", _layout.WidthColRegular, _layout.FontInfoItalicTitle, 1, TextAlignment.MiddleCenter),
+            InitCell("m", "M", _layout.WidthColSmall, _layout.FontInfoItalicTitle, 1, TextAlignment.MiddleCenter),
+            InitCell("n", "N", _layout.WidthColRegular, _layout.FontInfoItalicTitle, 1, TextAlignment.MiddleCenter),
+            InitCell("o", "O", _layout.WidthColRegular, _layout.FontInfoItalicTitle, 1, TextAlignment.MiddleCenter),
+            InitCell("p", "P", _layout.WidthColRegular, _layout.FontInfoItalicTitle, 1, TextAlignment.MiddleCenter),
+            InitCell("q", "Q", _layout.WidthColRegular, _layout.FontInfoItalicTitle, 1, TextAlignment.MiddleCenter, BorderSide.All, Color.LightGray));
         // The row order here is the order in which the header rows are printed.
         tbl.Rows.AddRange(r1, r2, r3, r4, r5, r6, r7);
         tbl.EndInit();
@@ -251,34 +251,34 @@ public class ReportK4 : ReportSingle
     {
         // The table height is the content row height times the number of lines. For example, 20 *
         // 12 = 240. With no lines the height is zero and the table has no rows.
-        var tbl = InitTable(new Size(bx.WorkspaceWidth, bx.HeightContentRow * _reportingData.Lines.Count));
+        var tbl = InitTable(new Size(_layout.WorkspaceWidth, _layout.HeightContentRow * _reportingData.Lines.Count));
         tbl.Borders = BorderSide.All;
         // The same BeginInit/EndInit pairing applies here. Every row is added between the two
         // calls.
         tbl.BeginInit();
         foreach (var data in _reportingData.Lines)
         {
-            var r = InitTableRow(bx.HeightContentRow, "Row");
+            var r = InitTableRow(_layout.HeightContentRow, "Row");
             // The cells must keep the same order and widths as the header columns A to Q, or
             // values will appear under the wrong titles. The percentage values get a "%" appended
             // here, while the amounts are shown as given and right-aligned.
-            r.Cells.AddRange(InitCell("a", data.ZaNr, bx.WidthColA, bx.FontInfoItalicTitle),
-                InitCell("b", data.ZbName, bx.WidthColB, bx.FontInfoContent),
-                InitCell("c", data.ZcEinheit, bx.WidthColC, bx.FontInfoContent),
-                InitCell("d", data.ZdPreisAbLieferer, bx.WidthColRegular, bx.FontInfoContent, 1, TextAlignment.MiddleRight),
-                InitCell("e", data.ZeTransportkosten, bx.WidthColRegular, bx.FontInfoContent, 1, TextAlignment.MiddleRight),
-                InitCell("f", data.ZfMaterialkostenFreiBau, bx.WidthColRegular, bx.FontInfoContent, 1, TextAlignment.MiddleRight),
-                InitCell("g", data.ZgZuschlagMaterialgemeinkosten + "%", bx.WidthColSmall, bx.FontInfoContent),
-                InitCell("h", data.ZhZuschlagMaterialgemeinkostenOnBase, bx.WidthColRegular, bx.FontInfoContent, 1, TextAlignment.MiddleRight),
-                InitCell("i", data.ZiZuschlagLadearbeitManipulation + "%", bx.WidthColSmall, bx.FontInfoContent),
-                InitCell("j", data.ZjZuschlagLadearbeitManipulationOnBase, bx.WidthColRegular, bx.FontInfoContent, 1, TextAlignment.MiddleRight),
-                InitCell("k", data.ZkZuschlagNebenmaterial + "%", bx.WidthColSmall, bx.FontInfoContent),
-                InitCell("l", data.ZlZuschlagNebenmaterialOnBase, bx.WidthColRegular, bx.FontInfoContent, 1, TextAlignment.MiddleRight),
-                InitCell("m", data.ZmZuschlagVerlust + "%", bx.WidthColSmall, bx.FontInfoContent),
-                InitCell("n", data.ZnZuschlagVerlustOnBase, bx.WidthColRegular, bx.FontInfoContent, 1, TextAlignment.MiddleRight),
-                InitCell("o", data.ZoMaterialkosten, bx.WidthColRegular, bx.FontInfoContent, 1, TextAlignment.MiddleRight),
-                InitCell("p", data.ZpZuschlag + "%", bx.WidthColRegular, bx.FontInfoContent),
-                InitCell("q", data.ZqMaterialpreis, bx.WidthColRegular, bx.FontInfoContent, 1, TextAlignment.MiddleRight, BorderSide.All, Color.LightGray)
+            r.Cells.AddRange(InitCell("a", data.ZaNr, _layout.WidthColA, _layout.FontInfoItalicTitle),
+                InitCell("b", data.ZbName, _layout.WidthColB, _layout.FontInfoContent),
+                InitCell("c", data.ZcEinheit, _layout.WidthColC, _layout.FontInfoContent),
+                InitCell("d", data.ZdPreisAbLieferer, _layout.WidthColRegular, _layout.FontInfoContent, 1, TextAlignment.MiddleRight),
+                InitCell("e", data.ZeTransportkosten, _layout.WidthColRegular, _layout.FontInfoContent, 1, TextAlignment.MiddleRight),
+                InitCell("f", data.ZfMaterialkostenFreiBau, _layout.WidthColRegular, _layout.FontInfoContent, 1, TextAlignment.MiddleRight),
+                InitCell("g", data.ZgZuschlagMaterialgemeinkosten + "%", _layout.WidthColSmall, _layout.FontInfoContent),
+                InitCell("h", data.ZhZuschlagMaterialgemeinkostenOnBase, _layout.WidthColRegular, _layout.FontInfoContent, 1, TextAlignment.MiddleRight),
+                InitCell("i", data.ZiZuschlagLadearbeitManipulation + "%", _layout.WidthColSmall, _layout.FontInfoContent),
+                InitCell("j", data.ZjZuschlagLadearbeitManipulationOnBase, _layout.WidthColRegular, _layout.FontInfoContent, 1, TextAlignment.MiddleRight),
+                InitCell("k", data.ZkZuschlagNebenmaterial + "%", _layout.WidthColSmall, _layout.FontInfoContent),
+                InitCell("l", data.ZlZuschlagNebenmaterialOnBase, _layout.WidthColRegular, _layout.FontInfoContent, 1, TextAlignment.MiddleRight),
+                InitCell("m", data.ZmZuschlagVerlust + "%", _layout.WidthColSmall, _layout.FontInfoContent),
+                InitCell("n", data.ZnZuschlagVerlustOnBase, _layout.WidthColRegular, _layout.FontInfoContent, 1, TextAlignment.MiddleRight),
+                InitCell("o", data.ZoMaterialkosten, _layout.WidthColRegular, _layout.FontInfoContent, 1, TextAlignment.MiddleRight),
+                InitCell("p", data.ZpZuschlag + "%", _layout.WidthColRegular, _layout.FontInfoContent),
+                InitCell("q", data.ZqMaterialpreis, _layout.WidthColRegular, _layout.FontInfoContent, 1, TextAlignment.MiddleRight, BorderSide.All, Color.LightGray)
             );
             tbl.Rows.Add(r);
         }

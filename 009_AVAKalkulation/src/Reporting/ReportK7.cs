@@ -31,9 +31,9 @@ namespace AVAKalkulation.Reporting
         /// <summary>
         /// layout parameters
         /// </summary>
-        private LayoutParamsK7 cc;
+        private LayoutParamsK7 _layout;
 
-        private CalcPrintHeaderData ce;
+        private CalcPrintHeaderData _printHeader;
         #endregion
 
         #region Fields
@@ -44,8 +44,8 @@ namespace AVAKalkulation.Reporting
 
         public ReportK7(HeaderData hd, LayoutParamsK7 layout, CalcPrintHeaderData cp) : base(hd)
         {
-            cc = layout;
-            ce = cp;
+            _layout = layout;
+            _printHeader = cp;
         }
 
         #endregion
@@ -121,7 +121,7 @@ namespace AVAKalkulation.Reporting
 
                 // The grey position title above the lines is optional; the same title can also
                 // appear in the final sum row through PrintPosInfoInSum.
-                if (cc.PrintPosInfoTitle)
+                if (_layout.PrintPosInfoTitle)
                 {
                     GroupHeaderBand gHeader = InitGroupHeader();
                     gHeader.Controls.Add(InitTableHeader(data));
@@ -136,7 +136,7 @@ namespace AVAKalkulation.Reporting
                 db.Controls.Add(tb);
                 drb.Controls.Add(db);
 
-                if (cc.PageBreakEveryPosition && !isFirstPosition)
+                if (_layout.PageBreakEveryPosition && !isFirstPosition)
                 {
                     // Every position after the first starts on a new page; the first one stays
                     // directly under the page header.
@@ -164,10 +164,10 @@ namespace AVAKalkulation.Reporting
         /// <returns>data table</returns>
         private XRTable InitPageHeaderTable()
         {
-            int rowHeight = cc.HeightHeaderRow;
+            int rowHeight = _layout.HeightHeaderRow;
             int rowCount = 4;
 
-            XRTable t = InitTable(new Size(cc.WorkspaceWidth, rowHeight * rowCount));
+            XRTable t = InitTable(new Size(_layout.WorkspaceWidth, rowHeight * rowCount));
             t.Borders = BorderSide.All;
 
             t.BeginInit();
@@ -176,56 +176,56 @@ namespace AVAKalkulation.Reporting
             // IsKostenkalkulation, and the project.
             XRTableRow firstRow = InitTableRow(30, "headerRow1");
             firstRow.Cells.AddRange([
-                InitCell("", cc.IsKostenkalkulation ? "K7 Darstellung der Kostenermittlung" : "K7 Darstellung der Preisermittlung", 450, cc.FontInfoTitle, 1, TextAlignment.MiddleLeft),
-                InitCell("", "Projekt: " + ce.Projekt, 450, cc.FontInfo, 1, TextAlignment.MiddleLeft)
+                InitCell("", _layout.IsKostenkalkulation ? "K7 Darstellung der Kostenermittlung" : "K7 Darstellung der Preisermittlung", 450, _layout.FontInfoTitle, 1, TextAlignment.MiddleLeft),
+                InitCell("", "Projekt: " + _printHeader.Projekt, 450, _layout.FontInfo, 1, TextAlignment.MiddleLeft)
                 ]);
 
             XRTableRow secondRow = InitTableRow(20, "headerRow2");
             secondRow.Cells.AddRange([
-                InitCell("", "Unternehmen", 150, cc.FontInfo, 2, TextAlignment.TopLeft, BorderSide.Left | BorderSide.Bottom),
-                InitCell("", ce.Unternehmen, 300, cc.FontInfoItalic, 2, TextAlignment.TopRight, BorderSide.Right | BorderSide.Bottom)
+                InitCell("", "Unternehmen", 150, _layout.FontInfo, 2, TextAlignment.TopLeft, BorderSide.Left | BorderSide.Bottom),
+                InitCell("", _printHeader.Unternehmen, 300, _layout.FontInfoItalic, 2, TextAlignment.TopRight, BorderSide.Right | BorderSide.Bottom)
                 ]);
-            secondRow.Cells.Add(InitCell("", "GZ UN: ", 150, cc.FontInfo, 1, TextAlignment.TopLeft, BorderSide.Left));
-            secondRow.Cells.Add(InitCell("", "GZ AG: ", 150, cc.FontInfo, 1, TextAlignment.TopLeft, BorderSide.Left));
-            secondRow.Cells.Add(InitCell("", "Erstellt am:", 125, cc.FontInfo, 1, TextAlignment.TopLeft, BorderSide.Left | BorderSide.Bottom));
-            secondRow.Cells.Add(InitCell("", ce.Druckdatum.ToShortDateString(), 125, cc.FontInfoItalic, 1, TextAlignment.TopRight, BorderSide.Right | BorderSide.Bottom));
+            secondRow.Cells.Add(InitCell("", "GZ UN: ", 150, _layout.FontInfo, 1, TextAlignment.TopLeft, BorderSide.Left));
+            secondRow.Cells.Add(InitCell("", "GZ AG: ", 150, _layout.FontInfo, 1, TextAlignment.TopLeft, BorderSide.Left));
+            secondRow.Cells.Add(InitCell("", "Erstellt am:", 125, _layout.FontInfo, 1, TextAlignment.TopLeft, BorderSide.Left | BorderSide.Bottom));
+            secondRow.Cells.Add(InitCell("", _printHeader.Druckdatum.ToShortDateString(), 125, _layout.FontInfoItalic, 1, TextAlignment.TopRight, BorderSide.Right | BorderSide.Bottom));
 
             XRTableRow thirdRow = InitTableRow(20, "headerRow3");
-            thirdRow.Cells.Add(InitCell("", "", 150, cc.FontInfo, 1, TextAlignment.MiddleLeft));
-            thirdRow.Cells.Add(InitCell("", "", 300, cc.FontInfo, 1, TextAlignment.MiddleLeft));
-            thirdRow.Cells.Add(InitCell("", ce.GzUn, 150, cc.FontInfo, 1, TextAlignment.TopLeft, BorderSide.Left | BorderSide.Bottom));
-            thirdRow.Cells.Add(InitCell("", ce.GzAg, 150, cc.FontInfo, 1, TextAlignment.TopLeft, BorderSide.Left | BorderSide.Bottom));
-            thirdRow.Cells.Add(InitCell("", ce.Preisinformation, 250, cc.FontInfo, 1, TextAlignment.MiddleCenter));
+            thirdRow.Cells.Add(InitCell("", "", 150, _layout.FontInfo, 1, TextAlignment.MiddleLeft));
+            thirdRow.Cells.Add(InitCell("", "", 300, _layout.FontInfo, 1, TextAlignment.MiddleLeft));
+            thirdRow.Cells.Add(InitCell("", _printHeader.GzUn, 150, _layout.FontInfo, 1, TextAlignment.TopLeft, BorderSide.Left | BorderSide.Bottom));
+            thirdRow.Cells.Add(InitCell("", _printHeader.GzAg, 150, _layout.FontInfo, 1, TextAlignment.TopLeft, BorderSide.Left | BorderSide.Bottom));
+            thirdRow.Cells.Add(InitCell("", _printHeader.Preisinformation, 250, _layout.FontInfo, 1, TextAlignment.MiddleCenter));
 
             XRTableRow fourthRow = InitTableRow(20, "headerRow4");
-            fourthRow.Cells.Add(InitCell("", "Nr", cc.WidthColNr, cc.FontInfo, 1, TextAlignment.MiddleCenter));
-            fourthRow.Cells.Add(InitCell("", "Typ", cc.WidthColTyp, cc.FontInfo, 1, TextAlignment.MiddleCenter));
-            fourthRow.Cells.Add(InitCell("", "Ref", cc.WidthColRef, cc.FontInfo, 1, TextAlignment.MiddleCenter));
-            fourthRow.Cells.Add(InitCell("", "Text", cc.WidthColText, cc.FontInfo, 1, TextAlignment.MiddleCenter));
+            fourthRow.Cells.Add(InitCell("", "Nr", _layout.WidthColNr, _layout.FontInfo, 1, TextAlignment.MiddleCenter));
+            fourthRow.Cells.Add(InitCell("", "Typ", _layout.WidthColTyp, _layout.FontInfo, 1, TextAlignment.MiddleCenter));
+            fourthRow.Cells.Add(InitCell("", "Ref", _layout.WidthColRef, _layout.FontInfo, 1, TextAlignment.MiddleCenter));
+            fourthRow.Cells.Add(InitCell("", "Text", _layout.WidthColText, _layout.FontInfo, 1, TextAlignment.MiddleCenter));
             // Each optional column here must be added under the same flag and in the same order as
             // the content rows in InitTableContent, or headers and values drift apart.
-            if (cc.PrintColAnsatz)
+            if (_layout.PrintColAnsatz)
             {
-                fourthRow.Cells.Add(InitCell("", "Ansatz", cc.WidthColAnsatz, cc.FontInfo, 1, TextAlignment.MiddleCenter));
+                fourthRow.Cells.Add(InitCell("", "Ansatz", _layout.WidthColAnsatz, _layout.FontInfo, 1, TextAlignment.MiddleCenter));
             }
 
-            fourthRow.Cells.Add(InitCell("", "Ergebnis", cc.WidthColResult, cc.FontInfo, 1, TextAlignment.MiddleCenter));
-            if (cc.PrintColPreisEinheit)
+            fourthRow.Cells.Add(InitCell("", "Ergebnis", _layout.WidthColResult, _layout.FontInfo, 1, TextAlignment.MiddleCenter));
+            if (_layout.PrintColPreisEinheit)
             {
-                fourthRow.Cells.Add(InitCell("", cc.IsKostenkalkulation ? "Kosten/EH" : "Preis/EH", cc.WidthColPreisEh, cc.FontInfo, 1, TextAlignment.MiddleCenter));
+                fourthRow.Cells.Add(InitCell("", _layout.IsKostenkalkulation ? "Kosten/EH" : "Preis/EH", _layout.WidthColPreisEh, _layout.FontInfo, 1, TextAlignment.MiddleCenter));
             }
-            if (cc.PrintColZuschlag)
+            if (_layout.PrintColZuschlag)
             {
-                fourthRow.Cells.Add(InitCell("", "Zuschlag", cc.WidthColZuschlag, cc.FontInfo, 1, TextAlignment.MiddleCenter));
+                fourthRow.Cells.Add(InitCell("", "Zuschlag", _layout.WidthColZuschlag, _layout.FontInfo, 1, TextAlignment.MiddleCenter));
             }
-            if (cc.PrintColPreisanteil)
+            if (_layout.PrintColPreisanteil)
             {
-                fourthRow.Cells.Add(InitCell("", "Lohn", cc.WidthColLohn, cc.FontInfo, 1, TextAlignment.MiddleCenter));
-                fourthRow.Cells.Add(InitCell("", "Sonstiges", cc.WidthColSonstiges, cc.FontInfo, 1, TextAlignment.MiddleCenter));
+                fourthRow.Cells.Add(InitCell("", "Lohn", _layout.WidthColLohn, _layout.FontInfo, 1, TextAlignment.MiddleCenter));
+                fourthRow.Cells.Add(InitCell("", "Sonstiges", _layout.WidthColSonstiges, _layout.FontInfo, 1, TextAlignment.MiddleCenter));
             }
-            if (cc.PrintColPreis)
+            if (_layout.PrintColPreis)
             {
-                fourthRow.Cells.Add(InitCell("", cc.IsKostenkalkulation ? "Kosten" : "Preis", cc.WidthColPreis, cc.FontInfo, 1, TextAlignment.MiddleCenter));
+                fourthRow.Cells.Add(InitCell("", _layout.IsKostenkalkulation ? "Kosten" : "Preis", _layout.WidthColPreis, _layout.FontInfo, 1, TextAlignment.MiddleCenter));
             }
 
 
@@ -243,14 +243,14 @@ namespace AVAKalkulation.Reporting
         /// <returns>table header</returns>
         private XRTable InitTableHeader(K7ReportingData data)
         {
-            int rowHeight = cc.HeightHeaderRow;
-            XRTable t = InitTable(new Size(cc.WorkspaceWidth, rowHeight));
+            int rowHeight = _layout.HeightHeaderRow;
+            XRTable t = InitTable(new Size(_layout.WorkspaceWidth, rowHeight));
             t.Borders = BorderSide.All;
 
             t.BeginInit();
 
             XRTableRow headerRow = InitTableRow(20, "headerRow");
-            headerRow.Cells.Add(InitCell("Header_PosInfo", GetSumTitle(data), cc.WorkspaceWidth, cc.FontInfo, 1, TextAlignment.MiddleLeft, BorderSide.All, Color.LightGray));
+            headerRow.Cells.Add(InitCell("Header_PosInfo", GetSumTitle(data), _layout.WorkspaceWidth, _layout.FontInfo, 1, TextAlignment.MiddleLeft, BorderSide.All, Color.LightGray));
 
             t.Rows.Add(headerRow);
             t.EndInit();
@@ -264,116 +264,116 @@ namespace AVAKalkulation.Reporting
             // Table height is one content row per calculation line plus SumRowCount sum rows, e.g.
             // 12 lines at 40 and 3 sum rows at 45 give 615; it should match the sum rows actually
             // added below, which depend on PrintRowSum, IsKostenkalkulation and PrintRowZuschlag.
-            XRTable t = InitTable(new Size(cc.WorkspaceWidth, cc.HeightContentRow * data.Lines.Count + (cc.HeightSumRow * cc.SumRowCount)));
+            XRTable t = InitTable(new Size(_layout.WorkspaceWidth, _layout.HeightContentRow * data.Lines.Count + (_layout.HeightSumRow * _layout.SumRowCount)));
             t.Borders = BorderSide.All;
             t.BeginInit();
 
             foreach (K7ReportingLineData lineData in data.Lines)
             {
-                XRTableRow r = InitTableRow(cc.HeightContentRow, "row");
+                XRTableRow r = InitTableRow(_layout.HeightContentRow, "row");
                 r.Cells.AddRange([
-                    InitCell("Nr", lineData.Id, cc.WidthColNr, cc.FontInfoContent, 1, TextAlignment.MiddleCenter),
-                    InitCell("Typ", lineData.Typ.ShortDisplay, cc.WidthColTyp, cc.FontInfoContent, 1, TextAlignment.MiddleCenter),
-                    InitCell("Ref", lineData.Ref, cc.WidthColRef, cc.FontInfoContent, 1, TextAlignment.MiddleLeft),
-                    InitCell("Text", lineData.Text, cc.WidthColText, cc.FontInfoContent, 1, TextAlignment.MiddleLeft, BorderSide.All, null, true)]);
+                    InitCell("Nr", lineData.Id, _layout.WidthColNr, _layout.FontInfoContent, 1, TextAlignment.MiddleCenter),
+                    InitCell("Typ", lineData.Typ.ShortDisplay, _layout.WidthColTyp, _layout.FontInfoContent, 1, TextAlignment.MiddleCenter),
+                    InitCell("Ref", lineData.Ref, _layout.WidthColRef, _layout.FontInfoContent, 1, TextAlignment.MiddleLeft),
+                    InitCell("Text", lineData.Text, _layout.WidthColText, _layout.FontInfoContent, 1, TextAlignment.MiddleLeft, BorderSide.All, null, true)]);
 
-                if (cc.PrintColAnsatz)
+                if (_layout.PrintColAnsatz)
                 {
-                    r.Cells.Add(InitCell("Ansatz", lineData.Ansatz, cc.WidthColAnsatz, cc.FontInfoContent, 1, TextAlignment.MiddleLeft, BorderSide.All, null, true));
+                    r.Cells.Add(InitCell("Ansatz", lineData.Ansatz, _layout.WidthColAnsatz, _layout.FontInfoContent, 1, TextAlignment.MiddleLeft, BorderSide.All, null, true));
                 }
 
                 // Subtotal lines leave the result cell empty but still add it, so every content
                 // row keeps the same column count as the page header's fourth row.
                 if (lineData.Typ == LanbeVio.DataTypes.Kalkulation.K7Calc.CalcLineType.Zwischensumme)
                 {
-                    r.Cells.Add(InitCell("Result", "", cc.WidthColResult, cc.FontInfoContent, 1, TextAlignment.MiddleRight));
+                    r.Cells.Add(InitCell("Result", "", _layout.WidthColResult, _layout.FontInfoContent, 1, TextAlignment.MiddleRight));
                 }
                 else
                 {
-                    r.Cells.Add(InitCell("Result", lineData.Result, cc.WidthColResult, cc.FontInfoContent, 1, TextAlignment.MiddleRight));
+                    r.Cells.Add(InitCell("Result", lineData.Result, _layout.WidthColResult, _layout.FontInfoContent, 1, TextAlignment.MiddleRight));
                 }
 
-                if (cc.PrintColPreisEinheit)
+                if (_layout.PrintColPreisEinheit)
                 {
                     // The unit value, labour, other and total cells switch between cost and price
                     // fields on IsKostenkalkulation, matching the header captions chosen by the
                     // same flag.
-                    r.Cells.Add(InitCell("", cc.IsKostenkalkulation ? lineData.KostenEh : lineData.PreisEh, cc.WidthColPreisEh, cc.FontInfoContent, 1, TextAlignment.MiddleRight));
+                    r.Cells.Add(InitCell("", _layout.IsKostenkalkulation ? lineData.KostenEh : lineData.PreisEh, _layout.WidthColPreisEh, _layout.FontInfoContent, 1, TextAlignment.MiddleRight));
                 }
 
-                if (cc.PrintColZuschlag)
+                if (_layout.PrintColZuschlag)
                 {
-                    r.Cells.Add(InitCell("", lineData.Zuschlag, cc.WidthColZuschlag, cc.FontInfoContent, 1, TextAlignment.MiddleRight));
+                    r.Cells.Add(InitCell("", lineData.Zuschlag, _layout.WidthColZuschlag, _layout.FontInfoContent, 1, TextAlignment.MiddleRight));
                 }
 
-                if (cc.PrintColPreisanteil)
+                if (_layout.PrintColPreisanteil)
                 {
-                    r.Cells.Add(InitCell("", cc.IsKostenkalkulation ? lineData.LohnKosten : lineData.LohnPreis, cc.WidthColLohn, cc.FontInfoContent, 1, TextAlignment.MiddleRight));
-                    r.Cells.Add(InitCell("", cc.IsKostenkalkulation ? lineData.SonstigesKosten : lineData.SonstigesPreis, cc.WidthColSonstiges, cc.FontInfoContent, 1, TextAlignment.MiddleRight));
+                    r.Cells.Add(InitCell("", _layout.IsKostenkalkulation ? lineData.LohnKosten : lineData.LohnPreis, _layout.WidthColLohn, _layout.FontInfoContent, 1, TextAlignment.MiddleRight));
+                    r.Cells.Add(InitCell("", _layout.IsKostenkalkulation ? lineData.SonstigesKosten : lineData.SonstigesPreis, _layout.WidthColSonstiges, _layout.FontInfoContent, 1, TextAlignment.MiddleRight));
                 }
 
-                if (cc.PrintColPreis)
+                if (_layout.PrintColPreis)
                 {
-                    r.Cells.Add(InitCell("", cc.IsKostenkalkulation ? lineData.GesamtKosten : lineData.GesamtPreis, cc.WidthColPreis, cc.FontInfoContent, 1, TextAlignment.MiddleRight));
+                    r.Cells.Add(InitCell("", _layout.IsKostenkalkulation ? lineData.GesamtKosten : lineData.GesamtPreis, _layout.WidthColPreis, _layout.FontInfoContent, 1, TextAlignment.MiddleRight));
                 }
 
 
                 t.Rows.Add(r);
             }
 
-            if (cc.PrintRowSum)
+            if (_layout.PrintRowSum)
             {
-                if (cc.IsKostenkalkulation)
+                if (_layout.IsKostenkalkulation)
                 {
-                    XRTableRow rKosten = InitTableRow(cc.HeightSumRow, "rowKosten");
+                    XRTableRow rKosten = InitTableRow(_layout.HeightSumRow, "rowKosten");
                     // Sum rows start with one cell of WidthColSum standing for the leading
                     // columns, then repeat only the labour, other and total columns.
-                    rKosten.Cells.Add(InitCell("", "Kosten", cc.WidthColSum, cc.FontInfoContent, 1, TextAlignment.MiddleLeft));
+                    rKosten.Cells.Add(InitCell("", "Kosten", _layout.WidthColSum, _layout.FontInfoContent, 1, TextAlignment.MiddleLeft));
 
-                    if (cc.PrintColPreisanteil)
+                    if (_layout.PrintColPreisanteil)
                     {
-                        rKosten.Cells.Add(InitCell("", data.TotalKostenLohn, cc.WidthColLohn, cc.FontInfoContent, 1, TextAlignment.MiddleRight));
-                        rKosten.Cells.Add(InitCell("", data.TotalKostenSonstiges, cc.WidthColSonstiges, cc.FontInfoContent, 1, TextAlignment.MiddleRight));
+                        rKosten.Cells.Add(InitCell("", data.TotalKostenLohn, _layout.WidthColLohn, _layout.FontInfoContent, 1, TextAlignment.MiddleRight));
+                        rKosten.Cells.Add(InitCell("", data.TotalKostenSonstiges, _layout.WidthColSonstiges, _layout.FontInfoContent, 1, TextAlignment.MiddleRight));
                     }
 
                     // Unlike the final sum row, the cost and surcharge rows always print a total
                     // cell, even when PrintColPreis is off.
-                    rKosten.Cells.Add(InitCell("", data.TotalKostenGesamt, cc.WidthColPreis, cc.FontInfoContent, 1, TextAlignment.MiddleRight));
+                    rKosten.Cells.Add(InitCell("", data.TotalKostenGesamt, _layout.WidthColPreis, _layout.FontInfoContent, 1, TextAlignment.MiddleRight));
 
                     t.Rows.Add(rKosten);
                 }
 
-                if (cc.PrintRowZuschlag)
+                if (_layout.PrintRowZuschlag)
                 {
-                    XRTableRow rZuschlag = InitTableRow(cc.HeightSumRow, "rowZuschlag");
-                    rZuschlag.Cells.Add(InitCell("", cc.IsKostenkalkulation ? "Zuschlag" : "davon Zuschlag", cc.WidthColSum, cc.FontInfoContent, 1, TextAlignment.MiddleLeft));
+                    XRTableRow rZuschlag = InitTableRow(_layout.HeightSumRow, "rowZuschlag");
+                    rZuschlag.Cells.Add(InitCell("", _layout.IsKostenkalkulation ? "Zuschlag" : "davon Zuschlag", _layout.WidthColSum, _layout.FontInfoContent, 1, TextAlignment.MiddleLeft));
 
-                    if (cc.PrintColPreisanteil)
+                    if (_layout.PrintColPreisanteil)
                     {
-                        rZuschlag.Cells.Add(InitCell("", data.TotalZuschlagLohn, cc.WidthColLohn, cc.FontInfoContent, 1, TextAlignment.MiddleRight));
-                        rZuschlag.Cells.Add(InitCell("", data.TotalZuschlagSonstiges, cc.WidthColSonstiges, cc.FontInfoContent, 1, TextAlignment.MiddleRight));
+                        rZuschlag.Cells.Add(InitCell("", data.TotalZuschlagLohn, _layout.WidthColLohn, _layout.FontInfoContent, 1, TextAlignment.MiddleRight));
+                        rZuschlag.Cells.Add(InitCell("", data.TotalZuschlagSonstiges, _layout.WidthColSonstiges, _layout.FontInfoContent, 1, TextAlignment.MiddleRight));
                     }
 
-                    rZuschlag.Cells.Add(InitCell("", data.TotalZuschlagGesamt, cc.WidthColPreis, cc.FontInfoContent, 1, TextAlignment.MiddleRight));
+                    rZuschlag.Cells.Add(InitCell("", data.TotalZuschlagGesamt, _layout.WidthColPreis, _layout.FontInfoContent, 1, TextAlignment.MiddleRight));
 
                     t.Rows.Add(rZuschlag);
                 }
 
-                XRTableRow rSum = InitTableRow(cc.HeightSumRow, "rowSum");
+                XRTableRow rSum = InitTableRow(_layout.HeightSumRow, "rowSum");
                 // Without PrintPosInfoInSum the label reads "Preis" in a cost calculation and
                 // "Summe" otherwise, so the final row of a cost sheet carries the price after the
                 // surcharge rows above it.
-                rSum.Cells.Add(InitCell("", cc.PrintPosInfoInSum ? GetSumTitle(data) : cc.IsKostenkalkulation ? "Preis" : "Summe", cc.WidthColSum, cc.FontInfoContent, 1, TextAlignment.MiddleLeft, BorderSide.All, Color.LightGray));
+                rSum.Cells.Add(InitCell("", _layout.PrintPosInfoInSum ? GetSumTitle(data) : _layout.IsKostenkalkulation ? "Preis" : "Summe", _layout.WidthColSum, _layout.FontInfoContent, 1, TextAlignment.MiddleLeft, BorderSide.All, Color.LightGray));
 
-                if (cc.PrintColPreisanteil)
+                if (_layout.PrintColPreisanteil)
                 {
-                    rSum.Cells.Add(InitCell("", data.TotalPreisLohn, cc.WidthColLohn, cc.FontInfoContent, 1, TextAlignment.MiddleRight));
-                    rSum.Cells.Add(InitCell("", data.TotalPreisSonstiges, cc.WidthColSonstiges, cc.FontInfoContent, 1, TextAlignment.MiddleRight));
+                    rSum.Cells.Add(InitCell("", data.TotalPreisLohn, _layout.WidthColLohn, _layout.FontInfoContent, 1, TextAlignment.MiddleRight));
+                    rSum.Cells.Add(InitCell("", data.TotalPreisSonstiges, _layout.WidthColSonstiges, _layout.FontInfoContent, 1, TextAlignment.MiddleRight));
                 }
 
-                if (cc.PrintColPreis)
+                if (_layout.PrintColPreis)
                 {
-                    rSum.Cells.Add(InitCell("", data.TotalPreisGesamt, cc.WidthColPreis, cc.FontInfoContent, 1, TextAlignment.MiddleRight));
+                    rSum.Cells.Add(InitCell("", data.TotalPreisGesamt, _layout.WidthColPreis, _layout.FontInfoContent, 1, TextAlignment.MiddleRight));
                 }
 
                 t.Rows.Add(rSum);
@@ -397,7 +397,7 @@ namespace AVAKalkulation.Reporting
             // print or by ": Menge Einheit" for the full quantity.
             StringBuilder title = new("");
             title.Append($"{data.Positionsnummer}: {data.Stichwort}");
-            if (cc.IsEinheitsmengePrint)
+            if (_layout.IsEinheitsmengePrint)
             {
                 title.Append($" je {data.Einheit}");
 
