@@ -63,7 +63,7 @@ namespace AVAKalkulation.K7
             fontControl.InitFonts(fontCol);
 
 
-            fontControl.SetControl(dc, (LanbeVio.Config.Output.ParamsUi)this._dc.ConfigPrg.UiP);
+            fontControl.SetControl(dc, this._dc.ConfigPrg.UiP);
 
 
             // Set page break mode
