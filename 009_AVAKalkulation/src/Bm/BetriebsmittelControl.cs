@@ -880,7 +880,7 @@ namespace AVAKalkulation.Bm
             {
                 var bm = _cd.Bm.GetBm(item.Cells["Index"].Value.ToString());
                 // Labour entries take the reference only for the Lohn part.
-                bm.K2RefLohn = kRefSelectorLohn.Value as K2Line;
+                bm.K2RefLohn = k2;
             }
 
             // Only this grid is reloaded. The referenced values are pulled in by
@@ -901,7 +901,7 @@ namespace AVAKalkulation.Bm
             {
                 var bm = _cd.Bm.GetBm(item.Cells["Index"].Value.ToString());
                 // Material entries take the reference only for the Sonstiges part.
-                bm.K2RefSonstiges = kRefSelectorMaterial.Value as K2Line;
+                bm.K2RefSonstiges = k2;
             }
 
             MaterialListToGrid(_selectedIndex);
@@ -921,8 +921,8 @@ namespace AVAKalkulation.Bm
                 var bm = _cd.Bm.GetBm(item.Cells["Index"].Value.ToString());
                 // Equipment entries take the same reference for both the Lohn and the Sonstiges
                 // part.
-                bm.K2RefLohn = kRefSelectorGeraet.Value as K2Line;
-                bm.K2RefSonstiges = kRefSelectorGeraet.Value as K2Line;
+                bm.K2RefLohn = k2;
+                bm.K2RefSonstiges = k2;
             }
 
             GeraetListToGrid(_selectedIndex);
@@ -941,8 +941,8 @@ namespace AVAKalkulation.Bm
             {
                 var bm = _cd.Bm.GetBm(item.Cells["Index"].Value.ToString());
                 // Subcontractor entries also take the same reference for both parts.
-                bm.K2RefLohn = kRefSelectorNachunternehmer.Value as K2Line;
-                bm.K2RefSonstiges = kRefSelectorNachunternehmer.Value as K2Line;
+                bm.K2RefLohn = k2;
+                bm.K2RefSonstiges = k2;
             }
 
             NachunternehmerListToGrid(_selectedIndex);
