@@ -18,8 +18,7 @@ public class K2ReportingData
         Lines = new List<K2ReportingLineData>();
         foreach (var l in k2Data.Lines)
         {
-            K2ReportingLineData line = new K2ReportingLineData(l, dp);
-            Lines.Add(line);
+            Lines.Add(new K2ReportingLineData(l, dp));
         }
 
         // Reihenfolge immer 1-2-3-...

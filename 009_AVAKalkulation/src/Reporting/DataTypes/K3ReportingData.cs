@@ -81,16 +81,14 @@ public class K3ReportingData
         LohnLines = new List<K3ReportingLohnLineData>();
         foreach (K3LohnLine row in container.LohnCol)
         {
-            K3ReportingLohnLineData line = new K3ReportingLohnLineData(row, dp);           
-            LohnLines.Add(line);
+            LohnLines.Add(new K3ReportingLohnLineData(row, dp));
 
         }
 
         ArbeitszeitLines = new List<K3ReportingArbeitszeitLineData>();
         foreach (K3ArbeitszeitLine row in container.ArbeitszeitCol)
         {
-            K3ReportingArbeitszeitLineData line = new K3ReportingArbeitszeitLineData(row, dp);           
-            ArbeitszeitLines.Add(line);
+            ArbeitszeitLines.Add(new K3ReportingArbeitszeitLineData(row, dp));
 
         }
     }

@@ -37,8 +37,7 @@ public class K4ReportingData
 
         foreach (K4Line k4Line in lines)
         {
-            K4ReportingLineData k4ReportingLine = new(k4Line, dp);
-            Lines.Add(k4ReportingLine);
+            Lines.Add(new K4ReportingLineData(k4Line, dp));
         }
 
         // Sorts numerically, not as text, so that 2 comes before 10. A ZaNr that does not parse as

@@ -38,8 +38,7 @@ public class K6ReportingData
         // this would change the row order on the equipment form.
         foreach (K6Line k6Line in lines.GetListBySortId())
         {
-            K6ReportingLineData k6ReportingLine = new(k6Line, dp);
-            Lines.Add(k6ReportingLine);
+            Lines.Add(new K6ReportingLineData(k6Line, dp));
         }
     }
 }
