@@ -25,7 +25,7 @@ namespace AVALibrary.GroupUi
     private readonly bool _allowCreateNew;
     private readonly ILvManagement _lgm;
     private readonly Obergruppe _initialOg;
-    private bool qp;
+    private bool _ignoreOgZusammengefasst;
     private System.ComponentModel.IContainer components;
     private CheckBox checkBoxOgUnited;
     private AvaButton buttonKopieren;
@@ -42,10 +42,10 @@ namespace AVALibrary.GroupUi
     {
       set
       {
-        this.qp = value;
-        this.checkBoxOgUnited.Visible = !this.qp;
+        this._ignoreOgZusammengefasst = value;
+        this.checkBoxOgUnited.Visible = !this._ignoreOgZusammengefasst;
       }
-      get => this.qp;
+      get => this._ignoreOgZusammengefasst;
     }
 
     public event EventHandler ProjectPositionsUpdated;
