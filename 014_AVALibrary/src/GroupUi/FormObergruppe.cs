@@ -125,10 +125,10 @@ namespace AVALibrary.GroupUi
         if (this._lgm.SelectedHg == obergruppe.HauptgruppeParent)
         {
           DataRow row = this.dataGridView.DataTable.NewRow();
-          row["Index"] = (object) obergruppe.Index;
-          row["OG"] = (object) obergruppe.Nummer;
-          row["Name"] = (object) obergruppe.Bezeichnung;
-          row["LB"] = (object) obergruppe.Leistungsbuch.Nummer;
+          row["Index"] = obergruppe.Index;
+          row["OG"] = obergruppe.Nummer;
+          row["Name"] = obergruppe.Bezeichnung;
+          row["LB"] = obergruppe.Leistungsbuch.Nummer;
           this.dataGridView.DataTable.Rows.Add(row);
         }
       }
@@ -149,7 +149,7 @@ namespace AVALibrary.GroupUi
 
     private void buttonNeueOG_Click(object sender, EventArgs e)
     {
-      using (FormObergruppeNeu FObergruppeNeu = new FormObergruppeNeu(this.Dc, (Obergruppe) null, FormObergruppeNeu.FormMode.New, this._lgm))
+      using (FormObergruppeNeu FObergruppeNeu = new FormObergruppeNeu(this.Dc, null, FormObergruppeNeu.FormMode.New, this._lgm))
       {
         // The caller is told about position changes only when positions exist and no upper-level
         // group exists yet.
@@ -157,7 +157,7 @@ namespace AVALibrary.GroupUi
           FObergruppeNeu.ProjectPositionUpdate += this.ProjectPositionsUpdated;
         FObergruppeNeu.SelectedOgUpdate += new EventHandler<EventArgsTyped<Obergruppe>>(this.UpdateOg);
         // The dialog result is ignored; changes come back through the UpdateOg handler.
-        int num = (int) FObergruppeNeu.ShowDialog();
+        FObergruppeNeu.ShowDialog();
       }
     }
 
@@ -181,7 +181,7 @@ namespace AVALibrary.GroupUi
         // The caller gets null so it drops its reference to the deleted group.
         EventHandler<EventArgsTyped<Obergruppe>> selectedOgUpdate = this.SelectedOgUpdate;
         if (selectedOgUpdate != null)
-          selectedOgUpdate((object) this, new EventArgsTyped<Obergruppe>((Obergruppe) null));
+          selectedOgUpdate(this, new EventArgsTyped<Obergruppe>(null));
         this.SetDataGrid();
         this.SetSelectedOgInDgv(selectedRowIndex);
       }
@@ -198,7 +198,7 @@ namespace AVALibrary.GroupUi
       {
         formObergruppeNeu.SelectedOgUpdate += new EventHandler<EventArgsTyped<Obergruppe>>(this.UpdateOg);
         formObergruppeNeu.ProjectPositionUpdate += this.ProjectPositionsUpdated;
-        int num = (int) formObergruppeNeu.ShowDialog();
+        formObergruppeNeu.ShowDialog();
       }
     }
 
@@ -211,7 +211,7 @@ namespace AVALibrary.GroupUi
       {
         FObergruppeNeu.ProjectPositionUpdate += this.ProjectPositionsUpdated;
         FObergruppeNeu.SelectedOgUpdate += new EventHandler<EventArgsTyped<Obergruppe>>(this.UpdateOg);
-        int num = (int) FObergruppeNeu.ShowDialog();
+        FObergruppeNeu.ShowDialog();
       }
     }
 
@@ -225,7 +225,7 @@ namespace AVALibrary.GroupUi
       {
         EventHandler unitedOgChanged = this.UnitedOgChanged;
         if (unitedOgChanged != null)
-          unitedOgChanged((object) this, EventArgs.Empty);
+          unitedOgChanged(this, EventArgs.Empty);
         // Re-read from the model so the checkbox shows the resulting state.
         this.checkBoxOgUnited.Checked = this._lgm.GetUnitedOg(this._lgm.SelectedHg);
       }
@@ -235,7 +235,7 @@ namespace AVALibrary.GroupUi
     /// Looks up by the selected row's hidden Index value. Returns null when the collection does not
     /// contain it, for example when no row is selected.
     /// </summary>
-    private Obergruppe GetSelectedObergruppe() => this._lgm.Obergruppen.Contains(this.dataGridView.SelectedIndex) ? this._lgm.Obergruppen[this.dataGridView.SelectedIndex] : (Obergruppe) null;
+    private Obergruppe GetSelectedObergruppe() => this._lgm.Obergruppen.Contains(this.dataGridView.SelectedIndex) ? this._lgm.Obergruppen[this.dataGridView.SelectedIndex] : null;
 
     /// <summary>
     /// Matches on the OG number. An empty grid selects nothing; a null or unmatched group selects
@@ -270,7 +270,7 @@ namespace AVALibrary.GroupUi
       EventHandler<EventArgsTyped<Obergruppe>> selectedOgUpdate = this.SelectedOgUpdate;
       if (selectedOgUpdate == null)
         return;
-      selectedOgUpdate((object) this, new EventArgsTyped<Obergruppe>(this.GetSelectedObergruppe()));
+      selectedOgUpdate(this, new EventArgsTyped<Obergruppe>(this.GetSelectedObergruppe()));
     }
 
     private void UpdateOg(object sender, EventArgsTyped<Obergruppe> e)
@@ -286,7 +286,7 @@ namespace AVALibrary.GroupUi
         if (!error.IsSuccessful(true))
         {
           this.checkBoxOgUnited.Checked = false;
-          this.checkBoxOGZusam_Click((object) this, EventArgs.Empty);
+          this.checkBoxOGZusam_Click(this, EventArgs.Empty);
           error.ShowReportWhenError(this.Dc, string.Format(Resources.FormObergruppe_StructureCantStayUnited, VersionSpecific.OgPlural), true);
         }
       }
@@ -314,10 +314,10 @@ namespace AVALibrary.GroupUi
       {
         EventHandler projectPositionsUpdated = this.ProjectPositionsUpdated;
         if (projectPositionsUpdated != null)
-          projectPositionsUpdated((object) this, EventArgs.Empty);
+          projectPositionsUpdated(this, EventArgs.Empty);
         EventHandler<EventArgsTyped<Obergruppe>> selectedOgUpdate = this.SelectedOgUpdate;
         if (selectedOgUpdate != null)
-          selectedOgUpdate((object) this, new EventArgsTyped<Obergruppe>((Obergruppe) null));
+          selectedOgUpdate(this, new EventArgsTyped<Obergruppe>(null));
         avaError.ShowReportWhenError(this.Dc, string.Format(Resources.StructureCanNotBeDeleted, VersionSpecific.Og), true);
         this.Close();
       }
