@@ -75,7 +75,7 @@ namespace AVALibrary.Main
 
         private void buttonPos_Click(object sender, EventArgs e)
         {
-            this.CallFormPosSelection?.Invoke((object)this, new PositionstextAuswahlEventArgs(this.textBoxLg.Text, this.GetUlgFromTextBox()));
+            this.CallFormPosSelection?.Invoke(this, new PositionstextAuswahlEventArgs(this.textBoxLg.Text, this.GetUlgFromTextBox()));
         }
 
         /// <summary>
