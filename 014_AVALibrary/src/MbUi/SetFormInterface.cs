@@ -16,7 +16,7 @@ namespace AVALibrary.MbUi;
 /// </summary>
 public class SetFormInterface : IActionMbFormel
 {
-	private AvaError ol;
+	private AvaError _ae;
 	private readonly DataTable _dt;
 
 	private DataRow _currentDr;
@@ -24,7 +24,7 @@ public class SetFormInterface : IActionMbFormel
 
 	public SetFormInterface(AvaDataGridView dgv, AvaError ae)
 	{
-		ol = ae;
+		_ae = ae;
 		_dt = dgv.DataTable;
 	}
 
@@ -65,7 +65,7 @@ public class SetFormInterface : IActionMbFormel
 				{
 					// Missing variables are reported but the cell is still written with the stored
 					// value and no variable suffix.
-					ol.OnError($"{valueName}: ", ErrorType.Error, Properties.Resources.FormInterfaces_ReferencedVariableNotFound, value.VariableId);
+					_ae.OnError($"{valueName}: ", ErrorType.Error, Properties.Resources.FormInterfaces_ReferencedVariableNotFound, value.VariableId);
 				}
 			}
 
@@ -105,7 +105,7 @@ public class SetFormInterface : IActionMbFormel
 				}
 				else
 				{
-					ol.OnError($"{valueName}: ", ErrorType.Error, Properties.Resources.FormInterfaces_ReferencedVariableNotFound, value.VariableId);
+					_ae.OnError($"{valueName}: ", ErrorType.Error, Properties.Resources.FormInterfaces_ReferencedVariableNotFound, value.VariableId);
 				}
 			}
 
@@ -143,7 +143,7 @@ public class SetFormInterface : IActionMbFormel
 				}
 				else
 				{
-					ol.OnError($"{valueName}: ", ErrorType.Error, Properties.Resources.FormInterfaces_ReferencedVariableNotFound, value.VariableId);
+					_ae.OnError($"{valueName}: ", ErrorType.Error, Properties.Resources.FormInterfaces_ReferencedVariableNotFound, value.VariableId);
 				}
 			}
 
