@@ -66,7 +66,7 @@ namespace AVALibrary.PreistabelleUi
 
         [ReadOnly(true)]
         [Browsable(false)]
-        private bool nu;
+        private bool _enabled;
 
         /// <summary>
         /// Hides the base Enabled and only switches the child controls. The constructor sets it to
@@ -74,11 +74,11 @@ namespace AVALibrary.PreistabelleUi
         /// </summary>
         public new bool Enabled
         {
-            get { return nu; }
+            get { return _enabled; }
 
             set
             {
-                nu = value;
+                _enabled = value;
                 textBoxPreistabelle.Enabled = value;
                 buttonPt.Enabled = value;
             }
