@@ -4,7 +4,6 @@ using LanbeVio.DataTypes.Error;
 using LanbeVio.Logics.Ifc.Import;
 using LanbeVio.UiControls;
 using System.ComponentModel;
-using CtrlBase = System.Windows.Forms.Control;
 
 namespace AVALibrary.Ifc.Ids;
 
@@ -18,8 +17,8 @@ public class FormNewIdsRule : AvaForm {
         ReqProperty
     }
     
-    private readonly CtrlBase[] _propertySetControls;
-    private readonly CtrlBase[] _datatypeControls;
+    private readonly Control[] _propertySetControls;
+    private readonly Control[] _datatypeControls;
     
     private readonly string _currentEntity = string.Empty;
     private readonly AvaRuleFile? _aRule;
@@ -205,13 +204,13 @@ public class FormNewIdsRule : AvaForm {
     }
 
     private void SetControls(RuleType selectedType) {
-        void RemoveControls(CtrlBase[] controls) {
+        void RemoveControls(Control[] controls) {
             foreach (var c in controls) {
                 c.Parent?.Controls.Remove(c);
             }
         }
 
-        void EnsureControl(CtrlBase ctrl, int row, int col) {
+        void EnsureControl(Control ctrl, int row, int col) {
             if (!tableLayoutPanelContent.Controls.Contains(ctrl)) {
                 tableLayoutPanelContent.Controls.Add(ctrl, col, row);
             }
