@@ -162,11 +162,11 @@ public class FormNewIdsRule : AvaForm {
     }
     
     private void radioButtonReq_CheckedChanged(object sender, EventArgs e) {
-        var obj = (sender as RadioButton);
+        var radioButton = (sender as RadioButton);
         
         // CheckedChanged also fires on the button being unchecked. Skipping that call rebuilds the
         // list once per switch.
-        if (obj is not { Checked: true }) {
+        if (radioButton is not { Checked: true }) {
             return;
         }
 
@@ -174,9 +174,9 @@ public class FormNewIdsRule : AvaForm {
     }
 
     private void radioButtonAppl_CheckedChanged(object sender, EventArgs e) {
-        var obj = (sender as RadioButton);
+        var radioButton = (sender as RadioButton);
         
-        if (obj is not { Checked: true }) {
+        if (radioButton is not { Checked: true }) {
             return;
         }
 
