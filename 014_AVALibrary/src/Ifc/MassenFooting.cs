@@ -1,11 +1,11 @@
 using System;
 using System.Diagnostics.CodeAnalysis;
-using AvaCncAll = LanbeVio.DataTypes;
-using AvaElmtCnc = LanbeVio.DataTypes.Elements;
-using AvaErrCnc = LanbeVio.DataTypes.Error;
-using DalneTraCnc = LanbeVio.DataTypes.Ifc;
-using DalneTraFooting = LanbeVio.DataTypes.Ifc.Footing;
-using AvaUICnc = LanbeVio.UiControls;
+using LanbeVio.DataTypes;
+using LanbeVio.DataTypes.Elements;
+using LanbeVio.DataTypes.Error;
+using LanbeVio.DataTypes.Ifc;
+using LanbeVio.DataTypes.Ifc.Footing;
+using LanbeVio.UiControls;
 
 namespace AVALibrary.Ifc;
 
@@ -16,70 +16,70 @@ public partial class MassenFooting : MassenControl
         // InitializeComponent must run first, because the UiInfoCollection below refers to the
         // designer's labels and text boxes, which would still be null before it.
         InitializeComponent();
-        this.Category = AvaElmtCnc.ElementCategory.Footing;
+        this.Category = ElementCategory.Footing;
         // Initialisiert die Eigenschaften mit den zugehörigen UI Config
-        var unitedIfcFooting = new DalneTraFooting.FootingUnitedIfcContent();
+        var unitedIfcFooting = new FootingUnitedIfcContent();
         // Each entry ties one property of the footing content, looked up by its name, to the label
         // and the input control that show it. The load-bearing entry has no label, because the
         // check box carries its own text.
         this.UiInfoCollection = new MassenControlUiInfoCollection
         {
             new(
-                unitedIfcFooting.Properties[DalneTraFooting.AvaElementPropertyFootingConst.Length.Name],
+                unitedIfcFooting.Properties[AvaElementPropertyFootingConst.Length.Name],
                 labelLength,
                 textBoxLaenge),
             new(
-                unitedIfcFooting.Properties[DalneTraFooting.AvaElementPropertyFootingConst.Width.Name],
+                unitedIfcFooting.Properties[AvaElementPropertyFootingConst.Width.Name],
                 labelWidth,
                 textBoxWidth),
             new(
-                unitedIfcFooting.Properties[DalneTraFooting.AvaElementPropertyFootingConst.Height.Name],
+                unitedIfcFooting.Properties[AvaElementPropertyFootingConst.Height.Name],
                 labelHeight,
                 textBoxHeight),
             new(
-                unitedIfcFooting.Properties[DalneTraFooting.AvaElementPropertyFootingConst.CrossSectionArea.Name],
+                unitedIfcFooting.Properties[AvaElementPropertyFootingConst.CrossSectionArea.Name],
                 labelCrossSectionArea,
                 textBoxCrossSectionArea),
             new(
-                unitedIfcFooting.Properties[DalneTraFooting.AvaElementPropertyFootingConst.OuterSurfaceArea.Name],
+                unitedIfcFooting.Properties[AvaElementPropertyFootingConst.OuterSurfaceArea.Name],
                 labelOuterSurfaceArea,
                 textBoxOuterSurfaceArea),
             new(
-                unitedIfcFooting.Properties[DalneTraFooting.AvaElementPropertyFootingConst.GrossSurfaceArea.Name],
+                unitedIfcFooting.Properties[AvaElementPropertyFootingConst.GrossSurfaceArea.Name],
                 labelGrossSurfaceArea,
                 textBoxGrossSurfaceArea),
             // Alles was mit Gewichten und Volumen ist
             new(
-                unitedIfcFooting.Properties[DalneTraFooting.AvaElementPropertyFootingConst.GrossVolume.Name],
+                unitedIfcFooting.Properties[AvaElementPropertyFootingConst.GrossVolume.Name],
                 labelGrossVolume,
                 textBoxBruttoVolumen),
             new(
-                unitedIfcFooting.Properties[DalneTraFooting.AvaElementPropertyFootingConst.NetVolume.Name],
+                unitedIfcFooting.Properties[AvaElementPropertyFootingConst.NetVolume.Name],
                 labelNetVolume,
                 textBoxVolumen),
             new(
-                unitedIfcFooting.Properties[DalneTraFooting.AvaElementPropertyFootingConst.GrossWeight.Name],
+                unitedIfcFooting.Properties[AvaElementPropertyFootingConst.GrossWeight.Name],
                 labelGrossWeight,
                 textBoxBruttoGewicht),
             new(
-                unitedIfcFooting.Properties[DalneTraFooting.AvaElementPropertyFootingConst.NetWeight.Name],
+                unitedIfcFooting.Properties[AvaElementPropertyFootingConst.NetWeight.Name],
                 labelNetWeight,
                 textBoxGewicht),
             new(
-                unitedIfcFooting.Properties[DalneTraFooting.AvaElementPropertyFootingConst.PredefinedType.Name],
+                unitedIfcFooting.Properties[AvaElementPropertyFootingConst.PredefinedType.Name],
                 labelFootingType,
                 comboBoxFootingType),
             new(
-                unitedIfcFooting.Properties[DalneTraFooting.AvaElementPropertyFootingConst.Reference.Name],
+                unitedIfcFooting.Properties[AvaElementPropertyFootingConst.Reference.Name],
                 labelReference,
                 textBoxReference),
             // Status und Statik Informationen
             new(
-                unitedIfcFooting.Properties[DalneTraFooting.AvaElementPropertyFootingConst.Status.Name],
+                unitedIfcFooting.Properties[AvaElementPropertyFootingConst.Status.Name],
                 labelStatus,
                 comboBoxIfcElementStatus),
             new(
-                unitedIfcFooting.Properties[DalneTraFooting.AvaElementPropertyFootingConst.LoadBearing.Name],
+                unitedIfcFooting.Properties[AvaElementPropertyFootingConst.LoadBearing.Name],
                 null,
                 checkBoxLoadBearing),
         };
@@ -87,8 +87,8 @@ public partial class MassenFooting : MassenControl
 
     public override void InitControl(
         LanbeVio.DataControl dc,
-        AvaElmtCnc.Element? currentElement,
-        AvaErrCnc.AvaError? ae)
+        Element? currentElement,
+        AvaError? ae)
     {
         // Zeigt die Deutschen Texte bei allen Enum an wenn notwendig
         if (dc.ConfigPrg.ShowGermanIfcTranslations)
@@ -99,7 +99,7 @@ public partial class MassenFooting : MassenControl
         }
 
         // Footing is the starting value for the type selection.
-        this.comboBoxFootingType.InitializeComboBox(DalneTraFooting.IfcFootingType.None, true);
+        this.comboBoxFootingType.InitializeComboBox(IfcFootingType.None, true);
 
         if (dc.ConfigPrg.ShowGermanIfcTranslations)
         {
@@ -108,7 +108,7 @@ public partial class MassenFooting : MassenControl
         }
 
         // NotDefined is the starting value for the status selection.
-        this.comboBoxIfcElementStatus.InitializeComboBox(DalneTraCnc.IfcElementStatus.None, true);
+        this.comboBoxIfcElementStatus.InitializeComboBox(IfcElementStatus.None, true);
         // The base setup runs last, once both combo boxes hold their items. It also receives this
         // panel's reference control.
         base.InitControl(dc, currentElement, this.massenReferenceControl, ae);
