@@ -67,7 +67,7 @@ public class FormelControl : AvaUserControl
             foreach (var c in new Control[] { this.textBoxVariable, this.checkBoxVariable })
             {
                 this.tableLayoutPanel.Controls.Remove(c);
-                this.tableLayoutPanel.RowStyles[2].Height = 0; // var wird nicht dargestellt, weil in Leistungsposition.cs gesetzt (#6956)
+                this.tableLayoutPanel.RowStyles[2].Height = 0; // var wird nicht dargestellt, weil in Leistungsposition.cs gesetzt
             }
         }
 
@@ -113,7 +113,7 @@ public class FormelControl : AvaUserControl
         if (HideVariable)
         {
             // Reapplied here so the rescaled layout keeps the variable row collapsed.
-            this.tableLayoutPanel.RowStyles[2].Height = 0; // var wird nicht dargestellt, weil in Leistungsposition.cs gesetzt (#6956)
+            this.tableLayoutPanel.RowStyles[2].Height = 0; // var wird nicht dargestellt, weil in Leistungsposition.cs gesetzt
         }
     }
 
