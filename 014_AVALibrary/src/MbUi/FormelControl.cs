@@ -477,22 +477,22 @@ public class FormelControl : AvaUserControl
         if (cell.IsInEditMode)
         {
             string s = (string)cell.Value;
-            var index0 = s.IndexOf(" = ", StringComparison.InvariantCulture);
-            var index1 = s.IndexOf(" (", StringComparison.InvariantCulture);
-            if (index1 != -1)
+            var equalsIndex = s.IndexOf(" = ", StringComparison.InvariantCulture);
+            var bracketIndex = s.IndexOf(" (", StringComparison.InvariantCulture);
+            if (bracketIndex != -1)
             {
                 // Text like "a = 2 (b+c)" yields "b+c". This is the part between " (" and the last
                 // character, which is taken to be the closing bracket.
-                e.Value = s.Substring(index1 + 2, s.Length - index1 - 3);
+                e.Value = s.Substring(bracketIndex + 2, s.Length - bracketIndex - 3);
             }
             else
             {
-                var index11 = s.IndexOf(" [", StringComparison.InvariantCulture);
-                if (index0 != -1)
+                var unitIndex = s.IndexOf(" [", StringComparison.InvariantCulture);
+                if (equalsIndex != -1)
                 {
                     // Without brackets, the text after " = " is edited, cut before any " ["
                     // suffix. For example, "b = 2 [m]" yields "2".
-                    e.Value = index11 == -1 ? s.Substring(index0 + 3) : s.Substring(index0 + 3, index11 - (index0 + 3));
+                    e.Value = unitIndex == -1 ? s.Substring(equalsIndex + 3) : s.Substring(equalsIndex + 3, unitIndex - (equalsIndex + 3));
                 }
             }
 
