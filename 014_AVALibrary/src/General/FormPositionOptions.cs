@@ -490,19 +490,19 @@ namespace AVALibrary.General
                     else
                     {
                         var ogSumme = pos.GetSumNonInput(null);
-                        var tmp = textBoxMenge.DecimalValue - ogSumme;
+                        var inputMenge = textBoxMenge.DecimalValue - ogSumme;
                         if (Dc.CurrentModule == ProgramModule.Abrechnung)
                         {
                             // In billing, the total goes to the selected additional order when the
                             // collection contains it, otherwise to none.
                             if (_lvm is AbreProjectData apd && pos is AbrePosition abrePos)
-                                abrePos.SetGesamtmenge(tmp, apd.ZusatzauftragCol.Contains(apd.SelectedZa) ? apd.ZusatzauftragCol[apd.SelectedZa] : null);
+                                abrePos.SetGesamtmenge(inputMenge, apd.ZusatzauftragCol.Contains(apd.SelectedZa) ? apd.ZusatzauftragCol[apd.SelectedZa] : null);
                             else
-                                pos.SetMenge(MType.Input, tmp);
+                                pos.SetMenge(MType.Input, inputMenge);
                         }
                         else
                         {
-                            pos.SetMenge(MType.Input, tmp);
+                            pos.SetMenge(MType.Input, inputMenge);
                         }
                     }
                 }
