@@ -114,8 +114,8 @@ public partial class FormLeistungsbuchOverview : AvaForm
 		// and the dialog was not cancelled.
 		if (_mode is LbSelector.LbSelectorMode.ReadOnly or LbSelector.LbSelectorMode.ReadOnlyWithText ||
 		    dataGridView.CurrentCell == null || DialogResult == DialogResult.Cancel) return;
-		var num = dataGridView.GetSafeCellStringValue("LB", dataGridView.CurrentCell.RowIndex);
-		_currentLb = LogicItemLoad.GetLeistungsbuch(num, _lvm, false);
+		var lbNummer = dataGridView.GetSafeCellStringValue("LB", dataGridView.CurrentCell.RowIndex);
+		_currentLb = LogicItemLoad.GetLeistungsbuch(lbNummer, _lvm, false);
 		FormLpAuswahlUpdate?.Invoke(this, new EventArgsTyped<Leistungsbuch>(_currentLb));
 	}
 
@@ -182,8 +182,8 @@ public partial class FormLeistungsbuchOverview : AvaForm
 		if (!_canEditSelected)
 			return;
 
-		var num = dataGridView.GetSafeCellStringValue("LB", dataGridView.CurrentCell.RowIndex);
-		_currentLb = LogicItemLoad.GetLeistungsbuch(num, _lvm, false);
+		var lbNummer = dataGridView.GetSafeCellStringValue("LB", dataGridView.CurrentCell.RowIndex);
+		_currentLb = LogicItemLoad.GetLeistungsbuch(lbNummer, _lvm, false);
 		if (_currentLb == null)
 		{
 			return;
@@ -263,8 +263,8 @@ public partial class FormLeistungsbuchOverview : AvaForm
 		_currentLb = null;
 		if (dataGridView.CurrentCell != null)
 		{
-			var num = dataGridView.GetSafeCellStringValue("LB", dataGridView.CurrentCell.RowIndex);
-			_currentLb = LogicItemLoad.GetLeistungsbuch(num, _lvm, false);
+			var lbNummer = dataGridView.GetSafeCellStringValue("LB", dataGridView.CurrentCell.RowIndex);
+			_currentLb = LogicItemLoad.GetLeistungsbuch(lbNummer, _lvm, false);
 		}
 
 		var lb = new Leistungsbuch(Dc.ConfigSys.PathTexts);
