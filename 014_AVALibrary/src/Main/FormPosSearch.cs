@@ -128,22 +128,22 @@ public class FormPosSearch : AvaForm
     {
       var searchPosNum = new LogicSearch(_dc, _lvm, true, caseSensitive, isWholeWord, _ae);
       var hgText = ReadText(textBoxHg);
-      var list = _lvm.Hauptgruppen.Where(x => x.Nummer == hgText).ToList();
-      if (_hauptgruppen.Count > 0 && list.Count == 0 && !string.IsNullOrEmpty(hgText))
+      var hgs = _lvm.Hauptgruppen.Where(x => x.Nummer == hgText).ToList();
+      if (_hauptgruppen.Count > 0 && hgs.Count == 0 && !string.IsNullOrEmpty(hgText))
       {
         // When a typed number matches no main group, a null entry keeps the list non-empty. This
         // is skipped when the project has no main groups or the box is empty.
-        list.Add(null);
+        hgs.Add(null);
       }
 
       var ogText = ReadText(textBoxOg);
-      var list2 = _lvm.Obergruppen.Where(x => x.Nummer == ogText).ToList();
-      if (_obergruppen.Count > 0 && list2.Count == 0 && !string.IsNullOrEmpty(ogText))
+      var ogs = _lvm.Obergruppen.Where(x => x.Nummer == ogText).ToList();
+      if (_obergruppen.Count > 0 && ogs.Count == 0 && !string.IsNullOrEmpty(ogText))
       {
-        list2.Add(null);
+        ogs.Add(null);
       }
 
-      searchPosNum.FindRecordsByNumber(list, list2, ReadText(textBoxLG), ReadText(textBoxULG), ReadText(textBoxPosition), null);
+      searchPosNum.FindRecordsByNumber(hgs, ogs, ReadText(textBoxLG), ReadText(textBoxULG), ReadText(textBoxPosition), null);
       // Each enabled criterion intersects with the result so far, so the criteria combine with
       // AND.
       positionCollection = new PositionCollection(positionCollection.Intersect(searchPosNum.PosSearchResult).ToList());
