@@ -108,10 +108,10 @@ namespace AVALibrary.RichTextEdit.Luecken
 						// Index 0 is the null entry. The indexes follow the item order added in
 						// SetForm (null, yes, no), so SetForm must have filled the combo box
 						// first, or setting the index throws.
-						int value1 = 0;
-                        if (value == "Ja") value1 = 1;
-                        else if (value == "Nein") value1 = 2;
-                        this.comboBoxYesno.SelectedIndex = value1;
+						int yesNoIndex = 0;
+                        if (value == "Ja") yesNoIndex = 1;
+                        else if (value == "Nein") yesNoIndex = 2;
+                        this.comboBoxYesno.SelectedIndex = yesNoIndex;
                         return;
 					}
 					if (_currentVar.GetParameterDef().Kategorie == KpKategorie.Zahl) { this.textBoxNumber.Text = value; return; }
