@@ -217,41 +217,41 @@ namespace AVALibrary.Selectors.Ifc
         {
             // The counters mirror child positions, so mainNode must have no children when this is
             // called.
-            var node = 0;
+            var entityIndex = 0;
             foreach (var entityPair in dataMap)
             {
                 // entities
                 mainNode.Nodes.Add(checkBoxDisplayTargetNames.Checked ? new TreeNode($"{entityPair.Key}|-->>|{entityPair.Value.Category}") : new TreeNode(entityPair.Key));
-                var nTreeNode = mainNode.Nodes[node];
-                var item = 0;
+                var entityNode = mainNode.Nodes[entityIndex];
+                var childIndex = 0;
                 // attributes
-                nTreeNode.Nodes.Add("Attributes");
-                var tn = nTreeNode.Nodes[item];
+                entityNode.Nodes.Add("Attributes");
+                var tn = entityNode.Nodes[childIndex];
                 if (entityPair.Value.AttributeMap.Any()) //  has child nodes
                 {
                     AddPropertyMappingToTreeView(entityPair.Value.AttributeMap, tn);
                 }
-                item++;
+                childIndex++;
                 // Alternative EntityNames
-                nTreeNode.Nodes.Add("AlternativeEntityNames");
-                tn = nTreeNode.Nodes[item];
+                entityNode.Nodes.Add("AlternativeEntityNames");
+                tn = entityNode.Nodes[childIndex];
                 if (entityPair.Value.AlternativeEntityNames.Count != 0) //  has child nodes
                 {
                     AddAlternativeEntityNames(entityPair.Value.AlternativeEntityNames, tn);
                 }
-                item++;
+                childIndex++;
                 // propertysets
                 if (entityPair.Value.PropertyMaps.Count != 0) // has child nodes
                 {
                     foreach (var propertySetPair in entityPair.Value.PropertyMaps)
                     {
-                        nTreeNode.Nodes.Add($"{propertySetPair.Key}");
-                        tn = nTreeNode.Nodes[item];
+                        entityNode.Nodes.Add($"{propertySetPair.Key}");
+                        tn = entityNode.Nodes[childIndex];
                         AddPropertyMappingToTreeView(propertySetPair.Value, tn);
-                        item++;
+                        childIndex++;
                     }
                 }
-                node++;
+                entityIndex++;
             }
         }
 
