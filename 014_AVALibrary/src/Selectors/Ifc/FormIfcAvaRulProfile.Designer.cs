@@ -57,11 +57,11 @@ public class FormIfcAvaRulProfile : FormAvaItemListManager<AvaRuleFile>
 
   private void OnGraphicalDefinitionClicked(object sender, GraphicalEventArgs e)
   {
-    var item      = GetSelectedRowIndex();
+    var rowIndex      = GetSelectedRowIndex();
   
-    if (!e.AvaRulFiles[item].ToString().Equals("Standard"))
+    if (!e.AvaRulFiles[rowIndex].ToString().Equals("Standard"))
     {
-      FormAvaRulDefinition form = new FormAvaRulDefinition(Dc, e.AvaRulFiles[item]);
+      FormAvaRulDefinition form = new FormAvaRulDefinition(Dc, e.AvaRulFiles[rowIndex]);
     
       if (form.ShowDialog() == DialogResult.OK)
       {
