@@ -122,7 +122,7 @@ namespace AVALibrary.TextBrowser
 
         private void SetDataGridView()
         {
-            var result = new AvaError("Lückentexte laden");
+            var ae = new AvaError("Lückentexte laden");
 
             dataGridViewLuecken.DataTable.BeginLoadData();
             // Bidder gaps and empty gaps are never offered, so copying can only carry over text
@@ -133,10 +133,10 @@ namespace AVALibrary.TextBrowser
                 LargeString largeString = pl.Text;
                 if (largeString != null)
                 {
-                    // Errors from converting the text are collected in result rather than thrown,
+                    // Errors from converting the text are collected in ae rather than thrown,
                     // so one bad gap does not stop the list from loading; they are reported
                     // together at the end.
-                    plText = LanbeVio.AvaText.Global.InternalToPlaintextWithLineBreaks(largeString, new LanbeVio.AvaText.ParseParams(new LanbeVio.Logics.Parser.IRefItem { CustomRef = pl.TypeNum }, result));
+                    plText = LanbeVio.AvaText.Global.InternalToPlaintextWithLineBreaks(largeString, new LanbeVio.AvaText.ParseParams(new LanbeVio.Logics.Parser.IRefItem { CustomRef = pl.TypeNum }, ae));
                 }
                 var row = dataGridViewLuecken.DataTable.NewRow();
                 row["Aktiv"] = true;
@@ -173,7 +173,7 @@ namespace AVALibrary.TextBrowser
                 ClientSize = new System.Drawing.Size(ClientSize.Width, DpiLayout.ScaleHeight(150));
             }
 
-            result.ShowReportWhenError(Dc, "Fehler beim Laden der Lückentexte", false);
+            ae.ShowReportWhenError(Dc, "Fehler beim Laden der Lückentexte", false);
         }
 
         private void ValidateMfv()
