@@ -182,10 +182,10 @@ namespace AVALibrary.TextBrowser
 
                 foreach (DataGridViewRow dgr in dataGridView.Rows)
                 {
-                    string temp = dgr.Cells["TextIndex"].Value.ToString();
+                    string rowTextIndex = dgr.Cells["TextIndex"].Value.ToString();
                     foreach (string s in value)
                     {
-                        if (s == temp)
+                        if (s == rowTextIndex)
                         {
                             // The first matching index becomes the active row.
                             if (dataGridView.SelectedIndex == "")
@@ -360,15 +360,15 @@ namespace AVALibrary.TextBrowser
                     return 0;
                 }
 
-                string[] temp = dataGridView.SelectedIndex.Split('|');
-                if (temp.Length < 2)
+                string[] keyParts = dataGridView.SelectedIndex.Split('|');
+                if (keyParts.Length < 2)
                 {
                     return 0;
                 }
 
                 // The second field of the row key is the content id, for example 2 in
                 // "X|2|ProjectTemplate". A key without that field yields 0.
-                return int.Parse(temp[1]);
+                return int.Parse(keyParts[1]);
             }
         }
 
@@ -381,11 +381,11 @@ namespace AVALibrary.TextBrowser
                 return ContentOrigin.Normal;
             }
 
-            string[] temp = index.Split('|');
+            string[] keyParts = index.Split('|');
             // A key with fewer than three fields counts as project content. The third field must
             // be the exact name of a ContentOrigin member, because Enum.Parse throws on any other
             // text.
-            return temp.Length < 3 ? ContentOrigin.Normal : (ContentOrigin)Enum.Parse(typeof(ContentOrigin), temp[2]);
+            return keyParts.Length < 3 ? ContentOrigin.Normal : (ContentOrigin)Enum.Parse(typeof(ContentOrigin), keyParts[2]);
         }
 
         [Browsable(false)]
@@ -396,9 +396,9 @@ namespace AVALibrary.TextBrowser
             {
                 AvaError ae = new AvaError("Positionstexte laden");
                 Leistungsbuch? lb = GetSelectedLbTree() ?? SelectedLeistungsbuch;
-                Positionstext? temp = GetPositionstextFromIndex(Dc, _lvm, dataGridView.SelectedIndex, lb, ae);
+                Positionstext? positionstext = GetPositionstextFromIndex(Dc, _lvm, dataGridView.SelectedIndex, lb, ae);
                 ae.ShowReportWhenError(Dc, Resources.PositionstextBrowser_ErrorLoadingPostexts, false);
-                return temp;
+                return positionstext;
             }
         }
         public int ScrollingRows =>
@@ -873,7 +873,7 @@ namespace AVALibrary.TextBrowser
                 return;
             }
 
-            string? temp = SelectedLeistungsgruppe;
+            string? previousLeistungsgruppe = SelectedLeistungsgruppe;
             // Tree depth maps to selection: level 0 is the LB (no LG), level 1 is an LG, level 2
             // is an Ulg under its parent LG.
             switch (_currentNode.Level)
@@ -893,9 +893,9 @@ namespace AVALibrary.TextBrowser
 
             SelectedLgUpdated?.Invoke(this, new EventArgsTyped<string>(SelectedLeistungsgruppe));
             // LeaveLeistungsgruppe fires only when a non-empty LG was left for a different one.
-            if (LeaveLeistungsgruppe != null && !string.IsNullOrEmpty(temp) && (temp != SelectedLeistungsgruppe))
+            if (LeaveLeistungsgruppe != null && !string.IsNullOrEmpty(previousLeistungsgruppe) && (previousLeistungsgruppe != SelectedLeistungsgruppe))
             {
-                LeaveLeistungsgruppe.Invoke(this, new EventArgsTyped<string>(temp));
+                LeaveLeistungsgruppe.Invoke(this, new EventArgsTyped<string>(previousLeistungsgruppe));
             }
         }
 
@@ -1069,10 +1069,10 @@ namespace AVALibrary.TextBrowser
                 {
                     foreach (string templatePosIndex in _templatePosList!)
                     {
-                        TextIndexMultiContent temp = new TextIndexMultiContent(templatePosIndex);
-                        if (Dc.ProjectTemplate.Zusatzpositionen.Contains(temp.TextIndex))
+                        TextIndexMultiContent templateIndex = new TextIndexMultiContent(templatePosIndex);
+                        if (Dc.ProjectTemplate.Zusatzpositionen.Contains(templateIndex.TextIndex))
                         {
-                            Positionstext ptTemplateExtra = Dc.ProjectTemplate.Zusatzpositionen[temp.TextIndex];
+                            Positionstext ptTemplateExtra = Dc.ProjectTemplate.Zusatzpositionen[templateIndex.TextIndex];
 
                             foreach (int contentId in ptTemplateExtra.GetContentIds())
                             {
@@ -2076,10 +2076,10 @@ namespace AVALibrary.TextBrowser
         private void SetRow(DataRow dr, Positionstext pt, int altPos, ContentOrigin origin, AvaError ae)
         {
             dr.BeginEdit();
-            string temp = ConvertUtils.PositionstextToDgvPosition(pt, false);
+            string dgvPosition = ConvertUtils.PositionstextToDgvPosition(pt, false);
             PositionstextContent? content = pt.GetContentObject(0);
             bool imCache = content.ContainsImage;
-            dr["Position"] = temp;
+            dr["Position"] = dgvPosition;
             dr["TextIndex"] = LbBrowserTextIndexLine(pt.TextIndex, altPos, origin);
             dr["Format"] = GetFormat(pt, origin);
 
@@ -2453,8 +2453,8 @@ namespace AVALibrary.TextBrowser
                 return ContentOrigin.Normal;
             }
 
-            string[] temp = s.Split('|');
-            return temp.Length < 3 ? ContentOrigin.Normal : (ContentOrigin)Enum.Parse(typeof(ContentOrigin), temp[2]);
+            string[] keyParts = s.Split('|');
+            return keyParts.Length < 3 ? ContentOrigin.Normal : (ContentOrigin)Enum.Parse(typeof(ContentOrigin), keyParts[2]);
         }
 
         /// <summary>
@@ -2590,20 +2590,20 @@ namespace AVALibrary.TextBrowser
 
             if (zPos)
             {
-                foreach (Position temp in _lvm.Positions.Where(pos => pos.TextIndex == pt.TextIndex))
+                foreach (Position position in _lvm.Positions.Where(pos => pos.TextIndex == pt.TextIndex))
                 {
                     SchaetzDatenPreisProjekt? add = null;
                     // A new local entry takes the index from the index control, unless the index
                     // column itself was edited.
-                    if (!ZusatzPreisDictionaryEst.Contains(temp.PosIndex))
+                    if (!ZusatzPreisDictionaryEst.Contains(position.PosIndex))
                     {
-                        add = new SchaetzDatenPreisProjekt(temp);
+                        add = new SchaetzDatenPreisProjekt(position);
                         ZusatzPreisDictionaryEst.Add(add);
                         index = ReadPreisindex(row, !piEdit);
                     }
-                    else if (ZusatzPreisDictionaryEst[temp.PosIndex].GetMittelPreis().Gesamtpreis == priceEstDictZ)
+                    else if (ZusatzPreisDictionaryEst[position.PosIndex].GetMittelPreis().Gesamtpreis == priceEstDictZ)
                     {
-                        add = ZusatzPreisDictionaryEst[temp.PosIndex] as SchaetzDatenPreisProjekt;
+                        add = ZusatzPreisDictionaryEst[position.PosIndex] as SchaetzDatenPreisProjekt;
                         index = ReadPreisindex(row, false);
                     }
 
