@@ -806,12 +806,12 @@ public partial class FormPositionNew : AvaForm
     {
         textBoxLg.Text = _ptNew.Leistungsgruppe;
         textBoxPosNumber.Text = "";
-        // The number starts after 2 characters, the Lg part and one further character. With an Lg
+        // The number starts after LengthLb characters (the LB), the Lg part and one further character. With an Lg
         // length of 2 it starts at offset 5, and a text index of 5 characters or fewer leaves the
         // box empty.
-        if (_ptNew.TextIndex.Length > 2 + _lb.Structure.GetStructureLength(PosTyp.Lg) + 1)
+        if (_ptNew.TextIndex.Length > LengthLb + _lb.Structure.GetStructureLength(PosTyp.Lg) + 1)
             textBoxPosNumber.Text =
-                _ptNew.TextIndex.Substring(2 + _lb.Structure.GetStructureLength(PosTyp.Lg) + 1);
+                _ptNew.TextIndex.Substring(LengthLb + _lb.Structure.GetStructureLength(PosTyp.Lg) + 1);
         SetFormControls();
     }
 
