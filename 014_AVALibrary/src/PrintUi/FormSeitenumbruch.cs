@@ -165,13 +165,13 @@ namespace AVALibrary.PrintUi
             // Copy Active Map values to data sets
             foreach (var fa in dataGridView.GetActiveMap())
             {
-                if (_originalDataSet.TryGetValue(fa.Key, out var value))
+                if (_originalDataSet.TryGetValue(fa.Key, out var originalData))
                 {
-                    value.Seitenumbruch = fa.Value.Active;
+                    originalData.Seitenumbruch = fa.Value.Active;
                 }
-                if (_currentDataSet.TryGetValue(fa.Key, out var value1))
+                if (_currentDataSet.TryGetValue(fa.Key, out var currentData))
                 {
-                    value1.Seitenumbruch = fa.Value.Active;
+                    currentData.Seitenumbruch = fa.Value.Active;
                 }
             }
         }
