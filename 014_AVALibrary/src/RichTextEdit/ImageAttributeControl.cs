@@ -401,9 +401,9 @@ namespace AVALibrary.RichTextEdit
             }
 
             // Eingaben wurden aufgenommen. Schicke Änderung an aufrufende Form
-            ImageAttributeEventArgs e1 = new ImageAttributeEventArgs(Tia);
+            ImageAttributeEventArgs imageAttributeArgs = new ImageAttributeEventArgs(Tia);
             // Subscribers receive the same Tia instance that this control edits.
-            UpdateImageAttributes?.Invoke(this, e1);
+            UpdateImageAttributes?.Invoke(this, imageAttributeArgs);
             return true;
         }
         #endregion
