@@ -260,16 +260,16 @@ public partial class FormSync : AvaForm
     /// <summary>
     /// FilterProjectFilesHandler erlaubt alle , die in einem Verzeichnis leigen aber nicht *.lock
     /// </summary>
-    /// <param name="arg"></param>
+    /// <param name="relativePath"></param>
     /// <returns></returns>
-    private  bool FilterProjectFiles(string arg)
+    private  bool FilterProjectFiles(string relativePath)
     {
         try
         {
             // Files directly in the source root are skipped. Lock files are never copied.
-            if (string.IsNullOrEmpty(Path.GetDirectoryName(arg)))
+            if (string.IsNullOrEmpty(Path.GetDirectoryName(relativePath)))
                 return false;
-            if(string.Compare(Path.GetExtension(arg), ".lock", StringComparison.OrdinalIgnoreCase)==0)
+            if(string.Compare(Path.GetExtension(relativePath), ".lock", StringComparison.OrdinalIgnoreCase)==0)
                 return false;
             return true;
         }
@@ -281,22 +281,22 @@ public partial class FormSync : AvaForm
     /// <summary>
     /// FilterTextFilesHandler nur die, die entweder im Hauptverzeichnis liegen oder in einem Verzeichnis des Hauptverzeichnisses
     /// </summary>
-    /// <param name="arg"></param>
+    /// <param name="relativePath"></param>
     /// <returns></returns>
-    private bool FilterTextFiles(string arg)
+    private bool FilterTextFiles(string relativePath)
     {
         try
         {
-            string? directoryName = Path.GetDirectoryName(arg);
+            string? directoryName = Path.GetDirectoryName(relativePath);
             if (string.IsNullOrEmpty(directoryName))
             {
                 // Root files are kept only if the name is four characters long (for example
                 // "A.LB"), is LB.DEF, or ends in .LBDef, in any letter case.
-                if (Path.GetFileName(arg).Length == 4)
+                if (Path.GetFileName(relativePath).Length == 4)
                     return true;
-                if (string.Compare(Path.GetFileName(arg), "LB.DEF", StringComparison.OrdinalIgnoreCase) == 0)
+                if (string.Compare(Path.GetFileName(relativePath), "LB.DEF", StringComparison.OrdinalIgnoreCase) == 0)
                     return true;
-                if (string.Compare(Path.GetExtension(arg), ".LBDef", StringComparison.OrdinalIgnoreCase) == 0)
+                if (string.Compare(Path.GetExtension(relativePath), ".LBDef", StringComparison.OrdinalIgnoreCase) == 0)
                     return true;
                 return false;
             }
@@ -318,9 +318,9 @@ public partial class FormSync : AvaForm
     /// <summary>
     /// FilterBkiFilesHandler immer true
     /// </summary>
-    /// <param name="arg"></param>
+    /// <param name="relativePath"></param>
     /// <returns></returns>
-    private bool FilterBkiFiles(string arg)
+    private bool FilterBkiFiles(string relativePath)
     {
         return true;
     }
