@@ -135,10 +135,10 @@ namespace AVALibrary.Selectors
 
         private class Item
         {
-            public Item(string t, string v)
+            public Item(string text, string value)
             {
-                this.Text = t;
-                this.Value = v;
+                this.Text = text;
+                this.Value = value;
             }
 
             private string Text { get; set; }
