@@ -169,13 +169,13 @@ namespace AVALibrary.Ifc
 						}
 						else					
 						{
-							var o2 = new IfcFileImportParams(fh.FileInfo.FilePath,Dc.Em.GetAvaRuleFile(fh.FileInfo.AvaRul,ae))
+							var importParams = new IfcFileImportParams(fh.FileInfo.FilePath,Dc.Em.GetAvaRuleFile(fh.FileInfo.AvaRul,ae))
 							{
 								AllowLoadSameFile = false,
 								ForceReload = true,
 							};
 							
-							var (ifcFile, _) = await ifcContentBrowser.LoadFileAsync(Dc, _project, o2, ae);
+							var (ifcFile, _) = await ifcContentBrowser.LoadFileAsync(Dc, _project, importParams, ae);
 							// A file that fails to load is left out of the display; the remaining
 							// files still load.
 							if (ifcFile != null)
