@@ -14,26 +14,26 @@ namespace AVALibrary.Ifc
                 testValue = "";
             // If the tested value parses as a number, a numeric comparison is used (except for
             // Contains, which compares text); otherwise a text comparison.
-            decimal val1 = ConvertUtils.StringToDecimal(testValue, out bool isDecimal1);
-            if (isDecimal1 && Operation != ParamFilterValueCondition.Contains)
+            decimal testNumber = ConvertUtils.StringToDecimal(testValue, out bool testIsNumber);
+            if (testIsNumber && Operation != ParamFilterValueCondition.Contains)
             {
-                decimal val2 = ConvertUtils.StringToDecimal(Target, out bool isDecimal2);
+                decimal targetNumber = ConvertUtils.StringToDecimal(Target, out bool targetIsNumber);
                 if (Operation == ParamFilterValueCondition.Equal)
-                    return val1 == val2;
+                    return testNumber == targetNumber;
                 if (Operation == ParamFilterValueCondition.Not)
-                    return (val1 != val2);
+                    return (testNumber != targetNumber);
                 // A non-numeric target is only reported here; the comparison still runs with
                 // whatever value the conversion returned.
-                if (!isDecimal2)
+                if (!targetIsNumber)
                     CurrentErrorMessage = "Zielwert ist keine Zahl";
                 if (Operation == ParamFilterValueCondition.Greater)
-                    return (val1 > val2);
+                    return (testNumber > targetNumber);
                 if (Operation == ParamFilterValueCondition.GreaterEqual)
-                    return (val1 >= val2);
+                    return (testNumber >= targetNumber);
                 if (Operation == ParamFilterValueCondition.Smaller)
-                    return (val1 < val2);
+                    return (testNumber < targetNumber);
                 if (Operation == ParamFilterValueCondition.SmallerEqual)
-                    return (val1 <= val2);
+                    return (testNumber <= targetNumber);
                 CurrentErrorMessage = "Ungültige Operation für Zahlenvergleich";
                 // An unsupported operation sets an error message but lets the element pass the
                 // filter.
