@@ -60,15 +60,15 @@ namespace AVALibrary.PrintUi
             // If InitControl raises SelectedPosChanged, the guard keeps the handler from filling
             // the grid before the data sets exist.
             _suspendGroupSelector = true;
-            var ms = _onlyGroupsWithQuantities ? GroupSelector.Mode.Root : GroupSelector.Mode.All;
-            groupSelector.InitControl(_lgm, ms, false, false);
+            var mode = _onlyGroupsWithQuantities ? GroupSelector.Mode.Root : GroupSelector.Mode.All;
+            groupSelector.InitControl(_lgm, mode, false, false);
             _suspendGroupSelector = false;
-            var ms1 = new MengenSelectParams(_currentVg) {Mro = Dc.Config.Mro};
+            var mengenSelectParams = new MengenSelectParams(_currentVg) {Mro = Dc.Config.Mro};
 
             // Both sets are built from the same positions. The original set is the baseline that
             // IsDirty compares against, and only the current set takes the user's edits.
-            FormSeitenumbruchData.InitDataList(_lgm!.Positions, _originalDataSet, ms1);
-            FormSeitenumbruchData.InitDataList(_lgm.Positions, _currentDataSet, ms1);
+            FormSeitenumbruchData.InitDataList(_lgm!.Positions, _originalDataSet, mengenSelectParams);
+            FormSeitenumbruchData.InitDataList(_lgm.Positions, _currentDataSet, mengenSelectParams);
             // Fill the grid with every group first so that RestoreActiveMap builds its map over
             // all rows, not just the filtered ones. The second call below then applies the group
             // filter.
