@@ -84,14 +84,12 @@ public partial class TabFormatProtokolle : AvaUserControl, IPrintOptionsInterfac
 
     private void InitLuecken()
     {
-        var l = new LueckenFormatControl.LueckenFormatObjectUi(1, _dp.LueckenAB);
-        var l2 = new LueckenFormatControl.LueckenFormatObjectUi(2, _dp.LueckenAL);
-        var l3 = new LueckenFormatControl.LueckenFormatObjectUi(3, _dp.LueckenBL);
-        var l4 = new LueckenFormatControl.LueckenFormatObjectUi(4, _dp.LueckenBO);
-
         _lueckenFormatControl.InitFormats(
         [
-            l, l2, l3, l4
+            new LueckenFormatControl.LueckenFormatObjectUi(1, _dp.LueckenAB),
+            new LueckenFormatControl.LueckenFormatObjectUi(2, _dp.LueckenAL),
+            new LueckenFormatControl.LueckenFormatObjectUi(3, _dp.LueckenBL),
+            new LueckenFormatControl.LueckenFormatObjectUi(4, _dp.LueckenBO)
         ]);
 
     }
