@@ -168,8 +168,7 @@ namespace AVALibrary.RichTextEdit
                 // Exceptions while loading are reported as warnings, and the report's result is
                 // returned so the caller can restore the old path.
                 error.OnError(Tia.Source, ErrorType.Warning, ex.Message);
-                var returnValue = error.ShowReportWhenError(_dc, "Fehler beim Laden des Bildes");
-                return returnValue;
+                return error.ShowReportWhenError(_dc, "Fehler beim Laden des Bildes");
             }
 
             groupBoxAlignment.Visible = _showImageAlignment;
