@@ -92,8 +92,7 @@ public class ElementIconHandler : System.Windows.Forms.Control
     public System.Drawing.Image IfcContentToBauteilImage(ElementCategory cat)            
     {
         var index = CategoryToIBauteilImageIndex(cat);
-        var image = ImageListBauteilType.Images[index];
-        return image;
+        return ImageListBauteilType.Images[index];
     }
 
 
