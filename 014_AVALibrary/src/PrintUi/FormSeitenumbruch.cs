@@ -54,7 +54,7 @@ namespace AVALibrary.PrintUi
             InitializeComponent();
         }
 
-        private void FormPositionenSeitenumbruch_Load(object sender, EventArgs e)
+        private void FormSeitenumbruch_Load(object sender, EventArgs e)
         {
             InitDataGrid();
             // If InitControl raises SelectedPosChanged, the guard keeps the handler from filling
@@ -176,7 +176,7 @@ namespace AVALibrary.PrintUi
             }
         }
 
-        private void FormSpiegelVariante_FormClosing(object sender, FormClosingEventArgs e)
+        private void FormSeitenumbruch_FormClosing(object sender, FormClosingEventArgs e)
         {
             // Abort is set only by the OK button when committing fails, and it keeps the dialog
             // open.
@@ -355,8 +355,8 @@ namespace AVALibrary.PrintUi
             MinimumSize = new Size(756, 398);
             Name = "FormSeitenumbruch";
             Text = "Seitenumbruch";
-            FormClosing += FormSpiegelVariante_FormClosing;
-            Load += FormPositionenSeitenumbruch_Load;
+            FormClosing += FormSeitenumbruch_FormClosing;
+            Load += FormSeitenumbruch_Load;
             ((ISupportInitialize)dataGridView).EndInit();
             tableLayoutPanel1.ResumeLayout(false);
             ResumeLayout(false);
