@@ -76,7 +76,7 @@ namespace AVALibrary.RichTextEdit
         #endregion
 
         #region Events handler
-        private void FormImageAttributes_Load(object sender, EventArgs e)
+        private void ImageAttributeControl_Load(object sender, EventArgs e)
         {
             // Before InitControl there is no data, so loading skips SetControl, which would throw.
             if (!_isInitialized)
@@ -702,7 +702,7 @@ namespace AVALibrary.RichTextEdit
             this.Controls.Add(this.tableLayoutPanel);
             this.Name = "ImageAttributeControl";
             this.Size = new Size(524, 270);
-            this.Load += new EventHandler(this.FormImageAttributes_Load);
+            this.Load += new EventHandler(this.ImageAttributeControl_Load);
             this.tableLayoutPanel.ResumeLayout(false);
             this.tableLayoutPanel.PerformLayout();
             this.tableLayoutPanelSize.ResumeLayout(false);
