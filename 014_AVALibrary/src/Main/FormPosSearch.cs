@@ -160,10 +160,10 @@ public class FormPosSearch : AvaForm
 
     if (searchLangtext)
     {
-      var logicSearch2 = new LogicSearch(_dc, _lvm, true, caseSensitive, isWholeWord, _ae);
-      logicSearch2.FindRecordsByLangtext(ReadText(textBoxLangText), null);
+      var langtextSearch = new LogicSearch(_dc, _lvm, true, caseSensitive, isWholeWord, _ae);
+      langtextSearch.FindRecordsByLangtext(ReadText(textBoxLangText), null);
       positionCollection =
-        new PositionCollection(positionCollection.Intersect(logicSearch2.PosSearchResult).ToList());
+        new PositionCollection(positionCollection.Intersect(langtextSearch.PosSearchResult).ToList());
     }
 
     return positionCollection;
