@@ -619,8 +619,8 @@ public class FormelControl : AvaUserControl
                     // is set.
                     for (int j = 0; j < row; j++)
                     {
-                        string o = this.dataGridView[1, j].Value.ToString();
-                        if (o is "G" or "K" or "P")
+                        string cellValue = this.dataGridView[1, j].Value.ToString();
+                        if (cellValue is "G" or "K" or "P")
                         {
                             i++;
                         }
