@@ -255,8 +255,8 @@ namespace AVALibrary.RichTextEdit.Luecken
 
                 tableLayoutPanel.Controls.Add(groupBoxNumber, 0, 0);
                 tableLayoutPanel.RowStyles[0].Height = DpiLayout.GetTableLayoutRowBaselineHeight(tableLayoutPanel, groupBoxNumber);
-                decimal vl = ConvertUtils.StringToDecimal(_currentVar.Value, out bool flagParse);
-                checkBoxZahlSet.Checked = flagParse;
+                decimal storedNumber = ConvertUtils.StringToDecimal(_currentVar.Value, out bool isNumber);
+                checkBoxZahlSet.Checked = isNumber;
                 this.labelDecimalPlaces.Text = paramDef.MathRes.DecimalDigits == 0 ? Resources.AvaLueckenControl_NoDecimalDigits : string.Format(Resources.AvaLueckenControl_XDecimalDigits, paramDef.MathRes.DecimalDigits);
                 this.labelMax.Text = paramDef.MathRes.MaxValue.HasValue ? string.Format(Resources.AvaLueckenControl_MaxX, ConvertUtils.DecimalToString(paramDef.MathRes.MaxValue.Value, Globals.NfpMengen, paramDef.MathRes.DecimalDigits)) : Resources.AvaLueckenControl_MaxNotSet;
                 this.labelMin.Text = paramDef.MathRes.MinValue.HasValue ? string.Format(Resources.AvaLueckenControl_MinX, ConvertUtils.DecimalToString(paramDef.MathRes.MinValue.Value, Globals.NfpMengen, paramDef.MathRes.DecimalDigits)) : Resources.AvaLueckenControl_MinNotSet;
@@ -267,7 +267,7 @@ namespace AVALibrary.RichTextEdit.Luecken
                 _suspendTextboxNumberCheckInput = true;
                 textBoxNumber.ReadOnly = false;
                 textBoxNumber.DecimalDigits = paramDef.MathRes.DecimalDigits;
-                textBoxNumber.DecimalValue = vl;
+                textBoxNumber.DecimalValue = storedNumber;
                 textBoxNumber.Focus();
 
                 if (paramDef.SelRes == null)
@@ -295,11 +295,11 @@ namespace AVALibrary.RichTextEdit.Luecken
                 // Parsing uses the current culture, matching ToShortDateString in SaveForm. If
                 // parsing fails, the picker keeps its previous value and the checkbox stays
                 // unchecked.
-                bool flagParseDate = DateTime.TryParse(_currentVar.Value, out DateTime vl);
-                checkBoxDateSet.Checked = flagParseDate;
-                if (flagParseDate)
+                bool isDate = DateTime.TryParse(_currentVar.Value, out DateTime storedDate);
+                checkBoxDateSet.Checked = isDate;
+                if (isDate)
                 {
-                    dateTimePicker.Value = vl;
+                    dateTimePicker.Value = storedDate;
                 }
             }
 
