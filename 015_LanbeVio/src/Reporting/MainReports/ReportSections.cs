@@ -198,7 +198,7 @@ namespace LanbeVio.Reporting.MainReports
       bool? isXml = textContent.Format?.IsXml;
       // A null Format or a null IsXml counts as plain text. Only an explicit true renders the text
       // as HTML.
-      if (isXml.GetValueOrDefault() == true & isXml.HasValue)
+      if (isXml == true)
       {
         // A rich text control is laid over the cell at the cell's own size, because the cell's
         // Text property would show the HTML markup literally.
@@ -224,7 +224,7 @@ namespace LanbeVio.Reporting.MainReports
       // ColumnContent entry, so the index lines up with the list.
       TextContent textContent = this._data.Sections[section].ColumnContent[row][xrTableCell.Index];
       bool? isXml = textContent.Format?.IsXml;
-      if (isXml.GetValueOrDefault() == true & isXml.HasValue)
+      if (isXml == true)
       {
         XRRichText richTextBox = AvaReport.InitRichTextBox("", ReportUtils.RichTextContent.Html, new Point(0, 0), xrTableCell.Size, this._layout.FontInfo, false);
         xrTableCell.Controls.Add(richTextBox);
