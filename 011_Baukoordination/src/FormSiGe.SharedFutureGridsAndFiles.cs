@@ -461,8 +461,20 @@ namespace Baukoordination
                 if (savePlan == null)
                 {
                     var aeSave = new AvaError(Resources.FormSiGe_ProjectSaveTitle);
-                    SaveProjectFile(aeSave).GetAwaiter();
+                    // Pumps messages until the save has finished; a failed or cancelled save keeps
+                    // the window open.
+                    var save = SaveProjectFile(aeSave);
+                    while (!save.IsCompleted)
+                    {
+                        Application.DoEvents();
+                    }
                     aeSave.ShowReportConfirmationInStatusOrError(Dc, statusLabel, Resources.FormSiGe_ProjectSaveSuccess, Resources.FormSiGe_ProjectSaveError);
+                    if (!save.Result)
+                    {
+                        e.Cancel = true;
+                        _isInLeaveEvent = false;
+                        return;
+                    }
                 }
                 else if (savePlan == false)
                 {

@@ -388,8 +388,6 @@ internal class GaebProjectInfo(GAEB gaeb, LvKenndaten kenndaten)
     {
         if (_gaeb.award?.ctr == null)
             return;
-        // The built bidder object is never stored in PInfoGaeb, so the values set below do not
-        // reach the project data.
         BieterGaeb ctr = new()
         {
             Adressdaten = ExtractAddress(_gaeb.award.ctr.address)
@@ -402,6 +400,7 @@ internal class GaebProjectInfo(GAEB gaeb, LvKenndaten kenndaten)
             ctr.ArtDerLeistung = (ProjektInfoGaeb.ArtDerLeistung)(int)(_gaeb.award.ctr.sctype.Value + 1);
         ctr.VergabeNumber = _gaeb.award.ctr.awardno;
         ctr.Berufsgenossenschaft = InsasToBerufsgenossenschaft(_gaeb.award.ctr.insas);
+        PInfoGaeb.Bieter = ctr;
     }
 
     public static Berufsgenossenschaft InsasToBerufsgenossenschaft(InsAs bgInfo)

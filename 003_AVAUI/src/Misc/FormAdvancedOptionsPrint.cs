@@ -732,11 +732,11 @@ namespace AVAUI.Misc
             if (!dpStore.IsEqualValues(newFont))
             {
                 // Logged before the assignment so the entry names the printout's own font through
-                // dpStore.Name; after the assignment dpStore holds newFont. Values that are
+                // dpStore.Name; after the assignment dpStore holds a copy of newFont. Values that are
                 // already equal produce no entry, so the total shown at the end counts real
                 // changes only.
                 ae.OnError(title, ErrorType.Information, "Schriftart '{0}' auf {1} gesetzt", dpStore.Name, newFont.ToString());
-                dpStore = newFont;
+                dpStore = new PrintFormatObject(newFont.Name, newFont);
             }
         }
 

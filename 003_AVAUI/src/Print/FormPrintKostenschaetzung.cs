@@ -287,16 +287,16 @@ namespace AVAUI.Print
 
         private async void buttonOK_Click(object sender, EventArgs e)
         {
-            if (!SaveAndValidate())
-                return;
-
             // The handler is async void, so a second click can arrive while the report is still
-            // being built; only one preview may run at a time.
+            // being built; only one preview may run at a time, and the settings it reads stay untouched.
             if (_lengthyOp != null)
             {
                 FormUtils.ShowMessageBoxError("Es wird bereits eine Druckansicht erstellt ...");
                 return;
             }
+
+            if (!SaveAndValidate())
+                return;
 
             _lengthyOp = new LengthyOperation(Dc, _ae);
             _lengthyOp.Show();

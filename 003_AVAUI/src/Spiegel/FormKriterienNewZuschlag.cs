@@ -129,6 +129,9 @@ namespace AVAUI.Spiegel {
 
             avaTextControl.SetText(Dc, _zk.Langtext, ((ParamsUi)Dc.ConfigPrg.UiP).FLangtext, true, _ae, new IRefItem("Kriterium"));
 
+            // Loaded first: unchecking the custom button saves the control into _zk.
+            punkteBerechnungControl.SetControl(_zk);
+
             if (_zk.PointSource.Type == PunkteSource.PunkteSourceType.Custom) {
                 radioButtonWertCustom.Checked = true;
                 textBoxBezeichnungWert.Text = _zk.PointSource.CustomValueName;
@@ -136,8 +139,6 @@ namespace AVAUI.Spiegel {
             else if (_zk.PointSource.Type == PunkteSource.PunkteSourceType.Preis) {
                 radioButtonWertPreis.Checked = true;
             }
-
-            punkteBerechnungControl.SetControl(_zk);
 
             // Reports errors that SetText collected in _ae while loading the long text.
             AvaError.ShowReportWhenError(Dc, "Fehler beim Laden des Kriterium-Langtextes", _ae, true);

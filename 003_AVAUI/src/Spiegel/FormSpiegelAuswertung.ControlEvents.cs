@@ -50,7 +50,7 @@ namespace AVAUI.Spiegel {
             _formLt.SendNavKey += FormLtOnSendNavKey;
             _formLt.Show();
             // The view is loaded after Show so the window exists when its content is set.
-            _formLt.SetLangtextView(_currentBieterluecke, true, null, _currentBieterluecke.ContentId, ContentOrigin.Position, null);
+            _formLt.SetLangtextView(_currentBieterluecke, true, null, _currentBieterluecke?.ContentId ?? 0, ContentOrigin.Position, null);
             _formLt.BringToFront();
         }
 

@@ -156,7 +156,9 @@ public sealed class FormCalcPrintSettings : AvaForm
 
         using FontDialog dialog = new() { Font = printFormat.Font.FontValue, ShowColor = true, Color = printFormat.Color };
         if (dialog.ShowDialog(this) == DialogResult.OK)
-            field.SetValue(_template, new PrintFormatObject(printFormat.Name, dialog.Font, dialog.Color, 10, 10, 6, 3, 2));
+            field.SetValue(_template, new PrintFormatObject(printFormat.Name, dialog.Font, dialog.Color, printFormat.SpacingFront,
+                printFormat.SpacingBack, printFormat.SpacingParagraph, printFormat.SpacingListEntries,
+                printFormat.SpacingTableRows) { ParagraphSpacing = printFormat.ParagraphSpacing });
     }
 
     private void ApplySettings()

@@ -269,13 +269,13 @@ public class ReExportA2063 {
         if (mak.UpdatedKommentar != null) {
             kZeile.k_korrigiert = new MbA2063Kommentar(mak.UpdatedKommentar);
             // Up to E20150715 the corrected comment also takes the place of the original one, so
-            // the main field carries the correction. Korrekturart is set for every comment line,
-            // whether it was corrected or not.
+            // the main field carries the correction. Korrekturart is set for a corrected comment
+            // line on every schema version.
             if (_exportParams.A2063Version <= Schema.Version.E20150715) {
                 kZeile.k = kZeile.k_korrigiert;
             }
+            kZeile.korrekturart = KorrekturartA2063.Korrektur;
         }
-        kZeile.korrekturart = KorrekturartA2063.Korrektur;
         return kZeile;
     }
 

@@ -245,9 +245,9 @@ namespace AVAAbrechnung.UiControls
             dr["Stichwort"] = p.Stichwort;
             dr["EH"] = EinheitClass.ToString(p.Einheit, _dc!.ConfigPrg.EhAntiSuperscript);
 
-            // The share cells are filled only in exactly PreisanteilePro2 mode. In any other mode
-            // they stay DBNull.
-            if (_mode == PreisanteileMode.ZweiPreisanteile)
+            // The share cells are filled in every mode that shows them (two shares or more). In
+            // any other mode they stay DBNull.
+            if (_mode >= PreisanteileMode.ZweiPreisanteile)
             {
                 dr["PA1"] = ppi.GetPreisanteil(1);
                 dr["PA2"] = ppi.GetPreisanteil(2);

@@ -897,11 +897,9 @@ namespace Baukoordination.UiControls
             AvaError ae = new("Balken löschen");
             foreach (object? item in e.Objects)
             {
-                if (item is Appointment ap)
+                // An appointment of an unknown row is skipped, as in the change handler.
+                if (item is Appointment ap && this.SetCurrentDataItem(GetRowKeyFromAppointmentId((string)ap.Id)))
                 {
-                    // The return value is not checked, so an appointment of an unknown row leaves
-                    // _currentData from an earlier row.
-                    this.SetCurrentDataItem(GetRowKeyFromAppointmentId((string)ap.Id));
                     this._currentOperation = new BauzeitOperationEventsArgs()
                     {
                         Id = this._currentData!.Id,

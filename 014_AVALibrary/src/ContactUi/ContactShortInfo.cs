@@ -112,8 +112,6 @@ namespace AVALibrary.ContactUi
                 textBoxFirmenAdresse.Text = selectedFirma.Adressdaten.Postleitzahl + " " + selectedFirma.Adressdaten.Ort;
             }
 
-            textBoxFirmenTelNr.Text = FormUtils.GetPhone(selectedFirma, SelectedPerson);
-
             comboBoxPerson.Items.Clear();
             // Index 0 is always a blank placeholder person, so real persons start at index 1.
             comboBoxPerson.Items.Add(new ContactInfoPersonDb());
@@ -133,6 +131,7 @@ namespace AVALibrary.ContactUi
 
             // This runs after the selection is set, so through the handler SelectedPerson already
             // points into the new list.
+            textBoxFirmenTelNr.Text = FormUtils.GetPhone(selectedFirma, SelectedPerson);
             textBoxEmail.Text = FormUtils.GetEmail(selectedFirma, SelectedPerson);
 
             textBoxGewerke.Text = "";

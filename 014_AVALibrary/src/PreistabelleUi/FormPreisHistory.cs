@@ -86,6 +86,13 @@ namespace AVALibrary.PreistabelleUi
                 checkBoxFixPreis.Checked = !manualEntry.IsEmpty() && manualEntry.Active;
                 textBoxPa1.DecimalValue = manualEntry.Preis.GetPreisanteil(1, 2);
                 textBoxPa2.DecimalValue = manualEntry.Preis.GetPreisanteil(2, 2);
+                // In EP mode the visible box holds the whole unit price and the hidden second
+                // share is 0, as after switching to EP.
+                if (_paMode == PreisanteileMode.KeinePreisanteile)
+                {
+                    textBoxPa1.DecimalValue += textBoxPa2.DecimalValue;
+                    textBoxPa2.DecimalValue = 0;
+                }
                 preisIndexControl.Value = manualEntry.PreisIndex;
             }
         }

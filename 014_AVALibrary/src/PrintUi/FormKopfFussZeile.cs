@@ -83,10 +83,9 @@ public class FormKopfFussZeile : AvaForm
     {
         this.tabKopfFusszeile.SaveForm(this._tempHeaderFooter);
 
-        DialogResult = DialogResult.OK;
-
         if (ApplyHeaderFooter())
         {
+            DialogResult = DialogResult.OK;
             Close();
         }
     }

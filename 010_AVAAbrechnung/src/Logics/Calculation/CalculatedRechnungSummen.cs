@@ -311,13 +311,13 @@ namespace AVAAbrechnung.Logics.Calculation
                 return new ErgebnisPreis();
             }
 
-            if (skonto.SkontoRef == SkontoReference.GesamtanspruchBrutto)
-            {
-                return new ErgebnisPreis(RechnungssummeDirektanspruchBrutto);
-            }
-            else if (skonto.SkontoRef == SkontoReference.Abschlagsberechtigt)
+            if (skonto.SkontoRef is SkontoReference.GesamtanspruchBrutto or SkontoReference.GesamtSumme)
             {
                 return new ErgebnisPreis(RechnungGesamtanspruchBrutto);
+            }
+            else if (skonto.SkontoRef is SkontoReference.Abschlagsberechtigt or SkontoReference.GesamtSummeNachRuecklass)
+            {
+                return new ErgebnisPreis(RechnungssummeDirektanspruchBrutto);
             }
 
 

@@ -293,7 +293,7 @@ namespace AVAAbrechnung.Reporting.MainReports
                         {
                             ctrl.Top = _layout.SpacingY;
                         }
-                        detailReport.Height = _layout.HeightContentLine;
+                        detailReport.Height = _layout.HeightSumLine;
 
                         // The rule lines are added only when positions are printed. The first sits
                         // half a spacing from the top, the second one spacing above the bottom.
@@ -314,7 +314,7 @@ namespace AVAAbrechnung.Reporting.MainReports
                             ctrl.Top = 0;
                         }
 
-                        detailReport.Height = _layout.HeightSumLine;
+                        detailReport.Height = _layout.HeightContentLine;
 
                         // Rule lines added while printing an earlier sum line would otherwise stay
                         // on the reused band and show on ordinary rows. ToList copies the lines

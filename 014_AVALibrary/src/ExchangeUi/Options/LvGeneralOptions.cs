@@ -394,7 +394,7 @@ namespace AVALibrary.ExchangeUi.Options
             // tableLayoutPanelBasicSettings
             // 
             tableLayoutPanelBasicSettings.ColumnCount = 2;
-            tableLayoutPanelBasicSettings.ColumnStyles.Add(new ColumnStyle(SizeType.Absolute));
+            tableLayoutPanelBasicSettings.ColumnStyles.Add(new ColumnStyle(SizeType.AutoSize));
             tableLayoutPanelBasicSettings.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 100F));
             tableLayoutPanelBasicSettings.Controls.Add(comboBoxPreisSelector, 1, 2);
             tableLayoutPanelBasicSettings.Controls.Add(preisIndexControl, 0, 4);
