@@ -9,6 +9,7 @@ using AVAKalkulation.KControls;
 using AVAKalkulation.Misc;
 using LanbeVio;
 using LanbeVio.Config;
+using LanbeVio.Config.Datatypes;
 using LanbeVio.DataTypes.Error;
 using LanbeVio.DataTypes.Kalkulation;
 using LanbeVio.DataTypes.Kalkulation.K7Calc;
@@ -141,6 +142,41 @@ namespace AVA.Tests.AVAKalkulation
                 Assert.NotSame(context.GetValue(options), context.GetValue(preview));
                 options.Close();
             });
+        }
+
+        /// <summary>
+        /// The K2 layout's title stored with spacings of its own; Drucken → "Druckeinstellungen
+        /// übertragen...", the title's font (second button of the fonts tab) set to 12 pt, Übernehmen:
+        /// the title has the new font and keeps its spacings.
+        /// </summary>
+        [Fact]
+        public void FontPickedInThePrintSettingsKeepsTheSheetsSpacings()
+        {
+            _form.Dc.Config.DpKalkulationKalkulationK2.FTitle = new PrintFormatObject("Titel", new System.Drawing.Font("Arial", 10f),
+                System.Drawing.Color.Black, 4, 5, 7, 1, 8) { ParagraphSpacing = PrintEnums.PrintParagraphIndent.Two };
+            var menu = Field<ToolStripMenuItem>("menuDrucken").DropDownItems.OfType<ToolStripMenuItem>().Single(i => i.Text == "Druckeinstellungen übertragen...");
+
+            _driver.Answer<FormCalcPrintSettings>(menu.PerformClick, settings =>
+            {
+                var tabs = FormDriver.All(settings).OfType<TabControl>().Single();
+                var fonts = tabs.SelectedTab = tabs.TabPages[2];
+                _driver.Answer<Form>(() => FormDriver.All(fonts).OfType<Button>().ElementAt(1).PerformClick(), dialog =>
+                {
+                    var fontDialog = typeof(CommonDialog).GetNestedType("DialogForm", BindingFlags.NonPublic)!
+                        .GetField("owner", BindingFlags.Instance | BindingFlags.NonPublic)!.GetValue(dialog);
+                    T Of<T>(string name) => (T)typeof(FontDialog).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic)!.GetValue(fontDialog);
+                    var sizes = Of<ListBox>("fontsizeListBox");
+                    sizes.SelectedItem = sizes.Items.Cast<object>().Single(i => i.ToString() == "12");
+                    Of<Button>("okButton").PerformClick();
+                });
+                FormDriver.Find<Button>(settings, "buttonApply").PerformClick();
+                settings.Close();
+            });
+
+            var title = _form.Dc.Config.DpKalkulationKalkulationK2.FTitle;
+            Assert.Equal(12f, title.Font.FontValue.Size);
+            Assert.Equal(new[] { 4f, 5f, 7f, 1f, 8f }, new[] { title.SpacingFront, title.SpacingBack, title.SpacingParagraph, title.SpacingListEntries, title.SpacingTableRows });
+            Assert.Equal(PrintEnums.PrintParagraphIndent.Two, title.ParagraphSpacing);
         }
 
         [Fact]
