@@ -1,9 +1,14 @@
 using AVA.Tests.LanbeVio.Core;
+using AVALibrary.ExchangeUi.Options;
 using AVALibrary.Misc;
 using AVALibrary.PrintUi;
 using LanbeVio.Config.Output;
+using LanbeVio.Config.Settings;
+using LanbeVio.DataTypes.Error;
 using LanbeVio.DataTypes.Lb;
 using LanbeVio.DataTypes.Project;
+using LanbeVio.DataTypes.Project.Enums;
+using LanbeVio.DataTypes.Project.Export;
 using LanbeVio.DataTypes.Project.Spiegel;
 using LanbeVio.FileOperations.Backup.BackupRestoreLogic;
 using Xunit;
@@ -12,7 +17,7 @@ namespace AVA.Tests.AVALibrary
 {
     /// <summary>
     /// Windows shown at the size they start with: the controls a user needs lie whole inside every
-    /// parent up to the window, and the buttons show their whole caption.
+    /// parent up to the window, and the buttons and labels show their whole text.
     /// </summary>
     [Collection(CoreFixture.Collection)]
     public class StartSizeLayoutTests : IDisposable
@@ -37,6 +42,9 @@ namespace AVA.Tests.AVALibrary
             if (control is Button button)
                 Assert.True(TextRenderer.MeasureText(button.Text, button.Font).Width < button.Width,
                     $"{name}: caption \"{button.Text}\" is wider than the button ({button.Width})");
+            if (control is Label label)
+                Assert.True(label.PreferredWidth <= label.Width,
+                    $"{name}: text \"{label.Text}\" ({label.PreferredWidth}) is wider than the label ({label.Width})");
         }
 
         [Fact]
@@ -48,6 +56,24 @@ namespace AVA.Tests.AVALibrary
             using var form = Shown(new FormSpiegelSummenBlatt(dc, new DruckParamsPositionSpiegel(dc.Config.DpPosSpiegel)));
             AssertWhollyShown(form, "buttonStatReferenzlinien");
             AssertWhollyShown(form, "buttonOkay");
+        }
+
+        /// <summary>The general options of an LV export (type, variant, price source) in a window of their size.</summary>
+        [Fact]
+        public void TheLvOptionsShowTheirLabelsWhole()
+        {
+            var dc = _f.Dc;
+            dc.Project = new LvProjectData((LeistungsbuchCollection)null, true);
+            var ep = new ExportParamsLv(dc, dc.Project, dc.Config, DataExchangeFileFormat.A2063, dc.Project.LocalBieter) { LvType = LvType.Ausschreibung };
+            var options = new LvGeneralOptions { Dock = DockStyle.Fill };
+            using var form = new Form { ClientSize = options.Size };
+            form.Controls.Add(options);
+            options.InitControl(dc, dc.Project, ep);
+            options.SetForm(new AvaError("Optionen laden"));
+            Shown(form);
+            AssertWhollyShown(form, "labelType");
+            AssertWhollyShown(form, "labelVariante");
+            AssertWhollyShown(form, "labelPreisquelle");
         }
 
         [Fact]
