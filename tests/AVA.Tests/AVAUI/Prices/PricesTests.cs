@@ -20,6 +20,7 @@ using LanbeVio.Logics;
 using LanbeVio.Logics.Calculations;
 using LanbeVio.DataTypes.Preis;
 using LanbeVio.DataTypes.Preis.Angebot;
+using LanbeVio.DataTypes.Preis.Kostenschaetzung;
 using LanbeVio.DataTypes.Pos.Enums;
 using AVA.Tests.LanbeVio.Core;
 using LanbeVio.UiControls;
@@ -371,6 +372,39 @@ namespace AVA.Tests.AVAUI.Prices
             });
 
             Assert.Equal("ZWEITE PREISE", selected);
+        }
+
+        /// <summary>
+        /// The history of an estimated price, fixed by hand at 12.50 + 7.50 in two shares and opened
+        /// for unit prices: 30 typed as the unit price and Okay keep 30 as the price.
+        /// </summary>
+        [Fact]
+        public void FixedPriceOfTwoSharesTypedAsUnitPriceIsKept()
+        {
+            using var driver = new AVAUI.Mb.FormDriver();
+            var history = new PreisHistoryCollection();
+            var manual = history.CreateManualInputItem(new PreisIndex());
+            manual.Active = true;
+            manual.Preis.SetPreisanteil(1, 12.5m);
+            manual.Preis.SetPreisanteil(2, 7.5m);
+
+            driver.Answer<global::AVALibrary.PreistabelleUi.FormPreisHistory>(() =>
+            {
+                using var form = new global::AVALibrary.PreistabelleUi.FormPreisHistory(NewDataControl(), new PreistabelleEst(driver.Dir, "Schätzpreise"),
+                    history, PreisanteileMode.KeinePreisanteile, "01: Beton");
+                form.ShowDialog();
+            }, f =>
+            {
+                var price = f.Controls.Find("textBoxPa1", true).OfType<AbisPriceTextBox>().Single();
+                var okay = AVAUI.Mb.FormDriver.Find<Button>(f, "buttonOkay");
+                price.Focus();
+                price.SelectAll();
+                price.SelectedText = "30";
+                okay.Focus();
+                okay.PerformClick();
+            });
+
+            Assert.Equal(30m, history.Single(h => h.DataType == PreisHistory.Type.ManualInput).Preis.Gesamtpreis);
         }
 
         private static IEnumerable<Control> AllControls(Control parent) =>
