@@ -64,6 +64,14 @@ namespace AVA.Tests.Baukoordination
             return window;
         }
 
+        /// <summary>The measure's row clicked in the plan, then "Löschen".</summary>
+        private static void DeleteMeasure(FormSiGe window, string text)
+        {
+            var grid = Field<AvaDataGridView>(window, "dataGridViewMassnahmenSiGe");
+            grid.SelectRow(grid.Rows.Cast<DataGridViewRow>().Single(r => r.Cells["Text"].Value?.ToString() == text).Index);
+            Field<Button>(window, "buttonDelete").PerformClick();
+        }
+
         [Fact]
         public void OpenedWindowShowsThePlanAndItsSchedule()
         {
@@ -84,6 +92,62 @@ namespace AVA.Tests.Baukoordination
             };
             answer.Start();
             window.Close();
+        }
+
+        [Fact]
+        public void SavedPlanClosedWithSavingIsWrittenBeforeTheWindowCloses()
+        {
+            var data = f.NewPlan("Schliessen");
+            using var window = Show(f.Dc);
+            var path = data.GetProjectFilePath(false);
+            // Datei → Speichern, then the measure "Netz" is deleted
+            Field<ToolStripMenuItem>(window, "menuDateiSigePlanSpeichern").PerformClick();
+            AVAUI.MainWindow.WaitFor(() => File.Exists(path) && !data.IsDirty, 60, "for the save");
+            Assert.Contains("<Stichwort>Netz</Stichwort>", File.ReadAllText(path));
+            DeleteMeasure(window, "Netz");
+
+            // closing asks whether to save the changes: "Ja"
+            using var answer = new System.Windows.Forms.Timer { Interval = 50 };
+            answer.Tick += (_, _) =>
+            {
+                foreach (var dialog in Application.OpenForms.Cast<Form>().Where(x => x.Modal && x.Visible && x.DialogResult == DialogResult.None).ToList())
+                    dialog.DialogResult = DialogResult.Yes;
+            };
+            answer.Start();
+            window.Close();
+
+            Assert.True(window.IsDisposed);
+            Assert.DoesNotContain("<Stichwort>Netz</Stichwort>", File.ReadAllText(path));
+        }
+
+        [Fact]
+        public void NewPlanWhoseSaveAsIsCancelledOnClosingStaysOpen()
+        {
+            // a plan without a name, as "Neu" makes it
+            f.NewPlan("");
+            using var window = Show(f.Dc);
+            DeleteMeasure(window, "Netz");
+
+            // closing asks whether to save the changes: "Ja"; the user cancels the Save-As dialog
+            var asked = new List<Form>();
+            using var answer = new System.Windows.Forms.Timer { Interval = 50 };
+            answer.Tick += (_, _) =>
+            {
+                foreach (var dialog in Application.OpenForms.Cast<Form>().Where(x => x.Modal && x.Visible && AVAUI.MainWindow.Shown(x) && !asked.Contains(x)).ToList())
+                {
+                    asked.Add(dialog);
+                    if (dialog is global::Baukoordination.UiControls.FormSiGeSaveDialog)
+                        dialog.BeginInvoke(new Action(((Button)dialog.Controls.Find("buttonAbbrechen", true).Single()).PerformClick));
+                    else
+                        dialog.DialogResult = DialogResult.Yes;
+                }
+            };
+            answer.Start();
+            window.Close();
+
+            Assert.Contains(asked, d => d is global::Baukoordination.UiControls.FormSiGeSaveDialog);
+            Assert.False(window.IsDisposed);
+            Assert.True(window.Visible);
         }
 
         [Fact]
