@@ -6,6 +6,7 @@ using AVALibrary;
 using LanbeVio;
 using LanbeVio.DataTypes.Error;
 using DevExpress.XtraScheduler;
+using LanbeVio.UiControls;
 using LanbeVio.UiControls.DataGrid;
 using Xunit;
 
@@ -92,6 +93,27 @@ namespace AVA.Tests.Baukoordination
             };
             answer.Start();
             window.Close();
+        }
+
+        [Fact]
+        public void BarOfAMeasureFilteredOutOfThePlanIsDeletedWithoutTouchingTheListedOnes()
+        {
+            f.NewPlan("Filter");
+            using var window = Show(f.Dc);
+            var grid = Field<AvaDataGridView>(window, "dataGridViewMassnahmenSiGe");
+
+            // "Netz" typed into the plan's filter: only that measure stays listed
+            var filter = Field<FilterControl>(window, "filterControl").Controls.Find("textBoxFilter", true).OfType<TextBox>().Single();
+            filter.Focus();
+            filter.SelectedText = "Netz";
+            AVAUI.MainWindow.WaitFor(() => grid.RowCount == 1, 10, "for the filter");
+
+            // the bar of "Geländer" still stands in the Gantt chart: the user deletes it there
+            var storage = Field<SchedulerDataStorage>(window, "_dataStorage");
+            storage.Appointments.Remove(Assert.Single(storage.Appointments.Items.Cast<Appointment>()));
+
+            var row = Assert.Single(grid.Rows.Cast<DataGridViewRow>());
+            Assert.Equal(("Netz", "", ""), (row.Cells["Text"].Value?.ToString(), row.Cells["Start"].Value?.ToString(), row.Cells["Ende"].Value?.ToString()));
         }
 
         [Fact]
