@@ -4,6 +4,7 @@ using Baukoordination;
 using Baukoordination.FileOperations;
 using AVALibrary;
 using LanbeVio;
+using LanbeVio.DataTypes.Contact;
 using LanbeVio.DataTypes.Error;
 using DevExpress.XtraScheduler;
 using LanbeVio.UiControls;
@@ -197,6 +198,36 @@ namespace AVA.Tests.Baukoordination
             Assert.NotEmpty(asked);
             Assert.DoesNotContain(asked, a => a.Contains("Sollen die Änderungen gespeichert werden?"));
             window.Close();
+        }
+
+        [Fact]
+        public void SecondCompanyTypedForAWorkShowsItsPersonsPhone()
+        {
+            var data = f.NewPlan("Firmen");
+            // the company database with one person in each company
+            f.Dc.ContactMgr.InitContactManager(new AvaError("Firmen"));
+            foreach (var (name, person, phone) in new[] { ("Bau Huber GmbH", "Huber", "0732 1111"), ("Elektro Maier", "Maier", "0732 2222") })
+            {
+                var company = new ContactInfoDb { FirmenName = name, Adressdaten = new Address() };
+                company.Personen.Add(new ContactInfoPersonDb { Nachname = person, Adressdaten = new Address { TelefonNummer = phone } });
+                f.Dc.ContactMgr.AddContact(company);
+            }
+            using var window = Show(f.Dc);
+
+            // "Bearbeiten" on the work "Aushub": its details show the company field
+            Field<AvaDataGridView>(window, "dataGridViewMassnahmenSiGe").SelectedIndex = data.ProjectItems.GetListBySortId().Single(s => s.Text == "Aushub").Index;
+            Field<Button>(window, "buttonEdit").PerformClick();
+            var details = Application.OpenForms.OfType<FormSiGeDetails>().Single();
+            AVAUI.MainWindow.WaitFor(() => AVAUI.MainWindow.Shown(details), 10, "for the details");
+            var box = details.Controls.Find("contactSelectorSiGe", true).Single().Controls.OfType<TextBox>().Single();
+            foreach (var name in new[] { "Bau Huber GmbH", "Elektro Maier" })
+            {
+                box.Focus();
+                box.SelectAll();
+                box.SelectedText = name;
+            }
+
+            Assert.Equal("0732 2222", details.Controls.Find("textBoxFirmenTelNr", true).Single().Text);
         }
 
         [Fact]
