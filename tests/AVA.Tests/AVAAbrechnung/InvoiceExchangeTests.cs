@@ -1,5 +1,6 @@
 using System.Reflection;
 using System.Windows.Forms;
+using System.Xml.Linq;
 using AVA.Tests.AVAUI;
 using AVA.Tests.AVAUI.Mb;
 using AVA.Tests.LanbeVio.Core;
@@ -16,6 +17,7 @@ using LanbeVio.DataTypes.Preis;
 using LanbeVio.DataTypes.Project.Export;
 using LanbeVio.FileOperations.Dtr;
 using Xunit;
+using Schema = LanbeVio.FileOperations.Dtr.A2063.Def.Schema;
 
 namespace AVA.Tests.AVAAbrechnung
 {
@@ -131,6 +133,43 @@ namespace AVA.Tests.AVAAbrechnung
             var q = ReadBack(path);
             Assert.Equal(ar.Rechnungsbetrag, q.Az.Abschlagsrechnung.Rechnungsbetrag);
             Assert.Equal(sheet.AmBr.OfType<MblAbreZwischensumme>().Single().GetResult(), Assert.Single(Assert.Single(q.Abre.AmBlCol).AmBr.OfType<MblAbreZwischensumme>()).GetResult());
+        }
+
+        [Fact]
+        public void CommentLineOfTheSheetIsExportedWithoutACorrectionMark()
+        {
+            var p = new BilledProject(_f);
+            p.Abre.Kenndaten.AuftragCode = "AC2024";
+            p.Abre.Kenndaten.LvCode = "LV1";
+            p.Abre.Kenndaten.Vorhaben = "Neubau";
+            p.Abre.Kenndaten.AuftragsKenndaten.LvBezeichnung = "Baumeisterarbeiten";
+            p.Abre.Kenndaten.AuftraggeberFirma.FirmenName = "Gemeinde";
+            p.Abre.Kenndaten.AuftragnehmerFirma.FirmenName = "Bau GmbH";
+            var sheet = p.Measure(p.Az, "1", ("01", "5"));
+            // a comment line under the formula, never corrected
+            sheet.AmBr.AddLine(new MblAbreKommentar { Comment = "Kellerwand" }, sheet.AmBr.Count + 1);
+            sheet.ReAssembleCalculate(MbType.Abrechnung, new AvaError("Aufmaßblatt"));
+            var ar = p.Add(new Abschlagsrechnung(p.Az, p.Dc.Config.Srs, null));
+            p.Calculate(ar);
+            var path = Path.Combine(_f.Root, "rechnung.onre");
+            // the export options with the schema forced to the 2021 version
+            var ep = new ExportParamsAbrechnung(p.Abre, p.Dc.ConfigPrg, p.Dc.Config)
+            {
+                RechnungsTyp = ar.RechnungsTyp,
+                FilePath = path,
+                UsedVariables = p.Abre.AmBlCol.GetNamedVariables(),
+                ForceSchema = true,
+                A2063Version = Schema.Version.E20210301
+            };
+            var ae = new AvaError("OnRe");
+
+            var exportData = LogicAbreProject.ArrangeProjectForExport(p.Dc.AccessControl.ProgramMode, p.Abre, p.Az, p.Abre.AmBlCol, p.Dc.Config, ep, ae);
+            var cre = LogicAbreProject.CalculateAbreRechnung(p.Abre, ar, new SettingsCalculationRechnung(p.Dc.Config.Taxes, p.Dc.Config.Currency), ae, null);
+            Assert.True(FileHandlerOnRe.ExportOnRe(p.Dc, exportData, ar, cre, ep, ae) == 0, ae.PrintToString());
+
+            var comment = Assert.Single(XDocument.Load(path).Descendants().Where(e => e.Name.LocalName == "zeile" && e.Elements().Any(c => c.Name.LocalName == "k")));
+            Assert.Contains("Kellerwand", comment.Value);
+            Assert.Null(comment.Attribute("korrekturart"));
         }
 
         [Fact]
