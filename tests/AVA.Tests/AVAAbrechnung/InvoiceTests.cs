@@ -1,6 +1,10 @@
+using AVA.Tests.AVAUI.Mb;
 using AVA.Tests.LanbeVio.Core;
+using AVAAbrechnung;
 using AVAAbrechnung.Logics;
 using AVAAbrechnung.UiControls;
+using AVALibrary.PreisUi;
+using LanbeVio.UiControls;
 using LanbeVio.DataTypes;
 using LanbeVio.DataTypes.Abre;
 using LanbeVio.DataTypes.Error;
@@ -105,6 +109,42 @@ namespace AVA.Tests.AVAAbrechnung
 
             // 19 x 20 + 3 x 50 = 530
             Assert.Equal(530.00m, s.RechnungGesamtanspruchNetto.Gesamtpreis);
+        }
+
+        [Fact]
+        public void CashDiscountOnTheTotalIsTakenOnTheTotalClaimOfAFinalInvoiceWithRetention()
+        {
+            var p = new BilledProject(_f);
+            p.Measure(p.Az, "1", ("01", "5"), ("02", "2*1"));
+            // invoice settings: the final invoice gets 3 % cash discount, on "Gesamtsumme"
+            using (var driver = new FormDriver())
+            {
+                driver.Answer<FormRechnungSettings>(() =>
+                {
+                    using var settings = new FormRechnungSettings(p.Dc);
+                    settings.ShowDialog();
+                }, settings =>
+                {
+                    var skonto = FormDriver.Find<SkontoControl>(settings, "skontoControlSr");
+                    FormDriver.Find<CheckBox>(skonto, "checkBoxSkonto").Checked = true;
+                    driver.Answer<FormSkonto>(() => FormDriver.Find<Button>(skonto, "buttonEdit").PerformClick(), d =>
+                    {
+                        FormDriver.Find<SydanixPercentTextBox>(d, "textBoxSkontoValue").DecimalValue = 3;
+                        FormDriver.Find<ComboBoxSkontoRef>(d, "comboBoxSkontoReference").SelectedItem = "Gesamtsumme";
+                        FormDriver.Find<Button>(d, "buttonOkay").PerformClick();
+                    });
+                    FormDriver.Find<Button>(settings, "buttonOkay").PerformClick();
+                });
+            }
+            var sr = p.Add(WithRetention((Abschlagsrechnung)LogicRechnung.CreateSchlussrechnung(p.Az, p.Dc.Config.Srs, null)));
+
+            var s = p.Calculate(sr).Summen;
+
+            // 5 x 20 + 2 x 50 = 200, 240 gross; after the retention of 10 net only 228 gross
+            Assert.Equal(240.00m, s.RechnungGesamtanspruchBrutto.Gesamtpreis);
+            Assert.Equal(228.00m, s.RechnungssummeDirektanspruchBrutto.Gesamtpreis);
+            // 3 % of the total claim of 240
+            Assert.Equal(-7.20m, s.RechnungsbetragSkonto.Gesamtpreis);
         }
 
         /// <summary>The invoice printed with the print settings as they come, as text.</summary>
