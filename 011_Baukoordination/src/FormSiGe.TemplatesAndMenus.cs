@@ -667,8 +667,13 @@ public partial class FormSiGe : AvaForm
             {
                 // Speichern
                 AvaError? aeSave = new(Properties.Resources.FormSiGe_ProjectSaveTitle);
-                await SaveProjectFile(aeSave, false);
+                // If saving fails or is cancelled, the current project stays loaded.
+                var saved = await SaveProjectFile(aeSave, false);
                 aeSave.ShowReportConfirmationInStatusOrError(Dc, statusLabel, Properties.Resources.FormSiGe_ProjectSaveSuccess, Properties.Resources.FormSiGe_ProjectSaveError, true);
+                if (!saved)
+                {
+                    return;
+                }
             }
             else if (saveDirty == false)
             {

@@ -174,6 +174,37 @@ namespace AVA.Tests.Baukoordination
         }
 
         [Fact]
+        public void ChangedPlanWhoseSaveAsIsCancelledOnNewStaysLoaded()
+        {
+            f.NewPlan("");
+            using var window = Show(f.Dc);
+            DeleteMeasure(window, "Netz");
+
+            // Datei → Neu asks whether to save the changes: "Ja"; the user cancels the Save-As dialog
+            var asked = new List<Form>();
+            using var answer = new System.Windows.Forms.Timer { Interval = 50 };
+            answer.Tick += (_, _) =>
+            {
+                foreach (var dialog in Application.OpenForms.Cast<Form>().Where(x => x.Modal && x.Visible && AVAUI.MainWindow.Shown(x) && !asked.Contains(x)).ToList())
+                {
+                    asked.Add(dialog);
+                    if (dialog is global::Baukoordination.UiControls.FormSiGeSaveDialog)
+                        dialog.BeginInvoke(new Action(((Button)dialog.Controls.Find("buttonAbbrechen", true).Single()).PerformClick));
+                    else
+                        dialog.DialogResult = DialogResult.Yes;
+                }
+            };
+            answer.Start();
+            Field<ToolStripMenuItem>(window, "menuDateiNeu").PerformClick();
+            AVAUI.MainWindow.WaitFor(() => asked.Any(d => d is global::Baukoordination.UiControls.FormSiGeSaveDialog && !d.Visible) && Field<bool>(window, "_fileOperationInProgress") == false, 30, "for the cancelled save");
+            for (var end = DateTime.Now.AddSeconds(1); DateTime.Now < end;)
+                Application.DoEvents();
+
+            var grid = Field<AvaDataGridView>(window, "dataGridViewMassnahmenSiGe");
+            Assert.Equal(["Aushub", "Absturz", "Geländer"], grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["Text"].Value?.ToString()));
+        }
+
+        [Fact]
         public void PlanOpenedRightAfterTheStartAsksNothingAboutTheNewOne()
         {
             // the start's plan (OpenEnvironmentSiGe), new and so changed until the window takes it up
