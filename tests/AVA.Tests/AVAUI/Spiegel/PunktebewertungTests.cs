@@ -212,6 +212,46 @@ namespace AVA.Tests.AVAUI.Spiegel
         }
 
         /// <summary>
+        /// The price criterion's maximum set to 50 in Kriterien festlegen's grid, then the criterion
+        /// opened with "Bearbeiten" and confirmed as it is: its form shows its own 50 points, and
+        /// the 50 stay after OK.
+        /// </summary>
+        [Fact]
+        public void PriceCriterionOpenedForEditingKeepsItsPoints()
+        {
+            PricedProject();
+            DefineCriteria();
+            _mw.Answer<FormKriterienManager>(() => _mw.Click("menuPunktebewertungKriterienFestlegen"), m =>
+            {
+                FormDriver.Find<TabControl>(m, "tabControl").SelectedIndex = 1;
+                var grid = FormDriver.Find<AvaDataGridView>(m, "dataGridViewZuschlag");
+                grid.CurrentCell = grid["Maximum", 0];
+                grid.BeginEdit(true);
+                grid.EditingControl.Text = "50";
+                grid.EndEdit();
+                FormDriver.Find<Button>(m, "buttonOK").PerformClick();
+            });
+
+            decimal shown = -1;
+            _mw.Answer<FormKriterienManager>(() => _mw.Click("menuPunktebewertungKriterienFestlegen"), m =>
+            {
+                FormDriver.Find<TabControl>(m, "tabControl").SelectedIndex = 1;
+                var grid = FormDriver.Find<AvaDataGridView>(m, "dataGridViewZuschlag");
+                grid.CurrentCell = grid["Zuschlagskriterium", 0];
+                _mw.Answer<FormKriterienNewZuschlag>(() => FormDriver.Find<Button>(m, "buttonEdit").PerformClick(), z =>
+                {
+                    shown = FormDriver.Find<AbisMengenTextBox>(z, "textBoxMaxPunkte").DecimalValue;
+                    FormDriver.Find<Button>(z, "buttonOK").PerformClick();
+                });
+                FormDriver.Find<Button>(m, "buttonOK").PerformClick();
+            });
+
+            Assert.Equal(50m, shown);
+            Assert.Equal(50m, ((ZuschlagsKriterium)_mw.Dc.Project.Vergabe.Zuschlagskriterien["01"]).MaxPoints);
+            Assert.Empty(_mw.Messages);
+        }
+
+        /// <summary>
         /// Drucken > Punktebewertung with the award criteria's single points: the preview's PDF
         /// holds the bidders' points in the overview, its columns side by side, and in the details.
         /// </summary>
