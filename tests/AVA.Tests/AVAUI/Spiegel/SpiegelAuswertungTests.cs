@@ -1,11 +1,21 @@
 using System.Reflection;
 using AVA.Tests.LanbeVio.Core;
+using AVALibrary.General;
 using AVAUI.Spiegel;
+using LanbeVio;
+using LanbeVio.DataTypes.Error;
+using LanbeVio.DataTypes.Lb;
 using LanbeVio.DataTypes.Pos;
+using LanbeVio.DataTypes.Pos.Attributes;
+using LanbeVio.DataTypes.Pos.Menge;
 using LanbeVio.DataTypes.Pos.Enums;
 using LanbeVio.DataTypes.Pos.Structure;
+using LanbeVio.DataTypes.Pos.Text;
+using LanbeVio.DataTypes.Project;
 using LanbeVio.DataTypes.Project.Spiegel;
+using LanbeVio.DataTypes.Preis;
 using LanbeVio.DataTypes.Preis.Spiegel;
+using LanbeVio.Logics;
 using LanbeVio.UiControls.DataGrid;
 using Xunit;
 
@@ -47,10 +57,10 @@ namespace AVA.Tests.AVAUI.Spiegel
             _f.Dispose();
         }
 
-        /// <summary>The window over a project with two bidders, shown and loaded.</summary>
-        private FormSpiegelAuswertung OpenWithTwoBidders()
+        /// <summary>The window over a project (by default the LV of CalculationTests) with two bidders, shown and loaded.</summary>
+        private FormSpiegelAuswertung OpenWithTwoBidders(LvProjectData p = null)
         {
-            var p = CalculationTests.MakeLv(_f);
+            p ??= CalculationTests.MakeLv(_f);
             _f.Dc.Project = p;
             var lps = p.Positions.OfType<LeistungsPosition>().Where(lp => lp.Typ == PosTyp.UngeteiltePosition).ToList();
             var b1 = new BieterSpiegel(p.LocalBieter, 1, p.Positions, false) { IsActive = true };   // 10 m3 at 20, 4 m3 at 50: 400
@@ -68,6 +78,46 @@ namespace AVA.Tests.AVAUI.Spiegel
             Pump(form, () => form.IsLoading, 60);
             Assert.False(form.IsDisposed, "the window closed while loading");
             return form;
+        }
+
+        /// <summary>
+        /// Main group 01 with its upper groups united: 01 Erdarbeiten holds Aushub, 02 Beton holds
+        /// Bodenplatte, whose long text asks the bidder for the make (a bidder gap).
+        /// </summary>
+        private LvProjectData MakeUnitedLv()
+        {
+            var dc = _f.Dc;
+            Globals.PathTexts = dc.ConfigSys.PathTexts = Path.Combine(_f.Root, "Texte");
+            Directory.CreateDirectory(Globals.PathTexts);
+            dc.Project = new LvProjectData((LeistungsbuchCollection)null, true);
+            var lb = new Leistungsbuch(string.Empty) { Nummer = "FF" };
+            lb.InitFreiFormuliert();
+            var hg = new Hauptgruppe("01", "Rohbau", true);
+            dc.Project.Hauptgruppen.Add(hg);
+            foreach (var (og, ogText, nr, text, langtext) in new[]
+            {
+                ("01", "Erdarbeiten", "01", "Aushub", "<p>Aushub für Fundamente</p>"),
+                ("02", "Beton", "02", "Bodenplatte", "<p>Bodenplatte, Fabrikat <bl></bl></p>")
+            })
+            {
+                var group = new Obergruppe(og, ogText, lb, hg);
+                dc.Project.Obergruppen.Add(group);
+                var pt = new Positionstext(lb, "01", "01", null, null, null, nr, null, true);
+                pt.SetKurztext(text);
+                pt.SetLangtext(langtext);
+                pt.SetEinheit(new EinheitClass("m3"));
+                dc.Project.Zusatzpositionen.Add(pt);
+                var lp = new LeistungsPosition(new PositionsIndexClass(pt)) { Hauptgruppe = hg, Obergruppe = group };
+                lp.UpdatePositionPerPositionstext(pt, 0);
+                var ae = new AvaError("LV");
+                new LogicPos.PosInserter(dc, dc.Project, ae, null).InsertPositionByPosition(dc.Project, lp, true);
+                Assert.True(ae.IsSuccessful(false), ae.PrintToString());
+                ((LeistungsPosition)dc.Project.Positions[lp.PosIndex]).Menge.SetMenge(MType.Input, 10m);
+                var preis = new PositionPreis(dc.Project.Positions[lp.PosIndex]);
+                preis.SetPreisanteil(1, 20m);
+                dc.Project.LocalBieter.ProjectPreise.Add(preis);
+            }
+            return dc.Project;
         }
 
         private static void Pump(Form form, Func<bool> busy, int seconds)
@@ -106,6 +156,34 @@ namespace AVA.Tests.AVAUI.Spiegel
             Assert.False(form.IsDisposed, "the window closed on its Preisspiegel tab");
             var prices = grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["2"].FormattedValue?.ToString()).ToList();
             Assert.Contains("150,00", prices);
+            form.Close();
+        }
+
+        /// <summary>
+        /// Bieterlücken tab of an LV whose upper groups are united: the row of the position in the
+        /// second upper group selected and "Langtext" clicked, the long text window opens.
+        /// </summary>
+        [Fact]
+        public void LongTextOpensForABidderGapOfAUnitedGroup()
+        {
+            using var form = OpenWithTwoBidders(MakeUnitedLv());
+            Field<TabControl>(form, "tabControl").SelectedTab = Field<TabPage>(form, "tabPageBieterluecken");
+            var painted = DateTime.Now.AddSeconds(3);
+            Pump(form, () => form.IsLoading || DateTime.Now < painted, 60);
+            var grid = Field<AvaDataGridView>(form, "dataGridViewBieterluecken");
+            var row = grid.Rows.Cast<DataGridViewRow>().Single(r => r.Cells["Stichwort"].Value as string == "Bodenplatte");
+            // the click as the grid gets it from the mouse
+            grid.CurrentCell = row.Cells["Position"];
+            typeof(DataGridView).GetMethod("OnCellClick", BindingFlags.Instance | BindingFlags.NonPublic)!
+                .Invoke(grid, [new DataGridViewCellEventArgs(grid.Columns["Position"].Index, row.Index)]);
+            Application.DoEvents();
+
+            Field<Button>(form, "buttonLangtext").PerformClick();
+            Application.DoEvents();
+
+            var longText = Application.OpenForms.OfType<FormLangtextView>().SingleOrDefault();
+            Assert.True(longText is { Visible: true }, "no long text window");
+            longText.Close();
             form.Close();
         }
 
