@@ -312,6 +312,24 @@ namespace AVA.Tests.LanbeVio.Exchange
             Assert.Equal("Beton C25/30 liefern", Global.InternalToPlainText(dc.Ptm.GetPositionstext(dc.Project, first, ae, false).GetLangtext(first.ContentId, ""), new ParseParams(null, ae)).Trim());
         }
 
+        /// <summary>
+        /// An offer (X84) read into a new project: the bidder it names comes into the project's
+        /// GAEB data.
+        /// </summary>
+        [Fact]
+        public void GaebOfferBringsItsBidderIntoTheNewProject()
+        {
+            var source = MakeLv();
+            source.Project.Kenndaten.GaebData.Bieter.DvNumber = "4711";
+            var path = Export(source, LvType.Angebot, "3.3", "lv.x84");
+
+            var dc = NewDataControl();
+            Import(dc, DataExchangeFileFormat.GaebXml, path);
+
+            var bieter = dc.Project.Kenndaten.GaebData.Bieter;
+            Assert.Equal(("Müller Bau GmbH", "4711", "Wien"), (bieter.FirmenName, bieter.DvNumber, bieter.Adressdaten.Ort));
+        }
+
         private static void MainWindowWait(Func<bool> until) => AVAUI.MainWindow.WaitFor(until, 60);
     }
 }
