@@ -4,6 +4,7 @@ using LanbeVio;
 using LanbeVio.Config;
 using LanbeVio.DataTypes.Error;
 using LanbeVio.FileOperations.Internal;
+using LanbeVio.UiControls.FontDialog;
 using Xunit;
 using static AVA.Tests.AVAUI.Mb.FormDriver;
 
@@ -69,6 +70,58 @@ namespace AVA.Tests.AVAUI.Mb
             Assert.True(ae.IsSuccessful(true), ae.PrintToString());
             Assert.Equal(autosave, loaded.AutoSaveMin);
         }
+
+        /// <summary>
+        /// The print fonts of the advanced options: the standard font made bold and applied to the
+        /// tender and the offer printouts, then, with the print fonts opened again, made italic as
+        /// well without applying it; the printouts keep the font they were given.
+        /// </summary>
+        [Fact]
+        public void PrintoutsKeepTheAppliedFontWhenTheDefaultIsEditedAgain()
+        {
+            var dc = _driver.MakeLv();
+            dc.ConfigSys.PathHome = _driver.Dir;
+            dc.ConfigSys.PathPrices = Path.Combine(_driver.Dir, "Preise");
+            Directory.CreateDirectory(dc.ConfigSys.PathPrices);
+            dc.Prt.InitPreistabellenManager(dc, new AvaError("Preise"), new AvaError("Preise"));
+
+            // As the menu Einstellungen / Erweiterte Einstellungen opens it, and there its button for the print fonts.
+            using (var f = new FormAdvancedOptions(dc, dc.CurrentModule))
+            {
+                _driver.Answer<FormAdvancedOptions>(() => f.ShowDialog(), d =>
+                {
+                    _driver.Answer<FormAdvancedOptionsPrint>(() => Find<Button>(d, "button1").PerformClick(), p =>
+                    {
+                        EditStandardFont(p, "checkBoxBold");
+                        Find<CheckBox>(p, "checkBoxDpAusschreibung").Checked = true;
+                        Find<CheckBox>(p, "checkBoxDpAngebot").Checked = true;
+                        // the question whether to apply is answered with OK
+                        Find<Button>(p, "buttonApply").PerformClick();
+                        Find<Button>(p, "buttonClose").PerformClick();
+                    });
+                    _driver.Answer<FormAdvancedOptionsPrint>(() => Find<Button>(d, "button1").PerformClick(), p =>
+                    {
+                        EditStandardFont(p, "checkBoxItalic");
+                        Find<Button>(p, "buttonClose").PerformClick();
+                    });
+                    Find<Button>(d, "buttonOK").PerformClick();
+                });
+                Assert.True(f.DialogResult == DialogResult.OK, string.Join(" / ", _driver.Messages));
+            }
+
+            Assert.Equal(new[] { (true, true), (true, false), (true, false) },
+                new[] { dc.ConfigPrg.DefaultFontSettings.FStandard, dc.Config.DpAusschreibung.FStandard, dc.Config.DpAngebot.FStandard }
+                    .Select(p => (p.Font.FontValue.Bold, p.Font.FontValue.Italic)));
+        }
+
+        /// <summary>The print font Standard (the first row, chosen when the dialog opens) edited: the style box checked in the font dialog.</summary>
+        private void EditStandardFont(FormAdvancedOptionsPrint form, string style) =>
+            _driver.Answer<AvaFontDialog>(() => Find<Button>(form, "buttonEditFonts").PerformClick(), fd =>
+            {
+                Assert.Equal("Schriftart: Standard", fd.Text);
+                Find<CheckBox>(fd, style).Checked = true;
+                Find<Button>(fd, "btnOK").PerformClick();
+            });
 
         [Fact]
         public void EnterpriseSettingsAreSavedAndBackAfterARestart()
