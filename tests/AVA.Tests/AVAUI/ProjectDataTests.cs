@@ -1,4 +1,5 @@
 using AVA.Tests.AVAUI.Mb;
+using AVALibrary.PrintUi;
 using AVAUI.General;
 using Xunit;
 
@@ -37,5 +38,48 @@ namespace AVA.Tests.AVAUI
             Assert.Equal("Neubau Schule", _mw.Dc.Project.Kenndaten.Vorhaben);
             Assert.Empty(_mw.Messages);
         }
+
+        /// <summary>
+        /// Kopf- und Fußzeile: a header typed in, Okay, and Abbrechen in the question whether to
+        /// apply it to other headers and footers: the dialog stays open; closed then with
+        /// Abbrechen and Nein to saving, the header is not kept.
+        /// </summary>
+        [Fact]
+        public void HeaderStaysOpenAndUnsavedWhenTheApplyQuestionIsCancelled()
+        {
+            _mw.Show();
+            var header = _mw.Dc.Config.HeaderFooter.Kopfzeile1;
+            var stayedOpen = false;
+            _mw.Answer<FormProjektdaten>(() => _mw.Click("menuBearbeitenProjektdaten"), f =>
+            {
+                try
+                {
+                    MainWindow.WaitFor(() => !f.IsLoading, 60, "for the project data");
+                    _mw.Answer<FormKopfFussZeile>(() => FormDriver.Find<Button>(f, "buttonHeaderFooter").PerformClick(), h =>
+                    {
+                        FormDriver.Find<TextBox>(h, "textBoxKopfzeile1").Text = "Neubau Schule";
+                        _mw.Answer<Form>(() => FormDriver.Find<Button>(h, "buttonOk").PerformClick(), q => Choose(q, DialogResult.Cancel));
+                        // once the click has been handled
+                        h.BeginInvoke(new Action(() =>
+                        {
+                            stayedOpen = h.Visible;
+                            if (stayedOpen)
+                                _mw.Answer<Form>(() => FormDriver.Find<Button>(h, "buttonCancel").PerformClick(), q => Choose(q, DialogResult.No));
+                        }));
+                    });
+                    FormDriver.Find<Button>(f, "buttonOk").PerformClick();
+                }
+                finally
+                {
+                    if (!f.IsDisposed && f.Visible) f.Close();
+                }
+            });
+
+            Assert.True(stayedOpen);
+            Assert.Equal(header, _mw.Dc.Config.HeaderFooter.Kopfzeile1);
+        }
+
+        private static void Choose(Form question, DialogResult answer) =>
+            FormDriver.All(question).OfType<Button>().Single(b => b.DialogResult == answer).PerformClick();
     }
 }
