@@ -797,10 +797,10 @@ namespace AVAUI.Misc
         {
             if (!dpLuecken.IsEqual(newLuecken))
             {
-                // As in ApplyChange, LType is read from the old value before it is replaced. Equal
-                // settings are skipped and leave no entry.
+                // As in ApplyChange, LType is read from the old value before it is replaced, and the
+                // printout gets its own copy. Equal settings are skipped and leave no entry.
                 ae.OnError(title, ErrorType.Information, "Lücken '{0}' auf {1} gesetzt", dpLuecken.LType, newLuecken.ToString());
-                dpLuecken = newLuecken;
+                dpLuecken = new LueckenFormatObject(newLuecken);
             }
         }
 

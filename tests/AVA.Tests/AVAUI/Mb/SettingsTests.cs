@@ -72,12 +72,12 @@ namespace AVA.Tests.AVAUI.Mb
         }
 
         /// <summary>
-        /// The print fonts of the advanced options: the standard font made bold and applied to the
-        /// tender and the offer printouts, then, with the print fonts opened again, made italic as
-        /// well without applying it; the printouts keep the font they were given.
+        /// The print fonts of the advanced options: the standard font and the first gap type made
+        /// bold and applied to the tender and the offer printouts, then, with the print fonts opened
+        /// again, made italic as well without applying it; the printouts keep what they were given.
         /// </summary>
         [Fact]
-        public void PrintoutsKeepTheAppliedFontWhenTheDefaultIsEditedAgain()
+        public void PrintoutsKeepTheAppliedFontAndGapsWhenTheDefaultsAreEditedAgain()
         {
             var dc = _driver.MakeLv();
             dc.ConfigSys.PathHome = _driver.Dir;
@@ -93,6 +93,8 @@ namespace AVA.Tests.AVAUI.Mb
                     _driver.Answer<FormAdvancedOptionsPrint>(() => Find<Button>(d, "button1").PerformClick(), p =>
                     {
                         EditStandardFont(p, "checkBoxBold");
+                        // and the first gap type (the one shown when the dialog opens) made bold
+                        Find<CheckBox>(p, "checkBoxBold").Checked = true;
                         Find<CheckBox>(p, "checkBoxDpAusschreibung").Checked = true;
                         Find<CheckBox>(p, "checkBoxDpAngebot").Checked = true;
                         // the question whether to apply is answered with OK
@@ -102,6 +104,7 @@ namespace AVA.Tests.AVAUI.Mb
                     _driver.Answer<FormAdvancedOptionsPrint>(() => Find<Button>(d, "button1").PerformClick(), p =>
                     {
                         EditStandardFont(p, "checkBoxItalic");
+                        Find<CheckBox>(p, "checkBoxItalic").Checked = true;
                         Find<Button>(p, "buttonClose").PerformClick();
                     });
                     Find<Button>(d, "buttonOK").PerformClick();
@@ -112,6 +115,9 @@ namespace AVA.Tests.AVAUI.Mb
             Assert.Equal(new[] { (true, true), (true, false), (true, false) },
                 new[] { dc.ConfigPrg.DefaultFontSettings.FStandard, dc.Config.DpAusschreibung.FStandard, dc.Config.DpAngebot.FStandard }
                     .Select(p => (p.Font.FontValue.Bold, p.Font.FontValue.Italic)));
+            Assert.Equal(new[] { (true, true), (true, false), (true, false) },
+                new[] { dc.ConfigPrg.DefaultFontSettings.LueckenAB, dc.Config.DpAusschreibung.LueckenAB, dc.Config.DpAngebot.LueckenAB }
+                    .Select(l => (l.DisplayLueckenBold, l.DisplayLueckenItalic)));
         }
 
         /// <summary>The print font Standard (the first row, chosen when the dialog opens) edited: the style box checked in the font dialog.</summary>
