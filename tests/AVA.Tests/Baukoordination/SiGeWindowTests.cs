@@ -143,17 +143,10 @@ namespace AVA.Tests.Baukoordination
             Assert.DoesNotContain("<Stichwort>Netz</Stichwort>", File.ReadAllText(path));
         }
 
-        [Fact]
-        public void NewPlanWhoseSaveAsIsCancelledOnClosingStaysOpen()
+        /// <summary>Each dialog that comes is noted and answered "Ja"; the Save-As dialog is cancelled.</summary>
+        private static System.Windows.Forms.Timer AnswerYesAndCancelSaveAs(List<Form> asked)
         {
-            // a plan without a name, as "Neu" makes it
-            f.NewPlan("");
-            using var window = Show(f.Dc);
-            DeleteMeasure(window, "Netz");
-
-            // closing asks whether to save the changes: "Ja"; the user cancels the Save-As dialog
-            var asked = new List<Form>();
-            using var answer = new System.Windows.Forms.Timer { Interval = 50 };
+            var answer = new System.Windows.Forms.Timer { Interval = 50 };
             answer.Tick += (_, _) =>
             {
                 foreach (var dialog in Application.OpenForms.Cast<Form>().Where(x => x.Modal && x.Visible && AVAUI.MainWindow.Shown(x) && !asked.Contains(x)).ToList())
@@ -166,6 +159,20 @@ namespace AVA.Tests.Baukoordination
                 }
             };
             answer.Start();
+            return answer;
+        }
+
+        [Fact]
+        public void NewPlanWhoseSaveAsIsCancelledOnClosingStaysOpen()
+        {
+            // a plan without a name, as "Neu" makes it
+            f.NewPlan("");
+            using var window = Show(f.Dc);
+            DeleteMeasure(window, "Netz");
+
+            // closing asks whether to save the changes: "Ja"; the user cancels the Save-As dialog
+            var asked = new List<Form>();
+            using var answer = AnswerYesAndCancelSaveAs(asked);
             window.Close();
 
             Assert.Contains(asked, d => d is global::Baukoordination.UiControls.FormSiGeSaveDialog);
@@ -182,19 +189,7 @@ namespace AVA.Tests.Baukoordination
 
             // Datei → Neu asks whether to save the changes: "Ja"; the user cancels the Save-As dialog
             var asked = new List<Form>();
-            using var answer = new System.Windows.Forms.Timer { Interval = 50 };
-            answer.Tick += (_, _) =>
-            {
-                foreach (var dialog in Application.OpenForms.Cast<Form>().Where(x => x.Modal && x.Visible && AVAUI.MainWindow.Shown(x) && !asked.Contains(x)).ToList())
-                {
-                    asked.Add(dialog);
-                    if (dialog is global::Baukoordination.UiControls.FormSiGeSaveDialog)
-                        dialog.BeginInvoke(new Action(((Button)dialog.Controls.Find("buttonAbbrechen", true).Single()).PerformClick));
-                    else
-                        dialog.DialogResult = DialogResult.Yes;
-                }
-            };
-            answer.Start();
+            using var answer = AnswerYesAndCancelSaveAs(asked);
             Field<ToolStripMenuItem>(window, "menuDateiNeu").PerformClick();
             AVAUI.MainWindow.WaitFor(() => asked.Any(d => d is global::Baukoordination.UiControls.FormSiGeSaveDialog && !d.Visible) && Field<bool>(window, "_fileOperationInProgress") == false, 30, "for the cancelled save");
             for (var end = DateTime.Now.AddSeconds(1); DateTime.Now < end;)
