@@ -1445,6 +1445,8 @@ public partial class FormPositionNew : AvaForm
             new ResourceTarget(Dc.Ptm.GetTextFilePath(_lb.Nummer, _ptNew.Leistungsgruppe), ResourceOperation.Create),
             new ResourceTarget(Path.Combine(_lb.Path, "_" + _lb.Nummer + ".LBInfo"), ResourceOperation.Create)
         ], allowed => { _canSaveShared = allowed; ApplySharedAccess(); });
+        // Until the check has answered, OK (which refuses a shared save before that) stays disabled.
+        buttonOK.Enabled = !RequiresSharedSave;
         _access.RefreshAsync();
         checkBoxChangeInLb.CheckedChanged += (_, _) => ApplySharedAccess();
         radioButtonProjektZusatz.CheckedChanged += (_, _) => ApplySharedAccess();
