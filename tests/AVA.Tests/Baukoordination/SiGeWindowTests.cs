@@ -257,6 +257,18 @@ namespace AVA.Tests.Baukoordination
         }
 
         [Fact]
+        public void DocumentListPutIntoItsBoxIsTheOneItsChangeEventReads()
+        {
+            // the list box of the details window, filled as SetFormContent fills it
+            using var box = new AvaDataGridViewListBox();
+            box.InitializeControl("Unterlage", 60);
+            List<string> read = null;
+            box.ValueChanged += (_, _) => read = box.Value;
+            box.Value = ["Plan A", "Plan B"];
+            Assert.Equal(["Plan A", "Plan B"], read);
+        }
+
+        [Fact]
         public void MeasureTypedInItsDetailsIsSavedWithThePlan()
         {
             var data = f.NewPlan("Eingabe");

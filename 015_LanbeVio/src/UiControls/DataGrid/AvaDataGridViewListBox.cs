@@ -57,13 +57,14 @@ public class AvaDataGridViewListBox : AvaDataGridView {
                 return;
             }
 
-            // The event fires before the rows are replaced, so handlers reading Value still see
-            // the old list.
-            ValueChanged?.Invoke(this, EventArgs.Empty);
             Rows.Clear();
             foreach (var item in value) {
                 Rows.Add(item);
             }
+
+            // The event fires after the rows are replaced, so handlers reading Value see the new
+            // list.
+            ValueChanged?.Invoke(this, EventArgs.Empty);
         }
     }
 
