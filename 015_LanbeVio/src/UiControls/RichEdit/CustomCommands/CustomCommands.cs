@@ -193,11 +193,11 @@ namespace LanbeVio.UiControls.RichEdit.CustomCommands
 				return;
 			}
 
+			reds.Document.Paste();
+
+			// Images are deleted after the paste, so the pasted ones go with those already in the text.
 			if (!reds.AllowImages)
 				DeleteImages(reds);
-
-			// Document images are deleted before the paste, so pasted images are kept.
-			reds.Document.Paste();
 
 			ParseTree(reds, reds.PrgConfig, reds.Lpm, ae);
 
