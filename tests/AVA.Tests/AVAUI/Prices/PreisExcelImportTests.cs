@@ -6,7 +6,9 @@ using ClosedXML.Excel;
 using LanbeVio;
 using LanbeVio.DataTypes.Error;
 using LanbeVio.DataTypes.Lb;
+using LanbeVio.DataTypes.Pos;
 using LanbeVio.DataTypes.Preis;
+using LanbeVio.DataTypes.Preis.Kostenschaetzung;
 using LanbeVio.DataTypes.Project;
 using LanbeVio.FileOperations.Dtr.Excel;
 using LanbeVio.Licensing;
@@ -106,6 +108,48 @@ namespace AVA.Tests.AVAUI.Prices
                 WindowsFormsSynchronizationContext.AutoInstall = autoInstall;
                 context.Dispose();
             }
+        }
+
+        /// <summary>
+        /// Estimate prices from a sheet whose first row gives its own index for price share 1 and
+        /// whose second row gives none: the second price takes the general index, the first keeps
+        /// its own, and the general index stays as it was entered.
+        /// </summary>
+        [Fact]
+        public void RowIndexOfOneEstimatePriceIsNotTakenByTheNextRow()
+        {
+            var dc = new DataControl();
+            dc.AccessControl = new AccessControlClass(dc, new AvaError("Lizenz"));
+            var lb = new Leistungsbuch(_f.Root) { Nummer = "77" };
+            Positionstext Text(string gpos)
+            {
+                var pt = new Positionstext(lb, "01", "01", null, null, null, gpos, null, true);
+                dc.Ptm.TextDictionaryAddUpdatePos(pt);
+                return pt;
+            }
+            var beton = Text("01");
+            var schalung = Text("02");
+            var dt = new DataTable();
+            dt.Columns.Add("Pos."); dt.Columns.Add("PA 1"); dt.Columns.Add("Index 1");
+            dt.Rows.Add("01.0101", "12,5", "110");
+            dt.Rows.Add("01.0102", "40", "");
+            var ae = new AvaError("Preise");
+            var import = new PreisExcelImport(dc, dt, ae);
+            import.Eib.ImportData.IgnorierteZeilen = 0;
+            import.Eib.ImportData.Map = new ExcelImportDataModel.ColMapCollection
+            {
+                new ExcelImportDataModel.ColMap { ColInDefintion = (int)ExcelImportIndexes.Positionsnummer, ColInDgv = 0 },
+                new ExcelImportDataModel.ColMap { ColInDefintion = (int)ExcelImportIndexes.Preisanteil1, ColInDgv = 1 },
+                new ExcelImportDataModel.ColMap { ColInDefintion = (int)ExcelImportIndexes.Preisindex1, ColInDgv = 2 },
+            };
+            var general = new PreisIndex();
+
+            import.PopulatePreistabelleEst(lb, new PreistabelleEst(_f.Root, "Schätzpreise"), general);
+
+            Assert.True(ae.IsSuccessful(true), ae.PrintToString());
+            Assert.Equal(110m, import.EstPreise[beton.Index].PreisIndex[0]);
+            Assert.Equal(100m, import.EstPreise[schalung.Index].PreisIndex[0]);
+            Assert.Equal(100m, general[0]);
         }
 
         /// <summary>The file dialog whose window this is (Mono shows a file dialog as a form of its own).</summary>

@@ -122,10 +122,9 @@ public class PreisExcelImport
                     LbTexte.Add(pt);
                     var pa = new Preisanteile();
                     var mode = PreisanteileMode.NichtGesetzt;
-                    // index refers to the same object as piGeneral, so each row's per-component
-                    // indices are written into piGeneral as well; a component left unset keeps
-                    // whatever the last row wrote there.
-                    var index = piGeneral;
+                    // Each row gets its own copy of the general index, so a row's own indices
+                    // neither change piGeneral nor reach the next row or its history entry.
+                    var index = new PreisIndex(piGeneral);
                     if (item.Einheitspreis > 0)
                     {
                         var gesPreis = item.Preisanteil1 + item.Preisanteil2 + item.Preisanteil3;
