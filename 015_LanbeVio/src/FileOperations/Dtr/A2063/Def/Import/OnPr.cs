@@ -110,8 +110,8 @@ namespace LanbeVio.FileOperations.Dtr.A2063.Def.Import
                 Xsd.Element_End();
             }
             while (Xsd.TestElement(A2063.grundtextnr));
-            Xsd.Element_End();
             Xsd.ComplexType_End();
+            Xsd.Element_End();
         }
 
         #endregion
