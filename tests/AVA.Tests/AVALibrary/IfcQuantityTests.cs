@@ -191,5 +191,19 @@ namespace AVA.Tests.AVALibrary
             Assert.Equal<int?>(20, length.MaxLength);
             Assert.Equal(new[] { "Wand 1" }, walls.Where(w => IdsPartFilter.Matches(spec, w, null)).Select(w => w.Name));
         }
+
+        /// <summary>
+        /// A status that lists two members, as a property holding several values gives it, is a
+        /// mix: it reads as None with a warning, not as the member whose number is the two ORed
+        /// (NEW,EXISTING would give DEMOLISH).
+        /// </summary>
+        [Fact]
+        public void StatusListingTwoValuesReadsAsNoneWithAWarning()
+        {
+            var ae = new AvaError("IFC");
+
+            Assert.Equal(IfcElementStatus.None, new IfcEnumExtensions().Parse<IfcElementStatus>("NEW,EXISTING", ae));
+            Assert.Contains("Unterschiedliche Enumerationen", ae.PrintToString());
+        }
     }
 }

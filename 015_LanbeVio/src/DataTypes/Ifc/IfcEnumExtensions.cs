@@ -164,9 +164,10 @@ namespace LanbeVio.DataTypes.Ifc
         public T Parse<T>(string value, AvaError ae) where T : struct
         {
             T t;
-            // A direct case-insensitive parse wins, so the correction map is looked up only for
-            // values that do not parse.
-            if (Enum.TryParse(value, true, out t)) return t;
+            // A direct case-insensitive parse of a single value wins, so the correction map is
+            // looked up only for values that do not parse. A comma-separated list is not parsed
+            // here, as Enum.TryParse would OR its members into another value.
+            if (value?.Contains(',') != true && Enum.TryParse(value, true, out t)) return t;
 
             var enumName = typeof(T).Name;
             var itemString = EnumMapItem.GetIndex(enumName, value);
