@@ -182,6 +182,27 @@ namespace AVA.Tests.AVAUI.Spiegel
         }
 
         /// <summary>
+        /// A bidder whose offer is 0 is the best price: Bau-Maier's 1.200 has the ratio 0 to it and
+        /// gets no price points, only his 20 for quality; the free offer gets 60 + 40.
+        /// </summary>
+        [Fact]
+        public void AnOfferAboveAZeroBestPriceGetsNoPricePoints()
+        {
+            _mw.Show();
+            _mw.AddPosition("Putz", 100m);
+            _mw.AddPosition("Estrich", 10m, "02");
+            _mw.HoldSeat(ProgramModule.Angebotspruefung);
+            _mw.ShowTab("tabPageAngebotspruefung");
+            NewBidder("Bau-Maier", "6", "4", "12", "8");
+            NewBidder("Gratis", "0", "0", "0", "0");
+            DefineCriteria();
+            EnterPoints();
+
+            Assert.Equal(new Dictionary<string, decimal> { ["Bau-Maier"] = 20m, ["Gratis"] = 100m }, PointsColumn());
+            Assert.Empty(_mw.Messages);
+        }
+
+        /// <summary>
         /// The weights changed in Kriterien festlegen's grid after the points were entered (price
         /// 50 %, quality 50 %): the sum follows them (Bau-Maier 50 + 25, Huber 40 + 50).
         /// </summary>

@@ -221,9 +221,8 @@ public class KriteriumPunkteZuschlag : KriteriumPunkte
             }
             else if (tv == 0)
             {
-                // A zero best value with a nonzero bid gives full points here, unlike the scaling
-                // modes.
-                calcFactor = 1;
+                // A zero best value with a nonzero bid gives the ratio 0, as in the scaling modes.
+                calcFactor = 0;
             }
             else
             {
