@@ -222,8 +222,8 @@ namespace LanbeVio.Logics
                 {
                     return true;
                 }
-                var ptTargetGr = ptTarget.GetBaseIndex(PosTyp.Ulg).TextIndex;
-                var ptSourceGr = ptSource.GetBaseIndex(PosTyp.Ulg).TextIndex;
+                var ptTargetGr = ptTarget.GetBaseIndex(PosTyp.Grundposition).TextIndex;
+                var ptSourceGr = ptSource.GetBaseIndex(PosTyp.Grundposition).TextIndex;
                 if (!this.settings.LbTexteZPosToCopy.Contains(ptSourceGr) && !this.settings.LbTexteTarget.Contains(ptTargetGr))
                 {
                     this.settings.PosCopyStateCol[ptSource.Index].Message = String.Format(Properties.Resources.LogicPos_GrundPosNotExisting);

@@ -11,6 +11,8 @@ using LanbeVio.DataTypes.Error;
 using LanbeVio.DataTypes.Lb;
 using LanbeVio.DataTypes.Pos;
 using LanbeVio.DataTypes.Pos.Attributes;
+using LanbeVio.DataTypes.Pos.Enums;
+using LanbeVio.Logics;
 using Xunit;
 using AvaDataGridView = LanbeVio.UiControls.DataGrid.AvaDataGridView;
 
@@ -219,6 +221,52 @@ namespace AVA.Tests.AVAUI
 
             Assert.Empty(_mw.Messages);
             Assert.Equal("Mauerwerk neu", Globals.LbDictionary["77"].Kenndaten.Bezeichnung);
+        }
+
+        /// <summary>
+        /// An additional Folgeposition 01.0203A copied to a book where 01.0203 is an undividable
+        /// position: the base position stops the copy, though the subgroup 01.02 is in both books.
+        /// </summary>
+        [Fact]
+        public void AFolgepositionIsNotCopiedBelowAnUndividablePositionOfTheTargetBook()
+        {
+            _mw.Show();
+            var origin = Book("77", new Positionstext(null, "01", "02", null, null, null, "03", null),
+                new Positionstext(null, "01", "02", null, null, null, "03", "A") { Herkunft = PosHerkunft.Zusatz });
+            var target = Book("78", new Positionstext(null, "01", "02", null, null, null, "03", null, true));
+
+            var copier = new LbPosCopier(_mw.Dc, new LbPosCopier.Settings(origin, target));
+            copier.Validate(new AvaError("Kopieren"));
+
+            var state = Assert.Single(copier.PosCopyStateCol);
+            Assert.False(state.Copy, state.Message);
+            Assert.Contains("Die ungeteilte Position", state.Message);
+        }
+
+        /// <summary>A book in the user's texts folder with group 01, its subgroup 02 and the given texts below.</summary>
+        private Leistungsbuch Book(string number, params Positionstext[] texts)
+        {
+            var dc = _mw.Dc;
+            var lb = new Leistungsbuch(dc.ConfigSys.PathTexts) { Nummer = number };
+            lb.Kenndaten.Bezeichnung = "Eigene Texte " + number;
+            var lg = new Positionstext(lb, "01", null, null, null, null, null, null);
+            lg.SetKurztext("Mauerarbeiten");
+            var ulg = new Positionstext(lb, "01", "02", null, null, null, null, null);
+            ulg.SetKurztext("Ziegelmauerwerk");
+            dc.Ptm.AddPosToStash(lg);
+            dc.Ptm.AddPosToStash(ulg);
+            foreach (var text in texts)
+            {
+                text.Leistungsbuch = lb;
+                text.SetKurztext("Mauerwerk " + text.TextIndexWithoutLb);
+                text.SetEinheit(new EinheitClass("m2"));
+                dc.Ptm.AddPosToStash(text);
+            }
+            var ae = new AvaError("Leistungsbuch");
+            Task.Run(() => dc.Ptm.CommitNewLb(lb, ae)).GetAwaiter().GetResult();
+            Assert.True(ae.IsSuccessful(true), ae.PrintToString());
+            Globals.LbDictionary[lb.Nummer] = lb;
+            return lb;
         }
 
         /// <summary>The LV's positions: number and short text.</summary>
