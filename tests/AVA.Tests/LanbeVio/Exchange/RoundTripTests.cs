@@ -212,6 +212,20 @@ namespace AVA.Tests.LanbeVio.Exchange
         }
 
         /// <summary>
+        /// A GAEB XML export in a phase without a layout of its own (the cost determination X51)
+        /// writes its groups in the library layout, as it writes its items: the item is kept
+        /// under its groups.
+        /// </summary>
+        [Fact]
+        public void GaebXmlOfAPhaseWithoutItsOwnLayoutKeepsTheItemUnderItsGroups()
+        {
+            var path = Export(MakeLv(), DataExchangeFileFormat.GaebXml, "lv.x51", GAEB.Schema.Version.E3_3, DP.X51);
+
+            var item = Assert.Single(XDocument.Load(path).Descendants().Where(e => e.Name.LocalName == "Item"));
+            Assert.Equal(2, item.Ancestors().Count(e => e.Name.LocalName == "BoQCtgy"));
+        }
+
+        /// <summary>
         /// The tender goes out as GAEB 2000 with the position's texts and the project's additional
         /// text, which the writer gives as formatted text only (the outline text of its choice
         /// stays empty).

@@ -14,8 +14,8 @@ namespace LanbeVio.FileOperations.Dtr.Gaeb.Xml
             Xsd.Attrib(GAEBTag.RNoPart, tgRNoPart, ref b.rnopart);    //NCF62
             Xsd.ComplexType_Begin();
             // The body layout depends on the data phase. Z variants share the handler of their
-            // base phase, and the three 86 phases share one handler. A phase not listed here
-            // writes an empty complex type, because this switch has no default.
+            // base phase, and the three 86 phases share one handler. A phase not listed here uses
+            // the library layout, as the item switch does.
             switch (SchemaDataPhase)
             {
                 case DP.D80:    tgBoQCtgy_80(ref b);    break;
@@ -32,6 +32,7 @@ namespace LanbeVio.FileOperations.Dtr.Gaeb.Xml
                 case DP.D87:    tgBoQCtgy_87(ref b);    break;
                 case DP.D89:    tgBoQCtgy_89(ref b);    break;
                 case DP.D89B:   tgBoQCtgy_89B(ref b);   break;
+                default:        tgBoQCtgy_Lib(ref b);   break;
             }
             Xsd.ComplexType_End();
         }
