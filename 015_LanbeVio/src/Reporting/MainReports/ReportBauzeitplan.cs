@@ -154,12 +154,12 @@ public class ReportBauzeitplan : ReportSingle
                     chart.Controls.Add(line);
                 }
 
-                yearRow.Cells.Add(chart);
                 date = period;
                 // The next span runs from the day after the current end to the end of that day's
                 // year.
                 period = LastDayInYear(date.AddDays(1));
             }
+            yearRow.Cells.Add(chart);
 
             // The position and keyword cells of the first header row span all rows. Every later
             // row gets empty cells of the same width so its chart cell lines up with the first
@@ -201,10 +201,10 @@ public class ReportBauzeitplan : ReportSingle
                     chart.Controls.Add(line);
                 }
 
-                monthRow.Cells.Add(chart);
                 date = period;
                 period = LastDayInMonth(date.AddDays(1));
             }
+            monthRow.Cells.Add(chart);
 
             if (hasPositionCol) spCell = InitTableCell(null, null, spCol, null, TextAlignment.MiddleLeft);
             stwCell = InitTableCell(null, null, widthColDummy, null, TextAlignment.MiddleLeft);
@@ -247,12 +247,12 @@ public class ReportBauzeitplan : ReportSingle
                     chart.Controls.Add(line);
                 }
 
-                weekRow.Cells.Add(chart);
                 date = period;
                 // Once the first span ends on a Sunday, each later span is exactly seven days
                 // long.
                 period = period.AddDays(7);
             }
+            weekRow.Cells.Add(chart);
 
             if (hasPositionCol) spCell = InitTableCell(null, null, spCol, null, TextAlignment.MiddleLeft);
             stwCell = InitTableCell(null, null, widthColDummy, null, TextAlignment.MiddleLeft);
