@@ -3,7 +3,9 @@ using System.Reflection;
 using AVA.Tests.AVAUI.Mb;
 using AVALibrary.General;
 using AVALibrary.GroupUi;
+using AVALibrary.PrintUi.TabPrint.TabPrintComponents;
 using LanbeVio;
+using LanbeVio.Config.Output;
 using LanbeVio.DataTypes.Pos;
 using LanbeVio.DataTypes.Pos.Attributes;
 using LanbeVio.DataTypes.Pos.Structure;
@@ -12,6 +14,7 @@ using LanbeVio.DataTypes.Pos.Text.Luecke;
 using LanbeVio.Reporting;
 using LanbeVio.UiControls.DataGrid;
 using Xunit;
+using static LanbeVio.Config.Datatypes.PrintEnums;
 
 namespace AVA.Tests.AVAUI
 {
@@ -262,6 +265,24 @@ namespace AVA.Tests.AVAUI
             Assert.True(bidderGaps.Contains(repeated.PosIndex, "BL01"), "the repeated position's gap was removed");
             Assert.Equal("Fabrikat B", (string)bidderGaps[PositionsLueckenDictionary.GetLueckenIndex(repeated.PosIndex, "BL01")].Text);
             Assert.True(bidderGaps.Contains(beton.PosIndex, "BL01"));
+        }
+
+        /// <summary>
+        /// The OG options of a print, loaded first where the OGs cannot be merged and then again
+        /// where they can, with the stored choice OGs merged with single quantities: the OG number
+        /// beside that choice can be ticked.
+        /// </summary>
+        [Fact]
+        public void TheOgNumberOfTheStoredMergeWithSingleQuantitiesCanBeTickedWhenMergingBecomesPossible()
+        {
+            using var options = new PrintOptionOgZusammengefasst();
+            var dp = new DruckParamsPositionLvAusschreibung { PrintModeOg = PrintContentOGs.OgZusammengefasstWithEinzelmengen };
+
+            options.SetForm(dp, false);
+            options.SetForm(dp, true);
+
+            Assert.True(FormDriver.Find<RadioButton>(options, "radioButtonOgZusammengefasstEinzelmengen").Checked);
+            Assert.True(FormDriver.Find<CheckBox>(options, "checkBoxOoZusammengefasstOgNummer").Enabled);
         }
     }
 }

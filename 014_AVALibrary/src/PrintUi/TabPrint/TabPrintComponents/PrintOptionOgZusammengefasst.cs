@@ -113,8 +113,9 @@ namespace AVALibrary.PrintUi.TabPrint.TabPrintComponents
                 this.radioButtonOgZusammengefasst.Checked = true;
             else if(dp.PrintModeOg == PrintContentOGs.OgZusammengefasstWithEinzelmengen)
                 this.radioButtonOgZusammengefasstEinzelmengen.Checked = true;
-            // Set here because the handler that normally does this returns early while loading.
-            this.checkBoxOoZusammengefasstOgNummer.Enabled = (this.radioButtonOgZusammengefasstEinzelmengen.Checked && this.radioButtonOgZusammengefasstEinzelmengen.Enabled);
+            // Set here because the handler that normally does this returns early while loading. The
+            // radio button is enabled only below, so canUniteOg stands for its state.
+            this.checkBoxOoZusammengefasstOgNummer.Enabled = (this.radioButtonOgZusammengefasstEinzelmengen.Checked && canUniteOg);
             this.checkBoxOoZusammengefasstOgNummer.Checked = dp.PrintOgEinzelmengenOgNumber;
 
             this.radioButtonOgZusammengefasst.Enabled = this.radioButtonOgZusammengefasstEinzelmengen.Enabled = canUniteOg;
