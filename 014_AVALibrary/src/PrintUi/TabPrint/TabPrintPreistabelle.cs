@@ -320,12 +320,17 @@ namespace AVALibrary.PrintUi.TabPrint
             // been removed.
             foreach (var poslg in LogicProject.RemoveNoMengenGroupsFromCollection(lvPositions).Where(pos => pos.Typ == PosTyp.Lg))
             {
-                var row = dataGridView.DataTable.NewRow();
-                row["LG"] = poslg.Leistungsgruppe;
-                row["Typ"] = poslg.Herkunft.ShortDisplay;
-                row["Stichwort"] = poslg.GetKurztext();
-                row["Preise"] = GetPreisCount(lb, poslg);
-                dataGridView.DataTable.Rows.Add(row);
+                // The table is bound to the grid and the price count reads the selector, so each row
+                // is made and added on the UI thread, which pumps messages while this task runs.
+                Invoke((Action)(() =>
+                {
+                    var row = dataGridView.DataTable.NewRow();
+                    row["LG"] = poslg.Leistungsgruppe;
+                    row["Typ"] = poslg.Herkunft.ShortDisplay;
+                    row["Stichwort"] = poslg.GetKurztext();
+                    row["Preise"] = GetPreisCount(lb, poslg);
+                    dataGridView.DataTable.Rows.Add(row);
+                }));
             }
         }
 
