@@ -38,7 +38,7 @@ public class FormKopfFussZeile : AvaForm
     private void FormKopfFussZeile_Load(object sender, EventArgs e)
     {
         AvaError ddErr = new AvaError("Kopf-und Fußzeile laden");
-        tabKopfFusszeile.SetForm(Dc, _pcc.HeaderFooter, false, ddErr);
+        tabKopfFusszeile.SetForm(Dc, _tempHeaderFooter, false, ddErr);
         ddErr.ShowReportWhenError(Dc, "Fehler beim Laden der Kopf-und Fußzeile", false);
     }
 

@@ -38,9 +38,10 @@ namespace LanbeVio.Config {
             Kopfzeile2 = hfi.Kopfzeile2;
             Fusszeile1 = hfi.Fusszeile1;
             Fusszeile2 = hfi.Fusszeile2;
-            // Logos are shared by reference between the copies, while the print date is copied.
-            LogoHeader = hfi.LogoHeader;
-            LogoFooter = hfi.LogoFooter;
+            // Logos and the print date are copied, so a logo edited on the copy leaves the original
+            // as it was.
+            LogoHeader = new ImageAttributes(hfi.LogoHeader);
+            LogoFooter = new ImageAttributes(hfi.LogoFooter);
             FactorOffsetFooter = hfi.FactorOffsetFooter;
             PrintDate = new AvaDateTime(hfi.PrintDate);
             AutoFillHeader2 = hfi.AutoFillHeader2;

@@ -1,5 +1,9 @@
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.Reflection;
 using AVA.Tests.AVAUI.Mb;
 using AVALibrary.PrintUi;
+using AVALibrary.RichTextEdit;
 using AVAUI.General;
 using Xunit;
 
@@ -77,6 +81,50 @@ namespace AVA.Tests.AVAUI
 
             Assert.True(stayedOpen);
             Assert.Equal(header, _mw.Dc.Config.HeaderFooter.Kopfzeile1);
+        }
+
+        /// <summary>
+        /// Kopf- und Fußzeile: another picture chosen for the header logo, then Abbrechen: the
+        /// dialog asks whether to save the change, and Nein keeps the logo as it was.
+        /// </summary>
+        [Fact]
+        public void LogoChangedThenCancelledAsksToSaveAndNoKeepsTheOldLogo()
+        {
+            _mw.Show();
+            var before = Path.Combine(_mw.Root, "logo-alt.png");
+            var chosen = Path.Combine(_mw.Root, "logo-neu.png");
+            foreach (var file in new[] { before, chosen })
+                using (var bitmap = new Bitmap(40, 30))
+                    bitmap.Save(file, ImageFormat.Png);
+            _mw.Dc.Config.HeaderFooter.LogoHeader.Source = before;
+            _mw.Answer<FormProjektdaten>(() => _mw.Click("menuBearbeitenProjektdaten"), f =>
+            {
+                try
+                {
+                    MainWindow.WaitFor(() => !f.IsLoading, 60, "for the project data");
+                    _mw.Answer<FormKopfFussZeile>(() => FormDriver.Find<Button>(f, "buttonHeaderFooter").PerformClick(), h =>
+                    {
+                        _mw.Answer<FormImageAttributes>(() => FormDriver.Find<Button>(h, "buttonLogoHeader").PerformClick(), i =>
+                        {
+                            var control = FormDriver.Find<ImageAttributeControl>(i, "imageAttributeControl");
+                            // Mono's file dialog opens in the last folder it saw, else on a Desktop that may not exist
+                            ((OpenFileDialog)typeof(ImageAttributeControl).GetField("openFileDialog", BindingFlags.Instance | BindingFlags.NonPublic)!.GetValue(control)).InitialDirectory = _mw.Root;
+                            _mw.Answer<Form>(() => FormDriver.Find<Button>(control, "buttonChangeImage").PerformClick(),
+                                d => Prices.PreisExcelImportTests.Choose(Prices.PreisExcelImportTests.FileDialogOf(d), chosen));
+                            FormDriver.Find<Button>(i, "buttonOk").PerformClick();
+                        });
+                        _mw.Answer<Form>(() => FormDriver.Find<Button>(h, "buttonCancel").PerformClick(), q => Choose(q, DialogResult.No));
+                    });
+                    FormDriver.Find<Button>(f, "buttonOk").PerformClick();
+                }
+                finally
+                {
+                    if (!f.IsDisposed && f.Visible) f.Close();
+                }
+            });
+
+            Assert.Equal(before, _mw.Dc.Config.HeaderFooter.LogoHeader.Source);
+            Assert.Empty(_mw.Messages);
         }
 
         private static void Choose(Form question, DialogResult answer) =>
