@@ -1,8 +1,10 @@
 using LanbeVio;
 using LanbeVio.Config;
+using LanbeVio.Config.Datatypes;
 using LanbeVio.DataTypes.Error;
 using LanbeVio.FileOperations.Internal;
 using LanbeVio.Logics.Validator;
+using System.Drawing;
 using Xunit;
 
 namespace AVA.Tests.LanbeVio.Core
@@ -31,6 +33,7 @@ namespace AVA.Tests.LanbeVio.Core
             cfg.Mro.EnableRound = true;
             cfg.Mro.RoundMultiplier = 0.5m;
             cfg.DpMbProtokoll.PrintBorder = true;
+            cfg.DpKostenmengenAuswertung.FSumme = new PrintFormatObject("Summe", new Font("Arial", 20f, FontStyle.Bold));
             var path = Path.Combine(_f.Root, "Schule", "LV1.cpt");
             var ae = new AvaError("Konfiguration");
 
@@ -45,6 +48,7 @@ namespace AVA.Tests.LanbeVio.Core
             Assert.True(loaded.Mro.EnableRound);
             Assert.Equal(0.5m, loaded.Mro.RoundMultiplier);
             Assert.True(loaded.DpMbProtokoll.PrintBorder);
+            Assert.Equal((20f, 8f), (loaded.DpKostenmengenAuswertung.FSumme.Font.FontValue.Size, loaded.DpKostenmengenAuswertung.FPreis.Font.FontValue.Size));
         }
 
         [Fact]
