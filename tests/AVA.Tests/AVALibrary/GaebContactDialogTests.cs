@@ -49,5 +49,22 @@ namespace AVA.Tests.AVALibrary
             Assert.True(form.IsDisposed || !form.Visible);
             Assert.Equal("Bau GmbH", info.Bieter.FirmenName);
         }
+
+        [Fact]
+        public void ContactPersonTypedAsFirstNameAndSurnameReplacesBoth()
+        {
+            var info = new ProjektInfoGaeb((LvKenndaten)null);
+            info.Bieter.FirmenName = "Bau GmbH";
+            info.Bieter.Vorname = "Erika";
+            info.Bieter.Nachname = "Muster";
+            using var form = new FormGaebBieter(_f.Dc, info);
+            form.Show();
+            Application.DoEvents();
+            FormDriver.Find<TextBox>(form, "textBoxAnsprechpartner").Text = "Max Huber";
+
+            FormDriver.Find<Button>(form, "buttonOk").PerformClick();
+
+            Assert.Equal(("Max", "Huber"), (info.Bieter.Vorname, info.Bieter.Nachname));
+        }
     }
 }

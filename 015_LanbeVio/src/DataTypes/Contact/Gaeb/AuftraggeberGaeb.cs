@@ -336,17 +336,18 @@ namespace LanbeVio.DataTypes.Contact.Gaeb
             get => this.Vorname + " " + this.Nachname;
             set
             {
-                // Only the last word is taken as the surname. With exactly two words the first
-                // name is left unchanged. "Max Muster" sets only Nachname = "Muster".
+                // Only the last word is taken as the surname, the words before it as the first
+                // name. "Max Muster" sets Vorname = "Max" and Nachname = "Muster"; a single word
+                // sets only Nachname.
                 var strArray = value.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
                 if (strArray.Length != 0)
                     this.Nachname = ((IEnumerable<string>)strArray).Last<string>();
-                if (strArray.Length <= 2)
+                if (strArray.Length < 2)
                     return;
-                // With three or more words, the last slot is blanked before joining, so the first
-                // name keeps a trailing space. "Anna Maria Muster" gives Vorname "Anna Maria ".
+                // The last slot is blanked before joining, and the space this leaves is trimmed.
+                // "Anna Maria Muster" gives Vorname "Anna Maria".
                 strArray[strArray.Length - 1] = "";
-                this.Vorname = string.Join(" ", strArray);
+                this.Vorname = string.Join(" ", strArray).TrimEnd();
             }
         }
 
