@@ -12,7 +12,7 @@ namespace LanbeVio.DataTypes.Error
         public string Prefix { get; set; }
         public string Prefix2 { get; set; }
 
-        public string Message { get; set; }
+        public virtual string Message { get; set; }
 
         public ErrorType Type { get; set; }
         public string Place => Prefix;

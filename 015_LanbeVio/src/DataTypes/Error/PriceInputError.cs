@@ -41,7 +41,7 @@ public class PriceInputError : ErrorData
     /// Builds the text lazily on first read and caches it in base.Message, so later changes to the
     /// prices are not reflected until Message is cleared.
     /// </summary>
-    public string Message
+    public override string Message
     {
         get
         {

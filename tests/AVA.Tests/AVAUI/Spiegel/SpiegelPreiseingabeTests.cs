@@ -142,6 +142,37 @@ namespace AVA.Tests.AVAUI.Spiegel
         }
 
         /// <summary>
+        /// A price corrected in the dialog is listed in the bidder's input protocol with the price
+        /// as typed and as corrected.
+        /// </summary>
+        [Fact]
+        public void CorrectedPriceIsDescribedInTheInputProtocol()
+        {
+            _mw.Show();
+            _mw.AddPosition("Aushub", 4m);
+            _mw.AddPosition("Beton", 10m, "02");
+            ShowPriceComparison();
+            string message = null;
+
+            NewBidder("Bau-Maier", pe =>
+            {
+                CorrectFirstRow(pe, f =>
+                {
+                    FormDriver.Find<TextBox>(f, "textBoxEinheitpreis").Text = "25";
+                    Close(f, "buttonOK");
+                });
+                _mw.Answer<FormPreiseingabeProtokoll>(() => Click(pe, "buttonInputProtocol"), p =>
+                {
+                    message = FormDriver.All(p).OfType<ListView>().Single().Items[0].SubItems[1].Text;
+                    p.Close();
+                });
+            });
+
+            Assert.Contains("Original [", message);
+            Assert.Contains("] - Korrigiert [", message);
+        }
+
+        /// <summary>
         /// In the correction dialog Lohn 20 is typed, then a unit price of 30 spreads the shares,
         /// then Lohn 20 is typed again: the unit price follows it, and Ja stores what the dialog
         /// shows (the retyped share equalled the share last typed and was not taken).
