@@ -10,11 +10,14 @@ using LanbeVio.DataTypes.Pos.Attributes;
 using LanbeVio.DataTypes.Pos.Text.KennwertParameter;
 using LanbeVio.DataTypes.Pos.Text.Luecke;
 using LanbeVio.DataTypes.Pos.Structure;
+using LanbeVio.DataTypes.Preis;
+using LanbeVio.DataTypes.Preis.Spiegel;
 using LanbeVio.DataTypes.Project;
 using LanbeVio.DataTypes.Project.Kenndaten;
 using LanbeVio.DataTypes.Project.Spiegel;
 using LanbeVio.FileOperations;
 using LanbeVio.FileOperations.Internal;
+using LanbeVio.FileOperations.Internal.Spiegel;
 using LanbeVio.FileOperations.OldInternal;
 using LanbeVio.Licensing;
 using Xunit;
@@ -135,6 +138,31 @@ namespace AVA.Tests.LanbeVio.Core
             var gap = Assert.Single(loadedLp.Positionsluecken);
             Assert.Equal("Hochlochziegel", (string)gap.Text);
             Assert.Equal("Wände", Assert.Single(loaded.LocalParameterLists).Bezeichnung);
+        }
+
+        /// <summary>
+        /// A bidder's file of the price comparison keeps its import errors and its corrected prices,
+        /// each in its own list.
+        /// </summary>
+        [Fact]
+        public void BiddersFileKeepsItsImportErrorsAndCorrectedPricesApart()
+        {
+            var p = CalculationTests.MakeLv(_f);
+            var lp = p.Positions.OfType<LeistungsPosition>().First(x => x.Typ == PosTyp.UngeteiltePosition);
+            var b = new BieterSpiegel(p.LocalBieter, 1, p.Positions, false);
+            b.DtrImportErrors.Add(new ErrorData("Zeile 12", ErrorType.Error, "Preis unlesbar"));
+            b.PreisInputErrors.AppendError(new PriceInputError(new InputPreis(true, true, false, lp, 10m, "m3"), new PreisClass(), PreisanteileMode.ZweiPreisanteile));
+            var path = Path.Combine(_f.Root, "1.bieter");
+            using (var saver = new BieterSaver(b, path, null))
+                saver.Run();
+
+            var loaded = new BieterSpiegel();
+            var ae = new AvaError("Bieter laden");
+            new BieterLoader(ref loaded, p, _f.Dc.Config, _f.Dc.Pvm, path, ae).ReadBieterSpiegel();
+
+            Assert.True(ae.IsSuccessful(true), ae.PrintToString());
+            Assert.Equal("Preis unlesbar", Assert.Single(loaded.DtrImportErrors).Message);
+            Assert.Single(loaded.PreisInputErrors);
         }
 
         /// <summary>

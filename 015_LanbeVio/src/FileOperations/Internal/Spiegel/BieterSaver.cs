@@ -242,9 +242,8 @@ namespace LanbeVio.FileOperations.Internal.Spiegel {
                     sw.WritePreisCheckError(pice);
                 }
             }
-            // The same list is written twice, first as price check errors and then as
-            // "DtrImportError" elements.
-            foreach (ErrorData ve in _bs.PreisInputErrors)
+            // The import errors follow the price check errors, as "DtrImportError" elements.
+            foreach (ErrorData ve in _bs.DtrImportErrors)
                 WriteDtrImportError(ve);
             WriteEndElement();
         }
