@@ -10,6 +10,7 @@ using LanbeVio;
 using LanbeVio.DataTypes.Pos;
 using LanbeVio.DataTypes.Pos.Enums;
 using LanbeVio.DataTypes.Pos.Text;
+using LanbeVio.FileOperations.Backup;
 using LanbeVio.UiControls.DataGrid;
 using Xunit;
 
@@ -245,6 +246,45 @@ namespace AVA.Tests.AVAUI
             _mw.WaitIdle();
             OpenRecent("Schule | LV: Rohbau");
             Assert.Equal("Estrich schwimmend, Stärke 5 cm", LongText("Estrich"));
+            Assert.Empty(_mw.Messages);
+        }
+
+        [Fact]
+        public void ProjectInTheOldFormatIsRestoredFromTheBackupOfItsOpeningUnderANewName()
+        {
+            _mw.Show();
+            _mw.Dc.ConfigPrg.SaveProjectsInOldFormat = true;
+            var pos = _mw.AddPosition("Estrich", 12.5m);
+            _mw.Dc.Project.SelectedLb = pos.Leistungsbuch;
+            SaveAs("Schule", "Rohbau");
+            File.Delete(SavedFile);
+            _mw.Click("menuProjektNew");
+            _mw.WaitIdle();
+            // opening it from its .AT0 first keeps a backup of the old files
+            PickInOpenDialog("menuProjektOpen", "Schule", "Rohbau", true);
+            var backups = Path.Combine(Globals.PathBackup, "AvaAltImport");
+            MainWindow.WaitFor(() => Directory.Exists(backups) && Directory.GetFiles(backups, "Rohbau.AT0", SearchOption.AllDirectories).Length > 0, 30, "for the backup");
+
+            // Zusätze > Sicherung wiederherstellen, kind "AVA-Projektdateien-Alt": the backup listed with its positions, restored under the name typed
+            _mw.Answer<FormBackupRestore>(() => _mw.Click("menuZusaetzeBackupRestore"), d =>
+            {
+                var kind = FormDriver.Find<ComboBox>(d, "comboBoxBackup");
+                kind.SelectedIndex = kind.FindStringExact(BackupType.AvaAltImport.ToString());
+                FormDriver.Find<Button>(d, "buttonShowResults").PerformClick();
+                var grid = FormDriver.Find<AvaDataGridView>(d, "dataGridViewBackupResults");
+                var row = Assert.Single(grid.Rows.Cast<DataGridViewRow>());
+                Assert.Equal(_mw.Dc.Project.Positions.Count, Convert.ToInt32(row.Cells["Anzahl"].Value));
+                grid.SelectedIndex = row.Cells["Id"].Value.ToString();
+                _mw.Answer<FormBackupRestoreSetName>(() => FormDriver.Find<Button>(d, "buttonRestore").PerformClick(), n =>
+                {
+                    FormDriver.Find<TextBox>(n, "textBoxNameNew").Text = "Schule alt";
+                    FormDriver.Find<Button>(n, "buttonOkay").PerformClick();
+                });
+                MainWindow.WaitFor(() => Directory.GetDirectories(_mw.Dc.ConfigSys.PathProjects, "Schule alt*")
+                    .Any(p => File.Exists(Path.Combine(p, "Rohbau", "Rohbau.AT0"))), 30, "for the restored files");
+                d.Close();
+            });
+
             Assert.Empty(_mw.Messages);
         }
 

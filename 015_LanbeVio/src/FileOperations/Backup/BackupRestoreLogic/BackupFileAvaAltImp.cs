@@ -23,6 +23,11 @@ namespace LanbeVio.FileOperations.Backup.BackupRestoreLogic
             Type            = BackupType.AvaAltImport;
         }
 
+        public override BackupFile NewInstance(string file, System.DateTime dt, double? timeDiff)
+        {
+            return new BackupFileAvaAltImp(file, dt, timeDiff);
+        }
+
         public override string GetFileExt()
         {
             return ".AT0";
