@@ -320,7 +320,7 @@ public class FileLoader
         string filePathHg = Path.ChangeExtension(path, "HG");
         string filePathAsvz = Path.ChangeExtension(path, "asvz");
         string filePathAkz = Path.ChangeExtension(path, "akz");
-        string folderPathElements = Path.Combine(Path.GetDirectoryName(path) ?? "", "Elemente");
+        string folderPathElements = Path.Combine(Path.GetDirectoryName(path) ?? "", "ELEMENTE");
         string filePathElementCollection = Path.ChangeExtension(path, "ate");
         string filePathIni = Path.ChangeExtension(path, "INI");
         string filePathHeaderFooter = Path.ChangeExtension(path, "U");

@@ -193,6 +193,39 @@ namespace AVA.Tests.LanbeVio.Core
         [Fact]
         public async Task ProjectInTheOldFormatOpens()
         {
+            var (p, loaded) = await SavedAndOpenedInTheOldFormat(_ => { });
+            var lp = p.Positions.OfType<LeistungsPosition>().First(x => x.Typ == PosTyp.UngeteiltePosition);
+
+            Assert.Equal(p.Positions.Count, loaded.Positions.Count);
+            var loadedLp = (LeistungsPosition)loaded.Positions[lp.PosIndex];
+            Assert.Equal(10m, loadedLp.GetSum(SettingsMengenRounding.DefaultCalcRounding));
+            Assert.Equal(lp.Einheit.ToString(), loadedLp.Einheit.ToString());
+            Assert.Equal(20m, loaded.LocalBieter.ProjectPreise[lp.PosIndex].GetPreisanteil(1));
+        }
+
+        /// <summary>
+        /// The project's elements, which the old format keeps in the file ELEMENTE beside the
+        /// project files, come back when the project opens from its .AT0.
+        /// </summary>
+        [Fact]
+        public async Task ElementsOfAProjectInTheOldFormatComeBackWhenItOpens()
+        {
+            var (_, loaded) = await SavedAndOpenedInTheOldFormat(lv =>
+            {
+                var element = new Element { Name = "WAND", Beschreibung = "<p>Ziegelwand</p>", Leistungsbuch = lv.Zusatzpositionen.First().Leistungsbuch };
+                element.Positions.Add(new ElementPosition(lv.Zusatzpositionen.First(), "", 1m));
+                lv.ElementCol.Add(element);
+            });
+
+            Assert.Equal("WAND", Assert.Single(loaded.ElementCol).Name);
+        }
+
+        /// <summary>
+        /// The LV of CalculationTests, changed by <paramref name="change"/>, written in the old format
+        /// and opened from its .AT0.
+        /// </summary>
+        private async Task<(LvProjectData saved, LvProjectData loaded)> SavedAndOpenedInTheOldFormat(Action<LvProjectData> change)
+        {
             var xdg = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(_f.Root, "config"));
             try
@@ -211,9 +244,9 @@ namespace AVA.Tests.LanbeVio.Core
                 dc.Prt.InitPreistabellenManager(dc, new AvaError("Preise"), new AvaError("Preise laden"));
                 var p = CalculationTests.MakeLv(_f);
                 p.Id = new ProjectName { Name = "Altbau", LeistungsverzeichnisName = "LV3", AvaProjectPath = cs.PathProjects };
-                var lp = p.Positions.OfType<LeistungsPosition>().First(x => x.Typ == PosTyp.UngeteiltePosition);
                 // the old format keeps the Leistungsbuch of the positions as the selected one
-                p.SelectedLb = lp.Leistungsbuch;
+                p.SelectedLb = p.Positions.OfType<LeistungsPosition>().First(x => x.Typ == PosTyp.UngeteiltePosition).Leistungsbuch;
+                change(p);
                 Directory.CreateDirectory(p.ProjektDirectoryPath);
                 var ae = new AvaError("Projekt speichern");
                 await new FileSaver(dc, ae).WriteOemProject(p);
@@ -225,11 +258,7 @@ namespace AVA.Tests.LanbeVio.Core
                 var opened = new FileLoader(dc, aeOpen).OpenProject(loaded, ref cfg, aeOpen, false, Path.ChangeExtension(p.ProjektFilePath, ".AT0"));
 
                 Assert.True(opened, aeOpen.PrintToString());
-                Assert.Equal(p.Positions.Count, loaded.Positions.Count);
-                var loadedLp = (LeistungsPosition)loaded.Positions[lp.PosIndex];
-                Assert.Equal(10m, loadedLp.GetSum(SettingsMengenRounding.DefaultCalcRounding));
-                Assert.Equal(lp.Einheit.ToString(), loadedLp.Einheit.ToString());
-                Assert.Equal(20m, loaded.LocalBieter.ProjectPreise[lp.PosIndex].GetPreisanteil(1));
+                return (p, loaded);
             }
             finally
             {
