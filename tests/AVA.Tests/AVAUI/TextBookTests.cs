@@ -243,7 +243,7 @@ namespace AVA.Tests.AVAUI
             Assert.Contains("Die ungeteilte Position", state.Message);
         }
 
-        /// <summary>A book in the user's texts folder with group 01, its subgroup 02 and the given texts below.</summary>
+        /// <summary>A book in the user's texts folder, as the program keeps one: group 01, its subgroup 02 and the given texts in m2 below.</summary>
         private Leistungsbuch Book(string number, params Positionstext[] texts)
         {
             var dc = _mw.Dc;
@@ -258,7 +258,6 @@ namespace AVA.Tests.AVAUI
             foreach (var text in texts)
             {
                 text.Leistungsbuch = lb;
-                text.SetKurztext("Mauerwerk " + text.TextIndexWithoutLb);
                 text.SetEinheit(new EinheitClass("m2"));
                 dc.Ptm.AddPosToStash(text);
             }
@@ -288,22 +287,9 @@ namespace AVA.Tests.AVAUI
         /// <summary>A text book in the user's texts folder, as the program keeps one: group 01, its subgroup 02 and there the text 03.</summary>
         private void TextBook(string number, string kurztext)
         {
-            var dc = _mw.Dc;
-            var lb = new Leistungsbuch(dc.ConfigSys.PathTexts) { Nummer = number };
-            lb.Kenndaten.Bezeichnung = "Eigene Texte " + number;
-            var lg = new Positionstext(lb, "01", null, null, null, null, null, null);
-            lg.SetKurztext("Mauerarbeiten");
-            var ulg = new Positionstext(lb, "01", "02", null, null, null, null, null);
-            ulg.SetKurztext("Ziegelmauerwerk");
-            var pt = new Positionstext(lb, "01", "02", null, null, null, "03", null, true);
+            var pt = new Positionstext(null, "01", "02", null, null, null, "03", null, true);
             pt.SetKurztext(kurztext);
-            pt.SetEinheit(new EinheitClass("m2"));
-            foreach (var text in new[] { lg, ulg, pt })
-                dc.Ptm.AddPosToStash(text);
-            var ae = new AvaError("Leistungsbuch");
-            Task.Run(() => dc.Ptm.CommitNewLb(lb, ae)).GetAwaiter().GetResult();
-            Assert.True(ae.IsSuccessful(true), ae.PrintToString());
-            Globals.LbDictionary[lb.Nummer] = lb;
+            Book(number, pt);
         }
     }
 }
