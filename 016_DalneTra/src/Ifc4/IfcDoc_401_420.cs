@@ -937,8 +937,10 @@ namespace DalneTra.Ifc4
             base.TransferData(ts);
             ts.nesting--;
 
-            // SelfWeightCoefficients is not written; only inherited attributes and attached data
-            // are transferred.
+            // Each coefficient is written under the same SelfWeightCoefficients name.
+            if (selfWeightCoefficients != null)
+                foreach (IfcRatioMeasure val in SelfWeightCoefficients)
+                    TypeTransferData(ts, val, "SelfWeightCoefficients");
             if (ts.nesting == 0)
             {
                 TransferAttached(ts);

@@ -85,8 +85,11 @@ public class IfcStructuralLoadCase : IfcStructuralLoadGroup {
 		base.TransferData(ts);
 		ts.nesting--;
 	
-		// The coefficients are not written here. Only the outermost call writes attached data and
-		// ends the entity.
+		// Each coefficient is written under the same SelfWeightCoefficients name. Only the
+		// outermost call writes attached data and ends the entity.
+		if (selfWeightCoefficients != null)
+			foreach (var coefficient in SelfWeightCoefficients)
+				TypeTransferData(ts, coefficient, "SelfWeightCoefficients");
 		if (ts.nesting == 0)
 		{
 			TransferAttached(ts);

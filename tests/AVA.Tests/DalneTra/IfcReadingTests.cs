@@ -147,5 +147,19 @@ namespace AVA.Tests.DalneTra
             var pset = model.Transfer().Entity("IFCWALL").Child("Pset_WallCommon");
             Assert.Contains("0FF", (string)pset.Child("FireRating").Values["NominalValue"]);
         }
+
+        [Fact]
+        public void Ifc4LoadCaseHandsOnItsSelfWeightCoefficients()
+        {
+            var path = Path.Combine(_dir, "LoadCase4.ifc");
+            File.WriteAllText(path, File.ReadAllText(Data("Wall4.ifc")).Replace("#19=",
+                "#20=IFCSTRUCTURALLOADCASE('1kTvXnbbzCWw8lcMd1dR4o',#5,'Eigengewicht',$,$,.LOAD_CASE.,.PERMANENT_G.,.DEAD_LOAD_G.,1.35,'ULS',(0.,0.,-1.));\n#19="));
+            var model = IfcFileReader.Read(path);
+
+            Assert.Empty(model.Errors);
+            var loadCase = model.Transfer().Entity("IFCSTRUCTURALLOADCASE");
+            Assert.Equal(1.35, loadCase.Values["Coefficient"]);
+            Assert.Equal(-1.0, loadCase.Values["SelfWeightCoefficients"]);
+        }
     }
 }
