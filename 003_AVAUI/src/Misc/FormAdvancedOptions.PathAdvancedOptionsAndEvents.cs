@@ -390,7 +390,7 @@ public partial class FormAdvancedOptions : AvaForm
     private void FormAdvancedOptions_FormClosing(object sender, FormClosingEventArgs e)
     {
         // Only an unconfirmed close with changes asks the user. If "Yes" runs the OK handler and
-        // saving fails there, e.Cancel is not set here, so closing continues.
+        // saving fails or is cancelled there, closing is cancelled, so the edits stay open.
         if (DialogResult != DialogResult.OK && IsDirty)
         {
             var res = AvaMessageBox.Show(AVAUI.Properties.Resources.DefaultQSaveChanges, ProductConfig.Instance.ProgramName, MessageBoxButtons.YesNoCancel);
@@ -403,6 +403,7 @@ public partial class FormAdvancedOptions : AvaForm
             if (res == DialogResult.Yes)
             {
                 buttonOK.PerformClick();
+                e.Cancel = DialogResult != DialogResult.OK;
             }
         }
     }

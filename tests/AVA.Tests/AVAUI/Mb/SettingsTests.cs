@@ -40,15 +40,21 @@ namespace AVA.Tests.AVAUI.Mb
             _driver.Dispose();
         }
 
-        [Fact]
-        public void AdvancedOptionIsSavedAndBackAfterARestart()
+        /// <summary>The LV, with the program's folders and price tables as the start reads them.</summary>
+        private DataControl MakeLvWithPrices()
         {
             var dc = _driver.MakeLv();
-            // the program's folders and price tables, as the start reads them
             dc.ConfigSys.PathHome = _driver.Dir;
             dc.ConfigSys.PathPrices = Path.Combine(_driver.Dir, "Preise");
             Directory.CreateDirectory(dc.ConfigSys.PathPrices);
             dc.Prt.InitPreistabellenManager(dc, new AvaError("Preise"), new AvaError("Preise"));
+            return dc;
+        }
+
+        [Fact]
+        public void AdvancedOptionIsSavedAndBackAfterARestart()
+        {
+            var dc = MakeLvWithPrices();
             var autosave = dc.ConfigPrg.AutoSaveMin == 7 ? 8 : 7;
 
             // As the menu Einstellungen / Erweiterte Einstellungen opens it.
@@ -79,11 +85,7 @@ namespace AVA.Tests.AVAUI.Mb
         [Fact]
         public void PrintoutsKeepTheAppliedFontAndGapsWhenTheDefaultsAreEditedAgain()
         {
-            var dc = _driver.MakeLv();
-            dc.ConfigSys.PathHome = _driver.Dir;
-            dc.ConfigSys.PathPrices = Path.Combine(_driver.Dir, "Preise");
-            Directory.CreateDirectory(dc.ConfigSys.PathPrices);
-            dc.Prt.InitPreistabellenManager(dc, new AvaError("Preise"), new AvaError("Preise"));
+            var dc = MakeLvWithPrices();
 
             // As the menu Einstellungen / Erweiterte Einstellungen opens it, and there its button for the print fonts.
             using (var f = new FormAdvancedOptions(dc, dc.CurrentModule))
@@ -128,6 +130,33 @@ namespace AVA.Tests.AVAUI.Mb
                 Find<CheckBox>(fd, style).Checked = true;
                 Find<Button>(fd, "btnOK").PerformClick();
             });
+
+        /// <summary>
+        /// An option changed and the dialog closed; the question whether to save answered Ja, and the
+        /// restart question that OK then asks answered Abbrechen: the dialog stays open with the change.
+        /// </summary>
+        [Fact]
+        public void ClosingWithSaveWhoseRestartIsCancelledKeepsTheDialogOpen()
+        {
+            var dc = MakeLvWithPrices();
+            var disable = !dc.ConfigPrg.DisableBackgroundImagesFormMain;
+            var kept = false;
+            using (var f = new FormAdvancedOptions(dc, dc.CurrentModule))
+                _driver.Answer<FormAdvancedOptions>(() => f.ShowDialog(), d =>
+                {
+                    Find<CheckBox>(d, "checkBoxDisabelBackgroundImages").Checked = disable;
+                    // the save question comes first, then the restart question
+                    _driver.Answer<Form>(() => _driver.Answer<Form>(d.Close,
+                            restart => All(restart).OfType<Button>().Single(b => b.Text == "Abbrechen").PerformClick()),
+                        save => All(save).OfType<Button>().Single(b => b.Text == "Ja").PerformClick());
+                    kept = d.Visible && Find<CheckBox>(d, "checkBoxDisabelBackgroundImages").Checked == disable;
+                    if (d.Visible)
+                        _driver.Answer<Form>(d.Close, save => All(save).OfType<Button>().Single(b => b.Text == "Nein").PerformClick());
+                });
+
+            Assert.True(kept, string.Join(" / ", _driver.Messages));
+            Assert.NotEqual(disable, dc.ConfigPrg.DisableBackgroundImagesFormMain);
+        }
 
         [Fact]
         public void EnterpriseSettingsAreSavedAndBackAfterARestart()
