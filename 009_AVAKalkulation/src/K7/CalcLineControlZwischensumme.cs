@@ -31,6 +31,7 @@ namespace AVAKalkulation.K7
 
             _lineNumber = cZSum.LineNumber;
             textBoxName.Text = cZSum.Title;
+            textBoxVariable.Text = cZSum.Variable;
             textBoxFormulaResult.DecimalValue = cZSum.Result;
         }
 
@@ -57,7 +58,7 @@ namespace AVAKalkulation.K7
             {
                 LineNumber = _lineNumber,
                 Title = textBoxName.Text,
-                Variable = _cLineZSum?.Variable,
+                Variable = textBoxVariable.Text.ToUpper(),
             };
         }
 

@@ -325,6 +325,38 @@ namespace AVA.Tests.AVAKalkulation
             Assert.Equal("2", Assert.Single(Field<KalkulationData>("_kalkulationData").K7Col[pos.PosIndex].Calc.OfType<CalcLineRechenzeile>()).FormelAnsatz);
         }
 
+        /// <summary>
+        /// "Neue Zwischensumme", its name and variable typed, Übernehmen: the line keeps the
+        /// variable, and shows it again when chosen anew in the sheet's lines.
+        /// </summary>
+        [Fact]
+        public void K7SubtotalKeepsTheVariableTypedForIt()
+        {
+            var cd = Field<KalkulationData>("_kalkulationData");
+            var pos = FormDriver.Position(_form.Dc, "Putz");
+            PutzSheet(cd);
+            Field<AvaDataGridView>("dataGridViewPositions").SelectedIndex = pos.PosIndex;
+            var shown = "";
+
+            _driver.Answer<FormK7>(() => FormDriver.Find<Button>(_form, "buttonK7").PerformClick(), k7 =>
+            {
+                Button Click(string text) => FormDriver.All(k7).OfType<Button>().Single(b => b.Text == text);
+                Click("Neue Zwischensumme").PerformClick();
+                Type(FormDriver.Find<TextBox>(k7, "textBoxName"), "Summe Putz", Click("Übernehmen"));
+                Type(FormDriver.Find<TextBox>(k7, "textBoxVariable"), "ZP", Click("Übernehmen"));
+                Click("Übernehmen").PerformClick();
+                // the formula line chosen, then the subtotal again
+                var lines = FormDriver.All(k7).OfType<DataGridView>().First(g => g.GetType() == typeof(DataGridView));
+                lines.CurrentCell = lines.Rows[0].Cells[0];
+                lines.CurrentCell = lines.Rows[1].Cells[0];
+                shown = FormDriver.Find<TextBox>(k7, "textBoxVariable").Text;
+                Click("OK").PerformClick();
+            });
+
+            Assert.Equal("ZP", Assert.Single(cd.K7Col[pos.PosIndex].Calc.OfType<CalcLineZwischensumme>()).Variable);
+            Assert.Equal("ZP", shown);
+        }
+
         [Fact]
         public void MaterialSheetWorksOutTheMaterialPriceOfANewLine()
         {
