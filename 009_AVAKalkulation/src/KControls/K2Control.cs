@@ -181,12 +181,17 @@ public partial class K2Control : AvaUserControl
     }
 
     /// <summary>
-    /// An index outside the list leaves everything unchanged, for example when the first line is
+    /// Takes grid rows, whose lines are found by their names, as the grid may be sorted by a column.
+    /// A row outside the grid leaves everything unchanged, for example when the first line is
     /// moved up to -1.
     /// </summary>
     private void MoveK2Line(int sourceIndex, int targetIndex)
     {
         var allLines = _cd!.K2.Lines.GetListBySortId();
+        var sourceName = dataGridView.GetSafeCellStringValue("B", sourceIndex);
+        var targetName = dataGridView.GetSafeCellStringValue("B", targetIndex);
+        sourceIndex = allLines.FindIndex(l => l.BName == sourceName);
+        targetIndex = allLines.FindIndex(l => l.BName == targetName);
         if (sourceIndex < 0 || sourceIndex >= allLines.Count ||
             targetIndex < 0 || targetIndex >= allLines.Count)
             return;

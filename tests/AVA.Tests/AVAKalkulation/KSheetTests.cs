@@ -357,6 +357,28 @@ namespace AVA.Tests.AVAKalkulation
             Assert.Equal("ZP", shown);
         }
 
+        /// <summary>
+        /// K2 lines AGK, BGK, CGK sorted by name downwards (CGK, BGK, AGK); CGK's row dropped on the
+        /// row below, as the grid reports a drag downwards: CGK takes BGK's place, AGK stays first.
+        /// </summary>
+        [Fact]
+        public void K2LineDraggedInTheGridSortedByNameMovesThatLine()
+        {
+            var cd = Field<KalkulationData>("_kalkulationData");
+            cd.K2.Lines.Clear();
+            foreach (var name in new[] { "AGK", "BGK", "CGK" })
+                cd.K2.Lines.Add(new K2Line { ANr = cd.K2.Lines.Count + 1, BName = name });
+            var k2 = FormDriver.Find<K2Control>(_form, "k2Control");
+            k2.UpdateContent();
+            var grid = FormDriver.Find<AvaDataGridView>(k2, "dataGridView");
+            grid.Sort(grid.Columns["B"], System.ComponentModel.ListSortDirection.Descending);
+
+            typeof(K2Control).GetMethod("dataGridView_DragOperation", BindingFlags.Instance | BindingFlags.NonPublic)!
+                .Invoke(k2, [grid, new DragHandlerEventArgs([0], 1)]);
+
+            Assert.Equal(new[] { "AGK", "CGK", "BGK" }, cd.K2.Lines.GetListBySortId().Select(l => l.BName));
+        }
+
         [Fact]
         public void MaterialSheetWorksOutTheMaterialPriceOfANewLine()
         {
