@@ -2,15 +2,21 @@ using AVA.Tests.LanbeVio.Core;
 using AVALibrary.ExchangeUi.Options;
 using AVALibrary.Misc;
 using AVALibrary.PrintUi;
+using AVALibrary.Selectors;
 using LanbeVio.Config.Output;
 using LanbeVio.Config.Settings;
 using LanbeVio.DataTypes.Error;
 using LanbeVio.DataTypes.Lb;
+using LanbeVio.DataTypes.Pos;
+using LanbeVio.DataTypes.Pos.Attributes;
+using LanbeVio.DataTypes.Pos.Enums;
+using LanbeVio.DataTypes.Pos.Structure;
 using LanbeVio.DataTypes.Project;
 using LanbeVio.DataTypes.Project.Enums;
 using LanbeVio.DataTypes.Project.Export;
 using LanbeVio.DataTypes.Project.Spiegel;
 using LanbeVio.FileOperations.Backup.BackupRestoreLogic;
+using LanbeVio.Logics;
 using Xunit;
 
 namespace AVA.Tests.AVALibrary
@@ -74,6 +80,45 @@ namespace AVA.Tests.AVALibrary
             AssertWhollyShown(form, "labelType");
             AssertWhollyShown(form, "labelVariante");
             AssertWhollyShown(form, "labelPreisquelle");
+        }
+
+        /// <summary>
+        /// The options opened with a stored restriction (group 02): the box is checked, the
+        /// selector shows the group, and the stored group stays.
+        /// </summary>
+        [Fact]
+        public void TheLvOptionsShowTheirStoredRestriction()
+        {
+            var dc = _f.Dc;
+            dc.Project = new LvProjectData((LeistungsbuchCollection)null, true);
+            var lb = new Leistungsbuch(string.Empty) { Nummer = "FF" };
+            lb.InitFreiFormuliert();
+            dc.ConfigSys.PathTexts = _f.Root;
+            var ae = new AvaError("LV");
+            foreach (var lg in new[] { "01", "02" })
+            {
+                var pt = new Positionstext(lb, lg, "01", null, null, null, "01", null, true);
+                pt.SetKurztext("Aushub");
+                pt.SetEinheit(new EinheitClass("m3"));
+                dc.Project.Zusatzpositionen.Add(pt);
+                var lp = new LeistungsPosition(new PositionsIndexClass(pt));
+                lp.UpdatePositionPerPositionstext(pt, 0);
+                new LogicPos.PosInserter(dc, dc.Project, ae, null).InsertPositionByPosition(dc.Project, lp, true);
+            }
+            var group = dc.Project.Positions.Cast<Position>().Single(p => p.Typ == PosTyp.Lg && p.Leistungsgruppe == "02").PosIndexWithoutLb;
+            var ep = new ExportParamsLv(dc, dc.Project, dc.Config, DataExchangeFileFormat.A2063, dc.Project.LocalBieter) { LvType = LvType.Ausschreibung, PosRestrictionGroupIndex = group };
+            var options = new LvGeneralOptions { Dock = DockStyle.Fill };
+            using var form = new Form { ClientSize = options.Size };
+            form.Controls.Add(options);
+            options.InitControl(dc, dc.Project, ep);
+            options.SetForm(ae);
+            Shown(form);
+
+            Assert.True(ae.IsSuccessful(false), ae.PrintToString());
+            var selector = (GroupSelector)form.Controls.Find("groupSelector", true).Single();
+            // the selector on group 02 and usable: it offers the group before
+            Assert.Equal((true, true, group, group), (((CheckBox)form.Controls.Find("checkBoxRestriction", true).Single()).Checked,
+                form.Controls.Find("buttonPrevGroup", true).Single().Enabled, ep.PosRestrictionGroupIndex, (selector.SelectedPos as Position)?.PosIndexWithoutLb));
         }
 
         [Fact]

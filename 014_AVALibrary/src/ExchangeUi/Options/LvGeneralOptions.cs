@@ -138,6 +138,7 @@ namespace AVALibrary.ExchangeUi.Options
             // is passed.
             comboBoxPreisSelector.InitializeComboBox(psList, false, psList.FirstOrDefault(x => x.Value == _ep.CurrentBieter));
 
+            checkBoxRestriction.Checked = !string.IsNullOrEmpty(_ep.PosRestrictionGroupIndex);
             groupSelector.InitControl(lvm, GroupSelector.Mode.AllGroups, ogUnitedFromProject: lvm.IsOgUnitedProject);
 
             // When billing, the variant, price source, price table and index rows (1–4) are zeroed
@@ -344,6 +345,9 @@ namespace AVALibrary.ExchangeUi.Options
         /// </summary>
         private void SaveRestrictionOptions()
         {
+            if (_formIsLoading)
+                return;
+
             if (checkBoxRestriction.Checked)
             {
                 if (groupSelector.SelectedPos is Position pos)
