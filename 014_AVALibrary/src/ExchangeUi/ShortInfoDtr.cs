@@ -91,12 +91,12 @@ namespace AVALibrary.ExchangeUi
             textBoxContent.Dock = multiline ? DockStyle.Fill : DockStyle.None;
             textBoxContent.WordWrap = multiline;
 
-            tableLayoutPanel.RowStyles[3].SizeType = isExcel ? SizeType.Percent : SizeType.Absolute;
-            // Row 3 holds textBoxContent and row 4 is a spacer. For Excel, row 3 takes all
-            // remaining height and row 4 collapses. Otherwise both are 30 px times the DPI factor,
-            // e.g. 45 at 1.5.
-            tableLayoutPanel.RowStyles[3].Height = isExcel ? 100 : 30 * DpiLayout.ScaleFactor.Height;
-            tableLayoutPanel.RowStyles[4].Height = isExcel ? 0 : 30 * DpiLayout.ScaleFactor.Height;
+            tableLayoutPanel.RowStyles[3].SizeType = multiline ? SizeType.Percent : SizeType.Absolute;
+            // Row 3 holds textBoxContent and row 4 is a spacer. For Excel and GAEB, row 3 takes
+            // all remaining height and row 4 collapses. Otherwise both are 30 px times the DPI
+            // factor, e.g. 45 at 1.5.
+            tableLayoutPanel.RowStyles[3].Height = multiline ? 100 : 30 * DpiLayout.ScaleFactor.Height;
+            tableLayoutPanel.RowStyles[4].Height = multiline ? 0 : 30 * DpiLayout.ScaleFactor.Height;
             // Spanning into the third column is possible only because buttonEditLbDef is hidden
             // for Excel files.
             tableLayoutPanel.SetColumnSpan(textBoxContent, isExcel ? 2 : 1);

@@ -330,6 +330,26 @@ namespace AVA.Tests.LanbeVio.Exchange
             Assert.Equal(("Müller Bau GmbH", "4711", "Wien"), (bieter.FirmenName, bieter.DvNumber, bieter.Adressdaten.Ort));
         }
 
+        /// <summary>
+        /// The import form's preview of a GAEB XML file: its content ('Inhalt'), one line per
+        /// finding, shows several lines at once, also after the LV data are unticked (which shows
+        /// the preview again).
+        /// </summary>
+        [Fact]
+        public void GaebXmlPreviewShowsItsContentLines()
+        {
+            var path = Export(MakeLv(), LvType.Ausschreibung, "3.3", "lv.x83");
+            FormLangtextView lt = null;
+            using var form = new FormLvImport(NewDataControl(), ref lt, DataExchangeFileFormat.GaebXml, path);
+            form.Show();
+            MainWindowWait(() => !form.IsLoading);
+            FormDriver.Find<CheckBox>(form, "checkBoxImportProject").Checked = false;
+            Application.DoEvents();
+
+            var content = FormDriver.Find<AbisTextBox>(form, "textBoxContent");
+            Assert.True(content.ClientSize.Height >= 5 * content.Font.Height, $"{content.ClientSize.Height} px for {content.Lines.Length} lines");
+        }
+
         private static void MainWindowWait(Func<bool> until) => AVAUI.MainWindow.WaitFor(until, 60);
     }
 }
