@@ -2,10 +2,15 @@ using System.Windows.Forms;
 using AVA.Tests.AVAUI.Mb;
 using AVAUI.Groups;
 using AVALibrary.ExchangeUi;
+using AVALibrary.PrintUi.TabPrint;
+using AVALibrary.Selectors;
 using LanbeVio;
+using LanbeVio.Config.Output;
+using LanbeVio.DataTypes.Error;
 using LanbeVio.DataTypes.Pos;
 using LanbeVio.DataTypes.Pos.Attributes;
 using LanbeVio.DataTypes.Pos.Enums;
+using LanbeVio.DataTypes.Project.Spiegel;
 using LanbeVio.UiControls;
 using LanbeVio.UiControls.DataGrid;
 using Xunit;
@@ -175,6 +180,32 @@ namespace AVA.Tests.AVAUI
             // the positions that count in the group's sums
             Assert.False(Find(_mw, "Holzfenster").IsPosInCalcGroup(group));
             Assert.True(Find(_mw, "Kunststofffenster").IsPosInCalcGroup(group));
+        }
+
+        /// <summary>
+        /// The variant log's print options: the variants chosen for the comparison stay chosen when
+        /// the restriction to a group is ticked, which loads the options again.
+        /// </summary>
+        [Fact]
+        public void TheVariantsChosenForTheVariantLogStayWhenItsRestrictionIsTicked()
+        {
+            _mw = new MainWindow();
+            _mw.Show();
+            _mw.AddPosition("Beton", 10m);
+            var (holz, kunststoff) = (new Variantengruppe("A", "Holz"), new Variantengruppe("B", "Kunststoff"));
+            _mw.Dc.Project.Varianten.Add(holz);
+            _mw.Dc.Project.Varianten.Add(kunststoff);
+            using var tab = new TabPrintVariantenprotokoll();
+            var dp = new DruckParamsPositionLvProtokoll();
+            tab.SetForm(_mw.Dc, dp, new AvaError("Druck"));
+
+            FormDriver.Find<ComboBoxVariante>(tab, "comboBoxVarianteOrg").Value = holz;
+            FormDriver.Find<ComboBoxVariante>(tab, "comboBoxVarianteCurrent").Value = kunststoff;
+            FormDriver.Find<CheckBox>(tab, "checkBoxEinschraenken").Checked = true;
+            tab.SaveForm(dp, new AvaError("Druck"));
+
+            Assert.True(dp.PosRestrictionEnabled);
+            Assert.Equal(("A", "B"), (tab.OriginalVariantengruppe?.Nummer, tab.CurrentVariantengruppe?.Nummer));
         }
 
         private static LeistungsPosition Find(MainWindow mw, string stichwort) =>

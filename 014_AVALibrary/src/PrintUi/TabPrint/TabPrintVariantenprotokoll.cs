@@ -62,8 +62,8 @@ namespace AVALibrary.PrintUi.TabPrint
             printOptionOgZusammengefasst.SetDisabledMessage(_sir.Message);
             // Merging outline levels is only offered when the highest position type is below Lg.
             printOptionOgZusammengefasst.Enabled = _sir.HighestType < PosTyp.Lg;
-            comboBoxVarianteOrg.InitializeComboBox(Variantengruppe.GetVariantenItems(_dc.Project, VarType.All, true, false), false, null);
-            comboBoxVarianteCurrent.InitializeComboBox(Variantengruppe.GetVariantenItems(_dc.Project, VarType.All, false, false), false, _dc.Project.CurrentVariantengruppe);
+            comboBoxVarianteOrg.InitializeComboBox(Variantengruppe.GetVariantenItems(_dc.Project, VarType.All, true, false), false, OriginalVariantengruppe);
+            comboBoxVarianteCurrent.InitializeComboBox(Variantengruppe.GetVariantenItems(_dc.Project, VarType.All, false, false), false, CurrentVariantengruppe ?? _dc.Project.CurrentVariantengruppe);
             groupSelector.InitControl(dc.Project, GroupSelector.Mode.AllGroups, false, false);
             checkBoxEinschraenken.Checked = _dp.PosRestrictionEnabled;
             groupSelector.Enabled = checkBoxEinschraenken.Checked;
