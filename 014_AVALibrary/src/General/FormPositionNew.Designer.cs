@@ -28,6 +28,7 @@ partial class FormPositionNew
     private AvaButton buttonIncreaseNumberGPos;
     private AvaButton buttonIncreaseNumberFpos;
     private System.Windows.Forms.FlowLayoutPanel flowLayoutPanel1;
+    private System.Windows.Forms.FlowLayoutPanel flowLayoutPanel2;
     private System.Windows.Forms.GroupBox groupBoxTyp;
     private System.Windows.Forms.FlowLayoutPanel flowLayoutPanel3;
     private System.Windows.Forms.RadioButton radioButtonLBZusatz;
@@ -92,6 +93,7 @@ partial class FormPositionNew
         this.labelPosTyp = new System.Windows.Forms.Label();
         this.labelEinheit = new System.Windows.Forms.Label();
         this.comboBoxEinheit = new AvaComboBox();
+        this.flowLayoutPanel2 = new System.Windows.Forms.FlowLayoutPanel();
         this.textBoxPosNumber = new LanbeVio.UiControls.AbisTextBox();
         this.buttonPosPrevious = new AvaButton();
         this.buttonPosNext = new AvaButton();
@@ -101,6 +103,7 @@ partial class FormPositionNew
         this.avaErrorProvider = new LanbeVio.UiControls.AvaErrorProvider();
         this.tableLayoutPanel.SuspendLayout();
         this.flowLayoutPanel1.SuspendLayout();
+        this.flowLayoutPanel2.SuspendLayout();
         this.groupBoxTyp.SuspendLayout();
         this.flowLayoutPanel3.SuspendLayout();
         this.tableLayoutPanelCommands.SuspendLayout();
@@ -118,7 +121,7 @@ partial class FormPositionNew
         this.tableLayoutPanel.ColumnCount = 7;
         this.tableLayoutPanel.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 70F));
         this.tableLayoutPanel.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 41F));
-        this.tableLayoutPanel.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 128F));
+        this.tableLayoutPanel.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle());
         this.tableLayoutPanel.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 40F));
         this.tableLayoutPanel.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 100F));
         this.tableLayoutPanel.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 70F));
@@ -133,7 +136,7 @@ partial class FormPositionNew
         this.tableLayoutPanel.Controls.Add(this.labelPosTyp, 3, 0);
         this.tableLayoutPanel.Controls.Add(this.labelEinheit, 5, 1);
         this.tableLayoutPanel.Controls.Add(this.comboBoxEinheit, 6, 1);
-        this.tableLayoutPanel.Controls.Add(this.textBoxPosNumber, 2, 0);
+        this.tableLayoutPanel.Controls.Add(this.flowLayoutPanel2, 2, 0);
         this.tableLayoutPanel.Controls.Add(this.buttonPosPrevious, 0, 3);
         this.tableLayoutPanel.Controls.Add(this.buttonPosNext, 1, 3);
         this.tableLayoutPanel.Dock = System.Windows.Forms.DockStyle.Fill;
@@ -144,7 +147,7 @@ partial class FormPositionNew
         this.tableLayoutPanel.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 30F));
         this.tableLayoutPanel.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 100F));
         this.tableLayoutPanel.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 30F));
-        this.tableLayoutPanel.Size = new System.Drawing.Size(685, 553);
+        this.tableLayoutPanel.Size = new System.Drawing.Size(745, 553);
         this.tableLayoutPanel.TabIndex = 79;
         // 
         // labelPOS
@@ -445,14 +448,30 @@ partial class FormPositionNew
         this.comboBoxEinheit.TabIndex = 5;
         this.comboBoxEinheit.TextChanged += new System.EventHandler(this.comboBoxEinheit_SelectedIndexChanged);
         // 
+        // flowLayoutPanel2
+        // 
+        this.flowLayoutPanel2.AutoSize = true;
+        this.flowLayoutPanel2.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
+        this.flowLayoutPanel2.Controls.Add(this.textBoxPosNumber);
+        this.flowLayoutPanel2.Controls.Add(this.buttonIncreaseNumberUlg);
+        this.flowLayoutPanel2.Controls.Add(this.buttonIncreaseNumberGPos);
+        this.flowLayoutPanel2.Controls.Add(this.buttonIncreaseNumberFpos);
+        this.flowLayoutPanel2.Dock = System.Windows.Forms.DockStyle.Fill;
+        this.flowLayoutPanel2.Location = new System.Drawing.Point(111, 0);
+        this.flowLayoutPanel2.Margin = new System.Windows.Forms.Padding(0);
+        this.flowLayoutPanel2.Name = "flowLayoutPanel2";
+        this.flowLayoutPanel2.Size = new System.Drawing.Size(168, 30);
+        this.flowLayoutPanel2.TabIndex = 2;
+        this.flowLayoutPanel2.WrapContents = false;
+        // 
         // textBoxPosNumber
         // 
-        this.textBoxPosNumber.Anchor = System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right;
+        this.textBoxPosNumber.Anchor = System.Windows.Forms.AnchorStyles.Left;
         this.textBoxPosNumber.CharacterCasing = System.Windows.Forms.CharacterCasing.Upper;
         this.textBoxPosNumber.Font = new System.Drawing.Font("Segoe UI", 9.5F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel);
-        this.textBoxPosNumber.Location = new System.Drawing.Point(114, 3);
+        this.textBoxPosNumber.Location = new System.Drawing.Point(3, 3);
         this.textBoxPosNumber.Name = "textBoxPosNumber";
-        this.textBoxPosNumber.Size = new System.Drawing.Size(122, 24);
+        this.textBoxPosNumber.Size = new System.Drawing.Size(64, 24);
         this.textBoxPosNumber.TabIndex = 2;
         this.textBoxPosNumber.Leave += new System.EventHandler(this.textBoxPosNummer_Leave);
         // 
@@ -479,8 +498,8 @@ partial class FormPositionNew
         // 
         // buttonIncreaseNumberUlg
         // 
-        this.buttonIncreaseNumberUlg.Location = new System.Drawing.Point(1, 7);
-        this.buttonIncreaseNumberUlg.Margin = new System.Windows.Forms.Padding(1, 7, 0, 0);
+        this.buttonIncreaseNumberUlg.Location = new System.Drawing.Point(71, 3);
+        this.buttonIncreaseNumberUlg.Margin = new System.Windows.Forms.Padding(1, 3, 0, 0);
         this.buttonIncreaseNumberUlg.Name = "buttonIncreaseNumberUlg";
         this.buttonIncreaseNumberUlg.Role = LanbeVio.UiControls.ButtonRole.Navigation;
         this.buttonIncreaseNumberUlg.Size = new System.Drawing.Size(32, 24);
@@ -491,8 +510,8 @@ partial class FormPositionNew
         //
         // buttonIncreaseNumberGPos
         //
-        this.buttonIncreaseNumberGPos.Location = new System.Drawing.Point(21, 7);
-        this.buttonIncreaseNumberGPos.Margin = new System.Windows.Forms.Padding(0, 7, 0, 0);
+        this.buttonIncreaseNumberGPos.Location = new System.Drawing.Point(103, 3);
+        this.buttonIncreaseNumberGPos.Margin = new System.Windows.Forms.Padding(0, 3, 0, 0);
         this.buttonIncreaseNumberGPos.Name = "buttonIncreaseNumberGPos";
         this.buttonIncreaseNumberGPos.Role = LanbeVio.UiControls.ButtonRole.Navigation;
         this.buttonIncreaseNumberGPos.Size = new System.Drawing.Size(32, 24);
@@ -503,8 +522,8 @@ partial class FormPositionNew
         // 
         // buttonIncreaseNumberFPos
         // 
-        this.buttonIncreaseNumberFpos.Location = new System.Drawing.Point(41, 7);
-        this.buttonIncreaseNumberFpos.Margin = new System.Windows.Forms.Padding(0, 7, 1, 0);
+        this.buttonIncreaseNumberFpos.Location = new System.Drawing.Point(135, 3);
+        this.buttonIncreaseNumberFpos.Margin = new System.Windows.Forms.Padding(0, 3, 1, 0);
         this.buttonIncreaseNumberFpos.Name = "buttonIncreaseNumberFpos";
         this.buttonIncreaseNumberFpos.Role = LanbeVio.UiControls.ButtonRole.Navigation;
         this.buttonIncreaseNumberFpos.Size = new System.Drawing.Size(32, 24);
@@ -523,9 +542,9 @@ partial class FormPositionNew
         this.AutoScaleDimensions = new System.Drawing.SizeF(7F, 15F);
         this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
         this.CancelButton = this.buttonCancel;
-        this.ClientSize = new System.Drawing.Size(685, 553);
+        this.ClientSize = new System.Drawing.Size(745, 553);
         this.Controls.Add(this.tableLayoutPanel);
-        this.MinimumSize = new System.Drawing.Size(701, 592);
+        this.MinimumSize = new System.Drawing.Size(761, 592);
         this.Name = "FormPositionNew";
         this.Opacity = 0D;
         this.Text = "Neue Position";
@@ -534,6 +553,8 @@ partial class FormPositionNew
         this.tableLayoutPanel.PerformLayout();
         this.flowLayoutPanel1.ResumeLayout(false);
         this.flowLayoutPanel1.PerformLayout();
+        this.flowLayoutPanel2.ResumeLayout(false);
+        this.flowLayoutPanel2.PerformLayout();
         this.groupBoxTyp.ResumeLayout(false);
         this.flowLayoutPanel3.ResumeLayout(false);
         this.tableLayoutPanelCommands.ResumeLayout(false);

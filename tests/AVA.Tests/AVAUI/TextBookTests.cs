@@ -86,6 +86,28 @@ namespace AVA.Tests.AVAUI
             Assert.Equal(2, Lv().Count(p => p.EndsWith(" Aushub") || p.EndsWith(" Humus")));
         }
 
+        [Fact]
+        public void ThePlusButtonsBesideTheNumberOfANewTextCountItsPartsOn()
+        {
+            _mw.Show();
+            _mw.ChooseTextBook("FF");
+            var numbers = new List<string>();
+
+            NewText("01", "0101", "Aushub", f =>
+            {
+                // the parts of the number from the right: Folgeposition, Grundposition, Unterleistungsgruppe
+                foreach (var part in new[] { "Fpos", "GPos", "Ulg" })
+                {
+                    var plus = FormDriver.Find<Button>(f, "buttonIncreaseNumber" + part);
+                    Assert.True(plus.Visible && FormDriver.OnScreen(plus), part);
+                    plus.PerformClick();
+                    numbers.Add(FormDriver.Find<TextBox>(f, "textBoxPosNumber").Text);
+                }
+            });
+
+            Assert.Equal(new[] { "0101B", "0102", "02" }, numbers);
+        }
+
         /// <summary>
         /// Types group and number of a text the chosen book lacks into the main window's position box and
         /// adds: the new text's dialog (beside the book's browser) gets the short text and is saved.
