@@ -346,10 +346,10 @@ namespace AVAAbrechnung.ImportExport
                 toolStripStatusLabel.Text = string.Format(Properties.Resources.FormReExport_StatusSuccessExportingX, projectLabel);
             }
 
-            SetFinishExportFormState(_ae.IsSuccessful(false));
+            SetFinishExportFormState(_ae.IsSuccessful(false) && currentEx == null);
 
             // Replaces the success text with the name of the saved file.
-            if (_ae.IsSuccessful(false))
+            if (_ae.IsSuccessful(false) && currentEx == null)
             {
                 toolStripStatusLabel.Text = string.Format(Properties.Resources.FormReExport_FilepathXSaved, Path.GetFileName(_ep.FilePath));
             }

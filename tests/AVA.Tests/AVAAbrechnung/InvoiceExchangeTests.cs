@@ -136,6 +136,54 @@ namespace AVA.Tests.AVAAbrechnung
         }
 
         [Fact]
+        public void ExportCancelledDuringTheCheckIsNotReportedAsSaved()
+        {
+            var p = new BilledProject(_f);
+            p.Abre.Kenndaten.AuftragCode = "AC2024";
+            p.Abre.Kenndaten.LvCode = "LV1";
+            p.Abre.Kenndaten.Vorhaben = "Neubau";
+            p.Abre.Kenndaten.AuftragsKenndaten.LvBezeichnung = "Baumeisterarbeiten";
+            p.Abre.Kenndaten.AuftraggeberFirma.FirmenName = "Gemeinde";
+            p.Abre.Kenndaten.AuftragnehmerFirma.FirmenName = "Bau GmbH";
+            p.Abre.Id.AvaProjectPath = _f.Root;
+            p.Abre.Id.Name = "Schule";
+            p.Abre.Id.LeistungsverzeichnisName = "Rohbau";
+            Directory.CreateDirectory(p.Abre.ProjektDirectoryPath);
+            p.Measure(p.Az, "1", ("01", "5"));
+            var ar = p.Add(new Abschlagsrechnung(p.Az, p.Dc.Config.Srs, null));
+            p.Calculate(ar);
+            var path = Path.Combine(_f.Root, "rechnung.onre");
+            using var driver = new FormDriver();
+            using var form = new FormReExport(p.Dc, ar);
+            form.Show();
+            var export = FormDriver.Find<Button>(form, "buttonOkay");
+            var protocol = FormDriver.Find<TextBox>(form, "textBoxErrorProtocol");
+            // the user presses Abbrechen while the check runs
+            var cancelled = false;
+            protocol.TextChanged += (_, _) =>
+            {
+                if (!cancelled && protocol.Text.Contains("Prüfung läuft"))
+                {
+                    cancelled = true;
+                    FormDriver.Find<Button>(form, "buttonCancel").PerformClick();
+                }
+            };
+
+            driver.Answer<Form>(export.PerformClick, dialog =>
+            {
+                var save = Field<SaveFileDialog>(form, "saveFileDialog");
+                Field<ComboBox>(save, "fileNameComboBox", typeof(FileDialog)).Text = path;
+                Field<Button>(save, "openSaveButton", typeof(FileDialog)).PerformClick();
+            });
+            MainWindow.WaitFor(() => cancelled && export.Enabled, 120, "for the export");
+
+            Assert.False(File.Exists(path));
+            Assert.Contains(driver.Messages, m => m.Contains("abgebrochen"));
+            Assert.Equal("Fehler beim Export von " + ar.Title + "!", Field<ToolStripItem>(form, "toolStripStatusLabel").Text);
+            Assert.Equal(System.Drawing.Color.MistyRose, protocol.BackColor);
+        }
+
+        [Fact]
         public void CommentLineOfTheSheetIsExportedWithoutACorrectionMark()
         {
             var p = new BilledProject(_f);
