@@ -2,6 +2,8 @@ using AVA.Tests.AVAUI.Mb;
 using Baukoordination;
 using Baukoordination.DataTypes;
 using LanbeVio;
+using LanbeVio.Config.Datatypes;
+using LanbeVio.Config.Output;
 using LanbeVio.DataTypes.Error;
 using LanbeVio.Logics;
 using LanbeVio.Reporting;
@@ -23,7 +25,15 @@ namespace AVA.Tests.Baukoordination
         }
 
         /// <summary>Drucken → Bauzeitplan for the plan: its dialog, once loaded, handled by <paramref name="handle"/>, then Abbrechen.</summary>
-        private void ScheduleOptions(SiGeClass data, Action<FormPrintBauzeitplan> handle)
+        private void ScheduleOptions(SiGeClass data, Action<FormPrintBauzeitplan> handle) => Options(() =>
+        {
+            var form = new FormPrintBauzeitplan(f.Dc, f.Dc.Config.DpSiGeBauzeitplan);
+            form.SetData(data.ProjectItems, data.Bauteile);
+            return form;
+        }, handle);
+
+        /// <summary>The print dialog that <paramref name="open"/> makes, once loaded, handled by <paramref name="handle"/>, then Abbrechen.</summary>
+        private void Options<T>(Func<T> open, Action<T> handle) where T : Form
         {
             // the print texts, which the program's start reads (OpenEnvironmentSiGe)
             f.Dc.ConfigSys.PathResources = Path.Combine(f.Root, "Resources");
@@ -31,9 +41,8 @@ namespace AVA.Tests.Baukoordination
             LocalizationManager.InitLocalizationManager(f.Dc, new AvaError("Programmstart"));
             f.Dc.CurrentModule = ProgramModule.Baukoordination;
             Exception error = null;
-            using var form = new FormPrintBauzeitplan(f.Dc, f.Dc.Config.DpSiGeBauzeitplan);
-            form.SetData(data.ProjectItems, data.Bauteile);
-            _driver.Answer<FormPrintBauzeitplan>(() => form.ShowDialog(), d =>
+            using var form = open();
+            _driver.Answer<T>(() => form.ShowDialog(), d =>
             {
                 void Handle()
                 {
@@ -83,6 +92,30 @@ namespace AVA.Tests.Baukoordination
 
             preview.Close();
             Assert.Empty(_driver.Messages);
+        }
+
+        /// <summary>
+        /// Drucken → Maßnahmenplan closed and its settings saved, with a right indent that is not
+        /// manual but holds 1.5 cm: the indent was saved as manual, so the print took it.
+        /// </summary>
+        [Fact]
+        public void MeasuresPlanOptionsKeepTheRightIndentNotManual()
+        {
+            var dp = f.Dc.Config.DpSiGeMassnahmenplan;
+            f.Dc.Config.DpSiGeMassnahmenplan = new DruckParamsPositionSiGeMassnahmen(dp) { CustomIndentRight = false, IndentRightCm = 1.5m };
+            try
+            {
+                Options(() => new FormSiGePrint(f.Dc, f.NewPlan("Einzug"), PrintEnums.SiGePrintType.Massnahmenplan),
+                    d => Assert.False(FormDriver.Find<RadioButton>(d, "radioButtonEinzugRechtsManuel").Checked));
+
+                // the question to save, answered Ja
+                Assert.Contains(_driver.Messages, m => m.Contains("Sollen die Änderungen"));
+                Assert.False(f.Dc.Config.DpSiGeMassnahmenplan.CustomIndentRight);
+            }
+            finally
+            {
+                f.Dc.Config.DpSiGeMassnahmenplan = dp;
+            }
         }
     }
 }

@@ -351,11 +351,10 @@ public partial class TabFormatSiGeMassnahmen : AvaUserControl, IPrintOptionsInte
         _dp.PageBreakLg = checkBoxPageBreakLeistung.Checked;
         _dp.PageBreakUlg = checkBoxPageBreakGefaehrdung.Checked;
 
-        // The left flag follows the manual radio, but the right flag follows the value. A right
-        // indent of 0 always saves as not custom.
+        // Both flags follow their manual radio.
         _dp.CustomIndentLeft = radioButtonEinzugLinksManuel.Checked;
         _dp.IndentLeftCm = textBoxEinzugLinks.DecimalValue;
-        _dp.CustomIndentRight = textBoxEinzugRechts.DecimalValue != 0;
+        _dp.CustomIndentRight = radioButtonEinzugRechtsManuel.Checked;
         _dp.IndentRightCm = textBoxEinzugRechts.DecimalValue;
 
         _dp.PrintBetroffenheitExtraTable = checkBoxPrintBetroffenheitExtraTable.Checked;
