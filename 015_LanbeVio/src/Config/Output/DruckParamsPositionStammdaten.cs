@@ -86,12 +86,12 @@ public class DruckParamsPositionStammdaten : DruckParamsPosition
     public DruckParamsPositionStammdaten (DruckParamsPositionStammdaten source)
             : base (source)
     {
-        // The four gap formats are assigned by reference and shared with the source, unlike
-        // SelectedLgs, which is copied.
-        LueckenAB = source.LueckenAB;
-        LueckenAL = source.LueckenAL;
-        LueckenBL = source.LueckenBL;
-        LueckenBO = source.LueckenBO;
+        // The four gap formats are copied like SelectedLgs, so edits on the copy leave the source
+        // unchanged.
+        LueckenAB = new LueckenFormatObject (source.LueckenAB);
+        LueckenAL = new LueckenFormatObject (source.LueckenAL);
+        LueckenBL = new LueckenFormatObject (source.LueckenBL);
+        LueckenBO = new LueckenFormatObject (source.LueckenBO);
 
         PrintOverview = source.PrintOverview;
         PrintOverviewWithUlg = source.PrintOverviewWithUlg;

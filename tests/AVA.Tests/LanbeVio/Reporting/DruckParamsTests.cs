@@ -90,6 +90,18 @@ namespace AVA.Tests.LanbeVio.Reporting
         }
 
         [Fact]
+        public void MasterDataCopyKeepsItsOwnGapFormats()
+        {
+            var source = new DruckParamsPositionStammdaten();
+            var copy = (DruckParamsPositionStammdaten)source.Copy();
+
+            copy.LueckenAB.DisplayLueckenBold = true;
+
+            Assert.False(source.LueckenAB.DisplayLueckenBold);
+            Assert.False(copy.IsEqual(source));
+        }
+
+        [Fact]
         public void KeywordListTakesTheSettingsOfTheLvItIsPrintedFrom()
         {
             var cfg = new ProjectConfig();
