@@ -312,12 +312,12 @@ namespace LanbeVio.Config
             this.ShowVorbemerkungenAbre = source.ShowVorbemerkungenAbre;
             this.EnableKostentraegerAufteilung = source.EnableKostentraegerAufteilung;
 
-            // A new collection is built, but the items are added as they are, so both configs hold
-            // the same VariableItem instances.
+            // A new collection of copied items is built, so an item edited in one config leaves the
+            // other unchanged.
             VariableCollection userVariables = new();
             foreach(VariableItem item in source.UserVariables)
             {
-                userVariables.Add(item);
+                userVariables.Add(new VariableItem(item));
             }
             this.UserVariables = userVariables;
 

@@ -3,6 +3,7 @@ using LanbeVio.Config;
 using LanbeVio.Config.Datatypes;
 using LanbeVio.DataTypes.Error;
 using LanbeVio.FileOperations.Internal;
+using LanbeVio.Logics.Parser;
 using LanbeVio.Logics.Validator;
 using System.Drawing;
 using Xunit;
@@ -60,6 +61,18 @@ namespace AVA.Tests.LanbeVio.Core
 
             Assert.NotNull(loaded.DpMbProtokoll);
             Assert.Contains(ae.ErrorList, e => e.Type == ErrorType.Error);
+        }
+
+        [Fact]
+        public void EditedUserVariableMakesTheConfigurationDirty()
+        {
+            var cfg = new ProjectConfig();
+            cfg.UserVariables.Add(new VariableItem("Bauherr", "Stadt"));
+            cfg.IsDirty = false;
+
+            cfg.UserVariables["Bauherr"].Value = "Land";
+
+            Assert.True(cfg.IsDirty);
         }
 
         /// <summary>
