@@ -145,6 +145,29 @@ namespace AVA.Tests.AVALibrary
             Assert.Equal(42.5m, united.Properties[AvaElementPropertySpaceConst.GrossPlannedArena.Name].Value.StringToDecimalInternal());
         }
 
+        /// <summary>
+        /// Properties read back from their XML form: a number keeps its value, an empty one stays
+        /// unset.
+        /// </summary>
+        [Fact]
+        public void PropertiesReadFromXmlKeepNumbersAndUnsetValues()
+        {
+            static string Property(string name, string type, string value) =>
+                $"<Property><Id>1</Id><Name>{name}</Name><IfcName>{name}</IfcName><IfcPropertySet/><DisplayName/><DisplayNameOriginal/><Description/><Code/>" +
+                $"<EnumTypeName/><Type>{type}</Type><PropertyIsUnknown>false</PropertyIsUnknown><PropertySetIsUnknown>false</PropertySetIsUnknown>" +
+                $"<StackMode>Add</StackMode><ValueObject>{value}</ValueObject></Property>";
+            using var reader = System.Xml.XmlReader.Create(new StringReader("<Properties>" + Property("NetVolume", "DecimalNumber", "1.25") +
+                Property("Count", "Number", "3") + Property("FireRating", "String", "") + "</Properties>"));
+            reader.MoveToContent();
+            var props = new AvaElementPropertyCollection();
+
+            props.ReadXml(reader);
+
+            Assert.Equal(1.25m, props["NetVolume"].DecimalValue);
+            Assert.Equal(3m, props["Count"].DecimalValue);
+            Assert.False(props["FireRating"].IsSet);
+        }
+
         /// <summary>The IDS filter of the element list: only the walls the rule of the IDS file applies to.</summary>
         [Fact]
         public void IdsRuleSelectsTheExternalWalls()

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Xml;
 using LanbeVio.DataTypes.Elements;
+using LanbeVio.Logics;
 
 namespace LanbeVio.DataTypes.Ifc
 {
@@ -117,10 +118,13 @@ namespace LanbeVio.DataTypes.Ifc
                 }
 
                 eprop.StackMode = Enum.TryParse(reader.ReadElementContentAsString("StackMode", ""), out PropertyStackMode psm) ? psm : PropertyStackMode.List;
-                // The value is always restored as a string, whatever Type says, and an empty
-                // element gives "", so IsSet is true. Value shows the text, while DecimalValue
-                // yields 0.
-                eprop.ValueObject = reader.ReadElementContentAsString("ValueObject", "");
+                // A number is restored as the Type says, so DecimalValue yields it, and an empty
+                // element leaves the value unset; any other type keeps the text.
+                string value = reader.ReadElementContentAsString("ValueObject", "");
+                eprop.ValueObject = string.IsNullOrEmpty(value) ? null
+                    : eprop.Type == AvaElementProperty.PropertyType.Number ? value.StringToInt()
+                    : eprop.Type == AvaElementProperty.PropertyType.DecimalNumber ? value.StringToDecimalInternal()
+                    : value;
 
                 reader.ReadEndElement();
 
