@@ -112,37 +112,62 @@ namespace AVA.Tests.AVALibrary
         }
 
         /// <summary>
-        /// A space whose Pset_SpaceCommon gives its gross planned area (GrossPlannedArea), checked
-        /// in the tree of the 3D quantity takeoff: the area is the element's Brutto-Nutzfläche.
+        /// The test file's project with the given entities in place of its wall, one of them of the
+        /// category checked in the tree of the 3D quantity takeoff: the content it gives.
         /// </summary>
-        [Fact]
-        public void SpaceGrossPlannedAreaIsRead()
+        private UnitedIfcContent ReadChecked(ElementCategory category, AvaError ae, params string[] entities)
         {
             var lines = File.ReadAllLines(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DalneTra", "Data", "Wall4.ifc")).ToList();
             var data = lines.IndexOf("DATA;");
             lines.RemoveRange(data + 9, lines.IndexOf("ENDSEC;", data) - data - 9); // keeps the project, drops the wall
-            lines.InsertRange(data + 9, new[]
-            {
-                "#9=IFCSPACE('0BTBFw6f90Nfh9rP1dlXr2',#5,'Raum 1',$,$,$,$,'Buero',.ELEMENT.,.INTERNAL.,$);",
-                "#10=IFCPROPERTYSINGLEVALUE('GrossPlannedArea',$,IFCAREAMEASURE(42.5),$);",
-                "#11=IFCPROPERTYSET('2HBNyPNHD0tQQW5hXfGbMs',#5,'Pset_SpaceCommon',$,(#10));",
-                "#12=IFCRELDEFINESBYPROPERTIES('1Xr1m7d0X6UBo8Zj5Plsk1',#5,$,$,(#9),#11);",
-            });
-            var path = Path.Combine(_dir, "space.ifc");
+            lines.InsertRange(data + 9, entities);
+            var path = Path.Combine(_dir, "content.ifc");
             File.WriteAllLines(path, lines);
-            var ae = new AvaError("IFC");
             var dc = new DataControl();
             dc.Em.InitElementManager(dc, new AvaError("Elemente"));
             using var browser = new IfcContentBrowser();
             browser.InitControl(dc);
             // off this thread, whose window context the load's await would wait for
             var (file, _) = Task.Run(() => browser.LoadFileAsync(dc, dc.Project, new IfcFileImportParams(path, dc.Em.GetAvaRuleFile("", ae)), ae)).GetAwaiter().GetResult();
-            browser.CheckIds([file.FileContent.Single(c => c.Category == ElementCategory.Space).ElementId], true);
+            browser.CheckIds([file.FileContent.Single(c => c.Category == category).ElementId], true);
+            return browser.ReadSelectedTreeContent(ae);
+        }
 
-            var united = browser.ReadSelectedTreeContent(ae);
+        /// <summary>
+        /// A space whose Pset_SpaceCommon gives its gross planned area (GrossPlannedArea), checked
+        /// in the tree of the 3D quantity takeoff: the area is the element's Brutto-Nutzfläche.
+        /// </summary>
+        [Fact]
+        public void SpaceGrossPlannedAreaIsRead()
+        {
+            var ae = new AvaError("IFC");
+            var united = ReadChecked(ElementCategory.Space, ae,
+                "#9=IFCSPACE('0BTBFw6f90Nfh9rP1dlXr2',#5,'Raum 1',$,$,$,$,'Buero',.ELEMENT.,.INTERNAL.,$);",
+                "#10=IFCPROPERTYSINGLEVALUE('GrossPlannedArea',$,IFCAREAMEASURE(42.5),$);",
+                "#11=IFCPROPERTYSET('2HBNyPNHD0tQQW5hXfGbMs',#5,'Pset_SpaceCommon',$,(#10));",
+                "#12=IFCRELDEFINESBYPROPERTIES('1Xr1m7d0X6UBo8Zj5Plsk1',#5,$,$,(#9),#11);");
 
             Assert.True(ae.IsSuccessful(), ae.PrintToString());
             Assert.Equal(42.5m, united.Properties[AvaElementPropertySpaceConst.GrossPlannedArena.Name].Value.StringToDecimalInternal());
+        }
+
+        /// <summary>A generic element (proxy) whose surface area and volume have decimals: the takeoff bills them whole.</summary>
+        [Fact]
+        public void ProxyAreaAndVolumeKeepTheirDecimals()
+        {
+            var ae = new AvaError("IFC");
+            var united = ReadChecked(ElementCategory.BuildingElementProxy, ae,
+                "#9=IFCBUILDINGELEMENTPROXY('0BTBFw6f90Nfh9rP1dlXr2',#5,'Block 1',$,$,$,$,$,.ELEMENT.);",
+                "#10=IFCQUANTITYAREA('NetSurfaceArea',$,$,12.5,$);",
+                "#11=IFCQUANTITYVOLUME('NetVolume',$,$,1.25,$);",
+                "#12=IFCELEMENTQUANTITY('2HBNyPNHD0tQQW5hXfGbMs',#5,'Qto_BuildingElementProxyQuantities',$,$,(#10,#11));",
+                "#13=IFCRELDEFINESBYPROPERTIES('1Xr1m7d0X6UBo8Zj5Plsk1',#5,$,$,(#9),#12);");
+            var element = new Element { Category = ElementCategory.BuildingElementProxy, IfcContent = united };
+            element.MRatios.InitFromIfc(united);
+
+            Assert.True(ae.IsSuccessful(), ae.PrintToString());
+            Assert.Equal(12.5m, element.MRatios.GetValue(Massencode.Oberflaeche.ShortDisplay).Result);
+            Assert.Equal(1.25m, element.MRatios.GetValue(Massencode.Volumen.ShortDisplay).Result);
         }
 
         /// <summary>

@@ -55,11 +55,11 @@ namespace LanbeVio.DataTypes.Ifc.BuildingElementProxy
         #region Quantities
 
         /// <summary>
-        /// The quantities are Number properties tied to quantity codes, so takeoff can bill surface
-        /// and volume.
+        /// The quantities are DecimalNumber properties tied to quantity codes, so takeoff can bill
+        /// surface and volume.
         /// </summary>
-        public static PropertyDefinition NetSurfaceArea = new(name: "NetSurfaceArea", designation: "", type: AvaElementProperty.PropertyType.Number, massencode: Massencode.Oberflaeche);
-        public static PropertyDefinition NetVolume = new(name: "NetVolume", designation: "", type: AvaElementProperty.PropertyType.Number, massencode: Massencode.Volumen);
+        public static PropertyDefinition NetSurfaceArea = new(name: "NetSurfaceArea", designation: "", type: AvaElementProperty.PropertyType.DecimalNumber, massencode: Massencode.Oberflaeche);
+        public static PropertyDefinition NetVolume = new(name: "NetVolume", designation: "", type: AvaElementProperty.PropertyType.DecimalNumber, massencode: Massencode.Volumen);
 
         public static List<PropertyDefinition> BuildingElementProxyQuantities =
         [
