@@ -346,10 +346,11 @@ namespace AVAAbrechnung.ImportExport
                 toolStripStatusLabel.Text = string.Format(Properties.Resources.FormReExport_StatusSuccessExportingX, projectLabel);
             }
 
-            SetFinishExportFormState(_ae.IsSuccessful(false) && currentEx == null);
+            var saved = _ae.IsSuccessful(false) && currentEx == null;
+            SetFinishExportFormState(saved);
 
             // Replaces the success text with the name of the saved file.
-            if (_ae.IsSuccessful(false) && currentEx == null)
+            if (saved)
             {
                 toolStripStatusLabel.Text = string.Format(Properties.Resources.FormReExport_FilepathXSaved, Path.GetFileName(_ep.FilePath));
             }
