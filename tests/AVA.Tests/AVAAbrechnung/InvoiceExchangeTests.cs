@@ -46,13 +46,7 @@ namespace AVA.Tests.AVAAbrechnung
         public void ExportedInvoiceReadsBackWithItsSheetAndAmount()
         {
             var p = new BilledProject(_f);
-            // the project data the invoice file needs
-            p.Abre.Kenndaten.AuftragCode = "AC2024";
-            p.Abre.Kenndaten.LvCode = "LV1";
-            p.Abre.Kenndaten.Vorhaben = "Neubau";
-            p.Abre.Kenndaten.AuftragsKenndaten.LvBezeichnung = "Baumeisterarbeiten";
-            p.Abre.Kenndaten.AuftraggeberFirma.FirmenName = "Gemeinde";
-            p.Abre.Kenndaten.AuftragnehmerFirma.FirmenName = "Bau GmbH";
+            GiveProjectData(p);
             p.Dc.Config.Preisanteile = PreisanteileMode.ZweiPreisanteile;
             p.Measure(p.Az, "1", ("01", "5"), ("02", "2*1"));
             var ar = p.Add(new Abschlagsrechnung(p.Az, p.Dc.Config.Srs, null));
@@ -139,12 +133,7 @@ namespace AVA.Tests.AVAAbrechnung
         public void ExportCancelledDuringTheCheckIsNotReportedAsSaved()
         {
             var p = new BilledProject(_f);
-            p.Abre.Kenndaten.AuftragCode = "AC2024";
-            p.Abre.Kenndaten.LvCode = "LV1";
-            p.Abre.Kenndaten.Vorhaben = "Neubau";
-            p.Abre.Kenndaten.AuftragsKenndaten.LvBezeichnung = "Baumeisterarbeiten";
-            p.Abre.Kenndaten.AuftraggeberFirma.FirmenName = "Gemeinde";
-            p.Abre.Kenndaten.AuftragnehmerFirma.FirmenName = "Bau GmbH";
+            GiveProjectData(p);
             p.Abre.Id.AvaProjectPath = _f.Root;
             p.Abre.Id.Name = "Schule";
             p.Abre.Id.LeistungsverzeichnisName = "Rohbau";
@@ -187,12 +176,7 @@ namespace AVA.Tests.AVAAbrechnung
         public void CommentLineOfTheSheetIsExportedWithoutACorrectionMark()
         {
             var p = new BilledProject(_f);
-            p.Abre.Kenndaten.AuftragCode = "AC2024";
-            p.Abre.Kenndaten.LvCode = "LV1";
-            p.Abre.Kenndaten.Vorhaben = "Neubau";
-            p.Abre.Kenndaten.AuftragsKenndaten.LvBezeichnung = "Baumeisterarbeiten";
-            p.Abre.Kenndaten.AuftraggeberFirma.FirmenName = "Gemeinde";
-            p.Abre.Kenndaten.AuftragnehmerFirma.FirmenName = "Bau GmbH";
+            GiveProjectData(p);
             var sheet = p.Measure(p.Az, "1", ("01", "5"));
             // a comment line under the formula, never corrected
             sheet.AmBr.AddLine(new MblAbreKommentar { Comment = "Kellerwand" }, sheet.AmBr.Count + 1);
@@ -233,6 +217,17 @@ namespace AVA.Tests.AVAAbrechnung
             FormDriver.All(form).OfType<Button>().Single(b => b.Text == "Importieren").PerformClick();
 
             Assert.Contains("leer.onre", Field<TextBox>(form, "_textBoxProtocol").Text);
+        }
+
+        /// <summary>The project data the invoice file needs.</summary>
+        private static void GiveProjectData(BilledProject p)
+        {
+            p.Abre.Kenndaten.AuftragCode = "AC2024";
+            p.Abre.Kenndaten.LvCode = "LV1";
+            p.Abre.Kenndaten.Vorhaben = "Neubau";
+            p.Abre.Kenndaten.AuftragsKenndaten.LvBezeichnung = "Baumeisterarbeiten";
+            p.Abre.Kenndaten.AuftraggeberFirma.FirmenName = "Gemeinde";
+            p.Abre.Kenndaten.AuftragnehmerFirma.FirmenName = "Bau GmbH";
         }
 
         private static T Field<T>(object o, string name, Type type = null) =>
