@@ -35,8 +35,8 @@ public class PdfConverter
             PdfPage pdfpage = processor.Document.Pages[page];
             PageFormat bmpFormat = new();
             // 0.3528 converts points to millimetres, and the factor 10 gives 10 pixels per
-            // millimetre; e.g. a 842 pt page becomes about 2970 px high.
-            Bitmap bmp = processor.CreateBitmap(page + 1, (int)(pdfpage.MediaBox.Height * 0.35280001163482666 * 10));
+            // millimetre; CreateBitmap takes the longer edge, e.g. 842 pt becomes about 2970 px.
+            Bitmap bmp = processor.CreateBitmap(page + 1, (int)(Math.Max(pdfpage.MediaBox.Width, pdfpage.MediaBox.Height) * 0.35280001163482666 * 10));
             if (bmp != null)
             {
                 // Margins are in millimetres and are multiplied by 10 to match the 10 pixels per

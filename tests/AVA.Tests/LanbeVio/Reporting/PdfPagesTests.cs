@@ -47,5 +47,26 @@ namespace AVA.Tests.LanbeVio.Reporting
                 File.Delete(path);
             }
         }
+
+        [Fact]
+        public void ALandscapePageIsDrawnAtTenPixelsPerMillimetre()
+        {
+            var builder = new PdfDocumentBuilder();
+            var font = builder.AddStandard14Font(Standard14Font.Helvetica);
+            builder.AddPage(PageSize.A4, false).AddText("Bauzeitplan", 12, new PdfPoint(60, 500), font);
+            var path = Path.Combine(Path.GetTempPath(), "pdfpages-" + Guid.NewGuid().ToString("N") + ".pdf");
+            File.WriteAllBytes(path, builder.Build());
+            try
+            {
+                // 297 by 210 mm less the 12.5 mm margins on each side, at 10 pixels per millimetre
+                var picture = PdfConverter.ConvertDocumentToBitmaps(path)[0].Picture;
+                Assert.InRange(picture.Width, 2715, 2725);
+                Assert.InRange(picture.Height, 1845, 1855);
+            }
+            finally
+            {
+                File.Delete(path);
+            }
+        }
     }
 }
