@@ -161,11 +161,11 @@ namespace LanbeVio.FileOperations.Dtr
                 LogicProject.ApplyCalcAngebotData(exportParamsLv.CurrentBieter, pro.Positions, ref ppc);
             }
             // With a restriction, prices, discounts, Hauptgruppen and positions all come from
-            // ApplyPosRestriction, and ppc from above is not used.
+            // ApplyPosRestriction, which restricts ppc from above and the bidder's discounts.
             if (!String.IsNullOrEmpty(exportParamsLv.PosRestrictionGroupIndex))
             {
                 PositionsIndexClass pic = new PositionsIndexClass(pro, exportParamsLv.PosRestrictionGroupIndex, ae);
-                LogicProject.ApplyPosRestriction(pro, exportParamsLv.CurrentBieter, pic, false, out HauptgruppeCollection hc, out PositionCollection posColl, out PositionPreisCollection ppc2, out NachlassCollection nc, out DataTypes.Preis.Kostenschaetzung.SchaetzDatenPreisCollection _);
+                LogicProject.ApplyPosRestriction(pro, new BieterClass { ProjectPreise = ppc, Discounts = exportParamsLv.CurrentBieter.Discounts }, pic, false, out HauptgruppeCollection hc, out PositionCollection posColl, out PositionPreisCollection ppc2, out NachlassCollection nc, out DataTypes.Preis.Kostenschaetzung.SchaetzDatenPreisCollection _);
 
                 pro.LocalBieter.ProjectPreise = ppc2;
                 pro.LocalBieter.Discounts = nc;

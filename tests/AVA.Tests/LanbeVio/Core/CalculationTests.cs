@@ -13,6 +13,9 @@ using LanbeVio.DataTypes.Preis.Discount;
 using LanbeVio.DataTypes.Preis.Kostenschaetzung;
 using LanbeVio.DataTypes.Project.Spiegel;
 using LanbeVio.DataTypes.Project;
+using LanbeVio.DataTypes.Project.Enums;
+using LanbeVio.DataTypes.Project.Export;
+using LanbeVio.FileOperations.Dtr;
 using LanbeVio.Logics;
 using LanbeVio.Logics.Calculations;
 using LanbeVio.Licensing;
@@ -158,6 +161,30 @@ namespace AVA.Tests.LanbeVio.Core
 
             Assert.True(ae.IsSuccessful(true), ae.PrintToString());
             Assert.Equal(350m, cs.GetCalculatedSpiegelVariante(null).GetMinValue(true));
+        }
+
+        /// <summary>
+        /// Exporting the virtual minimum-price bidder for one group: the export carries the
+        /// lowest price any bidder gave, as it does without the restriction.
+        /// </summary>
+        [Fact]
+        public void ExportOfTheVirtualMinimumBidderForOneGroupCarriesTheLowestPrice()
+        {
+            var p = MakeLv();
+            var first = PricedPositions(p)[0];
+            var b2 = new BieterSpiegel(p.LocalBieter, 2, p.Positions, false);
+            b2.ProjectPreise[first.PosIndex].SetPreisanteil(1, 15m);   // 10 m3 at 15 instead of 20
+            p.Spiegel = new PreisSpiegel(p);
+            p.Spiegel.BieterDictionary[1] = new BieterSpiegel(p.LocalBieter, 1, p.Positions, false);
+            p.Spiegel.BieterDictionary[2] = b2;
+            p.Spiegel.EnsureVirtualBieters(true, false);
+            var group = p.Positions.Cast<Position>().Single(pos => pos.Typ == PosTyp.Lg).PosIndexWithoutLb;
+            var ep = new ExportParamsLv(_f.Dc, p, _f.Dc.Config, DataExchangeFileFormat.A2063, p.Spiegel.BieterDictionary[BieterSpiegel.VirtualMinNumber])
+                { LvType = LvType.Angebot, PosRestrictionGroupIndex = group };
+
+            var export = LvExporter.ArrangeProjectForExport(_f.Dc.AccessControl.ProgramMode, p, _f.Dc.Config, ep, new AvaError("LV-Export"));
+
+            Assert.Equal(15m, export.LocalBieter.ProjectPreise[first.PosIndex].Gesamtpreis);
         }
 
         [Fact]
