@@ -87,7 +87,7 @@ public class Formel404 : Formel
         }
         decimal d = decimal.Zero;
         // The shoelace sum over consecutive vertices gives twice the signed polygon area; its sign
-        // follows the vertex order, so a clockwise polygon yields a negative area.
+        // follows the vertex order, so a counter-clockwise polygon yields a negative area.
         for (int i = 0; i < n.AbsValue - 1; i++)
         {
             d += (x[i + 1].CValue - x[i].CValue) * (y[i].CValue + y[i + 1].CValue);
@@ -123,8 +123,7 @@ public class Formel404 : Formel
             d2 += (Exp(y[n.AbsValue - 1].CValue, 2) + y[n.AbsValue - 1].CValue * y[0].CValue + Exp(y[0].CValue, 2)) * (x[0].CValue - x[n.AbsValue - 1].CValue);
             d2 = ya.CValue - d2 / (6M * d);
         }
-        // Only the distance is made absolute; the result keeps the sign of the area, so vertex
-        // order decides the sign of the volume.
-        return d * Math.Abs(d2) * angle;
+        // Area and distance are made absolute, so the vertex order does not change the volume.
+        return Math.Abs(d) * Math.Abs(d2) * angle;
     }
 }

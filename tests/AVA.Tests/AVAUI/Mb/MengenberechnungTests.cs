@@ -214,6 +214,23 @@ namespace AVA.Tests.AVAUI.Mb
             Assert.Equal(2m, CalculatedQuantity(dc, mauerwerk, polygon));
         }
 
+        // Formula 404 turns a polygon about the axis x = xₐ; without an angle a full turn. The unit
+        // square entered counter-clockwise, turned about x = 0, is a cylinder of radius 1 and
+        // height 1: 1 · 0.5 · 2π = π.
+        [Fact]
+        public void PolygonEnteredCounterClockwiseGivesAPositiveRotationVolume()
+        {
+            var dc = _driver.MakeLv();
+            var mauerwerk = Position(dc, "Mauerwerk");
+            var body = new Formel404();
+            body.n.IsSet = body.xa.IsSet = true;
+            body.n.Value = 4;
+            body.x = new[] { 0m, 1m, 1m, 0m }.Select(v => new DecimalMb { IsSet = true, Value = v }).ToArray();
+            body.y = new[] { 0m, 0m, 1m, 1m }.Select(v => new DecimalMb { IsSet = true, Value = v }).ToArray();
+
+            Assert.Equal(3.142m, CalculatedQuantity(dc, mauerwerk, body));
+        }
+
         // The position's saved calculation holds the formula line under it; Berechnen, then OK.
         private decimal CalculatedQuantity(DataControl dc, LeistungsPosition position, Formel formula)
         {
