@@ -85,6 +85,7 @@ namespace LanbeVio.Logics
             _previousTextIndex = null;
             _rowCount = 0;
             PosSearchResult = (PositionCollection)_positions.ShallowCopy();
+            PtSearchResults = new PositionstextCollection(_ptSource);
 
             TryFindRecordsByHg(hgs);
             TryFindRecordsByOg(ogs);
@@ -158,10 +159,9 @@ namespace LanbeVio.Logics
                 ptTemp.Add(t);
             PositionstextCollection ptTempColl = ptTemp;
             ptTemp = new PositionstextCollection();
-            // Intersecting with the whole source keeps the source order and drops duplicates. It
-            // starts again from the full source, not from the current text results, so a later
-            // filter replaces an earlier text filter.
-            foreach (Positionstext t in _ptSource.Intersect(ptTempColl).ToList())
+            // Intersecting with the current text results keeps the source order and drops
+            // duplicates, so each text filter narrows the earlier ones.
+            foreach (Positionstext t in PtSearchResults.Intersect(ptTempColl).ToList())
                 ptTemp.Add(t);
             PtSearchResults = ptTemp;
         }
@@ -178,7 +178,7 @@ namespace LanbeVio.Logics
                 ptTemp.Add(t);
             PositionstextCollection ptTempColl = ptTemp;
             ptTemp = new PositionstextCollection();
-            foreach (Positionstext t in _ptSource.Intersect(ptTempColl).ToList())
+            foreach (Positionstext t in PtSearchResults.Intersect(ptTempColl).ToList())
                 ptTemp.Add(t);
             PtSearchResults = ptTemp;
         }
@@ -199,7 +199,7 @@ namespace LanbeVio.Logics
                 ptTemp.Add(t);
             PositionstextCollection ptTempColl = ptTemp;
             ptTemp = new PositionstextCollection();
-            foreach (Positionstext t in _ptSource.Intersect(ptTempColl).ToList())
+            foreach (Positionstext t in PtSearchResults.Intersect(ptTempColl).ToList())
                 ptTemp.Add(t);
             PtSearchResults = ptTemp;
         }

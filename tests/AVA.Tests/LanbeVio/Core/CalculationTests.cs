@@ -209,5 +209,22 @@ namespace AVA.Tests.LanbeVio.Core
             Assert.Equal(540m + zus.TotalTaxSum.MittelPreis.Gesamtpreis, zus.BruttoPreis.MittelPreis.Gesamtpreis);
             Assert.True(zus.TotalTaxSum.MittelPreis.Gesamtpreis > 0m);
         }
+
+        // The text search by number with service group 01 and sub-group 01 finds the text 01.01
+        // and its group text only, not 02.01 of the same sub-group in another group.
+        [Fact]
+        public void TextSearchByGroupAndSubGroupKeepsBoth()
+        {
+            var p = MakeLv();
+            var lb = p.Zusatzpositionen.Cast<Positionstext>().First().Leistungsbuch;
+            var other = new Positionstext(lb, "02", "01", null, null, null, "01", null, true);
+            other.SetKurztext("Position 02.01");
+            p.Zusatzpositionen.Add(other);
+            var search = new LogicSearch(_f.Dc, p, false, false, false, new AvaError("Suche"));
+
+            search.FindRecordsByNumber(new TextIndexClass(lb, "01", "01", PosHerkunft.Zusatz), "", null);
+
+            Assert.Equal(new[] { "ULG 01.01", "Position 01" }, search.PtSearchResults.Cast<Positionstext>().Select(t => t.GetKurztext()));
+        }
     }
 }
