@@ -1358,12 +1358,14 @@ namespace LanbeVio.Logics.Validator
             if (Mode == ValidatorMode.Correction)
             {
                 var preKommentar = (LargeString) pt.GetKommentar(Kommentar.Mode.Pre, pos?.ContentId ?? 0, "");
-                // The gaps are removed from local copies of the pre and post comments; nothing
-                // shown here writes them back to pt.
+                // The gaps are removed from copies of the pre and post comments, which are then
+                // written back to pt.
                 RemoveAllLuecken(ref preKommentar, vpi);
+                pt.SetKommentar(preKommentar, Kommentar.Mode.Pre, pos?.ContentId ?? 0);
 
                 var postKommentar = (LargeString) pt.GetKommentar(Kommentar.Mode.Post, pos?.ContentId ?? 0, "");
                 RemoveAllLuecken(ref postKommentar, vpi);
+                pt.SetKommentar(postKommentar, Kommentar.Mode.Post, pos?.ContentId ?? 0);
 
                 vc = new ValidationError("Lücken im Kommentar wurden entfernt!", vpi.ToString(), ErrorType.Information);
             }

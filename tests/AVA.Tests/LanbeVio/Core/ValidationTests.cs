@@ -1,5 +1,7 @@
 using LanbeVio;
 using LanbeVio.DataTypes.Error;
+using LanbeVio.DataTypes.Pos;
+using LanbeVio.DataTypes.Pos.Text;
 using LanbeVio.DataTypes.Preis.Discount;
 using LanbeVio.Logics.Validator;
 using Xunit;
@@ -25,6 +27,20 @@ namespace AVA.Tests.LanbeVio.Core
             Assert.Contains(ae.ErrorList.Cast<ErrorData>(), e => e.Type == ErrorType.Warning && e.Message.Contains("relativen Nachlass umgerechnet"));
             // the LV data the norm asks for and the test LV leaves empty
             Assert.Contains(ae.ErrorList.Cast<ErrorData>(), e => e.Message == "Auftraggeber darf nicht leer sein");
+        }
+
+        // A library export corrects the texts for ÖNORM A2063: a gap in a comment is taken out
+        // and its content stays as plain text.
+        [Fact]
+        public void GapInACommentIsRemovedWhenTheBookIsCorrectedForA2063()
+        {
+            var p = CalculationTests.MakeLv(_f);
+            var pt = p.Zusatzpositionen.Cast<Positionstext>().First();
+            pt.SetKommentar((LargeString)"<p>Farbe <bl>weiß</bl></p>", Kommentar.Mode.Post);
+
+            new A2063Validator(_f.Dc, new AvaError("Validierung")).CheckLeistungsbuch(pt.Leistungsbuch, new PositionstextCollection(new List<Positionstext> { pt }), ValidatorMode.Export);
+
+            Assert.Equal("<p>Farbe weiß</p>", pt.GetKommentar(Kommentar.Mode.Post, 0));
         }
     }
 }
