@@ -131,7 +131,7 @@ namespace AVALibrary.ContactUi
 
         private void buttonNew_Click(object sender, EventArgs e)
         {
-            if (!_canEdit) return;
+            if (!_canEdit || _saving) return;
             var newFirma = new ContactInfoDb();
             using (var dlg = new FromContactDbDetails(Dc, _cm.Contacts, newFirma, _cm.Gewerke))
             {
@@ -146,7 +146,7 @@ namespace AVALibrary.ContactUi
 
         private void buttonEdit_Click(object sender, EventArgs e)
         {
-            if (!_canEdit) return;
+            if (!_canEdit || _saving) return;
             if (firmenDbControl.SelectedFirma == null) {
                 FormUtils.ShowMessageBoxWarning("Keine Firma ausgewählt!");
                 return;
@@ -168,7 +168,7 @@ namespace AVALibrary.ContactUi
         }
 
         private void buttonDelete_Click(object sender, EventArgs e) {
-            if (!_canEdit) return;
+            if (!_canEdit || _saving) return;
             if (firmenDbControl.SelectedFirma == null) {
                 FormUtils.ShowMessageBoxWarning("Keine Firma ausgewählt!");
                 return;
