@@ -118,6 +118,23 @@ namespace AVA.Tests.LanbeVio.Exchange
             }
         }
 
+        [Fact]
+        public void NumberedListKeepsItsStartThroughTheXmlSerializer()
+        {
+            var list = new TextContent.OrderedList { start = 3, entries = [new TextContent.ListEntry(), new TextContent.ListEntry()] };
+
+            Assert.Equal(3, ThroughXmlSerializer(list).start);
+        }
+
+        private static T ThroughXmlSerializer<T>(T text)
+        {
+            var serializer = new System.Xml.Serialization.XmlSerializer(typeof(T));
+            using var writer = new StringWriter();
+            serializer.Serialize(writer, text);
+            using var reader = new StringReader(writer.ToString());
+            return (T)serializer.Deserialize(reader);
+        }
+
         private static IEnumerable<TextContent> Contents(IEnumerable<TextContent> content) =>
             content?.SelectMany(c => new[] { c }.Concat(Contents(c.GetType().GetField("content")?.GetValue(c) as IEnumerable<TextContent>))) ?? [];
     }

@@ -29,9 +29,9 @@ namespace LanbeVio.FileOperations.Dtr.Gaeb.Def
 
         public class Style
         {
-            [XmlAttribute]
+            [XmlElement]
             public Type? type;
-            public enum Type { [XmlEnum("text/css")] text_css }
+            [XmlType("StyleType")] public enum Type { [XmlEnum("text/css")] text_css }
             [XmlText]
             public String text;
         }
@@ -136,7 +136,7 @@ namespace LanbeVio.FileOperations.Dtr.Gaeb.Def
             public String? class_;
             [XmlAttribute("style")]
             public String? style;
-            [XmlAttribute("start")]
+            [XmlElement("start")]
             public Int32? start;
             [XmlElement("ListEntry")]
             public List<ListEntry>? entries;
@@ -158,9 +158,9 @@ namespace LanbeVio.FileOperations.Dtr.Gaeb.Def
             public String? class_;
             [XmlAttribute("style")]
             public String? style;
-            [XmlAttribute("align")]
+            [XmlElement("align")]
             public AttAlign? align;
-            [XmlAttribute("valign")]
+            [XmlElement("valign")]
             public AttValign? valign;
             [XmlElement(typeof(TextBlock)), XmlElement(typeof(Span)), XmlElement(typeof(Paragraph))]
             public List<TextContent>? content;
@@ -172,13 +172,13 @@ namespace LanbeVio.FileOperations.Dtr.Gaeb.Def
             public String? class_;
             [XmlAttribute("style")]
             public String? style;
-            [XmlAttribute("align")]
+            [XmlElement("align")]
             public AttAlign? align;
-            [XmlAttribute("valign")]
+            [XmlElement("valign")]
             public AttValign? valign;
-            [XmlAttribute("colspan")]
+            [XmlElement("colspan")]
             public int? colspan;
-            [XmlAttribute("rowspan")]
+            [XmlElement("rowspan")]
             public int? rowspan;
             [XmlElement(typeof(TextBlock)), XmlElement(typeof(Span)), XmlElement(typeof(Paragraph)), XmlElement(typeof(Table))]
             public List<TextContent>? content;
@@ -190,14 +190,14 @@ namespace LanbeVio.FileOperations.Dtr.Gaeb.Def
             public String? class_;
             [XmlAttribute("style")]
             public String? style;
-            [XmlAttribute("align")]
+            [XmlElement("align")]
             public AttAlign? align;
-            [XmlAttribute("valign")]
+            [XmlElement("valign")]
             public AttValign? valign;
             /// <summary>
             /// Header and data cells share one list so their order within the row is kept.
             /// </summary>
-            [XmlElement("TableCell"), XmlElement("TableHeader")]
+            [XmlElement("TableCell", typeof(TableCell)), XmlElement("TableHeader", typeof(TableHeader))]
             public List<TextContent>? cells;
         }
 
@@ -226,19 +226,19 @@ namespace LanbeVio.FileOperations.Dtr.Gaeb.Def
             public String? class_;
             [XmlAttribute("style")]
             public String? style;
-            [XmlAttribute("align")]
+            [XmlElement("align")]
             public AttAlignTable? align;
-            [XmlAttribute("border")]
+            [XmlElement("border")]
             public int? border;
-            [XmlAttribute("cellpadding")]
+            [XmlElement("cellpadding")]
             public FormatLength? cellpadding;
-            [XmlAttribute("frame")]
+            [XmlElement("frame")]
             public AttFrame? frame;
-            [XmlAttribute("height")]
+            [XmlElement("height")]
             public FormatLength? height;
-            [XmlAttribute("width")]
+            [XmlElement("width")]
             public FormatLength? width;
-            [XmlAttribute("org")]
+            [XmlElement("org")]
             public AttOrg? org;
             [XmlElement("TableRow")]
             public List<TableRow>? listRow;
@@ -259,21 +259,21 @@ namespace LanbeVio.FileOperations.Dtr.Gaeb.Def
                 image_gif,
                 image_png
             }
-            [XmlAttribute("align")]
+            [XmlElement("align")]
             public AttAlign? align;
-            [XmlAttribute("border")]
+            [XmlElement("border")]
             public int? border;
-            [XmlAttribute("hspace")]
+            [XmlElement("hspace")]
             public int? hspace;
-            [XmlAttribute("vspace")]
+            [XmlElement("vspace")]
             public int? vspace;
-            [XmlAttribute("width")]
+            [XmlElement("width")]
             public FormatLength? width;
-            [XmlAttribute("type")]
+            [XmlElement("type")]
             public Type? type;
             [XmlAttribute("name")]
             public String? name;
-            [XmlAttribute("encoding")]
+            [XmlElement("encoding")]
             public Encoding? encoding;
             /// <summary>
             /// The image bytes are read and written as base64 text in the content element.
@@ -290,9 +290,9 @@ namespace LanbeVio.FileOperations.Dtr.Gaeb.Def
         /// </summary>
         [XmlAttribute, XmlIgnore]
         public System.Guid? id; // internal
-        [XmlAttribute("marklbl")]
+        [XmlElement("marklbl")]
         public int? marklbl;
-        [XmlAttribute("type")]
+        [XmlElement("type")]
         public AttKind? kind;
         public Yes? empty;
         public int? artchrident;
