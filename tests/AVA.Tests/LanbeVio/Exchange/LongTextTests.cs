@@ -135,6 +135,15 @@ namespace AVA.Tests.LanbeVio.Exchange
             Assert.Equal("120mm", ThroughXmlSerializer(gaeb).textwidth.width);
         }
 
+        [Fact]
+        public void FormattedTextKeepsItsWidthThroughTheXmlSerializer()
+        {
+            Export.FromInternal("<p>Beton</p>", new ParseParams(new IRefItem("Test"), new AvaError("Text")), out FText gaeb);
+            gaeb.textwidth = new TextContent.TextWidth { width = "120mm" };
+
+            Assert.Equal("120mm", ThroughXmlSerializer(gaeb).textwidth.width);
+        }
+
         private static T ThroughXmlSerializer<T>(T text)
         {
             var serializer = new System.Xml.Serialization.XmlSerializer(typeof(T));

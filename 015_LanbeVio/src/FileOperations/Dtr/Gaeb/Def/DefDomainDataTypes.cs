@@ -353,7 +353,7 @@ namespace LanbeVio.FileOperations.Dtr.Gaeb.Def
     {
         [XmlAttribute("style")]
         public String? style;
-        [XmlAttribute("textwidth")]
+        [XmlElement("textwidth")]
         public TextWidth? textwidth;
         [XmlElement(typeof(TextBlock)), XmlElement(typeof(Span)), XmlElement(typeof(Paragraph)),
          XmlElement(typeof(Div)), XmlElement(typeof(UnorderedList)), XmlElement(typeof(OrderedList)),
