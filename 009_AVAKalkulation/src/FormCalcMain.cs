@@ -660,7 +660,7 @@ namespace AVAKalkulation
 				var ae = new AvaError("K7-Importieren");
 
 				// Only one bulk import at a time. _lopK7 doubles as the running flag and is reset
-				// once the import has finished.
+				// once the import has finished or failed.
 				if (_lopK7 != null)
 					return;
 
@@ -702,6 +702,8 @@ namespace AVAKalkulation
 			}
 			catch (Exception ex)
 			{
+				_lopK7?.Close();
+				_lopK7 = null;
 				FormUtils.ShowMessageBoxError(ex.Message);
 			}
 		}

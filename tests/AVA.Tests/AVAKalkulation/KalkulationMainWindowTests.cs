@@ -8,6 +8,8 @@ using LanbeVio.DataTypes.Error;
 using LanbeVio.DataTypes.Kalkulation;
 using LanbeVio.DataTypes.Kalkulation.K7Calc;
 using LanbeVio.DataTypes.Pos;
+using LanbeVio.FileOperations.Internal.Kalkulation;
+using LanbeVio.UiControls;
 using Xunit;
 
 namespace AVA.Tests.AVAKalkulation
@@ -77,6 +79,41 @@ namespace AVA.Tests.AVAKalkulation
             Assert.Equal(30m, price.GetPreisanteil(1));
             Assert.Equal(30m, price.GetPreisanteil(2));
             Assert.True(_mw.Dc.Project.IsDirty);
+        }
+
+        [Fact]
+        public void QuickImportThatFailsCanBeStartedAgain()
+        {
+            _mw.Show();
+            var pos = _mw.AddPosition("Mauerwerk", 10m);
+            _mw.HoldSeat(ProgramModule.Kalkulation);
+            _mw.Item("menuZusaetzeKalkulation").Enabled = true;
+            // a calculation file whose sheet has lines but no text index: the import fails on it
+            var k7 = new K7Data { PosIndex = pos.PosIndex };
+            k7.Calc.InsertLine(new CalcLineRechenzeile { FormelAnsatz = "2" }, 1);
+            var file = new KalkulationData();
+            file.K7Col[k7.Index] = k7;
+            // in the projects folder, where the file dialog opens
+            Directory.CreateDirectory(Globals.PathProjects);
+            var path = Path.Combine(Globals.PathProjects, "Fremd" + KalkulationData.FileExtension);
+            FileHandlerCalc.SaveCalcFile(path, file);
+
+            var progressLeft = true;
+            _mw.Answer<FormCalcMain>(() => _mw.Click("menuZusaetzeKalkulation"), form =>
+            {
+                var quickImport = (ToolStripItem)typeof(FormCalcMain).GetField("menuDateiEinfuegenSydanixSchnellimport", BindingFlags.Instance | BindingFlags.NonPublic)!.GetValue(form);
+                void Import() => _mw.Answer<Form>(quickImport.PerformClick, d => AVA.Tests.AVAUI.Prices.PreisExcelImportTests.Choose(AVA.Tests.AVAUI.Prices.PreisExcelImportTests.FileDialogOf(d), path));
+                // messages the module shows on opening are answered first
+                MainWindow.WaitFor(() => !Application.OpenForms.Cast<Form>().Any(f => f != form && f.Modal && f.Visible), 10);
+                Import();
+                progressLeft = Application.OpenForms.OfType<LengthyOperation>().Any();
+                // the second try opens the file dialog again
+                if (!progressLeft)
+                    Import();
+                _mw.Answer<FormCalcExit>(form.Close, exit => AVA.Tests.AVAUI.Mb.FormDriver.All(exit).OfType<Button>().Single(b => b.DialogResult == DialogResult.No).PerformClick());
+            });
+
+            Assert.False(progressLeft, "the progress window stayed open");
         }
     }
 }
