@@ -304,6 +304,9 @@ public partial class BkIndexExcelImportControl : AvaUserControl
                     ae.Ct.ThrowIfCancellationRequested();
                     Application.DoEvents();
                 }
+
+                // Rethrows a failure of the worker, so the catch below reports it.
+                task.GetAwaiter().GetResult();
             }
 
             // Closed before the grid is filled. On failure the catch blocks close it.

@@ -1,8 +1,11 @@
 using System.Data;
+using System.Reflection;
 using AVAAbrechnung.BkIndex;
+using LanbeVio;
 using LanbeVio.DataTypes.Error;
 using LanbeVio.DataTypes.Preis;
 using LanbeVio.FileOperations.Dtr.Excel;
+using LanbeVio.UiControls.DataGrid;
 using Xunit;
 using BkIndex = LanbeVio.DataTypes.Preis.BkIndex;
 
@@ -52,6 +55,28 @@ namespace AVA.Tests.AVAAbrechnung
 
             var taken = Assert.Single(project);
             Assert.Equal(new[] { 110m, 112m }, taken.OrderBy(i => i.Month).Select(i => i.Value));
+        }
+
+        [Fact]
+        public void ImportThatFailsIsReported()
+        {
+            // two special-construction sheets of the same month, chosen together: the month's
+            // price base cannot be taken twice
+            var rows = Enumerable.Range(0, 9).Select(_ => new string[13]).ToArray();
+            rows[8][2] = "Aluminiumwaren";
+            rows[8][6] = "104";
+            var sheet = new BkIndexPreImportInfo { Dt = Sheet(rows), ImportMonth = new DateTime(2024, 1, 1), PreisbasisYear = 2021 };
+            var dc = new DataControl();
+            using var control = new BkIndexExcelImportControl();
+            control.InitControl(dc, new BkIndexCollection());
+            typeof(BkIndexExcelImportControl).GetField("_preImportInfo", BindingFlags.Instance | BindingFlags.NonPublic)!.SetValue(control, new List<BkIndexPreImportInfo> { sheet, sheet });
+            var ae = new AvaError("BK-Index analysieren");
+            ae.InitCancelPossibility(null);
+            // as the load button does once the sheets are confirmed
+            ((AvaDataGridView)typeof(BkIndexExcelImportControl).GetField("dataGridView", BindingFlags.Instance | BindingFlags.NonPublic)!.GetValue(control)).InitDataTable(dc.ConfigPrg.UiP);
+            typeof(BkIndexExcelImportControl).GetMethod("ImportDataFile", BindingFlags.Instance | BindingFlags.NonPublic)!.Invoke(control, [BkiImportFormat.WmBkvSonderbau, ae]);
+
+            Assert.False(ae.IsEmpty());
         }
     }
 }
