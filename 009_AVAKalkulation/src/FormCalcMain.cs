@@ -905,6 +905,8 @@ namespace AVAKalkulation
 			}
 			catch (Exception ex)
 			{
+				_lopK7?.Close();
+				_lopK7 = null;
 				FormUtils.ShowMessageBoxError(ex.Message);
 			}
 		}
