@@ -275,6 +275,9 @@ public partial class BkIndexExcelImportControl : AvaUserControl
                     ae.Ct.ThrowIfCancellationRequested();
                     Application.DoEvents();
                 }
+
+                // Rethrows a failure of the worker, so the catch blocks below report it.
+                task.GetAwaiter().GetResult();
             }
             else if (inputFormat == BkiImportFormat.GesamtCsv ||
                      inputFormat == BkiImportFormat.WmBkvHochbau ||
