@@ -178,9 +178,9 @@ namespace ProgramFilesCopy.ProgramFilesCopy
 
             foreach (var newfile in newFiles)
             {
-                // This is the subfolder path below the source folder's own name. It is empty for
-                // files directly in the source.
-                string subfolder = GetRightPartOfPath(newfile.DirectoryName, Path.GetFileName(sourceDir));
+                // This is the subfolder path below the source folder. It is empty for files
+                // directly in the source.
+                string subfolder = GetRightPartOfPath(newfile.DirectoryName, new DirectoryInfo(sourceDir).FullName);
 
                 string targetPath;
                 if (!string.IsNullOrEmpty(subfolder))
@@ -218,7 +218,7 @@ namespace ProgramFilesCopy.ProgramFilesCopy
 
             foreach (var fi in sourceFiles)
             {
-                if (fileFilter(GetRightPartOfPath(fi.FullName, dirSource.Name)))
+                if (fileFilter(GetRightPartOfPath(fi.FullName, dirSource.FullName)))
                 {
                     var fiEx = existingFiles.FirstOrDefault(f => 
                         RelativePath(f.FullName, dirTarget.FullName) == RelativePath(fi.FullName, dirSource.FullName));
@@ -245,14 +245,14 @@ namespace ProgramFilesCopy.ProgramFilesCopy
             return ret;
         }
 
-        private static string GetRightPartOfPath(string path, string startAfterPart)
+        private static string GetRightPartOfPath(string path, string startAfterDir)
         {
             string[] pathParts = path.Split(Path.DirectorySeparatorChar);
-            // If the part is not found, IndexOf gives -1, so the index becomes 0. Example:
-            // "C:\a\src\sub" with "src" yields "sub".
-            int startIndex = Array.IndexOf(pathParts, startAfterPart) + 1;
+            // The parts of the full folder path are skipped, a trailing separator aside. Example:
+            // "C:\a\src\sub" with "C:\a\src\" yields "sub".
+            int startIndex = startAfterDir.TrimEnd(Path.DirectorySeparatorChar).Split(Path.DirectorySeparatorChar).Length;
 
-            if (startIndex == -1 || startIndex >= pathParts.Length)
+            if (startIndex >= pathParts.Length)
                 return "";
 
             return string.Join(Path.DirectorySeparatorChar.ToString(), pathParts, startIndex, pathParts.Length - startIndex);

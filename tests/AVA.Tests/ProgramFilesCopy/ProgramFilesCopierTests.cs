@@ -57,6 +57,19 @@ namespace AVA.Tests.ProgramFilesCopy
         }
 
         [Fact]
+        public void SourceLineWithTrailingSeparatorCopiesIntoTheSameSubfolders()
+        {
+            Write("quelle/unter/b.exe", "neu unten");
+            Directory.CreateDirectory(Path.Combine(_dir, "ziel"));
+            Directory.CreateDirectory(Path.GetDirectoryName(PfcPath));
+            File.WriteAllLines(PfcPath, new[] { Path.Combine(_dir, "quelle") + Path.DirectorySeparatorChar, Path.Combine(_dir, "ziel") });
+
+            new ProgramFilesCopier().Run(false, _ => { });
+
+            Assert.Equal("neu unten", File.ReadAllText(Path.Combine(_dir, "ziel/unter/b.exe")));
+        }
+
+        [Fact]
         public void WithoutInstructionFileNothingIsCopied()
         {
             File.Delete(PfcPath);
