@@ -676,6 +676,12 @@ public class FormLbImport : AvaForm
             buttonCancel.PerformClick();
     }
 
+    private void FormLbImport_FormClosing(object sender, FormClosingEventArgs e)
+    {
+        // The close box and the cancel button's DialogResult obey the same Working-mode guard.
+        if (_mode == Mode.Working) e.Cancel = true;
+    }
+
     #region Designer
 
     private System.ComponentModel.IContainer? components = null;
@@ -1203,6 +1209,7 @@ public class FormLbImport : AvaForm
         this.Text = "Leistungsbuch - Import";
         this.Load += new System.EventHandler(this.FormLeistungsbuchImport_Load);
         this.PreviewKeyDown += new System.Windows.Forms.PreviewKeyDownEventHandler(this.FormLbImport_PreviewKeyDown);
+        this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.FormLbImport_FormClosing);
         this.statusStripLBImport.ResumeLayout(false);
         this.statusStripLBImport.PerformLayout();
         this.groupBox1.ResumeLayout(false);

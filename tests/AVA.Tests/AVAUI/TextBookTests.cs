@@ -5,6 +5,7 @@ using AVALibrary.LbUi;
 using AVALibrary.Main;
 using AVALibrary.TextBrowser;
 using AVAUI.General;
+using AVAUI.ImportExport;
 using AVAUI.Misc;
 using LanbeVio;
 using LanbeVio.DataTypes.Error;
@@ -196,6 +197,40 @@ namespace AVA.Tests.AVAUI
 
             Assert.Empty(_mw.Messages);
             Assert.Equal("Teil 2", _mw.Dc.Project.LocalLBs["#1"].Kenndaten.BezTeilausgabe);
+        }
+
+        /// <summary>The book import's Abbrechen while the import runs leaves the dialog open until the import has ended.</summary>
+        [Fact]
+        public void TheTextBookImportStaysOpenWhileItRuns()
+        {
+            _mw.Show();
+            var file = Path.Combine(_mw.Root, "79.onlb");
+            File.WriteAllText(file, "kein Leistungsbuch");
+            var closedWhileRunning = true;
+
+            _mw.Answer<FormLbImport>(() =>
+            {
+                using var form = new FormLbImport(_mw.Dc, _mw.Dc.Project, file);
+                form.ShowDialog();
+                closedWhileRunning = !FormDriver.Find<Button>(form, "buttonOK").Enabled;
+            }, d =>
+            {
+                var box = FormDriver.Find<TextBox>(FormDriver.Find<LbSelector>(d, "lbSelector"), "textBoxLbNumber");
+                box.Focus();
+                box.Text = "79";
+                var ok = FormDriver.Find<Button>(d, "buttonOK");
+                ok.Focus();
+                ok.PerformClick();
+                FormDriver.Find<Button>(d, "buttonCancel").PerformClick();
+                // the dialog is closed once the import has ended
+                d.BeginInvoke(new Action(() =>
+                {
+                    MainWindow.WaitFor(() => d.IsDisposed || ok.Enabled, 20, "for the import's end");
+                    d.Close();
+                }));
+            });
+
+            Assert.False(closedWhileRunning);
         }
 
         /// <summary>
