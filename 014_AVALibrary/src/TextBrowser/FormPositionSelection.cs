@@ -475,7 +475,7 @@ public class FormPositionSelection : AvaForm
         switch (_mode)
         {
             case PosSelectionMode.Normal:
-                SyncPosChanges(ae);
+                SyncPosChanges(ae, false);
                 _positionstextBrowser.StoreLbBrowserState(Dc.ConfigMch.LbStandardBrowserState);
                 SelectedLbUpdate?.Invoke(this,
                     new EventArgsTyped<Leistungsbuch>(_lvm.SelectedLb));
@@ -490,7 +490,6 @@ public class FormPositionSelection : AvaForm
                 break;
         }
 
-        ae.ShowReportWhenError(Dc, FormText("ErrorSavingTexts"), false);
         ExternalFormCalls.CloseLangtextForm(this, _langtextForm);
         MachineConfig.SaveSplitterLocation(_positionstextBrowser.GetSplitter(), out Dc.ConfigMch.SlFormPosSelection);
     }
@@ -1703,15 +1702,14 @@ public class FormPositionSelection : AvaForm
     private void PositionstextBrowserOnLeaveLeistungsgruppe(object sender, EventArgsTyped<string> e)
     {
         var ae = new AvaError(Resources.FormPositionSelection_TitleErrorCollection);
-        SyncPosChanges(ae);
-        ae.ShowReportWhenError(Dc, FormText("ErrorSavingTexts"), true);
+        SyncPosChanges(ae, true);
     }
 
     /// <summary>
     /// The caller does not wait for the commit. An exception thrown by it is caught here and shown
-    /// in a message box; errors recorded in ae are shown by the caller.
+    /// in a message box; errors recorded in ae are shown here once the commit has finished.
     /// </summary>
-    private async void SyncPosChanges(AvaError ae)
+    private async void SyncPosChanges(AvaError ae, bool onlyFatal)
     {
         try
         {
@@ -1721,6 +1719,7 @@ public class FormPositionSelection : AvaForm
         {
             FormUtils.ShowMessageBoxError(ex.Message);
         }
+        ae.ShowReportWhenError(Dc, FormText("ErrorSavingTexts"), onlyFatal);
     }
 
     #endregion

@@ -67,6 +67,29 @@ namespace AVA.Tests.AVAUI
             Assert.Equal(3, _mw.Form.dataGridViewMain.Rows.Count);
         }
 
+        /// <summary>A changed text of the book, saved on closing the browser, whose group file can no longer be read: the failure is reported once the saving has ended.</summary>
+        [Fact]
+        public void ClosingTheTextBookBrowserReportsATextThatWasNotSaved()
+        {
+            _mw.Show();
+            TextBook("77", "Mauerwerk 25 cm");
+            _mw.ChooseTextBook("77");
+            FormDriver.Find<Button>(_mw.Field<PosAddControl>("posAddControl"), "buttonPos").PerformClick();
+            FormPositionSelection browser = null;
+            MainWindow.WaitFor(() => (browser = Application.OpenForms.OfType<FormPositionSelection>().FirstOrDefault()) is { IsLoading: false }, 20, "for the text-book browser");
+            var pt = new Positionstext(Globals.LbDictionary["77"], "01", "02", null, null, null, "04", null, true);
+            pt.SetKurztext("Mauerwerk 30 cm");
+            _mw.Dc.Ptm.AddPosToStash(pt);
+
+            // meanwhile another workstation left the group's file unreadable
+            File.WriteAllText(Path.Combine(Globals.LbDictionary["77"].Path, "01.LBT"), "kaputt");
+
+            browser.Close();
+            MainWindow.WaitFor(() => _mw.Messages.Count > 0, 20, "for the report");
+
+            Assert.StartsWith("FormErrorProtocol", _mw.Messages[0]);
+        }
+
         [Fact]
         public void TwoNewFreeTextsInOneGroupGoIntoTheLvWithoutWarning()
         {
