@@ -279,10 +279,10 @@ namespace ProgramFilesCopy.ProgramFilesCopy
         private static string RelativePath(string fullName, string dir)
         {
             string relativePath = fullName;
-            // Strips the folder plus one separator. Example: "C:\t\x\a.dll" with "C:\t" gives
-            // "x\a.dll".
+            // Strips the folder plus one separator, a trailing one aside. Example: "C:\t\x\a.dll"
+            // with "C:\t" or "C:\t\" gives "x\a.dll".
             if (relativePath.Contains(dir))
-                relativePath = relativePath.Substring(dir.Length + 1);
+                relativePath = relativePath.Substring(dir.TrimEnd(Path.DirectorySeparatorChar).Length + 1);
             return relativePath;
         }
     }

@@ -62,11 +62,17 @@ namespace AVA.Tests.ProgramFilesCopy
             Write("quelle/unter/b.exe", "neu unten");
             Directory.CreateDirectory(Path.Combine(_dir, "ziel"));
             Directory.CreateDirectory(Path.GetDirectoryName(PfcPath));
-            File.WriteAllLines(PfcPath, new[] { Path.Combine(_dir, "quelle") + Path.DirectorySeparatorChar, Path.Combine(_dir, "ziel") });
+            var lines = new[] { Path.Combine(_dir, "quelle") + Path.DirectorySeparatorChar, Path.Combine(_dir, "ziel") };
+            File.WriteAllLines(PfcPath, lines);
 
             new ProgramFilesCopier().Run(false, _ => { });
+            File.WriteAllLines(PfcPath, lines);
+            var again = new List<string>();
+            new ProgramFilesCopier().Run(false, again.Add);
 
             Assert.Equal("neu unten", File.ReadAllText(Path.Combine(_dir, "ziel/unter/b.exe")));
+            // the copied file is found in the target, so the second run copies nothing
+            Assert.DoesNotContain(again, l => l.StartsWith("Kopiere"));
         }
 
         [Fact]
