@@ -954,10 +954,11 @@ namespace Baukoordination.UiControls
 
         /// <summary>
         /// Captures sign, amount and an optional unit letter; d/t mean days, w weeks, m months, y/j
-        /// years. Only the first match in the text is used, and any text around it is ignored.
+        /// years. The sign must start the text (after blanks), so a date such as "2026-03-15" is no
+        /// match; any text after the match is ignored.
         /// </summary>
         // net48 has no regex source generator, so the pattern is compiled once at first use.
-        private static readonly Regex SiGeArithmeticalSyntaxRegex = new("([+-])\\s*(\\d+)\\s*([dwtmyj]?)", RegexOptions.IgnoreCase | RegexOptions.Compiled);
+        private static readonly Regex SiGeArithmeticalSyntaxRegex = new("^\\s*([+-])\\s*(\\d+)\\s*([dwtmyj]?)", RegexOptions.IgnoreCase | RegexOptions.Compiled);
 
         private static Regex SiGeArithmeticalSyntax() => SiGeArithmeticalSyntaxRegex;
 

@@ -96,6 +96,23 @@ namespace AVA.Tests.Baukoordination
             window.Close();
         }
 
+        /// <summary>
+        /// A date with hyphens typed into the plan's start or end cell is a date, not a shift: the
+        /// relative syntax took "-03" out of "2025-03-01" and moved the bar by three days.
+        /// </summary>
+        [Fact]
+        public void DateWithHyphensIsNoShiftButPlusThreeIs()
+        {
+            var solve = (string text) =>
+            {
+                object[] args = [text, null, null, false];
+                var solved = (bool)typeof(global::Baukoordination.UiControls.AvaDataGridViewBauzeit).GetMethod("SolveArithmeticalOperation", BindingFlags.Static | BindingFlags.NonPublic)!.Invoke(null, args);
+                return (solved, (TimeSpan)args[1]);
+            };
+            Assert.Equal((false, TimeSpan.Zero), solve("2025-03-01"));
+            Assert.Equal((true, TimeSpan.FromDays(3)), solve("+3"));
+        }
+
         [Fact]
         public void BarOfAMeasureFilteredOutOfThePlanIsDeletedWithoutTouchingTheListedOnes()
         {
