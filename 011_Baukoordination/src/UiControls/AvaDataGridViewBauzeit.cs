@@ -608,7 +608,7 @@ namespace Baukoordination.UiControls
             // Without an ActiveMap every row counts as visible.
             this._currentData.Visible = base.ActiveMap is null ? true : base.ActiveMap[id].Active;
 
-            DataRow? dr = base.DataTable.Rows.Find(id);
+            DataRow? dr = base.Find(id);
             if (dr is null) return;
 
             dr.BeginEdit();
@@ -624,7 +624,7 @@ namespace Baukoordination.UiControls
 
         private void ResetRow(string id)
         {
-            DataRow? dr = base.DataTable.Rows.Find(id);
+            DataRow? dr = base.Find(id);
             if (dr is null)
             {
                 return;

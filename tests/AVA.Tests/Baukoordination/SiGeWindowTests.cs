@@ -97,20 +97,33 @@ namespace AVA.Tests.Baukoordination
         }
 
         /// <summary>
-        /// A date with hyphens typed into the plan's start or end cell is a date, not a shift: the
-        /// relative syntax took "-03" out of "2025-03-01" and moved the bar by three days.
+        /// A date with hyphens typed into the plan's start cell is a date, not a shift: the relative
+        /// syntax took "-03" out of "2025-03-01" and moved the bar by three days.
         /// </summary>
         [Fact]
-        public void DateWithHyphensIsNoShiftButPlusThreeIs()
+        public void DateWithHyphensTypedIntoTheStartCellIsTheSegmentsStart()
         {
-            var solve = (string text) =>
+            var data = f.NewPlan("Datum");
+            using var window = Show(f.Dc);
+            var grid = Field<AvaDataGridView>(window, "dataGridViewMassnahmenSiGe");
+            // "Bauzeit" shows the start, duration and end cells; "2025-03-01" is typed into the start of "Geländer"
+            Field<Button>(window, "checkBoxBauzeit").PerformClick();
+            grid.CurrentCell = grid.Rows.Cast<DataGridViewRow>().Single(r => r.Cells["Text"].Value?.ToString() == "Geländer").Cells["Start"];
+            grid.BeginEdit(true);
+            grid.EditingControl.Text = "2025-03-01";
+            // Enter, then "Nein" to carrying the date over to the rows below
+            using var answer = new System.Windows.Forms.Timer { Interval = 50 };
+            answer.Tick += (_, _) =>
             {
-                object[] args = [text, null, null, false];
-                var solved = (bool)typeof(global::Baukoordination.UiControls.AvaDataGridViewBauzeit).GetMethod("SolveArithmeticalOperation", BindingFlags.Static | BindingFlags.NonPublic)!.Invoke(null, args);
-                return (solved, (TimeSpan)args[1]);
+                foreach (var dialog in Application.OpenForms.Cast<Form>().Where(x => x.Modal && x.Visible).ToList())
+                    dialog.DialogResult = DialogResult.No;
             };
-            Assert.Equal((false, TimeSpan.Zero), solve("2025-03-01"));
-            Assert.Equal((true, TimeSpan.FromDays(3)), solve("+3"));
+            answer.Start();
+            var enter = Message.Create(grid.EditingControl.Handle, 0x100 /* WM_KEYDOWN */, (IntPtr)Keys.Enter, IntPtr.Zero);
+            grid.EditingControl.PreProcessMessage(ref enter);
+
+            var gelaender = (global::Baukoordination.DataTypes.SiGeItemProjektMain)data.ProjectItems.GetListBySortId().Single(s => s.Text == "Geländer");
+            Assert.Equal(new DateTime(2025, 3, 1), Assert.Single(gelaender.Bauzeit).StartDate.ToDateTime());
         }
 
         [Fact]
