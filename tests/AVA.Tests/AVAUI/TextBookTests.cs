@@ -48,11 +48,7 @@ namespace AVA.Tests.AVAUI
             _mw.Show();
             TextBook("77", "Mauerwerk 25 cm");
             _mw.ChooseTextBook("77");
-
-            // the button beside the position box opens the book's browser
-            FormDriver.Find<Button>(_mw.Field<PosAddControl>("posAddControl"), "buttonPos").PerformClick();
-            FormPositionSelection browser = null;
-            MainWindow.WaitFor(() => (browser = Application.OpenForms.OfType<FormPositionSelection>().FirstOrDefault()) is { IsLoading: false }, 20, "for the text-book browser");
+            var browser = OpenBrowser();
             var tree = FormDriver.All(browser).OfType<TreeView>().Single();
             tree.SelectedNode = Nodes(tree.Nodes).Single(n => n.Text == "02 Ziegelmauerwerk");
             var grid = FormDriver.All(browser).OfType<AvaDataGridView>().Single();
@@ -74,9 +70,7 @@ namespace AVA.Tests.AVAUI
             _mw.Show();
             TextBook("77", "Mauerwerk 25 cm");
             _mw.ChooseTextBook("77");
-            FormDriver.Find<Button>(_mw.Field<PosAddControl>("posAddControl"), "buttonPos").PerformClick();
-            FormPositionSelection browser = null;
-            MainWindow.WaitFor(() => (browser = Application.OpenForms.OfType<FormPositionSelection>().FirstOrDefault()) is { IsLoading: false }, 20, "for the text-book browser");
+            var browser = OpenBrowser();
             var pt = new Positionstext(Globals.LbDictionary["77"], "01", "02", null, null, null, "04", null, true);
             pt.SetKurztext("Mauerwerk 30 cm");
             _mw.Dc.Ptm.AddPosToStash(pt);
@@ -88,6 +82,15 @@ namespace AVA.Tests.AVAUI
             MainWindow.WaitFor(() => _mw.Messages.Count > 0, 20, "for the report");
 
             Assert.StartsWith("FormErrorProtocol", _mw.Messages[0]);
+        }
+
+        /// <summary>The button beside the position box opens the book's browser.</summary>
+        private FormPositionSelection OpenBrowser()
+        {
+            FormDriver.Find<Button>(_mw.Field<PosAddControl>("posAddControl"), "buttonPos").PerformClick();
+            FormPositionSelection browser = null;
+            MainWindow.WaitFor(() => (browser = Application.OpenForms.OfType<FormPositionSelection>().FirstOrDefault()) is { IsLoading: false }, 20, "for the text-book browser");
+            return browser;
         }
 
         [Fact]
