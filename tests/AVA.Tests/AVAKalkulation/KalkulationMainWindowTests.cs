@@ -103,8 +103,9 @@ namespace AVA.Tests.AVAKalkulation
             {
                 var quickImport = (ToolStripItem)typeof(FormCalcMain).GetField("menuDateiEinfuegenSydanixSchnellimport", BindingFlags.Instance | BindingFlags.NonPublic)!.GetValue(form);
                 void Import() => _mw.Answer<Form>(quickImport.PerformClick, d => AVA.Tests.AVAUI.Prices.PreisExcelImportTests.Choose(AVA.Tests.AVAUI.Prices.PreisExcelImportTests.FileDialogOf(d), path));
-                // messages the module shows on opening are answered first
-                MainWindow.WaitFor(() => !Application.OpenForms.Cast<Form>().Any(f => f != form && f.Modal && f.Visible), 10);
+                // the load ends with the report of the online price service, which no server answers
+                // here; shown later, it would take the answer meant for the file dialog
+                MainWindow.WaitFor(() => _mw.Messages.Count > 0, 60, "for the calculation window's load");
                 Import();
                 progressLeft = Application.OpenForms.OfType<LengthyOperation>().Any();
                 // the second try opens the file dialog again
