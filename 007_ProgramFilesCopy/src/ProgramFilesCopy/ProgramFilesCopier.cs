@@ -173,14 +173,15 @@ namespace ProgramFilesCopy.ProgramFilesCopy
         private static void CopyNewFiles(string sourceDir, string targetDir, 
             Func<string, bool> fileFilter, bool onlyNewerFiles, Action<string> processFile, Action<string> log)
         {
-            var newFiles = GetNewFiles(new DirectoryInfo(sourceDir), new DirectoryInfo(targetDir), fileFilter, onlyNewerFiles);
+            var dirSource = new DirectoryInfo(sourceDir);
+            var newFiles = GetNewFiles(dirSource, new DirectoryInfo(targetDir), fileFilter, onlyNewerFiles);
             if (newFiles.Count <= 0) return;
 
             foreach (var newfile in newFiles)
             {
                 // This is the subfolder path below the source folder. It is empty for files
                 // directly in the source.
-                string subfolder = GetRightPartOfPath(newfile.DirectoryName, new DirectoryInfo(sourceDir).FullName);
+                string subfolder = GetRightPartOfPath(newfile.DirectoryName, dirSource.FullName);
 
                 string targetPath;
                 if (!string.IsNullOrEmpty(subfolder))
